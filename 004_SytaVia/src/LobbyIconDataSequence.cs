@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+
+namespace SytaVia
+{
+	/// <summary>
+	/// Sequenced list of lobby icon data.
+	/// </summary>
+	[ProtoBuf.ProtoContract(ImplicitFields = ProtoBuf.ImplicitFields.AllFields)]
+	public class LobbyIconDataSequence : ICDataSequence
+	{
+		public List<LobbyIconData> SalePackage;
+	}
+}

@@ -1,0 +1,1010 @@
+using System;
+using Sanctuary.Core;
+using System.Collections.Generic;
+
+namespace SytaVia
+{
+    public enum ContentsLock
+    {
+        /// <summary>
+        /// Values after NONE count up implicitly, so inserting a member shifts every later value;
+        /// new locks go just above MAX.
+        /// </summary>
+        NONE                   = 0,
+        EQUIP_LEVELUP,
+        EQUIP_GRADEUP,
+        EQUIP_BREAKLIMIT,
+        EQUIP_CHANGE_RARITY,
+        EQUIP_POWERUP,
+        EQUIP_CHANGE_SET,
+        EQUIP_COMPOSE,
+        EQUIP_DETERMINE_LEVEL,
+        NPC_LEVELUP,
+        NPC_GRADEUP,
+        NPC_BREAKLIMIT,
+        NPC_DETERMINE_LEVEL,
+        NPC_COMPOSE,
+        NPC_EXCHANGE,
+        SKILL_POWERUP,
+        NPC_RETIRE,
+        SPOT_EVENT_RESOURCES,
+        SPOT_EVENT_EXP,
+        SPOT_EVENT_GRADEUP_HERO,
+        SPOT_EVENT_GRADEUP_ITEM,
+        REALTIME_1VS1,
+        REALTIME_3VS3,
+        SPOT_TOWN_BATTLE,
+        LOGIN_BONUS,
+        TOWN_MAP,
+        SPOT_EVENT_SOULSTONE,
+        RAID_BOSS,
+        OFFLINE_BATTLE,
+        LOBY_GUILD,
+        LOBY_COMMUNITY,
+        LOBY_RANKING,
+        LOBY_COINSHOP,
+        STAGE_AUTOSTART,
+        RANK_ROB,
+        VIP,
+        RANDOM_SHOP,
+        GODDESS,
+        WORLD_BOSS,
+        BATTLE_FIELD,
+        PC_BREAK_LIMIT,
+        NPC_UNDO_BREAK_LIMIT,
+        QUEST_FIRST_PAYMENT,
+        QUEST_7DAY_EVENT,
+        QUEST_7DAY_CASH_CHARGE,
+        GODDESSEVENT,
+        ABYSSAL_TOWER,
+        TW_PHONE_EVENT,
+        MEMBERSHIP,
+        GUILD_WAR,
+        PVP1_ASYNC,
+        PVP3_ASYNC,
+        MAX,
+    }
+
+    public enum GoddessType
+    {
+        NONE                   = 0,
+        GODDESS_MONTH,
+        GODDESS_WEEK,
+    }
+
+    public enum Gender
+    {
+        UNKNOWN                = 0,
+        MALE,
+        FEMALE,
+    }
+
+    public enum GreetingType
+    {
+        HELLO,
+        WELCOME,
+    }
+
+    /// <summary>
+    /// 아이템 인벤토리 타입 (인벤토리)
+    /// </summary>
+    public enum ItemInventoryType
+    {
+        INVENTORY,
+        DEPOT,
+        PC_EQUIPED,
+        NPC_EQUIPED,
+        MAX,
+    }
+
+    public enum ItemProvideMethod
+    {
+        NONE                   = 0,
+        INSTANT,
+        MAIL,
+        MAIL_CONFIRM,
+    }
+
+    /// <summary>
+    /// 진영
+    /// </summary>
+    public enum Faction
+    {
+        NEUTRAL,        // 중립
+        CELESTIAL,      // 천족
+        DEMONIC,        // 마족
+        ALL,
+    };
+
+    //[Note] Client에서 메일창에서 카테고리와 세부 탭 설정에 사용하는 Enum값이다.
+    // 서버에서는 Byte값 변환만해서 설정시켜주면 된다
+    public enum MailTabCategory : byte
+    {
+        Normal,             //메일 - 일반
+        FriendShipPoint,    //메일 - 우정포인트
+        SeasonReward,      //메일 - 시즌 보상
+        Message,            // 메일 - 메시지
+    }
+
+    //[Note] 서버(DB)에는 Mail 기능 자체에 대한 사용용도는 정해져 있지 않다
+    // Client 화면쪽에는 MailTabCategory에 정의된 것만 보여준다
+    public enum MailPurpose : short
+    {
+        AdminCommand,           // Admin 커맨드 
+        /// <summary>
+        /// Kept for its slot; removing it would shift every later purpose by one.
+        /// </summary>
+        [Obsolete("do not used!")]
+        UserMessage,            // User가 주고 받는 Mail        
+        FriendShipPoint,        // 친구 요청 수락시 작성해서 보낸다
+        QuestReward,            // Quest Reward
+        LoginBonus,             // Login Bonus
+        LandEventReward,        // Land Event Reward
+        CashItem,               // 캐쉬 아이템
+        TraderSell,             // Trader 판매 금액
+        MakeBuildingProduct,    // 다른 사람의 건물에서 야금된 물품을 주인에게 보낼 때.
+        FriendShipReward,       // 우정포인트랑 같이 우체통에 보여질 Data
+        GuildDismiss,           // 길드 해산으로 휴지통으로 간 보상메일
+        [Obsolete("do not used!")]
+        SpotConflictRankReward,     // 전장 종료 보상 (이 전장에 귀속됨)
+        TutorialReward,         // 튜토리얼 보상
+        PvpReward,
+        Push,
+        TownBattle,             // Town 전투 보상
+        VIPPackage,             // VIP Package 보상
+        OperationEventReward,   // 운영 이벤트 보상
+        Coupon,                 // 쿠폰 사용 보상
+        GuildShop,              // 길드샵 구매 아이템
+        AbyssalTowerReward,     // 심연의 탑
+        CoinItem,               // 펫(CoinItem)
+        QusetMissionReward,     // 미션 퀘스트 보상
+        QusetAccumulateReward,  // 누적 퀘스트 보상
+        QusetConnectTimeReward, // 접속시간 퀘스트 보상
+        SystemMail,             // System이 주는 경우 사용
+        BuildingLevelUp,        // 건물 레벨업으로 인한 보상메일.
+        SpotStarReward,         // 스타보상
+        PackageItem,            // 설치형 패키지 상품으로 생성된 아이템
+        ProvideCount,           // 횟수가 제한된 보상
+        ShareNpcReward,         // 공유된 NPC 보상
+        WorldBossReward,        // 월드보스 보상
+        PvpReward1VS1,          // 실시간 1vs1 아레나 보상
+        PvpReward3VS3,          // 실시간 3vs3 아레나 보상
+        TownBattleTierReward,   // 타운전투 티어변경 보상
+        PveReward,              // PVE 컨텐츠 보상
+        ProvideRule,            // 지급 규칙에 따라 누적 지급형
+        VipDailyCoupon,         // VIP용 일일 쿠폰
+        Event7Day,              // 7일 출석 이벤트
+        BattleFieldClear,       // 시간내에 전장 클리어에 대한 보상
+        FirstPaymentEvent,      // 첫 결제 이벤트
+        BattleFieldCalcReward,  // 전장 시즌 보상(전장 전체 종료시 발송되는 보상)
+        ObtEvent,
+        NpcAlbumReward,
+        SystemMessage,          // 시스템 메시지 
+        RankRobReward,          // 랭크탈환전 보상
+        BingoEventReward,       // 빙고 이벤트 보상
+
+        FactionQuestReward,     // 파벌 퀘스트 보상
+
+        GuildWar,               // 길드전 결과를 알려주는 메일
+        GuildWarReward,         // 길드전 보상
+
+        PhoneNumberEventReward, // 폰번호 이벤트 보상
+        EpicHeroEventReward,    // 에픽히어로 이벤트 보상
+    }
+
+    public enum InstageBuffTarget
+    {
+        PC_ONLY,
+        BOSS_ONLY,
+        MONSTER_ONLY,
+        ALL,
+    }
+
+    public enum NewFriendMark
+    {
+        NONE,
+        FRIEND,     // NEW 마크("신규 친구" 버튼 우측 빨간색 느낌표)
+        APPROVAL,   // 승인요청  마크("커뮤니티 메인 화면" 우측 상단 빨간색 느낌표) 
+        /// <summary>
+        /// ALL stands for FRIEND and APPROVAL both being shown; the values are sequential, not bit
+        /// flags.
+        /// </summary>
+        ALL,        // 1, 2번 Mark 모두
+    }
+
+    public enum LandEventStageType
+    {
+        MONSTER,
+        DRACONIAN,
+        MAX,
+    }
+
+    public enum LandEventBroadcastType
+    {
+        Guild,
+        Friend,
+    }
+
+    public enum LanguageType
+    {
+        /// <summary>
+        /// INVALID is -1 so KR starts at 0 and MAXCOUNT equals the number of supported languages.
+        /// </summary>
+        INVALID = -1,
+        KR,
+        ZH_CN,
+        ZH_TW,
+        MAXCOUNT,
+    }
+
+    public enum EventDungeonType
+    {
+        NONE                   = 0,
+        EVENT_SPOT_FOOD_RESOURCE,
+        EVENT_SPOT_EXP,
+        EVENT_SPOT_HERO_UPGRADE,
+        EVENT_SPOT_EQUIP_UPGRADE,
+        EVENT_SPOT_HERO_SOUL,
+        EVENT_SPOT_GUILD,
+    }
+
+    public enum DeadSkillTargetType
+    {
+        /// <summary>
+        /// NONE is -1 so KILLER is 0; a default-initialized field reads as KILLER, not NONE.
+        /// </summary>
+        NONE = -1,
+        KILLER,
+        KILLER_TEAM,
+        KILLER_TEAM_10M,
+    }
+ 
+    public enum CubeSelectType
+    {
+        NONE            = 0,
+        CLASS           = 1,
+        NPC             = 2,
+        EQUIPMENT       = 3,
+    }
+
+    public enum HelpType
+    {
+        LAND_BLESS,
+        GUILD_HELP,
+    }
+
+    /// <summary>
+    /// Result passed to ICombatInfo.UpdateSkillEffect; SkillId and EffectIndex identify which
+    /// effect of which skill produced it.
+    /// </summary>
+    public interface IEffectResult {
+        EffectApplyType ApplyType { get; }
+        ICombatInfo Attacker { get; }
+        EffectType EffectType { get; }
+        int SkillId { get; }
+        int EffectIndex { get; }
+    }
+
+    public interface ICharacter
+    {
+        ClassAttribute Attribute { get; }
+        ClassRole Role { get; }
+        Class Class { get; }
+        Race Race { get; }
+        CharacterStatType StatType { get; }
+        int TableId { get; }
+        int Level { get; }
+        int BreakLimitCount { get; }
+    
+        EquipItem[] EquipItems { get; }
+        List<ISkillInfo> PassiveSkills { get; }
+        List<byte> GuildSkillLevelList { get; }
+
+
+        void SetItemSetSkillList(List<ISkillInfo> itemSetSkillList);
+    }
+
+    /// <summary>
+    /// Each stat has a base value and a matching _LV per-level value; LEVEL_MIN is the level the
+    /// base value applies at.
+    /// </summary>
+    public interface ICharacterStatTableData
+    {
+        int LEVEL_MIN { get; }
+
+        int MAX_HP { get; }
+        int MAX_HP_LV { get; }
+
+        int ATK { get; }
+        int ATK_LV { get; }
+
+        int DEF { get; }
+        int DEF_LV { get; }
+
+        int DEF_PENETRATION { get; }
+        int DEF_PENETRATION_LV { get; }
+
+        int CRI { get; }
+        int CRI_LV { get; }
+
+        int CRI_RESISTANCE { get; }
+        int CRI_RESISTANCE_LV { get; }
+
+        int CRI_DMG_RATE { get; }
+        int CRI_DMG_RATE_LV { get; }
+
+        int EVA { get; }
+        int EVA_LV { get; }
+
+        int PARRY { get; }
+        int PARRY_LV { get; }
+
+        int BLK { get; }
+        int BLK_LV { get; }
+
+        int ACC { get; }
+        int ACC_LV { get; }
+
+        int SKILL_ACC { get; }
+        int SKILL_ACC_LV { get; }
+
+        int RESISTANCE { get; }
+        int RESISTANCE_LV { get; }
+        
+        int ATK_SPEED { get; }          // 기본 공격 스피드, 기본 공격 모션의 총 시간    
+        int ADJUST_ATK_SPEED { get; }   // 기본 공격 스피드 보정
+        
+        int MV_SPEED { get; }           // 이동 스피드
+
+        /// <summary>
+        /// 스탯의 HP 회복량(초당)
+        /// </summary>
+        int HP_REGEN { get; }
+
+        /// <summary>
+        /// 생성되고나서 첫 공격까지 걸리는 시간
+        /// </summary>
+        int ATK_DELAY { get; }
+
+        int HATE_RATE { get; }
+        int HATE_RATE_LV { get; }
+
+        int SUB_MAX_HP_REGEN { get; }
+        int SUB_MAX_HP_REGEN_LV { get; }
+
+        int NO_DEF_RATE_RESISTANCE { get; }        
+    }
+
+    /// <summary>
+    /// The _MIN_COUNT members pair with the rate just above them and give a break-limit count that
+    /// rate is tied to.
+    /// </summary>
+    public interface ICharacterBreakLimitStatTableData
+    {
+        int MAX_HP_BREAK_LIMIT { get; }
+        int ATK_BREAK_LIMIT { get; }
+        int ACC_BREAK_LIMIT { get; }
+        int SKILL_ACC_BREAK_LIMIT { get; }
+        int CRI_BREAK_LIMIT { get; }
+        int CRI_DMG_RATE_BREAK_LIMIT { get; }
+        int CRI_RESISTANCE_BREAK_LIMIT { get; }
+        int DEF_BREAK_LIMIT { get; }
+        int PARRY_BREAK_LIMIT { get; }
+        int BLK_BREAK_LIMIT { get; }
+        int EVA_BREAK_LIMIT { get; }
+        int RESISTANCE_BREAK_LIMIT { get; }
+        int SKILL_DMG_RATE_BREAK_LIMIT { get; }
+        int SKILL_DMG_RATE_BREAK_LIMIT_MIN_COUNT { get; }
+        int HEAL_BONUS_RATE_BREAK_LIMIT { get; }
+        int HEAL_BONUS_RATE_BREAK_LIMIT_MIN_COUNT { get; }
+
+    }
+
+    public interface ICombatConfig
+    {
+        int MaxCriStat { get; }
+        int MaxBlkStat { get; }
+        int MaxParryStat { get; }
+        int MaxEvaStat { get; }
+        int DmgAbsorbRate { get; }
+        int TownBattleDmgRdcPer { get; }
+        int InstagePvpDmgRdcPer { get; }
+        int InstagePvpHealRdcPer { get; }
+        int GetAttributeBonus(ClassAttribute attacker, ClassAttribute target);
+    }
+
+    /// <summary>
+    /// Combat-side view of one participant; CombatRandom and SetRandomSeed supply the random source
+    /// for its combat rolls.
+    /// </summary>
+    public interface ICombatInfo
+    {
+        byte RoomObjId { get; }
+        LinearRandom CombatRandom { get; }
+        StageObjectKey ObjectKey { get; }
+
+        // Stat
+        ClassAttribute Attribute { get; }
+        ClassRole ClassRole { get;}
+        Class Class { get; }
+        Race Race { get; }
+
+        int ATK_Rnd { get; }
+        int DEF_REQ { get; }
+
+        bool ShieldEquipped { get; }
+
+        int GetBaseStat(StatType statType);
+        int GetCurrentStat(StatType statType);
+        void SetCurrentStat(StatType statType, int amount);
+        int GetBonusStat(StatType statType, ClassAttribute attribute, ClassRole role, Class _class, Race race);
+
+        // CC
+        bool IsCced(CcType ccType);
+        void AddCc(CcType ccType, BaseApplyEffectSkillInfo applySkillInfo);
+        void RemoveCc(CcType ccType);
+
+        // Skill
+        ISkillInfo GetSkillInfo(int skillId);
+        List<ISkillInfo>GetPassiveConditionSkillList(SkillConditionType type);
+        void UpdateSkillEffect(IEffectResult result, object userObject);
+
+        /// <summary>
+        /// The predicate picks which applied effects are found or removed; the same predicate form
+        /// keeps lookup and removal matching.
+        /// </summary>
+        BaseApplyEffectSkillInfo FindApplyEffectSkillInfo(Func<BaseApplyEffectSkillInfo, bool> condition);        
+        void RemoveApplyEffects(Func<BaseApplyEffectSkillInfo, bool> condition);        
+        void RemoveAllInstantBuff();
+
+        // Seed
+        void SetRandomSeed(int seed);
+
+        void ProcessHealByDamage(int healAmount);
+        void ProcessProtectDamage(ICombatInfo attacker, CombatDamageResultData damageData);
+        void AddActiveSkill(ISkillInfo skillInfo);
+
+        /// <summary>
+        /// 패시브에 다음 스킬사용가능 시간을 구한다.
+        /// </summary>
+        int GetPassiveSkillNextAvailableTime(int skillId);
+
+        /// <summary>
+        /// 패시브스킬의 Cooltime을 적용
+        /// </summary>
+        void SetPasssiveSkillCooltime(int skillId, int nextAvailableTime);
+
+        /// <summary>
+        /// 스킬적용이 확정된 이후 패시브 반응 스킬을 발동.
+        /// </summary>
+        void TriggerPassiveAdvancedSkill(int skillId);
+
+        /// <summary>
+        /// 버프가 적용된 정보들을 해당 프로세스에 등록한다.
+        /// </summary>
+        void TakeAffectSkillSnapShot(CalculateProcess process);
+        
+    }
+
+    public interface IStatConfig
+    {
+        ICharacterStatTableData GetCharacterStatTable(CharacterStatType type, int tableId, int level);
+        ICharacterBreakLimitStatTableData GetCharacterBreakLimitStatTable(CharacterStatType type, int tableId, int level);
+        IEquipStatTableData GetEquipStatTable(int statTableId);
+        IItemSetTableData GetItemSetTable(int setTableId);
+        IItemTableData GetItemTable(int itemTableId);
+        ISkillInfo GetGuildSkillInfo(int guildSkillIndex, int skillLevel);
+        ItemEquipType GetItemEquipType(int itemTableId);
+
+        int GetAttackRandom(CharacterStatType type, int tableId);
+
+        /// <summary>
+        /// The params array follows the string.Format convention for placeholders in message.
+        /// </summary>
+        void LogError(string message, params object[] args);
+    }
+
+    /// <summary>
+    /// Per-effect getters take effectIndex, so one skill can carry several effects, each with its
+    /// own type, amount and formula.
+    /// </summary>
+    public interface ISkillInfo
+    {
+        int SkillTableId { get; }
+        int Level { get; }
+        int CRI_ADJ { get; }
+        int NO_DEF_RATE { get; }
+        ClassAttribute Attribute { get; }
+        ISkillPowerUpData SkillPowerUpData { get; }
+
+        bool StackAlways { get; }
+
+        SkillType GetSkillType();    
+        SkillTarget GetSkillTarget();
+        String GetEffectObject(int effectIndex);
+        int GetEffectAmount(int effectIndex);
+        EffectType GetEffectType(int effectIndex);
+        EffectFormulaType GetEffectFormulaType(int effectIndex);
+        StatType GetBaseStatType(int effectIndex);
+        StatType GetTargetStatType(int effectIndex);
+        KeyValuePair<SkillTargetCondition, int> GetStatCondition(int effectIndex);
+        KeyValuePair<SkillTargetCondition, int> GetCountCondition(int effectIndex);
+        KeyValuePair<SkillTargetCondition, int> GetTargetCondition();
+        SkillConditionType GetSkillCond();
+        int GetSkillCoolTime(); 
+        int GetCountMinMember(int effectIndex);
+        int GetCountMax(int effectIndex);
+        int GetSkillRate();
+        int GetEffectRate(int effectIndex);
+        int GetSkillAcc();
+        bool CheckEffectCondition(int effectIndex, ICombatInfo target);
+
+        int GetDuration();
+        int GetChecktime();
+        String GetSkillGroup();
+        String GetSkillConditionObject();
+
+        bool GetActivationInContents(StageType stageType);
+        /// <summary>
+        /// Returns a skill copy at the given level.
+        /// </summary>
+        ISkillInfo CloneSkillInfo(int level);
+    }
+
+    public interface ISkillPowerUpData
+    {
+        int REDUCE_COOLTIME_PERCENT { get; }
+        int INCREASE_DAMAGE_PERCENT { get; }
+        int INCREASE_HEAL_PERCENT { get; }
+        int INCREASE_BUFF_PERCENT { get; }
+        int INCREASE_DEBUFF_PERCENT { get; }
+        int INCREASE_RESURRECT_HP_PERCENT { get; }
+        int INCREASE_RUNE_PERCENT { get; }
+        int INCREASE_GUILD_BUFF_PERCENT { get; }
+        int INCREASE_SKILL_RATE_PERCENT { get; }
+    }
+
+    public interface IItemSetTableData
+    {
+        int RequireParts { get; }
+
+        ISkillInfo GetSkillInfo();
+    }
+
+    public interface IItemTableData
+    {
+        int GetBoostItemSetSkillId();
+        int GetBoostItemSetLevel();
+    }
+
+
+    public interface IEquipStatTableData
+    {
+        StatType GetStatType(EquipStatType type);
+        StatValueType GetStatValueType(EquipStatType type);
+        int GetValue(EquipStatType type, int grade);
+        int GetLevelUpValue(EquipStatType type, int grade, int level);
+        int GetBreakLimitValue(EquipStatType type, int grade, int breakLimitCount);
+        int GetPowerUpValue(EquipStatType type, int grade,int powerUpTableId);
+    }
+
+    public enum GradeType
+    {
+        BASE,
+        CURRENT,
+    }
+
+    public enum ItemPeriodType
+    {
+        None,
+        Period,
+        Expired,
+    }
+
+    /// <summary>
+    /// Values are explicit because they are stored and exchanged; 25 is not assigned, so it is
+    /// never reused by accident.
+    /// </summary>
+    public enum ItemCategory
+    {
+        NONE = -1,
+        EQUIPMENT               = 0,
+        FRAGMENT                = 1,
+        CLASS_BOOK              = 2,
+        AP                      = 3,
+        RUBIT                   = 4,
+        MAGICSTONE              = 5,
+        FOOD                    = 6,
+        RESOURCES               = 7,
+        FRIENDSHIP              = 8,
+        CUBE                    = 9,
+        NPC                     = 10,
+
+        LAND                    = 11,
+        GLORY_POINT             = 12,
+        REPLACE_ITEM_SET        = 13,
+        DUNGEON_KEY             = 14,
+        POWERSTONE              = 15,
+        GOLEM                   = 16,
+        /// <summary>
+        /// Kept for its value 17; removing it would not shift others, but stored data may still
+        /// hold 17.
+        /// </summary>
+        [Obsolete("this member must be deprecatd")]
+        TOWER                   = 17,
+        CANNON                  = 18,
+        DISPATCH_INSTANT_CLEAR  = 19,
+        GODDESS                 = 20,
+        SOULSTONE               = 21,
+        CHANGE_CHAR_NAME        = 22,
+        NOT_USE                 = 23,
+        GRADE_UP_STONE          = 24,
+        CASH                    = 26,
+        GEM                     = 27,
+        CONTRIBUTION_POINT      = 28,
+        EXP_STONE               = 29,
+        CHANGE_ITEM_RARITY      = 30,
+        SKILL_STONE             = 31,
+        NPC_GRADE_UP_STONE      = 32,
+        NPC_LEVEL_UP            = 33,
+        NPC_LEVEL_UP_ALL        = 34,
+        EQUIP_LEVEL_UP_ALL      = 35,
+        EQUIP_LEVEL_UP          = 36,
+        CHANGE_ITEM_RARITY_RANDOM = 37,
+        LOCK_SUB_STAT            = 38,
+        REPLACE_ITEM_SET_RANDOM  = 39,
+        EVENT_ROSE              = 40,
+        COIN_TOWN_BATTLE        = 41,
+        TOWNSET                 = 42,
+        SKILL_LEVEL_UP          = 43,
+        SKILL_LEVEL_UP_ALL      = 44,
+        COIN_MILEAGE            = 45,
+        EXP                     = 46,
+        COIN_LAND               = 47,
+        COIN_PARTYDUNGEON       = 48,
+        INSTANT_CLEAR           = 49,
+        TOWN_EXP                = 50,
+        PORTRAIT                = 51,
+        NPC_COMPOSE_STONE       = 52,
+        OFFLINE_BATTLE_TICKET   = 53,
+        HONOR_TITLE             = 54,
+        EVENT_TICKET            = 55,
+        CUBE_EQUIP_DURATION     = 56,
+        BINGO_RANDOM            = 57,
+        BINGO_PICK              = 58,
+        EQUIP_BREAK_LIMIT       = 59,
+        EQUIP_BREAK_LIMIT_FOR_ALL = 60,
+        SHOP_BONUS_POINT        = 61,
+        NPC_EXCHANGE_STONE      = 62,
+        MEMBERSHIP              = 63,
+        NPC_RETIRE_COIN         = 64,
+
+        EPICHERO                = 65,
+        
+        // No ItemId asset
+        HAVE_NO_ITEM_ID_ASSET   = 0x7FFFFFFF - 10000,
+
+        /// <summary>
+        /// HAVE_NO_ITEM_ID_ASSET + 1 is not assigned; the offsets start at 2.
+        /// </summary>
+        REMAIN_TRADE                            = HAVE_NO_ITEM_ID_ASSET + 2,                       // 거래(합성 & 추출) 가능 횟수 
+        REMAIN_DONATE                           = HAVE_NO_ITEM_ID_ASSET + 3,                       // 기부 가능 횟수 
+        REMAIN_DONATE_RESET                     = HAVE_NO_ITEM_ID_ASSET + 4,                       // 기부 리셋
+        REMAIN_BUY_GUILDSHOP                    = HAVE_NO_ITEM_ID_ASSET + 5,                       // 길드샵 구매 제한
+        REMAIN_INSTANT_SEARCH_MARKET            = HAVE_NO_ITEM_ID_ASSET + 6,                       // 탐색시간 즉시 완료 제한 
+
+        REMAIN_INSTANT_SEARCH_INN               = HAVE_NO_ITEM_ID_ASSET + 7,  
+        REMAIN_INSTANT_SEARCH_PROBE             = HAVE_NO_ITEM_ID_ASSET + 8,  
+
+
+        REMAIN_DEVELOP_DONATE_RUBIT             = HAVE_NO_ITEM_ID_ASSET + 9,   // 개발 루비 기부 가능 횟수 
+        REMAIN_DEVELOP_DONATE_FOOD              = HAVE_NO_ITEM_ID_ASSET + 10,  // 개발 식량 기부 가능 횟수 
+        REMAIN_DEVELOP_DONATE_RESOURCES         = HAVE_NO_ITEM_ID_ASSET + 11,  // 개발 자원 기부 가능 횟수 
+        REMAIN_DEVELOP_DONATE_RUBIT_RESET       = HAVE_NO_ITEM_ID_ASSET + 12,  // 개발 루비 기부 리셋 가능 
+        REMAIN_DEVELOP_DONATE_FOOD_RESET        = HAVE_NO_ITEM_ID_ASSET + 13,  // 개발 식량 기부 리셋 가능 
+        REMAIN_DEVELOP_DONATE_RESOURCES_RESET   = HAVE_NO_ITEM_ID_ASSET + 14,  // 개발 자원 기부 리셋 가능 
+
+        /// <summary>
+        /// MAX is one past the last counter, so a new counter takes offset 15 and MAX moves to 16.
+        /// </summary>
+        MAX                                     = HAVE_NO_ITEM_ID_ASSET + 15,
+
+    }
+
+    public enum EquipOwnerType
+    {
+        NONE                   = 0,
+        PLAYER,
+        NPC
+    }
+    
+    public enum EquipLimitType
+    {
+        ALL,
+        PC,
+        NPC,
+    }
+
+    public enum ItemEquipType
+    {
+        NONE = -1,
+        ONEHAND                = 0,     
+        POLEARM                = 1,     
+        BOW                    = 2,     
+        SHIELD                 = 3,     
+        ROD                    = 4,     
+        ARMOR                  = 5,     
+        NECKLACE               = 6,     
+        BELT                   = 7,     
+        RING                   = 8,     
+        EARRING                = 9,     
+        KNUCKLE                = 10,    
+        LOOK_ARMOR             = 11,                           
+        LOOK_WING              = 12,                           
+        FISHINGROD             = 13,                           
+        HARVEST_AXE            = 14,                           
+        HARVEST_PICK           = 15,                           
+        HARVEST_GLOVE          = 16,  
+        GRADE_UP               = 17,
+        PLATE                  = 18,
+        LEATHER                = 19,
+        ROBE                   = 20,
+        NO_ARMOR               = 21,
+        BAND_PLATE             = 22,
+        BAND_LEATHER           = 23,
+        BAND_CLOTH             = 24,
+    }
+
+    public enum ItemRarity
+    {
+        NONE = -1,
+        /// <summary>
+        /// The color value is ARGB with an opaque alpha; rarity values are ordered, so a higher
+        /// value is a rarer item.
+        /// </summary>
+        COMMON                 = 0,     // 일반     색상값 0xFF878787      White & Gray    일반
+        RARE                   = 1,     // 희귀     색상값 0xFF00BF0B      Green           희귀
+        MAGIC                  = 2,     // 레어     색상값 0xFF2362C6      Blue            레어
+        LEGEND                 = 3,     // 영웅     색상값 0xFFC01DCF      Purple          영웅
+        UNIQUE                 = 4,     // 전설     색상값 0xFFFF7500      Gold(Orange)    전설
+
+        /// <summary>
+        /// MAX is 5, one past UNIQUE, and bounds rarity-indexed arrays.
+        /// </summary>
+        MAX,
+    }
+
+    public enum EquipStatType
+    {
+        MAIN1,
+        MAIN2,
+        SUB       
+    }
+
+    public enum ItemConfirmType
+    {
+        CHANGE_SET,
+        CHANGE_RARITY,
+        CHANGE_POWERUP,
+    }
+
+    public enum GuildRankType {
+        COMBAT_POWER,
+        COMBAT_POWER_CELESTIAL,
+        COMBAT_POWER_DEMONIC,
+        NOT_USE,        // 사용하지 않음
+        WIN_POINT,
+        WORLD_BOSS_DAMAGE_GUILD,
+        WORLD_BOSS_DAMAGE_GUILD_CELESTIAL,
+        WORLD_BOSS_DAMAGE_GUILD_DEMONIC,
+        BATTLE_FIELD,
+        GUILD_WAR_POINT,
+        GUILD_WAR_POINT_CELESTIAL,
+        GUILD_WAR_POINT_DEMONIC,
+    }
+
+    public enum GuildNpcContentsType
+    {
+        DISPATCH,
+        STAGE,
+    }
+
+    /// <summary>
+    /// Positions are spaced, not sequential: NORMAL 4 and MASTER 10. Comparing values orders rank,
+    /// leaving room for ranks in between.
+    /// </summary>
+    public enum GuildPosition
+    {
+        NONE                   = 0,
+        NORMAL                 = 4,
+        MASTER                 = 10,
+    }
+
+    public enum GameConfigType : short
+    {
+        DAILY_EVENTSPOT_RESET_TIME = 0,
+        DAILY_FRIENDSHIP_RESET_TIME,
+        NOTICE_URL,
+        MAX,
+    }
+
+    public enum GuildLogType
+    {
+        CREATE                                  = 0,
+        LEVELUP                                 = 1,
+        GUILD_JOIN                              = 2,
+        GUILD_LEAVE                             = 3,
+        GUILD_SECESSION                         = 4,
+        CHANGE_GUILD_MASTER                     = 5,
+        ACQUIRE_GUILD_BUFF                      = 6,
+        LEVELUP_GUILD_BUFF                      = 7,
+        WORLD_BOSS_DAMAGE                       = 8,
+        WORLD_BOSS_RANKING                      = 9,
+        CHANGE_GUILD_NAME                       = 10,
+        BATTLE_FIELD_POINT                      = 11,
+        BATTLE_FIELD_CHANGE_SPOT                = 12,
+        GUILD_WAR_PICK                          = 13,
+        GUILD_WAR_MATCHING                      = 14,
+        GUILD_WAR_RESULT                        = 15,
+        GUILD_WAR_SELECT_STAGE                  = 16,
+        GUILD_WAR_NO_PLAY                       = 17,
+        GUILD_WAR_ALL_STAGE_END                 = 18,
+    }
+
+    public enum JobType
+    {
+        CALCULATE_RANK_ABYSSAL_TOWER       = 0,     // PvP 서버의 심연의 탑 랭킹 계산 Job
+        CALCULATE_RANK_PVP                 = 1,     // PvP 서버의 실시간 아레나 랭킹 계산 Job
+        ORGANIZE_STRANGE_GUILD             = 2,     // "미지의 길드" 멤버 유저들 최신화
+        SWAP_GUILD_MASTER                  = 3,     // 접속기록 만기로 길드장이 탈퇴된 길드에 길드원 중에 길드장 선정
+        RANKING_TIER_COUNT_REPORT          = 4,     // "타운전투" 랭킹 티어 인원 변화 로그
+        BATTLE_FIELD                       = 5,     // 전장 랭킹(PvP 와 DMS 두개의 job을 같이 돌림)
+        CALCULATE_RANKROB_DAILY            = 6,     // 실시간 랭크 탈환전(ArenaRob) 
+        CLEAR_FACTION_QUEST_COUNT          = 7,     // 파벌별 퀘스트 클리어 횟수 정산 및 큐레이터 보상일 경우 지급처리
+    }
+
+    public enum MembershipType
+    {
+        NONE                    = 0,
+        MEMBERSHIP_WEEK         = 1,
+        MEMBERSHIP_MONTH        = 2,
+        MEMBERSHIP_MONTH_PREMIUM = 3,
+    }
+    
+    public enum NoDefResult
+    {
+        NONE,                //DEF 관통 없음
+        NO_DEF,              //DEF 관통
+        NO_DEF_RESIST,       //DEF 관통 레지스트 (binary hit)        
+    }
+
+
+    /// <summary>
+    /// Not [Flags]; PC and NPC are bits 1 and 2, and ALL is 65535 (all 16 low bits), so a mask test
+    /// against ALL matches both.
+    /// </summary>
+    public enum OperationEventPcTypeMask : int
+    {
+        PC                  = 1,
+        NPC                 = 2,
+        ALL                 = 65535,
+    }
+
+
+    /// <summary>
+    /// Each building is one bit, so masks combine with |; ALL is 65535, covering the nine bits used
+    /// plus seven unused ones.
+    /// </summary>
+    [Flags]
+    public enum OperationEventBuildingTypeMask
+    {
+        TOWN_HALL           = 1 << 0,
+        INN                 = 1 << 1,
+        TEMPLE              = 1 << 2,
+        MAGICTOWER          = 1 << 3,
+        PROBE               = 1 << 4,
+        ARMORY              = 1 << 5,
+        WORKSHOP            = 1 << 6,
+        MARKET              = 1 << 7,
+        TRADER              = 1 << 8,
+        ALL                 = 65535,
+    }
+
+    /// <summary>
+    /// uint so ALL can set all 32 bits; with int, 0xFFFFFFFF would not fit.
+    /// </summary>
+    [Flags]
+    public enum OperationEventSpotType : uint
+    {
+        NONE                = 0,
+        NORMAL_S1           = 1 << 0,
+        NORMAL_S2           = 1 << 1,
+        NORMAL_S3           = 1 << 2,
+        NORMAL_S4           = 1 << 3,
+        NORMAL_S5           = 1 << 4,
+
+        EVENT_DUNGEON       = 1 << 5,
+        ABYSSAL_TOWER       = 1 << 6,
+        TOWN_BATTLE         = 1 << 7,
+        PVP_SPOT_BATTLE_FIELD_REALTIME_1VS1 = 1 << 8,
+        PVP_SPOT_BATTLE_FIELD_REALTIME_3VS3 = 1 << 9,
+        /// <summary>
+        /// The NONE_ prefix here is part of the name of single bits, not an empty mask; only NONE
+        /// at 0 means no spot.
+        /// </summary>
+        NONE_LANDEVENT      = 1 << 10,
+        NONE_RAID           = 1 << 11,
+        NONE_SCENARIO       = 1 << 12,
+        NONE_TUTORIAL       = 1 << 13,
+        PVP_SPOT_BATTLE_FIELD = 1 << 14,
+        NONE_WORLDBOSS      = 1 << 15,
+        PVP_ASYNC           = 1 << 16,
+        RAID                = 1 << 17,
+        BATTLE_FIELD_1      = 1 << 18,
+        RANK_ROB            = 1 << 19,
+        GUILD_WAR           = 1 << 20,
+
+        /// <summary>
+        /// NORMAL_ALL sets bits 0 to 4: 1+2+4+8+16 = 31.
+        /// </summary>
+        NORMAL_ALL          = NORMAL_S1 | NORMAL_S2 | NORMAL_S3 | NORMAL_S4 | NORMAL_S5,
+        /// <summary>
+        /// PVP_ALL = TOWN_BATTLE 128 + 1VS1 256 + 3VS3 512 + PVP_ASYNC 65536 = 66432; it leaves out
+        /// the battle field, rank rob and guild war bits.
+        /// </summary>
+        PVP_ALL             = TOWN_BATTLE | PVP_SPOT_BATTLE_FIELD_REALTIME_1VS1 | PVP_SPOT_BATTLE_FIELD_REALTIME_3VS3 | PVP_ASYNC,
+        ALL                 = 0xFFFFFFFF, // unsigned int max
+    }
+
+
+    public enum OperationEventLabelType
+    {
+        NONE                = 0,
+        HOT                 = 1,
+        RECOMMEND           = 2,
+    }
+
+    public enum OperationEventMenuType
+    {
+        NONE                = 0,
+        HOTTIME             = 1,
+        MISSION             = 2,
+        DISCOUNT            = 3,
+        SHOP                = 4,
+        LOGIN               = 5,
+        FREE                = 6,
+        STAGEGUIDE          = 7,
+    }
+
+    public enum OperationEventCategory
+    {
+        NONE                = 0,
+        BENEFIT             = 1,
+        QUEST               = 2,
+    }
+
+    public enum OperationEventRecycleType
+    {
+        NONE                = 0,
+        DAY                 = 1,
+        WEEK                = 2,
+        MONTH               = 3,
+    }
+
+    public enum OperationEventReqType
+    {
+        NONE                = 0,
+        VIP                 = 1,
+    }
+
+    /// <summary>
+    /// Used as a bit mask: Vote is bit 0 and CommentRecomand is bit 2 (value 4), and bit 1 is
+    /// unassigned.
+    /// </summary>
+    public enum IllustratedNpcAccessMask 
+    {
+        None = 0,
+        Vote = 1,
+        CommentRecomand = 1 << 2,
+    }
+}

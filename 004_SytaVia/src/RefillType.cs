@@ -1,0 +1,19 @@
+namespace SytaVia
+{//=============================================================================
+//<GENERATED>
+    /// <summary>
+    /// 충전타입 0:일 1:주 2:분 3:자정 4:자정 + 일(앤더월드)
+    /// </summary>
+    public enum RefillType
+    {
+         /// <summary>
+         /// Values match the order given in the summary, 0 through 4.
+         /// </summary>
+         DAY  = 0
+        ,WEEK = 1
+        ,MIN  = 2
+        ,DAY_MIDNIGHT  = 3
+        ,MIN_DAY = 4
+    }
+//<GENERATED>
+}

@@ -1,0 +1,23 @@
+namespace SytaVia
+{//=============================================================================
+//<GENERATED>
+    public enum ResetTimeCountType
+    {
+         /// <summary>
+         /// Values are implicit, so order matters if they are stored. Append new entries at the
+         /// end.
+         /// </summary>
+         DUNGEONKEY_DAILY // 매일 12 시 초기화 되는 던전키
+        ,DUNGEONKEY_WEEKLY // 주마다 초기화 되는 던전키
+        ,TRADE // 교역
+        ,GUILD_DONATE // 길드 기부
+        ,LANDHELP // 도움요청
+		,INSTANT_SEARCH // 즉시 수색
+		,DUNGEONKEY_MIDNIGHT // 매일 00 시 초기화 되는 던전키
+		,DEVELOP_DONATE	 // 성장 이벤트
+		,FACTION_QUEST   // 파벌 퀘스트
+    }
+//<GENERATED>
+    //<USER_MAKING>
+    //</USER_MAKING>
+}

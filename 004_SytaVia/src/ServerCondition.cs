@@ -1,0 +1,17 @@
+namespace SytaVia
+{//=============================================================================
+//<GENERATED>
+    public enum ServerCondition
+    {
+         /// <summary>
+         /// Load rises with the value: BASIC 0, BUSY 1, FULL 2.
+         /// </summary>
+         BASIC
+        ,BUSY
+        ,FULL
+    }
+//<GENERATED>
+    //<USER_MAKING>
+
+    //</USER_MAKING>
+}

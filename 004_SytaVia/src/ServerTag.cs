@@ -1,0 +1,16 @@
+namespace SytaVia
+{//=============================================================================
+//<GENERATED>
+    public enum ServerTag
+    {
+		/// <summary>
+		/// NONE is 0, meaning no tag is shown.
+		/// </summary>
+		NONE
+		,NEW
+		,RECOMMEND
+    }
+//<GENERATED>
+    //<USER_MAKING>
+    //</USER_MAKING>
+}

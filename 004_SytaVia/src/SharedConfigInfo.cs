@@ -1,0 +1,11 @@
+using ProtoBuf;
+
+namespace SytaVia
+{
+	[ProtoContract(ImplicitFields = ImplicitFields.AllFields)]
+	public class SharedConfigInfo
+    {
+        public GameConfigType Name;
+        public string Value;
+    }
+}

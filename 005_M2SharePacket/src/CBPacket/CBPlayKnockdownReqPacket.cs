@@ -1,0 +1,18 @@
+using ProtoBuf;
+using System;
+using SytaVia;
+
+namespace M2Share.Packet.CBPacket
+{
+    /// <summary>
+    /// Byte caster index is limited to 0 to 255. Position and rotation are echoed in the answer.
+    /// </summary>
+    [ProtoContract(ImplicitFields = ImplicitFields.AllFields)]
+    public class CBPlayKnockdownReqPacket : PacketBase
+    {
+        public Byte CasterIndex;
+        public SharedVector3 Position;
+        public Single Rotation;
+        public CBPlayKnockdownReqPacket() : base(59) {}
+    }
+}

@@ -1,0 +1,18 @@
+using SytaVia;
+using ProtoBuf;
+
+namespace M2Share.Packet.CGPacket
+{
+    [ProtoContract(ImplicitFields = ImplicitFields.AllPublic)]
+    public class CGRefillDungeonKeyReqPacket : TraceablePacketBase
+    {
+        /// <summary>
+        /// A zero id is not sent and reads back as zero.
+        /// </summary>
+        public int ItemTableId;
+
+        public CGRefillDungeonKeyReqPacket() : base(3845)
+        {
+        }
+    }
+}

@@ -1,0 +1,24 @@
+using ProtoBuf;
+using SytaVia.Packet;
+using SytaVia;
+using M2Share.Serialization;
+
+namespace M2Share.Packet.CGPacket
+{
+    /// <summary>
+    /// Answer to placing an NPC on land. Field names fix their tags.
+    /// </summary>
+    [ProtoContract(ImplicitFields = ImplicitFields.AllFields)]
+    public class GCSetLandNpcAnsPacket : PacketBase
+    {
+        public GCSetLandNpcAnsPacket() : base((short)PacketType.GC_SetLandNpcAns)
+        {
+        }
+
+        public ContentsErrorCode ErrorCode;
+        /// <summary>
+        /// Names the land slot the answer refers to.
+        /// </summary>
+        public int LandIndex;
+    }
+}

@@ -1,0 +1,23 @@
+using ProtoBuf;
+using SytaVia.Packet;
+using SytaVia;
+using M2Share.Serialization;
+
+namespace M2Share.Packet.CGPacket
+{
+    /// <summary>
+    /// Notice that rank calculation started. It carries one job type.
+    /// </summary>
+    [ProtoContract(ImplicitFields = ImplicitFields.AllFields)]
+    public class GCStartRankCalcNotifyPacket : PacketBase
+    {
+        public GCStartRankCalcNotifyPacket() : base((short)PacketType.GC_StartRankCalcNotify)
+        {
+        }
+
+        /// <summary>
+        /// The field shares its enum's name. Its tag comes from the field name.
+        /// </summary>
+        public JobType JobType;
+    }
+}

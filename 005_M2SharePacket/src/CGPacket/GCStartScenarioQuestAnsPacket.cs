@@ -1,0 +1,24 @@
+using ProtoBuf;
+using SytaVia.Packet;
+using SytaVia;
+using M2Share.Serialization;
+
+namespace M2Share.Packet.CGPacket
+{
+    /// <summary>
+    /// Answer to starting a scenario quest. Tags follow field names.
+    /// </summary>
+    [ProtoContract(ImplicitFields = ImplicitFields.AllFields)]
+    public class GCStartScenarioQuestAnsPacket : PacketBase
+    {
+        public GCStartScenarioQuestAnsPacket() : base((short)PacketType.GC_StartScenarioQuestAns)
+        {
+        }
+
+        public ContentsErrorCode ErrorCode;
+        /// <summary>
+        /// Names the scenario the answer refers to.
+        /// </summary>
+        public int ScenarioId;
+    }
+}

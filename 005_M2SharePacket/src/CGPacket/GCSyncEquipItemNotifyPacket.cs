@@ -1,0 +1,24 @@
+using ProtoBuf;
+using SytaVia.Packet;
+using SytaVia;
+using M2Share.Serialization;
+
+namespace M2Share.Packet.CGPacket
+{
+    /// <summary>
+    /// Notice that syncs one equipped item. Tags follow field names.
+    /// </summary>
+    [ProtoContract(ImplicitFields = ImplicitFields.AllFields)]
+    public class GCSyncEquipItemNotifyPacket : PacketBase
+    {
+        public GCSyncEquipItemNotifyPacket() : base((short)PacketType.GC_SyncEquipItemNotify)
+        {
+        }
+
+        public EquipItem ItemData;
+        /// <summary>
+        /// States why the item changed.
+        /// </summary>
+        public AssetUpdateReason Reason;
+    }
+}

@@ -1,0 +1,20 @@
+using ProtoBuf;
+using SytaVia.Packet;
+using SytaVia;
+using M2Share.Serialization;
+
+namespace M2Share.Packet.CGPacket
+{
+    /// <summary>
+    /// Notice of a single history entry.
+    /// </summary>
+    [ProtoContract(ImplicitFields = ImplicitFields.AllFields)]
+    public class GCTownBattleHistoryNotifyPacket : PacketBase
+    {
+        public GCTownBattleHistoryNotifyPacket() : base((short)PacketType.GC_TownBattleHistoryNotify)
+        {
+        }
+
+        public TownBattleHistory History;
+    }
+}

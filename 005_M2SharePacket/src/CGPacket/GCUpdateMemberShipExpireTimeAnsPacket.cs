@@ -1,0 +1,25 @@
+using System;
+using ProtoBuf;
+using SytaVia.Packet;
+using SytaVia;
+using M2Share.Serialization;
+
+namespace M2Share.Packet.CGPacket
+{
+    /// <summary>
+    /// Answer with a membership expiry. Tags follow field names.
+    /// </summary>
+    [ProtoContract(ImplicitFields = ImplicitFields.AllFields)]
+    public class GCUpdateMemberShipExpireTimeAnsPacket : PacketBase
+    {
+        public GCUpdateMemberShipExpireTimeAnsPacket() : base((short)PacketType.GC_UpdateMemberShipExpireTimeAnsPacket)
+        {
+        }
+
+        public int ItemTableId;
+        /// <summary>
+        /// Sent as a DateTime value.
+        /// </summary>
+        public DateTime ExpireTime;
+    }
+}

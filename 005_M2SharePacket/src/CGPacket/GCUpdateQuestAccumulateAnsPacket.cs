@@ -1,0 +1,20 @@
+using ProtoBuf;
+using SytaVia.Packet;
+using SytaVia;
+using M2Share.Serialization;
+
+namespace M2Share.Packet.CGPacket
+{
+    /// <summary>
+    /// Answer with one quest accumulation record.
+    /// </summary>
+    [ProtoContract(ImplicitFields = ImplicitFields.AllFields)]
+    public class GCUpdateQuestAccumulateAnsPacket : PacketBase
+    {
+        public GCUpdateQuestAccumulateAnsPacket() : base((short)PacketType.GC_UpdateQuestAccumulateAnsPacket)
+        {
+        }
+
+        public QuestAccumulateData QuestAccumulateData;
+    }
+}

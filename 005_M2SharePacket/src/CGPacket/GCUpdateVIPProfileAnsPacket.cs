@@ -1,0 +1,22 @@
+using ProtoBuf;
+using SytaVia.Packet;
+using SytaVia;
+using M2Share.Serialization;
+
+namespace M2Share.Packet.CGPacket
+{
+    /// <summary>
+    /// Answer to a VIP profile change.
+    /// </summary>
+    [ProtoContract(ImplicitFields = ImplicitFields.AllFields)]
+    public class GCUpdateVIPProfileAnsPacket : PacketBase
+    {
+        public GCUpdateVIPProfileAnsPacket() : base((short)PacketType.GC_UpdateVIPProfileAnsPacket)
+        {
+        }
+
+        public ContentsErrorCode ErrorCode;
+        public int VIPProfileId;
+        public int VIPFrameId;
+    }
+}

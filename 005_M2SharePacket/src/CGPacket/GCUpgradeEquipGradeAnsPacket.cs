@@ -1,0 +1,21 @@
+using ProtoBuf;
+using SytaVia.Packet;
+using SytaVia;
+using M2Share.Serialization;
+
+namespace M2Share.Packet.CGPacket
+{
+    /// <summary>
+    /// Answer to an equipment grade upgrade. It carries the item ID.
+    /// </summary>
+    [ProtoContract(ImplicitFields = ImplicitFields.AllFields)]
+    public class GCUpgradeEquipGradeAnsPacket : PacketBase
+    {
+        public GCUpgradeEquipGradeAnsPacket() : base((short)PacketType.GC_UpgradeEquipGradeAns)
+        {
+        }
+
+        public ContentsErrorCode ErrorCode;
+        public long ItemId;
+    }
+}

@@ -1,0 +1,20 @@
+using ProtoBuf;
+using SytaVia.Packet;
+using SytaVia;
+using M2Share.Serialization;
+
+namespace M2Share.Packet.CGPacket
+{
+    /// <summary>
+    /// Answer to using a sub-stat lock item. It carries only the result code.
+    /// </summary>
+    [ProtoContract(ImplicitFields = ImplicitFields.AllFields)]
+    public class GCUseLockSubStatItemAnsPacket : PacketBase
+    {
+        public GCUseLockSubStatItemAnsPacket() : base((short)PacketType.GC_UseLockSubStatItemAns)
+        {
+        }
+
+        public ContentsErrorCode ErrorCode;
+    }
+}

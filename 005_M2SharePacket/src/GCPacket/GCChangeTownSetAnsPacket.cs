@@ -1,0 +1,16 @@
+using SytaVia;
+using ProtoBuf;
+
+namespace M2Share.Packet.GCPacket
+{
+    /// <summary>
+    /// Reply with message code 4117.
+    /// </summary>
+    [ProtoContract(ImplicitFields = ImplicitFields.AllFields)]
+    public class GCChangeTownSetAnsPacket : PacketBase
+    {
+        public ContentsErrorCode ErrorCode;
+        public short TownSetId;
+        public GCChangeTownSetAnsPacket() : base(4117) { }
+    }
+}

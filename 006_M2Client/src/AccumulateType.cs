@@ -1,0 +1,9 @@
+/// <summary>
+/// Source kind of a reward-accumulation entry, as exposed by IAccumulateData.Type.
+/// </summary>
+public enum AccumulateType
+{
+	QUEST,
+	STAGE,
+	GACHA,
+}

@@ -1,0 +1,47 @@
+using UnityEngine;
+using SytaVia;
+
+/// <summary>
+/// Shows weapons once on entry to the sub-state machine, or on plain state entry when no
+/// sub-machine entry happened.
+/// </summary>
+public class AnimState_ShowWeapon : StateMachineBehaviour
+{
+	private bool mProcessedStateMachine;
+
+	// 상태 머신 시작
+	override public void OnStateMachineEnter( Animator animator, int stateMachinePathHash )
+	{
+		mProcessedStateMachine = true;
+
+		CharacterPartsSystem parts = animator.GetComponent<CharacterPartsSystem>();
+		if ( parts != null )
+		{
+			parts.ShowWeapons();
+		}
+	}
+
+	// 상태 시작
+	override public void OnStateEnter( Animator animator, AnimatorStateInfo stateInfo, int layerIndex )
+	{
+		// Skips the call that entering the sub-state machine already made, so weapons are not
+		// shown twice.
+		if ( mProcessedStateMachine )
+		{
+			return;
+		}
+
+		CharacterPartsSystem parts = animator.GetComponent<CharacterPartsSystem>();
+		if ( parts != null )
+		{
+			parts.ShowWeapons();
+		}
+	}
+
+	// 상태 머신 종료
+	override public void OnStateMachineExit( Animator animator, int stateMachinePathHash )
+	{
+		// Cleared on sub-machine exit so a later direct state entry shows weapons again.
+		mProcessedStateMachine = false;
+	}
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// MANUAL is 0 and the default; FULL_AUTO is 2.
+/// </summary>
+public enum AutoPlayLevel
+{
+	MANUAL,
+	SEMI_AUTO,
+	FULL_AUTO,
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class DisabledAttribute : PropertyAttribute
+{
+	public DisabledAttribute()
+	{
+	}
+}

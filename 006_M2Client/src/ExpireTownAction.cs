@@ -1,0 +1,42 @@
+using UnityEngine;
+
+public class ExpireTownAction : BaseAction
+{
+    /// <summary>
+    /// Runs only when there are expired towns and no additive page is open; it is skipped during a
+    /// tutorial.
+    /// </summary>
+    public override bool CanPlayAction()
+    {
+        if (GameManager.Instance.TutorialSystem.IsPlayingTutorial())
+        {
+            return false;
+        }
+        if (Player.Instance.GetTownExpireCount() <= 0)
+        {
+            return false;
+        }
+        if (M2.UI.GetAdditivePageCount() != 0)
+        {
+            return false;
+        }
+
+        return true;
+    }
+
+    public override void Action()
+    {
+        Player.Instance.TownExpireListAction();
+    }
+
+    public override bool IsComplete()
+    {
+        // Shares the expire list page kind with ExpireItemAction.
+        return !M2.UI.IsExistsAdditivePageKind(UIPageKind.Page_ExpireItemList);
+    }
+
+    public override GameObject GetActionPageObject()
+    {
+        return M2.UI.GetPage(UIPageKind.Page_ExpireItemList).GetGameObject();
+    }
+}

@@ -1,0 +1,63 @@
+using UnityEngine;
+
+/// <summary> Unity 5 ParticleSystem에서 managed wrapper 적용 필요 (https://blogs.unity3d.com/kr/2015/06/15/part2-introducing-the-new-particle-system/) </summary>
+public class FxParticleSystem : IFxElement
+{
+	private ParticleSystem mParticle;
+	private float mElpasedTime;
+
+	public void Set(ParticleSystem particle)
+	{
+		mParticle = particle;
+	}
+
+	/// <summary>
+	/// Elapsed time grows only when Update is called; since this is not a MonoBehaviour, Unity does
+	/// not call it.
+	/// </summary>
+	void Update()
+	{
+		mElpasedTime += Time.deltaTime;
+	}
+
+	public void Init(Fx fx) { }
+
+	public void Play(Transform targetTm)
+	{
+		mParticle.Play();
+
+		ParticleSystem.EmissionModule emission = mParticle.emission;
+		emission.enabled = true;
+
+		mElpasedTime = 0f;
+	}
+
+	public void Stop(bool immediately)
+	{
+		mParticle.Stop();
+
+		ParticleSystem.EmissionModule emission = mParticle.emission;
+		emission.enabled = false;
+	}
+
+	public bool Loop
+	{
+		get { return mParticle.main.loop; }
+
+		set
+		{
+			ParticleSystem.MainModule main = mParticle.main;
+			main.loop = value;
+		}
+	}
+
+	public bool Alive
+	{
+		get
+		{
+			// A non-looping particle stays alive one second past its duration so the particles it
+			// already emitted can finish.
+			return !Loop ? (mElpasedTime < mParticle.main.duration + 1f) : true;
+		}
+	}
+}

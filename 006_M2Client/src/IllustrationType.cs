@@ -1,0 +1,11 @@
+/// <summary>
+/// 도감 종류
+/// </summary>
+public enum IllustrationType
+{
+    /// <summary>
+    /// Picks which collection book to show, either the NPC one or the equipment one.
+    /// </summary>
+    NPC,
+    EQUIP,
+}

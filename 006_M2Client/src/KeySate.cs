@@ -1,0 +1,7 @@
+public enum KeySate
+{
+    /// <summary>
+    /// A key is in one of these states: none, down, up or pressed.
+    /// </summary>
+    NONE, DOWN, UP, PRESS,
+}

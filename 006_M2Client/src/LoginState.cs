@@ -1,0 +1,8 @@
+public enum LoginState
+{
+    READY,
+    CHECK_SEVER,
+    LOGIN,
+    START_READY,
+    START
+}

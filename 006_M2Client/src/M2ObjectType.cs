@@ -1,0 +1,80 @@
+public enum M2ObjectType
+{
+    Player,
+    Friend,
+    Npc,
+    Monster,
+    AllyMob,
+    Gathering,
+    Exit,
+    Area,
+    Warp,
+    EnemyPlayer,
+    EnemyNpc,
+    Environment,
+    AllyEnvironment,
+    BreakInFriend,
+    BreakInNpc,
+    Pet,
+    TombStone,
+    TownBuilding,
+    TownBuildingAnimated,
+    CombatTownBuilding,
+    CombatGuardTower,
+    UICharacter,
+    CreatePcCharacter,
+    StoryCharacter,
+    TownNpc,
+    TownLobbyNpc,
+    TownBuildingNpc,
+    TownFactionNpc,
+    TownFriend,
+    TownHostPlayer,
+    OutpostPlayer,
+    OutpostNpc,
+    SKYISLE_START,
+    /// <summary>
+    /// DispatchSkyIsle reuses SKYISLE_START's value, so the marker adds no extra slot and the
+    /// members after it keep counting from there.
+    /// </summary>
+    DispatchSkyIsle = SKYISLE_START,
+    AbyssalTowerSkyIsle,
+    TownSkyIsle,
+    LandRootSkyIsle,
+    LandSkyIsle,
+    SpotRootSkyIsle,
+    SpotSkyIsle,
+    EventSpotRootSkyIsle,
+    EventSpotSkyIsle,
+    PvpRootSkyIsle,
+    PvpSkyIsle,
+    RaidRootSkyIsle,
+    RaidSkyIsle,
+    GuildSkyIsle,
+    RealTimePvpRootSkyIsle,
+    AsyncPvpSkyIsle,
+    RealTimePvpSkyIsle,
+    AsyncPvp3vs3SkyIsle,
+    RealTimePvp3vs3SkyIsle,
+    BattleFieldSkyIsle,
+    TroubledAreas,
+    EmptySkyIsle,
+    MainRootSkyIsle,
+    RankRobPvpSkyIsle,
+    OutPostSkyIsle,
+    /// <summary>
+    /// Island kinds fall in the half-open range SKYISLE_START to SKYISLE_END, so new island kinds
+    /// belong above this line.
+    /// </summary>
+    SKYISLE_END,
+    TownBattleDefenseSpotArea,
+    StartPoint,
+    BossPoint,
+    GuildWarTown,
+    RemotePlayer,
+    Cinema_Director,
+    /// <summary>
+    /// MAX is one greater than the highest value, and that includes the slot SKYISLE_END takes.
+    /// </summary>
+    MAX
+}

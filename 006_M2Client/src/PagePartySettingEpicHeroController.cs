@@ -1,0 +1,41 @@
+using SytaVia;
+
+/// <summary>
+/// Party setup for epic-hero stages. It uses the normal controller's data and overrides only the
+/// stage type, the buttons and the start checks.
+/// </summary>
+public class PagePartySettingEpicHeroController : PagePartySettingNormalController
+{
+	public PagePartySettingEpicHeroController()
+	{
+	}
+
+	public override void SetPageControllerData(PageBaseData pageData)
+	{
+		base.SetPageControllerData(pageData);
+		// This is set after the base call, so it replaces whatever stage type the base derived.
+		this.PagePartySettingStageType = StageType.STAGE_EPIC_HERO;
+	}
+
+	public override void SetViewBottomObjectList()
+	{
+		this.ResetViewBottomObject();
+		this.mPagePartySettingBottomObjectList.Add(PagePartySetting.BOTTOM_OBJECT_TYPE.ITEM_INVENTORY);
+		this.mPagePartySettingBottomObjectList.Add(PagePartySetting.BOTTOM_OBJECT_TYPE.CHARACTER);
+		this.mPagePartySettingBottomObjectList.Add(PagePartySetting.BOTTOM_OBJECT_TYPE.AUTO_PARTY);
+		this.mPagePartySettingBottomObjectList.Add(PagePartySetting.BOTTOM_OBJECT_TYPE.START);
+		this.SetViewBottomObject();
+	}
+
+	public override bool CheckStageStartList()
+	{
+		// The list is rebuilt on every call. Checks run in the order they are added.
+		this.mPagePartySettingCheckStartStageList.Clear();
+		this.mPagePartySettingCheckStartStageList.Add(PagePartySetting.CHECK_START_STAGE_TYPE.BUFF_COST);
+		this.mPagePartySettingCheckStartStageList.Add(PagePartySetting.CHECK_START_STAGE_TYPE.EMPTY_MIAN_PC_CLASS);
+		this.mPagePartySettingCheckStartStageList.Add(PagePartySetting.CHECK_START_STAGE_TYPE.PC_CLASS_SKILL_TREE);
+		this.mPagePartySettingCheckStartStageList.Add(PagePartySetting.CHECK_START_STAGE_TYPE.COST);
+		this.mPagePartySettingCheckStartStageList.Add(PagePartySetting.CHECK_START_STAGE_TYPE.EVENT_KEY);
+		return base.CheckStageStart();
+	}
+}

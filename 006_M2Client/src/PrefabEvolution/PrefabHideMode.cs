@@ -1,0 +1,8 @@
+namespace PrefabEvolution
+{
+    public enum PrefabHideMode
+    {
+        Open,
+        Closed
+    }
+}

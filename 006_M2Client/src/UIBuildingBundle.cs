@@ -1,0 +1,57 @@
+public class UIBuildingBundle : UIRecyclingUpdater<PageBuildingConstruct> {
+    public UIBuildingSlot[] BuildingSlots;
+
+    public void Awake() {
+    }
+
+    public override void Init() {
+        for (int index = 0; index < BuildingSlots.Length; ++index) {
+            BuildingSlots[index].Listener.onClick = mPageView.OnClickBuildingSlot;
+        }
+    }
+
+    public override bool IsExistenceContent(int index) {
+        if (index < 0 || index >= mPageView.LineCount) {
+            return false;
+        }
+
+        return true;
+    }
+
+    public override void UpdateWrapContent(int index) {
+        if (IsExistenceContent(index)) {
+            gameObject.SetActive(true);
+
+            int lastIndex = mPageView.BuildingTableIdList.Count;
+            for (int i = 0; i < BuildingSlots.Length; ++i) {
+                // Each line takes Count / LineCount entries. The integer division drops a
+                // remainder, so those trailing entries are never reached.
+                int dataIndex = (lastIndex / mPageView.LineCount) * index + i;
+
+                // Focus ids are one-based.
+                UIFocusInfo.SetFocusInfo(BuildingSlots[i].Listener, UIFocusKind.BUILDINGTREE_ITEM_BUTTON, dataIndex + 1);
+
+                if (lastIndex <= dataIndex) {
+                    BuildingSlots[i].gameObject.SetActive(false);
+                }
+                else {
+                    BuildingSlots[i].gameObject.SetActive(true);
+                    Building_Data data = mPageView.BuildingTableIdList[dataIndex];
+                    SytaVia.BuildingCategory category = data.CATEGORY.ToEnumFast(default(SytaVia.BuildingCategory));
+                    BuildingSlots[i].SetDefenceBuildingData(data, mPageView.SpotType, category);
+                    if (category == SytaVia.BuildingCategory.TOWNHALL) {
+                        UIFocusInfo.SetFocusInfo(BuildingSlots[i].Listener, UIFocusKind.BUILDINGTREE_TOWNHALL_BUTTON, 0);
+                    }
+                    else {
+                        // Every non-townhall slot gets focus index -1 so it does not keep a
+                        // townhall mark from an earlier reuse.
+                        UIFocusInfo.SetFocusInfo(BuildingSlots[i].Listener, UIFocusKind.BUILDINGTREE_TOWNHALL_BUTTON, -1);
+                    }
+                }
+            }
+        }
+        else {
+            gameObject.SetActive(false);
+        }
+    }
+}

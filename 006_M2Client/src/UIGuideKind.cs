@@ -1,0 +1,26 @@
+/// <summary>
+/// Guide messages shown in the party screens
+/// </summary>
+public enum UIGuideKind
+{
+    /// <summary>
+    /// Values are implicit from zero, so inserting or reordering entries renumbers every member
+    /// after it.
+    /// </summary>
+    POPUP_PARTY_PC_CLASS_SELECT_2,
+    POPUP_PARTY_PC_CLASS_SELECT_3,
+    POPUP_PARTY_TEMPLE_BUFF_1,
+    POPUP_PARTY_TEMPLE_BUFF_2,
+    POPUP_PARTY_TEMPLE_BUFF_3,
+    ICONLIST_PC_CLASS_NOT_ACQUIRE,
+    POPUP_PARTY_DISPATCH_TAB_NOT_BUILD,
+    POPUP_PARTY_DISPATCH_TAB_NOT_ENOUGH_CLEAR_LEVEL,
+    POPUP_PARTY_TEMPLE_BUFF_CANT_USE_IN_DISPATCH,
+    POPUP_PARTY_TEMPLE_BUFF_CANT_USE_IN_PVP,
+    POPUP_PARTY_AUTO_BUFF_CANT_USE_UNTIL_GET_3STAR,
+    POPUP_PARTY_AUTO_BUFF_CANT_USE_IN_TOWER,
+    POPUP_PARTY_NPC_SELECT_1,
+    POPUP_PARTY_NPC_SELECT_2,
+    POPUP_PARTY_NPC_SELECT_3,
+    POPUP_PARTY_FRIEND_SELECT_1
+}
