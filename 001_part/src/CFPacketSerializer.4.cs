@@ -64,7 +64,7 @@ public sealed partial class CFPacketSerializer : global::ProtoBuf.Meta.TypeModel
             global::SytaVia.ChatChannelType tmp = value.ChatType;
             // None is not sent. On read, ChatType then keeps whatever the target instance already
             // holds.
-            if (tmp != global::SytaVia.ChatChannelType.None) {
+            if (tmp != global::SytaVia.ChatChannelType.PUBLIC) {
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
                 // Enums go out as varint int32. A negative value takes 10 bytes on the wire.
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)tmp, dest);
@@ -98,7 +98,7 @@ public sealed partial class CFPacketSerializer : global::ProtoBuf.Meta.TypeModel
         }
         {
             global::SytaVia.ChattingType tmp = value.Type;
-            if (tmp != global::SytaVia.ChattingType.None) {
+            if (tmp != global::SytaVia.ChattingType.NORMAL) {
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)tmp, dest);
             }
@@ -190,7 +190,7 @@ public sealed partial class CFPacketSerializer : global::ProtoBuf.Meta.TypeModel
             global::SytaVia.ContentsErrorCode tmp = value.ErrorCode;
             // Success is treated as the default and left out. A reader filling an existing
             // instance then keeps that instance's ErrorCode.
-            if (tmp != global::SytaVia.ContentsErrorCode.Success) {
+            if (tmp != global::SytaVia.ContentsErrorCode.SUCCESS) {
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)tmp, dest);
             }
@@ -279,7 +279,7 @@ public sealed partial class CFPacketSerializer : global::ProtoBuf.Meta.TypeModel
         if (((object)value).GetType() != typeof(global::M2Share.Packet.CFPacket.FCSendMessageToUserAnsPacket)) ThrowUnexpectedSubtype(typeof(global::M2Share.Packet.CFPacket.FCSendMessageToUserAnsPacket), ((object)value).GetType());
         {
             global::SytaVia.ContentsErrorCode tmp = value.ErrorCode;
-            if (tmp != global::SytaVia.ContentsErrorCode.Success) {
+            if (tmp != global::SytaVia.ContentsErrorCode.SUCCESS) {
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)tmp, dest);
             }
@@ -415,7 +415,7 @@ public sealed partial class CFPacketSerializer : global::ProtoBuf.Meta.TypeModel
         if (((object)value).GetType() != typeof(global::M2Share.Packet.CFPacket.FCLoginAnsNotifyPacket)) ThrowUnexpectedSubtype(typeof(global::M2Share.Packet.CFPacket.FCLoginAnsNotifyPacket), ((object)value).GetType());
         {
             global::SytaVia.ContentsErrorCode tmp = value.ErrorCode;
-            if (tmp != global::SytaVia.ContentsErrorCode.Success) {
+            if (tmp != global::SytaVia.ContentsErrorCode.SUCCESS) {
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)tmp, dest);
             }

@@ -1,6 +1,7 @@
 using ProtoBuf;
 using ProtoBuf.Meta;
-using SytaVia; namespace M2Share.Packet.CGPacket { 
+using SytaVia; using M2Share.Packet.CGPacket;
+#if false // These packet classes stand in 005_M2SharePacket too; that copy matches the serializers and the client.
 
     // Packet Classes
     #region Protocol CG_Login_Ans
@@ -249,6 +250,7 @@ using SytaVia; namespace M2Share.Packet.CGPacket {
     #endregion
     // Packet Classes
  
+#endif
     // Packet Serialize Classes
     public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel 
     { 
@@ -645,7 +647,7 @@ var value = (string)source.ReadString();
             // SUCCESS is the reader's default, so omitting it still round-trips to SUCCESS.
             if (obj.ErrorCode != SytaVia.ContentsErrorCode.SUCCESS) {
                 // Tag byte = (1 << 3) | Varint(0) = 8.
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
                 ProtoWriter.WriteInt32((int)obj.ErrorCode, dest);
             }
         
@@ -668,7 +670,7 @@ var value = (string)source.ReadString();
         
             // A zero token is omitted. The reader's default of 0 restores it.
             if (obj.NewReconnectOtp != 0) {
-                ProtoWriter.WriteFieldHeader(5, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
                 ProtoWriter.WriteInt64(obj.NewReconnectOtp, dest);
             }
         
@@ -680,7 +682,7 @@ var value = (string)source.ReadString();
             
             // false is the default and is never written. Only true costs bytes: tag 56, value 1.
             if (obj.Success != false) {
-                ProtoWriter.WriteFieldHeader(7, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(7, WireType.Variant, dest);
                 ProtoWriter.WriteBoolean(obj.Success, dest);
             }
         } 
@@ -823,7 +825,7 @@ var value = (bool)source.ReadBoolean();
              } 
              
             if (obj.Revision != 0) {
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
                 ProtoWriter.WriteInt32(obj.Revision, dest);
             }
         } 
@@ -878,17 +880,17 @@ var value = (int)source.ReadInt32();
              
             // Zero is skipped because the reader's default is also 0.
             if (obj.TotalEquipItemPage != 0) {
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
                 ProtoWriter.WriteUInt16(obj.TotalEquipItemPage, dest);
             }
         
             if (obj.TotalNpcPage != 0) {
-                ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
                 ProtoWriter.WriteUInt16(obj.TotalNpcPage, dest);
             }
         
             if (obj.TotalNpcStoragePage != 0) {
-                ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
                 ProtoWriter.WriteUInt16(obj.TotalNpcStoragePage, dest);
             }
         } 
@@ -1040,4 +1042,3 @@ var value = (ushort)source.ReadUInt16();
         } 
         #endregion 
     } 
-}

@@ -115,19 +115,19 @@ public sealed partial class CGPacketSerializer : TypeModel
         // skipped default in this file.
         if (id != 0)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteInt32(id, writer);
         }
         int lastReceivedCount = instance.LastReceivedCount;
         if (lastReceivedCount != 0)
         {
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
             ProtoWriter.WriteInt32(lastReceivedCount, writer);
         }
         int objectiveCount = instance.ObjectiveCount;
         if (objectiveCount != 0)
         {
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
             ProtoWriter.WriteInt32(objectiveCount, writer);
         }
     }
@@ -216,9 +216,9 @@ public sealed partial class CGPacketSerializer : TypeModel
             TypeModel.ThrowUnexpectedSubtype(typeof(AchievementGroupData), instance.GetType());
         }
         QuestSubType group = instance.Group;
-        if (group != QuestSubType.None)
+        if (group != QuestSubType.NONE)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteInt32((int)group, writer);
         }
         // A DateTime goes as a length-delimited sub-message through BclHelpers, so its header uses
@@ -300,26 +300,26 @@ public sealed partial class CGPacketSerializer : TypeModel
         bool allowConsonant = instance.AllowConsonant;
         if (allowConsonant)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteBoolean(allowConsonant, writer);
         }
         bool allowLineBreak = instance.AllowLineBreak;
         if (allowLineBreak)
         {
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
             ProtoWriter.WriteBoolean(allowLineBreak, writer);
         }
         bool allowSpecialLetter = instance.AllowSpecialLetter;
         if (allowSpecialLetter)
         {
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
             ProtoWriter.WriteBoolean(allowSpecialLetter, writer);
         }
         // None is never written. Any other value goes out as its int.
         CheckValidSpaceType checkValidSpaceType = instance.CheckValidSpaceType;
-        if (checkValidSpaceType != CheckValidSpaceType.None)
+        if (checkValidSpaceType != CheckValidSpaceType.ALLOW)
         {
-            ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
             ProtoWriter.WriteInt32((int)checkValidSpaceType, writer);
         }
     }
@@ -451,27 +451,27 @@ public sealed partial class CGPacketSerializer : TypeModel
         int interval = instance.Interval;
         if (interval != 0)
         {
-            ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
             ProtoWriter.WriteInt32(interval, writer);
         }
         // The key is written as a varint. A negative key is sign-extended and costs ten bytes.
         long key = instance.Key;
         if (key != (long)0)
         {
-            ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
             ProtoWriter.WriteInt64(key, writer);
         }
         // Normal is never written, so an absent field 6 leaves Kind as a new instance holds it.
         AnnoucementMessageKind kind = instance.Kind;
-        if (kind != AnnoucementMessageKind.Normal)
+        if (kind != AnnoucementMessageKind.CHAT)
         {
-            ProtoWriter.WriteFieldHeader(6, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
             ProtoWriter.WriteInt32((int)kind, writer);
         }
         int stringId = instance.StringId;
         if (stringId != 0)
         {
-            ProtoWriter.WriteFieldHeader(7, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
             ProtoWriter.WriteInt32(stringId, writer);
         }
     }
@@ -700,9 +700,9 @@ public sealed partial class CGPacketSerializer : TypeModel
         // subtype. System is never written, so a missing field 1 leaves Type as a new instance
         // holds it.
         BroadCastObjectType type = instance.Type;
-        if (type != BroadCastObjectType.System)
+        if (type != BroadCastObjectType.REWARD_OBJECT)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteInt32((int)type, writer);
         }
     }
@@ -881,13 +881,13 @@ public sealed partial class CGPacketSerializer : TypeModel
         short acquirementIndex = instance.AcquirementIndex;
         if (acquirementIndex != 0)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteInt16(acquirementIndex, writer);
         }
         short baseGrade = instance.BaseGrade;
         if (baseGrade != 0)
         {
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
             ProtoWriter.WriteInt16(baseGrade, writer);
         }
         // A null RewardObject is omitted entirely. The reader then leaves the property untouched.

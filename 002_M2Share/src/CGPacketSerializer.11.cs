@@ -205,7 +205,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 			global::ProtoBuf.ProtoWriter.WriteInt32(id, dest);
 		}
 		SytaVia.QuestObjectiveType objectiveType = instance.ObjectiveType;
-		if (objectiveType != SytaVia.QuestObjectiveType.None)
+		if (objectiveType != SytaVia.QuestObjectiveType.ACHIEVE_ACCOMPLISH_COUNT)
 		{
 			global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
 			global::ProtoBuf.ProtoWriter.WriteInt32((int)objectiveType, dest);
@@ -485,7 +485,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 		// BRONZE is the value left off the wire. The reader leaves Rank at the new object's
 		// default when field 3 is absent, so that default has to be BRONZE for it to read back
 		// unchanged.
-		if (rank != SytaVia.RandomQuestRankType.BRONZE)
+		if (rank != SytaVia.RandomQuestRankType.NONE)
 		{
 			global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
 			global::ProtoBuf.ProtoWriter.WriteInt32((int)rank, dest);
@@ -566,13 +566,13 @@ public sealed partial class CGPacketSerializer : TypeModel
 			global::ProtoBuf.ProtoWriter.WriteBoolean(achievement, dest);
 		}
 		SytaVia.QuestObjectiveType objectiveType = instance.ObjectiveType;
-		if (objectiveType != SytaVia.QuestObjectiveType.None)
+		if (objectiveType != SytaVia.QuestObjectiveType.ACHIEVE_ACCOMPLISH_COUNT)
 		{
 			global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
 			global::ProtoBuf.ProtoWriter.WriteInt32((int)objectiveType, dest);
 		}
 		SytaVia.QuestType type = instance.Type;
-		if (type != SytaVia.QuestType.None)
+		if (type != SytaVia.QuestType.DAILY_PC)
 		{
 			global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
 			global::ProtoBuf.ProtoWriter.WriteInt32((int)type, dest);
@@ -645,13 +645,13 @@ public sealed partial class CGPacketSerializer : TypeModel
 			global::ProtoBuf.ProtoWriter.WriteBoolean(achievement, dest);
 		}
 		SytaVia.QuestObjectiveType objectiveType = instance.ObjectiveType;
-		if (objectiveType != SytaVia.QuestObjectiveType.None)
+		if (objectiveType != SytaVia.QuestObjectiveType.ACHIEVE_ACCOMPLISH_COUNT)
 		{
 			global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
 			global::ProtoBuf.ProtoWriter.WriteInt32((int)objectiveType, dest);
 		}
 		SytaVia.QuestType type = instance.Type;
-		if (type != SytaVia.QuestType.None)
+		if (type != SytaVia.QuestType.DAILY_PC)
 		{
 			global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
 			global::ProtoBuf.ProtoWriter.WriteInt32((int)type, dest);

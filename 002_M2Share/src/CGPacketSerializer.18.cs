@@ -272,7 +272,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 			TypeModel.ThrowUnexpectedSubtype(typeof(SytaVia.ICRoleListResult), value.GetType());
 		}
 		SytaVia.ContentsErrorCode errorCode = value.ErrorCode;
-		if (errorCode != SytaVia.ContentsErrorCode.None)
+		if (errorCode != SytaVia.ContentsErrorCode.SUCCESS)
 		{
 			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 			ProtoWriter.WriteInt32((int)errorCode, dest);
@@ -397,19 +397,19 @@ public sealed partial class CGPacketSerializer : TypeModel
 			ProtoWriter.WriteInt32(amount, dest);
 		}
 		SytaVia.ContentsErrorCode errorCode = value.ErrorCode;
-		if (errorCode != SytaVia.ContentsErrorCode.None)
+		if (errorCode != SytaVia.ContentsErrorCode.SUCCESS)
 		{
 			ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 			ProtoWriter.WriteInt32((int)errorCode, dest);
 		}
 		SytaVia.ItemCategory itemCategory = value.ItemCategory;
-		if (itemCategory != SytaVia.ItemCategory.None)
+		if (itemCategory != SytaVia.ItemCategory.EQUIPMENT)
 		{
 			ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
 			ProtoWriter.WriteInt32((int)itemCategory, dest);
 		}
 		SytaVia.AssetUpdateReason reason = value.Reason;
-		if (reason != SytaVia.AssetUpdateReason.REASON_NONE)
+		if (reason != SytaVia.AssetUpdateReason.None)
 		{
 			ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
 			ProtoWriter.WriteInt32((int)reason, dest);
@@ -601,7 +601,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 			TypeModel.ThrowUnexpectedSubtype(typeof(SytaVia.AdditionalBonusData), value.GetType());
 		}
 		SytaVia.AdditionalEventType kind = value.Kind;
-		if (kind != SytaVia.AdditionalEventType.NONE)
+		if (kind != SytaVia.AdditionalEventType.OPERATION_EVENT)
 		{
 			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 			ProtoWriter.WriteInt32((int)kind, dest);
@@ -615,7 +615,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 			ProtoWriter.WriteSingle(percent, dest);
 		}
 		SytaVia.AdditionalBonusType type = value.Type;
-		if (type != SytaVia.AdditionalBonusType.None)
+		if (type != SytaVia.AdditionalBonusType.EXP)
 		{
 			ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
 			ProtoWriter.WriteInt32((int)type, dest);
@@ -727,7 +727,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 		SytaVia.GuildLogType type = value.Type;
 		// Gparty is treated as the default and is not written. A reader therefore gets Gparty back
 		// only if a new GuildEventLog starts with Type set to Gparty.
-		if (type != SytaVia.GuildLogType.Gparty)
+		if (type != SytaVia.GuildLogType.CREATE)
 		{
 			ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
 			ProtoWriter.WriteInt32((int)type, dest);

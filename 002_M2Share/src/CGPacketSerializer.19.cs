@@ -53,7 +53,7 @@ public sealed partial class CGPacketSerializer : TypeModel
     // Fields holding a default value (None, 0, null) are left out. On read, a missing field leaves
     // the property as the constructor set it.
     global::SytaVia.AdminLevel local = value.AdminInfo;
-    if (local != global::SytaVia.AdminLevel.None)
+    if (local != global::SytaVia.AdminLevel.USER)
     {
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         ProtoWriter.WriteInt32((int)local, dest);
@@ -67,7 +67,7 @@ public sealed partial class CGPacketSerializer : TypeModel
     }
 
     global::SytaVia.Faction local_0 = value.Faction;
-    if (local_0 != global::SytaVia.Faction.None)
+    if (local_0 != global::SytaVia.Faction.NEUTRAL)
     {
         ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
         ProtoWriter.WriteInt32((int)local_0, dest);
@@ -303,7 +303,7 @@ public sealed partial class CGPacketSerializer : TypeModel
     }
 
     global::SytaVia.ChatChannelType local_0 = value.ChatType;
-    if (local_0 != global::SytaVia.ChatChannelType.Normal)
+    if (local_0 != global::SytaVia.ChatChannelType.PUBLIC)
     {
         ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
         ProtoWriter.WriteInt32((int)local_0, dest);
@@ -321,7 +321,7 @@ public sealed partial class CGPacketSerializer : TypeModel
     }
 
     global::SytaVia.ChattingType local_2 = value.Type;
-    if (local_2 != global::SytaVia.ChattingType.None)
+    if (local_2 != global::SytaVia.ChattingType.NORMAL)
     {
         ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
         ProtoWriter.WriteInt32((int)local_2, dest);
@@ -473,7 +473,7 @@ public sealed partial class CGPacketSerializer : TypeModel
     }
 
     global::SytaVia.UI_EffectType local = value.EffectType;
-    if (local != global::SytaVia.UI_EffectType.None)
+    if (local != global::SytaVia.UI_EffectType.NONE)
     {
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         ProtoWriter.WriteInt32((int)local, dest);
@@ -578,7 +578,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 
     global::SytaVia.ShopType local_3 = value.ShopType;
     // Concurrent, not None, is the default for ShopType, so that is the value left out.
-    if (local_3 != global::SytaVia.ShopType.Concurrent)
+    if (local_3 != global::SytaVia.ShopType.None)
     {
         ProtoWriter.WriteFieldHeader(13, WireType.Variant, dest);
         ProtoWriter.WriteInt32((int)local_3, dest);
@@ -609,14 +609,14 @@ public sealed partial class CGPacketSerializer : TypeModel
     }
 
     global::SytaVia.TodayNoMore local_5 = value.TodayNoMore;
-    if (local_5 != global::SytaVia.TodayNoMore.None)
+    if (local_5 != global::SytaVia.TodayNoMore.FALSE)
     {
         ProtoWriter.WriteFieldHeader(18, WireType.Variant, dest);
         ProtoWriter.WriteInt32((int)local_5, dest);
     }
 
     global::SytaVia.ShopCategoryType local_6 = value.UICategory;
-    if (local_6 != global::SytaVia.ShopCategoryType.None)
+    if (local_6 != global::SytaVia.ShopCategoryType.DEFAULT)
     {
         ProtoWriter.WriteFieldHeader(19, WireType.Variant, dest);
         ProtoWriter.WriteInt32((int)local_6, dest);

@@ -530,13 +530,13 @@ public sealed partial class CGPacketSerializer : TypeModel
 		if(bingoSequence != 0L)
 		{
 			// The tag is (field << 3) | 0, which is 0x08 for field 1.
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 			ProtoWriter.WriteInt64(bingoSequence, dest);
 		}
 		long cashSequence = value.CashSequence;
 		if(cashSequence != 0L)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 			ProtoWriter.WriteInt64(cashSequence, dest);
 		}
 		long coinPackageSequence = value.CoinPackageSequence;
@@ -544,86 +544,86 @@ public sealed partial class CGPacketSerializer : TypeModel
 		// ICNotifySequenceData; keep each message's numbers as they are.
 		if(coinPackageSequence != 0L)
 		{
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
 			ProtoWriter.WriteInt64(coinPackageSequence, dest);
 		}
 		long coinSequence = value.CoinSequence;
 		if(coinSequence != 0L)
 		{
-			ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
 			ProtoWriter.WriteInt64(coinSequence, dest);
 		}
 		long connectionTimeSequence = value.ConnectionTimeSequence;
 		if(connectionTimeSequence != 0L)
 		{
-			ProtoWriter.WriteFieldHeader(5, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
 			ProtoWriter.WriteInt64(connectionTimeSequence, dest);
 		}
 		long epicHeroSequence = value.EpicHeroSequence;
 		if(epicHeroSequence != 0L)
 		{
-			ProtoWriter.WriteFieldHeader(6, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
 			ProtoWriter.WriteInt64(epicHeroSequence, dest);
 		}
 		long lobbyIconSequence = value.LobbyIconSequence;
 		if(lobbyIconSequence != 0L)
 		{
-			ProtoWriter.WriteFieldHeader(7, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(7, WireType.Variant, dest);
 			ProtoWriter.WriteInt64(lobbyIconSequence, dest);
 		}
 		long loginBonusSequence = value.LoginBonusSequence;
 		if(loginBonusSequence != 0L)
 		{
-			ProtoWriter.WriteFieldHeader(8, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(8, WireType.Variant, dest);
 			ProtoWriter.WriteInt64(loginBonusSequence, dest);
 		}
 		long operationSequence = value.OperationSequence;
 		if(operationSequence != 0L)
 		{
-			ProtoWriter.WriteFieldHeader(9, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(9, WireType.Variant, dest);
 			ProtoWriter.WriteInt64(operationSequence, dest);
 		}
 		long pVP1TimeSequence = value.PVP1TimeSequence;
 		if(pVP1TimeSequence != 0L)
 		{
-			ProtoWriter.WriteFieldHeader(10, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(10, WireType.Variant, dest);
 			ProtoWriter.WriteInt64(pVP1TimeSequence, dest);
 		}
 		long pVP3TimeSequence = value.PVP3TimeSequence;
 		if(pVP3TimeSequence != 0L)
 		{
-			ProtoWriter.WriteFieldHeader(11, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(11, WireType.Variant, dest);
 			ProtoWriter.WriteInt64(pVP3TimeSequence, dest);
 		}
 		long packageSequence = value.PackageSequence;
 		if(packageSequence != 0L)
 		{
-			ProtoWriter.WriteFieldHeader(12, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(12, WireType.Variant, dest);
 			ProtoWriter.WriteInt64(packageSequence, dest);
 		}
 		long phoneNumberSequence = value.PhoneNumberSequence;
 		if(phoneNumberSequence != 0L)
 		{
-			ProtoWriter.WriteFieldHeader(13, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(13, WireType.Variant, dest);
 			ProtoWriter.WriteInt64(phoneNumberSequence, dest);
 		}
 		long prohibitedWordSequence = value.ProhibitedWordSequence;
 		if(prohibitedWordSequence != 0L)
 		{
-			ProtoWriter.WriteFieldHeader(14, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(14, WireType.Variant, dest);
 			ProtoWriter.WriteInt64(prohibitedWordSequence, dest);
 		}
 		long raidTimeSequence = value.RaidTimeSequence;
 		if(raidTimeSequence != 0L)
 		{
-			ProtoWriter.WriteFieldHeader(15, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(15, WireType.Variant, dest);
 			ProtoWriter.WriteInt64(raidTimeSequence, dest);
 		}
 		long worldBossSequence = value.WorldBossSequence;
 		if(worldBossSequence != 0L)
 		{
 			// The field 16 tag is 16 << 3 = 128, which needs two bytes (0x80 0x01).
-			ProtoWriter.WriteFieldHeader(16, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(16, WireType.Variant, dest);
 			ProtoWriter.WriteInt64(worldBossSequence, dest);
 		}
 	}

@@ -225,7 +225,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 		PackageType packageType = instance.PackageType;
 		// New is the omitted value, so a New package arrives only as the default of a freshly
 		// built instance.
-		if (packageType != PackageType.New)
+		if (packageType != PackageType.NONE)
 		{
 			ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
 			ProtoWriter.WriteInt32((int)packageType, dest);

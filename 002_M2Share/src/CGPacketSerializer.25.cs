@@ -946,7 +946,7 @@ public sealed partial class CGPacketSerializer : TypeModel
                         do
                         {
                             SubItemToken tok_equipArray = ProtoReader.StartSubItem(reader);
-                            SytaVia.EquipItem equipItem = Read((SytaVia.SimpleEquipItem)null, reader);
+                            SytaVia.EquipItem equipItem = (SytaVia.EquipItem)Read((SytaVia.SimpleEquipItem)null, reader);
                             ProtoReader.EndSubItem(tok_equipArray, reader);
                             list.Add(equipItem);
                         } while (reader.TryReadFieldHeader(fieldNumber));

@@ -1,6 +1,7 @@
 #pragma warning disable CS1591, CS0612, CS3021
 
 using ProtoBuf;
+using ProtoBuf.Meta;
 using System;
             using System.Collections.Generic;
             
@@ -145,43 +146,43 @@ public sealed partial class CGPacketSerializer : global::ProtoBuf.Meta.TypeModel
         {
             // Field numbers and wire types here must match the cases in the matching Read.
             // Otherwise values land in the wrong property or are skipped as unknown.
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             ProtoWriter.WriteInt64(__pbn__ItemId, dest);
         }
         var __pbn__PcId = instance.PcId;
         if (__pbn__PcId != default(long))
         {
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
             ProtoWriter.WriteInt64(__pbn__PcId, dest);
         }
         var __pbn__PowerUpStatId = instance.PowerUpStatId;
         if (__pbn__PowerUpStatId != default(int))
         {
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
             ProtoWriter.WriteInt32(__pbn__PowerUpStatId, dest);
         }
         var __pbn__PowerUpStatIndex = instance.PowerUpStatIndex;
         if (__pbn__PowerUpStatIndex != default(int))
         {
-            ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
             ProtoWriter.WriteInt32(__pbn__PowerUpStatIndex, dest);
         }
         var __pbn__PowerUpTableId = instance.PowerUpTableId;
         if (__pbn__PowerUpTableId != default(int))
         {
-            ProtoWriter.WriteFieldHeader(5, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
             ProtoWriter.WriteInt32(__pbn__PowerUpTableId, dest);
         }
         var __pbn__Rarity = instance.Rarity;
         if (__pbn__Rarity != default(int))
         {
-            ProtoWriter.WriteFieldHeader(6, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
             ProtoWriter.WriteInt32(__pbn__Rarity, dest);
         }
         var __pbn__SetTableId = instance.SetTableId;
         if (__pbn__SetTableId != default(int))
         {
-            ProtoWriter.WriteFieldHeader(7, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(7, WireType.Variant, dest);
             ProtoWriter.WriteInt32(__pbn__SetTableId, dest);
         }
     }
@@ -287,25 +288,25 @@ public sealed partial class CGPacketSerializer : global::ProtoBuf.Meta.TypeModel
         // the int fields.
         if (__pbn__FaceTableId != default(short))
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             ProtoWriter.WriteInt16(__pbn__FaceTableId, dest);
         }
         var __pbn__HairColor = instance.HairColor;
         if (__pbn__HairColor != default(int))
         {
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
             ProtoWriter.WriteInt32(__pbn__HairColor, dest);
         }
         var __pbn__HairTableId = instance.HairTableId;
         if (__pbn__HairTableId != default(short))
         {
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
             ProtoWriter.WriteInt16(__pbn__HairTableId, dest);
         }
         var __pbn__SkinColor = instance.SkinColor;
         if (__pbn__SkinColor != default(int))
         {
-            ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
             ProtoWriter.WriteInt32(__pbn__SkinColor, dest);
         }
     }
@@ -384,7 +385,7 @@ public sealed partial class CGPacketSerializer : global::ProtoBuf.Meta.TypeModel
         var __pbn__Rank = instance.Rank;
         if (__pbn__Rank != default(int))
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             // Negative numbers are written as plain varints without zigzag encoding, so a negative
             // value takes ten bytes on the wire.
             ProtoWriter.WriteInt32(__pbn__Rank, dest);
@@ -393,7 +394,7 @@ public sealed partial class CGPacketSerializer : global::ProtoBuf.Meta.TypeModel
         // An enum member whose numeric value is 0 counts as the default and is never sent.
         if ((int)__pbn__Type != default(int))
         {
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
             ProtoWriter.WriteInt32((int)__pbn__Type, dest);            
         }
     }
@@ -454,19 +455,19 @@ public sealed partial class CGPacketSerializer : global::ProtoBuf.Meta.TypeModel
         var __pbn__Amount = instance.Amount;
         if (__pbn__Amount != default(int))
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             ProtoWriter.WriteInt32(__pbn__Amount, dest);
         }
         var __pbn__Category = instance.Category;
         if ((int)__pbn__Category != default(int))
         {
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
             ProtoWriter.WriteInt32((int)__pbn__Category, dest);            
         }
         var __pbn__Id = instance.Id;
         if (__pbn__Id != default(long))
         {
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
             ProtoWriter.WriteInt64(__pbn__Id, dest);
         }
     }
@@ -592,7 +593,7 @@ public sealed partial class CGPacketSerializer : global::ProtoBuf.Meta.TypeModel
         var __pbn__ElapsedGameTick = instance.ElapsedGameTick;
         if (__pbn__ElapsedGameTick != default(int))
         {
-            ProtoWriter.WriteFieldHeader(5, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
             ProtoWriter.WriteInt32(__pbn__ElapsedGameTick, dest);
         }
         if (instance.KillList != null)
@@ -613,7 +614,7 @@ public sealed partial class CGPacketSerializer : global::ProtoBuf.Meta.TypeModel
         var __pbn__PlayTimetick = instance.PlayTimetick;
         if (__pbn__PlayTimetick != default(int))
         {
-            ProtoWriter.WriteFieldHeader(7, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(7, WireType.Variant, dest);
             ProtoWriter.WriteInt32(__pbn__PlayTimetick, dest);
         }
     }

@@ -125,14 +125,14 @@ public sealed partial class CGPacketSerializer : TypeModel
 		// sent.
 		if (skillId != 0)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			// Negative ints are sign-extended to 64 bits as a plain varint, so -1 takes ten bytes.
 			ProtoWriter.WriteInt32(skillId, writer);
 		}
 		int usedCount = obj.UsedCount;
 		if (usedCount != 0)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(usedCount, writer);
 		}
 	}
@@ -243,7 +243,7 @@ public sealed partial class CGPacketSerializer : TypeModel
                     int skillId = enumerator2.Current;
                     // The ints are written unpacked, one header per value. The readers for fields
                     // 3 and 11 accept this form as well as the packed one.
-                    ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+                    ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
                     ProtoWriter.WriteInt32(skillId, writer);
                 }
             }
@@ -251,32 +251,32 @@ public sealed partial class CGPacketSerializer : TypeModel
 		int damage = obj.Damage;
 		if (damage != 0)
 		{
-			ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(damage, writer);
 		}
 		int damagePercent = obj.DamagePercent;
 		if (damagePercent != 0)
 		{
-			ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(damagePercent, writer);
 		}
 		bool firstActivation = obj.FirstActivation;
 		// The flag is written only when true, and a false value is left out like the zero ints.
 		if (firstActivation)
 		{
-			ProtoWriter.WriteFieldHeader(6, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
 			ProtoWriter.WriteBoolean(firstActivation, writer);
 		}
 		int postSeed = obj.PostSeed;
 		if (postSeed != 0)
 		{
-			ProtoWriter.WriteFieldHeader(7, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(postSeed, writer);
 		}
 		int seedUpdateCount = obj.SeedUpdateCount;
 		if (seedUpdateCount != 0)
 		{
-			ProtoWriter.WriteFieldHeader(8, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(8, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(seedUpdateCount, writer);
 		}
 		List<BattleVerifyAffectSkillInfo> field4 = obj.TargetAffectSkillList;
@@ -312,7 +312,7 @@ public sealed partial class CGPacketSerializer : TypeModel
                 while (enumerator4.MoveNext())
                 {
                     int skillId = enumerator4.Current;
-                    ProtoWriter.WriteFieldHeader(11, WireType.Varint, writer);
+                    ProtoWriter.WriteFieldHeader(11, WireType.Variant, writer);
                     ProtoWriter.WriteInt32(skillId, writer);
                 }
             }
@@ -321,26 +321,26 @@ public sealed partial class CGPacketSerializer : TypeModel
 		// The enum goes out as its int value, and the default member is omitted.
 		if (field7 != default(AttackResult))
 		{
-			ProtoWriter.WriteFieldHeader(12, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(12, WireType.Variant, writer);
 			ProtoWriter.WriteInt32((int) field7, writer);
 		}
 		byte effectIndex = obj.UseSkillEffectIndex;
 		if (effectIndex != 0)
 		{
-			ProtoWriter.WriteFieldHeader(13, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(13, WireType.Variant, writer);
 			// A byte travels as a varint and is read back with ReadByte.
 			ProtoWriter.WriteByte(effectIndex, writer);
 		}
 		int useSkillId = obj.UseSkillId;
 		if (useSkillId != 0)
 		{
-			ProtoWriter.WriteFieldHeader(14, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(14, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(useSkillId, writer);
 		}
 		int usedSeed = obj.UsedSeed;
 		if (usedSeed != 0)
 		{
-			ProtoWriter.WriteFieldHeader(15, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(15, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(usedSeed, writer);
 		}
 	}
@@ -438,7 +438,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 						SubItemToken packedToken = ProtoReader.StartSubItem(reader);
 						while (true)
 						{
-							if (!ProtoReader.HasSubValue(WireType.Varint, reader))
+							if (!ProtoReader.HasSubValue(WireType.Variant, reader))
 							{
 								break;
 							}
@@ -590,7 +590,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 						SubItemToken packedToken = ProtoReader.StartSubItem(reader);
 						while (true)
 						{
-							if (!ProtoReader.HasSubValue(WireType.Varint, reader))
+							if (!ProtoReader.HasSubValue(WireType.Variant, reader))
 							{
 								break;
 							}
@@ -701,13 +701,13 @@ public sealed partial class CGPacketSerializer : TypeModel
 		byte effectIndex = obj.UseSkillEffectIndex;
 		if (effectIndex != 0)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 			ProtoWriter.WriteByte(effectIndex, writer);
 		}
 		int useSkillId = obj.UseSkillId;
 		if (useSkillId != 0)
 		{
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(useSkillId, writer);
 		}
 	}
@@ -926,7 +926,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 		int field2 = obj.Id;
 		if (field2 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(field2, writer);
 		}
 		DateTime field3 = obj.LastUtcTime;
@@ -936,7 +936,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 		int field4 = obj.RemainCount;
 		if (field4 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(field4, writer);
 		}
 	}

@@ -85,7 +85,7 @@ public sealed partial class CGPacketSerializer : TypeModel {
 		// The enum goes out as its int value. The zero member is never sent.
 		global::SytaVia.LandEventBroadcastType b = instance.BctType;
 		if ((int)b != 0) {
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
 			global::ProtoBuf.ProtoWriter.WriteInt32((int)b, dest);
 		}
 		// CreateTime is written even when it holds the default DateTime. Unlike the other fields,
@@ -96,27 +96,27 @@ public sealed partial class CGPacketSerializer : TypeModel {
 		// A byte is sent as a varint, so 0 to 127 takes one byte and 128 to 255 takes two.
 		byte d = instance.LandEventLevel;
 		if ((int)d != 0) {
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, dest);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
 			global::ProtoBuf.ProtoWriter.WriteByte(d, dest);
 		}
 		long e = instance.LandEventSequence;
 		if (e != 0L) {
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, dest);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
 			global::ProtoBuf.ProtoWriter.WriteInt64(e, dest);
 		}
 		int f = instance.LandTableId;
 		if ((int)f != 0) {
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, dest);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, dest);
 			global::ProtoBuf.ProtoWriter.WriteInt32(f, dest);
 		}
 		int g = instance.MainClassId;
 		if ((int)g != 0) {
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Varint, dest);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, dest);
 			global::ProtoBuf.ProtoWriter.WriteInt32(g, dest);
 		}
 		short h = instance.MainClassLv;
 		if ((int)h != 0) {
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Varint, dest);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, dest);
 			global::ProtoBuf.ProtoWriter.WriteInt16(h, dest);
 		}
 		// A null Name is omitted, but an empty string is still written as a zero-length field.
@@ -127,17 +127,17 @@ public sealed partial class CGPacketSerializer : TypeModel {
 		}
 		long j = instance.OwnerId;
 		if (j != 0L) {
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Varint, dest);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Variant, dest);
 			global::ProtoBuf.ProtoWriter.WriteInt64(j, dest);
 		}
 		global::SytaVia.LandEventStageType k = instance.Type;
 		if ((int)k != 0) {
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Varint, dest);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Variant, dest);
 			global::ProtoBuf.ProtoWriter.WriteInt32((int)k, dest);
 		}
 		short l = instance.VipLevel;
 		if ((int)l != 0) {
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.Varint, dest);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.Variant, dest);
 			global::ProtoBuf.ProtoWriter.WriteInt16(l, dest);
 		}
 	}
@@ -282,12 +282,12 @@ public sealed partial class CGPacketSerializer : TypeModel {
 		}
 		bool b = instance.FirstActivation;
 		if (b) {
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
 			global::ProtoBuf.ProtoWriter.WriteBoolean(b, dest);
 		}
 		byte c = instance.TargetKey;
 		if ((int)c != 0) {
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
 			global::ProtoBuf.ProtoWriter.WriteByte(c, dest);
 		}
 	}
@@ -379,7 +379,7 @@ public sealed partial class CGPacketSerializer : TypeModel {
 		// level.
 		bool b = instance.Connect;
 		if (b) {
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
 			global::ProtoBuf.ProtoWriter.WriteBoolean(b, dest);
 		}
 		// EndTime and StartTime are always written, even at the default DateTime. Every encoded
@@ -399,12 +399,12 @@ public sealed partial class CGPacketSerializer : TypeModel {
 		}
 		long f = instance.PcId;
 		if (f != 0L) {
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, dest);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, dest);
 			global::ProtoBuf.ProtoWriter.WriteInt64(f, dest);
 		}
 		global::SytaVia.BattleResult g = instance.Result;
 		if ((int)g != 0) {
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Varint, dest);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, dest);
 			global::ProtoBuf.ProtoWriter.WriteInt32((int)g, dest);
 		}
 		global::System.DateTime h = instance.StartTime;
@@ -587,17 +587,17 @@ public sealed partial class CGPacketSerializer : TypeModel {
 		}
 		int c = instance.ClearRewardAmount;
 		if ((int)c != 0) {
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
 			global::ProtoBuf.ProtoWriter.WriteInt32(c, dest);
 		}
 		int d = instance.GainPoint;
 		if ((int)d != 0) {
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, dest);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
 			global::ProtoBuf.ProtoWriter.WriteInt32(d, dest);
 		}
 		long e = instance.GuildId;
 		if (e != 0L) {
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, dest);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
 			global::ProtoBuf.ProtoWriter.WriteInt64(e, dest);
 		}
 		string f = instance.MailString;
@@ -689,39 +689,39 @@ public sealed partial class CGPacketSerializer : TypeModel {
 		// sent.
 		byte b = instance.CurrTier;
 		if ((int)b != 0) {
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
 			global::ProtoBuf.ProtoWriter.WriteByte(b, dest);
 		}
 		int c = instance.GainGloryPoint;
 		if ((int)c != 0) {
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
 			global::ProtoBuf.ProtoWriter.WriteInt32(c, dest);
 		}
 		int d = instance.GainPvpPoint;
 		if ((int)d != 0) {
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, dest);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
 			global::ProtoBuf.ProtoWriter.WriteInt32(d, dest);
 		}
 		int e = instance.GloryPoint;
 		if ((int)e != 0) {
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, dest);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
 			global::ProtoBuf.ProtoWriter.WriteInt32(e, dest);
 		}
 		// OneVsOne is sent only when true. A reader that sees no field 5 keeps a new object's
 		// default.
 		bool f = instance.OneVsOne;
 		if (f) {
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, dest);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, dest);
 			global::ProtoBuf.ProtoWriter.WriteBoolean(f, dest);
 		}
 		int g = instance.PvpPoint;
 		if ((int)g != 0) {
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Varint, dest);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, dest);
 			global::ProtoBuf.ProtoWriter.WriteInt32(g, dest);
 		}
 		byte h = instance.TierChangeType;
 		if ((int)h != 0) {
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Varint, dest);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, dest);
 			global::ProtoBuf.ProtoWriter.WriteByte(h, dest);
 		}
 	}

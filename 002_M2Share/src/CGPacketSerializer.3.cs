@@ -17,19 +17,19 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
 		// An enum member whose value is 0 is treated as "not set" and is never put on the wire.
 		if (attrType != 0)
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
 			global::ProtoBuf.ProtoWriter.WriteInt32((int)attrType, writer);
 		}
 		byte rebirthCount = obj.RebirthCount;
 		if (rebirthCount != 0)
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
 			global::ProtoBuf.ProtoWriter.WriteByte(rebirthCount, writer);
 		}
 		global::SytaVia.SkillTreeType skillTreeType = obj.SkillTreeType;
 		if (skillTreeType != 0)
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, writer);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
 			global::ProtoBuf.ProtoWriter.WriteInt32((int)skillTreeType, writer);
 		}
 	}
@@ -120,14 +120,14 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
 		int breakLimitExp = obj.BreakLimitExp;
 		if (breakLimitExp != 0)
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
 			// A negative value is sign-extended to 64 bits, so -1 takes ten bytes on the wire.
 			global::ProtoBuf.ProtoWriter.WriteInt32(breakLimitExp, writer);
 		}
 		byte breakLimitLevel = obj.BreakLimitLevel;
 		if (breakLimitLevel != 0)
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
 			global::ProtoBuf.ProtoWriter.WriteByte(breakLimitLevel, writer);
 		}
 	}
@@ -198,13 +198,13 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
 		byte isLock = obj.IsLock;
 		if (isLock != 0)
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
 			global::ProtoBuf.ProtoWriter.WriteByte(isLock, writer);
 		}
 		short powerUpSubStatTableId = obj.PowerUpSubStatTableId;
 		if (powerUpSubStatTableId != 0)
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
 			// A short is still written as a varint, so a negative value costs ten bytes just as an
 			// int does.
 			global::ProtoBuf.ProtoWriter.WriteInt16(powerUpSubStatTableId, writer);
@@ -212,7 +212,7 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
 		int subStatTableId = obj.SubStatTableId;
 		if (subStatTableId != 0)
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, writer);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
 			global::ProtoBuf.ProtoWriter.WriteInt32(subStatTableId, writer);
 		}
 	}
@@ -307,19 +307,19 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
 		int breakLimitCount = obj.BreakLimitCount;
 		if (breakLimitCount != 0)
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
 			global::ProtoBuf.ProtoWriter.WriteInt32(breakLimitCount, writer);
 		}
 		long equipOwner = obj.EquipOwner;
 		if (equipOwner != 0)
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
 			global::ProtoBuf.ProtoWriter.WriteInt64(equipOwner, writer);
 		}
 		byte equipSlot = obj.EquipSlot;
 		if (equipSlot != 0)
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, writer);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
 			global::ProtoBuf.ProtoWriter.WriteByte(equipSlot, writer);
 		}
 		global::System.DateTime expireTime = obj.ExpireTime;
@@ -332,49 +332,49 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
 		byte grade = obj.Grade;
 		if (grade != 0)
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, writer);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
 			global::ProtoBuf.ProtoWriter.WriteByte(grade, writer);
 		}
 		long itemId = obj.ItemId;
 		if (itemId != 0)
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Varint, writer);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, writer);
 			global::ProtoBuf.ProtoWriter.WriteInt64(itemId, writer);
 		}
 		int itemSetTableId = obj.ItemSetTableId;
 		if (itemSetTableId != 0)
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Varint, writer);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, writer);
 			global::ProtoBuf.ProtoWriter.WriteInt32(itemSetTableId, writer);
 		}
 		int itemTableId = obj.ItemTableId;
 		if (itemTableId != 0)
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Varint, writer);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, writer);
 			global::ProtoBuf.ProtoWriter.WriteInt32(itemTableId, writer);
 		}
 		short level = obj.Level;
 		if (level != 0)
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Varint, writer);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Variant, writer);
 			global::ProtoBuf.ProtoWriter.WriteInt16(level, writer);
 		}
 		byte ownerType = obj.OwnerType;
 		if (ownerType != 0)
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Varint, writer);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Variant, writer);
 			global::ProtoBuf.ProtoWriter.WriteByte(ownerType, writer);
 		}
 		global::SytaVia.ItemPeriodType periodType = obj.PeriodType;
 		if (periodType != 0)
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.Varint, writer);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.Variant, writer);
 			global::ProtoBuf.ProtoWriter.WriteInt32((int)periodType, writer);
 		}
 		global::SytaVia.ItemRarity rarity = obj.Rarity;
 		if (rarity != 0)
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.Varint, writer);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.Variant, writer);
 			global::ProtoBuf.ProtoWriter.WriteInt32((int)rarity, writer);
 		}
 	}
@@ -587,13 +587,13 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
 		int exp = obj.Exp;
 		if (exp != 0)
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
 			global::ProtoBuf.ProtoWriter.WriteInt32(exp, writer);
 		}
 		byte invenType = obj.InvenType;
 		if (invenType != 0)
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
 			global::ProtoBuf.ProtoWriter.WriteByte(invenType, writer);
 		}
 		// Neither a null list nor an empty one writes anything. Each element becomes its own
@@ -619,7 +619,7 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
 		int mainStatTableId = obj.MainStatTableId;
 		if (mainStatTableId != 0)
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, writer);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
 			global::ProtoBuf.ProtoWriter.WriteInt32(mainStatTableId, writer);
 		}
 	}
@@ -740,13 +740,13 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
 		int skillId = obj.SkillId;
 		if (skillId != 0)
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
 			global::ProtoBuf.ProtoWriter.WriteInt32(skillId, writer);
 		}
 		byte skillLevel = obj.SkillLevel;
 		if (skillLevel != 0)
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
 			global::ProtoBuf.ProtoWriter.WriteByte(skillLevel, writer);
 		}
 	}
@@ -817,19 +817,19 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
 		int highestStageClearLevel = obj.HighestStageClearLevel;
 		if (highestStageClearLevel != 0)
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
 			global::ProtoBuf.ProtoWriter.WriteInt32(highestStageClearLevel, writer);
 		}
 		int stageClearCount = obj.StageClearCount;
 		if (stageClearCount != 0)
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
 			global::ProtoBuf.ProtoWriter.WriteInt32(stageClearCount, writer);
 		}
 		int stageId = obj.StageId;
 		if (stageId != 0)
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, writer);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
 			global::ProtoBuf.ProtoWriter.WriteInt32(stageId, writer);
 		}
 	}
@@ -922,14 +922,14 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
 		int index = obj.Index;
 		if (index != 0)
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
 			global::ProtoBuf.ProtoWriter.WriteInt32(index, writer);
 		}
 		bool opened = obj.Opened;
 		// Only true is written. False is the default and is left out.
 		if (opened)
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, writer);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
 			global::ProtoBuf.ProtoWriter.WriteBoolean(opened, writer);
 		}
 	}

@@ -72,7 +72,7 @@ public sealed partial class CGPacketSerializer : TypeModel {
             // field whose constructor value is non-zero comes back with that value, not zero.
             if (oValue != default(int))
             {
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
                 ProtoWriter.WriteInt32(oValue, writer);
             }
         }
@@ -80,7 +80,7 @@ public sealed partial class CGPacketSerializer : TypeModel {
             long oValue = obj.DbId;
             if (oValue != default(long))
             {
-                ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
                 ProtoWriter.WriteInt64(oValue, writer);
             }
         }
@@ -88,7 +88,7 @@ public sealed partial class CGPacketSerializer : TypeModel {
             int oValue = obj.ItemTableId;
             if (oValue != default(int))
             {
-                ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
                 ProtoWriter.WriteInt32(oValue, writer);
             }
         }
@@ -96,7 +96,7 @@ public sealed partial class CGPacketSerializer : TypeModel {
             SytaVia.RewardType oValue = obj.Type;
             if (oValue != default(SytaVia.RewardType))
             {
-                ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
                 // The enum is written as its int value. A negative value takes the full ten-byte
                 // varint form, as any negative int32 does in protobuf.
                 ProtoWriter.WriteInt32((int)oValue, writer);
@@ -166,7 +166,7 @@ public sealed partial class CGPacketSerializer : TypeModel {
             SytaVia.Faction oValue = obj.Faction;
             if (oValue != default(SytaVia.Faction))
             {
-                ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
                 ProtoWriter.WriteInt32((int)oValue, writer);
             }
         }
@@ -211,7 +211,7 @@ public sealed partial class CGPacketSerializer : TypeModel {
             int oValue = obj.MarketType;
             if (oValue != default(int))
             {
-                ProtoWriter.WriteFieldHeader(6, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
                 ProtoWriter.WriteInt32(oValue, writer);
             }
         }
@@ -231,7 +231,7 @@ public sealed partial class CGPacketSerializer : TypeModel {
             long oValue = obj.PcId;
             if (oValue != default(long))
             {
-                ProtoWriter.WriteFieldHeader(8, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(8, WireType.Variant, writer);
                 ProtoWriter.WriteInt64(oValue, writer);
             }
         }
@@ -362,7 +362,7 @@ public sealed partial class CGPacketSerializer : TypeModel {
             SytaVia.AccumulateType oValue = obj.AccType;
             if (oValue != default(SytaVia.AccumulateType))
             {
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
                 ProtoWriter.WriteInt32((int)oValue, writer);
             }
         }
@@ -370,7 +370,7 @@ public sealed partial class CGPacketSerializer : TypeModel {
             int oValue = obj.Count;
             if (oValue != default(int))
             {
-                ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
                 ProtoWriter.WriteInt32(oValue, writer);
             }
         }
@@ -378,7 +378,7 @@ public sealed partial class CGPacketSerializer : TypeModel {
             int oValue = obj.ProductKey;
             if (oValue != default(int))
             {
-                ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
                 ProtoWriter.WriteInt32(oValue, writer);
             }
         }
@@ -386,7 +386,7 @@ public sealed partial class CGPacketSerializer : TypeModel {
             SytaVia.ShopType oValue = obj.ShopType;
             if (oValue != default(SytaVia.ShopType))
             {
-                ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
                 ProtoWriter.WriteInt32((int)oValue, writer);
             }
         }
@@ -444,7 +444,7 @@ public sealed partial class CGPacketSerializer : TypeModel {
             SytaVia.AccumulateType oValue = obj.AccType;
             if (oValue != default(SytaVia.AccumulateType))
             {
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
                 ProtoWriter.WriteInt32((int)oValue, writer);
             }
         }
@@ -452,7 +452,7 @@ public sealed partial class CGPacketSerializer : TypeModel {
             int oValue = obj.ProductKey;
             if (oValue != default(int))
             {
-                ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
                 ProtoWriter.WriteInt32(oValue, writer);
             }
         }
@@ -497,7 +497,7 @@ public sealed partial class CGPacketSerializer : TypeModel {
             int oValue = obj.Amount;
             if (oValue != default(int))
             {
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
                 ProtoWriter.WriteInt32(oValue, writer);
             }
         }
@@ -505,7 +505,7 @@ public sealed partial class CGPacketSerializer : TypeModel {
             int oValue = obj.ItemId;
             if (oValue != default(int))
             {
-                ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
                 ProtoWriter.WriteInt32(oValue, writer);
             }
         }
@@ -561,7 +561,7 @@ public sealed partial class CGPacketSerializer : TypeModel {
                     // nothing, and so does an empty one. On read the property then keeps whatever
                     // the constructor set, so null and empty cannot be told apart after a round
                     // trip.
-                    ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+                    ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
                     ProtoWriter.WriteInt32((int)oValue[i], writer);
                 }
             }
@@ -576,7 +576,7 @@ public sealed partial class CGPacketSerializer : TypeModel {
                 // repeated
                 for (int i = 0; i < oValue.Length; i++)
                 {
-                    ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+                    ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
                     ProtoWriter.WriteInt32(oValue[i], writer);
                 }
             }
@@ -591,7 +591,7 @@ public sealed partial class CGPacketSerializer : TypeModel {
                 // repeated
                 for (int i = 0; i < oValue.Length; i++)
                 {
-                    ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+                    ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
                     ProtoWriter.WriteInt32((int)oValue[i], writer);
                 }
             }
@@ -606,7 +606,7 @@ public sealed partial class CGPacketSerializer : TypeModel {
                 // repeated
                 for (int i = 0; i < oValue.Length; i++)
                 {
-                    ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+                    ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
                     ProtoWriter.WriteInt32(oValue[i], writer);
                 }
             }
@@ -645,7 +645,7 @@ public sealed partial class CGPacketSerializer : TypeModel {
                             SubItemToken token = ProtoReader.StartSubItem(reader);
                             // HasSubValue stops at the end of the packed block's length, so values
                             // of the next field are never taken into this list.
-                            while (ProtoReader.HasSubValue(WireType.Varint, reader)) {
+                            while (ProtoReader.HasSubValue(WireType.Variant, reader)) {
                                 list.Add((System.DayOfWeek)reader.ReadInt32());
                             }
                             ProtoReader.EndSubItem(token, reader);
@@ -681,7 +681,7 @@ public sealed partial class CGPacketSerializer : TypeModel {
                             } while (reader.TryReadFieldHeader(fieldNumber));
                         } else {
                             SubItemToken token = ProtoReader.StartSubItem(reader);
-                            while (ProtoReader.HasSubValue(WireType.Varint, reader)) {
+                            while (ProtoReader.HasSubValue(WireType.Variant, reader)) {
                                 list.Add(reader.ReadInt32());
                             }
                             ProtoReader.EndSubItem(token, reader);
@@ -713,7 +713,7 @@ public sealed partial class CGPacketSerializer : TypeModel {
                             } while (reader.TryReadFieldHeader(fieldNumber));
                         } else {
                             SubItemToken token = ProtoReader.StartSubItem(reader);
-                            while (ProtoReader.HasSubValue(WireType.Varint, reader)) {
+                            while (ProtoReader.HasSubValue(WireType.Variant, reader)) {
                                 list.Add((System.DayOfWeek)reader.ReadInt32());
                             }
                             ProtoReader.EndSubItem(token, reader);
@@ -743,7 +743,7 @@ public sealed partial class CGPacketSerializer : TypeModel {
                             } while (reader.TryReadFieldHeader(fieldNumber));
                         } else {
                             SubItemToken token = ProtoReader.StartSubItem(reader);
-                            while (ProtoReader.HasSubValue(WireType.Varint, reader)) {
+                            while (ProtoReader.HasSubValue(WireType.Variant, reader)) {
                                 list.Add(reader.ReadInt32());
                             }
                             ProtoReader.EndSubItem(token, reader);
@@ -783,7 +783,7 @@ public sealed partial class CGPacketSerializer : TypeModel {
             byte oValue = obj.EnterCount;
             if (oValue != default(byte))
             {
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
                 ProtoWriter.WriteByte(oValue, writer);
             }
         }
@@ -809,7 +809,7 @@ public sealed partial class CGPacketSerializer : TypeModel {
             long oValue = obj.TotalDamage;
             if (oValue != default(long))
             {
-                ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
                 ProtoWriter.WriteInt64(oValue, writer);
             }
         }

@@ -999,7 +999,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 		}
 		// Faction.None is the default and is not written.
 		SytaVia.Faction guildFaction = a.GuildFaction;
-		if (guildFaction != SytaVia.Faction.None)
+		if (guildFaction != SytaVia.Faction.NEUTRAL)
 		{
 			ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, b);
 			ProtoWriter.WriteInt32((int)guildFaction, b);

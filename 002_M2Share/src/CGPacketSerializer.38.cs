@@ -342,7 +342,7 @@ public sealed partial class CGPacketSerializer : TypeModel
         SytaVia.StageFinishReason stageFinishReason = x.StageFinishReason;
         // A Defeat reason is never written. The reader then keeps whatever StageFinishReason a new
         // packet starts with, so the two sides must agree on that starting value.
-        if (stageFinishReason != SytaVia.StageFinishReason.eStageFinishReason_Defeat)
+        if (stageFinishReason != SytaVia.StageFinishReason.GIVE_UP)
         {
             ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
             ProtoWriter.WriteInt32((int)stageFinishReason, dest);
@@ -467,7 +467,7 @@ public sealed partial class CGPacketSerializer : TypeModel
         SytaVia.ContentsErrorCode errorCode = x.ErrorCode;
         // NONE is treated as the default and is omitted. A reader that receives no field 4 keeps
         // the ErrorCode the packet was constructed with.
-        if (errorCode != SytaVia.ContentsErrorCode.eContentsErrorCode_NONE)
+        if (errorCode != SytaVia.ContentsErrorCode.SUCCESS)
         {
             ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
             ProtoWriter.WriteInt32((int)errorCode, dest);
@@ -641,7 +641,7 @@ public sealed partial class CGPacketSerializer : TypeModel
             }
         }
         SytaVia.ContentsErrorCode errorCode = x.ErrorCode;
-        if (errorCode != SytaVia.ContentsErrorCode.eContentsErrorCode_NONE)
+        if (errorCode != SytaVia.ContentsErrorCode.SUCCESS)
         {
             ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
             ProtoWriter.WriteInt32((int)errorCode, dest);

@@ -65,7 +65,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 		}
 		// The enum goes out as its int value. The reader casts it back without checking, so a
 		// number this side does not define still survives the round trip.
-		if (instance.ErrorCode != ContentsErrorCode.None)
+		if (instance.ErrorCode != ContentsErrorCode.SUCCESS)
 		{
 			// Field 1 as a varint has header byte 0x08, that is (1 << 3) | 0.
 			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
@@ -170,7 +170,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 		{
 			TypeModel.ThrowUnexpectedSubtype(typeof(GCAbyssalResetMopUpCountAnsPacket), type);
 		}
-		if (instance.ErrorCode != ContentsErrorCode.None)
+		if (instance.ErrorCode != ContentsErrorCode.SUCCESS)
 		{
 			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 			ProtoWriter.WriteInt32((int)instance.ErrorCode, dest);
@@ -382,7 +382,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 		{
 			TypeModel.ThrowUnexpectedSubtype(typeof(GCAdminCommandAnsPacket), type);
 		}
-		if (instance.ErrorCode != ContentsErrorCode.None)
+		if (instance.ErrorCode != ContentsErrorCode.SUCCESS)
 		{
 			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 			ProtoWriter.WriteInt32((int)instance.ErrorCode, dest);
@@ -600,7 +600,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 		{
 			TypeModel.ThrowUnexpectedSubtype(typeof(GCSelectBattleFieldAnsPacket), type);
 		}
-		if (instance.ErrorCode != ContentsErrorCode.None)
+		if (instance.ErrorCode != ContentsErrorCode.SUCCESS)
 		{
 			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 			ProtoWriter.WriteInt32((int)instance.ErrorCode, dest);

@@ -172,7 +172,7 @@ public sealed partial class CGPacketSerializer : TypeModel {
 		int PurchaseCountValue = packet.PurchaseCount; if (PurchaseCountValue != default(int)) { ProtoWriter.WriteFieldHeader(7, WireType.Variant, __dest); ProtoWriter.WriteInt32(PurchaseCountValue, __dest); };
 		int PurchaseGroupCountValue = packet.PurchaseGroupCount; if (PurchaseGroupCountValue != default(int)) { ProtoWriter.WriteFieldHeader(8, WireType.Variant, __dest); ProtoWriter.WriteInt32(PurchaseGroupCountValue, __dest); };
 		DateTime RegistTimeValue = packet.RegistTime; ProtoWriter.WriteFieldHeader(9, WireType.String, __dest); BclHelpers.WriteDateTime(RegistTimeValue, __dest);
-		ShopType ShopTypeValue = packet.ShopType; if (ShopTypeValue != ShopType.NONE) { ProtoWriter.WriteFieldHeader(10, WireType.Variant, __dest); ProtoWriter.WriteInt32((Int32)ShopTypeValue, __dest); };
+		ShopType ShopTypeValue = packet.ShopType; if (ShopTypeValue != ShopType.None) { ProtoWriter.WriteFieldHeader(10, WireType.Variant, __dest); ProtoWriter.WriteInt32((Int32)ShopTypeValue, __dest); };
 		bool SilenceValue = packet.Silence; if (SilenceValue != false) { ProtoWriter.WriteFieldHeader(11, WireType.Variant, __dest); ProtoWriter.WriteBoolean(SilenceValue, __dest); };
 		int TotalCashBuyCountValue = packet.TotalCashBuyCount; if (TotalCashBuyCountValue != default(int)) { ProtoWriter.WriteFieldHeader(12, WireType.Variant, __dest); ProtoWriter.WriteInt32(TotalCashBuyCountValue, __dest); };
 		int TotalPackageBuyCountValue = packet.TotalPackageBuyCount; if (TotalPackageBuyCountValue != default(int)) { ProtoWriter.WriteFieldHeader(13, WireType.Variant, __dest); ProtoWriter.WriteInt32(TotalPackageBuyCountValue, __dest); };

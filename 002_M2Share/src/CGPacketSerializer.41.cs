@@ -60,7 +60,7 @@ source.SkipField(); break;
 			// existing value, which for a new instance is also zero, so 0 round-trips.
 			if (val != default(global::System.Int32))
 			{
-				ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+				ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 				ProtoWriter.WriteInt32(val, dest);
 			}
 		}
@@ -68,7 +68,7 @@ source.SkipField(); break;
 			global::System.Int32 val = instance.Count;
 			if (val != default(global::System.Int32))
 			{
-				ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+				ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 				ProtoWriter.WriteInt32(val, dest);
 			}
 		}
@@ -76,7 +76,7 @@ source.SkipField(); break;
 			global::System.Int32 val = instance.ProductId;
 			if (val != default(global::System.Int32))
 			{
-				ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+				ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
 				ProtoWriter.WriteInt32(val, dest);
 			}
 		}
@@ -84,7 +84,7 @@ source.SkipField(); break;
 			global::System.Int32 val = instance.ProductKey;
 			if (val != default(global::System.Int32))
 			{
-				ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+				ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
 				ProtoWriter.WriteInt32(val, dest);
 			}
 		}
@@ -94,7 +94,7 @@ source.SkipField(); break;
 			global::System.Int64 val = instance.SequenceNumber;
 			if (val != default(global::System.Int64))
 			{
-				ProtoWriter.WriteFieldHeader(5, WireType.Varint, dest);
+				ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
 				ProtoWriter.WriteInt64(val, dest);
 			}
 		}
@@ -148,7 +148,7 @@ source.SkipField(); break;
 			global::System.Int32 val = instance.ChangeCostPurchaseCount;
 			if (val != default(global::System.Int32))
 			{
-				ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+				ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 				ProtoWriter.WriteInt32(val, dest);
 			}
 		}
@@ -156,7 +156,7 @@ source.SkipField(); break;
 			global::System.Int32 val = instance.Count;
 			if (val != default(global::System.Int32))
 			{
-				ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+				ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
 				ProtoWriter.WriteInt32(val, dest);
 			}
 		}
@@ -166,7 +166,7 @@ source.SkipField(); break;
 			global::SytaVia.ContentsErrorCode val = instance.ErrorCode;
 			if (val != default(global::SytaVia.ContentsErrorCode))
 			{
-				ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+				ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
 				// Casting to int means negative enum values are encoded as ten-byte varints, which
 				// still round-trip through ReadInt32.
 				ProtoWriter.WriteInt32((int)val, dest);
@@ -181,7 +181,7 @@ source.SkipField(); break;
 			global::System.Int32 val = instance.FailIndex;
 			if (val != default(global::System.Int32))
 			{
-				ProtoWriter.WriteFieldHeader(6, WireType.Varint, dest);
+				ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
 				ProtoWriter.WriteInt32(val, dest);
 			}
 		}
@@ -189,7 +189,7 @@ source.SkipField(); break;
 			global::System.Int32 val = instance.PaymentCount;
 			if (val != default(global::System.Int32))
 			{
-				ProtoWriter.WriteFieldHeader(7, WireType.Varint, dest);
+				ProtoWriter.WriteFieldHeader(7, WireType.Variant, dest);
 				ProtoWriter.WriteInt32(val, dest);
 			}
 		}
@@ -197,7 +197,7 @@ source.SkipField(); break;
 			global::System.Int32 val = instance.ProductId;
 			if (val != default(global::System.Int32))
 			{
-				ProtoWriter.WriteFieldHeader(8, WireType.Varint, dest);
+				ProtoWriter.WriteFieldHeader(8, WireType.Variant, dest);
 				ProtoWriter.WriteInt32(val, dest);
 			}
 		}
@@ -205,7 +205,7 @@ source.SkipField(); break;
 			global::System.Int32 val = instance.ProductKey;
 			if (val != default(global::System.Int32))
 			{
-				ProtoWriter.WriteFieldHeader(9, WireType.Varint, dest);
+				ProtoWriter.WriteFieldHeader(9, WireType.Variant, dest);
 				ProtoWriter.WriteInt32(val, dest);
 			}
 		}
@@ -213,7 +213,7 @@ source.SkipField(); break;
 			global::System.Int32 val = instance.PurchaseCount;
 			if (val != default(global::System.Int32))
 			{
-				ProtoWriter.WriteFieldHeader(10, WireType.Varint, dest);
+				ProtoWriter.WriteFieldHeader(10, WireType.Variant, dest);
 				ProtoWriter.WriteInt32(val, dest);
 			}
 		}
@@ -221,7 +221,7 @@ source.SkipField(); break;
 			global::System.Int32 val = instance.PurchaseGroupCount;
 			if (val != default(global::System.Int32))
 			{
-				ProtoWriter.WriteFieldHeader(11, WireType.Varint, dest);
+				ProtoWriter.WriteFieldHeader(11, WireType.Variant, dest);
 				ProtoWriter.WriteInt32(val, dest);
 			}
 		}
@@ -299,7 +299,7 @@ source.SkipField(); break;
 			global::System.Int32 val = instance.ChangeCostPurchaseCount;
 			if (val != default(global::System.Int32))
 			{
-				ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+				ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 				ProtoWriter.WriteInt32(val, dest);
 			}
 		}
@@ -307,7 +307,7 @@ source.SkipField(); break;
 			global::SytaVia.ContentsErrorCode val = instance.ErrorCode;
 			if (val != default(global::SytaVia.ContentsErrorCode))
 			{
-				ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+				ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
 				ProtoWriter.WriteInt32((int)val, dest);
 			}
 		}
@@ -322,7 +322,7 @@ source.SkipField(); break;
 			global::System.Int32 val = instance.PaymentCount;
 			if (val != default(global::System.Int32))
 			{
-				ProtoWriter.WriteFieldHeader(5, WireType.Varint, dest);
+				ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
 				ProtoWriter.WriteInt32(val, dest);
 			}
 		}
@@ -330,7 +330,7 @@ source.SkipField(); break;
 			global::System.Int32 val = instance.ProductKey;
 			if (val != default(global::System.Int32))
 			{
-				ProtoWriter.WriteFieldHeader(6, WireType.Varint, dest);
+				ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
 				ProtoWriter.WriteInt32(val, dest);
 			}
 		}
@@ -338,7 +338,7 @@ source.SkipField(); break;
 			global::System.Int32 val = instance.PurchaseCount;
 			if (val != default(global::System.Int32))
 			{
-				ProtoWriter.WriteFieldHeader(7, WireType.Varint, dest);
+				ProtoWriter.WriteFieldHeader(7, WireType.Variant, dest);
 				ProtoWriter.WriteInt32(val, dest);
 			}
 		}
@@ -346,7 +346,7 @@ source.SkipField(); break;
 			global::System.Int32 val = instance.PurchaseGroupCount;
 			if (val != default(global::System.Int32))
 			{
-				ProtoWriter.WriteFieldHeader(8, WireType.Varint, dest);
+				ProtoWriter.WriteFieldHeader(8, WireType.Variant, dest);
 				ProtoWriter.WriteInt32(val, dest);
 			}
 		}
@@ -407,7 +407,7 @@ source.SkipField(); break;
 			global::System.Int32 val = instance.ProductKey;
 			if (val != default(global::System.Int32))
 			{
-				ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+				ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 				ProtoWriter.WriteInt32(val, dest);
 			}
 		}
@@ -415,7 +415,7 @@ source.SkipField(); break;
 			global::System.Int32 val = instance.Step;
 			if (val != default(global::System.Int32))
 			{
-				ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+				ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 				ProtoWriter.WriteInt32(val, dest);
 			}
 		}
@@ -450,7 +450,7 @@ source.SkipField(); break;
 			global::SytaVia.ContentsErrorCode val = instance.ErrorCode;
 			if (val != default(global::SytaVia.ContentsErrorCode))
 			{
-				ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+				ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 				ProtoWriter.WriteInt32((int)val, dest);
 			}
 		}
@@ -458,7 +458,7 @@ source.SkipField(); break;
 			global::System.Int32 val = instance.ProductKey;
 			if (val != default(global::System.Int32))
 			{
-				ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+				ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 				ProtoWriter.WriteInt32(val, dest);
 			}
 		}
@@ -466,7 +466,7 @@ source.SkipField(); break;
 			global::System.Int32 val = instance.Step;
 			if (val != default(global::System.Int32))
 			{
-				ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+				ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
 				ProtoWriter.WriteInt32(val, dest);
 			}
 		}

@@ -11,13 +11,13 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
 			// without being sent.
 			if(val1 != default(global::SytaVia.ItemCategory))
 			{
-				ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+				ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32((int) val1, dest);
 			}
 			global::SytaVia.ContentsErrorCode val2 = obj.ErrorCode;
 			if(val2 != default(global::SytaVia.ContentsErrorCode))
 			{
-				ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, dest);
+				ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32((int) val2, dest);
 			}
 		}
@@ -56,7 +56,7 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
 			global::SytaVia.ItemCategory val1 = obj.Category;
 			if(val1 != default(global::SytaVia.ItemCategory))
 			{
-				ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+				ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32((int) val1, dest);
 			}
 		}
@@ -82,13 +82,13 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
 			global::SytaVia.ItemCategory val1 = obj.Category;
 			if(val1 != default(global::SytaVia.ItemCategory))
 			{
-				ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+				ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32((int) val1, dest);
 			}
 			global::SytaVia.ContentsErrorCode val2 = obj.ErrorCode;
 			if(val2 != default(global::SytaVia.ContentsErrorCode))
 			{
-				ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, dest);
+				ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32((int) val2, dest);
 			}
 		}
@@ -119,7 +119,7 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
 			global::SytaVia.ItemCategory val1 = obj.Category;
 			if(val1 != default(global::SytaVia.ItemCategory))
 			{
-				ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+				ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32((int) val1, dest);
 			}
 			// A DonateCount of 0 is not written, so the receiver cannot tell an explicit 0 from an
@@ -127,7 +127,7 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
 			int val2 = obj.DonateCount;
 			if (val2 != default(int))
 			{
-				ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, dest);
+				ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32(val2, dest);
 			}
 		}
@@ -158,19 +158,19 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
 			global::SytaVia.ItemCategory val1 = obj.Category;
 			if(val1 != default(global::SytaVia.ItemCategory))
 			{
-				ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+				ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32((int) val1, dest);
 			}
 			int val2 = obj.DonateCount;
 			if (val2 != default(int))
 			{
-				ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, dest);
+				ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32(val2, dest);
 			}
 			global::SytaVia.ContentsErrorCode val3 = obj.ErrorCode;
 			if(val3 != default(global::SytaVia.ContentsErrorCode))
 			{
-				ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, dest);
+				ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32((int) val3, dest);
 			}
 		}
@@ -319,7 +319,7 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
 			int val1 = obj.DispatchId;
 			if (val1 != default(int))
 			{
-				ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+				ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32(val1, dest);
 			}
 			// Each id is written with its own field-2 header (unpacked); a null list writes
@@ -330,7 +330,7 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
 				System.Collections.Generic.List<long> coll1 = list2;
 				foreach (long val3 in coll1)
 				{
-					ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, dest);
+					ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
 					ProtoBuf.ProtoWriter.WriteInt64(val3, dest);
 				}
 			}
@@ -339,7 +339,7 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
 			byte val4 = obj.Index;
 			if (val4 != default(byte))
 			{
-				ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, dest);
+				ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteByte(val4, dest);
 			}
 			System.Collections.Generic.List<long> list5 = obj.NpcDbIdList;
@@ -348,7 +348,7 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
 				System.Collections.Generic.List<long> coll1 = list5;
 				foreach (long val6 in coll1)
 				{
-					ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, dest);
+					ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, dest);
 					ProtoBuf.ProtoWriter.WriteInt64(val6, dest);
 				}
 			}
@@ -387,7 +387,7 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
 				} else
 				{
 					ProtoBuf.SubItemToken token1 = ProtoBuf.ProtoReader.StartSubItem(source);
-					while (ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Varint, source))
+					while (ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Variant, source))
 					{
 						list1.Add(source.ReadInt64());
 					}
@@ -426,7 +426,7 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
 				} else
 				{
 					ProtoBuf.SubItemToken token3 = ProtoBuf.ProtoReader.StartSubItem(source);
-					while (ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Varint, source))
+					while (ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Variant, source))
 					{
 						list3.Add(source.ReadInt64());
 					}
@@ -463,7 +463,7 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
 			global::SytaVia.ContentsErrorCode val2 = obj.ErrorCode;
 			if(val2 != default(global::SytaVia.ContentsErrorCode))
 			{
-				ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, dest);
+				ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32((int) val2, dest);
 			}
 			// Each entry is written as its own length-delimited field-3 sub-message, repeating the

@@ -94,7 +94,7 @@ public sealed partial class CGPacketSerializer : TypeModel {
         // Disable is treated as the default and not sent. When field 2 is absent, the reader
         // leaves NewFriendMark as the new instance holds it, so the round trip keeps Disable only
         // if that is the initial value.
-        if ((newFriendMark != NewFriendMark.Disable)) {
+        if ((newFriendMark != NewFriendMark.NONE)) {
             const WireType wireType = WireType.Variant;
             ProtoWriter.WriteFieldHeader(2, wireType, b);
             ProtoWriter.WriteInt32((int)newFriendMark, b);
@@ -198,7 +198,7 @@ public sealed partial class CGPacketSerializer : TypeModel {
             ProtoWriter.WriteInt32((int)errorCode, b);
         }
         Faction faction = a.Faction;
-        if ((faction != Faction.NONE)) {
+        if ((faction != Faction.NEUTRAL)) {
             const WireType wireType = WireType.Variant;
             ProtoWriter.WriteFieldHeader(4, wireType, b);
             ProtoWriter.WriteInt32((int)faction, b);
@@ -210,7 +210,7 @@ public sealed partial class CGPacketSerializer : TypeModel {
             ProtoWriter.WriteInt32(frameId, b);
         }
         Gender gender = a.Gender;
-        if ((gender != Gender.NONE)) {
+        if ((gender != Gender.UNKNOWN)) {
             const WireType wireType = WireType.Variant;
             ProtoWriter.WriteFieldHeader(6, wireType, b);
             ProtoWriter.WriteInt32((int)gender, b);

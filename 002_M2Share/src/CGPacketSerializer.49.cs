@@ -177,7 +177,7 @@ private static void Write(M2Share.Packet.CGPacket.GCGiveLandBlessAnsPacket value
     // default of zero, so an omitted code means Success.
     if (oldErrorCode != (SytaVia.ContentsErrorCode)0)
     {
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32((int)oldErrorCode, writer);
     }
     long oldFriendId = value.FriendId;
@@ -185,7 +185,7 @@ private static void Write(M2Share.Packet.CGPacket.GCGiveLandBlessAnsPacket value
     // absent.
     if (oldFriendId != 0L)
     {
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         ProtoWriter.WriteInt64(oldFriendId, writer);
     }
     System.DateTime __LastUpdateFriendShipPointTime = value.LastUpdateFriendShipPointTime;
@@ -254,7 +254,7 @@ private static void Write(M2Share.Packet.CGPacket.GCFriendRecommendListAnsPacket
     SytaVia.ContentsErrorCode oldErrorCode = value.ErrorCode;
     if (oldErrorCode != (SytaVia.ContentsErrorCode)0)
     {
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32((int)oldErrorCode, writer);
     }
     List<SytaVia.SimplePcData> oldRecommendList = value.RecommendList;
@@ -342,7 +342,7 @@ private static void Write(M2Share.Packet.CGPacket.CGGiveFriendShipPointReqPacket
     long oldFriendId = value.FriendId;
     if (oldFriendId != 0L)
     {
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt64(oldFriendId, writer);
     }
 }
@@ -383,13 +383,13 @@ private static void Write(M2Share.Packet.CGPacket.GCGiveFriendShipPointAnsPacket
     SytaVia.ContentsErrorCode oldErrorCode = value.ErrorCode;
     if (oldErrorCode != (SytaVia.ContentsErrorCode)0)
     {
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32((int)oldErrorCode, writer);
     }
     long oldFriendId = value.FriendId;
     if (oldFriendId != 0L)
     {
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         ProtoWriter.WriteInt64(oldFriendId, writer);
     }
     // Written unconditionally like the land-bless answer, so the time is present even on an error
@@ -483,7 +483,7 @@ private static void Write(M2Share.Packet.CGPacket.GCGiveAllFriendShipPointAnsPac
     SytaVia.ContentsErrorCode oldErrorCode = value.ErrorCode;
     if (oldErrorCode != (SytaVia.ContentsErrorCode)0)
     {
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32((int)oldErrorCode, writer);
     }
     List<System.Collections.Generic.KeyValuePair<long, System.DateTime>> oldReceiveList = value.ReceiveList;
@@ -573,7 +573,7 @@ private static void Write(M2Share.Packet.CGPacket.GCRefuseFriendNotifyPacket val
     // A PcId of 0 is omitted and reads back as 0.
     if (oldPcId != 0L)
     {
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt64(oldPcId, writer);
     }
 }
@@ -615,7 +615,7 @@ private static void Write(M2Share.Packet.CGPacket.CGFriendNpcCacheDataReqPacket 
     // Page 0 is not written, so a request for the first page has an empty payload.
     if (oldPage != (byte)0)
     {
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         // The page is written as a varint, so values up to 255 fit without loss.
         ProtoWriter.WriteByte(oldPage, writer);
     }

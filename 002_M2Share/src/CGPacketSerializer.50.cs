@@ -23,7 +23,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 		ContentsErrorCode errorCode = packet.ErrorCode;
 		// _ERROR_NULL is the default and is omitted from the stream; a reader that never sees
 		// field 1 keeps the packet's default error code.
-		if (errorCode != ContentsErrorCode._ERROR_NULL)
+		if (errorCode != ContentsErrorCode.SUCCESS)
 		{
 			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			ProtoWriter.WriteInt32((int)errorCode, writer);
@@ -196,7 +196,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 			TypeModel.ThrowUnexpectedSubtype(typeof(GCFriendPcCacheDataAnsPacket), packet.GetType());
 		}
 		ContentsErrorCode errorCode = packet.ErrorCode;
-		if (errorCode != ContentsErrorCode._ERROR_NULL)
+		if (errorCode != ContentsErrorCode.SUCCESS)
 		{
 			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			ProtoWriter.WriteInt32((int)errorCode, writer);
@@ -542,7 +542,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 			TypeModel.ThrowUnexpectedSubtype(typeof(GCAskHelpLandProduceAnsPacket), packet.GetType());
 		}
 		ContentsErrorCode errorCode = packet.ErrorCode;
-		if (errorCode != ContentsErrorCode._ERROR_NULL)
+		if (errorCode != ContentsErrorCode.SUCCESS)
 		{
 			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			ProtoWriter.WriteInt32((int)errorCode, writer);
@@ -674,7 +674,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 			TypeModel.ThrowUnexpectedSubtype(typeof(GCGetHelpLandListAnsPacket), packet.GetType());
 		}
 		ContentsErrorCode errorCode = packet.ErrorCode;
-		if (errorCode != ContentsErrorCode._ERROR_NULL)
+		if (errorCode != ContentsErrorCode.SUCCESS)
 		{
 			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			ProtoWriter.WriteInt32((int)errorCode, writer);

@@ -5,11 +5,8 @@ using ProtoBuf;
 using ProtoBuf.Meta;
 
 using SytaVia;
-using M2Share.Item;
-using M2Share.PlayData;
 using M2Share.Packet;
 using M2Share.Packet.CGPacket;
-using M2Share.Skill;
 
 
 public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel

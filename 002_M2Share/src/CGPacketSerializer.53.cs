@@ -67,7 +67,7 @@ public sealed partial class CGPacketSerializer : TypeModel
             {
                 // Field 1 as a varint gives the header byte (1 << 3) | 0 = 0x08, so Help = true
                 // encodes as the two bytes 08 01.
-                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
                 ProtoBuf.ProtoWriter.WriteBoolean(value, writer);
             }
         }
@@ -75,7 +75,7 @@ public sealed partial class CGPacketSerializer : TypeModel
             bool value = instance.Join;
             if(value != false)
             {
-                ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
                 ProtoBuf.ProtoWriter.WriteBoolean(value, writer);
             }
         }
@@ -173,9 +173,9 @@ public sealed partial class CGPacketSerializer : TypeModel
         {
             // OK is the omitted default, so a successful reply carries no error field at all.
             ContentsErrorCode value = instance.ErrorCode;
-            if(value != ContentsErrorCode.OK)
+            if(value != ContentsErrorCode.SUCCESS)
             {
-                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
                 ProtoBuf.ProtoWriter.WriteInt32((int)value, writer);
             }
         }
@@ -321,9 +321,9 @@ public sealed partial class CGPacketSerializer : TypeModel
         }
         {
             ContentsErrorCode value = instance.ErrorCode;
-            if(value != ContentsErrorCode.OK)
+            if(value != ContentsErrorCode.SUCCESS)
             {
-                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
                 ProtoBuf.ProtoWriter.WriteInt32((int)value, writer);
             }
         }
@@ -427,7 +427,7 @@ public sealed partial class CGPacketSerializer : TypeModel
             Int16 value = instance.Level;
             if(value != (short)0)
             {
-                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
                 ProtoBuf.ProtoWriter.WriteInt16((short)value, writer);
             }
         }
@@ -519,15 +519,15 @@ public sealed partial class CGPacketSerializer : TypeModel
             byte value = instance.ChangeName;
             if(value != (byte)0)
             {
-                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
                 ProtoBuf.ProtoWriter.WriteByte((byte)value, writer);
             }
         }
         {
             ContentsErrorCode value = instance.ErrorCode;
-            if(value != ContentsErrorCode.OK)
+            if(value != ContentsErrorCode.SUCCESS)
             {
-                ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
                 ProtoBuf.ProtoWriter.WriteInt32((int)value, writer);
             }
         }
@@ -581,7 +581,7 @@ public sealed partial class CGPacketSerializer : TypeModel
             Int32 value = instance.Rank;
             if(value != (int)0)
             {
-                ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Varint, writer);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Variant, writer);
                 ProtoBuf.ProtoWriter.WriteInt32((int)value, writer);
             }
         }
@@ -781,7 +781,7 @@ public sealed partial class CGPacketSerializer : TypeModel
             {
                 // Index = 3 and Level = 7 encode as the four bytes 08 03 10 07. Field 2's header
                 // is (2 << 3) | 0 = 0x10.
-                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
                 ProtoBuf.ProtoWriter.WriteByte((byte)value, writer);
             }
         }
@@ -789,7 +789,7 @@ public sealed partial class CGPacketSerializer : TypeModel
             byte value = instance.Level;
             if(value != (byte)0)
             {
-                ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
                 ProtoBuf.ProtoWriter.WriteByte((byte)value, writer);
             }
         }
@@ -858,7 +858,7 @@ public sealed partial class CGPacketSerializer : TypeModel
             Int64 value = instance.GuildId;
             if(value != (Int64)0)
             {
-                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
                 // As an Int64 varint, a positive id takes one byte per 7 bits of magnitude. For
                 // example, 300 encodes as AC 02 after the 08 header.
                 ProtoBuf.ProtoWriter.WriteInt64((Int64)value, writer);

@@ -154,7 +154,7 @@ public sealed partial class CGPacketSerializer : TypeModel
     // untouched, so the defaults come from the packet's own initialiser.
     if (isCancel)
     {
-      ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
       ProtoWriter.WriteBoolean(isCancel, writer);
     }
     var npcIdList = instance.NpcIdList;
@@ -164,7 +164,7 @@ public sealed partial class CGPacketSerializer : TypeModel
       // the packed form.
       foreach (var num in npcIdList)
       {
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         ProtoWriter.WriteInt64(num, writer);
       }
     }
@@ -173,7 +173,7 @@ public sealed partial class CGPacketSerializer : TypeModel
     {
       foreach (var num in classIdList)
       {
-        ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
         ProtoWriter.WriteInt64(num, writer);
       }
     }
@@ -182,7 +182,7 @@ public sealed partial class CGPacketSerializer : TypeModel
     // whenever PlaceId is 0, unless this return is restructured.
     if (placeId == (byte) 0)
       return;
-    ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
     ProtoWriter.WriteByte(placeId, writer);
   }
 
@@ -233,7 +233,7 @@ public sealed partial class CGPacketSerializer : TypeModel
             var instance = ProtoReader.StartSubItem(reader);
             // Reads varints until the packed block's length is exhausted. An empty block adds
             // nothing but still leaves a list on target.
-            while (ProtoReader.HasSubValue(WireType.Varint, reader))
+            while (ProtoReader.HasSubValue(WireType.Variant, reader))
               forNpcIdList.Add(reader.ReadInt64());
             ProtoReader.EndSubItem(instance, reader);
           }
@@ -263,7 +263,7 @@ public sealed partial class CGPacketSerializer : TypeModel
           else
           {
             var instance = ProtoReader.StartSubItem(reader);
-            while (ProtoReader.HasSubValue(WireType.Varint, reader))
+            while (ProtoReader.HasSubValue(WireType.Variant, reader))
               forPcClassIdList.Add(reader.ReadInt64());
             ProtoReader.EndSubItem(instance, reader);
           }
@@ -315,21 +315,21 @@ public sealed partial class CGPacketSerializer : TypeModel
     if (((object) instance).GetType() != typeof (GCGuildWarSelectStageAnsPacket))
       TypeModel.ThrowUnexpectedSubtype(typeof (GCGuildWarSelectStageAnsPacket), ((object) instance).GetType());
     var errorCode = instance.ErrorCode;
-    if (errorCode != ContentsErrorCode.None)
+    if (errorCode != ContentsErrorCode.SUCCESS)
     {
-      ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
       ProtoWriter.WriteInt32((int) errorCode, writer);
     }
     var isCancel = instance.IsCancel;
     if (isCancel)
     {
-      ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
       ProtoWriter.WriteBoolean(isCancel, writer);
     }
     var placeId = instance.PlaceId;
     if (placeId == (byte) 0)
       return;
-    ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
     ProtoWriter.WriteByte(placeId, writer);
   }
 
@@ -449,9 +449,9 @@ public sealed partial class CGPacketSerializer : TypeModel
     if (((object) instance).GetType() != typeof (GCGuildWarGetStageBoardAnsPacket))
       TypeModel.ThrowUnexpectedSubtype(typeof (GCGuildWarGetStageBoardAnsPacket), ((object) instance).GetType());
     var errorCode = instance.ErrorCode;
-    if (errorCode != ContentsErrorCode.None)
+    if (errorCode != ContentsErrorCode.SUCCESS)
     {
-      ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
       ProtoWriter.WriteInt32((int) errorCode, writer);
     }
     var placeList = instance.PlaceList;
@@ -470,7 +470,7 @@ public sealed partial class CGPacketSerializer : TypeModel
     var selectedPlaceId = instance.SelectedPlaceId;
     if (selectedPlaceId == (byte) 0)
       return;
-    ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
     ProtoWriter.WriteByte(selectedPlaceId, writer);
   }
 
@@ -597,15 +597,15 @@ public sealed partial class CGPacketSerializer : TypeModel
     if (((object) instance).GetType() != typeof (GCGuildWarGetTargetAnsPacket))
       TypeModel.ThrowUnexpectedSubtype(typeof (GCGuildWarGetTargetAnsPacket), ((object) instance).GetType());
     var errorCode = instance.ErrorCode;
-    if (errorCode != ContentsErrorCode.None)
+    if (errorCode != ContentsErrorCode.SUCCESS)
     {
-      ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
       ProtoWriter.WriteInt32((int) errorCode, writer);
     }
     var combatPower1 = instance.MyGuildCombatPower;
     if (combatPower1 != 0L)
     {
-      ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
       ProtoWriter.WriteInt64(combatPower1, writer);
     }
     var placeList = instance.PlaceList;
@@ -624,13 +624,13 @@ public sealed partial class CGPacketSerializer : TypeModel
     // follow.
     if (selectedPlaceId != (byte) 0)
     {
-      ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
       ProtoWriter.WriteByte(selectedPlaceId, writer);
     }
     var combatPower2 = instance.TargetGuildCombatPower;
     if (combatPower2 != 0L)
     {
-      ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
       ProtoWriter.WriteInt64(combatPower2, writer);
     }
     var guildEmblem = instance.TargetGuildEmblem;
@@ -644,7 +644,7 @@ public sealed partial class CGPacketSerializer : TypeModel
     var targetGuildId = instance.TargetGuildId;
     if (targetGuildId != 0L)
     {
-      ProtoWriter.WriteFieldHeader(7, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
       ProtoWriter.WriteInt64(targetGuildId, writer);
     }
     var targetGuildName = instance.TargetGuildName;
@@ -659,7 +659,7 @@ public sealed partial class CGPacketSerializer : TypeModel
     // whenever TargetGuildWarPoint is 0.
     if (warPoint == 0L)
       return;
-    ProtoWriter.WriteFieldHeader(9, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(9, WireType.Variant, writer);
     ProtoWriter.WriteInt64(warPoint, writer);
   }
 

@@ -115,7 +115,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 			SytaVia.ContentsErrorCode errorCode = value.ErrorCode;
 			if (errorCode != 0)
 			{
-				ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+				ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 				ProtoWriter.WriteInt32((int)errorCode, dest);
 			}
 		}
@@ -191,13 +191,13 @@ public sealed partial class CGPacketSerializer : TypeModel
 			long equipOwner = value.EquipOwner;
 			if (equipOwner != 0)
 			{
-				ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+				ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 				ProtoWriter.WriteInt64(equipOwner, dest);
 			}
 			global::SytaVia.EquipOwnerType type = value.Type;
 			if (type != 0)
 			{
-				ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+				ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
 				ProtoWriter.WriteInt32((int)type, dest);
 			}
 			List<KeyValuePair<long, byte>> unEquipList = value.UnEquipList;
@@ -344,37 +344,37 @@ public sealed partial class CGPacketSerializer : TypeModel
 			SytaVia.ContentsErrorCode equipErrorCode = value.EquipErrorCode;
 			if (equipErrorCode != 0)
 			{
-				ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+				ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 				ProtoWriter.WriteInt32((int)equipErrorCode, dest);
 			}
 			int equipErrorIndex = value.EquipErrorIndex;
 			if (equipErrorIndex != 0)
 			{
-				ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+				ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 				ProtoWriter.WriteInt32(equipErrorIndex, dest);
 			}
 			SytaVia.ContentsErrorCode errorCode = value.ErrorCode;
 			if (errorCode != 0)
 			{
-				ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+				ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
 				ProtoWriter.WriteInt32((int)errorCode, dest);
 			}
 			int errorIndex = value.ErrorIndex;
 			if (errorIndex != 0)
 			{
-				ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+				ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
 				ProtoWriter.WriteInt32(errorIndex, dest);
 			}
 			SytaVia.ContentsErrorCode unEquipErrorCode = value.UnEquipErrorCode;
 			if (unEquipErrorCode != 0)
 			{
-				ProtoWriter.WriteFieldHeader(5, WireType.Varint, dest);
+				ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
 				ProtoWriter.WriteInt32((int)unEquipErrorCode, dest);
 			}
 			int unEquipErrorIndex = value.UnEquipErrorIndex;
 			if (unEquipErrorIndex != 0)
 			{
-				ProtoWriter.WriteFieldHeader(6, WireType.Varint, dest);
+				ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
 				ProtoWriter.WriteInt32(unEquipErrorIndex, dest);
 			}
 		}
@@ -494,19 +494,19 @@ public sealed partial class CGPacketSerializer : TypeModel
 			byte classEquipSlot = value.ClassEquipSlot;
 			if (classEquipSlot != 0)
 			{
-				ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+				ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 				ProtoWriter.WriteByte(classEquipSlot, dest);
 			}
 			long equipOwner = value.EquipOwner;
 			if (equipOwner != 0)
 			{
-				ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+				ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 				ProtoWriter.WriteInt64(equipOwner, dest);
 			}
 			global::SytaVia.EquipOwnerType type = value.Type;
 			if (type != 0)
 			{
-				ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+				ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
 				ProtoWriter.WriteInt32((int)type, dest);
 			}
 		}
@@ -591,7 +591,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 			SytaVia.ContentsErrorCode errorCode = value.ErrorCode;
 			if (errorCode != 0)
 			{
-				ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+				ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 				ProtoWriter.WriteInt32((int)errorCode, dest);
 			}
 		}
@@ -646,19 +646,19 @@ public sealed partial class CGPacketSerializer : TypeModel
 			int count = value.Count;
 			if (count != 0)
 			{
-				ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+				ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 				ProtoWriter.WriteInt32(count, dest);
 			}
 			int itemTableId = value.ItemTableId;
 			if (itemTableId != 0)
 			{
-				ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+				ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 				ProtoWriter.WriteInt32(itemTableId, dest);
 			}
 			int selectIndex = value.SelectIndex;
 			if (selectIndex != 0)
 			{
-				ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+				ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
 				ProtoWriter.WriteInt32(selectIndex, dest);
 			}
 		}
@@ -744,7 +744,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 			SytaVia.ContentsErrorCode errorCode = value.ErrorCode;
 			if (errorCode != 0)
 			{
-				ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+				ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 				ProtoWriter.WriteInt32((int)errorCode, dest);
 			}
 			List<global::M2Share.Packet.CGPacket.GCCubeResultAnsPacket> resultList = value.ResultList;
@@ -768,7 +768,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 			global::SytaVia.ShopType type = value.Type;
 			if (type != 0)
 			{
-				ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+				ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
 				ProtoWriter.WriteInt32((int)type, dest);
 			}
 		}

@@ -21,7 +21,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 			TypeModel.ThrowUnexpectedSubtype(typeof(GCCubeResultAnsPacket), instance.GetType());
 		}
 		var errorCode = instance.ErrorCode;
-		if (errorCode != ContentsErrorCode.Success)
+		if (errorCode != ContentsErrorCode.SUCCESS)
 		{
 			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 			ProtoWriter.WriteInt32((int)errorCode, dest);
@@ -45,13 +45,13 @@ public sealed partial class CGPacketSerializer : TypeModel
 			ProtoWriter.WriteInt32(rewardTableId, dest);
 		}
 		var rewardType = instance.RewardType;
-		if (rewardType != RewardType.Sugar)
+		if (rewardType != RewardType.NONE)
 		{
 			ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
 			ProtoWriter.WriteInt32((int)rewardType, dest);
 		}
 		var type = instance.Type;
-		if (type != ShopType.Normal)
+		if (type != ShopType.None)
 		{
 			ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
 			ProtoWriter.WriteInt32((int)type, dest);
@@ -172,7 +172,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 			ProtoWriter.WriteInt16(size, dest);
 		}
 		var storageType = instance.StorageType;
-		if (storageType != StorageType.Default)
+		if (storageType != StorageType.INVENTORY)
 		{
 			ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 			ProtoWriter.WriteInt32((int)storageType, dest);
@@ -240,7 +240,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 			ProtoWriter.WriteInt16(depotExtendSize, dest);
 		}
 		var errorCode = instance.ErrorCode;
-		if (errorCode != ContentsErrorCode.Success)
+		if (errorCode != ContentsErrorCode.SUCCESS)
 		{
 			ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 			ProtoWriter.WriteInt32((int)errorCode, dest);
@@ -351,7 +351,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 		// Dest is left out when it equals Depot, so Depot is what a reader gets when the field is
 		// absent.
 		var dest2 = instance.Dest;
-		if (dest2 != ItemInventoryType.Depot)
+		if (dest2 != ItemInventoryType.INVENTORY)
 		{
 			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 			ProtoWriter.WriteInt32((int)dest2, dest);
@@ -460,7 +460,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 			TypeModel.ThrowUnexpectedSubtype(typeof(GCMoveToDepotAnsPacket), instance.GetType());
 		}
 		var errorCode = instance.ErrorCode;
-		if (errorCode != ContentsErrorCode.Success)
+		if (errorCode != ContentsErrorCode.SUCCESS)
 		{
 			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 			ProtoWriter.WriteInt32((int)errorCode, dest);
@@ -598,7 +598,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 			ProtoWriter.EndSubItem(token, dest);
 		}
 		var errorCode = instance.ErrorCode;
-		if (errorCode != ContentsErrorCode.Success)
+		if (errorCode != ContentsErrorCode.SUCCESS)
 		{
 			ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 			ProtoWriter.WriteInt32((int)errorCode, dest);

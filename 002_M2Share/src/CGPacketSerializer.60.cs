@@ -74,7 +74,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 		// by the varint bytes 0xAC 0x02.
 		if (sequence != 0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 			// A negative sequence still encodes correctly, but it always takes 10 varint bytes.
 			ProtoBuf.ProtoWriter.WriteInt64(sequence, dest);
 		}
@@ -119,7 +119,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 		long sequence = instance.Sequence;
 		if (sequence != 0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt64(sequence, dest);
 		}
 	}
@@ -163,7 +163,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 		long sequence = instance.Sequence;
 		if (sequence != 0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt64(sequence, dest);
 		}
 	}
@@ -207,7 +207,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 		long sequence = instance.Sequence;
 		if (sequence != 0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt64(sequence, dest);
 		}
 	}
@@ -251,7 +251,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 		long sequence = instance.Sequence;
 		if (sequence != 0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt64(sequence, dest);
 		}
 	}
@@ -295,7 +295,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 		long sequence = instance.Sequence;
 		if (sequence != 0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt64(sequence, dest);
 		}
 	}
@@ -343,7 +343,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 		long sequence = instance.Sequence;
 		if (sequence != 0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt64(sequence, dest);
 		}
 		SytaVia.StageType type = instance.Type;
@@ -351,7 +351,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 		// same on both sides.
 		if (type != 0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32((int)type, dest);
 		}
 	}
@@ -410,7 +410,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 		// Page index 0 is not sent, so the receiver sees it only as the default value.
 		if (reqPageIndex != 0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteUInt16(reqPageIndex, dest);
 		}
 	}
@@ -477,7 +477,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 		// An error code of 0 is left out, so a successful answer may carry only the item list.
 		if (errorCode != 0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
 			// The enum is sent as Int32, and a negative member would take 10 bytes on the wire.
 			ProtoBuf.ProtoWriter.WriteInt32((int)errorCode, dest);
 		}
@@ -583,7 +583,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 		// ItemId 0 is not sent, and the reader leaves ItemId at its default in that case.
 		if (itemId != 0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(itemId, dest);
 		}
 	}
@@ -665,13 +665,13 @@ public sealed partial class CGPacketSerializer : TypeModel
 		SytaVia.ContentsErrorCode errorCode = instance.ErrorCode;
 		if (errorCode != 0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32((int)errorCode, dest);
 		}
 		int itemId = instance.ItemId;
 		if (itemId != 0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(itemId, dest);
 		}
 		string result = instance.Result0;

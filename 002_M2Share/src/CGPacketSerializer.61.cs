@@ -107,7 +107,7 @@ public sealed partial class CGPacketSerializer : TypeModel
         ShopType type = a.Type;
         // ShopType.Base is treated as the default value and is not written; other values travel as
         // their int value.
-        if (type != ShopType.Base)
+        if (type != ShopType.None)
         {
             ProtoWriter.WriteFieldHeader(4, WireType.Variant, b);
             ProtoWriter.WriteInt32((int)type, b);
@@ -200,7 +200,7 @@ public sealed partial class CGPacketSerializer : TypeModel
         // Success is the default and is omitted, so a missing field 1 on the reader side means
         // Success.
         ContentsErrorCode errorCode = a.ErrorCode;
-        if (errorCode != ContentsErrorCode.Success)
+        if (errorCode != ContentsErrorCode.SUCCESS)
         {
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
             ProtoWriter.WriteInt32((int)errorCode, b);
@@ -321,7 +321,7 @@ public sealed partial class CGPacketSerializer : TypeModel
             ThrowUnexpectedSubtype(typeof(GCCheckPeriodItemAnsPacket), a.GetType());
         }
         ContentsErrorCode errorCode = a.ErrorCode;
-        if (errorCode != ContentsErrorCode.Success)
+        if (errorCode != ContentsErrorCode.SUCCESS)
         {
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
             ProtoWriter.WriteInt32((int)errorCode, b);
@@ -560,7 +560,7 @@ public sealed partial class CGPacketSerializer : TypeModel
             ThrowUnexpectedSubtype(typeof(GCHonorTitleListAnsPacket), a.GetType());
         }
         ContentsErrorCode errorCode = a.ErrorCode;
-        if (errorCode != ContentsErrorCode.Success)
+        if (errorCode != ContentsErrorCode.SUCCESS)
         {
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
             ProtoWriter.WriteInt32((int)errorCode, b);
@@ -739,7 +739,7 @@ public sealed partial class CGPacketSerializer : TypeModel
             ThrowUnexpectedSubtype(typeof(GCSelectHonorTitleAnsPacket), a.GetType());
         }
         ContentsErrorCode errorCode = a.ErrorCode;
-        if (errorCode != ContentsErrorCode.Success)
+        if (errorCode != ContentsErrorCode.SUCCESS)
         {
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
             ProtoWriter.WriteInt32((int)errorCode, b);

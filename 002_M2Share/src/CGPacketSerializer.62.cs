@@ -24,7 +24,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 		SytaVia.ContentsErrorCode errorCode = a.ErrorCode;
 		// Succ is treated as the default error code and is not sent, so a missing field 2 decodes
 		// as whatever the fresh packet holds.
-		if (errorCode != SytaVia.ContentsErrorCode.Succ)
+		if (errorCode != SytaVia.ContentsErrorCode.SUCCESS)
 		{
 			ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
 			ProtoWriter.WriteInt32((int)errorCode, b);
@@ -217,7 +217,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 			ProtoWriter.WriteString(name, b);
 		}
 		SytaVia.HelpType type = a.Type;
-		if (type != SytaVia.HelpType.None)
+		if (type != SytaVia.HelpType.LAND_BLESS)
 		{
 			ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
 			ProtoWriter.WriteInt32((int)type, b);
@@ -338,7 +338,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 			TypeModel.ThrowUnexpectedSubtype(typeof(M2Share.Packet.CGPacket.GCLandGetInstantCostAnsPacket), a.GetType());
 		}
 		SytaVia.ContentsErrorCode errorCode = a.ErrorCode;
-		if (errorCode != SytaVia.ContentsErrorCode.Succ)
+		if (errorCode != SytaVia.ContentsErrorCode.SUCCESS)
 		{
 			ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
 			ProtoWriter.WriteInt32((int)errorCode, b);
@@ -459,7 +459,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 			ProtoWriter.WriteBoolean(canHelpReq, b);
 		}
 		SytaVia.ContentsErrorCode errorCode = a.ErrorCode;
-		if (errorCode != SytaVia.ContentsErrorCode.Succ)
+		if (errorCode != SytaVia.ContentsErrorCode.SUCCESS)
 		{
 			ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
 			ProtoWriter.WriteInt32((int)errorCode, b);
@@ -601,7 +601,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 			TypeModel.ThrowUnexpectedSubtype(typeof(M2Share.Packet.CGPacket.GCDisassmbleLandAnsPacket), a.GetType());
 		}
 		SytaVia.ContentsErrorCode errorCode = a.ErrorCode;
-		if (errorCode != SytaVia.ContentsErrorCode.Succ)
+		if (errorCode != SytaVia.ContentsErrorCode.SUCCESS)
 		{
 			ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
 			ProtoWriter.WriteInt32((int)errorCode, b);

@@ -235,7 +235,7 @@ public sealed partial class CGPacketSerializer : TypeModel
             // value alone, and on a new instance that value is also 0.
             if (val != default(global::SytaVia.ContentsErrorCode))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
                 // A negative enum value is sign-extended to 64 bits as a varint, so it takes 10
                 // bytes.
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)val, dest);
@@ -352,7 +352,7 @@ public sealed partial class CGPacketSerializer : TypeModel
             // 7 = 2.
             if (val != default(long))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
                 // A negative long always takes the full 10 varint bytes.
                 global::ProtoBuf.ProtoWriter.WriteInt64(val, dest);
             }
@@ -362,7 +362,7 @@ public sealed partial class CGPacketSerializer : TypeModel
             
             if (val != default(long))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt64(val, dest);
             }
         }
@@ -429,7 +429,7 @@ public sealed partial class CGPacketSerializer : TypeModel
             
             if (val != default(global::SytaVia.ContentsErrorCode))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)val, dest);
             }
         }
@@ -438,7 +438,7 @@ public sealed partial class CGPacketSerializer : TypeModel
             
             if (val != default(long))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt64(val, dest);
             }
         }
@@ -459,7 +459,7 @@ public sealed partial class CGPacketSerializer : TypeModel
             {
                 // For example, OwnerId 300 writes 0x20 ((4 << 3) | 0), then 0xAC 0x02. An OwnerId
                 // of 0 writes nothing.
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt64(val, dest);
             }
         }
@@ -661,7 +661,7 @@ public sealed partial class CGPacketSerializer : TypeModel
             // A LandId of 0 is not sent, so the receiver cannot tell 0 apart from a missing value.
             if (val != default(long))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt64(val, dest);
             }
         }
@@ -823,7 +823,7 @@ public sealed partial class CGPacketSerializer : TypeModel
             
             if (val != default(global::SytaVia.ContentsErrorCode))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)val, dest);
             }
         }

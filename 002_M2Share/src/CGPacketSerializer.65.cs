@@ -18,7 +18,7 @@ public sealed partial class CGPacketSerializer : TypeModel
         // field was read. A zero only round-trips if that starting value is also zero.
         if (val != default(byte)) // optional byte field (field 1)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest__);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest__);
             ProtoWriter.WriteByte(val, dest__);
         }
     }
@@ -56,7 +56,7 @@ public sealed partial class CGPacketSerializer : TypeModel
         var val = obj.Mark;
         if (val != default(byte)) // optional byte field (field 1)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest__);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest__);
             ProtoWriter.WriteByte(val, dest__);
         }
     }
@@ -205,7 +205,7 @@ public sealed partial class CGPacketSerializer : TypeModel
         var val = obj.TargetServer;
         if (val != default(global::M2Share.CheckTarget)) // optional Enum field (field 1)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest__);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest__);
             // The enum is written as a signed 32-bit varint. A negative member would take ten
             // bytes on the wire, and values of zero are not sent.
             ProtoWriter.WriteInt32((int)val, dest__);
@@ -242,14 +242,14 @@ public sealed partial class CGPacketSerializer : TypeModel
         // true.
         if (val != default(bool)) // optional bool field (field 1)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest__);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest__);
             ProtoWriter.WriteBoolean(val, dest__);
         }
         var val1 = obj.TargetServer;
         // A TargetServer of zero is omitted. The reader then keeps its prior value for field 2.
         if (val1 != default(global::M2Share.CheckTarget)) // optional Enum field (field 2)
         {
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest__);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest__);
             ProtoWriter.WriteInt32((int)val1, dest__);
         }
     }
@@ -323,7 +323,7 @@ public sealed partial class CGPacketSerializer : TypeModel
         // written here would make the reading side throw.
         if (val != default(global::SytaVia.MailTabCategory)) // optional Enum field (field 1)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest__);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest__);
             ProtoWriter.WriteInt32((int)val, dest__);
         }
     }
@@ -378,7 +378,7 @@ public sealed partial class CGPacketSerializer : TypeModel
         // object started with.
         if (val != default(global::SytaVia.ContentsErrorCode)) // optional Enum field (field 2)
         {
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest__);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest__);
             ProtoWriter.WriteInt32((int)val, dest__);
         }
         var arr__1 = (List<global::SytaVia.MailData>)obj.MailList;
@@ -474,7 +474,7 @@ public sealed partial class CGPacketSerializer : TypeModel
         // reading and deleting, depending on this flag.
         if (val != default(bool)) // optional bool field (field 1)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest__);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest__);
             ProtoWriter.WriteBoolean(val, dest__);
         }
         var val1 = obj.MailId;
@@ -482,7 +482,7 @@ public sealed partial class CGPacketSerializer : TypeModel
         // absent.
         if (val1 != default(long)) // optional int64 field (field 2)
         {
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest__);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest__);
             // The int64 is sent as a plain varint, not zigzag-encoded, so a negative id costs ten
             // bytes.
             ProtoWriter.WriteInt64(val1, dest__);
@@ -535,7 +535,7 @@ public sealed partial class CGPacketSerializer : TypeModel
         // receiver sees its own starting value.
         if (val != default(long)) // optional int64 field (field 1)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest__);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest__);
             ProtoWriter.WriteInt64(val, dest__);
         }
     }

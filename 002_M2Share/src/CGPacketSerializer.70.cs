@@ -158,7 +158,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 				ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32((int)errorCode, dest);
 				break;
-			case global::SytaVia.ContentsErrorCode.NONE:
+			case global::SytaVia.ContentsErrorCode.SUCCESS:
 				break;
 			}
 		}
@@ -281,7 +281,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 				ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32((int)errorCode, dest);
 				break;
-			case global::SytaVia.ContentsErrorCode.NONE:
+			case global::SytaVia.ContentsErrorCode.SUCCESS:
 				break;
 			}
 		}
@@ -334,7 +334,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 				ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32((int)errorCode, dest);
 				break;
-			case global::SytaVia.ContentsErrorCode.NONE:
+			case global::SytaVia.ContentsErrorCode.SUCCESS:
 				break;
 			}
 			global::SytaVia.NpcClassData npcClassData = instance.NpcClassData;
@@ -414,7 +414,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 				ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32((int)errorCode, dest);
 				break;
-			case global::SytaVia.ContentsErrorCode.NONE:
+			case global::SytaVia.ContentsErrorCode.SUCCESS:
 				break;
 			}
 			System.Collections.Generic.Dictionary<int, int> retireItemMap = instance.RetireItemMap;
@@ -518,7 +518,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 				ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32((int)errorCode, dest);
 				break;
-			case global::SytaVia.ContentsErrorCode.NONE:
+			case global::SytaVia.ContentsErrorCode.SUCCESS:
 				break;
 			}
 			// SellPrice is a signed int written as a plain varint, so a negative price takes ten
@@ -592,7 +592,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 				ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32((int)errorCode, dest);
 				break;
-			case global::SytaVia.ContentsErrorCode.NONE:
+			case global::SytaVia.ContentsErrorCode.SUCCESS:
 				break;
 			}
 			global::SytaVia.NpcClassData npcClassData = instance.NpcClassData;

@@ -21,7 +21,7 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
         val = packet.TargetNpcId;
         if (val != default(long))
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteInt64(val, writer);
         }
         else
@@ -76,7 +76,7 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
         val1 = packet.ErrorCode;
         if (val1 != default(ContentsErrorCode))
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             // Negative enum values written through WriteInt32 become ten-byte varints on the wire.
             // They still round-trip because the reader uses ReadInt32.
             ProtoWriter.WriteInt32((int)val1, writer);
@@ -88,7 +88,7 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
         val2 = packet.NpcId;
         if (val2 != default(long))
         {
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
             ProtoWriter.WriteInt64(val2, writer);
         }
         else
@@ -300,7 +300,7 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
         val = packet.EventId;
         if (val != default(int))
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteInt32(val, writer);
         }
         else
@@ -345,7 +345,7 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
         val1 = packet.ErrorCode;
         if (val1 != default(ContentsErrorCode))
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteInt32((int)val1, writer);
         }
         else
@@ -355,7 +355,7 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
         val2 = packet.EventId;
         if (val2 != default(int))
         {
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
             ProtoWriter.WriteInt32(val2, writer);
         }
         else
@@ -405,7 +405,7 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
         val = packet.EventId;
         if (val != default(int))
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteInt32(val, writer);
         }
         else
@@ -449,7 +449,7 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
         val = packet.ErrorCode;
         if (val != default(ContentsErrorCode))
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteInt32((int)val, writer);
         }
         else
@@ -554,7 +554,7 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
         val = packet.EventId;
         if (val != default(int))
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteInt32(val, writer);
         }
         else
@@ -607,7 +607,7 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
             {
                 // Each element gets its own field header (unpacked repeated varints). An empty set
                 // writes nothing, so on read it is indistinguishable from a null set.
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
                 ProtoWriter.WriteInt32((int)oItem, writer);
             }
         }
@@ -618,7 +618,7 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
         val1 = packet.ErrorCode;
         if (val1 != default(ContentsErrorCode))
         {
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
             ProtoWriter.WriteInt32((int)val1, writer);
         }
         else
@@ -629,7 +629,7 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
         val2 = packet.Value;
         if (val2 != default(int))
         {
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
             ProtoWriter.WriteInt32(val2, writer);
         }
         else
@@ -674,7 +674,7 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
                             token = ProtoReader.StartSubItem(reader);
                             // Inside a packed block, values run until the block's length is used
                             // up, so no per-value header is read here.
-                            while (ProtoReader.HasSubValue(WireType.Varint, reader))
+                            while (ProtoReader.HasSubValue(WireType.Variant, reader))
                             {
                                 completeBingoLineSet.Add((BingoLineType)reader.ReadInt32());
                             }

@@ -15,12 +15,12 @@ public sealed partial class CGPacketSerializer : TypeModel
             // comes back only while the constructor leaves it at zero. Example: EventId 150
             // becomes tag byte 0x08 ((1 << 3) | 0) followed by the varint bytes 0x96 0x01. A
             // negative value written as an Int32 varint takes ten bytes.
-            if (num != 0) { ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer); ProtoBuf.ProtoWriter.WriteInt32((int)num, writer); }
+            if (num != 0) { ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt32((int)num, writer); }
         }
         {
             int num = (int)obj.Value;
             // Field 2 as a varint has tag byte (2 << 3) | 0 = 0x10.
-            if (num != 0) { ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer); ProtoBuf.ProtoWriter.WriteInt32((int)num, writer); }
+            if (num != 0) { ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt32((int)num, writer); }
         }
     }
     private static global::M2Share.Packet.CGPacket.CGUseBingoPickTicketReqPacket Read(global::M2Share.Packet.CGPacket.CGUseBingoPickTicketReqPacket obj, global::ProtoBuf.ProtoReader reader)
@@ -55,7 +55,7 @@ public sealed partial class CGPacketSerializer : TypeModel
                 // property as constructed.
                 foreach (global::SytaVia.BingoLineType pb5 in _bf7)
                 {
-                    ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+                    ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
                     ProtoBuf.ProtoWriter.WriteInt32((int)pb5, writer);
                 }
             }
@@ -64,11 +64,11 @@ public sealed partial class CGPacketSerializer : TypeModel
             global::SytaVia.ContentsErrorCode num = (global::SytaVia.ContentsErrorCode)obj.ErrorCode;
             // The enum's zero value is not written, and an absent field leaves ErrorCode as
             // constructed.
-            if (num != default(global::SytaVia.ContentsErrorCode)) { ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer); ProtoBuf.ProtoWriter.WriteInt32((int)num, writer); }
+            if (num != default(global::SytaVia.ContentsErrorCode)) { ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt32((int)num, writer); }
         }
         {
             int num = (int)obj.Value;
-            if (num != 0) { ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, writer); ProtoBuf.ProtoWriter.WriteInt32((int)num, writer); }
+            if (num != 0) { ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt32((int)num, writer); }
         }
     }
     private static global::M2Share.Packet.CGPacket.GCUseBingoPickTicketAnsPacket Read(global::M2Share.Packet.CGPacket.GCUseBingoPickTicketAnsPacket obj, global::ProtoBuf.ProtoReader reader)
@@ -88,7 +88,7 @@ public sealed partial class CGPacketSerializer : TypeModel
                     else
                     {
                         global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
-                        while (global::ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Varint, reader)) _bf17.Add((global::SytaVia.BingoLineType)reader.ReadInt32());
+                        while (global::ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Variant, reader)) _bf17.Add((global::SytaVia.BingoLineType)reader.ReadInt32());
                         global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
                     }
                     // When the property already held a set, values were added to it in place, so
@@ -112,19 +112,19 @@ public sealed partial class CGPacketSerializer : TypeModel
             // BingoAccumulateCount is field 1 and EventId is field 2 here, while the pick-ticket
             // request uses field 1 for EventId. The numbers are the wire contract per message, and
             // both ends must agree on them.
-            if (num != 0) { ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer); ProtoBuf.ProtoWriter.WriteInt32((int)num, writer); }
+            if (num != 0) { ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt32((int)num, writer); }
         }
         {
             int num = (int)obj.EventId;
-            if (num != 0) { ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer); ProtoBuf.ProtoWriter.WriteInt32((int)num, writer); }
+            if (num != 0) { ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt32((int)num, writer); }
         }
         {
             global::SytaVia.BingoLineType num = (global::SytaVia.BingoLineType)obj.LineType;
-            if (num != default(global::SytaVia.BingoLineType)) { ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, writer); ProtoBuf.ProtoWriter.WriteInt32((int)num, writer); }
+            if (num != default(global::SytaVia.BingoLineType)) { ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt32((int)num, writer); }
         }
         {
             global::SytaVia.BingoRewardType num = (global::SytaVia.BingoRewardType)obj.RewardType;
-            if (num != default(global::SytaVia.BingoRewardType)) { ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, writer); ProtoBuf.ProtoWriter.WriteInt32((int)num, writer); }
+            if (num != default(global::SytaVia.BingoRewardType)) { ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt32((int)num, writer); }
         }
     }
     private static global::M2Share.Packet.CGPacket.CGBingoRewardReqPacket Read(global::M2Share.Packet.CGPacket.CGBingoRewardReqPacket obj, global::ProtoBuf.ProtoReader reader)
@@ -149,15 +149,15 @@ public sealed partial class CGPacketSerializer : TypeModel
         if ((object)obj.GetType() != (object)typeof(global::M2Share.Packet.CGPacket.GCBingoRewardAnsPacket)) ThrowUnexpectedSubtype(typeof(global::M2Share.Packet.CGPacket.GCBingoRewardAnsPacket), obj.GetType());
         {
             int num = (int)obj.BingoAccumulateCount;
-            if (num != 0) { ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer); ProtoBuf.ProtoWriter.WriteInt32((int)num, writer); }
+            if (num != 0) { ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt32((int)num, writer); }
         }
         {
             global::SytaVia.ContentsErrorCode num = (global::SytaVia.ContentsErrorCode)obj.ErrorCode;
-            if (num != default(global::SytaVia.ContentsErrorCode)) { ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer); ProtoBuf.ProtoWriter.WriteInt32((int)num, writer); }
+            if (num != default(global::SytaVia.ContentsErrorCode)) { ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt32((int)num, writer); }
         }
         {
             global::SytaVia.BingoLineType num = (global::SytaVia.BingoLineType)obj.LineType;
-            if (num != default(global::SytaVia.BingoLineType)) { ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, writer); ProtoBuf.ProtoWriter.WriteInt32((int)num, writer); }
+            if (num != default(global::SytaVia.BingoLineType)) { ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt32((int)num, writer); }
         }
         {
             global::SytaVia.RewardItemData _bf119 = obj.RewardData;
@@ -167,7 +167,7 @@ public sealed partial class CGPacketSerializer : TypeModel
         }
         {
             global::SytaVia.BingoRewardType num = (global::SytaVia.BingoRewardType)obj.RewardType;
-            if (num != default(global::SytaVia.BingoRewardType)) { ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, writer); ProtoBuf.ProtoWriter.WriteInt32((int)num, writer); }
+            if (num != default(global::SytaVia.BingoRewardType)) { ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt32((int)num, writer); }
         }
     }
     private static global::M2Share.Packet.CGPacket.GCBingoRewardAnsPacket Read(global::M2Share.Packet.CGPacket.GCBingoRewardAnsPacket obj, global::ProtoBuf.ProtoReader reader)
@@ -228,7 +228,7 @@ public sealed partial class CGPacketSerializer : TypeModel
             if (_bf36 != null) { 
                 foreach (global::SytaVia.BingoLineType pb2 in _bf36)
                 {
-                    ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
+                    ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
                     ProtoBuf.ProtoWriter.WriteInt32((int)pb2, writer);
                 }
             }
@@ -269,7 +269,7 @@ public sealed partial class CGPacketSerializer : TypeModel
                     else
                     {
                         global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
-                        while (global::ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Varint, reader)) _bf39.Add((global::SytaVia.BingoLineType)reader.ReadInt32());
+                        while (global::ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Variant, reader)) _bf39.Add((global::SytaVia.BingoLineType)reader.ReadInt32());
                         global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
                     }
                     _bf39 = _bf39 == obj.CompleteBingoLineSet ? null : _bf39;
@@ -292,7 +292,7 @@ public sealed partial class CGPacketSerializer : TypeModel
         if ((object)obj.GetType() != (object)typeof(global::M2Share.Packet.CGPacket.CGRefreshBingoEventDataReqPacket)) ThrowUnexpectedSubtype(typeof(global::M2Share.Packet.CGPacket.CGRefreshBingoEventDataReqPacket), obj.GetType());
         {
             int num = (int)obj.EventId;
-            if (num != 0) { ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer); ProtoBuf.ProtoWriter.WriteInt32((int)num, writer); }
+            if (num != 0) { ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt32((int)num, writer); }
         }
     }
     private static global::M2Share.Packet.CGPacket.CGRefreshBingoEventDataReqPacket Read(global::M2Share.Packet.CGPacket.CGRefreshBingoEventDataReqPacket obj, global::ProtoBuf.ProtoReader reader)
@@ -326,12 +326,12 @@ public sealed partial class CGPacketSerializer : TypeModel
         }
         {
             global::SytaVia.ContentsErrorCode num = (global::SytaVia.ContentsErrorCode)obj.ErrorCode;
-            if (num != default(global::SytaVia.ContentsErrorCode)) { ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer); ProtoBuf.ProtoWriter.WriteInt32((int)num, writer); }
+            if (num != default(global::SytaVia.ContentsErrorCode)) { ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt32((int)num, writer); }
         }
         {
             int num = (int)obj.EventId;
             // EventId is field 3 here, after ErrorCode, unlike in the requests.
-            if (num != 0) { ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, writer); ProtoBuf.ProtoWriter.WriteInt32((int)num, writer); }
+            if (num != 0) { ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt32((int)num, writer); }
         }
     }
 }

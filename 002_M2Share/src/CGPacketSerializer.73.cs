@@ -62,7 +62,7 @@ public sealed partial class CGPacketSerializer : TypeModel
                         if (reader.WireType == WireType.String)
                         {
                             SubItemToken token = ProtoReader.StartSubItem(reader);
-                            while (ProtoReader.HasSubValue(WireType.Varint, reader))
+                            while (ProtoReader.HasSubValue(WireType.Variant, reader))
                             {
                                 collection.Add(reader.ReadInt32());
                             }
@@ -132,9 +132,9 @@ public sealed partial class CGPacketSerializer : TypeModel
         // Success is left out of the stream, so the reader leaves ErrorCode at its initial value.
         // That value must equal Success for the round trip to hold. A negative code is written as
         // a ten-byte varint.
-        if (errorCode != ContentsErrorCode.Success)
+        if (errorCode != ContentsErrorCode.SUCCESS)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteInt32((int)errorCode, writer);
         }
         PcClassData pcClassData = obj.PcClassData;
@@ -229,9 +229,9 @@ public sealed partial class CGPacketSerializer : TypeModel
             TypeModel.ThrowUnexpectedSubtype(typeof(GCPromotionPcClassAnsPacket), obj.GetType());
         }
         ContentsErrorCode errorCode = obj.ErrorCode;
-        if (errorCode != ContentsErrorCode.Success)
+        if (errorCode != ContentsErrorCode.SUCCESS)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteInt32((int)errorCode, writer);
         }
         PcClassData pcClassData = obj.PcClassData;
@@ -316,9 +316,9 @@ public sealed partial class CGPacketSerializer : TypeModel
             TypeModel.ThrowUnexpectedSubtype(typeof(GCChangeRepresentClassAnsPacket), obj.GetType());
         }
         ContentsErrorCode errorCode = obj.ErrorCode;
-        if (errorCode != ContentsErrorCode.Success)
+        if (errorCode != ContentsErrorCode.SUCCESS)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteInt32((int)errorCode, writer);
         }
         PcClassData representClassData = obj.RepresentClassData;
@@ -333,13 +333,13 @@ public sealed partial class CGPacketSerializer : TypeModel
         if (representSubClass != 0)
         {
             // The header for field 3 as a varint is (3 << 3) | 0 = 0x18.
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
             ProtoWriter.WriteInt32(representSubClass, writer);
         }
         int representSubClass2 = obj.RepresentSubClass2;
         if (representSubClass2 != 0)
         {
-            ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
             ProtoWriter.WriteInt32(representSubClass2, writer);
         }
     }
@@ -440,13 +440,13 @@ public sealed partial class CGPacketSerializer : TypeModel
         int classId = obj.ClassId;
         if (classId != 0)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteInt32(classId, writer);
         }
         long dbId = obj.DbId;
         if (dbId != 0L)
         {
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
             // DbId is written as a 64-bit varint: 300 becomes AC 02, two bytes, while a negative
             // id takes ten.
             ProtoWriter.WriteInt64(dbId, writer);
@@ -454,13 +454,13 @@ public sealed partial class CGPacketSerializer : TypeModel
         int exp = obj.Exp;
         if (exp != 0)
         {
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
             ProtoWriter.WriteInt32(exp, writer);
         }
         short level = obj.Level;
         if (level != 0)
         {
-            ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
             // Level is written as a 16-bit value and is read back with ReadInt16 in field 4. Both
             // sides must keep that width.
             ProtoWriter.WriteInt16(level, writer);
@@ -558,13 +558,13 @@ public sealed partial class CGPacketSerializer : TypeModel
         int classId = obj.ClassId;
         if (classId != 0)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteInt32(classId, writer);
         }
         ContentsErrorCode errorCode = obj.ErrorCode;
-        if (errorCode != ContentsErrorCode.Success)
+        if (errorCode != ContentsErrorCode.SUCCESS)
         {
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
             ProtoWriter.WriteInt32((int)errorCode, writer);
         }
     }
@@ -633,7 +633,7 @@ public sealed partial class CGPacketSerializer : TypeModel
         int classId = obj.ClassId;
         if (classId != 0)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteInt32(classId, writer);
         }
     }
@@ -689,13 +689,13 @@ public sealed partial class CGPacketSerializer : TypeModel
         int classId = obj.ClassId;
         if (classId != 0)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteInt32(classId, writer);
         }
         ContentsErrorCode errorCode = obj.ErrorCode;
-        if (errorCode != ContentsErrorCode.Success)
+        if (errorCode != ContentsErrorCode.SUCCESS)
         {
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
             ProtoWriter.WriteInt32((int)errorCode, writer);
         }
     }
@@ -771,7 +771,7 @@ public sealed partial class CGPacketSerializer : TypeModel
                 while (enumerator.MoveNext())
                 {
                     long current = enumerator.Current;
-                    ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+                    ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
                     ProtoWriter.WriteInt64(current, writer);
                 }
             }
@@ -780,19 +780,19 @@ public sealed partial class CGPacketSerializer : TypeModel
         long pcDbId = obj.PcDbId0;
         if (pcDbId != 0L)
         {
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
             ProtoWriter.WriteInt64(pcDbId, writer);
         }
         long pcDbId1 = obj.PcDbId1;
         if (pcDbId1 != 0L)
         {
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
             ProtoWriter.WriteInt64(pcDbId1, writer);
         }
         long pcDbId2 = obj.PcDbId2;
         if (pcDbId2 != 0L)
         {
-            ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
             ProtoWriter.WriteInt64(pcDbId2, writer);
         }
     }
@@ -827,7 +827,7 @@ public sealed partial class CGPacketSerializer : TypeModel
                         if (reader.WireType == WireType.String)
                         {
                             SubItemToken token = ProtoReader.StartSubItem(reader);
-                            while (ProtoReader.HasSubValue(WireType.Varint, reader))
+                            while (ProtoReader.HasSubValue(WireType.Variant, reader))
                             {
                                 collection.Add(reader.ReadInt64());
                             }

@@ -557,7 +557,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 		ResetTimeCountType type = a.Type;
 		// EmlResetTimeDay is treated as the default and not written. A reader then keeps Type at
 		// the new object's initial value.
-		if (type != ResetTimeCountType.EmlResetTimeDay)
+		if (type != ResetTimeCountType.DUNGEONKEY_DAILY)
 		{
 			ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
 			ProtoWriter.WriteInt32((int)type, b);
@@ -611,7 +611,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 		ProtoWriter.WriteFieldHeader(1, WireType.String, b);
 		BclHelpers.WriteDateTime(nextResetTime, b);
 		ResetTimeCountType type = a.Type;
-		if (type != ResetTimeCountType.EmlResetTimeDay)
+		if (type != ResetTimeCountType.DUNGEONKEY_DAILY)
 		{
 			ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
 			ProtoWriter.WriteInt32((int)type, b);
@@ -728,7 +728,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 		}
 		QuestType type = a.Type;
 		// QuestType.Story is treated as the default and not written.
-		if (type != QuestType.Story)
+		if (type != QuestType.DAILY_PC)
 		{
 			ProtoWriter.WriteFieldHeader(3, WireType.Variant, b);
 			ProtoWriter.WriteInt32((int)type, b);

@@ -113,13 +113,13 @@ public sealed partial class CGPacketSerializer : TypeModel
         // ClearCount of 0 therefore round-trips as 0 with no bytes on the wire.
         if (value != 0)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt32(value, dest);
         }
         int value2 = instance.RefreshCount;
         if (value2 != 0)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, dest);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt32(value2, dest);
         }
     }
@@ -216,7 +216,7 @@ public sealed partial class CGPacketSerializer : TypeModel
         int connectMinutes = instance.ConnectMinutes;
         if (connectMinutes != 0)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt32(connectMinutes, dest);
         }
         byte lastRewardIndex = instance.LastRewardIndex;
@@ -224,7 +224,7 @@ public sealed partial class CGPacketSerializer : TypeModel
         // default.
         if (lastRewardIndex != 0)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, dest);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteByte(lastRewardIndex, dest);
         }
     }
@@ -297,7 +297,7 @@ public sealed partial class CGPacketSerializer : TypeModel
         // never sent and relies on the reader's default.
         if (storyQuestType != 0)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, dest);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt32((int)storyQuestType, dest);
         }
     }
@@ -368,7 +368,7 @@ public sealed partial class CGPacketSerializer : TypeModel
         int value = instance.Id;
         if (value != 0)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt32(value, dest);
         }
     }
@@ -418,13 +418,13 @@ public sealed partial class CGPacketSerializer : TypeModel
         byte endIndex = instance.EndIndex;
         if (endIndex != 0)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteByte(endIndex, dest);
         }
         ContentsErrorCode errorCode = instance.ErrorCode;
         if (errorCode != 0)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, dest);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt32((int)errorCode, dest);
         }
         // HashSet order is not defined, so the order of the field 3 entries can differ between
@@ -439,7 +439,7 @@ public sealed partial class CGPacketSerializer : TypeModel
                     long current = enumerator.Current;
                     // Each mail id is written as its own unpacked field 3 entry. The reader below
                     // accepts both this form and the packed form.
-                    ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, dest);
+                    ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
                     ProtoBuf.ProtoWriter.WriteInt64(current, dest);
                 }
             }
@@ -449,7 +449,7 @@ public sealed partial class CGPacketSerializer : TypeModel
         byte startIndex = instance.StartIndex;
         if (startIndex != 0)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, dest);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteByte(startIndex, dest);
         }
     }
@@ -515,7 +515,7 @@ public sealed partial class CGPacketSerializer : TypeModel
                             ProtoBuf.SubItemToken token2 = ProtoBuf.ProtoReader.StartSubItem(source);
                             // This loop consumes varints until the packed block's length is used
                             // up. An empty block adds no ids.
-                            while (ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Varint, source))
+                            while (ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Variant, source))
                             {
                                 mailIds.Add(source.ReadInt64());
                             }
@@ -702,7 +702,7 @@ public sealed partial class CGPacketSerializer : TypeModel
         int value = instance.ScenarioId;
         if (value != 0)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt32(value, dest);
         }
     }
@@ -754,13 +754,13 @@ public sealed partial class CGPacketSerializer : TypeModel
         ContentsErrorCode errorCode = instance.ErrorCode;
         if (errorCode != 0)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt32((int)errorCode, dest);
         }
         int value = instance.ScenarioId;
         if (value != 0)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, dest);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt32(value, dest);
         }
     }

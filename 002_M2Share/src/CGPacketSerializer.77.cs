@@ -30,7 +30,7 @@ public sealed partial class CGPacketSerializer : TypeModel {
 		foreach (SytaVia.QuestObjectiveType hashSetItem in Types)
 		{
 			ProtoWriter field = writer;
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, field);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, field);
 			ProtoWriter.WriteInt32((int)hashSetItem, field);
 		}
 	}
@@ -71,7 +71,7 @@ public sealed partial class CGPacketSerializer : TypeModel {
 						if (reader.WireType == WireType.String)
 						{
 							SubItemToken token = ProtoReader.StartSubItem(reader);
-							while (ProtoReader.HasSubValue(WireType.Varint, reader))
+							while (ProtoReader.HasSubValue(WireType.Variant, reader))
 							{
 								// The int is cast to the enum without a range check, so numbers
 								// the enum does not define are kept as they are. Values that
@@ -218,7 +218,7 @@ public sealed partial class CGPacketSerializer : TypeModel {
 		if (ScenarioId != 0)
 		{
 			ProtoWriter field = writer;
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, field);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, field);
 			ProtoWriter.WriteInt32(ScenarioId, field);
 		}
 	}
@@ -265,17 +265,17 @@ public sealed partial class CGPacketSerializer : TypeModel {
 		// scenario at zero bytes. The reader then sees field 1 missing and keeps the property's
 		// initial value. That only equals Success if the packet type starts out that way.
 		ContentsErrorCode ErrorCode = instance.ErrorCode;
-		if (ErrorCode != ContentsErrorCode.Success)
+		if (ErrorCode != ContentsErrorCode.SUCCESS)
 		{
 			ProtoWriter field = writer;
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, field);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, field);
 			ProtoWriter.WriteInt32((int)ErrorCode, field);
 		}
 		int ScenarioId = instance.ScenarioId;
 		if (ScenarioId != 0)
 		{
 			ProtoWriter field2 = writer;
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, field2);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, field2);
 			ProtoWriter.WriteInt32(ScenarioId, field2);
 		}
 	}
@@ -372,10 +372,10 @@ public sealed partial class CGPacketSerializer : TypeModel {
 			TypeModel.ThrowUnexpectedSubtype(typeof(M2Share.Packet.CGPacket.GCEvent7DayCashChargeInfoAnsPacket), instance.GetType());
 		}
 		ContentsErrorCode ErrorCode = instance.ErrorCode;
-		if (ErrorCode != ContentsErrorCode.Success)
+		if (ErrorCode != ContentsErrorCode.SUCCESS)
 		{
 			ProtoWriter field = writer;
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, field);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, field);
 			ProtoWriter.WriteInt32((int)ErrorCode, field);
 		}
 		// A null map writes nothing, and so does an empty one. Both read back as an unchanged
@@ -398,7 +398,7 @@ public sealed partial class CGPacketSerializer : TypeModel {
 		if (IsReceiveStraightReward)
 		{
 			ProtoWriter field3 = writer;
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, field3);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, field3);
 			ProtoWriter.WriteBoolean(IsReceiveStraightReward, field3);
 		}
 	}
@@ -497,14 +497,14 @@ public sealed partial class CGPacketSerializer : TypeModel {
 		if (Day != 0)
 		{
 			ProtoWriter field = writer;
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, field);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, field);
 			ProtoWriter.WriteInt32(Day, field);
 		}
 		bool IsStraightReward = instance.IsStraightReward;
 		if (IsStraightReward)
 		{
 			ProtoWriter field2 = writer;
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, field2);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, field2);
 			ProtoWriter.WriteBoolean(IsStraightReward, field2);
 		}
 	}
@@ -571,21 +571,21 @@ public sealed partial class CGPacketSerializer : TypeModel {
 		if (Day != 0)
 		{
 			ProtoWriter field = writer;
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, field);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, field);
 			ProtoWriter.WriteInt32(Day, field);
 		}
 		ContentsErrorCode ErrorCode = instance.ErrorCode;
-		if (ErrorCode != ContentsErrorCode.Success)
+		if (ErrorCode != ContentsErrorCode.SUCCESS)
 		{
 			ProtoWriter field2 = writer;
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, field2);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, field2);
 			ProtoWriter.WriteInt32((int)ErrorCode, field2);
 		}
 		bool IsStraightReward = instance.IsStraightReward;
 		if (IsStraightReward)
 		{
 			ProtoWriter field3 = writer;
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, field3);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, field3);
 			ProtoWriter.WriteBoolean(IsStraightReward, field3);
 		}
 	}
@@ -663,7 +663,7 @@ public sealed partial class CGPacketSerializer : TypeModel {
         if (Day != 0)
         {
             ProtoWriter field = writer;
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, field);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, field);
             ProtoWriter.WriteInt32(Day, field);
         }
     }
@@ -711,17 +711,17 @@ public sealed partial class CGPacketSerializer : TypeModel {
             TypeModel.ThrowUnexpectedSubtype(typeof(M2Share.Packet.CGPacket.GCFirstPaymentEventInfoAnsPacket), instance.GetType());
         }
         ContentsErrorCode ErrorCode = instance.ErrorCode;
-        if (ErrorCode != ContentsErrorCode.Success)
+        if (ErrorCode != ContentsErrorCode.SUCCESS)
         {
             ProtoWriter field = writer;
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, field);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, field);
             ProtoWriter.WriteInt32((int)ErrorCode, field);
         }
         int Id = instance.Id;
         if (Id != 0)
         {
             ProtoWriter field2 = writer;
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, field2);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, field2);
             ProtoWriter.WriteInt32(Id, field2);
         }
     }

@@ -54,7 +54,7 @@ public sealed partial class CGPacketSerializer : TypeModel
                 // Each element is written unpacked with its own header; a reader that also accepts
                 // packed input reads both forms. For example, [3, 7] becomes header(1), 3,
                 // header(1), 7.
-                ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
             	ProtoWriter.WriteInt32(el, dest);
             }
         }
@@ -87,7 +87,7 @@ public sealed partial class CGPacketSerializer : TypeModel
                         } while(source.TryReadFieldHeader(fieldNumber));
                     } else {
                         var token = global::ProtoBuf.ProtoReader.StartSubItem(source);
-                        while(global::ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Varint, source))
+                        while(global::ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Variant, source))
                         {
                             oldVal.Add(source.ReadInt32());
                         }
@@ -185,7 +185,7 @@ public sealed partial class CGPacketSerializer : TypeModel
             var e = value.ResetQuestAccumulateIdList; // e is List<int>
             foreach(var el in e)
             {
-                ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
             	ProtoWriter.WriteInt32(el, dest);
             }
         }
@@ -213,7 +213,7 @@ public sealed partial class CGPacketSerializer : TypeModel
                         } while(source.TryReadFieldHeader(fieldNumber));
                     } else {
                         var token = global::ProtoBuf.ProtoReader.StartSubItem(source);
-                        while(global::ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Varint, source))
+                        while(global::ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Variant, source))
                         {
                             oldVal.Add(source.ReadInt32());
                         }
@@ -240,29 +240,29 @@ public sealed partial class CGPacketSerializer : TypeModel
         // which for a new instance is that same default.
         if(value.BeforeSeason != false) // optimized field value
         {
-            ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
             ProtoWriter.WriteBoolean(value.BeforeSeason, dest);
         }
         if(value.Page != 0) // optimized field value
         {
-            ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
             ProtoWriter.WriteInt32(value.Page, dest);
         }
         // The default enum value is never sent, so the receiver has to treat the absence of field
         // 3 as that default.
         if(value.Type != default(SytaVia.UserRankType)) // optimized field value
         {
-            ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
             ProtoWriter.WriteInt32((int)value.Type, dest);
         }
         if(value.Value1 != 0) // optimized field value
         {
-            ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, dest);
             ProtoWriter.WriteInt32(value.Value1, dest);
         }
         if(value.Value2 != 0) // optimized field value
         {
-            ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, dest);
             ProtoWriter.WriteInt32(value.Value2, dest);
         }
 
@@ -314,18 +314,18 @@ public sealed partial class CGPacketSerializer : TypeModel
         if (value.GetType() != typeof (M2Share.Packet.CGPacket.GCUserRankListAnsPacket)) TypeModel.ThrowUnexpectedSubtype(typeof (M2Share.Packet.CGPacket.GCUserRankListAnsPacket), value.GetType());
         if(value.BeforeSeason != false) // optimized field value
         {
-            ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
             ProtoWriter.WriteBoolean(value.BeforeSeason, dest);
         }
         // ContentsErrorCode.None is the value left out, so a successful answer carries no field 2.
-        if(value.ErrorCode != SytaVia.ContentsErrorCode.None) // optimized field value
+        if(value.ErrorCode != SytaVia.ContentsErrorCode.SUCCESS) // optimized field value
         {
-            ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
             ProtoWriter.WriteInt32((int)value.ErrorCode, dest);
         }
         if(value.Type != default(SytaVia.UserRankType)) // optimized field value
         {
-            ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
             ProtoWriter.WriteInt32((int)value.Type, dest);
         }
         // Ranked users go in field 4 as length-delimited sub-messages, one per element. A null
@@ -345,12 +345,12 @@ public sealed partial class CGPacketSerializer : TypeModel
         }
         if(value.Value1 != 0) // optimized field value
         {
-            ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, dest);
             ProtoWriter.WriteInt32(value.Value1, dest);
         }
         if(value.Value2 != 0) // optimized field value
         {
-            ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, dest);
             ProtoWriter.WriteInt32(value.Value2, dest);
         }
 
@@ -427,7 +427,7 @@ public sealed partial class CGPacketSerializer : TypeModel
         // the same on the wire.
         if(value.Page != 0) // optimized field value
         {
-            ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
             ProtoWriter.WriteInt32(value.Page, dest);
         }
 
@@ -457,9 +457,9 @@ public sealed partial class CGPacketSerializer : TypeModel
     private static void Write(M2Share.Packet.CGPacket.GCRankRobRankListAnsPacket value, ProtoBuf.ProtoWriter dest)
     {
         if (value.GetType() != typeof (M2Share.Packet.CGPacket.GCRankRobRankListAnsPacket)) TypeModel.ThrowUnexpectedSubtype(typeof (M2Share.Packet.CGPacket.GCRankRobRankListAnsPacket), value.GetType());
-        if(value.ErrorCode != SytaVia.ContentsErrorCode.None) // optimized field value
+        if(value.ErrorCode != SytaVia.ContentsErrorCode.SUCCESS) // optimized field value
         {
-            ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
             ProtoWriter.WriteInt32((int)value.ErrorCode, dest);
         }
         // Target entries are written under field 2, unlike the ranking answer, where the list uses
@@ -528,17 +528,17 @@ public sealed partial class CGPacketSerializer : TypeModel
         // is field 3; each message keeps its own numbering.
         if(value.Type != default(SytaVia.UserRankType)) // optimized field value
         {
-            ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
             ProtoWriter.WriteInt32((int)value.Type, dest);
         }
         if(value.Value1 != 0) // optimized field value
         {
-            ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
             ProtoWriter.WriteInt32(value.Value1, dest);
         }
         if(value.Value2 != 0) // optimized field value
         {
-            ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
             ProtoWriter.WriteInt32(value.Value2, dest);
         }
 

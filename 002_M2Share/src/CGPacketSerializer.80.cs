@@ -23,7 +23,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 		// case, so the receiver sees the type's default.
 		if (currResetCount != 0)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 			ProtoWriter.WriteInt16(currResetCount, dest);
 		}
 		else
@@ -32,7 +32,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 		ContentsErrorCode errorCode = obj.ErrorCode;
 		if (errorCode != 0)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 			ProtoWriter.WriteInt32((int)errorCode, dest);
 		}
 		else
@@ -41,7 +41,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 		int itemTableId = obj.ItemTableId;
 		if (itemTableId != 0)
 		{
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(itemTableId, dest);
 		}
 		else
@@ -134,7 +134,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 		bool autoPlay = obj.AutoPlay;
 		if (autoPlay)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 			ProtoWriter.WriteBoolean(autoPlay, dest);
 		}
 		else
@@ -172,7 +172,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 		BreakInType breakInType = obj.BreakInType;
 		if (breakInType != 0)
 		{
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
 			ProtoWriter.WriteInt32((int)breakInType, dest);
 		}
 		else
@@ -207,7 +207,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 		ContentsErrorCode errorCode = obj.ErrorCode;
 		if (errorCode != 0)
 		{
-			ProtoWriter.WriteFieldHeader(5, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
 			ProtoWriter.WriteInt32((int)errorCode, dest);
 		}
 		else
@@ -273,7 +273,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 		bool isContinuousBattle = obj.IsContinuousBattle;
 		if (isContinuousBattle)
 		{
-			ProtoWriter.WriteFieldHeader(9, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(9, WireType.Variant, dest);
 			ProtoWriter.WriteBoolean(isContinuousBattle, dest);
 		}
 		else
@@ -282,7 +282,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 		bool isLandEvent = obj.IsLandEvent;
 		if (isLandEvent)
 		{
-			ProtoWriter.WriteFieldHeader(10, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(10, WireType.Variant, dest);
 			ProtoWriter.WriteBoolean(isLandEvent, dest);
 		}
 		else
@@ -291,7 +291,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 		LandEventStageType landEventStageType = obj.LandEventStageType;
 		if (landEventStageType != 0)
 		{
-			ProtoWriter.WriteFieldHeader(11, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(11, WireType.Variant, dest);
 			ProtoWriter.WriteInt32((int)landEventStageType, dest);
 		}
 		else
@@ -356,7 +356,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 		int stageId = obj.StageId;
 		if (stageId != 0)
 		{
-			ProtoWriter.WriteFieldHeader(15, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(15, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(stageId, dest);
 		}
 		else
@@ -726,7 +726,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 		ContentsErrorCode errorCode = obj.ErrorCode;
 		if (errorCode != 0)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 			ProtoWriter.WriteInt32((int)errorCode, dest);
 		}
 		else
@@ -786,7 +786,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 		// A zero clear level is omitted and reads back as the default.
 		if (clearLevel != 0)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(clearLevel, dest);
 		}
 		else
@@ -819,7 +819,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 		int stageId = obj.StageId;
 		if (stageId != 0)
 		{
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(stageId, dest);
 		}
 		else

@@ -29,7 +29,7 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
         // ErrorCode is cast to int on the wire, so the enum's numeric values are the contract and
         // must not be renumbered.
         SytaVia.ContentsErrorCode ErrorCode = instance.ErrorCode;
-        if (ErrorCode != SytaVia.ContentsErrorCode.Success)
+        if (ErrorCode != SytaVia.ContentsErrorCode.SUCCESS)
         {
             ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt32((int) ErrorCode, dest);
@@ -38,7 +38,7 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
         // Reason is skipped only when it is SFR_None, which is the value a reader leaves in place
         // when field 3 is absent.
         SytaVia.StageFinishReason Reason = instance.Reason;
-        if (Reason != SytaVia.StageFinishReason.SFR_None)
+        if (Reason != SytaVia.StageFinishReason.GIVE_UP)
         {
             ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt32((int) Reason, dest);
@@ -717,7 +717,7 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
         }
 
         SytaVia.ContentsErrorCode ErrorCode = instance.ErrorCode;
-        if (ErrorCode != SytaVia.ContentsErrorCode.Success)
+        if (ErrorCode != SytaVia.ContentsErrorCode.SUCCESS)
         {
             ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt32((int) ErrorCode, dest);

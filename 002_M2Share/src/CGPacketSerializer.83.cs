@@ -273,7 +273,7 @@ public sealed partial class CGPacketSerializer
 		SytaVia.ContentsErrorCode errorCode = instance.ErrorCode;
 		// NoError is treated as the default and not written, which saves bytes; the reader gets
 		// NoError only if the packet's own default is NoError.
-		if (errorCode != SytaVia.ContentsErrorCode.NoError)
+		if (errorCode != SytaVia.ContentsErrorCode.SUCCESS)
 		{
 			global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 			int num = (int)errorCode;
@@ -454,7 +454,7 @@ public sealed partial class CGPacketSerializer
 			TypeModel.ThrowUnexpectedSubtype(typeof(M2Share.Packet.CGPacket.CGEndTownBattleReqPacket), instance.GetType());
 		}
 		SytaVia.StageFinishReason finishReason = instance.FinishReason;
-		if (finishReason != SytaVia.StageFinishReason.BattleComplete)
+		if (finishReason != SytaVia.StageFinishReason.GIVE_UP)
 		{
 			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			int num = (int)finishReason;
@@ -558,14 +558,14 @@ public sealed partial class CGPacketSerializer
 			global::ProtoBuf.ProtoWriter.WriteInt32(destroyRewardCount, writer);
 		}
 		SytaVia.ContentsErrorCode errorCode = instance.ErrorCode;
-		if (errorCode != SytaVia.ContentsErrorCode.NoError)
+		if (errorCode != SytaVia.ContentsErrorCode.SUCCESS)
 		{
 			global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
 			int num = (int)errorCode;
 			global::ProtoBuf.ProtoWriter.WriteInt32(num, writer);
 		}
 		SytaVia.StageFinishReason finishReason = instance.FinishReason;
-		if (finishReason != SytaVia.StageFinishReason.BattleComplete)
+		if (finishReason != SytaVia.StageFinishReason.GIVE_UP)
 		{
 			global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
 			int num2 = (int)finishReason;

@@ -144,7 +144,7 @@ public sealed partial class CGPacketSerializer : TypeModel
         }
         // Success is never written. A reader gets Success only from the packet's own initial
         // ErrorCode, so that default must stay equal to Success.
-        if (packet.ErrorCode != ContentsErrorCode.Success)
+        if (packet.ErrorCode != ContentsErrorCode.SUCCESS)
         {
             ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
             ProtoWriter.WriteInt32((int)packet.ErrorCode, writer);
@@ -395,7 +395,7 @@ public sealed partial class CGPacketSerializer : TypeModel
         }
         // Invalid is left off the wire, so a received packet keeps its initial FinishReason
         // whenever the sender had Invalid.
-        if (packet.FinishReason != StageFinishReason.Invalid)
+        if (packet.FinishReason != StageFinishReason.GIVE_UP)
         {
             ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
             ProtoWriter.WriteInt32((int)packet.FinishReason, writer);
@@ -523,7 +523,7 @@ public sealed partial class CGPacketSerializer : TypeModel
         }
         // Uses the same rule as the history answer: Success is omitted and must be the packet's
         // initial ErrorCode.
-        if (packet.ErrorCode != ContentsErrorCode.Success)
+        if (packet.ErrorCode != ContentsErrorCode.SUCCESS)
         {
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteInt32((int)packet.ErrorCode, writer);

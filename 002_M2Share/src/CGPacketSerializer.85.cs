@@ -63,7 +63,7 @@ public sealed partial class CGPacketSerializer : TypeModel {
 		// A zero error code, NONE, is left off the wire. On reading, the member keeps whatever
 		// value the new object starts with, so NONE round-trips only while that is the starting
 		// value.
-		if (ErrorCode != global::SytaVia.ContentsErrorCode.NONE) {
+		if (ErrorCode != global::SytaVia.ContentsErrorCode.SUCCESS) {
 			global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
 			global::ProtoBuf.ProtoWriter.WriteInt32((int) ErrorCode, writer);
 		}
@@ -319,7 +319,7 @@ public sealed partial class CGPacketSerializer : TypeModel {
 			}
 		}
 		global::SytaVia.ContentsErrorCode ErrorCode = obj.ErrorCode;
-		if (ErrorCode != global::SytaVia.ContentsErrorCode.NONE) {
+		if (ErrorCode != global::SytaVia.ContentsErrorCode.SUCCESS) {
 			global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
 			global::ProtoBuf.ProtoWriter.WriteInt32((int) ErrorCode, writer);
 		}

@@ -221,7 +221,7 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
         SytaVia.BuildingCategory searchType = obj.SearchType;
         // BuildingCategory.None is treated as the default and is not written. A message with
         // SearchType None is therefore empty on the wire.
-        if (searchType == SytaVia.BuildingCategory.None)
+        if (searchType == SytaVia.BuildingCategory.NONE)
             return;
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32((int) searchType, writer);
@@ -293,7 +293,7 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
             }
         }
         SytaVia.BuildingCategory searchType = obj.SearchType;
-        if (searchType == SytaVia.BuildingCategory.None)
+        if (searchType == SytaVia.BuildingCategory.NONE)
             return;
         ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32((int) searchType, writer);
@@ -399,7 +399,7 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
             }
         }
         SytaVia.BuildingCategory type = obj.Type;
-        if (type == SytaVia.BuildingCategory.None)
+        if (type == SytaVia.BuildingCategory.NONE)
             return;
         ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32((int) type, writer);
@@ -501,7 +501,7 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
             ProtoBuf.ProtoWriter.WriteInt32((int) errorCode, writer);
         }
         SytaVia.BuildingCategory type = obj.Type;
-        if (type == SytaVia.BuildingCategory.None)
+        if (type == SytaVia.BuildingCategory.NONE)
             return;
         ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32((int) type, writer);
@@ -589,7 +589,7 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
         SytaVia.BuildingCategory category = obj.Category;
         // Unlike the goods-list writers, Category is wrapped in an if-block, so GetId is still
         // written when Category is None.
-        if (category != SytaVia.BuildingCategory.None)
+        if (category != SytaVia.BuildingCategory.NONE)
         {
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32((int) category, writer);
@@ -651,7 +651,7 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
         if ((object) obj.GetType() != typeof (M2Share.Packet.CGPacket.GCGetGoodsAnsPacket))
             ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (M2Share.Packet.CGPacket.GCGetGoodsAnsPacket), obj.GetType());
         SytaVia.BuildingCategory category = obj.Category;
-        if (category != SytaVia.BuildingCategory.None)
+        if (category != SytaVia.BuildingCategory.NONE)
         {
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32((int) category, writer);

@@ -123,7 +123,7 @@ public sealed partial class CGPacketSerializer : TypeModel
         // The reader must cast field 1 back to ContentsErrorCode. The field numbers here and in
         // the matching Read must stay identical, or values land in the wrong property.
         SytaVia.ContentsErrorCode val;
-        if ((val = instance.ErrorCode) != SytaVia.ContentsErrorCode.OK)
+        if ((val = instance.ErrorCode) != SytaVia.ContentsErrorCode.SUCCESS)
         {
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt32((int) val, dest);
@@ -240,7 +240,7 @@ public sealed partial class CGPacketSerializer : TypeModel
         }
 
         SytaVia.ItemCategory val1;
-        if ((val1 = instance.ItemCategory) != SytaVia.ItemCategory.Unknown)
+        if ((val1 = instance.ItemCategory) != SytaVia.ItemCategory.EQUIPMENT)
         {
             ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt32((int) val1, dest);
@@ -329,7 +329,7 @@ public sealed partial class CGPacketSerializer : TypeModel
         }
 
         SytaVia.ContentsErrorCode val;
-        if ((val = instance.ErrorCode) != SytaVia.ContentsErrorCode.OK)
+        if ((val = instance.ErrorCode) != SytaVia.ContentsErrorCode.SUCCESS)
         {
             ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt32((int) val, dest);
@@ -492,7 +492,7 @@ public sealed partial class CGPacketSerializer : TypeModel
         }
 
         SytaVia.BuildingCategory val;
-        if ((val = instance.Category) != SytaVia.BuildingCategory.Unknown_Value)
+        if ((val = instance.Category) != SytaVia.BuildingCategory.NONE)
         {
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt32((int) val, dest);
@@ -584,14 +584,14 @@ public sealed partial class CGPacketSerializer : TypeModel
         }
 
         SytaVia.BuildingCategory val;
-        if ((val = instance.Category) != SytaVia.BuildingCategory.Unknown_Value)
+        if ((val = instance.Category) != SytaVia.BuildingCategory.NONE)
         {
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt32((int) val, dest);
         }
 
         SytaVia.ContentsErrorCode val0;
-        if ((val0 = instance.ErrorCode) != SytaVia.ContentsErrorCode.OK)
+        if ((val0 = instance.ErrorCode) != SytaVia.ContentsErrorCode.SUCCESS)
         {
             ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt32((int) val0, dest);

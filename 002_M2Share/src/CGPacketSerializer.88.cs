@@ -61,7 +61,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 		short num = obj.TownSetId;
 		if (num != 0)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			ProtoWriter.WriteInt16(num, writer);
 		}
 	}
@@ -115,13 +115,13 @@ public sealed partial class CGPacketSerializer : TypeModel
 		ContentsErrorCode errorCode = obj.ErrorCode;
 		if (errorCode != 0)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			ProtoWriter.WriteInt32((int)errorCode, writer);
 		}
 		short townSetId = obj.TownSetId;
 		if (townSetId != 0)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 			ProtoWriter.WriteInt16(townSetId, writer);
 		}
 	}
@@ -249,7 +249,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 		byte site = obj.Site;
 		if (site != 0)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			ProtoWriter.WriteByte(site, writer);
 		}
 	}
@@ -315,7 +315,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 		ContentsErrorCode errorCode = obj.ErrorCode;
 		if (errorCode != 0)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 			ProtoWriter.WriteInt32((int)errorCode, writer);
 		}
 		// The shield expiry time is written unconditionally, unlike the other fields, so even a
@@ -572,7 +572,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 		ContentsErrorCode errorCode = obj.ErrorCode;
 		if (errorCode != 0)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 			ProtoWriter.WriteInt32((int)errorCode, writer);
 		}
 	}
@@ -666,7 +666,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 		GreetingType type = obj.Type;
 		if (type != 0)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 			ProtoWriter.WriteInt32((int)type, writer);
 		}
 	}
@@ -734,7 +734,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 		ContentsErrorCode errorCode = obj.ErrorCode;
 		if (errorCode != 0)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			ProtoWriter.WriteInt32((int)errorCode, writer);
 		}
 	}

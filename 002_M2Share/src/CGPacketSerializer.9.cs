@@ -99,13 +99,13 @@ public sealed partial class CGPacketSerializer : global::ProtoBuf.Meta.TypeModel
         global::System.Boolean val0 = a.CreatePet;
         if (val0 != default(global::System.Boolean))
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, b);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, b);
             global::ProtoBuf.ProtoWriter.WriteBoolean(val0, b);
         }
         global::System.Boolean val1 = a.Despawn;
         if (val1 != default(global::System.Boolean))
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, b);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, b);
             global::ProtoBuf.ProtoWriter.WriteBoolean(val1, b);
         }
         global::System.String val2 = a.PetName;
@@ -118,7 +118,7 @@ public sealed partial class CGPacketSerializer : global::ProtoBuf.Meta.TypeModel
         global::System.Int32 val3 = a.PetSummonTime;
         if (val3 != default(global::System.Int32))
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, b);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, b);
             global::ProtoBuf.ProtoWriter.WriteInt32(val3, b);
         }
     }
@@ -199,7 +199,7 @@ public sealed partial class CGPacketSerializer : global::ProtoBuf.Meta.TypeModel
         global::System.Boolean val0 = a.EnableBurst;
         if (val0 != default(global::System.Boolean))
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, b);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, b);
             global::ProtoBuf.ProtoWriter.WriteBoolean(val0, b);
         }
     }
@@ -234,7 +234,7 @@ public sealed partial class CGPacketSerializer : global::ProtoBuf.Meta.TypeModel
         global::System.Int32 val0 = a.CurHp;
         if (val0 != default(global::System.Int32))
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, b);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, b);
             global::ProtoBuf.ProtoWriter.WriteInt32(val0, b);
         }
     }
@@ -456,7 +456,7 @@ public sealed partial class CGPacketSerializer : global::ProtoBuf.Meta.TypeModel
         global::System.Int32 val3 = a.Personality;
         if (val3 != default(global::System.Int32))
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, b);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, b);
             global::ProtoBuf.ProtoWriter.WriteInt32(val3, b);
         }
     }
@@ -605,7 +605,7 @@ public sealed partial class CGPacketSerializer : global::ProtoBuf.Meta.TypeModel
         global::System.Byte val0 = a.RoomObjKey;
         if (val0 != default(global::System.Byte))
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, b);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, b);
             global::ProtoBuf.ProtoWriter.WriteByte(val0, b);
         }
     }
@@ -641,13 +641,13 @@ public sealed partial class CGPacketSerializer : global::ProtoBuf.Meta.TypeModel
         global::System.Int64 val0 = a.Id;
         if (val0 != default(global::System.Int64))
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, b);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, b);
             global::ProtoBuf.ProtoWriter.WriteInt64(val0, b);
         }
         global::SytaVia.StageObjectKind val1 = a.Kind;
         if (val1 != default(global::SytaVia.StageObjectKind))
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, b);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, b);
             // The enum goes out as its Int32 value. The reader casts it back without checking that
             // the value is defined.
             global::ProtoBuf.ProtoWriter.WriteInt32((global::System.Int32)val1, b);
@@ -655,7 +655,7 @@ public sealed partial class CGPacketSerializer : global::ProtoBuf.Meta.TypeModel
         global::System.Int32 val2 = a.TableId;
         if (val2 != default(global::System.Int32))
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, b);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, b);
             global::ProtoBuf.ProtoWriter.WriteInt32(val2, b);
         }
     }

@@ -9,7 +9,7 @@ using ProtoBuf.Meta;
 /// packets. Each map entry is a sub-message with the key in field 1 and the value in field 2. The
 /// field numbers and wire types here must match on both ends, or older peers will misread the data.
 /// </summary>
-public sealed class CGPacketSerializer : TypeModel
+public sealed partial class CGPacketSerializer : TypeModel
 {
     /// <summary>
     /// A dictionary entry whose key is an enum sent as a varint and whose value is a DateTime. The

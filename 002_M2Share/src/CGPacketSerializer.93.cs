@@ -415,7 +415,7 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
                     ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(source);
                     // If the existing value is not a SimpleQuestData, this cast throws before any
                     // nested data is read.
-                    SytaVia.QuestData questData3 = CGPacketSerializer.Read((SytaVia.SimpleQuestData)questData2, source);
+                    SytaVia.QuestData questData3 = (SytaVia.QuestData)CGPacketSerializer.Read((SytaVia.SimpleQuestData)questData2, source);
                     ProtoBuf.ProtoReader.EndSubItem(token, source);
                     questData1 = questData3 ?? questData1;
                     continue;
@@ -644,7 +644,7 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
     /// <summary>
     /// Returns -1 for a type with no registered key.
     /// </summary>
-    protected int GetKeyImpl(System.Type type)
+    protected override int GetKeyImpl(System.Type type)
     {
         int num;
         return CGPacketSerializer.knownTypes.TryGetValue(type, out num) ? num : -1;
@@ -653,7 +653,7 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
     /// <summary>
     /// Returning false means DateTime values are written without their Kind.
     /// </summary>
-    protected internal bool SerializeDateTimeKind()
+    protected override bool SerializeDateTimeKind()
     {
         return false;
     }

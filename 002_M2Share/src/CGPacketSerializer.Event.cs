@@ -80,7 +80,7 @@ public sealed partial class CGPacketSerializer : TypeModel
             global::SytaVia.ContentsErrorCode value = instance.ErrorCode;
             // An error code of zero is omitted, so a reader sees the enum's zero value when the
             // field is absent.
-            if (value != ((global::SytaVia.ContentsErrorCode) 0)) { ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest); ProtoWriter.WriteInt32((int) value, dest); }
+            if (value != ((global::SytaVia.ContentsErrorCode) 0)) { ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest); ProtoWriter.WriteInt32((int) value, dest); }
 
         }
         {
@@ -144,7 +144,7 @@ public sealed partial class CGPacketSerializer : TypeModel
         if (instance.GetType() != typeof(CGChangePublicChannelReqPacket)) { ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(CGChangePublicChannelReqPacket), instance.GetType()); }
         {
             int value = instance.Channel;
-            if (value != 0) { ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest); ProtoWriter.WriteInt32(value, dest); }
+            if (value != 0) { ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest); ProtoWriter.WriteInt32(value, dest); }
 
         }
     }
@@ -178,17 +178,17 @@ public sealed partial class CGPacketSerializer : TypeModel
         if (instance.GetType() != typeof(GCChangePublicChannelAnsPacket)) { ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(GCChangePublicChannelAnsPacket), instance.GetType()); }
         {
             int value = instance.Channel;
-            if (value != 0) { ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest); ProtoWriter.WriteInt32(value, dest); }
+            if (value != 0) { ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest); ProtoWriter.WriteInt32(value, dest); }
 
         }
         {
             global::SytaVia.ContentsErrorCode value = instance.ErrorCode;
-            if (value != ((global::SytaVia.ContentsErrorCode) 0)) { ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest); ProtoWriter.WriteInt32((int) value, dest); }
+            if (value != ((global::SytaVia.ContentsErrorCode) 0)) { ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest); ProtoWriter.WriteInt32((int) value, dest); }
 
         }
         {
             int value = instance.MaxChannelCount;
-            if (value != 0) { ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest); ProtoWriter.WriteInt32(value, dest); }
+            if (value != 0) { ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest); ProtoWriter.WriteInt32(value, dest); }
 
         }
     }
@@ -226,7 +226,7 @@ public sealed partial class CGPacketSerializer : TypeModel
         if (instance.GetType() != typeof(CGChangeOutpostChannelReqPacket)) { ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(CGChangeOutpostChannelReqPacket), instance.GetType()); }
         {
             int value = instance.Channel;
-            if (value != 0) { ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest); ProtoWriter.WriteInt32(value, dest); }
+            if (value != 0) { ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest); ProtoWriter.WriteInt32(value, dest); }
 
         }
     }
@@ -259,17 +259,17 @@ public sealed partial class CGPacketSerializer : TypeModel
         if (instance.GetType() != typeof(GCChangeOutpostChannelAnsPacket)) { ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(GCChangeOutpostChannelAnsPacket), instance.GetType()); }
         {
             int value = instance.Channel;
-            if (value != 0) { ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest); ProtoWriter.WriteInt32(value, dest); }
+            if (value != 0) { ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest); ProtoWriter.WriteInt32(value, dest); }
 
         }
         {
             global::SytaVia.ContentsErrorCode value = instance.ErrorCode;
-            if (value != ((global::SytaVia.ContentsErrorCode) 0)) { ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest); ProtoWriter.WriteInt32((int) value, dest); }
+            if (value != ((global::SytaVia.ContentsErrorCode) 0)) { ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest); ProtoWriter.WriteInt32((int) value, dest); }
 
         }
         {
             int value = instance.MaxChannel;
-            if (value != 0) { ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest); ProtoWriter.WriteInt32(value, dest); }
+            if (value != 0) { ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest); ProtoWriter.WriteInt32(value, dest); }
 
         }
         {
@@ -343,14 +343,14 @@ public sealed partial class CGPacketSerializer : TypeModel
         }
         {
             global::SytaVia.ContentsErrorCode value = instance.ErrorCode;
-            if (value != ((global::SytaVia.ContentsErrorCode) 0)) { ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest); ProtoWriter.WriteInt32((int) value, dest); }
+            if (value != ((global::SytaVia.ContentsErrorCode) 0)) { ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest); ProtoWriter.WriteInt32((int) value, dest); }
 
         }
         {
             long value = instance.GuildChannel;
             // The channel values and PcId are 64-bit and use WriteInt64; the reader uses ReadInt64
             // for the same fields.
-            if (value != 0L) { ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest); ProtoWriter.WriteInt64(value, dest); }
+            if (value != 0L) { ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest); ProtoWriter.WriteInt64(value, dest); }
 
         }
         {
@@ -360,17 +360,17 @@ public sealed partial class CGPacketSerializer : TypeModel
         }
         {
             long value = instance.PcId;
-            if (value != 0L) { ProtoWriter.WriteFieldHeader(6, WireType.Varint, dest); ProtoWriter.WriteInt64(value, dest); }
+            if (value != 0L) { ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest); ProtoWriter.WriteInt64(value, dest); }
 
         }
         {
             int value = instance.Port;
-            if (value != 0) { ProtoWriter.WriteFieldHeader(7, WireType.Varint, dest); ProtoWriter.WriteInt32(value, dest); }
+            if (value != 0) { ProtoWriter.WriteFieldHeader(7, WireType.Variant, dest); ProtoWriter.WriteInt32(value, dest); }
 
         }
         {
             long value = instance.PublicChannel;
-            if (value != 0L) { ProtoWriter.WriteFieldHeader(8, WireType.Varint, dest); ProtoWriter.WriteInt64(value, dest); }
+            if (value != 0L) { ProtoWriter.WriteFieldHeader(8, WireType.Variant, dest); ProtoWriter.WriteInt64(value, dest); }
 
         }
     }
@@ -488,7 +488,7 @@ public sealed partial class CGPacketSerializer : TypeModel
         if (instance.GetType() != typeof(GCStartRankCalcNotifyPacket)) { ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(GCStartRankCalcNotifyPacket), instance.GetType()); }
         {
             global::SytaVia.JobType value = instance.JobType;
-            if (value != ((global::SytaVia.JobType) 0)) { ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest); ProtoWriter.WriteInt32((int) value, dest); }
+            if (value != ((global::SytaVia.JobType) 0)) { ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest); ProtoWriter.WriteInt32((int) value, dest); }
 
         }
     }

@@ -1,4 +1,3 @@
-#if CSHARP_CLIENT && CSHARP_SERVER
 public sealed partial class CGPacketSerializer : global::ProtoBuf.Meta.TypeModel
 {
 private static M2Share.Packet.CGPacket.GCStartAsyncPvpAnsPacket Read(M2Share.Packet.CGPacket.GCStartAsyncPvpAnsPacket obj, global::ProtoBuf.ProtoReader source) 
@@ -403,4 +402,3 @@ private static M2Share.Packet.CGPacket.GCMatchingCancelForEventCloseAnsPacket Re
 	return obj;
 }
 }
-#endif

@@ -66,7 +66,7 @@ public sealed partial class CLPacketSerializer : TypeModel {
         // whatever the target held, so a zero reaches the peer only if the receiving object starts
         // at zero.
         if (value1 != 0L) {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteInt64(value1, writer);
         } else {
         }
@@ -113,7 +113,7 @@ public sealed partial class CLPacketSerializer : TypeModel {
         }
         int value1 = obj.Key;
         if (value1 != 0) {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteInt32(value1, writer);
         } else {
         }
@@ -185,7 +185,7 @@ public sealed partial class CLPacketSerializer : TypeModel {
         // An ErrorCode whose numeric value is 0 is not sent. The receiver then sees the enum's
         // default, so value 0 must mean the same thing on both sides.
         if (value1 != 0) {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             // The enum goes over the wire as its int32 value. Renumbering ContentsErrorCode
             // members changes the protocol.
             ProtoWriter.WriteInt32((int)(value1), writer);
@@ -206,7 +206,7 @@ public sealed partial class CLPacketSerializer : TypeModel {
         int value2 = obj.GameServerPort;
         // A port of 0 is omitted, and the reader leaves GameServerPort at its default.
         if (value2 != 0) {
-            ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
             ProtoWriter.WriteInt32(value2, writer);
         } else {
         }
@@ -422,7 +422,7 @@ public sealed partial class CLPacketSerializer : TypeModel {
         }
         global::SytaVia.ContentsErrorCode value1 = obj.ErrorCode;
         if (value1 != 0) {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteInt32((int)(value1), writer);
         } else {
         }
@@ -519,7 +519,7 @@ public sealed partial class CLPacketSerializer : TypeModel {
         }
         long value1 = obj.PcId;
         if (value1 != 0L) {
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
             ProtoWriter.WriteInt64(value1, writer);
         } else {
         }
@@ -553,7 +553,7 @@ public sealed partial class CLPacketSerializer : TypeModel {
         short value2 = obj.VipLevel;
         // VipLevel is written as a varint int16. Zero is omitted.
         if (value2 != 0) {
-            ProtoWriter.WriteFieldHeader(6, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
             ProtoWriter.WriteInt16(value2, writer);
         } else {
         }
@@ -694,7 +694,7 @@ public sealed partial class CLPacketSerializer : TypeModel {
         }
         global::SytaVia.ContentsErrorCode value1 = obj.ErrorCode;
         if (value1 != 0) {
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
             ProtoWriter.WriteInt32((int)(value1), writer);
         } else {
         }
@@ -702,7 +702,7 @@ public sealed partial class CLPacketSerializer : TypeModel {
         // same on the wire as no rank.
         long value2 = obj.LaytencyLoginRank;
         if (value2 != 0L) {
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
             ProtoWriter.WriteInt64(value2, writer);
         } else {
         }
@@ -714,13 +714,13 @@ public sealed partial class CLPacketSerializer : TypeModel {
         }
         long value3 = obj.VipWaitPoolRank;
         if (value3 != 0L) {
-            ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
             ProtoWriter.WriteInt64(value3, writer);
         } else {
         }
         long value4 = obj.WaitPoolRank;
         if (value4 != 0L) {
-            ProtoWriter.WriteFieldHeader(6, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
             ProtoWriter.WriteInt64(value4, writer);
         } else {
         }

@@ -5,8 +5,6 @@ using System.Collections.Generic;
 
 public sealed partial class CLPacketSerializer : TypeModel
 {
-	private static readonly Dictionary<Type, int> knownTypes;
-
 	private static void Write(KeyValuePair<int, SytaVia.SharedBonusStat> pair, ProtoWriter writer)
 	{
 		int key = pair.Key;
@@ -299,7 +297,7 @@ public sealed partial class CLPacketSerializer : TypeModel
 	/// <summary>
 	/// Returns the number registered for the type, or -1 when the type is not in knownTypes.
 	/// </summary>
-	protected int GetKeyImpl(Type type)
+	protected override int GetKeyImpl(Type type)
 	{
 		if (knownTypes.TryGetValue(type, out var value))
 		{
@@ -311,7 +309,7 @@ public sealed partial class CLPacketSerializer : TypeModel
 	/// <summary>
 	/// Always false, so DateTime kind is not written.
 	/// </summary>
-	protected internal bool SerializeDateTimeKind()
+	protected override bool SerializeDateTimeKind()
 	{
 		return false;
 	}

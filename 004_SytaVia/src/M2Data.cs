@@ -15,7 +15,8 @@ namespace SytaVia
         /// NONE is -1 so it never collides with index 0, which is NORMAL, and falls outside any
         /// array sized by MAX.
         /// </summary>
-        NONE = -1
+        NONE = -1,
+        MAX_COUNT = 5,
     }
 
     public enum EffectApplyType
@@ -26,7 +27,10 @@ namespace SytaVia
         /// <summary>
         /// Failure marks a result that did not apply; EffectFailureType gives the reason.
         /// </summary>
-        Failure
+        Failure,
+        FAILED = 4,
+        INSTANCE = 5,
+        INSTANCE_BUFF = 6,
     }
 
     public enum EffectCategory
@@ -39,7 +43,9 @@ namespace SytaVia
         Etc,
         Passive,
         MAX,
-        NONE = -1
+        NONE = -1,
+        ApplyStat = 8,
+        ApplyStatRatio = 9,
     }
 
     public enum EffectConditionType
@@ -48,7 +54,11 @@ namespace SytaVia
         KNOCKDOWN,
         STUN,
         MAX,
-        NONE = -1
+        NONE = -1,
+        SLEEP_TARGET = 4,
+        STUN_TARGET = 5,
+        FAINT_TARGET = 6,
+        KNOCKDOWN_TARGET = 7,
     }
 
     public enum EffectFailureType
@@ -56,7 +66,9 @@ namespace SytaVia
         ReplaceFailed,
         Resisted,
         MAX,
-        NONE = -1
+        NONE = -1,
+        NOT_EFFECTED_SKILL = 3,
+        RESISTANCED = 4,
     }
 
     public enum EffectFormulaType
@@ -70,7 +82,22 @@ namespace SytaVia
         SELF_ADDITIVE,
         SELF_RELATIVE,
         TARGET_RELATIVE,
-        MAX
+        MAX,
+        INCREASE_POINT = 6,
+        BASIC = 7,
+        PCT = 8,
+        MILLIPCT = 9,
+        BASE_AMOUNT_PERCENT = 10,
+        BASE_BOOST_AMOUNT_PERCENT = 11,
+        None = NONE,
+        RESET = 12,
+        RATE_AFFECTED = 13,
+        PERMIL = 14,
+        Addition = 15,
+        Multiple = 16,
+        ADD_N = 17,
+        ADD_P_RATIO = 18,
+        ADD_P_VALUE = 19,
     }
 
     public enum EffectType
@@ -121,7 +148,61 @@ namespace SytaVia
         /// MAX counts the entries including NONE at 0, so a table indexed by this enum needs MAX
         /// slots.
         /// </summary>
-        MAX
+        MAX,
+        ON_STATUS = 43,
+        BUFF_ATTACK = 44,
+        BUFF_DEFENSE = 45,
+        BUFF_ABILITY = 46,
+        BUFF_RESIST = 47,
+        BUFF_SPEED = 48,
+        HEAL_OVER_TIME = 49,
+        BUFF_HEAL = 50,
+        BUFF_HP = 51,
+        DEBUFF_ABILITY = 52,
+        RESURRECT_HP = 53,
+        BUFF_DROP_RATE = 54,
+        BUFF_GUILD_BASE_DMG = 55,
+        BUFF_GUILD_BASE_HEAL = 56,
+        BUFF_GUILD_BASE_HEAL_RECEIVE = 57,
+        BUFF_GUILD_BASE_DAMAGED_RECEIVE = 58,
+        BUFF_GUILD_BASE_TOWER_DMG = 59,
+        BUFF_GUILD_BASE_INCOME_CRYSTAL = 60,
+        BUFF_GUILD_BASE_DAMAGED_DYNAMIC_RECEIVE = 61,
+        BUFF_GUILD_BASE_INT = 62,
+        BUFF_GUILD_BASE_DEX = 63,
+        RUNE_SHIELD = 64,
+        APPLY_FIXSTATE_KNOCKDOWN = 65,
+        FORCEDMOVE_KNOCKBACK = 66,
+        APPLY_DRAIN = 67,
+        BattleResultIncreasePercent = 68,
+        IMMUNITY_NORMAL = 69,
+        IMMUNITY_ATTACK = 70,
+        DEATH_GUARD = 71,
+        BLIND = 72,
+        RESISTANCE_CC = 73,
+        IMMUNITY_CC = 74,
+        POLYMORPH = 75,
+        FREEZORB = 76,
+        TURMOIL = 77,
+        ENFORCE_DAMAGE = 78,
+        HEALING = 79,
+        DISPEL = 80,
+        DEBUFF_DISPEL = 81,
+        RESURRECTION = 82,
+        RESTORE_PERCENT_BASIS_HEALTH = 83,
+        SP_HEAL = 84,
+        SUMMON_MOBILE = 85,
+        BODY = 86,
+        DefenceRuneUp = 87,
+        TemporalBarrierDecrease = 88,
+        HealHp = 89,
+        ResurrectBreathTime = 90,
+        Poison = 91,
+        Bleed = 92,
+        Burn = 93,
+        Normal = 94,
+        GET_EXP_AMP = 95,
+        SEARCH_TIME = 96,
     }
 
     /// <summary>

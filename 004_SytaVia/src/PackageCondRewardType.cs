@@ -12,7 +12,8 @@ namespace SytaVia
          /// </summary>
          NONE                                      = 0
         ,PC_LEVEL                                  = 1 // pc 레벨체크
-        ,TOWN_LEVEL                                = 2 // 마을 레벨체크
+        ,TOWN_LEVEL                                = 2, // 마을 레벨체크
+         PLAYER_LEVEL = 3,
     }
 //<GENERATED>
     //<USER_MAKING>

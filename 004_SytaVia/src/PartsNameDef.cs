@@ -10,7 +10,19 @@ namespace SytaVia {
 		,FACE	= 1
 		,BODY	= 2
 		,WING	= 3
-		,MAX	= 4
+		,MAX	= 4,
+		Helmet = 5,
+		Face = FACE,
+		Body = BODY,
+		Back = 6,
+		Weapon = 7,
+		Wing = WING,
+		PARTS_WING = WING,
+		PARTS_BODY = BODY,
+		Check = 8,
+		EquipWP_LEFT = 9,
+		Henir = 10,
+		CHEST = 11,
 	}
 //</GENERATED>
 

@@ -11,7 +11,16 @@ namespace SytaVia
          /// </summary>
          EachForTime      = 0
         ,Repetition       = 1
-        ,BonusByCount     = 2
+        ,BonusByCount     = 2,
+         DATE_LIMIT = 3,
+         TIME_LIMIT = 4,
+         VIP_PURCHASE = 5,
+         CONTINUE_COUNT = 6,
+         PERIOD_COUNT = 7,
+         REPEAT_ALL = 8,
+         ONCE_CONDITION = 9,
+         DIVIDED_CONDITION = 10,
+         CONTINUE_CONDITION = 11,
     }
 //<GENERATED>
     //<USER_MAKING>

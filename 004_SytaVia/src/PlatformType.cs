@@ -12,7 +12,8 @@ namespace SytaVia {
 		,PC_WINDOWS     = 2
 		,MOBILE_WINDOWS = 3
 		,ETC            = 4
-        ,ALL            = 5
+        ,ALL            = 5,
+		NONE = -1,
 	}
 //</GENERATED>
 

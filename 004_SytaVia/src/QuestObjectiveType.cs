@@ -129,7 +129,10 @@ namespace SytaVia
         ,GET_NPC_ATTRIBUTE_FIRE_LEVEL_COUNT  = 116 // 속성 화 동료 레벨업 수 
         ,GET_NPC_ATTRIBUTE_WOOD_LEVEL_COUNT  = 117 // 속성 목 동료 레벨업 수 
         ,GET_NPC_ATTRIBUTE_WATER_LEVEL_COUNT = 118 // 속성 수 동료 레벨업 수 
-        ,BUY_COIN_SHOP_COUNT                 = 119 // 코인상점 애서 n회 이상 구매
+        ,BUY_COIN_SHOP_COUNT                 = 119, // 코인상점 애서 n회 이상 구매
+         KILL_THE_MONSTER = 120,
+         AchieveCategoryComplete = 121,
+         STAGE_MONSTER_DEFEAT_COUNT = 122,
 	}
 //</GENERATED>
 

@@ -26,7 +26,8 @@ namespace SytaVia
         ,SHOP              // 16: 상점 종류
         ,NPC
         ,EVENT			   // 18: 이벤트(사용처 : 퀘스트 이벤트)
-        ,NPC_LEVEL
+        ,NPC_LEVEL,
+         ClearStage = 20,
     }
 //</GENERATED>
 

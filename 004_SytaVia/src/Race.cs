@@ -29,7 +29,8 @@ namespace SytaVia
 
         ,LAND_EVENT = 12    // 토지 이벤트
         
-        ,MAX
+        ,MAX,
+        FENRIS = 14,
     }
 //<GENERATED>
 }

@@ -14,7 +14,15 @@ namespace SytaVia
         ,RANK_S
         ,RANK_S_PLUS
         ,RANK_SS
-        ,RANK_SS_PLUS
+        ,RANK_SS_PLUS,
+         C = RANK_C,
+         B = RANK_B,
+         A = RANK_A,
+         S = RANK_S,
+         SPLUS = RANK_S_PLUS,
+         SS = RANK_SS,
+         SSPLUS = RANK_SS_PLUS,
+         BEGINNER = 8,
     }
 //</GENERATED>
 

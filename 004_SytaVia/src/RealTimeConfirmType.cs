@@ -11,7 +11,12 @@ namespace SytaVia
          /// </summary>
          NONE = 0
         ,YES  = 1
-        ,NO   = 2
+        ,NO   = 2,
+         None = NONE,
+         Confirm = 3,
+         Reject = 4,
+         Start = 5,
+         Cancel = 6,
     }
 //<GENERATED>
 }

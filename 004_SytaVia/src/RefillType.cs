@@ -13,7 +13,13 @@ namespace SytaVia
         ,WEEK = 1
         ,MIN  = 2
         ,DAY_MIDNIGHT  = 3
-        ,MIN_DAY = 4
+        ,MIN_DAY = 4,
+         BY_DM_2 = 5,
+         BY_PREMIUM_USER = 6,
+         MIDNIGHT = 7,
+         MIDNIGHT_HOUR = 8,
+         SUBSCRIBE_1 = 9,
+         REFILL_TYPE_FIX = 10,
     }
 //<GENERATED>
 }

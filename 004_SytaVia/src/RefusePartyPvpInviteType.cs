@@ -17,7 +17,15 @@ namespace SytaVia
         ,NOT_CLEARD_REQUIRE_STAGE= 5     //  초기화되지 않은 필수 스테이지 있음
         ,NONE                    = 6     //  초대 거절 없음
         ,LOADING                 = 7     //  다른 스테이지로 로딩 중
-        ,MATCHING_PREPARE        = 8     //  매칭 중, 매칭 시작 전
+        ,MATCHING_PREPARE        = 8,     //  매칭 중, 매칭 시작 전
+         Normal = 9,
+         None = NONE,
+         BusyStatus = 10,
+         BattleZone = 11,
+         PartySetting = 12,
+         NotYetOpenStage = 13,
+         BusyPartyStatus = 14,
+         TRIBE_INVENTORY_INITIALISZING = 15,
     }
 //<GENERATED>
 }

@@ -36,7 +36,20 @@ namespace SytaVia
         ,MACHINE_BLOCK      // 머신 ID 블럭 기능
         
         //명시적 이유 없음.
-        ,NONE               
+        ,NONE,               
+         WITHDRAW = 25,
+         LOGOUT = 26,
+         SINGLE_ACCOUNT_INDUCE = 27,
+         KICK_FROM_SERVER = 28,
+         SWITCH_OFF_SERVER = 29,
+         RE_LOGIN_THIS_IP = 30,
+         DETECT_ON_OFFLINE_BATTLE = 31,
+         SINGLE_ACCOUNT_INDUCE_ACCOUNT_CREATE_FAILED = 32,
+         SINGLE_ACCOUNT_INDUCE_SINGLE_ACCOUNT_REGISTERED_FAILED = 33,
+         ACCOUNT_IS_LOCKED = 34,
+         NO_PC_CLASS = 35,
+         ESTABLISH_GUILD_COMPLETED = 36,
+         FORCE_LODE_TOWN = 37,
     }
 //<GENERATED>
 }

@@ -8,7 +8,12 @@ namespace SytaVia
          /// </summary>
          BASIC
         ,BUSY
-        ,FULL
+        ,FULL,
+         NONE = -1,
+         Busy = BUSY,
+         Full = FULL,
+         Smooth = 3,
+         NORMAL = 4,
     }
 //<GENERATED>
     //<USER_MAKING>

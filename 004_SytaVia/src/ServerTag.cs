@@ -8,7 +8,8 @@ namespace SytaVia
 		/// </summary>
 		NONE
 		,NEW
-		,RECOMMEND
+		,RECOMMEND,
+		RECOMMENDED = 3,
     }
 //<GENERATED>
     //<USER_MAKING>

@@ -190,25 +190,25 @@ namespace SytaVia
 
 			// Only keys inside each enum's range up to COUNT are carried over; any other keys are
 			// dropped. Negative entries are clamped to zero when added.
-			for (ClassAttribute iter = ClassAttribute.NEUTRAL; iter < ClassAttribute.COUNT; iter++)
+			for (ClassAttribute iter = ClassAttribute.NEUTRAL; iter < ClassAttribute.MAX; iter++)
 			{
 				ret.AddSharedBonusStat(iter, left.GetSharedBonusStat(iter));
 				ret.AddSharedBonusStat(iter, right.GetSharedBonusStat(iter));
 			}
 
-			for (ClassRole iter = ClassRole.TANK; iter < ClassRole.COUNT; iter++)
+			for (ClassRole iter = ClassRole.TANK; iter < ClassRole.ALL; iter++)
 			{
 				ret.AddSharedBonusStat(iter, left.GetSharedBonusStat(iter));
 				ret.AddSharedBonusStat(iter, right.GetSharedBonusStat(iter));
 			}
 
-			for (Class iter = Class.WARRIOR; iter < Class.COUNT; iter++)
+			for (Class iter = Class.WARRIOR; iter < Class.MAX; iter++)
 			{
 				ret.AddSharedBonusStat(iter, left.GetSharedBonusStat(iter));
 				ret.AddSharedBonusStat(iter, right.GetSharedBonusStat(iter));
 			}
 
-			for (Race iter = Race.HUMAN; iter < Race.COUNT; iter++)
+			for (Race iter = Race.HUMAN; iter < Race.MAX; iter++)
 			{
 				ret.AddSharedBonusStat(iter, left.GetSharedBonusStat(iter));
 				ret.AddSharedBonusStat(iter, right.GetSharedBonusStat(iter));
@@ -228,28 +228,28 @@ namespace SytaVia
 				// Conditions not listed here are ignored.
 				case SkillTargetCondition.ATTRIBUTE:
 				{
-					if (typeIndex < 0 || typeIndex >= (int)ClassAttribute.COUNT) return;
+					if (typeIndex < 0 || typeIndex >= (int)ClassAttribute.MAX) return;
 					ClassAttribute index = (ClassAttribute)typeIndex;
 					AddSharedBonusStat(index, statType, value);
 				}
 				break;
 				case SkillTargetCondition.CLASS_TYPE:
 				{
-					if (typeIndex < 0 || typeIndex >= (int)ClassRole.COUNT) return;
+					if (typeIndex < 0 || typeIndex >= (int)ClassRole.ALL) return;
 					ClassRole index = (ClassRole)typeIndex;
 					AddSharedBonusStat(index, statType, value);
 				}
 				break;
 				case SkillTargetCondition.CLASS:
 				{
-					if (typeIndex < 0 || typeIndex >= (int)Class.COUNT) return;
+					if (typeIndex < 0 || typeIndex >= (int)Class.MAX) return;
 					Class index = (Class)typeIndex;
 					AddSharedBonusStat(index, statType, value);
 				}
 				break;
 				case SkillTargetCondition.RACE:
 				{
-					if (typeIndex < 0 || typeIndex >= (int)Race.COUNT) return;
+					if (typeIndex < 0 || typeIndex >= (int)Race.MAX) return;
 					Race index = (Race)typeIndex;
 					AddSharedBonusStat(index, statType, value);
 				}

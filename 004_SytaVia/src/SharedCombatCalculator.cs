@@ -178,7 +178,7 @@ namespace SytaVia
 			bool firstActivation, BattleFieldType battleFieldType, int elapsedTick, object userObject = null, bool ignoreConditionalPassive = false
 			, LinearRandom random = null, List<IEffectResult> outputResult = null)
 		{
-			CalculateProcess processType = ignoreConditionalPassive ? CalculateProcess.PASSIVE : CalculateProcess.NORMAL;
+			CalculateProcess processType = ignoreConditionalPassive ? CalculateProcess.CONDITIONAL_PASSIVE : CalculateProcess.NORMAL;
 
 			attacker.TakeAffectSkillSnapShot(processType);
 			target.TakeAffectSkillSnapShot(processType);

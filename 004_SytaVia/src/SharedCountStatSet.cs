@@ -2,10 +2,10 @@ namespace SytaVia
 {
 	public class SharedCountStatSet
 	{
-		public int[] AttributeCounts = new int[(int)ClassAttribute.END];
-		public int[] RoleCounts = new int[(int)ClassRole.END];
-		public int[] RaceCounts = new int[(int)Race.END];
-		public int[] ClassCounts = new int[(int)Class.END];
+		public int[] AttributeCounts = new int[(int)ClassAttribute.MAX];
+		public int[] RoleCounts = new int[(int)ClassRole.ALL];
+		public int[] RaceCounts = new int[(int)Race.MAX];
+		public int[] ClassCounts = new int[(int)Class.MAX];
 
 		public void AddAttributeCount(ClassAttribute attribute)
 		{

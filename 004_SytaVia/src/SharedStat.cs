@@ -250,7 +250,7 @@ namespace SytaVia
 		/// </summary>
 		public void SetStat(SharedAdditionalStatKey addStatData, int value)
 		{
-			if (addStatData.TargetCondition != AdditionalStatCondition.NONE)
+			if (addStatData.TargetCondition != SkillTargetCondition.NONE)
 			{
 				BonusStats.AddBonusStat(addStatData.TargetCondition, addStatData.TargetTypeIndex, addStatData.TargetStatType, value);
 				return;

@@ -277,7 +277,7 @@ namespace SytaVia {
 		/// <returns></returns>
 		public static SharedStat GetCharacterBreakLimitStat(CharacterStatType type, int tableId, int level, int breakLimitCount)
 		{
-			if ((type != CharacterStatType.NPC) && (type != CharacterStatType.ENEMY)) {
+			if ((type != CharacterStatType.NPC) && (type != CharacterStatType.MONSTER)) {
 				return null;
 			}
 
@@ -332,9 +332,9 @@ namespace SytaVia {
 					continue;
 				}
 
-				if (item.EquipSlot == (int)ItemEquipableSlot.Weapon) {
+				if (item.EquipSlot == (int)ClassEquipSlot.MAIN) {
 					weapon = item;
-				} else if (item.EquipSlot == (int)ItemEquipableSlot.DualWeapon) {
+				} else if (item.EquipSlot == (int)ClassEquipSlot.SUB) {
 					subWeapon = item;
 				}
 

@@ -1,6 +1,5 @@
 using ProtoBuf;
 using System.CodeDom;
-using enums;
 
 namespace SytaVia
 {

@@ -14,7 +14,10 @@ namespace SytaVia
 		,PackageShop			= 0x03
 		,CoinPackage			= 0x04
 
-		,All					= CoinShop | CoinPackage
+		,All					= CoinShop | CoinPackage,
+		CASH = 8,
+		COIN = 16,
+		PACKAGE = 32,
 	}
 //</GENERATED>
 }

@@ -18,6 +18,14 @@ namespace SytaVia
         CoinPackageShop,	// 클라 전용 상점임. 서버는 PackageShop 처럼 분리 안함.
         Event7Shop,      	// 클라 전용 상점임. 서버는 PackageShop 처럼 분리 안함. 첨에 입장시 노출.
         MAX,
+        VIP = 8,
+        EVENT_PACKAGE = 9,
+        Gold = 10,
+        VIPSHOP = 11,
+        GAME = 12,
+        Coin = 13,
+        SALE_PACKAGE = 14,
+        SALE_COIN_PACKAGE = 15,
 	}
 //<GENERATED>
 }

@@ -11,7 +11,9 @@ namespace SytaVia
          /// </summary>
          STRING              = 0 // 문자열 출력
         ,CONTENTS_ERROR_CODE = 1 // 에러코드 출력
-        ,STRING_TABLE_ID     = 2 // 문자열 테이블 ID      ex)  "{theme${id=00000079}ThemePackage${id=00000084}UnReceived}"
+        ,STRING_TABLE_ID     = 2, // 문자열 테이블 ID      ex)  "{theme${id=00000079}ThemePackage${id=00000084}UnReceived}"
+         ERROR_CODE = 3,
+         STRING_TABLE = 4,
     }
 //<GENERATED>
 }

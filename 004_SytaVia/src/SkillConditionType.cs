@@ -19,7 +19,8 @@ namespace SytaVia
         ,SKILL_USED                   //    스킬 사용
         ,FIRST_ATTACK                 //    선공
         ,FIRST_ATTACKED               //    선제공격 당함
-        ,MAX
+        ,MAX,
+         NORMAL = 10,
     }
 //<GENERATED>
 }

@@ -24,7 +24,23 @@ namespace SytaVia
         ,DECREASE_LAND_FOOD_TIME
 		,DECREASE_LAND_RESOURCES_TIME
         ,DECREASE_SEARCH_TIME
-        ,INCREASE_SKILL_RATE
+        ,INCREASE_SKILL_RATE,
+         DAMAGE = 18,
+         HEAL = 19,
+         BUFF = 20,
+         DEBUFF = 21,
+         RESURRECT = 22,
+         RUNE = 23,
+         INCREASE_OCCUR_RATE = 24,
+         GUILD_BASE_DMG_R = 25,
+         GUILD_BASE_HEAL_R = 26,
+         GUILD_BASE_HEAL_RECV_R = 27,
+         GUILD_BASE_DMG_RECV_R = 28,
+         GUILD_BASE_TOWER_DMG_R = 29,
+         GUILD_BASE_INCOME_CRYSTAL_R = 30,
+         GUILD_BASE_DMG_DYNAMIC_RECV_R = 31,
+         GUILD_BASE_INT_A = 32,
+         GUILD_BASE_DEX_A = 33,
     }
 //<GENERATED>
     //<USER_MAKING>

@@ -13,7 +13,15 @@ namespace SytaVia
         ,ATTRIBUTE
         ,CLASS_TYPE
         ,CLASS
-        ,RACE
+        ,RACE,
+         Attribute = ATTRIBUTE,
+         Role = 5,
+         Class = CLASS,
+         Race = RACE,
+         CLASS_ATTRIBUTE = 6,
+         CLASS_ROLE = 7,
+         ROLE = 8,
+         ALLY = 9,
     }
 //<GENERATED>
     //<USER_MAKING>

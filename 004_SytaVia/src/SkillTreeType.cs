@@ -8,7 +8,22 @@ namespace SytaVia {
     	 /// </summary>
     	 NONE			// 아무것도 아님
 		,SKILL_TREE1	// 스킬트리 1
-		,SKILL_TREE2	// 스킬트리 2
+		,SKILL_TREE2,	// 스킬트리 2
+    	 None = NONE,
+    	 TREE1 = SKILL_TREE1,
+    	 TREE2 = SKILL_TREE2,
+    	 SIGNATURE = 3,
+    	 BUST = 4,
+    	 First = 5,
+    	 Second = 6,
+    	 TYPE1 = 7,
+    	 TYPE2 = 8,
+    	 NotSet = NONE,
+    	 ChampionSkill = 9,
+    	 Normal = 10,
+    	 SKILL_TREE_TYPE1 = 11,
+    	 SKILL_TREE_TYPE2 = 12,
+    	 Special = 13,
 	}
 //</GENERATED>
 

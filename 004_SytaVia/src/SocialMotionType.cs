@@ -11,7 +11,10 @@ namespace SytaVia
          /// </summary>
          Emotion            = 0 // 감정표현
         ,TeamRadio          = 1 // 팀 지시
-        ,Wing               = 2 // 날개짓
+        ,Wing               = 2, // 날개짓
+         EMOTICON = 3,
+         RADIO = 4,
+         OUTPOST_ITEM = 5,
     }
 //<GENERATED>
     //<USER_MAKING>

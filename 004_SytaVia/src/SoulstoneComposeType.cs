@@ -7,7 +7,10 @@ namespace SytaVia {
 		/// SIMPLE is 0 and the default.
 		/// </summary>
 		SIMPLE 	= 0
-		,MULTIPLE	= 1
+		,MULTIPLE	= 1,
+		Collect = 2,
+		ARRANGE_SOUL_STONE = 3,
+		TO_NPC = 4,
 	}
 //</GENERATED>
 

@@ -13,7 +13,18 @@ namespace SytaVia
         ,KILL          = 1    // 적 살해
         ,TARGET_HP     = 2    // 타겟팅된 적의 체력량
         ,ENTER_AREA    = 3    // 지정구역 입장
-		,TOWNBATTLE_HP = 4    // 타운전에서 내받은 데미지
+		,TOWNBATTLE_HP = 4,    // 타운전에서 내받은 데미지
+         NONE = -1,
+         DEATH = 5,
+         BOSS = 6,
+         AREA = 7,
+         DEFAULT = 8,
+         Trigger = 9,
+         None = 10,
+         AliveMonster = 11,
+         MonsterAmount = 12,
+         SpWave = 13,
+         DstEachParty = 14,
     }
 //<GENERATED>
     //<USER_MAKING>

@@ -19,7 +19,21 @@ namespace SytaVia
         ,ALLY_MOB                =           5      // 타운 전에서 SpawnPoint 가 Towns. 아군 팀이 사용할 몬스터
         ,ENV_OBJECT              =           6      // 환경 오브젝트
         ,ALLY_ENV_OBJECT         =           7      // 환경 오브젝트. 아군
-        ,CINEMA_DIRECTOR         =           8      // CinemaDirector 특수 제어 Spawn
+        ,CINEMA_DIRECTOR         =           8,      // CinemaDirector 특수 제어 Spawn
+        Monster = MONSTER,
+        ALLDEAD_GOAL = 9,
+        PLAYER_BOSS = 10,
+        BATTLE_START_ENVIRONMENT = 11,
+        CONSTRAINT_ENVIRONMENT = 12,
+        NORMAL = 13,
+        ALLIANCE_ATTACK = 14,
+        BREAKIN_FRIEND = 15,
+        ENVIRONMENT = 16,
+        ALLY_ENVIRONMENT = 17,
+        STAY = 18,
+        ChangeSpawn = 19,
+        Condition = 20,
+        GatheringKind = 21,
     }
 //<GENERATED>
 }

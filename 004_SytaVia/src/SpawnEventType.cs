@@ -12,6 +12,23 @@ namespace SytaVia
          STAGE
         ,MONSTER
 		,DRACONIAN
-		,MAX
+		,MAX,
+         NORMAL = 4,
+         LandEvent = 5,
+         WAVE_BATTLE = 6,
+         BUILDING_BATTLE = 7,
+         LAND_EVENT_NORMAL = 8,
+         LAND_EVENT_BOSS = 9,
+         NONE_EVENT = 10,
+         NONE = -1,
+         PLAYER = 11,
+         CONTENTS_START = 12,
+         BATTLE = 13,
+         None = 14,
+         LAND = 15,
+         SpawnEventType_BattlePhys = 16,
+         TOWN_BATTLE_FIRST = 17,
+         LAND_EVENT_ADVANCE = 18,
+         CommonKind = 19,
     }
 }

@@ -32,8 +32,39 @@ namespace SytaVia
         ,REALTIME_PC // 실시간 유저
 		,CINEMA_DIRECTOR // CinemaDirector 특수 제어 객체. 연출,Cut 씬 제어용
 		,TOWN_DEFENSE_BUILDING		// 타운맵 방어건물
-		,OUTPOST_NPC
+		,OUTPOST_NPC,
 
+         PvP = 23,
+         START = 24,
+         CHARACTER = 25,
+         WARP = 26,
+         MONSTER = 27,
+         MESSAGE = 28,
+         worlddalaran_sub_town = 29,
+         Function = 30,
+         NORMAL = 31,
+         Monster = 32,
+         BuildingNpc = 33,
+         TownFactionList = 34,
+         BuildingPc = 35,
+         BuildLibrary = 36,
+         Battle = 37,
+         Item = 38,
+         CrVein = 39,
+         TownObject = 40,
+         MessageObject = 41,
+         TeamObject = 42,
+         MarketNpc = 43,
+         MapObject = 44,
+         QuestObject = 45,
+         InteractiveObject = 46,
+         TrackingObject = 47,
+         TOWN_NPC_SPAWN = 48,
+         TOWN_LOBBY_NPC_SPAWN = 49,
+         PC_SPAWN = 50,
+         TOWN_LOBBY_AREA = 51,
+         NPC_TOWN_PATH_SPAWN = 52,
+         PlayerEnterPoint = 53,
     }
 //<GENERATED>
     //<USER_MAKING>

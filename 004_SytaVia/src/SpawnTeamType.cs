@@ -12,7 +12,8 @@ namespace SytaVia
          TEAM_A                    = 0
         ,TEAM_B                    = 1
 
-        ,MAX_COUNT                 = 2
+        ,MAX_COUNT                 = 2,
+         Old = 3,
     }
 //<GENERATED>
 }

@@ -56,6 +56,17 @@ namespace SytaVia
 		COND_GET_GRADE_ITEM_LEVEL_MAX = 38,
 		COND_CHECK_TOWN_LEVEL_AND_RUBIT_SUM = 39,
 		COND_CHECK_TOWN_LEVEL_AND_RESOURCES_OR_FOOD_SUM = 40,
+		TOTAL_SOLARTICKET_PAID = 41,
+		TOTAL_EVENT_POINT = 42,
+		TOTAL_PCLEVEL = 43,
+		TOTAL_CHAPTER = 44,
+		COIN_SHOP = 45,
+		NPC_GRADE = 46,
+		TARGET_ITEM_SUCCESS_BREAK_UP = 47,
+		TARGET_ITEM_SUCCESS_CHANGERARITY = 48,
+		DEVELOP_ITEM_ULTIMATE = 49,
+		DEVELOP_ITEM_LEVEL_UP = 50,
+		ANY_ITEM_MAX_LEVEL = 51,
 	}
 
 	public enum AdditionalBonusType
@@ -64,6 +75,8 @@ namespace SytaVia
 		RUBIT = 0x01,
 		FOOD = 0x02,
 		RESOURCES = 0x03,
+		EXP_RATE = 4,
+		METARIAL = 5,
 	}
 
 	/// <summary>
@@ -79,23 +92,29 @@ namespace SytaVia
         SPOT_CONFLICT_VICTORY, // 구역 점령(승리)
         TOWN_EFFECT_BOOST,  // 마을 효과 부스트 (장신구)
         BATTLE_FIELD_RANKER, // 전장 랭커
+        INN_EXP_INC = 7,
     }
 
 	public enum AdminLevel
 	{
 		USER,
 		GM,
+		NONE = -1,
+		ADMIN = 2,
+		NORMAL = 3,
 	};
 
 	public enum AnnoucementMessageKind
 	{
 		CHAT,
 		WEB,
+		NORMAL_ANNOUNCE = 2,
 	};
 
 	public enum AppTerminateReason
 	{
 		QUIT_ON_MENU,
+		ClientTerminate = 1,
 	}
 
 	/// <summary>
@@ -312,6 +331,28 @@ namespace SytaVia
 		/// values must stay at or below this.
 		/// </summary>
 		Max = (int)ushort.MaxValue,
+		DEBUG = 65536,
+		MUNITIONFACTORY_COMBINE_SUCCESS = 65537,
+		UPGRADE_NPC = 65538,
+		WEAPONBUSINESS_COMBINE_SUCCESS = 65539,
+		TOWNINVEN_SKILLSLOT_UPDATE = 65540,
+		TOWNINVEN_CHARACTERSLOT_UPDATE = 65541,
+		DEXINVEN_CHARACTERSLOT_UPDATE = 65542,
+		GOD_EXP_UPDATE = 65543,
+		SYSTEM_INITIAL = 65544,
+		NPC_RETIRE_U = 65545,
+		CLASS_GradeUP = 65546,
+		STAGE_WIN = 65547,
+		NPC_SELECT_SOULSTONE = 65548,
+		SellNpc = 65549,
+		RetireNpc = 65550,
+		CLASS_COMPOSE = 65551,
+		DETERMINE_LEVEL = 65552,
+		CLASS_EXP_UP = 65553,
+		LOGGING_ASSET_REASON_DEVELOP_UNDO_BREAK_LIMIT = 65554,
+		ITEM_COMPOSE_SUCCESS = 65555,
+		RAIDCRYSTAL_CREATECOSTUME = 65556,
+		RAIDCRYSTAL_CREATEEQUIP = 65557,
 	}
 
 	public enum AttackResult
@@ -323,6 +364,27 @@ namespace SytaVia
 		BLOCK,
 		NORMAL,
 		CRITICAL,
+		MISS = 7,
+		DEFEND_NORMAL = 8,
+		DEFEND_SMART = 9,
+		EVASION = 10,
+		DODGE = 11,
+		BACKATTACK = 12,
+		BLOCKED = 13,
+		PARRING = 14,
+		HIT_EVADE = 15,
+		HIT_PARRY = 16,
+		HIT_PROTECT = 17,
+		CRI = 18,
+		DO_NOT = 19,
+		ABSORB = 20,
+		Hit = 21,
+		Miss = 22,
+		Explosion = 23,
+		Elemental = 24,
+		EVENT_BLOCK = 25,
+		EVENT_EVADE = 26,
+		EVENT_PARRY = 27,
 	}
 
 	public enum BanReason
@@ -344,12 +406,17 @@ namespace SytaVia
 		NORMAL,
 		TOWN_BATTLE,
 		REALTIME_PVP,
+		PVP = 3,
+		COMMON = 4,
+		GF_Town = 5,
+		OCCUPATION = 6,
 	}
 
 	public enum BattlePlayerState : byte
 	{
 		None,
 		Done,
+		READY = 2,
 	}
 
 	public enum BattleResult
@@ -358,13 +425,26 @@ namespace SytaVia
 		LOSE,
 		DRAW,
 		YET,
+		End = 4,
 	}
 
 	public enum BattleTeamType
 	{
 		TEAM_A,
 		TEAM_B,
-		TEAM_DRAW
+		TEAM_DRAW,
+		End = 3,
+		WIN = 4,
+		LOSE = 5,
+		New = 6,
+		Old = 7,
+		None = -1,
+		PvPTeamA = 8,
+		PvPTeamB = 9,
+		NEUTRAL = 10,
+		TEAM_LEFT = 11,
+		TEAM_RIGHT = 12,
+		TIE = 13,
 	}
 
 	/// <summary>
@@ -393,6 +473,7 @@ namespace SytaVia
 
 		DIAGONAL1 = 1 << 12,// 4096,
 		DIAGONAL2 = 1 << 13,// 8192,
+		DIAGONAL_RIGHT = 8193,
 	}
 	
 	public enum BingoRewardType
@@ -400,6 +481,11 @@ namespace SytaVia
 		LINE,
 		BINGO,
 		CALCULATE,
+		ARITHMETIC = 3,
+		ACCUMULATE = 4,
+		BINGO_LINE = LINE,
+		ACCUMULATE_BINGO = 5,
+		ALL_CLEAR = 6,
 	}
 
 	/// <summary>
@@ -431,6 +517,15 @@ namespace SytaVia
 	{
 		BASE,
 		CURRENT,
+		MIN_TABLE_GRADE = 2,
+		CURRENT_TABLE_GRADE = 3,
+		ITEM_BASE_GRADE_TABLE_DATA = 4,
+		EQUIPITEM_GRADE = 5,
+		FIRST_GRADE = 6,
+		NOW_GRADE = 7,
+		APPLY = 8,
+		BREAK_LIMIT_USE_BASE_GRADE = 9,
+		BREAK_LIMIT_USE_CURRENT_GRADE = 10,
 	}
 
 	public enum BroadCastObjectType
@@ -442,12 +537,27 @@ namespace SytaVia
 		GUILD_PROMOTION,
 		MATCH_INVITE,
 		PROUD_RANK,
+		EQUIP_DETAIL = 7,
+		NPC = 8,
+		SHARE = 9,
+		REWARD = 10,
+		COLLECTION = 11,
+		RANK_PROUD = 12,
 	}
 
 	public enum BuildSpotType
 	{
 		MAIN,
 		SUB,
+		NORMAL = 2,
+		SPOT_TYPE_01 = 3,
+		SPOT_TYPE_02 = 4,
+		None = -1,
+		DEFENCE = 5,
+		TOWN = 6,
+		BuildTower = 7,
+		BASIC = 8,
+		CENTER = 9,
 	}
 
 	/// <summary>
@@ -470,6 +580,39 @@ namespace SytaVia
 		WORKSHOP,
 		GUARD_TOWER,
 		MAX,
+		STORAGE = 12,
+		STORE = 13,
+		SUBBUILDING = 14,
+		GREAT_HALL = 15,
+		Neutral = 16,
+		War = 17,
+		Guild = 18,
+		RECRUIT_HUNTING_SEARCH = 19,
+		RECRUIT_HIJACK_SEARCH = 20,
+		RECRUIT_DELIVERY_SEARCH = 21,
+		BARRACK = 22,
+		SMITHY = 23,
+		TOWN_BATTLE_GUARD_TOWER = 24,
+		SHOP = 25,
+		BARRACKS = 26,
+		LAND = 27,
+		Nexus = 28,
+		IN_PLANT = 29,
+		TOWER = 30,
+		Restorant = 31,
+		Restoration = 32,
+		Storehouse = 33,
+		Trade = 34,
+		RecoveryEnergy = 35,
+		GetFood = 36,
+		GetAlloil = 37,
+		SmeltMetal = 38,
+		GetOre = 39,
+		SKYISLE_DISPATCH = 40,
+		SPAWN = 41,
+		TOWN_LEVEL = 42,
+		PARTY = 43,
+		DISPATCH_ROOT = 44,
 	}
 
 	public enum BuildingFunctionKind
@@ -482,13 +625,20 @@ namespace SytaVia
 		MAX_SELL_RESOURCES,
 		MAX_STORAGE,
 		TOWER_SLOT,
+		STORAGE = 8,
+		STORE = 9,
+		LAND_SLOT_INCREASE = 10,
+		STORE_MAX = 11,
+		TRADE = 12,
 	}
 
 	public enum BuildingSkillType
 	{
 		NONE,
 		DEF,
-		ATK
+		ATK,
+		LocalPlayerWin = 3,
+		EnemyPlayerWin = 4,
 	};
 
 	public enum BuildingState
@@ -497,7 +647,38 @@ namespace SytaVia
 		BUILDING,
 		RESTORE,
 		SEARCHING,
-		CRAFTING
+		CRAFTING,
+		Search = 5,
+		IN_PROGRESS = 6,
+		INFO = 7,
+		UNKNOWN = -1,
+		Normal = NORMAL,
+		UnderConstruction = 8,
+		Destruction = 9,
+		Resting = 10,
+		DEPOSIT = 11,
+		UPGRADING = 12,
+		BROKEN = 13,
+		COMPLETED = 14,
+		NO_SEARCH_OR_CRAFT = 15,
+		STAND_BY_CONSTRUCTION = 16,
+		WORKING = 17,
+		NONE = 18,
+		ADD_STORAGE = 19,
+		REPAIR = 20,
+		DESTROY = 21,
+		CREATE = 22,
+		COMPLETE = 23,
+		RestoreComplete = 24,
+		construct = 25,
+		destroyed = 26,
+		none = 27,
+		operation = 28,
+		repair = 29,
+		LEVELUP = 30,
+		WORK_NUM = 31,
+		CRAFT_ONCE = 32,
+		CONSTRUCTION_READY = 33,
 	};
 
 	/// <summary>
@@ -525,6 +706,13 @@ namespace SytaVia
 		TAUNT,
 		INVINCIBLE,
 		MAX,
+		HardCc = 8,
+		CONTROL_CONFUSION = 9,
+		FAINTED = 10,
+		MAX_COUNT = 11,
+		SILENCE_BURST = 12,
+		CANNOT_HEAL = 13,
+		INVALID = NONE,
 	};
 
 	public enum CharacterStatType
@@ -533,6 +721,9 @@ namespace SytaVia
 		NPC,
 		ENVIRONMENT,
 		MONSTER,
+		EnvObject = 4,
+		PC_CLASS = 5,
+		NPC_CLASS = 6,
 	}
 
 	public enum ChatChannelType
@@ -543,6 +734,16 @@ namespace SytaVia
 		ALL,
 		PARTY,
 		WHISPER,
+		ALL_LOCAL = 6,
+		VILLAGE = 7,
+		NORMAL = PUBLIC,
+		MAX = 8,
+		Nearby = 9,
+		GuildSay = 10,
+		Map = 11,
+		PUBLIC_TAB = 12,
+		GUILD_TAB = 13,
+		CHAT_WORLD = 14,
 	};
 
 	public enum ChattingType
@@ -552,6 +753,18 @@ namespace SytaVia
 		BROADCAST,
 		WHISPER,
 		USER_BROADCAST,
+		SERVER = 5,
+		NOTICE = 6,
+		USER = 7,
+		BROAD_CAST_VOICE = 8,
+		BROAD_CAST_ALL = 9,
+		WORLD = 10,
+		BOAST_ITEM = 11,
+		GROUP = 12,
+		VOICE = 13,
+		Text = 14,
+		BROADCASTING = 15,
+		GM_BROADCASTING = 16,
 	};
 
 	public enum CheckNameType
@@ -566,6 +779,9 @@ namespace SytaVia
 		ALLOW,                // 영단어 및 특수문자만 사용 가능
 		ALLOW_ONLY_MIDDLE,    // 영단어 및 특수문자만 사용 가능하지만 '앞과 뒤에는 들어갈 수 없다'
 		DO_NOT_ALLOW,         // 영단어 및 특수문자만 사용 불가
+		CharacterName = 3,
+		Guild = 4,
+		None = -1,
 	}
 
 	/// <summary>
@@ -586,6 +802,11 @@ namespace SytaVia
 		TRACKER,
 		EXCAVATOR,
 		MAX,
+		RANGER = 13,
+		ULTIMATE = 14,
+		NUMBER_OF_CLASS = 15,
+		Monster = 16,
+		CLASS_END = 17,
 	}
 
 	/// <summary>
@@ -601,6 +822,29 @@ namespace SytaVia
 		CELEOS,
 		HADESIAN,
 		MAX,
+		Melee = 7,
+		Ranged = 8,
+		LIGHT = 9,
+		DEMONIC = 10,
+		FIEND = 11,
+		NATURE = 12,
+		A4 = 13,
+		A5 = 14,
+		SHADOW = 15,
+		NUMBER_OF_ATTRIBUTE = 16,
+		EARTH = 17,
+		PHYSICAL = 18,
+		MANA = 19,
+		TRAIT = 20,
+		ANY = 21,
+		NORMAL = 22,
+		Red = 23,
+		MAGIC = 24,
+		WIND = 25,
+		HERO = 26,
+		FRIENDLY = 27,
+		Boss_Normal = 28,
+		Boss = 29,
 	}
 
 	/// <summary>
@@ -620,6 +864,52 @@ namespace SytaVia
 		LOOK_ARMOR,
 		LOOK_WING,
 		MAX,
+		COSTUME = 11,
+		TALISMAN = 12,
+		LEFT = SUB,
+		RIGHT = MAIN,
+		WEAPON0 = MAIN,
+		WEAPON1 = SUB,
+		WEAPON_SLOT = MAIN,
+		SUBWEAPON_SLOT = SUB,
+		Invalid = -1,
+		Equip_Sub = SUB,
+		eMaxInventoryEquipCount = 13,
+		eWeapon_1 = 14,
+		eWeapon_2 = 15,
+		ClassEquipSlot_MAX = MAX,
+		ARMOR2 = 16,
+		WING = LOOK_WING,
+		PRIMARYWEAPON = 17,
+		SECONDARYWEAPON = 18,
+		ARMOUR = 19,
+		ARMOURLOOK = 20,
+		HARVEST_TOOL = 21,
+		Board = 22,
+		SLOT_MAIN = MAIN,
+		SLOT_SUB = SUB,
+		SLOT_ARMOR = ARMOR,
+		SLOT_NECKLACE = NECKLACE,
+		SLOT_EARRING = EARRING,
+		SLOT_RING = RING,
+		SLOT_BELT = BELT,
+		SLOT_HARVEST = HARVEST,
+		SLOT_LOOK_WING = LOOK_WING,
+		SLOT_LOOK_ARMOR = LOOK_ARMOR,
+		COUNT = 23,
+		LHAND = 24,
+		RHAND = 25,
+		UPPER = 26,
+		NECK = 27,
+		EAR = 28,
+		SIGN = 29,
+		LOWER = 30,
+		CANE = 31,
+		ARTIFACT = 32,
+		Weapon = 33,
+		none = 34,
+		cos = 35,
+		sub = SUB,
 	}
 	
 	/// <summary>
@@ -633,6 +923,17 @@ namespace SytaVia
 		HEAL,
 		SUPPORT,
 		ALL,
+		MAX = 5,
+		Dealer = 6,
+		Supporter = 7,
+		NUMBER_OF_CLASS_ROLE = 8,
+		CLASS_ROLE_END = 9,
+		TANKER = 10,
+		DEALER = 11,
+		SUPPORTER = 12,
+		ANY = 13,
+		HEALER = 14,
+		MAGE = 15,
 	}
 
 	public enum ClientConnectServerType
@@ -641,6 +942,21 @@ namespace SytaVia
 		GAME_SERVER,
 		BATTLE_SERVER,
 		CHAT_SERVER,
+		GAME = 4,
+		Lobby = 5,
+		LOBBY = 6,
+		BATTLE = 7,
+		CHAT = 8,
+		AUTHENTICATION = 9,
+		CHARACTER_SELECT = 10,
+		MARKET = 11,
+		FAIRYCHANGE = 12,
+		Game = 13,
+		Battle = 14,
+		Chat = 15,
+		GAMESERVER_1 = 16,
+		LOGINSERVER = 17,
+		BATTLESERVER_1 = 18,
 	}
 	
 	public enum ClientMarkState
@@ -648,6 +964,17 @@ namespace SytaVia
 		Login,
 		Visit,
 		PeriodContentsLoginCheck,
+		ALL = 3,
+		PRIVATE = 4,
+		PUBLIC = 5,
+		PartyLeader = 6,
+		TUTORIAL_SKIP_LEVELUP_CUTSCNENE = 7,
+		CUTSCENE_COMPOSE = 8,
+		EventPacketDownLock = 9,
+		MAILBOX = 10,
+		IsDemo = 11,
+		EndSendLoginMark = 12,
+		AllLoadComplete = 13,
 	};
 
 	/// <summary>
@@ -708,7 +1035,28 @@ namespace SytaVia
 		POLEARM,
 		MARTIALARTS,
 		BLADEDANCE,
-		MAX
+		MAX,
+		BattleCore = 8,
+		WARRIOR = 9,
+		THIEF = 10,
+		PRIEST = 11,
+		EXPLORER = 12,
+		LAND_OR_SKY = 13,
+		SKY = 14,
+		ALL = 15,
+		SPELLCASTER = 16,
+		RANGER = 17,
+		ASSASSIN = 18,
+		ONE_SLOT = 19,
+		SINGLE_SWORD = 20,
+		TWO_HANDED_SWORD = 21,
+		NUMBER_OF_COMBAT_TYPE = 22,
+		UNKNOWN_TYPE = 23,
+		Common = 24,
+		Sword = 25,
+		ERROR = 26,
+		RANGED = 27,
+		MEDIC = 28,
 	}
 
 	/// <summary>

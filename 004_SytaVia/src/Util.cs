@@ -207,7 +207,7 @@ namespace SytaVia
 		/// </summary>
 		public static CombatType GetCombatType(ItemEquipType primaryEquipType, ItemEquipType secondaryEquipType)
 		{
-			if (secondaryEquipType == ItemEquipType.NO_EQUIP)
+			if (secondaryEquipType == ItemEquipType.NONE)
 			{
 				return CombatType.DUAL;
 			}

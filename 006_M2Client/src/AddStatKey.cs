@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using SytaVia;
+using M2;
 
 /// <summary>
 /// Identifies one stat bonus bucket; two keys with equal fields are the same bucket only when

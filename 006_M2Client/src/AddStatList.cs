@@ -2,6 +2,8 @@ using System.Collections.Generic;
 using SytaVia;
 using M2Client;
 using UnityEngine;
+using M2;
+using EquipItem = M2Client.EquipItem;
 
 /// <summary>
 /// Running totals per stat key; repeated keys from different items or lists are summed into a

@@ -6,4 +6,7 @@ public enum AutoPlayLevel
 	MANUAL,
 	SEMI_AUTO,
 	FULL_AUTO,
+	NONE = -1,
+	ENEMY = 3,
+	NORMAL = 4,
 }

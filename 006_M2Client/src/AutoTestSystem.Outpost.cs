@@ -3,12 +3,10 @@ using SytaVia;
 using M2Client;
 using M2Network;
 using M2Share;
-using M2TableDB;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
-using UnityEngine.UI;
 using CGPacket = M2Share.Packet.CGPacket;
 
 public partial class AutoTestSystem
@@ -78,7 +76,7 @@ public partial class AutoTestSystem
                 IPageView page = M2.UI.GetAdditivePage(UIPageKind.Page_MoveOutpost);
                 PageMoveOutpost pageComp = M2UIDefine.GetPageComponent<PageMoveOutpost>(page);
                 pageComp.ChannelInput.value = currentChannel.ToString();
-                yield return TryClickUntilPacketReceive(ButtonKind.MOVE_OUTPOST_CONFIRM, CGPacket.CGPacketId.GCChangeOutpostChannelAnsPacket, (recvedPacket) =>
+                yield return TryClickUntilPacketReceive(ButtonKind.MOVE_OUTPOST_CONFIRM, CGPacket.CGPacketId.GC_ChangeOutpostChannelAnsPacketId, (recvedPacket) =>
                 {
                     CGPacket.GCChangeOutpostChannelAnsPacket ansPacket = recvedPacket as CGPacket.GCChangeOutpostChannelAnsPacket;
                     // The server's reply replaces the initial 100, so the wrap point follows the

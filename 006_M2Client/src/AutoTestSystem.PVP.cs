@@ -3,13 +3,12 @@ using SytaVia;
 using M2Client;
 using M2Network;
 using M2Share;
-using M2TableDB;
+using static M2TableDB;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
-using UnityEngine.UI;
 using GGameServer = M2Network.GGameServer;
 using GCreateGuildAnsPacket = M2Share.Packet.CGPacket.GCGuildCreateAnsPacket;
 using ContentsErrorCode = SytaVia.ContentsErrorCode;
@@ -92,7 +91,7 @@ public partial class AutoTestSystem
     {
         switch (type)
         {
-            case StageType.REALTIME_PVP_1VS1:
+            case StageType.PVP1:
                 yield return Co_AutoPVP_RegisterPVP1();
                 break;
             case StageType.REALTIME_PVP_3VS3:
@@ -127,7 +126,7 @@ public partial class AutoTestSystem
         yield return TryClickUntilPageOpen(ButtonKind.QUICK_PVP_1VS1_SELECT, UIPageKind.Page_PartySetting);
 
         // 시작
-        yield return Co_AutoPVP_Start(StageType.REALTIME_PVP_1VS1);
+        yield return Co_AutoPVP_Start(StageType.PVP1);
     }
 
     private IEnumerator Co_AutoPVP_RegisterPVP3()
@@ -219,7 +218,7 @@ public partial class AutoTestSystem
                 CGPacket.CGAdminCommandReqPacket adminPacket = new CGPacket.CGAdminCommandReqPacket();
                 adminPacket.Command = string.Format("guildcreate {0}", name);
                 GGameServer.Instance.Send(adminPacket);
-                yield return WaitForPacketReceive(CGPacket.CGPacketId.GCGuildCreateAnsPacket, (recvedPacket) =>
+                yield return WaitForPacketReceive(CGPacket.CGPacketId.GC_GuildCreateAnsPacketId, (recvedPacket) =>
                 {
                     GCreateGuildAnsPacket guildCreateAnsPacket = null;
                     if (recvedPacket is GCreateGuildAnsPacket)
@@ -283,7 +282,7 @@ public partial class AutoTestSystem
             {
                 yield return TryClickOnce(ButtonKind.DISADVENTAGE_ATTRIBUTE_CONFIRM);
             }
-            if (type == StageType.REALTIME_PVP_1VS1)
+            if (type == StageType.PVP1)
             {
                 yield return TryClickOnce(ButtonKind.PARTYSETTING_ENTER);
             }

@@ -3,13 +3,11 @@ using SytaVia;
 using M2Client;
 using M2Network;
 using M2Share;
-using M2TableDB;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
-using UnityEngine.UI;
 using ContentsErrorCode = SytaVia.ContentsErrorCode;
 using CGPacket = M2Share.Packet.CGPacket;
 
@@ -120,7 +118,7 @@ public partial class AutoTestSystem
             yield return TryClickOnce(ButtonKind.CREATE_PC_CREATE);
             if (PageSystem.Instance.IsShowSystemDialog())
             {
-                yield return TryClickUntilPacketReceive(ButtonKind.SYSTEM_DIALOG_BUTTON_01, CGPacket.CGPacketId.GCCreatePcAnsPacket, (recvedPacket) =>
+                yield return TryClickUntilPacketReceive(ButtonKind.SYSTEM_DIALOG_BUTTON_01, CGPacket.CGPacketId.GC_CreatePcAnsPacketId, (recvedPacket) =>
                 {
                     CGPacket.GCCreatePcAnsPacket createPcAnsPacket = null;
                     if (recvedPacket is CGPacket.GCCreatePcAnsPacket)

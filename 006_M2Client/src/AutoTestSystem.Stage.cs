@@ -3,13 +3,12 @@ using SytaVia;
 using M2Client;
 using M2Network;
 using M2Share;
-using M2TableDB;
+using static M2TableDB;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
-using UnityEngine.UI;
 using GGameServer = M2Network.GGameServer;
 using GCreateGuildAnsPacket = M2Share.Packet.CGPacket.GCGuildCreateAnsPacket;
 using CGPacket = M2Share.Packet.CGPacket;
@@ -286,7 +285,7 @@ public partial class AutoTestSystem
         yield return WaitForPageExist(UIPageKind.Page_BattleZone_Battle);
 
         bool registerMatch = false;
-        StageType type = StageType.REALTIME_PVP_1VS1;
+        StageType type = StageType.PVP1;
         int cancelChance = 0;
         // The register chance, match type and cancel chance are rolled once per battle.
         if (usePvp)

@@ -3,14 +3,13 @@ using SytaVia;
 using M2Client;
 using M2Network;
 using M2Share;
-using M2TableDB;
+using static M2TableDB;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
 using UnityEngine;
-using UnityEngine.UI;
 using ContentsErrorCode = SytaVia.ContentsErrorCode;
 using CGPacket = M2Share.Packet.CGPacket;
 
@@ -662,7 +661,7 @@ public partial class AutoTestSystem : MonoBehaviour
         {
             switch(category)
             {
-                case ItemCategory.GOLD:
+                case ItemCategory.RUBIT:
                 case ItemCategory.POINT:
                 case ItemCategory.AP:
                 case ItemCategory.RUBIT:
@@ -677,7 +676,7 @@ public partial class AutoTestSystem : MonoBehaviour
                     amount = Player.Instance.GetAsset(category);
                     break;
                 case ItemCategory.WORLDKEY:
-                case ItemCategory.DUNGEONKEY:
+                case ItemCategory.DUNGEON_KEY:
                 case ItemCategory.TIMELIMIT_DUNGEONKEY:
                 case ItemCategory.PVPKEY:
                 case ItemCategory.RAIDKEY:
@@ -1569,7 +1568,7 @@ public partial class AutoTestSystem : MonoBehaviour
 
         string[] tokens = line.Split(',');
         int[] chances = new int[] { 25, 50, 75, 100 };
-        StageType[] types = new StageType[] { StageType.REALTIME_PVP_1VS1, StageType.REALTIME_PVP_3VS3, StageType.RAID, StageType.BATTLE_FIELD_1 };
+        StageType[] types = new StageType[] { StageType.PVP1, StageType.REALTIME_PVP_3VS3, StageType.RAID, StageType.BATTLE_FIELD_1 };
         for (int i = 0; i < tokens.Length; i++)
         {
             if (i >= chances.Length)
@@ -1703,7 +1702,7 @@ public partial class AutoTestSystem : MonoBehaviour
             UITitle pageComp = M2UIDefine.GetPageComponent<UITitle>(page);
 
             ButtonKind startButtonKind = useSelector ? ButtonKind.TITLE_SERVER_SELECTOR_START : ButtonKind.TITLE_BACKGROUND;
-            yield return TryClickUntilPacketReceive(startButtonKind, CGPacket.CGPacketId.GCLoginAnsPacket, (recvedPacket) =>
+            yield return TryClickUntilPacketReceive(startButtonKind, CGPacket.CGPacketId.GC_LoginAnsPacketId, (recvedPacket) =>
             {
                 CGPacket.GCLoginAnsPacket loginAnsPacket = recvedPacket as CGPacket.GCLoginAnsPacket;
                 if (loginAnsPacket.ErrorCode == ContentsErrorCode.LOGIN_NOT_EXIST_ACCOUNT)
@@ -1759,7 +1758,7 @@ public partial class AutoTestSystem : MonoBehaviour
 
         if (useSelector)
         {
-            yield return TryClickUntilPacketReceive(AutoTestSystem.ButtonKind.TITLE_SERVER_SELECTOR_START, CGPacket.CGPacketId.GCLoginAnsPacket, (recvedPacket) =>
+            yield return TryClickUntilPacketReceive(AutoTestSystem.ButtonKind.TITLE_SERVER_SELECTOR_START, CGPacket.CGPacketId.GC_LoginAnsPacketId, (recvedPacket) =>
             {
                 CGPacket.GCLoginAnsPacket loginAnsPacket = null;
                 if (recvedPacket is CGPacket.GCLoginAnsPacket)
@@ -1774,7 +1773,7 @@ public partial class AutoTestSystem : MonoBehaviour
         }
         else
         {
-            yield return TryClickUntilPacketReceive(AutoTestSystem.ButtonKind.TITLE_BACKGROUND, CGPacket.CGPacketId.GCLoginAnsPacket, (recvedPacket) =>
+            yield return TryClickUntilPacketReceive(AutoTestSystem.ButtonKind.TITLE_BACKGROUND, CGPacket.CGPacketId.GC_LoginAnsPacketId, (recvedPacket) =>
             {
                 CGPacket.GCLoginAnsPacket loginAnsPacket = null;
                 if (recvedPacket is CGPacket.GCLoginAnsPacket)
@@ -1970,7 +1969,7 @@ public partial class AutoTestSystem : MonoBehaviour
         adminPacket.Command = command;
         GGameServer.Instance.Send(adminPacket);
 
-        yield return WaitForPacketReceive(CGPacket.CGPacketId.GCAdminCommandAnsPacket, postAction);
+        yield return WaitForPacketReceive(CGPacket.CGPacketId.GC_AdminCommandAnsPacketId, postAction);
     }
 
     #endregion

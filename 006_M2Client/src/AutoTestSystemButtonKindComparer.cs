@@ -1,6 +1,5 @@
 using SytaVia;
 using System.Collections.Generic;
-using UnityShare;
 
 /// <summary>
 /// Lets lookup tables keyed by button kind avoid boxing on each lookup.

@@ -1,3 +1,4 @@
+using M2;
 /// <summary>
 /// Row views over the "Balloon_Dialog" table. Each event has one rate column followed directly by
 /// its text columns, so rate indices step by 3 after a two-line event (2, 5, 8, 11, 14) and by 4

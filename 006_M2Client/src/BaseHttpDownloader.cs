@@ -14,6 +14,7 @@ public abstract class BaseHttpDownloader
         TIME_OUT = 4,
         FILE_NOT_FOUND = 5,
         NOT_ENOUGH_STORAGE = 6,
+        NONE = -1,
     }
 
     public string Url { get; set; }

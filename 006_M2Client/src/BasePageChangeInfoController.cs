@@ -198,15 +198,15 @@ public abstract class BasePageChangeInfoController : MonoBehaviour
             M2Share.Packet.CGPacket.CGPacketId packetId = (M2Share.Packet.CGPacket.CGPacketId)communicationPacket.PacketId;
             switch (packetId)
             {
-                case M2Share.Packet.CGPacket.CGPacketId.GCCheckNameAns:
+                case M2Share.Packet.CGPacket.CGPacketId.GC_CheckNameAnsPacketId:
                     CheckNameAnsPacketHandler(communicationPacket);
                     break;
 
-                case M2Share.Packet.CGPacket.CGPacketId.GCUseItemAns:
+                case M2Share.Packet.CGPacket.CGPacketId.GC_UseItemAnsPacketId:
                     UseItemAnsPacketHandler(communicationPacket);
                     break;
 
-                case M2Share.Packet.CGPacket.CGPacketId.GCGuildChangeNameAns:
+                case M2Share.Packet.CGPacket.CGPacketId.GC_GuildChangeNameAnsPacketId:
                     GuildChangeNameAnsPacketHandler(communicationPacket);
                     break;
             }

@@ -5,10 +5,16 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using UnityEngine;
+using M2;
+using EquipItem = M2Client.EquipItem;
+using NpcStorageData = M2Client.NpcStorageData;
+using NpcClassData = M2Client.NpcClassData;
 
 public partial class BasePlayer
 {
 	#region 수집품 도감 관련
+
+	public ListableDictionary<M2Int, NpcIllustrateData> NpcIllustrateDic { get { return mPcData.NpcIllustrateDic; } }
 
 	// 컨텐츠 진행에 의한 획득 성공된 상태인지 셋팅
 	public void SetGainIllustratedNpcData(List<int> npcTableIdList)

@@ -6,9 +6,9 @@ using System.IO;
 using M2Share;
 using System.Linq;
 using M2Client;
-using M2Common;
-using M2MaintenanceConst;
-using M2TableDB;
+using static M2TableDB;
+using M2;
+using OperationEventInfo = M2Client.OperationEventInfo;
 
 public partial class BasePlayer
 {
@@ -975,7 +975,7 @@ public partial class BasePlayer
     {
         // Practice matches and AdventIgnilith are not counted as queued, so they neither block a
         // new PvP registration nor light the quick-PvP icon.
-        return mMatchType != RealtimeMatchType.Pvp_None &&
+        return mMatchType != RealtimeMatchType.None &&
                mMatchType != RealtimeMatchType.PracticeMatch &&
                mMatchType != RealtimeMatchType.AdventIgnilith;
     }
@@ -1014,7 +1014,7 @@ public partial class BasePlayer
         return true;
     }
 
-    public bool CanRegisterMatching(bool showDialog)
+    public bool CanRegisterMatching(bool showDialog = true)
     {
         // The queue check runs first, so its dialog is shown instead of the timer dialog when both
         // would block.

@@ -4,6 +4,9 @@ using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
 using M2Client;
 using SytaVia;
+using M2;
+using EquipItem = M2Client.EquipItem;
+using PcClassData = M2Client.PcClassData;
 
 /// <summary>
 /// 플레이어의 PcClass(캐릭터) 관련 처리

@@ -1,13 +1,14 @@
 using M2;
 using SytaVia;
 using M2Client;
-using M2MathUtil;
 using UnityEngine;
 using System;
 using System.IO;
 using System.Collections.Generic;
 using System.Linq;
-using M2Shared;
+using EquipItem = M2Client.EquipItem;
+using PcClassData = M2Client.PcClassData;
+using QuestData = M2Client.QuestData;
 
 public partial class BasePlayer
 {
@@ -469,7 +470,7 @@ public partial class BasePlayer
 
 	public bool IsRebirthPcClassByClassId(int classId, bool costCheck = true)
 	{
-		if(GContentLockHelper.GetContentsLockType(ContentsLock.REBIRTH) != ContentsLockType.Unlock)
+		if(GContentLockHelper.GetContentsLockType(ContentsLock.REBIRTH) != GContentLockHelper.CONTENTS_LOCK_STATE.UNLOCK)
 			return false;
 
 		if (!IsMine())
@@ -608,7 +609,7 @@ public partial class BasePlayer
 			return false;
 		}
 
-		if (GContentLockHelper.GetContentsLockType(ContentsLock.PHONE_NUM_RECEIVE) != ContentsLockType.Unlock)
+		if (GContentLockHelper.GetContentsLockType(ContentsLock.PHONE_NUM_RECEIVE) != GContentLockHelper.CONTENTS_LOCK_STATE.UNLOCK)
 		{
 			return false;
 		}

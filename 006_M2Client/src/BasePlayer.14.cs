@@ -1,10 +1,11 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using EP;
 
 using SytaVia;
 using M2Client;
+using M2;
+using QuestData = M2Client.QuestData;
 
 // 테이블데이터로만 초기화할수 있는 정책의 플레이어 동기화 정보
 public partial class BasePlayer
@@ -40,7 +41,7 @@ public partial class BasePlayer
         if (mPcData.RandomQuestDic.ContainsKey(questTableId))
             return mPcData.RandomQuestDic[questTableId].Rank;
 
-        return RandomQuestRankType.None;
+        return RandomQuestRankType.NONE;
     }
 
 	#region Quest Daily Data
@@ -73,7 +74,7 @@ public partial class BasePlayer
 				{
 					mapDic.Add(questData.Id, questData);
 				}
-				else if (type == QuestType.Achievement)
+				else if (type == QuestType.ACHIEVEMENT)
 				{
 					achievementDic.Add(questData.Id, questData);
 				}
@@ -85,7 +86,7 @@ public partial class BasePlayer
 			mPcData.DailyQuestsDic[QuestType.Daily] = mainDic;
 			mPcData.DailyQuestsDic[QuestType.Weekly] = subDic;
 			mPcData.DailyQuestsDic[QuestType.Map] = mapDic;
-			mPcData.DailyQuestsDic[QuestType.Achievement] = achievementDic;
+			mPcData.DailyQuestsDic[QuestType.ACHIEVEMENT] = achievementDic;
 		}
 	}
 
@@ -248,7 +249,7 @@ public partial class BasePlayer
 		// empty list.
 		if (QuestType.Daily != type
 			&& QuestType.Weekly != type
-			&& QuestType.Achievement != type)
+			&& QuestType.ACHIEVEMENT != type)
 		{
 			return null;
 		}
@@ -618,7 +619,7 @@ public partial class BasePlayer
 	/// </summary>
 	public bool Quest7DayEventVisible()
 	{
-		bool isEventLock = GContentLockHelper.GetContentsLockType(ContentsLock.QuestEvent7) == ContentsLockType.Locked;
+		bool isEventLock = GContentLockHelper.GetContentsLockType(ContentsLock.QuestEvent7) == GContentLockHelper.CONTENTS_LOCK_STATE.LOCK;
 		if(!isEventLock)
 		{
 			int playDay = GetQuestEvent7PlayDay();
@@ -634,7 +635,7 @@ public partial class BasePlayer
 
 	public bool HasNewQuest7DayEventInEventDay()
 	{
-		bool isEventLock = GContentLockHelper.GetContentsLockType(ContentsLock.QuestEvent7) == ContentsLockType.Locked;
+		bool isEventLock = GContentLockHelper.GetContentsLockType(ContentsLock.QuestEvent7) == GContentLockHelper.CONTENTS_LOCK_STATE.LOCK;
 		if (isEventLock)
 			return false;
 
@@ -757,7 +758,7 @@ public partial class BasePlayer
 			{
 				// QuestSubType.None matches any subtype; the first entry found for the type is
 				// returned.
-				if (questSubType == QuestSubType.None || data.SubType == questSubType)
+				if (questSubType == QuestSubType.NONE || data.SubType == questSubType)
 					return data;
 			}
 		}

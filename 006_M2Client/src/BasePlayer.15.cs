@@ -7,6 +7,9 @@ using System.Globalization;
 using System.IO;
 using UnityEngine;
 using QuestData = M2Client.QuestData;
+using M2;
+using QuestMissionData = M2Client.QuestMissionData;
+using SiteData = M2Client.SiteData;
 
 public partial class BasePlayer
 {
@@ -126,7 +129,7 @@ public partial class BasePlayer
         QuestType questType = GQuestHelper.GetQuestType(questTableId);
         switch (questType)
         {
-            case QuestType.Random:
+            case QuestType.RANDOM:
                 if (mPcData.RandomQuestDic.ContainsKey(questTableId))
                 {
                     QuestRandomData randomQuestData = mPcData.RandomQuestDic[questTableId];
@@ -193,7 +196,7 @@ public partial class BasePlayer
         QuestType questType = GQuestHelper.GetQuestType(questTableId);
         switch (questType)
         {
-            case QuestType.Random:
+            case QuestType.RANDOM:
                 if (mPcData.RandomQuestDic.ContainsKey(questTableId))
                 {
                     mPcData.RandomQuestDic[questTableId].CurrentCount = count;
@@ -268,7 +271,7 @@ public partial class BasePlayer
         QuestType questType = GQuestHelper.GetQuestType(questTableId);
         switch (questType)
         {
-            case QuestType.Random:
+            case QuestType.RANDOM:
                 if (mPcData.RandomQuestDic.ContainsKey(questTableId))
                 {
                     return mPcData.RandomQuestDic[questTableId].CurrentCount;
@@ -890,7 +893,7 @@ public partial class BasePlayer
         Building_Search_Data searchData = M2TableDB.Building_Search.GetDataByID(searchTableId);
         // An unknown category string maps to BuildingCategory.None, and the level check then uses
         // that category's level.
-        BuildingCategory category = M2EnumHelper.ToEnumFast<BuildingCategory>(searchData.BUILDING_CATEGORY, BuildingCategory.None);
+        BuildingCategory category = M2EnumHelper.ToEnumFast<BuildingCategory>(searchData.BUILDING_CATEGORY, BuildingCategory.NONE);
         int buildingLevel = GetBuildingLevel(category);
 
         return searchData.REQUIRE_LEVEL <= buildingLevel;

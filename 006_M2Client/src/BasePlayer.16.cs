@@ -122,7 +122,7 @@ public partial class BasePlayer
             switch (data.Function[i].Function)
             {
                 case ShopFunctionType.ON_SALE_BY_TIME_FREE:
-                    if (data.ShopType == ShopType.COIN)
+                    if (data.ShopType == ShopType.CoinShop)
                     {
                         // The stored free-reset time is replaced on every purchase, and the local
                         // push is rescheduled to that same time.
@@ -144,7 +144,7 @@ public partial class BasePlayer
                     // StrValue[0] is read for every shop type before branching, so the function
                     // must carry at least one StrValue.
                     var func = data.Function[i].StrValue[0];
-                    if (data.ShopType == ShopType.CASH)
+                    if (data.ShopType == ShopType.CashShop)
                     {
                         SaleCashItemPurchase cashItem;
                         if (mPcData.CashPurchaseTypeDic.TryGetValue(data.ProductKey, out cashItem))
@@ -171,7 +171,7 @@ public partial class BasePlayer
                             mPcData.CashPurchaseTypeDic.Add(data.ProductKey, cashItem);
                         }
                     }
-                    else if (data.ShopType == ShopType.COIN)
+                    else if (data.ShopType == ShopType.CoinShop)
                     {
                         SaleCashItemPurchase coinItem;
                         if (mPcData.CoinPurchaseTypeDic.TryGetValue(data.ProductKey, out coinItem))
@@ -191,7 +191,7 @@ public partial class BasePlayer
                             mPcData.CoinPurchaseTypeDic.Add(data.ProductKey, coinItem);
                         }
                     }
-                    else if (data.ShopType == ShopType.PACKAGE)
+                    else if (data.ShopType == ShopType.PackageShop)
                     {
                         SaleCashItemPurchase packageItem;
                         if (mPcData.PackagePurchaseTypeDic.TryGetValue(data.ProductKey, out packageItem))
@@ -211,7 +211,7 @@ public partial class BasePlayer
                             mPcData.PackagePurchaseTypeDic.Add(data.ProductKey, packageItem);
                         }
                     }
-                    else if (data.ShopType == ShopType.COIN_PACKAGE)
+                    else if (data.ShopType == ShopType.CoinPackageShop)
                     {
                         SaleCashItemPurchase packageItem;
                         if (mPcData.CoinPackagePurchaseTypeDic.TryGetValue(data.ProductKey, out packageItem))
@@ -234,7 +234,7 @@ public partial class BasePlayer
                     break;
 
                 case ShopFunctionType.PACKAGE_ITEM_COND_CHECK:
-                    if (data.ShopType == ShopType.PACKAGE)
+                    if (data.ShopType == ShopType.PackageShop)
                     {
                         PaymentCountItem paymentCountItem = null;
                         if (mPcData.PackagePaymentCountDic.TryGetValue(data.ProductKey, out paymentCountItem))
@@ -264,13 +264,13 @@ public partial class BasePlayer
                     break;
 
                 case ShopFunctionType.FIRST_PAYMENT:
-                    if (data.ShopType == ShopType.CASH)
+                    if (data.ShopType == ShopType.CashShop)
                     {
                         if (!mPcData.CashFirstPaymentDic.ContainsKey(data.ProductKey))
                             mPcData.CashFirstPaymentDic.Add(data.ProductKey,
                                 new FirstPaymentPurchase {Id = -1});
                     }
-                    else if (data.ShopType == ShopType.COIN)
+                    else if (data.ShopType == ShopType.CoinShop)
                     {
                         if (!mPcData.CoinFirstPaymentDic.ContainsKey(data.ProductKey))
                             mPcData.CoinFirstPaymentDic.Add(data.ProductKey,
@@ -284,7 +284,7 @@ public partial class BasePlayer
                     break;
 
                 case ShopFunctionType.PURCHASE_COUNT:
-                    if (data.ShopType == ShopType.PACKAGE)
+                    if (data.ShopType == ShopType.PackageShop)
                     {
                         PaymentCountItem paymentCountItem = null;
                         if (mPcData.PackagePaymentCountDic.TryGetValue(data.ProductKey, out paymentCountItem))
@@ -300,7 +300,7 @@ public partial class BasePlayer
                             mPcData.PackagePaymentCountDic.Add(data.ProductKey, paymentCountItem);
                         }
                     }
-                    else if (data.ShopType == ShopType.COIN_PACKAGE)
+                    else if (data.ShopType == ShopType.CoinPackageShop)
                     {
                         PaymentCountItem paymentCountItem = null;
                         if (mPcData.CoinPackagePaymentCountDic.TryGetValue(data.ProductKey, out paymentCountItem))
@@ -316,7 +316,7 @@ public partial class BasePlayer
                             mPcData.CoinPackagePaymentCountDic.Add(data.ProductKey, paymentCountItem);
                         }
                     }
-                    else if (data.ShopType == ShopType.CASH)
+                    else if (data.ShopType == ShopType.CashShop)
                     {
                         PaymentCountItem paymentCountItem = null;
                         if (mPcData.CashPaymentCountDic.TryGetValue(data.ProductKey, out paymentCountItem))
@@ -332,7 +332,7 @@ public partial class BasePlayer
                             mPcData.CashPaymentCountDic.Add(data.ProductKey, paymentCountItem);
                         }
                     }
-                    else if (data.ShopType == ShopType.COIN)
+                    else if (data.ShopType == ShopType.CoinShop)
                     {
                         PaymentCountItem paymentCountItem = null;
                         if (mPcData.CoinPaymentCountDic.TryGetValue(data.ProductKey, out paymentCountItem))
@@ -356,7 +356,7 @@ public partial class BasePlayer
                     break;
 
                 case ShopFunctionType.VIP_PURCHASE_COUNT:
-                    if (data.ShopType == ShopType.PACKAGE)
+                    if (data.ShopType == ShopType.PackageShop)
                     {
                         PaymentCountItem paymentCountItem = null;
                         if (mPcData.PackagePaymentCountDic.TryGetValue(data.ProductKey, out paymentCountItem))
@@ -372,7 +372,7 @@ public partial class BasePlayer
                             mPcData.PackagePaymentCountDic.Add(data.ProductKey, paymentCountItem);
                         }
                     }
-                    else if (data.ShopType == ShopType.COIN_PACKAGE)
+                    else if (data.ShopType == ShopType.CoinPackageShop)
                     {
                         PaymentCountItem paymentCountItem = null;
                         if (mPcData.CoinPackagePaymentCountDic.TryGetValue(data.ProductKey, out paymentCountItem))
@@ -388,7 +388,7 @@ public partial class BasePlayer
                             mPcData.CoinPackagePaymentCountDic.Add(data.ProductKey, paymentCountItem);
                         }
                     }
-                    else if (data.ShopType == ShopType.CASH)
+                    else if (data.ShopType == ShopType.CashShop)
                     {
                         PaymentCountItem paymentCountItem = null;
                         if (mPcData.CashPaymentCountDic.TryGetValue(data.ProductKey, out paymentCountItem))
@@ -412,7 +412,7 @@ public partial class BasePlayer
                     break;
 
                 case ShopFunctionType.CHECK_LEVEL_REWARD:
-                    if (data.ShopType == ShopType.PACKAGE)
+                    if (data.ShopType == ShopType.PackageShop)
                     {
                         // The step list is built only the first time. Later updates keep the steps
                         // the player has already received.
@@ -443,7 +443,7 @@ public partial class BasePlayer
                     break;
 
                 case ShopFunctionType.CHECK_TOWN_LEVEL_REWARD:
-                    if (data.ShopType == ShopType.PACKAGE)
+                    if (data.ShopType == ShopType.PackageShop)
                     {
                         if (!mPcData.PackageCheckLevelDic.ContainsKey(data.ProductKey))
                         {
@@ -469,7 +469,7 @@ public partial class BasePlayer
                     break;
 
                 case ShopFunctionType.COST_CHANGE_BY_PURCHASECOUNT:
-                    if (data.ShopType == ShopType.COIN)
+                    if (data.ShopType == ShopType.CoinShop)
                     {
                         ChangeCostPurchase changeCost = null;
                         if (mPcData.CoinChangeCostDic.TryGetValue(data.ProductKey, out changeCost))
@@ -498,7 +498,7 @@ public partial class BasePlayer
                     break;
 
                 case ShopFunctionType.NEWBIE_PACKAGE_OPEN:
-                    if (data.ShopType == ShopType.PACKAGE)
+                    if (data.ShopType == ShopType.PackageShop)
                     {
                         if (!mPcData.PackageProvideCountDic.ContainsKey(data.ProductKey))
                         {
@@ -576,10 +576,10 @@ public partial class BasePlayer
         if (data.VipLevelLimit > Player.Instance.VipLevel)
             return false;
 
-        if (data.ShopType == ShopType.CASH || data.ShopType == ShopType.COIN)
+        if (data.ShopType == ShopType.CashShop || data.ShopType == ShopType.CoinShop)
         {
             var saleItemId = 0;
-            if (data.ShopType == ShopType.CASH)
+            if (data.ShopType == ShopType.CashShop)
             {
                 // The as-cast assumes CASH data is a SaleCashData. Any other type gives null and
                 // throws on RewardId.
@@ -591,7 +591,7 @@ public partial class BasePlayer
                     !GItemHelper.IsEnoughInventoryForSummonCube(saleItemId, 1, true))
                     return false;
             }
-            else if (data.ShopType == ShopType.COIN)
+            else if (data.ShopType == ShopType.CoinShop)
             {
                 var saleCoinData = data as SaleCoinData;
                 saleItemId = saleCoinData.RewardId;
@@ -652,7 +652,7 @@ public partial class BasePlayer
 
             return true;
         }
-        else if (data.ShopType == ShopType.PACKAGE)
+        else if (data.ShopType == ShopType.PackageShop)
         {
             for (var i = 0; i < data.Function.Count; i++)
             {
@@ -697,7 +697,7 @@ public partial class BasePlayer
 
             return true;
         }
-        else if (data.ShopType == ShopType.COIN_PACKAGE)
+        else if (data.ShopType == ShopType.CoinPackageShop)
         {
             // Coin packages pass with no function checks here.
             return true;
@@ -719,7 +719,7 @@ public partial class BasePlayer
             if (ContainCheckPackageHash(data))
                 continue;
 
-            if (!IsCorrectShopData(ShopType.PACKAGE, data))
+            if (!IsCorrectShopData(ShopType.PackageShop, data))
                 continue;
 
             return true;
@@ -731,7 +731,7 @@ public partial class BasePlayer
             if (ContainCheckPackageHash(data))
                 continue;
 
-            if (!IsCorrectShopData(ShopType.COIN_PACKAGE, data))
+            if (!IsCorrectShopData(ShopType.CoinPackageShop, data))
                 continue;
 
             if (GShopHelper.IsVipShopData(data))
@@ -776,7 +776,7 @@ public partial class BasePlayer
             if (data.UICategory != type)
                 continue;
 
-            if (!IsCorrectShopData(ShopType.PACKAGE, data))
+            if (!IsCorrectShopData(ShopType.PackageShop, data))
                 continue;
 
             if (ContainCheckPackageHash(data))
@@ -791,7 +791,7 @@ public partial class BasePlayer
             if (data.UICategory != type)
                 continue;
 
-            if (!IsCorrectShopData(ShopType.COIN_PACKAGE, data))
+            if (!IsCorrectShopData(ShopType.CoinPackageShop, data))
                 continue;
 
             if (GShopHelper.IsVipShopData(data))
@@ -816,7 +816,7 @@ public partial class BasePlayer
         foreach (var package in TableDataMgr.Instance.SalePackageTable)
         {
             var data = package.Value;
-            if (!IsCorrectShopData(ShopType.PACKAGE, data))
+            if (!IsCorrectShopData(ShopType.PackageShop, data))
                 continue;
 
             // Only packages that are purchased or receivable are filtered.
@@ -835,7 +835,7 @@ public partial class BasePlayer
         foreach (var package in TableDataMgr.Instance.SaleCoinPackageTable)
         {
             var data = package.Value;
-            if (!IsCorrectShopData(ShopType.COIN_PACKAGE, data))
+            if (!IsCorrectShopData(ShopType.CoinPackageShop, data))
                 continue;
 
             if (GShopHelper.IsVipShopData(data))
@@ -936,7 +936,7 @@ public partial class BasePlayer
             if (data.UICategory != type)
                 continue;
 
-            if (!IsCorrectShopData(ShopType.PACKAGE, data))
+            if (!IsCorrectShopData(ShopType.PackageShop, data))
                 continue;
 
             if (CheckReceivedPackageItem(data))
@@ -951,7 +951,7 @@ public partial class BasePlayer
             if (data.UICategory != type)
                 continue;
 
-            if (!IsCorrectShopData(ShopType.COIN_PACKAGE, data))
+            if (!IsCorrectShopData(ShopType.CoinPackageShop, data))
                 continue;
 
             if (GShopHelper.IsVipShopData(data))

@@ -5,10 +5,8 @@ using UnityEngine;
 using M2Client;
 using SytaVia;
 using M2Share;
-using DClient;
 using M2Network;
 using M2Share.Packet.CGPacket;
-using SytaVia.TutorialAbility;
 
 public partial class BasePlayer
 {
@@ -90,7 +88,7 @@ public partial class BasePlayer
 	/// 무료 상품인지 확인 
 	/// </summary>	
 	public bool HasFreeResetTime(SaleDataBase data) {
-		if (data.ShopType != ShopType.COIN) {
+		if (data.ShopType != ShopType.CoinShop) {
 			return false;
 		}
 		return mPcData.CoinFreeDic.ContainsKey(data.ProductKey);
@@ -100,24 +98,24 @@ public partial class BasePlayer
 		// DateTime.MinValue is returned for non-coin items or unknown keys, so callers comparing
 		// "now >= reset" treat the item as already reset.
 		DateTime nextTime = DateTime.MinValue;
-		if(data.ShopType == ShopType.COIN) {
+		if(data.ShopType == ShopType.CoinShop) {
 			mPcData.CoinFreeDic.TryGetValue(data.ProductKey, out nextTime);
 		}
 		return nextTime;
 	}
 		
 	public bool HasPurchaseCountResetTime(SaleDataBase data) {
-		if(data.ShopType == ShopType.CASH) {
+		if(data.ShopType == ShopType.CashShop) {
 			if(mPcData.CashPurchaseTypeDic.ContainsKey(data.ProductKey)) {
 				return mPcData.CashPurchaseTypeDic[data.ProductKey].PurchaseCount > 0;
 			}
 		}
-		else if(data.ShopType == ShopType.COIN) {
+		else if(data.ShopType == ShopType.CoinShop) {
 			if(mPcData.CoinPurchaseTypeDic.ContainsKey(data.ProductKey)) {
 				return mPcData.CoinPurchaseTypeDic[data.ProductKey].PurchaseCount > 0;
 			}
 		}
-		else if(data.ShopType == ShopType.PACKAGE) {
+		else if(data.ShopType == ShopType.PackageShop) {
 			if(mPcData.PackagePurchaseTypeDic.ContainsKey(data.ProductKey)) {
 				return mPcData.PackagePurchaseTypeDic[data.ProductKey].PurchaseCount > 0;
 			}
@@ -134,19 +132,19 @@ public partial class BasePlayer
 		// Returns DateTime.MinValue when the product has no purchase record, which
 		// Co_SetPurchaseCount treats as an immediate reset.
 		DateTime nextTime = DateTime.MinValue;
-		if(data.ShopType == ShopType.CASH) {
+		if(data.ShopType == ShopType.CashShop) {
 			SaleCashItemPurchase item = null;
 			if (mPcData.CashPurchaseTypeDic.TryGetValue(data.ProductKey, out item)) {
 				nextTime = item.ExpirePurchaseTime;
 			}
 		}
-		else if(data.ShopType == ShopType.COIN) {
+		else if(data.ShopType == ShopType.CoinShop) {
 			SaleCashItemPurchase item = null;
 			if (mPcData.CoinPurchaseTypeDic.TryGetValue(data.ProductKey, out item)) {
 				nextTime = item.ExpirePurchaseTime;
 			}
 		}
-		else if(data.ShopType == ShopType.PACKAGE) {
+		else if(data.ShopType == ShopType.PackageShop) {
 			SaleCashItemPurchase item = null;
 			if (mPcData.PackagePurchaseTypeDic.TryGetValue(data.ProductKey, out item)) {
 				nextTime = item.ExpirePurchaseTime;
@@ -162,7 +160,7 @@ public partial class BasePlayer
 	}
 
 	public bool HasChangeCostResetTime(SaleDataBase data) {
-		if (data.ShopType != ShopType.COIN) {
+		if (data.ShopType != ShopType.CoinShop) {
 			return false;
 		}
 		if(!mPcData.CoinChangeCostDic.ContainsKey(data.ProductKey)) {
@@ -173,7 +171,7 @@ public partial class BasePlayer
 
 	public DateTime GetChangeCostResetTime(SaleDataBase data) {
 		DateTime nextTime = DateTime.MinValue;
-		if (data.ShopType == ShopType.COIN) {
+		if (data.ShopType == ShopType.CoinShop) {
 			ChangeCostPurchase item = null;
 			if(mPcData.CoinChangeCostDic.TryGetValue(data.ProductKey, out item)) {
 				return item.ExpireUtcTime;
@@ -248,7 +246,7 @@ public partial class BasePlayer
 		if (errorCode == ContentsErrorCode.EXCEED_MAX_BUY_COUNT) {
 			var itemData = GShopHelper.GetSaleCoinDataById(productId);
 			if (itemData != null && GShopHelper.IsApRecoveryShopItem(itemData) == true && !Player.Instance.IsMaxVipLevel) {
-				GUIHelper.CreateGoodsNotEnoughDialog(M2StrID.VIP_SYSTEM_OVER_PURCHASE_MAX_COUNT_FOR_RECOVERY_AP, ShopCategoryType.COIN_SHOP)
+				GUIHelper.CreateGoodsNotEnoughDialog(M2StrID.VIP_SYSTEM_OVER_PURCHASE_MAX_COUNT_FOR_RECOVERY_AP, ShopCategoryType.COINSHOP)
 				.SetPriority(PriorityType.REALTIME_PRIORITY).Show(false);
 				return;
 			}
@@ -301,17 +299,17 @@ public partial class BasePlayer
 
 	public int GetPurchasedCount(SaleDataBase data) {
 		var purchaseCount = 0;
-		if (data.ShopType == ShopType.CASH) {
+		if (data.ShopType == ShopType.CashShop) {
 			if (mPcData.CashPurchaseTypeDic.ContainsKey(data.ProductKey)) {
 				purchaseCount = mPcData.CashPurchaseTypeDic[data.ProductKey].PurchaseCount;
 			}
 		}
-		else if (data.ShopType == ShopType.COIN) {
+		else if (data.ShopType == ShopType.CoinShop) {
 			if (mPcData.CoinPurchaseTypeDic.ContainsKey(data.ProductKey)) {
 				purchaseCount = mPcData.CoinPurchaseTypeDic[data.ProductKey].PurchaseCount;
 			}
 		}
-		else if (data.ShopType == ShopType.PACKAGE) {
+		else if (data.ShopType == ShopType.PackageShop) {
 			if (mPcData.PackagePurchaseTypeDic.ContainsKey(data.ProductKey)) {
 				purchaseCount = mPcData.PackagePurchaseTypeDic[data.ProductKey].PurchaseCount;
 			}
@@ -326,17 +324,17 @@ public partial class BasePlayer
 
 	public int GetPaymentCount(SaleDataBase data) {
 		int paymentCount = 0;
-		if (data.ShopType == ShopType.CASH) {
+		if (data.ShopType == ShopType.CashShop) {
 			if (mPcData.CashPaymentCountDic.ContainsKey(data.ProductKey)) {
 				paymentCount = mPcData.CashPaymentCountDic[data.ProductKey].Count;
 			}
 		}
-		else if (data.ShopType == ShopType.COIN) {
+		else if (data.ShopType == ShopType.CoinShop) {
 			if (mPcData.CoinPaymentCountDic.ContainsKey(data.ProductKey)) {
 				paymentCount = mPcData.CoinPaymentCountDic[data.ProductKey].Count;
 			}
 		}
-		else if (data.ShopType == ShopType.PACKAGE) {
+		else if (data.ShopType == ShopType.PackageShop) {
 			if (mPcData.PackagePaymentCountDic.ContainsKey(data.ProductKey)) {
 				paymentCount = mPcData.PackagePaymentCountDic[data.ProductKey].Count;
 			}
@@ -387,17 +385,17 @@ public partial class BasePlayer
 			if (fdata.Function == ShopFunctionType.PURCHASE_LINIT) {
                 int max = GetPurchaseMaxCount(data);
 				int buyCount = 0;
-				if (data.ShopType == ShopType.CASH) {
+				if (data.ShopType == ShopType.CashShop) {
 					if (mPcData.CashPurchaseTypeDic.ContainsKey(data.ProductKey)) {
 						buyCount = mPcData.CashPurchaseTypeDic[data.ProductKey].PurchaseCount;
 					}
 				}
-				else if (data.ShopType == ShopType.COIN) {
+				else if (data.ShopType == ShopType.CoinShop) {
 					if (mPcData.CoinPurchaseTypeDic.ContainsKey(data.ProductKey)) {
 						buyCount = mPcData.CoinPurchaseTypeDic[data.ProductKey].PurchaseCount;
 					}
 				}
-				else if (data.ShopType == ShopType.PACKAGE) {
+				else if (data.ShopType == ShopType.PackageShop) {
 					if (mPcData.PackagePurchaseTypeDic.ContainsKey(data.ProductKey)) {
 						buyCount = mPcData.PackagePurchaseTypeDic[data.ProductKey].PurchaseCount;
 					}
@@ -423,17 +421,17 @@ public partial class BasePlayer
 		}
 		var max = data.Function[funcIndex].Value[0];
 		int buyCount = 0;
-		if (data.ShopType == ShopType.CASH) {
+		if (data.ShopType == ShopType.CashShop) {
 			if (mPcData.CashPurchaseTypeDic.ContainsKey(data.ProductKey)) {
 				buyCount = mPcData.CashPurchaseTypeDic[data.ProductKey].PurchaseCount;
 			}
 		}
-		else if (data.ShopType == ShopType.COIN) {
+		else if (data.ShopType == ShopType.CoinShop) {
 			if (mPcData.CoinPurchaseTypeDic.ContainsKey(data.ProductKey)) {
 				buyCount = mPcData.CoinPurchaseTypeDic[data.ProductKey].PurchaseCount;
 			}
 		}
-		else if (data.ShopType == ShopType.PACKAGE) {
+		else if (data.ShopType == ShopType.PackageShop) {
 			if (mPcData.PackagePurchaseTypeDic.ContainsKey(data.ProductKey)) {
 				buyCount = mPcData.PackagePurchaseTypeDic[data.ProductKey].PurchaseCount;
 			}
@@ -488,7 +486,7 @@ public partial class BasePlayer
 		return true;
 	}
 	public bool CheckFirstPurchaseYet() {
-		if (GContentLockHelper.GetContentsLockType(ContentsLock.PACKAGE_SHOP_RECOMMAND) == LockState.SHOW && mPcData.FirstPaymentProductId <= 0) {
+		if (GContentLockHelper.GetContentsLockType(ContentsLock.PACKAGE_SHOP_RECOMMAND) == GContentLockHelper.CONTENTS_LOCK_STATE.UNLOCK && mPcData.FirstPaymentProductId <= 0) {
 			return true;
 		}
 		return false;
@@ -583,13 +581,13 @@ public partial class BasePlayer
 	private bool CheckPurchaseLimitBuyGoodsFunc(SaleDataBase data, int funcIndex) {
 		Dictionary<string, PurchaseLitmitGoods> buyDataDic = null;
 		switch(data.ShopType) {
-			case ShopType.CASH:
+			case ShopType.CashShop:
 				buyDataDic = mPcData.CashPurchaseLimitGoodsDic;
 				break;
-			case ShopType.COIN:
+			case ShopType.CoinShop:
 				buyDataDic = mPcData.CoinPurchaseLimitGoodsDic;
 				break;
-			case ShopType.PACKAGE:
+			case ShopType.PackageShop:
 				buyDataDic = mPcData.PackagePurchaseLimitGoodsDic;
 				break;
 			default: {
@@ -723,11 +721,11 @@ public partial class BasePlayer
 	/// </summary>
 	private Dictionary<int, bool> GetPurchaseTypeCoroutineDic(ShopType type) {
 		switch (type) {
-			case ShopType.CASH:
+			case ShopType.CashShop:
 				return mCashPurchaseCountCoroutineDic;
-			case ShopType.COIN:
+			case ShopType.CoinShop:
 				return mCashPurchaseCountCoroutineDic;
-			case ShopType.PACKAGE:
+			case ShopType.PackageShop:
 				return mCashPurchaseCountCoroutineDic;
 			case ShopType.VIP:
 				return mCashPurchaseCountCoroutineDic;
@@ -737,15 +735,15 @@ public partial class BasePlayer
 	}
 
 	public void SendShopItemInfoReqPacket(ShopType type) {
-		if (type == ShopType.CASH) {
+		if (type == ShopType.CashShop) {
 			CGCashMapInfoReqPacket packet = new CGCashMapInfoReqPacket();
 			GGameServer.Instance.Send(packet);
 		}
-		else if (type == ShopType.COIN) {
+		else if (type == ShopType.CoinShop) {
 			CGCoinMapInfoReqPacket packet = new CGCoinMapInfoReqPacket();
 			GGameServer.Instance.Send(packet);
 		}
-		else if (type == ShopType.PACKAGE) {
+		else if (type == ShopType.PackageShop) {
 			CGPackageMapInfoReqPacket packet = new CGPackageMapInfoReqPacket();
 			GGameServer.Instance.Send(packet);
 		}

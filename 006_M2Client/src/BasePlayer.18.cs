@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Text;
 using SytaVia;
 using M2Client;
-using ProductStructEnum;
 using M2Share.Packet.CGPacket;
 
 public partial class BasePlayer
@@ -94,7 +93,7 @@ public partial class BasePlayer
 					break;
 				case ShopFunctionType.FIRST_PAYMENT_COUNT_BONUS:	// 최초 구매수량증가
 					{
-						if (data.ShopType == ShopType.CASH_SHOP)
+						if (data.ShopType == ShopType.CashShop)
 						{
 							if (mPcData.CashFirstPaymentDic.ContainsKey(data.ProductKey) == false)
 							{
@@ -110,7 +109,7 @@ public partial class BasePlayer
 								}
 							}
 						}
-						else if (data.ShopType == ShopType.PACKAGE_SHOP)
+						else if (data.ShopType == ShopType.PackageShop)
 						{
 							if (mPcData.CoinFirstPaymentDic.ContainsKey(data.ProductKey) == false &&
 								data.Function[i].Value[0] >= 2)
@@ -330,14 +329,14 @@ public partial class BasePlayer
 	public bool IsFirstPurchase(SaleDataBase data)
 	{
 		// Shop types other than cash and package always report a first purchase.
-		if (data.ShopType == ShopType.CASH_SHOP)
+		if (data.ShopType == ShopType.CashShop)
 		{
 			if (mPcData.CashFirstPaymentDic.ContainsKey(data.ProductKey))
 			{
 				return false;
 			}
 		}
-		else if (data.ShopType == ShopType.PACKAGE_SHOP)
+		else if (data.ShopType == ShopType.PackageShop)
 		{
 			if (mPcData.CoinFirstPaymentDic.ContainsKey(data.ProductKey))
 			{

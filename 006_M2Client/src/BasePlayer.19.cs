@@ -8,8 +8,8 @@ using M2Client;
 using M2Network;
 using M2Share.Packet;
 using M2Share.Packet.CGPacket;
-using MTUnityUtil;
 using UnityEngine;
+using M2;
 
 public partial class BasePlayer
 {
@@ -24,11 +24,11 @@ public partial class BasePlayer
 		var isRibbon = false;
 		var isNormalRibbon = false;
 		var keyAmountName = string.Empty;
-		if (data.ShopType == ShopType.CASH)
+		if (data.ShopType == ShopType.CashShop)
 		{
 			var cashData = data as SaleCashData;
 			var rewardItemId = cashData.RewardId;
-			var category = ItemCategory.NOTHING;
+			var category = ItemCategory.NONE;
 
 			if (GItemHelper.TryGetItemCategoryById(rewardItemId, out category))
 			{
@@ -148,11 +148,11 @@ public partial class BasePlayer
 				}
 			}
 		}
-		else if (data.ShopType == ShopType.COIN)
+		else if (data.ShopType == ShopType.CoinShop)
 		{
 			var coinData = data as SaleCoinData;
 			var rewardItemId = coinData.RewardId;
-			var category = ItemCategory.NOTHING;
+			var category = ItemCategory.NONE;
 
 			if (GItemHelper.TryGetItemCategoryById(rewardItemId, out category))
 			{
@@ -192,7 +192,7 @@ public partial class BasePlayer
 				}
 			}
 		}
-		else if (data.ShopType == ShopType.PACKAGE ||
+		else if (data.ShopType == ShopType.PackageShop ||
 				 data.ShopType == ShopType.EVENT_PACKAGE
 				)
 		{
@@ -434,7 +434,7 @@ public partial class BasePlayer
 		// Only CASH and COIN sales receive event bonuses. When both the limited and the default
 		// event apply, the larger value wins instead of the two being added, so limited 5 and
 		// default 10 give 10.
-		if (data.ShopType == ShopType.CASH || data.ShopType == ShopType.COIN)
+		if (data.ShopType == ShopType.CashShop || data.ShopType == ShopType.CoinShop)
 		{
 			int eventLimitedValue = Player.Instance.GetOperationEventValue(OperationEventType.EventLimitedBuyAmount, new ShopOperationEventParam(data));
 			int eventDefaultValue = Player.Instance.GetOperationEventValue(OperationEventType.EventDefaultBuyAmount, new ShopOperationEventParam(data));
@@ -450,7 +450,7 @@ public partial class BasePlayer
 		int discount = 0;
 		// Discount follows the same rule as the bonus amount: for CASH and COIN only, the larger
 		// of the limited and default event values.
-		if (data.ShopType == ShopType.CASH || data.ShopType == ShopType.COIN)
+		if (data.ShopType == ShopType.CashShop || data.ShopType == ShopType.CoinShop)
 		{
 			int limitedDiscount = Player.Instance.GetOperationEventValue(OperationEventType.EventLimitedSaleDiscount, new ShopOperationEventParam(data));
 			int defualtDiscount = Player.Instance.GetOperationEventValue(OperationEventType.EventDefaultSaleDiscount, new ShopOperationEventParam(data));

@@ -1,11 +1,11 @@
 using SytaVia;
 using M2Client;
-using M2GUI;
 using M2Share.Packet.CGPacket;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
 using PacketCG = M2Share.Packet.CGPacket;
+using M2;
 
 public partial class BasePlayer
 {
@@ -969,7 +969,7 @@ public partial class BasePlayer
 
             PageInventoryExpand.PageData pageData = new PageInventoryExpand.PageData(M2Util.OutputString(M2StrID.EXTEND_STORAGE_TITLE, StringType.UI, true),
                                                   M2Util.OutputString(M2StrID.EXTEND_INVENTORY_DESC_BOTTOM, StringType.UI, true),
-                                                  extendable: isCanExtend, extendType: PageInventoryExpand.EXTEND_TYPE.ITEM_STORAGE);
+                                                  useExtendBtn: isCanExtend, extendType: PageInventoryExpand.EXTEND_TYPE.ITEM_STORAGE);
             // Opens the expansion page and still returns false, so the caller's action does not
             // continue.
             M2.UI.PushAdditivePage(UIPageKind.Page_InventoryExpand, pageData);

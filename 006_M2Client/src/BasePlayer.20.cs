@@ -5,6 +5,7 @@ using System.IO;
 using SytaVia;
 using M2Client;
 using UnityEngine;
+using EventData = M2Client.EventData;
 
 public partial class BasePlayer
 {
@@ -225,7 +226,7 @@ public partial class BasePlayer
         }
     }
 
-    public bool CheckPvpEventTimeDataAndOpenTime(StageType stageType, bool showDialog)
+    public bool CheckPvpEventTimeDataAndOpenTime(StageType stageType, bool showDialog = true)
     {
         // The data check runs first, so a day with no schedule shows the "no event data" dialog
         // rather than the "not open time" one.
@@ -371,7 +372,7 @@ public partial class BasePlayer
     #region Functions
     // ========================================================================================================
 	
-    public bool CheckRaidTimeDataAndOpenTime(int raidSpotId, bool showDialog)
+    public bool CheckRaidTimeDataAndOpenTime(int raidSpotId, bool showDialog = true)
     {
         // The && short-circuits, so the open-time check and its dialog run only when the day has
         // raid data.

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using LitJson;
 using SytaVia;
 using M2Client;
 using M2Share.Packet.CGPacket;
@@ -9,18 +8,19 @@ using M2Share.Packet.CLPacket;
 using UnityEngine;
 using M2Share.Packet.CBPacket;
 using M2Share.Packet.CFPacket;
+using M2;
 
 
 public partial class BasePlayer
 {
     #region 타운
     public M2Int TownSetId { get { return mPcData.TownSetId; } }
-    public SytaVia.M2Int PreTownSetId { get { return mPreTownSetId; } }
+    public M2.M2Int PreTownSetId { get { return mPreTownSetId; } }
     
     public DateTime TownShieldExpireTime { get { return mPcData.TownData.ShieldExpireTime; } }
 
     public M2Short TownLevel { get { return mPcData.TownData.TownLevel; } }
-    public SytaVia.M2Int TownExp { get { return mPcData.TownData.TownExp; } }
+    public M2.M2Int TownExp { get { return mPcData.TownData.TownExp; } }
 
     #region 타운
     /* 영역 확장 작업 { */
@@ -175,7 +175,7 @@ public partial class BasePlayer
         // is still needed before harvesting is allowed.
         if (generateData.REQUIRE_LEVEL <= (short)buildingData.Level)
         {
-            DateTime produceTime = M2Client.Player.Instance.GetBuildingProduceTime(buildingData.Category); // 생산시작 시간 받아오기
+            DateTime produceTime = Player.Instance.GetBuildingProduceTime(buildingData.Category); // 생산시작 시간 받아오기
             // DateTime.MinValue is the marker for a building with no recorded production start
             // time.
             if (produceTime == DateTime.MinValue) // 없음
@@ -271,19 +271,19 @@ public partial class BasePlayer
         else
         {
             data = M2TableDB.Building.GetDataByID(defaultValueTableId);
-            buildingData.BuildingTableId = (SytaVia.M2Int)defaultValueTableId;
+            buildingData.BuildingTableId = (M2.M2Int)defaultValueTableId;
             // An unknown CATEGORY string becomes INVALID instead of throwing.
-            buildingData.Category = M2EnumHelper.ToEnumFast<BuildingCategory>(data.CATEGORY, BuildingCategory.INVALID);
+            buildingData.Category = M2EnumHelper.ToEnumFast<BuildingCategory>(data.CATEGORY, BuildingCategory.NONE);
         }
 
 
         // The dummy is always level 1 with all color values set to 1, whichever row it was built
         // from.
-        buildingData.Level = (SytaVia.M2Short)1;
-        buildingData.ColorTableIdA = (SytaVia.M2Short)1;
-        buildingData.ColorIndexA = (SytaVia.M2Short)1;
-        buildingData.ColorTableIdB = (SytaVia.M2Short)1;
-        buildingData.ColorIndexB = (SytaVia.M2Short)1;
+        buildingData.Level = (M2.M2Short)1;
+        buildingData.ColorTableIdA = (M2.M2Short)1;
+        buildingData.ColorIndexA = (M2.M2Short)1;
+        buildingData.ColorTableIdB = (M2.M2Short)1;
+        buildingData.ColorIndexB = (M2.M2Short)1;
 
         return buildingData;
     }
@@ -324,12 +324,12 @@ public partial class BasePlayer
                 M2Client.BuildingData buildingData = new M2Client.BuildingData((byte)0);
                 Building_Data data = M2TableDB.Building.GetDataByID(buildingTableId);
                 buildingData.BuildingTableId = data.ID;
-                buildingData.Category = M2EnumHelper.ToEnumFast<BuildingCategory>(data.CATEGORY, BuildingCategory.INVALID);
-                buildingData.Level = (SytaVia.M2Short)1;
-                buildingData.ColorTableIdA = (SytaVia.M2Short)1;
-                buildingData.ColorIndexA = (SytaVia.M2Short)1;
-                buildingData.ColorTableIdB = (SytaVia.M2Short)1;
-                buildingData.ColorIndexB = (SytaVia.M2Short)1;
+                buildingData.Category = M2EnumHelper.ToEnumFast<BuildingCategory>(data.CATEGORY, BuildingCategory.NONE);
+                buildingData.Level = (M2.M2Short)1;
+                buildingData.ColorTableIdA = (M2.M2Short)1;
+                buildingData.ColorIndexA = (M2.M2Short)1;
+                buildingData.ColorTableIdB = (M2.M2Short)1;
+                buildingData.ColorIndexB = (M2.M2Short)1;
 
                 buildingDataList.Add(buildingData);
             }
@@ -860,7 +860,7 @@ public partial class BasePlayer
                 }
             }
         }
-        else if (partyStageType == StageType.WORLD_BOSS && WorldBossDeadNpcList != null)
+        else if (partyStageType == StageType.WORLDBOSS && WorldBossDeadNpcList != null)
         {
             if (WorldBossDeadNpcList.Count > 0)
             {
@@ -880,7 +880,7 @@ public partial class BasePlayer
     public bool IsRaidSpotPlayEnable()
     {
         if (GContentLockHelper.GetContentsLockType(ContentsLock.RAID) 
-            != ContentsLockState.OPEN)
+            != GContentLockHelper.CONTENTS_LOCK_STATE.UNLOCK)
         {
             return false;
         }

@@ -7,17 +7,10 @@ using M2Client;
 using UnityEngine;
 using SytaVia;
 using M2Network;
-using M2Network.RecvPacketData.CGPacketData;
 using M2Share.Packet.CGPacket;
 using M2Share.Packet.CLPacket;
-using M2Share.Packet.CSPacket;
-using M2Share.Packet.EquipItemPacket;
-using MU.Network.AuthSession;
-using MU.Util.ValueType;
-using M2Network.Chatting;
-using M2Client_ENUM;
-using MU.Util.ClientEncodeDecodeUtil;
-using M2Network.SendPacketData.CGPacketData;
+using M2;
+using GuildShareNpcData = M2Client.GuildShareNpcData;
 
 public partial class BasePlayer
 {
@@ -873,6 +866,7 @@ public partial class BasePlayer
         }
     }
 
+    private static Action atg;
     public void CheckWorldBossEvent()
     {
         // The sequence is reset to 0 so the next update reloads the whole event table. The cached

@@ -1,3 +1,4 @@
+using M2Client;
 public partial class BasePlayer {
   protected delegate void InitFunc();
   public enum ToogleState {
@@ -85,10 +86,10 @@ public partial class BasePlayer {
 
     // The price-type check runs before grade, so a priceless reward outranks any priced one
     // whatever its grade.
-    if (xReward.PriceType == SytaVia.ItemCategory.None && yReward.PriceType != SytaVia.ItemCategory.None) {
+    if (xReward.PriceType == SytaVia.ItemCategory.NONE && yReward.PriceType != SytaVia.ItemCategory.NONE) {
       return -1;
     }
-    if (xReward.PriceType != SytaVia.ItemCategory.None && yReward.PriceType == SytaVia.ItemCategory.None) {
+    if (xReward.PriceType != SytaVia.ItemCategory.NONE && yReward.PriceType == SytaVia.ItemCategory.NONE) {
       return 1;
     }
 
@@ -195,7 +196,7 @@ public partial class BasePlayer {
         // The return value is ignored, so on failure the category is whatever the out parameter
         // was set to; only an exact Cube match changes the category.
         GItemHelper.TryGetItemTableCategory(tableData, out outCategory);
-        if (outCategory == SytaVia.ItemCategory.Cube) {
+        if (outCategory == SytaVia.ItemCategory.CUBE) {
           xCategory = RandomShopGoodsSortOrder.Cube;
         }
       }
@@ -226,7 +227,7 @@ public partial class BasePlayer {
       } else {
         SytaVia.ItemCategory outCategory;
         GItemHelper.TryGetItemTableCategory(tableData, out outCategory);
-        if (outCategory == SytaVia.ItemCategory.Cube) {
+        if (outCategory == SytaVia.ItemCategory.CUBE) {
           yCategory = RandomShopGoodsSortOrder.Cube;
         }
       }
@@ -282,10 +283,10 @@ public partial class BasePlayer {
 
     // Two goods with the same reward id and the same price state compare equal, so their order is
     // not fixed.
-    if (xReward.PriceType == SytaVia.ItemCategory.None && yReward.PriceType != SytaVia.ItemCategory.None) {
+    if (xReward.PriceType == SytaVia.ItemCategory.NONE && yReward.PriceType != SytaVia.ItemCategory.NONE) {
       return -1;
     }
-    if (xReward.PriceType != SytaVia.ItemCategory.None && yReward.PriceType == SytaVia.ItemCategory.None) {
+    if (xReward.PriceType != SytaVia.ItemCategory.NONE && yReward.PriceType == SytaVia.ItemCategory.NONE) {
       return 1;
     }
 

@@ -146,7 +146,7 @@ public partial class BasePlayer
             {
                 if (type == PageNpcCheckCondition.CONDITION_TYPE.SELL)
                 {
-                    NotifyMgr.Instance.AddSystemErrorDialog((ContentsErrorCode)MessageError.NPC_DISPATCHED_NO_SELL);
+                    NotifyMgr.Instance.AddSystemErrorDialog((ContentsErrorCode)ContentsErrorCode.NPC_DISPATCHED_NO_SELL);
                 }
                 else if (type == PageNpcCheckCondition.CONDITION_TYPE.RETIRE)
                 {
@@ -332,7 +332,7 @@ public partial class BasePlayer
         {
             // The list check reports dispatch with the sell error whatever the type is, unlike the
             // single-companion check, which shows nothing for types other than SELL and RETIRE.
-            NotifyMgr.Instance.AddSystemErrorDialog((ContentsErrorCode)MessageError.NPC_DISPATCHED_NO_SELL);
+            NotifyMgr.Instance.AddSystemErrorDialog((ContentsErrorCode)ContentsErrorCode.NPC_DISPATCHED_NO_SELL);
             return;
         }
 
@@ -599,12 +599,12 @@ public partial class BasePlayer
         // always skipped. Other categories are never skipped here.
         if (category == ItemCategory.RUBIT ||
             category == ItemCategory.EXPERIENCE_SOURCE ||
-            category == ItemCategory.USER_FOOD ||
-            category == ItemCategory.LAND_FOOD)
+            category == ItemCategory.FOOD ||
+            category == ItemCategory.FOOD)
         {
             if (info.StageType == StageType.VILLAGE ||
                 info.StageType == StageType.STAGE ||
-                info.StageType == StageType.BATTLE_FIELD)
+                info.StageType == StageType.BATTLE_FIELD_1)
             {
                 int stageReward = GStageHelper.GetStageRewardAmount(category, info);
 
@@ -620,7 +620,7 @@ public partial class BasePlayer
 
     public float GetVipGoodsBonus(ItemCategory category, ContentInfo info)
     {
-        if (category == ItemCategory.RUBY)
+        if (category == ItemCategory.CASH)
         {
             if (info.StageType == StageType.PVP_PRETTY_1VS1 || info.StageType == StageType.PVP_PRETTY_INVASION)
             {
@@ -666,11 +666,11 @@ public partial class BasePlayer
         {
             percent = GetMembershipPowerValue(VIPPowerType.MEMBERSHIP_FREE_RUBY_ADD_RATE_SERIES);
         }
-        else if (category == ItemCategory.USER_FOOD)
+        else if (category == ItemCategory.FOOD)
         {
             percent = GetMembershipPowerValue(VIPPowerType.MEMBERSHIP_FREE_PRODUCE_ADD_RATE_SERIES);
         }
-        else if (category == ItemCategory.LAND_FOOD)
+        else if (category == ItemCategory.FOOD)
         {
             percent = GetMembershipPowerValue(VIPPowerType.MEMBERSHIP_FREE_RESOURCE_ADD_RATE_SERIES);
         }
@@ -690,11 +690,11 @@ public partial class BasePlayer
         {
             percent = GetOperationEventValue_Content(OperationEventType.WANT_CL_EVENT_ADD_EXP, info);
         }
-        else if (category == ItemCategory.LAND_FOOD)
+        else if (category == ItemCategory.FOOD)
         {
             percent = GetOperationEventValue_Content(OperationEventType.ADVENTURE_PRODUCE_UP_RESOURCE, info);
         }
-        else if (category == ItemCategory.USER_FOOD)
+        else if (category == ItemCategory.FOOD)
         {
             percent = GetOperationEventValue_Content(OperationEventType.ADVENTURE_PRODUCE_UP, info);
         }
@@ -714,7 +714,7 @@ public partial class BasePlayer
         float percent = 0.0f;
         // The buff applies only on a battlefield spot that the player's own guild holds in the
         // rank info.
-        if (info.StageType != StageType.BATTLE_FIELD) return percent;
+        if (info.StageType != StageType.BATTLE_FIELD_1) return percent;
 
         var spotData = info.GetSpotTableData();
         if (spotData == null) return percent;
@@ -737,10 +737,10 @@ public partial class BasePlayer
             case ItemCategory.EXPERIENCE_SOURCE:
                 effString = "INCREASE_EXP";
                 break;
-            case ItemCategory.USER_FOOD:
+            case ItemCategory.FOOD:
                 effString = "INCREASE_FOOD";
                 break;
-            case ItemCategory.LAND_FOOD:
+            case ItemCategory.FOOD:
                 effString = "INCREASE_RESOURCES";
                 break;
             default:
@@ -909,8 +909,8 @@ public partial class BasePlayer
         // leaves its old bonus.
         ResetGoodsBonus(ItemCategory.RUBIT, GStageHelper.STAGE_BONUS_TYPE.GUILD_SKILL);
         ResetGoodsBonus(ItemCategory.EXPERIENCE_SOURCE, GStageHelper.STAGE_BONUS_TYPE.GUILD_SKILL);
-        ResetGoodsBonus(ItemCategory.USER_FOOD, GStageHelper.STAGE_BONUS_TYPE.GUILD_SKILL);
-        ResetGoodsBonus(ItemCategory.LAND_FOOD, GStageHelper.STAGE_BONUS_TYPE.GUILD_SKILL);
+        ResetGoodsBonus(ItemCategory.FOOD, GStageHelper.STAGE_BONUS_TYPE.GUILD_SKILL);
+        ResetGoodsBonus(ItemCategory.FOOD, GStageHelper.STAGE_BONUS_TYPE.GUILD_SKILL);
 
         // Guild skill table ids are assumed to be the list index plus one. Entry 0 is skill id 1.
         for (int i = 0 ; i < GuildSkillLv.Count ; i++ )
@@ -935,11 +935,11 @@ public partial class BasePlayer
                     }
                     else if(skilldata.EFFECT[j] == "INCREASE_FOOD")
                     {
-                        SetGoodsBonus(ItemCategory.USER_FOOD, GStageHelper.STAGE_BONUS_TYPE.GUILD_SKILL, GSkillHelper.GetSkillValueConvert(skilldata.GetEffectAmount(j, powerUpData), skilldata.GetEffectFormulaType(j)));
+                        SetGoodsBonus(ItemCategory.FOOD, GStageHelper.STAGE_BONUS_TYPE.GUILD_SKILL, GSkillHelper.GetSkillValueConvert(skilldata.GetEffectAmount(j, powerUpData), skilldata.GetEffectFormulaType(j)));
                     }
                     else if(skilldata.EFFECT[j] == "INCREASE_RESOURCES")
                     {
-                        SetGoodsBonus(ItemCategory.LAND_FOOD, GStageHelper.STAGE_BONUS_TYPE.GUILD_SKILL, GSkillHelper.GetSkillValueConvert(skilldata.GetEffectAmount(j, powerUpData), skilldata.GetEffectFormulaType(j)));
+                        SetGoodsBonus(ItemCategory.FOOD, GStageHelper.STAGE_BONUS_TYPE.GUILD_SKILL, GSkillHelper.GetSkillValueConvert(skilldata.GetEffectAmount(j, powerUpData), skilldata.GetEffectFormulaType(j)));
                     }
                 }
             }

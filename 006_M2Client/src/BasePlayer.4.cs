@@ -5,13 +5,18 @@ using SytaVia;
 using M2Share.Packet;
 using M2Share.Packet.CGPacket;
 using M2Share.Packet.CFPacket;
-using CGPacketMetaData;
-using CFPacketMetaData;
-using CLPacketMetaData;
 using M2Client;
 using ProtoBuf;
 using M2Util = SytaVia.Util; 
 using M2Share;
+using M2;
+using FriendData = M2Client.FriendData;
+using GuildInfo = M2Client.GuildInfo;
+using SimplePcData = M2Client.SimplePcData;
+using PcClassData = M2Client.PcClassData;
+using GuildShareNpcData = M2Client.GuildShareNpcData;
+using GuildMemberInfo = M2Client.GuildMemberInfo;
+using QuestData = M2Client.QuestData;
 
 public partial class BasePlayer
 {
@@ -1151,7 +1156,7 @@ public partial class BasePlayer
 
 	public Comparison<AchievementGroupInfo> GetAchievementGroupComparison(params QuestSortType[] sortOrder)
 	{
-		return ast ?? (ast = atm);
+		return AchvlistCompareTo;
 	}
 
 	//	업적 항목 리스트 정렬
@@ -1187,6 +1192,7 @@ public partial class BasePlayer
 
 	#region guild
 
+	private static Comparison<GuildInfo> asu;
 	public void SortGuildListByGuildTotalCombatPower(List<GuildInfo> list)
 	{
 		List<GuildInfo> tempList = list;
@@ -1274,7 +1280,7 @@ public partial class BasePlayer
 
 	public Comparison<GuildShareNpcData> GetGuildShareNpcComparison(GuildMemberSortType type = GuildMemberSortType.COMBAT_POINT)
 	{
-		return asv ?? (asv = ato);
+		return SharenListCompareTo;
 	}
 #endregion
 

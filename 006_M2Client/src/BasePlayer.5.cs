@@ -1,8 +1,8 @@
 public partial class BasePlayer
 {
-  public global::System.Comparison<global::System.Collections.Generic.KeyValuePair<global::M2Int64, global::UISlot.UISlotType>> GetNpcComparisonByKeyDevelopSlotPair(params global::ContentDetailSortType[] sortOrder)
+  public global::System.Comparison<global::System.Collections.Generic.KeyValuePair<global::M2.M2Int64, global::UISlot.UISlotType>> GetNpcComparisonByKeyDevelopSlotPair(params global::ContentDetailSortType[] sortOrder)
   {
-    return delegate(global::System.Collections.Generic.KeyValuePair<global::M2Int64, global::UISlot.UISlotType> x, global::System.Collections.Generic.KeyValuePair<global::M2Int64, global::UISlot.UISlotType> y)
+    return delegate(global::System.Collections.Generic.KeyValuePair<global::M2.M2Int64, global::UISlot.UISlotType> x, global::System.Collections.Generic.KeyValuePair<global::M2.M2Int64, global::UISlot.UISlotType> y)
      {
        global::M2Client.NpcClassBaseData npcClassBaseData = this.GetNpcClassData((long)x.Key, x.Value);
        global::M2Client.NpcClassBaseData npcClassBaseData2 = this.GetNpcClassData((long)y.Key, y.Value);
@@ -139,7 +139,7 @@ public partial class BasePlayer
        }
        for (int i = 0; i < sortOrder.Length; i++)
        {
-         if (sortOrder[i] == global::TownBuildingSortType.INDEX)
+         if (sortOrder[i] == global::TownBuildingSortType.Index)
          {
            if ((int)x.INDEX > (int)y.INDEX)
            {
@@ -345,9 +345,9 @@ public partial class BasePlayer
   /// Collects every recipe whose required level is at or below the current building level. Each
   /// recipe's reward is resolved by item name to an item id.
   /// </summary>
-  public global::System.Collections.Generic.List<global::M2Int> GetCurrentCraftList(global::SytaVia.BuildingCategory category)
+  public global::System.Collections.Generic.List<global::M2.M2Int> GetCurrentCraftList(global::SytaVia.BuildingCategory category)
   {
-    global::System.Collections.Generic.List<global::M2Int> list = new global::System.Collections.Generic.List<global::M2Int>();
+    global::System.Collections.Generic.List<global::M2.M2Int> list = new global::System.Collections.Generic.List<global::M2.M2Int>();
     global::System.Collections.Generic.List<global::Building_Craft_Data> list2 = global::M2TableDB.Building_Craft.SelectByBUILDING_CATEGORY(category.ToString());
     int num = this.GetBuildingLevel(category);
     for (int i = 0; i < list2.Count; i++)
@@ -367,9 +367,9 @@ public partial class BasePlayer
   /// Only recipes that unlock at exactly the next building level are listed. Example: at level 4,
   /// only recipes with REQUIRE_LEVEL 5 are included.
   /// </summary>
-  public global::System.Collections.Generic.List<global::M2Int> GetNextCraftList(global::SytaVia.BuildingCategory category)
+  public global::System.Collections.Generic.List<global::M2.M2Int> GetNextCraftList(global::SytaVia.BuildingCategory category)
   {
-    global::System.Collections.Generic.List<global::M2Int> list = new global::System.Collections.Generic.List<global::M2Int>();
+    global::System.Collections.Generic.List<global::M2.M2Int> list = new global::System.Collections.Generic.List<global::M2.M2Int>();
     global::System.Collections.Generic.List<global::Building_Craft_Data> list2 = global::M2TableDB.Building_Craft.SelectByBUILDING_CATEGORY(category.ToString());
     int num = this.GetBuildingLevel(category) + 1;
     for (int i = 0; i < list2.Count; i++)
@@ -431,10 +431,10 @@ public partial class BasePlayer
   /// </summary>
   public bool HasAnyUseableCubeNFragmentCube()
   {
-    global::System.Collections.Generic.Dictionary<global::M2Int, global::M2Int> allAssetByItemCategory = this.GetAllAssetByItemCategory(global::SytaVia.ItemCategory.CUBE);
+    global::System.Collections.Generic.Dictionary<global::M2.M2Int, global::M2.M2Int> allAssetByItemCategory = this.GetAllAssetByItemCategory(global::SytaVia.ItemCategory.CUBE);
     if (allAssetByItemCategory.Count > 0)
     {
-      global::System.Collections.Generic.Dictionary<global::M2Int, global::M2Int>.Enumerator enumerator = allAssetByItemCategory.GetEnumerator();
+      global::System.Collections.Generic.Dictionary<global::M2.M2Int, global::M2.M2Int>.Enumerator enumerator = allAssetByItemCategory.GetEnumerator();
       while (enumerator.MoveNext())
       {
         global::Item_Data dataByID = global::M2TableDB.Item.GetDataByID((int)enumerator.Current.Key);
@@ -456,10 +456,10 @@ public partial class BasePlayer
 
   public bool HasAnyUseableCube()
   {
-    global::System.Collections.Generic.Dictionary<global::M2Int, global::M2Int> allAssetByItemCategory = this.GetAllAssetByItemCategory(global::SytaVia.ItemCategory.CUBE);
+    global::System.Collections.Generic.Dictionary<global::M2.M2Int, global::M2.M2Int> allAssetByItemCategory = this.GetAllAssetByItemCategory(global::SytaVia.ItemCategory.CUBE);
     if (allAssetByItemCategory.Count > 0)
     {
-      global::System.Collections.Generic.Dictionary<global::M2Int, global::M2Int>.Enumerator enumerator = allAssetByItemCategory.GetEnumerator();
+      global::System.Collections.Generic.Dictionary<global::M2.M2Int, global::M2.M2Int>.Enumerator enumerator = allAssetByItemCategory.GetEnumerator();
       while (enumerator.MoveNext())
       {
         global::Item_Data dataByID = global::M2TableDB.Item.GetDataByID((int)enumerator.Current.Key);
@@ -487,10 +487,10 @@ public partial class BasePlayer
 
   public bool HasAnyUseableFragmentCube()
   {
-    global::System.Collections.Generic.Dictionary<global::M2Int, global::M2Int> allAssetByItemCategory = this.GetAllAssetByItemCategory(global::SytaVia.ItemCategory.CUBE);
+    global::System.Collections.Generic.Dictionary<global::M2.M2Int, global::M2.M2Int> allAssetByItemCategory = this.GetAllAssetByItemCategory(global::SytaVia.ItemCategory.CUBE);
     if (allAssetByItemCategory.Count > 0)
     {
-      global::System.Collections.Generic.Dictionary<global::M2Int, global::M2Int>.Enumerator enumerator = allAssetByItemCategory.GetEnumerator();
+      global::System.Collections.Generic.Dictionary<global::M2.M2Int, global::M2.M2Int>.Enumerator enumerator = allAssetByItemCategory.GetEnumerator();
       while (enumerator.MoveNext())
       {
         global::Item_Data dataByID = global::M2TableDB.Item.GetDataByID((int)enumerator.Current.Key);
@@ -530,8 +530,8 @@ public partial class BasePlayer
   /// </summary>
   private bool HasCubeItemByRewardType(string cubeRewardType)
   {
-    global::System.Collections.Generic.Dictionary<global::M2Int, global::M2Int> allAssetByItemCategory = this.GetAllAssetByItemCategory(global::SytaVia.ItemCategory.CUBE);
-    global::System.Collections.Generic.Dictionary<global::M2Int, global::M2Int>.Enumerator enumerator = allAssetByItemCategory.GetEnumerator();
+    global::System.Collections.Generic.Dictionary<global::M2.M2Int, global::M2.M2Int> allAssetByItemCategory = this.GetAllAssetByItemCategory(global::SytaVia.ItemCategory.CUBE);
+    global::System.Collections.Generic.Dictionary<global::M2.M2Int, global::M2.M2Int>.Enumerator enumerator = allAssetByItemCategory.GetEnumerator();
     while (enumerator.MoveNext())
     {
       global::Item_Data dataByID = global::M2TableDB.Item.GetDataByID((int)enumerator.Current.Key);
@@ -863,8 +863,8 @@ public partial class BasePlayer
   {
     if (info.Id == 0)
     {
-      this.mEpicHeroEventId = (global::M2Int)0;
-      this.mEpicHeroSpotTableId = (global::M2Int)0;
+      this.mEpicHeroEventId = (global::M2.M2Int)0;
+      this.mEpicHeroSpotTableId = (global::M2.M2Int)0;
       this.mEpicHeroStartTime = global::System.DateTime.MinValue;
       this.mEpicHeroEndTime = global::System.DateTime.MinValue;
       this.mEpicHeroRewards = null;
@@ -873,8 +873,8 @@ public partial class BasePlayer
     }
     else
     {
-      this.mEpicHeroEventId = (global::M2Int)info.Id;
-      this.mEpicHeroSpotTableId = (global::M2Int)info.SpotId;
+      this.mEpicHeroEventId = (global::M2.M2Int)info.Id;
+      this.mEpicHeroSpotTableId = (global::M2.M2Int)info.SpotId;
       this.mEpicHeroStartTime = info.StartTime;
       this.mEpicHeroEndTime = info.EndTime;
       this.mEpicHeroRewards = info.RewardList;
@@ -902,7 +902,7 @@ public partial class BasePlayer
 
   public void SetEpicHeroProgress(int progress)
   {
-    this.mEpicHeroReceivableIndex = (global::M2Int)progress;
+    this.mEpicHeroReceivableIndex = (global::M2.M2Int)progress;
   }
 
   /// <summary>

@@ -4,9 +4,11 @@ using System.Linq;
 using SytaVia;
 using M2Client;
 using M2Share.Packet.CBPacket;
-using VELNELIN.Core.Util;
 using UnityEngine;
 using M2Share.Packet.CGPacket;
+using M2;
+using GuildInfo = SytaVia.GuildInfo;
+using GuildMemberInfo = SytaVia.GuildMemberInfo;
 
 public partial class BasePlayer
 {
@@ -16,7 +18,7 @@ public partial class BasePlayer
     public bool HasEvent7DayCashChargeReward()
     {
         // Only checked while the content is unlocked. A locked event never shows a reward.
-        if (GContentLockHelper.GetContentsLockType(ContentsLock.Event7DayCashCharge) == ContentsLockType.Unlock)
+        if (GContentLockHelper.GetContentsLockType(ContentsLock.Event7DayCashCharge) == GContentLockHelper.CONTENTS_LOCK_STATE.UNLOCK)
         {
             Dictionary<int, Event7DayCashCharge>.Enumerator receiveDataEnumer = mPcData.Event7DayCashChargeDic.GetEnumerator();
             while (receiveDataEnumer.MoveNext())
@@ -668,8 +670,8 @@ public partial class BasePlayer
             return false;
         }
 
-        StageType stageType = (StageType)M2EnumHelper.ToEnumFast(tableStageData.TYPE, StageType.Normal);
-        if (stageType != StageType.Normal)
+        StageType stageType = (StageType)M2EnumHelper.ToEnumFast(tableStageData.TYPE, StageType.NORMAL);
+        if (stageType != StageType.NORMAL)
         {
             return false;
         }
@@ -768,7 +770,7 @@ public partial class BasePlayer
             {
                 // Power names that do not parse map to Unknown. Two of them would collide on the
                 // same key.
-                GoddessPowerList.Add(M2EnumHelper.ToEnumFast(goddessSetedData.POWER_[i], VIPPowerType.Unknown),
+                GoddessPowerList.Add(M2EnumHelper.ToEnumFast(goddessSetedData.POWER_[i], VIPPowerType.NONE),
                     (int)goddessSetedData.POWER_VALUE_[i]);
             }
         }
@@ -882,7 +884,7 @@ public partial class BasePlayer
 
     public void ClearGuildChat()
     {
-        ChattingMgr.Instance.ClearChatData(ChatChannelType.Guild);
+        ChattingMgr.Instance.ClearChatData(ChatChannelType.GUILD);
         IndicatorMgr.Instance.SetNewGuildChat(false);
     }
 

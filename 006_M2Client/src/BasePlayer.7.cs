@@ -1,16 +1,15 @@
 using System;
 using System.Collections.Generic;
-using Components;
 using SytaVia;
 using M2Client;
 using M2Share.Packet;
-using Shared.Logic.DungeonType;
-using M2TableAPI;
-using M2TableLoader;
-using RequestBodys;
-using ResponseDatas;
 using UnityEngine;
 using EquipItem = M2Client.EquipItem;
+using M2;
+using PcClassData = M2Client.PcClassData;
+using NpcClassData = M2Client.NpcClassData;
+using BaseClassData = M2Client.BaseClassData;
+using GuildShareNpcData = M2Client.GuildShareNpcData;
 
 
 public partial class BasePlayer

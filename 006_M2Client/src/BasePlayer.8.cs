@@ -6,6 +6,10 @@ using M2Client;
 using M2Network;
 using M2Share.Packet.CGPacket;
 using LandData = M2Client.LandData;
+using M2;
+using EquipItem = M2Client.EquipItem;
+using NpcClassData = M2Client.NpcClassData;
+using BaseClassData = M2Client.BaseClassData;
 
 public partial class BasePlayer
 {
@@ -205,7 +209,7 @@ public partial class BasePlayer
         }
 
         if (cd != null)
-            cd.UpdateCombatPower();
+            cd.UpdateCombatPower(false);
     }
 
     #endregion
@@ -307,7 +311,7 @@ public partial class BasePlayer
         bool isDevelop = GItemHelper.IsEquipItemDevelopItemType(itemEquipType);
         if (isDevelop == false) return false;
 
-        if (GContentLockHelper.GetContentsLockType(ContentsLock.GRADE_UP) != LockType.NONE) return false;
+        if (GContentLockHelper.GetContentsLockType(ContentsLock.GRADE_UP) != GContentLockHelper.CONTENTS_LOCK_STATE.UNLOCK) return false;
 
         Item_Grade_Up_Data itemTableData = M2TableDB.Item_Grade_Up.GetDataByEQUIP_TYPE(data.EquipType.ToString());
         // Per-grade arrays are indexed from zero, so grade 1 reads element 0. Grade must be at
@@ -381,7 +385,7 @@ public partial class BasePlayer
         // No further break limit once the count reaches the cap.
         if (data.BreakLimitCount >= maxUpgradeCount) return false;
 
-        if (GContentLockHelper.GetContentsLockType(ContentsLock.ITEM_DISASSEMBLE) != LockType.NONE) return false;
+        if (GContentLockHelper.GetContentsLockType(ContentsLock.ITEM_DISASSEMBLE) != GContentLockHelper.CONTENTS_LOCK_STATE.UNLOCK) return false;
 
         int userOperationCost_Discount = Player.Instance.GetOperationEventCalculatedValue_Decrease_Common(OperationEventType.ITEM_BREAK_LIMIT_COST, userOperationCost);
         bool isEnoughAsset = IsEnoughAsset(ItemCategory.SUBATTRIBUTE, userOperationCost_Discount);
@@ -457,7 +461,7 @@ public partial class BasePlayer
         Item_Grade_Current_Data itemTableData = M2TableDB.Item_Grade_Current.GetDataByGRADE(data.Grade);
         if (itemTableData == null) return false;
 
-        int playerHasValue = Player.Instance.GetAsset(ItemCategory.POWER_STONE);
+        int playerHasValue = Player.Instance.GetAsset(ItemCategory.POWERSTONE);
         int userOperationCost = itemTableData.STAT_UP_COST_POWERSTONE;
 
         isEnable = userOperationCost <= playerHasValue;
@@ -516,7 +520,7 @@ public partial class BasePlayer
         // This uses equality, unlike grade up, which also stops when Grade is above MaxGrade.
         if (data.MaxGrade == data.Grade) return false;
 
-        if (GContentLockHelper.GetContentsLockType(ContentsLock.ITEM_COMPOSE) != LockType.NONE) return false;
+        if (GContentLockHelper.GetContentsLockType(ContentsLock.ITEM_COMPOSE) != GContentLockHelper.CONTENTS_LOCK_STATE.UNLOCK) return false;
 
         if (data.Level < GM2DefineValue.GetMaxItemLevel(data.Grade)) return false;
 

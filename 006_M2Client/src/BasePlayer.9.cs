@@ -8,6 +8,8 @@ using M2Client;
 using LandData = M2Client.LandData;
 using NpcClassData = M2Client.NpcClassData;
 using NpcStorageData = M2Client.NpcStorageData;
+using M2;
+using EquipItem = M2Client.EquipItem;
 
 public partial class BasePlayer
 {
@@ -383,8 +385,8 @@ public partial class BasePlayer
                     continue;
 
                 var vipPowerInfo = new VipSystem.VipPowerInfo();
-                vipPowerInfo.Type = M2EnumHelper.ToEnumFast(data.POWER_[j], VIPPowerType.None);
-                vipPowerInfo.ValueType = M2EnumHelper.ToEnumFast(data.VALUE_TYPE_[j], VIPPowerValueType.None);
+                vipPowerInfo.Type = M2EnumHelper.ToEnumFast(data.POWER_[j], VIPPowerType.NONE);
+                vipPowerInfo.ValueType = M2EnumHelper.ToEnumFast(data.VALUE_TYPE_[j], VIPPowerValueType.NONE);
                 vipPowerInfo.Value = data.POWER_VALUE_[j];
                 vipPowerInfo.String = data.POWER_STRING_[j];
 
@@ -638,13 +640,13 @@ public partial class BasePlayer
     {
         // The extra reward applies only to resource items, on dungeon, story or event stages, with
         // any of the three extra-resource powers.
-        if (rewardItem.ItemCategory == ItemCategory.Resource ||
+        if (rewardItem.ItemCategory == ItemCategory.RESOURCES ||
             rewardItem.ItemCategory == ItemCategory.ResourceForge ||
             rewardItem.ItemCategory == ItemCategory.ResourceWorkshop)
         {
             if (CurrentStageType == StageType.Dungeon ||
-                CurrentStageType == StageType.Story ||
-                CurrentStageType == StageType.Event)
+                CurrentStageType == StageType.STORY ||
+                CurrentStageType == StageType.EVENT)
             {
                 if (HasMembership() &&
                     HasMembershipPower(VIPPowerType.ExtraResourceRewardDungeon, VIPPowerType.ExtraResourceRewardEvent, VIPPowerType.ExtraResourceRewardStory))
@@ -772,7 +774,7 @@ public partial class BasePlayer
         // The class data is updated first, so combat power is recomputed from the new values.
         NpcClassData oldData = GetNpcClassData(data.Id);
         oldData.UpdateClassData(data);
-        oldData.UpdateCombatPower();
+        oldData.UpdateCombatPower(false);
     }
 
     public bool IsMonsterNpc(long npcDbId)
@@ -854,7 +856,7 @@ public partial class BasePlayer
         if (NpcDic.TryGetValue(npcDbId, out npc))
         {
             int npcBasePower = GStatHelper.GetNpcClassBaseCombatPower(npc.ClassId, nextLevel, breakLimitCount);
-            int npcSkillPower = GStatHelper.GetClassSkillCombatPower(npc, StageType.None, nextLevel);
+            int npcSkillPower = GStatHelper.GetClassSkillCombatPower(npc, StageType.NONE, nextLevel);
             int guildSkillPower = GStatHelper.GetGuildSkillCombatPower(npc);
             int npcLevelPower = GStatHelper.GetNpcClassLevelPower(npc.ClassId, nextLevel);
 
@@ -872,7 +874,7 @@ public partial class BasePlayer
         if (NpcDic.TryGetValue(npcDbId, out npc))
         {
             int npcBasePower = GStatHelper.GetNpcClassBaseCombatPower(npc.ClassId, nextLevel, breakLimitCount);
-            int npcSkillPower = GStatHelper.GetClassSkillCombatPower(npc, StageType.None, nextLevel);
+            int npcSkillPower = GStatHelper.GetClassSkillCombatPower(npc, StageType.NONE, nextLevel);
             int guildSkillPower = GStatHelper.GetGuildSkillCombatPower(npc);
             int equipItemPower = 0;
 

@@ -2,9 +2,10 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using SytaVia;
-using ClientCommon;
-using GStageHelper;
+using static GStageHelper;
 using M2Share.Packet.CGPacket;
+using M2;
+using M2Client;
 
 public partial class BasePlayer
 {
@@ -589,7 +590,7 @@ public partial class BasePlayer
 			{
 				// Only New and Return login types are valid for the additional weekly bonus; any
 				// other type is logged and treated as no bonus rather than shown.
-				if (table.LoginType != UserLoginType.New && table.LoginType != UserLoginType.Return)
+				if (table.LoginType != UserLoginType.NEW && table.LoginType != UserLoginType.RETURN)
 				{
 					Debug.LogErrorFormat("AdditionalLoginBonusWeekData LoginType is not NEW or RETURN.");
 					return UserLoginType.None;

@@ -4,7 +4,8 @@ using System.Collections.Generic;
 using SytaVia;
 using M2Client;
 
-using M2Util = SytaVia.M2Helper.M2Util;
+using M2;
+using EquipItem = M2Client.EquipItem;
 
 /// <summary>
 /// 캐릭터의 데이터 값들에 관련된 모든 값에 대한 일들을 처리합니다.
@@ -56,8 +57,8 @@ public partial class BasePlayer
                             if (x.DIFFICULTY.IsNullOrEmtpyOrZero() == false && y.DIFFICULTY.IsNullOrEmtpyOrZero() == false)
                             {
                                 // 값이 없으면 그냥 패스한다.
-                                SytaVia.Stage_Difficulty_Data tempX = M2TableDB.Stage_Difficulty.GetDataByNAME(x.DIFFICULTY);
-                                SytaVia.Stage_Difficulty_Data tempY = M2TableDB.Stage_Difficulty.GetDataByNAME(y.DIFFICULTY);
+                                Stage_Difficulty_Data tempX = M2TableDB.Stage_Difficulty.GetDataByNAME(x.DIFFICULTY);
+                                Stage_Difficulty_Data tempY = M2TableDB.Stage_Difficulty.GetDataByNAME(y.DIFFICULTY);
 
                                 // If either difficulty name resolves to a row with ID 0 or less, 0
                                 // is returned at once. This ends the whole comparison and does not
@@ -89,6 +90,7 @@ public partial class BasePlayer
         };
     }
     //-------------------------------------------------------------------------------------------
+    private static Comparison<KeyValuePair<int, RewardObject>> asw;
     public void SortBuildingSearch(List<KeyValuePair<int, RewardObject>> list)
     {
         // The comparison is made once and kept in asw, so it is reused on later calls. It sorts by
@@ -115,6 +117,7 @@ public partial class BasePlayer
 
 
     //---------------------------------------------------------------------------------------
+    private static Comparison<RandomGoods> asx;
     public void SortRandomShopGoods (List<RandomGoods> list)
     {
         if (asx == null)
@@ -1261,7 +1264,7 @@ public partial class BasePlayer
             // The lock check runs for every pair. If MyTown is locked, every comparison returns 0,
             // so the sort gives no order and the lock dialog call may run many times in one sort.
             var tempResultTown = GContentLockHelper.ShowContentsLockDialog_ErrorMsg(ContentsLock.MyTown, false);
-            if (tempResultTown != ResultCode.SUCCESS)
+            if (tempResultTown != ContentsErrorCode.SUCCESS)
             {
                 return 0;
             }

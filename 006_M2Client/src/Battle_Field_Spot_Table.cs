@@ -1,3 +1,4 @@
+using M2;
 /// <summary>
 /// Row views over "Battle_Field_Spot". Only SPOT_INDEX is prepared for keyed lookup.
 /// </summary>

@@ -1,3 +1,4 @@
+using M2;
 /// <summary>
 /// Row views over "Battle_Field_Stage", keyed only by the STAGE_NAME string in column 0.
 /// </summary>

@@ -1,3 +1,4 @@
+using M2;
 /// <summary>
 /// Scores 60 while a cast is pending or the target is within the computed range, and fires skills
 /// or basic attacks on the ATK_DELAY timer.

@@ -19,7 +19,7 @@ public class BehaviorHealTarget : IBehavior {
 
       // Self-targeted heals skip the range check. skillInfo is dereferenced here before the null
       // check further down.
-      if (skillInfo.TargetSearchType == SkillTargetSearchType.SELF) {
+      if (skillInfo.TargetSearchType == SkillTargetType.Self) {
         return 70;
       }
 

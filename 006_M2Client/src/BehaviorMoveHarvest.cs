@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.AI;
 
-using Packet;
 using SytaVia;
 using M2Client;
 

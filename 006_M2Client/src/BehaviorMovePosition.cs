@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.AI;
 
-using Packet;
 using SytaVia;
 using M2Client;
 
@@ -38,7 +37,7 @@ public class BehaviorMovePosition : IBehavior
 		// Shows the move balloon once every 3 seconds of accumulated frame time.
 		if (mBalloonTimer >= mBalloonDelay)
 		{
-			SytaVia.UIBalloonDialog.ShowBalloonDialog(owner.BalloonDialog, SytaVia.UIBalloonDialog.EventType.Move);
+			UIBalloonDialog.ShowBalloonDialog(owner.BalloonDialog, UIBalloonDialog.EventType.Move);
 			mBalloonTimer = 0;
 		}
 		else

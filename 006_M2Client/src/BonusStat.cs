@@ -1,5 +1,6 @@
 using System;
 using SytaVia;
+using M2;
 
 /// <summary>
 /// 보너스 스탯 계산용 구조체

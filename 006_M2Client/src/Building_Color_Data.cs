@@ -1,3 +1,4 @@
+using M2;
 /// <summary>
 /// Row of Building_Color. The cost pairs are COST_ITEM1 with COST_AMOUNT1 (9, 10) and COST_ITEM2
 /// with COST_AMOUNT2 (11, 12).

@@ -1,3 +1,4 @@
+using M2;
 /// <summary>
 /// Row of Building_Craft. Columns 0 to 11 are read one property each, in order, with no cached
 /// arrays.

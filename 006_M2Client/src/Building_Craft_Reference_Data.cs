@@ -1,3 +1,4 @@
+using M2;
 /// <summary>
 /// Row of Building_Craft_Reference. CRAFT_REWARD at column 2 comes before BUILDING_LEVEL at 3, the
 /// reverse of the pair key's argument order.

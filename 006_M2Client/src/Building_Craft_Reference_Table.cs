@@ -1,3 +1,4 @@
+using M2;
 /// <summary>
 /// View over Building_Craft_Reference, keyed three ways: by ID, by NAME, and by the pair
 /// BUILDING_LEVEL plus CRAFT_REWARD.

@@ -1,3 +1,4 @@
+using M2;
 /// <summary>
 /// Row of the building table. Each property reads a fixed column index, so these indices must match
 /// the table's column layout; reordering columns breaks every reader silently.

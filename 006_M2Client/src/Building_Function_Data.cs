@@ -1,3 +1,4 @@
+using M2;
 /// <summary>
 /// Row of Building_Function. The paired arrays cover columns 4 to 9, two at a time, and USE_TYPE
 /// follows at 10.

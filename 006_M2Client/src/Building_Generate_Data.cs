@@ -1,3 +1,4 @@
+using M2;
 /// <summary>
 /// Row of Building_Generate. Columns 9 to 12 are exposed only through the two cached two-element
 /// arrays.

@@ -1,3 +1,4 @@
+using M2;
 /// <summary>
 /// Row of Building_Level. One row holds one building at one level: BUILDING at column 23 and LEVEL
 /// at column 2.

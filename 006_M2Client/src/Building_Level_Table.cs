@@ -1,3 +1,4 @@
+using M2;
 /// <summary>
 /// View over Building_Level, keyed by ID and by the pair BUILDING plus LEVEL. Each level of each
 /// building is expected to be one row.

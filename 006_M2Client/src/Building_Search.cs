@@ -1,6 +1,7 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
+using M2;
 
 /// <summary>
 /// Read-only view over the "Building_Search" design table. Every column index below must match that

@@ -1,3 +1,4 @@
+using M2;
 /// <summary>
 /// Row views over "Building". The methods and properties are not listed in column order. The
 /// per-level mesh data sits in columns 5 to 20 between CONSTRUCT_MESH (4) and REQUIRE_CATEGORY
@@ -222,6 +223,7 @@ public class Building_Table : M2TableView<Building_Table,Building_Data>
 		return GetIntColumn(39).FindAllRows(val);
 	}
 }
+#if BUILDING_DATA_NUMBERED_COLUMNS // a second Building_Data; Building_Data.cs holds the array form the callers use
 /// <summary>
 /// One building row. Level-indexed values are exposed as separate numbered properties rather than
 /// arrays, so selecting by level needs an explicit switch or mapping from level to property.
@@ -285,3 +287,4 @@ public class Building_Data : M2TableRow<Building_Table,Building_Data>
 	public M2Int MESH_SCALE_03 {get {return GetIntValue(38);}}
 	public M2Int MESH_SCALE_04 {get {return GetIntValue(39);}}
 }
+#endif

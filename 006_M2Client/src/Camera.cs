@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using M2;
 
 /// <summary>
 /// Read-only view over the "Camera" design table. Rows can be looked up by ID or by NAME.

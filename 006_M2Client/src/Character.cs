@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using M2;
 
 /// <summary>
 /// Read-only view over the "Character" design table, with keyed lookup by ID and by NAME.

@@ -12,4 +12,7 @@ public enum CharacterAIState
 	DESPAWN,
 	ASSEMBLE,
 	RETREAT,
+	NONE = -1,
+	INVALID = 9,
+	BATTLE = 10,
 }

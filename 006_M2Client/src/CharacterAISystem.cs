@@ -2,6 +2,7 @@ using System;
 using UnityEngine;
 using M2Client;
 using M2Share;
+using M2;
 
 /// <summary>
 /// FSM for one character's combat AI; the Init*AI methods pick which state objects exist for
@@ -462,7 +463,7 @@ public class CharacterAISystem : FSMSystem<CharacterAISystem>
         {
             // 서버에 의한 몬스터의 강제 어그로가 풀리면
             if (mOwner.Type == M2ObjectType.Monster &&
-                LevelController.Instance.AutoPlayLevel == AutoPlayType.OFF)
+                LevelController.Instance.AutoPlayLevel == AutoPlayLevel.MANUAL)
             {
                 ChangeState(CharacterAIState.MANUAL);
             }
@@ -552,7 +553,7 @@ public class CharacterAISystem : FSMSystem<CharacterAISystem>
 
         GetOwner().TaskSystem.ClearAllTask();
 
-        if (LevelController.Instance.AutoPlayLevel == AutoPlayType.OFF)
+        if (LevelController.Instance.AutoPlayLevel == AutoPlayLevel.MANUAL)
         {
 			ChangeState(CharacterAIState.MANUAL);
 		}

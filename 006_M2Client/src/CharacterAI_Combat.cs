@@ -166,7 +166,7 @@ public class CharacterAI_Combat : FSMState<CharacterAISystem>
 						{
 							healSkillSlot = skillSlot;
 						}
-						else if (healSkillSlot.TargetSearchType == TargetSearchType.OWNER && skillSlot.TargetSearchType != TargetSearchType.OWNER)
+						else if (healSkillSlot.TargetSearchType == SkillTargetType.Me && skillSlot.TargetSearchType != SkillTargetType.Me)
 						{
 							healSkillSlot = skillSlot;
 						}
@@ -201,7 +201,7 @@ public class CharacterAI_Combat : FSMState<CharacterAISystem>
 		{
 			// Self-only heals skip the search; others fall through to buffs when no wounded ally
 			// is found.
-			if (healSkillSlot.TargetSearchType == TargetSearchType.OWNER)
+			if (healSkillSlot.TargetSearchType == SkillTargetType.Me)
 			{
 				TaskHelper.AddHealTask(owner, owner, healSkillSlot);
 				return;

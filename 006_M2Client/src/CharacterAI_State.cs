@@ -225,7 +225,7 @@ public class CharacterAI_Npc_Idle : FSMState<CharacterAISystem>
 		SkillSlotInfo healSlot;
 		if (GCharacterHelper.IsHealCharacter(owner, out healSlot))
 		{
-			if (healSlot.TargetSearchType == AISearchType.SELF) 
+			if (healSlot.TargetSearchType == SkillTargetType.Self) 
 			{
 				if (healSlot.IsAvailableHeal(owner))
 				{

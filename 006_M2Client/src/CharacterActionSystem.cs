@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using System.Collections.Generic;
 using M2Client;
-using Shared;
 
 /// <summary>
 /// Order matters: CanMove uses &lt;= Harvest, CanSpecialSkill uses &lt; SpecialSkill, and Update

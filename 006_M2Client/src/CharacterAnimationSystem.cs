@@ -102,7 +102,7 @@ public class CharacterAnimationSystem : BaseAnimationSystem
             MotionList.Motion motion = motionList.Motions[i];
             // BattleCore loads every motion regardless of combat type. Otherwise only untyped
             // motions and motions matching the combat type are loaded.
-            bool checkCombatType = (combatType == CombatType.BattleCore) || motion.CombatType == CombatType.None || motion.CombatType == combatType;
+            bool checkCombatType = (combatType == CombatType.BattleCore) || motion.CombatType == CombatType.NONE || motion.CombatType == combatType;
             if (!checkCombatType)
             {
                 continue;
@@ -344,7 +344,7 @@ public class CharacterAnimationSystem : BaseAnimationSystem
 
             AnimationClip originalClip;
             string clipName;
-            if (combatType == CombatType.None)
+            if (combatType == CombatType.NONE)
             {
                 clipName = baseName;
             }
@@ -500,7 +500,7 @@ public class CharacterAnimationSystem : BaseAnimationSystem
             if (originalClip == null)
             {
                 string clipName;
-                if (convertedCombatType == CombatType.None)
+                if (convertedCombatType == CombatType.NONE)
                 {
                     clipName = baseName;
                 }
@@ -511,7 +511,7 @@ public class CharacterAnimationSystem : BaseAnimationSystem
                 AnimationClip tempClip = FindAnimationClip(clipName, baseName);
                 // An untyped BASE with no clip falls back to "COM_LOBBY" and then to "COM_BASE"
                 // through the COM_ prefix rule.
-                if (tempClip == null && convertedCombatType == CombatType.None && baseName == "BASE")
+                if (tempClip == null && convertedCombatType == CombatType.NONE && baseName == "BASE")
                 {
                     tempClip = FindAnimationClip("COM_LOBBY", baseName);
                 }
@@ -746,7 +746,7 @@ public class CharacterAnimationSystem : BaseAnimationSystem
         // hitType advances even when a clip is missing, so every HitType keeps its fixed slot.
         // HIT01 is always index 1, and a gap leaves that MANUAL_HIT slot with its original clip.
         int hitType = 1;
-        for (int iHitType = 1; iHitType < (int)HitType.HIT_MAX; ++iHitType)
+        for (int iHitType = 1; iHitType < (int)HitType.MAX; ++iHitType)
         {
             HitType type = (HitType)iHitType;
             // The index is recorded before the clip lookup, so SetHitAnimation still fires for a

@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using SytaVia;
 using M2Client;
-using MainData;
 
 /// <summary>
 /// 캐릭터의 커스터마이즈 정보

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using M2;
 
 /// <summary>
 /// Read-only view over "CharacterMesh_Pair". It is keyed by MESH, not by ID.

@@ -358,7 +358,7 @@ public class CharacterMoveSystem : CharacterSystemBase
 		MoveAgent(deltaPosition);
 	}
 
-	public void SetForce(Vector3 distance, float duration, bool stopCurFx, float nextTransitionTime = 0)
+	public void SetForce(Vector3 distance, float duration, bool stopCurFx = false, float nextTransitionTime = 0)
 	{
 		if (!CanForce)
 			return;
@@ -380,7 +380,7 @@ public class CharacterMoveSystem : CharacterSystemBase
 		ChangeState(MoveState.Force);
 	}
 
-	public void SetForce(float duration, bool stopCurFx)
+	public void SetForce(float duration, bool stopCurFx = false)
 	{
 		ForceStopCurFx = stopCurFx;
 		mNextTransitionTime = 0;

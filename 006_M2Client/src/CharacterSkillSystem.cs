@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
+using M2;
 
 public class CharacterSkillSystem : CharacterSystemBase
 {
@@ -260,8 +261,8 @@ public class CharacterSkillSystem : CharacterSystemBase
                 // earlier one.
                 if (skillData.Type == SytaVia.SkillType.EVENT_TRIGGER)
                 {
-                    SytaVia.AttackResult eventType = M2EnumHelper.ToEnumFast<SytaVia.AttackResult>(skillData.SkillTableData.SKILL_COND, SytaVia.AttackResult.None);
-                    if (eventType == SytaVia.AttackResult.None)
+                    SytaVia.AttackResult eventType = M2EnumHelper.ToEnumFast<SytaVia.AttackResult>(skillData.SkillTableData.SKILL_COND, SytaVia.AttackResult.NONE);
+                    if (eventType == SytaVia.AttackResult.NONE)
                     {
                         Debug.LogErrorFormat("{0} - 이벤트 스킬 조건이 잘못 들어가 있습니다.", skillData.SkillTableData.NAME);
                         continue;
@@ -404,7 +405,7 @@ public class CharacterSkillSystem : CharacterSystemBase
 
                 //조건형 슬롯
                 SytaVia.SkillConditionType conditionType = SkillEffectHelper.GetPassiveConditionType(skillData);
-                if (conditionType != SytaVia.SkillConditionType.None)
+                if (conditionType != SytaVia.SkillConditionType.NONE)
                 {
                     if (!mConditionalPassiveList.ContainsKey(conditionType))
                         mConditionalPassiveList[conditionType] = new List<SytaVia.ISkillInfo>();
@@ -807,21 +808,21 @@ public class CharacterSkillSystem : CharacterSystemBase
     private void ResetSkillChainInfo()
     {
         LastActivateSkillSlotInfo = null;
-        SkillEventType = SytaVia.AttackResult.None;
+        SkillEventType = SytaVia.AttackResult.NONE;
         SkillChainIndex = 0;
     }
 
     private void AddSkillChainInfo()
     {
         SkillChainable = true;
-        SkillEventType = SytaVia.AttackResult.None;
+        SkillEventType = SytaVia.AttackResult.NONE;
         SkillChainIndex += 1;
     }
 
     private void SetLastSkillChainInfo()
     {
         SkillChainable = false;
-        SkillEventType = SytaVia.AttackResult.None;
+        SkillEventType = SytaVia.AttackResult.NONE;
         SkillChainIndex += 1;
     }
 
@@ -866,7 +867,7 @@ public class CharacterSkillSystem : CharacterSystemBase
         }
 
         SkillSlotInfo slotInfo;
-        if (eventType != SytaVia.AttackResult.None && mEventSkillGroup.TryGetValue(eventType, out slotInfo) && slotInfo.IsAvailable())
+        if (eventType != SytaVia.AttackResult.NONE && mEventSkillGroup.TryGetValue(eventType, out slotInfo) && slotInfo.IsAvailable())
         {
             if (bForce || Random.Range(0, 100) < SytaVia.SharedCombatCalculator.CalculateSkillRate(slotInfo.SkillData))
             {
@@ -1050,7 +1051,7 @@ public class ClassAttributeFilter : Filter<SytaVia.ClassAttribute>
 
     public void SelectIllustrationAll()
     {
-        Add(SytaVia.ClassAttribute.None);
+        Add(SytaVia.ClassAttribute.NONE);
         Add(SytaVia.ClassAttribute.Melee);
         Add(SytaVia.ClassAttribute.Ranged);
     }
@@ -1065,7 +1066,7 @@ public class ClassRoleFilter : Filter<SytaVia.ClassRole>
 
     public void SelectIllustrationAll()
     {
-        Add(SytaVia.ClassRole.None);
+        Add(SytaVia.ClassRole.NONE);
         Add(SytaVia.ClassRole.Dealer);
         Add(SytaVia.ClassRole.Supporter);
     }

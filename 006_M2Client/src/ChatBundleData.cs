@@ -4,6 +4,7 @@ using M2Client;
 using UnityEngine;
 using M2Share.Packet.CGPacket;
 using System.Collections.Generic;
+using LandData = M2Client.LandData;
 
 /// <summary>
 /// Chat row cell: picks one of the own, other-with-profile or centred layouts from the message and
@@ -508,7 +509,7 @@ public class ChatBundleData : ScrollCellView, IUseUIPool
 								
 								// Only guild members at MEMBER rank or above may accept any match
 								// invite, whatever its type.
-								if(Player.Instance.GuildId <=0 || Player.Instance.GuildPosition < PcGuildPositionType.MEMBER)
+								if(Player.Instance.GuildId <=0 || Player.Instance.GuildPosition < GuildPosition.MEMBER)
 								{
 									SystemDialogData.Create(M2StrID.GUILD_WAR_IS_NOT_GUILDMEMBER, DialogButtonType.ONE_BUTTON).Show();
 									return;
@@ -710,7 +711,7 @@ public class ChatBundleData : ScrollCellView, IUseUIPool
 			var packet = rPacket.ResultList[i];
 			switch (packet.PacketId)
 			{
-			case (int)PacketId.GCLoadLandEventShareOneAns:
+			case (int)CGPacketId.GC_LoadLandEventShareOneAnsPacketId:
 				LoadLandEventShareOneAnsPacketHandler(packet);
 				break;
 			}

@@ -2,11 +2,13 @@ public enum ChatMessageType
 {
     NORMAL = 0,
     ANNOUNCEMENT,
+    USER = 2,
 }
 
 public enum ChatSortType
 {
     Time,
+    ID_SORTTYPE_DESC = 1,
 }
 
 /// <summary>

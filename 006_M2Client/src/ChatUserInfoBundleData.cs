@@ -2,6 +2,7 @@ using M2Client;
 using SytaVia;
 using UnityEngine;
 using System;
+using SimplePcData = M2Client.SimplePcData;
 
 /// <summary>
 /// One row of the whisper or blocked list, showing name, guild, avatar and the last message.

@@ -3,6 +3,8 @@ using System;
 using System.Collections.Generic;
 using M2Client;
 using SytaVia;
+using LandData = M2Client.LandData;
+using PcClassData = M2Client.PcClassData;
 
 /// <summary>
 /// Builds and sends broadcast chat packets. The static fields carry data from the send calls to the
@@ -391,7 +393,7 @@ public static class ChattingHelper {
     /// Ten whispers is the cap. isShowDialog is ignored and the dialog is always shown at the
     /// limit; true means the limit has been reached.
     /// </summary>
-    public static bool CheckMaxWhisperCount(int currentCount, bool isShowDialog) {
+    public static bool CheckMaxWhisperCount(int currentCount, bool showMessage = true) {
         if (currentCount >= 10) {
             SystemDialogData.Create(M2StrID.PAGE_CHATTING_ERROR_BY_MAX_WHISPER, DialogButtonType.ONE_BUTTON).Show();
             return true;

@@ -4,6 +4,8 @@ using System.Text;
 using SytaVia;
 using M2Client;
 using UnityEngine;
+using EquipItem = M2Client.EquipItem;
+using PcClassData = M2Client.PcClassData;
 
 public class ChattingMgr
 {
@@ -442,7 +444,7 @@ public class ChattingMgr
 			}
         }
 
-		string sender = GUIHelper.GetChatSenderName(AdminLevel.ADMIN, Faction.NONE, ChattingType.WORLD,
+		string sender = GUIHelper.GetChatSenderName(AdminLevel.ADMIN, Faction.NEUTRAL, ChattingType.WORLD,
             type, M2Util.OutputString(M2StrID.MAIL_ADMIN_SENDER_NAME, StringType.UI), 0);
 		mStringBuilder.Clear();
 		mStringBuilder.AppendFormat(M2Util.OutputString(M2StrID.COMMON_TEXT_CHAT_ANNOUNCEMENT, StringType.UI), sender, message);
@@ -868,7 +870,7 @@ public class ChattingMgr
 		string sender = string.Empty;
 
 		Int64 targetPcDbId = whisperData.PcDbId;
-		Faction faction = Faction.NONE;
+		Faction faction = Faction.NEUTRAL;
 		AdminLevel adminInfo = AdminLevel.NORMAL;
 
 		mStringBuilder.Clear();

@@ -13,4 +13,6 @@ public enum AITargetChangeType
     CLOSEST_TARGET, // 가장 가까운 타겟으로 변경
     LOWEST_DEGREE, // 낮은 각도의 타겟으로 변경
     NO_ATTACK, // 타겟 교체 불가	
+    HIGHEST_ATTACK = 4,
+    DISTANCE = 5,
 }

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using M2;
 
 /// <summary>
 /// Read-only view over "Class_AI_Type". It is keyed by NAME only.

@@ -2,7 +2,6 @@ using SytaVia;
 using M2Share;
 using System.Collections.Generic;
 using UnityEngine;
-using UnityShare;
 
 /// <summary>
 /// Hashes a quest subtype by its integer value, so equal values always share a bucket.

@@ -1,5 +1,5 @@
-using M2GIncludes_Optimized;
 using UnityEngine;
+using M2Client;
 
 /// <summary>
 /// Message about a character's combat power rising or falling. Shown only when the change is

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using DigitalOpus.MB.Core;
 using System.Linq;
 using System;
-using Skin;
 
 /// <summary>
 /// Merges a character's separate part renderers into one skinned mesh with one atlased material. It

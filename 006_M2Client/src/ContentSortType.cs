@@ -17,7 +17,8 @@ public enum CONTENT_SORT_TYPE
 	NPC_DEFENSE_DECK        = 11,
     NPC_ILLUSTRATE          = 12,
     NPC_GUILD_SHARE         = 13,
-    MAX
+    MAX,
+    NPC = 15,
 }
 
 public enum CUSTOM_SORT_TYPE

@@ -394,7 +394,7 @@ public class ContentsGuideBundleData : MonoBehaviour
             int packetID = msgPacket.PacketId;
             switch (packetID)
             {
-                case (int)DefinePacket.DEFINE_PACKET.GC_CONTENTS_GUIDE_REWARD_ANS: //컨텐츠 가이드 보상 응답
+                case (int)CGPacketId.GC_ContentsGuideRewardAnsPacketId: //컨텐츠 가이드 보상 응답
                     {
                         ContentsGuideRewardAnsPacketHandler(msgPacket);
                     }
@@ -409,7 +409,7 @@ public class ContentsGuideBundleData : MonoBehaviour
     {
         GCContentsGuideRewardAnsPacket packet = recvedPacket as GCContentsGuideRewardAnsPacket;
         // A failed reward answer shows nothing and leaves the element as it was.
-        if (packet.ErrorCode == ErrorCode.Success)
+        if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
         {            
             List<IRewardData> rewardDataList = new List<IRewardData>();
 

@@ -7,6 +7,10 @@ using M2Client;
 using M2Share;
 using M2Share.Packet;
 using M2Share.Packet.CGPacket;
+using EquipItem = M2Client.EquipItem;
+using LandData = M2Client.LandData;
+using NpcStorageData = M2Client.NpcStorageData;
+using PcClassData = M2Client.PcClassData;
 
 public class CutSceneArtifactSummon : CutScenePageView<CutSceneArtifactSummon>
 {

@@ -1,6 +1,8 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
+using M2;
+using M2Client;
 
 public class CutSceneClassAcquire : CutScenePageView<CutSceneClassAcquire>
 {
@@ -16,7 +18,7 @@ public class CutSceneClassAcquire : CutScenePageView<CutSceneClassAcquire>
         /// The book item is resolved here from the class, through its acquire data and REQUIRE_ITEM
         /// name. Each table lookup expects its row to exist.
         /// </summary>
-        public CutSceneData(System.Action onDisableDelegate, M2Int pcClassId, Vector3 targetPosition, bool isMove) : 
+        public CutSceneData(System.Action onDisableDelegate, M2Int pcClassId, Vector3 targetPosition, bool isMove = false) : 
             base(UIPageKind.CutScene_ClassAcquire, true)
         {
             this.OnDisableDelegate = onDisableDelegate;

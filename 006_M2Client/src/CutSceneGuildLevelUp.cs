@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections;
+using M2;
 
 /// <summary>
 /// Guild level-up scene: the exp bar fills once per level gained, and skipping is possible only

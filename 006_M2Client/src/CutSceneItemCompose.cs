@@ -1,16 +1,13 @@
 using M2;
 using SytaVia;
 using M2Client;
-using M2Data.Table;
 using M2Network;
-using M2Share.Client;
-using M2Share.Client.Quest;
-using M2Share.Hangul;
 using M2Share.Packet;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
+using EquipItem = M2Client.EquipItem;
 
 /// <summary>
 /// Cut scene that slides two equipment slots toward a shared centre point, plays a merge effect,

@@ -1,11 +1,11 @@
 using M2;
 using SytaVia;
 using M2Client;
-using M2Share.Client;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
+using EquipItem = M2Client.EquipItem;
 
 /// <summary>
 /// Cut scene for item upgrades: feed items are shown flying into the target slot, then a result

@@ -5,6 +5,7 @@ using M2Network;
 using M2Share.Packet.CGPacket;
 using System.Collections;
 using UnityEngine;
+using EquipItem = M2Client.EquipItem;
 
 /// <summary>
 /// Result panel comparing the item before and after development, with an equip button that sends an
@@ -51,7 +52,7 @@ public class CutSceneItemDevelopResult : CutScenePageView<CutSceneItemDevelopRes
 
 	private void Awake()
 	{
-		PacketHandler.SetPacketHandler(this, CGPacketId.eGCEquipItemAns, EquipItemAnsPacketHandler);
+		PacketHandler.SetPacketHandler(this, CGPacketId.GC_EquipItemAnsPacketId, EquipItemAnsPacketHandler);
 		Info.CloseListener.onClick = OnClickClose;
 		Info.EquipListener.onClick = OnClickEquip;
 	}
@@ -117,7 +118,7 @@ public class CutSceneItemDevelopResult : CutScenePageView<CutSceneItemDevelopRes
 	private void EquipItemAnsPacketHandler(PacketBase recvedPacket)
 	{
 		GCEquipItemAnsPacket gCEquipItemAnsPacket = recvedPacket as GCEquipItemAnsPacket;
-		if (gCEquipItemAnsPacket.ErrorCode == ErrorCode.eEquip_Success)
+		if (gCEquipItemAnsPacket.ErrorCode == ContentsErrorCode.SUCCESS)
 		{
 			OnClickClose(null);
 		}

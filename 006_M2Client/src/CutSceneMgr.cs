@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using SytaVia;
-using CutScene;
 
 public class CutSceneMgr : MonoBehaviour {
 	private static CutSceneMgr mInstance;

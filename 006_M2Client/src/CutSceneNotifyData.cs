@@ -98,7 +98,7 @@ public class CutSceneBaseData : PriorityNotifyData
         mRestoreObjList.Add(obj);
     }
 
-    public void SetContinuousCutSceneImmedeately(bool enable)
+    public void SetContinuousCutSceneImmedeately(bool enable = true)
     {
         ContinuousCutSceneImmedeately = enable;
     }

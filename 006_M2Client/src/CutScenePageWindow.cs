@@ -15,7 +15,7 @@ public abstract partial class CutScenePageWindow<T> : PageViewWithPageWindow whe
 		/// The show coroutine is created here, when the data is built, and handed to the cut scene
 		/// system as its current enumerator.
 		/// </summary>
-		protected CutScenePageData(UIPageKind kind, bool restrictInput)
+		protected CutScenePageData(UIPageKind kind, bool restrictInput = true)
 			: base(null, PriorityType.CUTSCENE_FIRST_PRIORITY)
 		{
 			mPageKind = kind;

@@ -14,6 +14,10 @@ public enum CutSceneBitFlag
     DISABLE_3DPANEL_ALPHA, // 클랜기원전에서 3D UV 패널들의 알파를 끔
     CHECK_TUTORIAL,     // 튜토리얼 여부 체크
     MAX,
+    INTERVAL_SKIP_BTN = 10,
+    BLOCK_UI_DRAG = 11,
+    NONE = -1,
+    TIMESKIP = 12,
 }
 
 public enum CutSceneTag

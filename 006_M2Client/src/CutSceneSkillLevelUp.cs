@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using SytaVia;
-using SelviRel.M2Tween.AnimationCurves;
 
 /// <summary>
 /// Plays the consumed materials flying into the target skill, then shows the levelled skill's info.

@@ -3,7 +3,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using SytaVia;
-using SelviRel.M2Tween.AnimationCurves;
 
 /// <summary>
 /// Merges the NPC and the item slots into the middle, then queues the returned rewards and closes.

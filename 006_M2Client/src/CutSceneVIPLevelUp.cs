@@ -3,7 +3,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using SytaVia;
-using SelviRel.M2Tween.AnimationCurves;
+using M2;
 
 
 /// <summary>

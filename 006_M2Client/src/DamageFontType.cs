@@ -16,4 +16,6 @@ public enum DamageFontType
     DebuffEffect,
     DispelBuffEffect,
     DispelDebuffEffect,
+    Skill_Dmg_B = 11,
+    Normal_Dmg_B = 12,
 }

@@ -8,4 +8,5 @@ public enum DeviceTier
 	Low,
 	Mid,
 	High,	
+	MEDIUM = 3,
 }

@@ -7,4 +7,7 @@ public enum DialogButtonType
 {
 	ONE_BUTTON,
 	TWO_BUTTON,
+	Positive = 2,
+	YesOnly = 3,
+	OK = 4,
 }

@@ -444,7 +444,7 @@ public partial class DialogStudio : MonoBehaviour {
 
 			mySlot.Camera.enabled = true;
 
-			bool isFemale = (character.Gender == SytaVia.Gender.Female);
+			bool isFemale = (character.Gender == SytaVia.Gender.FEMALE);
 			// Female characters always face forward, whatever the slot rotation.
 			if(isFemale == true) rotation = 0;
 			character.PrepareDialog(transform, mySlot.Camera, mySlot.CameraPivot, mySlot.Layer, rotation, DefaultPhotoCameraSetting);

@@ -5,4 +5,7 @@ public enum DialogType
 {
 	NORMAL = 0,
 	ERROR,
+	System = 2,
+	DIALOG_STANDARD = 3,
+	DIALOG_NOTICE = 4,
 }

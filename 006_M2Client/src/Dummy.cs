@@ -315,7 +315,7 @@ public class InfoServerHelper {
             var serverGroupInfo = ServerGroupList[groupIdx].Value;
 
             for (int srvIdx = 0; srvIdx < serverGroupInfo.Count; ++srvIdx) {
-                if (serverGroupInfo[srvIdx].Tag == ServerTag.New) {
+                if (serverGroupInfo[srvIdx].Tag == ServerTag.NEW) {
                     return true;
                 }
             }

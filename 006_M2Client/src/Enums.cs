@@ -221,6 +221,7 @@ public enum UI3DObjectType
   /// kinds must be inserted above it so it keeps matching the count.
   /// </summary>
   MAX,
+  NUM = 21,
 }
 
 /// <summary>
@@ -237,6 +238,7 @@ public enum UI3DPanelType
   /// Sentinel equal to the panel count (5); add new panels above it.
   /// </summary>
   MAX,
+  NUM = 6,
 }
 
 /// <summary>
@@ -248,6 +250,8 @@ public enum UIChatBundleType
   MINE,
   LEFT_PROFILE,
   CENTER,
+  MAX = 4,
+  LEFT = 5,
 }
 
 /// <summary>

@@ -1,5 +1,7 @@
 using SytaVia;
 using M2Client;
+using M2;
+using EquipItem = M2Client.EquipItem;
 
 /// <summary>
 /// Splits one equipped item into its main stats (up to two) and its sub stats, ready to be keyed

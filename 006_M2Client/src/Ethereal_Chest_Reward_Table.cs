@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using M2;
 
 /// <summary>
 /// Chest reward tiers keyed by POINT in column 0. Column indices here must match the getters on

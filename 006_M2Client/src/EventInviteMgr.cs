@@ -101,10 +101,10 @@ public class EventInviteLandEventData : EventInviteData {
 					eventInviteBossSlot.SetGrade((int)monsterData.GRADE);
 					string attributeName = monsterData.ATTRIBUTE;
 					if(attributeName.IsNullOrEmtpyOrZero()) { // attribute가 안셋된 몬스터.
-						eventInviteBossSlot.SetAttribute(ClassAttribute.None);
+						eventInviteBossSlot.SetAttribute(ClassAttribute.NONE);
 					}else {
 						var tempAttributeData = M2TableDB.Attribute.GetDataByNAME(attributeName);
-						eventInviteBossSlot.SetAttribute(tempAttributeData.ATTRIBUTE_TYPE.ToEnumFast(ClassAttribute.None));
+						eventInviteBossSlot.SetAttribute(tempAttributeData.ATTRIBUTE_TYPE.ToEnumFast(ClassAttribute.NONE));
 					}
 					eventInviteBossSlot.SetRole(monsterData.CLASS_TYPE.GetClassRole());
 				}

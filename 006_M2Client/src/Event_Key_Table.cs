@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using M2;
 
 /// <summary>
 /// Event keys keyed by the string KEY_ITEM in column 0. Refill prices per step sit in columns 9 to

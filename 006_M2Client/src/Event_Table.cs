@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using M2;
 
 /// <summary>
 /// Scheduled events keyed by ID. Columns 4 to 10 hold one OPEN_ value per weekday, starting with

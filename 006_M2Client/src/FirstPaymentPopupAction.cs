@@ -1,5 +1,4 @@
 using UnityEngine;
-using M2Sharepublic.MetaProtocol;
 
 public class FirstPaymentPopupAction : BaseAction
 {

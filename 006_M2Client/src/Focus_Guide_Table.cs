@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using M2;
 
 /// <summary>
 /// Guide steps keyed by both ID and NAME. Conditions and their values are stored in alternating

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using M2;
 
 /// <summary>
 /// Friendship point sources keyed by both ID and TYPE.

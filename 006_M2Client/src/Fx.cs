@@ -126,7 +126,7 @@ public class Fx : MonoBehaviour
         return fx;
     }
 
-    public static Fx CreateAndPlay(string name, Transform target, float delay, M2Object obj = null, M2Object caster = null)
+    public static Fx CreateAndPlay(string name, Transform target, float delay = 0f, M2Object obj = null, M2Object caster = null)
     {
         Fx fx = Create(name, target, delay, obj, caster);
         if (fx != null)
@@ -146,7 +146,7 @@ public class Fx : MonoBehaviour
         return fx;
     }
 
-    public static Fx CreateAndPlay(string name, Vector3 position, float delay, M2Object obj = null, M2Object caster = null)
+    public static Fx CreateAndPlay(string name, Vector3 position, float delay = 0f, M2Object obj = null, M2Object caster = null)
     {
         Fx fx = Create(name, position, delay, obj, caster);
         if (fx != null)

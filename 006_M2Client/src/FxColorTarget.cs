@@ -6,4 +6,5 @@ public enum FxColorTarget
 	Character,
 	Wing,
 	All,
+	Body = 3,
 }

@@ -6,6 +6,16 @@ using M2Client;
 using M2Share.Packet;
 using UnityEngine;
 using M2Network;
+using M2;
+using CBPacket = M2Share.Packet.CBPacket;
+using CGPacket = M2Share.Packet.CGPacket;
+using EquipItem = M2Client.EquipItem;
+using StageNpcData = M2Client.StageNpcData;
+using StagePcData = M2Client.StagePcData;
+using BattlePlayerInfo = M2Client.BattlePlayerInfo;
+using PcClassData = M2Client.PcClassData;
+using NpcClassData = M2Client.NpcClassData;
+using BaseClassData = M2Client.BaseClassData;
 
 
 public static class GBattleZoneHelper
@@ -97,7 +107,7 @@ public static class GBattleZoneHelper
 		AutoPlay = false;
 	}
 
-	public static void SetContinuousBattle(bool enable, bool vibrate)
+	public static void SetContinuousBattle(bool enable, bool vibrate = false)
 	{
 		// Continuous battle cannot be switched on without a saved enter packet, because each
 		// repeat resends that packet. The request is silently turned into a stop.
@@ -158,7 +168,7 @@ public static class GBattleZoneHelper
 				mCostList.Clear();
 				if (BattleEnterAutoPlay)
 				{
-					ItemCategory itemCategory = ItemCategory.DIAMOND;
+					ItemCategory itemCategory = ItemCategory.CASH;
 					// The auto-play fee is entered first. Buff costs of the same category are
 					// added on top of it: an auto fee of 30 diamonds plus a diamond buff of 20 is
 					// checked as 50.
@@ -840,7 +850,7 @@ public static class GBattleZoneHelper
 		LevelController.Instance.SetInvincibleAllCharacter();
 	}
 
-	public static void ShowStoryDialog(Stage_Data stageData, string fileName, Action onEndDialog, StagePcData stagePcData, bool showSkip = true)
+	public static void ShowStoryDialog(Stage_Data stageData, string fileName, Action onEndDialog, StagePcData stagePcData = null, bool showSkip = true)
 	{
 		PageStoryDialog.PageData pageData = new PageStoryDialog.PageData(stageData, fileName, onEndDialog, stagePcData, showSkip);
 		// If the dialog file produces no lines, no page is pushed and the end callback runs at
@@ -911,7 +921,7 @@ public static class GBattleZoneHelper
             for (int i = 0; i < spawnDatas.Count; i++)
             {
                 TownBattleObjectBase townBattleObjectBase = spawnDatas[i];
-                if (townBattleObjectBase.ObjectType == TownBattleObjectType.BUILDING)
+                if (townBattleObjectBase.ObjectType == TownBattleObjectType.Building)
                 {
                     TownBattleObjectBuilding townBattleObjectBuilding = townBattleObjectBase as TownBattleObjectBuilding;
                     int siteIndex = townBattleObjectBuilding.BuildingData.SiteIndex;
@@ -1012,7 +1022,7 @@ public static class GBattleZoneHelper
 				{
 					break;
 				}
-				TownBattleObjectTutorialMonster item = new TownBattleObjectTutorialMonster(TownBattleObjectType.TUTORIAL_MONSTER, default(StageObjectKey))
+				TownBattleObjectTutorialMonster item = new TownBattleObjectTutorialMonster(TownBattleObjectType.TutorialMonster, default(StageObjectKey))
 				{
 					InstanceName = text,
 					Grade = (int)townBattleTutorialTableData.DEFENSE_NPC_GRADE[i]
@@ -1314,7 +1324,7 @@ public static class GBattleZoneHelper
 				return BattleTeamType.LOSE;
 			}
 		}
-		return BattleTeamType.DRAW;
+		return BattleTeamType.TEAM_DRAW;
 	}
 
 	public static BattleResult GetCurrentBattleResult()
@@ -1865,9 +1875,9 @@ public static class GBattleZoneHelper
 		if (packet.GainRubit > 0)
 		{
 			StageRewardItem stageRewardItem = new StageRewardItem();
-			stageRewardItem.ItemCategory = ItemCategory.DIAMOND;
+			stageRewardItem.ItemCategory = ItemCategory.CASH;
 			stageRewardItem.RewardAmount = packet.GainRubit;
-			stageRewardItem.RewardId = GItemHelper.GetFirstItemTableIdByCategory(ItemCategory.DIAMOND);
+			stageRewardItem.RewardId = GItemHelper.GetFirstItemTableIdByCategory(ItemCategory.CASH);
 			if (!BattleResultData.RewardObjectListDic.ContainsKey(StageFinishRewardType.RUBIT_ADD))
 			{
 				BattleResultData.RewardObjectListDic[StageFinishRewardType.RUBIT_ADD] = new List<StageRewardItem>();
@@ -2149,7 +2159,7 @@ public static class GBattleZoneHelper
 			List<StageRewardItem> list = pair.Value;
 			for (int i = 0; i < list.Count; i++)
 			{
-				if (list[i].ItemCategory == ItemCategory.EQUIP)
+				if (list[i].ItemCategory == ItemCategory.EQUIPMENT)
 				{
 					EquipItem equipDataByEquipItemDbId = Player.Instance.GetEquipDataByEquipItemDbId(list[i].RewardId);
 					equipList.Add(equipDataByEquipItemDbId);

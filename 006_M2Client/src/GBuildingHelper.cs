@@ -1,11 +1,11 @@
 using SytaVia;
 using M2Client;
 using M2Share;
-using M2Share.TableClass;
 using System;
 using System.Collections.Generic;
 using System.Text;
 using UnityEngine;
+using SiteData = M2Client.SiteData;
 
 public static class GBuildingHelper
 {
@@ -54,10 +54,10 @@ public static class GBuildingHelper
     string foundCategoryString = category.ToString();
     // The result depends on enumeration order: the first building found in the category gives the
     // name, so a category shared by several buildings returns any one of them.
-    M2TableColumn<string, M2Share.TableClass.Building_Data>.Enumerator it = M2TableDB.Building.rowsByNAME.GetEnumerator();
+    M2TableColumn<string, Building_Data>.Enumerator it = M2TableDB.Building.rowsByNAME.GetEnumerator();
     while (it.MoveNext())
     {
-      M2Share.TableClass.Building_Data item = it.Current.Value;
+      Building_Data item = it.Current.Value;
       if (item.CATEGORY.Equals(foundCategoryString))
         return GetBuildingName(item);
     }
@@ -599,7 +599,7 @@ public static class GBuildingHelper
       Material matShader = new Material(GUIHelper.GetMaskShader());
       // The mask texture is loaded by the icon name with "_mask" added, using faction NONE so that
       // the demonic suffix is never part of it.
-      Texture tempTex = ResourceMgr.Instance.LoadData<Texture>(GetBuildingIconName(buildingTabledata, level, SytaVia.Faction.NONE) + "_mask");
+      Texture tempTex = ResourceMgr.Instance.LoadData<Texture>(GetBuildingIconName(buildingTabledata, level, SytaVia.Faction.NEUTRAL) + "_mask");
       matShader.SetTexture("_Mask", tempTex);
       matShader.SetColor("_MaskColor", GetBuildingMeshColorR(buildingTabledata));
       matShader.SetColor("_MaskColor2", GetBuildingMeshColorG(buildingTabledata));

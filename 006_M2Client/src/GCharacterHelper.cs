@@ -151,7 +151,7 @@ public static class GCharacterHelper {
             return false;
         }
 
-        if(owner.MoveSystem.State > ECharacterMoveState.MOVING) {
+        if(owner.MoveSystem.State > MoveState.Move) {
             return false;
         }
 

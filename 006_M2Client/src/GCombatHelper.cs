@@ -213,7 +213,7 @@ public static class GCombatHelper
         M2CombatCharacterBase owner,
         float range,
         AITargetChangeType type,
-        bool checkIgnoreHate)
+        bool checkIgnoreHate = true)
     {
         // The shared list is emptied by removing from the end, so no elements have to shift.
         Clear(mCombatableSortedListResult);
@@ -505,7 +505,7 @@ public static class GCombatHelper
         M2CombatCharacterBase owner, 
         float range, 
         AITargetChangeType type, 
-        bool checkIgnoreHate, 
+        bool checkIgnoreHate = true, 
         bool isTargetMe = false,
         Func<M2CombatCharacterBase, bool> targetCondition = null)
     {
@@ -784,7 +784,7 @@ public static class GCombatHelper
             }
 
             // 셀프버프는 타겟이 다른애에게 못걸어주니 심하게 빠르게 체크.
-            if (healSkillInfo.SkillData != null && SkillEffectHelper.GetTargetSearchType(healSkillInfo.SkillData) != SkillTargetSearchType.Self)
+            if (healSkillInfo.SkillData != null && SkillEffectHelper.GetTargetSearchType(healSkillInfo.SkillData) != SkillTargetType.Self)
             {
                 if (target.IsAffectableFromOthersSkillEffect == false)
                 {
@@ -1247,7 +1247,7 @@ public static class GCombatHelper
         return false;
     }
 
-    public static int GetNearestPathIndex(Vector3 position, float epsilonSq)
+    public static int GetNearestPathIndex(Vector3 position, float epsilonSq = 0f)
     {
         List<Vector4> list = LevelController.Instance.GetPathPointList();
 

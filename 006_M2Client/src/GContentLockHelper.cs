@@ -16,6 +16,12 @@ public static class GContentLockHelper
         LOCK,     // 영구적인 잠금 상태
         HIDE,     // 행동 제한 여부 체크 값
         REQUIRE_STAGE_CLEAR,      // 행동 제한의 선행 조건에 따른 출력 상태
+        OPEN = UNLOCK,
+        OFF = 4,
+        NORMAL = 5,
+        USE = 6,
+        NONE = -1,
+        ACTIVE = 7,
     }
 
     /// <summary>
@@ -135,7 +141,7 @@ public static class GContentLockHelper
             M2.UI.PushAdditivePage(UIPageKind.Page_ContentUnlock, pageData);
 
             // 출석에 대한 컨텐츠 공개는 구조상 기존 flow대로 진행하면 문제가 발생할수 있음.
-            if (mContentLockType == SytaVia.ContentsLock.CONTENTS_LOGIN_BONUS)
+            if (mContentLockType == SytaVia.ContentsLock.LOGIN_BONUS)
             {
                 // 일반 스테이지 클리어에 의한 출석보상락 해제 처리시엔 공개된 보상으로 보여줌.
                 Player.Instance.SetForceLoginBonusData(Player.Instance.LastLoginBonusData, Player.Instance.LastLoginBonusWeekData, Player.Instance.LastAdditionalLoginBonusWeekData);
@@ -386,7 +392,7 @@ public static class GContentLockHelper
         if (spotIndex == (int)M2SharedConfig.Instance.SHORTCUT_EVENT_ROOT_HEROSOUL_SPOT_INDEX)
             return GetContentsLockType(SytaVia.ContentsLock.CONTENTS_HEROSOUL_GOODWILL) == CONTENTS_LOCK_STATE.LOCK;
         else if (spotIndex == (int)M2SharedConfig.Instance.SHORTCUT_EVENT_ROOT_GODDESSEVENT_SPOT_INDEX)
-            return GetContentsLockType(SytaVia.ContentsLock.CONTENTS_GODDESS_EVENT) == CONTENTS_LOCK_STATE.LOCK;
+            return GetContentsLockType(SytaVia.ContentsLock.GODDESSEVENT) == CONTENTS_LOCK_STATE.LOCK;
         return false;
     }
 

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using SytaVia;
 using M2Share;
 using M2Client;
+using M2;
 
 /// <summary>
 /// Static helpers for team dispatch: unlock checks against the town level, difficulty and reward

@@ -297,7 +297,7 @@ public static class GGuildHelper  {
     /// <summary>
     /// 주어진 GuildLevel과 GuildExp 로부터 자동으로 ProgressBar의 값을 조정해줌.
     /// </summary>
-    public static void SetGuildExpProgress(UIProgressBar bar, int guildLevel, int guildExp)
+    public static void SetGuildExpProgress(this UIProgressBar bar, int guildLevel, int guildExp)
     {
         var tableData = M2TableDB.Guild_Level.GetDataByLEVEL(guildLevel);
         // A missing row or a non-positive REQUIRE_EXP sets the bar to empty and logs the values,
@@ -343,7 +343,7 @@ public static class GGuildHelper  {
             return true;
         if (Player.Instance.IsEnoughAsset(ItemCategory.FOOD, tableMaxDonation.FOOD))
             return true;
-        if (Player.Instance.IsEnoughAsset(ItemCategory.RESOURCE, tableMaxDonation.RESOURCE))
+        if (Player.Instance.IsEnoughAsset(ItemCategory.RESOURCES, tableMaxDonation.RESOURCE))
             return true;
 
         return false;
@@ -364,7 +364,7 @@ public static class GGuildHelper  {
     /// <summary>
     /// 주어진 GuildLevel과 GuildExp로부터 자동으로 UILabel의 %값을 조정해줌.
     /// </summary>
-    public static int SetGuildExpProgress(UILabel percentLabel, int guildLevel, int guildExp)
+    public static int SetGuildExpProgress(this UILabel percentLabel, int guildLevel, int guildExp)
     {
         var tableData = M2TableDB.Guild_Level.GetDataByLEVEL(guildLevel);
         if (tableData == null || tableData.REQUIRE_EXP <= 0)

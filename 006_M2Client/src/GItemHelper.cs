@@ -3,9 +3,10 @@ using System.Collections.Generic;
 using System.Text;
 using SytaVia;
 using M2Client;
-using M2Unity.Patcher;
 using UnityEngine;
 using EquipItem = M2Client.EquipItem;
+using M2;
+using NpcClassData = M2Client.NpcClassData;
 
 /// <summary>
 /// Item 정보 얻는 Helper
@@ -856,7 +857,7 @@ public static class GItemHelper
         }
     }
 
-    public static void UpdateMainStatLabel(EquipItem data, UILabel typeLabel, UILabel valueLabel, bool isMainStat2)
+    public static void UpdateMainStatLabel(EquipItem data, UILabel typeLabel, UILabel valueLabel, bool isMainStat2 = false)
     {
         if (CheckValidForUpdateStatLabel(data, isMainStat2, typeLabel, valueLabel) == false)
         {
@@ -971,7 +972,7 @@ public static class GItemHelper
         }
     }
 
-    public static void UpdateMainStatLabelForCompare(EquipItem data, EquipItem target, UILabel typeLabel, UILabel valueLabel, UILabel arrowLabel, bool isMainStat2)
+    public static void UpdateMainStatLabelForCompare(EquipItem data, EquipItem target, UILabel typeLabel, UILabel valueLabel, UILabel arrowLabel, bool isMainStat2 = false)
     {
         if (CheckValidForUpdateStatLabel(data, isMainStat2, typeLabel, valueLabel) == false)
         {
@@ -1888,7 +1889,7 @@ public static class GItemHelper
                         combatType = CombatType.SPELLCASTER;
                         break;
                     case ItemEquipType.WEAPON_STICK:
-                        combatType = CombatType.MARTIAL_ARTS;
+                        combatType = CombatType.MARTIALARTS;
                         break;
                     case ItemEquipType.WEAPON_BOW:
                         combatType = CombatType.RANGER;

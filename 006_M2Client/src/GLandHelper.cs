@@ -1,6 +1,7 @@
 using UnityEngine;
 using M2Client;
 using SytaVia;
+using LandData = M2Client.LandData;
 
 public static class GLandHelper {
 	public static string GetName (int tableId) {

@@ -2,6 +2,8 @@ using UnityEngine;
 using System.Collections.Generic;
 using SytaVia;
 using M2Client;
+using EquipItem = M2Client.EquipItem;
+using BaseClassData = M2Client.BaseClassData;
 
 /// <summary>
 /// Static lookups over the shared config and table data. Results for town and building maximum
@@ -473,7 +475,7 @@ public static class GM2DefineValue
                 {
                     // Items equipped by an owner or held in a preset cannot be used as level-up
                     // feed.
-                    return equipItem.OwnerType != EquipOwnerType.None || isPreset == true;
+                    return equipItem.OwnerType != EquipOwnerType.NONE || isPreset == true;
                 }
             case UIItemDevelopInventory.ITEM_DEVELOP_INVENTORY_TYPE.ITEM_POWERUP_TARGET:
                 {

@@ -4,6 +4,7 @@ using UnityEngine;
 using SytaVia;
 using M2Share.Packet.CBPacket;
 using M2Share.Packet.CGPacket;
+using M2;
 using M2Security;
 
 public static class GPvpBattleHelper
@@ -1039,7 +1040,7 @@ public static class GPvpBattleHelper
 					{
 						PageWorldMap.PageWorldMapPlayerData playerData = new PageWorldMap.PageWorldMapPlayerData(WorldMapTargetType.RealTimePvpRoot);
 						WorldMgr.Instance.LoadWorldMap(playerData);
-					}).SetPriority(SytaVia.PriorityType.IGNORE_RESTRICT_PRIORITY).Show();
+					}).SetPriority(PriorityType.IGNORE_RESTRICT_PRIORITY).Show();
 				}
 				else
 				{

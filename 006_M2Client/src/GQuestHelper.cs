@@ -3,6 +3,9 @@ using M2Client;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using M2;
+using QuestMissionData = M2Client.QuestMissionData;
+using QuestData = M2Client.QuestData;
 
 /// <summary>
 /// Static quest helper. It reads the quest and mission tables, builds display strings, totals
@@ -907,7 +910,7 @@ public static class GQuestHelper
     /// <summary>
     /// Quest Desc Update - Korean용
     /// </summary>
-    static public void UpdateQuestDescLabel(UILabel label, Quest_Data questData, bool isTarget)
+    static public void UpdateQuestDescLabel(UILabel label, Quest_Data questData, bool isTarget = true)
     {
         if (label == null)
         {
@@ -1319,7 +1322,7 @@ public static class GQuestHelper
             maxCount = (int)storyQuestData.ObjectiveCount;
         }
         // 야영지, 일일퀘스트
-        else if (miniQuestData.QuestType == QuestType.DAILYPC || miniQuestData.QuestType == QuestType.DAILYTOWN || miniQuestData.QuestType == QuestType.OUTPOST)
+        else if (miniQuestData.QuestType == QuestType.DAILY_PC || miniQuestData.QuestType == QuestType.DAILY_TOWN || miniQuestData.QuestType == QuestType.OUTPOST)
         {
             QuestData dailyQuestData = Player.Instance.GetDailyQuestData(miniQuestData.QuestType, miniQuestData.Id);
             Quest_Data dailyTable = M2TableDB.Quest.GetDataByID(dailyQuestData.Id);
@@ -2283,7 +2286,7 @@ public static class GQuestHelper
             int spotTableId = 0;
 
             Spot_Data spotData;
-            if (M2Util.GetStageType(stageData.TYPE) != StageType.ABYSSAL &&
+            if (M2Util.GetStageType(stageData.TYPE) != StageType.TOWER &&
                 GStageHelper.TryGetOpenSpotData(stageData.SPOT, out spotData))
             {
                 spotTableId = (int)spotData.ID;

@@ -1,10 +1,6 @@
-using M2CommonCode;
 using SytaVia;
 using M2Client;
 using UnityEngine;
-using UnityEngine.EventSystems;
-using UnityEngine.UI;
-using M2Common;
 using M2Share.Packet;
 using M2Network;
 

@@ -1,13 +1,9 @@
-using M2CommonCode;
 using SytaVia;
 using M2Client;
 using System;
 using System.IO;
 using System.Linq;
 using UnityEngine;
-using UnityEngine.EventSystems;
-using UnityEngine.UI;
-using M2Common;
 using M2Share.Packet;
 using M2Network;
 /// <summary>
@@ -22,7 +18,7 @@ public static class GShopHelper
         // Order matters: COINPACKAGE_DEFAULT and the two gacha categories are tested before the
         // array lookup, which would otherwise return PACKAGE and COIN for them.
         if (IsVipShopData(category))
-            name = ShopType.COIN_PACKAGE.ToString();
+            name = ShopType.CoinPackageShop.ToString();
         else if (IsGachaShopData(category))
             name = "GACHASHOP";
         else
@@ -43,25 +39,25 @@ public static class GShopHelper
         // 유료아이템상점 필터
         for (int i = 0; i < CASH_SHOP_CATEGORY.Length; ++i)
             if (CASH_SHOP_CATEGORY[i] == category)
-                return ShopType.CASH;
+                return ShopType.CashShop;
 
         // 재화아이템상점 필터
         for (int i = 0; i < COIN_SHOP_CATEGORY.Length; ++i)
             if (COIN_SHOP_CATEGORY[i] == category)
-                return ShopType.COIN;
+                return ShopType.CoinShop;
 
         // 유료꾸러미상점 필터
         for (int i = 0; i < PACKAGE_SHOP_CATEGORY.Length; ++i)
             if (PACKAGE_SHOP_CATEGORY[i] == category)
-                return ShopType.PACKAGE;
+                return ShopType.PackageShop;
 
         // 꾸러미재화 상점
         for (int i = 0; i < COIN_PACKAGE_SHOP_CATEGORY.Length; ++i)
             if (COIN_PACKAGE_SHOP_CATEGORY[i] == category)
-                return ShopType.PACKAGE;
+                return ShopType.PackageShop;
 
         // A category found in no array gives NONE, and its name key becomes "CODE_SHOP_TYPE_NONE".
-        return ShopType.NONE;
+        return ShopType.None;
     }
 
     /// <summary>
@@ -74,16 +70,16 @@ public static class GShopHelper
         ShopCategoryType[] conditionArray = null;
         switch (type)
         {
-            case ShopType.CASH:
+            case ShopType.CashShop:
                 conditionArray = CASH_SHOP_CATEGORY;
                 break;
-            case ShopType.COIN:
+            case ShopType.CoinShop:
                 conditionArray = COIN_SHOP_CATEGORY;
                 break;
-            case ShopType.PACKAGE:
+            case ShopType.PackageShop:
                 conditionArray = PACKAGE_SHOP_CATEGORY;
                 break;
-            case ShopType.COIN_PACKAGE:
+            case ShopType.CoinPackageShop:
                 conditionArray = COIN_PACKAGE_SHOP_CATEGORY;
                 break;
             default:
@@ -171,7 +167,7 @@ public static class GShopHelper
     public static bool IsApRecoveryShopItem(SaleDataBase data)
     {
         // AP회복 컨텐츠가 잠겨 있다면 AP회복 상점에 아이템을 보여주지 않음.
-        if (GContentLockHelper.GetContentsLockType(ContentsLock.AP_RECOVERY) != ContentsLockType.OPENED)
+        if (GContentLockHelper.GetContentsLockType(ContentsLock.AP_RECOVERY) != GContentLockHelper.CONTENTS_LOCK_STATE.UNLOCK)
             return false;
 
         return data.Name == M2SharedConfig.Instance.AP_RECOVERY_SHOP_ITEM_NAME;
@@ -180,7 +176,7 @@ public static class GShopHelper
     public static SaleDataBase GetApRecoverySaleData()
     {
         // AP회복 컨텐츠가 잠겨 있다면 AP회복 아이템을 보여주지 않음.
-        if (GContentLockHelper.GetContentsLockType(ContentsLock.AP_RECOVERY) != ContentsLockType.OPENED)
+        if (GContentLockHelper.GetContentsLockType(ContentsLock.AP_RECOVERY) != GContentLockHelper.CONTENTS_LOCK_STATE.UNLOCK)
             return null;
 
         // Only the coin sale table is searched, so a cash item with this name is never returned.

@@ -7,6 +7,8 @@ using SytaVia;
 using M2Client;
 
 using UnityEngine;
+using M2;
+using BaseClassData = M2Client.BaseClassData;
 
 /// <summary>
 /// 스킬 테이블 메타 데이터 헬퍼
@@ -447,7 +449,7 @@ public static class GSkillHelper
     public static string GetCoolTime( SkillData skillData )
     {
         if ( GSkillHelper.IsPassiveSkill( skillData.Type ) ) {
-            if ( skillData.GetSkillCond() != SkillCondition.NONE && skillData.CoolTime != 0.0f ) {
+            if ( skillData.GetSkillCond() != SkillConditionType.NONE && skillData.CoolTime != 0.0f ) {
                 return M2Util.OutputStringFormat( M2StrID.COMMON_TEXT_COOLTIME, StringExt.ColorToHex( Color.white, false ), skillData.CoolTime );
             } else {
                 return string.Empty;
@@ -1174,7 +1176,7 @@ public static class GSkillHelper
             return false;
         }
 
-        if ( GContentLockHelper.GetContentsLockType( ContentsLock.SKILL_LEVEL_UP ) != ContentsLockState.NONE ) {
+        if ( GContentLockHelper.GetContentsLockType( ContentsLock.SKILL_LEVEL_UP ) != GContentLockHelper.CONTENTS_LOCK_STATE.UNLOCK ) {
             return false;
         }
 

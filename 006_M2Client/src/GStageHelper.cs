@@ -604,7 +604,7 @@ public static class GStageHelper
         }
 
         string grndName = SpawnDataUtil.GetRandomSpawnInstanceName(eventData);
-        Faction faction = Faction.NONE;
+        Faction faction = Faction.NEUTRAL;
 
         // Event monsters take the opposing faction. A player of any other faction gets NONE.
         if (Player.Instance.Faction == Faction.SPARTA)
@@ -1420,11 +1420,11 @@ public static class GStageHelper
             {
                 if (stageData.FOOD_REWARD_INFO > 0)
                 {
-                    return GItemHelper.GetFirstItemTableDataByCategory(ItemCategory.COIN_FOOD);
+                    return GItemHelper.GetFirstItemTableDataByCategory(ItemCategory.FOOD);
                 }
                 else if (stageData.RESOURCE_REWARD_INFO > 0)
                 {
-                    return GItemHelper.GetFirstItemTableDataByCategory(ItemCategory.COIN_RESOURCE);
+                    return GItemHelper.GetFirstItemTableDataByCategory(ItemCategory.RESOURCES);
                 }
             }
         }
@@ -1501,7 +1501,7 @@ public static class GStageHelper
     public static int GetStageRewardAmount(ItemCategory category, ContentInfo info)
     {
         // Land events give only the star-3 rubit and exp values. Food and resource amounts are 0.
-        if (info.StageType == StageType.LAND_EVENT)
+        if (info.StageType == StageType.LANDEVENT)
         {
             var eventTableData = info.GetLandEventTableData();
             if (eventTableData == null)
@@ -1515,8 +1515,8 @@ public static class GStageHelper
                     return (int)eventTableData.RUBIT_STAR3;
                 case ItemCategory.EXP_FREINDSHIP:
                     return (int)eventTableData.EXP_STAR3;
-                case ItemCategory.COIN_FOOD:
-                case ItemCategory.COIN_RESOURCE:
+                case ItemCategory.FOOD:
+                case ItemCategory.RESOURCES:
                     break;
                 default:
                     Debug.LogErrorFormat("잘못된 카테고리 입니다. : ItemCategory : {0}", category);
@@ -1543,9 +1543,9 @@ public static class GStageHelper
                     return (int)stageTableData.RUBIT_STAR3;
                 case ItemCategory.EXP_FREINDSHIP:
                     return (int)stageTableData.EXP_STAR3;
-                case ItemCategory.COIN_FOOD:
+                case ItemCategory.FOOD:
                     return (int)stageTableData.FOOD_REWARD_INFO;
-                case ItemCategory.COIN_RESOURCE:
+                case ItemCategory.RESOURCES:
                     return (int)stageTableData.RESOURCE_REWARD_INFO;
                 default:
                     Debug.LogErrorFormat("잘못된 카테고리 입니다. : ItemCategory : {0}", category);

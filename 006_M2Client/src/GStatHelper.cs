@@ -4,17 +4,20 @@ using System.Linq;
 using SytaVia;
 using M2Client;
 using UnityEngine;
-using UnityEngine.UI;
+using M2;
+using EquipItem = M2Client.EquipItem;
+using PcClassData = M2Client.PcClassData;
+using BaseClassData = M2Client.BaseClassData;
 
 public static class GStatHelper
 {
-	public static string GetStatTypeString(int statTableId, bool isMainStat2)
+	public static string GetStatTypeString(int statTableId, bool isMainStat2 = false)
 	{
 		Item_Stat_Data data = M2TableDB.Item_Stat.GetDataByID(statTableId);
 		return GetStatTypeString(data, isMainStat2);
 	}
 	
-	public static string GetStatTypeString(Item_Stat_Data data, bool isMainStat2)
+	public static string GetStatTypeString(Item_Stat_Data data, bool isMainStat2 = false)
 	{
 		return GetStatTypeString(isMainStat2 ? data.STAT2 : data.STAT);
 	}
@@ -511,7 +514,7 @@ public static class GStatHelper
 			
 			// Only skills with no passive trigger condition count here. Conditional passives are
 			// left out.
-			bool isPassive = skillData.GetPassiveConditionType() == PassiveConditionType.NONE;
+			bool isPassive = skillData.GetPassiveConditionType() == SkillConditionType.NONE;
 			if (isPassive == false)
 				continue;
 			
@@ -690,7 +693,7 @@ public static class GStatHelper
 		bool checkPartialLevel = checkLevel && expectClassLevel < classData.Level;
 
 		
-		SkillTreeType selectedSkillTree = SkillTreeType.SKILL_TREE_NONE;
+		SkillTreeType selectedSkillTree = SkillTreeType.NONE;
 		if (checkLevel)
 		{
 			if (classData.ClassEnum == BaseClassEnum.PCCLASS)
@@ -742,11 +745,11 @@ public static class GStatHelper
 				}
 				
 				// 확인하려는 클래스가 일러야 할 경우 예전 트리 스킬을 배우지 못한 상태로 확인해준다.
-				if (selectedSkillTree != SkillTreeType.SKILL_TREE_1 && skillData.SkillDataType == SkillDataType.SKILL_TREE1)
+				if (selectedSkillTree != SkillTreeType.SKILL_TREE1 && skillData.SkillDataType == SkillDataType.SKILL_TREE1)
 				{
 					continue;
 				}
-				else if (selectedSkillTree != SkillTreeType.SKILL_TREE_2 && skillData.SkillDataType == SkillDataType.SKILL_TREE2)
+				else if (selectedSkillTree != SkillTreeType.SKILL_TREE2 && skillData.SkillDataType == SkillDataType.SKILL_TREE2)
 				{
 					continue;
 				}
@@ -780,7 +783,7 @@ public static class GStatHelper
 		return power;
 	}
 	
-	public static int GetGuildSkillCombatPower(BaseClassData classData, StageType stageType)
+	public static int GetGuildSkillCombatPower(BaseClassData classData, StageType stageType = StageType.NONE)
 	{
 		// While visiting, the host's guild skills are rated instead of the local player's.
 		BasePlayer player = !User.Instance.IsVisit ? (BasePlayer)Player.Instance : (BasePlayer)HostPlayer.Instance;

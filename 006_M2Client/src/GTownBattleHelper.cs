@@ -127,7 +127,7 @@ public static class GTownBattleHelper
     {
         var tableData = M2TableDB.Building.GetDataByID(buildingTableId);
 
-        BuildingSkillType tableType = tableData.SKILL_TYPE.ToEnumFast(BuildingSkillType.None);
+        BuildingSkillType tableType = tableData.SKILL_TYPE.ToEnumFast(BuildingSkillType.NONE);
         if (tableType == type)
         {
             var buildingLVData = GBuildingHelper.GetBuildingLevelTableData(tableData.NAME, buildingLevel);

@@ -12,7 +12,7 @@ public static class GTransUtil
     /// Moves from start to end over duration seconds. A duration of zero or less skips the loop and
     /// snaps straight to end.
     /// </summary>
-    public static IEnumerator Co_PositionLerp(Transform transform, Vector3 start, Vector3 end, float duration, bool ignoreTimeScale)
+    public static IEnumerator Co_PositionLerp(Transform transform, Vector3 start, Vector3 end, float duration, bool ignoreTimeScale = false)
     {
         if (duration > 0.0f)
         {
@@ -61,7 +61,7 @@ public static class GTransUtil
     /// jitter whose radius moves from startShakeValue to endShakeValue. Nothing is set after the
     /// loop ends.
     /// </summary>
-    public static IEnumerator Co_LookAt(Transform source, Vector3 targetPos, float duration, bool ignoreTimeScale, float startShakeValue = 0.0f, float endShakeValue = 0.0f)
+    public static IEnumerator Co_LookAt(Transform source, Vector3 targetPos, float duration, bool ignoreTimeScale = false, float startShakeValue = 0.0f, float endShakeValue = 0.0f)
     {
         // When only a start shake is given, the shake keeps a constant radius instead of fading to
         // zero.
@@ -134,7 +134,7 @@ public static class GTransUtil
     /// angle turns by rotation full turns (1 = 360 degrees). Height is blended between the start
     /// and target offsets.
     /// </summary>
-    public static IEnumerator Co_CircleLerp(Transform transform, Vector3 start, Vector3 center, float distance, float rotation, float duration, bool ignoreTimeScale)
+    public static IEnumerator Co_CircleLerp(Transform transform, Vector3 start, Vector3 center, float distance, float rotation, float duration, bool ignoreTimeScale = false)
     {
         if (duration > 0.0f)
         {

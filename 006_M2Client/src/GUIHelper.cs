@@ -1,4 +1,3 @@
-using Cube;
 using SytaVia;
 using M2Client;
 using M2Network;
@@ -11,6 +10,8 @@ using System.Globalization;
 using System.Text;
 using UnityEngine;
 using UnityEngine.Networking;
+using M2;
+using BaseClassData = M2Client.BaseClassData;
 
 public static class GUIHelper
 {
@@ -846,7 +847,7 @@ public static class GUIHelper
         }
     }
 
-    public static void UpdateButtonEnable(UIEventListener listener, bool enable, bool includeChild = true)
+    public static void UpdateButtonEnable(this UIEventListener listener, bool enable, bool includeChild = true)
     {
         if (listener == null)
         {
@@ -869,7 +870,7 @@ public static class GUIHelper
         }
     }
 
-    public static void UpdateButtonAlpha(UIEventListener listener, float alpha)
+    public static void UpdateButtonAlpha(this UIEventListener listener, float alpha)
     {
         if (listener == null)
         {
@@ -1029,7 +1030,7 @@ public static class GUIHelper
         return sb.ToString();
     }
 
-    public static void UpdateLabelColor(UILabel label, Color32 color)
+    public static void UpdateLabelColor(this UILabel label, Color32 color)
     {
         if (label == null)
         {
@@ -1049,7 +1050,7 @@ public static class GUIHelper
         Color color = Color.white;
         switch (rarity)
         {
-            case ItemRarity.NORMAL:
+            case ItemRarity.COMMON:
                 color = GUIColor.Rarity_Normal;
                 break;
 
@@ -1082,11 +1083,11 @@ public static class GUIHelper
         UpdateBackgroundByItemRarity(sprite, itemRarity);
     }
 
-    public static void UpdateBackgroundByItemRarity(UISprite sprite, ItemRarity rarity)
+    public static void UpdateBackgroundByItemRarity(this UISprite sprite, ItemRarity rarity)
     {
         switch (rarity)
         {
-            case ItemRarity.NORMAL:
+            case ItemRarity.COMMON:
                 sprite.spriteName = "ICON_BG_N_01";
                 break;
 
@@ -1112,7 +1113,7 @@ public static class GUIHelper
         }
     }
 
-    public static void UpdateBackgroundByNpcRank(UISprite sprite, GClassHelper.NPC_RANK rank)
+    public static void UpdateBackgroundByNpcRank(this UISprite sprite, GClassHelper.NPC_RANK rank)
     {
         switch (rank)
         {
@@ -1151,7 +1152,7 @@ public static class GUIHelper
     {
         switch (rarity)
         {
-            case ItemRarity.NORMAL:
+            case ItemRarity.COMMON:
                 sprite.spriteName = "BG_STORE_NORMAL";
                 break;
 
@@ -1272,7 +1273,7 @@ public static class GUIHelper
     {
         switch (rarity)
         {
-            case ItemRarity.NORMAL:
+            case ItemRarity.COMMON:
             case ItemRarity.RARE:
             case ItemRarity.MAGIC:
             case ItemRarity.LEGEND:
@@ -1301,7 +1302,7 @@ public static class GUIHelper
         icon.RarityInner.color = GUIColor.RandomRarityIconInnerColors;
     }
 
-    public static void SetSetEffectIcon(UITexture texture, int setTableId)
+    public static void SetSetEffectIcon(this UITexture texture, int setTableId)
     {
         if (texture == null)
         {
@@ -1470,7 +1471,7 @@ public static class GUIHelper
         UpdateValueByEffect(label, from, to, ignoreTimeScale, duration, delay, format, effectSound);
     }
 
-    public static void UpdateValueByEffect(UILabel label, int from, int to, bool ignoreTimeScale, float duration = 0.5f, float delay = 0f, string format = null, bool effectSound = false)
+    public static void UpdateValueByEffect(this UILabel label, int from, int to, bool ignoreTimeScale, float duration = 0.5f, float delay = 0f, string format = null, bool effectSound = false)
     {
         // This stops every coroutine on the label, not only an earlier count, so only one count
         // animation runs.
@@ -2418,7 +2419,7 @@ public static class GUIHelper
         }
     }
 
-    public static void UpdateScrollbarArrow(UIScrollView scrollView, UIRecyclingContent recyclingContent, GameObject startArrow, GameObject endArrow, float scrollValue, int maxRealCount)
+    public static void UpdateScrollbarArrow(UIScrollView scrollView, UIRecyclingContent recyclingContent, GameObject startArrow, GameObject endArrow, float scrollValue, int maxRealCount = 0)
     {
         bool showStartArrow = true;
         bool showEndArrow = true;
@@ -2792,7 +2793,7 @@ public static class GUIHelper
     /// current texture in place. useTextureCache is read only when the URL is first seen for this
     /// type.
     /// </summary>
-    public static void LoadWebTexture(WebTextureType type, UITexture texture, string url, GameObject target, System.Action preAction, System.Action postAction, bool useTextureCache = false)
+    public static void LoadWebTexture(WebTextureType type, UITexture texture, string url, GameObject target, System.Action preAction = null, System.Action postAction = null, bool useTextureCache = false)
     {
         if (string.IsNullOrEmpty(url))
         {
@@ -2926,7 +2927,7 @@ public static class GUIHelper
 
     public static void ShowMagicStoneConfirmPage(Action onClickBuy, int amount, string desc, string title)
     {
-        ValueInfo magicstone = new ValueInfo(ItemCategory.MAGIC_STONE, amount);
+        ValueInfo magicstone = new ValueInfo(ItemCategory.MAGICSTONE, amount);
         PageBuyCustom.PageData pageData = new PageBuyCustom.PageData(title, desc,
             M2Util.OutputString(M2StrID.DIALOG_BUTTON_DEFAULT_STRING), onClickBuy, magicstone);
         M2.UI.PushAdditivePage(UIPageKind.Page_BuyCustom, pageData);
@@ -2979,8 +2980,8 @@ public static class GUIHelper
         string desc = M2Util.OutputString(M2StrID.EXPANDABLES_RESULT_ITEM);
         string buttonString = M2Util.OutputString(M2StrID.UIPOPUP_TITLE_DARKBROWN_LABEL_0);
 
-        PageRewardList.PageData pageData = new PageRewardList.PageData(rewardList: rewardList, desc: desc,
-                                                                       buttonText: buttonString, titleText: title);
+        PageRewardList.PageData pageData = new PageRewardList.PageData(list: rewardList, questName: desc,
+                                                                       ribbonInfo: buttonString, rewardListInfo: title);
 
         M2.UI.PushAdditivePage(UIPageKind.Page_RewardList, pageData);
     }
@@ -3183,7 +3184,7 @@ public static class GUIHelper
         {
             color = GUIColor.CHAT_GM_USER_COLOR;
             // GM messages with no faction get no GM prefix.
-            if (faction != Faction.NONE)
+            if (faction != Faction.NEUTRAL)
             {
                 sender = string.Format("{0}{1}", M2Util.OutputString(M2StrID.COMMON_TEXT_CHAT_GM), sender);
             }
@@ -3498,9 +3499,9 @@ public static class GUIHelper
             ValueInfo[] valueList = new ValueInfo[] { new ValueInfo(ItemCategory.GEM, tableRubitCost) };
             PageBuyCustom.PageData pageData = new PageBuyCustom.BuyCharClassAcquireData(title: M2Util.OutputString(M2StrID.CHARACTER_ACQUIRE_LABEL_2),
                                                                                         desc: strDesc,
-                                                                                        buttonText: M2Util.OutputString(M2StrID.CHARACTER_ACQUIRE_LABEL_2),
+                                                                                        buyLabel: M2Util.OutputString(M2StrID.CHARACTER_ACQUIRE_LABEL_2),
                                                                                         classId: classId,
-                                                                                        valueList: valueList);
+                                                                                        values: valueList);
             M2.UI.PushAdditivePage(UIPageKind.Page_BuyCustom, pageData);
         }
         //! 필요한 아이템이 있을때, 구매 할 수 없는 Class

@@ -72,7 +72,7 @@ public class GainGoodsEffectData
 		return this;
 	}
 
-	public GainGoodsEffectData SetLastEndAction(bool isLast)
+	public GainGoodsEffectData SetLastEndAction(bool isLast = true)
 	{
 		this.LastEndAction = isLast;
 		return this;

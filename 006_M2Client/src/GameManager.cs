@@ -117,7 +117,7 @@ public class GameManager : MonoBehaviour
         // 따라서 아래에서부터 제거를 해주어야 스택 구조가 유지됨.
         for (int i = (SceneManager.sceneCount - 1); i >= 0; --i)
         {
-            Scene scene = SceneManager.GetSceneAt(i);
+            UnityEngine.SceneManagement.Scene scene = SceneManager.GetSceneAt(i);
             // Index 0 is the scene loaded in Single mode, and it cannot be unloaded while other
             // scenes are open. Its non-UI root objects are destroyed instead, so it stays loaded.
             if (i == 0)
@@ -278,7 +278,7 @@ public class GameManager : MonoBehaviour
     {
         // A temporary female level-1 player is created for the prologue tutorial. The spawned
         // instance is then despawned so the trigger can set up the scene itself.
-        TestUtility.CreateTempPlayerInstance(Gender.Female, 1, groupName);
+        TestUtility.CreateTempPlayerInstance(Gender.FEMALE, 1, groupName);
         WorldMgr.Instance.InitWorldController();
         WorldMgr.Instance.DespawnPlayerInstnace();
         VoiceMgr.Instance.InitVoice();
@@ -365,8 +365,8 @@ public class GameManager : MonoBehaviour
         {
             var pair = class_type_path_pair[i];
 
-            SkillFxManager.Instance.QuerySkillFxDesc(Gender.Male, pair.Key, String.Empty, pair.Value + "_INTRO");
-            SkillFxManager.Instance.QuerySkillFxDesc(Gender.Female, pair.Key, String.Empty, pair.Value + "_INTRO");
+            SkillFxManager.Instance.QuerySkillFxDesc(Gender.MALE, pair.Key, String.Empty, pair.Value + "_INTRO");
+            SkillFxManager.Instance.QuerySkillFxDesc(Gender.FEMALE, pair.Key, String.Empty, pair.Value + "_INTRO");
 
             ResourceMgr.LoadAnimation(string.Format("PCF_ANIM@PC_F_{0}_{1}_INTRO", pair.Key, pair.Value));
             ResourceMgr.LoadAnimation(string.Format("PCF_ANIM@PC_F_{0}_{1}_INTRO_IDLE", pair.Key, pair.Value));
@@ -376,8 +376,8 @@ public class GameManager : MonoBehaviour
             yield return null;
         }
 
-        SkillFxManager.Instance.QuerySkillFxDesc(Gender.Male, CombatType.WARRIOR, String.Empty, "GROUPSELECT_INTRO");
-        SkillFxManager.Instance.QuerySkillFxDesc(Gender.Female, CombatType.WARRIOR, String.Empty, "GROUPSELECT_INTRO");
+        SkillFxManager.Instance.QuerySkillFxDesc(Gender.MALE, CombatType.WARRIOR, String.Empty, "GROUPSELECT_INTRO");
+        SkillFxManager.Instance.QuerySkillFxDesc(Gender.FEMALE, CombatType.WARRIOR, String.Empty, "GROUPSELECT_INTRO");
 
         // This reserves everything queried since the reserve list was prepared above, including
         // the group-select intro effects.
@@ -560,33 +560,33 @@ public class GameManager : MonoBehaviour
     public void SendDailyResetPacket03Hour()
     {
         // Every request is sent with retrySend, so each one is retried if the send fails.
-        GGameServer.Instance.Send(new CGDailyUpdateReqPacket(), retrySend: true);
+        GGameServer.Instance.Send(new CGDailyUpdateReqPacket());
         CGResetTimeCountDataReqPacket packet01 = new CGResetTimeCountDataReqPacket();
         packet01.Type = ResetTimeCountType.COMMUNITY_BOSS;
-        GGameServer.Instance.Send(packet01, retrySend: true);
+        GGameServer.Instance.Send(packet01);
         CGResetTimeCountDataReqPacket packet02 = new CGResetTimeCountDataReqPacket();
         packet02.Type = ResetTimeCountType.QUEST_SELECT_PACK;
-        GGameServer.Instance.Send(packet02, retrySend: true);
+        GGameServer.Instance.Send(packet02);
         CGResetTimeCountDataReqPacket packet03 = new CGResetTimeCountDataReqPacket();
         packet03.Type = ResetTimeCountType.TOWN_BOOST;
-        GGameServer.Instance.Send(packet03, retrySend: true);
+        GGameServer.Instance.Send(packet03);
 	    CGResetTimeCountDataReqPacket packet05 = new CGResetTimeCountDataReqPacket();
         packet05.Type = ResetTimeCountType.INSTANCE_DUNGEON_CUTS;
-        GGameServer.Instance.Send(packet05, retrySend: true);
+        GGameServer.Instance.Send(packet05);
         if (Player.Instance.NeedDailyAndRandomResetByTime())
         {
             CGRequestDailyAndRandomQuestListReqPacket requestDailyAndRandomQuestListPacket = new CGRequestDailyAndRandomQuestListReqPacket();
-            GGameServer.Instance.Send(requestDailyAndRandomQuestListPacket, retrySend: true);
+            GGameServer.Instance.Send(requestDailyAndRandomQuestListPacket);
         }
 
         if (Player.Instance.CurrentWorldBossStateType == BasePlayer.WORLD_BOSS_STATE_TYPE.OPEN)
         {
             CGWorldBossInfoReqPacket worldBossInfoReqPacket = new CGWorldBossInfoReqPacket();
-            GGameServer.Instance.Send(worldBossInfoReqPacket, retrySend: true);
+            GGameServer.Instance.Send(worldBossInfoReqPacket);
         }
 
         CGLoadIllustratedNpcAccessInfoReqPacket loadIllustratedNpcAccessInfoReqPacket = new CGLoadIllustratedNpcAccessInfoReqPacket();
-        GGameServer.Instance.Send(loadIllustratedNpcAccessInfoReqPacket, retrySend: true);
+        GGameServer.Instance.Send(loadIllustratedNpcAccessInfoReqPacket);
 
         Player.Instance.CheckWorldBossEvent();
         Player.Instance.CheckEpicHeroEvent();
@@ -602,18 +602,18 @@ public class GameManager : MonoBehaviour
             if (TimeUtil.GetNextResetTime00HourUtc(min_time) <= TimeUtil.GetCurrentDateTime())
             {
                 CGUpdateProvideRuleRewardReqPacket packet = new CGUpdateProvideRuleRewardReqPacket();
-                GGameServer.Instance.Send(packet, retrySend: true);
+                GGameServer.Instance.Send(packet);
             }
         }
 
-		GGameServer.Instance.Send(new CGMidnightDailyUpdateReqPacket(), retrySend: true);
+		GGameServer.Instance.Send(new CGMidnightDailyUpdateReqPacket());
     }
 
     public void SendFactionQuestResetPacket()
     {
         CGResetTimeCountDataReqPacket packet01 = new CGResetTimeCountDataReqPacket();
         packet01.Type = ResetTimeCountType.FACTION_QUEST;
-        GGameServer.Instance.Send(packet01, retrySend: true);
+        GGameServer.Instance.Send(packet01);
     }
 
     public void SafeReturnToTitle()
@@ -788,7 +788,7 @@ public class GameManager : MonoBehaviour
         GBattleServer.Instance.Disconnect(false);
         GFrontServer.Instance.Disconnect(false);
         GGameServer.Instance.Disconnect();
-        GSessionManager.PrepareSession(ClientConnectServerType.GameServer, SessionOwner.Instance);
+        GSessionManager.PrepareSession(ClientConnectServerType.GAME_SERVER, SessionOwner.Instance);
         GGameServer.Instance.Init();
         VoiceMgr.Instance.LogoutVoiceChat();
         GItemHelper.ClearClassNameList();
@@ -886,7 +886,7 @@ public class GameManager : MonoBehaviour
         environment.SetObjectKey(new StageObjectKey());
         environment.SkillEffectSystem = new SkillEffectSystem(environment);
 
-        PassiveSkillCollider collider = new PassiveSkillCollider(environment);
+        PassiveSkillCollider collider = new PassiveSkillCollider(environment, null);
         int damage;
         GDamageHelper.CalculateComboDamage(environment, environment, collider, out damage);
 

@@ -2,7 +2,6 @@ using System.Linq;
 using System.Collections.Generic;
 using System;
 using UnityEngine;
-using UnityEngine.UI;
 
 public static class GameObjectExt
 {
@@ -180,7 +179,7 @@ public static class GameObjectExt
     /// When set is true, returns the existing component or adds one. When false, it destroys all
     /// components of type T and returns null.
     /// </summary>
-    static public T SetComponent<T>(this GameObject go, bool set) where T : Component
+    static public T SetComponent<T>(this GameObject go, bool set = true) where T : Component
     {
         if (set)
         {

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using M2;
 
 /// <summary>
 /// Gathering items keyed only by ID. Unlike Gathering_Table, NAME has no keyed lookup here.

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using M2;
 
 /// <summary>
 /// Gathering spots keyed by ID and NAME. Integer and string columns are interleaved, so each column

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using M2;
 
 /// <summary>
 /// Goddess set bonuses keyed by ID. Each of the six bonuses takes three consecutive columns: POWER,

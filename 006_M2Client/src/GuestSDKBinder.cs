@@ -7,10 +7,9 @@ using System.Xml;
 using UnityEngine;
 
 using M2Share.Packet;
-using M2TableData;
-using M2TableDB;
 
 using SytaVia;
+using M2;
 
 /// <summary>
 /// Binder for guest play: identity is the machine id alone, login and logout always report success,
@@ -485,7 +484,7 @@ public class GuestSDKBinder : SDKBinder
 		switch (data.ShopType)
 		{
 			
-			case ShopType.CASH:
+			case ShopType.CashShop:
 				// Assumes a CASH sale is a SaleCoinData; any other type makes the cast null and
 				// the next line throws.
 				SaleCoinData saleCoinData = data as SaleCoinData;
@@ -494,7 +493,7 @@ public class GuestSDKBinder : SDKBinder
 				currencyNumber = saleCoinData.CostAmount * buyCount;
 
 				break;
-			case ShopType.PACKAGE:
+			case ShopType.PackageShop:
 				SaleCoinPackageData saleCoinPackageData = data as SaleCoinPackageData;
 				itemNumber = 1;
 				currencyNumber = saleCoinPackageData.CostAmount;

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using M2;
 
 /// <summary>
 /// Donation reset prices keyed by RESET_COUNT in column 0.

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using M2;
 
 /// <summary>
 /// Donation tiers keyed by COUNT in column 0. The remaining columns are all integers.

@@ -2,6 +2,7 @@
 
 using System.Collections.Generic;
 using UnityEngine;
+using M2;
 
 public class Guild_Emblem_Table : M2TableView<Guild_Emblem_Table, Guild_Emblem_Data>
 {

@@ -2,6 +2,7 @@
 
 using System.Collections.Generic;
 using UnityEngine;
+using M2;
 
 public class Guild_Level_Table : M2TableView<Guild_Level_Table, Guild_Level_Data>
 {

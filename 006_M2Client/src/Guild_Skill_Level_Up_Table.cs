@@ -2,6 +2,7 @@
 
 using System.Collections.Generic;
 using UnityEngine;
+using M2;
 
 public class Guild_Skill_Level_Up_Table : M2TableView<Guild_Skill_Level_Up_Table, Guild_Skill_Level_Up_Data>
 {

@@ -2,6 +2,7 @@
 
 using System.Collections.Generic;
 using UnityEngine;
+using M2;
 
 public class Guild_Skill_Table : M2TableView<Guild_Skill_Table, Guild_Skill_Data>
 {

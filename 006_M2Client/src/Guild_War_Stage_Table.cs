@@ -2,6 +2,7 @@
 
 using System.Collections.Generic;
 using UnityEngine;
+using M2;
 
 public class Guild_War_Stage_Table : M2TableView<Guild_War_Stage_Table, Guild_War_Stage_Data>
 {

@@ -2,6 +2,7 @@
 
 using System.Collections.Generic;
 using UnityEngine;
+using M2;
 
 public class Guild_War_Tier_Table : M2TableView<Guild_War_Tier_Table, Guild_War_Tier_Data>
 {

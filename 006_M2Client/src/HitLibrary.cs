@@ -7,6 +7,7 @@ public enum HitProcessType
     /// MAX is 2, the count of process types.
     /// </summary>
     MAX,
+    MAX_TRIGGER = 3,
 }
 
 /// <summary>
@@ -22,6 +23,7 @@ public enum HitType
     HIT_BOUND = 5,
 
     MAX,
+    HIT = 7,
 }
 
 

@@ -1,3 +1,4 @@
+using M2;
 public interface IGrade
 {
     // flag이거나 이펙적인 등급 계산에 쓰임.

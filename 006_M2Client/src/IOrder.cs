@@ -468,7 +468,7 @@ public class LocalizeStringXml : LocalizeString
 
 	int mRootNodeIndex;
 	
-    public LocalizeStringXml(StringType stringType, LocalizeStringXml.Prefix prefix, int rootNodeIndex)
+    public LocalizeStringXml(StringType stringType, LocalizeStringXml.Prefix prefix, int rootNodeIndex = 1)
     : base(LocalizeType.StringXml, stringType)
 	{
 		mPrefix = prefix;

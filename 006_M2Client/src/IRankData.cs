@@ -1,4 +1,5 @@
 using UnityEngine;
+using M2;
 
 /// <summary>
 /// 순위표시 아이템이라면 상속받기

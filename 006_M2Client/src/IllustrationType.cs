@@ -8,4 +8,8 @@ public enum IllustrationType
     /// </summary>
     NPC,
     EQUIP,
+    EQUIPMENT = 2,
+    DECORATION = 3,
+    Character = 4,
+    Equipment = 5,
 }

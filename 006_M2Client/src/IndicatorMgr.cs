@@ -4,6 +4,15 @@ using UnityEngine;
 
 using SytaVia;
 using M2Client;
+using M2;
+using EquipItem = M2Client.EquipItem;
+using LandData = M2Client.LandData;
+using NpcStorageData = M2Client.NpcStorageData;
+using ICOperationEventInfo = M2Client.ICOperationEventInfo;
+using PcClassData = M2Client.PcClassData;
+using NpcClassData = M2Client.NpcClassData;
+using BaseClassData = M2Client.BaseClassData;
+using OperationEventInfo = M2Client.OperationEventInfo;
 
 
 public class IndicatorMgr : MonoBehaviour// singleton
@@ -393,7 +402,7 @@ public class IndicatorMgr : MonoBehaviour// singleton
 	{
 		switch (type)
 		{
-		case NEW_DATA_CLEAR_UPDATE_TYPE.NEW_PROFILE: // (NewData New Profile Clear)
+		case NEW_DATA_CLEAR_UPDATE_TYPE.PROFILE: // (NewData New Profile Clear)
 			ClearNewProfile();
 			break;
 		}
@@ -547,12 +556,12 @@ public class IndicatorMgr : MonoBehaviour// singleton
 
 				// All three assets and the town level must be sufficient; any single shortfall
 				// hides the badge.
-				if (!Player.Instance.IsEnoughAsset(ItemCategory.USER_RUBIT, (int)dataBuildingLevel.RUBIT))
+				if (!Player.Instance.IsEnoughAsset(ItemCategory.RUBIT, (int)dataBuildingLevel.RUBIT))
 				{
 					return false;
 				}
 				
-				if (!Player.Instance.IsEnoughAsset(ItemCategory.USER_FOOD, (int)dataBuildingLevel.FOOD))
+				if (!Player.Instance.IsEnoughAsset(ItemCategory.FOOD, (int)dataBuildingLevel.FOOD))
 				{
 					return false;
 				}
@@ -1595,7 +1604,7 @@ public class IndicatorMgr : MonoBehaviour// singleton
 			// The acquire row is looked up again by CLASS for its rubit cost. Both the cost and
 			// REQUIRE_ITEM_NUM of the item must be covered.
 			int acquireCost = (int)M2TableDB.PC_Class_Acquire.GetDataByCLASS(dataToGet.CLASS).COST_RUBIT;
-			if (!Player.Instance.IsEnoughAsset(ItemCategory.USER_RUBIT, acquireCost)) //루빗 없다.
+			if (!Player.Instance.IsEnoughAsset(ItemCategory.RUBIT, acquireCost)) //루빗 없다.
 			{
 				CharSelect_Acquire_Enable_PC.RemoveCheckList(classId);
 				continue;
@@ -1976,7 +1985,7 @@ public class IndicatorMgr : MonoBehaviour// singleton
 	{
 		// Each equipped item is re-evaluated, so entries are both added and withdrawn. Items that
 		// are gone are purged by UpdateCheckCharSelect_EQUIP_ITEM.
-		foreach (KeyValuePair<long, EquipItem> data in Player.Instance.Equips)
+		foreach (KeyValuePair<M2Int64, EquipItem> data in Player.Instance.Equips)
 		{
 			long dbId = data.Key;
 			bool isEnable = Player.Instance.IsEquipItemGradeUpEnable(dbId);
@@ -1995,7 +2004,7 @@ public class IndicatorMgr : MonoBehaviour// singleton
 	// 제작 조건 만족한 EQUIP_ITEM 있음
 	public void AddCharSelect_Compose_Enable_EQUIP_ITEM()
 	{
-		foreach (KeyValuePair<long, EquipItem> data in Player.Instance.Equips)
+		foreach (KeyValuePair<M2Int64, EquipItem> data in Player.Instance.Equips)
 		{
 			long dbId = data.Key;
 			bool isEnable = Player.Instance.IsEquipItemComposeEnable(dbId);
@@ -2014,7 +2023,7 @@ public class IndicatorMgr : MonoBehaviour// singleton
 	// 한계돌파 조건 만족한 EQUIP_ITEM 있음
 	public void AddCharSelect_BreakLimit_Enable_EQUIP_ITEM()
 	{
-		foreach (KeyValuePair<long, EquipItem> data in Player.Instance.Equips)
+		foreach (KeyValuePair<M2Int64, EquipItem> data in Player.Instance.Equips)
 		{
 			long dbId = data.Key;
 			bool isEnable = Player.Instance.IsEquipItemBreakLimitEnable(dbId);
@@ -3041,7 +3050,7 @@ public class IndicatorMgr : MonoBehaviour// singleton
 		else if (M2.UI.IsExistsPageKind(UIPageKind.Page_NewChatting) || M2.UI.IsExistsAdditivePageKind(UIPageKind.Page_NewChatting))
 		{
 			PageNewChatting page = M2.UI.GetAdditivePage(UIPageKind.Page_NewChatting) as PageNewChatting;
-			if (page.TabType == UIChattingTabType.WHISPER_TAB && page.ChatInfoType == UIChattingInfoType.CHATTING)
+			if (page.TabType == UIChattingTabType.WHISPER_TAB && page.ChatInfoType == UIChatInfoType.NORMAL)
 			{
 				// When the open whisper conversation is being read, its read time is saved first,
 				// so it no longer counts as new in the recheck.

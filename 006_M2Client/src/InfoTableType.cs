@@ -27,5 +27,23 @@ public enum InfoTableType
     /// <summary>
     /// MAX_COUNT must stay last, because it is the count of the entries above it.
     /// </summary>
-    MAX_COUNT
+    MAX_COUNT,
+    Coin = COIN,
+    Cash = CASH,
+    Package = PACKAGE,
+    CoinPackage = COIN_PACKAGE,
+    LobbyIcon = LOBBY_ICON,
+    LoginBonusWeek = LOGIN_BONUS_WEEK,
+    ConnectionTimeBonus = 19,
+    PVP1Time = PVP1_TIME,
+    PVP3Time = PVP3_TIME,
+    RaidTime = RAID_TIME,
+    WorldBoss = 20,
+    EpicHero = 21,
+    BingoEvent = BINGO_EVENT,
+    PhoneNumberEvent = PHONE_NUMBER_EVENT,
+    Operation = 22,
+    ProhibitedWord = 23,
+    RequestAllData = 24,
+    RequestAllSequence = 25,
 }

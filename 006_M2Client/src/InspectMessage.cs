@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Xml;
 using UnityEngine;
-using Utils;
 
 /// <summary>
 /// Holds the server-sent review-mode settings; defaults stay in force until a notice is loaded.

@@ -9,6 +9,7 @@ public class InteractionObject : MonoBehaviour
 		WorldMapGround = 2,
 		WorldMapAbyssalTowerDeco = 3,
 		OutpostRoot = 4,
+		Town = 5,
 	}
 	public InteractionType Type;
     public GameObject TinyObjectRoot = null;

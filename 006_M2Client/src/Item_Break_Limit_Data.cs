@@ -1,5 +1,4 @@
 using M2;
-using SocketMessage;
 
 /// <summary>
 /// One Item_Break_Limit row. Its getter indices must match those in Item_Break_Limit_Table.

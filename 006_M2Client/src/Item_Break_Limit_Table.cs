@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using M2;
-using SocketMessage;
 
 /// <summary>
 /// View over "Item_Break_Limit". Only GRADE in column 0 has a prepared lookup.

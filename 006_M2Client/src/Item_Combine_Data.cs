@@ -1,5 +1,4 @@
 using M2;
-using SocketMessage;
 
 /// <summary>
 /// One Item_Combine row. The requirement columns (1–5) and the reward columns (7–12) are read by

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using M2;
-using SocketMessage;
 
 /// <summary>
 /// View over "Item_Combine", the combining recipes. Only ID in column 0 has a prepared lookup. The

@@ -1,5 +1,4 @@
 using M2;
-using SocketMessage;
 
 /// <summary>
 /// One row of the Item table. Each getter reads a fixed column index, and these indices must match

@@ -1,5 +1,4 @@
 using M2;
-using SocketMessage;
 
 /// <summary>
 /// One Item_Equipment_Acquisition row. Its getter indices must match those in the table view.

@@ -1,5 +1,4 @@
 using M2;
-using SocketMessage;
 
 /// <summary>
 /// One Item_Equipment_Acquisition_Define row. The slot getters MAIN through LOOK_WING read columns

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using M2;
-using SocketMessage;
 
 /// <summary>
 /// View over "Item_Equipment_Acquisition_Define". Two key columns are prepared here: ID in column 0

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using M2;
-using SocketMessage;
 
 /// <summary>
 /// View over "Item_Equipment_Acquisition". ID in column 0 is its only prepared lookup.

@@ -1,5 +1,4 @@
 using M2;
-using SocketMessage;
 
 /// <summary>
 /// One Item_Grade_Base row. It has no GRADE_TYPE column, which shifts the later indices down by one

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using M2;
-using SocketMessage;
 
 /// <summary>
 /// View over "Item_Grade_Base", keyed by GRADE in column 0.

@@ -1,5 +1,4 @@
 using M2;
-using SocketMessage;
 
 /// <summary>
 /// One Item_Grade_Current row. Its getter indices 0–9 must match those in Item_Grade_Current_Table.

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using M2;
-using SocketMessage;
 
 /// <summary>
 /// View over "Item_Grade_Current", keyed by GRADE in column 0, with the per-grade level and cost

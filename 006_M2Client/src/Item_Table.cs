@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using M2;
-using SocketMessage;
 
 /// <summary>
 /// View over the "Item" table. Each column is reached by its zero-based index, so the indices here

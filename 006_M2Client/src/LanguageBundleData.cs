@@ -39,7 +39,7 @@ public class LanguageBundleData : UIRecyclingUpdater<PageConfigLanguageSelect>
 			{
 				// An unparsable name yields LANGUAGE_INVALID, or the default value if the
 				// conversion throws.
-				languageType = this.mPageView.EnableLanguages[index + i].ToEnumFast(LanguageType.LANGUAGE_INVALID);
+				languageType = this.mPageView.EnableLanguages[index + i].ToEnumFast(LanguageType.INVALID);
 			}
 			catch
 			{

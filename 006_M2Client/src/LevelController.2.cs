@@ -5,11 +5,7 @@ using System;
 
 using SytaVia;
 using M2Client;
-using Progress;
-using Ntreev.Crema.Services.Datas;
-using PER;
-using NavMeshLib;
-using ItemDB;
+using M2;
 
 public partial class LevelController : IWorldController
 {
@@ -136,14 +132,14 @@ public partial class LevelController : IWorldController
                 {
                     switch (GBattleZoneHelper.StageType)
                     {
-                        case StageType.Pvp1:
+                        case StageType.PVP1:
                         case StageType.Pvp1_Warning:
                         case StageType.Pvp11:
                         case StageType.Pvp11Comp:
                         case StageType.BossBattle:
                             skillFx = obj.FirePerformanceSkillFx("SPAWN_1V1");
                             break;
-                        case StageType.Pvp3:
+                        case StageType.PVP3:
                         case StageType.Pvp3Comp:
                             skillFx = obj.FirePerformanceSkillFx("SPAWN_3V3");
                             interval = 0.5f;
@@ -331,7 +327,7 @@ public partial class LevelController : IWorldController
 
         PC_Class_Data cData = M2TableDB.PC_Class.GetDataByID(character.ObjectKey.TableId);
         // A BUFF_TARGET that cannot be read falls back to INVALID and is logged below.
-        var target = M2EnumHelper.ToEnumFast<DeadSkillTargetType>(cData.BUFF_TARGET, DeadSkillTargetType.INVALID);
+        var target = M2EnumHelper.ToEnumFast<DeadSkillTargetType>(cData.BUFF_TARGET, DeadSkillTargetType.NONE);
         if (target == DeadSkillTargetType.DEATH_PLAYER || target == DeadSkillTargetType.ENEMY)
         {
             for (int i = 0; i < targetList.Count; ++i)

@@ -5,9 +5,14 @@ using System.Collections.Generic;
 
 using SytaVia;
 using M2Client;
-using M2Event;
 using M2Share;
 using M2Share.Packet;
+using M2;
+using CBPacket = M2Share.Packet.CBPacket;
+using CGPacket = M2Share.Packet.CGPacket;
+using StageNpcData = M2Client.StageNpcData;
+using NpcClassData = SytaVia.NpcClassData;
+using BaseClassData = M2Client.BaseClassData;
 
 public partial class LevelController : IWorldController
 {
@@ -244,7 +249,7 @@ public partial class LevelController : IWorldController
 					TownBattleObjectTutorialMonster tutorialMonsterObj = townBattleObj as TownBattleObjectTutorialMonster;
 
 
-					M2Monster monster = WorldMgr.Instance.SpawnMonster(tutorialMonsterObj.InstanceName, Vector3.zero, Quaternion.identity);
+					M2Monster monster = WorldMgr.Instance.SpawnMonster(tutorialMonsterObj.InstanceName, Vector3.zero, Quaternion.identity, null);
 					if (monster == null)
 					{
 						continue;
@@ -525,9 +530,9 @@ public partial class LevelController : IWorldController
 
 		// Awake registers the handlers, and it runs before any Co_Init, so packets that come
 		// during loading are handled.
-		PacketHandler.SetPacketHandler(this, (CGPacket.CGPacketId)CGPacket.CGPacketId.FINISH_STAGE_ANS, FinishStageAnsPacketHandler);
-		PacketHandler.SetPacketHandler(this, (CBPacket.CBPacketId)CBPacket.CBPacketId.LOADINGDONE, BC_LoadingDonePacketHandler);
-		PacketHandler.SetPacketHandler(this, (CBPacket.CBPacketId)CBPacket.CBPacketId.SENDRECONNECTDATA, BC_SendReconnectDataPacketHandler);
+		PacketHandler.SetPacketHandler(this, (CGPacket.CGPacketId)CGPacket.CGPacketId.GC_FinishStageAnsPacketId, FinishStageAnsPacketHandler);
+		PacketHandler.SetPacketHandler(this, (CBPacket.CBPacketId)CBPacket.CBPacketId.BC_LoadingDonePacketId, BC_LoadingDonePacketHandler);
+		PacketHandler.SetPacketHandler(this, (CBPacket.CBPacketId)CBPacket.CBPacketId.BC_SendReconnectDataPacketId, BC_SendReconnectDataPacketHandler);
 	}
 
 	void FinishStageAnsPacketHandler(PacketBase recvedPacket)

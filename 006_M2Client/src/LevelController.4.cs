@@ -8,11 +8,6 @@ using M2;
 using SytaVia;
 using M2Client;
 using M2Share;
-using M2Share.Client.Config;
-using M2Share.Client.TableBase.C;
-using M2Share.Client.TableBase.P;
-using M2Share.Client.TableBase.S;
-using M2Share.Client.TableBase.T;
 
 using TD = SytaVia.TweenData;
 using TLoop = SytaVia.TweenData.LoopOption;
@@ -407,7 +402,7 @@ public partial class LevelController : IWorldController
     /// A null instance is ignored. resurrectHp above zero revives an instance that is already dead
     /// before it is activated.
     /// </summary>
-    public void SpawnCharacter(M2CombatCharacterBase instance, bool enableSpawnFx, int resurrectHp = 0)
+    public void SpawnCharacter(M2CombatCharacterBase instance, bool enableSpawnFx = false, int resurrectHp = 0)
     {
         if (instance == default(M2CombatCharacterBase))
         {
@@ -617,7 +612,7 @@ public partial class LevelController : IWorldController
 
     private void SpawnObjects(SpawnEventType eventType)
     {
-        List<SpawnPointData> list = SpawnDataUtil.GetSpawnPointsOfKind(mSpawnData, SpawnPointKind.OBJECT);
+        List<SpawnPointData> list = SpawnDataUtil.GetSpawnPointsOfKind(mSpawnData, SpawnPointKind.OBJECTS);
         for (int i = 0; i < list.Count; ++i)
         {
             SpawnPointData data = list[i];
@@ -1048,7 +1043,7 @@ public partial class LevelController : IWorldController
 
         if (data.SummonKind == SummonKind.PET)
         {
-            StageActionController.AddActionSpawnPet(data.LeaderCharacter, data.Character);
+            StageActionController.AddActionSpawnPet(data.LeaderCharacter, data.Character, true);
         }
         else if (data.Character.Layer == SceneLayer.Friend)
         {

@@ -75,7 +75,7 @@ public partial class LevelController : IWorldController
             {
                 BattleUI.HideCombatUI();
 
-                if (GBattleZoneHelper.StageType == StageType.BATTLE_FIELD)
+                if (GBattleZoneHelper.StageType == StageType.BATTLE_FIELD_1)
                 {
                     BattleUI.ShowResurrectionTimer();
                 }
@@ -169,14 +169,14 @@ public partial class LevelController : IWorldController
             character.OnHarvestComplete();
 
             int value = 0;
-            if (gathering.GatheringItemCategory == ItemCategory.RESOURCE_FOOD)
+            if (gathering.GatheringItemCategory == ItemCategory.FOOD)
             {
                 // The gathering bonus is a percent that is rounded up. For example, a resource
                 // value of 10 with a bonus of 25 gives 10 * 125 / 100 = 12.5, which becomes 13.
                 // Any other category gives 0.
                 value = Mathf.CeilToInt((int)gathering.ResourceValue * (100 + character.Stat.INCREASE_FOOD_GATHERING) / 100.0f);
             }
-            else if (gathering.GatheringItemCategory == ItemCategory.RESOURCE_RESOURCE)
+            else if (gathering.GatheringItemCategory == ItemCategory.RESOURCES)
             {
                 value = Mathf.CeilToInt((int)gathering.ResourceValue * (100 + character.Stat.INCREASE_RESOURCE_GATHERING) / 100.0f);
             }
@@ -210,9 +210,9 @@ public partial class LevelController : IWorldController
                 {
                     if (BattleUI != null)
                     {
-                        if (itemCategory == ItemCategory.RESOURCE_FOOD)
+                        if (itemCategory == ItemCategory.FOOD)
                             BattleUI.AddFood(value);
-                        else if (itemCategory == ItemCategory.RESOURCE_RESOURCE)
+                        else if (itemCategory == ItemCategory.RESOURCES)
                             BattleUI.AddResources(value);
                     }
                 }).SetLastEndAction(false).SetFx(Fx.CreateAndPlay("UI_EFFECT@LEVEL_UP_00", result.Tm, 0.0f, FxUsage.StageEtc)).SetMultiplyScale(1.5f);
@@ -442,7 +442,7 @@ public partial class LevelController : IWorldController
         Transform playerTm = player.Tm;
 
         Transform wingTransform = player.PartsSystem.BoneMap["Wing_Root"];
-        NavMeshAgent agent = player.MoveSystem.Agent;
+        UnityEngine.AI.NavMeshAgent agent = player.MoveSystem.Agent;
 
         // The agent stays disabled while the transform is written directly, and is turned back on
         // only after the player has landed at the target.
@@ -687,7 +687,7 @@ public partial class LevelController : IWorldController
                 {
                     SpawnRaidMonster(battleObjInfo);
                 }
-                else if (stageType == StageType.BATTLE_FIELD)
+                else if (stageType == StageType.BATTLE_FIELD_1)
                 {
                     PreSpawnBattleFieldMonster(battleObjInfo);
                 }

@@ -2,14 +2,14 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using SytaVia;
-using GameConvert;
-using TableInt = M2Int;
-using PlaceString = M2String;
-using GroupId = M2Int;
-using FlagId = M2Int;
-using InstanceId = M2Int;
+using TableInt = M2.M2Int;
+using PlaceString = M2.M2String;
+using GroupId = M2.M2Int;
+using FlagId = M2.M2Int;
+using InstanceId = M2.M2Int;
 using CoroutineHandler = M2Void;
-using TableIndex = M2Int;
+using TableIndex = M2.M2Int;
+using M2;
 
 public partial class LevelController : IWorldController
 {
@@ -1031,7 +1031,7 @@ public partial class LevelController : IWorldController
     /// Sets spawn flag, group and nav mesh area. Without event data nothing is set. The spawn tag
     /// and goal data are added only with enableSpawn; flags and group membership always.
     /// </summary>
-    public void SetCharacterSpawnData(M2CombatCharacterBase instance, SpawnPointData spawnPointData, SpawnEventData eventData, bool enableBossEffect, bool enableSpawn)
+    public void SetCharacterSpawnData(M2CombatCharacterBase instance, SpawnPointData spawnPointData, SpawnEventData eventData, bool enableBossEffect = true, bool enableSpawn = true)
     {
         if (eventData == null)
         {

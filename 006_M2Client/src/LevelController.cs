@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Collections;
 using SytaVia;
 using UnityEngine;
+using M2;
 
 public partial class LevelController : IWorldController
 {
@@ -646,7 +647,7 @@ public partial class LevelController : IWorldController
         }
 
         var data = new CutSceneEndFuncData(Co_PlayerDeath(), EndPlayerDeath, PriorityType.CUTSCENE_FIRST_PRIORITY);
-        data.SetFlag(require:CutSceneBitFlag.DISABLE_CHATTING);
+        data.SetFlag(CutSceneBitFlag.DISABLE_CHATTING);
         data.Show(true);
 
         M2.UI.ClearAdditivePage();
@@ -686,7 +687,7 @@ public partial class LevelController : IWorldController
         M2.UI.ClearAdditivePage();
 
         var data = new CutSceneEndFuncData(Co_FinishCamera(target), EndFinishCamera, PriorityType.CUTSCENE_FIRST_PRIORITY);
-        data.SetFlag(require: CutSceneBitFlag.DISABLE_CHATTING);
+        data.SetFlag(CutSceneBitFlag.DISABLE_CHATTING);
         // Chained so the finish camera can follow straight after another cutscene.
         data.SetContinuousCutSceneImmedeately(true);
         data.Show(true);

@@ -4,6 +4,8 @@ using System.Collections.Generic;
 using UnityEngine;
 using M2Client;
 using SytaVia;
+using StagePcData = M2Client.StagePcData;
+using NpcClassData = M2Client.NpcClassData;
 
 /********************************************************************
 	created:    2018/10/12
@@ -47,7 +49,7 @@ public class LocalizeMgr
         // ERROR strings are keyed by ID rather than by name, and the extra arguments pair
         // M2ErrorStrID with ContentsErrorCode from SytaVia.dll, using UNDEFINED as the fallback
         // code.
-        this.mLocalizeStringDic.Add(StringType.ERROR, new LocalizeStringCsvSyncExtend<M2ErrorStrID, SytaVia.ContentsErrorCode>(StringType.ERROR, LocalizeStringCsv.Prefix.ID, "SytaVia.dll", ContentsErrorCode.UNDEFINED));
+        this.mLocalizeStringDic.Add(StringType.ERROR, new LocalizeStringCsvSyncExtend<M2ErrorStrID, SytaVia.ContentsErrorCode>(StringType.ERROR, LocalizeStringCsv.Prefix.ID, "SytaVia.dll", ContentsErrorCode.UNKNOWN));
         this.mLocalizeStringDic.Add(StringType.NORMAL, new LocalizeStringXml(StringType.NORMAL, LocalizeStringXml.Prefix.NAME));
         this.mLocalizeStringDic.Add(StringType.ITEM, new LocalizeStringXml(StringType.ITEM, LocalizeStringXml.Prefix.NAME));
         this.mLocalizeStringDic.Add(StringType.SKILL, new LocalizeStringXml(StringType.SKILL, LocalizeStringXml.Prefix.NAME));
@@ -208,7 +210,7 @@ public class LocalizeMgr
         LoadPcData(ref pcProfileImageTableId, ref pcProfileFrameTableId, ref pcName);
 
         string fellowName = string.Empty;
-        Gender fellowGender = Gender.NONE;
+        Gender fellowGender = Gender.UNKNOWN;
         int fellowCharacterId = 0;
         bool isFellowCreated = LoadNpcData(ref fellowName, ref fellowGender, ref fellowCharacterId);
 
@@ -259,7 +261,7 @@ public class LocalizeMgr
                     case StoryDialogData.Speaker.FELLOW:
                         // A fellow line needs a created fellow with a known gender. Otherwise the
                         // whole sequence is dropped rather than played with a gap.
-                        if (isFellowCreated && fellowGender != Gender.NONE)
+                        if (isFellowCreated && fellowGender != Gender.UNKNOWN)
                         {
                             storyDialogData.Name = fellowName;
                             storyDialogData.CharacterId = fellowCharacterId;

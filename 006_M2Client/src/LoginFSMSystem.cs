@@ -106,7 +106,7 @@ public class LoginFSMSystem : FSMSystem<LoginFSMSystem>
 			pcId = RoleListInfo.PcId;
 		}
 		var packet = SDKBinderManager.Instance.CreateSelectPacket(pcId);
-		GLobbyServer.GetLastSession().Send(packet, _priority: -1, _forceSend: true);
+		GLobbyServer.GetLastSession().Send(packet, order: -1, _forceSend: true);
 	}
 
 	// 게임서버에 접속한다.
@@ -140,7 +140,7 @@ public class LoginFSMSystem : FSMSystem<LoginFSMSystem>
 			SDKBinderManager.Instance.CurrentBinder.HealthCheckServer();
 
 			var packet = SDKBinderManager.Instance.CreateLoginPacket();
-			GGameServer.Instance.Send(packet, _priority: 0, _forceSend: true);
+			GGameServer.Instance.Send(packet, order: 0, _forceSend: true);
 		} else {
 			// 실패하면 다시 처음부터 시작
 			ChangeState(LoginState.READY);

@@ -4,5 +4,7 @@ public enum LoginState
     CHECK_SEVER,
     LOGIN,
     START_READY,
-    START
+    START,
+    NONE = -1,
+    ERROR = 5,
 }

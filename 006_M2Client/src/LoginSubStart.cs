@@ -115,9 +115,9 @@ public class LoginSubStart : LoginSubBase
             {
                 GLobbyServer.PrepareSession(AppendName, SessionOwner.Instance);
                 GLobbyServer.GetSession(AppendName).Init();
-                GLobbyServer.GetSession(AppendName).AddPacketHandler(CLPacketId.RETRIEVE_GAME_SERVER_ANS, RetrieveGameServerAnsPacketHandler);
-                GLobbyServer.GetSession(AppendName).AddPacketHandler(CLPacketId.GET_REPRESNET_PC_SERVER_GROUP_ANS, RepresentPcServerGroupReqPacketHandler);
-                GLobbyServer.GetSession(AppendName).AddPacketHandler(CLPacketId.SELECT_PC_ANS, SelectPcAnsPacketHandler);
+                GLobbyServer.GetSession(AppendName).AddPacketHandler(CLPacketId.LC_RetrieveGameServerAnsPacketId, RetrieveGameServerAnsPacketHandler);
+                GLobbyServer.GetSession(AppendName).AddPacketHandler(CLPacketId.LC_GetRepresentPcServerGroupAnsPacketId, RepresentPcServerGroupReqPacketHandler);
+                GLobbyServer.GetSession(AppendName).AddPacketHandler(CLPacketId.LC_SelectPcAnsPacketId, SelectPcAnsPacketHandler);
             }
 
             // Connect and disconnect callbacks are set again on every attempt, because both

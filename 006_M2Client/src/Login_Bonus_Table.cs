@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using M2;
 
 /// <summary>
 /// Typed view over the "Login_Bonus" table. Unlike the other tables here, ID and NEXT_ID are the

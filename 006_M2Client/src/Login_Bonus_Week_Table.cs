@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using M2;
 
 /// <summary>
 /// Typed view over the "Login_Bonus_Week" table. ID is at column 0, then come 7 reward triplets

@@ -10,7 +10,7 @@ public static class M2AppUtil
         // query already. Each value is escaped separately, and gameVersion is sent as one value,
         // app/patch.
         string url = pageName +
-            "&consultCn=" + UnityEngine.WWW.EscapeURL(M2.Character.Player.Instance.Name) +
+            "&consultCn=" + UnityEngine.WWW.EscapeURL(Player.Instance.Name) +
             "&osType=" + UnityEngine.WWW.EscapeURL(UnityEngine.Application.platform.ToString()) +
             "&osVersion=" + UnityEngine.WWW.EscapeURL(UnityEngine.SystemInfo.operatingSystem) +
             "&device=" + UnityEngine.WWW.EscapeURL(UnityEngine.SystemInfo.deviceModel) +
@@ -28,7 +28,7 @@ public static class M2AppUtil
 
         string body = M2Define.GetAppVersion(true) + newLine +
                       M2Define.GetPatchVersion(true) + newLine +
-                      "Character : " + M2.Character.Player.Instance.Name + newLine +
+                      "Character : " + Player.Instance.Name + newLine +
                       "OS : " + UnityEngine.SystemInfo.operatingSystem + newLine +
                       "Device : " + UnityEngine.SystemInfo.deviceModel + newLine +
                       "Graphic Device : " + UnityEngine.SystemInfo.graphicsDeviceName + newLine +
@@ -37,7 +37,7 @@ public static class M2AppUtil
         // EscapeDataString encodes spaces as %20 and line breaks as %0A, as mailto needs. The
         // address goes in unescaped, and the blank last line leaves room for the user's text.
         string encodeUrl = System.String.Format(url,
-                                                M2.M2SharedConfig.Instance.CS_MAIL_ADDRESS,
+                                                M2SharedConfig.Instance.CS_MAIL_ADDRESS,
                                                 System.Uri.EscapeDataString(subject),
                                                 System.Uri.EscapeDataString(body));
 

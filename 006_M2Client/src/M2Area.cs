@@ -1,5 +1,6 @@
 using UnityEngine;
 using SytaVia;
+using M2;
 
 /// <summary>
 /// 스톱트리거 발동을 위한 "Area" 구역 오브젝트

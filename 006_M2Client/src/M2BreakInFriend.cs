@@ -1,9 +1,9 @@
 using System;
 using UnityEngine;
 using SytaVia;
-using M2Share.Physics;
 using M2;
 using M2Client;
+using StagePcData = M2Client.StagePcData;
 
 public class M2BreakInFriend : M2CombatCharacterBase
 {

@@ -1,7 +1,6 @@
 using M2;
 using UnityEngine;
 using M2Client;
-using UnityEngine.SocialPlatforms;
 
 public class M2BreakInNpc : M2CombatCharacterBase
 {

@@ -757,7 +757,7 @@ public abstract class M2CharacterBase : M2Object
                     long wingDbId = equipDbIds[9];
                     var wingEquipData = playerData.GetEquipDataByEquipItemDbId(wingDbId);
 
-                    var fallbackWingItem = playerData.Faction == SytaVia.Faction.Demonic
+                    var fallbackWingItem = playerData.Faction == SytaVia.Faction.DEMONIC
                         ? M2SharedConfig.Instance.DEFAULT_WING_DEMONIC
                         : M2SharedConfig.Instance.DEFAULT_WING_CELESTIAL;
 
@@ -1464,7 +1464,7 @@ public abstract class M2CharacterBase : M2Object
         }
         else
         {
-            if (faction == SytaVia.Faction.Demonic)
+            if (faction == SytaVia.Faction.DEMONIC)
             {
                 itemData = M2TableDB.Item.GetDataByNAME(M2SharedConfig.Instance.DEFAULT_WING_DEMONIC);
             }
@@ -1481,7 +1481,7 @@ public abstract class M2CharacterBase : M2Object
 
             if (showFx)
             {
-                if (faction == SytaVia.Faction.Celestial)
+                if (faction == SytaVia.Faction.CELESTIAL)
                 {
                     Fx.CreateAndPlay("ETC_FX@Wing_CreatePc_ON", Tm, FxUsage.StageEtc);
                 }

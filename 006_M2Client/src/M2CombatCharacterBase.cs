@@ -7,6 +7,12 @@ using UnityEngine.AI;
 using M2Client;
 using SytaVia;
 using M2Share.Packet;
+using M2;
+using CBPacket = M2Share.Packet.CBPacket;
+using EquipItem = M2Client.EquipItem;
+using StagePcData = M2Client.StagePcData;
+using NpcClassData = M2Client.NpcClassData;
+using BaseClassData = M2Client.BaseClassData;
 
 public abstract class M2CombatCharacterBase : M2CharacterBase, ISkillFxCharacter
 {
@@ -208,7 +214,7 @@ public abstract class M2CombatCharacterBase : M2CharacterBase, ISkillFxCharacter
     public void InitBurstMode(StagePcData pcData, PpcClassData ppcClassData)
     {
         // 날개 장착
-        EquipWing(pcData.Faction, ppcClassData.EquipDatas[(int)ItemEquipSlot.WING], false);
+        EquipWing(pcData.Faction, ppcClassData.EquipDatas[(int)ClassEquipSlot.LOOK_WING], false);
     }
 
     public void SetTeam(BattleTeamType teamType)
@@ -2629,7 +2635,7 @@ public abstract class M2CombatCharacterBase : M2CharacterBase, ISkillFxCharacter
         return false;
     }
 
-    public SkillFx FireSkillFx(SkillFxDesc skillFxDesc, bool isMain, bool isSpecial = false, int syncId = 0)
+    public SkillFx FireSkillFx(SkillFxDesc skillFxDesc, bool isMain = true, bool isSpecial = false, int syncId = 0)
     {
         if (skillFxDesc == null || skillFxDesc.Info == null)
         {
@@ -4248,7 +4254,7 @@ public abstract class M2CombatCharacterBase : M2CharacterBase, ISkillFxCharacter
             {
                 var equipItem = character.EquipItems[i];
                 // Only the first left-hand item decides whether a shield is equipped.
-                if (equipItem != null && equipItem.EquipSlot == (int)ItemEquipSlot.LEFT_HAND)
+                if (equipItem != null && equipItem.EquipSlot == (int)ClassEquipSlot.SUB)
                 {
                     mShieldEquipped = GItemHelper.GetEquipType(equipItem.ItemTableId) == ItemEquipType.SHIELD;
                     break;
@@ -4268,7 +4274,7 @@ public abstract class M2CombatCharacterBase : M2CharacterBase, ISkillFxCharacter
             for (int i = 0; i < itemInfoList.Count; ++i)
             {
                 var pairItem = itemInfoList[i];
-                if (pairItem.Key == (int)ItemEquipSlot.LEFT_HAND)
+                if (pairItem.Key == (int)ClassEquipSlot.SUB)
                 {
                     mShieldEquipped = GItemHelper.GetEquipType(pairItem.Value.TableId) == ItemEquipType.SHIELD;
                     break;

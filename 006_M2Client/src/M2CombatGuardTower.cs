@@ -1,4 +1,3 @@
-using Client;
 using SytaVia;
 using System.Collections.Generic;
 

@@ -1,4 +1,3 @@
-using Client;
 using SytaVia;
 using System;
 using System.Collections.Generic;
@@ -263,7 +262,7 @@ public class M2CombatTownBuilding : M2Monster
         {
             cameraColliderGameObject = new GameObject("CameraColliderGameObject");
             cameraColliderGameObject.transform.parent = transform;
-            cameraColliderGameObject.layer = (int)SceneLayer.CameraCollider;
+            cameraColliderGameObject.layer = (int)SceneLayer._CameraCollider;
 
             for (int i = 0; i < mColliders.Length; ++i)
             {

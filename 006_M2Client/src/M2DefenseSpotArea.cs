@@ -1,7 +1,6 @@
-using Client;
 using SytaVia;
 using UnityEngine;
-using M2Token;
+using M2;
 
 /// <summary>
 /// Zone in a town raid that reports every frame the local player stands within BoundSize of its

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Client;
 using M2Share.Packet;
 using SytaVia;
 using M2Share.Packet.CGPacket;
@@ -18,7 +17,7 @@ public class M2DispatchSkyIsle : M2SkyIsle
     public void Awake()
     {
         // Registered in Awake so the island refreshes when a dispatch ends.
-        PacketHandler.SetPacketHandler(this, CGPacketId.CG_PACKET_END_DISPATCH_ANS, new System.Action<PacketBase>(EndDispatchAnsPacketHandler));
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_EndDispatchAnsPacketId, new System.Action<PacketBase>(EndDispatchAnsPacketHandler));
     }
 
     public override void Init(SpawnPointData point, string name)
@@ -88,7 +87,7 @@ public class M2DispatchSkyIsle : M2SkyIsle
         GCEndDispatchAnsPacket response = recvedPacket as GCEndDispatchAnsPacket;
 
         // Only a successful response refreshes the island; errors leave the UI unchanged.
-        if ((int)response.ErrorCode == (int)M2Share.ErrorCode.OK)
+        if ((int)response.ErrorCode == (int)ContentsErrorCode.SUCCESS)
         {
             UpdateUI();
         }

@@ -1,5 +1,5 @@
-using Client;
 using SytaVia;
+using M2Client;
 
 /// <summary>
 /// Hostile computer-controlled fighter on the Enemy layer that damages the Friend layer.

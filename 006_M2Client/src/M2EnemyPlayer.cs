@@ -11,7 +11,7 @@ public class M2EnemyPlayer : M2CombatCharacterBase
 	{
 	}
 
-	public override	M2.M2ObjectType	Type { get { return M2.M2ObjectType.EnemyPlayer; } }
+	public override	M2ObjectType	Type { get { return M2ObjectType.EnemyPlayer; } }
 
 	public override void	InitComponent()
 	{
@@ -37,7 +37,7 @@ public class M2EnemyPlayer : M2CombatCharacterBase
 		SetRace(ppcClassData);
 		SetAttribute(ppcClassData);
 
-		M2.DEF_Req_Data def_RefData = M2.M2TableDB.DEF_Req.GetDataByLEVEL(Level);
+		DEF_Req_Data def_RefData = M2TableDB.DEF_Req.GetDataByLEVEL(Level);
 		DEF_REQ = def_RefData.DEF_REQ ;
 
 		// 플레이어마다 다른 AttackSpeed Rate 계산
@@ -55,7 +55,7 @@ public class M2EnemyPlayer : M2CombatCharacterBase
 			AISystem.SetSpawnData(spawnData);
 		}
 
-		InitSkill(ppcClassData, isMyCharacter: true);
+		InitSkill(ppcClassData, true);
 		InitActionAnim();
 		SetDefaultStiffParams();
 
@@ -109,7 +109,7 @@ public class M2EnemyPlayer : M2CombatCharacterBase
 		// 죽었다는 메세지
 		if (WorldMgr.Instance.IsTownBattle == true || GBattleZoneHelper.IsSyncContents() == true)
 		{
-			SystemMessageData.Create(M2.StringExt.ReplaceJosa(M2.M2Util.OutputStringFormat(M2.M2StrID.PAGE_BATTLE_KILL_MESSAGE, ObjectName)), SystemMessageType.NORMAL).SetEnableFx(true).Show(false);
+			SystemMessageData.Create(StringExt.ReplaceJosa(M2Util.OutputStringFormat(M2StrID.PAGE_BATTLE_KILL_MESSAGE, ObjectName)), SystemMessageType.NORMAL).SetEnableFx(true).Show(false);
 		}
 	}
 }

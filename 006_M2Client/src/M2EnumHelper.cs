@@ -79,7 +79,7 @@ public static class M2EnumHelper
         return lookup;
     }
 
-    public static T ToEnumFast<T>(this string str, T defaultValue)
+    public static T ToEnumFast<T>(this string str, T defaultValue = default(T))
     {
         IEnumLookupData data;
         EnumLookupData<T> lookup;

@@ -92,7 +92,7 @@ public class M2Environment : M2Object, ISkillFxCharacter, ISkillCharacter, IComb
 	public	bool						IsStaticCharacter			{ get { return false; } }
 	public	bool						IsAttackable				{ get { return false; } }
 	public	bool						IsHeightIgnored				{ get { return false; } }
-	public	override M2.M2ObjectType	Type						{ get { return M2.M2ObjectType.Environment; } }
+	public	override M2ObjectType	Type						{ get { return M2ObjectType.Environment; } }
 
 	/// <summary>
 	/// InitCollider runs before Layer is set below, because the Layer setter writes through
@@ -464,7 +464,7 @@ public class M2Environment : M2Object, ISkillFxCharacter, ISkillCharacter, IComb
 		// Model name is the part of the transform name after the first '@', or the whole name if
 		// there is none.
 		ModelName = Tm.name.Substring(Tm.name.IndexOf('@') + 1);
-		ObjectName = M2.M2Util.OutputString(tableData.STRING);
+		ObjectName = M2Util.OutputString(tableData.STRING);
 		// Table sizes are in hundredths; e.g. BOUNDSIZE 150 gives 1.5 and GAUGE_UPPER 50 lifts the
 		// bar 0.5.
 		mBoundSize = tableData.BOUNDSIZE * 0.01f;

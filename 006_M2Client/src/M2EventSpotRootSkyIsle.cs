@@ -7,7 +7,7 @@ public class M2EventSpotRootSkyIsle : M2SkyIsle
 	{
 	}
 
-	public override M2.M2ObjectType Type { get { return M2.M2ObjectType.EventSpotRootSkyIsle; } }
+	public override M2ObjectType Type { get { return M2ObjectType.EventSpotRootSkyIsle; } }
 
 	public override void	Init(SpawnPointData point, string name)
 	{
@@ -33,7 +33,7 @@ public class M2EventSpotRootSkyIsle : M2SkyIsle
 		if (M2.Player.Instance.CanAllOpenEventSpot(false) == true)
 		{
 			SetEnable(true);
-			SkyIsleInfo.SetSubText(M2.M2Util.OutputString(M2.M2StrID.COMMON_TEXT_SKYISLE_EVENTSPOTROOT), M2.GUIColor.SkyIsleInfo_EventSpotRoot);
+			SkyIsleInfo.SetSubText(M2Util.OutputString(M2StrID.COMMON_TEXT_SKYISLE_EVENTSPOTROOT), GUIColor.SkyIsleInfo_EventSpotRoot);
 		}
 		else
 		{
@@ -42,18 +42,18 @@ public class M2EventSpotRootSkyIsle : M2SkyIsle
 			{
 				case LimitEventSpotRootType.EVENT_TIME:
 					SetEnable(false);
-					SkyIsleInfo.SetSubText(M2.M2Util.OutputString(M2.M2StrID.ERROR_SKYISLE_EVENTSPOTROOT_NOT_EVENTTIME), M2.GUIColor.SKyIsleInfo_Disable);
+					SkyIsleInfo.SetSubText(M2Util.OutputString(M2StrID.ERROR_SKYISLE_EVENTSPOTROOT_NOT_EVENTTIME), GUIColor.SKyIsleInfo_Disable);
 					break;
 
 				case LimitEventSpotRootType.REQUIRE_STAGE:
 					SetEnable(false);
 					// The stage numbers 1 and 7 go into the requirement text as fixed values.
-					SkyIsleInfo.SetSubText(M2.M2Util.OutputStringFormat(M2.M2StrID.ERROR_SKYISLE_EVENTSPOTROOT_NOT_CLEARSTAGE, 1, 7), M2.GUIColor.SKyIsleInfo_Disable);
+					SkyIsleInfo.SetSubText(M2Util.OutputStringFormat(M2StrID.ERROR_SKYISLE_EVENTSPOTROOT_NOT_CLEARSTAGE, 1, 7), GUIColor.SKyIsleInfo_Disable);
 					break;
 
 				case LimitEventSpotRootType.NONE:
 					SetEnable(true);
-					SkyIsleInfo.SetSubText(M2.M2Util.OutputString(M2.M2StrID.COMMON_TEXT_SKYISLE_EVENTSPOTROOT), M2.GUIColor.SkyIsleInfo_EventSpotRoot);
+					SkyIsleInfo.SetSubText(M2Util.OutputString(M2StrID.COMMON_TEXT_SKYISLE_EVENTSPOTROOT), GUIColor.SkyIsleInfo_EventSpotRoot);
 					break;
 			}
 		}
@@ -63,7 +63,7 @@ public class M2EventSpotRootSkyIsle : M2SkyIsle
 
 	protected override bool IsVisible()
 	{
-		return M2.WorldMapController.Instance.TargetType == WorldMapTargetType.Main;
+		return WorldMapController.Instance.TargetType == WorldMapTargetType.Main;
 	}
 
 	protected override bool UseLock()

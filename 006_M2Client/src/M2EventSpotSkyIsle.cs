@@ -15,7 +15,7 @@ public class M2EventSpotSkyIsle : M2SkyIsle
 	{
 	}
 
-	public override M2.M2ObjectType Type { get { return M2.M2ObjectType.EventSpotSkyIsle; } }
+	public override M2ObjectType Type { get { return M2ObjectType.EventSpotSkyIsle; } }
 
 	public override void	Init(SpawnPointData point, string name)
 	{
@@ -34,8 +34,8 @@ public class M2EventSpotSkyIsle : M2SkyIsle
 	public override void UpdateEffect()
 	{
 		base.UpdateEffect();
-		bool isOpen = (M2.WorldMapController.Instance.TargetType == WorldMapTargetType.Main
-				|| M2.WorldMapController.Instance.TargetType == WorldMapTargetType.EventSpotRoot);
+		bool isOpen = (WorldMapController.Instance.TargetType == WorldMapTargetType.Main
+				|| WorldMapController.Instance.TargetType == WorldMapTargetType.EventSpotRoot);
 		if (isOpen == true)
 		{
 			PlayEffect();
@@ -63,7 +63,7 @@ public class M2EventSpotSkyIsle : M2SkyIsle
 			this.mUseLock = false;
 			this.SetEnable(false);
 
-			SkyIsleInfo.SetBottomInfo(M2.M2Util.OutputString(M2.M2StrID.EVENT_SPOT_NOT_OPEN_BY_DAY));
+			SkyIsleInfo.SetBottomInfo(M2Util.OutputString(M2StrID.EVENT_SPOT_NOT_OPEN_BY_DAY));
 		}
 		else
 		{
@@ -96,7 +96,7 @@ public class M2EventSpotSkyIsle : M2SkyIsle
 
 	protected override bool IsVisible()
 	{
-		return M2.WorldMapController.Instance.TargetType == WorldMapTargetType.EventSpotRoot;
+		return WorldMapController.Instance.TargetType == WorldMapTargetType.EventSpotRoot;
 	}
 
 	protected override bool UseLock()
@@ -114,7 +114,7 @@ public class M2EventSpotSkyIsle : M2SkyIsle
 	/// </summary>
 	protected override bool IsOpen()
 	{
-		if (M2.GContentLockHelper.IsEventSpotIndexContentLock(this.EventSpotIndex) == true)
+		if (GContentLockHelper.IsEventSpotIndexContentLock(this.EventSpotIndex) == true)
 		{
 			return false;
 		}

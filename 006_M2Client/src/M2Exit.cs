@@ -4,7 +4,7 @@ public class M2Exit : M2Object
 	{
 	}
 
-	public override M2.M2ObjectType Type { get { return M2.M2ObjectType.Exit; } }
+	public override M2ObjectType Type { get { return M2ObjectType.Exit; } }
 
 	public override void	InitComponent()
 	{
@@ -21,7 +21,7 @@ public class M2Exit : M2Object
 			float sqrMagnitude = UnityEngine.Vector3.SqrMagnitude(M2.Player.Instance.Tm.position - Tm.position);
 			// Squared distance, so the clear radius is about 2.12 units.
 			if (sqrMagnitude < 4.5f)
-				GBattleZoneHelper.SendClearStage(fame: 0);
+				GBattleZoneHelper.SendClearStage(clearLevel: 0);
 		}
 	}
 }

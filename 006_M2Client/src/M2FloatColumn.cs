@@ -1,3 +1,4 @@
+using M2;
 public class M2FloatColumn<TRow> : M2TableColumn<M2Float, TRow>
 {
     /// <summary>

@@ -2,6 +2,7 @@ using UnityEngine;
 using SytaVia;
 using M2Client;
 using System;
+using BaseClassData = M2Client.BaseClassData;
 
 public class M2Friend : M2CombatCharacterBase
 {

@@ -2,6 +2,7 @@ using SytaVia;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using M2;
 
 /// <summary>
 /// Holds settings sent by the server; values stay at their defaults until SetConfigInfo supplies

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using M2;
 
 /// <summary>
 /// Read-only view of the PC_Class_Stat table. Column indexes in the Select methods and in

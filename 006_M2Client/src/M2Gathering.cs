@@ -3,6 +3,8 @@ using SytaVia;
 using M2Client;
 using System.Collections;
 using System.Collections.Generic;
+using M2;
+using GatheringItem = M2Client.GatheringItem;
 
 public class M2Gathering : M2Object
 {
@@ -182,7 +184,7 @@ public class M2Gathering : M2Object
 		if( GatheringItemCategory == ItemCategory.FOOD ) {
 			return (int)character.Stat.INCREASE_FOOD_GATHERING;
 		}
-		else if( GatheringItemCategory == ItemCategory.RESOURCE ) {
+		else if( GatheringItemCategory == ItemCategory.RESOURCES ) {
 			return (int)character.Stat.INCREASE_RESOURCE_GATHERING;
 		}
 		return 0;
@@ -194,7 +196,7 @@ public class M2Gathering : M2Object
 			(int)character.Stat.FOOD_GATHERING_SPEED > 0 ) {
 			return true;
 		}
-		else if( GatheringItemCategory == ItemCategory.RESOURCE && 
+		else if( GatheringItemCategory == ItemCategory.RESOURCES && 
 			(int)character.Stat.RESOURCE_GATHERING_SPEED > 0 ) {
 			return true;
 		}
@@ -230,7 +232,7 @@ public class M2Gathering : M2Object
 		if( GatheringItemCategory == ItemCategory.FOOD ) {
 			harvestSpeed = (100 + character.Stat.FOOD_GATHERING_SPEED) / 100.0f;
 		}
-		else if( GatheringItemCategory == ItemCategory.RESOURCE ) {
+		else if( GatheringItemCategory == ItemCategory.RESOURCES ) {
 			harvestSpeed = (100 + character.Stat.RESOURCE_GATHERING_SPEED) / 100.0f;
 		}	
 

@@ -1,3 +1,4 @@
+using M2;
 public class M2IntColumn<TRow> : M2TableColumn<M2Int, TRow>
 {
     /// <summary>

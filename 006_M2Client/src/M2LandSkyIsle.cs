@@ -5,6 +5,7 @@ using SytaVia;
 using M2Client;
 using M2Network;
 using M2Share.Packet.CGPacket;
+using LandData = M2Client.LandData;
 
 /// <summary>
 /// World-map island for one of the player's land slots, chosen by LandIndex; effects, timers and
@@ -236,7 +237,7 @@ public class M2LandSkyIsle : M2SkyIsle
                 // Table times are in minutes; 30 gives mCoolTime 1800 seconds for the bar
                 // fraction.
                 mCoolTime = (int)landEventTypeData.EVENT_TIME * 60f;
-                SkyIsleInfo.SetTimer(UpdateEventTime);
+                SkyIsleInfo.SetTimer(UpdateEventTime, true);
                 SkyIsleInfo.SetIcon(UISkyIsleInfo.IconType.EVENT);
 
                 string bottomInfo = M2Util.OutputStringFormat(M2StrID.SKYISLE_LANDEVENT_COUNT_INFO, landEventData.ClearCount, landEventData.GetMaxClearCount());
@@ -253,7 +254,7 @@ public class M2LandSkyIsle : M2SkyIsle
                 // Harvest cool time is in minutes too, so the bar starts from 0 when production
                 // begins.
                 mCoolTime = (int)landData.COOL_TIME * 60f;
-                SkyIsleInfo.SetTimer(UpdateHarvestTime);
+                SkyIsleInfo.SetTimer(UpdateHarvestTime, true);
 
                 SkyIsleInfo.BottomInfoRoot.SetActive(false);
             }
@@ -356,7 +357,7 @@ public class M2LandSkyIsle : M2SkyIsle
             PacketBase result = packet.ResultList[i];
             switch (result.PacketId)
             {
-                case (int)CGPacketId.GC_ASKHELP_LAND_PRODUCE_ANS:
+                case (int)CGPacketId.GC_AskHelpLandProduceAnsPacketId:
                     AskHelpLandProduceAnsPacketHandler(result);
                     break;
             }
@@ -367,7 +368,7 @@ public class M2LandSkyIsle : M2SkyIsle
     {
         GCAskHelpLandProduceAnsPacket packet = recvedPacket as GCAskHelpLandProduceAnsPacket;
 
-        if (packet.ErrorCode == ErrorCode.None)
+        if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             // The server clearing IsCanAskHelp means the request went through, so the player is
             // told help was asked for.
@@ -391,8 +392,8 @@ public class M2LandSkyIsle : M2SkyIsle
     {
         // These handlers are registered for this object, so every land island gets the same
         // broadcast; the harvest handler filters by Index.
-        PacketHandler.SetPacketHandler(this, CGPacketId.GC_LAND_PRODUCE_ANS, TakeLandProductAnsPacketHandler);
-        PacketHandler.SetPacketHandler(this, CGPacketId.GC_RESET_TIMECOUNT_DATA, ResetTimeCountDataAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_TakeLandProductAnsPacketId, TakeLandProductAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_ResetTimeCountDataAnsPacketId, ResetTimeCountDataAnsPacketHandler);
     }
     
     private void PlayCrackEffect()
@@ -642,7 +643,7 @@ public class M2LandSkyIsle : M2SkyIsle
     {
         GCTakeLandProductAnsPacket packet = recvedPacket as GCTakeLandProductAnsPacket;
 
-        if (packet.ErrorCode == ErrorCode.None)
+        if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             if (LandIndex != packet.Index)
                 return;

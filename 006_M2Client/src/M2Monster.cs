@@ -5,6 +5,7 @@ using SytaVia;
 using M2Client;
 using M2Network;
 using M2Share.Packet.CGPacket;
+using M2;
 
 /// <summary>
 /// Monster built from a Monster_Data row; on synced battle content only the server side makes and
@@ -244,9 +245,9 @@ public class M2Monster : M2CombatCharacterBase
             if (attackCalled && IsServer())
             {
                 CharacterNetwork.SendTryAttackReqPacket(
-                    comboIndex: Owner.ActionSystem.ComboIndex,
+                    comboIdx: Owner.ActionSystem.ComboIndex,
                     syncId: syncId,
-                    targetObjId: GetTargetRoomObjId()
+                    targetId: GetTargetRoomObjId()
                 );
             }
         }

@@ -1,3 +1,4 @@
+using M2Client;
 /// <summary>
 /// Allied non-player fighter: sits on the friend layer and damages the enemy layer.
 /// </summary>

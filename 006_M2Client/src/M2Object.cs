@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 using M2Client;
+using M2;
 
 /// <summary>
 /// Base for every placed world object. It owns the object key, the shadow, the lightmap picker, the
@@ -356,10 +357,10 @@ public static class M2ObjectHelper
     {
         switch (data.Gender)
         {
-            case SytaVia.Gender.Male:
+            case SytaVia.Gender.MALE:
                 return "PCM_ANIM@PC_M";
 
-            case SytaVia.Gender.Female:
+            case SytaVia.Gender.FEMALE:
                 return "PCF_ANIM@PC_F";
         }
 
@@ -370,10 +371,10 @@ public static class M2ObjectHelper
     {
         switch (gender)
         {
-            case SytaVia.Gender.Male:
+            case SytaVia.Gender.MALE:
                 return "PCM_ANIM@PC_M";
 
-            case SytaVia.Gender.Female:
+            case SytaVia.Gender.FEMALE:
                 return "PCF_ANIM@PC_F";
         }
 
@@ -385,13 +386,13 @@ public static class M2ObjectHelper
         switch (genderStr)
         {
             case "MALE":
-                return SytaVia.Gender.Male;
+                return SytaVia.Gender.MALE;
 
             case "FEMALE":
-                return SytaVia.Gender.Female;
+                return SytaVia.Gender.FEMALE;
         }
 
-        return SytaVia.Gender.NONE;
+        return SytaVia.Gender.UNKNOWN;
     }
 
     public static GameObject GetPartsGameObject(string meshName)

@@ -76,5 +76,18 @@ public enum M2ObjectType
     /// <summary>
     /// MAX is one greater than the highest value, and that includes the slot SKYISLE_END takes.
     /// </summary>
-    MAX
+    MAX,
+    PC = 65,
+    Pc = 66,
+    MyPlayer = 67,
+    LocalPlayer = 68,
+    Local = 69,
+    MainCharacter = 70,
+    BreakInPlayer = 71,
+    Enemy = 72,
+    BreakInPet = 73,
+    BreakInMonster = 74,
+    Summon = 75,
+    Hero = 76,
+    COUNT = 77,
 }

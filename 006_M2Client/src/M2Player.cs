@@ -3,11 +3,11 @@ using System.Collections.Generic;
 using System.Text;
 using SytaVia;
 using M2Client;
-using M2Share.Game;
 using M2Share.Packet.CGPacket;
 using UnityEngine;
 using UnityEngine.AI;
 using M2Share;
+using M2;
 
 public class M2Player : M2CombatCharacterBase
 {
@@ -75,9 +75,9 @@ public class M2Player : M2CombatCharacterBase
 
     void Awake()
     {
-        PacketHandler.SetPacketHandler(this, CGPacketId.GCUpdateVIPLevelAndExpAnsPacket, UpdateVIPLevelAndExpAnsPacketHandler);
-        PacketHandler.SetPacketHandler(this, CGPacketId.GCSelectHonorTitleAnsPacket, SelectHonorTitleAnsPacketHandler);
-        PacketHandler.SetPacketHandler(this, CGPacketId.GCCheckHonorTitleExpireAnsPacket, CheckHonorTitleExpireAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_UpdateVIPLevelAndExpAnsPacketId, UpdateVIPLevelAndExpAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_SelectHonorTitleAnsPacketId, SelectHonorTitleAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_CheckHonorTitleExpireAnsPacketId, CheckHonorTitleExpireAnsPacketHandler);
     }
 
     void UpdateVIPLevelAndExpAnsPacketHandler(PacketBase recvedPacket)
@@ -114,7 +114,7 @@ public class M2Player : M2CombatCharacterBase
         GCCheckHonorTitleExpireAnsPacket packet = recvedPacket as GCCheckHonorTitleExpireAnsPacket;
 
         // On an error code the current title and banner are kept as they are.
-        if (packet.ErrorCode == GameError.ERR_NONE)
+        if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             if (!Player.Instance.UseHonorTitle.IsNullOrEmtpyOrZero())
             {
@@ -132,7 +132,7 @@ public class M2Player : M2CombatCharacterBase
     void SetVipBanner(int vipLevel)
     {
         // If the VIP system is content-locked, the banner is left untouched.
-        if (GContentLockHelper.GetContentsLockType(ContentsLock.VIP_SYSTEM) != ContentsLockType.Unlocked)
+        if (GContentLockHelper.GetContentsLockType(ContentsLock.VIP_SYSTEM) != GContentLockHelper.CONTENTS_LOCK_STATE.UNLOCK)
             return;
 
         // The VIP banner only shows outside battle zones and for a positive level; level 0
@@ -503,11 +503,11 @@ public class M2Player : M2CombatCharacterBase
         SpawnPointData pointData = null;
         if (WorldMgr.Instance.IsTownBattle)
         {
-            pointData = SpawnDataUtil.GetTownBattlePCSpawnPointOfKind(spawnData, SpawnPointKind.pc);
+            pointData = SpawnDataUtil.GetTownBattlePCSpawnPointOfKind(spawnData, SpawnPointKind.PC);
         }
         else if (WorldMgr.Instance.IsBattleZone)
         {
-            pointData = SpawnDataUtil.GetSlotIndexSpawnPointOfKind(spawnData, SpawnPointKind.pc, 0);
+            pointData = SpawnDataUtil.GetSlotIndexSpawnPointOfKind(spawnData, SpawnPointKind.PC, 0);
         }
         else if (User.Instance.IsVisit)
         {
@@ -521,7 +521,7 @@ public class M2Player : M2CombatCharacterBase
         }
         else
         {
-            pointData = SpawnDataUtil.GetSlotIndexSpawnPointOfKind(spawnData, SpawnPointKind.pc, 0);
+            pointData = SpawnDataUtil.GetSlotIndexSpawnPointOfKind(spawnData, SpawnPointKind.PC, 0);
         }
 
         if (pointData == null)
@@ -543,7 +543,7 @@ public class M2Player : M2CombatCharacterBase
     {
         base.ProcessDamage(baseAttacker, result, damage, flags);
 
-        if (result.Type == AttackResult.Evade)
+        if (result.Type == AttackResult.EVADE)
             BurstPoint += mBurstEvadePoint;
     }
 
@@ -871,7 +871,7 @@ public class M2Player : M2CombatCharacterBase
                 ICombatable target = targetList.Values[i];
                 // Only knocked-down targets are chased. A knocked-down target that is already
                 // close is faced instead of dashed to, and the normal cast goes ahead.
-                if (!target.IsCced(CcType.KNOCK_DOWN))
+                if (!target.IsCced(CcType.KNOCKDOWN))
                     continue;
 
                 var dist = (target.Tm.position - Tm.position).sqrMagnitude;

@@ -1,5 +1,4 @@
 using SytaVia;
-using M2Table;
 using UnityEngine;
 
 /// <summary>

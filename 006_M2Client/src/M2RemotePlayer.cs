@@ -1,5 +1,6 @@
 using SytaVia;
 using M2Client;
+using StagePcData = M2Client.StagePcData;
 
 /// <summary>
 /// Computer-controlled opponent built from another player's saved character data, placed on the

@@ -2,6 +2,7 @@ using System;
 using System.Text;
 using System.Collections.Generic;
 using UnityEngine;
+using M2;
 
 /// <summary>
 /// Global holder for shared tuning values read once from the SharedConfig table. Each field starts
@@ -693,7 +694,7 @@ public class M2SharedConfig
 		UpdateValue("DEFAULT_ACTIVATE_AUTO", 			ref DEFAULT_ACTIVATE_AUTO);
 
 		// 자동 스킬 사용 하고 패시브 스킬로 자동사용을 구분
-		UpdateValueEnumList("BROADCAST_ITEM_MIN_RARITY_G{0}",	ref BROADCAST_ITEM_MIN_RARITY,		SytaVia.ItemRarity.None, 1);
+		UpdateValueEnumList("BROADCAST_ITEM_MIN_RARITY_G{0}",	ref BROADCAST_ITEM_MIN_RARITY,		SytaVia.ItemRarity.NONE, 1);
 		UpdateValue("BROADCAST_NPC_MIN_GRADE",				ref BROADCAST_NPC_MIN_GRADE);
 		UpdateValue("AUTO_SKILL_USE_LIMIT",					ref AUTO_SKILL_USE_LIMIT);
 

@@ -219,7 +219,7 @@ public class M2SpotSkyIsle : M2SkyIsle
                         
             // Guild ranking or occupy info is shown only while monster invasion content is
             // unlocked.
-            if (GContentLockHelper.GetContentsLockType(ContentsLock.MONSTER_INVASION) == ContentsLockType.NONE)
+            if (GContentLockHelper.GetContentsLockType(ContentsLock.MONSTER_INVASION) == GContentLockHelper.CONTENTS_LOCK_STATE.UNLOCK)
             {
                 BattleFieldRankGuildInfo rankGuildInfo = Player.Instance.GetBattleFieldRankGuildInfo(SpotIndex);
                 if (rankGuildInfo != null)

@@ -59,7 +59,7 @@ public class M2StatConfig : IStatConfig
                         return new CharacterStatTableData(result);
                     break;
                 }
-            case CharacterStatType.Monster:
+            case CharacterStatType.MONSTER:
                 {
                     // Monster and environment-object stats come from one group row and ignore the
                     // level.
@@ -133,7 +133,7 @@ public class M2StatConfig : IStatConfig
     {
         var itemdata = M2TableDB.Item.GetDataByID(itemTableId);
         // An equip type string that does not parse falls back to NA.
-        return M2EnumHelper.ToEnumFast((itemdata.EQUIP_TYPE), ItemEquipType.NA);
+        return M2EnumHelper.ToEnumFast((itemdata.EQUIP_TYPE), ItemEquipType.NONE);
     }
 
     public void LogError(string message, params object[] args)

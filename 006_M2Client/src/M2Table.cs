@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.Serialization;
+using M2;
 
 /// <summary>
 /// Table stored as a flat row-major int array; string cells hold string-pool ids. Example: with 3

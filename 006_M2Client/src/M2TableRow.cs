@@ -1,3 +1,4 @@
+using M2;
 /// <summary>
 /// Rows hold only their view and index and read each cell on demand through the view's columns.
 /// </summary>

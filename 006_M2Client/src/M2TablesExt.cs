@@ -10,7 +10,7 @@ using UnityEngine;
 public static class M2TablesExt
 {
     #region Skill_Data
-    public static int GetEffectAmount(this Skill_Data data, int effectIndex, M2Client.SkillPowerUpData powerUpData = null)
+    public static int GetEffectAmount(this Skill_Data data, int effectIndex = 0, M2Client.SkillPowerUpData powerUpData = null)
     {
         if (effectIndex < 0 || effectIndex >= data.EFFECT_BASE.Length)
         {
@@ -84,7 +84,7 @@ public static class M2TablesExt
     /// </summary>
     private static Faction GetConvertFaction(Faction faction)
     {
-        if (faction == Faction.NONE && Player.Instance != null)
+        if (faction == Faction.NEUTRAL && Player.Instance != null)
         {
             return Player.Instance.Faction;
         }
@@ -134,7 +134,7 @@ public static class M2TablesExt
         for (int i = 0; i < saleDataList.Count; ++i)
         {
             int rewardId = 0;
-            if (saleDataList[i].ShopType == SytaVia.ShopType.CASH)
+            if (saleDataList[i].ShopType == SytaVia.ShopType.CashShop)
             {
                 var tempData = saleDataList[i] as SaleCashData;
                 rewardId = tempData.RewardId;
@@ -202,7 +202,7 @@ public static class M2TablesExt
                     return;
                 }
             }
-            else if (saleDataList[i].ShopType == SytaVia.ShopType.CASH)
+            else if (saleDataList[i].ShopType == SytaVia.ShopType.CashShop)
             {
                 var tempData = saleDataList[i] as SaleCashData;
                 Item_Data tempRowItem = M2TableDB.Item.GetDataByID(tempData.RewardId);

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using LineFX;
 
 public class M2ToolTip : MonoBehaviour
 {

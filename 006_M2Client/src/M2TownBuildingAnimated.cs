@@ -48,7 +48,7 @@ public class M2TownBuildingAnimated : M2TownBuilding
     {
         switch(category)
         {
-            case BuildingCategory.BUILDING_GUARDTOWER:
+            case BuildingCategory.GUARD_TOWER:
                 {
                     var grdTowerBase = ResourceMgr.Instance.LoadData<AnimationClip>("MON_GUARDTOWER@GUARDTOWER_COM_BASE");
                     AnimSystem.AddAnimationClip("BASE", grdTowerBase);

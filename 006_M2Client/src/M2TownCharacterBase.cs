@@ -76,7 +76,7 @@ public abstract class M2TownCharacterBase : M2CharacterBase
             // When visiting, the host's buildings decide which balloon type is shown.
             var player = User.Instance.IsVisit == false ? Player.Instance : HostPlayer.Instance;
             var hasRestoreBuilding = player.HasRestoreBuilding();
-            UIBalloonDialog.ShowBalloonDialog(BalloonDialog, hasRestoreBuilding ? UIBalloonDialog.EventType.TOWN : UIBalloonDialog.EventType.IDLE);
+            UIBalloonDialog.ShowBalloonDialog(BalloonDialog, hasRestoreBuilding ? UIBalloonDialog.EventType.TOWN : UIBalloonDialog.EventType.Idle);
         }
         return AnimSystem.PlayTownAnim(type);
     }

@@ -3,6 +3,7 @@ using System;
 using SytaVia;
 using UnityEngine;
 using M2Client;
+using M2;
 
 /// <summary>
 /// Visiting friend who walks town paths and can show a VIP banner.
@@ -81,7 +82,7 @@ public class M2TownFriend : M2TownCharacterBase
     public void SetVipBanner(int vipLevel)
     {
         // With the VIP content locked, the banner is never created or changed.
-        if (GContentLockHelper.GetContentsLockType(ContentsLock.Cha_Freind_Vip) != ContentsLockType.OPEN)
+        if (GContentLockHelper.GetContentsLockType(ContentsLock.Cha_Freind_Vip) != GContentLockHelper.CONTENTS_LOCK_STATE.UNLOCK)
             return;
         mVipLevel = vipLevel;
         if (mVipLevel > 0)

@@ -40,7 +40,7 @@ public class M2TownHostPlayer : M2TownCharacterBase
 	public void SetVipBanner(int vipLevel)
 	{
 		// Any lock state other than None leaves both the level and the banner untouched.
-		if (GContentLockHelper.GetContentsLockType(SytaVia.ContentsLock.TownVipBanner) != SytaVia.ContentsLockType.None)
+		if (GContentLockHelper.GetContentsLockType(SytaVia.ContentsLock.TownVipBanner) != GContentLockHelper.CONTENTS_LOCK_STATE.UNLOCK)
 		{
 			return;
 		}

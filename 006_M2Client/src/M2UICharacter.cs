@@ -1,4 +1,5 @@
 using System;
+using M2;
 
 public class M2UICharacter : M2CharacterBase
 {
@@ -29,7 +30,7 @@ public class M2UICharacter : M2CharacterBase
 	public void SetPartsByModelEquip(int classId, M2Int64[] modelEquipIds)
 	{
 		// Without a gender no body parts can be chosen, so nothing is equipped.
-		if (this.Gender == SytaVia.Gender.NONE)
+		if (this.Gender == SytaVia.Gender.UNKNOWN)
 		{
 			return;
 		}

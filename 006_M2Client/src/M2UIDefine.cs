@@ -1009,7 +1009,7 @@ public static class M2UIDefine
 				}
 				else
 				{
-					Item_Data itemTableData = GItemHelper.GetFirstItemTableDataByCategory(SytaVia.ItemCategory.GOLD);
+					Item_Data itemTableData = GItemHelper.GetFirstItemTableDataByCategory(SytaVia.ItemCategory.RUBIT);
 					if (itemTableData != null)
 					{
 						return itemTableData;
@@ -1042,7 +1042,7 @@ public static class M2UIDefine
 					return M2TableDB.Item.GetDataByNAME(stageTableData.COST_NAME);
 				}
 
-				Item_Data itemTableData = GItemHelper.GetFirstItemTableDataByCategory(SytaVia.ItemCategory.GOLD);
+				Item_Data itemTableData = GItemHelper.GetFirstItemTableDataByCategory(SytaVia.ItemCategory.RUBIT);
 				if (itemTableData != null)
 				{
 					return itemTableData;
@@ -1117,7 +1117,7 @@ public static class M2UIDefine
 			case UIPageKind.Page_WorldMap_EventSpotInfo:
 			case UIPageKind.Page_WorldMap_AbyssalSpotInfo:
 			{
-				return GItemHelper.GetFirstItemTableDataByCategory(SytaVia.ItemCategory.GOLD);
+				return GItemHelper.GetFirstItemTableDataByCategory(SytaVia.ItemCategory.RUBIT);
 			}
 
 			case UIPageKind.Page_Rank:
@@ -1148,7 +1148,7 @@ public static class M2UIDefine
 							return M2TableDB.Item.GetDataByNAME(stageTableData.COST_NAME);
 						}
 
-						return GItemHelper.GetFirstItemTableDataByCategory(SytaVia.ItemCategory.GOLD);
+						return GItemHelper.GetFirstItemTableDataByCategory(SytaVia.ItemCategory.RUBIT);
 					}
 
 					case RankTabType.WORLD_BOSS:
@@ -1170,7 +1170,7 @@ public static class M2UIDefine
 
 					default:
 					{
-						return GItemHelper.GetFirstItemTableDataByCategory(SytaVia.ItemCategory.GOLD);
+						return GItemHelper.GetFirstItemTableDataByCategory(SytaVia.ItemCategory.RUBIT);
 					}
 				}
 			}
@@ -1719,8 +1719,8 @@ public static class M2UIDefine
 			case UIPageKind.Page_TeamPVP_Invite:
 
 				return GetTopBarGoodsVisible(
-					SytaVia.ItemCategory.DIAMOND,
-					SytaVia.ItemCategory.GOLD,
+					SytaVia.ItemCategory.CASH,
+					SytaVia.ItemCategory.RUBIT,
 					SytaVia.ItemCategory.AP,
 					SytaVia.ItemCategory.BP);
 
@@ -1730,24 +1730,24 @@ public static class M2UIDefine
 			case UIPageKind.Page_Decoratoin:
 
 				return GetTopBarGoodsVisible(
-					SytaVia.ItemCategory.DIAMOND,
-					SytaVia.ItemCategory.GOLD,
+					SytaVia.ItemCategory.CASH,
+					SytaVia.ItemCategory.RUBIT,
 					SytaVia.ItemCategory.ORB,
-					SytaVia.ItemCategory.ZENNY);
+					SytaVia.ItemCategory.RUBIT);
 
 			case UIPageKind.Page_WorldMap_AbyssalSpotInfo:
 
 				return GetTopBarGoodsVisible(
-					SytaVia.ItemCategory.DIAMOND,
-					SytaVia.ItemCategory.GOLD,
+					SytaVia.ItemCategory.CASH,
+					SytaVia.ItemCategory.RUBIT,
 					SytaVia.ItemCategory.SCROLL1);
 
 			case UIPageKind.Page_CashShop:
 			case UIPageKind.Page_PackageShop:
 			case UIPageKind.Page_GachaShop:
 				return GetTopBarGoodsVisible(
-						SytaVia.ItemCategory.DIAMOND,
-						SytaVia.ItemCategory.GOLD,
+						SytaVia.ItemCategory.CASH,
+						SytaVia.ItemCategory.RUBIT,
 						SytaVia.ItemCategory.EVENT_POINT_00);
 
 			case UIPageKind.Page_CoinShop:
@@ -1758,70 +1758,70 @@ public static class M2UIDefine
 				{
 					case SytaVia.ShopCategoryType.EXP://EXP
 						return GetTopBarGoodsVisible(
-							SytaVia.ItemCategory.DIAMOND,
-							SytaVia.ItemCategory.GOLD,
+							SytaVia.ItemCategory.CASH,
+							SytaVia.ItemCategory.RUBIT,
 							SytaVia.ItemCategory.ORB,
 							SytaVia.ItemCategory.EVENT_POINT_00);
 
 					case SytaVia.ShopCategoryType.EVENT_00://EVENT_00
 						return GetTopBarGoodsVisible(
-							SytaVia.ItemCategory.DIAMOND,
-							SytaVia.ItemCategory.GOLD,
+							SytaVia.ItemCategory.CASH,
+							SytaVia.ItemCategory.RUBIT,
 							SytaVia.ItemCategory.EVENT_POINT_02,
 							SytaVia.ItemCategory.EVENT_POINT_00);
 
 					case SytaVia.ShopCategoryType.PVP://PVP
 						return GetTopBarGoodsVisible(
-							SytaVia.ItemCategory.DIAMOND,
-							SytaVia.ItemCategory.GOLD,
+							SytaVia.ItemCategory.CASH,
+							SytaVia.ItemCategory.RUBIT,
 							SytaVia.ItemCategory.SCROLL2,
 							SytaVia.ItemCategory.EVENT_POINT_00);
 
 					case SytaVia.ShopCategoryType.SPIRIT_MEAT://SPIRIT_MEAT
 						return GetTopBarGoodsVisible(
-							SytaVia.ItemCategory.DIAMOND,
-							SytaVia.ItemCategory.GOLD,
-							SytaVia.ItemCategory.ZENNY,
+							SytaVia.ItemCategory.CASH,
+							SytaVia.ItemCategory.RUBIT,
+							SytaVia.ItemCategory.RUBIT,
 							SytaVia.ItemCategory.EVENT_POINT_00);
 
 					case SytaVia.ShopCategoryType.PC_PIECE://PC_PIECE
 						return GetTopBarGoodsVisible(
-							SytaVia.ItemCategory.DIAMOND,
-							SytaVia.ItemCategory.GOLD,
+							SytaVia.ItemCategory.CASH,
+							SytaVia.ItemCategory.RUBIT,
 							SytaVia.ItemCategory.PCPIECE,
 							SytaVia.ItemCategory.EVENT_POINT_00);
 
 					case SytaVia.ShopCategoryType.PC_PULL://PC_PULL
 						return GetTopBarGoodsVisible(
-							SytaVia.ItemCategory.DIAMOND,
-							SytaVia.ItemCategory.GOLD,
+							SytaVia.ItemCategory.CASH,
+							SytaVia.ItemCategory.RUBIT,
 							SytaVia.ItemCategory.SCROLL1,
 							SytaVia.ItemCategory.EVENT_POINT_00);
 
 					case SytaVia.ShopCategoryType.EPIC_PIECE://EPIC_PIECE
 						return GetTopBarGoodsVisible(
-							SytaVia.ItemCategory.DIAMOND,
-							SytaVia.ItemCategory.GOLD,
+							SytaVia.ItemCategory.CASH,
+							SytaVia.ItemCategory.RUBIT,
 							SytaVia.ItemCategory.EPICCIECE,
 							SytaVia.ItemCategory.EVENT_POINT_00);
 
 					case SytaVia.ShopCategoryType.GUILD_POINT://GUILD_POINT
 						return GetTopBarGoodsVisible(
-							SytaVia.ItemCategory.DIAMOND,
-							SytaVia.ItemCategory.GOLD,
+							SytaVia.ItemCategory.CASH,
+							SytaVia.ItemCategory.RUBIT,
 							SytaVia.ItemCategory.GUILD_CONTIREVUTION,
 							SytaVia.ItemCategory.EVENT_POINT_00);
 
 					case SytaVia.ShopCategoryType.CLASS_PT://CLASS_PT
 						return GetTopBarGoodsVisible(
-							SytaVia.ItemCategory.DIAMOND,
-							SytaVia.ItemCategory.GOLD,
+							SytaVia.ItemCategory.CASH,
+							SytaVia.ItemCategory.RUBIT,
 							SytaVia.ItemCategory.SCROLL2,
 							SytaVia.ItemCategory.EVENT_POINT_00);
 					default:
 						return GetTopBarGoodsVisible(
-							SytaVia.ItemCategory.DIAMOND,
-							SytaVia.ItemCategory.GOLD,
+							SytaVia.ItemCategory.CASH,
+							SytaVia.ItemCategory.RUBIT,
 							SytaVia.ItemCategory.EVENT_POINT_00);
 				}
 			}
@@ -1832,8 +1832,8 @@ public static class M2UIDefine
 				PagePartySetting pagePartySetting = pageView.GetPageView<PagePartySetting>();
 
 				SytaVia.ItemCategory[] visibles = GetTopBarGoodsVisible(
-					SytaVia.ItemCategory.DIAMOND,
-					SytaVia.ItemCategory.GOLD,
+					SytaVia.ItemCategory.CASH,
+					SytaVia.ItemCategory.RUBIT,
 					SytaVia.ItemCategory.AP,
 					SytaVia.ItemCategory.BP);
 
@@ -1866,8 +1866,8 @@ public static class M2UIDefine
 									{
 										// 소모 아이템이 추가됨
 										visibles = GetTopBarGoodsVisible(
-											SytaVia.ItemCategory.DIAMOND,
-											SytaVia.ItemCategory.GOLD,
+											SytaVia.ItemCategory.CASH,
+											SytaVia.ItemCategory.RUBIT,
 											itemCategory);
 									}
 								}
@@ -1890,8 +1890,8 @@ public static class M2UIDefine
 				{
 					// 받은 편지함
 					return GetTopBarGoodsVisible(
-						SytaVia.ItemCategory.DIAMOND,
-						SytaVia.ItemCategory.GOLD,
+						SytaVia.ItemCategory.CASH,
+						SytaVia.ItemCategory.RUBIT,
 						SytaVia.ItemCategory.AP,
 						SytaVia.ItemCategory.BP);
 				}
@@ -1899,18 +1899,18 @@ public static class M2UIDefine
 				{
 					// 보낸 편지함
 					return GetTopBarGoodsVisible(
-						SytaVia.ItemCategory.DIAMOND,
-						SytaVia.ItemCategory.GOLD,
+						SytaVia.ItemCategory.CASH,
+						SytaVia.ItemCategory.RUBIT,
 						SytaVia.ItemCategory.ORB,
-						SytaVia.ItemCategory.ZENNY);
+						SytaVia.ItemCategory.RUBIT);
 				}
 			}
 
 			case UIPageKind.Page_Guild:
 			{
 				return GetTopBarGoodsVisible(
-					SytaVia.ItemCategory.DIAMOND,
-					SytaVia.ItemCategory.GOLD,
+					SytaVia.ItemCategory.CASH,
+					SytaVia.ItemCategory.RUBIT,
 					SytaVia.ItemCategory.GUILD_CONTIREVUTION);
 			}
 
@@ -1919,8 +1919,8 @@ public static class M2UIDefine
 			case UIPageKind.Page_Item_Develop:
 			{
 				return GetTopBarGoodsVisible(
-					SytaVia.ItemCategory.DIAMOND,
-					SytaVia.ItemCategory.GOLD,
+					SytaVia.ItemCategory.CASH,
+					SytaVia.ItemCategory.RUBIT,
 					SytaVia.ItemCategory.LIMITBREAK_STONE);
 			}
 

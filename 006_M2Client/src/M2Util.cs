@@ -7,6 +7,7 @@ using System.Text.RegularExpressions;
 using SytaVia;
 using M2Client;
 using UnityEngine;
+using LandData = M2Client.LandData;
 
 /// <summary>
 /// Static helpers only. The one piece of shared state is mDesc, a scratch buffer reused by the

@@ -1,5 +1,6 @@
 using System;
 using UnityEngine;
+using M2;
 
 public class M2Warp : M2Area
 {

@@ -91,7 +91,7 @@ public class MacroManager : MonoBehaviour
         if (Input.GetKeyUp(KeyCode.Comma))
         {
             // Toggles between 0.3 and full speed; any value above 0.5 counts as "full".
-            M2.GM2Enum.PLAYER_MOVE_SPEED_FACTOR = M2.GM2Enum.PLAYER_MOVE_SPEED_FACTOR > 0.5f ? 0.3f : 1f;
+            GM2Enum.PLAYER_MOVE_SPEED_FACTOR = GM2Enum.PLAYER_MOVE_SPEED_FACTOR > 0.5f ? 0.3f : 1f;
         }
 
         bool press = true;

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using M2;
 
 /// <summary>
 /// Typed view over the "Macro" table. ID is at column 0, followed by 10 presets, each made of right

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using M2;
 
 /// <summary>
 /// Typed view over the "Market_Achievement" table, with four columns: an int ID and three string

@@ -1,3 +1,4 @@
+using M2;
 public class Membership_Table : M2TableView<Membership_Table, Membership_Data>
 {
 	public Membership_Table()

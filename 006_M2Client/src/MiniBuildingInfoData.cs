@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using M2TableCS;
 using UnityEngine;
 
 // Token: 0x02000637 RID: 1591

@@ -1,3 +1,4 @@
+using M2;
 /// <summary>
 /// Monster definitions with 45 columns, 0 to 44, keyed by ID and by NAME.
 /// </summary>

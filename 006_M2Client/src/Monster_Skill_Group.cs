@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using M2;
 
 /// <summary>
 /// Typed view over the "Monster_Skill_Group" table. Each row holds an ID, a NAME and ten skill

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using M2;
 
 /// <summary>
 /// Typed view over the "Monster_Stat_Group" table: ID, NAME, then 19 integer combat stats in

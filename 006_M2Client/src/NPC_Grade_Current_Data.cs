@@ -1,5 +1,5 @@
 using System;
-using tonic.database;
+using M2;
 
 /// <summary>
 /// Row of the current-grade table; each property reads one column by its fixed index, so reordering

@@ -1,5 +1,5 @@
 using System;
-using tonic.database;
+using M2;
 
 /// <summary>
 /// Row of the grade-up table; per-grade columns are also exposed as arrays indexed from zero by

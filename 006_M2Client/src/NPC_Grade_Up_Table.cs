@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using tonic.database;
 
 /// <summary>
 /// Read-only view over the grade-up table, one row per class type, with costs and stone counts for

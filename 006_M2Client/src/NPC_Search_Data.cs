@@ -1,5 +1,5 @@
 using System;
-using tonic.database;
+using M2;
 
 /// <summary>
 /// Row of the search table; getters read fixed column indices 0 to 7.

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using tonic.database;
 
 /// <summary>
 /// Read-only view over the search table, keyed both by numeric ID and by name.

@@ -1,5 +1,5 @@
 using System;
-using tonic.database;
+using M2;
 
 /// <summary>
 /// Row of the spawn table; column indices here must stay aligned with the Select methods in the

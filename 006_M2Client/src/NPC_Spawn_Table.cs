@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using tonic.database;
 
 /// <summary>
 /// Read-only view over the spawn table, keyed by ID and by name.

@@ -1,5 +1,5 @@
 using System;
-using tonic.database;
+using M2;
 
 /// <summary>
 /// Row of the town table; the eight NPC slot columns are also gathered into one array.

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using tonic.database;
 
 /// <summary>
 /// Read-only view over the town table, keyed by ID only.

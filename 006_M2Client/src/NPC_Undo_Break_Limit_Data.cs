@@ -1,5 +1,5 @@
 using System;
-using tonic.database;
+using M2;
 
 /// <summary>
 /// Row of the undo break limit table; the three per-grade values are also exposed as six-element

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using tonic.database;
 
 /// <summary>
 /// Read-only view over the undo break limit table, one row per break limit value, with costs for

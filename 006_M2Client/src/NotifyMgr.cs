@@ -6,7 +6,6 @@ using UnityEngine;
 using SytaVia;
 using M2Client;
 using SimpleJSON;
-using M2EventHandler;
 
 /// <summary>
 /// 통지를 관리하는 클래스
@@ -148,7 +147,7 @@ public class NotifyMgr : MonoBehaviour
     public void RemoveNotifyDataByCustomNotifyId(CustomNotifyId id)
     {
         // None and any value below it are ignored as ids.
-        if (CustomNotifyId.None >= id)
+        if (CustomNotifyId.NONE >= id)
         {
             return;
         }
@@ -612,13 +611,13 @@ public class NotifyMgr : MonoBehaviour
         mStartPointActionMgr.AddAction(new BingoEventRefreshAction());
 
         // 컨텐츠 락이 풀리면 뜨도록
-        if (GContentLockHelper.GetContentsLockType(ContentsLock.Payment) == ContentLockType.Open)
+        if (GContentLockHelper.GetContentsLockType(ContentsLock.Payment) == GContentLockHelper.CONTENTS_LOCK_STATE.UNLOCK)
         {
             mStartPointActionMgr.AddAction(new FirstPaymentPopupAction());
         }
 
         // 컨텐츠 락이 풀리면 뜨도록
-        if (GContentLockHelper.GetContentsLockType(ContentsLock.Quest7Day) == ContentLockType.Open)
+        if (GContentLockHelper.GetContentsLockType(ContentsLock.Quest7Day) == GContentLockHelper.CONTENTS_LOCK_STATE.UNLOCK)
         {
             mStartPointActionMgr.AddAction(new Quest7DayEventPopupAction());
         }

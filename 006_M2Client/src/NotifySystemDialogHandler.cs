@@ -50,7 +50,7 @@ public class SystemDialogData : PriorityNotifyData
         this.EnableClickToPop = enableClickToPop;
     }
 
-    public static SystemDialogData Create(M2StrID strId, DialogButtonType buttonType)
+    public static SystemDialogData Create(M2StrID strId, DialogButtonType buttonType = DialogButtonType.ONE_BUTTON)
     {
         return Create(M2Util.OutputString(strId, StringType.UI), buttonType);
     }
@@ -64,7 +64,7 @@ public class SystemDialogData : PriorityNotifyData
         return data;
     }
 
-    public static SystemDialogData Create(string message, DialogButtonType buttonType)
+    public static SystemDialogData Create(string message, DialogButtonType buttonType = DialogButtonType.ONE_BUTTON)
     {
         // Factory-made dialogs always use SYSTEM_DIALOG at DIALOG_PRIORITY; SetPriority on the
         // base type can change that afterwards.

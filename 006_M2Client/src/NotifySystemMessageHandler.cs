@@ -17,9 +17,9 @@ public class SystemMessageData : PriorityNotifyData
 
     }
 
-    public SystemMessageData(string text, NotifyType notifyType = NotifyType.SYSTEM_MESSAGE, SystemMessageType sysMsgType = SystemMessageType.NORMAL, PriorityType priorityType = PriorityType.REALTIME_PRIORITY,
+    public SystemMessageData(string text, NotifyType notifyType = NotifyType.SYSTEM_MESSAGE, SystemMessageType sysMsgType = SystemMessageType.NORMAL, PriorityType priority = PriorityType.REALTIME_PRIORITY,
                                       int minorPriority = 0, bool isMultiShow = true)
-        : base(notifyType, priorityType, minorPriority, isMultiShow)
+        : base(notifyType, priority, minorPriority, isMultiShow)
     {
         SetData(text, sysMsgType);
     }

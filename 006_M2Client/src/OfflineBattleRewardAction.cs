@@ -1,5 +1,5 @@
 using UnityEngine;
-using M2Sharepublic.MetaProtocol;
+using M2;
 
 public class OfflineBattleRewardAction : BaseAction
 {

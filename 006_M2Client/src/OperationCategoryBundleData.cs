@@ -2,6 +2,7 @@ using UnityEngine;
 using SytaVia;
 using M2Client;
 using M2Network;
+using ICOperationEventInfo = M2Client.ICOperationEventInfo;
 
 /// <summary>
 /// One recycled row in the event category list; the page view owns the id list and the selected

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using SytaVia;
 using M2Client;
 using M2Share.Packet.CGPacket;
+using OperationEventInfo = M2Client.OperationEventInfo;
 
 /// <summary>
 /// One reward panel for an event; slots come from a pool that is filled on first use and returned

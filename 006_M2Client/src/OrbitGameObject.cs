@@ -340,11 +340,11 @@ public class OrbitGameObject : MonoBehaviour
 
     public CameraType GetLobbyCameraType(Gender gender)
     {
-        if (gender == Gender.Male)
+        if (gender == Gender.MALE)
         {
             return CameraType.TOWN_LOBBY_MALE;
         }
-        else if (gender == Gender.Female)
+        else if (gender == Gender.FEMALE)
         {
             return CameraType.TOWN_LOBBY_FEMALE;
         }

@@ -8,6 +8,8 @@ using M2Network;
 using M2Share;
 using M2Share.Packet.CGPacket;
 using M2Share.Packet.CFPacket;
+using M2;
+using EquipItem = M2Client.EquipItem;
 
 //---------------------------------------------------------------------------------------------------
 public class OutpostController : IWorldController
@@ -493,7 +495,7 @@ public class OutpostController : IWorldController
 
     public void SetDetailInfo(GCDetailPcClassInfoAnsPacket packet)
     {
-        if (packet.ErrorCode != M2ErrorCode.SUCCESS)
+        if (packet.ErrorCode != ContentsErrorCode.SUCCESS)
         {
             return;
         }
@@ -689,7 +691,7 @@ public class OutpostController : IWorldController
 
         // On error, an older cached entry still opens the page; only with no cache at all is an
         // error dialog shown.
-        if (packet.ErrorCode == M2ErrorCode.SUCCESS)
+        if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             PageOutpostDetailInfo.PageData pageData = new PageOutpostDetailInfo.PageData(packet.PcId);
             M2.UI.PushAdditivePage(UIPageKind.Page_Outpost_DetailInfo, pageData); 
@@ -808,7 +810,7 @@ public class OutpostController : IWorldController
             switch ((CGPacketId)packetBase.PacketId)
             {
                 //상세보기 개인
-                case CGPacketId.GC_DETAIL_PC_CLASS_INFO_ANS:
+                case CGPacketId.GC_DetailPcClassInfoAnsPacketId:
                     DetailPcClassInfoAnsPacketHandler(packetBase);
                     break;
             }

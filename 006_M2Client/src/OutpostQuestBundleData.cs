@@ -90,7 +90,7 @@ public class OutpostQuestBundleData : MonoBehaviour,
     {
         mQuestId = (int)questData.ID;
 
-        TitleLabel.text = GQuestHelper.GetQuestDesc(questData, returnIfNull:true);
+        TitleLabel.text = GQuestHelper.GetQuestDesc(questData);
         int nowQuestCount = Player.Instance.GetQuestCurrentCount(mQuestId);
         int goalQuestCount = GQuestHelper.GetObjectiveCount(mQuestId);
         CountLabel.text = M2Util.OutputStringFormat(M2StrID.OUTPOST_QUEST_BUNDLE_COUNT, nowQuestCount, goalQuestCount);
@@ -213,7 +213,7 @@ public class OutpostQuestBundleData : MonoBehaviour,
             PacketBase packetBase = answerPacket.ResultList[i];
             switch (packetBase.PacketId)
             {
-                case GCPacketType.GC_RECEIVE_MANY_REWARD_ANS:
+                case CGPacketId.GC_ReceiveManyRewardAnsPacketId:
                     ReceiveManyRewardAnsPacketHandler(packetBase);
                     break;
             }
@@ -226,7 +226,7 @@ public class OutpostQuestBundleData : MonoBehaviour,
 
         // On success the quest board is requested again so rows redraw with the new state, then
         // the reward cutscene is queued.
-        if (answerPacket.ErrorCode == ErrorCodeType.OK)
+        if (answerPacket.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             // @공중 퀘스트 보드 정보를 재요청 합니다,
             GGameServer.Instance.Send(new CGFactionQuestGetBoardReqPacket());

@@ -1,4 +1,5 @@
 using System;
+using M2;
 
 public class BreakInData
 {

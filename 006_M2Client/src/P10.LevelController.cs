@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
+using SytaVia;
 
 public partial class LevelController : IWorldController
 {

@@ -1,5 +1,5 @@
 using SytaVia;
-using SytaVia.Data;
+using M2;
 
 /// <summary>
 /// Row of PC_Class_Acquire. The column indices match the Select methods of PC_Class_Acquire_Table

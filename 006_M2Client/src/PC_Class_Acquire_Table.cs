@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using SytaVia;
-using SytaVia.Data;
 
 /// <summary>
 /// Read-only view of the PC_Class_Acquire table, keyed by the CLASS column (index 2) rather than by

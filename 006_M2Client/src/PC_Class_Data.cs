@@ -1,5 +1,5 @@
 using SytaVia;
-using SytaVia.Data;
+using M2;
 
 /// <summary>
 /// Row of the PC_Class table. Each property reads a fixed column index, so the indices must follow

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using SytaVia;
-using SytaVia.Data;
 
 /// <summary>
 /// Read-only view of PC_Class_Grade, keyed by GRADE in column 0.

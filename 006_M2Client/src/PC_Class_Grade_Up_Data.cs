@@ -1,5 +1,5 @@
 using SytaVia;
-using SytaVia.Data;
+using M2;
 
 /// <summary>
 /// Row of PC_Class_Grade_Up. Index i of the three arrays belongs to grade i+1. For example, index 0

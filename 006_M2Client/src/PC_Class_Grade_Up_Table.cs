@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using SytaVia;
-using SytaVia.Data;
 
 /// <summary>
 /// Read-only view of PC_Class_Grade_Up, keyed by CLASS_TYPE. After the key, the columns repeat in

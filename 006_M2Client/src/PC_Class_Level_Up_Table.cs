@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using SytaVia;
-using SytaVia.Data;
 
 /// <summary>
 /// Read-only view of PC_Class_Level_Up, keyed by LEVEL in column 0.

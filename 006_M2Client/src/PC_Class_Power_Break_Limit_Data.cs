@@ -1,5 +1,5 @@
 using SytaVia;
-using SytaVia.Data;
+using M2;
 
 /// <summary>
 /// Row of PC_Class_Power_Break_Limit.

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using SytaVia;
-using SytaVia.Data;
 
 /// <summary>
 /// Read-only view of PC_Class_Power_Break_Limit, keyed by BREAK_LIMIT in column 0. Columns 1 to 6

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using SytaVia;
-using SytaVia.Data;
 
 /// <summary>
 /// Read-only view of PC_Class_Rebirth_Book_Cost, keyed by NAME in column 1, not by ID in column 0.

@@ -3,6 +3,9 @@ using M2Share.Packet;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using CBPacket = M2Share.Packet.CBPacket;
+using CFPacket = M2Share.Packet.CFPacket;
+using CGPacket = M2Share.Packet.CGPacket;
 
 /// <summary>
 /// 유니티 오브젝트에 패킷핸들러! enabled=false인 경우 핸들러 무시

@@ -5,6 +5,7 @@ using M2Client;
 using UnityEngine;
 
 using M2Share.Packet.CGPacket;
+using M2;
 
 /// <summary>
 /// Popup that auto-clears cleared tower floors, either paying the premium currency for the full
@@ -81,7 +82,7 @@ public class PageAbyssalAutoClear : PageViewWithPageWindow
 	
 	public void Awake()
 	{
-		PacketHandler.SetPacketHandler( this, CGPacketId.UpdateVIPLevelAndExpAns, UpdateVIPLevelAndExpAnsPacketHandler );
+		PacketHandler.SetPacketHandler( this, CGPacketId.GC_UpdateVIPLevelAndExpAnsPacketId, UpdateVIPLevelAndExpAnsPacketHandler );
 		
 		VipConfirmListener.SetOnClickEventListener(OnClickConfirm);
 		VipFreeConfirmListener.onClick 	= OnClickFreeConfirm;
@@ -291,7 +292,7 @@ public class PageAbyssalAutoClear : PageViewWithPageWindow
 			PacketBase targetPacket = ans.ResultList[i];
 			switch( targetPacket.PacketId )
 			{
-				case (int)CGPacketId.AbyssalMopUpAns:
+				case (int)CGPacketId.GC_AbyssalMopUpAnsPacketId:
 					AbyssalMopUpAnsPacketHandler( targetPacket );
 					break;
 			}			
@@ -303,7 +304,7 @@ public class PageAbyssalAutoClear : PageViewWithPageWindow
 		GCAbyssalMopUpAnsPacket packet = recvedPacket as GCAbyssalMopUpAnsPacket;
 		
 		// On failure nothing happens and the page stays open.
-		if (packet.ErrorCode == (int)CG_ERROR.E_SUCCESS)
+		if (packet.ErrorCode == (int)ContentsErrorCode.SUCCESS)
 		{
 			M2.UI.PopAdditivePage( UIPageKind.Page_AbyssalAutoClear );
 

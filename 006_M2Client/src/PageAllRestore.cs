@@ -81,8 +81,8 @@ public class PageAllRestore : PageViewWithPageWindow
 			
 		Price.ResetUI();
 		// The food total is summed in a variable named buildingTotalTime.
-		Price.SetValue(ItemCategory.ITEM_CATEGORY_FOOD, buildingTotalTime);
-		Price.SetValue(ItemCategory.ITEM_CATEGORY_RESOURCE, totalResource);
+		Price.SetValue(ItemCategory.FOOD, buildingTotalTime);
+		Price.SetValue(ItemCategory.RESOURCES, totalResource);
 		Price.SetLabelEnable(false);
 
 	}

@@ -47,7 +47,7 @@ public class PageAutoBattleCondition : PageViewWithPageWindow
 		
 		// Outside raids the reserved packet must be an enter-stage request, which is flagged as
 		// continuous battle; any other packet closes the page.
-		if ( mStageType != StageType.eRAID)
+		if ( mStageType != StageType.RAID)
 		{
 			CGEnterStageReqPacket packet = mReservedPacket as CGEnterStageReqPacket;
 			if ( packet != null)
@@ -87,7 +87,7 @@ public class PageAutoBattleCondition : PageViewWithPageWindow
 		
 		switch ( mStageType)
 		{
-			case StageType.eRAID:
+			case StageType.RAID:
 				endTypeDic.Add(GBattleZoneHelper.AUTO_BATTLE_END_TYPE.BATTLE_DEFEAT, false);
 				endTypeDic.Add(GBattleZoneHelper.AUTO_BATTLE_END_TYPE.DEAD_NPC, false);
 				break;
@@ -192,11 +192,11 @@ public class PageAutoBattleCondition : PageViewWithPageWindow
 			PacketBase targetPacket = ans.ResultList[i];
 			switch( targetPacket.PacketId )
 			{
-				case (int)CGPacketId.EnterStageAns:
+				case (int)CGPacketId.GC_EnterStageAnsPacketId:
 					EnterStageAnsPacketHandler( targetPacket );
 					break;
 				
-				case (int)CGPacketId.AbyssalEnterStageAns:
+				case (int)CGPacketId.GC_AbyssalEnterStageAnsPacketId:
 					AbyssalEnterStageAnsPacketHandler( targetPacket );
 					break;
 			}			
@@ -207,7 +207,7 @@ public class PageAutoBattleCondition : PageViewWithPageWindow
 
 		GCEnterStageAnsPacket packet = recvedPacket as GCEnterStageAnsPacket;
 
-		if (packet.ErrorCode == (int)CG_ERROR.E_SUCCESS) {
+		if (packet.ErrorCode == (int)ContentsErrorCode.SUCCESS) {
  			GStageHelper.SettingEnterStageAnsPacketInfo(packet);
 		}
 	}
@@ -216,7 +216,7 @@ public class PageAutoBattleCondition : PageViewWithPageWindow
 		
 		GCAbyssalEnterStageAnsPacket packet = recvedPacket as GCAbyssalEnterStageAnsPacket;
 		
-		if (packet.ErrorCode == (int)CG_ERROR.E_SUCCESS) {
+		if (packet.ErrorCode == (int)ContentsErrorCode.SUCCESS) {
 			
 			GStageHelper.SettingEnterAbyssalAnsPacketInfo(packet);
 			// Only the tower answer switches continuous battle on here.

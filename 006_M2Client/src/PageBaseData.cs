@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class PageBaseData
 {
-    UIPageKind mPageKind = UIPageKind.NONE;
+    UIPageKind mPageKind = UIPageKind.None;
     public PageBaseData(UIPageKind kind)
     {
         mPageKind = kind;

@@ -5,6 +5,7 @@ using M2Share.Packet.CGPacket;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
+using CGPacket = M2Share.Packet.CGPacket;
 
 public class PageBattleFieldSelect : PageViewWithPageWindow
 {
@@ -50,7 +51,7 @@ public class PageBattleFieldSelect : PageViewWithPageWindow
     // Unity Events
     private void Awake()
     {
-        PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.PID_CLIENT_SELECT_BATTLE_FIELD_NOTI, SelectBattleFieldNotiPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.GC_SelectBattleFieldNotiPacketId, SelectBattleFieldNotiPacketHandler);
 
         ConfirmListener.onClick = OnClickConfirm;
         CancelListener.onClick = OnClickClose;
@@ -198,12 +199,12 @@ public class PageBattleFieldSelect : PageViewWithPageWindow
             PacketBase result = ansPacket.ResultList[i];
             switch (result.PacketId)
             {
-                case (int)CGPacket.CGPacketId.PID_CLIENT_SELECT_BATTLE_FIELD_ANS:
+                case (int)CGPacket.CGPacketId.GC_SelectBattleFieldAnsPacketId:
                     {
                         SelectBattleFieldAnsPacketHandler(result);
                     }
                     break;
-                case (int)CGPacket.CGPacketId.PID_CLIENT_LOAD_BATTLE_FIELD_SPOT_GUILD_COUNT_ANS:
+                case (int)CGPacket.CGPacketId.GC_LoadBattleFieldSpotGuildCountAnsPacketId:
                     {
                         LoadBattleFieldSpotGuildCountAnsPacketHandler(result);
                     }

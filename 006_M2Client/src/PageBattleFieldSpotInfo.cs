@@ -5,6 +5,10 @@ using SytaVia;
 using M2Client;
 using M2Network;
 using M2Share.Packet.CGPacket;
+using CGPacket = M2Share.Packet.CGPacket;
+using GuildBattleFieldRankData = M2Client.GuildBattleFieldRankData;
+using BaseGuildRankData = SytaVia.BaseGuildRankData;
+using GuildPvpPointRankData = M2Client.GuildPvpPointRankData;
 
 public class PageBattleFieldSpotInfo : BaseWorldMapSpotInfo, IUseUIPool
 {
@@ -26,7 +30,7 @@ public class PageBattleFieldSpotInfo : BaseWorldMapSpotInfo, IUseUIPool
     public List<GuildPvpPointRankData> BattleFieldRankDataList = new List<GuildPvpPointRankData>();
     public class PageData : PageBaseData
     {
-        public PageData(int spotIndex, System.Action onPostAction)
+        public PageData(int spotIndex, System.Action onPostAction = null)
             : base(UIPageKind.Page_BattleFieldSpotInfo)
         {
             SpotIndex = spotIndex;
@@ -135,8 +139,8 @@ public class PageBattleFieldSpotInfo : BaseWorldMapSpotInfo, IUseUIPool
     {
         UIWebHelp.SetWebHelp(WebHelpListener, UIWebHelpKind.GUIDE_BATTLE_FIELD_01);
 
-        PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.PID_CLIENT_REALTIME_MATCH_CREATE_PARTY_ROOM_ANS, RealtimeMatchCreatePartyRoomAnsPacketHandler);
-        PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.PID_CLIENT_REALTIME_MATCH_START_MATCHING_NOTI, RealtimeMatchStartMatchingNotiPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.GC_RealtimeMatchCreatePartyRoomAnsPacketId, RealtimeMatchCreatePartyRoomAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.GC_RealtimeMatchStartMatchingNotiPacketId, RealtimeMatchStartMatchingNotiPacketHandler);
 
         SpotNameLabel.text = M2Util.OutputString(M2StrID.COMMON_TEXT_SKYISLE_BATTLEFIELD, StringType.UI);
         CloseListener.onClick = OnClickClose;
@@ -309,12 +313,12 @@ public class PageBattleFieldSpotInfo : BaseWorldMapSpotInfo, IUseUIPool
             PacketBase result = ansPacket.ResultList[i];
             switch (result.PacketId)
             {
-                case (int)CGPacket.CGPacketId.PID_CLIENT_MY_GUILD_RANK_ANS:
+                case (int)CGPacket.CGPacketId.GC_MyGuildRankAnsPacketId:
                     {
                         MyGuildRankAnsPacketHandler(result);
                     }
                     break;
-                case (int)CGPacket.CGPacketId.PID_CLIENT_GUILD_RANK_ANS:
+                case (int)CGPacket.CGPacketId.GC_GuildRankAnsPacketId:
                     {
                         GuildRankAnsPacketHandler(result);
                     }

@@ -4,9 +4,13 @@ using System.Collections.Generic;
 using UnityEngine;
 using M2Share.Packet.CGPacket;
 using SytaVia;
-using M2.UI;
 using M2Client;
 using M2Share.Packet.CBPacket;
+using M2;
+using CBPacket = M2Share.Packet.CBPacket;
+using CGPacket = M2Share.Packet.CGPacket;
+using StagePcData = M2Client.StagePcData;
+using BattlePlayerInfo = M2Client.BattlePlayerInfo;
 
 public class PageBattleZoneBattle : PageView
 {
@@ -129,12 +133,12 @@ public class PageBattleZoneBattle : PageView
             DamageMeter.Init(GBattleZoneHelper.StageType);
         }
 
-        if (GBattleZoneHelper.IsMultiPlayContents() || GBattleZoneHelper.StageType == StageType.STAGE_TYPE_WORLD_BOSS)
+        if (GBattleZoneHelper.IsMultiPlayContents() || GBattleZoneHelper.StageType == StageType.WORLDBOSS)
 		{
 			UI3DPanelViewEnable = true;
 			Goods.gameObject.SetActive(false);
 
-			if (GBattleZoneHelper.StageType == StageType.STAGE_TYPE_BATTLE_FIELD)
+			if (GBattleZoneHelper.StageType == StageType.BATTLE_FIELD_1)
 			{
 				BattleFieldPointBoard.gameObject.SetActive(true);
 				BattleFieldPointBoard.ResetTeamPoint(Player.Instance.CurrentPartyStageId);
@@ -144,10 +148,10 @@ public class PageBattleZoneBattle : PageView
 		else
 		{
 			Goods.gameObject.SetActive(true);
-			Goods.SetTopBarValueType(new ItemCategory[] { ItemCategory.ITEM_FOOD, ItemCategory.ITEM_RESOURCES });
+			Goods.SetTopBarValueType(new ItemCategory[] { ItemCategory.FOOD, ItemCategory.RESOURCES });
 
-			Goods.UpdatePoint(ItemCategory.ITEM_FOOD, 0);
-			Goods.UpdatePoint(ItemCategory.ITEM_RESOURCES, 0);
+			Goods.UpdatePoint(ItemCategory.FOOD, 0);
+			Goods.UpdatePoint(ItemCategory.RESOURCES, 0);
 			Goods.Grid.RepositionImmediately();
 		}
 
@@ -193,12 +197,12 @@ public class PageBattleZoneBattle : PageView
 		{
 			var stageType = Player.Instance.CurrentStageType;
 
-            PvpEmotionGrid.gameObject.SetActive(stageType == StageType.STAGE_TYPE_PVP || stageType == StageType.STAGE_TYPE_MULTI_PVP || stageType == StageType.STAGE_TYPE_BATTLE_FIELD);
+            PvpEmotionGrid.gameObject.SetActive(stageType == StageType.STAGE_TYPE_PVP || stageType == StageType.STAGE_TYPE_MULTI_PVP || stageType == StageType.BATTLE_FIELD_1);
             // Stars are shown only for stage types that have a star rating; PvP, battle field,
             // town, abyssal, raid and scenario exploration stages hide them.
-            StarRoot.SetActive(!(stageType == StageType.STAGE_TYPE_PVP || stageType == StageType.STAGE_TYPE_MULTI_PVP || stageType == StageType.STAGE_TYPE_BATTLE_FIELD || stageType == StageType.STAGE_TYPE_TOWN || stageType == StageType.STAGE_TYPE_ABYSSAL_TOWER ||
+            StarRoot.SetActive(!(stageType == StageType.STAGE_TYPE_PVP || stageType == StageType.STAGE_TYPE_MULTI_PVP || stageType == StageType.BATTLE_FIELD_1 || stageType == StageType.TOWN || stageType == StageType.STAGE_TYPE_ABYSSAL_TOWER ||
                 stageType == StageType.STAGE_TYPE_ABYSSAL_TOWER_DEV || stageType == StageType.STAGE_TYPE_ABYSSAL_ELITE || stageType == StageType.STAGE_TYPE_ABYSSAL_ELITE_DEV ||
-                stageType == StageType.STAGE_TYPE_RAID || stageType == StageType.STAGE_TYPE_RAID_DEV || stageType == StageType.STAGE_TYPE_RAID_SUB || stageType == StageType.STAGE_TYPE_SCENARIO_EXPLORATION));
+                stageType == StageType.RAID || stageType == StageType.STAGE_TYPE_RAID_DEV || stageType == StageType.STAGE_TYPE_RAID_SUB || stageType == StageType.STAGE_TYPE_SCENARIO_EXPLORATION));
             SummonClassGrid.SafeSetActive(false);
 
             if (WorldMgr.Instance.IsTownBattle)
@@ -230,7 +234,7 @@ public class PageBattleZoneBattle : PageView
 
 				PageSystem.Instance.StartFade(FadeType.BLACK_TO_SCREEN, true, 0.5f, 0f, 0f, true);
 
-				if (stageType == StageType.STAGE_TYPE_BATTLE_FIELD)
+				if (stageType == StageType.BATTLE_FIELD_1)
 					SetBattleFieldTimeoutDefeat();
 				else
 					SetNormalTimeoutDefeat();
@@ -238,7 +242,7 @@ public class PageBattleZoneBattle : PageView
 				GUIHelper.UpdateButtonEnable(EmoticonListener, true);
                 GUIHelper.UpdateButtonEnable(TeamRadioListener, true);
 
-				TeamRadioListener.gameObject.SetActive(stageType == StageType.STAGE_TYPE_MULTI_PVP || stageType == StageType.STAGE_TYPE_BATTLE_FIELD);
+				TeamRadioListener.gameObject.SetActive(stageType == StageType.STAGE_TYPE_MULTI_PVP || stageType == StageType.BATTLE_FIELD_1);
                 PvpEmotionGrid.Reposition();
 
                 if (GBattleZoneHelper.IsAsyncDeckBattleContents())
@@ -371,7 +375,7 @@ public class PageBattleZoneBattle : PageView
 
             SummonClassGrid.RepositionImmediately();
 
-            if (GBattleZoneHelper.StageType == StageType.STAGE_TYPE_WORLD_BOSS)
+            if (GBattleZoneHelper.StageType == StageType.WORLDBOSS)
             {
                 SummonClassGrid.transform.localScale = Vector3.one * 0.9f;
             }
@@ -479,16 +483,16 @@ public class PageBattleZoneBattle : PageView
 	{
 		ESCHandler.SetESCHandler(gameObject, HandleESC);
 
-		PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.ID_SC_GROUP_CLEAR_STAGE_ANS, FinishStageNotifyPacketHandler);
-		PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.ID_SC_GROUP_FINISH_STAGE_ANS, FinishStageAnsPacketHandler);
-		PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.ID_SC_ABYSSAL_TOWER_FINISH_STAGE_ANS, AbyssalFinishStageAnsPacketHandler);
-		PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.ID_SC_ASYNC_PVP_END_ANS, EndAsyncPvpAnsPacketHandler);
-		PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.ID_SC_RANK_ROB_END_ANS, EndRankRobAnsPacketHandler);
-        PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.ID_SC_FINISH_WORLD_BOSS_ANS, FinishWorldBossAnsPacketHandler);
-        PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.ID_SC_SET_WORLD_BOSS_USER_NAME_ANS, WorldBossFinishUserNameAnsPacketHandler);
+		PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.GC_FinishStageNotifyPacketId, FinishStageNotifyPacketHandler);
+		PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.GC_FinishStageAnsPacketId, FinishStageAnsPacketHandler);
+		PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.GC_AbyssalFinishStageAnsPacketId, AbyssalFinishStageAnsPacketHandler);
+		PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.GC_EndAsyncPvpAnsPacketId, EndAsyncPvpAnsPacketHandler);
+		PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.GC_EndRankRobAnsPacketId, EndRankRobAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.GC_FinishWorldBossAnsPacketId, FinishWorldBossAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.GC_WorldBossFinishUserNameAnsPacketId, WorldBossFinishUserNameAnsPacketHandler);
 
-        PacketHandler.SetPacketHandler(this, CBPacket.CBPacketId.ID_SENDRECV_NOTI_FORCED_RESURRECT, BC_ForecdResurrectNotiPacketHandler);
-        PacketHandler.SetPacketHandler(this, CBPacket.CBPacketId.ID_SENDRECV_NOTI_TEAM_SCORE_INFO, BC_TeamScoreInfoNotiPacketHandler);
+        PacketHandler.SetPacketHandler(this, CBPacket.CBPacketId.BC_ForecdResurrectNotiPacketId, BC_ForecdResurrectNotiPacketHandler);
+        PacketHandler.SetPacketHandler(this, CBPacket.CBPacketId.BC_TeamScoreInfoNotiPacketId, BC_TeamScoreInfoNotiPacketHandler);
 
         UIFocusInfo.SetFocusInfo(TownBattleDestroyRateLabel.gameObject, UIFocusKind.TOWNBATTLE_DESTROY_RATE, 0);
 
@@ -612,7 +616,7 @@ public class PageBattleZoneBattle : PageView
 					SetVisibleBossHP(true);
 			}
 
-            if (GBattleZoneHelper.StageType != StageType.STAGE_TYPE_WORLD_BOSS)
+            if (GBattleZoneHelper.StageType != StageType.WORLDBOSS)
             	BossHp.SetHpValue((int)(mBossObject.Stat.CUR_HP));
 		}
 
@@ -673,10 +677,10 @@ public class PageBattleZoneBattle : PageView
 	public void InitTownBattleUI()
     {
         Goods.gameObject.SetActive(true);
-        Goods.SetTopBarValueType(new ItemCategory[] { ItemCategory.ITEM_FREE_RUBY, ItemCategory.ITEM_PAY_RUBY });
+        Goods.SetTopBarValueType(new ItemCategory[] { ItemCategory.CASH, ItemCategory.CASH });
 
-        Goods.UpdatePoint(ItemCategory.ITEM_FREE_RUBY, 0);
-        Goods.UpdatePoint(ItemCategory.ITEM_PAY_RUBY, 0);
+        Goods.UpdatePoint(ItemCategory.CASH, 0);
+        Goods.UpdatePoint(ItemCategory.CASH, 0);
         Goods.Grid.RepositionImmediately();
 
         UpdateTownBattleDeckInfo();
@@ -860,7 +864,7 @@ public class PageBattleZoneBattle : PageView
 			mBossObject.DespawnHealthBar();
 			mBossObject.SetSkillCasting2DParent(BossSkillCastingRoot);
 
-			if (GBattleZoneHelper.StageType == StageType.STAGE_TYPE_RAID || GBattleZoneHelper.StageType == StageType.STAGE_TYPE_WORLD_BOSS)
+			if (GBattleZoneHelper.StageType == StageType.RAID || GBattleZoneHelper.StageType == StageType.WORLDBOSS)
 			{
 				NormalBossFrameObj.SetActive(false);
 				RaidBossFrameObj.SetActive(true);
@@ -877,7 +881,7 @@ public class PageBattleZoneBattle : PageView
 				NameBackground.spriteName = "BG_GRADATION_BLACK";
 			}
 
-            if (GBattleZoneHelper.StageType == StageType.STAGE_TYPE_WORLD_BOSS)
+            if (GBattleZoneHelper.StageType == StageType.WORLDBOSS)
 			{
                 BossHp.SafeSetActive(false);
                 WorldBossHp.SafeSetActive(true);
@@ -1182,7 +1186,7 @@ public class PageBattleZoneBattle : PageView
 
         if (gameObject.activeSelf)
         {
-            Goods.UpdatePoint(ItemCategory.ITEM_FOOD, mCurFood, Color.white, false);
+            Goods.UpdatePoint(ItemCategory.FOOD, mCurFood, Color.white, false);
             if (IsShowUI())
             {
                 SoundMgr.Instance.PlayUISoundEffect(GM2Enum.SE_UI_42_COUNT);
@@ -1196,7 +1200,7 @@ public class PageBattleZoneBattle : PageView
 
         if (gameObject.activeSelf)
         {
-            Goods.UpdatePoint(ItemCategory.ITEM_RESOURCES, mCurResources, Color.white, false);
+            Goods.UpdatePoint(ItemCategory.RESOURCES, mCurResources, Color.white, false);
             if (IsShowUI())
             {
                 SoundMgr.Instance.PlayUISoundEffect(GM2Enum.SE_UI_42_COUNT);
@@ -1209,7 +1213,7 @@ public class PageBattleZoneBattle : PageView
         mCurRubit += increase;
         if (gameObject.activeSelf)
         {
-            Goods.UpdatePoint(ItemCategory.ITEM_FREE_RUBY, mCurRubit, Color.white, false);
+            Goods.UpdatePoint(ItemCategory.CASH, mCurRubit, Color.white, false);
             if (IsShowUI())
             {
                 SoundMgr.Instance.PlayUISoundEffect(GM2Enum.SE_UI_42_COUNT);
@@ -1222,7 +1226,7 @@ public class PageBattleZoneBattle : PageView
         mCurMagicStone += increase;
         if (gameObject.activeSelf)
         {
-            Goods.UpdatePoint(ItemCategory.ITEM_PAY_RUBY, mCurMagicStone, Color.white, false);
+            Goods.UpdatePoint(ItemCategory.CASH, mCurMagicStone, Color.white, false);
             if (IsShowUI())
             {
                 SoundMgr.Instance.PlayUISoundEffect(GM2Enum.SE_UI_42_COUNT);
@@ -1417,7 +1421,7 @@ public class PageBattleZoneBattle : PageView
         }
         else if (packet.FinishReason == StageFinishReason.DEFEAT)
         {
-			GBattleZoneHelper.ExitBattleZoneResult();
+			GBattleZoneHelper.ExitBattleZoneResult(prevStageType);
         }
 
         yield break;
@@ -1504,7 +1508,7 @@ public class PageBattleZoneBattle : PageView
 		{
 			SetBattleZoneScenarioResult(packet);
 		}
-		else if (Player.Instance.CurrentStageType == StageType.STAGE_TYPE_WORLD_BOSS)
+		else if (Player.Instance.CurrentStageType == StageType.WORLDBOSS)
         {
             SetBattleZoneWorldBossResult(packet);
         }
@@ -1559,13 +1563,13 @@ public class PageBattleZoneBattle : PageView
 
             // Only the local player's resurrection resets the camera and brings the combat UI
             // back; the handler stops once that player is found.
-            if (obj.Type == ObjectType.MY_TYPE)
+            if (obj.Type == M2ObjectType.Player)
             {
                 // 본진 이동
                 OrbitGameObject.Instance.ResetTarget();
 
                 ShowCombatUI();
-				if(GBattleZoneHelper.StageType == StageType.STAGE_TYPE_BATTLE_FIELD)
+				if(GBattleZoneHelper.StageType == StageType.BATTLE_FIELD_1)
 					HideResurrectionTimer();
 
                 return;
@@ -1597,7 +1601,7 @@ public class PageBattleZoneBattle : PageView
     {
         var stageType = Player.Instance.CurrentStageType;
 
-		if (stageType == StageType.STAGE_TYPE_WORLD_BOSS)
+		if (stageType == StageType.WORLDBOSS)
 		{
 			if (!GBattleZoneHelper.SentResultPacket)
 			{
@@ -1664,7 +1668,7 @@ public class PageBattleZoneBattle : PageView
                             ShowUI();
 							M2.UI.ClearAndPushPage(UIPageKind.Page_BattleZone_Result);
 						},
-                        hideUI: true
+                        null
                     );
                 }
             }
@@ -1680,7 +1684,7 @@ public class PageBattleZoneBattle : PageView
 		}
 		else
 		{
-			GBattleZoneHelper.ExitBattleZoneResult();
+			GBattleZoneHelper.ExitBattleZoneResult(Player.Instance.CurrentStageType);
 		}
 	}
 
@@ -1715,7 +1719,7 @@ public class PageBattleZoneBattle : PageView
 						PageBattleZoneScenarioResult.PageData pageData = new PageBattleZoneScenarioResult.PageData(isClear, false, GStageHelper.GetStageName(Player.Instance.CurrentPartyStageId));
 						M2.UI.ClearAndPushPage(UIPageKind.Page_BattleZone_Scenario_Result, pageData);
 					},
-					hideUI: true
+					null
 				);
 			}
 		}
@@ -1728,7 +1732,7 @@ public class PageBattleZoneBattle : PageView
 		}
 		else
 		{
-			GBattleZoneHelper.ExitBattleZoneResult();
+			GBattleZoneHelper.ExitBattleZoneResult(Player.Instance.CurrentStageType);
 		}
 	}
 

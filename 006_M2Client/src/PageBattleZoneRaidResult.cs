@@ -3,7 +3,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using M2;
-using M2.Shared;
+using SytaVia;
 
 public class PageBattleZoneRaidResult : PageView
 {
@@ -317,7 +317,7 @@ public class PageBattleZoneRaidResult : PageView
         // stage-fail accumulation first, so that it is included when the offers open.
         if( false == GameManager.Instance.TutorialSystem.CheckTutorial( false, TutorialCondition.NONE ) )
         {
-            if( GBattleZoneHelper.BattleResultData.FinishReason == StageFinishReason.DIE )
+            if( GBattleZoneHelper.BattleResultData.FinishReason == StageFinishReason.DEFEATED )
             {
                 Player.Instance.ReserveShopCondAccumulate( AccumulateType.STAGE_FAIL );
             }

@@ -3,7 +3,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using M2;
-using M2.Shared;
+using SytaVia;
 
 public class PageBattleZoneRealTimeResult : PageView
 {
@@ -70,7 +70,7 @@ public class PageBattleZoneRealTimeResult : PageView
         ResultMiniInfoSlot.SetCutSceneData();
         // Rank-rob stages prepare the rank change widget, and all other stages prepare the tier
         // change widget.
-        if (GBattleZoneHelper.StageType == StageType.BZ_RANKROB)
+        if (GBattleZoneHelper.StageType == StageType.RANK_ROB)
             ResultRankChange.Initialze();
         else
             ResultTierChange.Initialze();
@@ -83,7 +83,7 @@ public class PageBattleZoneRealTimeResult : PageView
         // Rank-rob stages run the rank change, then the first-clear reward, then the async result
         // slot. Tournament stages get no result slot and no tier step. Async arena and offering
         // stages use the async slot, and the rest use the real-time slot.
-        if (ResultStageType == StageType.BZ_RANKROB)
+        if (ResultStageType == StageType.RANK_ROB)
         {
             CutSceneBaseData rankRobButtle = new CutSceneBaseData(Co_ChangeRankRob(), PriorityType.RESULT_RANK_CHANGE);
             rankRobButtle.SetFlag(CutSceneBitFlag.RESTRIC_INPUT, CutSceneBitFlag.RESTRIC_ESC);

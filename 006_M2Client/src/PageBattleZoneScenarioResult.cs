@@ -101,16 +101,16 @@ public class PageBattleZoneScenarioResult : PageView
         if (GBattleZoneHelper.BattleResultData.FinishReason == StageFinishReason.CLEAR)
         {
             yield return new WaitForSecondsRealtime(1.0f);
-            SoundMgr.Instance.PlayUISoundEffect(GM2Enum.SE_UI_44_STAGE_FINISH_POSE, value: 1.0f, delay: 1.0f);
-            SoundMgr.Instance.PlayUISoundEffect(GM2Enum.SE_WINGFLAP_A, value: 1.0f);
-            SoundMgr.Instance.PlayUISoundEffect(GM2Enum.SE_WINGFLAP_B, value: 1.0f, delay: 0.5f);
+            SoundMgr.Instance.PlayUISoundEffect(GM2Enum.SE_UI_44_STAGE_FINISH_POSE, volumeScale: 1.0f, delay: 1.0f);
+            SoundMgr.Instance.PlayUISoundEffect(GM2Enum.SE_WINGFLAP_A, volumeScale: 1.0f);
+            SoundMgr.Instance.PlayUISoundEffect(GM2Enum.SE_WINGFLAP_B, volumeScale: 1.0f, delay: 0.5f);
             yield return M2.Player.Instance.PlayWin();
         }
         else
         {
             yield return new WaitForSecondsRealtime(1.0f);
-            SoundMgr.Instance.PlayUISoundEffect(GM2Enum.SE_UI_16_STAGERESULT_FAIL, value: 1.0f, delay: 1.0f);
-            SoundMgr.Instance.PlayUISoundEffect(GM2Enum.SE_WINGFLAP_B, value: 1.0f, delay: 0.5f);
+            SoundMgr.Instance.PlayUISoundEffect(GM2Enum.SE_UI_16_STAGERESULT_FAIL, volumeScale: 1.0f, delay: 1.0f);
+            SoundMgr.Instance.PlayUISoundEffect(GM2Enum.SE_WINGFLAP_B, volumeScale: 1.0f, delay: 0.5f);
             yield return M2.Player.Instance.PlayLose();
         }
     }

@@ -5,7 +5,6 @@ using SytaVia;
 using M2Client;
 using M2Network;
 using M2Share.Packet.CGPacket;
-using TableInfo;
 
 /// <summary>
 /// Event page for the bingo board: spends pick and random tickets to mark numbers, shows
@@ -211,15 +210,15 @@ public class PageBingoEvent : PageViewWithPageWindow
     /// </summary>
     void Awake()
     {
-        PacketHandler.SetPacketHandler(this, CGPacketId.GC_USE_BINGO_PICK_TICKET_ANS, UseBingoPickTicketAnsPacketHandler);
-        PacketHandler.SetPacketHandler(this, CGPacketId.GC_USE_BINGO_RANDOM_TICKET_ANS, UseBingoRandomTicketAnsPacketHandler);
-        PacketHandler.SetPacketHandler(this, CGPacketId.GC_BINGO_REWARD_ANS, BingoRewardAnsPacketHandler);
-        PacketHandler.SetPacketHandler(this, CGPacketId.GC_REFRESH_BINGO_EVENT_DATA_ANS, RefreshBingoEventDataAnsPacketHandler);
-        PacketHandler.SetPacketHandler(this, CGPacketId.GC_REQUEST_BINGO_QUEST_LIST_ANS, RequestBingoQuestListAnsPacketHandler);
-        PacketHandler.SetPacketHandler(this, CGPacketId.GC_RECEIVE_MANY_REWARD_ANS, ReceiveManyRewardAnsPacketHandler);
-        PacketHandler.SetPacketHandler(this, CGPacketId.GC_READ_MAIL_TAB_ALL_ANS, ReadMailTabAllAnsPacketHandler);
-        PacketHandler.SetPacketHandler(this, CGPacketId.GC_UPDATE_QUEST_OBJECTIVE_COUNT_ANS, UpdateQuestObjectiveCountAnsPacketHandler);
-        PacketHandler.SetPacketHandler(this, CGPacketId.GC_ADMIN_COMMAND_ANS, AdminCommandAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_UseBingoPickTicketAnsPacketId, UseBingoPickTicketAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_UseBingoRandomTicketAnsPacketId, UseBingoRandomTicketAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_BingoRewardAnsPacketId, BingoRewardAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_RefreshBingoEventDataAnsPacketId, RefreshBingoEventDataAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_RequestBingoQuestListAnsPacketId, RequestBingoQuestListAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_ReceiveManyRewardAnsPacketId, ReceiveManyRewardAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_ReadMailTabAllAnsPacketId, ReadMailTabAllAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_UpdateQuestObjectiveCountAnsPacketId, UpdateQuestObjectiveCountAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_AdminCommandAnsPacketId, AdminCommandAnsPacketHandler);
 
         InitTab(TapType.ACCREWARD);
         InitTab(TapType.QUEST);
@@ -277,8 +276,8 @@ public class PageBingoEvent : PageViewWithPageWindow
 
     private void UpdateUI(bool resetScroll)
 	{
-		int totalBingoRandomTicket = Player.Instance.GetAsset(ItemCategory.BINGO_RANDOM_TICKET);
-		BingoRandomPoint.SetValue(ItemCategory.BINGO_RANDOM_TICKET
+		int totalBingoRandomTicket = Player.Instance.GetAsset(ItemCategory.BINGO_RANDOM);
+		BingoRandomPoint.SetValue(ItemCategory.BINGO_RANDOM
         , M2Util.OutputStringFormat(M2StrID.BINGO_RANDOM_TICKET_DISPLAY, totalBingoRandomTicket), false);
 
         ICBingoEventInfo currentBingo = Player.Instance.BingoEventInfo;
@@ -311,13 +310,13 @@ public class PageBingoEvent : PageViewWithPageWindow
             // Rounds down to a whole multiple of TicketCount. Example: 23 tickets with TicketCount
             // 5 gives 20. A TicketCount of 0 would throw here.
             int changeCount = totalBingoRandomTicket - (totalBingoRandomTicket % currentBingo.TicketCount);
-            CalculateButton.SetValue(ItemCategory.BINGO_RANDOM_TICKET, changeCount);
+            CalculateButton.SetValue(ItemCategory.BINGO_RANDOM, changeCount);
 
             GUIHelper.UpdateButtonEnable(CalculateButton.EventListener, isEnoughForCalculating);
 
             // The source slot shows the first random-ticket item, and the quantity shown is the
             // count for one trade.
-            int firstTableId = GItemHelper.GetFirstItemTableIdByCategory(ItemCategory.BINGO_RANDOM_TICKET);
+            int firstTableId = GItemHelper.GetFirstItemTableIdByCategory(ItemCategory.BINGO_RANDOM);
             Item_Data srcItemData = M2TableDB.Item.GetDataByID(firstTableId);
 
 
@@ -336,17 +335,17 @@ public class PageBingoEvent : PageViewWithPageWindow
             RunningRoot.SetActive(true);
             CalculateRoot.SetActive(false);
 
-			BingoPickPoint.SetValue(ItemCategory.BINGO_NUMBER_PICK_TICKET
-            , M2Util.OutputStringFormat(M2StrID.BINGO_POINT_DISPLAY, Player.Instance.GetAsset(ItemCategory.BINGO_NUMBER_PICK_TICKET)), false);
+			BingoPickPoint.SetValue(ItemCategory.BINGO_PICK
+            , M2Util.OutputStringFormat(M2StrID.BINGO_POINT_DISPLAY, Player.Instance.GetAsset(ItemCategory.BINGO_PICK)), false);
 
-            bool isEnoughBingoTicket = Player.Instance.IsEnoughAsset(ItemCategory.BINGO_NUMBER_PICK_TICKET, (int)M2SharedConfig.Instance.BINGO_NUMBER_PICK_COUNT);
+            bool isEnoughBingoTicket = Player.Instance.IsEnoughAsset(ItemCategory.BINGO_PICK, (int)M2SharedConfig.Instance.BINGO_NUMBER_PICK_COUNT);
 			BingoPickButton.SetIndicator(isEnoughBingoTicket);
-			BingoPickButton.SetValue(ItemCategory.BINGO_NUMBER_PICK_TICKET, (int)M2SharedConfig.Instance.BINGO_NUMBER_PICK_COUNT, true);
+			BingoPickButton.SetValue(ItemCategory.BINGO_PICK, (int)M2SharedConfig.Instance.BINGO_NUMBER_PICK_COUNT, true);
 			GUIHelper.UpdateButtonEnable(BingoPickButton.EventListener, isEnoughBingoTicket);
 
-            bool isEnoughRandomTicket = Player.Instance.IsEnoughAsset(ItemCategory.BINGO_RANDOM_TICKET, 1);
+            bool isEnoughRandomTicket = Player.Instance.IsEnoughAsset(ItemCategory.BINGO_RANDOM, 1);
             BingoRandomButton.SetIndicator(isEnoughRandomTicket);
-            BingoRandomButton.SetValue(ItemCategory.BINGO_RANDOM_TICKET, 1, true);
+            BingoRandomButton.SetValue(ItemCategory.BINGO_RANDOM, 1, true);
             GUIHelper.UpdateButtonEnable(BingoRandomButton.EventListener, isEnoughRandomTicket);
         }
 
@@ -383,7 +382,7 @@ public class PageBingoEvent : PageViewWithPageWindow
 	/// </summary>
 	void OnClickBingoPick(GameObject go)
 	{
-		if (!Player.Instance.IsEnoughAsset(ItemCategory.BINGO_NUMBER_PICK_TICKET, (int)M2SharedConfig.Instance.BINGO_NUMBER_PICK_COUNT))
+		if (!Player.Instance.IsEnoughAsset(ItemCategory.BINGO_PICK, (int)M2SharedConfig.Instance.BINGO_NUMBER_PICK_COUNT))
 			return;
 
 		BingoTable.SwitchTableMode(UIBingoEventTable.TableMode.PICK);
@@ -395,7 +394,7 @@ public class PageBingoEvent : PageViewWithPageWindow
     void OnClickRandomPick(GameObject go)
     {
         BingoTable.SwitchTableMode(UIBingoEventTable.TableMode.DISPLAY);
-        if (Player.Instance.IsEnoughAsset(ItemCategory.BINGO_RANDOM_TICKET, 1) == false)
+        if (Player.Instance.IsEnoughAsset(ItemCategory.BINGO_RANDOM, 1) == false)
             return;
 
         CGUseBingoRandomTicketReqPacket req = new CGUseBingoRandomTicketReqPacket();
@@ -419,7 +418,7 @@ public class PageBingoEvent : PageViewWithPageWindow
             return;
 
         int needCount = Player.Instance.BingoEventInfo.TicketCount;
-        if (Player.Instance.IsEnoughAsset(ItemCategory.BINGO_RANDOM_TICKET, needCount) == false)
+        if (Player.Instance.IsEnoughAsset(ItemCategory.BINGO_RANDOM, needCount) == false)
             return;
 
         CGBingoRewardReqPacket req = new CGBingoRewardReqPacket();
@@ -448,7 +447,7 @@ public class PageBingoEvent : PageViewWithPageWindow
 		GCUseBingoPickTicketAnsPacket packet = recvedPacket as GCUseBingoPickTicketAnsPacket;
 		if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
         {
-			BingoTable.MarkWithAction(ItemCategory.BINGO_NUMBER_PICK_TICKET, packet.Value, () => UpdateUI(false));
+			BingoTable.MarkWithAction(ItemCategory.BINGO_PICK, packet.Value, () => UpdateUI(false));
         }
 
         // Runs for any code, so missing or ended events are handled after a successful mark too.
@@ -460,7 +459,7 @@ public class PageBingoEvent : PageViewWithPageWindow
         GCUseBingoRandomTicketAnsPacket packet = recvedPacket as GCUseBingoRandomTicketAnsPacket;
         if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
         {
-			BingoTable.MarkWithAction(ItemCategory.BINGO_RANDOM_TICKET, packet.Value, () => UpdateUI(false));
+			BingoTable.MarkWithAction(ItemCategory.BINGO_RANDOM, packet.Value, () => UpdateUI(false));
         }
 
         ProcessContentsErrorCode(packet.ErrorCode);

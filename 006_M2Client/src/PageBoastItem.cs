@@ -9,9 +9,7 @@ using System.Collections;
 
 using System.Collections.Generic;
 
-using Options;
 
-using M2StrID = M2StringTableID;
 
 
 using M2Share.Packet;
@@ -20,8 +18,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 
-using ClientMain;
-using GameResolution;
 using M2;
 using SytaVia;
 using M2Client;
@@ -113,7 +109,7 @@ public class PageBoastItem : PageViewWithPageWindow {
 
 	void Awake()
 	{
-		PacketHandler.SetPacketHandler(this, CFPacketId.FC_SEND_MESSAGE_ANS, FC_SendMessageAnsPacketHandler);
+		PacketHandler.SetPacketHandler(this, CFPacketId.FC_SendMessageAnsPacketId, FC_SendMessageAnsPacketHandler);
 		this.BoastListener.onClick = OnClickBoast;
 		this.CancelListener.onClick = OnClickCancel;
         Slot.Listener.onPress = OnPressEquipItemSlot;
@@ -240,7 +236,7 @@ public class PageBoastItem : PageViewWithPageWindow {
         Player.Instance.UpdateLastBoastItemTime();
         if (chattingData.ErrorCode != ContentsErrorCode.SUCCESS)
 		{
-            if (chattingData.ErrorCode == ContentsErrorCode.CHAT_IN_RESTRICT_LEVEL)
+            if (chattingData.ErrorCode == ContentsErrorCode.CHAT_RESTRICT_LEVEL)
             {
                 string msg = M2Util.OutputStringFormat(M2StrID.FAILED_SEND_CHAT_BY_LIMIT_LEVEL, Player.Instance.ChatRestrictClassLevel, Player.Instance.ChatRestrictTownLevel);
                 SystemDialogData.Create(msg, DialogButtonType.ONE_BUTTON).Show();

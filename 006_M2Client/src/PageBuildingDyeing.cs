@@ -164,8 +164,8 @@ public class PageBuildingDyeing : PageView
         UIFocusInfo.SetFocusInfo(RoofTab.EventListener, UIFocusKind.BUILDING_DYEING_A_BUTTON);
         UIFocusInfo.SetFocusInfo(MainTab.EventListener, UIFocusKind.BUILDING_DYEING_B_BUTTON);
 
-        PacketHandler.SetPacketHandler(this, CGPacketId.GC_REFREASH_BUILDING_DATA_ANS, RefreashBuildingDataAnsPacketHandler);
-        PacketHandler.SetPacketHandler(this, CGPacketId.GC_CHANGE_BUILDING_COLOR_ANS, ChangeBuildingColorAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_RefreashBuildingDataAnsPacketId, RefreashBuildingDataAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_ChangeBuildingColorAnsPacketId, ChangeBuildingColorAnsPacketHandler);
 
         RoofTab.EventListener.onClick = (go) =>
         {
@@ -499,7 +499,7 @@ public class PageBuildingDyeing : PageView
     private void ChangeBuildingColorAnsPacketHandler(PacketBase recvedPacket)
     {
         GCChangeBuildingColorAnsPacket _packet = recvedPacket as GCChangeBuildingColorAnsPacket;
-        if (_packet.ErrorCode == M2ErrorCodeKind.NONE)
+        if (_packet.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             if (_packet.SiteIndex != mBuildingData.SiteIndex)
             {

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
+using M2;
 
 public class PageBuildingInfo : PageView
 {
@@ -229,10 +230,10 @@ public class PageBuildingInfo : PageView
 
         // These handlers are registered with this page as owner. They handle answers sent outside
         // the request callbacks used by the buttons.
-        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.ID_CG_START_SEARCH_ANS, StartSearchAnsPacketHandler);
-        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.ID_CG_REFREASH_BUILDING_DATA_ANS, RefreashBuildingDataAnsPacketHandler);
-        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.ID_CG_SEND_GOODS_LIST_ANS, SendGoodsListAnsPacketHandler);
-        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.ID_CG_UPDATE_VIP_LEVEL_AND_EXP_ANS, UpdateVIPLevelAndExpAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GC_StartSearchAnsPacketId, StartSearchAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GC_RefreashBuildingDataAnsPacketId, RefreashBuildingDataAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GC_SendGoodsListAnsPacketId, SendGoodsListAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GC_UpdateVIPLevelAndExpAnsPacketId, UpdateVIPLevelAndExpAnsPacketHandler);
 
         ConfirmListener.onClick = OnClickConfirm;
         RestoreListener.onClick = OnClickRestore;
@@ -994,7 +995,7 @@ public class PageBuildingInfo : PageView
                 string hasCraftData = string.Empty;
                 switch (mBuildingData.Category)
                 {
-                    case SytaVia.BuildingCategory.MAGIC_TOWER:
+                    case SytaVia.BuildingCategory.MAGICTOWER:
                         hasCraftData = M2Util.OutputString(M2StrID.TOWNMAP_BUILDINGINFO_DETAILINFO_CRAFT_LIST_NEW_MAGICTOWER, StringType.UI);
                         break;
                     case SytaVia.BuildingCategory.ARMORY:
@@ -1012,7 +1013,7 @@ public class PageBuildingInfo : PageView
                 string hasCraftData = string.Empty;
                 switch (mBuildingData.Category)
                 {
-                    case SytaVia.BuildingCategory.MAGIC_TOWER:
+                    case SytaVia.BuildingCategory.MAGICTOWER:
                         hasCraftData = M2Util.OutputString(M2StrID.TOWNMAP_BUILDINGINFO_DETAILINFO_CRAFT_LIST_MAGICTOWER, StringType.UI);
                         break;
                     case SytaVia.BuildingCategory.ARMORY:
@@ -1256,7 +1257,7 @@ public class PageBuildingInfo : PageView
         // instant button's price.
         if (magicStone != 0)
         {
-            InstantGoodsPointButton.SetValue(SytaVia.ItemCategory.MAGIC_STONE, magicStone, true, hasEvent);
+            InstantGoodsPointButton.SetValue(SytaVia.ItemCategory.MAGICSTONE, magicStone, true, hasEvent);
             ConsumeSet.DisableFreeLabel();
         }
     }
@@ -1504,7 +1505,7 @@ public class PageBuildingInfo : PageView
                                           Player.Instance.IsExpiredSearchResultList(category) == false);
                 GUIHelper.UpdateButtonEnable(SearchListListener, valSearchListener);
                 break;
-            case SytaVia.BuildingCategory.MAGIC_TOWER:
+            case SytaVia.BuildingCategory.MAGICTOWER:
             case SytaVia.BuildingCategory.ARMORY:
                 CraftListener.gameObject.SetActive(true);
                 CraftInvenListener.gameObject.SetActive(true);
@@ -1822,7 +1823,7 @@ public class PageBuildingInfo : PageView
     {
         // Any successful refresh of building data closes this page instead of redrawing it.
         M2Share.Packet.CGPacket.GCRefreashBuildingDataAnsPacket packet = recvedPacket as M2Share.Packet.CGPacket.GCRefreashBuildingDataAnsPacket;
-        if (packet.ErrorCode == M2Share.Packet.CGPacket.CGErrorCode.SUCCESS)
+        if (packet.ErrorCode == SytaVia.ContentsErrorCode.SUCCESS)
         {
             M2.UI.PopAdditivePage(UIPageKind.Page_BuildingInfo);
         }
@@ -1832,7 +1833,7 @@ public class PageBuildingInfo : PageView
     void StartSearchAnsPacketHandler(SytaVia.PacketBase recvedPacket)
     {
         M2Share.Packet.CGPacket.GCStartSearchAnsPacket packet = recvedPacket as M2Share.Packet.CGPacket.GCStartSearchAnsPacket;
-        if (packet.ErrorCode == M2Share.Packet.CGPacket.CGErrorCode.SUCCESS)
+        if (packet.ErrorCode == SytaVia.ContentsErrorCode.SUCCESS)
         {
             // After a successful search start, only the category buttons are refreshed.
             UpdateBuildingCategoryButton();
@@ -1854,16 +1855,16 @@ public class PageBuildingInfo : PageView
             SytaVia.PacketBase checkPacket = ansPacket.ResultList[i];
             switch (checkPacket.PacketId)
             {
-                case (int)M2Share.Packet.CGPacket.CGPacketId.ID_CG_END_RESTORE_BUILDING_ANS:
+                case (int)M2Share.Packet.CGPacket.CGPacketId.GC_EndRestoreBuildingAnsPacketId:
                     EndRestoreBuildingAnsPacketHandler(checkPacket);
                     break;
-                case (int)M2Share.Packet.CGPacket.CGPacketId.ID_CG_START_BUILDING_ANS:
+                case (int)M2Share.Packet.CGPacket.CGPacketId.GC_StartBuildingAnsPacketId:
                     StartBuildingAnsPacketHandler(checkPacket);
                     break;
-                case (int)M2Share.Packet.CGPacket.CGPacketId.ID_CG_END_BUILDING_ANS:
+                case (int)M2Share.Packet.CGPacket.CGPacketId.GC_EndBuildingAnsPacketId:
                     EndBuildingAnsPacketHandler(checkPacket);
                     break;
-                case (int)M2Share.Packet.CGPacket.CGPacketId.ID_CG_SELL_BUILDING_ANS:
+                case (int)M2Share.Packet.CGPacket.CGPacketId.GC_SellBuildingAnsPacketId:
                     SellBuildingAnsPacketHandler(checkPacket);
                     break;
                 default:
@@ -1881,7 +1882,7 @@ public class PageBuildingInfo : PageView
             SytaVia.PacketBase checkPacket = ansPacket.ResultList[i];
             switch (checkPacket.PacketId)
             {
-                case (int)M2Share.Packet.CGPacket.CGPacketId.ID_CG_TRADER_QUOTATION_ANS:
+                case (int)M2Share.Packet.CGPacket.CGPacketId.GC_TraderQuotationAnsPacketId:
                     TraderQuotationAnsPacketHandler(checkPacket);
                     break;
                 default:
@@ -1895,7 +1896,7 @@ public class PageBuildingInfo : PageView
     {
         M2Share.Packet.CGPacket.GCEndRestoreBuildingAnsPacket packet = recvedPacket as M2Share.Packet.CGPacket.GCEndRestoreBuildingAnsPacket;
         // Success closes the page. On failure it stays open and nothing is redrawn here.
-        if (packet.ErrorCode == M2Share.Packet.CGPacket.CGErrorCode.SUCCESS)
+        if (packet.ErrorCode == SytaVia.ContentsErrorCode.SUCCESS)
         {
             M2.UI.PopAdditivePage(UIPageKind.Page_BuildingInfo);
         }
@@ -1905,7 +1906,7 @@ public class PageBuildingInfo : PageView
     void StartBuildingAnsPacketHandler(SytaVia.PacketBase recvedPacket)
     {
         M2Share.Packet.CGPacket.GCStartBuildingAnsPacket packet = recvedPacket as M2Share.Packet.CGPacket.GCStartBuildingAnsPacket;
-        if (packet.ErrorCode == M2Share.Packet.CGPacket.CGErrorCode.SUCCESS)
+        if (packet.ErrorCode == SytaVia.ContentsErrorCode.SUCCESS)
         {
             M2.UI.PopAdditivePage(UIPageKind.Page_BuildingInfo);
         }
@@ -1915,7 +1916,7 @@ public class PageBuildingInfo : PageView
     void EndBuildingAnsPacketHandler(SytaVia.PacketBase recvedPacket)
     {
         M2Share.Packet.CGPacket.GCEndBuildingAnsPacket packet = recvedPacket as M2Share.Packet.CGPacket.GCEndBuildingAnsPacket;
-        if (packet.ErrorCode == M2Share.Packet.CGPacket.CGErrorCode.SUCCESS)
+        if (packet.ErrorCode == SytaVia.ContentsErrorCode.SUCCESS)
         {
             M2.UI.PopAdditivePage(UIPageKind.Page_BuildingInfo);
         }
@@ -1925,7 +1926,7 @@ public class PageBuildingInfo : PageView
     void SellBuildingAnsPacketHandler(SytaVia.PacketBase recvedPacket)
     {
         M2Share.Packet.CGPacket.GCSellBuildingAnsPacket packet = recvedPacket as M2Share.Packet.CGPacket.GCSellBuildingAnsPacket;
-        if (packet.ErrorCode == M2Share.Packet.CGPacket.CGErrorCode.SUCCESS)
+        if (packet.ErrorCode == SytaVia.ContentsErrorCode.SUCCESS)
         {
             // Only done on the town map. This page and the reward list are popped before the map
             // clears the sold spot.
@@ -1946,7 +1947,7 @@ public class PageBuildingInfo : PageView
     void TraderQuotationAnsPacketHandler(SytaVia.PacketBase recvedPacket)
     {
         M2Share.Packet.CGPacket.GCTraderQuotationAnsPacket packet = recvedPacket as M2Share.Packet.CGPacket.GCTraderQuotationAnsPacket;
-        if (packet.ErrorCode == M2Share.Packet.CGPacket.CGErrorCode.SUCCESS)
+        if (packet.ErrorCode == SytaVia.ContentsErrorCode.SUCCESS)
         {
             if (M2.UI.GetCurrentPageKind() == UIPageKind.Page_TownMap_Main)
             {
@@ -1976,7 +1977,7 @@ public class PageBuildingInfo : PageView
     void SendGoodsListAnsPacketHandler(SytaVia.PacketBase recvedPacket)
     {
         M2Share.Packet.CGPacket.GCSendGoodsListAnsPacket packet = (recvedPacket as M2Share.Packet.CGPacket.GCSendGoodsListAnsPacket);
-        if(packet.ErrorCode == M2Share.Packet.CGPacket.CGErrorCode.SUCCESS)
+        if(packet.ErrorCode == SytaVia.ContentsErrorCode.SUCCESS)
         {
             // The answer carries its own category, so the list button is updated from that
             // category's building state rather than from this page's data.

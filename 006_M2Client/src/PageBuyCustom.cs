@@ -63,7 +63,7 @@ public class PageBuyCustom : PageViewWithPageWindow
             {
                 UIType = PageBuyCustom.UIBuyType.CONSUMESET;
             }
-            else if (BuyValues[0].ItemCategory != ItemCategory.GOODS_MAGICSTONE)
+            else if (BuyValues[0].ItemCategory != ItemCategory.MAGICSTONE)
             {
                 UIType = PageBuyCustom.UIBuyType.VALUE;
             }
@@ -95,7 +95,7 @@ public class PageBuyCustom : PageViewWithPageWindow
         {
             ItemTableId = itemTableId;
             ItemTableName = itemTableName;
-            var itemData = SytaVia.M2TableDB.Event_Key.GetDataByKEY_ITEM(itemTableName);
+            var itemData = M2TableDB.Event_Key.GetDataByKEY_ITEM(itemTableName);
             short resetAmount = Player.Instance.GetEventKeyResetAmount(itemTableId);
             StringBuilder desc = new StringBuilder();
             desc.AppendFormat(M2Util.OutputString(M2StrID.SPOT_COUNT_RESET_TEXT, StringType.UI), M2Util.OutputString(itemData.STRING, StringType.NORMAL));
@@ -110,7 +110,7 @@ public class PageBuyCustom : PageViewWithPageWindow
             int cost = Player.Instance.GetOperationEventCalculatedValue(SytaVia.OperationEventType.EVENT_KEY_COST, originCost, new M2Network.TableDB_Param.EventKeyOperationEventParam(itemTableId));
             BuyValues = new ValueInfo[]
              {
-                new ValueInfo(ItemCategory.GOODS_MAGICSTONE, cost, originCost != cost),
+                new ValueInfo(ItemCategory.MAGICSTONE, cost, originCost != cost),
              };
             Value = itemTableId;
             SetUIType();
@@ -201,9 +201,9 @@ public class PageBuyCustom : PageViewWithPageWindow
     PageData mPageData;
     string mTitle;
 
-    public override SytaVia.UIPageKind GetPageKind()
+    public override UIPageKind GetPageKind()
     {
-        return SytaVia.UIPageKind.Page_BuyCustom;
+        return UIPageKind.Page_BuyCustom;
     }
 
     public override void SetPageData(PageBaseData pageData)
@@ -292,7 +292,7 @@ public class PageBuyCustom : PageViewWithPageWindow
     public override void OnPreEnable()
     {
         base.OnPreEnable();
-        SoundMgr.Instance.PlayUISoundEffect(SytaVia.GM2Enum.SE_UI_04_POPUP);
+        SoundMgr.Instance.PlayUISoundEffect(GM2Enum.SE_UI_04_POPUP);
     }
 
     public override void OnPostEnable()
@@ -350,7 +350,7 @@ public class PageBuyCustom : PageViewWithPageWindow
             {
                 return new ItemCategory[]
                 {
-                    ItemCategory.GOODS_MAGICSTONE,
+                    ItemCategory.MAGICSTONE,
                     ItemCategory.GOODS_GOLD_COIN,
                     ItemCategory.GOODS_CASH,
                 };
@@ -363,7 +363,7 @@ public class PageBuyCustom : PageViewWithPageWindow
                 {
                     return new ItemCategory[]
                     {
-                        ItemCategory.GOODS_MAGICSTONE,
+                        ItemCategory.MAGICSTONE,
                         ItemCategory.GOODS_GOLD_COIN,
                         ItemCategory.GOODS_PRESTIGE_POINT,
                         ItemCategory.GOODS_REPUTATION_POINT,
@@ -373,7 +373,7 @@ public class PageBuyCustom : PageViewWithPageWindow
 
             return new ItemCategory[]
             {
-                ItemCategory.GOODS_MAGICSTONE,
+                ItemCategory.MAGICSTONE,
                 ItemCategory.GOODS_GOLD_COIN,
                 ItemCategory.GOODS_ACTION_POINT,
                 ItemCategory.GOODS_PVP_POINT,
@@ -391,7 +391,7 @@ public class PageBuyCustom : PageViewWithPageWindow
 
         // Registered for the page's lifetime so a VIP level-up while the popup is open refreshes
         // the refill cap and price.
-        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.UpdateVIPLevelAndExpAns, UpdateVIPLevelAndExpAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GC_UpdateVIPLevelAndExpAnsPacketId, UpdateVIPLevelAndExpAnsPacketHandler);
         ValuesCancelEventListener.onClick = OnClickClose;
         ValueCancelEventListener.onClick = OnClickClose;
     }
@@ -428,7 +428,7 @@ public class PageBuyCustom : PageViewWithPageWindow
 
     void OnClickClose(GameObject obj)
     {
-        M2.UI.PopAdditivePage(SytaVia.UIPageKind.Page_BuyCustom);
+        M2.UI.PopAdditivePage(UIPageKind.Page_BuyCustom);
     }
 
     void OnClickBuyEventSpotCount(GameObject obj)
@@ -494,10 +494,10 @@ public class PageBuyCustom : PageViewWithPageWindow
 
             switch (packetId)
             {
-                case (int)M2Share.Packet.CGPacket.CGPacketId.RefillDungeonKeyAns:
+                case (int)M2Share.Packet.CGPacket.CGPacketId.GC_RefillDungeonKeyAnsPacketId:
                     RefillDungeonKeyAnsPacketHandler(anwserPacket);
                     break;
-                case (int)CGPacketId.AbyssalResetMopUpCountAns:
+                case (int)CGPacketId.GC_AbyssalResetMopUpCountAnsPacketId:
                     AbyssalResetMopUpCountAnsPacketHandler(anwserPacket);
                     break;
             }
@@ -508,23 +508,23 @@ public class PageBuyCustom : PageViewWithPageWindow
     {
         var packet = recvedPacket as GCRefillDungeonKeyAnsPacket;
         // On failure the popup stays open and nothing is shown here.
-        if (packet.ErrorCode == ErrorCode.SUCCESS)
+        if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             SystemMessageData.Create(
                 M2Util.OutputString(M2StrID.EVENT_SPOT_COUNT_BUY_COMPLETE_TEXT, StringType.UI),
                 SystemMessageType.NORMAL).Show();
-            M2.UI.PopAdditivePage(SytaVia.UIPageKind.Page_BuyCustom);
+            M2.UI.PopAdditivePage(UIPageKind.Page_BuyCustom);
         }
     }
 
     void AbyssalResetMopUpCountAnsPacketHandler(PacketBase recvedPacket)
     {
         var packet = recvedPacket as GCAbyssalResetMopUpCountAnsPacket;
-        if (packet.ErrorCode == ErrorCode.SUCCESS)
+        if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             SystemMessageData.Create(M2Util.OutputString(M2StrID.PAGE_BUYCUTTOM_COMPLETE_ABYSSAL_RESETCOUNT, StringType.UI),
              SystemMessageType.NORMAL).Show();
-            M2.UI.PopAdditivePage(SytaVia.UIPageKind.Page_BuyCustom);
+            M2.UI.PopAdditivePage(UIPageKind.Page_BuyCustom);
         }
     }
     void UpdateVipPowerState()
@@ -534,7 +534,7 @@ public class PageBuyCustom : PageViewWithPageWindow
         if (page != null &&
             page.Type == BuyType.BUY_EVENT_SPOT_COUNT)
         {
-            var itemData = SytaVia.M2TableDB.Event_Key.GetDataByKEY_ITEM(page.ItemTableName);
+            var itemData = M2TableDB.Event_Key.GetDataByKEY_ITEM(page.ItemTableName);
             var resetAmount = Player.Instance.GetEventKeyResetAmount(page.ItemTableId);
             var maxRefillCount = itemData.MAX_REFILL_COUNT;
             bool isAddable = StringExt.ToBool(itemData.VIP_ADD_COUNT);
@@ -565,7 +565,7 @@ public class PageBuyCustom : PageViewWithPageWindow
             int cost = Player.Instance.GetOperationEventCalculatedValue(SytaVia.OperationEventType.EVENT_KEY_COST, originCost, new M2Network.TableDB_Param.EventKeyOperationEventParam(page.ItemTableId));
             mValueInfos = new ValueInfo[]
             {
-                new ValueInfo(ItemCategory.GOODS_MAGICSTONE, cost, originCost != cost),
+                new ValueInfo(ItemCategory.MAGICSTONE, cost, originCost != cost),
             };
             mValue = page.ItemTableId;
             UpdateCost();

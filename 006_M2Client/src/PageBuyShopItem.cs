@@ -83,9 +83,9 @@ public class PageBuyShopItem : PageView
     {
         // Handlers are registered once in Awake, not on each enable. Every answer closes this
         // page, except a billing answer, which closes it only on SUCCESS.
-        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GCCheckCashItemCountAns, CheckCashItemCountAnsPacketHandler);
-        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GCBuyCoinItemAns,       BuyCoinItemAnsPacketHandler);
-        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GCBillingPurchaseAns,   BillingPurchaseAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GC_CheckCashItemCountAnsPacketId, CheckCashItemCountAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GC_BuyCoinItemAnsPacketId,       BuyCoinItemAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GC_BillingPurchaseAnsPacketId,   BillingPurchaseAnsPacketHandler);
         
         UIFocusInfo.SetFocusInfo(BuyButton.EventListener, UIFocusKind.CASHSHOP_BUY_BUTTON, 0);
         UIFocusInfo.SetFocusInfo(BuyButton.EventListener, UIFocusKind.COINSHOP_BUY_BUTTON, 0);
@@ -117,13 +117,13 @@ public class PageBuyShopItem : PageView
         SetMileage(mSaleData);
 
         // 商品強調表記
-        if (mSaleData.EffectType == SytaVia.UI_EffectType.Red)
+        if (mSaleData.EffectType == SytaVia.UI_EffectType.RED)
         {
             EffectRed.SetActive(true);
             EffectBlue.SetActive(false);
             UITweenReset.Reset(EffectRed);
         }
-        else if (mSaleData.EffectType == SytaVia.UI_EffectType.Blue)
+        else if (mSaleData.EffectType == SytaVia.UI_EffectType.BLUE)
         {
             EffectRed.SetActive(false);
             EffectBlue.SetActive(true);
@@ -155,7 +155,7 @@ public class PageBuyShopItem : PageView
         Vector3 infoRootPos = Vector3.up * 30;
         Vector3 buttonRootPos = Vector3.up * -160;
 
-        if (mSaleData.ShopType == SytaVia.ShopType.Cash)
+        if (mSaleData.ShopType == SytaVia.ShopType.CashShop)
         {
             if (SDKBinderManager.Instance.GetSdkProperty(SDKBoolProperty.ENABLE_REVOCATION_UI) == true)
             {
@@ -238,7 +238,7 @@ public class PageBuyShopItem : PageView
             }
             else
             {
-                if (mSaleData.ShopType == SytaVia.ShopType.Cash)
+                if (mSaleData.ShopType == SytaVia.ShopType.CashShop)
                 {
                     if (discount > 0)
                     {
@@ -309,7 +309,7 @@ public class PageBuyShopItem : PageView
         this.Desc.SafeSetActive(false);
         this.BigDesc.SafeSetActive(false);
 
-        if (mSaleData.ShopType == SytaVia.ShopType.Cash)
+        if (mSaleData.ShopType == SytaVia.ShopType.CashShop)
         {
             // While PatchConfig.IsApproval is set, the revocation row stays hidden whatever the
             // SDK property says.
@@ -340,7 +340,7 @@ public class PageBuyShopItem : PageView
 
             // Town set entries use the larger description label. The honor title line and skill
             // text are added only when the set names a title item.
-            if (saleData.UICategory == SytaVia.ShopCategoryType.TownSet)
+            if (saleData.UICategory == SytaVia.ShopCategoryType.TOWN_SET)
             {
                 var itemData = M2TableDB.Item.GetDataByID(saleData.RewardId);
                 var townSetData = M2TableDB.Town_Set.GetDataByNAME(itemData.TOWN_SET);
@@ -375,7 +375,7 @@ public class PageBuyShopItem : PageView
         // Cash items never show a count. AP recovery items show the remaining and maximum
         // purchases but cannot change the quantity. Other items with ProvideMethod other than 1
         // get the plus and minus row.
-        if (mSaleData.ShopType == SytaVia.ShopType.Cash)
+        if (mSaleData.ShopType == SytaVia.ShopType.CashShop)
         {
             FlexibleCountRoot.SetActive(false);
             this.FixedCountLabel.SafeSetActive(false);
@@ -417,7 +417,7 @@ public class PageBuyShopItem : PageView
 
     void SetButton()
     {
-        if (mSaleData.ShopType == SytaVia.ShopType.Cash)
+        if (mSaleData.ShopType == SytaVia.ShopType.CashShop)
         {
             BuyButton.Init(UIGoodsPointButton.LabelType.SINGLELABEL);
             BuyButton.SetLabel(M2Util.OutputString(M2StrID.COMMON_TEXT_BUY, StringType.UI));
@@ -429,7 +429,7 @@ public class PageBuyShopItem : PageView
             {
                 Item_Data costItemData = M2TableDB.Item.GetDataByNAME(saleData.CostItem);
                 // An unknown category string falls back to ItemCategory.None for the button icon.
-                var costItemCategory = M2EnumHelper.ToEnumFast<SytaVia.ItemCategory>(costItemData.CATEGORY, SytaVia.ItemCategory.None);
+                var costItemCategory = M2EnumHelper.ToEnumFast<SytaVia.ItemCategory>(costItemData.CATEGORY, SytaVia.ItemCategory.NONE);
 
                 // サーバー値
                 int cost = saleData.CostAmount;
@@ -560,7 +560,7 @@ public class PageBuyShopItem : PageView
 
     void OnClickBuy(GameObject obj)
     {
-        if (mSaleData.ShopType == SytaVia.ShopType.Cash)
+        if (mSaleData.ShopType == SytaVia.ShopType.CashShop)
         {
             var packet = new M2Share.Packet.CGPacket.CGCheckCashItemCountReqPacket();
 
@@ -640,7 +640,7 @@ public class PageBuyShopItem : PageView
     {
         var ansPacket = recvedPacket as M2Share.Packet.CGPacket.GCBillingPurchaseAnsPacket;
         // On a failed billing answer the page stays open, so the player can retry or cancel.
-        if (M2Share.Packet.CGPacket.CGErrorCode.SUCCESS == ansPacket.ErrorCode)
+        if (SytaVia.ContentsErrorCode.SUCCESS == ansPacket.ErrorCode)
         {
             M2.UI.PopAdditivePage(UIPageKind.Page_BuyShopItem);
         }

@@ -112,14 +112,14 @@ public class PageCashShop : PageView
 
 	void Awake()
 	{
-		PacketHandler.SetPacketHandler(this, Stream.CGPacketId.CG_CHECK_CASH_ITEM_COUNT_ANS, CheckCashItemCountAnsPacketHandler);
-		PacketHandler.SetPacketHandler(this, Stream.CGPacketId.CG_BUY_CASH_ITEM_ANS, BuyCashItemAnsPacketHandler);
-		PacketHandler.SetPacketHandler(this, Stream.CGPacketId.CG_BUY_COIN_ITEM_ANS, BuyCoinItemAnsPacketHandler);
-		PacketHandler.SetPacketHandler(this, Stream.CGPacketId.CG_BILLING_PURCHASE_ANS, BillingPurchaseAnsPacketHandler);
-		PacketHandler.SetPacketHandler(this, Stream.CGPacketId.CG_UPDATE_VIP_LEVEL_EXP_ANS, UpdateVIPLevelAndExpAnsPacketHandler);
-		PacketHandler.SetPacketHandler(this, Stream.CGPacketId.CG_CASH_MAP_INFO_ANS, CashMapInfoAnsPacketHandler);
-		PacketHandler.SetPacketHandler(this, Stream.CGPacketId.CG_COIN_MAP_INFO_ANS, CoinMapInfoAnsPacketHandler);
-		PacketHandler.SetPacketHandler(this, Stream.CGPacketId.CG_EXCHANGE_SHOP_BONUS_POINT_ANS, ExchangeShopBonusPointAnsPacketHandler);
+		PacketHandler.SetPacketHandler(this, Stream.CGPacketId.GC_CheckCashItemCountAnsPacketId, CheckCashItemCountAnsPacketHandler);
+		PacketHandler.SetPacketHandler(this, Stream.CGPacketId.GC_BuyCashItemAnsPacketId, BuyCashItemAnsPacketHandler);
+		PacketHandler.SetPacketHandler(this, Stream.CGPacketId.GC_BuyCoinItemAnsPacketId, BuyCoinItemAnsPacketHandler);
+		PacketHandler.SetPacketHandler(this, Stream.CGPacketId.GC_BillingPurchaseAnsPacketId, BillingPurchaseAnsPacketHandler);
+		PacketHandler.SetPacketHandler(this, Stream.CGPacketId.GC_UpdateVIPLevelAndExpAnsPacketId, UpdateVIPLevelAndExpAnsPacketHandler);
+		PacketHandler.SetPacketHandler(this, Stream.CGPacketId.GC_CashMapInfoAnsPacketId, CashMapInfoAnsPacketHandler);
+		PacketHandler.SetPacketHandler(this, Stream.CGPacketId.GC_CoinMapInfoAnsPacketId, CoinMapInfoAnsPacketHandler);
+		PacketHandler.SetPacketHandler(this, Stream.CGPacketId.GC_ExchangeShopBonusPointAnsPacketId, ExchangeShopBonusPointAnsPacketHandler);
 
 		UIFocusInfo.SetFocusInfo(CoinShopListener, UIFocusKind.COINSHOP_BUTTON, 0);
 		CoinShopListener.onClick = OnClickCoinShop;
@@ -138,7 +138,7 @@ public class PageCashShop : PageView
 		{
 			SaleCashData data = pair.Value;
 
-			if (Player.Instance.IsCorrectShopData(ShopType.CASH, data))
+			if (Player.Instance.IsCorrectShopData(ShopType.CashShop, data))
 				AddItem(data);
 		}
 
@@ -148,7 +148,7 @@ public class PageCashShop : PageView
 
 			// Coin sale data is also filtered with ShopType.CASH, the same check as the cash
 			// table.
-			if (Player.Instance.IsCorrectShopData(ShopType.CASH, data))
+			if (Player.Instance.IsCorrectShopData(ShopType.CashShop, data))
 				AddItem(data);
 		}
 

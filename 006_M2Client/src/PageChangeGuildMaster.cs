@@ -5,6 +5,7 @@ using M2Client;
 using M2Network;
 
 using Packet = M2Share.Packet;
+using GuildMemberInfo = M2Client.GuildMemberInfo;
 
 /// <summary>
 /// Lets a guild leader pick a non-leader member and hand over leadership after a confirmation
@@ -56,7 +57,7 @@ public class PageChangeGuildMaster : PageViewWithPageWindow
 			for (int i = 0; i < guildPage.GuildInfo.MemberList.Count; i++)
 			{
 				// The current leader is left out so leadership cannot be handed to them.
-				if (guildPage.GuildInfo.MemberList[i].Position != GuildPosition.GUILD_MASTER)
+				if (guildPage.GuildInfo.MemberList[i].Position != GuildPosition.MASTER)
 					MemberList.Add(guildPage.GuildInfo.MemberList[i]);
 			}
 		}
@@ -128,7 +129,7 @@ public class PageChangeGuildMaster : PageViewWithPageWindow
 			var packet = responsePacket.ResultList[i];
 			switch (packet.PacketId)
 			{
-			case (int)Packet.CGPacket.CGPacketId.CG_GUILD_CHANGE_MASTER_ANS:
+			case (int)Packet.CGPacket.CGPacketId.GC_GuildChangeMasterAnsPacketId:
 				GuildChangeMasterAnsPacketHandler(packet);
 				break;
 			}

@@ -1,7 +1,5 @@
 using M2;
-using SytaVia.Improvement;
 using M2Client;
-using M2Common;
 using M2Network;
 using M2Share.Packet.CGPacket;
 using System;
@@ -9,7 +7,10 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
-using UnityEngine.UI;
+using SytaVia;
+using EquipItem = M2Client.EquipItem;
+using PcClassData = M2Client.PcClassData;
+using BaseClassData = M2Client.BaseClassData;
 
 /// <summary>
 /// 캐릭터 정보 Page View
@@ -173,7 +174,7 @@ public class PageCharacterInfo : PageView
 
             // The model and name are rebuilt only after returning from the illustrations page, and
             // only once no illustrations page remains on the stack.
-            if (pageKind == UIPageKind.Page_Illustrations || pageKind == UIPageKind.Page_None)
+            if (pageKind == UIPageKind.Page_Illustrations || pageKind == UIPageKind.None)
             {
                 update = (M2.UI.IsExistsAdditivePageKind(UIPageKind.Page_Illustrations) == false);
             }
@@ -191,93 +192,93 @@ public class PageCharacterInfo : PageView
     private void Awake()
     {
         //파워 소울 스톤으로 PC클래스 레벨업
-        PacketHandler.SetPacketHandler(this, CGPacketId.CGLevelUpPcClassAnsPacketId, LevelUpPcClassAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_LevelUpPcClassAnsPacketId, LevelUpPcClassAnsPacketHandler);
         //파워 소울 스톤으로 NPC 레벨업
-        PacketHandler.SetPacketHandler(this, CGPacketId.CGNpcLevelUpAnsPacketId, NpcLevelUpAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_NpcLevelUpAnsPacketId, NpcLevelUpAnsPacketHandler);
         //NPC 개발 스킬 레벨업
-        PacketHandler.SetPacketHandler(this, CGPacketId.CGDevelopNpcAnsPacketId, DevelopNpcAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_DevelopNpcAnsPacketId, DevelopNpcAnsPacketHandler);
         //PC 클래스 재탄생
-        PacketHandler.SetPacketHandler(this, CGPacketId.CGRebirthPcClassAnsPacketId, RebirthPcClassAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_RebirthPcClassAnsPacketId, RebirthPcClassAnsPacketHandler);
         //PC 클래스 승급
-        PacketHandler.SetPacketHandler(this, CGPacketId.CGPromotionPcClassAnsPacketId, PromotionPcClassAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_PromotionPcClassAnsPacketId, PromotionPcClassAnsPacketHandler);
         //NPC 승급
-        PacketHandler.SetPacketHandler(this, CGPacketId.CGPromotionNpcAnsPacketId, PromotionNpcAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_PromotionNpcAnsPacketId, PromotionNpcAnsPacketHandler);
         //PC 클래스 획득
-        PacketHandler.SetPacketHandler(this, CGPacketId.CGAcquirePcClassAnsPacketId, AcquirePcClassAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_AcquirePcClassAnsPacketId, AcquirePcClassAnsPacketHandler);
         //소울스톤으로 NPC 획득
-        PacketHandler.SetPacketHandler(this, CGPacketId.CGInsertNpcStorageAnsPacketId, InsertNpcStorageAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_InsertNpcStorageAnsPacketId, InsertNpcStorageAnsPacketHandler);
         //NPC Storage 정보갱신
-        PacketHandler.SetPacketHandler(this, CGPacketId.CGMoveNpcStorageToInvenAnsPacketId, MoveNpcStorageToInvenAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_MoveNpcStorageToInvenAnsPacketId, MoveNpcStorageToInvenAnsPacketHandler);
         //NPC Storage 정보갱신
-        PacketHandler.SetPacketHandler(this, CGPacketId.CGManyMoveNpcStorageToInvenAnsPacketId, ManyMoveNpcStorageToInvenAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_ManyMoveNpcStorageToInvenAnsPacketId, ManyMoveNpcStorageToInvenAnsPacketHandler);
         //NPC 은퇴
-        PacketHandler.SetPacketHandler(this, CGPacketId.CGRetireNpcAnsPacketId, RetireNpcAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_RetireNpcAnsPacketId, RetireNpcAnsPacketHandler);
         //NPC 판매
-        PacketHandler.SetPacketHandler(this, CGPacketId.CGSellNpcAnsPacketId, SellNpcAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_SellNpcAnsPacketId, SellNpcAnsPacketHandler);
         //PC 클래스 스킬 학습
-        PacketHandler.SetPacketHandler(this, CGPacketId.CGSelectSkillTreeAnsPacketId, SelectSkillTreeAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_SelectSkillTreeAnsPacketId, SelectSkillTreeAnsPacketHandler);
         //PC 스킬 개발
-        PacketHandler.SetPacketHandler(this, CGPacketId.CGPcDevelopSkillLevelAnsPacketId, PcDevelopSkillLevelAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_PcDevelopSkillLevelAnsPacketId, PcDevelopSkillLevelAnsPacketHandler);
         //NPC 스킬 개발
-        PacketHandler.SetPacketHandler(this, CGPacketId.CGNpcDevelopSkillLevelAnsPacketId, NpcDevelopSkillLevelAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_NpcDevelopSkillLevelAnsPacketId, NpcDevelopSkillLevelAnsPacketHandler);
         //PC 발전 결정
-        PacketHandler.SetPacketHandler(this, CGPacketId.CGDetermineSkillLevelAnsPacketId, DetermineSkillLevelAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_DetermineSkillLevelAnsPacketId, DetermineSkillLevelAnsPacketHandler);
         //NPC 발전 결정
-        PacketHandler.SetPacketHandler(this, CGPacketId.CGNpcDetermineSkillLevelAnsPacketId, NpcDetermineSkillLevelAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_NpcDetermineSkillLevelAnsPacketId, NpcDetermineSkillLevelAnsPacketHandler);
         //Npc 영혼석 조각 합성
-        PacketHandler.SetPacketHandler(this, CGPacketId.CGComposeSoulStoneAssetAnsPacketId, ComposeSoulStoneAssetAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_ComposeSoulStoneAssetAnsPacketId, ComposeSoulStoneAssetAnsPacketHandler);
         //Npc 능력치 개발
-        PacketHandler.SetPacketHandler(this, CGPacketId.CGBreakLimitNpcAnsPacketId, BreakLimitNpcAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_BreakLimitNpcAnsPacketId, BreakLimitNpcAnsPacketHandler);
         //Npc 발전 결정
-        PacketHandler.SetPacketHandler(this, CGPacketId.CGNpcDetermineLevelAnsPacketId, NpcDetermineLevelAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_NpcDetermineLevelAnsPacketId, NpcDetermineLevelAnsPacketHandler);
         //Npc 등급 교환
-        PacketHandler.SetPacketHandler(this, CGPacketId.CGNpcExchangeAnsPacketId, NpcExchangeAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_NpcExchangeAnsPacketId, NpcExchangeAnsPacketHandler);
         //아이템 장착
-        PacketHandler.SetPacketHandler(this, CGPacketId.CGEquipItemAnsPacketId, EquipItemAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_EquipItemAnsPacketId, EquipItemAnsPacketHandler);
         //아이템 리스트 장착
-        PacketHandler.SetPacketHandler(this, CGPacketId.CGEquipItemListAnsPacketId, EquipItemListAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_EquipItemListAnsPacketId, EquipItemListAnsPacketHandler);
         //아이템 해제
-        PacketHandler.SetPacketHandler(this, CGPacketId.CGUnequipItemAnsPacketId, UnequipItemAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_UnequipItemAnsPacketId, UnequipItemAnsPacketHandler);
         //아이템 해제
-        PacketHandler.SetPacketHandler(this, CGPacketId.CGUnequipItemAllAnsPacketId, UnequipItemAllAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_UnequipItemAllAnsPacketId, UnequipItemAllAnsPacketHandler);
         //아이템 판매
-        PacketHandler.SetPacketHandler(this, CGPacketId.CGSellItemListAnsPacketId, SellItemListAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_SellItemListAnsPacketId, SellItemListAnsPacketHandler);
         //아이템 타임 아웃 알림 
-        PacketHandler.SetPacketHandler(this, CGPacketId.CGExpireItemListNotifyPacketId, ExpireItemListNotifyPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_ExpireItemListNotifyPacketId, ExpireItemListNotifyPacketHandler);
         // 아이템 강화
-        PacketHandler.SetPacketHandler(this, CGPacketId.CGUpgradeEquipLevelAnsPacketId, UpgradeEquipLevelAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_UpgradeEquipLevelAnsPacketId, UpgradeEquipLevelAnsPacketHandler);
         // 아이템 강화 실패 또는 성공
-        PacketHandler.SetPacketHandler(this, CGPacketId.CGUpgradeEquipGradeAnsPacketId, UpgradeEquipGradeAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_UpgradeEquipGradeAnsPacketId, UpgradeEquipGradeAnsPacketHandler);
         //아이템 개발
-        PacketHandler.SetPacketHandler(this, CGPacketId.CGItemBreakLimitAnsPacketId, ItemBreakLimitAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_ItemBreakLimitAnsPacketId, ItemBreakLimitAnsPacketHandler);
         //아이템 등급 전환
-        PacketHandler.SetPacketHandler(this, CGPacketId.CGConfirmChangeRarityAnsPacketId, ConfirmChangeRarityAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_ConfirmChangeRarityAnsPacketId, ConfirmChangeRarityAnsPacketHandler);
         //아이템 등급 전환
-        PacketHandler.SetPacketHandler(this, CGPacketId.CGConfirmItemAnsPacketId, ConfirmItemAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_ConfirmItemAnsPacketId, ConfirmItemAnsPacketHandler);
         //장비합성
-        PacketHandler.SetPacketHandler(this, CGPacketId.CGItemComposeAnsPacketId, ItemComposeAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_ItemComposeAnsPacketId, ItemComposeAnsPacketHandler);
         //장비 등급 교환
-        PacketHandler.SetPacketHandler(this, CGPacketId.CGDetermineLevelItemAnsPacketId, DetermineLevelItemAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_DetermineLevelItemAnsPacketId, DetermineLevelItemAnsPacketHandler);
         //아이템 파워업
-        PacketHandler.SetPacketHandler(this, CGPacketId.CGItemPowerUpAnsPacketId, ItemPowerUpAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_ItemPowerUpAnsPacketId, ItemPowerUpAnsPacketHandler);
         //장비 확장
-        PacketHandler.SetPacketHandler(this, CGPacketId.CGExtendInventoryAnsPacketId, ExtendInventoryAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_ExtendInventoryAnsPacketId, ExtendInventoryAnsPacketHandler);
         //Npc 합성
-        PacketHandler.SetPacketHandler(this, CGPacketId.CGNpcComposeAnsPacketId, NpcComposeAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_NpcComposeAnsPacketId, NpcComposeAnsPacketHandler);
         //NPC 돌파 취소
-        PacketHandler.SetPacketHandler(this, CGPacketId.CGNpcUndoBreakLimitAnsPacketId, UndoBreakLimitAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_NpcUndoBreakLimitAnsPacketId, UndoBreakLimitAnsPacketHandler);
         //장비 큐브
-        PacketHandler.SetPacketHandler(this, CGPacketId.CGCubeResultAnsPacketId, CubeResultAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_CubeResultAnsPacketId, CubeResultAnsPacketHandler);
         //아이템 큐브
-        PacketHandler.SetPacketHandler(this, CGPacketId.CGUseManyCubeItemAnsPacketId, UseManyCubeItemAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_UseManyCubeItemAnsPacketId, UseManyCubeItemAnsPacketHandler);
         //재화변경알림 (Packet CB)
-        PacketHandler.SetPacketHandler(this, CGPacketId.CGPlayerAssetNotifyPacketId, PlayerAssetNotifyPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_PlayerAssetNotifyPacketId, PlayerAssetNotifyPacketHandler);
         //칭호 설정
-        PacketHandler.SetPacketHandler(this, CGPacketId.CGSelectHonorTitleAnsPacketId, SelectHonorTitleAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_SelectHonorTitleAnsPacketId, SelectHonorTitleAnsPacketHandler);
         //칭호 만료 체크
-        PacketHandler.SetPacketHandler(this, CGPacketId.CGCheckHonorTitleExpireAnsPacketId, CheckHonorTitleExpireAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_CheckHonorTitleExpireAnsPacketId, CheckHonorTitleExpireAnsPacketHandler);
         //칭호 알림
-        PacketHandler.SetPacketHandler(this, CGPacketId.CGHonorTitleNotifyPacketId, HonorTitleNotifyPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_HonorTitleNotifyPacketId, HonorTitleNotifyPacketHandler);
 
         // When a preset changes, the page redraws through UpdateUI.
         if (CharacterViewInfo.EquipmentPresetInfo != null)
@@ -792,7 +793,7 @@ public class PageCharacterInfo : PageView
 
             switch (data.PacketId)
             {
-                case (int)CGPacketId.CGExpireItemListNotifyPacketId:
+                case (int)CGPacketId.GC_ExpireItemListNotifyPacketId:
                     RecvedExpireItemListNotifyPacketHandler(packet);
                     break;
             }
@@ -804,7 +805,7 @@ public class PageCharacterInfo : PageView
     {
         GCEquipItemAnsPacket packet = recvedPacket as GCEquipItemAnsPacket;
 
-        if (packet.ErrorCode == ErrorCode.Success)
+        if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             SoundMgr.Instance.PlayUISoundEffect(GM2Enum.SE_UI_18_EQUIP);
             InitData();
@@ -854,7 +855,7 @@ public class PageCharacterInfo : PageView
     {
         GCRebirthPcClassAnsPacket packet = recvedPacket as GCRebirthPcClassAnsPacket;
 
-        if (packet.ErrorCode == ErrorCode.Success)
+        if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             if (mSelectBaseClassData.ClassEnum == BaseClassEnum.PCCLASS)
             {
@@ -870,7 +871,7 @@ public class PageCharacterInfo : PageView
     {
         GCPromotionPcClassAnsPacket packet = recvedPacket as GCPromotionPcClassAnsPacket;
 
-        if (packet.ErrorCode == ErrorCode.Success)
+        if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             if (mSelectBaseClassData.ClassEnum == BaseClassEnum.PCCLASS)
             {
@@ -886,7 +887,7 @@ public class PageCharacterInfo : PageView
     {
         GCPromotionNpcAnsPacket packet = recvedPacket as GCPromotionNpcAnsPacket;
 
-        if (packet.ErrorCode == ErrorCode.Success)
+        if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             if (mSelectBaseClassData.ClassEnum == BaseClassEnum.NPC)
             {
@@ -902,7 +903,7 @@ public class PageCharacterInfo : PageView
     {
         GCAcquirePcClassAnsPacket packet = recvedPacket as GCAcquirePcClassAnsPacket;
 
-        if (packet.ErrorCode == ErrorCode.Success)
+        if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             M2.UI.PopAdditivePage(UIPageKind.Page_BuyCustom);
 
@@ -954,7 +955,7 @@ public class PageCharacterInfo : PageView
     {
         GCMoveNpcStorageToInvenAnsPacket packet = recvedPacket as GCMoveNpcStorageToInvenAnsPacket;
      
-        if (packet.ErrorCode == ErrorCode.Success)
+        if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             // The page stays open only while an NPC of the selected class is still in storage.
             // Otherwise there is nothing left to show, so the page closes.
@@ -987,7 +988,7 @@ public class PageCharacterInfo : PageView
     {
         GCSellNpcAnsPacket packet = recvedPacket as GCSellNpcAnsPacket;
 
-        if (packet.ErrorCode == ErrorCode.Success)
+        if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             // Any earlier reward list is closed first, so this sale's popup does not stack on top
             // of an old one.
@@ -1070,7 +1071,7 @@ public class PageCharacterInfo : PageView
     {
         GCRetireNpcAnsPacket packet = recvedPacket as GCRetireNpcAnsPacket;
 
-        if (packet.ErrorCode == ErrorCode.Success)
+        if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             //이전 리워드리스트 닫기
             M2.UI.PopAdditivePage(UIPageKind.Page_RewardList);
@@ -1107,7 +1108,7 @@ public class PageCharacterInfo : PageView
     {
         List<IRewardData> itemRewardinfos = new List<IRewardData>();
 
-        if (packet.ErrorCode == ErrorCode.Success && packet.RetireItemMap != null)
+        if (packet.ErrorCode == ContentsErrorCode.SUCCESS && packet.RetireItemMap != null)
         {
             foreach (var pair in packet.RetireItemMap)
             {
@@ -1153,7 +1154,7 @@ public class PageCharacterInfo : PageView
     {
         GCSelectSkillTreeAnsPacket packet = recvedPacket as GCSelectSkillTreeAnsPacket;
 
-        if (packet.ErrorCode == ErrorCode.Success)
+        if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             InitData();
             UpdateUI(true);
@@ -1167,7 +1168,7 @@ public class PageCharacterInfo : PageView
     {
         GCPcDevelopSkillLevelAnsPacket packet = recvedPacket as GCPcDevelopSkillLevelAnsPacket;
 
-        if (packet.ErrorCode == ErrorCode.Success)
+        if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             InitData();
             UpdateUI(true);
@@ -1181,7 +1182,7 @@ public class PageCharacterInfo : PageView
     {
         GCNpcDevelopSkillLevelAnsPacket packet = recvedPacket as GCNpcDevelopSkillLevelAnsPacket;
 
-        if (packet.ErrorCode == ErrorCode.Success)
+        if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             InitData();
             UpdateUI(true);
@@ -1195,7 +1196,7 @@ public class PageCharacterInfo : PageView
     {
         GCDetermineSkillLevelAnsPacket packet = recvedPacket as GCDetermineSkillLevelAnsPacket;
 
-        if (packet.ErrorCode == ErrorCode.Success)
+        if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             InitData();
             UpdateUI(true);
@@ -1209,7 +1210,7 @@ public class PageCharacterInfo : PageView
     {
         GCNpcDetermineSkillLevelAnsPacket packet = recvedPacket as GCNpcDetermineSkillLevelAnsPacket;
 
-        if (packet.ErrorCode == ErrorCode.Success)
+        if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             InitData();
             UpdateUI(true);
@@ -1223,7 +1224,7 @@ public class PageCharacterInfo : PageView
     {
         GCComposeSoulStoneAssetAnsPacket packet = recvedPacket as GCComposeSoulStoneAssetAnsPacket;
 
-        if (packet.ErrorCode == ErrorCode.Success)
+        if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             mUpdateUIDirty = true;
 
@@ -1290,7 +1291,7 @@ public class PageCharacterInfo : PageView
     {
         GCBreakLimitNpcAnsPacket packet = recvedPacket as GCBreakLimitNpcAnsPacket;
 
-        if (packet.ErrorCode == ErrorCode.Success)
+        if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             mUpdateUIDirty = true;
         }
@@ -1303,7 +1304,7 @@ public class PageCharacterInfo : PageView
     {
         GCNpcDetermineLevelAnsPacket packet = recvedPacket as GCNpcDetermineLevelAnsPacket;
 
-        if (packet.ErrorCode == ErrorCode.Success)
+        if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             mUpdateUIDirty = true;
         }
@@ -1316,7 +1317,7 @@ public class PageCharacterInfo : PageView
     {
         GCNpcExchangeAnsPacket packet = recvedPacket as GCNpcExchangeAnsPacket;
 
-        if (packet.ErrorCode == ErrorCode.Success)
+        if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             mUpdateUIDirty = true;
         }
@@ -1328,7 +1329,7 @@ public class PageCharacterInfo : PageView
     private void EquipItemListAnsPacketHandler(PacketBase recvedPacket)
     {
         GCEquipItemListAnsPacket packet = recvedPacket as GCEquipItemListAnsPacket;
-        if (packet.ErrorCode == ErrorCode.Success)
+        if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             // A preset that applied successfully may still carry a forced-unequip mark;
             // CheckPresetErrorMsg reports it once and then clears it.
@@ -1356,7 +1357,7 @@ public class PageCharacterInfo : PageView
     {
         GCUnequipItemAnsPacket packet = recvedPacket as GCUnequipItemAnsPacket;
 
-        if (packet.ErrorCode == ErrorCode.Success)
+        if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             SoundMgr.Instance.PlayUISoundEffect(GM2Enum.SE_UI_19_UNEQUIP);
             InitData();
@@ -1374,7 +1375,7 @@ public class PageCharacterInfo : PageView
         // A preset switch sends an unequip-all with IsPreset true and then an equip-list request.
         // Only the non-preset unequip refreshes here; for a preset the refresh waits for the
         // EquipItemList answer, so the screen never draws the empty state in between.
-        if (packet.ErrorCode == ErrorCode.Success && packet.IsPreset == false)
+        if (packet.ErrorCode == ContentsErrorCode.SUCCESS && packet.IsPreset == false)
         {
             byte currentPreset = (byte)mPageView.PlayerData.GetPcClassMainPresetEquipment(mSelectBaseClassData.DbId);
 
@@ -1392,7 +1393,7 @@ public class PageCharacterInfo : PageView
     {
         GCSellItemListAnsPacket packet = recvedPacket as GCSellItemListAnsPacket;
 
-        if (packet.ErrorCode == ErrorCode.Success)
+        if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             InitData();
             UpdateUI(true);
@@ -1423,7 +1424,7 @@ public class PageCharacterInfo : PageView
     {
         GCUpgradeEquipLevelAnsPacket packet = recvedPacket as GCUpgradeEquipLevelAnsPacket;
 
-        if (packet.ErrorCode == ErrorCode.Success)
+        if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             mUpdateUIDirty = true;
         }
@@ -1436,7 +1437,7 @@ public class PageCharacterInfo : PageView
     {
         GCUpgradeEquipGradeAnsPacket packet = recvedPacket as GCUpgradeEquipGradeAnsPacket;
 
-        if (packet.ErrorCode == ErrorCode.Success)
+        if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             mUpdateUIDirty = true;
         }
@@ -1449,7 +1450,7 @@ public class PageCharacterInfo : PageView
     {
         GCItemBreakLimitAnsPacket packet = recvedPacket as GCItemBreakLimitAnsPacket;
 
-        if (packet.ErrorCode == ErrorCode.Success)
+        if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             mUpdateUIDirty = true;
         }
@@ -1462,7 +1463,7 @@ public class PageCharacterInfo : PageView
     {
         GCConfirmChangeRarityAnsPacket packet = recvedPacket as GCConfirmChangeRarityAnsPacket;
 
-        if (packet.ErrorCode == ErrorCode.Success)
+        if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             mUpdateUIDirty = true;
         }
@@ -1475,7 +1476,7 @@ public class PageCharacterInfo : PageView
     {
         GCConfirmItemAnsPacket packet = recvedPacket as GCConfirmItemAnsPacket;
 
-        if (packet.ErrorCode == ErrorCode.Success)
+        if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             mUpdateUIDirty = true;
         }
@@ -1488,7 +1489,7 @@ public class PageCharacterInfo : PageView
     {
         GCItemComposeAnsPacket packet = recvedPacket as GCItemComposeAnsPacket;
 
-        if (packet.ErrorCode == ErrorCode.Success)
+        if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             mUpdateUIDirty = true;
         }
@@ -1501,7 +1502,7 @@ public class PageCharacterInfo : PageView
     {
         GCDetermineLevelItemAnsPacket packet = recvedPacket as GCDetermineLevelItemAnsPacket;
 
-        if (packet.ErrorCode == ErrorCode.Success)
+        if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             mUpdateUIDirty = true;
         }
@@ -1514,7 +1515,7 @@ public class PageCharacterInfo : PageView
     {
         GCItemPowerUpAnsPacket packet = recvedPacket as GCItemPowerUpAnsPacket;
 
-        if (packet.ErrorCode == ErrorCode.Success)
+        if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             mUpdateUIDirty = true;
         }
@@ -1527,7 +1528,7 @@ public class PageCharacterInfo : PageView
     {
         GCExtendInventoryAnsPacket packet = recevdPacket as GCExtendInventoryAnsPacket;
 
-        if (packet.ErrorCode == ErrorCode.Success)
+        if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             SoundMgr.Instance.PlayUISoundEffect(GM2Enum.SE_UI_36_SOURCE_IN);
             InitData();
@@ -1542,7 +1543,7 @@ public class PageCharacterInfo : PageView
     {
         GCNpcComposeAnsPacket packet = recvedPacket as GCNpcComposeAnsPacket;
 
-        if (packet.ErrorCode == ErrorCode.Success)
+        if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             mUpdateUIDirty = true;
         }
@@ -1555,7 +1556,7 @@ public class PageCharacterInfo : PageView
     {
         GCNpcUndoBreakLimitAnsPacket packet = recvedPacket as GCNpcUndoBreakLimitAnsPacket;
 
-        if (packet.ErrorCode == ErrorCode.Success)
+        if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             mUpdateUIDirty = true;
         }
@@ -1576,7 +1577,7 @@ public class PageCharacterInfo : PageView
     {
         GCUseManyCubeItemAnsPacket packet = recvedPacket as GCUseManyCubeItemAnsPacket;
 
-        if (packet.ErrorCode == ErrorCode.Success)
+        if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             InitData();
             UpdateUI(true);
@@ -1590,7 +1591,7 @@ public class PageCharacterInfo : PageView
     {
         GCCubeResultAnsPacket packet = recvedPacket as GCCubeResultAnsPacket;
 
-        if (packet.ErrorCode == ErrorCode.Success)
+        if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             InitData();
             UpdateUI(true);
@@ -1604,7 +1605,7 @@ public class PageCharacterInfo : PageView
     {
         GCSelectHonorTitleAnsPacket packet = recvedPacket as GCSelectHonorTitleAnsPacket;
 
-        if (packet.ErrorCode == ErrorCode.Success)
+        if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
         {
         }
     }
@@ -1617,7 +1618,7 @@ public class PageCharacterInfo : PageView
         GCCheckHonorTitleExpireAnsPacket packet = recvedPacket as GCCheckHonorTitleExpireAnsPacket;
 
         // A refresh happens only when the server returned a list of expired titles.
-        if (packet.ErrorCode == ErrorCode.Success && packet.ExpireItemList != null)
+        if (packet.ErrorCode == ContentsErrorCode.SUCCESS && packet.ExpireItemList != null)
         {
             InitData();
             UpdateUI(true);

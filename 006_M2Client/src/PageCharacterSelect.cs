@@ -3,6 +3,7 @@ using UnityEngine;
 using SytaVia;
 using M2Share.Packet.CGPacket;
 using M2Share;
+using M2;
 
 public class PageCharacterSelect : PageView
 {
@@ -164,16 +165,16 @@ public class PageCharacterSelect : PageView
 
 	private void Awake()
 	{
-		PacketHandler.SetPacketHandler(this, CGPacketId.GC_ADMIN_COMMAND_ANS, AdminCommandAnsPacketHandler);
-		PacketHandler.SetPacketHandler(this, CGPacketId.GC_EXTEND_INVENTORY_ANS, ExtendInventoryAnsPacketHandler);
-		PacketHandler.SetPacketHandler(this, CGPacketId.GC_UPDATE_DECK_ANS, UpdateDeckAnsPacketHandler);
-		PacketHandler.SetPacketHandler(this, CGPacketId.GC_RETIRE_NPC_ANS, RetireNpcAnsPacketHandler);
-		PacketHandler.SetPacketHandler(this, CGPacketId.GC_SELL_NPC_ANS, SellNpcAnsPacketHandler);
-		PacketHandler.SetPacketHandler(this, CGPacketId.GC_MOVE_NPC_STORAGE_TO_INVEN_ANS, MoveNpcStorageToInvenAnsPacketHandler);
-		PacketHandler.SetPacketHandler(this, CGPacketId.GC_MANY_MOVE_NPC_STORAGE_TO_INVEN_ANS, ManyMoveNpcStorageToInvenAnsPacketHandler);
-		PacketHandler.SetPacketHandler(this, CGPacketId.GC_COMPOSE_SOULSTONE_ASSET_ANS, ComposeSoulStoneAssetAnsPacketHandler);
-		PacketHandler.SetPacketHandler(this, CGPacketId.GC_CHECK_HONOR_TITLE_EXPIRE_ANS, CheckHonorTitleExpireAnsPacketHandler);
-		PacketHandler.SetPacketHandler(this, CGPacketId.GC_HONOR_TITLE_NOTIFY, HonorTitleNotifyPacketHandler);
+		PacketHandler.SetPacketHandler(this, CGPacketId.GC_AdminCommandAnsPacketId, AdminCommandAnsPacketHandler);
+		PacketHandler.SetPacketHandler(this, CGPacketId.GC_ExtendInventoryAnsPacketId, ExtendInventoryAnsPacketHandler);
+		PacketHandler.SetPacketHandler(this, CGPacketId.GC_UpdateDeckAnsPacketId, UpdateDeckAnsPacketHandler);
+		PacketHandler.SetPacketHandler(this, CGPacketId.GC_RetireNpcAnsPacketId, RetireNpcAnsPacketHandler);
+		PacketHandler.SetPacketHandler(this, CGPacketId.GC_SellNpcAnsPacketId, SellNpcAnsPacketHandler);
+		PacketHandler.SetPacketHandler(this, CGPacketId.GC_MoveNpcStorageToInvenAnsPacketId, MoveNpcStorageToInvenAnsPacketHandler);
+		PacketHandler.SetPacketHandler(this, CGPacketId.GC_ManyMoveNpcStorageToInvenAnsPacketId, ManyMoveNpcStorageToInvenAnsPacketHandler);
+		PacketHandler.SetPacketHandler(this, CGPacketId.GC_ComposeSoulStoneAssetAnsPacketId, ComposeSoulStoneAssetAnsPacketHandler);
+		PacketHandler.SetPacketHandler(this, CGPacketId.GC_CheckHonorTitleExpireAnsPacketId, CheckHonorTitleExpireAnsPacketHandler);
+		PacketHandler.SetPacketHandler(this, CGPacketId.GC_HonorTitleNotifyPacketId, HonorTitleNotifyPacketHandler);
 
 		UIFocusInfo.SetFocusInfo(NpcTab.EventListener, UIFocusKind.CHARACTER_NPC_TAB);
 		UIFocusInfo.SetFocusInfo(NpcSoulStoneTab.EventListener, UIFocusKind.CHARACTER_SOULSTONE_TAB);
@@ -826,7 +827,7 @@ public class PageCharacterSelect : PageView
 		// The cast result is used without a null check, so this handler assumes the registered id
 		// always delivers this packet type; the other handlers below make the same assumption.
 		GCExtendInventoryAnsPacket packet = recevdPacket as GCExtendInventoryAnsPacket;
-		if (packet.ErrorCode == ErrorCode.Success)
+		if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
 		{
 			UpdateUI(false, false, false, true);
 		}
@@ -835,7 +836,7 @@ public class PageCharacterSelect : PageView
 	private void UpdateDeckAnsPacketHandler(PacketBase packetBase)
 	{
 		GCUpdateDeckAnsPacket packet = packetBase as GCUpdateDeckAnsPacket;
-		if (packet.ErrorCode == ErrorCode.Success)
+		if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
 		{
 			// A deck change affects the main deck slots and, on the class tab, the class list;
 			// other tabs need no rebuild.
@@ -850,7 +851,7 @@ public class PageCharacterSelect : PageView
 	private void RetireNpcAnsPacketHandler(PacketBase recvedPacket)
 	{
 		GCRetireNpcAnsPacket packet = recvedPacket as GCRetireNpcAnsPacket;
-		if (packet.ErrorCode == ErrorCode.Success)
+		if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
 		{
 			UpdateUI(true, true, true, true);
 		}
@@ -859,7 +860,7 @@ public class PageCharacterSelect : PageView
 	private void SellNpcAnsPacketHandler(PacketBase recvedPacket)
 	{
 		GCSellNpcAnsPacket packet = recvedPacket as GCSellNpcAnsPacket;
-		if (packet.ErrorCode == ErrorCode.Success)
+		if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
 		{
 			UpdateUI(true, true, true, true);
 		}
@@ -868,7 +869,7 @@ public class PageCharacterSelect : PageView
 	private void MoveNpcStorageToInvenAnsPacketHandler(PacketBase recvedPacket)
 	{
 		GCMoveNpcStorageToInvenAnsPacket packet = recvedPacket as GCMoveNpcStorageToInvenAnsPacket;
-		if (packet.ErrorCode == ErrorCode.Success)
+		if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
 		{
 			UpdateUI(true, true, true, true);
 		}
@@ -885,7 +886,7 @@ public class PageCharacterSelect : PageView
 	private void ComposeSoulStoneAssetAnsPacketHandler(PacketBase recvedPacket)
 	{
 		GCComposeSoulStoneAssetAnsPacket packet = recvedPacket as GCComposeSoulStoneAssetAnsPacket;
-		if (packet.ErrorCode == ErrorCode.Success)
+		if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
 		{
 			UpdateUI(true, true, true, true);
 		}
@@ -894,7 +895,7 @@ public class PageCharacterSelect : PageView
 	private void CheckHonorTitleExpireAnsPacketHandler(PacketBase recvedPacket)
 	{
 		GCCheckHonorTitleExpireAnsPacket packet = recvedPacket as GCCheckHonorTitleExpireAnsPacket;
-		if (packet.ErrorCode == ErrorCode.Success)
+		if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
 		{
 			UpdateMainDeck();
 			if (PageTabType == TabType.PC_CLASS)

@@ -1,10 +1,7 @@
 using SytaVia;
 using M2Share;
-using PacketMetaData;
-using protocol;
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.UI;
 
 /// <summary>
 /// Hashes character select tabs by integer value, avoiding boxing.

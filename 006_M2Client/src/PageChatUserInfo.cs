@@ -4,6 +4,8 @@ using SytaVia;
 using M2Client;
 using M2Share.Packet.CGPacket;
 using UnityEngine;
+using M2;
+using SimplePcData = M2Client.SimplePcData;
 
 public class PageChatUserInfo : PageViewWithPageWindow
 {
@@ -229,7 +231,7 @@ public class PageChatUserInfo : PageViewWithPageWindow
 			PacketBase item = packet.ResultList[i];
 			switch (item.PacketId)
 			{
-				case GCPacketId.GC_SEARCH_WHISPER_USER_ANS:
+				case CGPacketId.GC_SearchWhisperUserAnsPacketId:
 					SearchWhisperUserAnsPacketHandler(item);
 					break;
 				default:

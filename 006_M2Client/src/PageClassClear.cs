@@ -12,7 +12,9 @@ using M2Network;
 using M2Share.Packet.CLPacket;
 
 using M2Share.Packet.CGPacket;
-using GF.Unity.UI;
+using M2;
+using NpcStorageData = M2Client.NpcStorageData;
+using NpcClassData = M2Client.NpcClassData;
 
 public class PageClassClear : PageView, IUseUIPool
 {
@@ -748,7 +750,7 @@ public class PageClassClear : PageView, IUseUIPool
             {
                 var data = Player.Instance.GetNpcClassData(list[i].Key, list[i].Value);
                 string name = M2TableDB.Character.GetDataByID((int)data.CharacterTableId).NAME;
-                SDKBinderManager.Instance.CurrentBinder.PrepareGameItemConsumption(name, 1, AssetUpdateReason.NPC_RETIRE);
+                SDKBinderManager.Instance.CurrentBinder.PrepareGameItemConsumption(name, 1, AssetUpdateReason.Npc_Retire);
             }
 
         }, PageNpcCheckCondition.CONDITION_TYPE.RETIRE);
@@ -839,7 +841,7 @@ public class PageClassClear : PageView, IUseUIPool
             {
                 var data = Player.Instance.GetNpcClassData(selectList[i].Key, list[i].Value);
                 string name = M2TableDB.Character.GetDataByID((int)data.CharacterTableId).NAME;
-                SDKBinderManager.Instance.CurrentBinder.PrepareGameItemConsumption(name, 1, AssetUpdateReason.NPC_SELL);
+                SDKBinderManager.Instance.CurrentBinder.PrepareGameItemConsumption(name, 1, AssetUpdateReason.Npc_Sell);
             }
         }, PageNpcCheckCondition.CONDITION_TYPE.SELL);
     }
@@ -988,7 +990,7 @@ public class PageClassClear : PageView, IUseUIPool
     /// <summary>
     /// Replaces the current selection with the one picked on the auto select page.
     /// </summary>
-    public void SetAutoSelectList(List<BaseClassEnum, long> selectList)
+    public void SetAutoSelectList(List<KeyValuePair<BaseClassEnum, long>> selectList)
     {
         ClassInventory.ResetSelectList();
         
@@ -1021,10 +1023,10 @@ public class PageClassClear : PageView, IUseUIPool
             var repacket = response.ResultList[i];
             switch (repacket.PacketId)
             {
-                case (int)M2PacketID.GCRetireNpcAns: RetireNpcAnsPacketHandler(repacket); break;
-                case (int)M2PacketID.GCSellNpcAns: SellNpcAnsPacketHandler(repacket); break;
-                case (int)M2PacketID.GCManyMoveNpcStorageToInvenAns: ManyMoveNpcStorageToInvenAnsPacketHandler(repacket); break;
-                case (int)M2PacketID.GCComposeSoulStoneAssetAns: ComposeSoulStoneAssetAnsPacketHandler(repacket); break;
+                case (int)CGPacketId.GC_RetireNpcAnsPacketId: RetireNpcAnsPacketHandler(repacket); break;
+                case (int)CGPacketId.GC_SellNpcAnsPacketId: SellNpcAnsPacketHandler(repacket); break;
+                case (int)CGPacketId.GC_ManyMoveNpcStorageToInvenAnsPacketId: ManyMoveNpcStorageToInvenAnsPacketHandler(repacket); break;
+                case (int)CGPacketId.GC_ComposeSoulStoneAssetAnsPacketId: ComposeSoulStoneAssetAnsPacketHandler(repacket); break;
             }
         }
     }
@@ -1033,7 +1035,7 @@ public class PageClassClear : PageView, IUseUIPool
     {
         var response = recvedPacket as GCRetireNpcAnsPacket;
         // Only a successful answer shows rewards; any error code leaves the page unchanged.
-        if (response.ErrorCode == ErrorCodeType.OK)
+        if (response.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             List<IRewardData> rewardList = new List<IRewardData>();
 
@@ -1059,7 +1061,7 @@ public class PageClassClear : PageView, IUseUIPool
     void SellNpcAnsPacketHandler(PacketBase recvedPacket)
     {
         var response = recvedPacket as GCSellNpcAnsPacket;
-        if (response.ErrorCode == ErrorCodeType.OK)
+        if (response.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             List<IRewardData> rewardList = new List<IRewardData>();
 
@@ -1079,7 +1081,7 @@ public class PageClassClear : PageView, IUseUIPool
     void ManyMoveNpcStorageToInvenAnsPacketHandler(PacketBase recvedPacket)
     {
         var response = recvedPacket as GCManyMoveNpcStorageToInvenAnsPacket;
-        if (response.ErrorCode == ErrorCodeType.OK)
+        if (response.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             SystemDialogData.Create(M2StrID.CLASS_CONTRACT_COMPLETE, DialogButtonType.ONE_BUTTON).Show(false);
             // Rebuilds the contract tab so the moved characters drop out of the list and the count
@@ -1091,7 +1093,7 @@ public class PageClassClear : PageView, IUseUIPool
     void ComposeSoulStoneAssetAnsPacketHandler(PacketBase recvedPacket)
     {
         var response = recvedPacket as GCComposeSoulStoneAssetAnsPacket;
-        if (response.ErrorCode == ErrorCodeType.OK)
+        if (response.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             // Without a list of new storage ids there is nothing to show, and the tab is not
             // refreshed.

@@ -4,8 +4,9 @@ using SytaVia;
 using M2Client;
 using M2Share.Packet;
 using M2Share.Packet.CGPacket;
-using M2Share.ReqInfo;
 using M2Network;
+using M2;
+using CGPacket = M2Share.Packet.CGPacket;
 
 /// <summary>
 /// Strengthening page for one collected character. The open tab is held in Type, and the character
@@ -19,7 +20,7 @@ public class PageClassDevelop : PageView
         public TabType PageType;
         public M2Int64 ClassItemDbId = 0;
 
-        public PageData(TabType pageType, M2Int64 classItemDbId)
+        public PageData(TabType pageType, M2Int64 classItemDbId = default(M2Int64))
             : base(UIPageKind.Page_Class_Develop)
         {
             ClassItemDbId = classItemDbId;
@@ -113,8 +114,8 @@ public class PageClassDevelop : PageView
     {
         // These handlers are registered once per object in Awake, so every enable after that
         // reuses them. Both answers only refresh the open tab.
-        PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.ID_INSERT_NPC_STORAGE_ANS, InsertNpcStorageAnsPacketHandler);
-        PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.ID_UPDATE_NPC_ANS, UpdateNpcAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.GC_InsertNpcStorageAnsPacketId, InsertNpcStorageAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.GC_UpdateNpcAnsPacketId, UpdateNpcAnsPacketHandler);
 
         // The focus value given to each tab is its TabType number, so reordering the enum changes
         // what each focus entry points at.

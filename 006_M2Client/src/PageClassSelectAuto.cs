@@ -5,6 +5,7 @@ using M2Client;
 using System;
 using M2Share.Packet;
 using SytaVia;
+using M2;
 
 /// <summary>
 /// Auto-picks characters for one of two flows: DEVELOP returns inventory or storage slots, CLEAR

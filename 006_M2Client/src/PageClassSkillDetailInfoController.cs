@@ -1,6 +1,7 @@
 using M2Client;
 using M2Share.Packet;
 using UnityEngine;
+using CGPacket = M2Share.Packet.CGPacket;
 
 /// <summary>
 /// Skill detail popup for a class; every reply it handles just closes the popup.
@@ -11,8 +12,8 @@ public class PageClassSkillDetailInfoController : PageSkillDetailInfoController
     {
         // Handlers are registered for the determine-skill-level replies; the two develop handlers
         // below are not registered here.
-        PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.kRequestDetermineSkillLevel, DetermineSkillLevelAnsPacketHandler);
-        PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.kRequestNpcDetermineSkillLevel, NpcDetermineSkillLevelAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.GC_DetermineSkillLevelAnsPacketId, DetermineSkillLevelAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.GC_NpcDetermineSkillLevelAnsPacketId, NpcDetermineSkillLevelAnsPacketHandler);
 
         UIFocusInfo.SetFocusInfo(mPageSkillDetailInfo.SkillDetailInfo.GrowthListener, UIFocusKind.SKILL_INFO_SKILL_LEVEL_UP_BUTTON);
     }

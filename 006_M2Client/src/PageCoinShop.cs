@@ -150,11 +150,11 @@ public class PageCoinShop : PageView
 	{
 		// packet
 		PacketHandler.SetPacketHandler(this,
-			M2Share.Packet.CGPacket.CGPacketId.eBuyCoinItemAns, BuyCoinItemAnsPacketHandler);
+			M2Share.Packet.CGPacket.CGPacketId.GC_BuyCoinItemAnsPacketId, BuyCoinItemAnsPacketHandler);
 		PacketHandler.SetPacketHandler(this,
-			M2Share.Packet.CGPacket.CGPacketId.eCashMapInfoAns, CashMapInfoAnsPacketHandler);
+			M2Share.Packet.CGPacket.CGPacketId.GC_CashMapInfoAnsPacketId, CashMapInfoAnsPacketHandler);
 		PacketHandler.SetPacketHandler(this,
-			M2Share.Packet.CGPacket.CGPacketId.eCoinMapInfoAns, CoinMapInfoAnsPacketHandler);
+			M2Share.Packet.CGPacket.CGPacketId.GC_CoinMapInfoAnsPacketId, CoinMapInfoAnsPacketHandler);
 
 		CashShopListener.onClick = OnClickCashShop;
 		PackageShopListener.onClick = OnClickPackageShop;
@@ -176,7 +176,7 @@ public class PageCoinShop : PageView
 		// coin-shop eligibility filter.
 		foreach (var data in TableDataMgr.Instance.SaleCashTable)
 		{
-			if (Player.Instance.IsCorrectShopData(SytaVia.ShopType.COIN_SHOP, data.Value) == false)
+			if (Player.Instance.IsCorrectShopData(SytaVia.ShopType.CoinShop, data.Value) == false)
 				continue;
 
 			AddItem(data.Value);
@@ -184,7 +184,7 @@ public class PageCoinShop : PageView
 
 		foreach (var data in TableDataMgr.Instance.SaleCoinTable)
 		{
-			if (Player.Instance.IsCorrectShopData(SytaVia.ShopType.COIN_SHOP, data.Value) == false)
+			if (Player.Instance.IsCorrectShopData(SytaVia.ShopType.CoinShop, data.Value) == false)
 				continue;
 
 			// 가챠는 여기서 표시하지 않는다

@@ -47,7 +47,7 @@ public class PageContentsGuide : PageViewWithPageWindow
     void Awake()
     {
         // Reward answers refresh the list through Init while this page is registered.
-        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GCContentsGuideRewardAns, ContentsGuideRewardAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GC_ContentsGuideRewardAnsPacketId, ContentsGuideRewardAnsPacketHandler);
     }
 
     /// <summary>
@@ -67,7 +67,7 @@ public class PageContentsGuide : PageViewWithPageWindow
         {
             // Looks for the first content that opened successfully and whose guide reward has not
             // been claimed.
-            if (GContentLockHelper.GetContentsLockType(ContentsLockList[i]) == SytaVia.ContentsLockState.OPEN_SUCCESS)
+            if (GContentLockHelper.GetContentsLockType(ContentsLockList[i]) == GContentLockHelper.CONTENTS_LOCK_STATE.UNLOCK)
             {
                 Contents_Lock_Data contentsLockData = GContentLockHelper.GetContentsLockTableData(ContentsLockList[i]);
                 if (false == GContentLockHelper.IsContentsGuideReward((int)contentsLockData.ID))

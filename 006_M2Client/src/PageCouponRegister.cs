@@ -2,6 +2,7 @@ using SytaVia;
 using M2Network;
 using M2Share.Packet;
 using UnityEngine;
+using CGPacket = M2Share.Packet.CGPacket;
 
 public class PageCouponRegister : PageViewWithPageWindow
 {
@@ -36,7 +37,7 @@ public class PageCouponRegister : PageViewWithPageWindow
     {
         // The answer handler is registered once in Awake, so it stays in place while the page is
         // disabled and enabled again.
-        PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.GC_USE_COUPON_ANS, UseCouponAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.GC_UseCouponAnsPacketId, UseCouponAnsPacketHandler);
 
         CancelListener.onClick = OnClickClose;
         ConfirmListener.onClick = OnClickConfirm;

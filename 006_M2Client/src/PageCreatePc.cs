@@ -1,16 +1,15 @@
 using SytaVia;
-using SytaVia.SDK;
 using M2Client;
 using M2Network;
-using M2Shared;
 using M2Share.Packet.CGPacket;
-using M2UI.SDK;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Text;
 using UnityEngine;
 using Random = UnityEngine.Random;
+using M2;
+using PcClassData = M2Client.PcClassData;
 
 public class PageCreatePc : PageView
 {
@@ -167,7 +166,7 @@ public class PageCreatePc : PageView
 	private void Awake()
 	{
 		// 패킷등록
-		PacketHandler.SetPacketHandler(this, CGPacketId.RETURN_TO_MAIN_PACKET, ReturnToMainPacketHandler);
+		PacketHandler.SetPacketHandler(this, CGPacketId.GC_ReturnToMainPacketId, ReturnToMainPacketHandler);
 
 		mCamera = CameraTm.GetComponent<Camera>();
 
@@ -1760,9 +1759,9 @@ public class PageCreatePc : PageView
 		{
 			SytaVia.PacketBase packetBase = ansPacket.ResultList[i];
 
-			switch ((GCPacketId)packetBase.PacketId)
+			switch ((CGPacketId)packetBase.PacketId)
 			{
-			case GCPacketId.CREATE_PC_ANS:
+			case CGPacketId.GC_CreatePcAnsPacketId:
 				CreatePcAnsPacketHandler(packetBase);
 				break;
 			}

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using M2;
 
 /// <summary>
 /// Credit page: bundles are created one table row at a time as the previous one enters the screen,

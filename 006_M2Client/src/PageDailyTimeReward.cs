@@ -121,12 +121,12 @@ public class PageDailyTimeReward : PageViewWithPageWindow
 			
 			switch (packet.PacketId)
 			{
-			case (int)CGPacketId.GC_UPDATE_QUEST_CONNECT_REWARD_ANS:
+			case (int)CGPacketId.GC_UpdateQuestConnectRewardAnsPacketId:
 				// 접속시간 보상, 보상 이력, 현재 접속시간 정보
 				UpdateQuestConnectRewardAnsPacketHandler(packet);
 				break;
 				
-			case (int)CGPacketId.GC_QUEST_CONNECT_TIME_REWARD_ANS:
+			case (int)CGPacketId.GC_QuestConnectTimeRewardAnsPacketId:
 				// 접속 시간 보상 패킷
 				QuestConnectTimeRewardAnsPacketHandler (packet);
 				break;				
@@ -150,7 +150,7 @@ public class PageDailyTimeReward : PageViewWithPageWindow
 		// without a message.
 		GCQuestConnectTimeRewardAnsPacket packet = recvedPacket as GCQuestConnectTimeRewardAnsPacket;
 
-		if (packet.ErrorCode == ERROR_CODE.NONE)
+		if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
 		{
 			// Display Message
 			string content = M2Util.OutputString (M2StrID.PAGE_QUEST_TIME_REWARD, StringType.UI); // "[접속시간 보상]\n우편으로 발송되었습니다.\n우편함을 확인해 주세요";

@@ -7,6 +7,7 @@ using M2Share;
 using M2Share.Packet;
 using M2Share.Packet.CGPacket;
 using M2Network;
+using M2;
 
 /// <summary>
 /// Decoration page: lists the town sets the player owns and links to the coin shop.
@@ -79,9 +80,9 @@ public class PageDecoration : PageViewWithPageWindow
 	void Awake()
 	{
 		// These handlers are registered per page instance with this as owner.
-		PacketHandler.SetPacketHandler(this, CGPacketId.GC_NEW_TOWNSET_NTF	, NewTownSetNotifyPacketHandler);
-		PacketHandler.SetPacketHandler(this, CGPacketId.GC_CHANGE_TOWNSET_ANS	, ChangeTownSetAnsPacketHandler);
-		PacketHandler.SetPacketHandler(this, CGPacketId.GC_TOWNLIST_RESET_EXPIRED_TOWNSET_NTF	, TownListResetExpiredTownSetNotiPacketHandler);
+		PacketHandler.SetPacketHandler(this, CGPacketId.GC_NewTownSetNotifyPacketId	, NewTownSetNotifyPacketHandler);
+		PacketHandler.SetPacketHandler(this, CGPacketId.GC_ChangeTownSetAnsPacketId	, ChangeTownSetAnsPacketHandler);
+		PacketHandler.SetPacketHandler(this, CGPacketId.GC_ExpiredTownSetNotiPacketId	, TownListResetExpiredTownSetNotiPacketHandler);
 		
 
 		RecyclingContent.SetCalculateBoundByGrid();
@@ -159,7 +160,7 @@ public class PageDecoration : PageViewWithPageWindow
 			
 			switch (packet.PacketId)
 			{
-			case (int)CGPacketId.GC_TOWNLIST_RESET_EXPIRED_TOWNSET_NTF:
+			case (int)CGPacketId.GC_ExpiredTownSetNotiPacketId:
 				// 기간만료된 타운세트 삭제 후 장식목록을 내려줌
 				ExpiredTownSetNotiPacketHandler (response);
 				break;
@@ -191,7 +192,7 @@ public class PageDecoration : PageViewWithPageWindow
 	{
 		GCChangeTownSetAnsPacket packet = recvedPacket as GCChangeTownSetAnsPacket;
 		
-		if (packet.ErrorCode == ERROR_CODE.NONE)
+		if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
 		{
 			// 장식 변경 성공
 			TownController.Instance.ChangeTownDeco ();

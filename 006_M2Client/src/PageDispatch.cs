@@ -57,7 +57,7 @@ public class PageDispatch : PageViewWithPageWindow
     {
         // The start answer arrives while the party setting page is on top, so this handler is
         // registered for the page's lifetime rather than per request.
-        PacketHandler.SetPacketHandler(this, CGPacketId.kStartDispatchAns, ReceiveStartDispatchAnsPackeHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_StartDispatchAnsPacketId, ReceiveStartDispatchAnsPackeHandler);
     }
 
     public void Initialize()
@@ -107,8 +107,8 @@ public class PageDispatch : PageViewWithPageWindow
                 M2Network.GGameServer.Instance.Send(endReq, HandlePacket);
             },
             ()=>{ return GDispatchHelper.GetDispatchInstantCompletePrice(Player.Instance.GetDispatchLandTime(TeamIndex)); },
-            SytaVia.ItemCategory.GOLD,
-            new ValueInfo[]{ new ValueInfo(SytaVia.ItemCategory.GOLD, cost) });
+            SytaVia.ItemCategory.RUBIT,
+            new ValueInfo[]{ new ValueInfo(SytaVia.ItemCategory.RUBIT, cost) });
 
         M2.UI.PushAdditivePage(UIPageKind.Page_BuyCustom, fastCompleteData);
     }
@@ -150,10 +150,10 @@ public class PageDispatch : PageViewWithPageWindow
             PacketBase pack = reqAnsPacket.ResultList[i];
             switch ((CGPacketId)pack.PacketId)
             {
-                case CGPacketId.kCancelDispatchAns:
+                case CGPacketId.GC_CancelDispatchAnsPacketId:
                     CancelDispatchAnsPacketHandler(pack);
                     break;
-                case CGPacketId.kEndDispatchAns:
+                case CGPacketId.GC_EndDispatchAnsPacketId:
                     EndDispatchAnsPacketHandler(pack);
                     break;
 
@@ -164,7 +164,7 @@ public class PageDispatch : PageViewWithPageWindow
     void CancelDispatchAnsPacketHandler(PacketBase recvedPacket)
     {
         GCCancelDispatchAnsPacket ansPacket = recvedPacket as GCCancelDispatchAnsPacket;
-        if(ansPacket.ErrorCode == ErrorCode.NONE)
+        if(ansPacket.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             TeamRecycling.SortAlphabetically();
             LandRecycling.SortAlphabetically();
@@ -174,7 +174,7 @@ public class PageDispatch : PageViewWithPageWindow
     void EndDispatchAnsPacketHandler(PacketBase recvedPacket)
     {
         GCEndDispatchAnsPacket ansPacket = recvedPacket as GCEndDispatchAnsPacket;
-        if(ansPacket.ErrorCode == ErrorCode.NONE)
+        if(ansPacket.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             // ansPacket.Index, not TeamIndex, identifies the team whose reward is shown.
             PageDispatchReward.PageData data = new PageDispatchReward.PageData(ansPacket.RewardItem, DispatchTableId, ansPacket.Index);
@@ -187,7 +187,7 @@ public class PageDispatch : PageViewWithPageWindow
     void ReceiveStartDispatchAnsPackeHandler(PacketBase recvedPacket)
     {
         GCStartDispatchAnsPacket ansPacket = recvedPacket as GCStartDispatchAnsPacket;
-        if(ansPacket.ErrorCode == ErrorCode.NONE)
+        if(ansPacket.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             M2.UI.PopAdditivePage(UIPageKind.Page_PartySetting);
             TeamRecycling.SortAlphabetically();

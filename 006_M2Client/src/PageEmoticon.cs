@@ -1,7 +1,6 @@
 using SytaVia;
 using M2Share.Packet.CBPacket;
 using M2Network;
-using M2TableData;
 using UnityEngine;
 using System;
 using System.Collections.Generic;

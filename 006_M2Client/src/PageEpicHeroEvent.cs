@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using Debug = UnityEngine.Debug;
-using M2TableData;
 using SytaVia;
 using M2Share.Packet.CGPacket;
 using M2Network;
@@ -122,7 +121,7 @@ public class PageEpicHeroEvent : PageViewWithPageWindow
 	{
 		EnterStageListener.onClick = this.OnClickEnterStageListener;
 
-		PacketHandler.SetPacketHandler (this, CGPacketId.GC_EPIC_HERO_EVENT_DATA_ANS, this.EpicHeroEventDataAnsPacketHandler);
+		PacketHandler.SetPacketHandler (this, CGPacketId.GC_EpicHeroEventDataAnsPacketId, this.EpicHeroEventDataAnsPacketHandler);
 	}
 
 	// Partical functions.
@@ -330,7 +329,7 @@ public class PageEpicHeroEvent : PageViewWithPageWindow
 			PacketBase tempPacket = packet.ResultList[i];
 			switch ((CGPacketId)tempPacket.PacketId)
 			{
-				case CGPacketId.GC_EPIC_HERO_REWARD_ANS :
+				case CGPacketId.GC_EpicHeroRewardAnsPacketId :
 					{
 						EpicHeroRewardAnsPacketHanlder (tempPacket);
 					}

@@ -5,6 +5,10 @@ using SytaVia;
 using M2Client;
 using M2Network;
 using M2Share.Packet;
+using M2;
+using CGPacket = M2Share.Packet.CGPacket;
+using EquipItem = M2Client.EquipItem;
+using BaseClassData = M2Client.BaseClassData;
 
 /// <summary>
 /// 설명 : Equipment Select 페이지
@@ -166,10 +170,10 @@ public class PageEquipmentSelect : PageView
     {
         // Handlers are registered against this page, so answers and notifications that arrive
         // while the page is hidden still set the dirty flag.
-        PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.EQUIP_ITEM_ANS, new Action<PacketBase>(this.EquipItemAnsPacketHandler));
-        PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.UNEQUIP_ITEM_ANS, new Action<PacketBase>(this.UnequipItemAnsPacketHandler));
-        PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.SYNC_INVENTORY_ITEM_DATA_NFY, new Action<PacketBase>(this.SyncEquipItemNotifyHandler));
-        PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.DELETE_ITEM_NFY, new Action<PacketBase>(this.DeleteItemNotifyPacketHandler));
+        PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.GC_EquipItemAnsPacketId, new Action<PacketBase>(this.EquipItemAnsPacketHandler));
+        PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.GC_UnequipItemAnsPacketId, new Action<PacketBase>(this.UnequipItemAnsPacketHandler));
+        PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.GC_SyncEquipItemNotifyPacketId, new Action<PacketBase>(this.SyncEquipItemNotifyHandler));
+        PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.GC_DeleteItemNotifyPacketId, new Action<PacketBase>(this.DeleteItemNotifyPacketHandler));
 
         //[버튼] 보류아이템 보기
         ShowEquipItem.SetOnChangeAction(OnChangeShowEquipItem);
@@ -948,7 +952,7 @@ public class PageEquipmentSelect : PageView
         CGPacket.GCEquipItemAnsPacket Packet = recvedPacket as CGPacket.GCEquipItemAnsPacket;
 
         // On success the page closes itself, and the opener refreshes from the sync notifications.
-        if (Packet.ErrorCode == GciErrorCode.EC_SUCCESS)
+        if (Packet.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             M2.UI.PopAdditivePage(GetPageKind());
         }
@@ -957,7 +961,7 @@ public class PageEquipmentSelect : PageView
     {
         CGPacket.GCUnequipItemAnsPacket Packet = recvedPacket as CGPacket.GCUnequipItemAnsPacket;
 
-        if (Packet.ErrorCode == GciErrorCode.EC_SUCCESS)
+        if (Packet.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             M2.UI.PopAdditivePage(GetPageKind());
         }

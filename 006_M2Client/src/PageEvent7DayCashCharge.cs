@@ -39,7 +39,7 @@ public class PageEvent7DayCashCharge : PageViewWithPageWindow
     {
         // Any successful purchase while this page exists asks the server for fresh event info,
         // because the charged amount may now reach the goal.
-        PacketHandler.SetPacketHandler(this, CGPacketId.BILLING_PURCHASE_RES_PACKET, BillingPurchaseAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_BillingPurchaseAnsPacketId, BillingPurchaseAnsPacketHandler);
     }
 
     void OnClickClose(GameObject obj)
@@ -103,15 +103,15 @@ public class PageEvent7DayCashCharge : PageViewWithPageWindow
             PacketBase packet = requeastAnsPacket.ResultList[i];
             switch (packet.PacketId)
             {
-                case (int)CGPacketId.EVENT_7DAY_CASH_CHARGE_INFO_RES_PACKET:
+                case (int)CGPacketId.GC_Event7DayCashChargeInfoAnsPacketId:
                     Event7DayCashChargeInfoAnsPacketHandler(packet);
                     break;
 
-                case (int)CGPacketId.EVENT_7DAY_CASH_CHARGE_COMPLETE_RES_PACKET:
+                case (int)CGPacketId.GC_Event7DayCashChargeCompleteAnsPacketId:
                     Event7DayCashChargeCompleteAnsPacketHandler(packet);
                     break;
 
-                case (int)CGPacketId.EVENT_7DAY_CASH_CHARGE_COMPLETE_NOTIFY_PACKET:
+                case (int)CGPacketId.GC_Event7DayCashChargeCompleteNotifyPacketId:
                     Event7DayCashChargeCompleteNotifyPacketHandler(packet);
                     break;
             }
@@ -121,7 +121,7 @@ public class PageEvent7DayCashCharge : PageViewWithPageWindow
     void Event7DayCashChargeInfoAnsPacketHandler(PacketBase recvedPacket)
     {
         GCEvent7DayCashChargeInfoAnsPacket packet = recvedPacket as GCEvent7DayCashChargeInfoAnsPacket;
-        if (packet.ErrorCode == GeneralErrorCode.SUCCESS)
+        if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             UpdateUI();
         }
@@ -130,7 +130,7 @@ public class PageEvent7DayCashCharge : PageViewWithPageWindow
     void Event7DayCashChargeCompleteAnsPacketHandler(PacketBase recvedPacket)
     {
         GCEvent7DayCashChargeCompleteAnsPacket packet = recvedPacket as GCEvent7DayCashChargeCompleteAnsPacket;
-        if (packet.ErrorCode == GeneralErrorCode.SUCCESS)
+        if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             UpdateUI();
 
@@ -184,7 +184,7 @@ public class PageEvent7DayCashCharge : PageViewWithPageWindow
     void BillingPurchaseAnsPacketHandler(PacketBase recvedPacket)
     {
         GCBillingPurchaseAnsPacket packet = recvedPacket as GCBillingPurchaseAnsPacket;
-        if (packet.ErrorCode == GeneralErrorCode.SUCCESS)
+        if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             CGEvent7DayCashChargeInfoReqPacket request = new CGEvent7DayCashChargeInfoReqPacket();
 

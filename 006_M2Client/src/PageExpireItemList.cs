@@ -5,7 +5,7 @@ using SytaVia;
 using M2Client;
 using M2Network;
 using M2Share.Packet.CGPacket;
-using M2Share.Trade;
+using EquipItem = M2Client.EquipItem;
 
 
 /// <summary>

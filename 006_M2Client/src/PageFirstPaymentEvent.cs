@@ -56,7 +56,7 @@ public class PageFirstPaymentEvent : PageView, IUseUIPool
     void Awake()
     {
         PacketHandler.SetPacketHandler(this,
-            CGPacketId.FIRST_PAYMENT_EVENT_INFO_RES_PACKET,
+            CGPacketId.GC_FirstPaymentEventInfoAnsPacketId,
             FirstPaymentEventInfoAnsPacketHandler);
 
         CloseListener.onClick = OnClickClose;
@@ -109,7 +109,7 @@ public class PageFirstPaymentEvent : PageView, IUseUIPool
     void FirstPaymentEventInfoAnsPacketHandler(PacketBase recvedPacket)
     {
         GCFirstPaymentEventInfoAnsPacket packet = recvedPacket as GCFirstPaymentEventInfoAnsPacket;
-        if (packet.ErrorCode == GeneralErrorCode.SUCCESS)
+        if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             // A successful info answer closes the page; passing null is fine because OnClickClose
             // does not use its argument.

@@ -6,6 +6,7 @@ using SytaVia;
 using M2Client;
 using M2Network;
 using M2Share.Packet.CGPacket;
+using FriendData = M2Client.FriendData;
 public class PageFriend : PageViewWithPageWindow {
     const float FRIEND_POINT_TIME_CHECK = 1.0f;
     bool mAllSendCheck = false;
@@ -53,7 +54,7 @@ public class PageFriend : PageViewWithPageWindow {
     bool mUsableName = false;
 
     public class PageData : PageBaseData {
-        public PageData(TabType type, bool onlyUseSelectedTab) : base(UIPageKind.Page_Friend_Main) { 
+        public PageData(TabType type, bool onlyUseSelectedTab = false) : base(UIPageKind.Page_Friend_Main) { 
             Type = type; 
             OnlyUseSelectedTab = onlyUseSelectedTab;
         }
@@ -621,19 +622,19 @@ public class PageFriend : PageViewWithPageWindow {
         for (int i = 0; i < packet.ResultList.Count; i++) {
             PacketBase result = packet.ResultList[i]; 
             switch (result.PacketId) {
-            case Packet.Id.GC_SEND_FRIEND_LIST_DATA_ANS: SendFrienListDataAnsPacketHandler(result); break;
-            case Packet.Id.GC_SEND_APPROVAL_FRIEND_LIST_DATA_ANS: SendApprovalFrienListDataAnsPacketHandler(result); break;
-            case Packet.Id.GC_DELETE_FRIEND_ANS: DeleteFriendAnsPacketHandler(result); break;
-            case Packet.Id.GC_APPROVAL_FRIEND_ANS: ApprovalFriendAnsPacketHandler(result); break;
-            case Packet.Id.GC_REFUSE_FRIEND_ANS: RefuseFriendAnsPacketHandler(result); break;
-            case Packet.Id.GC_SEARCH_FRIEND_DATA_ANS: SearchFriendDataAnsPacketHandler(result); break;
-            case Packet.Id.GC_SEARCH_FRIEND_ANS: SearchFriendAnsPacketHandler(result); break;
-            case Packet.Id.GC_REQUEST_FRIEND_ANS: RequestFriendAnsPacketHandler(result); break;
-            case Packet.Id.GC_FRIEND_RECOMMEND_LIST_ANS: FriendRecommendListAnsPacketHandler(result); break;
-            case Packet.Id.GC_GIVE_FRIEND_SHIP_POINT_ANS: GiveFriendShipPointAnsPacketHandler(result); break;
-            case Packet.Id.GC_GIVE_ALL_FRIEND_SHIP_POINT_ANS: GiveAllFriendShipPointAnsPacketHandler(result); break;
-			case Packet.Id.GC_LOAD_LAND_EVENT_SHARE_ANS: LoadLandEventShareAnsPacketHandler(result); break;
-			case Packet.Id.GC_LOAD_LAND_EVENT_SHARE_ONE_ANS: LoadLandEventShareOneAnsPacketHandler(result); break;
+            case CGPacketId.GC_SendFriendListDataAnsPacketId: SendFrienListDataAnsPacketHandler(result); break;
+            case CGPacketId.GC_SendApprovalFriendListDataAnsPacketId: SendApprovalFrienListDataAnsPacketHandler(result); break;
+            case CGPacketId.GC_DeleteFriendAnsPacketId: DeleteFriendAnsPacketHandler(result); break;
+            case CGPacketId.GC_ApprovalFriendAnsPacketId: ApprovalFriendAnsPacketHandler(result); break;
+            case CGPacketId.GC_RefuseFriendAnsPacketId: RefuseFriendAnsPacketHandler(result); break;
+            case CGPacketId.GC_SearchFriendDataAnsPacketId: SearchFriendDataAnsPacketHandler(result); break;
+            case CGPacketId.GC_SearchFriendAnsPacketId: SearchFriendAnsPacketHandler(result); break;
+            case CGPacketId.GC_RequestFriendAnsPacketId: RequestFriendAnsPacketHandler(result); break;
+            case CGPacketId.GC_FriendRecommendListAnsPacketId: FriendRecommendListAnsPacketHandler(result); break;
+            case CGPacketId.GC_GiveFriendShipPointAnsPacketId: GiveFriendShipPointAnsPacketHandler(result); break;
+            case CGPacketId.GC_GiveAllFriendShipPointAnsPacketId: GiveAllFriendShipPointAnsPacketHandler(result); break;
+			case CGPacketId.GC_LoadLandEventShareAnsPacketId: LoadLandEventShareAnsPacketHandler(result); break;
+			case CGPacketId.GC_LoadLandEventShareOneAnsPacketId: LoadLandEventShareOneAnsPacketHandler(result); break;
 			}
         }
     }

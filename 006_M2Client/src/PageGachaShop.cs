@@ -108,13 +108,13 @@ public class PageGachaShop : PageView
 
     void Awake()
     {
-        PacketHandler.SetPacketHandler(this, CGPacketId.READ_MAIL_TAB_ALL, ReadMailTabAllAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_ReadMailTabAllAnsPacketId, ReadMailTabAllAnsPacketHandler);
        
-        PacketHandler.SetPacketHandler(this, CGPacketId.EXCHANGE_SHOP_BONUS_POINT, ExchangeShopBonusPointAnsPacketHandler);
-        PacketHandler.SetPacketHandler(this, CGPacketId.READ_MAIL, ReadMailAnsPacketHandler);
-        PacketHandler.SetPacketHandler(this, CGPacketId.UPDATE_VIP_LEVEL_AND_EXP, UpdateVIPLevelAndExpAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_ExchangeShopBonusPointAnsPacketId, ExchangeShopBonusPointAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_ReadMailAnsPacketId, ReadMailAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_UpdateVIPLevelAndExpAnsPacketId, UpdateVIPLevelAndExpAnsPacketHandler);
 
-        PacketHandler.SetPacketHandler(this, CGPacketId.BUY_COIN_ITEM, BuyCoinItemAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_BuyCoinItemAnsPacketId, BuyCoinItemAnsPacketHandler);
 
         UIFocusInfo.SetFocusInfo(HeroTab.EventListener, UIFocusKind.GACHASHOP_NPC_TAB_BUTTON);
         UIFocusInfo.SetFocusInfo(EquipmentTab.EventListener, UIFocusKind.GACHASHOP_ITEM_TAB_BUTTON);
@@ -207,7 +207,7 @@ public class PageGachaShop : PageView
         while(enumrator.MoveNext())
         {
             SytaVia.SaleCoinData data = enumrator.Current.Value;
-            if(Player.Instance.IsCorrectShopData(ShopType.COIN, data) &&
+            if(Player.Instance.IsCorrectShopData(ShopType.CoinShop, data) &&
                 GShopHelper.IsGachaShopData(data.UICategory) == true)
             {
                 if (data.UICategory == ShopCategoryType.GachaHero)

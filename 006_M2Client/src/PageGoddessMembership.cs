@@ -55,7 +55,7 @@ public class PageGoddessMembership : PageViewWithPageWindow
 
     void Awake()
     {
-        PacketHandler.SetPacketHandler(this, CGPacketId.CHECK_CASH_ITEM_COUNT, CheckCashItemCountAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_CheckCashItemCountAnsPacketId, CheckCashItemCountAnsPacketHandler);
     }
 
     void CheckSequence()

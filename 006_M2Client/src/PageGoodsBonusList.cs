@@ -69,8 +69,8 @@ public class PageGoodsBonusList : PageViewWithPageWindow
 
     void Awake()
     {
-        PacketHandler.SetPacketHandler(this, CGPacketId.REFRESH_OPERATION_EVENT_NOTIFY, RefreshOperationEventNotifyPacketHandler);
-        PacketHandler.SetPacketHandler(this, CGPacketId.UPDATE_VIP_LEVEL_AND_EXP, UpdateVIPLevelAndExpAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_RefreshOperationEventNotifyPacketId, RefreshOperationEventNotifyPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_UpdateVIPLevelAndExpAnsPacketId, UpdateVIPLevelAndExpAnsPacketHandler);
     }
 
     //-----------------------------------------------------------------------
@@ -162,7 +162,7 @@ public class PageGoodsBonusList : PageViewWithPageWindow
             Skill_Data skillData = M2TableDB.Skill.GetDataByNAME(SkillName);
             if (skillData == null) break;
 
-            if (skillData.EFFECT[0].ToEnumFast(EffectType.Null) == EffectType.BattleResultIncreasePercent &&
+            if (skillData.EFFECT[0].ToEnumFast(EffectType.NONE) == EffectType.BattleResultIncreasePercent &&
                 skillData.GetEffectAmount(0) > 0 &&
                 0 < (GBattleZoneHelper.BattleEnterBuffIndex & (1 << i)))
             {

@@ -1,5 +1,11 @@
 using System.Collections.Generic;
 using UnityEngine;
+using M2;
+using M2Network;
+using M2Share.Packet.CGPacket;
+using SytaVia;
+using GuildInfo = M2Client.GuildInfo;
+using GuildMemberInfo = M2Client.GuildMemberInfo;
 
 public class PageGuild : PageViewWithPageWindow
 {
@@ -203,11 +209,11 @@ public class PageGuild : PageViewWithPageWindow
 
     void Awake()
     {
-        PacketHandler.SetPacketHandler(this, CGPacketId.GUILD_GET_INFO_ANS_PACKET, GuildGetInfoAnsPacketHandler);
-        PacketHandler.SetPacketHandler(this, CGPacketId.GUILD_DONATE_SKILL_ANS_PACKET, GuildDonateSkillAnsPacketHandler);
-        PacketHandler.SetPacketHandler(this, CGPacketId.GUILD_KICKED_NOTIFY_PACKET, GuildKickedNotifyPacketHandler);
-        PacketHandler.SetPacketHandler(this, CGPacketId.GUILD_JOIN_ACCEPTED_NOTIFY_PACKET, GuildJoinAcceptedNotifyPacketHandler);        
-        PacketHandler.SetPacketHandler(this, CGPacketId.GUILD_CHANGEMASTER_NOTIFY_PACKET, GuildChangeMasterNotifyPacketIdHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_GuildGetInfoAnsPacketId, GuildGetInfoAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_GuildDonateSkillAnsPacketId, GuildDonateSkillAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_GuildKickedNotifyPacketId, GuildKickedNotifyPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_GuildJoinAcceptedNotifyPacketId, GuildJoinAcceptedNotifyPacketHandler);        
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_GuildChangeMasterNotifyPacketId, GuildChangeMasterNotifyPacketIdHandler);
 
         IndicatorMgr.Instance.GuildCommunityIndicator = CommunityIndicator;
         IndicatorMgr.Instance.WantJoinIndicator = WantJoinIndicator;
@@ -622,7 +628,7 @@ public class PageGuild : PageViewWithPageWindow
             PacketBase packet = pakcet.ResultList[i];
             switch (packet.PacketId)
             {
-                case (int)CGPacketId.FRIEND_LIST_DATA_ANS_PACKET:
+                case (int)CGPacketId.GC_SendFriendListDataAnsPacketId:
                     SendFrienListDataAnsPacketHandler(packet);
                     break;
             }
@@ -642,7 +648,7 @@ public class PageGuild : PageViewWithPageWindow
     private void GuildDonateSkillAnsPacketHandler(PacketBase recvedPacket)
     {
         GCGuildDonateSkillAnsPacket pakcet = recvedPacket as GCGuildDonateSkillAnsPacket;
-        if (pakcet.ErrorCode == ErrorCode.SUCCESS)
+        if (pakcet.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             //스킬 공헌시 레벨업을 했다면 연출 처리 하기. 
             mGuildInfo = GuildInfo.GetGuildInfo;
@@ -669,7 +675,7 @@ public class PageGuild : PageViewWithPageWindow
     private void GuildGetInfoAnsPacketHandler(PacketBase recvedPacket)
     {
         GCGuildGetInfoAnsPacket packet = recvedPacket as GCGuildGetInfoAnsPacket;
-        if (packet.ErrorCode == ErrorCode.SUCCESS)
+        if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             // Only a successful reply replaces the held info and members, and failure leaves both
             // as they were.

@@ -2,13 +2,13 @@ using UnityEngine;
 using System.Collections.Generic;
 using System.IO;
 using System;
-using M2Common;
 using M2Share.Packet;
 using M2Share.Packet.CGPacket;
 using M2Network;
 using M2Client;
-using M2ToolTip;
 using SytaVia;
+using CGPacket = M2Share.Packet.CGPacket;
+using GuildInfo = M2Client.GuildInfo;
 
 /// <summary>
 /// Additive guild page showing the guild activity log plus the leave, disband, change-master and
@@ -40,9 +40,9 @@ public class PageGuildLog : PageViewWithPageWindow
     private GuildInfo mGuildInfo;
     public List<GuildEventLog> GuildLogList = new List<GuildEventLog>();
 
-    public override M2Share.Packet.CGPacket.UIPageKind GetPageKind()
+    public override UIPageKind GetPageKind()
     {
-        return M2Share.Packet.CGPacket.UIPageKind.Page_Guild_Log;
+        return UIPageKind.Page_Guild_Log;
     }
 
     public override void SetPageData(PageBaseData pageData)
@@ -218,7 +218,7 @@ public class PageGuildLog : PageViewWithPageWindow
     void GuildLogAnsPacketHandler(PacketBase recvPacket)
     {
         CGPacket.GCGuildLogAnsPacket gcLogAns = recvPacket as CGPacket.GCGuildLogAnsPacket;
-        if (gcLogAns.ErrorCode == ErrorCode.COMMON_SUCCESS)
+        if (gcLogAns.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             // A successful answer with no log still clears the list and refreshes, so stale
             // entries do not stay on screen.
@@ -275,7 +275,7 @@ public class PageGuildLog : PageViewWithPageWindow
     void GuildLeaveAnsPacketHandler(PacketBase recvPacket)
     {
         CGPacket.GCGuildLeaveAnsPacket gcLeaveAns = recvPacket as CGPacket.GCGuildLeaveAnsPacket;
-        if (gcLeaveAns.ErrorCode == ErrorCode.COMMON_SUCCESS)
+        if (gcLeaveAns.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             // After leaving, the player has no guild, so every additive page is closed instead of
             // just this one.
@@ -287,7 +287,7 @@ public class PageGuildLog : PageViewWithPageWindow
     {
         CGPacket.GCGuildDismissAnsPacket gcReason = recvedPacket as CGPacket.GCGuildDismissAnsPacket;
 
-        if (gcReason.ErrorCode == ErrorCode.COMMON_SUCCESS)
+        if (gcReason.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             M2.UI.ClearAdditivePage();
         }

@@ -3,10 +3,11 @@ using M2Client;
 using M2Network;
 using M2Share.Packet.CGPacket;
 using System;
-using M2ToolTip;
 using System.Collections.Generic;
-using M2Common;
 using SytaVia;
+using M2;
+using CGPacket = M2Share.Packet.CGPacket;
+using NpcClassData = M2Client.NpcClassData;
 
 /// <summary>
 /// Additive page for choosing one of the player's own characters to lend to the guild.
@@ -75,7 +76,7 @@ public class PageGuildNpcShare : PageViewWithPageWindow
     {
         get
         {
-            return M2Util.OutputString(M2StrID.GUILD_NPC_SHARE_TITLE, M2Common.StringType.UI, true);
+            return M2Util.OutputString(M2StrID.GUILD_NPC_SHARE_TITLE, StringType.UI, true);
         }
     }
 
@@ -223,7 +224,7 @@ public class PageGuildNpcShare : PageViewWithPageWindow
     void GuildShareNpcRegisterMyNpcAnsPacketHandler(PacketBase recvedPacket)
     {
         GCGuildShareNpcRegisterMyNpcAnsPacket gcAns = recvedPacket as GCGuildShareNpcRegisterMyNpcAnsPacket;
-        if (gcAns.ErrorCode == ErrorCode.COMMON_SUCCESS)
+        if (gcAns.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             SystemMessageData.Create(M2StrID.GUILD_NPC_SHARE_CONFIRM, SystemMessageType.NORMAL).Show();
             // The page closes only on success; on failure it stays open without any message.

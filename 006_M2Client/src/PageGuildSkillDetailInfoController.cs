@@ -1,8 +1,10 @@
 using UnityEngine;
 using System.Collections;
-using M2Common;
 using M2Network;
 using M2Share.Packet.CGPacket;
+using M2;
+using CGPacket = M2Share.Packet.CGPacket;
+using SytaVia;
 
 /// <summary>
 /// Guild variant of the skill detail view, adding the growth button and an animation of level and
@@ -18,7 +20,7 @@ public class PageGuildSkillDetailInfoController : PageSkillDetailInfoController
     {
         // The donation answer arrives here and not on the level-up page, so the gain is animated
         // when that page returns.
-        M2Share.Packet.CGPacket.PacketHandler.SetPacketHandler(this, CGPacket.PACKET_ID.GC_GUILD_DONATE_SKILL_ANS, GuildDonateSkillAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacket.PACKET_ID.GC_GUILD_DONATE_SKILL_ANS, GuildDonateSkillAnsPacketHandler);
     }
 
     public override void SetPageData(PageSkillDetailInfo page, PageBaseData pageData)
@@ -88,7 +90,7 @@ public class PageGuildSkillDetailInfoController : PageSkillDetailInfoController
     private void GuildDonateSkillAnsPacketHandler(PacketBase recvedPacket)
     {
         GCGuildDonateSkillAnsPacket gcAns = recvedPacket as GCGuildDonateSkillAnsPacket;
-        if (gcAns.ErrorCode == ErrorCode.COMMON_SUCCESS)
+        if (gcAns.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             // On a level-up the detail page is closed; otherwise the exp gain is animated in
             // place.

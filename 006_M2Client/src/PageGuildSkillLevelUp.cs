@@ -6,6 +6,7 @@ using SytaVia;
 using M2Network;
 using M2Share.Packet;
 using M2Share.Packet.CGPacket;
+using CGPacket = M2Share.Packet.CGPacket;
 
 public class PageGuildSkillLevelUp : PageViewWithPageWindow
 {
@@ -192,8 +193,8 @@ public class PageGuildSkillLevelUp : PageViewWithPageWindow
         GoodsPoint.SetLabel(M2Util.OutputString(M2StrID.COMMON_RESET_BUTTON_LABEL, StringType.UI));
 
         // Handlers are registered once in Awake, so they stay bound across enable and disable.
-        PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.PlayerAssetNotifyPacket, PlayerAssetNotifyPacketHandler);
-        PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.ResetTimeCountDataAnsPacket, ResetTimeCountDataAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.GC_PlayerAssetNotifyPacketId, PlayerAssetNotifyPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.GC_ResetTimeCountDataAnsPacketId, ResetTimeCountDataAnsPacketHandler);
 
         CancelListener.onClick = (GameObject go) =>
                                  {
@@ -273,7 +274,7 @@ public class PageGuildSkillLevelUp : PageViewWithPageWindow
     private void ResetDonatePointUI()
     {
         GUIHelper.UpdateButtonEnable(GoodsPoint.EventListener, false);
-        GoodsPoint.SetValue(ItemCategory.Cash, 0, false);
+        GoodsPoint.SetValue(ItemCategory.CASH, 0, false);
     }
 
     private void UpdateDonatePoint()
@@ -302,7 +303,7 @@ public class PageGuildSkillLevelUp : PageViewWithPageWindow
         InvestItemDataList.Clear();
 
         SetInvestItemSlot(Rubit, ItemCategory.Item_Seed_Rebit, data.RUBIT, Player.Instance.CheckGoods(ItemCategory.Item_Seed_Rebit, data.RUBIT));
-        SetInvestItemSlot(Food, ItemCategory.Food, data.FOOD, Player.Instance.CheckGoods(ItemCategory.Food, data.FOOD));
+        SetInvestItemSlot(Food, ItemCategory.FOOD, data.FOOD, Player.Instance.CheckGoods(ItemCategory.FOOD, data.FOOD));
         SetInvestItemSlot(Resource, ItemCategory.Source, data.RESOURCE, Player.Instance.CheckGoods(ItemCategory.Source, data.RESOURCE));
     }
 
@@ -371,11 +372,11 @@ public class PageGuildSkillLevelUp : PageViewWithPageWindow
             // and 1 remaining gives row 3. The guard keeps the index within 1..max.
             Guild_Donation_Reset_Data data =
                     M2TableDB.Guild_Donation_Reset.GetDataByRESET_COUNT(mMaxInvestResetCount - mRemainInvestResetCount + 1);
-            GoodsPoint.SetValue(ItemCategory.Cash, data.RESET_COST, true);
+            GoodsPoint.SetValue(ItemCategory.CASH, data.RESET_COST, true);
         }
         else
         {
-            GoodsPoint.SetValue(ItemCategory.Cash, 0, false);
+            GoodsPoint.SetValue(ItemCategory.CASH, 0, false);
         }
     }
 
@@ -401,7 +402,7 @@ public class PageGuildSkillLevelUp : PageViewWithPageWindow
         // Same row rule and guard as SetMyInvestReset, so the price in the confirm dialog matches
         // the button.
         var data = M2TableDB.Guild_Donation_Reset.GetDataByRESET_COUNT(mMaxInvestResetCount - mRemainInvestResetCount + 1);
-        var cost = new ValueInfo(ItemCategory.Cash, data.RESET_COST, false);
+        var cost = new ValueInfo(ItemCategory.CASH, data.RESET_COST, false);
 
         var buyCustom = new PageBuyCustom.PageData(
             M2Util.OutputString(M2StrID.GUILD_SKILL_UP_INVEST_COUNT_RESET_TITLE, StringType.UI),
@@ -409,7 +410,7 @@ public class PageGuildSkillLevelUp : PageViewWithPageWindow
             M2Util.OutputString(M2StrID.DIALOG_BUTTON_DEFAULT_STRING, StringType.UI),
             () =>
             {
-                if (false == Player.Instance.CheckGoods(ItemCategory.Cash, data.RESET_COST, true))
+                if (false == Player.Instance.CheckGoods(ItemCategory.CASH, data.RESET_COST, true))
                 {
                     return;
                 }
@@ -465,9 +466,9 @@ public class PageGuildSkillLevelUp : PageViewWithPageWindow
                                     return;
                                 }
                             }
-                            else if (ItemCategory.Food == type)
+                            else if (ItemCategory.FOOD == type)
                             {
-                                if (false == Player.Instance.CheckGoods(ItemCategory.Food, data.FOOD, true))
+                                if (false == Player.Instance.CheckGoods(ItemCategory.FOOD, data.FOOD, true))
                                 {
                                     return;
                                 }
@@ -505,10 +506,10 @@ public class PageGuildSkillLevelUp : PageViewWithPageWindow
             PacketBase packet = promisePacket.ResultList[i];
             switch (packet.PacketId)
             {
-                case (int)CGPacket.CGPacketId.GuildDonateRefillAnsPacket:
+                case (int)CGPacket.CGPacketId.GC_GuildDonateRefillAnsPacketId:
                     GuildDonateRefillAnsPacketHandler(packet);
                     break;
-                case (int)CGPacket.CGPacketId.GuildDonateSkillAnsPacket:
+                case (int)CGPacket.CGPacketId.GC_GuildDonateSkillAnsPacketId:
                     GuildDonateSkillAnsPacketHandler(packet);
                     break;
             }
@@ -518,7 +519,7 @@ public class PageGuildSkillLevelUp : PageViewWithPageWindow
     private void GuildDonateRefillAnsPacketHandler(PacketBase recvedPacket)
     {
         var packet = recvedPacket as GCGuildDonateRefillAnsPacket;
-        if (packet.ErrorCode == ErrorCode.None)
+        if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             mRemainInvestCount = (M2Int)Player.Instance.GetAsset(ItemCategory.Item_Guild_Donation);
             mRemainInvestResetCount = (M2Int)Player.Instance.GetAsset(ItemCategory.Item_Guild_Donation_Count_Reset);
@@ -531,7 +532,7 @@ public class PageGuildSkillLevelUp : PageViewWithPageWindow
     {
         var packet = recvedPacket as GCGuildDonateSkillAnsPacket;
 
-        if (packet.ErrorCode == ErrorCode.None)
+        if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             SoundMgr.Instance.PlayUISoundEffect(GM2Enum.SE_UI_42_COUNT);
 
@@ -575,14 +576,14 @@ public class PageGuildSkillLevelUp : PageViewWithPageWindow
         for (int index = 0; index < packet.List.Count; ++index)
         {
             PlayerAssetInfo data = packet.List[index];
-            if (data.ErrorCode != ErrorCode.None)
+            if (data.ErrorCode != ContentsErrorCode.SUCCESS)
             {
                 continue;
             }
 
             // Currency, food or resource changes only recolor the cost labels. Donation count
             // changes only update the cached counts, and the labels refresh on the next UpdateUI.
-            if (data.ItemCategory == ItemCategory.Item_Seed_Rebit || data.ItemCategory == ItemCategory.Food || data.ItemCategory == ItemCategory.Source)
+            if (data.ItemCategory == ItemCategory.Item_Seed_Rebit || data.ItemCategory == ItemCategory.FOOD || data.ItemCategory == ItemCategory.Source)
             {
                 SetInvestItemSlotGrid();
             }

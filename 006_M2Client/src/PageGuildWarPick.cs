@@ -1,7 +1,8 @@
 using UnityEngine;
 using SytaVia;
-using M2TableDB;
+using static M2TableDB;
 using M2Share.Packet.CGPacket;
+using M2;
 
 public class PageGuildWarPick : PageViewWithPageWindow
 {
@@ -126,8 +127,8 @@ public class PageGuildWarPick : PageViewWithPageWindow
 	/// </summary>
 	void Awake()
 	{
-		PacketHandler.SetPacketHandler(this, CGPacketId.GCPickGuildWarAnsPacket, PickGuildWarAnsPacketHandler);
-		PacketHandler.SetPacketHandler(this, CGPacketId.GCGuildWarGetTargetAnsPacket, GuildWarGetTargetAnsPacketHandler);
+		PacketHandler.SetPacketHandler(this, CGPacketId.GC_PickGuildWarAnsPacketId, PickGuildWarAnsPacketHandler);
+		PacketHandler.SetPacketHandler(this, CGPacketId.GC_GuildWarGetTargetAnsPacketId, GuildWarGetTargetAnsPacketHandler);
 	}
 
 	// Update is called once per frame

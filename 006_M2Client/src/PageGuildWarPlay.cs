@@ -6,6 +6,7 @@ using M2Share.Packet.CGPacket;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using CGPacket = M2Share.Packet.CGPacket;
 
 /// <summary>
 /// Guild war screen: both guilds' standing, a countdown for the current war phase, battle spots
@@ -65,11 +66,11 @@ public class PageGuildWarPlay : PageView
 	/// </summary>
 	private void Awake()
 	{
-		PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.PID_GUILD_WAR_GET_STAGE_BOARD_ANS, delegate(PacketBase recvedPacket)
+		PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.GC_GuildWarGetStageBoardAnsPacketId, delegate(PacketBase recvedPacket)
 		{
 			this.GuildWarGetStageBoardAnsPacketHandler(recvedPacket);
 		});
-		PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.PID_GUILD_WAR_GET_STAGE_INFO_ANS, delegate(PacketBase recvedPacket)
+		PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.GC_GuildWarGetStageInfoAnsPacketId, delegate(PacketBase recvedPacket)
 		{
 			this.GuildWarGetStageInfoAnsPacketHandler(recvedPacket);
 		});

@@ -1,12 +1,13 @@
 using SytaVia;
 using M2Client;
-using M2Common;
 using M2Network;
 using M2Share;
 using M2Share.Packet.CGPacket;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using EquipItem = M2Client.EquipItem;
+using BaseClassData = M2Client.BaseClassData;
 
 /// <summary>
 /// Pop-up that lists stronger gear for a character and equips all of it with one server request.

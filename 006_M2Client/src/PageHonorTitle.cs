@@ -84,9 +84,9 @@ public class PageHonorTitle : PageViewWithPageWindow
 
     void Awake()
     {
-        PacketHandler.SetPacketHandler(this, CGPacketId.CG_CheckHonorTitleExpireAns, CheckHonorTitleExpireAnsPacketHandler);
-        PacketHandler.SetPacketHandler(this, CGPacketId.CG_HonorTitleNotify, HonorTitleNotifyPacketHandler);
-        PacketHandler.SetPacketHandler(this, CGPacketId.CG_SelectHonorTitleAns, SelectHonorTitleAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_CheckHonorTitleExpireAnsPacketId, CheckHonorTitleExpireAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_HonorTitleNotifyPacketId, HonorTitleNotifyPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_SelectHonorTitleAnsPacketId, SelectHonorTitleAnsPacketHandler);
 
         HonorTitleConditionShortCut.onClick = OnClickShortCut;
 
@@ -194,7 +194,7 @@ public class PageHonorTitle : PageViewWithPageWindow
         HonorTitleIcon.SetHonorTitleData(honortitle_data);
 
         Skill_Data skill_data = M2TableDB.Skill.GetDataByNAME(honortitle_data.REWARD_BUFF_01);
-        HonorTitleBuff.text = GSkillHelper.GetSkillDesc((int)skill_data.ID, 1);
+        HonorTitleBuff.text = GSkillHelper.GetSkillDesc((int)skill_data.ID, 1, 1);
 
         if (Player.Instance.HasHonorTitle(SelectHonorTitleItemId))
         {
@@ -316,14 +316,14 @@ public class PageHonorTitle : PageViewWithPageWindow
             PacketBase packetbase = reqpacket.ResultList[i];
             switch ((CGPacketId)packetbase.PacketId)
             {
-                case CGPacketId.CG_SelectHonorTitleAns: { SelectHonorTitleAnsPacketHandler(packetbase); } break;
+                case CGPacketId.GC_SelectHonorTitleAnsPacketId: { SelectHonorTitleAnsPacketHandler(packetbase); } break;
             }
         }
     }
     void SelectHonorTitleAnsPacketHandler(PacketBase recvedPacket)
     {
         GCSelectHonorTitleAnsPacket packet = recvedPacket as GCSelectHonorTitleAnsPacket;
-        if (packet.ErrorCode == ErrorCode.Success)
+        if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             initialize();
         }

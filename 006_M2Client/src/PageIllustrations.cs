@@ -280,8 +280,8 @@ public class PageIllustrations : PageView
 
 		// These notifications arrive outside a request, so they are registered once per page
 		// object.
-		PacketHandler.SetPacketHandler(this, CGPacketId.CG_LOAD_ILLUSTRATED_NPC_MY_COMMENT_NOTI_PACKET, LoadIllustratedNpcMyCommentNotiPacketHandler);
-		PacketHandler.SetPacketHandler(this, CGPacketId.CG_VOTE_ILLUSTRATED_NPC_ANS_PACKET, VoteIllustratedNpcAnsPacketHandler);
+		PacketHandler.SetPacketHandler(this, CGPacketId.GC_LoadIllustratedNpcMyCommentNotiPacketId, LoadIllustratedNpcMyCommentNotiPacketHandler);
+		PacketHandler.SetPacketHandler(this, CGPacketId.GC_VoteIllustratedNpcAnsPacketId, VoteIllustratedNpcAnsPacketHandler);
 
 		ItemInfo.OnClickEquip = OnClickEquip;
 		ItemInfo.OnClickUnequip = OnClickUnequip;
@@ -1037,10 +1037,10 @@ public class PageIllustrations : PageView
 			PacketBase eachPacket = packet.ResultList[i];
 			switch (eachPacket.PacketId)
 			{
-				case (int)CGPacketId.CG_LOAD_ALL_ILLUSTRATED_NPC_VOTED_DATA_ANS_PACKET:
+				case (int)CGPacketId.GC_LoadAllIllustratedNpcVotedDataAnsPacketId:
 					LoadAllIllustratedNpcVotedDataAnsPacketHandler(eachPacket);
 					break;
-				case (int)CGPacketId.CG_LOAD_ILLSTRATED_NPC_COMMENT_PAGE_ANS_PACKET:
+				case (int)CGPacketId.GC_LoadIllustratedNpcCommentPageAnsPacketId:
 					LoadIllustratedNpcCommentPageAnsPacket(eachPacket);
 					break;
 			}

@@ -1,6 +1,5 @@
 using SytaVia;
 using M2Client;
-using M2Common;
 using M2Network;
 using M2Share.Packet.CGPacket;
 using UnityEngine;

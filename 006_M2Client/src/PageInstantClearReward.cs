@@ -5,7 +5,6 @@ using UnityEngine;
 using M2;
 using SytaVia;
 using M2Client;
-using Logic;
 
 /// <summary>
 /// Reward page opened after an instant stage clear; gets all its data from the

@@ -2,11 +2,10 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-using Logic;
-using DBDefine;
 using SytaVia;
 
 using StorageType = SytaVia.StorageType;
+using M2Network;
 
 /// <summary>
 /// Lets the player pick how many slots to add to one of four containers, shows the premium-currency
@@ -59,7 +58,7 @@ public class PageInventoryExpand : PageViewWithPageWindow
     /// Passing a stage-enter callback switches the page into STAGE_ENTER_CHECK mode; null keeps it
     /// NORMAL.
     /// </summary>
-    public PageData(string title, string descBottom, bool useExtendBtn, EXTEND_TYPE extendType, Action onClickStageEnter) : base(UIPageKind.Page_InventoryExpand)
+    public PageData(string title, string descBottom, bool useExtendBtn, EXTEND_TYPE extendType, Action onClickStageEnter = null) : base(UIPageKind.Page_InventoryExpand)
     {
       this.Title = title;
       this.DescBottom = descBottom;

@@ -1,13 +1,12 @@
 using System;
 using UnityEngine;
 
-using Logic;
 using M2;
 using SytaVia;
 using M2Client;
 using M2Network;
 using M2Share.Packet;
-using DBDefine;
+using M2Share.Packet.CGPacket;
 
 /// <summary>
 /// Shows the old and new set effects of an equipment item and sends the player's choice to the
@@ -32,8 +31,8 @@ public class PageItemChangeSetEffectResult : PageViewWithPageWindow
   
   // req data
   private bool mRandom;
-  private SytaVia.M2Int mTargetEquipItemSetEffectTableId;
-  private SytaVia.M2Int mResultEquipItemSetEffectTableId;
+  private M2.M2Int mTargetEquipItemSetEffectTableId;
+  private M2.M2Int mResultEquipItemSetEffectTableId;
   private M2Int64 mTargetEquipItemDbId;
   private string GUIDString;
 
@@ -44,8 +43,8 @@ public class PageItemChangeSetEffectResult : PageViewWithPageWindow
   {
     public PageData(
       bool random, 
-      SytaVia.M2Int targetEquipItemSetEffectTableId, 
-      SytaVia.M2Int resultEquipItemSetEffectTableId, 
+      M2.M2Int targetEquipItemSetEffectTableId, 
+      M2.M2Int resultEquipItemSetEffectTableId, 
       M2Int64 targetEquipItemDbId,
       string guidString) : base(UIPageKind.Page_Item_Change_SetEffect_Result)
     {
@@ -57,8 +56,8 @@ public class PageItemChangeSetEffectResult : PageViewWithPageWindow
     }
 
     public bool Random;
-    public SytaVia.M2Int TargetEquipItemSetEffectTableId;
-    public SytaVia.M2Int ResultEquipItemSetEffectTableId;
+    public M2.M2Int TargetEquipItemSetEffectTableId;
+    public M2.M2Int ResultEquipItemSetEffectTableId;
     public M2Int64 TargetEquipItemDbId;
     public string GUIDString;
   }
@@ -189,7 +188,7 @@ public class PageItemChangeSetEffectResult : PageViewWithPageWindow
   {
     GCConfirmItemAnsPacket packet = recvedPacket as GCConfirmItemAnsPacket;
 		
-    if (packet.ErrorCode == M2ErrorCode.NONE)
+    if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
     {
       // A positive item id plays the develop-result cutscene with the updated item. Otherwise only
       // the shop conditions are accumulated.

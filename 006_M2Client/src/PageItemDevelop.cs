@@ -2,9 +2,10 @@ using SytaVia;
 using M2Client;
 using M2Network;
 using M2Share.Packet;
-using M2TableDb;
 using System;
 using UnityEngine;
+using M2;
+using CGPacket = M2Share.Packet.CGPacket;
 
 /// <summary>
 ///    Page : Item_Develop
@@ -37,7 +38,7 @@ public class PageItemDevelop : PageView
         /// </summary>
         public M2Int64 EquipItemDbId = M2Int64.Zero;
 
-        public PageData(TabType pageType, M2Int64 equipItemDbId) : base(UIPageKind.Page_Item_Develop)
+        public PageData(TabType pageType, M2Int64 equipItemDbId = default(M2Int64)) : base(UIPageKind.Page_Item_Develop)
         {
             EquipItemDbId = equipItemDbId;
             PageType = pageType;
@@ -115,7 +116,7 @@ public class PageItemDevelop : PageView
     {
         // The handler reinitialises the current tab whenever equip data syncs, except in the cases
         // SyncEquipItemNotifyHandler skips.
-        PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.SYNC_EQUIP_ITEM_NOTIFY, new Action<PacketBase>(SyncEquipItemNotifyHandler));
+        PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.GC_SyncEquipItemNotifyPacketId, new Action<PacketBase>(SyncEquipItemNotifyHandler));
 
         // Each tab listener is tagged with its TabType value as a long, so focus lookups depend on
         // the enum order staying as declared.

@@ -3,6 +3,7 @@ using M2Network;
 using M2Share.Packet;
 using System;
 using UnityEngine;
+using CGPacket = M2Share.Packet.CGPacket;
 
 public class PageItemInfo : PageView
 {
@@ -40,8 +41,8 @@ public class PageItemInfo : PageView
     #region Unity / Start-Update & Awake-OnDestory
     void Awake()
     {
-        PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.GC_ITEM_USE_MANY_CUBE_ANS, new Action<PacketBase>(UseManyCubeItemAnsPacketHandler));
-        PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.GC_ITEM_USE_ANS, new Action<PacketBase>(UseItemAnsPacketHandler));
+        PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.GC_UseManyCubeItemAnsPacketId, new Action<PacketBase>(UseManyCubeItemAnsPacketHandler));
+        PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.GC_UseItemAnsPacketId, new Action<PacketBase>(UseItemAnsPacketHandler));
 
         itemInfo.CloseListener.onClick = delegate( GameObject obj )
         {
@@ -193,7 +194,7 @@ public class PageItemInfo : PageView
     {
         CGPacket.GCUseManyCubeItemAnsPacket packet = recvedPacket as CGPacket.GCUseManyCubeItemAnsPacket;
 
-        if (packet.ErrorCode == GlobalDefine.ERT.Success)
+        if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             M2.UI.PopAdditivePage(GetPageKind());
         }
@@ -206,7 +207,7 @@ public class PageItemInfo : PageView
     {
         CGPacket.GCUseItemAnsPacket packet = recvedPacket as CGPacket.GCUseItemAnsPacket;
 
-        if ( packet.ErrorCode == GlobalDefine.ERT.Success )
+        if ( packet.ErrorCode == ContentsErrorCode.SUCCESS )
         {
             M2.UI.PopAdditivePage( GetPageKind() );
         }

@@ -4,6 +4,8 @@ using M2Client;
 using System.Collections.Generic;
 using SytaVia;
 using System;
+using M2;
+using CGPacket = M2Share.Packet.CGPacket;
 
 public class PageItemInventory : PageView
 {
@@ -143,23 +145,23 @@ public class PageItemInventory : PageView
 
 	void Awake()
 	{
-		PacketHandler.SetPacketHandler (this, M2Share.Packet.CGPacket.CGPacketId.GC_ADMIN_COMMAND_ANSWER, AdminCommandAnsPacketHandler);
-		PacketHandler.SetPacketHandler (this, M2Share.Packet.CGPacket.CGPacketId.GC_PLAYER_ASSET_NOTIFY, PlayerAssetNotifyPacketHandler);
-		PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GC_SYNC_EQUIP_ITEM_NOTIFY, SyncEquipItemNotifyPacketHandler);
-		PacketHandler.SetPacketHandler (this, M2Share.Packet.CGPacket.CGPacketId.GC_CUBE_RESULT_ANSWER, CubeResultAnsPacketHandler);
-		PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GC_USE_MANY_CUBE_ITEM_ANSWER, UseManyCubeItemAnsPacketHandler);
-		PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GC_USE_ITEM_ANSWER, UseItemAnsPacketHandler);
-		PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GC_SELL_ITEM_LIST_ANSWER, SellItemListAnsPacketHandler);
-		PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GC_EXPIRE_ITEM_LIST_NOTIFY, ExpireItemListNotifyPacketHandler);
-		PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GC_UPGRADE_EQUIP_LEVEL_ANSWER, UpgradeEquipLevelAnsPacketHandler);
-		PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GC_UPGRADE_EQUIP_GRADE_ANSWER, UpgradeEquipGradeAnsPacketHandler);
-		PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GC_ITEM_BREAK_LIMIT_ANSWER, ItemBreakLimitAnsPacketHandler);
-		PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GC_CONFIRM_CHANGE_RARITY_ANSWER, ConfirmChangeRarityAnsPacketHandler);
-		PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.GC_CONFIRM_ITEM_ANSWER, ConfirmItemAnsPacketHandler);
-		PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GC_ITEM_COMPOSE_ANSWER, ItemComposeAnsPacketHandler);
-		PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GC_DETERMINE_LEVEL_ITEM_ANSWER, DetermineLevelItemAnsPacketHandler);
-		PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GC_ITEM_POWER_UP_ANSWER, ItemPowerUpAnsPacketHandler);
-		PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GC_EXTEND_INVENTORY_ANSWER, ExtendInventoryAnsPacketHandler);
+		PacketHandler.SetPacketHandler (this, M2Share.Packet.CGPacket.CGPacketId.GC_AdminCommandAnsPacketId, AdminCommandAnsPacketHandler);
+		PacketHandler.SetPacketHandler (this, M2Share.Packet.CGPacket.CGPacketId.GC_PlayerAssetNotifyPacketId, PlayerAssetNotifyPacketHandler);
+		PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GC_SyncEquipItemNotifyPacketId, SyncEquipItemNotifyPacketHandler);
+		PacketHandler.SetPacketHandler (this, M2Share.Packet.CGPacket.CGPacketId.GC_CubeResultAnsPacketId, CubeResultAnsPacketHandler);
+		PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GC_UseManyCubeItemAnsPacketId, UseManyCubeItemAnsPacketHandler);
+		PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GC_UseItemAnsPacketId, UseItemAnsPacketHandler);
+		PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GC_SellItemListAnsPacketId, SellItemListAnsPacketHandler);
+		PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GC_ExpireItemListNotifyPacketId, ExpireItemListNotifyPacketHandler);
+		PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GC_UpgradeEquipLevelAnsPacketId, UpgradeEquipLevelAnsPacketHandler);
+		PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GC_UpgradeEquipGradeAnsPacketId, UpgradeEquipGradeAnsPacketHandler);
+		PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GC_ItemBreakLimitAnsPacketId, ItemBreakLimitAnsPacketHandler);
+		PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GC_ConfirmChangeRarityAnsPacketId, ConfirmChangeRarityAnsPacketHandler);
+		PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.GC_ConfirmItemAnsPacketId, ConfirmItemAnsPacketHandler);
+		PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GC_ItemComposeAnsPacketId, ItemComposeAnsPacketHandler);
+		PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GC_DetermineLevelItemAnsPacketId, DetermineLevelItemAnsPacketHandler);
+		PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GC_ItemPowerUpAnsPacketId, ItemPowerUpAnsPacketHandler);
+		PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GC_ExtendInventoryAnsPacketId, ExtendInventoryAnsPacketHandler);
 
 		ESCHandler.SetESCHandler (this.gameObject, HandleESC);
 
@@ -1066,7 +1068,7 @@ public class PageItemInventory : PageView
 	{
 		M2Share.Packet.CGPacket.GCCubeResultAnsPacket packet = recvedPacket as M2Share.Packet.CGPacket.GCCubeResultAnsPacket;
 
-		if (packet.ErrorCode == (int)M2Share.Packet.CGPacket.GCErrorCodePacket.ERROR_CODE.SUCCESS) {
+		if (packet.ErrorCode == (int)ContentsErrorCode.SUCCESS) {
 			UpdateList (false);
 			UpdateTabIndicator ();
 		}
@@ -1076,7 +1078,7 @@ public class PageItemInventory : PageView
 	{
 		M2Share.Packet.CGPacket.GCUseManyCubeItemAnsPacket packet = recvedPacket as M2Share.Packet.CGPacket.GCUseManyCubeItemAnsPacket;
 
-		if (packet.ErrorCode == (int)M2Share.Packet.CGPacket.GCErrorCodePacket.ERROR_CODE.SUCCESS) {
+		if (packet.ErrorCode == (int)ContentsErrorCode.SUCCESS) {
 			UpdateList (false);
 			UpdateTabIndicator ();
 		}
@@ -1086,7 +1088,7 @@ public class PageItemInventory : PageView
 	{
 		M2Share.Packet.CGPacket.GCUseItemAnsPacket packet = recvedPacket as M2Share.Packet.CGPacket.GCUseItemAnsPacket;
 
-		if (packet.ErrorCode == (int)M2Share.Packet.CGPacket.GCErrorCodePacket.ERROR_CODE.SUCCESS) {
+		if (packet.ErrorCode == (int)ContentsErrorCode.SUCCESS) {
 			UpdateList (false);
 			UpdateTabIndicator ();
 		}
@@ -1096,7 +1098,7 @@ public class PageItemInventory : PageView
 	{
 		M2Share.Packet.CGPacket.GCExtendInventoryAnsPacket packet = recevdPacket as M2Share.Packet.CGPacket.GCExtendInventoryAnsPacket;
 
-		if (packet.ErrorCode == (int)M2Share.Packet.CGPacket.GCErrorCodePacket.ERROR_CODE.SUCCESS) {
+		if (packet.ErrorCode == (int)ContentsErrorCode.SUCCESS) {
 			UpdateList (false);
 		}
 	}
@@ -1105,7 +1107,7 @@ public class PageItemInventory : PageView
 	{
 		M2Share.Packet.CGPacket.GCSellItemListAnsPacket packet = recvedPacket as M2Share.Packet.CGPacket.GCSellItemListAnsPacket;
 
-		if (packet.ErrorCode == (int)M2Share.Packet.CGPacket.GCErrorCodePacket.ERROR_CODE.SUCCESS) {
+		if (packet.ErrorCode == (int)ContentsErrorCode.SUCCESS) {
 			// The detail panel is closed because the item shown may have just been sold.
 			EquipItemInfoRoot.SafeSetActive (false);
 			UpdateList (false);
@@ -1126,7 +1128,7 @@ public class PageItemInventory : PageView
 	{
 		M2Share.Packet.CGPacket.GCUpgradeEquipLevelAnsPacket packet = recvedPacket as M2Share.Packet.CGPacket.GCUpgradeEquipLevelAnsPacket;
 
-		if (packet.ErrorCode == (int)M2Share.Packet.CGPacket.GCErrorCodePacket.ERROR_CODE.SUCCESS) {
+		if (packet.ErrorCode == (int)ContentsErrorCode.SUCCESS) {
 			UpdateList (false);
 		}
 	}
@@ -1135,7 +1137,7 @@ public class PageItemInventory : PageView
 	{
 		M2Share.Packet.CGPacket.GCUpgradeEquipGradeAnsPacket packet = recvedPacket as M2Share.Packet.CGPacket.GCUpgradeEquipGradeAnsPacket;
 
-		if (packet.ErrorCode == (int)M2Share.Packet.CGPacket.GCErrorCodePacket.ERROR_CODE.SUCCESS) {
+		if (packet.ErrorCode == (int)ContentsErrorCode.SUCCESS) {
 			UpdateList (false);
 		}
 	}
@@ -1144,7 +1146,7 @@ public class PageItemInventory : PageView
 	{
 		M2Share.Packet.CGPacket.GCItemBreakLimitAnsPacket packet = recvedPacket as M2Share.Packet.CGPacket.GCItemBreakLimitAnsPacket;
 
-		if (packet.ErrorCode == (int)M2Share.Packet.CGPacket.GCErrorCodePacket.ERROR_CODE.SUCCESS) {
+		if (packet.ErrorCode == (int)ContentsErrorCode.SUCCESS) {
 			UpdateList (false);
 		}
 	}
@@ -1153,7 +1155,7 @@ public class PageItemInventory : PageView
 	{
 		M2Share.Packet.CGPacket.GCConfirmChangeRarityAnsPacket packet = recvedPacket as M2Share.Packet.CGPacket.GCConfirmChangeRarityAnsPacket;
 
-		if (packet.ErrorCode == (int)M2Share.Packet.CGPacket.GCErrorCodePacket.ERROR_CODE.SUCCESS) {
+		if (packet.ErrorCode == (int)ContentsErrorCode.SUCCESS) {
 			UpdateList (false);
 		}
 	}
@@ -1162,7 +1164,7 @@ public class PageItemInventory : PageView
 	{
 		M2Share.Packet.CGPacket.GCConfirmItemAnsPacket packet = recvedPacket as M2Share.Packet.CGPacket.GCConfirmItemAnsPacket;
 
-		if (packet.ErrorCode == (int)M2Share.Packet.CGPacket.GCErrorCodePacket.ERROR_CODE.SUCCESS) {
+		if (packet.ErrorCode == (int)ContentsErrorCode.SUCCESS) {
 			UpdateList (false);
 		}
 	}
@@ -1171,7 +1173,7 @@ public class PageItemInventory : PageView
 	{
 		M2Share.Packet.CGPacket.GCItemComposeAnsPacket packet = recvedPacket as M2Share.Packet.CGPacket.GCItemComposeAnsPacket;
 
-		if (packet.ErrorCode == (int)M2Share.Packet.CGPacket.GCErrorCodePacket.ERROR_CODE.SUCCESS) {
+		if (packet.ErrorCode == (int)ContentsErrorCode.SUCCESS) {
 			UpdateList (false);
 		}
 	}
@@ -1180,7 +1182,7 @@ public class PageItemInventory : PageView
 	{
 		M2Share.Packet.CGPacket.GCDetermineLevelItemAnsPacket packet = recvedPacket as M2Share.Packet.CGPacket.GCDetermineLevelItemAnsPacket;
 
-		if (packet.ErrorCode == (int)M2Share.Packet.CGPacket.GCErrorCodePacket.ERROR_CODE.SUCCESS) {
+		if (packet.ErrorCode == (int)ContentsErrorCode.SUCCESS) {
 			UpdateList (false);
 		}
 	}
@@ -1189,7 +1191,7 @@ public class PageItemInventory : PageView
 	{
 		M2Share.Packet.CGPacket.GCItemPowerUpAnsPacket packet = recvedPacket as M2Share.Packet.CGPacket.GCItemPowerUpAnsPacket;
 
-		if (packet.ErrorCode == (int)M2Share.Packet.CGPacket.GCErrorCodePacket.ERROR_CODE.SUCCESS) {
+		if (packet.ErrorCode == (int)ContentsErrorCode.SUCCESS) {
 			UpdateList (false);
 		}
 	}

@@ -6,6 +6,8 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using M2Share.Packet;
+using M2;
+using EquipItem = M2Client.EquipItem;
 
 /// <summary>
 /// Shows an equipment item before and after a power-up or rarity change and sends the player's
@@ -274,15 +276,15 @@ public class PageItemPowerUpResult : PageViewWithPageWindow
         for (int i = 0; i < packet.ResultList.Count; i++)
         {
             PacketBase base2 = packet.ResultList[i];
-            switch (((PacketID)((ushort)base2.PacketId)))
+            switch (((CGPacketId)((ushort)base2.PacketId)))
             {
                 // 아이템 확인 응답
-                case PacketID.GC_CONFIRM_ITEM_ANS:
+                case CGPacketId.GC_ConfirmItemAnsPacketId:
                     this.ConfirmItemAnsPacketHandler(base2);
                     break;
 
                 // 레어도 변경 확인
-                case PacketID.GC_CONFIRM_CHANGE_RARITY_ANS:
+                case CGPacketId.GC_ConfirmChangeRarityAnsPacketId:
                     this.ConfirmChangeRarityAnsPacketHandler(base2);
                     break;
             }
@@ -298,7 +300,7 @@ public class PageItemPowerUpResult : PageViewWithPageWindow
     {
         GCConfirmItemAnsPacket packet = recvedPacket as GCConfirmItemAnsPacket;
 
-        if (packet.ErrorCode == (ErrorCode)0)
+        if (packet.ErrorCode == (ContentsErrorCode)0)
         {
             if (packet.ItemId > 0L)
             {
@@ -320,7 +322,7 @@ public class PageItemPowerUpResult : PageViewWithPageWindow
     {
         GCConfirmChangeRarityAnsPacket packet = recvedPacket as GCConfirmChangeRarityAnsPacket;
 
-        if (packet.ErrorCode == (ErrorCode)0)
+        if (packet.ErrorCode == (ContentsErrorCode)0)
         {
             if (packet.ItemId > 0L)
             {

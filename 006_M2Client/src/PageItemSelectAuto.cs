@@ -1,9 +1,8 @@
-using DLL_Define;
-using GameTable;
 using SytaVia;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using M2;
 
 /// <summary>
 /// Picks materials automatically, taking experience stones first and then inventory equipment. Both

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using GameTable;
+using M2;
 
 /// <summary>
 /// Lists the set effects a set-change item can grant and returns the chosen set's table ID through

@@ -13,7 +13,9 @@ using M2Share.Packet.CFPacket;
 
 using M2Share.Packet.CLPacket;
 
-using M2ShareContents;
+using M2;
+using CGPacket = M2Share.Packet.CGPacket;
+using EquipItem = M2Client.EquipItem;
 
 
 public class PageItemSelectSell : PageViewWithPageWindow
@@ -63,11 +65,11 @@ public class PageItemSelectSell : PageViewWithPageWindow
         }
     }
 
-    public override SytaVia.UIWebHelpKind[] WebHelpKind
+    public override UIWebHelpKind[] WebHelpKind
     {
         get
         {
-            return new SytaVia.UIWebHelpKind[] { SytaVia.UIWebHelpKind.NOT_EXIST };
+            return new UIWebHelpKind[] { UIWebHelpKind.NOT_EXIST };
         }
     }
 
@@ -93,7 +95,7 @@ public class PageItemSelectSell : PageViewWithPageWindow
 
     public override void OnPostEnable()
     {
-        SellPrice.SetValue(SytaVia.ItemCategory.MONEY, 0);
+        SellPrice.SetValue(SytaVia.ItemCategory.RUBIT, 0);
         SellCount.text = M2Util.OutputStringFormat(M2StrID.CHARACTER_ITEM_SELECT_SELL_COUNT, 0);
 
         // Restores the saved grade toggles only when the saved list has one entry per tab; a
@@ -153,7 +155,7 @@ public class PageItemSelectSell : PageViewWithPageWindow
 
     void Awake()
     {
-        PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.PacketId_GC_SELLITEM_LIST_ANS, SellItemListAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.GC_SellItemListAnsPacketId, SellItemListAnsPacketHandler);
 
         SellListener.onClick = OnClickSellCheck;
         CancelListener.onClick = (go) =>
@@ -326,7 +328,7 @@ public class PageItemSelectSell : PageViewWithPageWindow
             }
         }
 
-        SellPrice.SetValue(SytaVia.ItemCategory.MONEY, totalPrice);
+        SellPrice.SetValue(SytaVia.ItemCategory.RUBIT, totalPrice);
         SellCount.text = M2Util.OutputStringFormat(M2StrID.CHARACTER_ITEM_SELECT_SELL_COUNT, GUIHelper.GetLabelByNumberFormat(count));
 
         return count;
@@ -378,7 +380,7 @@ public class PageItemSelectSell : PageViewWithPageWindow
         GCSellItemListAnsPacket packet = recvedPacket as GCSellItemListAnsPacket;
 
         // The page closes only on success; on an error it stays open with the current selection.
-        if (packet.ErrorCode == ErrorCode.NONE)
+        if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             M2.UI.PopAdditivePage(GetPageKind());
         }

@@ -5,6 +5,9 @@ using M2Network;
 using M2Share.Packet.CGPacket;
 using SytaVia;
 using M2Client;
+using M2;
+using CGPacket = M2Share.Packet.CGPacket;
+using EquipItem = M2Client.EquipItem;
 
 public class PageItemSubStatLock : PageViewWithPageWindow
 {
@@ -265,7 +268,7 @@ public class PageItemSubStatLock : PageViewWithPageWindow
 
             switch (packet.PacketId)
             {
-                case (int)CGPacket.CGPacketId.PacketId_GC_USE_LOCK_SUBSTAT_ITEM_ANS:
+                case (int)CGPacket.CGPacketId.GC_UseLockSubStatItemAnsPacketId:
                     UseLockSubStatItemAnsPacketHandler(packet);
                     break;
             }
@@ -276,7 +279,7 @@ public class PageItemSubStatLock : PageViewWithPageWindow
     {
         GCUseLockSubStatItemAnsPacket packet = recvedPacket as GCUseLockSubStatItemAnsPacket;
 
-        if (packet.ErrorCode == ErrorCode.NONE)
+        if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             // Uses the change flags from the last UpdateUI to report each changed stat according
             // to its new on-screen lock state.

@@ -3,7 +3,6 @@ using SytaVia;
 using M2Client;
 using UnityEngine.Video;
 using UnityEngine.SceneManagement;
-using UnityEngine.Playables;
 using UnityEngine;
 
 /// <summary>
@@ -25,6 +24,7 @@ public class PageLandInfo : PageView
         REWARD,
 
         MAX,
+        NONE = -1,
     }
 
     private PopupLandInfoController mCurrentPopupLandInfoController;

@@ -1,14 +1,11 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using CommonFX.SkillFX;
 using System;
 using UnityEngine.SceneManagement;
 using SytaVia;
 using UnityEngine.Rendering;
-using ProtoCommon;
 using M2Client;
-using M2Line;
 
 /// <summary>
 /// Loading page that runs the queued load works in order, drives the progress bar from their sizes,

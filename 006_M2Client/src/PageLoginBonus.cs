@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections;
+using M2;
 
 /// <summary>
 /// Daily login bonus page; rows read TableId, LastRewardIndex and ShowStampEffect when the content

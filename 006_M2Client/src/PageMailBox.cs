@@ -101,8 +101,8 @@ public class PageMailBox : PageViewWithPageWindow
   /// </summary>
   private void Awake()
   {
-    PacketHandler.SetPacketHandler((MonoBehaviour) this, (Enum) CGPacket.CGPacketId.SC_READ_MAIL_ANS, new Action<PacketBase>(this.ReadMailAnsPacketHandler));
-    PacketHandler.SetPacketHandler((MonoBehaviour) this, (Enum) CGPacket.CGPacketId.SC_SEND_MAIL_NOTIFY, new Action<PacketBase>(this.SendMailNotifyPacketHandler));
+    PacketHandler.SetPacketHandler((MonoBehaviour) this, (Enum) CGPacket.CGPacketId.GC_ReadMailAnsPacketId, new Action<PacketBase>(this.ReadMailAnsPacketHandler));
+    PacketHandler.SetPacketHandler((MonoBehaviour) this, (Enum) CGPacket.CGPacketId.GC_SendMailNotifyPacketId, new Action<PacketBase>(this.SendMailNotifyPacketHandler));
     UIFocusInfo.SetFocusInfo(this.MailBoxTab.EventListener, UIFocusKind.MAIL_TAB, 1L, false);
     UIFocusInfo.SetFocusInfo(this.FriendshipPointTab.EventListener, UIFocusKind.MAIL_TAB, 2L, false);
     UIFocusInfo.SetFocusInfo(this.RewardTab.EventListener, UIFocusKind.MAIL_TAB, 3L, false);
@@ -225,7 +225,7 @@ public class PageMailBox : PageViewWithPageWindow
         Land_Data dataById2 = M2TableDB.Land.GetDataByID(rewardLand.LandTableId);
         M2.UI.OnPress(new M2ToolTip.LandTableIdData(obj, Player.Instance, (int) dataById2.ID, state));
         break;
-      case RewardType.HONORTITLE:
+      case RewardType.HONOR_TITLE:
         RewardHonorTitle rewardHonorTitle = mailData.RewardObj as RewardHonorTitle;
         M2.UI.OnPress(new M2ToolTip.ItemTableIdData(obj, Player.Instance, rewardHonorTitle.ItemTableId, state, true, 0, M2ToolTip.ToolTipType.ITEM_TABLEID));
         break;
@@ -311,7 +311,7 @@ public class PageMailBox : PageViewWithPageWindow
         string stringWithV2 = M2Util.OutputString(M2StrID.POPUP_REWARDLIST_ITEM_LABEL, StringType.UI, true);
         string title = M2Util.OutputString(M2StrID.POPUP_ITEMLISTDIALOG_REWARD_LABEL, StringType.UI, true);
         string closeText = M2Util.OutputString(M2StrID.UIPOPUP_TITLE_DARKBROWN_LABEL_0, StringType.UI, true);
-        PageRewardList.PageData pageData = new PageRewardList.PageData(rewardDataList, title, closeText, stringWithV2, true, (UIEventListener.VoidDelegate) null, -1, -1, true, false);
+        PageRewardList.PageData pageData = new PageRewardList.PageData(rewardDataList, title, closeText, stringWithV2, true, (System.Action) null, -1, -1, true, false);
         M2.UI.PushAdditivePage(UIPageKind.Page_RewardList, (PageBaseData) pageData);
       }
       if (readMailTabAllAnsPacket.MailIdList != null)
@@ -446,7 +446,7 @@ public class PageMailBox : PageViewWithPageWindow
       string stringWithV2 = M2Util.OutputString(M2StrID.POPUP_REWARDLIST_ITEM_LABEL, StringType.UI, true);
       string title = M2Util.OutputString(M2StrID.POPUP_ITEMLISTDIALOG_REWARD_LABEL, StringType.UI, true);
       string closeText = M2Util.OutputString(M2StrID.UIPOPUP_TITLE_DARKBROWN_LABEL_0, StringType.UI, true);
-      PageRewardList.PageData pageData = new PageRewardList.PageData(rewardDataList, title, closeText, stringWithV2, true, (UIEventListener.VoidDelegate) null, -1, -1, true, false);
+      PageRewardList.PageData pageData = new PageRewardList.PageData(rewardDataList, title, closeText, stringWithV2, true, (System.Action) null, -1, -1, true, false);
       M2.UI.PushAdditivePage(UIPageKind.Page_RewardList, (PageBaseData) pageData);
     }
     this.RecyclingContent.ResetChild();

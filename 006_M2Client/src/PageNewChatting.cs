@@ -5,6 +5,11 @@ using M2Network;
 using M2Share.Packet.CFPacket;
 using M2Share.Packet.CGPacket;
 using UnityEngine;
+using M2;
+using GuildInfo = M2Client.GuildInfo;
+using SimplePcData = M2Client.SimplePcData;
+using PcClassData = M2Client.PcClassData;
+using GuildMemberInfo = M2Client.GuildMemberInfo;
 
 public class PageNewChatting : PageView
 {
@@ -204,16 +209,16 @@ public class PageNewChatting : PageView
         mChannelInputCollider = ChannelInput.GetComponent<BoxCollider>();
         mVoiceUploadDelegate = new VoiceMgr.VoiceUploadDelegate(EndVoiceUpload);
 
-        PacketHandler.SetPacketHandler(this, CGPacketId.DEF_PACKET_GC_GUILD_JOIN_ACCEPTED_NOTIFY,
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_GuildJoinAcceptedNotifyPacketId,
             this.GuildJoinAcceptedNotifyPacketHandler);
-        PacketHandler.SetPacketHandler(this, CGPacketId.DEF_PACKET_GC_GUILD_KICKED_NOTIFY,
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_GuildKickedNotifyPacketId,
             this.GuildKickedNotifyPacketHandler);
-        PacketHandler.SetPacketHandler(this, CGPacketId.DEF_PACKET_GC_GUILD_DISMISS_ANS,
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_GuildDismissAnsPacketId,
             this.GuildDismissAnsPacketHandler);
-        PacketHandler.SetPacketHandler(this, CGPacketId.DEF_PACKET_GC_GUILD_LEAVE_ANS,
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_GuildLeaveAnsPacketId,
             this.GuildLeaveAnsPacketHandler);
 
-        PacketHandler.SetPacketHandler(this, CGPacketId.DEF_PACKET_GC_GUILD_GET_INFO_ANS,
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_GuildGetInfoAnsPacketId,
             this.GuildGetInfoAnsPacketHandler);
 
         PacketHandler.SetPacketHandler(this, CGPacketId.DEF_PACKET_GC_LAND_GUILD_OCCUPATION_RENEWAL_EVENT_NOTIFY,
@@ -221,25 +226,25 @@ public class PageNewChatting : PageView
         PacketHandler.SetPacketHandler(this, CGPacketId.DEF_PACKET_GC_LAND_OCCUPATION_STATE_CHANGE_EVENT_NOTIFY,
             this.LandEventNotifyPacketHandler);
 
-        PacketHandler.SetPacketHandler(this, CGPacketId.DEF_PACKET_GC_REMOVE_ANNOUNCEMENT_MESSAGE,
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_RemoveAnnouncementMessagePacketId,
             this.RemoveAnnouncementMessagePacketHandler);
 
-        PacketHandler.SetPacketHandler(this, CGPacketId.DEF_PACKET_GC_SEARCH_WHISPER_USER_ANS,
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_SearchWhisperUserAnsPacketId,
             this.SearchWhisperUserAnsPacketHandler);
 
-        PacketHandler.SetPacketHandler(this, CFPacketId.DEF_PACKET_FC_DELETE_WHISPER_USER_ANS,
+        PacketHandler.SetPacketHandler(this, CFPacketId.FC_DeleteWhisperUserAnsPacketId,
             this.FC_DeleteWhisperUserAnsPacketHandler);
 
-        PacketHandler.SetPacketHandler(this, CGPacketId.DEF_PACKET_GC_CHANGE_PUBLIC_CHANNEL_ANS,
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_ChangePublicChannelAnsPacketId,
             this.ChannelChangePacketHandler);
 
-        PacketHandler.SetPacketHandler(this, CGPacketId.DEF_PACKET_GC_LOGIN_ANS_NOTIFY,
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_LoginAnsNotifyPacketId,
             this.LoginAnsNotifyPacketHandler);
-        PacketHandler.SetPacketHandler(this, CFPacketId.DEF_PACKET_FC_LOGIN_ANS,
+        PacketHandler.SetPacketHandler(this, CFPacketId.FC_LoginAnsPacketId,
             this.FC_LoginAnsPacketHandler);
-        PacketHandler.SetPacketHandler(this, CFPacketId.DEF_PACKET_FC_SEND_MESSAGE_ARRAY_NOTIFY,
+        PacketHandler.SetPacketHandler(this, CFPacketId.FC_SendMessageArrayNotifyPacketId,
             this.FC_SendMessageArrayNotifyPacketHandler);
-        PacketHandler.SetPacketHandler(this, CFPacketId.DEF_PACKET_FC_SEND_MESSAGE_TO_USER_NOTIFY,
+        PacketHandler.SetPacketHandler(this, CFPacketId.FC_SendMessageToUserNotifyPacketId,
             this.FC_SendMessageToUserNotifyPacketHandler);
 
         this.GuildTabIndicator.UpdateIndicatorPos(this.GuildTab.transform, UIIndicator.INDICATOR_POS_TYPE.BUTTON_INNER);
@@ -993,7 +998,7 @@ public class PageNewChatting : PageView
     public void GuildDismissAnsPacketHandler(PacketBase recvedPacket)
     {
         GCGuildDismissAnsPacket packet = recvedPacket as GCGuildDismissAnsPacket;
-        if (packet.ErrorCode == CGPacketError.SUCCESS)
+        if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             this.ShowGuildPromotionButton(false);
             GuildTab.Enable = false;
@@ -1051,7 +1056,7 @@ public class PageNewChatting : PageView
     void FC_LoginAnsPacketHandler(PacketBase recvedPacket)
     {
         FCLoginAnsPacket packet = recvedPacket as FCLoginAnsPacket;
-        if (CGPacketError.SUCCESS == packet.ErrorCode)
+        if (ContentsErrorCode.SUCCESS == packet.ErrorCode)
         {
             UpdateUI();
         }
@@ -1080,7 +1085,7 @@ public class PageNewChatting : PageView
     public void GuildLeaveAnsPacketHandler(PacketBase recvedPacket)
     {
         GCGuildLeaveAnsPacket packet = recvedPacket as GCGuildLeaveAnsPacket;
-        if (packet.ErrorCode == CGPacketError.SUCCESS)
+        if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             GuildTab.Enable = false;
             if (TabType == UIChattingTabType.GUILD_TAB)
@@ -1097,7 +1102,7 @@ public class PageNewChatting : PageView
     void GuildGetInfoAnsPacketHandler(PacketBase recvedPacket)
     {
         GCGuildGetInfoAnsPacket packet = recvedPacket as GCGuildGetInfoAnsPacket;
-        if (CGPacketError.SUCCESS == packet.ErrorCode)
+        if (ContentsErrorCode.SUCCESS == packet.ErrorCode)
         {
             GuildInfo guildInfo = new GuildInfo(packet.Info);
             guildInfo.SetGuildInfoServerData(packet.Rank, packet.GuildIntro, packet.GuildNotice, packet.SkillValue);
@@ -1131,7 +1136,7 @@ public class PageNewChatting : PageView
     {
         GCSearchWhisperUserAnsPacket packet = recvedPacket as GCSearchWhisperUserAnsPacket;
         // Search results whose AdminInfo is above 0 do not open a whisper.
-        if (packet.ErrorCode == CGPacketError.SUCCESS && packet.WhisperChatUserInfo.AdminInfo <= 0)
+        if (packet.ErrorCode == ContentsErrorCode.SUCCESS && packet.WhisperChatUserInfo.AdminInfo <= 0)
         {
             SetPcDbId(packet.WhisperChatUserInfo.SenderPcId);
             SetPcName(packet.WhisperChatUserInfo.Sender);
@@ -1142,7 +1147,7 @@ public class PageNewChatting : PageView
     void FC_DeleteWhisperUserAnsPacketHandler(PacketBase recvedPacket)
     {
         FCDeleteWhisperUserAnsPacket packet = recvedPacket as FCDeleteWhisperUserAnsPacket;
-        if (packet.ErrorCode == CGPacketError.SUCCESS)
+        if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             UpdateUI(UIChattingTabType.WHISPER_TAB, UIChatInfoType.LIST);
         }

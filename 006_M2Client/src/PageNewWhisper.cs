@@ -83,7 +83,7 @@ public class PageNewWhisper : PageViewWithPageWindow
         if (M2Util.HasInputRestriction(InputRestrictionType.NAME, ref name)) {
             var dialog = new SystemDialogData(
                 M2Util.OutputStringFormat(M2StrID.ERROR_INPUT_CONTAIN_RESTRICTION_WORD, M2Util.OutputString(M2StrID.MENUBG_CLASSNAMELABEL, StringType.UI, true)),
-                 DialogButtonType.ONE_BUTTON, showDontNotify: true);
+                 DialogButtonType.ONE_BUTTON);
             NotifyMgr.Instance.AddNotifyData(dialog);
             return;
         }
@@ -121,7 +121,7 @@ public class PageNewWhisper : PageViewWithPageWindow
 
             switch (id)
             {
-                case PacketID.GC_SEARCH_WHISPER_USER_ANS:
+                case CGPacketId.GC_SearchWhisperUserAnsPacketId:
                     SearchWhisperUserAnsPacketHandler(RecvedPacket);
                     break;
             }

@@ -95,14 +95,14 @@ public class PageOfflineBattleCondition : PageViewWithPageWindow
 
     public void Initialze()
     {
-        Item_Data itemData = GItemHelper.GetFirstItemTableDataByCategory(ItemCategory.OFFLINE_BATTLE_TICKET_ITEM);
+        Item_Data itemData = GItemHelper.GetFirstItemTableDataByCategory(ItemCategory.OFFLINE_BATTLE_TICKET);
         // The icon comes from the first ticket item in the table; a missing item would throw here.
-        OfflinetBattleTicketIcon.mainTexture = ResourceMgr.LoadTexture(itemData.ICON, isAutoLoadFromLocal: false, isCached: false);
+        OfflinetBattleTicketIcon.mainTexture = ResourceMgr.LoadTexture(itemData.ICON, forceLocal: false, cached: false);
 
         // The count starts at zero on each open, so the start button begins disabled.
         OfflineBattleCount = 0;
         OfflineBattleDesc.text = M2Util.OutputStringFormat(M2StrID.OFFLINE_BATTLE_CONDITION_DESC,M2SharedConfig.Instance.OFFLINE_BATTLE_MAX_COUNT);
-        TicketCount.text = M2Util.OutputStringFormat(M2StrID.OFFLINE_BATTLE_CONDITION_TICKET_COUNT, Player.Instance.GetAsset(ItemCategory.OFFLINE_BATTLE_TICKET_ITEM));
+        TicketCount.text = M2Util.OutputStringFormat(M2StrID.OFFLINE_BATTLE_CONDITION_TICKET_COUNT, Player.Instance.GetAsset(ItemCategory.OFFLINE_BATTLE_TICKET));
         RefreshInfo();
     }
 
@@ -165,7 +165,7 @@ public class PageOfflineBattleCondition : PageViewWithPageWindow
         int currentAP = Player.Instance.CurrentAp;
         Stage_Data stageData = M2TableDB.Stage.GetDataByID(mStageId);
         int enableApCount = currentAP / (int)stageData.COST_NUM;
-        int assetsCount =Player.Instance.GetAsset(ItemCategory.OFFLINE_BATTLE_TICKET_ITEM);
+        int assetsCount =Player.Instance.GetAsset(ItemCategory.OFFLINE_BATTLE_TICKET);
 
         int enableCount = enableApCount <= assetsCount? enableApCount:assetsCount;
         int maxEnableCount = (int)M2SharedConfig.Instance.OFFLINE_BATTLE_MAX_COUNT;
@@ -177,7 +177,7 @@ public class PageOfflineBattleCondition : PageViewWithPageWindow
     {
         // Tickets and stamina are checked again because both may have changed since the count was
         // chosen.
-        if (false == Player.Instance.IsEnoughAsset(ItemCategory.OFFLINE_BATTLE_TICKET_ITEM, OfflineBattleCount))
+        if (false == Player.Instance.IsEnoughAsset(ItemCategory.OFFLINE_BATTLE_TICKET, OfflineBattleCount))
         {
             SystemDialogData.Create(M2Util.OutputString(M2StrID.OFFLINE_BATTLE_CONDITION_ENOUGH, StringType.UI, true))
             .SetPriority(PriorityType.REALTIME_PRIORITY).Show();
@@ -185,7 +185,7 @@ public class PageOfflineBattleCondition : PageViewWithPageWindow
         }
 
         Stage_Data stageData = M2TableDB.Stage.GetDataByID(mStageId);
-        if (stageData == null || Player.Instance.CheckCost(stageData, OfflineBattleCount, showMessage: false) == false)
+        if (stageData == null || Player.Instance.CheckCost(stageData, OfflineBattleCount) == false)
         {
             return;
         }
@@ -241,11 +241,11 @@ public class PageOfflineBattleCondition : PageViewWithPageWindow
     private void StartOfflineBattle()
     {
         // Nothing starts unless the offline-battle lock is DISABLE.
-        if (GContentLockHelper.GetContentsLockType(ContentsLock.OFFLINE_BATTLE) != ContentsLockType.DISABLE)
+        if (GContentLockHelper.GetContentsLockType(ContentsLock.OFFLINE_BATTLE) != GContentLockHelper.CONTENTS_LOCK_STATE.LOCK)
             return;
         SystemDialogData.Create(M2StrID.OFFLINE_BATTLE_CONFIRM_MSG, DialogButtonType.TWO_BUTTON)
             .SetPositiveListener(delegate (GameObject obj) { SendStartOfflineBattlePacket(); })
-            .Show(showDontNotify: true);
+            .Show();
     }
 
     private void SendStartOfflineBattlePacket()

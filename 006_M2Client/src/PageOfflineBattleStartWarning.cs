@@ -2,6 +2,8 @@ using System.Collections.Generic;
 using SytaVia;
 using M2Client;
 using UnityEngine;
+using PcClassData = M2Client.PcClassData;
+using NpcClassData = M2Client.NpcClassData;
 
 /// <summary>
 /// Warning shown before offline battles when some units are already at maximum level; the player

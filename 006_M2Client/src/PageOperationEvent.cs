@@ -4,6 +4,8 @@ using System.Collections.Generic;
 using SytaVia;
 using M2Client;
 using UnityEngine;
+using ICOperationEventInfo = M2Client.ICOperationEventInfo;
+using OperationEventInfo = M2Client.OperationEventInfo;
 
 /// <summary>
 /// Page listing live events and claiming their rewards; SelectIndex is -1 when there are no events.
@@ -67,10 +69,10 @@ public class PageOperationEvent : PageViewWithPageWindow
     void Awake()
     {
         // All these event packets redraw the page with the same Refresh.
-        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GOPERATIONEVENTINFOANS, Refresh);
+        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GC_OperationEventInfoNotifyPacketId, Refresh);
         PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GOPERATIONEVENTUPDATENOT, Refresh);
-        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GICOPERATIONEVENTINFOANS, Refresh);
-        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GOPERATIONEVENTDETAILCHECKANS, Refresh);
+        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GC_OperationEventInfoNotifyPacketId, Refresh);
+        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GC_OperationEventDetailCheckAnsPacketId, Refresh);
 
         EventCategoryRecyclingContent.SetCalculateBoundByGrid();
     }
@@ -189,7 +191,7 @@ public class PageOperationEvent : PageViewWithPageWindow
             switch (packetId)
             {
                 // OPERATION EVENT 보상 획득 응답
-                case (int)M2Share.Packet.CGPacket.CGPacketId.GOPERATIONEVENTREWARDANS:
+                case (int)M2Share.Packet.CGPacket.CGPacketId.GC_OperationEventRewardAnsPacketId:
                     {
                         OperationEventRewardAnsPacketHandler(responsePacket);
                         break;
@@ -203,7 +205,7 @@ public class PageOperationEvent : PageViewWithPageWindow
         var packet = recvedPacket as M2Share.Packet.CGPacket.GCOperationEventRewardAnsPacket;
 
         // On any error code the page is left as it is and no popup shows.
-        if (packet.ErrorCode != ErrorCode.NONE)
+        if (packet.ErrorCode != ContentsErrorCode.SUCCESS)
             return;
 
         UpdateCategoryUI(false);

@@ -87,13 +87,13 @@ public class PageOperationEventList : PageViewWithPageWindow
 
                 var info = new OperationEventInfo();
 
-                info.Title = M2Util.OutputString(string.Format("CODE_TOWN_LEVEL_EFFECT_TITLE_{0}", effectName), SytaVia.StringType.UI);
+                info.Title = M2Util.OutputString(string.Format("CODE_TOWN_LEVEL_EFFECT_TITLE_{0}", effectName), StringType.UI);
 
                 info.Bonus = M2Util.OutputStringFormat(
                     string.Format("CODE_TOWN_LEVEL_EFFECT_DESC_{0}", effectName),
-                     SytaVia.StringType.NORMAL, Player.Instance.TownLevel, v.Value.EFFECT_VALUE);
+                     StringType.NORMAL, Player.Instance.TownLevel, v.Value.EFFECT_VALUE);
 
-                info.Time = M2Util.OutputString(M2StrID.TOWN_LEVEL_EFFECT_PERMANENT, SytaVia.StringType.UI);
+                info.Time = M2Util.OutputString(M2StrID.TOWN_LEVEL_EFFECT_PERMANENT, StringType.UI);
 
                 this.InfoList.Add(info);
             }
@@ -126,9 +126,9 @@ public class PageOperationEventList : PageViewWithPageWindow
             VipSystem.VipPowerInfo vipPowerInfo = Player.Instance.GetMembershipPowerInfo(viptypes[i]);
             var info = new OperationEventInfo();
 
-            info.Title = M2Util.OutputString(M2StrID.EVENT_MEMBERSHIP_TITLE, SytaVia.StringType.UI);
-            info.Bonus = M2Util.OutputStringFormat(vipPowerInfo.String, SytaVia.StringType.NORMAL, vipPowerInfo.Value);
-            info.Time = M2Util.OutputString(M2StrID.COMMON_TEXT_APPLYING, SytaVia.StringType.UI);
+            info.Title = M2Util.OutputString(M2StrID.EVENT_MEMBERSHIP_TITLE, StringType.UI);
+            info.Bonus = M2Util.OutputStringFormat(vipPowerInfo.String, StringType.NORMAL, vipPowerInfo.Value);
+            info.Time = M2Util.OutputString(M2StrID.COMMON_TEXT_APPLYING, StringType.UI);
 
             this.InfoList.Add(info);
         }
@@ -144,7 +144,7 @@ public class PageOperationEventList : PageViewWithPageWindow
 
     public override string TitleLabelInfo
     {
-        get { return M2Util.OutputString(M2StrID.OPERATION_INFOLIST_TITLE, SytaVia.StringType.UI); }
+        get { return M2Util.OutputString(M2StrID.OPERATION_INFOLIST_TITLE, StringType.UI); }
     }
 
     private void UpdateUI(bool resetPosition)

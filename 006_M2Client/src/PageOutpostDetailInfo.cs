@@ -7,6 +7,8 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using UnityEngine;
+using EquipItem = M2Client.EquipItem;
+using PcClassData = M2Client.PcClassData;
 
 /// <summary>
 /// Page showing another player's outpost details. SetPageData must run before anything is shown: it
@@ -156,7 +158,7 @@ public class PageOutpostDetailInfo : PageViewWithPageWindow
         this.ResetSlots();
 
         //장비 슬롯
-        for (ClassEquipSlot i = ClassEquipSlot.Weapon; i < ClassEquipSlot.Max; i++)
+        for (ClassEquipSlot i = ClassEquipSlot.Weapon; i < ClassEquipSlot.MAX; i++)
         {
             int index = (int)i;
 
@@ -360,7 +362,7 @@ public class PageOutpostDetailInfo : PageViewWithPageWindow
 
             switch (packet.PacketId)
             {
-                case (int)CGPacketId.GC_CHAT_SEARCH_WHISPER_USER_ANS:
+                case (int)CGPacketId.GC_SearchWhisperUserAnsPacketId:
                     this.SearchWhisperUserAnsPacketHandler(packet);
                     break;
             }
@@ -375,7 +377,7 @@ public class PageOutpostDetailInfo : PageViewWithPageWindow
 		
 		// The chat opens only on success and when AdminInfo is zero or less; otherwise this page
 		// stays open.
-		if (packet.ErrorCode == (byte)ErrorCode.Success && packet.WhisperChatUserInfo.AdminInfo <= 0)
+		if (packet.ErrorCode == (byte)ContentsErrorCode.SUCCESS && packet.WhisperChatUserInfo.AdminInfo <= 0)
 		{
 			//새 채팅 창이 열려 있지 않으면 새로 연다
 			if(UI.IsExistsAdditivePageKind(UIPageKind.Page_NewChatting) == false)

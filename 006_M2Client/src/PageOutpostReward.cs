@@ -82,10 +82,10 @@ public class PageOutpostReward : PageView
 	/// </summary>
 	void Awake ()
 	{
-		PacketHandler.SetPacketHandler(this, CGPacketId.GC_UPDATE_OUTPOST_QUEST_OBJECTIVE_COUNT_ANS, this.UpdateQuestObjectiveCountAnsPacketHandler);
-		PacketHandler.SetPacketHandler(this, CGPacketId.GC_RESET_OUTPOST_QUEST_ANS, this.ResetOutPostQuestAnsPacketHandler);
-		PacketHandler.SetPacketHandler(this, CGPacketId.GC_RECEIVE_MANY_REWARD_ANS, this.ReceiveManyRewardAnsPacketHandler);
-	    PacketHandler.SetPacketHandler(this, CGPacketId.GC_FACTION_QUEST_GET_BOARD_ANS, this.FactionQuestGetBoardAnsPacketHandler);
+		PacketHandler.SetPacketHandler(this, CGPacketId.GC_UpdateQuestObjectiveCountAnsPacketId, this.UpdateQuestObjectiveCountAnsPacketHandler);
+		PacketHandler.SetPacketHandler(this, CGPacketId.GC_ResetOutPostQuestAnsPacketId, this.ResetOutPostQuestAnsPacketHandler);
+		PacketHandler.SetPacketHandler(this, CGPacketId.GC_ReceiveManyRewardAnsPacketId, this.ReceiveManyRewardAnsPacketHandler);
+	    PacketHandler.SetPacketHandler(this, CGPacketId.GC_FactionQuestGetBoardAnsPacketId, this.FactionQuestGetBoardAnsPacketHandler);
 
 
 
@@ -153,7 +153,7 @@ public class PageOutpostReward : PageView
         GCFactionQuestGetBoardAnsPacket packet = recvedPacket as GCFactionQuestGetBoardAnsPacket;          
 
         //성공
-        if (packet.ErrorCode == (byte)ErrorCode.Success)
+        if (packet.ErrorCode == (byte)ContentsErrorCode.SUCCESS)
         {
             // The reply may arrive after a switch to the quest tab, so the reward view is shown
             // only while the reward tab is still active.
@@ -245,7 +245,7 @@ public class PageOutpostReward : PageView
         GCResetOutPostQuestAnsPacket packet = recvedPacket as GCResetOutPostQuestAnsPacket;          
 
         //성공
-        if (packet.ErrorCode == (byte)ErrorCode.Success)
+        if (packet.ErrorCode == (byte)ContentsErrorCode.SUCCESS)
         {
 			// A reset can change which quests the player holds, so the list is rebuilt and not
 			// just re-sorted.
@@ -263,7 +263,7 @@ public class PageOutpostReward : PageView
         GCReceiveManyRewardAnsPacket packet = recvedPacket as GCReceiveManyRewardAnsPacket;          
 
         //성공
-        if (packet.ErrorCode == (byte)ErrorCode.Success)
+        if (packet.ErrorCode == (byte)ContentsErrorCode.SUCCESS)
         {
 			this.SortQuestList();
         }

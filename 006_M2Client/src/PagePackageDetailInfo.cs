@@ -64,7 +64,7 @@ public class PagePackageDetailInfo : PageViewWithPageWindow
 
     private void Awake()
     {
-        PacketHandler.SetPacketHandler(this, CGPacketId.GCPackageItemCondRewardAns, PackageItemCondRewardAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_PackageItemCondRewardAnsPacketId, PackageItemCondRewardAnsPacketHandler);
 
         ConfirmListener.onClick = OnClickClose;
     }

@@ -46,9 +46,9 @@ public class PagePackagePopup : PageView
 
     private void Awake()
     {
-        PacketHandler.SetPacketHandler(this, CGPacketId.GCCheckCashItemCountAns, CheckCashItemCountAnsPacketHandler);
-        PacketHandler.SetPacketHandler(this, CGPacketId.GCBuyPackageItemAns, BuyPackageItemAnsPacketHandler);
-        PacketHandler.SetPacketHandler(this, CGPacketId.GCBillingPurchaseAns, BillingPurchaseAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_CheckCashItemCountAnsPacketId, CheckCashItemCountAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_BuyPackageItemAnsPacketId, BuyPackageItemAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_BillingPurchaseAnsPacketId, BillingPurchaseAnsPacketHandler);
 
         ESCHandler.SetESCHandler(gameObject, HandleESC);
 
@@ -223,7 +223,7 @@ public class PagePackagePopup : PageView
             // answer carries PACKAGE_SEQUENCE_DIFFRENT and the tables are refreshed.
             packet.SequenceNumber = TableDataMgr.Instance.GetCurrentSequence(InfoTableType.PACKAGE);
             packet.Id = data.Id;
-            packet.ShopType = ShopType.PACKAGE;
+            packet.ShopType = ShopType.PackageShop;
 
             GGameServer.Instance.Send(packet, null, null, null, -1, true);
         }
@@ -277,7 +277,7 @@ public class PagePackagePopup : PageView
 
             switch (packet.PacketId)
             {
-                case (int)CGPacketId.GCBuyVIPPackageAns:
+                case (int)CGPacketId.GC_BuyVIPPackageAnsPacketId:
                     BuyVIPPackageAnsPacketHandler(packet);
                     break;
             }

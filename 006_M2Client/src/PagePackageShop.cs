@@ -142,12 +142,12 @@ public class PagePackageShop : PageView
 
     void Awake()
     {
-        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.CG_CHECK_CASH_ITEM_COUNT_ANS, CheckCashItemCountAnsPacketHandler);
-        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.CG_BUY_PACKAGE_ITEM_ANS, BuyPackageItemAnsPacketHandler);
-        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.CG_BILLING_PURCHASE_ANS, BillingPurchaseAnsPacketHandler);
-        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.CG_PACKAGEMAPINFO_ANS, PackageMapInfoAnsPacketHandler);
-        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.CG_PACKAGEITEMCONDREWARD_ANS, PackageItemCondRewardAnsPacketHandler);
-        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.CG_UPDATE_PROVIDERULE_REWARD_ANS, UpdateProvideRuleRewardAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GC_CheckCashItemCountAnsPacketId, CheckCashItemCountAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GC_BuyPackageItemAnsPacketId, BuyPackageItemAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GC_BillingPurchaseAnsPacketId, BillingPurchaseAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GC_PackageMapInfoAnsPacketId, PackageMapInfoAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GC_PackageItemCondRewardAnsPacketId, PackageItemCondRewardAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GC_UpdateProvideRuleRewardAnsPacketId, UpdateProvideRuleRewardAnsPacketHandler);
 
         CoinShopListener.onClick = OnClickCoinShop;
         CashShopListener.onClick = OnClickCashShop;

@@ -5,6 +5,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
+using M2;
+using BattlePlayerInfo = M2Client.BattlePlayerInfo;
 
 public class PagePartySetting : PageViewWithPageWindow
 {
@@ -638,7 +640,7 @@ public class PagePartySetting : PageViewWithPageWindow
                     mPartySettingController = gameObject.AddComponent<PagePartySettingEventController>();
                     break;
 
-                case StageType.EPIC_HERO:
+                case StageType.EPICHERO:
                     mPartySettingController = gameObject.AddComponent<PagePartySettingEpicHeroController>();
                     break;
 
@@ -646,7 +648,7 @@ public class PagePartySetting : PageViewWithPageWindow
                     mPartySettingController = gameObject.AddComponent<PagePartySettingEventGuildController>();
                     break;
 
-                case StageType.LAND_EVENT:
+                case StageType.LANDEVENT:
                     mPartySettingController = gameObject.AddComponent<PagePartySettingLandEventController>();
                     break;
 
@@ -696,7 +698,7 @@ public class PagePartySetting : PageViewWithPageWindow
                     mPartySettingController = gameObject.AddComponent<PagePartySettingDispatchController>();
                     break;
 
-                case StageType.WORLD_BOSS:
+                case StageType.WORLDBOSS:
                     mPartySettingController = gameObject.AddComponent<PagePartySettingWorldBossController>();
                     break;
 
@@ -758,9 +760,9 @@ public class PagePartySetting : PageViewWithPageWindow
 
         ESCHandler.SetESCHandler(gameObject, HandleESC);
 
-        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.eGC_INSTANT_CLEAR_ANS, InstantClearAnsPacketHandler);
-        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.eGC_REALTIME_MATCH_REGISTER_ANS, RealtimeMatchRegisterAnsPacketHandler);
-        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.eGC_ACQUIRE_PC_CLASS_ANS, AcquirePcClassAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GC_InstantClearAnsPacketId, InstantClearAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GC_RealtimeMatchRegisterAnsPacketId, RealtimeMatchRegisterAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GC_AcquirePcClassAnsPacketId, AcquirePcClassAnsPacketHandler);
 
 
         UIFocusInfo.SetFocusInfo(StartGoodsPointButton.EventListener, UIFocusKind.PARTY_START_BUTTON, 0, false);

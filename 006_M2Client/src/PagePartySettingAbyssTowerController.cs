@@ -19,7 +19,7 @@ public class PagePartySettingAbyssTowerController : PagePartySettingNormalBaseCo
     {
         // Awake is overridden without calling the base, so only this answer handler gets
         // registered here.
-        PacketHandler.SetPacketHandler(this, CGPacketId.GCAbyssalEnterStageAnsPacket, AbyssalEnterStageAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_AbyssalEnterStageAnsPacketId, AbyssalEnterStageAnsPacketHandler);
     }
 
 
@@ -127,7 +127,7 @@ public class PagePartySettingAbyssTowerController : PagePartySettingNormalBaseCo
     {
         GCAbyssalEnterStageAnsPacket ansPacket = recvedPacket as GCAbyssalEnterStageAnsPacket;
         // On a failed answer, the party data and stage info stay untouched.
-        if (ansPacket.ErrorCode == ErrorCode.Success)
+        if (ansPacket.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             UpdatePartyData();
             GStageHelper.SettingEnterAbyssalAnsPacketInfo(ansPacket);

@@ -5,6 +5,8 @@ using System.IO;
 using System;
 using SytaVia;
 using M2Client;
+using PcClassData = M2Client.PcClassData;
+using NpcClassData = M2Client.NpcClassData;
 
 public abstract class PagePartySettingBaseController : MonoBehaviour {
 

@@ -14,7 +14,7 @@ public class PagePartySettingEpicHeroController : PagePartySettingNormalControll
 	{
 		base.SetPageControllerData(pageData);
 		// This is set after the base call, so it replaces whatever stage type the base derived.
-		this.PagePartySettingStageType = StageType.STAGE_EPIC_HERO;
+		this.PagePartySettingStageType = StageType.EPICHERO;
 	}
 
 	public override void SetViewBottomObjectList()

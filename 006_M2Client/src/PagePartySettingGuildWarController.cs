@@ -77,7 +77,7 @@ public class PagePartySettingGuildWarController : PagePartySettingNormalBaseCont
 			// Guild war uses a fixed single-member layout. Team battles get one slot per match
 			// member. Any other stage type leaves the list empty.
 			StageType pagePartySettingStageType = this.PagePartySettingStageType;
-			if (pagePartySettingStageType != StageType.STAGE_GUILD_WAR)
+			if (pagePartySettingStageType != StageType.GUILDWAR)
 			{
 				if (pagePartySettingStageType == StageType.STAGE_TEAM_PVP)
 				{
@@ -251,7 +251,7 @@ public class PagePartySettingGuildWarController : PagePartySettingNormalBaseCont
 		// The spot id is cast to byte, so it must stay within 0–255.
 		cgguildWarSelectStageReqPacket.PlaceId = (byte)this.mPagePartySettingSpotId;
 		StageType pagePartySettingStageType = this.PagePartySettingStageType;
-		if (pagePartySettingStageType != StageType.STAGE_GUILD_WAR)
+		if (pagePartySettingStageType != StageType.GUILDWAR)
 		{
 			if (pagePartySettingStageType == StageType.STAGE_TEAM_PVP)
 			{

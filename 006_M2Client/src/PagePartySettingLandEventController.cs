@@ -1,5 +1,6 @@
 using SytaVia;
 using M2Share.Packet.CGPacket;
+using M2;
 
 /// <summary>
 /// Party setup for land events. The stage comes from the land table entry, and the land sequence

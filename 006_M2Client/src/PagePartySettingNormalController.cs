@@ -16,9 +16,9 @@ public class PagePartySettingNormalController : PagePartySettingNormalBaseContro
     {
         // Handlers are registered against this controller so answers reach it while the page is
         // live.
-        PacketHandler.SetPacketHandler(this, CGPacketId.GCEnterStageAns, EnterStageAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_EnterStageAnsPacketId, EnterStageAnsPacketHandler);
 
-        PacketHandler.SetPacketHandler(this, CGPacketId.GCInstantClearAns, InstantClearReqPacketHandler);        
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_InstantClearAnsPacketId, InstantClearReqPacketHandler);        
     }
 
     private void InstantClearReqPacketHandler(PacketBase recvedPacket)

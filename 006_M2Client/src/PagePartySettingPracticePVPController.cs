@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using M2Client;
 using SytaVia;
+using PcClassData = M2Client.PcClassData;
+using NpcClassData = M2Client.NpcClassData;
 
 /// <summary>
 /// Practice PvP against an AI-controlled copy of another player, set up locally from the opponent

@@ -163,7 +163,7 @@ public class PagePartySettingRankRobController : PagePartySettingPvpBaseControll
             PacketBase packet = mixPacket.ResultList[i];
             switch (packet.PacketId)
             {
-                case (int)CGPacketId.GC_PACKET_UPDATE_DECK_ANS:
+                case (int)CGPacketId.GC_UpdateDeckAnsPacketId:
                     {
                         UpdateDeckAnsPacketHandler(packet);
                         break;
@@ -179,7 +179,7 @@ public class PagePartySettingRankRobController : PagePartySettingPvpBaseControll
         GCUpdateDeckAnsPacket packet = recvedPacket as GCUpdateDeckAnsPacket;
         // On any deck error nothing further happens: no challenge request, no battle start, no
         // local save.
-        if (packet.ErrorCode == (int)ErrorCode.ER_SUCCESS)
+        if (packet.ErrorCode == (int)ContentsErrorCode.SUCCESS)
         {
             // Store the target rank locally before the start request so the battle flow can read
             // it.

@@ -44,9 +44,9 @@ public class PagePartySettingRealtimePvpController : PagePartySettingPvpBaseCont
     {
         // Handlers are registered once in Awake and tied to this controller, so they fire only
         // while it exists.
-        PacketHandler.SetPacketHandler(this, CGPacketId.GC_PACKET_REALTIME_MATCH_START_MATCHING_NOTI, RealtimeMatchStartMatchingNotiPacketHandler);
-        PacketHandler.SetPacketHandler(this, CGPacketId.GC_PACKET_REALTIME_MATCH_EXIT_PARTY_ANS, RealtimeMatchExitPartyAnsPacketHandler);
-        PacketHandler.SetPacketHandler(this, CGPacketId.GC_PACKET_RECONNECT_ANS, ReconnectAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_RealtimeMatchStartMatchingNotiPacketId, RealtimeMatchStartMatchingNotiPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_RealtimeMatchExitPartyAnsPacketId, RealtimeMatchExitPartyAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_ReconnectAnsPacketId, ReconnectAnsPacketHandler);
     }
     //-----------------------------------------------------------------------
     public override void OnClosePage()
@@ -139,7 +139,7 @@ public class PagePartySettingRealtimePvpController : PagePartySettingPvpBaseCont
     private void RealtimeMatchExitPartyAnsPacketHandler(PacketBase recvedPacket)
     {
         GCRealtimeMatchExitPartyAnsPacket ans = recvedPacket as GCRealtimeMatchExitPartyAnsPacket;
-        if (ans.ErrorCode == (int)ErrorCode.ER_SUCCESS)
+        if (ans.ErrorCode == (int)ContentsErrorCode.SUCCESS)
         {
             // A TempKey of 0 is taken as matching any party; a non-zero key for another party is
             // ignored so this page stays open.
@@ -154,7 +154,7 @@ public class PagePartySettingRealtimePvpController : PagePartySettingPvpBaseCont
     private void ReconnectAnsPacketHandler(PacketBase recvedPacket)
     {
         GCReconnectAnsPacket ans = recvedPacket as GCReconnectAnsPacket;
-        if (ans.ErrorCode == (int)ErrorCode.ER_SUCCESS)
+        if (ans.ErrorCode == (int)ContentsErrorCode.SUCCESS)
         {
             // After a successful reconnect the old party state is not kept; the page closes
             // without sending an exit request.

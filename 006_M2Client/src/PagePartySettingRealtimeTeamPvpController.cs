@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using GameA.Data;
 using M2;
 using SytaVia;
 using M2Client;
@@ -8,7 +7,8 @@ using M2Network;
 using M2Share;
 using M2Share.Packet.CGPacket;
 
-using Player = M2Client.Player;
+using Player = Player;
+using PcClassData = M2Client.PcClassData;
 
 public class PagePartySettingRealtimeTeamPvpController : PagePartySettingBaseController{
     #region Values
@@ -75,12 +75,12 @@ public class PagePartySettingRealtimeTeamPvpController : PagePartySettingBaseCon
     protected override void Awake()
     {
         // Add packet handler
-        PacketHandler.SetPacketHandler( this, CGPacketId.REALTIME_MATCH_PARTY_ROOM_DATA_NOTI,RealtimeMatchPartyRoomDataNotiPacketHandler );
-        PacketHandler.SetPacketHandler( this, CGPacketId.REALTIME_MATCH_EXIT_PARTY_ANS,     RealtimeMatchExitPartyAnsPacketHandler     );
-        PacketHandler.SetPacketHandler( this, CGPacketId.REALTIME_MATCH_PARTY_KICK_USER_NOTI,RealtimeMatchPartyKickUserNotiPacketHandler );
-        PacketHandler.SetPacketHandler( this, CGPacketId.REALTIME_MATCH_START_MATCHING_NOTI,RealtimeMatchStartMatchingNotiPacketHandler );
-        PacketHandler.SetPacketHandler( this, CGPacketId.REALTIME_MATCH_PARTY_MEMBER_NOTI,  RealtimeMatchPartyMemberNotiPacketHandler   );
-        PacketHandler.SetPacketHandler( this, CGPacketId.RECONNECT_ANS,                     ReconnectAnsPacketHandler                  );
+        PacketHandler.SetPacketHandler( this, CGPacketId.GC_RealtimeMatchPartyRoomDataNotiPacketId,RealtimeMatchPartyRoomDataNotiPacketHandler );
+        PacketHandler.SetPacketHandler( this, CGPacketId.GC_RealtimeMatchExitPartyAnsPacketId,     RealtimeMatchExitPartyAnsPacketHandler     );
+        PacketHandler.SetPacketHandler( this, CGPacketId.GC_RealtimeMatchPartyKickUserNotiPacketId,RealtimeMatchPartyKickUserNotiPacketHandler );
+        PacketHandler.SetPacketHandler( this, CGPacketId.GC_RealtimeMatchStartMatchingNotiPacketId,RealtimeMatchStartMatchingNotiPacketHandler );
+        PacketHandler.SetPacketHandler( this, CGPacketId.GC_RealtimeMatchPartyMemberNotiPacketId,  RealtimeMatchPartyMemberNotiPacketHandler   );
+        PacketHandler.SetPacketHandler( this, CGPacketId.GC_ReconnectAnsPacketId,                     ReconnectAnsPacketHandler                  );
     }
 
     public override void OnOpenPage()
@@ -1146,7 +1146,7 @@ public class PagePartySettingRealtimeTeamPvpController : PagePartySettingBaseCon
     {
         GCRealtimeMatchExitPartyAnsPacket packet  = recvedPacket as GCRealtimeMatchExitPartyAnsPacket;
 
-        if( packet.ErrorCode == ErrorCode.SUCCESS )
+        if( packet.ErrorCode == ContentsErrorCode.SUCCESS )
         {
             // A TempKey of zero is accepted as matching any party. A nonzero key that differs from
             // the current party's key is dropped, so an exit answer from an earlier party cannot
@@ -1292,7 +1292,7 @@ public class PagePartySettingRealtimeTeamPvpController : PagePartySettingBaseCon
     void ReconnectAnsPacketHandler( PacketBase recvedPacket)
     {
         GCReconnectAnsPacket packet = recvedPacket as GCReconnectAnsPacket;
-        if( packet.ErrorCode == ErrorCode.SUCCESS )
+        if( packet.ErrorCode == ContentsErrorCode.SUCCESS )
         {
             // After a successful reconnect the party state is dropped and the page closes without
             // an exit request.

@@ -3,6 +3,7 @@ using M2Share.Packet.CGPacket;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using M2Network;
 
 /// <summary>
 /// Party setup for town battles (search, tutorial, revenge and practice); there is no spot or stage

@@ -2,6 +2,7 @@ using SytaVia;
 using M2Share.Packet.CGPacket;
 using System.Collections.Generic;
 using UnityEngine;
+using M2Network;
 
 /// <summary>
 /// World-boss party setup; the stage is entered only after the server confirms the enter request.
@@ -17,7 +18,7 @@ public class PagePartySettingWorldBossController : PagePartySettingNormalBaseCon
     /// </summary>
     protected override void Awake()
     {
-        PacketHandler.SetPacketHandler(this, CGPacketId.CG_Enter_WorldBoss_Ans_Packet, EnterWorldBossAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_EnterWorldBossAnsPacketId, EnterWorldBossAnsPacketHandler);
     }
 
     public override List<PartySettingSlotData> GetPartySlotInfoLeftTop()

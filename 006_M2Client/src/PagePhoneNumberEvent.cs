@@ -5,6 +5,7 @@ using SytaVia;
 using M2Share.Packet.CGPacket;
 using System.Text;
 using System.Text.RegularExpressions;
+using M2Network;
 
 /// <summary>
 /// Collects a phone number with a region code and asks the server for the event reward.
@@ -49,8 +50,8 @@ public class PagePhoneNumberEvent : PageViewWithPageWindow
 
     private void Awake()
     {
-        PacketHandler.SetPacketHandler(this, CGPacketId.CG_Phone_Number_Reward_Ans_Packet, PhoneNumberRewardAnsPacketHandler);
-        PacketHandler.SetPacketHandler(this, CGPacketId.CG_Refresh_Phone_Number_Event_Notify_Packet, RefreshPhoneNumberEventNotifyPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_PhoneNumberRewardAnsPacketId, PhoneNumberRewardAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_RefreshPhoneNumberEventNotifyPacketId, RefreshPhoneNumberEventNotifyPacketHandler);
         
         SendListener.onClick = OnClickSendPhoneNumber;
         SelectButton.Button.onClick = (GameObject obj) => { OnClickSelectButton(); };

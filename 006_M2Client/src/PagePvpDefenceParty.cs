@@ -6,11 +6,7 @@ using System.Collections.Generic;
 using M2Client;
 using M2;
 using SytaVia;
-using SytaVia.Database;
-using Command;
 using M2Network;
-using M2Commons;
-using M2Commons.Constants;
 using M2Share.Packet;
 using M2Share.Packet.CGPacket;
 
@@ -20,6 +16,7 @@ public class PagePvpDefenceParty : PageViewWithPageWindow
 	{
 		PC_CLASS = 0,
 		NPC,
+		PC = 2,
 	}
 	
 	[System.NonSerialized]
@@ -164,19 +161,19 @@ public class PagePvpDefenceParty : PageViewWithPageWindow
 		// These handlers stay registered with this page for the whole time it exists.
 		PacketHandler.SetPacketHandler(
 			this, 
-			CGPacketId.CG_CHECK_ALL_TITLE_EXPIRE_ANS,
+			CGPacketId.GC_CheckHonorTitleExpireAnsPacketId,
 			CheckHonorTitleExpireAnsPacketHandler
 		);
 		
 		PacketHandler.SetPacketHandler(
 			this,
-			CGPacketId.CG_NOTIFY_HONOR_TITLE, 
+			CGPacketId.GC_HonorTitleNotifyPacketId, 
 			HonorTitleNotifyPacketHandler
 		);
 		
 		PacketHandler.SetPacketHandler(
 			this,
-			CGPacketId.CG_ACQUIRE_PC_CLASS_ANS, 
+			CGPacketId.GC_AcquirePcClassAnsPacketId, 
 			AcquirePcClassAnsPacketHandler
 		);	
 	}
@@ -1240,7 +1237,7 @@ public class PagePvpDefenceParty : PageViewWithPageWindow
 		{
 			switch (packet.PacketId)
 			{
-			case (int) CGPacketId.CG_UPDATE_DECK_ANS:
+			case (int) CGPacketId.GC_UpdateDeckAnsPacketId:
 				UpdateDeckAnsPacketHandler(packet);
 				break;
 			}
@@ -1256,7 +1253,7 @@ public class PagePvpDefenceParty : PageViewWithPageWindow
 		GCUpdateDeckAnsPacket packet = (GCUpdateDeckAnsPacket)packetBase;
 		
 		// Only a success shows a dialog here; errors are passed to the shared error dialog.
-		if (packet.ErrorCode == ErrorCode.NONE)
+		if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
 		{
 			SystemDialogData.Create(
 				M2Util.OutputString(M2StrID.SUCCESS_PVPDECK_CHANGE, StringType.UI), 
@@ -1276,7 +1273,7 @@ public class PagePvpDefenceParty : PageViewWithPageWindow
 	private void AcquirePcClassAnsPacketHandler(PacketBase packetBase)
 	{	
 		GCAcquirePcClassAnsPacket packet = (GCAcquirePcClassAnsPacket)packetBase;
-		if ( packet.ErrorCode == ErrorCode.NONE )
+		if ( packet.ErrorCode == ContentsErrorCode.SUCCESS )
 		{
 			// 구매 페이지는 무조건 꺼준다.
 			M2.UI.PopAdditivePage(UIPageKind.Page_BuyCustom);
@@ -1321,7 +1318,7 @@ public class PagePvpDefenceParty : PageViewWithPageWindow
 	private void CheckHonorTitleExpireAnsPacketHandler(PacketBase recvedPacket)
 	{
 		GCCheckHonorTitleExpireAnsPacket packet = (GCCheckHonorTitleExpireAnsPacket)recvedPacket;
-		if(packet.ErrorCode == ErrorCode.NONE)
+		if(packet.ErrorCode == ContentsErrorCode.SUCCESS)
 		{
 			// A title change can alter displayed slot data, so the slots and list are redrawn.
 			RefreshUI(true);

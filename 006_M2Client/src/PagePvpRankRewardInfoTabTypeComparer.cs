@@ -2,7 +2,6 @@ using SytaVia;
 using M2Share;
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.UI;
 
 /// <summary>
 /// Comparer for tab type keys; the integer cast avoids boxing in lookups.

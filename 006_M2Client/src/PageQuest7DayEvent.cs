@@ -5,6 +5,7 @@ using M2Client;
 using M2Network;
 using M2Share.Packet;
 using M2Share.Packet.CGPacket;
+using CGPacket = M2Share.Packet.CGPacket;
 
 /// <summary>
 /// Page for the seven-day event: one tab per day, up to three quest tabs and one sale-item tab per
@@ -132,7 +133,7 @@ public class PageQuest7DayEvent : PageViewWithPageWindow
 		QuestTabIndicator[2].UpdateIndicatorPos(QuestTab3.gameObject.transform, UIIndicator.INDICATOR_POS_TYPE.BUTTON_INNER, false);
 
 		// If a quest is deleted, the cached quest data is stale, so the whole page is rebuilt.
-		PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.NotifyDeleteQuestNotifyPacket, NotifyDeleteQuestNotifyPacketHandler);
+		PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.GC_NotifyDeleteQuestNotifyPacketId, NotifyDeleteQuestNotifyPacketHandler);
 	}
 
 	private void ResetUI()
@@ -249,7 +250,7 @@ public class PageQuest7DayEvent : PageViewWithPageWindow
 
 	private void UpdateUI(bool resetPosition)
 	{
-		QuestAccumulateInfo.InitQuestAccumulateInfoUI(QuestType.EventQuests, QuestSubType.None);
+		QuestAccumulateInfo.InitQuestAccumulateInfoUI(QuestType.EventQuests, QuestSubType.NONE);
 		OnChangeDayTab(resetPosition);
 	}
 
@@ -611,9 +612,7 @@ public class PageQuest7DayEvent : PageViewWithPageWindow
 				var rewardList = new List<IRewardData>();
 				rewardList.Add(rewardDatum);
 
-				var pageData = new PageRewardList.PageData(rewardList, btnStr, title, popupLabel
-				                                           , isMainPriority: true
-				                                           , isMailView: true);
+				var pageData = new PageRewardList.PageData(rewardList, btnStr, title, popupLabel);
 
 				M2.UI.PushAdditivePage(UIPageKind.Page_RewardList, pageData);
 
@@ -651,13 +650,13 @@ public class PageQuest7DayEvent : PageViewWithPageWindow
 			var taggedPacket = compoundPacket.ResultList[i];
 			switch (taggedPacket.PacketId)
 			{
-			case (short)M2Share.Packet.CGPacket.CGPacketTag.ReceiveManyRewardAnsPacketHandleTag:
+			case (short)CGPacketId.GC_ReceiveManyRewardAnsPacketId:
 				ReceiveManyRewardAnsPacketHandler(taggedPacket);
 				break;
-			case (short)M2Share.Packet.CGPacket.CGPacketTag.EventShop7DayBuyAnsPacketHandleTag:
+			case (short)CGPacketId.GC_EventShop7DayBuyAnsPacketId:
 				EventShop7DayBuyAnsPacketHandler(taggedPacket);
 				break;
-			case (short)M2Share.Packet.CGPacket.CGPacketTag.AdminCommandAnsPacketHandleTag:
+			case (short)CGPacketId.GC_AdminCommandAnsPacketId:
 				AdminCommandAnsPacketHandler(taggedPacket);
 				break;
 			}

@@ -103,14 +103,14 @@ public class PageQuestComplete : PageViewWithPageWindow
 
                 QuestClassIdList.Add(QuestType.RandomQuest, id);
 			}
-			else if (mPageData.QuestClassIdList[i].Key == QuestType.Achievement)
+			else if (mPageData.QuestClassIdList[i].Key == QuestType.ACHIEVEMENT)
 			{
 				// An achievement is shown by its current quest table ID, but the mapping stays
 				// keyed by the achievement ID.
 				realId = (int)Player.Instance.GetAchievementDataInfo(mPageData.QuestClassIdList[i].Value).CurrentAchieveQuestTableId;
 
                 mAchievementDic[mPageData.QuestClassIdList[i].Value] = realId;
-                QuestClassIdList.Add(QuestType.Achievement, realId);
+                QuestClassIdList.Add(QuestType.ACHIEVEMENT, realId);
             }
             else
             {
@@ -157,7 +157,7 @@ public class PageQuestComplete : PageViewWithPageWindow
 			var taggedPacket = compoundPacket.ResultList[i];
 			switch (taggedPacket.PacketId)
 			{
-			case (short)M2Share.Packet.CGPacket.CGPacketTag.ReceiveManyRewardAnsPacketHandleTag:
+			case (short)CGPacketId.GC_ReceiveManyRewardAnsPacketId:
 				ReceiveManyRewardAnsPacketHandler(taggedPacket);
 				break;
 			}
@@ -201,7 +201,7 @@ public class PageQuestComplete : PageViewWithPageWindow
 			else
 			{
 				int questId = 0;
-				if (clearlist[i].Key == QuestType.Achievement)
+				if (clearlist[i].Key == QuestType.ACHIEVEMENT)
 				{
                     questId = mAchievementDic[clearlist[i].Value];
                 }

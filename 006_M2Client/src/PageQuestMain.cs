@@ -2,10 +2,10 @@ using System;
 using System.Collections.Generic;
 using SytaVia;
 using M2Client;
-using M2MsgBox;
 using M2Network;
 using M2Share.Packet;
 using UnityEngine;
+using CGPacket = M2Share.Packet.CGPacket;
 
 
 /// <summary>
@@ -173,16 +173,16 @@ public class PageQuestMain : PageViewWithPageWindow
         // These handlers receive server pushes for this page; the reward claim answer arrives
         // through the Send callback in HandlePacket instead.
         PacketHandler.SetPacketHandler(this,
-            CGPacket.CGPacketId.UPDATE_RANDOM_QUEST_INFO_ANS,
+            CGPacket.CGPacketId.GC_UpdateRandomQuestInfoAnsPacketId,
             UpdateRandomQuestInfoAnsPacketHandler);
         PacketHandler.SetPacketHandler(this,
-            CGPacket.CGPacketId.REFRESH_RANDOM_QUEST_ANS,
+            CGPacket.CGPacketId.GC_RefreshRandomQuestAnsPacketId,
             RefreshRandomQuestAnsPacketHandler);
         PacketHandler.SetPacketHandler(this,
-            CGPacket.CGPacketId.UPDATE_QUEST_OBJECTIVE_COUNT_ANS,
+            CGPacket.CGPacketId.GC_UpdateQuestObjectiveCountAnsPacketId,
 			UpdateQuestObjectiveCountAnsPacketHandler);
 		PacketHandler.SetPacketHandler(this,
-			CGPacket.CGPacketId.REQUEST_DAILY_AND_RANDOM_QUEST_LIST_ANS,
+			CGPacket.CGPacketId.GC_RequestDailyAndRandomQuestListAnsPacketId,
 			RequestDailyAndRandomQuestListAnsPacketHandler);
 
 		// Focus indexes 1 to 4 map to the tabs in order; the boss achievement tab has no focus
@@ -202,7 +202,7 @@ public class PageQuestMain : PageViewWithPageWindow
     public void OnClickRandomTab(GameObject obj = null)
     {
         Type = QuestPageType.RANDOM_TAB;
-        CurrentQuestType = QuestType.QUEST_RANDOM;
+        CurrentQuestType = QuestType.RANDOM;
         OnChangeTab();
 
         UpdateDailyAndRandomQuestTime();
@@ -211,7 +211,7 @@ public class PageQuestMain : PageViewWithPageWindow
     public void OnClickDailyPcTab(GameObject obj = null)
     {
         Type = QuestPageType.DAILYPC_TAB;
-        CurrentQuestType = QuestType.QUEST_DAILY_PC;
+        CurrentQuestType = QuestType.DAILY_PC;
         OnChangeTab();
 
         UpdateDailyAndRandomQuestTime();
@@ -220,7 +220,7 @@ public class PageQuestMain : PageViewWithPageWindow
     public void OnClickDailyTownTab(GameObject obj = null)
     {
         Type = QuestPageType.DAILYTOWN_TAB;
-        CurrentQuestType = QuestType.QUEST_DAILY_TOWN;
+        CurrentQuestType = QuestType.DAILY_TOWN;
         OnChangeTab();
 
         UpdateDailyAndRandomQuestTime();
@@ -229,9 +229,9 @@ public class PageQuestMain : PageViewWithPageWindow
     public void OnClickAchievementTab(GameObject obj = null)
     {
         Type = QuestPageType.ACHIEVEMENT_TAB;
-        CurrentQuestType = QuestType.QUEST_ACHIEVEMENT;
+        CurrentQuestType = QuestType.ACHIEVEMENT;
         OnChangeTab();
-        AchievementContent.InitAchievementUI(mIndex, QuestType.QUEST_ACHIEVEMENT);
+        AchievementContent.InitAchievementUI(mIndex, QuestType.ACHIEVEMENT);
 		// The passed index applies once; switching between achievement tabs afterwards starts at
 		// 1.
 		mIndex = 1;
@@ -243,9 +243,9 @@ public class PageQuestMain : PageViewWithPageWindow
 	public void OnClickBossAchievementTab(GameObject obj = null)
 	{
 		Type = QuestPageType.BOSS_ACHIEVEMENT_TAB;
-		CurrentQuestType = QuestType.QUEST_BOSS_ACHIEVEMENT;
+		CurrentQuestType = QuestType.BOSS_ACHIEVEMENT;
 		OnChangeTab();
-		AchievementContent.InitAchievementUI(mIndex, QuestType.QUEST_BOSS_ACHIEVEMENT);
+		AchievementContent.InitAchievementUI(mIndex, QuestType.BOSS_ACHIEVEMENT);
 		mIndex = 1;
 
 		// 튜토리얼 체크.
@@ -309,7 +309,7 @@ public class PageQuestMain : PageViewWithPageWindow
 			// random claim.
 			mRandomQuestLevel = 0;
 			var questType = GQuestHelper.GetQuestType(questData.TYPE);
-			if (questType == QuestType.QUEST_RANDOM)
+			if (questType == QuestType.RANDOM)
 			{
 				mQuestStageId = Player.Instance.GetRandomQuestStageTableId((int)questData.ID);
 				mRandomQuestLevel = Player.Instance.GetRandomQuestLevel((int)questData.ID);
@@ -412,15 +412,15 @@ public class PageQuestMain : PageViewWithPageWindow
 			//PageChange
 			switch (questType)
 			{
-				case QuestType.QUEST_RANDOM:
+				case QuestType.RANDOM:
 					RandomContent.InitRandomContentUI();
 					break;
-				case QuestType.QUEST_DAILY_PC:
-				case QuestType.QUEST_DAILY_TOWN:
+				case QuestType.DAILY_PC:
+				case QuestType.DAILY_TOWN:
 					// Reloads with the tab's current type, not the type of the claimed quest.
 					DailyContent.InitDailyContentUI(CurrentQuestType, false);
 					break;
-				case QuestType.QUEST_ACHIEVEMENT:
+				case QuestType.ACHIEVEMENT:
 					break;
 			}
 			//UI 출력
@@ -449,7 +449,7 @@ public class PageQuestMain : PageViewWithPageWindow
         List<IRewardData> rewardList;
 
         // Random만 순서가 다르다.
-        if (type == QuestType.QUEST_RANDOM)
+        if (type == QuestType.RANDOM)
         {
 			VipSystem.Instance.ShowTownExpSystemMessageByQuest(0 , mRandomQuestLevel, mRankType);
 
@@ -478,10 +478,10 @@ public class PageQuestMain : PageViewWithPageWindow
             var test = res.ResultList[i];
             switch ((CGPacket.CGPacketId)test.PacketId)
             {
-                case CGPacket.CGPacketId.RECEIVE_MANY_REWARD_ANS:
+                case CGPacket.CGPacketId.GC_ReceiveManyRewardAnsPacketId:
                     ReceiveManyRewardAnsPacketHandler(test);
                     break;
-                case CGPacket.CGPacketId.ADMIN_COMMAND_ANS :
+                case CGPacket.CGPacketId.GC_AdminCommandAnsPacketId :
 					AdminCommandAnsPacketHandler(test);
                     break;
             }

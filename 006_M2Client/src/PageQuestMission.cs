@@ -2,10 +2,11 @@ using System;
 using System.Collections.Generic;
 using SytaVia;
 using M2Client;
-using M2MsgBox;
 using M2Network;
 using M2Share.Packet;
 using UnityEngine;
+using CGPacket = M2Share.Packet.CGPacket;
+using QuestMissionData = M2Client.QuestMissionData;
 
 /// <summary>
 /// Mission quest page: browses missions grouped by difficulty name (SUB_TYPE), starts scenario
@@ -72,10 +73,10 @@ public class PageQuestMission : PageViewWithPageWindow
         NextSubTitleButton.onClick = OnClickNextSubTitle;
 
         PacketHandler.SetPacketHandler(this,
-            CGPacket.CGPacketId.UPDATE_QUEST_MISSION_ANS,
+            CGPacket.CGPacketId.GC_UpdateQuestMissionPacketId,
             UpdateQuestMissionPacketHandler);
         PacketHandler.SetPacketHandler(this,
-            CGPacket.CGPacketId.CLEARED_SCENARIO_STAGE_LIST_ANS,
+            CGPacket.CGPacketId.GC_ClearedScenarioStageListAnsPacketId,
             ClearedScenarioStageListAnsPacket);
 
         PreSubTitleIndicator.UpdateIndicatorPos(PreSubTitleIndicatorRoot.transform,
@@ -263,11 +264,11 @@ public class PageQuestMission : PageViewWithPageWindow
             PacketBase p = res.ResultList[i];
             switch ((CGPacket.CGPacketId)p.PacketId)
             {
-                case CGPacket.CGPacketId.RECEIVE_QUEST_MISSION_REWARD_ANS:
+                case CGPacket.CGPacketId.GC_ReceiveQuestMissionRewardAnsPacketId:
                     ReceiveQuestMissionRewardAnsPacketHandler(p);
                     break;
 
-                case CGPacket.CGPacketId.START_SCENARIO_QUEST_ANS:
+                case CGPacket.CGPacketId.GC_StartScenarioQuestAnsPacketId:
                     StartScenarioQuestAnsPacketHandler(p);
                     break;
             }

@@ -4,6 +4,8 @@ using M2Client;
 using M2Network;
 using M2Share.Packet;
 using UnityEngine;
+using CGPacket = M2Share.Packet.CGPacket;
+using QuestData = M2Client.QuestData;
 
 /// <summary>
 /// Story quest page for one quest type; shows the current quest of that type and sends reward
@@ -72,8 +74,8 @@ public class PageQuestStory : PageViewWithPageWindow
     {
         // Objective count updates and next-story notices both just rebuild the content, so the
         // page stays current while open.
-        PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.Id_Questobjective_UpdateCount_AnsPacket, UpdateQuestObjectiveCountAnsPacketHandler);
-        PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.Id_Storyquest_Next_AnsPacket, NextStoryQeustAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.GC_UpdateQuestObjectiveCountAnsPacketId, UpdateQuestObjectiveCountAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.GC_NextStoryQeustAnsPacketId, NextStoryQeustAnsPacketHandler);
     }
 
     public override UIEventListener.VoidDelegate CloseCallback
@@ -144,10 +146,10 @@ public class PageQuestStory : PageViewWithPageWindow
             PacketBase refPacket = packet.ResultList[ i];
             switch (refPacket.PacketId)
             {
-                case (int)CGPacket.CGPacketId.Id_Receive_Manyreward_AnsPacket:
+                case (int)CGPacket.CGPacketId.GC_ReceiveManyRewardAnsPacketId:
                     ReceiveManyRewardAnsPacketHandler(refPacket);
                     break;
-                case (int)CGPacket.CGPacketId.Id_AdminCommand_AnsPacket:
+                case (int)CGPacket.CGPacketId.GC_AdminCommandAnsPacketId:
                     AdminCommandAnsPacketHandler(refPacket);
                     break;
             }

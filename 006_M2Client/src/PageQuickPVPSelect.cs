@@ -3,6 +3,7 @@ using M2Network;
 using SytaVia;
 using M2Share.Packet;
 using UnityEngine;
+using CGPacket = M2Share.Packet.CGPacket;
 
 /// <summary>
 /// Quick-match menu; lists Quick_Matching rows whose content is not locked and sends each pick to
@@ -59,9 +60,9 @@ public class PageQuickPVPSelect : PageViewWithPageWindow
 
     private void Awake()
     {// 매칭 등록이후 전투에대한 패킷을 받고 호출됨
-        PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.Id_RealtimeMatch_CreatePartyRoom_AnsPacket, RealtimeMatchCreatePartyRoomAnsPacketHandler);
-        PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.Id_RealTimeMatch_Start_Matching_NotiPacket, RealtimeMatchStartMatchingNotiPacketHandler);
-        PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.Id_RealTimeMatch_Register_Cancel_AnsPacket, RealtimeMatchRegisterCancelAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.GC_RealtimeMatchCreatePartyRoomAnsPacketId, RealtimeMatchCreatePartyRoomAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.GC_RealtimeMatchStartMatchingNotiPacketId, RealtimeMatchStartMatchingNotiPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.GC_RealtimeMatchRegisterCancelAnsPacketId, RealtimeMatchRegisterCancelAnsPacketHandler);
     }
 
     /// <summary>
@@ -90,7 +91,7 @@ public class PageQuickPVPSelect : PageViewWithPageWindow
             {
                 // Rows whose STAGE_TYPE does not parse become INVALID and fall to the default
                 // case, which keeps them.
-                if (IsAddMatchingData(iter.Current.Value.STAGE_TYPE.ToEnumFast(StageType.INVALID)) == false)
+                if (IsAddMatchingData(iter.Current.Value.STAGE_TYPE.ToEnumFast(StageType.NONE)) == false)
                 {
                     continue;
                 }
@@ -116,7 +117,7 @@ public class PageQuickPVPSelect : PageViewWithPageWindow
             case StageType.STAGE_ARENA:
                 return (GContentLockHelper.GetContentsLockType(ContentsLock.ARENA) != GContentLockHelper.CONTENTS_LOCK_STATE.LOCK);
 
-            case StageType.STAGE_WORLDBOSS:
+            case StageType.WORLDBOSS:
                 return (GContentLockHelper.GetContentsLockType(ContentsLock.WORLD_BOSS) != GContentLockHelper.CONTENTS_LOCK_STATE.LOCK);
 
             case StageType.STAGE_HELP:
@@ -127,7 +128,7 @@ public class PageQuickPVPSelect : PageViewWithPageWindow
                 break;
 
             case StageType.STAGE_BATTLEFIELD:
-                return (GContentLockHelper.GetContentsLockType(ContentsLock.BATTLEFIELD) != GContentLockHelper.CONTENTS_LOCK_STATE.LOCK);
+                return (GContentLockHelper.GetContentsLockType(ContentsLock.BATTLE_FIELD) != GContentLockHelper.CONTENTS_LOCK_STATE.LOCK);
 
             case StageType.STAGE_REVENGE:
                 return (GContentLockHelper.GetContentsLockType(ContentsLock.ROB_BATTLE) != GContentLockHelper.CONTENTS_LOCK_STATE.LOCK);
@@ -145,8 +146,8 @@ public class PageQuickPVPSelect : PageViewWithPageWindow
     /// <param name="data"></param>
     public void OnClickShortCutQuickMatch(Quick_Matching_Data data)
     {
-        StageType type = data.STAGE_TYPE.ToEnumFast(StageType.INVALID);
-        if (type == StageType.INVALID)
+        StageType type = data.STAGE_TYPE.ToEnumFast(StageType.NONE);
+        if (type == StageType.NONE)
         {
             return;
         }
@@ -159,7 +160,7 @@ public class PageQuickPVPSelect : PageViewWithPageWindow
     /// </summary>
     private void OnClickShortCutQuickMatch(StageType stageType)
     {
-        M2Client.Player player = M2Client.Player.Instance;
+        Player player = Player.Instance;
         switch (stageType)
         {
             case StageType.STAGE_ARENA:
@@ -184,7 +185,7 @@ public class PageQuickPVPSelect : PageViewWithPageWindow
 
                 break;
 
-            case StageType.STAGE_WORLDBOSS:
+            case StageType.WORLDBOSS:
                 {
                     if (player.CheckPvpEventTimeDataAndOpenTime(stageType, true) == false)
                         return;
@@ -227,7 +228,7 @@ public class PageQuickPVPSelect : PageViewWithPageWindow
                         return;
                     // This check reads the lock state without showing the lock dialog, so a lock
                     // gives no message.
-                    if (GContentLockHelper.GetContentsLockType(ContentsLock.BATTLEFIELD) != GContentLockHelper.CONTENTS_LOCK_STATE.OPEN)
+                    if (GContentLockHelper.GetContentsLockType(ContentsLock.BATTLE_FIELD) != GContentLockHelper.CONTENTS_LOCK_STATE.OPEN)
                         return;
 
                     if (M2TablesExt.IsBattleFieldSelectTime())
@@ -362,7 +363,7 @@ public class PageQuickPVPSelect : PageViewWithPageWindow
             PacketBase refPacket = packet.ResultList[i];
             switch (refPacket.PacketId)
             {
-                case (int)CGPacket.CGPacketId.Id_Select_RandomBattleField:
+                case (int)CGPacket.CGPacketId.GC_SelectRandomBattleFieldAnsPacketId:
                     // 전장 선택(랜덤)
                         SelectRandomBattleFieldAnsPacketHandler(refPacket);
                     break;
@@ -375,7 +376,7 @@ public class PageQuickPVPSelect : PageViewWithPageWindow
         CGPacket.GCSelectRandomBattleFieldAnsPacket packet = recvedPacket as CGPacket.GCSelectRandomBattleFieldAnsPacket;
         // ALREADY_SELECT_BATTLEFIELD counts as success, so a spot chosen earlier still leads on
         // into the battlefield flow.
-        if (packet.ErrorCode == ContentsErrorCode.SUCCEEDED || packet.ErrorCode == ContentsErrorCode.ALREADY_SELECT_BATTLEFIELD)
+        if (packet.ErrorCode == ContentsErrorCode.SUCCEEDED || packet.ErrorCode == ContentsErrorCode.ALREADY_SELECTED_BATTLE_FILED)
         {
             OnClickShortCutQuickMatch(StageType.STAGE_BATTLEFIELD);
         }

@@ -4,6 +4,7 @@ using SytaVia;
 using M2Client;
 using M2Share.Packet;
 using UnityEngine;
+using CGPacket = M2Share.Packet.CGPacket;
 
 /// <summary>
 /// Raid boss list; shows every Raid_Boss row with no lock filter and runs an optional callback when
@@ -91,7 +92,7 @@ public class PageRaidSelect : PageViewWithPageWindow
 
     private void Awake()
     {
-        PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.Id_RealTimeMatch_Start_Matching_NotiPacket, RealtimeMatchStartMatchingNotiPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.GC_RealtimeMatchStartMatchingNotiPacketId, RealtimeMatchStartMatchingNotiPacketHandler);
     }
 
     private void CheckSequence()

@@ -4,6 +4,8 @@ using M2Client;
 using M2Share.Packet;
 using System.Collections.Generic;
 using System;
+using M2;
+using CGPacket = M2Share.Packet.CGPacket;
 
 /// <summary>
 /// Raid spot page; lists a spot's stages, keeps the stage info page in step, and creates raid party
@@ -58,8 +60,8 @@ public class PageRaidSpotInfo : BaseWorldMapSpotInfo
     {
         UIWebHelp.SetWebHelp(base.WebHelpListener, UIWebHelpKind.GUIDE_RAID_01);
 
-        PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.Id_RealtimeMatch_CreatePartyRoom_AnsPacket, RealtimeMatchCreatePartyRoomAnsPacketHandler);
-        PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.Id_RealTimeMatch_Start_Matching_NotiPacket, RealtimeMatchStartMatchingNotiPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.GC_RealtimeMatchCreatePartyRoomAnsPacketId, RealtimeMatchCreatePartyRoomAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.GC_RealtimeMatchStartMatchingNotiPacketId, RealtimeMatchStartMatchingNotiPacketHandler);
 
         // This second call sets NOT_EXIST after the raid guide, so the setting in effect depends
         // on what SetWebHelp keeps.

@@ -349,7 +349,7 @@ public class PageRandomShop : PageViewWithPageWindow
         PageBuyCustom.PageData data = new PageBuyCustom.PageData(M2Util.OutputString(M2StrID.RANDOM_SHOP_RESET_POPUP_TITLE, StringType.UI, true), M2Util.OutputString(M2StrID.RANDOM_SHOP_RESET_POPUP_DESC, StringType.UI, true), M2Util.OutputString(M2StrID.RANDOM_SHOP_RESET_POPUP_BUTTON, StringType.UI, true), delegate ()
         {
             //cashPoint check
-            if (Player.Instance.CheckGoods(ItemCategory.Cash, M2SharedConfig.Instance.RANDOM_SHOP_RESET_COST) == false)
+            if (Player.Instance.CheckGoods(ItemCategory.CASH, M2SharedConfig.Instance.RANDOM_SHOP_RESET_COST) == false)
             {
                 return;
             }
@@ -359,7 +359,7 @@ public class PageRandomShop : PageViewWithPageWindow
             // The confirm popup closes only when the reset request was sent; with too little cash
             // it stays open.
             M2.UI.PopAdditivePage(UIPageKind.Page_BuyCustom);
-        }, new ValueInfo(ItemCategory.Cash, M2SharedConfig.Instance.RANDOM_SHOP_RESET_COST));
+        }, new ValueInfo(ItemCategory.CASH, M2SharedConfig.Instance.RANDOM_SHOP_RESET_COST));
         M2.UI.PushAdditivePage(UIPageKind.Page_BuyCustom, data);
     }
     #endregion
@@ -426,7 +426,7 @@ public class PageRandomShop : PageViewWithPageWindow
     void BuyRandomShopItemAnsPacketHandler(PacketBase recvedPacket)
     {
         GCBuyRandomShopItemAnsPacket packet = recvedPacket as GCBuyRandomShopItemAnsPacket;
-        if (packet.errorCode == ErrorCodeGC.NONE)
+        if (packet.errorCode == ContentsErrorCode.SUCCESS)
         {
             // After a purchase the items are not re-read here, and the list is refreshed without
             // resorting so the scroll position stays where the player bought.
@@ -438,7 +438,7 @@ public class PageRandomShop : PageViewWithPageWindow
     {
         GCRandomShopItemListAnsPacket packet = recvedPacket as GCRandomShopItemListAnsPacket;
 
-        if (packet.errorCode == ErrorCodeGC.NONE)
+        if (packet.errorCode == ContentsErrorCode.SUCCESS)
         {
             // The reply can arrive after the page is closed; the list and UI are only rebuilt
             // while the page is active, but the refresh ticks are saved either way.
@@ -455,7 +455,7 @@ public class PageRandomShop : PageViewWithPageWindow
     void ResetRandomShopAnsPacketHandler(PacketBase recvedPacket)
     {
         GCResetRandomShopAnsPacket packet = recvedPacket as GCResetRandomShopAnsPacket;
-        if (packet.errorCode == ErrorCodeGC.NONE)
+        if (packet.errorCode == ContentsErrorCode.SUCCESS)
         {
             string message = M2Util.OutputString(M2StrID.RANDOM_SHOP_RESET_SYSTEM_MESSAGE, StringType.UI, true);
             SystemMessageData.Create(message, SystemMessageType.NORMAL).Show();

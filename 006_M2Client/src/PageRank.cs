@@ -6,9 +6,10 @@ using M2Share.Packet;
 using M2Share.Packet.CGPacket;
 using M2Client;
 using M2Network;
-using M2Table;
 using System;
-using M2GUI;
+using M2;
+using RankUser = M2Client.RankUser;
+using RankRobTarget = M2Client.RankRobTarget;
 
 public enum RankTabType
 {
@@ -158,7 +159,7 @@ public class PageRank : PageViewWithPageWindow
   #region UnityEvent
   private void Awake()
   {
-    this.SetPacketHandler(M2Share.Packet.CGPacket.CGPacketId.C_REALTIME_MATCH_CREATE_PARTY_ROOM_ANS, RealtimeMatchCreatePartyRoomAnsPacketHandler);
+    this.SetPacketHandler(M2Share.Packet.CGPacket.CGPacketId.GC_RealtimeMatchCreatePartyRoomAnsPacketId, RealtimeMatchCreatePartyRoomAnsPacketHandler);
 
     RankRewardListener.onClick = OnClickRankReward;
     SeasonListener.onClick = OnClickRankSeason;
@@ -1544,33 +1545,33 @@ public class PageRank : PageViewWithPageWindow
       switch (resultPacket.PacketId)
       {
         // 소환사 랭킹
-        case (int)CGPacketId.C_USER_RANK_LIST_ANS:
+        case (int)CGPacketId.GC_UserRankListAnsPacketId:
           UserRankListAnsPacketHandler(resultPacket);
           break;
         // 길드 랭킹
-        case (int)CGPacketId.C_GUILD_RANK_ANS:
+        case (int)CGPacketId.GC_GuildRankAnsPacketId:
           GuildRankAnsPacketHandler(resultPacket);
           break;
-        case (int)CGPacketId.C_RANK_ROB_RANK_LIST_ANS:
+        case (int)CGPacketId.GC_RankRobRankListAnsPacketId:
           RankRobRankListAnsPacketHandler(resultPacket);
           break;
 
         // 나의 소환사 랭킹
-        case (int)CGPacketId.C_MY_RANK_ANS:
+        case (int)CGPacketId.GC_MyRankAnsPacketId:
           MyRankAnsPacketHandler(resultPacket);
           break;
         // 나의 길드 랭킹
-        case (int)CGPacketId.C_MY_GUILD_RANK_ANS:
+        case (int)CGPacketId.GC_MyGuildRankAnsPacketId:
           MyGuildRankAnsPacketHandler(resultPacket);
           break;
-        case (int)CGPacketId.C_RANK_ROB_MY_RANK_ANS:
+        case (int)CGPacketId.GC_RankRobMyRankAnsPacketId:
           RankRobMyRankAnsPacketHandler(resultPacket);
           break;
 
-        case (int)CGPacketId.C_GET_TARGET_LIST_RANK_ROB_ANS:
+        case (int)CGPacketId.GC_GetTargetListRankRobAnsPacketId:
           GetTargetListRankRobAnsPacketHandler(resultPacket);
           break;
-        case (int)CGPacketId.C_Guild_War_Info_Data_Ans:
+        case (int)CGPacketId.GC_GuildWarInfoDataAnsPacketId:
           GuildWarInfoDataReqPacketHandler(resultPacket);
           break;
       }

@@ -174,18 +174,18 @@ public class PageRealtimePvpMatchConfirm : PageView
 
         // The handlers are registered once per instance in Awake, so they also fire while the page
         // is in its wait state.
-        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.REALTIME_MATCH_REGISTER_CANCEL_ANS, RealtimeMatchRegisterCancelAnsPacketHandler);
-        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.REALTIME_MATCH_CONFIRM_MATCHING_ANS, RealtimeMatchConfirmMatchingAnsPacketHandler);
-        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.REALTIME_MATCH_START_MATCHING_NOTI, RealtimeMatchStartMatchingNotiPacketHandler);
-        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.RECONNECT_ANS, ReconnectAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GC_RealtimeMatchRegisterCancelAnsPacketId, RealtimeMatchRegisterCancelAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GC_RealtimeMatchConfirmMatchingAnsPacketId, RealtimeMatchConfirmMatchingAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GC_RealtimeMatchStartMatchingNotiPacketId, RealtimeMatchStartMatchingNotiPacketHandler);
+        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GC_ReconnectAnsPacketId, ReconnectAnsPacketHandler);
 
-        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.MATCHING_CONDITION_NOTI, MatchingConditionNotiPacketHandler);
+        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GC_MatchingConditionNotiPacketId, MatchingConditionNotiPacketHandler);
 
-        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GUILD_WAR_INVITATION_ACCEPT_ANS, GuildWarInvitationAcceptAnsPacketHandler);
-        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GUILD_WAR_INVITATION_REFUSE_ANS, GuildWarInvitationRefuseAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GC_GuildWarInvitationAcceptAnsPacketId, GuildWarInvitationAcceptAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GC_GuildWarInvitationRefuseAnsPacketId, GuildWarInvitationRefuseAnsPacketHandler);
 
-        PacketHandler.SetPacketHandler(this, M2Share.Packet.CBPacket.CBPacketId.BC_LOGIN_BATTLE_SERVER_RES, BC_LoginBattleServerResPacketHandler);
-        PacketHandler.SetPacketHandler(this, M2Share.Packet.CBPacket.CBPacketId.BC_BATTLE_ROOM_ENTER_RES, BC_BattleRoomEnterResPacketHandler);
+        PacketHandler.SetPacketHandler(this, M2Share.Packet.CBPacket.CBPacketId.BC_LoginBattleServerResPacketId, BC_LoginBattleServerResPacketHandler);
+        PacketHandler.SetPacketHandler(this, M2Share.Packet.CBPacket.CBPacketId.BC_BattleRoomEnterResPacketId, BC_BattleRoomEnterResPacketHandler);
 
         UIAutoTestButton.SetAutoTestButton(Confirm, AutoTestSystem.ButtonKind.PVP_MATCH_CONFIRM);
         UIAutoTestButton.SetAutoTestButton(Cancel, AutoTestSystem.ButtonKind.PVP_MATCH_CANCEL);

@@ -1,5 +1,6 @@
 using System;
 using UnityEngine;
+using SytaVia;
 
 /// <summary>
 /// Additive page that shows one reward; its content comes from a PageData subclass, and it closes
@@ -64,9 +65,9 @@ public class PageReward : CutScenePageView<PageReward>
     {
         Tweener.enabled = false;
 
-        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.SellItemListAns, SellItemListAnsPacketHandler);
-        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.EquipItemAns, EquipItemAnsPacketHandler);
-        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.FinishStageNotify, FinishStageNotifyPacketHandler);
+        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GC_SellItemListAnsPacketId, SellItemListAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GC_EquipItemAnsPacketId, EquipItemAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GC_FinishStageNotifyPacketId, FinishStageNotifyPacketHandler);
 
 		UIFocusInfo.SetFocusInfo(CloseListener, UIFocusKind.ARTIFACT_RESULT_CONFIRM);
 		UIFocusInfo.SetFocusInfo(ItemInfo.EquipListener, UIFocusKind.ITEM_INFO_EQUIP_BUTTON);

@@ -6,6 +6,8 @@ using M2Share.Packet.CGPacket;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using CGPacket = M2Share.Packet.CGPacket;
+using EquipItem = M2Client.EquipItem;
 
 /// <summary>
 /// Full-screen list of rewards, items, equipment or NPC classes shown as a cut-scene page. Small
@@ -133,7 +135,7 @@ public class PageRewardList : CutScenePageWindow<PageRewardList>
                 SellItemCost += GItemHelper.GetEquipSellPrice(equip);
             }
 
-            int itemId = GItemHelper.GetFirstItemTableIdByCategory(ItemCategory.GOLD);
+            int itemId = GItemHelper.GetFirstItemTableIdByCategory(ItemCategory.RUBIT);
             RewardItemData rewardItemData = new RewardItemData(itemId, SellItemCost);
             list.Add(rewardItemData);
             // The base constructor received null for the list, so RewardList is only valid after
@@ -218,7 +220,7 @@ public class PageRewardList : CutScenePageWindow<PageRewardList>
                 var packet = ansPacket.ResultList[i];
                 switch ((CGPacket.CGPacketId)packet.PacketId)
                 {
-                    case CGPacket.CGPacketId.GC_READ_MAIL_TAB_ALL_ANS:
+                    case CGPacket.CGPacketId.GC_ReadMailTabAllAnsPacketId:
                         ReadMailTabAllAnsPacketHandler(packet);
                         break;
                 }
@@ -307,7 +309,7 @@ public class PageRewardList : CutScenePageWindow<PageRewardList>
             }
             if (resource > 0)
             {
-                list.Add(new RewardItemData(GItemHelper.GetFirstItemTableIdByCategory(ItemCategory.RESOURCE), resource));
+                list.Add(new RewardItemData(GItemHelper.GetFirstItemTableIdByCategory(ItemCategory.RESOURCES), resource));
             }
 
             var reward = M2Util.OutputString(M2StrID.POPUP_REWARDLIST_ITEM_LABEL);

@@ -3,6 +3,7 @@ using System.Collections;
 using M2Network;
 using M2Share.Packet.CGPacket;
 using SytaVia;
+using CGPacket = M2Share.Packet.CGPacket;
 
 /// <summary>
 /// Plays a story chapter. It fades in over the background, drops the chapter title while the game
@@ -67,7 +68,7 @@ public class PageScenario : PageView
     private void Awake()
     {
         // The quest-mission update from the server is what opens the scenario result page.
-        PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.GC_UPDATE_QUESTMISSION_ANS, UpdateQuestMissionPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.GC_UpdateQuestMissionPacketId, UpdateQuestMissionPacketHandler);
 
         StageTargetSkipListener.onClick = OnClickStageTargetSkip;
         StageTargetRoot.SetActive(false);
@@ -214,7 +215,7 @@ public class PageScenario : PageView
             var packet = ansPacket.ResultList[i];
             switch ((CGPacket.CGPacketId)packet.PacketId)
             {
-                case CGPacket.CGPacketId.GC_COMPLETE_SCENARIO_QUEST_ANS:
+                case CGPacket.CGPacketId.GC_CompleteScenarioQuestAnsPacketId:
                     CompleteScenarioQuestAnsPacketHandler(packet);
                     break;
             }

@@ -88,7 +88,7 @@ public class PageSearch : PageViewWithPageWindow
     {
         // Registered once in Awake, so building refreshes close the page even when they come from
         // requests this page did not send.
-        PacketHandler.SetPacketHandler(this, CGPacketId.GCRefreashBuildingDataAns, RefreashBuildingDataAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_RefreashBuildingDataAnsPacketId, RefreashBuildingDataAnsPacketHandler);
 
         GoodsPointButton.Init(UIGoodsPointButton.LabelType.POINTLABEL);
 
@@ -530,7 +530,7 @@ public class PageSearch : PageViewWithPageWindow
                         {
                             bool eventEnables = false;
                             int price = GetBuildingSearchInstantCost(out eventEnables);
-                            GoodsPointButton.SetValue(ItemCategory.MONEY_GOLD, price, true, eventEnables);
+                            GoodsPointButton.SetValue(ItemCategory.RUBIT, price, true, eventEnables);
                         }
                     }
 
@@ -708,7 +708,7 @@ public class PageSearch : PageViewWithPageWindow
                 {
                     return count;
                 },
-                ItemCategory.MONEY_GOLD,
+                ItemCategory.RUBIT,
                 costValueInfo);
 
         M2.UI.PushAdditivePage(UIPageKind.Page_BuyCustom, data);
@@ -782,7 +782,7 @@ public class PageSearch : PageViewWithPageWindow
         int price = 0;
         bool eventEnable = false;
         price = GetBuildingSearchInstantCost(out eventEnable);
-        return new ValueInfo(ItemCategory.MONEY_GOLD, price, eventEnable);
+        return new ValueInfo(ItemCategory.RUBIT, price, eventEnable);
     }
 
     public bool IsBuildingSearchInstantFreeCost(int searchId)
@@ -960,11 +960,11 @@ public class PageSearch : PageViewWithPageWindow
             PacketBase packetBase = packet.ResultList[i];
             switch (packetBase.PacketId)
             {
-                case Packet_ID.GCStartSearchAns:
+                case CGPacketId.GC_StartSearchAnsPacketId:
                     StartSearchAnsPacketHandler(packetBase);
                     break;
 
-                case Packet_ID.GCEndSearchAns:
+                case CGPacketId.GC_EndSearchAnsPacketId:
                     EndSearchAnsPacketHandler(packetBase);
                     break;
             }

@@ -76,10 +76,10 @@ public class PageSearchResult : PageViewWithPageWindow
 
 	private void Awake()
 	{
-		PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.CGCreateLandAnsPacketId, CreateLandPacketHandler);
-		PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.CGRefreashBuildingDataAnsPacketId, RefreashBuildingDataAnsPacketHandler);
-		PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.CGStartSearchAnsPacketId, StartSearchAnsPacketHandler);
-		PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.CGEndSearchAnsPacketId, EndSearchAnsPacketHandler);
+		PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GC_CreateLandPacketId, CreateLandPacketHandler);
+		PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GC_RefreashBuildingDataAnsPacketId, RefreashBuildingDataAnsPacketHandler);
+		PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GC_StartSearchAnsPacketId, StartSearchAnsPacketHandler);
+		PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GC_EndSearchAnsPacketId, EndSearchAnsPacketHandler);
 	}
 
 	private void ResetUI()
@@ -89,13 +89,13 @@ public class PageSearchResult : PageViewWithPageWindow
 		string title = string.Empty;
 		switch (Category)
 		{
-		case BuildingCategory.Inn:
+		case BuildingCategory.INN:
 			title = M2Util.OutputString(M2StrID.TOWNMAP_SEARCH_RESULT_TITLE_INN, StringType.UI);
 			break;
 		case BuildingCategory.Nexus:
 			title = M2Util.OutputString(M2StrID.TOWNMAP_SEARCH_RESULT_TITLE_PROBE, StringType.UI);
 			break;
-		case BuildingCategory.Market:
+		case BuildingCategory.MARKET:
 			title = M2Util.OutputString(M2StrID.TOWNMAP_SEARCH_RESULT_TITLE_SHOP, StringType.UI);
 			break;
 		}
@@ -202,7 +202,7 @@ public class PageSearchResult : PageViewWithPageWindow
 					SendCGBuyGoodsReqPacket(Category, index, rewardData);
 
 					M2.UI.PopAdditivePage(UIPageKind.Page_ClassInfo);
-				}, rewardData.PriceType == ItemCategory.UNKNOWN, null);
+				}, rewardData.PriceType == ItemCategory.NONE, null);
 				M2.UI.PushAdditivePage(UIPageKind.Page_ClassInfo, param);
 			}
 			else if (data.Type == RewardType.LAND)
@@ -213,7 +213,7 @@ public class PageSearchResult : PageViewWithPageWindow
 					SendCGBuyGoodsReqPacket(Category, index, rewardData);
 
 					M2.UI.PopAdditivePage(UIPageKind.Page_LandInfo);
-				});
+				}, null);
 				M2.UI.PushAdditivePage(UIPageKind.Page_LandInfo, param);
 			}
 			else if (data.Type == RewardType.EQUIPMENT || data.Type == RewardType.EQUIPMENTREF) 
@@ -224,7 +224,7 @@ public class PageSearchResult : PageViewWithPageWindow
 					SendCGBuyGoodsReqPacket(Category, index, rewardData);
 
 					M2.UI.PopAdditivePage(UIPageKind.Page_Reward);
-				}, rewardData.PriceType == ItemCategory.UNKNOWN);
+				}, rewardData.PriceType == ItemCategory.NONE);
 				M2.UI.PushAdditivePage(UIPageKind.Page_Reward, param);
 			}
 			else if (data.Type == RewardType.ITEM || data.Type == RewardType.ITEMREF) 
@@ -235,7 +235,7 @@ public class PageSearchResult : PageViewWithPageWindow
 					SendCGBuyGoodsReqPacket(Category, index, rewardData);
 
 					M2.UI.PopAdditivePage(UIPageKind.Page_Reward);
-				}, rewardData.PriceType == ItemCategory.UNKNOWN);
+				}, rewardData.PriceType == ItemCategory.NONE);
 				M2.UI.PushAdditivePage(UIPageKind.Page_Reward, param);
 			}
 		}
@@ -249,7 +249,7 @@ public class PageSearchResult : PageViewWithPageWindow
 
 		// UNKNOWN price type means the goods are claimed with a get request instead of bought with
 		// a buy request.
-		bool bModenatFree = data.PriceType == ItemCategory.UNKNOWN;
+		bool bModenatFree = data.PriceType == ItemCategory.NONE;
 
 		if (!bModenatFree)
 		{
@@ -319,7 +319,7 @@ public class PageSearchResult : PageViewWithPageWindow
 	private void StartSearchAnsPacketHandler(SytaVia.PacketBase recvedPacket)
 	{
 		M2Share.Packet.CGPacket.GCStartSearchAnsPacket recvPacket = recvedPacket as M2Share.Packet.CGPacket.GCStartSearchAnsPacket;
-		if (recvPacket.ErrorCode == SytaVia.ErrorCode.Success)
+		if (recvPacket.ErrorCode == ContentsErrorCode.SUCCESS)
 		{
 			M2.UI.PopAdditivePage(UIPageKind.Page_SearchResult);
 		}
@@ -328,7 +328,7 @@ public class PageSearchResult : PageViewWithPageWindow
 	private void EndSearchAnsPacketHandler(SytaVia.PacketBase recvedPacket)
 	{
 		M2Share.Packet.CGPacket.GCEndSearchAnsPacket recvPacket = recvedPacket as M2Share.Packet.CGPacket.GCEndSearchAnsPacket;
-		if (recvPacket.ErrorCode == SytaVia.ErrorCode.Success)
+		if (recvPacket.ErrorCode == ContentsErrorCode.SUCCESS)
 		{
 			M2.UI.PopAdditivePage(UIPageKind.Page_SearchResult);
 		}
@@ -345,10 +345,10 @@ public class PageSearchResult : PageViewWithPageWindow
 			SytaVia.PacketBase packet = packetList[i];
 			switch (packet.PacketId)
 			{
-			case M2Share.Packet.CGPacket.CGGCPacketId.CGBuyGoodsAnsPacketId:
+			case M2Share.Packet.CGPacket.CGPacketId.GC_BuyGoodsAnsPacketId:
 				BuyGoodsAnsPacketHandler(packet);
 				break;
-			case M2Share.Packet.CGPacket.CGGCPacketId.CGGetGoodsAnsPacketId:
+			case M2Share.Packet.CGPacket.CGPacketId.GC_GetGoodsAnsPacketId:
 				GetGoodsAnsPacketHandler(packet);
 				break;
 			}
@@ -358,7 +358,7 @@ public class PageSearchResult : PageViewWithPageWindow
 	private void BuyGoodsAnsPacketHandler(SytaVia.PacketBase recvedPacket)
 	{
 		M2Share.Packet.CGPacket.GCBuyGoodsAnsPacket recvPacket = recvedPacket as M2Share.Packet.CGPacket.GCBuyGoodsAnsPacket;
-		if (recvPacket.ErrorCode == SytaVia.ErrorCode.Success)
+		if (recvPacket.ErrorCode == ContentsErrorCode.SUCCESS)
 		{
 			UpdateUI(false);
 
@@ -369,7 +369,7 @@ public class PageSearchResult : PageViewWithPageWindow
 	private void GetGoodsAnsPacketHandler(SytaVia.PacketBase recvedPacket)
 	{
 		M2Share.Packet.CGPacket.GCGetGoodsAnsPacket recvPacket = recvedPacket as M2Share.Packet.CGPacket.GCGetGoodsAnsPacket;
-		if (recvPacket.ErrorCode == SytaVia.ErrorCode.Success)
+		if (recvPacket.ErrorCode == ContentsErrorCode.SUCCESS)
 		{
 			UpdateUI(false);
 
@@ -380,7 +380,7 @@ public class PageSearchResult : PageViewWithPageWindow
 	public void RefreashBuildingDataAnsPacketHandler(SytaVia.PacketBase recvedPacket)
 	{
 		M2Share.Packet.CGPacket.GCRefreashBuildingDataAnsPacket recvPacket = recvedPacket as M2Share.Packet.CGPacket.GCRefreashBuildingDataAnsPacket;
-		if (recvPacket.ErrorCode == SytaVia.ErrorCode.Success)
+		if (recvPacket.ErrorCode == ContentsErrorCode.SUCCESS)
 		{
 			M2.UI.PopAdditivePage(this.GetPageKind());
 		}
@@ -393,7 +393,7 @@ public class PageSearchResult : PageViewWithPageWindow
 	private void CreateLandPacketHandler(SytaVia.PacketBase recvedPacket)
     {
 		M2Share.Packet.CGPacket.GCCreateLandPacket recvPacket = recvedPacket as M2Share.Packet.CGPacket.GCCreateLandPacket;
-		if (recvPacket.ErrorCode == SytaVia.ErrorCode.Success)
+		if (recvPacket.ErrorCode == ContentsErrorCode.SUCCESS)
 		{
 			
 			var landIndex = recvPacket.NewLandData.LandIndex;

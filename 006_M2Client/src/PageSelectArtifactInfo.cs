@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using GameDB;
 using SytaVia;
 
 public class PageSelectArtifactInfo : PageViewWithPageWindow
@@ -171,7 +170,7 @@ public class PageSelectArtifactInfo : PageViewWithPageWindow
 			SytaVia.PacketBase packet = packetList[i];
 			switch (packet.PacketId)
 			{
-			case M2Share.Packet.CGPacket.CGGCPacketId.CGUseManyCubeItemAnsPacketId:
+			case M2Share.Packet.CGPacket.CGPacketId.GC_UseManyCubeItemAnsPacketId:
 				UseManyCubeItemAnsPacketHandler(packet);
 				break;
 			}
@@ -181,7 +180,7 @@ public class PageSelectArtifactInfo : PageViewWithPageWindow
     private void UseManyCubeItemAnsPacketHandler(SytaVia.PacketBase recvedPacket)
     {
         M2Share.Packet.CGPacket.GCUseManyCubeItemAnsPacket recvPacket = recvedPacket as M2Share.Packet.CGPacket.GCUseManyCubeItemAnsPacket;
-        if (recvPacket.ErrorCode == SytaVia.ErrorCode.Success)
+        if (recvPacket.ErrorCode == ContentsErrorCode.SUCCESS)
         {            
             // The page closes only on success; on failure it stays open with the same selection.
             M2.UI.PopAdditivePage(this.GetPageKind());

@@ -3,7 +3,8 @@ using System.Collections.Generic;
 using UnityEngine;
 using SytaVia;
 using M2Client;
-using GameDB;
+using PcClassData = M2Client.PcClassData;
+using BaseClassData = M2Client.BaseClassData;
 
 public class PageSelectedSkillTree : PageViewWithPageWindow
 {

@@ -128,7 +128,7 @@ public class PageServerSelect : PageView
 		CurrentServerPort.AddOnChangeAction (OnSelectCustom);
 		CurrentServerPort.AddOnSubmitAction (OnSelectCustom);
 		
-		StartListener.SetAutoTestButton (AutoTestSystem.ButtonKind.DEBUG_SERVER_SELECTOR_START);
+		UIAutoTestButton.SetAutoTestButton (StartListener, AutoTestSystem.ButtonKind.DEBUG_SERVER_SELECTOR_START);
 	}
 	
 	private void Start ()

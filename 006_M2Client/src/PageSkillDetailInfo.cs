@@ -130,6 +130,7 @@ public class PageSkillDetailInfo : PageView
         /// <summary>
         /// Count marker only, used to size the controller array; never a real type.
         /// </summary>
-        MAX
+        MAX,
+        CLASS = 3,
     }
 }

@@ -5,6 +5,7 @@ using M2Share.Packet.CGPacket;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using BaseClassData = M2Client.BaseClassData;
 
 /// <summary>
 /// Lets the player pick one of two skill trees for a class, confirms it in a dialog, then sends the
@@ -235,11 +236,11 @@ public class PageSkillTreeSelect : PageViewWithPageWindow
         for (int i = 0; i < ansPacket.ResultList.Count; i++)
         {
             PacketBase packetBase = ansPacket.ResultList[i];
-            PacketId packetId = (PacketId)packetBase.PacketId;
+            CGPacketId packetId = (CGPacketId)packetBase.PacketId;
 
             switch (packetId)
             {
-                case PacketId.GC_SELECT_SKILL_TREE_ANS:
+                case CGPacketId.GC_SelectSkillTreeAnsPacketId:
                     SelectSkillTreeAnsPacketHandler(packetBase);
                     break;
             }

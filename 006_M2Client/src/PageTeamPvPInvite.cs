@@ -3,7 +3,7 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 
-using M2Util = SytaVia.M2Util;
+using M2Util = M2Util;
 using SytaVia;
 using M2Network;
 using M2Share.Packet;
@@ -98,7 +98,7 @@ public class PageTeamPvPInvite : PageViewWithPageWindow
     /// </summary>
     private void Awake()
     {
-        PacketHandler.SetPacketHandler(this, CGPacketId.ID_CG_REALTIME_MATCH_INVITE_PARTY_ROOM_ANS, RealtimeMatchInvitePartyRoomAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_RealtimeMatchInvitePartyRoomAnsPacketId, RealtimeMatchInvitePartyRoomAnsPacketHandler);
         Friend.EventListener.onClick = OnClickFriendTab;
         Guild.EventListener.onClick = OnClickGuildTab;
     }
@@ -148,7 +148,7 @@ public class PageTeamPvPInvite : PageViewWithPageWindow
         Type = TabType.FRIEND_TAB;
         OnChangeTab();
         CGRealtimeMatchPartyInviteListReqPacket packet = new CGRealtimeMatchPartyInviteListReqPacket();
-        packet.InviteType = PartyPvpInviteType.PARTY_PVP_INVITE_TYPE_FRIEND;
+        packet.InviteType = PartyPvpInviteType.FRIEND;
         GGameServer.Instance.Send(packet, HandlePacket);
     }
     
@@ -157,7 +157,7 @@ public class PageTeamPvPInvite : PageViewWithPageWindow
         Type = TabType.GUILD_TAB;
         OnChangeTab();
         CGRealtimeMatchPartyInviteListReqPacket packet = new CGRealtimeMatchPartyInviteListReqPacket();
-        packet.InviteType = PartyPvpInviteType.PARTY_PVP_INVITE_TYPE_GUILD;
+        packet.InviteType = PartyPvpInviteType.GUILD;
         GGameServer.Instance.Send(packet, HandlePacket);
     }
 
@@ -234,7 +234,7 @@ public class PageTeamPvPInvite : PageViewWithPageWindow
 
             switch (ansPacket.PacketId)
             {
-            case (int)CGPacketId.ID_CG_REALTIME_MATCH_PARTY_INVITE_LIST_ANS:
+            case (int)CGPacketId.GC_RealtimeMatchPartyInviteListAnsPacketId:
 				{ // 실시간 매칭 파티 초대 대상 리스트 조회
                     RealtimeMatchPartyInviteListAnsPacketHandler(ansPacket);
                 }

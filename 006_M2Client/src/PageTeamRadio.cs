@@ -5,13 +5,11 @@ using System.Collections.Generic;
 
 using SytaVia;
 using M2Client;
-using M2Heap;
 using M2Network;
 using M2Share.Packet;
 using M2Share.Packet.CBPacket;
 using M2Share.Packet.CFPacket;
-using M2Sound;
-using M2Util = SytaVia.M2Util;
+using M2Util = M2Util;
 
 /// <summary>
 /// Shows team quick-messages for the current stage type and sends the chosen one through the battle
@@ -116,7 +114,7 @@ public class PageTeamRadio : PageViewWithPageWindow
             InteractionSystem.Instance.SetTeamRadioTimer();
 
 			CFOutpostSocialMotionReqPacket packet = new CFOutpostSocialMotionReqPacket();
-			packet.Type = SocialMotionType.TEAMRADIO;
+			packet.Type = SocialMotionType.TeamRadio;
 			packet.Index = (short)sc.TableId;
 			GFrontServer.Instance.Send(packet);
 

@@ -8,7 +8,6 @@ using System;
 using System.Collections;
 using UnityEngine;
 using System.Web;
-using M2Share.ContentsGuide;
 
 public class PageTown : PageView
 {
@@ -470,12 +469,12 @@ public class PageTown : PageView
         // Each handler is registered with this page as the owner.
         ESCHandler.SetESCHandler(gameObject, HandleESC);
 
-        PacketHandler.SetPacketHandler(this, CGPacketId.GC_PLAYER_ASSET_NOTIFYPACKET, PlayerAssetNotifyPacketHandler);
-        PacketHandler.SetPacketHandler(this, CGPacketId.GC_UPDATE_VIP_LEVELANDEXP_ANSPACKET, UpdateVIPLevelAndExpAnsPacketHandler);
-        PacketHandler.SetPacketHandler(this, CGPacketId.GC_NOTIFY_TOWN_LEVEL_INFO_PACKET, TownLevelInfoNotifyPacketHandler);
-        PacketHandler.SetPacketHandler(this, CGPacketId.OUTPOST_LOGIN_ANSPACKET, OutpostLoginAnsPacketHandler);
-        PacketHandler.SetPacketHandler(this, CFPacketId.SEND_MESSAGE_ARRAY_NOTIFYPACKET, FC_SendMessageArrayNotifyPacketHandler);
-        PacketHandler.SetPacketHandler(this, CGPacketId.GC_EPICHERO_EVENTDATA_ANSPACKET, EpicHeroEventDataAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_PlayerAssetNotifyPacketId, PlayerAssetNotifyPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_UpdateVIPLevelAndExpAnsPacketId, UpdateVIPLevelAndExpAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_TownLevelInfoNotifyPacketId, TownLevelInfoNotifyPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_OutpostLoginAnsPacketId, OutpostLoginAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CFPacketId.FC_SendMessageArrayNotifyPacketId, FC_SendMessageArrayNotifyPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_EpicHeroEventDataAnsPacketId, EpicHeroEventDataAnsPacketHandler);
 
         UIButtonFx.SetButtonFx(this.CashShopIcon, "UI_EFFECT@BUTTON_CASH_front", "UI_EFFECT@BUTTON_CASH_back");
 
@@ -766,7 +765,7 @@ public class PageTown : PageView
         // The world boss effect plays only while the hideable UI's final alpha is above 0.9 and
         // the world boss state is OPEN.
         bool isValidAlpha = (HideableObjectRoot.finalAlpha <= 0.9f);
-        bool isOpenZone = (Player.Instance.CurrentWorldBossStateType == SytaVia.BasePlayer.WORLD_BOSS_STATE_TYPE.OPEN);
+        bool isOpenZone = (Player.Instance.CurrentWorldBossStateType == BasePlayer.WORLD_BOSS_STATE_TYPE.OPEN);
 
         bool result = false;
         result = (isValidAlpha == false) && (isOpenZone == true);

@@ -11,6 +11,7 @@ public class PageTownBattle : PageViewWithPageWindow
     {
         TOWNBATTLE_TAB = 0,
         BREAKIN_TAB = 1,
+        REVENGE_TAB = 2,
     }
 
     public class PageInfo : PageBaseData
@@ -203,7 +204,7 @@ public class PageTownBattle : PageViewWithPageWindow
 
     public void OnClickTownBattleShop(GameObject obj)
     {
-        if (GContentLockHelper.ShowContentsLockDialog_StageName(ContentsLock.TOWN_BATTLE_SHOP) != PageBase.ResultCode.SUCCESS)
+        if (GContentLockHelper.ShowContentsLockDialog_StageName(ContentsLock.TOWN_BATTLE_SHOP) != ContentsErrorCode.SUCCESS)
         {
             return;
         }
@@ -216,7 +217,7 @@ public class PageTownBattle : PageViewWithPageWindow
 
     public void OnClickTownBattleRank(GameObject obj)
     {
-        if (GContentLockHelper.ShowContentsLockDialog_StageName(ContentsLock.TOWN_BATTLE_RANK) != PageBase.ResultCode.SUCCESS)
+        if (GContentLockHelper.ShowContentsLockDialog_StageName(ContentsLock.TOWN_BATTLE_RANK) != ContentsErrorCode.SUCCESS)
         {
             return;
         }
@@ -248,7 +249,7 @@ public class PageTownBattle : PageViewWithPageWindow
             // The row's Index is used directly as a position in RevengeList. This works only while
             // the rows are filled from the list in its current sorted order.
             int index = obj.GetComponentInParent<UITownBattleRevengeData>().Index;
-            PagePartySetting.TownBattlePageData data = PagePartySetting.TownBattlePageData.CreateRevengeData(((SimplePcData)this.RevengeList[index]).Id, TownBattleRevengeType.TOWNBATTLE, this.RevengeList[index].IssueTime);
+            PagePartySetting.TownBattlePageData data = PagePartySetting.TownBattlePageData.CreateRevengeData(((SimplePcData)this.RevengeList[index]).Id, TownBattleRevengeType.TownBattle, this.RevengeList[index].IssueTime);
             M2.UI.PushAdditivePage(UIPageKind.Page_PartySetting, data);
         }
         else if (this.Type == TabType.BREAKIN_TAB)
@@ -301,10 +302,10 @@ public class PageTownBattle : PageViewWithPageWindow
         for (int index = 0; index < answerPacket.ResultList.Count; ++index)
         {
             PacketBase recvPacket = answerPacket.ResultList[index];
-            var packetID = (PacketId_Client)recvPacket.PacketId;
-            if (packetID == PacketId_Client.TOWN_BATTLE_HISTORY_ANS)
+            var packetID = (CGPacketId)recvPacket.PacketId;
+            if (packetID == CGPacketId.GC_TownBattleHistoryAnsPacketId)
                 TownBattleHistoryAnsPacketHandler(recvPacket);
-            else if (packetID == PacketId_Client.BREAKIN_ENEMY_HISTORY_ANS)
+            else if (packetID == CGPacketId.GC_BreakInEnemyHistoryAnsPacketId)
                 BreakInHistoryAnsPacketHandler(recvPacket);
         }
     }

@@ -5,6 +5,8 @@ using SytaVia;
 using M2Client;
 using M2Network;
 using M2Share.Packet.CGPacket;
+using SimplePcData = M2Client.SimplePcData;
+using PcClassData = M2Client.PcClassData;
 
 public class PageTownBattlePreview : PageView, IUseUIPool
 {
@@ -151,8 +153,8 @@ public class PageTownBattlePreview : PageView, IUseUIPool
 
     void Awake()
     {
-        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GCPacketIdStartTownBattleAns, StartTownBattleAnsPacketHandler);
-        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GCPacketIdStartTownBattlePracticeAns, StartTownBattlePracticeAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GC_StartTownBattleAnsPacketId, StartTownBattleAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GC_StartTownBattlePracticeAnsPacketId, StartTownBattlePracticeAnsPacketHandler);
 
         ResearchListener.onClick = OnClickRematch;
         BattleStartListener.onClick = OnClickStartTownBattle;
@@ -589,7 +591,7 @@ public class PageTownBattlePreview : PageView, IUseUIPool
         GCStartTownBattleAnsPacket packet = recvedPacket as GCStartTownBattleAnsPacket;
 
         // On an error the player stays on this page and sees the error dialog.
-        if (packet.ErrorCode != ErrorCode.NONE)
+        if (packet.ErrorCode != ContentsErrorCode.SUCCESS)
         {
             NotifyMgr.Instance.AddSystemErrorDialog(packet.ErrorCode);
             return;
@@ -618,7 +620,7 @@ public class PageTownBattlePreview : PageView, IUseUIPool
     {
         GCStartTownBattlePracticeAnsPacket packet = recvedPacket as GCStartTownBattlePracticeAnsPacket;
 
-        if (packet.ErrorCode != ErrorCode.NONE)
+        if (packet.ErrorCode != ContentsErrorCode.SUCCESS)
         {
             NotifyMgr.Instance.AddSystemErrorDialog(packet.ErrorCode);
             return;

@@ -22,33 +22,33 @@ public abstract class PageTownController : MonoBehaviour
     void Awake()
     { 
         PacketHandler.SetPacketHandler(
-            this, (CGPacketId)CGPacketId.ReceiveManyRewardAns, new System.Action<PacketBase>(ReceiveManyRewardAnsPacketHandler));
+            this, (CGPacketId)CGPacketId.GC_ReceiveManyRewardAnsPacketId, new System.Action<PacketBase>(ReceiveManyRewardAnsPacketHandler));
         PacketHandler.SetPacketHandler(
-            this, (CGPacketId)CGPacketId.NextStoryQuestionAns, new System.Action<PacketBase>(NextStoryQeustAnsPacketHandler));
+            this, (CGPacketId)CGPacketId.GC_NextStoryQeustAnsPacketId, new System.Action<PacketBase>(NextStoryQeustAnsPacketHandler));
         PacketHandler.SetPacketHandler(
-            this, (CGPacketId)CGPacketId.RequestDailyAndRandomQuestListAns, new System.Action<PacketBase>(RequestDailyAndRandomQuestListAnsPacketHandler));
+            this, (CGPacketId)CGPacketId.GC_RequestDailyAndRandomQuestListAnsPacketId, new System.Action<PacketBase>(RequestDailyAndRandomQuestListAnsPacketHandler));
         PacketHandler.SetPacketHandler(
-            this, (CGPacketId)CGPacketId.RefreshRandomQuestAns, new System.Action<PacketBase>(RefreshRandomQuestAnsPacketHandler));
+            this, (CGPacketId)CGPacketId.GC_RefreshRandomQuestAnsPacketId, new System.Action<PacketBase>(RefreshRandomQuestAnsPacketHandler));
         PacketHandler.SetPacketHandler(
-            this, (CGPacketId)CGPacketId.UpdateRandomQuestInfoAns, new System.Action<PacketBase>(UpdateRandomQuestInfoAnsPacketHandler));
+            this, (CGPacketId)CGPacketId.GC_UpdateRandomQuestInfoAnsPacketId, new System.Action<PacketBase>(UpdateRandomQuestInfoAnsPacketHandler));
         PacketHandler.SetPacketHandler(
-            this, (CGPacketId)CGPacketId.UpdateQuestObjectiveCountAns, new System.Action<PacketBase>(UpdateQuestObjectiveCountAnsPacketHandler));
+            this, (CGPacketId)CGPacketId.GC_UpdateQuestObjectiveCountAnsPacketId, new System.Action<PacketBase>(UpdateQuestObjectiveCountAnsPacketHandler));
         PacketHandler.SetPacketHandler(
-            this, (CGPacketId)CGPacketId.UpdateQuestMission, new System.Action<PacketBase>(UpdateQuestMissionPacketHandler));
+            this, (CGPacketId)CGPacketId.GC_UpdateQuestMissionPacketId, new System.Action<PacketBase>(UpdateQuestMissionPacketHandler));
         PacketHandler.SetPacketHandler(
-            this, (CGPacketId)CGPacketId.UpdateQuestConnectionTargetInfoAns, new System.Action<PacketBase>(UpdateQuestConnectRewardAnsPacketHandler));
+            this, (CGPacketId)CGPacketId.GC_UpdateQuestConnectRewardAnsPacketId, new System.Action<PacketBase>(UpdateQuestConnectRewardAnsPacketHandler));
         PacketHandler.SetPacketHandler(
-            this, (CGPacketId)CGPacketId.UpdateAchievementData, new System.Action<PacketBase>(UpdateAchievementDataPacketHandler));
+            this, (CGPacketId)CGPacketId.GC_UpdateAchievementDataPacketId, new System.Action<PacketBase>(UpdateAchievementDataPacketHandler));
         PacketHandler.SetPacketHandler(
-            this, (CGPacketId)CGPacketId.FirstPaymentEventInfoAns, new System.Action<PacketBase>(FirstPaymentEventInfoAnsPacketHandler));
+            this, (CGPacketId)CGPacketId.GC_FirstPaymentEventInfoAnsPacketId, new System.Action<PacketBase>(FirstPaymentEventInfoAnsPacketHandler));
         PacketHandler.SetPacketHandler(
-           this, (CGPacketId)CGPacketId.BillingPurchaseAns, new System.Action<PacketBase>(BillingPurchaseAnsPacketHandler));
+           this, (CGPacketId)CGPacketId.GC_BillingPurchaseAnsPacketId, new System.Action<PacketBase>(BillingPurchaseAnsPacketHandler));
         PacketHandler.SetPacketHandler(
-            this, (CGPacketId)CGPacketId.OutpostLoginAns, new System.Action<PacketBase>(OutpostLoginAnsPacketHandler));
+            this, (CGPacketId)CGPacketId.GC_OutpostLoginAnsPacketId, new System.Action<PacketBase>(OutpostLoginAnsPacketHandler));
         PacketHandler.SetPacketHandler(
-            this, (CGPacketId)CGPacketId.ChangeOutpostChannelAns, new System.Action<PacketBase>(ChangeOutpostChannelAnsPacketHandler));
+            this, (CGPacketId)CGPacketId.GC_ChangeOutpostChannelAnsPacketId, new System.Action<PacketBase>(ChangeOutpostChannelAnsPacketHandler));
         PacketHandler.SetPacketHandler(
-            this, (CFPacketId)CFPacketId.FC_OutpostKickedNotify, new System.Action<PacketBase>(FC_OutpostKickedNotifyPacketHandler));
+            this, (CFPacketId)CFPacketId.FC_OutpostKickedNotifyPacketId, new System.Action<PacketBase>(FC_OutpostKickedNotifyPacketHandler));
     }
 
     public virtual void SetPageData(PageTown pageTown, PageBaseData pageData)
@@ -82,7 +82,7 @@ public abstract class PageTownController : MonoBehaviour
         mPageTown.OutpostListener.gameObject.SetActive(true);
 
         // The outpost login icon shows only while the current town is an outpost.
-        mPageTown.OutpostLoginIconRoot.SafeSetActive(WorldMgr.Instance.CurrentTownType == M2.TownType.Outpost);
+        mPageTown.OutpostLoginIconRoot.SafeSetActive(WorldMgr.Instance.CurrentTownType == TownType.Outpost);
     }
 
     public void UpdateUI() 
@@ -195,10 +195,10 @@ public abstract class PageTownController : MonoBehaviour
             PacketBase pb = packet.ResultList[i];
             switch (pb.PacketId)
             {
-                case (ushort)CGPacketId.NewFriendMarkAns:
+                case (ushort)CGPacketId.GC_NewFriendMarkAnsPacketId:
                     NewFriendMarkAnsPacketHandler(pb);
                     break;
-                case (ushort)CGPacketId.ExpiredTownSetNoti:
+                case (ushort)CGPacketId.GC_ExpiredTownSetNotiPacketId:
                     ExpiredTownSetNotiPacketHandler(pb);
                     break;
             }
@@ -224,7 +224,7 @@ public abstract class PageTownController : MonoBehaviour
             case NewFriendMark.APPROVALWAIT:
                 IndicatorMgr.Instance.HasNotCheckedApprovalWait = true;
                 break;
-            case NewFriendMark.All:
+            case NewFriendMark.ALL:
                 IndicatorMgr.Instance.HasNotCheckedFriendList = true;
                 IndicatorMgr.Instance.HasNotCheckedApprovalWait = true;
                 mPlayerData.TryAddNewFriendIds(packet.NewFriendIdList);
@@ -237,7 +237,7 @@ public abstract class PageTownController : MonoBehaviour
         GCReceiveManyRewardAnsPacket packet = recvedPacket as GCReceiveManyRewardAnsPacket;
         // Quest info is refreshed only when the reward claim succeeded and returned at least one
         // quest.
-        if (packet.ErrorCode == ErrorCode.None && packet.QuestInfoList.Count > 0)
+        if (packet.ErrorCode == ContentsErrorCode.SUCCESS && packet.QuestInfoList.Count > 0)
         {
             CheckMiniQuestInfo();
         }
@@ -293,7 +293,7 @@ public abstract class PageTownController : MonoBehaviour
     public void FirstPaymentEventInfoAnsPacketHandler(PacketBase recvedPacket)
     {
         var packet = recvedPacket as GCFirstPaymentEventInfoAnsPacket;
-        if (packet.ErrorCode == ErrorCode.None)
+        if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             mPageTown.LobbyIconList.UpdateIcons();
         }
@@ -302,7 +302,7 @@ public abstract class PageTownController : MonoBehaviour
     public void BillingPurchaseAnsPacketHandler(PacketBase recvedPacket)
     {
         var packet = recvedPacket as GCBillingPurchaseAnsPacket;
-        if (packet.ErrorCode == ErrorCode.None)
+        if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             mPageTown.LobbyIconList.UpdateIcons();
         }
@@ -320,7 +320,7 @@ public abstract class PageTownController : MonoBehaviour
     public void ChangeOutpostChannelAnsPacketHandler(PacketBase recvedPacket)
     {
         var packet = recvedPacket as GCChangeOutpostChannelAnsPacket;
-        if (packet.ErrorCode == ErrorCode.None)
+        if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             mPageTown.OutpostLoginIconRoot.UpdateIcon();
         }

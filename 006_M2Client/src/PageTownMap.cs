@@ -3,7 +3,6 @@ using SytaVia;
 using System.Collections;
 using System.Collections.Generic;
 using M2Share.Packet.CGPacket;
-using M2TableDB;
 using UnityEngine;
 
 public class PageTownMap : PageView
@@ -276,24 +275,24 @@ public class PageTownMap : PageView
 		ESCHandler.SetESCHandler(this.gameObject, HandleEsc);
 		
 		// 건물 건설 시작
-		PacketHandler.SetPacketHandler(this, CGPacketId.START_BUILDING_ANS, StartBuildingAnsPacketHandler);
+		PacketHandler.SetPacketHandler(this, CGPacketId.GC_StartBuildingAnsPacketId, StartBuildingAnsPacketHandler);
 		
 		// 건물 건설 종료
-		PacketHandler.SetPacketHandler(this, CGPacketId.END_BUILDING_ANS, EndBuildingAnsPacketHandler);
+		PacketHandler.SetPacketHandler(this, CGPacketId.GC_EndBuildingAnsPacketId, EndBuildingAnsPacketHandler);
 
 		// 개점 판매
-		PacketHandler.SetPacketHandler(this, CGPacketId.SELL_PRODUCT_ANS, SellProductAnsPacketHandler);
+		PacketHandler.SetPacketHandler(this, CGPacketId.GC_SellProductAnsPacketId, SellProductAnsPacketHandler);
 		
 		// 공장 MakeProduct
-		PacketHandler.SetPacketHandler(this, CGPacketId.MAKE_PRODUCT_ANS, MakeProductAnsPacketHandler);
+		PacketHandler.SetPacketHandler(this, CGPacketId.GC_MakeProductAnsPacketId, MakeProductAnsPacketHandler);
 		
-		PacketHandler.SetPacketHandler(this, CGPacketId.TOWN_LEVEL_INFO_NOTIFY, TownLevelInfoNotifyPacketHandler);
+		PacketHandler.SetPacketHandler(this, CGPacketId.GC_TownLevelInfoNotifyPacketId, TownLevelInfoNotifyPacketHandler);
 		
 		// 건물 복구
-		PacketHandler.SetPacketHandler(this, CGPacketId.END_RESTORE_BUILDING_ANS, EndRestoreBuildingAnsPacketHandler);
+		PacketHandler.SetPacketHandler(this, CGPacketId.GC_EndRestoreBuildingAnsPacketId, EndRestoreBuildingAnsPacketHandler);
 		
 		// 출하 종료 
-		PacketHandler.SetPacketHandler(this, CGPacketId.END_DISPATCH_ANS, EndDispatchAnsPacketHandler);
+		PacketHandler.SetPacketHandler(this, CGPacketId.GC_EndDispatchAnsPacketId, EndDispatchAnsPacketHandler);
 		
 		UIFocusInfo.SetFocusInfo(DecorationListener, UIFocusKind.TOWN_EDIT_DECORATION_BUTTON);
 		UIFocusInfo.SetFocusInfo(DefenseSettingListener, UIFocusKind.TOWNMAP_DEFENSE_SETTING_BUTTON);
@@ -400,7 +399,7 @@ public class PageTownMap : PageView
 	{
 		GCStartBuildingAnsPacket packet = recvedPacket as GCStartBuildingAnsPacket;
 		
-		if (packet.ErrorCode == M2ErrorCode.NONE)
+		if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
 		{
 			M2.UI.PopAdditivePage(UIPageKind.Page_BuildingConstruct);
 			
@@ -412,7 +411,7 @@ public class PageTownMap : PageView
 	{
 		GCEndBuildingAnsPacket packet = recvedPacket as GCEndBuildingAnsPacket;
 		
-		if (packet.ErrorCode == M2ErrorCode.NONE)
+		if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
 		{
 			// 1. 건설이면 진행 폼 닫기
 			M2.UI.PopAdditivePage(UIPageKind.Page_BuildingInfo);
@@ -520,7 +519,7 @@ public class PageTownMap : PageView
 	{
 		GCEndRestoreBuildingAnsPacket packet = recvedPacket as GCEndRestoreBuildingAnsPacket;
 		
-		if (packet.ErrorCode == M2ErrorCode.NONE)
+		if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
 		{
 			// 바로가기 갱신
 			mCurrentPageTownMapController.UpdateShortcut();
@@ -538,7 +537,7 @@ public class PageTownMap : PageView
 	{
 		GCEndDispatchAnsPacket packet = recvedPacket as GCEndDispatchAnsPacket;
 		
-		if (packet.ErrorCode == M2ErrorCode.NONE)
+		if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
 		{
 			IndicatorMgr.Instance.AddUpdateIndicatorType(INDICATOR_UPDATE_TYPE.TOWN_MAP);
 		}
@@ -553,7 +552,7 @@ public class PageTownMap : PageView
 	{
 		GCSellProductAnsPacket packet = recvedPacket as GCSellProductAnsPacket;
 		
-		if (packet.ErrorCode == M2ErrorCode.NONE)
+		if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
 		{
 			mCurrentPageTownMapController.UpdateSite();
 		}	
@@ -563,7 +562,7 @@ public class PageTownMap : PageView
 	{
 		GCMakeProductAnsPacket packet = recvedPacket as GCMakeProductAnsPacket;
 		
-		if (packet.ErrorCode == M2ErrorCode.NONE)
+		if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
 		{
 			if (packet.Category == BuildingCategory.IN_PLANT)
 			{

@@ -8,6 +8,7 @@ using M2Share;
 using M2Share.Packet.CGPacket;
 using SytaVia;
 using M2Client;
+using SiteData = M2Client.SiteData;
 
 /// <summary>
 /// Base controller for the town map page. The page and player data are only assigned in
@@ -78,7 +79,7 @@ public abstract class PageTownMapController : MonoBehaviour
     {
         switch (pageKind)
         {
-            case UIPageKind.Page_TownMapMain:
+            case UIPageKind.Page_TownMap_Main:
                 break;
             case UIPageKind.Page_Decoratoin:
                 break;
@@ -109,12 +110,12 @@ public abstract class PageTownMapController : MonoBehaviour
     {
         // Handlers are registered per instance with this as owner, so each live controller
         // receives these server answers.
-        PacketHandler.SetPacketHandler(this, CGPacketId.GC_END_RESTORE_BUILDING_ANS, EndRestoreBuildingAnsPacketHandler);
-        PacketHandler.SetPacketHandler(this, CGPacketId.GC_START_SEARCH_ANS, StartSearchAnsPacketHandler);
-        PacketHandler.SetPacketHandler(this, CGPacketId.GC_END_SEARCH_ANS, EndSearchAnsPacketHandler);
-        PacketHandler.SetPacketHandler(this, CGPacketId.GC_REFRESH_BUILDING_DATA_ANS, RefreashBuildingDataAnsPacketHandler);
-        PacketHandler.SetPacketHandler(this, CGPacketId.GC_TOWN_BATTLE_NOTI_ANS, NotifyTownBattleAnsPacketHandler);
-        PacketHandler.SetPacketHandler(this, CGPacketId.GC_HARVEST_MINE_ANS, HarvestMineAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_EndRestoreBuildingAnsPacketId, EndRestoreBuildingAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_StartSearchAnsPacketId, StartSearchAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_EndSearchAnsPacketId, EndSearchAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_RefreashBuildingDataAnsPacketId, RefreashBuildingDataAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_NotifyTownBattleAnsPacketId, NotifyTownBattleAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_HarvestMineAnsPacketId, HarvestMineAnsPacketHandler);
     }
 
     public bool IsBuildingSelectMode()
@@ -527,7 +528,7 @@ public abstract class PageTownMapController : MonoBehaviour
 
     public void OnClickTownBattle(GameObject obj)
     {
-        M2.UI.PushAdditivePage(UIPageKind.Page_TownBattle, new PageTownBattle.PageInfo(tabType: PageTownBattle.TabType.TOWNBATTLE_TAB));
+        M2.UI.PushAdditivePage(UIPageKind.Page_TownBattle, new PageTownBattle.PageInfo(type: PageTownBattle.TabType.TOWNBATTLE_TAB));
     }
 
     public void OnClickAllRestore(GameObject obj)
@@ -612,7 +613,7 @@ public abstract class PageTownMapController : MonoBehaviour
     {
         GCEndRestoreBuildingAnsPacket endRestoreBuildingAns = recvedPacket as GCEndRestoreBuildingAnsPacket;
 
-        if (endRestoreBuildingAns.ErrorCode == ErrorCode.None)
+        if (endRestoreBuildingAns.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             UpdateSite();
         }
@@ -622,7 +623,7 @@ public abstract class PageTownMapController : MonoBehaviour
     {
         GCStartSearchAnsPacket startSearchAns = recvedPacket as GCStartSearchAnsPacket;
 
-        if (startSearchAns.ErrorCode == ErrorCode.None)
+        if (startSearchAns.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             UpdateSite();
         }
@@ -634,7 +635,7 @@ public abstract class PageTownMapController : MonoBehaviour
 
         // The goods list is requested before the info page is pushed. Its answer arrives later and
         // pushes the result page on top.
-        if (endSearchAns.ErrorCode == ErrorCode.None)
+        if (endSearchAns.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             SendGoodsListReqPacket(endSearchAns.SearchType ,true);
 
@@ -655,7 +656,7 @@ public abstract class PageTownMapController : MonoBehaviour
     {
         GCRefreashBuildingDataAnsPacket refreashBuildingDataAns = recvedPacket as GCRefreashBuildingDataAnsPacket;
 
-        if (refreashBuildingDataAns.ErrorCode == ErrorCode.None)
+        if (refreashBuildingDataAns.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             // A successful refresh backs out of the current state the same way the Esc key does.
             HandleEsc();
@@ -683,7 +684,7 @@ public abstract class PageTownMapController : MonoBehaviour
 
         List<UISiteSlot> existingSiteList = mPageTownMap.SiteDic.List;
 
-        if (harvestMineAnsPacket.ErrorCode == ErrorCode.None)
+        if (harvestMineAnsPacket.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             for (int i = 0; i < existingSiteList.Count; i++)
             {
@@ -743,7 +744,7 @@ public abstract class PageTownMapController : MonoBehaviour
             PacketBase packet = request.ResultList[i];
             switch (packet.PacketId)
             {
-                case (ushort)CGPacketId.GC_SEND_GOODS_LIST_ANS:
+                case (ushort)CGPacketId.GC_SendGoodsListAnsPacketId:
                     SendGoodsListAnsPacketHandler(packet);
                     break;
             }
@@ -757,7 +758,7 @@ public abstract class PageTownMapController : MonoBehaviour
     private void SendGoodsListAnsPacketHandler(PacketBase recvedPacket)
     {
         GCSendGoodsListAnsPacket sendGoodsList = recvedPacket as GCSendGoodsListAnsPacket;
-        if (sendGoodsList.ErrorCode == ErrorCode.None)
+        if (sendGoodsList.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             BuildingCategory category = sendGoodsList.SearchType;
             PageSearchResult.PageData pageDataResult = new PageSearchResult.PageData(category);

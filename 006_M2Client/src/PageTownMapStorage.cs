@@ -4,6 +4,7 @@ using M2Client;
 using M2Network;
 using M2Share.Packet.CGPacket;
 using UnityEngine;
+using M2;
 
 public class PageTownMapStorage : PageViewWithPageWindow
 {
@@ -106,12 +107,12 @@ public class PageTownMapStorage : PageViewWithPageWindow
 	{
 		// Handlers are registered with this page as owner. Each one that only sets mDirty defers
 		// the rebuild, because the page may not be on top.
-		PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.RefreashBuildingDataAns, new Action<SytaVia.PacketBase>(this.RefreashBuildingDataAnsPacketHandler));
-		PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.ExtendInventoryAns, new Action<SytaVia.PacketBase>(this.ExtendInventoryAnsPacketHandler));
-		PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.SyncEquipItemNotify, new Action<SytaVia.PacketBase>(this.SyncEquipItemNotifyPacketHandler));
-		PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.UnequipItemAllAns, new Action<SytaVia.PacketBase>(this.UnequipItemAllAnsPacketHandler));
-		PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.DeleteItemNotify, new Action<SytaVia.PacketBase>(this.DeleteItemNotifyPacketHandler));
-		PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.SellItemListAns, new Action<SytaVia.PacketBase>(this.SellItemListAnsPacketHandler));
+		PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GC_RefreashBuildingDataAnsPacketId, new Action<SytaVia.PacketBase>(this.RefreashBuildingDataAnsPacketHandler));
+		PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GC_ExtendInventoryAnsPacketId, new Action<SytaVia.PacketBase>(this.ExtendInventoryAnsPacketHandler));
+		PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GC_SyncEquipItemNotifyPacketId, new Action<SytaVia.PacketBase>(this.SyncEquipItemNotifyPacketHandler));
+		PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GC_UnequipItemAllAnsPacketId, new Action<SytaVia.PacketBase>(this.UnequipItemAllAnsPacketHandler));
+		PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GC_DeleteItemNotifyPacketId, new Action<SytaVia.PacketBase>(this.DeleteItemNotifyPacketHandler));
+		PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GC_SellItemListAnsPacketId, new Action<SytaVia.PacketBase>(this.SellItemListAnsPacketHandler));
 		this.ToStorage.onClick = new UIEventListener.VoidDelegate(this.OnClickToStorage);
 		this.StorageExtendListener.onClick = new UIEventListener.VoidDelegate(this.OnClickStorageExtend);
 		this.ToInventory.onClick = new UIEventListener.VoidDelegate(this.OnClickToInventory);
@@ -323,14 +324,14 @@ public class PageTownMapStorage : PageViewWithPageWindow
 
 	private void OnClickInventoryExtend(GameObject obj)
 	{
-		Player.Instance.CheckStorageCost(SytaVia.StorageType.Inventory, false, false, null);
+		Player.Instance.CheckStorageCost(SytaVia.StorageType.INVENTORY, false, false, null);
 	}
 
 	private void RefreashBuildingDataAnsPacketHandler(SytaVia.PacketBase recvedPacket)
 	{
 		GCRefreashBuildingDataAnsPacket gCRefreashBuildingDataAnsPacket = recvedPacket as GCRefreashBuildingDataAnsPacket;
 		// A successful building refresh closes this page instead of refreshing it.
-		if (gCRefreashBuildingDataAnsPacket.ErrorCode == M2.M2ErrorCodeEnum.OK)
+		if (gCRefreashBuildingDataAnsPacket.ErrorCode == SytaVia.ContentsErrorCode.SUCCESS)
 		{
 			M2.UI.PopAdditivePage(this.GetPageKind());
 		}
@@ -339,7 +340,7 @@ public class PageTownMapStorage : PageViewWithPageWindow
 	private void ExtendInventoryAnsPacketHandler(SytaVia.PacketBase recvedPacket)
 	{
 		GCExtendInventoryAnsPacket gCExtendInventoryAnsPacket = recvedPacket as GCExtendInventoryAnsPacket;
-		if (gCExtendInventoryAnsPacket.ErrorCode == M2.M2ErrorCodeEnum.OK)
+		if (gCExtendInventoryAnsPacket.ErrorCode == SytaVia.ContentsErrorCode.SUCCESS)
 		{
 			SoundMgr.Instance.PlayUISoundEffect(GM2Enum.SE_UI_36_SOURCE_IN, 1f, 0f);
 			this.UpdateStorage(false);
@@ -358,7 +359,7 @@ public class PageTownMapStorage : PageViewWithPageWindow
 		{
 			SytaVia.PacketBase packetBase = gCRequestAnsPacket.ResultList[i];
 			int packetId = packetBase.PacketId;
-			if (packetId == (int)CGPacketId.MoveToDepotAns)
+			if (packetId == (int)CGPacketId.GC_MoveToDepotAnsPacketId)
 			{
 				this.MoveToDepotAnsPacketHandler(packetBase);
 			}
@@ -368,7 +369,7 @@ public class PageTownMapStorage : PageViewWithPageWindow
 	private void MoveToDepotAnsPacketHandler(SytaVia.PacketBase recvedPacket)
 	{
 		GCMoveToDepotAnsPacket gCMoveToDepotAnsPacket = recvedPacket as GCMoveToDepotAnsPacket;
-		if (gCMoveToDepotAnsPacket.ErrorCode == M2.M2ErrorCodeEnum.OK)
+		if (gCMoveToDepotAnsPacket.ErrorCode == SytaVia.ContentsErrorCode.SUCCESS)
 		{
 			// The selection is cleared before the lists are rebuilt, so no moved id stays picked
 			// and no move button is left on.
@@ -391,7 +392,7 @@ public class PageTownMapStorage : PageViewWithPageWindow
 	private void UnequipItemAllAnsPacketHandler(SytaVia.PacketBase recvedPacket)
 	{
 		GCUnequipItemAllAnsPacket gCUnequipItemAllAnsPacket = recvedPacket as GCUnequipItemAllAnsPacket;
-		if (gCUnequipItemAllAnsPacket.ErrorCode == M2.M2ErrorCodeEnum.OK)
+		if (gCUnequipItemAllAnsPacket.ErrorCode == SytaVia.ContentsErrorCode.SUCCESS)
 		{
 			this.mDirty = true;
 		}
@@ -405,7 +406,7 @@ public class PageTownMapStorage : PageViewWithPageWindow
 	private void SellItemListAnsPacketHandler(SytaVia.PacketBase recvedPacket)
 	{
 		GCSellItemListAnsPacket gCSellItemListAnsPacket = recvedPacket as GCSellItemListAnsPacket;
-		if (gCSellItemListAnsPacket.ErrorCode == M2.M2ErrorCodeEnum.OK)
+		if (gCSellItemListAnsPacket.ErrorCode == SytaVia.ContentsErrorCode.SUCCESS)
 		{
 			this.mDirty = true;
 		}

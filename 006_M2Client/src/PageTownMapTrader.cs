@@ -6,6 +6,7 @@ using M2Network;
 using M2Share.Packet;
 using M2Share.Packet.CGPacket;
 using UnityEngine;
+using M2;
 
 /// <summary>
 /// Sells either food or resources for rubit at the current trade rate, clamped by the player's
@@ -112,9 +113,9 @@ public class PageTownMapTrader : PageViewWithPageWindow
 
     private void Awake()
     {
-        PacketHandler.SetPacketHandler(this, CGPacketId.REFRESHBUILDINGDATAANS, RefreashBuildingDataAnsPacketHandler);
-        PacketHandler.SetPacketHandler(this, CGPacketId.RESETTIMECOUNTDATAANS, ResetTimeCountDataAnsPacketHandler);
-        PacketHandler.SetPacketHandler(this, CGPacketId.UPDATEVIPLEVELANDEXPANS, UpdateVIPLevelAndExpAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_RefreashBuildingDataAnsPacketId, RefreashBuildingDataAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_ResetTimeCountDataAnsPacketId, ResetTimeCountDataAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_UpdateVIPLevelAndExpAnsPacketId, UpdateVIPLevelAndExpAnsPacketHandler);
         
         PlusListener.onClick    = OnClickPlus;
         MinusListener.onClick   = OnClickMinus;
@@ -467,8 +468,8 @@ public class PageTownMapTrader : PageViewWithPageWindow
 
             switch (packetBase.PacketId)
             {
-                case (int)CGPacketId.SELLPRODUCTANS: this.SellProductAnsPacketHandler(packetBase); break;
-                case (int)CGPacketId.TRADERQUOTATIONANS: this.TraderQuotationAnsPacketHandler(packetBase); break;
+                case (int)CGPacketId.GC_SellProductAnsPacketId: this.SellProductAnsPacketHandler(packetBase); break;
+                case (int)CGPacketId.GC_TraderQuotationAnsPacketId: this.TraderQuotationAnsPacketHandler(packetBase); break;
             }
         }
     }
@@ -572,7 +573,7 @@ public class PageTownMapTrader : PageViewWithPageWindow
     public void RefreashBuildingDataAnsPacketHandler(PacketBase recvedPacket)
     {
         GCRefreashBuildingDataAnsPacket packet = (recvedPacket as GCRefreashBuildingDataAnsPacket);
-        if (packet.ErrorCode == GSGCBasePacket.ErrorCodes.NO_ERROR)
+        if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             M2.UI.PopAdditivePage(GetPageKind());
         }

@@ -22,7 +22,7 @@ public abstract class PageViewWithPageWindow : PageView, IUseUIPool
 
 	public virtual void SetPool()
 	{
-		UIMgr.Instance.SetPool<UIPageWindow, PageViewWithPageWindow>(ref mPageWindow, this);
+		UIMgr.Instance.SetPool<UIPageWindow, PageViewWithPageWindow>(ref mPageWindow, this, transform);
 	}
 	public virtual void FreePool()
 	{

@@ -4,6 +4,7 @@ using M2Share.Packet;
 using M2Share.Packet.CGPacket;
 using System.Collections.Generic;
 using UnityEngine;
+using M2;
 
 /// <summary>
 /// Lets the player choose a profile image and frame from VIP_Profile table rows and apply them to
@@ -62,7 +63,7 @@ public class PageVipProfile : PageViewWithPageWindow
 
     private void Awake()
     {
-        PacketHandler.SetPacketHandler(this, CGPacketId.UPDATEVIPLEVELANDEXPANS, UpdateVIPLevelAndExpAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_UpdateVIPLevelAndExpAnsPacketId, UpdateVIPLevelAndExpAnsPacketHandler);
 
         ProfileApplyListener.onClick = OnClickProfileApply;
 
@@ -180,7 +181,7 @@ public class PageVipProfile : PageViewWithPageWindow
 
             switch (packetBase.PacketId)
             {
-                case (int)CGPacketId.UPDATEVIPPROFILEANS: this.UpdateVIPProfileAnsPacketHandler(packetBase); break;
+                case (int)CGPacketId.GC_UpdateVIPProfileAnsPacketId: this.UpdateVIPProfileAnsPacketHandler(packetBase); break;
             }
         }
     }

@@ -3,6 +3,7 @@ using SytaVia;
 using M2Network;
 using M2Share.Packet.CGPacket;
 using UnityEngine;
+using M2;
 
 public class PageVipShop : PageViewWithPageWindow
 {
@@ -73,7 +74,7 @@ public class PageVipShop : PageViewWithPageWindow
 
     private void Awake()
     {
-        PacketHandler.SetPacketHandler(this, CGPacketId.GC_UPDATE_VIP_LEVEL_AND_EXP_ANS, UpdateVIPLevelAndExpAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_UpdateVIPLevelAndExpAnsPacketId, UpdateVIPLevelAndExpAnsPacketHandler);
         ChargeListener.onClick = OnClickCharge;
         PrevListener.onClick = OnClickPrev;
         NextListener.onClick = OnClickNext;
@@ -223,7 +224,7 @@ public class PageVipShop : PageViewWithPageWindow
         {
             var saleData = ShopItemDic[TitleVipLevel];
             var itemData = M2TableDB.Item.GetDataByNAME(saleData.CostItem);
-            var category = itemData.CATEGORY.ToEnumFast(ItemCategory.INVALID);
+            var category = itemData.CATEGORY.ToEnumFast(ItemCategory.NONE);
             Value.SetValue(category, saleData.ShowCost, false, false, false);
             Cost.SetValue(category, saleData.CostAmount, true, false, false);
         }
@@ -323,7 +324,7 @@ public class PageVipShop : PageViewWithPageWindow
             PacketBase packetBase = basePacket.ResultList[i];
             switch (packetBase.PacketId)
             {
-                case (int)CGPacketId.GC_BUY_VIP_PACKAGE_ANS:
+                case (int)CGPacketId.GC_BuyVIPPackageAnsPacketId:
                     BuyVIPPackageAnsPacketHandler(packetBase);
                     break;
             }

@@ -1,8 +1,5 @@
-using Constant;
-using DG.Tweening;
 using M2;
 using M2Client;
-using M2Client.Ngd;
 using M2Share.Packet;
 using M2Share.Packet.CGPacket;
 using System;
@@ -10,7 +7,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 
-public class PageWorldMap : M2.PageView
+public class PageWorldMap : PageView
 {
     public enum PageWorldMapControllerType
     {
@@ -19,7 +16,7 @@ public class PageWorldMap : M2.PageView
         Max
     }
 
-    public class PageWorldMapData : M2.PageBaseData
+    public class PageWorldMapData : PageBaseData
     {
         public BasePlayer PlayerData;
 
@@ -283,7 +280,7 @@ public class PageWorldMap : M2.PageView
 
     Action<PageWorldMap> mSetPage = null;
 
-    WorldMapTargetType mWorldMapTargetType = WorldMapTargetType.None;
+    WorldMapTargetType mWorldMapTargetType = WorldMapTargetType.NONE;
 
 
     public override UIPageKind GetPageKind()
@@ -461,7 +458,7 @@ public class PageWorldMap : M2.PageView
         DifficultyIndicator.UpdateIndicatorPos(DifficultyView.transform, UIIndicator.INDICATOR_POS_TYPE.ETC_EDGE, false);
 
         ESCHandler.SetESCHandler(gameObject, HandleESC);
-        PacketHandler.SetPacketHandler(this, CGPacketId.GCPlayerAssetNotifyPacket, PlayerAssetNotifyPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_PlayerAssetNotifyPacketId, PlayerAssetNotifyPacketHandler);
 
         // The difficulty rows are assumed to be keyed 1, 2, 3 and so on, so key minus one is the
         // tab index; key 1 fills tab 0.
@@ -743,7 +740,7 @@ public class PageWorldMap : M2.PageView
         {
             // Only error-free entries of the Point category flag the payment indicator; it may be
             // added once per such entry.
-            if (CGErrorCode.ER_NoError == packet.List[i].ErrorCode && packet.List[i].ItemCategory == SytaVia.ItemCategory.Point)
+            if (SytaVia.ContentsErrorCode.SUCCESS == packet.List[i].ErrorCode && packet.List[i].ItemCategory == SytaVia.ItemCategory.Point)
             {
                 IndicatorMgr.Instance.AddUpdateIndicatorType(INDICATOR_UPDATE_TYPE.PAYMENT);
             }

@@ -156,13 +156,13 @@ public class PageWorldMapAbyssalSpotInfo : BaseWorldMapSpotInfo
         UIWebHelp.SetWebHelp(WebHelpListener, UIWebHelpKind.GUIDE_ABYSSAL_TOWER);
         
         // 소탕 횟수 리셋 패킷 핸들링
-        PacketHandler.SetPacketHandler(this, CGPacketId.CG_ABYSSAL_RESET_MOPUP_COUNT_ANS, AbyssalResetMopUpCountAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_AbyssalResetMopUpCountAnsPacketId, AbyssalResetMopUpCountAnsPacketHandler);
         
         // Vip 레벨 및 경험치 갱신 ANS 패킷 핸들
-        PacketHandler.SetPacketHandler(this, CGPacketId.CG_UPDATE_VIP_LEVEL_AND_EXP_ANS , UpdateVIPLevelAndExpAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_UpdateVIPLevelAndExpAnsPacketId , UpdateVIPLevelAndExpAnsPacketHandler);
         
         // AbyssalMoveLevelNotifyPacketHandler 핸들
-        PacketHandler.SetPacketHandler(this, CGPacketId.CG_ABYSSAL_MOVE_LEVEL_NOTIFY, AbyssalMoveLevelNotifyPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_AbyssalMoveLevelNotifyPacketId, AbyssalMoveLevelNotifyPacketHandler);
 
         ESCHandler.SetESCHandler(gameObject, HandleEsc);
 
@@ -489,7 +489,7 @@ public class PageWorldMapAbyssalSpotInfo : BaseWorldMapSpotInfo
 		
         // While ranks are being calculated every stage is drawn as not yet open (see
         // UpdateAbyssalStageData).
-        IsCalculTime = Player.Instance.IsCalculateRankTime(false);
+        IsCalculTime = Player.Instance.IsCalculateRankTime(false, StageType.ABYSSAL_TOWER);
 
         // The stage list must be rebuilt before the scroll pool fills rows, because
         // UpdateAbyssalStageData compares its count with the root count.
@@ -748,7 +748,7 @@ public class PageWorldMapAbyssalSpotInfo : BaseWorldMapSpotInfo
             int packetID = recv.PacketId;
             switch ((M2Share.Packet.CGPacket.CGPacketId)packetID)
             {
-                case M2Share.Packet.CGPacket.CGPacketId.CG_ABYSSAL_INFO_ANS:
+                case M2Share.Packet.CGPacket.CGPacketId.GC_AbyssalInfoAnsPacketId:
                     {
                         AbyssalInfoAnsPacketHandler(recv);
                     }
@@ -760,7 +760,7 @@ public class PageWorldMapAbyssalSpotInfo : BaseWorldMapSpotInfo
     private void AbyssalInfoAnsPacketHandler(SytaVia.PacketBase recvedPacket)
     {
         GCAbyssalInfoAnsPacket packetMessage = recvedPacket as GCAbyssalInfoAnsPacket;
-        if (packetMessage.ErrorCode == ErrorCodeEnum.ErrorCode.SUCCESS)
+        if (packetMessage.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             SetAbyssianSpotInfo();
         }
@@ -770,7 +770,7 @@ public class PageWorldMapAbyssalSpotInfo : BaseWorldMapSpotInfo
     private void AbyssalResetMopUpCountAnsPacketHandler(SytaVia.PacketBase recvedPacket)
     {
         GCAbyssalResetMopUpCountAnsPacket packetMessage = recvedPacket as GCAbyssalResetMopUpCountAnsPacket;
-        if (packetMessage.ErrorCode == ErrorCodeEnum.ErrorCode.SUCCESS)
+        if (packetMessage.ErrorCode == ContentsErrorCode.SUCCESS)
         {
         }
 

@@ -6,6 +6,7 @@ using SytaVia;
 using M2Client;
 using M2Share.Packet;
 using M2Share.Packet.CGPacket;
+using LandData = M2Client.LandData;
 
 
 /// <summary>
@@ -30,7 +31,7 @@ public abstract class PageWorldMapController : MonoBehaviour
     {
         // Registered in Awake so land event notifications refresh the UI even before the page is
         // enabled.
-        PacketHandler.SetPacketHandler(this, CGPacketId.LandEventNotify, LandEventNotifyPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_LandEventNotifyPacketId, LandEventNotifyPacketHandler);
     }
 
     protected virtual void OnEnable()
@@ -547,13 +548,13 @@ public abstract class PageWorldMapController : MonoBehaviour
 
             switch (packet.PacketId)
             {
-                case (int)CGPacketId.NewFriendMarkAns:
+                case (int)CGPacketId.GC_NewFriendMarkAnsPacketId:
                     NewFriendMarkAnsPacketHandler(packet);
                     break;
-                case (int)CGPacketId.TakeLandProductAns:
+                case (int)CGPacketId.GC_TakeLandProductAnsPacketId:
                     TakeLandProductAnsPacketHandler(packet);
                     break;
-                case (int)CGPacketId.DisassmbleLandAns:
+                case (int)CGPacketId.GC_DisassmbleLandAnsPacketId:
                     LandDisassembleAnsPacektHandler(packet);
                     break;
             }

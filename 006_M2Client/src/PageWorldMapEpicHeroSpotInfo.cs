@@ -2,11 +2,9 @@ using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using SytaVia;
 using M2Client;
-using M2ExpeditionHelper;
-using M2Helper;
 using M2Share;
-using SDKCommon;
 using UnityEngine;
+using M2;
 
 /// <summary>
 /// Additive page listing one hero spot's stages, selecting a target stage and opening its stage

@@ -3,8 +3,8 @@ using UnityEngine;
 using M2;
 using SytaVia;
 using M2Share;
-using M2TableDB;
 using M2Share.Packet.CGPacket;
+using CGPacket = M2Share.Packet.CGPacket;
 
 /// <summary>
 /// 월드맵 이벤트 스팟 정보 화면
@@ -171,7 +171,7 @@ public class PageWorldMapEventSpotInfo : BaseWorldMapSpotInfo
         UIWebHelp.SetWebHelp(WebHelpListener, UIWebHelpKind.GUIDE_EVENT_STAGE);
 
         PacketHandler.SetPacketHandler(this,
-            CGPacket.CGPacketId.CGPLAYERASSETNOTIFYPACKET,
+            CGPacket.CGPacketId.GC_PlayerAssetNotifyPacketId,
             PlayerAssetNotifyPacketHandler);
 
         CloseListener.onClick = OnClickClose;
@@ -559,7 +559,7 @@ public class PageWorldMapEventSpotInfo : BaseWorldMapSpotInfo
         {
             // Only successful event item changes redraw the entry cost counts; each such entry
             // redraws again.
-            if (packet.List[i].ErrorCode == (int)ErrorCode.NONE && packet.List[i].ItemCategory == ItemCategory.EVENTITEM)
+            if (packet.List[i].ErrorCode == (int)ContentsErrorCode.SUCCESS && packet.List[i].ItemCategory == ItemCategory.EVENTITEM)
             {
                 EventSpotListInfo.UpdateUI();
                 RecyclingGrid.ResetChild();

@@ -1,10 +1,10 @@
 using M2;
 using SytaVia;
 using M2Share;
-using M2TableDB;
 using M2Share.Packet.CGPacket;
 using System.Collections.Generic;
 using UnityEngine;
+using CGPacket = M2Share.Packet.CGPacket;
 
 /// <summary>
 /// 월드맵 노멀 스팟 인포 창
@@ -166,7 +166,7 @@ public class PageWorldMapNormalSpotInfo : BaseWorldMapSpotInfo
     private void Awake()
     {
         PacketHandler.SetPacketHandler(this,
-            CGPacket.CGPacketId.CGGETSPOTSTARREWARDANSPACKET,
+            CGPacket.CGPacketId.GC_GetSpotStarRewardAnsPacketId,
             GetSpotStarRewardAnsPacket);
 
         UIWebHelp.SetWebHelp(WebHelpListener, UIWebHelpKind.GUIDE_STAGE_01);
@@ -497,7 +497,7 @@ public class PageWorldMapNormalSpotInfo : BaseWorldMapSpotInfo
         var packet = recvedPacket as GCGetSpotStarRewardAnsPacket;
 
         // Only a successful star reward answer redraws the reward boxes.
-        if (packet.ErrorCode == (int)ErrorCode.NONE)
+        if (packet.ErrorCode == (int)ContentsErrorCode.SUCCESS)
         {
             SetStarReward();
         }

@@ -4,8 +4,6 @@ using M2Share.Packet.CGPacket;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using ResourceGame;
-using UI;
 
 public class PageWorldMapPlayerController : PageWorldMapController
 {
@@ -21,7 +19,7 @@ public class PageWorldMapPlayerController : PageWorldMapController
 	{
 		// Registered in Awake, not in SetListener, so the room reply is handled once
 		// SendCreateRoom is called from either real-time PvP button.
-		PacketHandler.SetPacketHandler(this, CGPacketId.REALTIMEMATCH_CREATE_PARTY_ROOM_ANS, new Action<PacketBase>(this.RealtimeMatchCreatePartyRoomAnsPacketHandler));
+		PacketHandler.SetPacketHandler(this, CGPacketId.GC_RealtimeMatchCreatePartyRoomAnsPacketId, new Action<PacketBase>(this.RealtimeMatchCreatePartyRoomAnsPacketHandler));
 	}
 
 	protected void OnDisable()
@@ -539,7 +537,7 @@ public class PageWorldMapPlayerController : PageWorldMapController
 
 	private void OnClickRaidRoot(GameObject obj)
 	{
-		if (GContentLockHelper.ShowContentsLockDialog_StageName(ContentsLock.RAID_STAGE, false) != ContentsLockShowDialogResult.NONE)
+		if (GContentLockHelper.ShowContentsLockDialog_StageName(ContentsLock.RAID_STAGE, false) != GContentLockHelper.CONTENTS_LOCK_STATE.UNLOCK)
 		{
 			return;
 		}
@@ -725,7 +723,7 @@ public class PageWorldMapPlayerController : PageWorldMapController
 
 	private void OnClickGuildWarSkyIsle(GameObject obj)
 	{
-		if (GContentLockHelper.ShowContentsLockDialog_StageName(ContentsLock.GUILD_WAR, false) != ContentsLockShowDialogResult.NONE)
+		if (GContentLockHelper.ShowContentsLockDialog_StageName(ContentsLock.GUILD_WAR, false) != GContentLockHelper.CONTENTS_LOCK_STATE.UNLOCK)
 		{
 			return;
 		}

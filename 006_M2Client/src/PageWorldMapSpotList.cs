@@ -1,7 +1,6 @@
 using UnityEngine;
 using M2;
 using SytaVia;
-using M2TableDB;
 using System.Collections.Generic;
 
 /// <summary>

@@ -2,6 +2,7 @@ using SytaVia;
 using UnityEngine;
 using System;
 using System.Collections.Generic;
+using M2;
 
 /// <summary>
 /// Info panel for one stage, shown as an additive page; filled from the Stage table row for StageId
@@ -417,7 +418,7 @@ public class PageWorldMapStageInfo : PageView
         // 루비 보상
         if (mStageData.RUBIT_STAR3 > 0)
         {
-            var rubyItemTableId = GItemHelper.GetFirstItemTableIdByCategory(ItemCategory.RUBY);
+            var rubyItemTableId = GItemHelper.GetFirstItemTableIdByCategory(ItemCategory.CASH);
             StageRewardItemList.Add(rubyItemTableId, mStageData.RUBIT_STAR3);
         }
 
@@ -438,7 +439,7 @@ public class PageWorldMapStageInfo : PageView
         // 자원 보상
         if (mStageData.RESOURCE_REWARD_INFO > 0)
         {
-            var resourceItemTableId = GItemHelper.GetFirstItemTableIdByCategory(ItemCategory.RESOURCE);
+            var resourceItemTableId = GItemHelper.GetFirstItemTableIdByCategory(ItemCategory.RESOURCES);
             StageRewardItemList.Add(resourceItemTableId, mStageData.RESOURCE_REWARD_INFO);
         }
 

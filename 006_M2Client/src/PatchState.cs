@@ -158,7 +158,7 @@ public class PatchSubPreparePatch : FSMState<PatchFSMSystem>
             yield break;
         }
 
-        if (InfoServerHelper.PatchInfo.ErrorCode != ContentsErrorCode.RS_OK)
+        if (InfoServerHelper.PatchInfo.ErrorCode != ContentsErrorCode.SUCCESS)
         {
             if (InfoServerHelper.PatchInfo.ErrorCode == ContentsErrorCode.IS_MAINTENANCE)
             {

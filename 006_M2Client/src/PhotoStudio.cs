@@ -416,7 +416,7 @@ public class PhotoStudio : MonoBehaviour
 
 			// 메시 파츠 설정
 			string headMeshName;
-			if ( gender != SytaVia.Gender.Male )
+			if ( gender != SytaVia.Gender.MALE )
 				headMeshName = customizeData.UpperBodyMesh;
 			else
 				headMeshName = customizeData.UpperBodyMesh.Replace( "PCF", "PCM" );
@@ -457,7 +457,7 @@ public class PhotoStudio : MonoBehaviour
 	private GameObject LoadParts( string meshName, SytaVia.Gender gender, Color color1, Color color2, Color color3, bool hasRimColor, Color rimColor, Transform parent, Dictionary<string, Transform> boneMap )
 	{
 		// PC에서 공통으로 쓰는 부위일 경우 파츠 파일 검색
-		if ( gender == SytaVia.Gender.Male )
+		if ( gender == SytaVia.Gender.MALE )
 			meshName = meshName.Replace( "PCF", "PCM" );
 		var parts = M2ObjectHelper.GetPartsGameObject( meshName );
 		if ( parts == null )

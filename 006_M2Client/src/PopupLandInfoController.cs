@@ -32,7 +32,7 @@ public abstract class PopupLandInfoController : MonoBehaviour
     {
         // The event handler is registered once in Awake, so it stays for the object's lifetime,
         // enabled or not.
-        PacketHandler.SetPacketHandler(this, CGPacketId.eGCLandEventNotify, LandEventNotifyPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_LandEventNotifyPacketId, LandEventNotifyPacketHandler);
     }
 
     private void OnEnable()
@@ -438,18 +438,18 @@ public abstract class PopupLandInfoController : MonoBehaviour
 
             switch (packet.PacketId)
             {
-                case (int)CGPacketId.eGCDisassmbleLandAns:
+                case (int)CGPacketId.GC_DisassmbleLandAnsPacketId:
                     {
                         LandDisassembleAnsPacektHandler(packet);
                         break;
                     }
-                case (int)CGPacketId.eGCTakeLandProductAns:
+                case (int)CGPacketId.GC_TakeLandProductAnsPacketId:
                     {
                         TakeLandProductAnsPacketHandler(packet);
                         break;
                     }
                     
-                case (int)CGPacketId.eGCAskHelpLandProduceAns:
+                case (int)CGPacketId.GC_AskHelpLandProduceAnsPacketId:
                     {
                         AskHelpLandProduceAnsPacketHandler(packet);
                         break;

@@ -6,7 +6,7 @@ public class PushPageData
 	public UIPageKind PageKind;
 	public PageBaseData PageData;
 
-	public PushPageData(UIPageKind kind, PageBaseData pageData)
+	public PushPageData(UIPageKind kind, PageBaseData pageData = null)
 	{
 		PageKind = kind;
 		PageData = pageData;

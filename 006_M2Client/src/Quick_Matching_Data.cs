@@ -1,4 +1,4 @@
-using Mabinogi;
+using M2;
 
 /// <summary>
 /// One row of Quick_Matching. Each property reads the column whose index appears in its getter.

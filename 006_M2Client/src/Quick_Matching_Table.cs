@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Mabinogi;
 
 /// <summary>
 /// Table view over "Quick_Matching". Each accessor names a fixed column position, which must match

@@ -1,4 +1,4 @@
-using Mabinogi;
+using M2;
 
 /// <summary>
 /// One preset row. NPC, NPC_POWER and NPC_STRING are parallel three-element arrays indexed by NPC

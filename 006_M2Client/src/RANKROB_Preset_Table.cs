@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Mabinogi;
 
 /// <summary>
 /// Table view over "RANKROB_Preset". The columns run NPC names 2–4, NPC powers 5–7 and NPC strings

@@ -1,4 +1,4 @@
-using Mabinogi;
+using M2;
 
 /// <summary>
 /// One achievement reward row. REWARD and REWARD_COUNT are one-element arrays, giving the same

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Mabinogi;
 
 /// <summary>
 /// Table view over "RANKROB_Ranking_Reward_Archievement". This table is keyed by RANK in column 0,

@@ -1,4 +1,4 @@
-using Mabinogi;
+using M2;
 
 /// <summary>
 /// One daily reward row. REWARD[i] pairs with REWARD_COUNT[i].

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Mabinogi;
 
 /// <summary>
 /// Table view over "RANKROB_Ranking_Reward_Daily". Reward names are at 3 and 5 and counts at 4 and

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Mabinogi;
 
 /// <summary>
 /// Table view over "RANKROB_Ranking_Reward_Weekly". It has the same layout as the daily table:

@@ -1,4 +1,4 @@
-using Mabinogi;
+using M2;
 
 /// <summary>
 /// One row of Race: column 0 is the ID and column 1 the name.

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Mabinogi;
 
 /// <summary>
 /// Table view over "Race". Both ID and NAME are prepared for keyed lookup, so a row can be fetched

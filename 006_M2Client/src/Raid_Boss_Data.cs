@@ -1,4 +1,4 @@
-using Mabinogi;
+using M2;
 
 /// <summary>
 /// One Raid_Boss row. The column indices here must stay in step with those used in Raid_Boss_Table.

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Mabinogi;
 
 /// <summary>
 /// Table view over "Raid_Boss". ID (column 0) and NAME (column 1) have keyed lookups. INDEX and the

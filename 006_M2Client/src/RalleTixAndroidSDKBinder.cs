@@ -236,7 +236,7 @@ public class RalleTixAndroidSDKBinder : SDKBinder
 		OnGameServerBillingFailed();
 		SytaVia.SaleDataBase productData = null;
 		float price = 0;
-		if (type == ShopType.CASH) {
+		if (type == ShopType.CashShop) {
 			foreach (var data in TableDataMgr.Instance.SaleCashTable) {
 				if (data.Value.Id == productId) {
 					productData = data.Value;
@@ -245,7 +245,7 @@ public class RalleTixAndroidSDKBinder : SDKBinder
 					break;
 				}
 			}
-		} else if (type == ShopType.PACKAGE) {
+		} else if (type == ShopType.PackageShop) {
 			foreach (var data in TableDataMgr.Instance.SalePackageTable) {
 				if (data.Value.Id == productId) {
 					productData = data.Value;
@@ -367,7 +367,7 @@ public class RalleTixAndroidSDKBinder : SDKBinder
 				req.OrderNumber = mOrderNumberList[0];
 				// Orders resumed from an earlier session are confirmed silently.
 				req.Silence = !isNewOrder;
-				M2Network.GGameServer.Instance.Send(req, _priority: -1, _forceSend: true);
+				M2Network.GGameServer.Instance.Send(req, order: -1, _forceSend: true);
 			}
 			yield return null;
 		}

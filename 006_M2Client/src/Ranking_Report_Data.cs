@@ -1,4 +1,4 @@
-using Mabinogi;
+using M2;
 
 /// <summary>
 /// One Ranking_Report row. ID, INDEX and RANKING are int columns, and NAME and REPORT are strings.

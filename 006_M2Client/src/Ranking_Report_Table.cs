@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Mabinogi;
 
 /// <summary>
 /// Table view over "Ranking_Report". Only NAME is prepared for keyed lookup; no ID lookup is

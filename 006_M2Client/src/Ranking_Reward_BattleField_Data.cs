@@ -1,4 +1,4 @@
-using Mabinogi;
+using M2;
 
 /// <summary>
 /// One BattleField reward row. It has a single REWARD and REWARD_COUNT as scalars, not arrays.

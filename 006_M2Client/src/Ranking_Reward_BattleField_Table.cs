@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Mabinogi;
 
 /// <summary>
 /// Table view over "Ranking_Reward_BattleField". Unlike the other reward tables, rows also carry

@@ -1,4 +1,4 @@
-using Mabinogi;
+using M2;
 
 /// <summary>
 /// One 1vs1 reward row. The rewards are exposed as parallel arrays, so REWARD[i] pairs with

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Mabinogi;
 
 /// <summary>
 /// Table view over "Ranking_Reward_PvP_1vs1". The reward columns interleave: reward name 1 at 3 and

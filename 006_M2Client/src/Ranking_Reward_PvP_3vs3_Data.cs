@@ -1,4 +1,4 @@
-using Mabinogi;
+using M2;
 
 /// <summary>
 /// One 3vs3 reward row. REWARD[i] pairs with REWARD_COUNT[i] by position.

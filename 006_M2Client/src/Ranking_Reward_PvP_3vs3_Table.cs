@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Mabinogi;
 
 /// <summary>
 /// Table view over "Ranking_Reward_PvP_3vs3". It has the same interleaved reward layout as 1vs1:

@@ -1,4 +1,4 @@
-using Mabinogi;
+using M2;
 
 /// <summary>
 /// One TownBattle reward row. The reward name and count arrays are parallel by index.

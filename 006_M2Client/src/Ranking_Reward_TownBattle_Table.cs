@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Mabinogi;
 
 /// <summary>
 /// Table view over "Ranking_Reward_TownBattle". Reward names are at 3 and 5 and counts at 4 and 6,

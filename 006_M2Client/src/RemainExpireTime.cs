@@ -86,7 +86,7 @@ public class RemainExpireTime : MonoBehaviour
             SytaVia.PacketBase packet = RecvedPacket.ResultList[i];
             switch (packet.PacketId)
             {
-                case (int)M2Share.Packet.CGPacket.CGPacketId.GC_SHOP_EXPIREDTOWNSET_NOTI_ANS:
+                case (int)M2Share.Packet.CGPacket.CGPacketId.GC_ExpiredTownSetNotiPacketId:
                     ExpiredTownSetNotiPacketHandler(RecvedPacket);
                     break;
             }

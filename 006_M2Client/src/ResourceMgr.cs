@@ -6,8 +6,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using UnityEngine;
 using UnityEngine.SceneManagement;
-using UnityEngine.Events;
-using UnityEngine.UI;
 using UnityEngine.Profiling;
 using Xft;
 
@@ -198,7 +196,7 @@ public class ResourceMgr : MonoBehaviour
 		return go;
 	}
 
-	public T LoadData<T>(string name, bool cached, bool noErrorLog = false, bool readMemory = false, bool forceLocal = false) where T : UnityEngine.Object
+	public T LoadData<T>(string name, bool cached = false, bool noErrorLog = false, bool readMemory = false, bool forceLocal = false) where T : UnityEngine.Object
 	{
 		return LoadData(name, typeof(T), cached, noErrorLog, readMemory, forceLocal) as T;
 	}
@@ -208,7 +206,7 @@ public class ResourceMgr : MonoBehaviour
 		return LoadData(null, name, type, cached, noErrorLog, readMemory, forceLocal);
 	}
 
-	public T LoadData<T>(string dirPath, string name, bool cached, bool noErrorLog = false, bool readMemory = false, bool forceLocal = false) where T : UnityEngine.Object
+	public T LoadData<T>(string dirPath, string name, bool cached = false, bool noErrorLog = false, bool readMemory = false, bool forceLocal = false) where T : UnityEngine.Object
 	{
 		return LoadData(dirPath, name, typeof(T), cached, noErrorLog, readMemory, forceLocal) as T;
 	}
@@ -1249,7 +1247,7 @@ public class ResourceMgr : MonoBehaviour
 		{
 			string text = M2Util.OutputString(M2StrID.DIALOG_PATCH_FILES_DAMAGED, StringType.UI, true);
 			int button = (int)DialogButtonType.Positive;
-			int type = (int)DialogType.Normal;
+			int type = (int)DialogType.NORMAL;
 			int priority = (int)PriorityType.Critical;
 		
 			if( VoidDelegate_GoTitle == null )
@@ -1707,7 +1705,7 @@ public class ResourceMgr : MonoBehaviour
 		go.transform.SetParent(this.transform, false);
 	}
 
-	public void DespawnObjectDelay(GameObject go, float delay)
+	public void DespawnObjectDelay(GameObject go, float delay = 0f)
 	{
 		// While this manager's GameObject is inactive, the request is dropped. The object then
 		// stays spawned.

@@ -1,5 +1,6 @@
 using UnityEngine;
 using M2Client;
+using M2;
 
 /// <summary>
 /// Anything derived from the table is resolved from the player's current equip list at call time,
@@ -10,7 +11,7 @@ public class RewardEquipItemData : IRewardData
     private M2Int64 mEquipItemDbId;
     private int mAmount;
 
-    public RewardEquipItemData(long itemDbId, int amount)
+    public RewardEquipItemData(long itemDbId, int amount = 1)
     {
         mEquipItemDbId = itemDbId;
         mAmount = amount;

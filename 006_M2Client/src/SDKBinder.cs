@@ -6,6 +6,7 @@ using SytaVia;
 using System.IO;
 using System.Xml;
 using System.Web;
+using M2;
 
 /// <summary>
 /// Base contract for a platform SDK: login token, account IDs, billing and order tracking, feature
@@ -96,7 +97,7 @@ public abstract class SDKBinder
     public abstract void OnGameServerBillingFailed();
     public abstract void AddOrderNumber(string orderNumber);
     public abstract bool IsSucceedOrderNumber(string orderNumber);
-    public abstract void ProcessUntreatOrderNumber(bool isNewOrder);
+    public abstract void ProcessUntreatOrderNumber(bool isNewOrder = false);
     public abstract void ShowExitPopup();
     public abstract void InsertCoupon(string coupon, System.Action<string, bool> callback);
 

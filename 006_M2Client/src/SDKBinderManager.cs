@@ -4,12 +4,10 @@ using System.Collections.Generic;
 using System.Text;
 using System.Xml;
 using UnityEngine;
-using Debug = UnityEngine.Debug;
 using SytaVia;
 using M2Share.Packet.CGPacket;
 using M2Share.Packet.CLPacket;
 using M2Share;
-using UnityEngine.Assertions;
 
 /// <summary>
 /// 바인더 로그인 관리하는 메니저
@@ -379,7 +377,7 @@ public class SDKBinderManager
     /// null, empty or zero. With no binder the callback gets an empty string and LastId is left
     /// alone.
     /// </summary>
-    public IEnumerator Co_GetToken(Action<string> callback)
+    public IEnumerator Co_GetToken(Action<string> callback = null)
     {
         if (null != CurrentBinder)
         {
@@ -554,7 +552,7 @@ public class SDKBinderManager
         }
     }
 
-    public void RegisterLocalPush( LocalPushType type, object data )
+    public void RegisterLocalPush( LocalPushType type, object data = null )
     {
         if( mLocalPush != null )
         {
@@ -562,7 +560,7 @@ public class SDKBinderManager
         }
     }
 
-    public void UnregisterLocalPush( LocalPushType type, object data )
+    public void UnregisterLocalPush( LocalPushType type, object data = null )
     {
         if( mLocalPush != null )
         {

@@ -6,10 +6,9 @@ using M2Share;
 using SytaVia;
 using M2Network;
 using M2Client;
+using PcData = M2Client.PcData;
 
-using TordaNex;
 
-using GUIUtil;
 
 public partial class SessionOwner : MonoBehaviour
 {
@@ -40,14 +39,14 @@ public partial class SessionOwner : MonoBehaviour
 
             // The max-level map is updated before IsBuildingLevelUpReward is asked about the same
             // building and level, so the reward check sees the new level.
-            M2Client.Player.Instance.SetMaxBuildingLevelMap(endBuildingAnsPacket.BuildingData.BuildingTableId, val, false);
+            Player.Instance.SetMaxBuildingLevelMap(endBuildingAnsPacket.BuildingData.BuildingTableId, val, false);
 
             Building_Level_Data tableData = GBuildingHelper.GetBuildingLevelTableData(building_Data.NAME, val);
             // An ID of 0 or less means no level row was found, so the town EXP reward message is
             // skipped for that level.
             if(tableData.ID > 0)
             {
-                if (M2Client.Player.Instance.IsBuildingLevelUpReward(endBuildingAnsPacket.BuildingData.BuildingTableId, val))
+                if (Player.Instance.IsBuildingLevelUpReward(endBuildingAnsPacket.BuildingData.BuildingTableId, val))
                 {
 					// Town_EXP_Acquire 보상 처리
 					int townExpValue = VipSystem.Instance.GetVipPowerAppliedValue(VIPPowerType.TOWN_EXP_ACQUIRE, tableData.TOWN_EXP_ACQUIRE);
@@ -61,10 +60,10 @@ public partial class SessionOwner : MonoBehaviour
 						string vipColorA = UnityEngine.ColorUtility.ToHtmlStringRGBA(GUIColor.BuffText);
 
 						string value = string.Format("[{0}]{1}[-]", vipColorA, townExpValue);
-						townExpMessage = M2Share.M2Util.OutputStringFormat(SytaVia.M2StrID.COMMON_TEXT_SYSTEMMSG_ACQUIRE_TOWN_EXP, value);
+						townExpMessage = M2Util.OutputStringFormat(M2StrID.COMMON_TEXT_SYSTEMMSG_ACQUIRE_TOWN_EXP, value);
 
 					} else {
-						townExpMessage = M2Share.M2Util.OutputStringFormat(SytaVia.M2StrID.COMMON_TEXT_SYSTEMMSG_ACQUIRE_TOWN_EXP, tableData.TOWN_EXP_ACQUIRE);
+						townExpMessage = M2Util.OutputStringFormat(M2StrID.COMMON_TEXT_SYSTEMMSG_ACQUIRE_TOWN_EXP, tableData.TOWN_EXP_ACQUIRE);
 					}
 					
 					SystemMessageData.Create(townExpMessage, SystemMessageType.NORMAL).Show(false);
@@ -79,10 +78,10 @@ public partial class SessionOwner : MonoBehaviour
             
             // Building data is stored before the produce check, and the produce timer is only
             // reset when the new level allows production.
-            M2Client.Player.Instance.SetBuildingData(endBuildingAnsPacket.BuildingData);
+            Player.Instance.SetBuildingData(endBuildingAnsPacket.BuildingData);
             if (GBuildingHelper.IsBuildingProduceEnable(endBuildingAnsPacket.BuildingData.Category, val) == true)
             {
-                M2Client.Player.Instance.SetBuildingProduceTime(endBuildingAnsPacket.BuildingData.Category, endBuildingAnsPacket.UtcTime);
+                Player.Instance.SetBuildingProduceTime(endBuildingAnsPacket.BuildingData.Category, endBuildingAnsPacket.UtcTime);
             }
         }
 		else
@@ -118,7 +117,7 @@ public partial class SessionOwner : MonoBehaviour
 	{
 		M2Share.Packet.CGPacket.GCNotifyHelpAnsPacket notiHelpAnsPacket = recvedPacket as M2Share.Packet.CGPacket.GCNotifyHelpAnsPacket;
 
-		M2Client.LandData landData = M2Client.Player.Instance.GetLandData(notiHelpAnsPacket.Value1);
+		M2Client.LandData landData = Player.Instance.GetLandData(notiHelpAnsPacket.Value1);
 
 		// A help reply for a land index the player does not hold is logged and dropped. Both help
 		// types need landData, so neither branch may run without it.
@@ -128,9 +127,9 @@ public partial class SessionOwner : MonoBehaviour
 			return;
 		}
 
-		if (notiHelpAnsPacket.Type == HelpType.LandBless)
+		if (notiHelpAnsPacket.Type == HelpType.LAND_BLESS)
 		{
-			string messageStr = M2Share.M2Util.OutputStringFormat(SytaVia.M2StrID.COMMON_TEXT_SYSTEMMSG_LAND_BLESS, notiHelpAnsPacket.Name);
+			string messageStr = M2Util.OutputStringFormat(M2StrID.COMMON_TEXT_SYSTEMMSG_LAND_BLESS, notiHelpAnsPacket.Name);
 
 			SystemMessageData newSysdeomMessageData = new SystemMessageData(messageStr, NotifyType.SYSTEM_MESSAGE);
 			NotifyMgr.Instance.AddNotifyData(newSysdeomMessageData);
@@ -151,7 +150,7 @@ public partial class SessionOwner : MonoBehaviour
 		// current values in place.
 		if (dailyUpdateAnsPacket.LoginBonusData != null)
 		{
-			M2Client.Player.Instance.SetLoginBonusData(dailyUpdateAnsPacket.LoginBonusData, dailyUpdateAnsPacket.LoginBonusWeekData, dailyUpdateAnsPacket.AdditionalLoginBonusWeekData);
+			Player.Instance.SetLoginBonusData(dailyUpdateAnsPacket.LoginBonusData, dailyUpdateAnsPacket.LoginBonusWeekData, dailyUpdateAnsPacket.AdditionalLoginBonusWeekData);
 		}
 	}
 
@@ -180,7 +179,7 @@ public partial class SessionOwner : MonoBehaviour
 					WorldMgr.Instance.LoadTown(new PageTown.PageTownPlayerData(()=>{
 							
 						// 변경 후 도시꾸미기 페이지 푸쉬 함.
-						M2.UI.PushPage(SytaVia.UIPageKind.Page_TownMap_Main, new PageTownMap.PageTownMapPlayerData(PageTownMapController.StateType.BUILDING_SELECT, SytaVia.UIPageKind.Page_Decoratoin));
+						M2.UI.PushPage(UIPageKind.Page_TownMap_Main, new PageTownMap.PageTownMapPlayerData(PageTownMapController.StateType.BUILDING_SELECT, UIPageKind.Page_Decoratoin));
 
 					}));
 				}
@@ -219,7 +218,7 @@ public partial class SessionOwner : MonoBehaviour
 		// InventoryMaxCount are set, the added counts would come out as zero.
 		Town_Level_Data tableData = M2TableDB.Town_Level.GetDataByLEVEL(infoNotifyPacket.Level);
 
-		PcData pcData = M2Client.Player.Instance.GetPcData();
+		PcData pcData = Player.Instance.GetPcData();
 
 		// Level holds the town level from before UpdateTownInfo, so it is the old level. The
 		// cut-scene and GameAccountLevelUp take it as the "from" level, while
@@ -250,7 +249,7 @@ public partial class SessionOwner : MonoBehaviour
 			// Trcaking
 			GTrackingHelper.SendTrcking(GTrackingHelper.TrackingType.TOWN_LEVEL, null);
 
-			SDKBinderManager.Instance.CurrentBinder.SubmitCurrentUserData(SytaVia.SubmitUserDataReason.TOWN_LEVELUP);
+			SDKBinderManager.Instance.CurrentBinder.SubmitCurrentUserData(SubmitUserDataReason.TOWN_LEVELUP);
 			SDKBinderManager.Instance.CurrentBinder.GameAccountLevelUp(Level, Player.Instance.TownLevel, Player.Instance.VipLevel);
 
 			IndicatorMgr.Instance.AddUpdateIndicatorType(INDICATOR_UPDATE_TYPE.PACKAGE_SHOP);
@@ -285,24 +284,24 @@ public partial class SessionOwner : MonoBehaviour
 				for (int localCount = 0; localCount < endReStoreAnsPacket.BuildingDatas.Count; localCount++)
 				{
 					SytaVia.BuildingDataBase data = endReStoreAnsPacket.BuildingDatas[localCount];
-					M2Client.Player.Instance.SetBuildingData(data);
+					Player.Instance.SetBuildingData(data);
 
 					// Only buildings that have finished restoring get the search-complete local
 					// push.
 					if (data.State == BuildingState.RestoreComplete)
 					{
-						SDKBinderManager.Instance.RegisterLocalPush(SytaVia.LocalPushType.CompleteBuildingSearch, data);
+						SDKBinderManager.Instance.RegisterLocalPush(LocalPushType.CompleteBuildingSearch, data);
 					}
 				}
 
-				SystemMessageData.Create(M2Share.M2Util.OutputString(SytaVia.M2StrID.TOWN_RESTORE_BUILDING), SystemMessageType.NORMAL).Show(false);
+				SystemMessageData.Create(M2Util.OutputString(M2StrID.TOWN_RESTORE_BUILDING), SystemMessageType.NORMAL).Show(false);
 			}
 
 			// The comparison must come before SetShieldExpireTime. A new expiry time means a
 			// shield has just started, and the message is shown once for it.
 			if (Player.Instance.TownShieldExpireTime != endReStoreAnsPacket.ShieldExpireUtcTime)
 			{
-				SystemMessageData.Create(M2Share.M2Util.OutputString(SytaVia.M2StrID.TOWN_SHIELD_START), SystemMessageType.NORMAL).Show(false);
+				SystemMessageData.Create(M2Util.OutputString(M2StrID.TOWN_SHIELD_START), SystemMessageType.NORMAL).Show(false);
 			}
 
 			Player.Instance.SetShieldExpireTime(endReStoreAnsPacket.ShieldExpireUtcTime);
@@ -337,7 +336,7 @@ public partial class SessionOwner : MonoBehaviour
 
         if (quotationAnsPacket.ErrorCode == ContentsErrorCode.Success)
 		{
-            M2Client.Player.Instance.SetTradeQuotationData(quotationAnsPacket.RemainTrade, quotationAnsPacket.TradeRateId, quotationAnsPacket.ExpiredTime);
+            Player.Instance.SetTradeQuotationData(quotationAnsPacket.RemainTrade, quotationAnsPacket.TradeRateId, quotationAnsPacket.ExpiredTime);
         }
 		else
 		{
@@ -356,7 +355,7 @@ public partial class SessionOwner : MonoBehaviour
 
 		if (sellProAnsPacket.ErrorCode == ContentsErrorCode.Success)
 		{
-			M2Client.Player.Instance.SetUpdateTradeCount(sellProAnsPacket.ExpiredTime, sellProAnsPacket.RemainTrade);
+			Player.Instance.SetUpdateTradeCount(sellProAnsPacket.ExpiredTime, sellProAnsPacket.RemainTrade);
 		}
 		else
 		{
@@ -374,17 +373,17 @@ public partial class SessionOwner : MonoBehaviour
 
 		SytaVia.BuildingDataBase buildingData = notifyPacket.BuildingDataBase;
 
-		M2Client.Player.Instance.SetBuildingData(buildingData);
+		Player.Instance.SetBuildingData(buildingData);
 		// RestoreComplete registers the search-complete push and Normal removes it. Any other
 		// state leaves the push as it is.
 		if (notifyPacket.BuildingDataBase.State == BuildingState.RestoreComplete)
 		{
-            SDKBinderManager.Instance.RegisterLocalPush(SytaVia.LocalPushType.CompleteBuildingSearch, buildingData);
+            SDKBinderManager.Instance.RegisterLocalPush(LocalPushType.CompleteBuildingSearch, buildingData);
 		}
 		else
 		if (notifyPacket.BuildingDataBase.State == BuildingState.Normal)
 		{
-			SDKBinderManager.Instance.UnregisterLocalPush(SytaVia.LocalPushType.CompleteBuildingSearch, buildingData);
+			SDKBinderManager.Instance.UnregisterLocalPush(LocalPushType.CompleteBuildingSearch, buildingData);
 		}
 	}
 
@@ -397,7 +396,7 @@ public partial class SessionOwner : MonoBehaviour
 	{
 		if (errorcode == ContentsErrorCode.Buildingdata_restore_completed ||
 			errorcode == ContentsErrorCode.Buildingdata_restore_inprogress ||
-			errorcode == ContentsErrorCode.Buildingdata_restore_none)
+			errorcode == ContentsErrorCode.UNKNOWN)
 		{
 			// 팝업노출
 			NotifyMgr.Instance.AddSystemErrorDialog(errorcode);
@@ -424,16 +423,16 @@ public partial class SessionOwner : MonoBehaviour
 				for (int localCount = 0; localCount < refreashDataAnsPacket.BuildingList.Count; localCount++)
 				{
 					SytaVia.BuildingDataBase data = refreashDataAnsPacket.BuildingList[localCount];
-					M2Client.Player.Instance.SetBuildingData(data);
+					Player.Instance.SetBuildingData(data);
 
 					if (data.State == BuildingState.RestoreComplete)
 					{
-						SDKBinderManager.Instance.RegisterLocalPush(SytaVia.LocalPushType.CompleteBuildingSearch, data);
+						SDKBinderManager.Instance.RegisterLocalPush(LocalPushType.CompleteBuildingSearch, data);
 					}
 					else
 					if (data.State == BuildingState.Normal)
 					{
-						SDKBinderManager.Instance.UnregisterLocalPush(SytaVia.LocalPushType.CompleteBuildingSearch, data);
+						SDKBinderManager.Instance.UnregisterLocalPush(LocalPushType.CompleteBuildingSearch, data);
 					}
 				}			
 			}
@@ -498,7 +497,7 @@ public partial class SessionOwner : MonoBehaviour
 			return;
 		}
 
-        M2Client.Player.Instance.SetBuildingProduceTime(generateNotifyPacket.GenerateMap);
+        Player.Instance.SetBuildingProduceTime(generateNotifyPacket.GenerateMap);
 	}
 	
 	public void HarvestMineAnsPacketHandler(PacketBase recvedPacket)
@@ -512,7 +511,7 @@ public partial class SessionOwner : MonoBehaviour
 
 		if (harvestMineAnsPacket.ErrorCode == ContentsErrorCode.Success)
 		{
-            M2Client.Player.Instance.SetBuildingProduceTime(harvestMineAnsPacket.Category, harvestMineAnsPacket.UtcTime);
+            Player.Instance.SetBuildingProduceTime(harvestMineAnsPacket.Category, harvestMineAnsPacket.UtcTime);
         }
 		else
 		{
@@ -536,13 +535,13 @@ public partial class SessionOwner : MonoBehaviour
 
                 // The last argument is true here, while the single level-up path in
                 // EndBuildingAnsPacketHandler passes false.
-                M2Client.Player.Instance.SetMaxBuildingLevelMap(keyVal, valueVal, true);
+                Player.Instance.SetMaxBuildingLevelMap(keyVal, valueVal, true);
 			}
 		}
 
         if (notifyPacket.InstantSearchUsedList != null)
         {
-            M2Client.Player.Instance.SetBuildingInstantSearchFree(notifyPacket.InstantSearchUsedList);
+            Player.Instance.SetBuildingInstantSearchFree(notifyPacket.InstantSearchUsedList);
 		}
 	}
 
@@ -590,8 +589,8 @@ public partial class SessionOwner : MonoBehaviour
 			// 로그인에 성공했다면 다음에 접속했을 때 바로 게임에 접속할 수 있게 시스템 데이터를 저장한다.
 			User.Instance.SaveSystemData(SDKBinderManager.Instance.MachineId);
 
-			M2Client.Player.Instance.SetLoginBonusData(loginAnsPacket.LoginBonusData, loginAnsPacket.LoginBonusWeekData, loginAnsPacket.AdditionalLoginBonusWeekData);
-			M2Client.Player.Instance.InitBuildingSearchInstantCost();
+			Player.Instance.SetLoginBonusData(loginAnsPacket.LoginBonusData, loginAnsPacket.LoginBonusWeekData, loginAnsPacket.AdditionalLoginBonusWeekData);
+			Player.Instance.InitBuildingSearchInstantCost();
 
 			//  2015-10-12, 게임 서버 설정 정보
 			M2GameConfigInfo.SetConfigInfo(loginAnsPacket.ChangedGameConfig);
@@ -604,8 +603,8 @@ public partial class SessionOwner : MonoBehaviour
             TimeUtil.SetServerGMT(loginAnsPacket.UtcGapHour);
 
 			// 2015-10-12, 게임서버 설정 정보
-			M2Client.Player.Instance.SetEndReturnPlayerCheckTime(loginAnsPacket.EndReturnPlayerCheckTime);
-			M2Client.Player.Instance.SetNewPlayerCheckTime(loginAnsPacket.NewPlayerCheckTime);
+			Player.Instance.SetEndReturnPlayerCheckTime(loginAnsPacket.EndReturnPlayerCheckTime);
+			Player.Instance.SetNewPlayerCheckTime(loginAnsPacket.NewPlayerCheckTime);
 
 			// 타운에서 마지막으로 획득한 아이템 시간 갱신
 			Player.Instance.UpdateLastBoastItemTime();
@@ -617,12 +616,12 @@ public partial class SessionOwner : MonoBehaviour
 			// 배틀 복귀
 			SDKBinderManager.Instance.UnregisterLocalPush(LocalPushType.EndOfflineBattle);
 
-			SDKBinderManager.Instance.CurrentBinder.SubmitCurrentUserData(SytaVia.SubmitUserDataReason.LOGIN);			
+			SDKBinderManager.Instance.CurrentBinder.SubmitCurrentUserData(SubmitUserDataReason.LOGIN);			
 			SDKBinderManager.Instance.CurrentBinder.GameAccountLogin(User.Instance.ServerCode, User.Instance.GetVendorId(), User.Instance.Id, Player.Instance.Name, Player.Instance.GetHighestPcClassLevel(), Player.Instance.VipLevel);
 
 			// 로비 이후 로딩할 데이터 연달아 요청
 			M2Share.Packet.CGPacket.CGLoginDataReqPacket loginDataReqPacket = new M2Share.Packet.CGPacket.CGLoginDataReqPacket();
-			loginDataReqPacket.Revision = SytaVia.AppConfig.IntRevision;
+			loginDataReqPacket.Revision = AppConfig.IntRevision;
 
 			// Only the login data request passes HandlePacket as a callback. The requests after it
 			// are sent without one.
@@ -650,7 +649,7 @@ public partial class SessionOwner : MonoBehaviour
 			// Each mail tab needs its own request object. Reusing one packet would change the
 			// category of a request that has already been queued.
 			loadMailReqPacket = new CGLoadMailReqPacket();
-			loadMailReqPacket.Category = MailTabCategory.NORMAL;
+			loadMailReqPacket.Category = MailTabCategory.Normal;
 			M2Network.GGameServer.Instance.Send(loadMailReqPacket);
 
 			loadMailReqPacket = new CGLoadMailReqPacket();
@@ -693,28 +692,28 @@ public partial class SessionOwner : MonoBehaviour
 			M2Network.GGameServer.Instance.Send(cgEventShop7DayItemListReqPacket);			
 			
 			// 2015-09-09, 멤버쉽 정보
-			if(GContentLockHelper.GetContentsLockType(ContentsLock.MemberShip)	== ContentsLockType.Unlock)
+			if(GContentLockHelper.GetContentsLockType(ContentsLock.MEMBERSHIP)	== GContentLockHelper.CONTENTS_LOCK_STATE.UNLOCK)
 			{
 				M2Share.Packet.CGPacket.CGMemberShipInfoReqPacket cGMemberShipInfoReqPacket = new M2Share.Packet.CGPacket.CGMemberShipInfoReqPacket();
 				M2Network.GGameServer.Instance.Send(cGMemberShipInfoReqPacket);
 			}
 
 			// 2015-09-09, 7일 차감 요금 이벤트 정보
-			if(GContentLockHelper.GetContentsLockType(ContentsLock.Event7DayShop)	== ContentsLockType.Unlock)
+			if(GContentLockHelper.GetContentsLockType(ContentsLock.Event7DayShop)	== GContentLockHelper.CONTENTS_LOCK_STATE.UNLOCK)
 			{
 				M2Share.Packet.CGPacket.CGEvent7DayCashChargeInfoReqPacket event7DayCashChargeInfoReqPacket = new M2Share.Packet.CGPacket.CGEvent7DayCashChargeInfoReqPacket();
 				M2Network.GGameServer.Instance.Send(event7DayCashChargeInfoReqPacket);
 			}
 
 			// 2015-09-25, 랜덤샵
-			if(GContentLockHelper.GetContentsLockType(ContentsLock.RandomShop)	== ContentsLockType.Unlock)
+			if(GContentLockHelper.GetContentsLockType(ContentsLock.RANDOM_SHOP)	== GContentLockHelper.CONTENTS_LOCK_STATE.UNLOCK)
 			{
 				M2Share.Packet.CGPacket.CGRandomShopItemListReqPacket randomShopItemListReqPacket = new M2Share.Packet.CGPacket.CGRandomShopItemListReqPacket();
 				M2Network.GGameServer.Instance.Send(randomShopItemListReqPacket);
 			}
 
 			// 2015-10-27, 전화번호 이벤트
-			if(GContentLockHelper.GetContentsLockType(SytaVia.ContentsLock.Event_PhoneNumber) == ContentsLockType.Unlock)
+			if(GContentLockHelper.GetContentsLockType(SytaVia.ContentsLock.Event_PhoneNumber) == GContentLockHelper.CONTENTS_LOCK_STATE.UNLOCK)
 			{
 				M2Share.Packet.CGPacket.CGPhoneNumberEventDataReqPacket phoneNumberEventDataReqPacket = new M2Share.Packet.CGPacket.CGPhoneNumberEventDataReqPacket();
 				M2Network.GGameServer.Instance.Send(phoneNumberEventDataReqPacket);
@@ -733,7 +732,7 @@ public partial class SessionOwner : MonoBehaviour
 			}
 
 			// 길드
-			if(M2Client.Player.Instance.GuildId > 0)
+			if(Player.Instance.GuildId > 0)
 			{				
 				// 2015-11-21, 길드 NPC 연계 정보
 				M2Share.Packet.CGPacket.CGGuildShareNpcInfoReqPacket cgGuildShareNpcInfoReqPacket = new M2Share.Packet.CGPacket.CGGuildShareNpcInfoReqPacket();
@@ -745,7 +744,7 @@ public partial class SessionOwner : MonoBehaviour
 
 				// 온라인 정보 요청
 				M2Share.Packet.CGPacket.CGGuildGetInfoReqPacket cGGuildGetInfoReqPacket = new M2Share.Packet.CGPacket.CGGuildGetInfoReqPacket();
-				cGGuildGetInfoReqPacket.GuildId = M2Client.Player.Instance.GuildId;
+				cGGuildGetInfoReqPacket.GuildId = Player.Instance.GuildId;
 				M2Network.GGameServer.Instance.Send(cGGuildGetInfoReqPacket);
 
 				// 2016-02-15, 필드 점유 수 갱신 요청
@@ -776,7 +775,7 @@ public partial class SessionOwner : MonoBehaviour
 			SDKBinderManager.Instance.CurrentBinder.SendTracking(TrackingReason.AGREE_TERMS);
 			SDKBinderManager.Instance.OnLoginSuccess();
 
-			SDKBinderManager.Instance.CurrentBinder.SubmitCurrentUserData(SytaVia.SubmitUserDataReason.PRE_CREATE_PC);
+			SDKBinderManager.Instance.CurrentBinder.SubmitCurrentUserData(SubmitUserDataReason.PRE_CREATE_PC);
 
 			if (User.Instance.IsClearTutorialStage) {
 				GameManager.Instance.CreatePc();
@@ -824,7 +823,7 @@ public partial class SessionOwner : MonoBehaviour
 		}
 		else // 그외에는 오류만 띄워주고, 확인을 누르면 타이틀로 돌아간다.
 		{
-			string noteString = M2Share.M2Util.OuputShareErrorString(loginAnsPacket.ErrorCode);
+			string noteString = M2Util.OuputShareErrorString(loginAnsPacket.ErrorCode);
 
 			SystemDialogData dialogData = new SystemDialogData(noteString,
 				DialogButtonType.YesOnly,

@@ -7,8 +7,6 @@ using System.Net.Sockets;
 
 
 using SytaVia;
-using SytaVia.Define;
-using M2Share.Global;
 using M2Share.Packet.CBPacket;
 using M2Share.Packet.CGPacket;
 using M2Network;

@@ -30,8 +30,8 @@ public partial class SessionOwner : MonoBehaviour
             // equipment and installations are keyed by TableId.
             switch (assetInfo.ItemCategory)
             {
-                case ItemCategory.MONEY_GOLD:
-                case ItemCategory.MONEY_CASH:
+                case ItemCategory.RUBIT:
+                case ItemCategory.CASH:
                 case ItemCategory.TOKEN_BRONZE:
                 case ItemCategory.TOKEN_SILVER:
                 case ItemCategory.TOKEN_GOLD:
@@ -104,7 +104,7 @@ public partial class SessionOwner : MonoBehaviour
                     IndicatorMgr.Instance.AddCharSelect_Rebirth_Enable_PC();
                     break;
 
-                case ItemCategory.MONEY_CASH:
+                case ItemCategory.CASH:
                     SDKBinderManager.Instance.CurrentBinder.SubmitCurrentUserData(SubmitUserDataReason.CHANGE_MAGICSTON);
                     break;
 
@@ -165,7 +165,7 @@ public partial class SessionOwner : MonoBehaviour
                     break;
                 // Gold is used by most upgrade paths, so every equipment, character and NPC menu
                 // alert is rechecked.
-                case ItemCategory.MONEY_GOLD:
+                case ItemCategory.RUBIT:
                     IndicatorMgr.Instance.AddCharSelect_GradeUP_Enable_EQUIP_ITEM();
                     IndicatorMgr.Instance.AddCharSelect_Compose_Enable_EQUIP_ITEM();
                     IndicatorMgr.Instance.AddCharSelect_BreakLimit_Enable_EQUIP_ITEM();
@@ -292,7 +292,7 @@ public partial class SessionOwner : MonoBehaviour
         // there is no Player or during continuous battle.
         switch (assetInfo.ItemCategory)
         {
-            case ItemCategory.MONEY_GOLD:
+            case ItemCategory.RUBIT:
             case ItemCategory.TOKEN_SILVER:
             case ItemCategory.SOMETOOLS:
                 IndicatorMgr.Instance.AddUpdateIndicatorType(INDICATOR_UPDATE_TYPE.MAIN);
@@ -308,7 +308,7 @@ public partial class SessionOwner : MonoBehaviour
     {
         Item_Data item = M2TableDB.Item.GetDataByID(value1);
         string name = M2Util.OutputString(item.STRING, StringType.ITEM);
-        ItemRarity rarity = M2EnumHelper.ToEnumFast<ItemRarity>(item.RARITY, ItemRarity.None);
+        ItemRarity rarity = M2EnumHelper.ToEnumFast<ItemRarity>(item.RARITY, ItemRarity.NONE);
         name = GUIHelper.GetColoredString(name, GUIHelper.GetRarityColor(rarity));
 
         SystemDialogData data = new SystemDialogData(string.Format(M2Util.OuputShareErrorString(errorCode), name), DialogButtonType.ONE_BUTTON, DialogType.ERROR, PriorityType.RESULT_ERRORMESSAGE_PRIORITY);
@@ -323,7 +323,7 @@ public partial class SessionOwner : MonoBehaviour
 	{
 		Item_Data item = M2TableDB.Item.GetDataByID(value1);
 		string name = M2Util.OutputString(item.STRING, StringType.ITEM);
-		ItemRarity rarity = M2EnumHelper.ToEnumFast<ItemRarity>(item.RARITY, ItemRarity.None);
+		ItemRarity rarity = M2EnumHelper.ToEnumFast<ItemRarity>(item.RARITY, ItemRarity.NONE);
 		name = GUIHelper.GetColoredString(name, GUIHelper.GetRarityColor(rarity));
 
 		SystemDialogData data = new SystemDialogData(string.Format(M2Util.OuputShareErrorString(errorCode), name), DialogButtonType.ONE_BUTTON, DialogType.ERROR, PriorityType.RESULT_ERRORMESSAGE_PRIORITY);
@@ -389,10 +389,10 @@ public partial class SessionOwner : MonoBehaviour
 
             switch (element.PacketId)
             {
-                case (int)CGPacketId.GC_LOGINDATA_ANS_PACKET:
+                case (int)CGPacketId.GC_LoginDataAnsPacketId:
                     LoginDataAnsPacketHandler(element);
                     break;
-                case (int)CGPacketId.GC_CLIENT_MARK_RES_PACKET:
+                case (int)CGPacketId.GC_ClientMarkResPacketId:
                     ClientMarkResPacketHandler(element);
                     break;
             }
@@ -458,7 +458,7 @@ public partial class SessionOwner : MonoBehaviour
         GGameServer.Instance.Send(packetEventInfo);
 
         // Offline battle rewards are requested only when that content is not locked.
-        if (GContentLockHelper.GetContentsLockType(ContentsLock.OFFLINE_BATTLE_FUNCTION) == ContentsLockType.None)
+        if (GContentLockHelper.GetContentsLockType(ContentsLock.OFFLINE_BATTLE_FUNCTION) == GContentLockHelper.CONTENTS_LOCK_STATE.UNLOCK)
         {
             CGOfflineBattleRewardReqPacket packetOfflineBattleInfo = new CGOfflineBattleRewardReqPacket();
             GGameServer.Instance.Send(packetOfflineBattleInfo);

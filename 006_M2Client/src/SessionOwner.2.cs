@@ -15,7 +15,9 @@ using M2Share.Packet.CBPacket;
 using M2Share.Packet.CLPacket;
 using M2Share.Packet.CFPacket;
 using M2Share.Packet.CGPacket;
-using M2Share.Packet.PacketMetaData;
+using FriendData = M2Client.FriendData;
+using LandData = M2Client.LandData;
+using GuildMemberInfo = M2Client.GuildMemberInfo;
 
 public partial class SessionOwner : MonoBehaviour
 {

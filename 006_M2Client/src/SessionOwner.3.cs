@@ -7,7 +7,9 @@ using M2Client;
 
 using UnityEngine;
 
-using M2TableDB;
+using M2;
+using EquipItem = M2Client.EquipItem;
+using LandData = M2Client.LandData;
 
 public partial class SessionOwner : MonoBehaviour {
     [PacketHandlerAttribute]
@@ -108,14 +110,14 @@ public partial class SessionOwner : MonoBehaviour {
     }
 
     [PacketHandlerAttribute]
-    public void RefreshLoginBonusNotifyHandler(SytaVia.PacketBase recvedPacket) {
+    public void RefreshLoginBonusNotifyPacketHandler(SytaVia.PacketBase recvedPacket) {
         GCRefreshLoginBonusNotifyPacket revPacket = recvedPacket as GCRefreshLoginBonusNotifyPacket;
 
         TableDataMgr.Instance.SetInfoSequence(InfoTableType.LOGIN_BONUS_WEEK, revPacket.Sequence);
     }
 
     [PacketHandlerAttribute]
-    public void RefreshConnectionTimeBonusNotifyHandler(SytaVia.PacketBase recvedPacket) {
+    public void RefreshConnectionTimeBonusNotifyPacketHandler(SytaVia.PacketBase recvedPacket) {
         GCRefreshConnectionTimeBonusNotifyPacket revPacket = recvedPacket as GCRefreshConnectionTimeBonusNotifyPacket;
 
         TableDataMgr.Instance.SetInfoSequence(InfoTableType.CONNECTION_TIME, revPacket.Sequence);
@@ -125,7 +127,7 @@ public partial class SessionOwner : MonoBehaviour {
     public void UseItemAnsPacketHandler(SytaVia.PacketBase recvedPacket) {
         GCUseItemAnsPacket revPacket = recvedPacket as GCUseItemAnsPacket;
         if (revPacket.ErrorCode == 0) {
-            ItemCategory itemCategory = ItemCategory.None;
+            ItemCategory itemCategory = ItemCategory.NONE;
             if (GItemHelper.TryGetItemCategoryById(revPacket.ItemId, out itemCategory)) {
                 switch (itemCategory) {
                     case ItemCategory.Name: {

@@ -5,11 +5,8 @@ using M2Share.Packet.CFPacket;
 using M2Share.Packet.CGPacket;
 using M2Share.Packet.CLPacket;
 using M2Share.Packet.CBPacket;
-using M2Share.Task;
-using UnitTool.Log;
 using System.Collections.Generic;
 using M2Share;
-using M2Share.TableData;
 
 public partial class SessionOwner : MonoBehaviour {
 
@@ -17,7 +14,7 @@ public partial class SessionOwner : MonoBehaviour {
 	/// Guild-war invite. Ignored while a match-confirm page is open or a synced battle is running,
 	/// so a second invite never replaces one already being handled.
 	/// </summary>
-	[RecvFromServer(Packet=GuildWarInvitationNotifyPacket.Code)]
+	[RecvFromServer(Packet=(int)CGPacketId.GC_GuildWarInvitationNotifyPacketId)]
 	public void GuildWarInvitationNotifyPacketHandler(PacketBase recvedPacket) {
 		var pck = recvedPacket as GCGuildWarInvitationNotifyPacket;
 
@@ -58,7 +55,7 @@ public partial class SessionOwner : MonoBehaviour {
 	/// Only match types that allow invitations become an invite entry; any other type is dropped
 	/// without a message.
 	/// </summary>
-	[RecvFromServer(Packet=RealtimeMatchAskInvitePartyRoomAnsPacket.Code)]
+	[RecvFromServer(Packet=(int)CGPacketId.GC_RealtimeMatchAskInvitePartyRoomAnsPacketId)]
 	public void RealtimeMatchAskInvitePartyRoomAnsPacketHandler(PacketBase recvedPacket) {
 		var pck = recvedPacket as GCRealtimeMatchAskInvitePartyRoomAnsPacket;
 
@@ -73,7 +70,7 @@ public partial class SessionOwner : MonoBehaviour {
 	/// TRIBE_PARTY_INVENTORY_INITIALISZING show nothing; every other code falls through to the
 	/// generic error dialog.
 	/// </summary>
-	[RecvFromServer(Packet=RealtimeMatchAcceptPartyRoomAnsPacket.Code)]
+	[RecvFromServer(Packet=(int)CGPacketId.GC_RealtimeMatchAcceptPartyRoomAnsPacketId)]
 	public void RealtimeMatchAcceptPartyRoomAnsPacketHandler(PacketBase recvedPacket) {
 		var pck = recvedPacket as GCRealtimeMatchAcceptPartyRoomAnsPacket;
 
@@ -138,7 +135,7 @@ public partial class SessionOwner : MonoBehaviour {
 		}
 	}
 
-	[RecvFromServer(Packet=RealtimeMatchRefusePartyInviteAnsPacket.Code)]
+	[RecvFromServer(Packet=(int)CGPacketId.GC_RealtimeMatchRefusePartyInviteAnsPacketId)]
 	public void RealtimeMatchRefusePartyInviteAnsPacketHandler(PacketBase recvedPacket) {
 		var pck = recvedPacket as GCRealtimeMatchRefusePartyInviteAnsPacket;
 		// TRIBE_INVENTORY_INITIALISZING refusals stay silent. For other refusals the string id is
@@ -150,7 +147,7 @@ public partial class SessionOwner : MonoBehaviour {
 		}
 	}
 
-	[RecvFromServer(Packet=RealtimeMatchPartyRoomDataNotiPacket.Code)]
+	[RecvFromServer(Packet=(int)CGPacketId.GC_RealtimeMatchPartyRoomDataNotiPacketId)]
 	public void RealtimeMatchPartyRoomDataNotiPacketHandler(PacketBase recvedPacket) {
 		var pck = recvedPacket as GCRealtimeMatchPartyRoomDataNotiPacket;
 
@@ -177,7 +174,7 @@ public partial class SessionOwner : MonoBehaviour {
 		}
 	}
 
-	[RecvFromServer(Packet=RealtimeMatchChangeClassAnsPacket.Code)]
+	[RecvFromServer(Packet=(int)CGPacketId.GC_RealtimeMatchChangeClassAnsPacketId)]
 	public void RealtimeMatchChangeClassAnsPacketHandler(PacketBase recvedPacket) {
 		var pck = recvedPacket as GCRealtimeMatchChangeClassAnsPacket;
 		
@@ -190,7 +187,7 @@ public partial class SessionOwner : MonoBehaviour {
 	/// Invite failures name the invited player through TargetName. COMMON_TARGET_NOT_EXISTS is left
 	/// silent here, unlike in the accept handler.
 	/// </summary>
-	[RecvFromServer(Packet=RealtimeMatchInvitePartyRoomAnsPacket.Code)]
+	[RecvFromServer(Packet=(int)CGPacketId.GC_RealtimeMatchInvitePartyRoomAnsPacketId)]
 	public void RealtimeMatchInvitePartyRoomAnsPacketHandler(PacketBase recvedPacket) {
 		var pck = recvedPacket as GCRealtimeMatchInvitePartyRoomAnsPacket;
 
@@ -235,7 +232,7 @@ public partial class SessionOwner : MonoBehaviour {
 		}
 	}
 
-	[RecvFromServer(Packet=RealtimeMatchExitPartyAnsPacket.Code)]
+	[RecvFromServer(Packet=(int)CGPacketId.GC_RealtimeMatchExitPartyAnsPacketId)]
 	public void RealtimeMatchExitPartyAnsPacketHandler(PacketBase recvedPacket) {
 		var pck = recvedPacket as GCRealtimeMatchExitPartyAnsPacket;
 		if (pck.ErrorCode == ContentsErrorCode.OK) {
@@ -251,7 +248,7 @@ public partial class SessionOwner : MonoBehaviour {
 		NotifyMgr.Instance.AddSystemErrorDialog(pck.ErrorCode);
 	}
 
-	[RecvFromServer(Packet=RealtimeMatchPartyKickUserAnsPacket.Code)]
+	[RecvFromServer(Packet=(int)CGPacketId.GC_RealtimeMatchPartyKickUserAnsPacketId)]
 	public void RealtimeMatchPartyKickUserAnsPacketHandler(PacketBase recvedPacket) {
 		var pck = recvedPacket as GCRealtimeMatchPartyKickUserAnsPacket;
 
@@ -260,7 +257,7 @@ public partial class SessionOwner : MonoBehaviour {
 		}
 	}
 
-	[RecvFromServer(Packet=RealtimeMatchPartyReadyAnsPacket.Code)]
+	[RecvFromServer(Packet=(int)CGPacketId.GC_RealtimeMatchPartyReadyAnsPacketId)]
 	public void RealtimeMatchPartyReadyAnsPacketHandler(PacketBase recvedPacket) {
 		var pck = recvedPacket as GCRealtimeMatchPartyReadyAnsPacket;
 		if (pck.ErrorCode != ContentsErrorCode.OK && pck.ErrorCode != ContentsErrorCode.TRIBE_PARTY_INVENTORY_INITIALISZING) {
@@ -272,7 +269,7 @@ public partial class SessionOwner : MonoBehaviour {
 	/// Sent when matching starts. With ReRegister the player was put back into the queue, so only
 	/// the re-register message is shown and the stored matching type is left unchanged.
 	/// </summary>
-	[RecvFromServer(Packet=RealtimeMatchStartMatchingNotiPacket.Code)]
+	[RecvFromServer(Packet=(int)CGPacketId.GC_RealtimeMatchStartMatchingNotiPacketId)]
 	public void RealtimeMatchStartMatchingNotiPacketHandler(PacketBase recvedPacket) {
 		var pck = recvedPacket as GCRealtimeMatchStartMatchingNotiPacket;
 
@@ -315,7 +312,7 @@ public partial class SessionOwner : MonoBehaviour {
 	/// <summary>
 	/// The event closed while the player was queued, so matching state is reset to NONE locally.
 	/// </summary>
-	[RecvFromServer(Packet=MatchingCancelForEventCloseAnsPacket.Code)]
+	[RecvFromServer(Packet=(int)CGPacketId.GC_MatchingCancelForEventCloseAnsPacketId)]
 	public void MatchingCancelForEventCloseAnsPacketHandler(PacketBase recvedPacket) {
 		var pck = recvedPacket as GCMatchingCancelForEventCloseAnsPacket;
 		Player.Instance.SetMatchingType(RealtimeMatchType.NONE);
@@ -327,7 +324,7 @@ public partial class SessionOwner : MonoBehaviour {
 	/// Disconnect comes first in every case. FORCE_LODE_TOWN skips the return-to-title prompt;
 	/// every other reason shows it.
 	/// </summary>
-	[RecvFromServer(Packet=BCDisconnectUserPacket.Code)]
+	[RecvFromServer(Packet=(int)CBPacketId.BC_DisconnectUserPacketId)]
 	public void BC_DisconnectUserPacketHandler(PacketBase recvedPacket) {
 		var pck = recvedPacket as BCDisconnectUserPacket;
 		GBattleServer.Instance.Disconnect();
@@ -343,7 +340,7 @@ public partial class SessionOwner : MonoBehaviour {
 	/// skill is skipped. slot_info is not null-checked, so the skill must exist in the monster's
 	/// skill system.
 	/// </summary>
-	[RecvFromServer(Packet=BCUseMonsterSkillAnsPacket.Code)]
+	[RecvFromServer(Packet=(int)CBPacketId.BC_UseMonsterSkillAnsPacketId)]
 	public void BC_UseMonsterSkillAnsPacketHandler(PacketBase recvedPacket){
 		var pck = recvedPacket as BCUseMonsterSkillAnsPacket;
 		var monster = GPvpBattleHelper.GetBattleRoomSpawnSlotChar(pck.MonsterRoomObjId);
@@ -359,7 +356,7 @@ public partial class SessionOwner : MonoBehaviour {
 	}
 
 	#region Realtime Pvp
-	[RecvFromServer(Packet=BCBattleRoomEnterResPacket.Code)]
+	[RecvFromServer(Packet=(int)CBPacketId.BC_BattleRoomEnterResPacketId)]
 	public void BC_BattleRoomEnterResPacketHandler(PacketBase recvedPacket)
 	{
 		// A response that arrives during the default loading page is dropped, because the stage
@@ -401,7 +398,7 @@ public partial class SessionOwner : MonoBehaviour {
 	/// After a successful login, entry to the room stored in GPvpBattleHelper.BattleRoomId is
 	/// requested at once.
 	/// </summary>
-	[RecvFromServer(Packet=BCLoginBattleServerResPacket.Code)]
+	[RecvFromServer(Packet=(int)CBPacketId.BC_LoginBattleServerResPacketId)]
 	public void BC_LoginBattleServerResPacketHandler(PacketBase recvedPacket) {
 		var pck = recvedPacket as BCLoginBattleServerResPacket;
 
@@ -414,7 +411,7 @@ public partial class SessionOwner : MonoBehaviour {
 		}
 	}
 
-	[RecvFromServer(Packet=BCReconnectBattleServerAnsPacket.Code)]
+	[RecvFromServer(Packet=(int)CBPacketId.BC_ReconnectBattleServerAnsPacketId)]
 	public void BC_ReconnectBattleServerAnsPacketHandler(PacketBase recvedPacket) {
 		var pck = recvedPacket as BCReconnectBattleServerAnsPacket;
 
@@ -444,7 +441,7 @@ public partial class SessionOwner : MonoBehaviour {
 		}
 	}
 
-	[RecvFromServer(Packet=BCBattleRoomStateUpdateResPacket.Code)]
+	[RecvFromServer(Packet=(int)CBPacketId.BC_BattleRoomStateUpdateResPacketId)]
 	public void BC_BattleRoomStateUpdateResPacketHandler(PacketBase recvedPacket)	{
 		var pck = recvedPacket as BCBattleRoomStateUpdateResPacket;
 
@@ -456,7 +453,7 @@ public partial class SessionOwner : MonoBehaviour {
 		}
 	}
 
-	[RecvFromServer(Packet=BCStateChangeBroadcastResPacket.Code)]
+	[RecvFromServer(Packet=(int)CBPacketId.BC_StateChangeBroadcastResPacketId)]
 	public void BC_StateChangeBroadcastResPacketHandler(PacketBase recvedPacket)
 	{
 		var pck = recvedPacket as BCStateChangeBroadcastResPacket;
@@ -469,7 +466,7 @@ public partial class SessionOwner : MonoBehaviour {
 	/// only in synced content, then show the result. On an error none of these run, so the flag
 	/// stays set.
 	/// </summary>
-	[RecvFromServer(Packet=BCEndBattleNotiPacket.Code)]
+	[RecvFromServer(Packet=(int)CBPacketId.BC_EndBattleNotiPacketId)]
 	public void BC_EndBattleNotiPacketHandler(PacketBase recvedPacket) {
 		var pck = recvedPacket as BCEndBattleNotiPacket;
 
@@ -491,7 +488,7 @@ public partial class SessionOwner : MonoBehaviour {
 	/// Guild war ended without a fight, for example by forfeit, so a reward or lose popup replaces
 	/// the pending confirm page.
 	/// </summary>
-	[RecvFromServer(Packet=GCEndGuildWarNotiPacket.Code)]
+	[RecvFromServer(Packet=(int)CGPacketId.GC_EndGuildWarNotiPacketId)]
 	public void EndGuildWarNotiPacketHandler(PacketBase recvedPacket) {
 		var pck = recvedPacket as GCEndGuildWarNotiPacket;
 
@@ -522,14 +519,14 @@ public partial class SessionOwner : MonoBehaviour {
 				NotifyMgr.Instance.AddNotifyData(
 				new SystemDialogData(M2Util.OutputString(M2StrID.GUILD_WAR_UNEARNED_LOSE_RESULT_NOTIFY, StringType.UI, true),
 				                     DialogButtonType.ONE_BUTTON,
-				                     priority: PriorityType.DIALOG_PRIORITY,
-				                     positiveBtnListener: null,
-				                     negativeBtnListener: null,
+				                     priorityType: PriorityType.DIALOG_PRIORITY,
+				                     positiveDelegate: null,
+				                     negativeDelegate: null,
 				                     notifyType: NotifyType.SYSTEM_DIALOG));
 		}
 	}
 
-	[RecvFromServer(Packet=BCEndGuildWarNotiPacket.Code)]
+	[RecvFromServer(Packet=(int)CBPacketId.BC_EndGuildWarNotiPacketId)]
 	public void BC_EndGuildWarNotiPacketHandler(PacketBase recvedPacket) {
 		var pck = recvedPacket as BCEndGuildWarNotiPacket;
 
@@ -549,7 +546,7 @@ public partial class SessionOwner : MonoBehaviour {
 		GBattleZoneHelper.ShowGuildWarResult(pck);
 	}
 
-	[RecvFromServer(Packet=BCEndBattleFieldNotiPacket.Code)]
+	[RecvFromServer(Packet=(int)CBPacketId.BC_EndBattleFieldNotiPacketId)]
 	public void BC_EndBattleFieldNotiPacketHandler(PacketBase recvedPacket) {
 		var pck = recvedPacket as BCEndBattleFieldNotiPacket;
 
@@ -567,7 +564,7 @@ public partial class SessionOwner : MonoBehaviour {
 		GBattleZoneHelper.ShowRealtimeBattleFieldResult(pck);
 	}
 
-	[RecvFromServer(Packet=BCEndPveBattleNotiPacket.Code)]
+	[RecvFromServer(Packet=(int)CBPacketId.BC_EndPveBattleNotiPacketId)]
 	public void BC_EndPveBattleNotiPacketHandler(PacketBase recvedPacket) {
 		var pck = recvedPacket as BCEndPveBattleNotiPacket;
 
@@ -590,7 +587,7 @@ public partial class SessionOwner : MonoBehaviour {
 	}
 
 	//상대방이 쓰는 스킬 정보 옴.
-	[RecvFromServer(Packet=BCSkillCastNotifyPacket.Code)]
+	[RecvFromServer(Packet=(int)CBPacketId.BC_SkillCastNotifyPacketId)]
 	public void BC_SkillCastNotifyPacketHandler(PacketBase recvedPacket) {
 		var pck = recvedPacket as BCSkillCastNotifyPacket;
 		var player = GPvpBattleHelper.GetBattleRoomSpawnSlotChar(pck.AttackerKey);
@@ -647,7 +644,7 @@ public partial class SessionOwner : MonoBehaviour {
 	}
 
 	//상대방이 이동하고 있음
-	[RecvFromServer(Packet=BCSyncDestinationResPacket.Code)]
+	[RecvFromServer(Packet=(int)CBPacketId.BC_SyncDestinationResPacketId)]
 	public void BC_SyncDestinationResPacketHandler(PacketBase recvedPacket) {
 		var pck = recvedPacket as BCSyncDestinationResPacket;
 		int id = pck.CasterIndex;
@@ -671,7 +668,7 @@ public partial class SessionOwner : MonoBehaviour {
 	}
 
 	//상대방이 기본 공격을 시전하고 있음
-	[RecvFromServer(Packet=BCTryAttackResPacket.Code)]
+	[RecvFromServer(Packet=(int)CBPacketId.BC_TryAttackResPacketId)]
 	public void BC_TryAttackResPacketHandler(PacketBase recvedPacket) {
 		var pck = recvedPacket as BCTryAttackResPacket;
 		int id = pck.CasterIndex;
@@ -692,7 +689,7 @@ public partial class SessionOwner : MonoBehaviour {
 		OnReceiveActionBroadCastResPacket();
 	}
 
-	[RecvFromServer(Packet=BCSpawnPetResPacket.Code)]
+	[RecvFromServer(Packet=(int)CBPacketId.BC_SpawnPetResPacketId)]
 	public void BC_SpawnPetResPacketHandler(PacketBase recvedPacket) {
 		var pck = recvedPacket as BCSpawnPetResPacket;
 		int id = pck.CasterIndex;
@@ -713,7 +710,7 @@ public partial class SessionOwner : MonoBehaviour {
 		OnReceiveActionBroadCastResPacket();
 	}
 
-	[RecvFromServer(Packet=BCDespawnPetResPacket.Code)]
+	[RecvFromServer(Packet=(int)CBPacketId.BC_DespawnPetResPacketId)]
 	public void BC_DespawnPetResPacketHandler(PacketBase recvedPacket) {
 		var pck = recvedPacket as BCDespawnPetResPacket;
 		int id = pck.CasterIndex;
@@ -734,7 +731,7 @@ public partial class SessionOwner : MonoBehaviour {
 		OnReceiveActionBroadCastResPacket();
 	}
 
-	[RecvFromServer(Packet=BCPlayKnockdownResPacket.Code)]
+	[RecvFromServer(Packet=(int)CBPacketId.BC_PlayKnockdownResPacketId)]
 	public void BC_PlayKnockdownResPacketHandler(PacketBase recvedPacket) {
 		var pck = recvedPacket as BCPlayKnockdownResPacket;
 		int id = pck.CasterIndex;

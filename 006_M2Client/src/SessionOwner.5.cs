@@ -2,11 +2,12 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using M2Client;
-using M2Client.Ui.Notify;
 using SytaVia;
 using M2Share.Packet.CGPacket;
 using M2Share.Packet.CBPacket;
 using M2Network;
+using NpcClassData = M2Client.NpcClassData;
+using BaseClassData = M2Client.BaseClassData;
 
 public partial class SessionOwner : MonoBehaviour
 {

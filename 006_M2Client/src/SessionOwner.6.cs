@@ -5,8 +5,7 @@ using M2Network;
 using M2Share.Packet.CGPacket;
 using M2Share.Packet.CFPacket;
 using M2Client;
-using PageContents;
-using M2EnumDefine;
+using M2;
 
 public partial class SessionOwner : MonoBehaviour
 {

@@ -4,6 +4,8 @@ using System;
 using System.Collections.Generic;
 using M2Share.Packet.CGPacket;
 using UnityEngine;
+using M2;
+using PcClassData = M2Client.PcClassData;
 
 public partial class SessionOwner : MonoBehaviour
 {

@@ -8,6 +8,8 @@ using M2Share.Packet.CFPacket;
 using M2Share.Packet;
 using M2Client;
 using UnityEngine;
+using PcClassData = M2Client.PcClassData;
+using QuestData = SytaVia.QuestData;
 
 
 
@@ -566,7 +568,7 @@ public partial class SessionOwner : MonoBehaviour
 
             // 판매 데이터 갱신
             SaleDataBase saleData = null;
-            if (type == ShopType.CASH)
+            if (type == ShopType.CashShop)
             {
                 Dictionary<int, SaleCashData>.Enumerator items = TableDataMgr.Instance.SaleCashTable.GetEnumerator();
                 while (items.MoveNext())
@@ -578,7 +580,7 @@ public partial class SessionOwner : MonoBehaviour
                     }
                 }
             }
-            else if (type == ShopType.COIN_PACKAGE)
+            else if (type == ShopType.CoinPackageShop)
             {
                 Dictionary<int, SalePackageData>.Enumerator items = TableDataMgr.Instance.SalePackageTable.GetEnumerator();
                 while (items.MoveNext())
@@ -656,7 +658,7 @@ public partial class SessionOwner : MonoBehaviour
                     TableDataMgr.Instance.SetInfoSequence(InfoTableType.PACKAGE, packet.Sequence);
                 }
                 break;
-            case ShopReloadType.COIN_PACKAGE:
+            case ShopReloadType.CoinPackage:
                 {
                     TableDataMgr.Instance.SetInfoSequence(InfoTableType.COIN_PACKAGE, packet.Sequence);
                 }

@@ -1,14 +1,12 @@
 using UnityEngine;
 using SytaVia;
-using M2Result;
 using M2Share.Packet.CGPacket;
-using M2Share.PacketData.CGPacketData;
 
 using M2Network;
-using M2Prilelin;
 using System.Collections.Generic;
-using M2TableFormat;
 using System.Linq;
+using M2;
+using M2Client;
 
 public partial class SessionOwner : MonoBehaviour
 {
@@ -18,7 +16,7 @@ public partial class SessionOwner : MonoBehaviour
 		
 		// The indicator refresh below runs on both success and failure, so skill-up markers are
 		// recomputed either way.
-		if((M2ErrorCode)recvData.ErrorCode != M2ErrorCode.SUCCESS)
+		if((ContentsErrorCode)recvData.ErrorCode != ContentsErrorCode.SUCCESS)
 		{
 			NotifyMgr.Instance.AddSystemErrorDialog(recvData.ErrorCode);
 		}
@@ -35,7 +33,7 @@ public partial class SessionOwner : MonoBehaviour
 	{
 		GCNpcDetermineSkillLevelAnsPacket recvData = recvedPacket as GCNpcDetermineSkillLevelAnsPacket;
 		
-		if((M2ErrorCode)recvData.ErrorCode != M2ErrorCode.SUCCESS)
+		if((ContentsErrorCode)recvData.ErrorCode != ContentsErrorCode.SUCCESS)
 		{
 			NotifyMgr.Instance.AddSystemErrorDialog(recvData.ErrorCode);
 		}
@@ -327,7 +325,7 @@ public partial class SessionOwner : MonoBehaviour
 			SDKBinderManager.Instance.RegisterLocalPush( LocalPushType.EndOfflineBattle, new M2Client.OfflineBattlePushData( packet.EndBattleTime, packet.MessageId ) );
 			// Once an offline battle starts, a local push is set for its end time, then the game
 			// goes back to the title screen.
-			GameManager.Instance.ConfirmReturnToTitleWithReason(ReturnToMainReason.OFFLINEBATTLE);
+			GameManager.Instance.ConfirmReturnToTitleWithReason(ReturnToMainReason.OFFLINE_BATTLE);
 		}
 	}
 

@@ -5,6 +5,7 @@ using UnityEngine;
 using SytaVia;
 using M2Client;
 using M2Network;
+using SimplePcData = M2Client.SimplePcData;
 
 public partial class SessionOwner : MonoBehaviour
 {
@@ -298,9 +299,9 @@ public partial class SessionOwner : MonoBehaviour
             RewardItemData rewardData = new RewardItemData((int)itemData.ID, packet.RewardData.RewardAmount);
             List<IRewardData> rewardItemList = new List<IRewardData> { rewardData };
 
-            var popupTitle = M2Util.OutputString(M2StrID.POPUP_REWARDLIST_ITEM_LABEL, M2.StringType.UI);
-            var popupMessage = M2Util.OutputString(M2StrID.POPUP_ITEMLISTDIALOG_REWARD_LABEL, M2.StringType.UI);
-            string RightBarTitle = M2Util.OutputString(M2StrID.UIPOPUP_TITLE_DARKBROWN_LABEL_0, M2.StringType.UI);
+            var popupTitle = M2Util.OutputString(M2StrID.POPUP_REWARDLIST_ITEM_LABEL, StringType.UI);
+            var popupMessage = M2Util.OutputString(M2StrID.POPUP_ITEMLISTDIALOG_REWARD_LABEL, StringType.UI);
+            string RightBarTitle = M2Util.OutputString(M2StrID.UIPOPUP_TITLE_DARKBROWN_LABEL_0, StringType.UI);
             PageRewardList.PageData rewardListData = new PageRewardList.PageData(rewardItemList, popupMessage, RightBarTitle, popupTitle,
                                                                                              true);
 
@@ -446,7 +447,7 @@ public partial class SessionOwner : MonoBehaviour
         }
         else
         {
-            ChattingMgr.Instance.AddSystemMessage(M2Util.OutputString(M2StrID.COMMON_TEXT_CHAT_DISCONNECT, M2.StringType.UI));
+            ChattingMgr.Instance.AddSystemMessage(M2Util.OutputString(M2StrID.COMMON_TEXT_CHAT_DISCONNECT, StringType.UI));
         }
     }
 
@@ -516,7 +517,7 @@ public partial class SessionOwner : MonoBehaviour
         {
             // An admin target is rejected with a dialog. For any other successful search, this
             // handler does nothing further.
-            if (packet.WhisperChatUserInfo.AdminInfo > (int)AdminKind.None)
+            if (packet.WhisperChatUserInfo.AdminInfo > (int)AdminLevel.NONE)
             {
                 SystemDialogData.Create(M2StrID.PAGE_CHATTING_ERROR_BY_GM_ADD_WHISPER, DialogButtonType.ONE_BUTTON).Show(false);
                 return;

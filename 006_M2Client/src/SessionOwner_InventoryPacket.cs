@@ -3,6 +3,11 @@ using M2Client;
 using M2Share.Packet.CGPacket;
 using System;
 using UnityEngine;
+using M2;
+using EquipItem = M2Client.EquipItem;
+using SimplePcData = M2Client.SimplePcData;
+using BaseClassData = M2Client.BaseClassData;
+using PcData = M2Client.PcData;
 
 public partial class SessionOwner : MonoBehaviour
 {
@@ -370,7 +375,7 @@ public partial class SessionOwner : MonoBehaviour
 			}
 			// Known items are broadcast only for these two raid crystal reasons. Items not held
 			// locally are always broadcast, whatever the reason.
-			if (gCSyncEquipItemNotifyPacket.Reason == ItemChangeReason.RAIDCRYSTAL_CREATECOSTUME || gCSyncEquipItemNotifyPacket.Reason == ItemChangeReason.RAIDCRYSTAL_CREATEEQUIP)
+			if (gCSyncEquipItemNotifyPacket.Reason == AssetUpdateReason.RAIDCRYSTAL_CREATECOSTUME || gCSyncEquipItemNotifyPacket.Reason == AssetUpdateReason.RAIDCRYSTAL_CREATEEQUIP)
 			{
 				ChattingHelper.SendBroadCastItemData(gCSyncEquipItemNotifyPacket.ItemData, gCSyncEquipItemNotifyPacket.Reason);
 			}

@@ -272,7 +272,7 @@ public class SkillEffectSystem
 			// Hit fx is spawned for every instant type, including unknown ones.
 			mTarget.SpawnInstantHitFx( collider );
 		} 
-		else if ( result.ApplyType == EffectApplyType.TEMPORAL ) 
+		else if ( result.ApplyType == EffectApplyType.Temporal ) 
 		{
 			var temporalResult = result as TemporalEffectResult;
 			var effectInfo = new ApplyEffectSkillInfo( temporalResult, mTarget, collider );

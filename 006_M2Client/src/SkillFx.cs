@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using M2Client;
 using UnityEngine;
+using M2;
 
 /// <summary>
 /// 스킬 이펙트

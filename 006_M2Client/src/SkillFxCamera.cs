@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using M2Load;
 
 /// <summary>
 /// Plays a skill's cinematic camera. Only one combat character owns the skill camera at a time,
@@ -128,7 +127,7 @@ public abstract class SkillFxCamera
             return false;
 
         if (isBattlePage) {
-            if (GBattleZoneHelper.StageType == SytaVia.StageType.Raid) {
+            if (GBattleZoneHelper.StageType == SytaVia.StageType.RAID) {
                 return false;
             }
 

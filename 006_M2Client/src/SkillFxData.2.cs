@@ -185,7 +185,7 @@ public static class SkillFxBoneNameHelper
     public static string GetBoneName(this SkillFxBone bone)
     {
         // Values outside NONE..FX_BONE would overrun the table.
-        if (bone < SkillFxBone.NONE || bone > SkillFxBone.FX_BONE)
+        if (bone < SkillFxBone.NONE || bone > SkillFxBone.FX_Bone)
             return "Unknown";
 
         return mBoneNames[(int)bone];

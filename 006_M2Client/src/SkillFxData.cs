@@ -1,4 +1,3 @@
-using SkillEffect;
 using System.Collections.Generic;
 using UnityEngine;
 

@@ -1,4 +1,3 @@
-using FxHelpers;
 using SytaVia;
 using M2Client;
 using M2Network;
@@ -408,7 +407,7 @@ public static class SkillFxHelper
 
                     // A summon-pet skill also triggers the summon on the attacker right after the
                     // request is sent.
-                    if (skillData.GetEffectType(0) == EffectType.SummonPet)
+                    if (skillData.GetEffectType(0) == EffectType.SUMMON_PET)
                     {
                         attacker.ProcessSummonPet((int)skillData.SkillId, false);
                     }
@@ -601,7 +600,7 @@ public static class SkillFxHelper
 
     public static SyncFlags GetSyncFlag(bool explosion)
     {
-        SyncFlags f = SyncFlags.None;
+        SyncFlags f = SyncFlags.NONE;
         if (explosion == true) f |= SyncFlags.Explosion;
         return f;
     }
@@ -613,7 +612,7 @@ public static class SkillFxHelper
 
     public static bool IsDeadBuff(this SyncFlags flag)
     {
-        return (flag & SyncFlags.DeadBuff) != 0;
+        return (flag & SyncFlags.DEADBUFF) != 0;
     }
     #endregion
 

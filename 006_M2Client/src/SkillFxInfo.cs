@@ -22,7 +22,7 @@ public class SkillFxHitInfo
             {
                 case StageObjectKind.Monster:
                 case StageObjectKind.Player:
-                case StageObjectKind.Pet:
+                case StageObjectKind.PET:
                 case StageObjectKind.FieldBoss:
                     return Target.ObjectKey.Id == character.ObjectKey.Id;
             }

@@ -235,7 +235,7 @@ public class SkillFxManager
         }
     }
 
-    public static void ReserveAllFxs(bool withOtherFxs)
+    public static void ReserveAllFxs(bool withOtherFxs = false)
     {
         // With a cache limit below 2, preloading is skipped but the lists are still emptied, so
         // the next round starts fresh. Both lists must already be created by PrepareFxReserveList,
@@ -370,7 +370,7 @@ public class SkillFxManager
 					bool typeMatch = (skillFxTag.IsCommonCombatType || type == skill.CombatType);
 					if (typeMatch)
 					{						
-						for (Gender i3 = Gender.Male; i3 <= Gender.Female; i3 = (Gender)((int)i3 + 1))
+						for (Gender i3 = Gender.MALE; i3 <= Gender.FEMALE; i3 = (Gender)((int)i3 + 1))
 						{
 							bool genderMatch = (skillFxTag.IsCommonGender || i3 == skill.Gender);
 							if (genderMatch)

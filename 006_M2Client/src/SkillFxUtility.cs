@@ -19,7 +19,7 @@ public static class SkillFxUtility
         if (isFemale || isMale)
         {
             isMonster = false;
-            gender = isFemale ? Gender.Female : Gender.Male;
+            gender = isFemale ? Gender.FEMALE : Gender.MALE;
             prefixLen = 2; // M_, F_
             filename = filename.Substring(2);
         }

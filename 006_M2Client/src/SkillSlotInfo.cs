@@ -1,6 +1,7 @@
 using UnityEngine;
 
 using EffectConditionType = SytaVia.EffectConditionType;
+using M2;
 
 /// <summary>
 /// Per-slot skill state for AI use: cooldown, heal amount, knockdown flag and summon key.
@@ -51,7 +52,7 @@ public class SkillSlotInfo
 		{
 			var effectType = SkillEffectHelper.GetEffectKind( skillData, effectIndex );
 			// 이펙트 순서가 반드시 있는 것은 아니니 Kind에서 none이 나오면 더 이상 읽을 필요가 없다.
-			if ( effectType == SytaVia.EffectType.None )
+			if ( effectType == SytaVia.EffectType.NONE )
 				break;
 
 			if ( effectType == SytaVia.EffectType.HEAL || effectType == SytaVia.EffectType.SP_HEAL )

@@ -1,8 +1,5 @@
-using _2dxFX;
-using FX;
 using System;
 using UnityEngine;
-using XLua;
 
 public static class SkyIsleFloatingExt
 {
@@ -10,7 +7,7 @@ public static class SkyIsleFloatingExt
     /// Creates the component if needed, then resets to the stored start position and restarts the
     /// drift.
     /// </summary>
-    public static void PlaySkyIsleFloating(this GameObject obj, bool isNormal)
+    public static void PlaySkyIsleFloating(this GameObject obj, bool isNormal = true)
     {
         if (null == obj)
             return;
@@ -19,7 +16,7 @@ public static class SkyIsleFloatingExt
         com.PlaySkyIsleFloating();
     }
 
-    public static void StopSkyIsleFloating(this GameObject obj, bool isNormal)
+    public static void StopSkyIsleFloating(this GameObject obj, bool isNormal = true)
     {
         if (null == obj)
             return;

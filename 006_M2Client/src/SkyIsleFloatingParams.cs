@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.Serialization;
-using XLua;
 
 //부유섬파라미터
 public class SkyIsleFloatingParams : MonoBehaviour

@@ -336,7 +336,7 @@ public class SoundMgr : MonoBehaviour
             case SytaVia.ItemCategory.Gold:
                 _GetPlayerAssetSoundName = GM2Enum.SE_UI_07_GOLD;
                 break;
-            case SytaVia.ItemCategory.Exp:
+            case SytaVia.ItemCategory.EXP:
             case SytaVia.ItemCategory.Stamina:
                 _GetPlayerAssetSoundName = GM2Enum.SE_UI_08_FOODGET;
                 break;

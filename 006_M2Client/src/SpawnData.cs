@@ -339,7 +339,7 @@ public static class SpawnDataUtil
 	/// Needs SpawnPoints to be non-null. Only the first event of the given type on each point is
 	/// checked, and a Kind left at its default value is skipped.
 	/// </summary>
-	public static SpawnEventData	GetBossSpawnEventData(this SpawnData data, SytaVia.SpawnEventType eventType)
+	public static SpawnEventData	GetBossSpawnEventData(this SpawnData data, SytaVia.SpawnEventType eventType = default(SytaVia.SpawnEventType))
 	{
 		for(int i = 0; i < data.SpawnPoints.Count; ++i)
 		{
@@ -379,7 +379,7 @@ public static class SpawnDataUtil
 		{
 			SpawnPointData point = data.SpawnPoints[i];
 			
-			if(point.Kind == SytaVia.SpawnPointKind.SkyIsle &&
+			if(point.Kind == SytaVia.SpawnPointKind.SKYISLE &&
 			   point.SkyIsle.Type == type)
 			   list.Add(point);
 		}
@@ -413,7 +413,7 @@ public static class SpawnDataUtil
 		{
 			SpawnPointData point = data.SpawnPoints[i];
 			// Assumes every SkyIsle point carries SkyIsleData.
-			if(point.Kind == SytaVia.SpawnPointKind.SkyIsle &&
+			if(point.Kind == SytaVia.SpawnPointKind.SKYISLE &&
 			   point.SkyIsle.Type == M2ObjectType.LandSkyIsle &&
 			   point.SlotIndex == index )
 				return point;

@@ -103,7 +103,7 @@ public class SpawnPoint : MonoBehaviour
 			TownAnimType = data.TownAnimType;
 			transform.rotation = SpawnDataUtil.GetDirection(data);
 		}
-		else if (Kind == SpawnPointKind.SkyIsle)
+		else if (Kind == SpawnPointKind.SKYISLE)
 		{
 			// Scale read from the data is replaced with one for sky isles, yet BuildData still
 			// saves Scale for this Kind.
@@ -137,7 +137,7 @@ public class SpawnPoint : MonoBehaviour
 			// child, so moving Info in the scene is what gets saved.
 			mInfo.transform.localPosition = InfoCenter;
 		}
-		else if (Kind == SpawnPointKind.SkyIsleDeco)
+		else if (Kind == SpawnPointKind.SKYISLE_DECO)
 		{
 			Rot = new Vector3(data.SkyIsleDeco.RotX, data.SkyIsleDeco.RotY, data.SkyIsleDeco.RotZ);
 			transform.rotation = Quaternion.Euler(Rot);
@@ -242,7 +242,7 @@ public class SpawnPoint : MonoBehaviour
 			data.TownMainPath = TownMainPath;
 			data.TownAnimType = TownAnimType;
 		}
-		else if (Kind == SpawnPointKind.SkyIsle)
+		else if (Kind == SpawnPointKind.SKYISLE)
 		{
 			data.SkyIsle = new SkyIsleData();
 			
@@ -281,7 +281,7 @@ public class SpawnPoint : MonoBehaviour
 			data.SkyIsle.InfoCenterY = InfoCenter.y;
 			data.SkyIsle.InfoCenterZ = InfoCenter.z;
 		}
-		else if (Kind == SpawnPointKind.SkyIsleDeco)
+		else if (Kind == SpawnPointKind.SKYISLE_DECO)
 		{
 			data.SkyIsleDeco = new SkyIsleDecoData();
 			

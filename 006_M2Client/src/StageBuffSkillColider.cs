@@ -1,6 +1,7 @@
 using SytaVia;
 using M2Client;
 using UnityEngine;
+using M2;
 
 /// <summary>
 /// Collider for stage buffs: no position, info or fx, and counts as first activation since

@@ -1,3 +1,4 @@
+using M2;
 /// <summary>
 /// A single row of the Stage table. Each property reads one column by index, and those indices must
 /// stay in step with the ones Stage_Table uses.

@@ -1,3 +1,4 @@
+using M2;
 /// <summary>
 /// A single difficulty row, with columns 0 to 6 read by index in the same order as
 /// Stage_Difficulty_Table.

@@ -1,3 +1,4 @@
+using M2;
 /// <summary>
 /// A single event message row, holding an ID, a TYPE and two text columns, read at indices 0 to 3.
 /// </summary>

@@ -1,3 +1,4 @@
+using M2;
 /// <summary>
 /// Row of Stage_Reward_Info; the array properties read the same interleaved columns that the
 /// table's Select methods filter.

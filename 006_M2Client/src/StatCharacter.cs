@@ -1,6 +1,10 @@
 using System.Collections.Generic;
 using SytaVia;
 using M2Client;
+using M2;
+using PcClassData = M2Client.PcClassData;
+using NpcClassData = M2Client.NpcClassData;
+using BaseClassData = M2Client.BaseClassData;
 
 /// <summary>
 /// Stat source for a PC class, NPC or monster, feeding level, break limit, equipment, passive and

@@ -1,3 +1,4 @@
+using M2;
 /// <summary>
 /// Row of Storage_Cost; the getters read columns 0 to 3 in the table's order.
 /// </summary>

@@ -15,6 +15,16 @@ public static class StringExt
         return Korean.ReplaceJosa(str);
     }
 
+    public static string OutputString(this string key, StringType tableType = StringType.UI)
+    {
+        return M2Util.OutputString(key, tableType);
+    }
+
+    public static string OutputString(this M2StrID key, StringType tableType = StringType.UI)
+    {
+        return M2Util.OutputString(key, tableType);
+    }
+
     public static string Replace(this string str, string oldValue, string newValue, bool ignoreCase)
     {
         if (!ignoreCase)

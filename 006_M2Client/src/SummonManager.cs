@@ -6,6 +6,8 @@ using SytaVia;
 using M2Client;
 using UnityEngine;
 using UnityEngine.AI;
+using StageNpcData = M2Client.StageNpcData;
+using NpcClassData = M2Client.NpcClassData;
 
 public class SummonManager
 {

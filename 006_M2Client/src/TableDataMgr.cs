@@ -487,7 +487,7 @@ public class TableDataMgr : MonoBehaviour
 		return mInfoTables[(int)type].IsLatestSequence;
 	}
 
-	public void UpdateAllInfoTable(Action uiRefresh)
+	public void UpdateAllInfoTable(Action uiRefresh = null)
 	{
 		try
 		{

@@ -173,7 +173,7 @@ public static class TaskHelper
             return false;
         }
 
-        if (skillInfo.TargetSearchType == SkillTargetSearchType.NONE)
+        if (skillInfo.TargetSearchType == SkillTargetType.NONE)
         {
             return (false);
         }

@@ -1,3 +1,4 @@
+using M2;
 /// <summary>
 /// 지정된 타겟에게 지정된 스킬을 발동시키는 Task.
 /// </summary>

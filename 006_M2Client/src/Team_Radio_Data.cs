@@ -1,3 +1,4 @@
+using M2;
 /// <summary>
 /// Row of Team_Radio; each getter's index must match the corresponding Select method in the table.
 /// </summary>

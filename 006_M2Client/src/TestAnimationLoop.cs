@@ -1,6 +1,5 @@
 using System.Collections;
 using UnityEngine;
-using UnityEngine.UI;
 
 /// <summary>
 /// Cycles AnimationClips on this object's Animation component forever, waiting each clip's length

@@ -1,6 +1,5 @@
 using System.Collections;
 using UnityEngine;
-using UnityEngine.UI;
 
 /// <summary>
 /// Previews the bronze, silver and gold chest openings on keys 1 to 3.

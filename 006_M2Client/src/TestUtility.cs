@@ -3,6 +3,9 @@ using SytaVia;
 using M2Client;
 using M2Share;
 using UnityEngine;
+using PcClassData = SytaVia.PcClassData;
+using PcData = SytaVia.PcData;
+using TownData = SytaVia.TownData;
 
 public static class TestUtility
 {
@@ -28,7 +31,7 @@ public static class TestUtility
         PcData pcData = new PcData();
         pcData.Id = User.Instance.Id;
         pcData.Gender = gender;
-        pcData.Faction = Faction.Neutral;
+        pcData.Faction = Faction.NEUTRAL;
         pcData.Name = "Player";
 
         BasicInfo basicInfo  = new BasicInfo();

@@ -5,6 +5,8 @@ using System.Collections.Generic;
 using UnityEngine;
 
 using SimpleJSON;
+using M2;
+using SytaVia;
 
 public class TestWorldMapController : WorldMapController
 {

@@ -1,3 +1,4 @@
+using M2;
 /// <summary>
 /// Row of Tier_PvP_3vs3; the reward arrays are read lazily and cached on first access.
 /// </summary>

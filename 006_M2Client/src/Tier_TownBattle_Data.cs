@@ -1,3 +1,4 @@
+using M2;
 /// <summary>
 /// Row of Tier_TownBattle; each array is built on first read and then reused.
 /// </summary>

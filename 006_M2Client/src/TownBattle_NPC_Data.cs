@@ -1,6 +1,5 @@
-using GameDB;
-using ClientCommon;
 using UnityEngine;
+using M2;
 
 /// <summary>
 /// One row of TownBattle_NPC. Scalar properties read their column again on every access.

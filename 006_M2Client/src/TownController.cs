@@ -8,6 +8,9 @@ using SytaVia;
 using M2Client;
 using M2Share;
 using M2Share.Packet.CGPacket;
+using M2;
+using NpcClassData = M2Client.NpcClassData;
+using SiteData = M2Client.SiteData;
 
 /// <summary>
 /// 마을 월드 컨트롤러.
@@ -105,29 +108,29 @@ public class TownController : IWorldController
 	private void Start()
 	{
 		// 건설 시작 응답
-		PacketHandler.SetPacketHandler(this, CGPacketId.GC_START_BUILDING_ANS, StartBuildingAnsPacketHandler);
+		PacketHandler.SetPacketHandler(this, CGPacketId.GC_StartBuildingAnsPacketId, StartBuildingAnsPacketHandler);
 		// 건설 종료 응답
-		PacketHandler.SetPacketHandler(this, CGPacketId.GC_END_BUILDING_ANS, EndBuildingAnsPacketHandler);
+		PacketHandler.SetPacketHandler(this, CGPacketId.GC_EndBuildingAnsPacketId, EndBuildingAnsPacketHandler);
 		// 마을 레벨 변경 알림. NPC Town 테이블 내 NPC 변경을 위해 사용한다.
-		PacketHandler.SetPacketHandler(this, CGPacketId.GC_TOWN_LEVEL_INFO_NOTIFY, TownLevelInfoNotifyPacketHandler);
+		PacketHandler.SetPacketHandler(this, CGPacketId.GC_TownLevelInfoNotifyPacketId, TownLevelInfoNotifyPacketHandler);
 		// NPC 갱신 응답
-		PacketHandler.SetPacketHandler(this, CGPacketId.GC_UPDATE_NPC_ANS, UpdateNpcAnsPacketHandler);
+		PacketHandler.SetPacketHandler(this, CGPacketId.GC_UpdateNpcAnsPacketId, UpdateNpcAnsPacketHandler);
 		// NPC 삭제 응답
-		PacketHandler.SetPacketHandler(this, CGPacketId.GC_DELETE_NPC_ANS, DeleteNpcAnsPacketHandler);
+		PacketHandler.SetPacketHandler(this, CGPacketId.GC_DeleteNpcAnsPacketId, DeleteNpcAnsPacketHandler);
 		// 건물파괴상태에서 복구 완료
-		PacketHandler.SetPacketHandler(this, CGPacketId.GC_END_RESTORE_BUILDING_ANS, EndRestoreBuildingAnsPacketHandler);
+		PacketHandler.SetPacketHandler(this, CGPacketId.GC_EndRestoreBuildingAnsPacketId, EndRestoreBuildingAnsPacketHandler);
 		// 다른 유저 마을에 입장했을때 해당마을 정보 <마을파괴이펙트분류정보>
-		PacketHandler.SetPacketHandler(this, CGPacketId.GC_SYNC_TOWN_NOTIFY, SyncTownNotifyPacketHandler);
+		PacketHandler.SetPacketHandler(this, CGPacketId.GC_SyncTownNotifyPacketId, SyncTownNotifyPacketHandler);
 		// 건설,배치 등의 건물 정보 최신화
-		PacketHandler.SetPacketHandler(this, CGPacketId.GC_REFREASH_BUILDING_DATA_ANS, RefreashBuildingDataAnsPacketHandler);
+		PacketHandler.SetPacketHandler(this, CGPacketId.GC_RefreashBuildingDataAnsPacketId, RefreashBuildingDataAnsPacketHandler);
 		// 건물정보 통보
-		PacketHandler.SetPacketHandler(this, CGPacketId.GC_BUILDING_NOTIFY, BuildingNotifyPacketHandler);
+		PacketHandler.SetPacketHandler(this, CGPacketId.GC_BuildingNotifyPacketId, BuildingNotifyPacketHandler);
 		// 장착 모두 해제 응답
-		PacketHandler.SetPacketHandler(this, CGPacketId.GC_UNEQUIP_ITEM_ALL_ANS, UnequipItemAllAnsPacketHandler);
+		PacketHandler.SetPacketHandler(this, CGPacketId.GC_UnequipItemAllAnsPacketId, UnequipItemAllAnsPacketHandler);
 		// 덱 업데이트 응답
-		PacketHandler.SetPacketHandler(this, CGPacketId.GC_UPDATE_DECK_ANS, UpdateDeckAnsPacketHandler);
+		PacketHandler.SetPacketHandler(this, CGPacketId.GC_UpdateDeckAnsPacketId, UpdateDeckAnsPacketHandler);
 		// 건물 판매 응답
-		PacketHandler.SetPacketHandler(this, CGPacketId.GC_SELL_BUILDING_ANS, SellBuildingAnsPacketHandler);
+		PacketHandler.SetPacketHandler(this, CGPacketId.GC_SellBuildingAnsPacketId, SellBuildingAnsPacketHandler);
 	}
 	
 	public override void Initialize()
@@ -1913,7 +1916,7 @@ public class TownController : IWorldController
 	/// <summary>
 	/// 대기 NPC를 끄고 켠다.
 	/// </summary>
-	public void SetTownLobbyNpcActive(bool isActive, bool showFx)
+	public void SetTownLobbyNpcActive(bool isActive, bool showFx = true)
 	{
 		var lobbyNpcEnum = mTownLobbyNpcDic.GetEnumerator();
 		while (lobbyNpcEnum.MoveNext())
@@ -2364,7 +2367,7 @@ public class TownController : IWorldController
 				return;
 			}
 
-			SytaVia.Character_Data tableData = M2TableDB.Character.GetDataByID((int)npcClassData.CharacterTableId);
+			Character_Data tableData = M2TableDB.Character.GetDataByID((int)npcClassData.CharacterTableId);
 
 			// Monster NPCs keep their model, and only other NPCs get customize data and parts
 			// rebuilt.
@@ -2386,7 +2389,7 @@ public class TownController : IWorldController
 		GCStartBuildingAnsPacket packet = recvedPacket as GCStartBuildingAnsPacket;
 		// Only a building still at level 0 or below is spawned on this answer. Level-up visuals
 		// are handled by the end-of-building answer.
-		if (packet.ErrorCode == ErrorCodes.Error.None)
+		if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
 		{
 			int siteIndex = packet.BuildingData.SiteIndex;
 			SiteData siteData = Player.Instance.SiteDic[siteIndex];
@@ -2420,7 +2423,7 @@ public class TownController : IWorldController
 	private void EndBuildingAnsPacketHandler(PacketBase recvedPacket)
 	{
 		GCEndBuildingAnsPacket packet = recvedPacket as GCEndBuildingAnsPacket;
-		if (packet.ErrorCode == ErrorCodes.Error.None)
+		if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
 		{
 			// Outside the main town, a finished building changes only data and nothing is spawned.
 			if (WorldMgr.Instance.CurrentTownType == TownType.Town)
@@ -2540,7 +2543,7 @@ public class TownController : IWorldController
 	private void EndRestoreBuildingAnsPacketHandler(PacketBase recvedPacket)
 	{
 		GCEndRestoreBuildingAnsPacket packet = recvedPacket as GCEndRestoreBuildingAnsPacket;
-		if (packet.ErrorCode == ErrorCodes.Error.None && packet.BuildingDatas != null)
+		if (packet.ErrorCode == ContentsErrorCode.SUCCESS && packet.BuildingDatas != null)
 		{
 			//파괴된 건물 복원
 			for (int i = 0; i < packet.BuildingDatas.Count; i++)
@@ -2588,7 +2591,7 @@ public class TownController : IWorldController
 	private void RefreashBuildingDataAnsPacketHandler(PacketBase recvedPacket)
 	{
 		GCRefreashBuildingDataAnsPacket packet = recvedPacket as GCRefreashBuildingDataAnsPacket;
-		if (packet.ErrorCode == ErrorCodes.Error.None)
+		if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
 		{
 			ListableDictionary<int, SiteData> siteDataDic;
 			if (User.Instance.IsVisit)
@@ -2640,7 +2643,7 @@ public class TownController : IWorldController
 	{
 		GCUnequipItemAllAnsPacket packet = recvedPacket as GCUnequipItemAllAnsPacket;
 
-		if (packet.ErrorCode == ErrorCodes.Error.None)
+		if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
 		{
 			AddRefreshParts(packet.EquipOwner, packet.EquipType);
 		}
@@ -2653,7 +2656,7 @@ public class TownController : IWorldController
 	{
 		GCUpdateDeckAnsPacket packet = recvedPacket as GCUpdateDeckAnsPacket;
 
-		if (packet.ErrorCode == ErrorCodes.Error.None)
+		if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
 		{
 			RefreshTownLobby();
 		}
@@ -2665,7 +2668,7 @@ public class TownController : IWorldController
 	private void SellBuildingAnsPacketHandler(PacketBase recvedPacket)
 	{
 		GCSellBuildingAnsPacket packet = recvedPacket as GCSellBuildingAnsPacket;
-		if (packet.ErrorCode == ErrorCodes.Error.None)
+		if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
 		{
 			int siteIndex = packet.SiteIndex;
 			// The site is cleared first, then respawned from the current site data, so a sold site

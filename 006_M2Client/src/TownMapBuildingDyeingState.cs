@@ -1,4 +1,3 @@
-using final;
 using SytaVia;
 using M2Client;
 

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using final;
 using UnityEngine;
 using SytaVia;
 using M2Network;
@@ -102,7 +101,7 @@ public class TownMapBuildingMoveState : TownMapStateBase
 		var ansPacket = recvedPacket as GCMoveBuildingAnsPacket;
 		
 		// On any error the state stays in move mode and nothing changes locally.
-		if (ansPacket.ErrorCode != ErrorCode.NONE)
+		if (ansPacket.ErrorCode != ContentsErrorCode.SUCCESS)
 		{
 			return;
 		}

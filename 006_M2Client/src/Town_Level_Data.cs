@@ -1,6 +1,5 @@
-using GameDB;
-using ClientCommon;
 using UnityEngine;
+using M2;
 
 /// <summary>
 /// One row of Town_Level. Every property reads its column directly on each access, with no caching.

@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using GameDB;
-using ClientCommon;
 using UnityEngine;
 
 /// <summary>

@@ -1,6 +1,5 @@
-using GameDB;
-using ClientCommon;
 using UnityEngine;
+using M2;
 
 /// <summary>
 /// One row of Town_Set. COLOR_ groups columns 12 and 13, and HONOR_TITLE_ITEM follows at column 14.

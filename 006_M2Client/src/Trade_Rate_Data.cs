@@ -1,6 +1,5 @@
-using GameDB;
-using ClientCommon;
 using UnityEngine;
+using M2;
 
 /// <summary>
 /// One row of Trade_Rate. It pairs a FOOD amount with a RESOURCES amount and a display string for

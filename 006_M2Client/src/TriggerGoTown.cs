@@ -12,7 +12,7 @@ public class TriggerGoTown : ITrigger
 		mPlayTownFlying = withFlying;
 		mTownType = type;
 		// NONE picks the last town type visited; anything other than Town maps to Outpost.
-		if(mTownType == TownType.NONE)
+		if(mTownType == TownType.None)
 		{
 			if(Player.Instance.LastTownType == TownType.Town)
 			{

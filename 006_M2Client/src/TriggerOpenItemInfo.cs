@@ -1,3 +1,4 @@
+using SytaVia;
 /// <summary>
 /// Shows the reward page for the first equip of the given item that sits in the inventory.
 /// </summary>

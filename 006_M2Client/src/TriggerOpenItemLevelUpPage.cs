@@ -1,3 +1,4 @@
+using SytaVia;
 /// <summary>
 /// Opens item develop on the level-up tab for the first matching equip in the inventory.
 /// </summary>

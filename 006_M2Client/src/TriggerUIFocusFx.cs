@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityEngine.UI;
 
 /// <summary>
 /// Like TriggerUIFocus, but the focus type comes from STRINGVALUE2 and timing uses real time.

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 
 /// <summary>
 /// 주변으로 적 캐릭터가 오기를 기다리는 트리거

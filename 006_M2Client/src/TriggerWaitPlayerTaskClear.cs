@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 
 /// <summary>
 /// Player가 현재 담당하는 Task가 clear가 될때까지 기다리기

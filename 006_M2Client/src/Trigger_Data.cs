@@ -1,6 +1,5 @@
-using GameDB;
-using ClientCommon;
 using UnityEngine;
+using M2;
 
 /// <summary>
 /// One row of Trigger. It holds a kind, plus up to three string values and two int values whose

@@ -2,8 +2,10 @@ using System;
 using System.Collections.Generic;
 using SytaVia;
 using M2Client;
-using M2TableSpace;
 using UnityEngine;
+using M2;
+using EquipItem = M2Client.EquipItem;
+using LandData = M2Client.LandData;
 
 /// <summary>
 /// One tutorial or focus guide plus its list of start conditions; every entry must evaluate true
@@ -408,7 +410,7 @@ public class TutorialInfo
 
 			case TutorialCondition.AVAILABLE_REWARD_DAILY_QUEST:
 			{
-				return Player.Instance.HasCompleteDailyQuest(QuestType.DAILYPC);
+				return Player.Instance.HasCompleteDailyQuest(QuestType.DAILY_PC);
 			}
 
 			case TutorialCondition.AVAILABLE_REWARD_RANDOM_QUEST:
@@ -537,7 +539,7 @@ public class TutorialInfo
 				{
 					return Player.Instance.HasProgressStoryQuest(type);
 				}
-				else if (type == QuestType.DAILYPC || type == QuestType.RANDOM)
+				else if (type == QuestType.DAILY_PC || type == QuestType.RANDOM)
 				{
 					return Player.Instance.HasProgressDailyQuest(type);
 				}
@@ -613,7 +615,7 @@ public class TutorialInfo
 					return false;
 
 				Stage_Data stageData = M2TableDB.Stage.GetDataByNAME(value);
-				StageType stageType = M2EnumHelper.ToEnumFast(stageData.TYPE, StageType.INVALID);
+				StageType stageType = M2EnumHelper.ToEnumFast(stageData.TYPE, StageType.NONE);
 				switch (stageType)
 				{
 					case StageType.NORMAL:
@@ -883,7 +885,7 @@ public class TutorialInfo
 				{
 					return Player.Instance.HasCompleteStoryQuest(type);
 				}
-				else if (type == QuestType.DAILYPC || type == QuestType.RANDOM)
+				else if (type == QuestType.DAILY_PC || type == QuestType.RANDOM)
 				{
 					return Player.Instance.HasCompleteDailyQuest(type);
 				}
@@ -929,7 +931,7 @@ public class TutorialInfo
 				if (int.TryParse(value, out count) == false)
 					return false;
 
-				return Player.Instance.GetAsset(ItemCategory.GLORYPOINT) >= count;
+				return Player.Instance.GetAsset(ItemCategory.GLORY_POINT) >= count;
 			}
 
 			case TutorialCondition.HAS_USEABLE_FRAGMENT_ITEM:
@@ -1560,7 +1562,7 @@ public class TutorialInfo
 			{
 				// The value is a StageType name. An unknown name becomes INVALID, and its match
 				// type then decides the result.
-				StageType stageType = M2EnumHelper.ToEnumFast(value, StageType.INVALID);
+				StageType stageType = M2EnumHelper.ToEnumFast(value, StageType.NONE);
 				RealtimeMatchType matchType = GPvpBattleHelper.GetRealtimeMatchTypeByStageType(stageType);
 				switch (matchType)
 				{
@@ -1595,7 +1597,7 @@ public class TutorialInfo
 						break;
 					}
 					
-					case RealtimeMatchType.RMU_GUILDWAR_1VS1:
+					case RealtimeMatchType.GuildWar1VS1:
 					{
 						if (GContentLockHelper.GetContentsLockType(ContentsLock.GUILD_BATTLE) != GContentLockHelper.CONTENTS_LOCK_STATE.UNLOCK)
 						{
@@ -1605,7 +1607,7 @@ public class TutorialInfo
 						break;
 					}
 
-					case RealtimeMatchType.RMU_GUILDWAR_NVSN:
+					case RealtimeMatchType.GuildWarNVSN:
 					{
 						if (GContentLockHelper.GetContentsLockType(ContentsLock.GUILD_WAR) != GContentLockHelper.CONTENTS_LOCK_STATE.UNLOCK)
 						{
@@ -1615,7 +1617,7 @@ public class TutorialInfo
 						break;
 					}
 
-					case RealtimeMatchType.RMU_NONE:
+					case RealtimeMatchType.None:
 					{
 						return false;
 					}
@@ -1733,7 +1735,7 @@ public class TutorialInfo
 			{
 				if (M2.UI.GetCurrentPageKind() == UIPageKind.Page_BattleZone_Result)
 				{
-					if (GBattleZoneHelper.StageType == StageType.LAND_EVENT)
+					if (GBattleZoneHelper.StageType == StageType.LANDEVENT)
 					{
 						if (GBattleZoneHelper.IsClearStage() == true)
 							return true;

@@ -1,8 +1,6 @@
 using System;
 using UnityEngine;
 
-using M2Common;
-using M2Common.Table;
 using M2Network;
 using M2Share.Packet.CGPacket;
 using System.Collections.Generic;
@@ -592,7 +590,7 @@ public class TutorialSystem : MonoBehaviour
 
             }
         }
-        else if(ansPacket.ErrorCode == ContentsErrorCode.ALREADY_COMPLETED_TUTORIAL)
+        else if(ansPacket.ErrorCode == ContentsErrorCode.ALREADY_COMPLETE_TUTORIAL)
         {
             // The local list was out of date. The id is added and the next candidate is checked
             // right away. Nothing stops the same id being added twice.

@@ -1,3 +1,4 @@
+using M2;
 /// <summary>
 /// One row of Tutorial_Character; each property maps to the same column index the table uses for
 /// its Select method.

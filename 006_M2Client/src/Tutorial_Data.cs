@@ -1,6 +1,5 @@
-using GameDB;
-using ClientCommon;
 using UnityEngine;
+using M2;
 
 /// <summary>
 /// One row of Tutorial. CONDITION and CONDITION_VALUE are parallel three-element arrays that share

@@ -58,9 +58,9 @@ public class UIAbyssalFloorInfo : UseUIPool
 
     private void Awake()
     {
-        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.CG_ABYSSAL_RESET_MOPUP_COUNT_ANS, AbyssalResetMopUpCountAnsPacketHandler);
-        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.CG_ABYSSAL_MOPUP_ANS, AbyssalMopUpAnsPacketHandler);
-        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.CG_UPDATE_VIP_LEVEL_EXP_ANS, UpdateVIPLevelAndExpAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GC_AbyssalResetMopUpCountAnsPacketId, AbyssalResetMopUpCountAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GC_AbyssalMopUpAnsPacketId, AbyssalMopUpAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GC_UpdateVIPLevelAndExpAnsPacketId, UpdateVIPLevelAndExpAnsPacketHandler);
 
         OnClickAutoClearListener.onClick = OnClickAutoClear;
         OnClickEnterListener.onClick = OnClickEnter;
@@ -187,7 +187,7 @@ public class UIAbyssalFloorInfo : UseUIPool
             return;
         }
 
-        var pageData = new PagePartySetting.PageData(modeLocker: 0, stageId: (int)mCurrentStageData.ID);
+        var pageData = new PagePartySetting.PageData(spotId: 0, stageId: (int)mCurrentStageData.ID);
 
         M2.UI.PushAdditivePage(UIPageKind.Page_PartySetting, pageData);
     }
@@ -207,7 +207,7 @@ public class UIAbyssalFloorInfo : UseUIPool
     {
         M2Share.Packet.CGPacket.GCAbyssalResetMopUpCountAnsPacket RecvedPacket = recvedPacket as M2Share.Packet.CGPacket.GCAbyssalResetMopUpCountAnsPacket;
 
-        if (RecvedPacket.ErrorCode == M2Share.ErrorCode.NoError)
+        if (RecvedPacket.ErrorCode == SytaVia.ContentsErrorCode.SUCCESS)
         {
             UpdateButton();
         }
@@ -217,7 +217,7 @@ public class UIAbyssalFloorInfo : UseUIPool
     {
         M2Share.Packet.CGPacket.GCAbyssalMopUpAnsPacket RecvedPacket = recvedPacket as M2Share.Packet.CGPacket.GCAbyssalMopUpAnsPacket;
 
-        if (RecvedPacket.ErrorCode == M2Share.ErrorCode.NoError)
+        if (RecvedPacket.ErrorCode == SytaVia.ContentsErrorCode.SUCCESS)
         {
             UpdateButton();
         }
@@ -227,10 +227,10 @@ public class UIAbyssalFloorInfo : UseUIPool
     {
         // The base quick-clear count with the VIP power applied; a value above the base means the
         // power is active.
-        int repeatCountVipApplyValue = VipSystem.Instance.GetVipPowerAppliedValue(SytaVia.VIPPowerType.ABYSSAL_TOWER_AUTOCLEAR_COUNT_PLUS, (int)(M2.M2SharedConfig.Instance.ABYSSAL_TOWER_AUTOCLEAR_COUNT));
+        int repeatCountVipApplyValue = VipSystem.Instance.GetVipPowerAppliedValue(SytaVia.VIPPowerType.ABYSSAL_TOWER_AUTOCLEAR_COUNT_PLUS, (int)(M2SharedConfig.Instance.ABYSSAL_TOWER_AUTOCLEAR_COUNT));
 
         bool isOverZero = Player.Instance.AbyssalTowerData.CurrentMopUpCount > 0;
-        bool isApplyVipPower = repeatCountVipApplyValue > (int)(M2.M2SharedConfig.Instance.ABYSSAL_TOWER_AUTOCLEAR_COUNT);
+        bool isApplyVipPower = repeatCountVipApplyValue > (int)(M2SharedConfig.Instance.ABYSSAL_TOWER_AUTOCLEAR_COUNT);
 
         // The VIP total is tinted with the buff color only while some clears remain.
         if (isOverZero && isApplyVipPower == true)

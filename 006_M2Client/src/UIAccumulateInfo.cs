@@ -20,7 +20,7 @@ public class UIAccumulateInfo : MonoBehaviour
     {
         // Server pushes a quest accumulate update; the handler rebuilds from the id last shown, so
         // registration must precede any update.
-        PacketHandler.SetPacketHandler(this, CGPacketId.SC_UPDATE_QUEST_ACCUMULATE_ANS, UpdateQuestAccumulateAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_UpdateQuestAccumulateAnsPacketId, UpdateQuestAccumulateAnsPacketHandler);
 	}
 
     public void ResetUI()
@@ -69,7 +69,7 @@ public class UIAccumulateInfo : MonoBehaviour
         AccumulateSlider.value = (float)slideObjectCount / (float)data.MaxObjectiveCount;
         AccumulateCount.text = M2Util.OutputStringFormat(M2StrID.PAGE_QUEST_ACCUMULATE_COUNT, slideObjectCount, data.MaxObjectiveCount);
 
-        Quest_Accumulate_Data tableData = M2Share.M2TableDB.Quest_Accumulate.GetDataByID((int)data.Id);
+        Quest_Accumulate_Data tableData = M2TableDB.Quest_Accumulate.GetDataByID((int)data.Id);
         // Pixels per objective unit; with a width of 500 and a maximum of 10, each unit is 50
         // pixels.
         float objectSliderScale = (float)SliderWidget.width / (float)data.MaxObjectiveCount;
@@ -180,7 +180,7 @@ public class QuestAccumulateData : IAccumulateData
     }
     public Item_Data GetItemData()
     {
-        return M2Share.M2TableDB.Item.GetDataByNAME(mTableData.REWARD_[Index]);
+        return M2TableDB.Item.GetDataByNAME(mTableData.REWARD_[Index]);
     }
     public int GetAmount()
     {
@@ -232,7 +232,7 @@ public class StageAccumulateData : IAccumulateData
     {
         int nowStarCount = GStageHelper.GetSpotClearStarCount(SpotData);
 
-        bool availableReceiveSpotReward = M2Client.GStageHelper.HasAvailableReceiveSpotReward(SpotData.NAME, Index);
+        bool availableReceiveSpotReward = GStageHelper.HasAvailableReceiveSpotReward(SpotData.NAME, Index);
         if (availableReceiveSpotReward)
             return REWARD_BOX_STATE.OPEN_READY;
 
@@ -248,7 +248,7 @@ public class StageAccumulateData : IAccumulateData
     }
     public Item_Data GetItemData()
     {
-        return M2Share.M2TableDB.Item.GetDataByNAME(SpotData.STAR_REWARD_[Index]);
+        return M2TableDB.Item.GetDataByNAME(SpotData.STAR_REWARD_[Index]);
     }
     public int GetAmount()
     {
@@ -289,7 +289,7 @@ public class GachaAccumulateData : IAccumulateData
     }
     public Item_Data GetItemData()
     {
-        return M2Share.M2TableDB.Item.GetDataByNAME(mTableData.OBJECT_BONUS_REWARD_[Index]);
+        return M2TableDB.Item.GetDataByNAME(mTableData.OBJECT_BONUS_REWARD_[Index]);
     }
     public int GetAmount()
     {

@@ -223,14 +223,14 @@ public class UIAccumulateReward : UseUIPool
             switch ((CGPacketId)packet.PacketId)
             {
                 // 퀘스트 축적 보상 겟
-                case CGPacketId.SC_RECEIVE_QUEST_ACCUMULATE_REWARD_ANS:
+                case CGPacketId.GC_ReceiveQuestAccumulateRewardAnsPacketId:
                     {
                         ReceiveQuestAccumulateRewardAnsPacketHandler(packet);
                     }
                     break;
 
                 // 스테이지 스타 보상 겟
-                case CGPacketId.SC_GET_SPOT_STAR_REWARD_ANS:
+                case CGPacketId.GC_GetSpotStarRewardAnsPacketId:
                     {
                         GetSpotStarRewardAnsPacketHandler(packet);
                     }

@@ -1,7 +1,6 @@
 using UnityEngine;
 using SytaVia;
 using M2Client;
-using M2Share.Net;
 
 /// <summary>
 /// Row content: step text, progress, two reward slots and claim or shortcut buttons.
@@ -84,7 +83,7 @@ public class UIAchieveDetailBundleData : UseUIPool
         // Finished achievements show only the completion text; both buttons are hidden.
         if (data.IsAllComplete == true)
         {            
-            Achievement_Data tableData = M2Share.M2TableDB.Achievement.GetDataByID((int)AchievementTableId);
+            Achievement_Data tableData = M2TableDB.Achievement.GetDataByID((int)AchievementTableId);
 
             ReceiveListener.gameObject.SetActive(false);
             ShortListener.gameObject.SetActive(false);
@@ -100,7 +99,7 @@ public class UIAchieveDetailBundleData : UseUIPool
         {
             CompleteRoot.SetActive(false);
 
-            Quest_Data questData = M2Share.M2TableDB.Quest.GetDataByID((int)data.CurrentAchieveQuestTableId);
+            Quest_Data questData = M2TableDB.Quest.GetDataByID((int)data.CurrentAchieveQuestTableId);
 
             AchieveName.text = GQuestHelper.GetQuestName(questData);
             AchieveInfo.text = GQuestHelper.GetQuestDesc(questData);

@@ -3,7 +3,6 @@ using SytaVia;
 using M2Client;
 using M2Network;
 using M2Share.Packet.CGPacket;
-using M2TableDB;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -47,11 +46,11 @@ public class UIAchievementContent : MonoBehaviour
 
     private void Awake()
     {
-        PacketHandler.SetPacketHandler(this, CGPacketId.UpdateAchievementDataNotify, UpdateAchievementDataPacketHandler);
-        PacketHandler.SetPacketHandler(this, CGPacketId.UpdateAchievementGroupPointNotify, UpdateAchievementGroupPointPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_UpdateAchievementDataPacketId, UpdateAchievementDataPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_UpdateAchievementGroupPointPacketId, UpdateAchievementGroupPointPacketHandler);
 
-        PacketHandler.SetPacketHandler(this, CGPacketId.ReceiveQuestAccumulateRewardAns, ReceiveQuestAccumulateRewardAnsPacketHandler);
-        PacketHandler.SetPacketHandler(this, CGPacketId.ResetQuestAccumulateIdNotify, ResetQuestAccumulateIdNotifyPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_ReceiveQuestAccumulateRewardAnsPacketId, ReceiveQuestAccumulateRewardAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_ResetQuestAccumulateIdNotifyPacketId, ResetQuestAccumulateIdNotifyPacketHandler);
     }
 
     public void ResetUI()
@@ -194,7 +193,7 @@ public class UIAchievementContent : MonoBehaviour
             var packet = requestAns.ResultList[i];
             switch (packet.PacketId)
             {
-                case (int)CGPacketId.ReceiveManyRewardAns:
+                case (int)CGPacketId.GC_ReceiveManyRewardAnsPacketId:
                     ReceiveManyRewardAnsPacketHandler(packet);
                     break;
             }
@@ -227,7 +226,7 @@ public class UIAchievementContent : MonoBehaviour
     {
         var packet = recvedPacket as GCReceiveQuestAccumulateRewardAnsPacket;
 
-        if (packet.ErrorCode == ErrorCode.Success)
+        if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             AchieveGroupRecyclingContent.ResetChild();
         }
@@ -248,7 +247,7 @@ public class UIAchievementContent : MonoBehaviour
     private void ReceiveManyRewardAnsPacketHandler(PacketBase recvedPacket)
     {
         var packet = recvedPacket as GCReceiveManyRewardAnsPacket;
-        if (packet.ErrorCode == ErrorCode.Success)
+        if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             // Only the first quest entry's type is shown, matching the single entry that
             // OnClickAchievementReward sends.

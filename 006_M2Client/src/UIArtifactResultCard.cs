@@ -1,8 +1,9 @@
 using SytaVia;
 using M2Client;
-using M2TableExts;
-using UIWidgets;
 using UnityEngine;
+using EquipItem = M2Client.EquipItem;
+using LandData = M2Client.LandData;
+using NpcStorageData = M2Client.NpcStorageData;
 
 public class UIArtifactResultCard : MonoBehaviour {
     public enum CardTweenType {
@@ -345,7 +346,7 @@ public class UIArtifactResultCard : MonoBehaviour {
     /// Passing false leaves any existing click handler in place. Only the open callback is
     /// replaced.
     /// </summary>
-    public void CardOpenEnable(bool enable, ReturnAction returnCardOpenAction) {
+    public void CardOpenEnable(bool enable, ReturnAction returnCardOpenAction = null) {
         if (enable) {
             CardListener.onClick = OnClickCardOpen;
         }

@@ -422,7 +422,7 @@ public class UIAsyncDeckBattleCharacterSummonButton : UseUIPool
 		
 		// Friend characters show their burst skill in the skill slot. Other types show their
 		// signature skill.
-		if(mSummonObject.Type == SytaVia.M2ObjectType.Friend)
+		if(mSummonObject.Type == M2ObjectType.Friend)
 		{
 			signatureSkill = mSummonObject.SkillSystem.GetBurstSkill();
 		}

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Control;
 
 /// <summary>
 /// Keeps every Renderer under this object drawn just in front of or just behind a target NGUI panel

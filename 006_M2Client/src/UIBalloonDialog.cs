@@ -40,6 +40,11 @@ public class UIBalloonDialog : UIObject
         /// limits do not apply to them.
         /// </summary>
         Outpost_Chatting,    // Outpost 전용
+        TOWN = 22,
+        Town_Normal = 23,
+        Town_NormalRestore = 24,
+        Town_Interactive_Restore = 25,
+        Town_Interactive_Normal = 26,
     }
 
     public GameObject Balloon;
@@ -267,7 +272,7 @@ public class UIBalloonDialog : UIObject
     {
         if (isPc)
         {
-            if (gender == SytaVia.Gender.Female)
+            if (gender == SytaVia.Gender.FEMALE)
             {
                 mDialogData = M2TableDB.Balloon_Dialog.GetDataByNAME("PC_F_NORMAL");
             }
@@ -278,7 +283,7 @@ public class UIBalloonDialog : UIObject
         }
         else
         {
-            if (gender == SytaVia.Gender.Female)
+            if (gender == SytaVia.Gender.FEMALE)
             {
                 mDialogData = M2TableDB.Balloon_Dialog.GetDataByNAME("NPC_F_NORMAL");
             }

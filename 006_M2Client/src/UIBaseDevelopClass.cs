@@ -1,7 +1,8 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System;
-using Control.CharStatus.AuxiliaryStatus.EmptyClassStatus;
+using M2;
+using M2Client;
 
 /// <summary>
 /// Base for the class-develop tabs: handles target and feed slots, feature locks and the checks

@@ -1,3 +1,4 @@
+using M2;
 /// <summary>
 /// Base for equipment upgrade screens; holds the chosen equipment, the feed slot handler and two
 /// gates (content lock, no-develop) that subclasses consult before acting.
@@ -110,7 +111,7 @@ public class UIBaseDevelopItem : UnityEngine.MonoBehaviour
         //차원의 파편 제외
         if (slot.SlotType == UISlot.UISlotType.ITEM)
         {
-            SytaVia.ItemCategory itemCategory = SytaVia.ItemCategory.INVALID;
+            SytaVia.ItemCategory itemCategory = SytaVia.ItemCategory.NONE;
             // Items in these categories are never taken out of the feed slot by a click; an
             // unknown category falls through and is handled like any other item.
             if (GItemHelper.TryGetItemCategoryById((int)slot.Key, out itemCategory)) {

@@ -1,3 +1,4 @@
+using M2;
 public class UIBattleFieldRankBundleData : UnityEngine.MonoBehaviour
 {
     public UnityEngine.GameObject MyRankBackground;

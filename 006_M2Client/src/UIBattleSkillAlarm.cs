@@ -4,6 +4,9 @@ using System.Collections.Generic;
 using SytaVia;
 using M2Client;
 using UnityEngine;
+using StagePcData = M2Client.StagePcData;
+using PcClassData = M2Client.PcClassData;
+using NpcClassData = M2Client.NpcClassData;
 
 public class UIBattleSkillAlarm : MonoBehaviour
 {

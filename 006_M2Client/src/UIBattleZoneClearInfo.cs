@@ -50,7 +50,7 @@ public class UIBattleZoneClearInfo : MonoBehaviour
             StageName.text = M2Util.OutputString(M2StrID.BATTLEZONE_TOWNBATTLE_TITLE, StringType.UI);
             SetStageTargetSize(true);
         }
-        else if (Player.Instance.CurrentStageType == StageType.BATTLE_FIELD)
+        else if (Player.Instance.CurrentStageType == StageType.BATTLE_FIELD_1)
         {
             SetBattleFieldClearCondition();
             StageName.text = GStageHelper.GetStageName(Player.Instance.CurrentPartyStageId);

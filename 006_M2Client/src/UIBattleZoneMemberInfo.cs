@@ -2,6 +2,9 @@ using System;
 using SytaVia;
 using M2Client;
 using UnityEngine;
+using StageNpcData = M2Client.StageNpcData;
+using BattlePlayerInfo = M2Client.BattlePlayerInfo;
+using BaseClassData = M2Client.BaseClassData;
 
 public class UIBattleZoneMemberInfo : UseUIPool
 {

@@ -40,14 +40,14 @@ public class UIBattleZonePreInfo : MonoBehaviour
     /// </summary>
     private void Awake()
     {
-        PacketHandler.SetPacketHandler(this, CBPacketId.LOADING_DONE, BC_LoadingDonePacketHandler);
-        PacketHandler.SetPacketHandler(this, CBPacketId.SEND_RECONNECT_DATA, BC_SendReconnectDataPacketHandler);
-        PacketHandler.SetPacketHandler(this, CBPacketId.RECONNECT_BATTLE_SERVER_ANS, BC_ReconnectBattleServerAnsPacketHandler);
-        PacketHandler.SetPacketHandler(this, CBPacketId.SYNC_DESTINATION_RES, BC_SyncDestinationResPacketHandler);
-        PacketHandler.SetPacketHandler(this, CBPacketId.TRY_ATTACK_RES, BC_TryAttackResPacketHandler);
-        PacketHandler.SetPacketHandler(this, CBPacketId.SPAWN_PET_RES, BC_SpawnPetResPacketHandler);
-        PacketHandler.SetPacketHandler(this, CBPacketId.DESPAWN_PET_RES, BC_DespawnPetResPacketHandler);
-        PacketHandler.SetPacketHandler(this, CBPacketId.PLAY_KNOCK_DOWN_RES, BC_PlayKnockdownResPacketHandler);
+        PacketHandler.SetPacketHandler(this, CBPacketId.BC_LoadingDonePacketId, BC_LoadingDonePacketHandler);
+        PacketHandler.SetPacketHandler(this, CBPacketId.BC_SendReconnectDataPacketId, BC_SendReconnectDataPacketHandler);
+        PacketHandler.SetPacketHandler(this, CBPacketId.BC_ReconnectBattleServerAnsPacketId, BC_ReconnectBattleServerAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CBPacketId.BC_SyncDestinationResPacketId, BC_SyncDestinationResPacketHandler);
+        PacketHandler.SetPacketHandler(this, CBPacketId.BC_TryAttackResPacketId, BC_TryAttackResPacketHandler);
+        PacketHandler.SetPacketHandler(this, CBPacketId.BC_SpawnPetResPacketId, BC_SpawnPetResPacketHandler);
+        PacketHandler.SetPacketHandler(this, CBPacketId.BC_DespawnPetResPacketId, BC_DespawnPetResPacketHandler);
+        PacketHandler.SetPacketHandler(this, CBPacketId.BC_PlayKnockdownResPacketId, BC_PlayKnockdownResPacketHandler);
 
         ClearInfoSkipListener.onClick = OnClickStageTargetSkip;
     }
@@ -291,7 +291,7 @@ public class UIBattleZonePreInfo : MonoBehaviour
 
         // On failure the countdown never starts, so the input and ESC locks are lifted here to
         // avoid leaving the player stuck.
-        if (recvedPacket.ErrorCode != CB_RESULT.SUCCESS)
+        if (recvedPacket.ErrorCode != ContentsErrorCode.SUCCESS)
         {
             M2.UI.OffRestrictInput();
             M2.UI.OffRestrictESC();

@@ -18,9 +18,9 @@ public class UIBattleZoneResultButtons : MonoBehaviour
 		UIFocusInfo.SetFocusInfo(this.NextStageListener, UIFocusKind.RESULT_NEXT_STAGE_BUTTON, 0L, false);
 		UIFocusInfo.SetFocusInfo(this.StageSelectListener, UIFocusKind.RESULT_STAGE_LIST_BUTTON, 0L, false);
 		UIFocusInfo.SetFocusInfo(this.RetryListener, UIFocusKind.RESULT_RETRY_BUTTON, 0L, false);
-		PacketHandler.SetPacketHandler(this, CGPacketId.GCEnterStageAns, new Action<PacketBase>(this.EnterStageAnsPacketHandler));
-		PacketHandler.SetPacketHandler(this, CGPacketId.GCAbyssalEnterStageAns, new Action<PacketBase>(this.AbyssalEnterStageAnsPacketHandler));
-		PacketHandler.SetPacketHandler(this, CGPacketId.GCRealtimeMatchCreatePartyRoomAns, new Action<PacketBase>(this.RealtimeMatchCreatePartyRoomAnsPacketHandler));
+		PacketHandler.SetPacketHandler(this, CGPacketId.GC_EnterStageAnsPacketId, new Action<PacketBase>(this.EnterStageAnsPacketHandler));
+		PacketHandler.SetPacketHandler(this, CGPacketId.GC_AbyssalEnterStageAnsPacketId, new Action<PacketBase>(this.AbyssalEnterStageAnsPacketHandler));
+		PacketHandler.SetPacketHandler(this, CGPacketId.GC_RealtimeMatchCreatePartyRoomAnsPacketId, new Action<PacketBase>(this.RealtimeMatchCreatePartyRoomAnsPacketHandler));
 		ESCHandler.SetESCHandler(base.gameObject, new Func<bool>(this.HandleEsc));
 		this.LobbyListener.onClick = new UIEventListener.VoidDelegate(this.OnClickLobby);
 		this.OutpostListener.onClick = new UIEventListener.VoidDelegate(this.OnClickOutpost);
@@ -153,14 +153,14 @@ public class UIBattleZoneResultButtons : MonoBehaviour
 			this.RetryListener.SafeSetActive(true);
 			this.WorldMapLabel.text = M2Util.OutputString(M2StrID.BATTLE_ZONE_RESULT_MAIN);
 			break;
-		case StageType.EPIC_HERO:
+		case StageType.EPICHERO:
 			this.StageSelectListener.SafeSetActive(true);
 			this.RetryListener.SafeSetActive(true);
 			this.WorldMapListener.SafeSetActive(false);
 			break;
 		// Below the top floor, a loss shows next stage and any other finish shows retry. Both lead
 		// to the same abyssal flow. At the top floor neither is shown.
-		case StageType.ABYSSAL:
+		case StageType.TOWER:
 			if (Player.Instance.AbyssalTowerData.CurClearLevel < M2SharedConfig.Instance.ABYSSAL_TOWER_MAX_FLOOR)
 			{
 				if (GBattleZoneHelper.BattleResultData.FinishReason == StageFinishReason.STAGEFAILLOSS)
@@ -185,7 +185,7 @@ public class UIBattleZoneResultButtons : MonoBehaviour
 			break;
 		// Reverse match from 3vs3 goes to the 1vs1 realtime match. That is why this case checks
 		// the REALTIME_MATCH lock and shows the 1vs1 label.
-		case StageType.PVP3VS3:
+		case StageType.PVP3:
 			this.RematchListener.SafeSetActive(true);
 			if (GContentLockHelper.GetContentsLockType(ContentsLock.REALTIME_MATCH) == GContentLockHelper.CONTENTS_LOCK_STATE.OPEN)
 			{
@@ -260,14 +260,14 @@ public class UIBattleZoneResultButtons : MonoBehaviour
 			this.WorldMapLabel.text = M2Util.OutputString(M2StrID.BATTLE_ZONE_RESULT_STAGE);
 			break;
 		}
-		case StageType.ASYNC_PVP3VS3:
+		case StageType.PVP3_ASYNC:
 			this.ReverseMatchListener.SafeSetActive(true);
 			this.MatchListenerLabel.text = M2Util.OutputString(M2StrID.COMMON_TEXT_SKYISLE_ASYNC_PVP);
 			this.RematchListener.SafeSetActive(true);
 			this.DamageMeterListener.SafeSetActive(true);
 			this.WorldMapLabel.text = M2Util.OutputString(M2StrID.BATTLE_ZONE_RESULT_MAIN);
 			break;
-		case StageType.ASYNC_PVP1VS1:
+		case StageType.PVP1_ASYNC:
 			this.ReverseMatchListener.SafeSetActive(true);
 			this.MatchListenerLabel.text = M2Util.OutputString(M2StrID.COMMON_TEXT_SKYISLE_ASYNC_PVP3VS3);
 			this.RematchListener.SafeSetActive(true);
@@ -552,8 +552,8 @@ public class UIBattleZoneResultButtons : MonoBehaviour
 		case StageType.EVENT:
 		case StageType.PVP:
 		case StageType.CO_OP:
-		case StageType.EPIC_HERO:
-		case StageType.PVP3VS3:
+		case StageType.EPICHERO:
+		case StageType.PVP3:
 		case StageType.PRACTICE_PVP:
 			type = WorldMapTargetType.Main;
 			break;
@@ -571,7 +571,7 @@ public class UIBattleZoneResultButtons : MonoBehaviour
 			}
 			type = WorldMapTargetType.Main;
 			break;
-		case StageType.ABYSSAL:
+		case StageType.TOWER:
 			type = WorldMapTargetType.Main;
 			break;
 		case StageType.LANDEVENT:
@@ -579,8 +579,8 @@ public class UIBattleZoneResultButtons : MonoBehaviour
 			Player.Instance.AddFirstTownEnter(TownType.Town);
 			break;
 		case StageType.ASYNC_PVP:
-		case StageType.ASYNC_PVP3VS3:
-		case StageType.ASYNC_PVP1VS1:
+		case StageType.PVP3_ASYNC:
+		case StageType.PVP1_ASYNC:
 		case StageType.RAID:
 		case StageType.RUNE_DUNGEON:
 		case StageType.UNION_COLOSSEUM:
@@ -625,7 +625,7 @@ public class UIBattleZoneResultButtons : MonoBehaviour
 			}
 			break;
 		}
-		case StageType.EPIC_HERO:
+		case StageType.EPICHERO:
 			if (!Player.Instance.IsEpicHeroEventOpen())
 			{
 				SystemMessageData.Create(M2StrID.MESSAGE_EPIC_HERO_EVENT_CLOSED, SystemMessageType.NORMAL).Show(false);
@@ -637,11 +637,11 @@ public class UIBattleZoneResultButtons : MonoBehaviour
 			}
 			break;
 		case StageType.PVP:
-		case StageType.PVP3VS3:
+		case StageType.PVP3:
 			break;
 		// When the tower data reports a reset, fresh info is requested first. UpdateAbyssalInfo
 		// then runs from AbyssalInfoAnsPacketHandler, and only on a reply without error.
-		case StageType.ABYSSAL:
+		case StageType.TOWER:
 			this.mShowStageList = false;
 			if (Player.Instance.AbyssalTowerData.IsReset())
 			{
@@ -686,17 +686,17 @@ public class UIBattleZoneResultButtons : MonoBehaviour
 		{
 		case StageType.EVENT:
 		case StageType.CO_OP:
-		case StageType.EPIC_HERO:
+		case StageType.EPICHERO:
 		{
 			PagePartySetting.PageData playerData = new PagePartySetting.PageData(Player.Instance.CurrentPartySpotId, Player.Instance.CurrentPartyStageId);
 			M2.UI.PushAdditivePage(UIPageKind.Page_PartySetting, playerData);
 			break;
 		}
 		case StageType.PVP:
-		case StageType.PVP3VS3:
+		case StageType.PVP3:
 		case StageType.PRACTICE_PVP:
 			break;
-		case StageType.ABYSSAL:
+		case StageType.TOWER:
 			this.mShowStageList = false;
 			if (Player.Instance.AbyssalTowerData.IsReset())
 			{
@@ -720,8 +720,8 @@ public class UIBattleZoneResultButtons : MonoBehaviour
 			break;
 		}
 		case StageType.ASYNC_PVP:
-		case StageType.ASYNC_PVP3VS3:
-		case StageType.ASYNC_PVP1VS1:
+		case StageType.PVP3_ASYNC:
+		case StageType.PVP1_ASYNC:
 		case StageType.RAID:
 			break;
 		// The world boss info reply opens party setting through WorldBossInfoAnsPacketHandler.
@@ -796,13 +796,13 @@ public class UIBattleZoneResultButtons : MonoBehaviour
 		case StageType.EVENT:
 		case StageType.LANDEVENT:
 		case StageType.CO_OP:
-		case StageType.EPIC_HERO:
+		case StageType.EPICHERO:
 			break;
 		case StageType.PVP:
-		case StageType.PVP3VS3:
+		case StageType.PVP3:
 		case StageType.PRACTICE_PVP:
 			break;
-		case StageType.ABYSSAL:
+		case StageType.TOWER:
 			this.mShowStageList = false;
 			if (Player.Instance.AbyssalTowerData.IsReset())
 			{
@@ -820,8 +820,8 @@ public class UIBattleZoneResultButtons : MonoBehaviour
 			break;
 		case StageType.MISSION:
 			break;
-		case StageType.ASYNC_PVP3VS3:
-		case StageType.ASYNC_PVP1VS1:
+		case StageType.PVP3_ASYNC:
+		case StageType.PVP1_ASYNC:
 		case StageType.RAID:
 		case StageType.RAID_REBATTLE:
 		case StageType.RUNE_DUNGEON:
@@ -884,9 +884,9 @@ public class UIBattleZoneResultButtons : MonoBehaviour
 			GPvpBattleHelper.SendCreateRoom(RealtimeMatchType.TEAM, realtimeMatchStageTableId);
 			break;
 		}
-		case StageType.PVP3VS3:
+		case StageType.PVP3:
 		{
-			if (!Player.Instance.CheckPvpEventTimeDataAndOpenTime(StageType.PVP3VS3, true))
+			if (!Player.Instance.CheckPvpEventTimeDataAndOpenTime(StageType.PVP3, true))
 			{
 				return;
 			}
@@ -916,7 +916,7 @@ public class UIBattleZoneResultButtons : MonoBehaviour
 			}
 			GPvpBattleHelper.SendCreateRoom(RealtimeMatchType.RAID_REBATTLE, this.ResultStageId);
 			break;
-		case StageType.ASYNC_PVP1VS1:
+		case StageType.PVP1_ASYNC:
 		{
 			if (!Player.Instance.CanRegisterMatchingWithoutTime(true))
 			{
@@ -926,7 +926,7 @@ public class UIBattleZoneResultButtons : MonoBehaviour
 			M2.UI.PushAdditivePage(UIPageKind.Page_PartySetting, playerData);
 			break;
 		}
-		case StageType.ASYNC_PVP3VS3:
+		case StageType.PVP3_ASYNC:
 		{
 			if (!Player.Instance.CanRegisterMatchingWithoutTime(true))
 			{
@@ -964,7 +964,7 @@ public class UIBattleZoneResultButtons : MonoBehaviour
 			{
 				return;
 			}
-			if (!Player.Instance.CheckPvpEventTimeDataAndOpenTime(StageType.PVP3VS3, true))
+			if (!Player.Instance.CheckPvpEventTimeDataAndOpenTime(StageType.PVP3, true))
 			{
 				return;
 			}
@@ -976,14 +976,14 @@ public class UIBattleZoneResultButtons : MonoBehaviour
 			GPvpBattleHelper.SendCreateRoom(RealtimeMatchType.TEAM_3VS3, realtimeMatchStageTableId);
 			break;
 		}
-		case StageType.PVP3VS3:
+		case StageType.PVP3:
 		{
 			Stage_Data realtimeMatchStageTableData2 = GPvpBattleHelper.GetRealtimeMatchStageTableData(RealtimeMatchType.TEAM);
 			if (!Player.Instance.IsClearStageShowDialog((int)realtimeMatchStageTableData2.REQUIRE_STAGE, true))
 			{
 				return;
 			}
-			if (Player.Instance.IsCalculateRankTime(true, StageType.PVP3VS3))
+			if (Player.Instance.IsCalculateRankTime(true, StageType.PVP3))
 			{
 				return;
 			}
@@ -1001,7 +1001,7 @@ public class UIBattleZoneResultButtons : MonoBehaviour
 		}
 		// Asynchronous reverse match crosses modes: 1vs1 opens the 3vs3 party setup, and 3vs3
 		// opens the 1vs1 one.
-		case StageType.ASYNC_PVP1VS1:
+		case StageType.PVP1_ASYNC:
 		{
 			if (!Player.Instance.CanRegisterMatchingWithoutTime(true))
 			{
@@ -1016,7 +1016,7 @@ public class UIBattleZoneResultButtons : MonoBehaviour
 			M2.UI.PushAdditivePage(UIPageKind.Page_PartySetting, playerData);
 			break;
 		}
-		case StageType.ASYNC_PVP3VS3:
+		case StageType.PVP3_ASYNC:
 		{
 			if (!Player.Instance.CanRegisterMatchingWithoutTime(true))
 			{

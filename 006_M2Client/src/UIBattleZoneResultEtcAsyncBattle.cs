@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using SytaVia;
 using M2Client;
+using BattlePlayerInfo = M2Client.BattlePlayerInfo;
 
 /// <summary>
 /// Result panel that shows only the player's own team and the reward for the result types routed

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using SytaVia;
 using M2Client;
+using BattlePlayerInfo = M2Client.BattlePlayerInfo;
 
 /// <summary>
 /// Result panel for realtime PvP that shows both teams, the faction art for each team, glory points

@@ -2,6 +2,7 @@ using System;
 using UnityEngine;
 using SytaVia;
 using M2Client;
+using BattlePlayerInfo = M2Client.BattlePlayerInfo;
 
 /// <summary>
 /// One member row. The class slot is taken from the UI pool when first used and given back on

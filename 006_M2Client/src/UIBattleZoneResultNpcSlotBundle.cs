@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections;
+using M2Client;
 
 /// <summary>
 /// Recycled list row for one unit's class experience, backed by ResultNpcClassLevelUpList on the
@@ -82,7 +83,7 @@ public class UIBattleZoneResultNpcSlotBundleData : MonoBehaviour, IUseUIPool
 	public void SetPool()
 	{
 		UIMgr.Instance.SetPool(ref mSlot, this, NpcSlot);
-        Slot.SetSize();
+        Slot.SetSizeDefault();
 	}
 
 	public void FreePool()
@@ -151,7 +152,7 @@ public class UIBattleZoneResultNpcSlotBundleData : MonoBehaviour, IUseUIPool
             ExpSlider.value = (float)exp / (float)maxExp;
         }
 
-        Slot.SetLabelLevelByClass(level, exp, grade, mNpcLevelUpData.BaseGrade);
+        Slot.SetLabelLevelByClass(level, exp, grade, mNpcLevelUpData.BaseGrade, true);
     }
 
     public void PlayNpcExpEffect()

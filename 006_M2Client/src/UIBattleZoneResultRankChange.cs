@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using Packet;
 
 /// <summary>
 /// After a ranked duel, shows the player and the opponent trading places: each shows the other's

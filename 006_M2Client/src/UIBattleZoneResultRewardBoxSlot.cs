@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Packet;
 using System.Collections;
 
 /// <summary>
@@ -308,7 +307,7 @@ public class UIBattleZoneResultRewardBoxSlot : UIBattleZoneResultBaseSlot, IUseU
             int goldChest = 0;
             int finalValue = 0;
 
-            if (M2Util.GetItemCategory(itemTableData.CATEGORY) == SytaVia.ItemCategory.GOLD)
+            if (M2Util.GetItemCategory(itemTableData.CATEGORY) == SytaVia.ItemCategory.RUBIT)
             {
                 SetRewardRubitChest(out silverChest, out goldChest);
                 finalValue = rewardItemAmount;
@@ -343,7 +342,7 @@ public class UIBattleZoneResultRewardBoxSlot : UIBattleZoneResultBaseSlot, IUseU
     /// </summary>
     void SetRewardItemChest(out int silverChest, out int goldChest)
     {
-        if (Player.Instance.CurrentStageType == SytaVia.StageType.LAND_EVENT)
+        if (Player.Instance.CurrentStageType == SytaVia.StageType.LANDEVENT)
         {
             Land_Event_Data currentLandEventData = M2TableDB.Land_Event.GetDataByLEVELTYPEPair(Player.Instance.GetHighestPcClassLevel(), Player.Instance.CurrentLandEventStageType.ToString());
             silverChest = (int)currentLandEventData.SILVER_CHEST;
@@ -359,7 +358,7 @@ public class UIBattleZoneResultRewardBoxSlot : UIBattleZoneResultBaseSlot, IUseU
 
     void SetRewardRubitChest(out int silverChest, out int goldChest)
     {
-        if (Player.Instance.CurrentStageType == SytaVia.StageType.LAND_EVENT)
+        if (Player.Instance.CurrentStageType == SytaVia.StageType.LANDEVENT)
         {
             Land_Event_Data currentLandEventData = M2TableDB.Land_Event.GetDataByLEVELTYPEPair(Player.Instance.GetHighestPcClassLevel(), Player.Instance.CurrentLandEventStageType.ToString());
             silverChest = (int)currentLandEventData.SILVER_CHEST_RUBIT;

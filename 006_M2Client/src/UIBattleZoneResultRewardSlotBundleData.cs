@@ -2,6 +2,8 @@ using SytaVia;
 using M2Client;
 using UnityEngine;
 using M2Share.Packet.CGPacket;
+using EquipItem = M2Client.EquipItem;
+using NpcStorageData = M2Client.NpcStorageData;
 
 /// <summary>
 /// One reward cell: an icon, tooltip on press, a red dim for failed or unstorable rewards, and
@@ -43,7 +45,7 @@ public class UIBattleZoneResultRewardSlotBundleData : MonoBehaviour, IUseUIPool 
 	/// disabled.
 	/// </summary>
 	void Awake() {
-		PacketHandler.SetPacketHandler(this, CGPacketId.UPDATE_VIP_LEVEL_AND_EXP_ANS, UpdateVIPLevelAndExpAnsPacketHandler);		
+		PacketHandler.SetPacketHandler(this, CGPacketId.GC_UpdateVIPLevelAndExpAnsPacketId, UpdateVIPLevelAndExpAnsPacketHandler);		
 	}
 
 	void OnDisable() {
@@ -97,7 +99,7 @@ public class UIBattleZoneResultRewardSlotBundleData : MonoBehaviour, IUseUIPool 
 			// displayed.
 			mRewardNpcStorageData = new NpcStorageData(npcStorageData);
 			Slot.SetClassByClassData(npcStorageData);
-		} else if(item.ItemCategory == ItemCategory.EQUIP) {
+		} else if(item.ItemCategory == ItemCategory.EQUIPMENT) {
 			long equipDbId = item.RewardId;
 			EquipItem equipItem = Player.Instance.GetEquipDataByEquipItemDbId(equipDbId);
 			mRewardEquipData = new EquipItem(equipItem);
@@ -116,7 +118,7 @@ public class UIBattleZoneResultRewardSlotBundleData : MonoBehaviour, IUseUIPool 
 				// Food or resources that arrive while storage is full are dimmed the same way as
 				// failed rewards.
 				if(category == ItemCategory.FOOD && GBattleZoneHelper.mIsFullFood ||
-				   category == ItemCategory.RESOURCE && GBattleZoneHelper.mIsFullResources)
+				   category == ItemCategory.RESOURCES && GBattleZoneHelper.mIsFullResources)
 					isFullResource = true;
 				
 				if(isFullResource) {
@@ -130,7 +132,7 @@ public class UIBattleZoneResultRewardSlotBundleData : MonoBehaviour, IUseUIPool 
 	public void OnPressRewardItem(GameObject obj, bool state) {
 		if(mRewardItemData.ItemCategory == ItemCategory.NPC) {
 			M2.UI.OnPress(new M2ToolTip.NpcStorageToolTipData(obj, Player.Instance, mRewardNpcStorageData, state));
-		} else if(mRewardItemData.ItemCategory == ItemCategory.EQUIP) {
+		} else if(mRewardItemData.ItemCategory == ItemCategory.EQUIPMENT) {
 			long equipDbId = mRewardItemData.RewardId;
 			EquipItem equipItem = Player.Instance.GetEquipDataByEquipItemDbId(equipDbId);
 			M2.UI.OnPress(new M2ToolTip.EquipDbIdData(obj, Player.Instance, mRewardEquipData, state));
@@ -154,8 +156,8 @@ public class UIBattleZoneResultRewardSlotBundleData : MonoBehaviour, IUseUIPool 
 				amount += GBattleZoneHelper.GetRewardBonusValue(AdditionalBonusType.METARIAL);
 			} else if(category == ItemCategory.FOOD) {
 				amount += GBattleZoneHelper.GetRewardBonusValue(AdditionalBonusType.FOOD);
-			} else if(category == ItemCategory.RESOURCE) {
-				amount += GBattleZoneHelper.GetRewardBonusValue(AdditionalBonusType.RESOURCE);
+			} else if(category == ItemCategory.RESOURCES) {
+				amount += GBattleZoneHelper.GetRewardBonusValue(AdditionalBonusType.RESOURCES);
 			}
 		}
 
@@ -173,7 +175,7 @@ public class UIBattleZoneResultRewardSlotBundleData : MonoBehaviour, IUseUIPool 
 			&& "EVENT" == spot.SPOT_TYPE)
 		{
 			if(mRewardItemData.ItemCategory == ItemCategory.NPC
-				|| mRewardItemData.ItemCategory == ItemCategory.EQUIP)
+				|| mRewardItemData.ItemCategory == ItemCategory.EQUIPMENT)
 			{
 				Slot.SetLabelAmount(mRewardItemData.RewardAmount, false);
 			}

@@ -44,10 +44,10 @@ public class UIBattleZoneResultTierChange : MonoBehaviour {
 			break;
 		}
 
-		if(mTierChange == TierChangeType.UP) {
+		if(mTierChange == TierChangeType.Up) {
 			ResultLabel.text = M2Util.OutputStringFormat(M2StrID.BATTLE_RESULT_TIER_CHANGE_UP, GUIHelper.GetPvpTierLabel(mTier, tabType, subTabType));
 			Background.color = GUIColor.SCENARIO_CLEAR_COLOR;
-		} else if(mTierChange == TierChangeType.DOWN) {
+		} else if(mTierChange == TierChangeType.Down) {
 			ResultLabel.text = M2Util.OutputStringFormat(M2StrID.BATTLE_RESULT_TIER_CHANGE_DOWN, GUIHelper.GetPvpTierLabel(mTier, tabType, subTabType));
 			Background.color = GUIColor.SCENARIO_DEFEAT_COLOR;
 		}

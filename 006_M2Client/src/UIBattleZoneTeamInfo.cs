@@ -2,6 +2,8 @@ using System.Collections.Generic;
 using UnityEngine;
 using SytaVia;
 using M2Client;
+using BattlePlayerInfo = M2Client.BattlePlayerInfo;
+using BaseClassData = M2Client.BaseClassData;
 
 /// <summary>
 /// Fills one team panel: member cells, summed combat power, faction mark and a background height

@@ -35,6 +35,6 @@ public class UIBingoEventQuest : MonoBehaviour
         QuestList = Player.Instance.GetDailyQuestDataList(QuestType.BINGO);
         // Sorted by received reward, then completion, then table index. The comparison is built
         // with the EVENT type, even though the list holds BINGO quests.
-        QuestList.Sort(Player.Instance.GetQuestComparison(QuestType.EVENT, QuestSortType.ReceivedReward, QuestSortType.Complete, QuestSortType.TableIndex));
+        QuestList.Sort(Player.Instance.GetQuestComparison(QuestType.QUEST_EVENT, QuestSortType.ReceivedReward, QuestSortType.Complete, QuestSortType.TableIndex));
     }
 }

@@ -1,6 +1,7 @@
 using UnityEngine;
 using SytaVia;
 using M2Client;
+using QuestData = M2Client.QuestData;
 
 public class UIBingoEventQuestBundle : UIRecyclingUpdater<PageBingoEvent>
 {

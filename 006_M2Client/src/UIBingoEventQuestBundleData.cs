@@ -4,6 +4,7 @@ using M2Client;
 using M2Share.Packet.CGPacket;
 using M2Network;
 using M2Share;
+using QuestData = M2Client.QuestData;
 
 /// <summary>
 /// One bingo quest row: description, clamped progress and a go, receive or done state.

@@ -37,6 +37,7 @@ public class UIBingoEventTable : MonoBehaviour
     {
         DISPLAY,
         PICK,
+        NORMAL = 2,
     }
 
     List<UIBingoLineRewardBundleData>           mTotalRewardList = new List<UIBingoLineRewardBundleData>();

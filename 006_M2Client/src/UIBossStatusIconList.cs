@@ -78,9 +78,9 @@ public class UIBossStatusIconList : MonoBehaviour {
 
                 string type = null;
                 switch (info.EffectCategory) {
-                    case SytaVia.EffectCategory.DEBUFF:
-                    case SytaVia.EffectCategory.BUFF:
-                        if (info.TargetStat != SytaVia.ApplyTargetStat.INVALID) {
+                    case SytaVia.EffectCategory.Debuff:
+                    case SytaVia.EffectCategory.Buff:
+                        if (info.TargetStat != SytaVia.StatType.NONE) {
                             type = string.Format("{0}_{1}", info.TargetStat, info.EffectType);
                         }
                         break;

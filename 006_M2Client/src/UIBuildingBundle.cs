@@ -39,7 +39,7 @@ public class UIBuildingBundle : UIRecyclingUpdater<PageBuildingConstruct> {
                     Building_Data data = mPageView.BuildingTableIdList[dataIndex];
                     SytaVia.BuildingCategory category = data.CATEGORY.ToEnumFast(default(SytaVia.BuildingCategory));
                     BuildingSlots[i].SetDefenceBuildingData(data, mPageView.SpotType, category);
-                    if (category == SytaVia.BuildingCategory.TOWNHALL) {
+                    if (category == SytaVia.BuildingCategory.TOWN_HALL) {
                         UIFocusInfo.SetFocusInfo(BuildingSlots[i].Listener, UIFocusKind.BUILDINGTREE_TOWNHALL_BUTTON, 0);
                     }
                     else {

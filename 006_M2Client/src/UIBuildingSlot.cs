@@ -47,7 +47,7 @@ public class UIBuildingSlot : MonoBehaviour
 	
 	void Awake()
 	{
-        PacketHandler.SetPacketHandler(this, CGPacketId.GC_UPDATE_VIP_LEVEL_AND_EXP_ANS, UpdateVIPLevelAndExpAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_UpdateVIPLevelAndExpAnsPacketId, UpdateVIPLevelAndExpAnsPacketHandler);
 	}
 
 	void OnDisable()

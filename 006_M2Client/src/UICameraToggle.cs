@@ -1,5 +1,4 @@
 using UnityEngine;
-using M2EventAction;
 
 public class UICameraToggle : MonoBehaviour
 {	

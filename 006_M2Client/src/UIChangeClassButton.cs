@@ -1,6 +1,8 @@
 using M2Client;
 using SytaVia;
 using UnityEngine;
+using M2;
+using PcClassData = M2Client.PcClassData;
 
 /// <summary>
 /// Button for one hero slot: shows the class, a cooldown overlay and the owner's health, and asks
@@ -116,7 +118,7 @@ public class UIChangeClassButton : UseUIPool
 		// 클래스 정보 설정
 		Slot.SetClassByPcTutorialData(data, GClassHelper.GetPcClassAttributeByFaction(M2.Player.Instance.Faction));
 		
-		PC_Class_Data classData = M2.M2TableDB.PC_Class.GetDataByCLASS(data.PC_CLASS);
+		PC_Class_Data classData = M2TableDB.PC_Class.GetDataByCLASS(data.PC_CLASS);
 		// Tutorial heroes always start with no rebirths.
 		SetOwner((int)classData.ID, (int)data.GRADE, 0);
 	}
@@ -153,6 +155,6 @@ public class UIChangeClassButton : UseUIPool
 		HealTweener.ResetToBeginning();
 		HealTweener.PlayForward();
 		HealLabel.gameObject.SetActive(true);
-		HealLabel.text				= M2.M2Util.OutputStringFormat(M2StrID.COMMON_TEXT_HEAL_VALUE, amount);
+		HealLabel.text				= M2Util.OutputStringFormat(M2StrID.COMMON_TEXT_HEAL_VALUE, amount);
 	}
 }

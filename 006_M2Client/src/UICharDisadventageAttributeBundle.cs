@@ -2,6 +2,8 @@ using System;
 using SytaVia;
 using M2Client;
 using UnityEngine;
+using PcClassData = M2Client.PcClassData;
+using NpcClassData = M2Client.NpcClassData;
 
 /// <summary>
 /// Recycled list entry: indices below the PC count show PC classes, the rest show NPC classes.

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using M2Client;
 using UnityEngine;
+using M2;
 
 /// <summary>
 /// Guide button for one power-up type; it lights an indicator when a hero in the battle party can

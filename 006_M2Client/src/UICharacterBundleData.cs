@@ -27,7 +27,7 @@ public class UICharacterBundleData : MonoBehaviour
 	public void		SetData(UserRoleListInfoEx info)
 	{
 		Info					= info;
-		if (GContentLockHelper.GetContentsLockType(ContentsLock.VIP) != ContentsLockType.Visuable)
+		if (GContentLockHelper.GetContentsLockType(ContentsLock.VIP) != GContentLockHelper.CONTENTS_LOCK_STATE.UNLOCK)
 		{
 			// When VIP content is not visible, the hero info moves left into the space the VIP
 			// label leaves.
@@ -81,7 +81,7 @@ public class UICharacterBundleData : MonoBehaviour
 		if (maintenance)
 		{
 			// 점검중
-			Status.text				= M2.M2Util.OutputString(M2StrID.SERVER_CONDITION_MAINTENANCE, StringType.UI);
+			Status.text				= M2Util.OutputString(M2StrID.SERVER_CONDITION_MAINTENANCE, StringType.UI);
 			Status.color			= GUIColor.Server_Condition_Maintenance_Label;
 			StatusBackground.color	= GUIColor.Server_Condition_Maintenance_BG;
 		}
@@ -90,29 +90,29 @@ public class UICharacterBundleData : MonoBehaviour
 			switch (condition)
 			{
 				// 원할
-				case SytaVia.ServerCondition.Basic:
-					Status.text				= M2.M2Util.OutputString(M2StrID.SERVER_CONDITION_BASIC, StringType.UI);
+				case SytaVia.ServerCondition.BASIC:
+					Status.text				= M2Util.OutputString(M2StrID.SERVER_CONDITION_BASIC, StringType.UI);
 					Status.color			= GUIColor.Server_Condition_Basic_Label;
 					StatusBackground.color	= GUIColor.Server_Condition_Basic_BG;
 					break;
 					
 				// 혼잡
 				case SytaVia.ServerCondition.Busy:
-					Status.text				= M2.M2Util.OutputString(M2StrID.SERVER_CONDITION_BUSY, StringType.UI);
+					Status.text				= M2Util.OutputString(M2StrID.SERVER_CONDITION_BUSY, StringType.UI);
 					Status.color			= GUIColor.Server_Condition_Busy_Label;
 					StatusBackground.color	= GUIColor.Server_Condition_Busy_BG;
 					break;
 					
 				// 포화
 				case SytaVia.ServerCondition.Full:
-					Status.text				= M2.M2Util.OutputString(M2StrID.SERVER_CONDITION_FULL, StringType.UI);
+					Status.text				= M2Util.OutputString(M2StrID.SERVER_CONDITION_FULL, StringType.UI);
 					Status.color			= GUIColor.Server_Condition_Full_Label;
 					StatusBackground.color	= GUIColor.Server_Condition_Full_BG;
 					break;
 
 				// Unknown states are shown the same as the basic state.
 				default:
-					Status.text				= M2.M2Util.OutputString(M2StrID.SERVER_CONDITION_BASIC, StringType.UI);
+					Status.text				= M2Util.OutputString(M2StrID.SERVER_CONDITION_BASIC, StringType.UI);
 					Status.color			= GUIColor.Server_Condition_Basic_Label;
 					StatusBackground.color	= GUIColor.Server_Condition_Basic_BG;
 					break;

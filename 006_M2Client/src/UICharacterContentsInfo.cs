@@ -2,6 +2,9 @@ using System.Collections.Generic;
 using UnityEngine;
 using M2Client;
 using SytaVia;
+using M2;
+using NpcStorageData = M2Client.NpcStorageData;
+using BaseClassData = M2Client.BaseClassData;
 
 public class UICharacterContentsInfo : MonoBehaviour
 {

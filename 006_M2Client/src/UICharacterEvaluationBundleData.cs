@@ -142,7 +142,7 @@ public class UICharacterEvaluationBundleData : MonoBehaviour {
 
 			switch (packet.PacketId)
 			{
-				case (int) CGPacketID.RecomandIllustratedNpcCommentAns:
+				case (int) CGPacketId.GC_RecomandIllustratedNpcCommentAnsPacketId:
 					RecomandIllustratedNpcCommentAnsPacketHandler(packet);
 					break;
 				default:
@@ -155,7 +155,7 @@ public class UICharacterEvaluationBundleData : MonoBehaviour {
 	{
 		var packet = recvedPacket as M2Share.Packet.CGPacket.GCRecomandIllustratedNpcCommentAnsPacket;
 
-		if (packet.ErrorCode == M2Share.MessagePack.ErrorCode.Success)
+		if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
 		{
 			NpcIllustrateData illustrateData = Player.Instance.GetNpcIllustrateData(packet.NpcTableId);
 			if (illustrateData == null || TempNpcCommentInfo == null)

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using SytaVia;
+using M2;
 
 /// <summary>
 /// キャラクター選択画面用モデルの親オブジェクト
@@ -363,7 +364,7 @@ public class UICharacterModel : MonoBehaviour
     private void OnOptionChanged ( OptionData optionData )
     {
         //// 高スペックのみ。
-        if ( M2SystemInfo.DeviceTier >= SytaVia.DeviceTier.HIGH )
+        if ( M2SystemInfo.DeviceTier >= DeviceTier.High )
         {
             EnableBloom( optionData.Bloom );
             // Raises quality for a limited time with the arguments true and 5; this runs again on
@@ -480,7 +481,7 @@ public class UICharacterModel : MonoBehaviour
         Gender customGender = (Gender)classData.Gender;
         // With no gender set, the model is built from the character table mesh; otherwise the
         // shared model for that gender is used.
-        if (customGender == Gender.NONE)
+        if (customGender == Gender.UNKNOWN)
         {
             SetUICharacterByCharacterData(charTable);
         }
@@ -527,7 +528,7 @@ public class UICharacterModel : MonoBehaviour
         Character_Data charTable = M2TableDB.Character.GetDataByNAME(npcTable.CHARACTER);
 
         Gender customGender = M2EnumHelper.ToEnumFast<Gender>(charTable.GENDER);
-        if (customGender == Gender.NONE)
+        if (customGender == Gender.UNKNOWN)
         {
             SetUICharacterByCharacterData(charTable);
         }
@@ -574,7 +575,7 @@ public class UICharacterModel : MonoBehaviour
         Character_Data charTable = M2TableDB.Character.GetDataByNAME(npcTable.CHARACTER);
 
         Gender customGender = M2EnumHelper.ToEnumFast<Gender>(charTable.GENDER);
-        if (customGender == Gender.NONE)
+        if (customGender == Gender.UNKNOWN)
         {
             SetUICharacterByCharacterData(charTable);
         }
@@ -622,7 +623,7 @@ public class UICharacterModel : MonoBehaviour
         Character_Data charTable = M2TableDB.Character.GetDataByNAME(npcClassTable.CHARACTER);
 
         Gender customGender = M2EnumHelper.ToEnumFast<Gender>(charTable.GENDER);
-        if (customGender == Gender.NONE)
+        if (customGender == Gender.UNKNOWN)
         {
             SetUICharacterByCharacterData(charTable);
         }
@@ -691,7 +692,7 @@ public class UICharacterModel : MonoBehaviour
     {
         ResetCurrentUICharacter();
         // 性別無は作らない
-        if (gender == Gender.NONE)
+        if (gender == Gender.UNKNOWN)
         {
             return;
         }

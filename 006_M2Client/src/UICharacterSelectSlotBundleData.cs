@@ -120,7 +120,7 @@ public class UICharacterSelectSlotBundleData : MonoBehaviour, IUseUIPool
     /// Used for every PC class, owned or not; a class the player lacks gets a placeholder
     /// PcClassData and DbId 0.
     /// </summary>
-    public void SetPcData(int classId, BasePlayer player, int index)
+    public void SetPcData(int classId, BasePlayer player, int index = -1)
     {
         Reset();
         if (player.HasPcClassByClassId(classId))

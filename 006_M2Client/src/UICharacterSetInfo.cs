@@ -2,6 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 using System.Linq;
 using M2Client;
+using M2;
 
 /// <summary>
 /// Tracks which equipment set bonuses are active for one character and announces bonuses that

@@ -2,14 +2,15 @@ using System.Collections.Generic;
 
 using UnityEngine;
 using M2Client;
-using M2Share.Shared;
 
 using System;
 using M2Network;
-using M2Net.Messages;
 using M2Share.Packet.CGPacket;
 using SytaVia;
 using System.Linq;
+using M2;
+using PcClassData = M2Client.PcClassData;
+using BaseClassData = M2Client.BaseClassData;
 
 public class UICharacterSkillContent : UIBaseSkillContent
 {
@@ -599,7 +600,7 @@ public class UICharacterSkillContent : UIBaseSkillContent
          M2Util.OutputString(M2StrID.DIALOG_BUTTON_DEFAULT_STRING, StringType.UI),
          OnClickPopupInit,
          new ValueInfo[] { 
-            new ValueInfo( ItemCategory.MONEY, currentCost, (defaultCost!=currentCost)) 
+            new ValueInfo( ItemCategory.RUBIT, currentCost, (defaultCost!=currentCost)) 
          });
         M2.UI.PushAdditivePage(UIPageKind.Page_BuyCustom, info);
     }
@@ -625,7 +626,7 @@ public class UICharacterSkillContent : UIBaseSkillContent
 
         // The request is sent only after the money check passes. CheckGoodsWithDialog is given the
         // same event-adjusted cost that the popup showed.
-        if (false == Player.Instance.CheckGoodsWithDialog(new ValueInfo[] { new ValueInfo(ItemCategory.MONEY, currentCost, (defaultCost!=currentCost)) }))
+        if (false == Player.Instance.CheckGoodsWithDialog(new ValueInfo[] { new ValueInfo(ItemCategory.RUBIT, currentCost, (defaultCost!=currentCost)) }))
         {
             return;
         }
@@ -830,7 +831,7 @@ public class UICharacterSkillContent : UIBaseSkillContent
 
             switch (packet.PacketId)
             {
-                case PacketMetaData.GC_RESET_SKILL_TREE_ANS:
+                case CGPacketId.GC_ResetSkillTreeAnsPacketId:
                     ResetSkillTreeAnsPacketHandler(packet);
                     break;
             }
@@ -841,7 +842,7 @@ public class UICharacterSkillContent : UIBaseSkillContent
         GCResetSkillTreeAnsPacket pinfo = recvedPacket as GCResetSkillTreeAnsPacket;
 
         // On any error code nothing changes on this panel.
-        if (pinfo.ErrorCode == M2ErrorCode.None)
+        if (pinfo.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             // Order on success: close the tree picker, show the chosen tree, close the cost popup,
             // then refresh. The refresh keeps the current tab but drops the selection.

@@ -5,6 +5,10 @@ using M2Network;
 using M2Share.Packet;
 using M2Share.Packet.CGPacket;
 using UnityEngine;
+using NpcStorageData = M2Client.NpcStorageData;
+using PcClassData = M2Client.PcClassData;
+using NpcClassData = M2Client.NpcClassData;
+using BaseClassData = M2Client.BaseClassData;
 
 /// <summary>
 /// Stat panel and sell/class/retire buttons for one character. Init must run before UpdateUI, since
@@ -336,7 +340,7 @@ public class UICharacterStatInfo : MonoBehaviour
     {
         // Retire is gated by a content lock, which sell does not have. Any result other than
         // SUCCESS stops the retire right here.
-        if (GContentLockHelper.ShowContentsLockDialog_ErrorMsg(ContentsLock.NPC_RETIRE, false) != ErrorCode.SUCCESS)
+        if (GContentLockHelper.ShowContentsLockDialog_ErrorMsg(ContentsLock.NPC_RETIRE, false) != ContentsErrorCode.SUCCESS)
             return;
 
         switch (mBaseClassData.ClassEnum)

@@ -5,6 +5,8 @@ using M2Network;
 using M2Share.Packet;
 using M2Share.Packet.CGPacket;
 using UnityEngine;
+using NpcClassData = M2Client.NpcClassData;
+using BaseClassData = M2Client.BaseClassData;
 
 /// <summary>
 /// Character header: set/skill info, name, hide-equipment toggle, browse arrows and honor title
@@ -74,7 +76,7 @@ public class UICharacterViewInfo : MonoBehaviour
         }
         // RefreshUI and the skill RefreshUI sit outside their null checks. A missing SetInfo or
         // PassiveActiveSkillInfo therefore throws here even though Init tolerates them being null.
-        SetInfo.RefreshUI(needUpdateClassSet: true, needUpdateArtifact: false, needUpdateAttribute: false);
+        SetInfo.RefreshUI(true, false, false);
 
         if (PassiveActiveSkillInfo != null)
         {

@@ -41,7 +41,7 @@ public class UIChatMini : MonoBehaviour
         PacketHandler.SetPacketHandler(this, CGPacketId.CG_CHAT_CHANNEL_NORMAL_ANS, ChatChangePacketHandler);
         PacketHandler.SetPacketHandler(this, CFPacketId.FC_CHAT_RECEIVE_NOTI, ChatChangePacketHandler);
         PacketHandler.SetPacketHandler(this, CFPacketId.FC_CHAT_GET_NOTI, ChatChangePacketHandler);
-        PacketHandler.SetPacketHandler(this, CFPacketId.FC_LOGIN_ANS, FC_LoginAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CFPacketId.FC_LoginAnsPacketId, FC_LoginAnsPacketHandler);
         PacketHandler.SetPacketHandler(this, CGPacketId.CG_CHAT_DB_ANS, ChatChangePacketHandler);
 
         ChatIndicator.UpdateIndicatorPos(ChatMiniListener.transform, UIIndicator.INDICATOR_POS_TYPE.BUTTON_INNER);
@@ -250,7 +250,7 @@ public class UIChatMini : MonoBehaviour
     {
         FCLoginAnsPacket ansPacket = recvedPacket as FCLoginAnsPacket;
 
-        if (ErrorCode.SUCCESS != ansPacket.ErrorCode)
+        if (ContentsErrorCode.SUCCESS != ansPacket.ErrorCode)
             return;
 
         ChatChangePacketHandler(ansPacket);

@@ -4,6 +4,7 @@ using M2Network;
 using M2Share.Packet;
 using M2Share.Packet.CGPacket;
 using UnityEngine;
+using SimplePcData = M2Client.SimplePcData;
 
 /// <summary>
 /// Thin wrapper that passes the pc data straight to UserInfo.

@@ -2,7 +2,7 @@ using System;
 using M2Client;
 using UnityEngine;
 using SytaVia;
-using M2UnityPlugin;
+using BaseClassData = M2Client.BaseClassData;
 
 /// <summary>
 /// Shows a class's attribute and role icons. The attribute most recently set is kept for callers to

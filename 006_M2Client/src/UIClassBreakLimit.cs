@@ -7,6 +7,9 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
+using M2;
+using NpcStorageData = M2Client.NpcStorageData;
+using NpcClassData = M2Client.NpcClassData;
 
 /// <summary>
 /// Break-limit page: feeds other units into the selected companion to push its break-limit level,
@@ -423,9 +426,9 @@ public class UIClassBreakLimit : UIBaseDevelopClass
             PacketBase packet = requestAnswer.ResultList[i];
 
             // Only the break-limit answer is handled; other results in the batch are ignored.
-            switch ((PacketID)packet.PacketId)
+            switch ((CGPacketId)packet.PacketId)
             {
-                case PacketID.GC_BREAK_LIMIT_NPC_ANS:
+                case CGPacketId.GC_BreakLimitNpcAnsPacketId:
                     BreakLimitNpcAnsPacketHandler(packet);
                     break;
             }
@@ -435,7 +438,7 @@ public class UIClassBreakLimit : UIBaseDevelopClass
     private void BreakLimitNpcAnsPacketHandler(PacketBase recvedPacket)
     {
         GCBreakLimitNpcAnsPacket getPacket = recvedPacket as GCBreakLimitNpcAnsPacket;
-        if (getPacket.ErrorCode == PacketErrorCode.OK)
+        if (getPacket.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             //신규 스팩 돌파 반영
             Player.Instance.ReserveShopCondAccumulate( AccumulateType.TOTAL_NPC_BREAK_LIMIT_COUNT);

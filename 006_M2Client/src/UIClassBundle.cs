@@ -1,5 +1,6 @@
 using System.Xml.Serialization;
 using UnityEngine;
+using M2Client;
 
 /// <summary>
 /// Recycled row in the class list showing one class's icon, acquisition needs, readiness and new

@@ -5,6 +5,8 @@ using SytaVia;
 using M2Client;
 using M2Share.Packet;
 using M2Share.Packet.CGPacket;
+using M2;
+using NpcClassData = M2Client.NpcClassData;
 
 /// <summary>
 /// Companion combine screen: up to three material companions are selected, fee and material cost
@@ -305,7 +307,7 @@ public class UIClassCompose : UIBaseDevelopClass
 	public void OnClickNpcCompose(GameObject obj)
 	{
 		//재료 저장소가 가득 찬 상태일 경우
-		if (Player.Instance.CheckStorageCost(StorageType.MATERIAL_STORAGE_POINT, isSendChatMessage: true) == false)
+		if (Player.Instance.CheckStorageCost(StorageType.MATERIAL_STORAGE_POINT, true) == false)
 			return;
 
 		//합성에 필요한 루비가 부족할 경우
@@ -358,13 +360,13 @@ public class UIClassCompose : UIBaseDevelopClass
 			switch (result_packet.PacketId)
 			{
 				//Npc 합성 결과
-				case (int)PACKET_ID.GC_NPC_COMPOSE_ANS:
+				case (int)CGPacketId.GC_NpcComposeAnsPacketId:
 				{
 					NpcComposeAnsPacketHandler(result_packet);
 					break;
 				}
 				//Npc 합성 후 Npc 창고로 저장 결과
-				case (int)PACKET_ID.GC_INSERT_NPC_STORAGE_ANS:
+				case (int)CGPacketId.GC_InsertNpcStorageAnsPacketId:
 				{
 					InsertNpcStorageAnsPacketHandler(result_packet);
 					break;

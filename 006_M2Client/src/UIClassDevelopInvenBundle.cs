@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using SytaVia;
 using M2Client;
+using M2;
 
 //Npc 인벤토리 컨텐츠 슬롯
 public class UIClassDevelopInvenBundle : UIRecyclingUpdater, IUseUIPool

@@ -2,6 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 using SytaVia;
 using M2Share;
+using M2;
 
 /// <summary>
 /// Selection panel for feed material: tracks chosen characters, stored characters, soul stones and
@@ -170,7 +171,7 @@ public class UIClassDevelopInventory : MonoBehaviour
         RefreshList();
     }
 
-    public void UpdateSelectList(List<BaseClassEnum, long> selectList, bool overlapEnable = false)
+    public void UpdateSelectList(List<KeyValuePair<BaseClassEnum, long>> selectList, bool overlapEnable = false)
     {
         for (int i = 0; i < selectList.Count; i++)
         {

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
+using M2;
 
 public class UIClassDevelopPageInvenBundle : UIRecyclingUpdater, IUseUIPool
 {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using M2;
 
 /// <summary>
 /// Inventory panel for the class develop page: lists characters and items as targets or feed, hides

@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using SytaVia;
+using M2;
 
 /// <summary>
 /// Exchange screen: the chosen character is the feed and the exchange stone fills the target slot;
@@ -9,7 +10,7 @@ using SytaVia;
 public class UIClassExchange : UIBaseDevelopClass
 {
 	List<M2Client.NpcClassBaseData> mCutsceneFeedNpcs = new List<M2Client.NpcClassBaseData>();
-	public override void Initialize(M2Sys.M2Int64 npcClassDbId)
+	public override void Initialize(M2.M2Int64 npcClassDbId)
 	{
 		base.Initialize(npcClassDbId);
 	}
@@ -24,7 +25,7 @@ public class UIClassExchange : UIBaseDevelopClass
 
 		mPageClassDevelop.ClassDevelopInventoryScrollView.SetInventoryType(UIClassDevelopPageInventory.CLASS_DEVELOP_INVENTORY_TYPE.CLASS_EXCHANGE_FEED);
 
-		M2Client.NpcClassData npcClassData = Player.Instance.GetNpcClassData((M2Sys.M2Int64)npcDbId);
+		M2Client.NpcClassData npcClassData = Player.Instance.GetNpcClassData((M2.M2Int64)npcDbId);
 		mPageClassDevelop.ClassDevelopInventoryScrollView.SetCompareClass(npcClassData);
 
 		// Clicks on the target slot are cleared because the exchange target is always the stone
@@ -115,7 +116,7 @@ public class UIClassExchange : UIBaseDevelopClass
 	{
 		List<M2Int64, UISlot.UISlotType> pickList = mPageClassDevelop.ClassDevelopInventoryScrollView.SelectClassList;
 
-		if (mPageClassDevelop.DevelopInfo.FeedSlot.Key != (M2Sys.M2Int64)npcClassDbId)
+		if (mPageClassDevelop.DevelopInfo.FeedSlot.Key != (M2.M2Int64)npcClassDbId)
 		{
 			// The page, info panel and inventory are reset before SetTargetClass, so nothing from
 			// the previous pick remains.
@@ -167,7 +168,7 @@ public class UIClassExchange : UIBaseDevelopClass
 			mPageClassDevelop.DevelopInfo.ItemNameBGObj.SetActive(true);
 
 			mPageClassDevelop.DevelopInfo.TargetItemName.text = M2Util.OutputStringFormat(M2StrID.CLASS_DEVELOP_EXCHANGE_TITLE, npcClassData.Grade);
-			mPageClassDevelop.DevelopInfo.OneBtnGoodsPoint.SetValue(ItemCategory.DIAMOND, nRubitCost);
+			mPageClassDevelop.DevelopInfo.OneBtnGoodsPoint.SetValue(ItemCategory.CASH, nRubitCost);
 			
 			// Enough stones means the owned count is at least EXCHANGE_COST_NUM, so exactly 5
 			// owned against a cost of 5 passes; premium currency is checked only on click.

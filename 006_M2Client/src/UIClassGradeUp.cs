@@ -4,6 +4,8 @@ using UnityEngine;
 using SytaVia;
 
 using ConditionType = SytaVia.AccumulateType;
+using M2;
+using M2Client;
 
 /// <summary>
 /// Grade-up screen: upgrade stones for the character's current grade plus premium currency raise
@@ -15,7 +17,7 @@ public class UIClassGradeUp : UIBaseDevelopClass
 
 	List<Item_Data> mCutsceneFeedItems = new List<Item_Data>();
 
-	public override void DevelopClass(M2Sys.M2Int64 npcClassDbId)
+	public override void DevelopClass(M2.M2Int64 npcClassDbId)
 	{
 		// Feed mode is set before base.DevelopClass runs.
 		mPageClassDevelop.ClassDevelopInventoryScrollView.SetInventoryType(UIClassDevelopPageInventory.CLASS_DEVELOP_INVENTORY_TYPE.CLASS_GRADEUP_FEED);
@@ -86,7 +88,7 @@ public class UIClassGradeUp : UIBaseDevelopClass
 		List<M2Int64, UISlot.UISlotType> pickList = mPageClassDevelop.ClassDevelopInventoryScrollView.SelectClassList;
 
 		// 선택한걸 한번더 눌렀을때 전부 비운다.
-		if (mPageClassDevelop.DevelopInfo.TargetSlot.Key == (M2Sys.M2Int64)ClassDbId)
+		if (mPageClassDevelop.DevelopInfo.TargetSlot.Key == (M2.M2Int64)ClassDbId)
 		{
 			EmptyClass();
 			return;
@@ -152,12 +154,12 @@ public class UIClassGradeUp : UIBaseDevelopClass
 		// adjusted value differs from the table cost.
 		Int32 goods = Player.Instance.GetOperationEventCalculatedValue(SytaVia.OperationEventType.ADD_CHARACTER_GRADEUP_CONSUMING_CURRENCY,
 																		diaCost, new CharacterOperationEventParam(BaseClassEnum.NPC));
-		oneBtnPoint.SetValue(ItemCategory.DIAMOND, goods, updateUnit: (goods != diaCost));
+		oneBtnPoint.SetValue(ItemCategory.CASH, goods, updateUnit: (goods != diaCost));
 
 		// The indicator needs enough stones, no lock and enough premium currency; the button
 		// itself ignores currency, which is checked on click.
 		bool isUsableGoods = (currencyCnt >= requireCnt && !mContentsLock &&
-				Player.Instance.IsEnoughAsset(ItemCategory.DIAMOND, goods));
+				Player.Instance.IsEnoughAsset(ItemCategory.CASH, goods));
 
 		oneBtnGoodsPoint.SetIndicator(isUsableGoods);
 	}

@@ -2,8 +2,10 @@ using System.Collections.Generic;
 using SytaVia;
 using M2Client;
 using M2Share;
-using M2TableContainer;
 using UnityEngine;
+using EquipItem = M2Client.EquipItem;
+using NpcStorageData = M2Client.NpcStorageData;
+using PcClassData = M2Client.PcClassData;
 
 public class UIClassInfo : UseUIPool
 {
@@ -83,7 +85,7 @@ public class UIClassInfo : UseUIPool
 		// Combat power counts the gear this player has on this class, evaluated for a normal
 		// stage.
 		EquipItem[] pcClassEquips = playerData.GetPcClassEquipDatas(ClassId);
-		GStatHelper.GetPcClassCombatPower(classData, pcClassEquips , StageType.Normal, out combatPower);
+		GStatHelper.GetPcClassCombatPower(classData, pcClassEquips , StageType.NORMAL, out combatPower);
         CombatPoint.SetCombat(combatPower);
 	}
     
@@ -142,7 +144,7 @@ public class UIClassInfo : UseUIPool
 		StatHelper.SetData(baseStat, addStat, mainStatTypes);
 
 		int combatPower = 0;
-		GStatHelper.GetNpcCombatPower(npcData, NpcEquips, StageType.Normal, out combatPower);
+		GStatHelper.GetNpcCombatPower(npcData, NpcEquips, StageType.NORMAL, out combatPower);
         CombatPoint.SetCombat(combatPower);
 	}
 }

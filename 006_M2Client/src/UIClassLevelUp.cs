@@ -6,6 +6,9 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
+using M2;
+using NpcStorageData = M2Client.NpcStorageData;
+using NpcClassData = M2Client.NpcClassData;
 
 /// <summary>
 /// Level-up mode of the class develop page. Feeds are characters (inventory or storage) or EXP_BOOK
@@ -261,7 +264,7 @@ public class UIClassLevelUp : UIBaseDevelopClass
 			{
 				Fx fx = Fx.CreateAndPlay("UI_EFFECT@ICON_SKILL_M01", this.mTargetClassLevel.transform, FxUsage.UI);
 				fx.SetTargetUIWidget(this.mTargetClassLevel.GetComponent<UIWidget>());
-				this.mTargetClassLevel.GetComponent<UIWidget>().SetAutoRenderQueuePanelForward(fx.gameObject, true);
+				UIAutoRenderQueue.SetAutoRenderQueuePanelForward(this.mTargetClassLevel.GetComponent<UIWidget>(), fx.gameObject, true);
 			}
 			CutSceneMgr.Instance.Skip(CutSceneTag.DEVELOP_CALSS_LEVEL_UP);
 		}
@@ -341,7 +344,7 @@ public class UIClassLevelUp : UIBaseDevelopClass
 				{
 					Fx fx = Fx.CreateAndPlay("UI_EFFECT@ICON_SKILL_M01", this.mTargetClassLevel.transform, FxUsage.UI);
 					fx.SetTargetUIWidget(this.mTargetClassLevel.GetComponent<UIWidget>());
-					this.mTargetClassLevel.GetComponent<UIWidget>().SetAutoRenderQueuePanelForward(fx.gameObject, true);
+					UIAutoRenderQueue.SetAutoRenderQueuePanelForward(this.mTargetClassLevel.GetComponent<UIWidget>(), fx.gameObject, true);
 				}
 			}
 			NPC_Class_Level_Up_Data dataByLEVEL = M2TableDB.NPC_Class_Level_Up.GetDataByLEVEL(level);
@@ -487,7 +490,7 @@ public class UIClassLevelUp : UIBaseDevelopClass
 				}
 			}
 		}
-		PageClassSelectAuto.PageData_Develop pageData_Develop = new PageClassSelectAuto.PageData_Develop(list, new Action<List<M2Int64, UISlot.UISlotType>>(this.SetAutoLevelList));
+		PageClassSelectAuto.PageData_Develop pageData_Develop = new PageClassSelectAuto.PageData_Develop(list, new Action<List<KeyValuePair<M2Int64, UISlot.UISlotType>>>(this.SetAutoLevelList));
 		M2.UI.PushAdditivePage(UIPageKind.Page_Class_Select_Auto, pageData_Develop);
 	}
 
@@ -495,7 +498,7 @@ public class UIClassLevelUp : UIBaseDevelopClass
 	/// Replaces the current selection with the auto-pick result. It deselects from the end first,
 	/// so removal by index stays valid.
 	/// </summary>
-	public void SetAutoLevelList(List<M2Int64, UISlot.UISlotType> GetAutoClass)
+	public void SetAutoLevelList(List<KeyValuePair<M2Int64, UISlot.UISlotType>> GetAutoClass)
 	{
 		List<M2Int64, UISlot.UISlotType> selectClassList = this.mPageClassDevelop.ClassDevelopInventoryScrollView.SelectClassList;
 		for (int i = selectClassList.Count - 1; 0 <= i; i--)
@@ -726,7 +729,7 @@ public class UIClassLevelUp : UIBaseDevelopClass
 	private void DevelopNpcAnsPacketHandler(PacketBase recvedPacket)
 	{
 		GCDevelopNpcAnsPacket gCDevelopNpcAnsPacket = recvedPacket as GCDevelopNpcAnsPacket;
-		if (gCDevelopNpcAnsPacket.ErrorCode != ErrorCode.ERR_NONE)
+		if (gCDevelopNpcAnsPacket.ErrorCode != ContentsErrorCode.SUCCESS)
 		{
 			Player.Instance.RemoveCondAccumulateIncrement(AccumulateType.DEVELOP_NPC);
 			return;
@@ -774,7 +777,7 @@ public class UIClassLevelUp : UIBaseDevelopClass
 	private void NpcDetermineLevelAnsPacketHandler(PacketBase recvedPacket)
 	{
 		GCNpcDetermineLevelAnsPacket gCNpcDetermineLevelAnsPacket = recvedPacket as GCNpcDetermineLevelAnsPacket;
-		if (gCNpcDetermineLevelAnsPacket.ErrorCode != ErrorCode.ERR_NONE)
+		if (gCNpcDetermineLevelAnsPacket.ErrorCode != ContentsErrorCode.SUCCESS)
 		{
 			Player.Instance.RemoveCondAccumulateIncrement(AccumulateType.DEVELOP_NPC);
 			return;

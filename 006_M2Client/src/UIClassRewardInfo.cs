@@ -9,6 +9,7 @@ using SytaVia;
 using M2Network;
 
 using M2Share.Packet.CGPacket;
+using NpcStorageData = M2Client.NpcStorageData;
 
 
 
@@ -87,7 +88,7 @@ public class UIClassRewardInfo : UseUIPool
 
     public void Awake()
     {
-        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GCNpcComposeInfoAnsPacketId, NpcComposeInfoAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GC_NpcComposeInfoAnsPacketId, NpcComposeInfoAnsPacketHandler);
     }
 
     public void SetDevelopType(UIDevelopInfo.TabType type)

@@ -7,6 +7,8 @@ using SytaVia;
 using M2Network;
 
 using M2Share.Packet.CGPacket;
+using M2;
+using NpcClassData = M2Client.NpcClassData;
 /// <summary>
 /// Screen for undoing an NPC's limit break. Only NPCs whose table row has FEED_FOR_EXP true are
 /// listed as choices.
@@ -15,7 +17,7 @@ public class UIClassUndoBreakLimit : UIBaseDevelopClass
 {
     List<IRewardData> mRewardList = new List<IRewardData>();
 
-    public override void DevelopClass(SytaVia.M2Int64 npcDbId)
+    public override void DevelopClass(M2.M2Int64 npcDbId)
     {
         // The inventory type must be set before base.DevelopClass, which may rebuild the inventory
         // for that type.
@@ -137,7 +139,7 @@ public class UIClassUndoBreakLimit : UIBaseDevelopClass
                 developEnable = false;
             }
 
-            mPageClassDevelop.DevelopInfo.OneBtnGoodsPoint.SetValue(ItemCategory.RUBY, GClassHelper.GetNpcUndoBreakLimitRubitCost(mNpcClassData), true);
+            mPageClassDevelop.DevelopInfo.OneBtnGoodsPoint.SetValue(ItemCategory.CASH, GClassHelper.GetNpcUndoBreakLimitRubitCost(mNpcClassData), true);
             GUIHelper.UpdateButtonEnable(mPageClassDevelop.DevelopInfo.OneBtnGoodsPoint.EventListener, developEnable, true);
         }
 
@@ -190,10 +192,10 @@ public class UIClassUndoBreakLimit : UIBaseDevelopClass
             PacketBase packet = perParseProcResult.ResultList[i];
             switch (packet.PacketId)
             {    
-                case (int)CGPacketId.GCNpcUndoBreakLimitAnsPacketId:
+                case (int)CGPacketId.GC_NpcUndoBreakLimitAnsPacketId:
                     UndoBreakLimitAnsPacketHandler(packet);
                     break;                      
-                case (int)CGPacketId.GCInsertNpcStorageAnsPacketId:
+                case (int)CGPacketId.GC_InsertNpcStorageAnsPacketId:
                     InsertNpcStorageAnsPacketHandler(packet);
                     break;
             }
@@ -206,7 +208,7 @@ public class UIClassUndoBreakLimit : UIBaseDevelopClass
     {
         GCNpcUndoBreakLimitAnsPacket packet = recvedPacket as GCNpcUndoBreakLimitAnsPacket;
 
-        if (packet.ErrorCode == ErrorCode.NONE)
+        if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             Item_Data itemData = GItemHelper.GetFirstItemTableDataByCategory(ItemCategory.CLASS_UNDO_BREAK_LIMIT_STONE);
             CutSceneUndoBreakLimit.CutSceneData cutSceneData = new CutSceneUndoBreakLimit.CutSceneData(() =>

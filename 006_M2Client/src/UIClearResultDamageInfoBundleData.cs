@@ -1,5 +1,6 @@
 using UnityEngine;
 using SytaVia;
+using M2Client;
 
 /// <summary>
 /// One row of the post-battle ranking list: the character's portrait slot, name, rank badge and a

@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using SytaVia;
+using M2Client;
 
 /// <summary>
 /// A timed pop-up showing a class's new combat power and how much it changed.

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using SytaVia;
 using M2Client;
-using M2Light;
 
 /// <summary>
 /// The admin command line is switched off: this object disables itself on its first Update, and

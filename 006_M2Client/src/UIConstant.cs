@@ -2,6 +2,7 @@ using UnityEngine;
 using SytaVia;
 using M2Share;
 using M2Client;
+using M2;
 
 /// <summary>
 /// Holds one row of character, NPC, monster or object stats. Every value is stored in M2Int, and

@@ -1,4 +1,5 @@
 using UnityEngine;
+using M2;
 
 /// <summary>
 /// Class picker entry; ClassId identifies the class the entry stands for.

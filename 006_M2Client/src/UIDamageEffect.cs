@@ -1,4 +1,3 @@
-using Genesis.GameClient.Entity;
 using SytaVia;
 using M2Share;
 using UnityEngine;
@@ -276,7 +275,7 @@ public partial class UIDamageEffect : UIObject
             case NoDefResult.LP:
                 SetSprite(Strings[0], "FONT_NO_DEF_RATE_001", ref color);
                 break;
-            case NoDefResult.RESIST:
+            case NoDefResult.NO_DEF_RESIST:
                 SetSprite(Strings[0], "FONT_NO_DEF_RATE_001", ref color);
                 SetSprite(Strings[1], "FONT_RESIST_001", ref color);
                 break;
@@ -305,17 +304,17 @@ public partial class UIDamageEffect : UIObject
         {
             // With a stat the label reads stat, dispel kind, dispel text; without one it reads
             // effect, dispel text.
-            if (statType != StatType.STAT_TYPE_NONE)
+            if (statType != StatType.NONE)
             {
                 SetSprite(Strings[0], UIDamageEffectMgr.Instance.StatTypeFileNames[(int)statType], ref color);
 
                 if (DamageFontType == DamageFontType.DispelBuffEffect)
                 {
-                    SetSprite(Strings[1], UIDamageEffectMgr.Instance.EffectTypeFileNames[(int)EffectType.DispelBuff], ref color);
+                    SetSprite(Strings[1], UIDamageEffectMgr.Instance.EffectTypeFileNames[(int)EffectType.DISPEL_BUFF], ref color);
                 }
                 else
                 {
-                    SetSprite(Strings[1], UIDamageEffectMgr.Instance.EffectTypeFileNames[(int)EffectType.DispelDebuff], ref color);
+                    SetSprite(Strings[1], UIDamageEffectMgr.Instance.EffectTypeFileNames[(int)EffectType.DISPEL_DEBUFF], ref color);
                 }
 
                 SetSprite(Strings[2], "FONT_DISPEL_001", ref color);

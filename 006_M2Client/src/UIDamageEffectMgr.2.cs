@@ -1,5 +1,3 @@
-using Battle;
-using GameState;
 using SytaVia;
 using System.Collections.Generic;
 using UnityEngine;
@@ -155,53 +153,53 @@ public partial class UIDamageEffectMgr : MonoBehaviour
     {
         // Slots left empty show no result label. Hit, Explosion and Elemental fall back to the
         // number alone.
-        AttackResultFileNames[(int)SytaVia.AttackResult.None] = string.Empty;
+        AttackResultFileNames[(int)SytaVia.AttackResult.NONE] = string.Empty;
         AttackResultFileNames[(int)SytaVia.AttackResult.Hit] = string.Empty;
-        AttackResultFileNames[(int)SytaVia.AttackResult.Invincible] = "FONT_INVINCIBLE_001";
+        AttackResultFileNames[(int)SytaVia.AttackResult.INVINCIBLE] = "FONT_INVINCIBLE_001";
         AttackResultFileNames[(int)SytaVia.AttackResult.Miss] = "FONT_DODGE_001";
-        AttackResultFileNames[(int)SytaVia.AttackResult.Parry] = "FONT_PARRY_001";
-        AttackResultFileNames[(int)SytaVia.AttackResult.Block] = "FONT_BLOCK_001";
+        AttackResultFileNames[(int)SytaVia.AttackResult.PARRY] = "FONT_PARRY_001";
+        AttackResultFileNames[(int)SytaVia.AttackResult.BLOCK] = "FONT_BLOCK_001";
         AttackResultFileNames[(int)SytaVia.AttackResult.Explosion] = string.Empty;
         AttackResultFileNames[(int)SytaVia.AttackResult.Elemental] = string.Empty;
-        AttackResultFileNames[(int)SytaVia.AttackResult.Critical] = "FONT_CRITICAL_001";
+        AttackResultFileNames[(int)SytaVia.AttackResult.CRITICAL] = "FONT_CRITICAL_001";
     }
 
     private void PrepareEffectTypeFileNames()
     {
         // Silence reuses the stun label. Enum values with no entry stay null.
-        EffectTypeFileNames[(int)SytaVia.EffectType.Taunt] = "FONT_TAUNT_001";
-        EffectTypeFileNames[(int)SytaVia.EffectType.Buff] = "FONT_BUFF_001";
-        EffectTypeFileNames[(int)SytaVia.EffectType.Debuff] = "FONT_DEBUFF_001";
-        EffectTypeFileNames[(int)SytaVia.EffectType.Invincible] = "FONT_INVINCIBLE_001";
-        EffectTypeFileNames[(int)SytaVia.EffectType.Silence] = "FONT_STUN_001";
-        EffectTypeFileNames[(int)SytaVia.EffectType.KnockDown] = "FONT_KNOCKDOWN_001";
-        EffectTypeFileNames[(int)SytaVia.EffectType.Stun] = "FONT_STUN_001";
-        EffectTypeFileNames[(int)SytaVia.EffectType.Rune] = "FONT_RUNE_001";
-        EffectTypeFileNames[(int)SytaVia.EffectType.Protect] = "FONT_PROTECT_001";
-        EffectTypeFileNames[(int)SytaVia.EffectType.ResetSkillCooltime] = "FONT_RESET_SKILL_COOLTIME_001";
+        EffectTypeFileNames[(int)SytaVia.EffectType.TAUNT] = "FONT_TAUNT_001";
+        EffectTypeFileNames[(int)SytaVia.EffectType.BUFF] = "FONT_BUFF_001";
+        EffectTypeFileNames[(int)SytaVia.EffectType.DEBUFF] = "FONT_DEBUFF_001";
+        EffectTypeFileNames[(int)SytaVia.EffectType.INVINCIBLE] = "FONT_INVINCIBLE_001";
+        EffectTypeFileNames[(int)SytaVia.EffectType.SILENCE] = "FONT_STUN_001";
+        EffectTypeFileNames[(int)SytaVia.EffectType.KNOCKDOWN] = "FONT_KNOCKDOWN_001";
+        EffectTypeFileNames[(int)SytaVia.EffectType.STUN] = "FONT_STUN_001";
+        EffectTypeFileNames[(int)SytaVia.EffectType.RUNE] = "FONT_RUNE_001";
+        EffectTypeFileNames[(int)SytaVia.EffectType.PROTECT] = "FONT_PROTECT_001";
+        EffectTypeFileNames[(int)SytaVia.EffectType.RESET_SKILL_COOL_TIME] = "FONT_RESET_SKILL_COOLTIME_001";
         EffectTypeFileNames[(int)SytaVia.EffectType.ResurrectBreathTime] = "FONT_RESURRECT_001";
         EffectTypeFileNames[(int)SytaVia.EffectType.Poison] = "FONT_DAMAGE_POISON_001";
         EffectTypeFileNames[(int)SytaVia.EffectType.Bleed] = "FONT_DAMAGE_BLEED_001";
         EffectTypeFileNames[(int)SytaVia.EffectType.Burn] = "FONT_DAMAGE_BURN_001";
         EffectTypeFileNames[(int)SytaVia.EffectType.Normal] = "FONT_DAMAGE_001";
-        EffectTypeFileNames[(int)SytaVia.EffectType.SummonPet] = "FONT_SUMMON_PET_001";
-        EffectTypeFileNames[(int)SytaVia.EffectType.Heal] = "FONT_HEAL_001";
+        EffectTypeFileNames[(int)SytaVia.EffectType.SUMMON_PET] = "FONT_SUMMON_PET_001";
+        EffectTypeFileNames[(int)SytaVia.EffectType.HEAL] = "FONT_HEAL_001";
     }
 
     private void PrepareStatTypeFileNames()
     {
         StatTypeFileNames[(int)SytaVia.StatType.ATK] = "FONT_ATK_001";
-        StatTypeFileNames[(int)SytaVia.StatType.MaxHP] = "FONT_MAX_HP_001";
+        StatTypeFileNames[(int)SytaVia.StatType.MAX_HP] = "FONT_MAX_HP_001";
         StatTypeFileNames[(int)SytaVia.StatType.DEF] = "FONT_DEF_001";
         StatTypeFileNames[(int)SytaVia.StatType.Critical] = "FONT_CRITICAL_001";
         StatTypeFileNames[(int)SytaVia.StatType.CriticalDamagedRate] = "FONT_CRI_DMG_RATE_001";
         StatTypeFileNames[(int)SytaVia.StatType.CriticalResistance] = "FONT_CRI_RESISTANCE_001";
         StatTypeFileNames[(int)SytaVia.StatType.ACC] = "FONT_ACC_001";
-        StatTypeFileNames[(int)SytaVia.StatType.SkillACC] = "FONT_SKILL_ACC_001";
+        StatTypeFileNames[(int)SytaVia.StatType.SKILL_ACC] = "FONT_SKILL_ACC_001";
         StatTypeFileNames[(int)SytaVia.StatType.Miss] = "FONT_DODGE_001";
         StatTypeFileNames[(int)SytaVia.StatType.Block] = "FONT_BLOCK_001";
-        StatTypeFileNames[(int)SytaVia.StatType.Parry] = "FONT_PARRY_001";
-        StatTypeFileNames[(int)SytaVia.StatType.Resistance] = "FONT_RESISTANCE_001";
+        StatTypeFileNames[(int)SytaVia.StatType.PARRY] = "FONT_PARRY_001";
+        StatTypeFileNames[(int)SytaVia.StatType.RESISTANCE] = "FONT_RESISTANCE_001";
         StatTypeFileNames[(int)SytaVia.StatType.Speed] = "FONT_MV_SPEED_001";
         StatTypeFileNames[(int)SytaVia.StatType.AttackSpeedRate] = "FONT_ATK_SPEED_001";
         StatTypeFileNames[(int)SytaVia.StatType.HealBonus] = "FONT_HEAL_BONUS_001";
@@ -224,14 +222,14 @@ public partial class UIDamageEffectMgr : MonoBehaviour
         {
             case AttackResult.Hit:
             case AttackResult.Explosion:
-            case AttackResult.Critical:
+            case AttackResult.CRITICAL:
                 return isSkill ? DamageFontType.Skill : DamageFontType.Normal;
 
-            case AttackResult.Block:
-            case AttackResult.Parry:
+            case AttackResult.BLOCK:
+            case AttackResult.PARRY:
                 return isSkill ? DamageFontType.Skill_Dmg_B : DamageFontType.Normal_Dmg_B;
 
-            case AttackResult.Invincible:
+            case AttackResult.INVINCIBLE:
                 return DamageFontType.BuffEffect;
 
             case AttackResult.Miss:
@@ -251,7 +249,7 @@ public partial class UIDamageEffectMgr : MonoBehaviour
     {
         switch (effectType)
         {
-            case SytaVia.EffectType.Buff:
+            case SytaVia.EffectType.BUFF:
                 if (isDispel)
                 {
                     bool hasStatFont = UsedStatFont(statType);
@@ -261,7 +259,7 @@ public partial class UIDamageEffectMgr : MonoBehaviour
                 }
 
                 return UsedStatFont(statType) ? DamageFontType.Buff : DamageFontType.None;
-            case SytaVia.EffectType.Debuff:
+            case SytaVia.EffectType.DEBUFF:
                 if (isDispel)
                 {
                     bool hasStatFont = UsedStatFont(statType);
@@ -275,17 +273,17 @@ public partial class UIDamageEffectMgr : MonoBehaviour
             case SytaVia.EffectType.Bleed:
             case SytaVia.EffectType.Burn:
             case SytaVia.EffectType.Normal:
-            case SytaVia.EffectType.Silence:
-            case SytaVia.EffectType.Stun:
-            case SytaVia.EffectType.KnockDown:
-            case SytaVia.EffectType.Taunt:
+            case SytaVia.EffectType.SILENCE:
+            case SytaVia.EffectType.STUN:
+            case SytaVia.EffectType.KNOCKDOWN:
+            case SytaVia.EffectType.TAUNT:
                 return isDispel ? DamageFontType.DispelDebuffEffect : DamageFontType.DebuffEffect;
-            case SytaVia.EffectType.Invincible:
-            case SytaVia.EffectType.Rune:
-            case SytaVia.EffectType.Protect:
-            case SytaVia.EffectType.ResetSkillCooltime:
+            case SytaVia.EffectType.INVINCIBLE:
+            case SytaVia.EffectType.RUNE:
+            case SytaVia.EffectType.PROTECT:
+            case SytaVia.EffectType.RESET_SKILL_COOL_TIME:
             case SytaVia.EffectType.ResurrectBreathTime:
-            case SytaVia.EffectType.SummonPet:
+            case SytaVia.EffectType.SUMMON_PET:
                 return isDispel ? DamageFontType.DispelBuffEffect : DamageFontType.BuffEffect;
         }
 
@@ -296,7 +294,7 @@ public partial class UIDamageEffectMgr : MonoBehaviour
     {
         switch (type)
         {
-            case SytaVia.StatType.MaxHP:
+            case SytaVia.StatType.MAX_HP:
             case SytaVia.StatType.ATK:
             case SytaVia.StatType.DEF:
             case SytaVia.StatType.Critical:
@@ -304,13 +302,13 @@ public partial class UIDamageEffectMgr : MonoBehaviour
             case SytaVia.StatType.CriticalResistance:
             case SytaVia.StatType.Miss:
             case SytaVia.StatType.Block:
-            case SytaVia.StatType.Parry:
+            case SytaVia.StatType.PARRY:
             case SytaVia.StatType.ACC:
             case SytaVia.StatType.Speed:
             case SytaVia.StatType.AttackSpeedRate:
             case SytaVia.StatType.HealBonus:
             case SytaVia.StatType.ReceiveHealBouns:
-            case SytaVia.StatType.SkillACC:
+            case SytaVia.StatType.SKILL_ACC:
                 return true;
         }
         return false;
@@ -320,20 +318,20 @@ public partial class UIDamageEffectMgr : MonoBehaviour
     {
         switch (type)
         {
-            case SytaVia.EffectType.Taunt:
+            case SytaVia.EffectType.TAUNT:
             case SytaVia.EffectType.Normal:
             case SytaVia.EffectType.Poison:
             case SytaVia.EffectType.Bleed:
             case SytaVia.EffectType.Burn:
-            case SytaVia.EffectType.Stun:
-            case SytaVia.EffectType.KnockDown:
-            case SytaVia.EffectType.Silence:
-            case SytaVia.EffectType.Rune:
-            case SytaVia.EffectType.Protect:
-            case SytaVia.EffectType.Invincible:
-            case SytaVia.EffectType.ResetSkillCooltime:
+            case SytaVia.EffectType.STUN:
+            case SytaVia.EffectType.KNOCKDOWN:
+            case SytaVia.EffectType.SILENCE:
+            case SytaVia.EffectType.RUNE:
+            case SytaVia.EffectType.PROTECT:
+            case SytaVia.EffectType.INVINCIBLE:
+            case SytaVia.EffectType.RESET_SKILL_COOL_TIME:
             case SytaVia.EffectType.ResurrectBreathTime:
-            case SytaVia.EffectType.SummonPet:
+            case SytaVia.EffectType.SUMMON_PET:
                 return true;
         }
         return false;
@@ -346,7 +344,7 @@ public partial class UIDamageEffectMgr : MonoBehaviour
     /// </summary>
     private UnityEngine.Color32 GetDamageFontColor(SytaVia.ICombatInfo attacker, ICombatable target, SytaVia.EffectType effectType = default(SytaVia.EffectType), bool isDispel = false, bool isInferior = false)
     {
-        if (effectType == SytaVia.EffectType.Taunt)
+        if (effectType == SytaVia.EffectType.TAUNT)
             return GUIColor.DamageFont_Yellow;
 
         bool isMyField = target.IntLayer == (int)LAYER.ME;

@@ -1,8 +1,4 @@
-using Genesis.GameClient.Actor;
-using Genesis.GameClient.Entity;
-using Genesis.GameClient.Skill;
 using SytaVia;
-using SytaVia.Sanction;
 using M2Share;
 using UnityEngine;
 

@@ -1,4 +1,5 @@
 using UnityEngine;
+using M2Client;
 
 /// <summary>
 /// Recycled meter row: class icon, name, bar and value for one DamageInfoList entry.

@@ -2,7 +2,11 @@ using System;
 using UnityEngine;
 using SytaVia;
 using M2Client;
-using M2Common;
+using M2;
+using EquipItem = M2Client.EquipItem;
+using NpcStorageData = M2Client.NpcStorageData;
+using PcClassData = M2Client.PcClassData;
+using NpcClassData = M2Client.NpcClassData;
 
 public class UIDevelopInfo : UseUIPool
 {

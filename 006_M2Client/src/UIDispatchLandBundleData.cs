@@ -136,7 +136,7 @@ public class UIDispatchLandBundleData : MonoBehaviour
                 this.CompletePoint.SetLabel(M2StrID.DISPATCH_COMPLETE);
                 this.CompletePoint.SetEventIcon(false);
                 // The price is recomputed from endTime on each tick.
-                this.CompletePoint.SetValue(ItemCategory.RUBY, GDispatchHelper.GetDispatchInstantCompletePrice(endTime), true, false, false);
+                this.CompletePoint.SetValue(ItemCategory.CASH, GDispatchHelper.GetDispatchInstantCompletePrice(endTime), true, false, false);
 
                 // Realtime wait, so the countdown keeps going when Time.timeScale is 0 or slowed.
                 yield return new WaitForSecondsRealtime(1);

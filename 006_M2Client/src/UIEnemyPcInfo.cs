@@ -2,6 +2,7 @@ using M2;
 using SytaVia;
 using System.Text;
 using UnityEngine;
+using M2Client;
 
 /// <summary>
 /// Panel for one enemy target: attribute, role, name, HP and distance. RootWidget alpha decides
@@ -19,7 +20,7 @@ public class UIEnemyPcInfo : MonoBehaviour
     public UILabel DistanceLabel;
     public GameObject GaugeBGFrame;
 
-    private ClassRole mClassRole = ClassRole.INVALID;
+    private ClassRole mClassRole = ClassRole.NONE;
     private StageObjectKey mObjectKey;
     private ClassAttribute mAttribute;
     private GameObject mDistanceLabelObject;
@@ -86,9 +87,9 @@ public class UIEnemyPcInfo : MonoBehaviour
     /// </summary>
     public void ResetPcInfo()
     {
-        mClassRole = ClassRole.INVALID;
+        mClassRole = ClassRole.NONE;
         mObjectKey = null;
-        mAttribute = ClassAttribute.INVALID;
+        mAttribute = ClassAttribute.NONE;
 
         TweenAlphaComponent.ResetToBeginning();
         TweenPositionComponent.ResetToBeginning();

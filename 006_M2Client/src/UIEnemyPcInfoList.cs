@@ -106,7 +106,7 @@ public class UIEnemyPcInfoList : MonoBehaviour
                 case M2ObjectType.RemotePlayer:
                     break;
                 case M2ObjectType.Monster:
-                    if (WorldMgr.Instance.IsTownBattle == false && GBattleZoneHelper.StageType != StageType.EpicHero)
+                    if (WorldMgr.Instance.IsTownBattle == false && GBattleZoneHelper.StageType != StageType.EPICHERO)
                     {
                         continue;
                     }

@@ -4,6 +4,8 @@ using System.Text;
 using UnityEngine;
 using SytaVia;
 using M2Client;
+using EquipItem = M2Client.EquipItem;
+using PcClassData = M2Client.PcClassData;
 
 public class UIEquipmentSelectBundleData : UseUIPool
 {

@@ -61,7 +61,7 @@ public class UIEventInviteMessageSlot : UseUIPool
 
     void Awake()
     {
-        PacketHandler.SetPacketHandler(this, CGPacketId.GCRealtimeMatchAcceptPartyRoomAns, RealtimeMatchAcceptPartyRoomAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_RealtimeMatchAcceptPartyRoomAnsPacketId, RealtimeMatchAcceptPartyRoomAnsPacketHandler);
 
         CancelListener.onClick = OnClickCancel;
         ConfirmListener.onClick = OnClickConfirm;

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using M2;
 
 /// <summary>
 /// Stacks one bundle per island group from the top down. The root widget height is the sum of the

@@ -1,3 +1,4 @@
+using SytaVia;
 /// <summary>
 /// Recycled row for one event or guild event stage in the world-map stage list.
 /// </summary>

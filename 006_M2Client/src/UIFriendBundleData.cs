@@ -3,6 +3,8 @@ using System.Collections;
 using System.Collections.Generic;
 using SytaVia;
 using M2Client;
+using M2;
+using FriendData = M2Client.FriendData;
 
 #if UNITY_EDITOR
 using UnityEditor;

@@ -2,6 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 using SytaVia;
 using M2Client;
+using FriendData = M2Client.FriendData;
 
 public class UIFriendPractice : MonoBehaviour
 {

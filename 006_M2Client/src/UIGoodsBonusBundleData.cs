@@ -127,10 +127,10 @@ public class UIGoodsBonusBundleData : MonoBehaviour
 		case SytaVia.ItemCategory.GOODS :
 			texture = ResourceMgr.LoadTexture("ICON_GOODS_BONUS@FOOD");
 			break;
-		case SytaVia.ItemCategory.RESOURCE :
+		case SytaVia.ItemCategory.RESOURCES :
 			texture = ResourceMgr.LoadTexture("ICON_GOODS_BONUS@RESOURCES");
 			break;
-		case SytaVia.ItemCategory.GLORY :
+		case SytaVia.ItemCategory.GLORY_POINT :
 			texture = ResourceMgr.LoadTexture("ICON_ITEM@GLORY_POINT_01");
 			break;
 		case SytaVia.ItemCategory.TOWNFAME :

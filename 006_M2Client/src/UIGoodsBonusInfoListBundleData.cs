@@ -105,10 +105,10 @@ public class UIGoodsBonusInfoListBundleData : MonoBehaviour
             case ItemCategory.GOODS :
                 texture = ResourceMgr.LoadTexture("ICON_GOODS_BONUS@FOOD");
                 break;
-            case ItemCategory.RESOURCE :
+            case ItemCategory.RESOURCES :
                 texture = ResourceMgr.LoadTexture("ICON_GOODS_BONUS@RESOURCES");
                 break;
-			case ItemCategory.GLORY :
+			case ItemCategory.GLORY_POINT :
 				texture = ResourceMgr.LoadTexture("ICON_ITEM@GLORY_POINT_01");
 				break;
 			case ItemCategory.TOWNFAME :

@@ -92,8 +92,8 @@ public class UIGoodsBonusList : MonoBehaviour
 
     void Awake()
     {
-        this.SetPacketHandler(CGPacketOperation.REFRESH_OPERATION_EVENT_NOTIFY, RefreshOperationEventNotifyPacketHandler);
-        this.SetPacketHandler(CGPacketMessage.UPDATE_VIP_INFO_ANS_PACKET, UpdateVIPLevelAndExpAnsPacketHandler);
+        this.SetPacketHandler(CGPacketId.GC_RefreshOperationEventNotifyPacketId, RefreshOperationEventNotifyPacketHandler);
+        this.SetPacketHandler(CGPacketId.GC_UpdateVIPLevelAndExpAnsPacketId, UpdateVIPLevelAndExpAnsPacketHandler);
     }
 
 	/// <summary>
@@ -131,8 +131,8 @@ public class UIGoodsBonusList : MonoBehaviour
 			ItemCategory.RUBIT,
 			ItemCategory.EXP,
 			ItemCategory.GOODS,
-			ItemCategory.RESOURCE,
-			ItemCategory.GLORY,
+			ItemCategory.RESOURCES,
+			ItemCategory.GLORY_POINT,
 			ItemCategory.TOWNFAME,
 		})
 		{

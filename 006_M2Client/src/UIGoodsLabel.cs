@@ -21,9 +21,9 @@ public class UIGoodsLabel : MonoBehaviour
 
 	void Awake()
 	{
-		this.SetPacketHandler(CGPacketStage.PLAYER_ASSET_NOTIFY_PACKET, PlayerAssetNotifyPacketHandler);
-		this.SetPacketHandler(CGPacketStage.UPDATE_AP_ANS, UpdateApPacketHandler);
-		this.SetPacketHandler(CGPacketStage.DUNGEON_KEY_NOTIFY_PACKET, DungeonKeyNotifyPacketHandler);
+		this.SetPacketHandler(CGPacketId.GC_PlayerAssetNotifyPacketId, PlayerAssetNotifyPacketHandler);
+		this.SetPacketHandler(CGPacketId.UPDATE_AP_ANS, UpdateApPacketHandler);
+		this.SetPacketHandler(CGPacketId.GC_DungeonKeyNotifyPacketId, DungeonKeyNotifyPacketHandler);
 	}
 
 	public void Reset()
@@ -129,8 +129,8 @@ public class UIGoodsLabel : MonoBehaviour
 			return Player.Instance.IsEnoughAp((int)value);
 		case ItemCategory.RUBIT:
 		case ItemCategory.GOODS:
-		case ItemCategory.RESOURCE:
-		case ItemCategory.GLORY:
+		case ItemCategory.RESOURCES:
+		case ItemCategory.GLORY_POINT:
 		case ItemCategory.GLORY_RANK:
 		case ItemCategory.PRESTIGE:
 		case ItemCategory.EVENT_COUNT_DECREASE:
@@ -164,7 +164,7 @@ public class UIGoodsLabel : MonoBehaviour
 
 		for (int i = 0; i < packet.List.Count; ++i)
 		{
-			if (packet.List[i].ErrorCode != MessageResult.SUCCESS)
+			if (packet.List[i].ErrorCode != ContentsErrorCode.SUCCESS)
 				continue;
 
 			ItemCategory type = packet.List[i].ItemCategory;

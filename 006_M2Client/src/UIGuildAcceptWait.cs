@@ -6,6 +6,8 @@ using SytaVia;
 using M2Client;
 using M2Network;
 using M2Share.Packet.CGPacket;
+using GuildInfo = M2Client.GuildInfo;
+using GuildMemberInfo = M2Client.GuildMemberInfo;
 
 /// <summary>
 /// Screen listing the guilds the player has asked to join, with detail view and request withdrawal.
@@ -34,7 +36,7 @@ public class UIGuildAcceptWait : MonoBehaviour
     {
         // The refusal notice is pushed by the server, not answered to a request, so it is
         // registered once here rather than routed through HandlePacket.
-        PacketHandler.SetPacketHandler(this, CGPacketId.GUILD_JOIN_REFUSED_NOTIFY, GuildJoinRefusedNotifyPacketHanlder);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_GuildJoinRefusedNotifyPacketId, GuildJoinRefusedNotifyPacketHanlder);
     }
 
     #endregion
@@ -105,13 +107,13 @@ public class UIGuildAcceptWait : MonoBehaviour
             PacketBase packet = hipPacket.ResultList[i];
             switch (packet.PacketId)
             {
-                case CGPacketId.GUILD_JOIN_REQ_ANS:
+                case CGPacketId.GC_GuildJoinAnsPacketId:
                     GuildWantJoinAnsPacketHandler(packet);
                     break;
-                case CGPacketId.GUILD_JOIN_CANCEL_ANS:
+                case CGPacketId.GC_GuildJoinCancelAnsPacketId:
                     GuildJoinCancelAnsPacketHandler(packet);
                     break;
-                case CGPacketId.GUILD_GET_INFO_ANS:
+                case CGPacketId.GC_GuildGetInfoAnsPacketId:
                     GuildGetInfoAnsPacketHandler(packet);
                     break;
             }

@@ -5,6 +5,8 @@ using SytaVia;
 using M2Client;
 using M2Network;
 using M2Share.Packet.CGPacket;
+using GuildBattleFieldRankData = SytaVia.GuildBattleFieldRankData;
+using GuildMemberInfo = M2Client.GuildMemberInfo;
 
 /// <summary>
 /// Guild battlefield tab: the player's own rank, a member ranking by battlefield points, and the
@@ -57,7 +59,7 @@ public class UIGuildBattleField : MonoBehaviour
             PacketBase packet = hipPacket.ResultList[i];
             switch (packet.PacketId)
             {
-                case CGPacketId.MY_GUILD_RANK_ANS:
+                case CGPacketId.GC_MyGuildRankAnsPacketId:
                     MyGuildRankAnsPacketHandler(packet);
                     break;
             }

@@ -2,6 +2,7 @@ using UnityEngine;
 using M2;
 using SytaVia;
 using M2Client;
+using GuildMemberInfo = M2Client.GuildMemberInfo;
 
 /// <summary>
 /// Draws one ranking row; null data shows the empty placeholder instead.

@@ -6,6 +6,8 @@ using SytaVia;
 using M2Client;
 using M2Network;
 using M2Share.Packet.CGPacket;
+using GuildInfo = M2Client.GuildInfo;
+using GuildEmblem = M2Client.GuildEmblem;
 
 /// <summary>
 /// Guild creation screen: name entry, cost check and emblem picker with form, symbol and two colour
@@ -282,10 +284,10 @@ public class UIGuildCreate : MonoBehaviour
             PacketBase packet = hipPacket.ResultList[i];
             switch (packet.PacketId)
             {
-                case CGPacketId.GUILD_CREATE_ANS:
+                case CGPacketId.GC_GuildCreateAnsPacketId:
                     GuildCreateAnsPacketHandler(packet);
                     break;
-                case CGPacketId.GUILD_JOIN_REQ_ANS:
+                case CGPacketId.GC_GuildJoinAnsPacketId:
                     GuildWantJoinAnsPacketHandler(packet);
                     break;
             }

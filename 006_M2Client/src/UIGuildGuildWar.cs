@@ -6,6 +6,7 @@ using M2Share.Packet.CGPacket;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using GuildMemberInfo = M2Client.GuildMemberInfo;
 
 public class UIGuildGuildWar : MonoBehaviour
 {

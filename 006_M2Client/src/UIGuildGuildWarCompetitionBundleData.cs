@@ -1,6 +1,7 @@
 using SytaVia;
 using M2Client;
 using UnityEngine;
+using GuildMemberInfo = M2Client.GuildMemberInfo;
 
 public class UIGuildGuildWarCompetitionBundleData : MonoBehaviour
 {

@@ -1,5 +1,4 @@
 using SytaVia;
-using SytaVia.Pc;
 using M2Client;
 using M2Network;
 using M2Share;
@@ -7,6 +6,7 @@ using M2Share.Packet.CGPacket;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using GuildMemberInfo = M2Client.GuildMemberInfo;
 
 public class UIGuildHelp : MonoBehaviour
 {
@@ -87,10 +87,10 @@ public class UIGuildHelp : MonoBehaviour
             var ansPacket = packet.ResultList[i];
             switch (ansPacket.PacketId)
             {
-                case SytaVia.GlobalPacketType.GCGetHelpLandListAnsPacketType:
+                case CGPacketId.GC_GetHelpLandListAnsPacketId:
                     GetHelpLandListAnsPacket(ansPacket);
                     break;
-                case SytaVia.GlobalPacketType.GCAcceptHelpLandProduceAnsPacketType:
+                case CGPacketId.GC_AcceptHelpLandProduceAnsPacketId:
                     AcceptHelpLandProduceAnsPacketHandler(ansPacket);
                     break;
             }
@@ -101,7 +101,7 @@ public class UIGuildHelp : MonoBehaviour
     {
         GCGetHelpLandListAnsPacket packet = recvedPacket as GCGetHelpLandListAnsPacket;
 
-        if (packet.ErrorCode == M2GlobalErrorCode.NONE)
+        if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             // The list is reassigned after the reply because the player's list may have been
             // replaced.
@@ -114,7 +114,7 @@ public class UIGuildHelp : MonoBehaviour
     {
         GCAcceptHelpLandProduceAnsPacket packet = recvedPacket as GCAcceptHelpLandProduceAnsPacket;
 
-        if (packet.ErrorCode == M2GlobalErrorCode.NONE)
+        if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             // Guards against a stale or reset index, since the list may have shrunk or been
             // reloaded since the click.

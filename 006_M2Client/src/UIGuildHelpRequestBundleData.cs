@@ -28,8 +28,8 @@ public class UIGuildHelpRequestBundleData : MonoBehaviour {
     {
         UserInfo.SetSimplePcData(data, true);
 
-        GuildCombatPoint.SetPointValue(SytaVia.TexturePointType.COMBATPOWER, (int)data.CombatPower);
-        GuildContributionPoint.SetValue(SytaVia.ItemCategory.CONTRIBUTIONPOINT, (long)data.ContributionPoint);
+        GuildCombatPoint.SetPointValue(TexturePointType.COMBATPOWER, (int)data.CombatPower);
+        GuildContributionPoint.SetValue(SytaVia.ItemCategory.CONTRIBUTION_POINT, (long)data.ContributionPoint);
 
         // Shown only while the help indicator reports help as enabled, checked again each time the
         // row is filled.

@@ -4,8 +4,10 @@ using System.Collections.Generic;
 using SytaVia;
 using M2Client;
 using M2Network;
-using M2Share.Description;
 using M2Share.Packet.CGPacket;
+using M2;
+using GuildInfo = M2Client.GuildInfo;
+using GuildMemberInfo = M2Client.GuildMemberInfo;
 
 /// <summary>
 /// Guild info page. It runs in two phases: Initialize(guildId) shows the loading object and asks
@@ -90,9 +92,9 @@ public class UIGuildInfo : MonoBehaviour
 		GuildRoot.gameObject.SetActive(false);
 		GuildInfoLoad.gameObject.SetActive(true);
 
-		PacketHandler.SetPacketHandler(this, CGPacketId.CGPACKET_ID_GUILD_DONATE_SKILL_ANS, GuildDonateSkillAnsPacketHandler);
-		PacketHandler.SetPacketHandler(this, CGPacketId.CGPACKET_ID_GUILD_UPDATE_INTRO_ANS, GuildUpdateIntroAnsPacketHandler);
-		PacketHandler.SetPacketHandler(this, CGPacketId.CGPACKET_ID_GUILD_UPDATE_NOTICE_ANS, GuildUpdateNoticeAnsPacketHandler);
+		PacketHandler.SetPacketHandler(this, CGPacketId.GC_GuildDonateSkillAnsPacketId, GuildDonateSkillAnsPacketHandler);
+		PacketHandler.SetPacketHandler(this, CGPacketId.GC_GuildUpdateIntroAnsPacketId, GuildUpdateIntroAnsPacketHandler);
+		PacketHandler.SetPacketHandler(this, CGPacketId.GC_GuildUpdateNoticeAnsPacketId, GuildUpdateNoticeAnsPacketHandler);
 		
 
 		IntroduceEditListener.onClick = OnClickIntroduceEdit;
@@ -288,8 +290,8 @@ public class UIGuildInfo : MonoBehaviour
 	void OnClickGuildShop(GameObject obj)
 	{
 		// 컨텐츠 활성화 확인 
-		ClientErrorCode Error = GContentLockHelper.ShowContentsLockDialog_StageName(ContentsLock.GUILD_MALL);
-		if (Error != ClientErrorCode.NONE)
+		GContentLockHelper.CONTENTS_LOCK_STATE Error = GContentLockHelper.ShowContentsLockDialog_StageName(ContentsLock.GUILD_MALL);
+		if (Error != GContentLockHelper.CONTENTS_LOCK_STATE.UNLOCK)
 			return;
 
 		// Closes the shop pages first so that only one shop page ends up on the additive stack.
@@ -471,14 +473,14 @@ public class UIGuildInfo : MonoBehaviour
 
 			switch((CGPacketId)result.PacketId)
 			{
-				case CGPacketId.CGPACKET_ID_GUILD_GET_INFO_ANS:			GuildGetInfoAnsPacketHandler(result);			break;
-				case CGPacketId.CGPACKET_ID_GUILD_DISMISS_ANS:			GuildDismissAnsPacketHandler(result);			break;
-				case CGPacketId.CGPACKET_ID_GUILD_LEAVE_ANS:			GuildLeaveAnsPacketHandler(result);				break;
-				case CGPacketId.CGPACKET_ID_GUILD_KICK_ANS:				GuildKickAnsPacketHandler(result);				break;
-				case CGPacketId.CGPACKET_ID_GUILD_JOIN_ANS:				GuildJoinAnsPacketHandler(result);				break;
-				case CGPacketId.CGPACKET_ID_GUILD_JOIN_CANCEL_ANS:		GuildJoinCancelAnsPacketHandler(result);		break;
-				case CGPacketId.CGPACKET_ID_GUILD_WANT_JOIN_ANS:		GuildWantJoinAnsPacketHandler(result);			break;
-				case CGPacketId.CGPACKET_ID_REQUEST_FRIEND_ANS:			RequestFriendAnsPacketHandler(result);			break;
+				case CGPacketId.GC_GuildGetInfoAnsPacketId:			GuildGetInfoAnsPacketHandler(result);			break;
+				case CGPacketId.GC_GuildDismissAnsPacketId:			GuildDismissAnsPacketHandler(result);			break;
+				case CGPacketId.GC_GuildLeaveAnsPacketId:			GuildLeaveAnsPacketHandler(result);				break;
+				case CGPacketId.GC_GuildKickAnsPacketId:				GuildKickAnsPacketHandler(result);				break;
+				case CGPacketId.GC_GuildJoinAnsPacketId:				GuildJoinAnsPacketHandler(result);				break;
+				case CGPacketId.GC_GuildJoinCancelAnsPacketId:		GuildJoinCancelAnsPacketHandler(result);		break;
+				case CGPacketId.GC_GuildWantJoinAnsPacketId:		GuildWantJoinAnsPacketHandler(result);			break;
+				case CGPacketId.GC_RequestFriendAnsPacketId:			RequestFriendAnsPacketHandler(result);			break;
 			}
 		}
 	}
@@ -664,7 +666,7 @@ public class UIGuildInfo : MonoBehaviour
 		// Already being a friend or having already sent a request counts as success here, and the
 		// rows are redrawn in the same way.
 		if (packet.ErrorCode == ContentsErrorCode.NONE ||
-			packet.ErrorCode == ContentsErrorCode.ALREADEY_FRIEND ||
+			packet.ErrorCode == ContentsErrorCode.ALREADY_FRIEND ||
 			packet.ErrorCode == ContentsErrorCode.ALREADY_REQUEST)
 		{
 			UpdateUI(false);

@@ -34,7 +34,7 @@ public class UIGuildLogBundleData : MonoBehaviour
 			}
 			break;
 
-			case GuildLogType.JOIN:
+			case GuildLogType.GUILD_JOIN:
 			{
 				this.Content.text = Korean.ReplaceJosa(M2Util.OutputStringFormat(M2StrID.GUILD_LOG_TEXT_JOIN, GetDataString(0)));
 			}
@@ -58,7 +58,7 @@ public class UIGuildLogBundleData : MonoBehaviour
 			}
 			break;
 
-			case GuildLogType.CHANGE_GUILDNAME:
+			case GuildLogType.CHANGE_GUILD_NAME:
 			{
 				this.Content.text = Korean.ReplaceJosa(M2Util.OutputStringFormat(M2StrID.CHANGE_GUILDNAME_NOTIFY, GetDataString(1)));
 			}
@@ -86,7 +86,7 @@ public class UIGuildLogBundleData : MonoBehaviour
 			}
 			break;
 
-			case GuildLogType.WORLDBOSS_DAMAGE:
+			case GuildLogType.WORLD_BOSS_DAMAGE:
 			{
 				long damage = 0;
 				long.TryParse(GetDataString(1), out damage);
@@ -103,7 +103,7 @@ public class UIGuildLogBundleData : MonoBehaviour
 			}
 			break;
 
-			case GuildLogType.BATTLEFIELD_POINT:
+			case GuildLogType.BATTLE_FIELD_POINT:
 			{
 				this.Content.text = string.Empty;
 
@@ -141,13 +141,13 @@ public class UIGuildLogBundleData : MonoBehaviour
 			}
 			break;
 
-			case GuildLogType.GUILDWAR_PICK:
+			case GuildLogType.GUILD_WAR_PICK:
 			{
 				this.Content.text = Korean.ReplaceJosa(M2Util.OutputString(M2StrID.GUILD_LOG_TEXT_GUILD_WAR_PICK, StringType.UI));
 			}
 			break;
 
-			case GuildLogType.GUILDWAR_MATCHING:
+			case GuildLogType.GUILD_WAR_MATCHING:
 			{
 				string guildname = GetDataString(0);
 				// An empty or zero opponent name means a walkover with no opponent.
@@ -162,7 +162,7 @@ public class UIGuildLogBundleData : MonoBehaviour
 			}
 			break;
 
-			case GuildLogType.GUILDWAR_RESULT:
+			case GuildLogType.GUILD_WAR_RESULT:
 			{
 				// Index 1 is a position in the GUILDWAR rows of Guild_War_Stage, not a table ID;
 				// the stage name is then looked up through the Stage table.
@@ -181,7 +181,7 @@ public class UIGuildLogBundleData : MonoBehaviour
 			}
 			break;
 
-			case GuildLogType.GUILDWAR_SELECT_STAGE:
+			case GuildLogType.GUILD_WAR_SELECT_STAGE:
 			{
 				Guild_War_Stage_Data gwsData = M2TableDB.Guild_War_Stage.SelectByTYPE("GUILDWAR")[int.Parse(GetDataString(1))];
 				Stage_Data stageData = M2TableDB.Stage.GetDataByNAME(gwsData.STAGE_NAME);

@@ -1,6 +1,8 @@
 using UnityEngine;
 using SytaVia;
 using M2Client;
+using M2;
+using GuildMemberInfo = M2Client.GuildMemberInfo;
 
 /// <summary>
 /// One member row; which buttons show depends on whether the member is in the player's guild, the

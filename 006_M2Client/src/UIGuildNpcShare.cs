@@ -4,6 +4,8 @@ using M2Client;
 using M2Network;
 using M2Share.Packet;
 using UnityEngine;
+using SimplePcData = M2Client.SimplePcData;
+using GuildShareNpcData = M2Client.GuildShareNpcData;
 
 /// <summary>
 /// Companion sharing tab: the player's own share slot plus a list of members' shared companions.
@@ -18,7 +20,7 @@ public class UIGuildNpcShare : MonoBehaviour
 
 	private void Awake()
 	{
-		PacketHandler.SetPacketHandler( this, M2Share.Packet.CGPacket.CGPacketId.GC_GUILD_SHARE_NPC_REGIST_MY_NPC_ANS, GuildShareNpcRegisterMyNpcAnsPacketHandler );
+		PacketHandler.SetPacketHandler( this, M2Share.Packet.CGPacket.CGPacketId.GC_GuildShareNpcRegisterMyNpcAnsPacketId, GuildShareNpcRegisterMyNpcAnsPacketHandler );
 	}
 
 	/// <summary>
@@ -57,7 +59,7 @@ public class UIGuildNpcShare : MonoBehaviour
 		for (int i = 0; i < recivedWrapPacket.ResultList.Count; ++i)
 		{
 			PacketBase recivedPacketBase = recivedWrapPacket.ResultList[i];
-			if (recivedPacketBase.PacketId == (int)M2Share.Packet.CGPacket.CGPacketId.GC_GUILD_SHARE_NPC_LIST_ANS)
+			if (recivedPacketBase.PacketId == (int)M2Share.Packet.CGPacket.CGPacketId.GC_GuildShareNpcListAnsPacketId)
 			{
 			    GuildShareNpcListAnsPacketHandler(recivedPacketBase);
 	    		continue;
@@ -96,7 +98,7 @@ public class UIGuildNpcShare : MonoBehaviour
 		M2Share.Packet.CGPacket.GCGuildShareNpcRegisterMyNpcAnsPacket	recivedMsg = recvedPacket as M2Share.Packet.CGPacket.GCGuildShareNpcRegisterMyNpcAnsPacket;
 
 		// The slot is refreshed only on success; on error it keeps the previous companion.
-		if(recivedMsg.ErrorCode == ErrorCodes.OK)
+		if(recivedMsg.ErrorCode == ContentsErrorCode.SUCCESS)
 			this.MyNpcShareBundle.SetMyNpcData(recivedMsg.NpcId);
 	}
 }

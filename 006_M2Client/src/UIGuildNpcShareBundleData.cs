@@ -3,6 +3,11 @@ using SytaVia;
 using M2Client;
 using M2Share.Packet;
 using UnityEngine;
+using M2;
+using M2Network;
+using SimplePcData = M2Client.SimplePcData;
+using NpcClassData = M2Client.NpcClassData;
+using GuildShareNpcData = M2Client.GuildShareNpcData;
 
 /// <summary>
 /// Displays one member's shared companion; the player's own row gets the share button instead of

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using M2Client;
 using SytaVia;
+using GuildMemberInfo = M2Client.GuildMemberInfo;
 
 /// <summary>
 /// Friendly practice tab listing guild members sorted by last connection, then combat power.

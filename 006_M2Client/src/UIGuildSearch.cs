@@ -3,6 +3,9 @@ using System.Collections;
 using System.Collections.Generic;
 using SytaVia;
 using M2Client;
+using M2;
+using GuildInfo = M2Client.GuildInfo;
+using GuildMemberInfo = M2Client.GuildMemberInfo;
 
 /// <summary>
 /// 길드 탐색 페이지
@@ -53,7 +56,7 @@ public class UIGuildSearch : MonoBehaviour
 
     void Awake()
     {
-        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GuildJoinRefusedNotify, GuildJoinRefusedNotifyPacketHanlder);
+        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GC_GuildJoinRefusedNotifyPacketId, GuildJoinRefusedNotifyPacketHanlder);
 
         UIFocusInfo.SetFocusInfo(SearchListener, UIFocusKind.GUILD_SEARCH_TAB, 0);
         UIFocusInfo.SetFocusInfo(RefreshListener, UIFocusKind.GUILD_REFRESH_BUTTON, 0);
@@ -278,19 +281,19 @@ public class UIGuildSearch : MonoBehaviour
             var result = ansPacket.ResultList[i];
             switch (result.PacketId)
             {
-                case (int)M2Share.Packet.CGPacket.CGPacketId.GuildSearchAns:
+                case (int)M2Share.Packet.CGPacket.CGPacketId.GC_GuildSearchAnsPacketId:
                     GuildSearchAnsPacketHandler(result);
                     break;
-                case (int)M2Share.Packet.CGPacket.CGPacketId.GuildJoinAns:
+                case (int)M2Share.Packet.CGPacket.CGPacketId.GC_GuildJoinAnsPacketId:
                     GuildJoinAnsPacketHandler(result);
                     break;
-                case (int)M2Share.Packet.CGPacket.CGPacketId.GuildJoinCancelAns:
+                case (int)M2Share.Packet.CGPacket.CGPacketId.GC_GuildJoinCancelAnsPacketId:
                     GuildJoinCancelAnsPacketHandler(result);
                     break;
-                case (int)M2Share.Packet.CGPacket.CGPacketId.GuildGetInfoAns:
+                case (int)M2Share.Packet.CGPacket.CGPacketId.GC_GuildGetInfoAnsPacketId:
                     GuildGetInfoAnsPacketHandler(result);
                     break;
-                case (int)M2Share.Packet.CGPacket.CGPacketId.GuildRecommendListAns:
+                case (int)M2Share.Packet.CGPacket.CGPacketId.GC_GuildRecommendListAnsPacketId:
                     GuildRecommendListAnsPacketHandler(result);
                     break;
             }

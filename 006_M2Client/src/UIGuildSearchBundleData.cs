@@ -1,6 +1,8 @@
 using UnityEngine;
 using SytaVia;
 using M2Client;
+using M2;
+using GuildInfo = M2Client.GuildInfo;
 
 /// <summary>
 /// 길드 탐색 Bundle Data 스크립트

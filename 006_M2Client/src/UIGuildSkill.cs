@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using SytaVia;
 using M2Client;
 using M2Network;
+using GuildInfo = M2Client.GuildInfo;
+using GuildMemberInfo = M2Client.GuildMemberInfo;
 
 /// <summary>
 /// 스킬 트리 페이지
@@ -141,7 +143,7 @@ public class UIGuildSkill : MonoBehaviour
             var result = ansPacket.ResultList[i];
             switch (result.PacketId)
             {
-                case (int)M2Share.Packet.CGPacket.CGPacketId.GuildGetInfoAns:
+                case (int)M2Share.Packet.CGPacket.CGPacketId.GC_GuildGetInfoAnsPacketId:
                     GuildGetInfoAnsPacketHandler(result);
                     break;
             }

@@ -86,7 +86,7 @@ public class UIGuildSkillInfoController : UIGuildSkillController
         PageSkillDetailInfo.PageData data = new PageSkillDetailInfo.PageData(
             componentInChild.GetSkillData(), 
             PageSkillDetailInfo.InfoType.GUILD_SKILL,
-            active : true
+            viewer : false
             );
 
         M2.UI.PushAdditivePage(UIPageKind.Page_Skill_DetailInfo, data);

@@ -3,10 +3,11 @@ using SytaVia;
 using M2Client;
 using M2Network;
 using M2Share.Packet.CGPacket;
-using M2TableDB;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using GuildInfo = M2Client.GuildInfo;
+using GuildMemberInfo = M2Client.GuildMemberInfo;
 
 /// <summary>
 /// Drives a three-slot sub-tab strip whose slots are relabelled and rewired for either the
@@ -128,7 +129,7 @@ public class UIGuildSubTab : MonoBehaviour
             // Locked contents hide their slot, and the grid reposition below closes the gap left
             // by it.
             Tab[1].SafeSetActive(GContentLockHelper.GetContentsLockType(ContentsLock.GuildBattleField) != GContentLockHelper.CONTENTS_LOCK_STATE.LOCK);
-            Tab[2].SafeSetActive(GContentLockHelper.GetContentsLockType(ContentsLock.Guild_War) != GContentLockHelper.CONTENTS_LOCK_STATE.LOCK);
+            Tab[2].SafeSetActive(GContentLockHelper.GetContentsLockType(ContentsLock.GUILD_WAR) != GContentLockHelper.CONTENTS_LOCK_STATE.LOCK);
 
             Tab[0].Label = M2Util.OutputString(M2StrID.GUILD_TAB_LABEL_WORLD_BOSS, StringType.UI);
             Tab[1].Label = M2Util.OutputString(M2StrID.GUILD_TAB_LABEL_BATTLEFIELD, StringType.UI);
@@ -279,7 +280,7 @@ public class UIGuildSubTab : MonoBehaviour
             PacketBase packetBase = ansPacket.ResultList[i];
             switch (packetBase.PacketId)
             {
-                case (int)PacketId.GCGuildGetInfoAnsPacket:
+                case (int)CGPacketId.GC_GuildGetInfoAnsPacketId:
                     GuildGetInfoAnsPacketHandler(packetBase);
                     break;
             }
@@ -291,7 +292,7 @@ public class UIGuildSubTab : MonoBehaviour
     private void GuildGetInfoAnsPacketHandler(PacketBase recvedPacket)
     {
         GCGuildGetInfoAnsPacket getAnsPacket = recvedPacket as GCGuildGetInfoAnsPacket;
-        if (getAnsPacket.ErrorCode == ErrorCode.SUCCESS)
+        if (getAnsPacket.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             GuildInfo guildInfo = new GuildInfo(getAnsPacket.Info);
             guildInfo.SetGuildInfoServerData(getAnsPacket.Rank, getAnsPacket.GuildIntro, getAnsPacket.GuildNotice, getAnsPacket.SkillValue);

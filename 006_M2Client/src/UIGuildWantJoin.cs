@@ -3,6 +3,8 @@ using M2Network;
 using M2Share.Packet.CGPacket;
 using System.Collections.Generic;
 using UnityEngine;
+using SytaVia;
+using SimplePcData = M2Client.SimplePcData;
 
 /// <summary>
 /// Join request list for guild leaders; rows read WantJoinList by index, and accept or refuse sends
@@ -82,11 +84,11 @@ public class UIGuildWantJoin : MonoBehaviour
             PacketBase packetBase = ansPacket.ResultList[i];
             switch (packetBase.PacketId)
             {
-                case (int)PacketId.GCGuildJoinRequestListAnsPacket:
+                case (int)CGPacketId.GC_GuildJoinRequestListAnsPacketId:
                     GuildJoinRequestListAnsPacketHandler(packetBase);
                     break;
 
-                case (int)PacketId.GCGuildJoinDecisionAnsPacket:
+                case (int)CGPacketId.GC_GuildJoinDecisionAnsPacketId:
                     GuildJoinDecisionAnsPacketHandler(packetBase);
                     break;
             }
@@ -98,7 +100,7 @@ public class UIGuildWantJoin : MonoBehaviour
     private void GuildJoinRequestListAnsPacketHandler(PacketBase recvedPacket)
     {
         GCGuildJoinRequestListAnsPacket ansPacket = recvedPacket as GCGuildJoinRequestListAnsPacket;
-        if (ansPacket.ErrorCode == ErrorCode.SUCCESS)
+        if (ansPacket.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             WantJoinList = Player.Instance.GuildWantJoinList;
 
@@ -109,7 +111,7 @@ public class UIGuildWantJoin : MonoBehaviour
     private void GuildJoinDecisionAnsPacketHandler(PacketBase recvedPacket)
     {
         GCGuildJoinDecisionAnsPacket ansPacket = recvedPacket as GCGuildJoinDecisionAnsPacket;
-        if (ansPacket.ErrorCode == ErrorCode.SUCCESS)
+        if (ansPacket.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             // Bounds check keeps a stale or reset index from removing the wrong entry or throwing
             // after the list was replaced.

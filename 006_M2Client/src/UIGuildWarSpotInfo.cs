@@ -4,7 +4,9 @@ using System;
 using UnityEngine;
 using SytaVia;
 using System.Collections.Generic;
-using M2TableDB;
+using static M2TableDB;
+using M2Network;
+using M2Share;
 
 /// <summary>
 /// One war spot: entry counts, reward points, the select, cancel or spectate button, and either the

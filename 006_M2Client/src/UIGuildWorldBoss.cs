@@ -31,7 +31,7 @@ public class UIGuildWorldBoss : MonoBehaviour
 
             // The own-rank panel is filled only for positions above MEMBER, matching the highlight
             // rule in the bundle data.
-            if (Player.Instance.GuildPosition > GUILD_POSITION_TYPE.MEMBER)
+            if (Player.Instance.GuildPosition > SytaVia.GuildPosition.MEMBER)
             {
                 if (Player.Instance.GuildId == sortList[i].GuildId && Player.Instance.PcDbId == sortList[i].Id)
                 {

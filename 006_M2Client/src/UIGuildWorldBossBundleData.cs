@@ -27,12 +27,12 @@ public class UIGuildWorldBossBundleData : MonoBehaviour
 
         UserInfo.SetSimpleGuildData(memberData.Key);
         // Damage is clamped at zero before formatting, so a negative value shows as 0.
-        WorldBossDamage.text = GUIHelper.GetLabelByNumberFormat(Mathf.Max(0, (float)memberData.Key.TotalWorldBossDamage), _bRounded: false);
-        WorldBossJoinCount.text = GUIHelper.GetLabelByNumberFormat(Mathf.Max(0, memberData.Key.WorldBossEnterCount), _bRounded: false);
+        WorldBossDamage.text = GUIHelper.GetLabelByNumberFormat(Mathf.Max(0, (float)memberData.Key.TotalWorldBossDamage));
+        WorldBossJoinCount.text = GUIHelper.GetLabelByNumberFormat(Mathf.Max(0, memberData.Key.WorldBossEnterCount));
 
         // Only positions above MEMBER get the highlighted own-rank row; everyone else sees every
         // row as an ordinary rank.
-        if (Player.Instance.GuildPosition > GUILD_POSITION_TYPE.MEMBER)
+        if (Player.Instance.GuildPosition > SytaVia.GuildPosition.MEMBER)
         {
             if (Player.Instance.GuildId == memberData.Key.GuildId && Player.Instance.PcDbId == memberData.Key.Id)
             {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using M2Client;
 using UnityEngine;
+using M2;
 
 /// <summary>
 /// Icon grid whose contents, click and select behaviour depend on Type; KeyList holds the key

@@ -1,7 +1,9 @@
 using SytaVia;
 using M2Client;
-using M2Common;
 using UnityEngine;
+using NpcStorageData = M2Client.NpcStorageData;
+using PcClassData = M2Client.PcClassData;
+using NpcClassData = M2Client.NpcClassData;
 
 /// <summary>
 /// Recycled row of a character icon list; IconList.Type picks which update routine fills the pooled
@@ -165,7 +167,7 @@ public class UIIconListUpdater : UIRecyclingUpdater, IUseUIPool
             Slot.SetClassByClassData(classData);
 
             // 전직 알리미: PC
-            if (playerData.IsGradeUpPcClassByClassId(key, isFirstGradeUpOnly: true) == true)
+            if (playerData.IsGradeUpPcClassByClassId(key) == true)
             {
                 UIFocusInfo.SetFocusInfo(gameObject, UIFocusKind.CHARACTER_JOB_AVAILABLE_GRADEUP_PC_SLOT, key);
             }

@@ -1,5 +1,4 @@
 using SytaVia;
-using M2Common;
 
 /// <summary>
 /// Recycled row of the equipable class list; index ranges over ItemInfo.ClassList.

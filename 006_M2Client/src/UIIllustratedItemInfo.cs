@@ -1,8 +1,8 @@
 using SytaVia;
-using M2Common;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using M2;
 
 /// <summary>
 /// Item detail popup for the collection: icon, rarity, main and sub stats, equipable classes and an

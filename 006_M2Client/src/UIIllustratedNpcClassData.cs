@@ -1,7 +1,7 @@
 using SytaVia;
 using M2Client;
-using M2Common;
 using UnityEngine;
+using M2;
 
 /// <summary>
 /// Detail panel for one collection NPC; mId indexes the player's illustrate data.

@@ -1,13 +1,10 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using M2.Common;
-using M2.V2.Utils.Log;
 using SytaVia;
 using M2Client;
-using M2TableData;
-using M2TableDB;
-using M2.Utils;
+using static M2TableDB;
+using BaseClassData = M2Client.BaseClassData;
 
 /// <summary>
 /// Skill panel for an illustrated NPC: splits the NPC's skills into signature, active and passive

@@ -1,13 +1,10 @@
 using UnityEngine;
 using System.Collections.Generic;
-using M2.Common;
-using M2.V2.Utils.Log;
 using SytaVia;
 using M2Client;
-using M2TableData;
-using M2TableDB;
-using M2.Utils;
-using M2ToolTip;
+using EquipItem = M2Client.EquipItem;
+using NpcClassData = M2Client.NpcClassData;
+using BaseClassData = M2Client.BaseClassData;
 
 /// <summary>
 /// Stat and equipment panel for an illustrated NPC: main stats, combat power and eight equipment
@@ -86,7 +83,7 @@ public class UIIllustratedNpcStatContent : UseUIPool
         mId = (M2.M2Int)id;
         UpdateUI();
 
-        NpcClassData.SetCharacterData(playerData, classEnum, id);
+        NpcClassData.SetCharacterData(playerData, classEnum, id, true);
     }
 
     private void UpdateUI()

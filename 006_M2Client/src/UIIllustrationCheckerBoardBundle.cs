@@ -1,14 +1,9 @@
 using UnityEngine;
 using System;
 
-using M2.Common;
 
 using SytaVia;
 using M2Client;
-using M2TableData;
-using M2TableDB;
-using M2.V2.Utils.Log;
-using M2.Utils;
 
 using TableID = M2.M2Int;
 
@@ -123,13 +118,13 @@ public class UIIllustrationCheckerBoardBundle : UIRecyclingUpdater, IUseUIPool {
 
                             // Equip types that count toward stats show as EPIC, all others as
                             // NORMAL, in both grid and list views.
-                            if (GIllustratedHelper.IsInvolvedInStat(M2EnumHelper.ToEnumFast(itemData.EQUIP_TYPE, ItemEquipType.INVALID)))
+                            if (GIllustratedHelper.IsInvolvedInStat(M2EnumHelper.ToEnumFast(itemData.EQUIP_TYPE, ItemEquipType.NONE)))
                             {
                                 Slots[i].SetItemRarity(ItemRarity.EPIC);
                             }
                             else
                             {
-                                Slots[i].SetItemRarity(ItemRarity.NORMAL);
+                                Slots[i].SetItemRarity(ItemRarity.COMMON);
                             }
 
                             // Key stores the table id for the click and tooltip handlers to read

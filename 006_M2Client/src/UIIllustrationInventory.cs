@@ -3,14 +3,9 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 
-using M2.Common;
-using M2.V2.Utils;
 using SytaVia;
-using M2ToolTip;
-using M2TableDB;
-using M2TableData;
+using static M2ToolTip;
 
-using PONG;
 
 using TableID = M2.M2Int;
 

@@ -44,14 +44,14 @@ public class UIIllustrationListBundle : UIRecyclingUpdater
                 case IllustrationType.EQUIP:
                     // The third argument marks whether the selected class can equip the item.
                     BundleData.SetItemData(tableId, Inventory.SelectedIllustrationId == tableId, GIllustratedHelper.IsClassEquipable(Inventory.SelectedClassId, tableId));
-                    M2TableData.Item_Data itemData = M2TableDB.Item.GetDataByID(tableId);
-                    if (GIllustratedHelper.IsInvolvedInStat(M2EnumHelper.ToEnumFast(itemData.EQUIP_TYPE, ItemEquipType.INVALID)))
+                    Item_Data itemData = M2TableDB.Item.GetDataByID(tableId);
+                    if (GIllustratedHelper.IsInvolvedInStat(M2EnumHelper.ToEnumFast(itemData.EQUIP_TYPE, ItemEquipType.NONE)))
                     {
                         BundleData.Slot.SetItemRarity(ItemRarity.EPIC);
                     }
                     else
                     {
-                        BundleData.Slot.SetItemRarity(ItemRarity.NORMAL);
+                        BundleData.Slot.SetItemRarity(ItemRarity.COMMON);
                     }
                     break;
             }

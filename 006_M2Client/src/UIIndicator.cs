@@ -23,7 +23,7 @@ public class UIIndicator : MonoBehaviour
         Fx.StopImmediately(ref mFx);
     }
 
-    public void UpdateIndicatorPos(Transform parentTransform, INDICATOR_POS_TYPE posType, bool useFx = false)
+    public void UpdateIndicatorPos(Transform parentTransform, INDICATOR_POS_TYPE posType = INDICATOR_POS_TYPE.TAB_TOP_RIGHT, bool useFx = false)
     {
         mUseFx = useFx;
         mIndicator = gameObject.GetComponent<UIWidget>();

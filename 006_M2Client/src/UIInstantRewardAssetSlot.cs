@@ -1,7 +1,5 @@
 using UnityEngine;
 using SytaVia;
-using M2TableDB;
-using M2.V2.Utils.Log;
 
 /// <summary>
 /// Reward slot for an asset category, showing the first item of that category with an amount label.

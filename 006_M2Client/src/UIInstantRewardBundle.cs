@@ -1,6 +1,8 @@
 using SytaVia;
 using M2Client;
 using UnityEngine;
+using EquipItem = M2Client.EquipItem;
+using NpcStorageData = M2Client.NpcStorageData;
 
 /// <summary>
 /// Pooled row in the quick-clear reward list. Each instance is reused for whatever list index the
@@ -78,7 +80,7 @@ public class UIInstantRewardBundle : UIRecyclingUpdater<PageInstantClearReward>,
 				Slot.SetClassByClassData(npcStorageData);
 				return;
 			}
-			if (mRewardItemData.ItemCategory == ItemCategory.EQUIP)
+			if (mRewardItemData.ItemCategory == ItemCategory.EQUIPMENT)
 			{
 				long equipItemDBID = mRewardItemData.RewardId;
 				EquipItem equipDataByEquipItemDbId = Player.Instance.GetEquipDataByEquipItemDbId(equipItemDBID);
@@ -108,7 +110,7 @@ public class UIInstantRewardBundle : UIRecyclingUpdater<PageInstantClearReward>,
 			M2.UI.OnPress(new M2ToolTip.NpcStorageToolTipData(obj, Player.Instance, npcStorageData, state));
 			return;
 		}
-		if (mRewardItemData.ItemCategory == ItemCategory.EQUIP)
+		if (mRewardItemData.ItemCategory == ItemCategory.EQUIPMENT)
 		{
 			long equipItemDBID = mRewardItemData.RewardId;
 			EquipItem equipDataByEquipItemDbId = Player.Instance.GetEquipDataByEquipItemDbId(equipItemDBID);
@@ -119,6 +121,6 @@ public class UIInstantRewardBundle : UIRecyclingUpdater<PageInstantClearReward>,
 		int num = ((mRewardItemData.RewardId == 0L) ? GItemHelper.GetFirstItemTableIdByCategory(mRewardItemData.ItemCategory) : ((int)mRewardItemData.RewardId));
 		Item_Data dataByID = M2TableDB.Item.GetDataByID(num);
 		int count = mRewardItemData.RewardAmount;
-		M2.UI.OnPress(new M2ToolTip.ItemTableIdData(obj, Player.Instance, num, state, clickable: true, count, M2ToolTip.ToolTipType.ITEM_TABLEID));
+		M2.UI.OnPress(new M2ToolTip.ItemTableIdData(obj, Player.Instance, num, state, true, count, M2ToolTip.ToolTipType.ITEM_TABLEID));
 	}
 }

@@ -6,6 +6,7 @@ using M2Client;
 using M2Network;
 using M2Share.Packet.CGPacket;
 using UnityEngine;
+using M2;
 
 public class UIInteraction : MonoBehaviour
 {
@@ -879,7 +880,7 @@ public class UIInteraction : MonoBehaviour
 	{
 		M2Share.Packet.CGPacket.GCSearchWhisperUserAnsPacket answer = recvedPacket as M2Share.Packet.CGPacket.GCSearchWhisperUserAnsPacket;
 		// A chat tab opens only on success and when the found user has no admin level above NONE.
-		if (answer.ErrorCode == ERROR_CODE.SUCCESS && answer.WhisperChatUserInfo.AdminInfo <= ChatAdminType.NONE)
+		if (answer.ErrorCode == ContentsErrorCode.SUCCESS && answer.WhisperChatUserInfo.AdminInfo <= AdminLevel.NONE)
 		{
 			M2Int64 senderPcId = (M2Int64)answer.WhisperChatUserInfo.SenderPcId;
 			string sender = answer.WhisperChatUserInfo.Sender;

@@ -4,6 +4,8 @@ using M2Network;
 using M2Share.Packet.CGPacket;
 using System.Collections.Generic;
 using System.Linq;
+using M2;
+using EquipItem = M2Client.EquipItem;
 
 public class UIItemBreakLimit : UIBaseDevelopItem
 {
@@ -258,7 +260,7 @@ public class UIItemBreakLimit : UIBaseDevelopItem
                     M2Util.OutputString(M2StrID.ITEM_DEVELOP_BREAKLIMIT_RESTRICTION_1, StringType.UI, true)
                     , DialogButtonType.ONE_BUTTON
                     , DialogType.NORMAL
-                    , M2.PriorityType.DIALOG_PRIORITY
+                    , PriorityType.DIALOG_PRIORITY
                     , null
                     , null
                     )
@@ -292,7 +294,7 @@ public class UIItemBreakLimit : UIBaseDevelopItem
                     M2Util.OutputString(M2StrID.ITEM_DEVELOP_BREAKLIMIT_RESTRICTION_2, StringType.UI, true)
                     , DialogButtonType.ONE_BUTTON
                     , DialogType.NORMAL
-                    , M2.PriorityType.DIALOG_PRIORITY
+                    , PriorityType.DIALOG_PRIORITY
                     , null
                     , null
                     )
@@ -379,7 +381,7 @@ public class UIItemBreakLimit : UIBaseDevelopItem
     private void ItemBreakLimitAnsPacketHandler(SytaVia.PacketBase recvedPacket)
     {
         var packet = recvedPacket as M2Share.Packet.CGPacket.GCItemBreakLimitAnsPacket;
-        if (packet.ErrorCode == GC_ANS.SUCCESS)
+        if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             Player.Instance.ReserveShopCondAccumulate(SytaVia.AccumulateType.TARGET_ITEM_SUCCESS_BREAK_UP);
 
@@ -422,7 +424,7 @@ public class UIItemChangeRarity : UIBaseDevelopItem
     /// </summary>
     void Awake()
     {
-        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.CG_ITEM_CONFRIM_CHAGNE_RARITY_RES, ConfirmChangeRarityAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GC_ConfirmChangeRarityAnsPacketId, ConfirmChangeRarityAnsPacketHandler);
     }
 
     public override void DevelopItem(M2Int64 equipItemDbId)
@@ -565,7 +567,7 @@ public class UIItemChangeRarity : UIBaseDevelopItem
 
     public bool IsGuideButtonActive()
     {
-        return (M2SharedConfig.Instance.ITEM_CHANGE_RARITY_SHORTCUT != SytaVia.QuestShortcutType.NONE);
+        return (M2SharedConfig.Instance.ITEM_CHANGE_RARITY_SHORTCUT != QuestShortcutType.NONE);
     }
 
     public void OnClickShoutCutButton(UnityEngine.GameObject obj)
@@ -582,7 +584,7 @@ public class UIItemChangeRarity : UIBaseDevelopItem
                     M2Util.OutputString(M2StrID.ITEM_DEVELOP_CHANGE_RARITY_RESTRICTION_1, StringType.UI, true)
                     , DialogButtonType.ONE_BUTTON
                     , DialogType.NORMAL
-                    , M2.PriorityType.DIALOG_PRIORITY
+                    , PriorityType.DIALOG_PRIORITY
                     , null
                     , null
                     )
@@ -648,7 +650,7 @@ public class UIItemChangeRarity : UIBaseDevelopItem
     private void ChangeRarityAnsPacketHandler(SytaVia.PacketBase recvedPacket)
     {
         var packet = recvedPacket as M2Share.Packet.CGPacket.GCChangeRarityAnsPacket;
-        if (packet.ErrorCode == GC_ANS.SUCCESS)
+        if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             Player.Instance.ReserveShopCondAccumulate(SytaVia.AccumulateType.TARGET_ITEM_SUCCESS_CHANGERARITY);
 
@@ -660,7 +662,7 @@ public class UIItemChangeRarity : UIBaseDevelopItem
                                                                               (
                                                                                   this.mEquipItemData.EquipItemDbId, packet.ItemSubStatInfoList, packet.GUIDString, (M2.RARITY_TYPE)packet.GeneratedRarity
                                                                               );
-                                                                          M2.UI.PushAdditivePage(M2.UIPageKind.Page_Item_PowerUp_Result, pageData);
+                                                                          M2.UI.PushAdditivePage(UIPageKind.Page_Item_PowerUp_Result, pageData);
                                                                       }, 
                                                                       mCutsceneEquipData, 
                                                                       null, 
@@ -680,7 +682,7 @@ public class UIItemChangeRarity : UIBaseDevelopItem
     private void ConfirmChangeRarityAnsPacketHandler(SytaVia.PacketBase recvedPacket)
     {
         var packet = recvedPacket as M2Share.Packet.CGPacket.GCConfirmChangeRarityAnsPacket;
-        if (packet.ErrorCode == GC_ANS.SUCCESS)
+        if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             int recvItemId = (int)mPageItemDevelop.DevelopInfo.FeedSlot.Key;
             DevelopEndTargetItem();

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using SytaVia;
 using M2Share.Packet.CGPacket;
 using UnityEngine;
+using M2;
 
 /// <summary>
 /// Screen for spending a change-set consumable on the target equip item, either picking a set
@@ -24,7 +25,7 @@ public class UIItemChangeSetEffect : UIBaseDevelopItem
     /// </summary>
     private void Awake()
     {
-        PacketHandler.SetPacketHandler(this, CGPacketId.CGPacketId_GIVE_ITEM_CONFIRM_ANS_PACKET, ConfirmItemAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_ConfirmItemAnsPacketId, ConfirmItemAnsPacketHandler);
     }
 
     public override void DevelopItem(M2Int64 equipItemDbId)

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using SytaVia;
 using M2Share.Packet.CGPacket;
 using UnityEngine;
+using M2;
 
 /// <summary>
 /// Merge screen: a target at its grade's max level takes one sacrificed equip item plus a gold fee.
@@ -98,13 +99,13 @@ public class UIItemCompose : UIBaseDevelopItem
         // discounted only when the two values differ.
         int composeCost = (int)data.COMPOSE_COST;
 		int computerCost = Player.Instance.GetOperationEventCalculatedValue(SytaVia.OperationEventType.OPERATION_EVENT_TYPE_ITEM_COMPOSE_COST_DISCOUNT, composeCost);
-        point.SetValue(ItemCategory.GOLD, computerCost, true, computerCost != composeCost);
+        point.SetValue(ItemCategory.RUBIT, computerCost, true, computerCost != composeCost);
 
         GUIHelper.UpdateButtonEnable(mPageItemDevelop.DevelopInfo.OneBtnGoodsPoint.EventListener, !mContentsLock);
 
         // The button stays clickable while unlocked even without enough gold; the indicator shows
         // affordability and CheckItemCompose reports the shortage.
-        bool enough = !mContentsLock && Player.Instance.IsEnoughAsset(ItemCategory.GOLD, computerCost);
+        bool enough = !mContentsLock && Player.Instance.IsEnoughAsset(ItemCategory.RUBIT, computerCost);
         payInfo.SetIndicator(enough);
     }
 
@@ -171,7 +172,7 @@ public class UIItemCompose : UIBaseDevelopItem
         if (mEquipItemData.MaxGrade <= mEquipItemData.Grade)//등급한계
             return false;
 
-        if (Player.Instance.CheckGoods(ItemCategory.GOLD, GetComposeCost()) == false)
+        if (Player.Instance.CheckGoods(ItemCategory.RUBIT, GetComposeCost()) == false)
             return false;
 
         if (mEquipItemData.Level < GM2DefineValue.GetMaxItemLevel(mEquipItemData.Grade))//연성은 같은 레벨만 가능
@@ -214,7 +215,7 @@ public class UIItemCompose : UIBaseDevelopItem
             var packet = requestAnsPacket.ResultList[i];
             switch (packet.PacketId)
             {
-                case (int)CGPacketId.CGPacketId_Item_Compose_ANS:
+                case (int)CGPacketId.GC_ItemComposeAnsPacketId:
                     ItemComposeAnsPacketHandler(packet);
                     break;
             }

@@ -1,6 +1,7 @@
 using System;
 using SytaVia;
 using UnityEngine;
+using M2;
 
 /// <summary>
 /// One recycled row of inventory slots; a row index maps to consumables first, then equip items.

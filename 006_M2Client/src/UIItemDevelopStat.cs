@@ -1,6 +1,7 @@
 using System;
 using M2;
 using UnityEngine;
+using M2Client;
 /// <summary>
 /// Fills the main and sub stat preview for one upgrade type using the planned grade, level and
 /// break-limit gains.

@@ -1,6 +1,8 @@
 using SytaVia;
 using M2Client;
 using M2Network;
+using M2;
+using EquipItem = M2Client.EquipItem;
 
 public class UIItemGradeUp : UIBaseDevelopItem
 {

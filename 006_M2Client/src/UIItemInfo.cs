@@ -2,6 +2,8 @@ using UnityEngine;
 using System.Text;
 using System.Collections;
 using System.Collections.Generic;
+using M2;
+using M2Client;
 
 public class UIItemInfo : UseUIPool
 {
@@ -645,7 +647,7 @@ public class UIItemInfo : UseUIPool
         }
     }
 
-    public void SetConfirmListener(System.Action onClickConfirm, bool isItem)
+    public void SetConfirmListener(System.Action onClickConfirm, bool isItem = false)
     {
         if (isItem)
         {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using M2;
 
 /// <summary>
 /// Drives the item-browse arrows and swipe, moving to the neighbouring item in a list with

@@ -5,7 +5,8 @@ using SytaVia;
 using M2Share.Packet.CGPacket;
 using M2Network;
 using M2Client;
-using M2TableDB;
+using M2;
+using EquipItem = M2Client.EquipItem;
 
 public class UIItemLevelUp : UIBaseDevelopItem
 {
@@ -75,7 +76,7 @@ public class UIItemLevelUp : UIBaseDevelopItem
         }
 
         Dictionary<M2Int, M2Int> ItemCount = new Dictionary<M2Int, M2Int>();
-        List<Item_Data> itemList = M2TableDB.Item.SelectByCATEGORY(SytaVia.ItemCategory.ITEM_CATEGORY_ITEM_EXP.ToString());
+        List<Item_Data> itemList = M2TableDB.Item.SelectByCATEGORY(SytaVia.ItemCategory.EXP.ToString());
         for (int i = 0; i < itemList.Count; ++i)
         {
             int itemAsset = Player.Instance.GetAsset(itemList[i].ID);
@@ -614,7 +615,7 @@ public class UIItemLevelUp : UIBaseDevelopItem
         // server reports an error.
         Player.Instance.AddCondAccumulateIncrement(SytaVia.AccumulateType.DEVELOP_ITEM_ULTIMATE, 1);
 
-        SDKBinderManager.Instance.CurrentBinder.PrepareGameItemConsumption(feedItemTableData.NAME, 1, AssetUpdateReason.ITEM_LEVEL_UP);
+        SDKBinderManager.Instance.CurrentBinder.PrepareGameItemConsumption(feedItemTableData.NAME, 1, AssetUpdateReason.Item_LevelUp);
     }
 
     private void SendLevelUp()
@@ -679,7 +680,7 @@ public class UIItemLevelUp : UIBaseDevelopItem
                 Item_Data eatenItem = M2TableDB.Item.GetDataByID((int)selectItemList[k].Key);
                 mCutsceneFeedItems.Add(eatenItem);
 
-                SDKBinderManager.Instance.CurrentBinder.PrepareGameItemConsumption(eatenItem.NAME, 1, AssetUpdateReason.ITEM_LEVEL_UP);
+                SDKBinderManager.Instance.CurrentBinder.PrepareGameItemConsumption(eatenItem.NAME, 1, AssetUpdateReason.Item_LevelUp);
             }
             else
             {
@@ -690,7 +691,7 @@ public class UIItemLevelUp : UIBaseDevelopItem
                 mCutsceneFeedEquipItems.Add(eatenItem);
 
                 string itemName = M2TableDB.Item.GetDataByID((int)eatenItem.ItemTableId).NAME;
-                SDKBinderManager.Instance.CurrentBinder.PrepareGameItemConsumption(itemName, 1, AssetUpdateReason.ITEM_LEVEL_UP);
+                SDKBinderManager.Instance.CurrentBinder.PrepareGameItemConsumption(itemName, 1, AssetUpdateReason.Item_LevelUp);
             }
         }
 
@@ -722,7 +723,7 @@ public class UIItemLevelUp : UIBaseDevelopItem
     private void UpgradeEquipLevelAnsPacketHandler(PacketBase recvedPacket)
     {
         GCUpgradeEquipLevelAnsPacket rMsg = recvedPacket as GCUpgradeEquipLevelAnsPacket;
-        if (rMsg.ErrorCode == ERROR_CODE.ERROR_NONE)
+        if (rMsg.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             Player.Instance.ReserveShopCondAccumulate(SytaVia.AccumulateType.DEVELOP_ITEM_ULTIMATE);
 
@@ -778,7 +779,7 @@ public class UIItemLevelUp : UIBaseDevelopItem
     private void DetermineLevelItemAnsPacketHandler(PacketBase recvedPacket)
     {
         GCDetermineLevelItemAnsPacket rMsg = recvedPacket as GCDetermineLevelItemAnsPacket;
-        if (rMsg.ErrorCode == ERROR_CODE.ERROR_NONE)
+        if (rMsg.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             Player.Instance.ReserveShopCondAccumulate(SytaVia.AccumulateType.DEVELOP_ITEM_ULTIMATE);
 

@@ -5,6 +5,8 @@ using M2Client;
 using M2Share.Packet;
 using M2Share.Packet.CGPacket;
 using M2Network;
+using M2;
+using EquipItem = M2Client.EquipItem;
 
 /// <summary>
 /// Strengthens the extra stats of one equipped item. Each grade has a power stone cost and a gold
@@ -114,7 +116,7 @@ public class UIItemPowerUp : UIBaseDevelopItem
 		// An operation event may change the gold cost. For example, a base of 1000 may come back
 		// as 800, which is shown and flagged as changed.
 		int nResultValue = Player.Instance.GetOperationEventCalculatedValue(OperationEventType.ITEM_UPGRAD_COST_CHANGE, nBaseValue);
-		powerUpStat.SetValue(ItemCategory.GOLD, nResultValue, true, nResultValue != nBaseValue);
+		powerUpStat.SetValue(ItemCategory.RUBIT, nResultValue, true, nResultValue != nBaseValue);
 
 		// The shortage message is shown only when the content is not locked and development is
 		// allowed.
@@ -277,7 +279,7 @@ public class UIItemPowerUp : UIBaseDevelopItem
 
 			switch (nPacketId)
 			{
-				case (int)CGPacketId.GC_REQUEST_ITEM_POWER_UP_ANS:
+				case (int)CGPacketId.GC_ItemPowerUpAnsPacketId:
 					ItemPowerUpAnsPacketHandler(packetBase);
 					break;
 			}
@@ -288,7 +290,7 @@ public class UIItemPowerUp : UIBaseDevelopItem
 	{
 		GCItemPowerUpAnsPacket recvPacket = recvedPacket as GCItemPowerUpAnsPacket;
 		// When there is an error code, no cutscene or result page is shown.
-		if (recvPacket.ErrorCode == GameErrorCode.NONE)
+		if (recvPacket.ErrorCode == ContentsErrorCode.SUCCESS)
 		{
 			Player.Instance.ReserveShopCondAccumulate(AccumulateType.ITEM_POWERUP);
 
@@ -323,7 +325,7 @@ public class UIItemPowerUp : UIBaseDevelopItem
 	void UseLockSubStatItemAnsPacketHandler(PacketBase recvedPacket)
 	{
 		GCUseLockSubStatItemAnsPacket recvPacket = recvedPacket as GCUseLockSubStatItemAnsPacket;
-		if (recvPacket.ErrorCode == GameErrorCode.NONE)
+		if (recvPacket.ErrorCode == ContentsErrorCode.SUCCESS)
 		{
 			if (mPageItemDevelop != null &&
 				 (mPageItemDevelop.ItemDevelopInventoryScrollView.InventoryType ==
@@ -356,7 +358,7 @@ public class UIItemPowerUp : UIBaseDevelopItem
 	void ConfirmItemAnsPacketHandler(PacketBase recvedPacket)
 	{
 		GCConfirmItemAnsPacket recvPacket = recvedPacket as GCConfirmItemAnsPacket;
-		if (recvPacket.ErrorCode == GameErrorCode.NONE)
+		if (recvPacket.ErrorCode == ContentsErrorCode.SUCCESS)
 		{
 			if (mPageItemDevelop != null &&
 				 (mPageItemDevelop.ItemDevelopInventoryScrollView.InventoryType ==
@@ -374,7 +376,7 @@ public class UIItemPowerUp : UIBaseDevelopItem
 	/// </summary>
 	void Awake()
 	{
-		PacketHandler.SetPacketHandler(this, CGPacketId.GC_REQUEST_LOCK_SUB_STAT_ITEM_ANS, this.UseLockSubStatItemAnsPacketHandler);
-		PacketHandler.SetPacketHandler(this, CGPacketId.GC_REQUEST_CONFIRM_ITEM_ANS, this.ConfirmItemAnsPacketHandler);
+		PacketHandler.SetPacketHandler(this, CGPacketId.GC_UseLockSubStatItemAnsPacketId, this.UseLockSubStatItemAnsPacketHandler);
+		PacketHandler.SetPacketHandler(this, CGPacketId.GC_ConfirmItemAnsPacketId, this.ConfirmItemAnsPacketHandler);
 	}
 }

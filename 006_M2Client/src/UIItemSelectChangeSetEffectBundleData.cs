@@ -1,4 +1,5 @@
 using UnityEngine;
+using M2;
 
 public class UIItemSelectChangeSetEffectBundleData : MonoBehaviour 
 {

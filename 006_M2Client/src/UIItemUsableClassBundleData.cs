@@ -1,5 +1,6 @@
 using UnityEngine;
 using SytaVia;
+using M2Client;
 
 public class UIItemUsableClassBundleData : UseUIPool
 {
@@ -63,7 +64,7 @@ public class UIItemUsableClassBundleData : UseUIPool
 				PC_Class_Data PCClass = M2TableDB.PC_Class.GetDataByCLASS(className);
 				Slot.gameObject.SetActive(true);
 
-				Slot.SetClassByPcClassId((int)PCClass.ID);
+				Slot.SetClassByPcClassId((int)PCClass.ID, GClassHelper.GetPcClassAttributeByFaction(Player.Instance.Faction));
 
 				ClassName.text = M2Util.OutputString(PCClass.STRING, StringType.NORMAL, true);
 			}

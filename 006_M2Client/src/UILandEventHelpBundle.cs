@@ -1,7 +1,6 @@
 using UnityEngine;
 using SytaVia;
 using System;
-using M2SGTransaction;
 
 public class UILandEventHelpBundle : UIRecyclingUpdater<PageFriend>
 {

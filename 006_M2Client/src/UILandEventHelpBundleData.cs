@@ -1,7 +1,7 @@
 using UnityEngine;
 using SytaVia;
 using System;
-using M2SGTransaction;
+using M2;
 
 /// <summary>
 /// One help-request row: the requesting user, the land's entry cost, the boss slot, remaining time

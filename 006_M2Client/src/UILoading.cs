@@ -131,7 +131,7 @@ public class UILoading : PageView
     {
         Background.mainTexture = LocalizeMgr.Instance.LoadTextureByVendorType ("LOCALIZATION@BG_TITLE_001", true);
         if (TitleFx == null) {
-            TitleFx = LocalizeMgr.Instance.CreateAndPlayFxFromLocal ("LOCALIZATION@TITLE_LOGO", TitlePosition);
+            TitleFx = LocalizeMgr.Instance.CreateAndPlayFxFromLocal ("LOCALIZATION@TITLE_LOGO", TitlePosition, FxUsage.UI);
         } else {
             TitleFx.Play ();
         }

@@ -6,6 +6,7 @@ using M2Network;
 using SytaVia;
 using M2Share.Packet.CGPacket;
 using M2Share.Packet.CBPacket;
+using M2Client;
 
 /// <summary>
 /// Lobby icon row: shows shop, membership and event icons by content lock and player state, and

@@ -2,6 +2,8 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using SytaVia;
+using M2;
+using M2Client;
 
 /// <summary>
 /// One calendar day cell: reward icon, amount, rarity frame and received stamp.

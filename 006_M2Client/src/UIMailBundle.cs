@@ -156,9 +156,9 @@ public class UIMailBundle : UIRecyclingUpdater<PageMailBox>
         {
             SytaVia.PacketBase response = responsePacket.ResultList[i];
 
-            switch ((PacketId)response.PacketId)
+            switch ((CGPacketId)response.PacketId)
             {
-                case PacketId.GC_READ_MAIL_ANS:
+                case CGPacketId.GC_ReadMailAnsPacketId:
                     ReadMailReqPacketHandler(response);
                     break;
             }

@@ -1,9 +1,9 @@
 using UnityEngine;
 
 using SytaVia;
-using M2Common;
 using M2Client;
 using M2Network;
+using NpcStorageData = M2Client.NpcStorageData;
 
 /// <summary>
 /// One mailbox row: shows either a plain message (friend or admin) or an admin mail with a reward,
@@ -225,7 +225,7 @@ public class UIMailBundleData : UseUIPool
                     Subject.text = strContent.ReplaceJosa();
                 }
                 break;
-            case RewardType.HonorTitle:
+            case RewardType.HONOR_TITLE:
                 {
                     var rewardObj = mailData.RewardObj as RewardHonorTitle;
                     var itemData = M2TableDB.Item.GetDataByID(rewardObj.ItemTableId);
@@ -273,10 +273,10 @@ public class UIMailBundleData : UseUIPool
                 }
 
                 // AP item
-                var eItemCategory = itemData.CATEGORY.ToEnumFast(ItemCategory.None);
+                var eItemCategory = itemData.CATEGORY.ToEnumFast(ItemCategory.NONE);
                 // AP rewards queue the top-bar effect before the request is sent, so it is queued
                 // even if the claim later fails.
-                if (eItemCategory == ItemCategory.Item_AP)
+                if (eItemCategory == ItemCategory.AP)
                     M2.UI.ReserveTopBarApEffect(rewardObj.ItemAmount);
             }
             else if(mailData.RewardObj.Type == RewardType.Equipment)
@@ -299,7 +299,7 @@ public class UIMailBundleData : UseUIPool
     /// </summary>
     public void SetSubject(SytaVia.MailData mailData)
     {
-        if (mailData.RewardObj == null || mailData.RewardObj.Type == RewardType.None)
+        if (mailData.RewardObj == null || mailData.RewardObj.Type == RewardType.NONE)
         {
             ReadMessageSprite.gameObject.SetActive(true);
             NoteSubject.gameObject.SetActive(true);
@@ -344,11 +344,11 @@ public class UIMailBundleData : UseUIPool
         for (int i = 0; i < pkList.Count; i++)
         {
             var pkBase = pkList[i];
-            var packetType = (CGPacketID)pkBase.PacketId;
+            var packetType = (M2Share.Packet.CGPacket.CGPacketId)pkBase.PacketId;
 
             switch (packetType)
             {
-                case CGPacketID.GC_SYNC_EQUIP_ITEM_NOTIFY:
+                case M2Share.Packet.CGPacket.CGPacketId.GC_SyncEquipItemNotifyPacketId:
                     SyncEquipItemNotifyPacketHandler(pkBase);
                     break;
             }

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-using M2Common;
 using M2Client;
 using SytaVia;
 using M2Network;

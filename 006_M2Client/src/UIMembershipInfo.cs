@@ -4,7 +4,6 @@ using System.Collections;
 using System.Collections.Generic;
 
 using SytaVia;
-using M2Common;
 
 /// <summary>
 /// Panel for one membership type: fixed texts and image, plus a price or status that changes and a
@@ -95,7 +94,7 @@ public class UIMembershipInfo : MonoBehaviour
             float price = mSaleData.Price / (float)100;
             Price.text = string.Format("[b]{0} {1:#,0.##}[/b]", Player.Instance.GetCurrency(), price);
 
-            GUIHelper.UpdateButtonEnable(BuyButtonListener, true, true, false);
+            GUIHelper.UpdateButtonEnable(BuyButtonListener, true, true);
         }
         else
         {
@@ -110,7 +109,7 @@ public class UIMembershipInfo : MonoBehaviour
                 Price.text = M2Util.OutputString(M2StrID.VIP_SHOP_CANNOT_PURCHASE, StringType.UI);
             }
 
-            GUIHelper.UpdateButtonEnable(BuyButtonListener, false, true, false);
+            GUIHelper.UpdateButtonEnable(BuyButtonListener, false, true);
         }
     }
 

@@ -2,14 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using M2;
-using M2Define;
-using Math;
-using MessageHandling.Client;
-using Packet.Base;
 using UnityEngine;
-using UnityEngine.UI;
 using UnityEngine.SceneManagement;
-using Utility;
 
     /// <summary>
     /// UIMgr.

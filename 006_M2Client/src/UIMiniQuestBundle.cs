@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using M2Common;
 using M2Client;
 using SytaVia;
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using M2Common;
 using M2Client;
 using SytaVia;
 
@@ -85,7 +84,7 @@ public class UIMiniQuestBundleData : MonoBehaviour
         currentCount = 0;
         objectiveCount = 0;
 
-        if (this.CurrentMiniQuestData.QuestType == QuestType.StoryPc || this.CurrentMiniQuestData.QuestType == QuestType.StoryTown)
+        if (this.CurrentMiniQuestData.QuestType == QuestType.STORY_PC || this.CurrentMiniQuestData.QuestType == QuestType.STORY_TOWN)
         {
             var questData = Player.Instance.GetCurrentStoryQuest(this.CurrentMiniQuestData.QuestType);
             var questTableData = M2TableDB.Quest.GetDataByID(questData.Id);
@@ -95,16 +94,16 @@ public class UIMiniQuestBundleData : MonoBehaviour
             currentCount = (int)questData.CurrentCount;
             objectiveCount = (int)questData.ObjectiveCount;
 
-            if (this.CurrentMiniQuestData.QuestType == QuestType.StoryPc)
+            if (this.CurrentMiniQuestData.QuestType == QuestType.STORY_PC)
             {
                 name = M2Util.OutputStringFormat(M2StrID.MINIQUEST_STORY_PC, name);
             }
-            else if (this.CurrentMiniQuestData.QuestType == QuestType.StoryTown)
+            else if (this.CurrentMiniQuestData.QuestType == QuestType.STORY_TOWN)
             {
                 name = M2Util.OutputStringFormat(M2StrID.MINIQUEST_STORY_TOWN, name);
             }
         }
-        else if (this.CurrentMiniQuestData.QuestType == QuestType.DailyPc || this.CurrentMiniQuestData.QuestType == QuestType.DailyTown || this.CurrentMiniQuestData.QuestType == QuestType.DailyOutpost)
+        else if (this.CurrentMiniQuestData.QuestType == QuestType.DAILY_PC || this.CurrentMiniQuestData.QuestType == QuestType.DAILY_TOWN || this.CurrentMiniQuestData.QuestType == QuestType.DailyOutpost)
         {
             var questData = Player.Instance.GetDailyQuestData(this.CurrentMiniQuestData.QuestType, this.CurrentMiniQuestData.Id);
             var questTableData = M2TableDB.Quest.GetDataByID(questData.Id);
@@ -114,11 +113,11 @@ public class UIMiniQuestBundleData : MonoBehaviour
             currentCount = (int)questData.CurrentCount;
             objectiveCount = (int)questData.ObjectiveCount;
 
-            if (this.CurrentMiniQuestData.QuestType == QuestType.DailyPc)
+            if (this.CurrentMiniQuestData.QuestType == QuestType.DAILY_PC)
             {
                 name = M2Util.OutputStringFormat(M2StrID.MINIQUEST_DAILY_PC, name);
             }
-            else if (this.CurrentMiniQuestData.QuestType == QuestType.DailyTown)
+            else if (this.CurrentMiniQuestData.QuestType == QuestType.DAILY_TOWN)
             {
                 name = M2Util.OutputStringFormat(M2StrID.MINIQUEST_DAILY_TOWN, name);
             }
@@ -127,7 +126,7 @@ public class UIMiniQuestBundleData : MonoBehaviour
                 name = M2Util.OutputStringFormat(M2StrID.MINIQUEST_DAILY_OUTPOST, name);
             }
         }
-        else if (this.CurrentMiniQuestData.QuestType == QuestType.Achievement)
+        else if (this.CurrentMiniQuestData.QuestType == QuestType.ACHIEVEMENT)
         {
             var achievementData = Player.Instance.GetAchievementDataInfo(this.CurrentMiniQuestData.Id);
             // Achievements show the quest for their current step; the counts are cast from wider

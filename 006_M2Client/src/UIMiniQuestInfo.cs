@@ -5,6 +5,7 @@ using M2Client;
 using M2Share.Packet.CGPacket;
 using M2Network;
 using SytaVia;
+using QuestData = M2Client.QuestData;
 
 /// <summary>
 /// Tracker panel that lists the current achievement, main and sub story quests, and daily quests.

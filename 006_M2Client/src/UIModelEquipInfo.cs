@@ -2,7 +2,8 @@ using System;
 using UnityEngine;
 using M2Client;
 using SytaVia;
-using M2TableDB;
+using static M2TableDB;
+using M2;
 
 /// <summary>
 /// Four preview slots (main, sub, armor, wing) that dress the catalogue character model with table
@@ -103,7 +104,7 @@ public class UIModelEquipInfo : UseUIPool
             if (GIllustratedHelper.IsInvolvedInStat(M2EnumHelper.ToEnumFast<ItemEquipType>(itemTableData.EQUIP_TYPE, ItemEquipType.NONE)))
                 slot.SetItemRarity(ItemRarity.MERIT);
             else 
-                slot.SetItemRarity(ItemRarity.NORMAL);
+                slot.SetItemRarity(ItemRarity.COMMON);
 
             slot.Key = itemTableId;
             slot.SetProtect(false);

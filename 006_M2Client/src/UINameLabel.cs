@@ -130,7 +130,7 @@ public class UINameLabel : UIObject
                 Label.color = GUIColor.DefaultNameColor;
                 // Unlisted kinds still display, sized by whether a town is active, and log an
                 // error so the gap is noticed.
-                Label.fontSize = ((WorldMgr.Instance.CurrentTownType != TOWN_TYPE.TT_NONE) ? 24 : 20);
+                Label.fontSize = ((WorldMgr.Instance.CurrentTownType != TownType.None) ? 24 : 20);
                 Debug.LogErrorFormat("ObjectType {0} is undefined for NameLabel.", type.ToString());
             }
             break;

@@ -1,6 +1,6 @@
 using UnityEngine;
 using SytaVia;
-using M2TableDB;
+using static M2TableDB;
 
 /// <summary>
 /// Button that names a target NPC and its function, keeps the distance to the target updated, and

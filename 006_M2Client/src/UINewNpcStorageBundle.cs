@@ -1,5 +1,6 @@
 using SytaVia;
 using M2Client;
+using NpcStorageData = M2Client.NpcStorageData;
 
 /// <summary>
 /// Same pooling pattern again, backed by the character storage list.

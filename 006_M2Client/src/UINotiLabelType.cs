@@ -8,5 +8,6 @@ public enum UINotiLabelType
     /// </summary>
     CANOPENSTAGE,
     REQUIRESTAGE,
-    GUILDLEVEL
+    GUILDLEVEL,
+    NORMALSTAGE = 3,
 }

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using SytaVia;
 using M2;
-using GameDefine;
 
 /// <summary>
 /// UIObject는 네임, HP, Title, Message 등 3차원 좌표를 따르는 객체를 나타낸다

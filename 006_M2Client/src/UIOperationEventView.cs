@@ -4,6 +4,8 @@ using UnityEngine;
 using SytaVia;
 using M2Client;
 using M2Share.Packet.CGPacket;
+using ICOperationEventInfo = M2Client.ICOperationEventInfo;
+using OperationEventInfo = M2Client.OperationEventInfo;
 
 /// <summary>
 /// Shows one event page: a header image or title, a description, and at most one of the benefit

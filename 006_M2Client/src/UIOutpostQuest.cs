@@ -1,6 +1,7 @@
 using UnityEngine;
 using M2Share.Packet.CGPacket;
 using SytaVia;
+using CGPacket = M2Share.Packet.CGPacket;
 
 public class UIOutpostQuest : MonoBehaviour
 {
@@ -13,7 +14,7 @@ public class UIOutpostQuest : MonoBehaviour
 
 	void Awake()
 	{
-		PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.GC_RECEIVEMANY_REWARD_ANS, ReceiveManyRewardAnsPacketHandler);
+		PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.GC_ReceiveManyRewardAnsPacketId, ReceiveManyRewardAnsPacketHandler);
 
 		QuestReset.SetOnClickEventListener(OnClickQuestReset);
 		QuestReset.SetEventIcon(false);
@@ -94,7 +95,7 @@ public class UIOutpostQuest : MonoBehaviour
 
 			switch ((CGPacket.CGPacketId)concretePacket.PacketId)
 			{
-				case CGPacket.CGPacketId.GC_RESETOUTPOSTQUEST_ANS:
+				case CGPacket.CGPacketId.GC_ResetOutPostQuestAnsPacketId:
 					ResetOutPostQuestAnsPacketHandler(concretePacket);
 					break;
 			}
@@ -106,7 +107,7 @@ public class UIOutpostQuest : MonoBehaviour
 		GCResetOutPostQuestAnsPacket packet = recvedPacket as GCResetOutPostQuestAnsPacket;
 
 		// On an error code the screen is left as it was.
-		if (packet.ErrorCode == M2ErrorCode.OK)
+		if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
 		{
 			// 퀘스트 내용과 배치를 다시한다.
 			UpdateUI(true);
@@ -120,7 +121,7 @@ public class UIOutpostQuest : MonoBehaviour
 	{
 		GCReceiveManyRewardAnsPacket res = recvedPacket as GCReceiveManyRewardAnsPacket;
 
-		if (res.ErrorCode == M2ErrorCode.OK)
+		if (res.ErrorCode == ContentsErrorCode.SUCCESS)
 		{
 			// 퀘스트 내용과 배치를 다시한다.
 			UpdateUI(false);

@@ -3,6 +3,7 @@ using UnityEngine;
 using SytaVia;
 using M2Share.Packet.CGPacket;
 using M2Network;
+using CGPacket = M2Share.Packet.CGPacket;
 
 public class UIOutpostReward : MonoBehaviour
 {
@@ -35,7 +36,7 @@ public class UIOutpostReward : MonoBehaviour
 
 	void Awake()
 	{
-		PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.GC_FACTIONQUEST_GETBOARD_ANS, FactionQuestGetBoardAnsPacketHandler);
+		PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.GC_FactionQuestGetBoardAnsPacketId, FactionQuestGetBoardAnsPacketHandler);
 
 		UIFocusInfo.SetFocusInfo(TotalAccumulate.gameObject, UIFocusKind.OUTPOSTQUEST_REWARD_TOTAL_LABEL);
 		UIFocusInfo.SetFocusInfo(RemainTime.gameObject, UIFocusKind.OUTPOSTQUEST_REWARD_REMAIN_TIME);
@@ -215,7 +216,7 @@ public class UIOutpostReward : MonoBehaviour
 
 			switch ((CGPacket.CGPacketId)concretePacket.PacketId)
 			{
-				case CGPacket.CGPacketId.GC_FACTIONQUEST_GETREWARD_ANS:
+				case CGPacket.CGPacketId.GC_FactionQuestGetRewardAnsPacketId:
 					FactionQuestGetRewardAnsPacketHandler(concretePacket);
 					break;
 			}
@@ -226,7 +227,7 @@ public class UIOutpostReward : MonoBehaviour
 	{
 		GCFactionQuestGetRewardAnsPacket packet = recvedPacket as GCFactionQuestGetRewardAnsPacket;
 
-		if (packet.ErrorCode == M2ErrorCode.OK)
+		if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
 		{
 			// The answer's AccumulateId indexes RewardSlots directly and must match the index that
 			// was sent.
@@ -247,7 +248,7 @@ public class UIOutpostReward : MonoBehaviour
 	{
 		GCFactionQuestGetBoardAnsPacket packet = recvedPacket as GCFactionQuestGetBoardAnsPacket;
 
-		if (packet.ErrorCode == M2ErrorCode.OK)
+		if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
 		{
 			// 인디케이터처리. 축적보상 탭
 			UIIndicatorHelper.SafeSetVisible(mPage.RewardTabIndicator, IndicatorMgr.Instance.IsQuestOutPostAccumulateRewardEnable());

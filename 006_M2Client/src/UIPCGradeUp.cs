@@ -3,14 +3,11 @@ using System.Collections.Generic;
 using SytaVia;
 using M2Share.Packet.CGPacket;
 using M2Share.Packet.CLPacket;
-using M2Share.Packet.GCMetaPacket;
-using M2Share.Character;
 using M2Network;
 using M2Client;
-using M2Assets;
-using M2Utility;
 using System.Collections;
-using CTable;
+using M2;
+using PcClassData = M2Client.PcClassData;
 
 /// <summary>
 /// Grade-up panel inside PagePCDevelop. It tracks one target character, the stone that character's
@@ -370,7 +367,7 @@ public class UIPCGradeUp : MonoBehaviour
 
             switch (packetId)
             {
-                case (int)ClientPacketId.LCPROMOTIONCLASSINFOANS:
+                case (int)CGPacketId.LCPROMOTIONCLASSINFOANS:
                     PromotionPcClassAnsPacketHandler(recvedPacketBase);
                     break;
             }

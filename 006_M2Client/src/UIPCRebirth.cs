@@ -3,13 +3,9 @@ using System.Collections.Generic;
 using SytaVia;
 using M2Share.Packet.CGPacket;
 using M2Share.Packet.CLPacket;
-using M2Share.Packet.GCMetaPacket;
-using M2Share.Character;
 using M2Network;
 using M2Client;
-using M2Assets;
-using M2Utility;
-using CTable;
+using M2;
 
 /// <summary>
 /// Rebirth panel. It follows the grade-up flow, but only for a character at the top grade. It
@@ -326,7 +322,7 @@ public class UIPCRebirth : MonoBehaviour
 
             switch (packetId)
             {
-                case (int)ClientPacketId.LCREBIRTHCLASSINFOANS:
+                case (int)CGPacketId.LCREBIRTHCLASSINFOANS:
                     RebirthPcClassAnsPacketHandler(recvedPacketBase);
                     break;
             }

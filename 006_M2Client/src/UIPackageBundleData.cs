@@ -92,7 +92,7 @@ public class UIPackageBundleData : MonoBehaviour
         SetData(data, type);
         Item_Data cost_data = M2TableDB.Item.GetDataByNAME(data.CostItem);
         // An unknown category string falls back to INVALID.
-        SytaVia.ItemCategory category = M2EnumHelper.ToEnumFast<SytaVia.ItemCategory>(cost_data.CATEGORY, ItemCategory.INVALID);
+        SytaVia.ItemCategory category = M2EnumHelper.ToEnumFast<SytaVia.ItemCategory>(cost_data.CATEGORY, ItemCategory.NONE);
 
 
         BuyButton.Init(UIGoodsPointButton.LabelType.POINTLABEL);

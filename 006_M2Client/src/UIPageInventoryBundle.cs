@@ -2,6 +2,7 @@ using System;
 using UnityEngine;
 using M2Client;
 using SytaVia;
+using EquipItem = M2Client.EquipItem;
 
 /// <summary>
 /// One inventory grid line of ItemCountPerLine slots. Slots are pooled lazily and released on

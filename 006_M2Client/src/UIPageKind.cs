@@ -207,5 +207,6 @@ public enum UIPageKind
     /// MaxCount is not a page and must stay last: its value equals the number of members before it,
     /// None included, so it can size per-kind arrays or bound loops.
     /// </summary>
-    MaxCount
+    MaxCount,
+    Page_MAX = 183,
 }

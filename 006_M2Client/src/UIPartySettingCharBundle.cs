@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using M2Client;
 
 /// <summary>
 /// One row of the recycled character grid. Each pooled slot shows one entry, with owned characters
@@ -217,7 +218,7 @@ public class UIPartySettingCharBundle : UIRecyclingUpdater,IUseUIPool
 				slot.SetDeath( true );
 				slot.SetCenterText(M2Util.OutputString(M2StrID.STAGE_DISPATCHING_LABEL, StringType.UI));
 			}
-			else if( PartySettingCharList.PartyStageType == SytaVia.StageType.WORLD_BOSS &&
+			else if( PartySettingCharList.PartyStageType == SytaVia.StageType.WORLDBOSS &&
 		        true == Player.Instance.IsWorldBossDeadNpc(key))
 			{
 				slot.SetLabelLevel( 0, true );

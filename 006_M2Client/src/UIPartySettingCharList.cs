@@ -6,6 +6,8 @@ using System;
 using M2Client;
 using SytaVia;
 using M2Share.Packet.CGPacket;
+using NpcClassData = M2Client.NpcClassData;
+using GuildShareNpcData = M2Client.GuildShareNpcData;
 
 public class UIPartySettingCharList : MonoBehaviour
 {
@@ -62,9 +64,9 @@ public class UIPartySettingCharList : MonoBehaviour
 
     void Awake()
     {
-        PacketHandler.SetPacketHandler(this, CGPacketId.WORLD_BOSS_INFO_ANS,
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_WorldBossInfoAnsPacketId,
             WorldBossInfoAnsPacketHandler);
-        PacketHandler.SetPacketHandler(this, CGPacketId.DELETE_NPC_ANS,
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_DeleteNpcAnsPacketId,
             DeleteNpcAnsPacketHandler);
     }
 

@@ -1,6 +1,8 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
+using M2;
+using M2Client;
 
 /// <summary>
 /// Base for a row of party slots. InfoSelectList holds one id per open slot, where 0 means empty.
@@ -69,16 +71,16 @@ public abstract class UIPartySettingCharListSlot : UIPartySettingInfoSlot , IUse
 		RemoveSlotAction = null;
         InfoSelectList.Clear();
 	}
-    public override void Initalize( int stageId, SytaVia.StageType stageType, SytaVia.ClassAttribute stageBossAttribute = SytaVia.ClassAttribute.kClassAttribute_None )
+    public override void Initalize( int stageId, SytaVia.StageType stageType, SytaVia.ClassAttribute stageBossAttribute = SytaVia.ClassAttribute.NONE )
 	{
         SetStageInitData( stageId, stageType, stageBossAttribute );
 	}
-    public abstract void Initalize(int stageId, SytaVia.StageType stageType, Action<UIPartySettingCharListSlot> selectSlotAction, Action<long, UIPartySettingCharListSlot> removeSlotAction, SytaVia.ClassAttribute stageBossAttribute = SytaVia.ClassAttribute.kClassAttribute_None);
+    public abstract void Initalize(int stageId, SytaVia.StageType stageType, Action<UIPartySettingCharListSlot> selectSlotAction, Action<long, UIPartySettingCharListSlot> removeSlotAction, SytaVia.ClassAttribute stageBossAttribute = SytaVia.ClassAttribute.NONE);
     /// <summary>
     /// LimitSlotCount comes from the scene slot count. The callbacks are only set here, so clicks
     /// before this call raise no events.
     /// </summary>
-    public void SetInitData(int stageId, SytaVia.StageType stageType, Action<UIPartySettingCharListSlot> selectSlotAction, Action<long, UIPartySettingCharListSlot> removeSlotAction, SytaVia.ClassAttribute stageBossAttribute = SytaVia.ClassAttribute.kClassAttribute_None)
+    public void SetInitData(int stageId, SytaVia.StageType stageType, Action<UIPartySettingCharListSlot> selectSlotAction, Action<long, UIPartySettingCharListSlot> removeSlotAction, SytaVia.ClassAttribute stageBossAttribute = SytaVia.ClassAttribute.NONE)
 	{
 		Initalize( stageId, stageType, stageBossAttribute); 
 		LimitSlotCount = SlotList.Length;

@@ -1,6 +1,7 @@
 using UnityEngine;
 using M2;
 using SytaVia;
+using M2Client;
 
 public class UIPartySettingGuildDispatchInfoSlot : UIPartySettingGuildNpcInfoSlot
 {

@@ -1,5 +1,6 @@
 using UnityEngine;
 using M2Client;
+using M2;
 
 /// <summary>
 /// Row visuals for one guild-shared NPC; the NPC slot is pooled and created lazily on first access.

@@ -5,6 +5,8 @@ using UnityEngine;
 using SytaVia;
 using M2Share.Packet;
 using M2Client;
+using CGPacket = M2Share.Packet.CGPacket;
+using NpcClassData = M2Client.NpcClassData;
 
 public class UIPartySettingGuildNpcInfoSlot : UIPartySettingNpcInfoSlot
 {
@@ -18,14 +20,14 @@ public class UIPartySettingGuildNpcInfoSlot : UIPartySettingNpcInfoSlot
 	void Awake()
 	{
 		//길드 탈퇴.
-		PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.GuildLeaveAns, GuildLeaveAnsPacketHandler);
+		PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.GC_GuildLeaveAnsPacketId, GuildLeaveAnsPacketHandler);
 		//길드 해산.
-		PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.GuildDismissAns, GuildDismissAnsPacketHandler);
+		PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.GC_GuildDismissAnsPacketId, GuildDismissAnsPacketHandler);
 		//길드에서 강퇴되었을때.
-		PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.GuildKickedNotify, GuildKickedNotifyPacketHandler);
+		PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.GC_GuildKickedNotifyPacketId, GuildKickedNotifyPacketHandler);
 	}
 
-	public override void Initalize(int stageId, StageType stageType, Action<UIPartySettingCharListSlot> selectSlotAction, Action<Int64, UIPartySettingCharListSlot> removeSlotAction, ClassAttribute stageBossAttribute = ClassAttribute.CA_NONE)
+	public override void Initalize(int stageId, StageType stageType, Action<UIPartySettingCharListSlot> selectSlotAction, Action<Int64, UIPartySettingCharListSlot> removeSlotAction, ClassAttribute stageBossAttribute = ClassAttribute.NONE)
 	{
 		SetInitData(stageId, stageType, selectSlotAction, removeSlotAction, stageBossAttribute);
 
@@ -143,7 +145,7 @@ public class UIPartySettingGuildNpcInfoSlot : UIPartySettingNpcInfoSlot
 			}
 			else
 			{
-				SetArrow(i, ClassAttribute.CA_NONE);
+				SetArrow(i, ClassAttribute.NONE);
 
 				InfoSelectList[i] 	= 0;
 				Slots[i].ResetSlot();

@@ -22,8 +22,8 @@ public abstract class UIPartySettingInfoSlot : MonoBehaviour
 	public StageType			StageType				= StageType.PARTY;
 
 	[NonSerialized]
-	public ClassAttribute		StageBossAttribute = ClassAttribute.CA_NONE;
-	public abstract void		Initalize(int stageId, StageType stageType, ClassAttribute stageBossAttribute = ClassAttribute.CA_NONE);
+	public ClassAttribute		StageBossAttribute = ClassAttribute.NONE;
+	public abstract void		Initalize(int stageId, StageType stageType, ClassAttribute stageBossAttribute = ClassAttribute.NONE);
 	public abstract void		InitRefreshInfoSlot(Dictionary<PagePartySetting.INFO_SLOT_TYPE, UIPartySettingInfoSlot> slotList);
 	public abstract void		RefreshInfoSlot(Dictionary<PagePartySetting.INFO_SLOT_TYPE, UIPartySettingInfoSlot> slotList);
 	
@@ -37,11 +37,11 @@ public abstract class UIPartySettingInfoSlot : MonoBehaviour
 		return RootWidget.height;
 	}
 	
-	public void					SetStageInitData(int stageId, StageType stageType, ClassAttribute stagebossAttribute = ClassAttribute.CA_NONE)
+	public void					SetStageInitData(int stageId, StageType stageType, ClassAttribute stagebossAttribute = ClassAttribute.NONE)
 	{
 		// Cleared first so a failed lookup leaves no data from a previous stage.
 		mStageData				= null;
-		StageBossAttribute 		= ClassAttribute.CA_NONE;
+		StageBossAttribute 		= ClassAttribute.NONE;
 
 		// A stage id of 0 leaves mStageData null but still applies the type and attribute.
 		if(stageId != 0)

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using SytaVia;
+using M2Client;
 
 /// <summary>
 /// Info panel for the player's own NPCs; it always opens five slots and never locks any.
@@ -11,7 +12,7 @@ public class UIPartySettingNpcDispatchInfoSlot : UIPartySettingNpcInfoSlot
 	//--------------------------------------------------------------------------------
 	// Init.
 	//--------------------------------------------------------------------------------
-	public override void Initalize(int stageId, StageType stageType, Action<UIPartySettingCharListSlot> selectSlotAction, Action<Int64, UIPartySettingCharListSlot> removeSlotAction, ClassAttribute stageBossAttribute = ClassAttribute.CA_NONE)
+	public override void Initalize(int stageId, StageType stageType, Action<UIPartySettingCharListSlot> selectSlotAction, Action<Int64, UIPartySettingCharListSlot> removeSlotAction, ClassAttribute stageBossAttribute = ClassAttribute.NONE)
 	{
 		SetInitData(stageId, stageType, selectSlotAction, removeSlotAction, stageBossAttribute);
 
@@ -79,7 +80,7 @@ public class UIPartySettingNpcDispatchInfoSlot : UIPartySettingNpcInfoSlot
 			}
 			else
 			{
-				SetArrow(i, ClassAttribute.CA_NONE);
+				SetArrow(i, ClassAttribute.NONE);
 
 				InfoSelectList[i] 	= 0;
 				Slots[i].ResetSlot();

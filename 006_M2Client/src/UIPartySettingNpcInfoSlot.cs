@@ -4,6 +4,8 @@ using M2Share;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using PcClassData = M2Client.PcClassData;
+using NpcClassData = M2Client.NpcClassData;
 
 
 /// <summary>

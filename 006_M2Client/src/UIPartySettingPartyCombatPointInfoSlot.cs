@@ -16,8 +16,8 @@ public class UIPartySettingPartyCombatPointInfoSlot : UIPartySettingInfoSlot
     private void Awake()
     {
         // Handlers are registered against this component as owner.
-        PacketHandler.SetPacketHandler(this, CGPacketId.GC_CHECK_HONOR_TITLE_EXPIRE_ANS, CheckHonorTitleExpireAnsPacketHandler);
-        PacketHandler.SetPacketHandler(this, CGPacketId.GC_HONOR_TITLE_NOTIFY, HonorTitleNotifyPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_CheckHonorTitleExpireAnsPacketId, CheckHonorTitleExpireAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_HonorTitleNotifyPacketId, HonorTitleNotifyPacketHandler);
     }
 
     public override void Initalize(int stageId, StageType stageType, ClassAttribute stageBossAttribute = ClassAttribute.NONE)
@@ -87,7 +87,7 @@ public class UIPartySettingPartyCombatPointInfoSlot : UIPartySettingInfoSlot
 
         // Only a successful expiry check triggers a refresh. Any title notify refreshes without a
         // check.
-        if (packet.ErrorCode == (int)M2Share.Packet.CGPacket.ErrorCode.NONE)
+        if (packet.ErrorCode == (int)ContentsErrorCode.SUCCESS)
         {
             mPagePartySetting.RefreshInfoSlot();
         }

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using SytaVia;
 using M2Client;
 using M2Share.Packet.CGPacket;
+using PcClassData = M2Client.PcClassData;
 
 /// <summary>
 /// Party slot panel for player characters: sub-slots can be level-locked, and only unlocked slots

@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using M2Share.Packet.CGPacket;
 using SytaVia;
 using M2Client;
+using M2;
 
 /// <summary>
 /// Panel of optional stage buffs. Stage-table buffs come first, the auto-play entry sits right

@@ -40,7 +40,7 @@ public class UIPartySettingPlusBuffSlot : MonoBehaviour
 	string mDescString;
 
 	void Awake(){
-		PacketHandler.SetPacketHandler(this, CGPacketId.GCUpdateVIPLevelAndExpAns, UpdateVIPLevelAndExpAnsPacketHandler);
+		PacketHandler.SetPacketHandler(this, CGPacketId.GC_UpdateVIPLevelAndExpAnsPacketId, UpdateVIPLevelAndExpAnsPacketHandler);
 	}
 
 	void ResetBuffData()

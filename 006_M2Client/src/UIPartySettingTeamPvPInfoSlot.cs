@@ -2,11 +2,11 @@ using SytaVia;
 using M2Client;
 using M2Network;
 using M2Share.Packet.CGPacket;
-using strUtil;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
+using PcClassData = M2Client.PcClassData;
 
 /// <summary>
 /// One team-battle member slot: shows a member's name, guild, combined combat power and characters,

@@ -2,8 +2,7 @@ using System;
 using System.Collections.Generic;
 using SytaVia;
 using M2Client;
-using M2TableBase;
-using strUtil;
+using NpcClassData = M2Client.NpcClassData;
 
 /// <summary>
 /// Helper-character slots for world boss fights; the slot count comes from the stage's NPC count

@@ -1,8 +1,7 @@
 using System;
 using System.Collections.Generic;
 using SytaVia;
-using M2TableBase;
-using strUtil;
+using M2;
 
 /// <summary>
 /// Difficulty gauge: compares party combat power with the stage's power thresholds and picks an

@@ -1,5 +1,4 @@
 using SytaVia;
-using M2TableBase;
 using UnityEngine;
 
 public class UIPassiveActiveSkillIconBundleData : MonoBehaviour

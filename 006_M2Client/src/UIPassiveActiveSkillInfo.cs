@@ -1,8 +1,7 @@
 using SytaVia;
-using M2TableBase;
-using strUtil;
 using System.Collections.Generic;
 using UnityEngine;
+using M2;
 
 public class UIPassiveActiveSkillInfo : MonoBehaviour
 {

@@ -22,7 +22,7 @@ public class UIPlayerIcon : UIObject {
         base.Awake();
 
         // Registered in Awake so updates arrive even while the icon is disabled.
-        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GC_UPDATE_VIP_PROFILE_ANS, this.UpdateVIPProfileAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GC_UpdateVIPProfileAnsPacketId, this.UpdateVIPProfileAnsPacketHandler);
     }
 
     void OnDisable() {

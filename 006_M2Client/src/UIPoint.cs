@@ -165,7 +165,7 @@ public class UIPoint : MonoBehaviour {
         if (!StringExt.IsNullOrEmtpyOrZero(tableData.COST_NAME)) {
             Item_Data baseItemData = M2TableDB.Item.GetDataByNAME(tableData.COST_NAME);
             ItemCategory categoryType = (ItemCategory)(-1);
-            if (baseItemData.TryGetItemTableCategory(out categoryType)) {
+            if (GItemHelper.TryGetItemTableCategory(baseItemData, out categoryType)) {
                 if (categoryType == ItemCategory.EVENTKEY) {
                     SetIcon(categoryType, tableData.COST_NAME);
 

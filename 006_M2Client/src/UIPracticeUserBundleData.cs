@@ -2,6 +2,8 @@ using System;
 using SytaVia;
 using M2Client;
 using UnityEngine;
+using FriendData = M2Client.FriendData;
+using GuildMemberInfo = M2Client.GuildMemberInfo;
 
 /// <summary>
 /// One row in the practice-battle list, for either a guild member or a friend; it remembers only

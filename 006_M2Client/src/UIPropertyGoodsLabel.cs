@@ -28,7 +28,7 @@ public class UIPropertyGoodsLabel : MonoBehaviour
     #region Monobehavior Implements
     void Awake()
     {
-        PacketHandler.SetPacketHandler(this, CGPacketId.GCPlayerAssetNotifyPacket, PlayerAssetNotifyPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_PlayerAssetNotifyPacketId, PlayerAssetNotifyPacketHandler);
     }
     #endregion
 
@@ -128,14 +128,14 @@ public class UIPropertyGoodsLabel : MonoBehaviour
         switch (mCurrentGoodsItemCategory)
         {
             // 자신의 재화량을 가져옴
-            case ItemCategory.GOLD:
+            case ItemCategory.RUBIT:
             case ItemCategory.ENERGY:
             case ItemCategory.ENERGY_BATTLE:
             case ItemCategory.PC_BANK_MONEY:
             case ItemCategory.PC_BANK_ESPER:
             case ItemCategory.ESPER:
             case ItemCategory.ENERGY_BOOSTER:
-            case ItemCategory.MONEY:
+            case ItemCategory.RUBIT:
             case ItemCategory.QUESTPOINT:
             case ItemCategory.CLIENT_PRESENTPOINT:
             case ItemCategory.PORTRAIL_POINT:
@@ -194,7 +194,7 @@ public class UIPropertyGoodsLabel : MonoBehaviour
 
         for (int i = 0; i < res.List.Count; ++i)
         {
-            if (res.List[i].ErrorCode == (short)ErrorCode.SUCCESS)
+            if (res.List[i].ErrorCode == (short)ContentsErrorCode.SUCCESS)
             {
                 if (res.List[i].ItemCategory == mCurrentGoodsItemCategory)
                 {

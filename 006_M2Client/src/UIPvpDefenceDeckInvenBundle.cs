@@ -3,6 +3,8 @@ using SytaVia;
 using M2Client;
 using M2Share.Packet.CGPacket;
 using UnityEngine;
+using PcClassData = M2Client.PcClassData;
+using NpcClassData = M2Client.NpcClassData;
 
 
 // PagePvpDefenceParty에서 사용되는 클래스임

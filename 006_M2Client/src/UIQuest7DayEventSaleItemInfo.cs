@@ -1,4 +1,3 @@
-using M2ToolTip;
 using UnityEngine;
 using System;
 using System.Collections;

@@ -69,7 +69,7 @@ public class UIQuestBundle : UIRecyclingUpdater<PageQuestMain>
                             BundleData.gameObject.SetActive(true);
                             BundleData.TableId = random.Id;
                             BundleData.SetData(M2TableDB.Quest.GetDataByID(random.Id), QuestWindowType.PAGE_QUEST);
-                            BundleData.SetQuestType(QuestType.Random);
+                            BundleData.SetQuestType(QuestType.RANDOM);
                         }
                         else
                         {

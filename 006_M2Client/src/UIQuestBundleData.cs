@@ -1,6 +1,7 @@
 using System;
 using SytaVia;
 using UnityEngine;
+using M2;
 
 /// <summary>
 /// Shows one quest row: its progress, reward and, depending on quest type and state, the shortcut,

@@ -21,7 +21,7 @@ public class UIQuestDaily : MonoBehaviour
         QuestAccumulateInfo.ResetUI();
     }
 
-    public void InitDailyContentUI(QuestType questType, bool resetPosition)
+    public void InitDailyContentUI(QuestType questType, bool resetPosition = true)
     {
         mCurrentQuestType = questType;
         DailyQuestList = Player.Instance.GetDailyQuestDataList(mCurrentQuestType);
@@ -32,7 +32,7 @@ public class UIQuestDaily : MonoBehaviour
         QuestAccumulateInfo.InitQuestAccumulateInfoUI(mCurrentQuestType);
     }
 
-    public void UpdateDailyScroll(bool resetPosition)
+    public void UpdateDailyScroll(bool resetPosition = true)
     {
         // A position reset scrolls back to the start; otherwise only the rows are refreshed where
         // they are.

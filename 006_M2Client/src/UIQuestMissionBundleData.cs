@@ -1,7 +1,8 @@
 using SytaVia;
 using M2Client;
 using UnityEngine;
-using M2ToolTip;
+using static M2ToolTip;
+using QuestMissionData = M2Client.QuestMissionData;
 
 /// <summary>
 /// One mission row; rewards unlock in table order as lowIndex grows and once the required stage is

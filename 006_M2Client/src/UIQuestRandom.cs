@@ -33,7 +33,7 @@ public class UIQuestRandom : MonoBehaviour
 
     void Awake()
     {
-        PacketHandler.SetPacketHandler(this, CGPacketId.GCUpdateVIPAnswer, UpdateVIPLevelAndExpAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_UpdateVIPLevelAndExpAnsPacketId, UpdateVIPLevelAndExpAnsPacketHandler);
         CostEventListener.onClick = OnClickCost;
         FreeEventListener.onClick = OnClickFree;
     }
@@ -46,21 +46,21 @@ public class UIQuestRandom : MonoBehaviour
         NoQuest.SetActive(false);
     }
 
-    public void InitRandomContentUI(bool resetPosition)
+    public void InitRandomContentUI(bool resetPosition = true)
     {
         // GetRandomQuestDataList replaces the list, so this Clear only empties the old instance.
         RandomQuestTableIdList.Clear();
 
         RandomQuestTableIdList = Player.Instance.GetRandomQuestDataList();
-        RandomQuestTableIdList.Sort(Player.Instance.GetQuestComparison(QuestType.Random, QuestSortType.Index));
+        RandomQuestTableIdList.Sort(Player.Instance.GetQuestComparison(QuestType.RANDOM, QuestSortType.Index));
 
         UpdateRandomScroll(resetPosition);
         UpdateRefreshCount();
-        QuestAccumulateInfo.InitQuestAccumulateInfoUI(QuestType.Random);
+        QuestAccumulateInfo.InitQuestAccumulateInfoUI(QuestType.RANDOM);
         UpdateVipPowerState();
     }
 
-    public void UpdateRandomScroll(bool resetPosition)
+    public void UpdateRandomScroll(bool resetPosition = true)
     {
         // An empty list shows the "no quest" view and skips scrolling, but NoQuest is never hidden
         // here.
@@ -122,7 +122,7 @@ public class UIQuestRandom : MonoBehaviour
 
     private void UpdateQuestAccumulateAnsPacketHandler(PacketBase recvedPacket)
     {
-        QuestAccumulateInfo.InitQuestAccumulateInfoUI(QuestType.Random);
+        QuestAccumulateInfo.InitQuestAccumulateInfoUI(QuestType.RANDOM);
     }
 
     private void UpdateVipPowerState()

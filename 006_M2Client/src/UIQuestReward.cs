@@ -1,5 +1,4 @@
 using SytaVia;
-using M2ClientTool;
 using UnityEngine;
 
 public class UIQuestReward : UseUIPool

@@ -1,6 +1,5 @@
 using SytaVia;
 using M2Client;
-using M2ClientTool;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -90,7 +89,7 @@ public class UIQuestStory : MonoBehaviour
     CurrentSubTitleIndicator.SetVisible(IndicatorMgr.Instance.IsQuestStorySubTitle(CurrentQuestType, mSubType));
   }
 
-  public void UpdateScroll(bool resetPosition)
+  public void UpdateScroll(bool resetPosition = true)
   {
     StoryQuestList = Player.Instance.GetStoryQuestList(CurrentQuestType, mSubType);
 

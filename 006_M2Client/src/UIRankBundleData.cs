@@ -2,6 +2,12 @@ using System;
 using SytaVia;
 using M2Client;
 using UnityEngine;
+using GuildCombatPowerRankData = M2Client.GuildCombatPowerRankData;
+using GuildBattleFieldRankData = M2Client.GuildBattleFieldRankData;
+using RankUser = M2Client.RankUser;
+using GuildWorldBossRankData = M2Client.GuildWorldBossRankData;
+using GuildWarRankData = M2Client.GuildWarRankData;
+using RankRobTarget = M2Client.RankRobTarget;
 
 /// <summary>
 /// Fills one leaderboard row for players, guilds or rank-rob opponents; every SetData first resets

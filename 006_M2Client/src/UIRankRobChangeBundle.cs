@@ -2,6 +2,7 @@ using UnityEngine;
 using SytaVia;
 
 using M2Client;
+using SimplePcData = M2Client.SimplePcData;
 
 public class UIRankRobChangeBundle : MonoBehaviour
 {

@@ -35,7 +35,7 @@ public class UISearchBundleData : MonoBehaviour
     {
         // A VIP level-up can shorten search times, so the shown duration is recomputed when it
         // happens.
-        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GP_UPDATE_VIP_LEVEL_AND_EXP_ANS_PACKET, UpdateVIPLevelAndExpAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GC_UpdateVIPLevelAndExpAnsPacketId, UpdateVIPLevelAndExpAnsPacketHandler);
     }
 
     public void SetData(Building_Search_Data data, BuildingCategory category, bool useable, bool select)

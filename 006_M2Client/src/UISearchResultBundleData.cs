@@ -1,6 +1,7 @@
 using UnityEngine;
 using SytaVia;
 using M2Client;
+using NpcStorageData = M2Client.NpcStorageData;
 
 /// <summary>
 /// One entry in the search-result list: reward slot, name, price or free badge, discount and

@@ -2,7 +2,6 @@ using SytaVia;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.UI;
 
 /// <summary>
 /// Server selector for this region, with three pages (current server, last-login character list,

@@ -130,7 +130,7 @@ public class UIShopItemBundleData : UnityEngine.MonoBehaviour
 
 		// Everything is hidden first, so a card reused for a non-town or non-coin offer never
 		// keeps the period, expiry or honor title from an earlier offer.
-		if (mSaleData.ShopType != SytaVia.ShopType.COIN || mSaleData.UICategory != SytaVia.ShopCategoryType.SALE_TOWN)
+		if (mSaleData.ShopType != SytaVia.ShopType.CoinShop || mSaleData.UICategory != SytaVia.ShopCategoryType.SALE_TOWN)
 		{
 			return;
 		}
@@ -173,7 +173,7 @@ public class UIShopItemBundleData : UnityEngine.MonoBehaviour
 
 		// A town set the player holds on a time limit shows its expiry; the honor title line is
 		// only a fallback when no such timed set exists.
-		if (town != null && town.PeriodType == SytaVia.ItemPeriodType.PERIOD)
+		if (town != null && town.PeriodType == SytaVia.ItemPeriodType.Period)
 		{
 			TownRemainExpire.gameObject.SetActive(true);
 			TownRemainExpire.CheckExpireTown(RemainExpireTime.Where.SHOP, town.TableId);
@@ -201,12 +201,12 @@ public class UIShopItemBundleData : UnityEngine.MonoBehaviour
 		{
 			//상품 타입별
 			int gold = 0;
-			if (mSaleData.ShopType == SytaVia.ShopType.CASH)
+			if (mSaleData.ShopType == SytaVia.ShopType.CashShop)
 			{
 				SytaVia.SaleCashData cashdata = mSaleData as SytaVia.SaleCashData;
 				gold = additional;
 			}
-			else if (mSaleData.ShopType == SytaVia.ShopType.COIN)
+			else if (mSaleData.ShopType == SytaVia.ShopType.CoinShop)
 			{
 				SytaVia.SaleCoinData coindata = mSaleData as SytaVia.SaleCoinData;
 				gold = additional;
@@ -227,7 +227,7 @@ public class UIShopItemBundleData : UnityEngine.MonoBehaviour
 		int discount = Player.Instance.GetShopItemDiscount(mSaleData);
 
 		//1. 할인이 있으면 코인
-		if (discount > 0 && mSaleData.ShopType == SytaVia.ShopType.COIN)
+		if (discount > 0 && mSaleData.ShopType == SytaVia.ShopType.CoinShop)
 		{
 			SaleRoot.SetActive(true);
 
@@ -254,7 +254,7 @@ public class UIShopItemBundleData : UnityEngine.MonoBehaviour
 			SaleRoot.SetActive(false);
 
 			//2. 캐시상품일때
-			if (mSaleData.ShopType == SytaVia.ShopType.CASH)
+			if (mSaleData.ShopType == SytaVia.ShopType.CashShop)
 			{
 				if (discount > 0)
 				{

@@ -1,3 +1,4 @@
+using M2Client;
 public class UISimpleCharacterInfo : UseUIPool
 {
 	#region Slot

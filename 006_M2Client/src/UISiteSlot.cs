@@ -5,6 +5,7 @@ using UnityEngine;
 using M2;
 using SytaVia;
 using M2Client;
+using SiteData = M2Client.SiteData;
 
 public class UISiteSlot : UIObject
 {

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections;
+using M2;
 
 public class UISkillCasting : UIObject
 {

@@ -4,6 +4,8 @@ using SytaVia;
 using System.Collections.Generic;
 using M2Client;
 using System;
+using PcClassData = M2Client.PcClassData;
+using BaseClassData = M2Client.BaseClassData;
 
 /// <summary>
 /// Detail panel for one skill: header, level-up growth rows, follow-up skills and trigger

@@ -1,6 +1,7 @@
 using SytaVia;
-using M2ToolTip;
+using static M2ToolTip;
 using UnityEngine;
+using M2Client;
 
 /// <summary>
 /// Recycled list entry showing one skill gained at a class level-up; index refers to

@@ -6,6 +6,8 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
+using NpcClassData = M2Client.NpcClassData;
+using BaseClassData = M2Client.BaseClassData;
 
 public class UISkillLevelUp : MonoBehaviour
 {
@@ -111,7 +113,7 @@ public class UISkillLevelUp : MonoBehaviour
 		FeedItems[1].Listener.onClick = OnClickAllLevelUpItem;
 		FeedItems[1].Listener.onPress = delegate(GameObject obj, bool state)
 		{
-			M2.UI.OnPress(new M2ToolTip.ItemTableIdData(obj, Player.Instance, GItemHelper.GetFirstItemTableIdByCategory(ItemCategory.SKILL_LEVELUPALL), state));
+			M2.UI.OnPress(new M2ToolTip.ItemTableIdData(obj, Player.Instance, GItemHelper.GetFirstItemTableIdByCategory(ItemCategory.SKILL_LEVEL_UP_ALL), state));
 		};
 		// The indicator manager calls back into this screen so the level-up button's indicator can
 		// be refreshed from outside.
@@ -214,7 +216,7 @@ public class UISkillLevelUp : MonoBehaviour
 		Item_Data firstItemTableDataByCategory = GItemHelper.GetFirstItemTableDataByCategory(ItemCategory.SKILL_STONE);
 		FeedItems[0].SetItemByItemTableData(firstItemTableDataByCategory, 0);
 		FeedItems[0].SetLabelAmount(Player.Instance.GetAsset(ItemCategory.SKILL_STONE));
-		Item_Data firstItemTableDataByCategory2 = GItemHelper.GetFirstItemTableDataByCategory(ItemCategory.SKILL_LEVELUPALL);
+		Item_Data firstItemTableDataByCategory2 = GItemHelper.GetFirstItemTableDataByCategory(ItemCategory.SKILL_LEVEL_UP_ALL);
 		FeedItems[1].SetItemByItemTableData(firstItemTableDataByCategory2, 0);
 		FeedItems[1].SetLabelAmount(Player.Instance.GetAsset((int)firstItemTableDataByCategory2.ID));
 		// The all-level-up item is only useful below its POINT level, so the slot is dimmed once
@@ -295,11 +297,11 @@ public class UISkillLevelUp : MonoBehaviour
 			FeedItemCheckRoot[1].SetActive(true);
 			GUIHelper.UpdateButtonEnable(GoodsSkillPoint.EventListener, true, true);
 			GoodsSkillPoint.PointLabel.text = M2Util.OutputString(M2StrID.PAGE_SKILLLEVELUP_LEVELUP_BTN_LABEL, StringType.UI);
-			GoodsSkillPoint.Point.SetFree(ItemCategory.GOODS_POINT, mIsFree: false);
-			mCurrentFeedItemList.Add(GItemHelper.GetFirstItemTableIdByCategory(ItemCategory.SKILL_LEVELUPALL));
+			GoodsSkillPoint.Point.SetFree(ItemCategory.GOODS_POINT, false);
+			mCurrentFeedItemList.Add(GItemHelper.GetFirstItemTableIdByCategory(ItemCategory.SKILL_LEVEL_UP_ALL));
 			break;
 		}
-		GoodsSkillPoint.SetEventIcon(unset: false);
+		GoodsSkillPoint.SetEventIcon(false);
 		PropertyGoods[0].SetValue(ItemCategory.SKILL_STONE, GItemHelper.GetFirstItemTableIdByCategory(ItemCategory.SKILL_STONE), mSkillCost, true, false);
 		int num2;
 		// The all-level-up cost shows 1 only while that slot is selectable. A dimmed slot shows 0.
@@ -312,7 +314,7 @@ public class UISkillLevelUp : MonoBehaviour
 			num2 = 1;
 		}
 		int value = num2;
-		PropertyGoods[1].SetValue(ItemCategory.SKILL_LEVELUPALL, GItemHelper.GetFirstItemTableIdByCategory(ItemCategory.SKILL_LEVELUPALL), value, true, false);
+		PropertyGoods[1].SetValue(ItemCategory.SKILL_LEVEL_UP_ALL, GItemHelper.GetFirstItemTableIdByCategory(ItemCategory.SKILL_LEVEL_UP_ALL), value, true, false);
 	}
 
 	private void SetButtonEnbale(bool useBtn)
@@ -389,7 +391,7 @@ public class UISkillLevelUp : MonoBehaviour
 	{
 		if (mCurrentType != FeedItemType.SkillMaxLevel && !GSkillHelper.IsPassiveSkill(mTargetSkillData.Type) && !FeedItems[1].IsDimmed)
 		{
-			Item_Data firstItemTableDataByCategory = GItemHelper.GetFirstItemTableDataByCategory(ItemCategory.SKILL_LEVELUPALL);
+			Item_Data firstItemTableDataByCategory = GItemHelper.GetFirstItemTableDataByCategory(ItemCategory.SKILL_LEVEL_UP_ALL);
 			// The item raises the skill to whichever is lower, the grade cap or the item's POINT
 			// level. For example, with a cap of 20, POINT 15 and the skill at level 9, the count
 			// becomes 6.
@@ -449,7 +451,7 @@ public class UISkillLevelUp : MonoBehaviour
 	{
 		// Using the item needs at least one in stock. Without it, a dialog is shown and nothing is
 		// sent.
-		if (Player.Instance.GetAsset(GItemHelper.GetFirstItemTableIdByCategory(ItemCategory.SKILL_LEVELUPALL)) < 1)
+		if (Player.Instance.GetAsset(GItemHelper.GetFirstItemTableIdByCategory(ItemCategory.SKILL_LEVEL_UP_ALL)) < 1)
 		{
 			SystemDialogData.Create(M2StrID.SKILLUP_SKILL_LEVELUP_ALL_ENOUGH_MESSAGE, DialogButtonType.ONE_BUTTON).Show();
 			return;

@@ -1,4 +1,3 @@
-using GameDefine;
 using System;
 using UnityEngine;
 
@@ -325,7 +324,7 @@ public class UISkyIsleInfo : UIObject
     /// callback. The callback then runs once per frame from Update until HideTimer or
     /// InitUpdateTimer clears it.
     /// </summary>
-    public void SetTimer(System.Action func, bool useSlider)
+    public void SetTimer(System.Action func, bool useSlider = false)
     {
         TimeRoot.SetActive(true);
         SetTimerValue(0f);

@@ -2,6 +2,11 @@ using System;
 using UnityEngine;
 using SytaVia;
 using M2Client;
+using EquipItem = M2Client.EquipItem;
+using SimplePcData = M2Client.SimplePcData;
+using NpcStorageData = M2Client.NpcStorageData;
+using NpcClassData = M2Client.NpcClassData;
+using BaseClassData = M2Client.BaseClassData;
 
 public class UISlot : UIPoolObject
 {
@@ -59,7 +64,9 @@ public class UISlot : UIPoolObject
         NPC_ILLUSTRATE,
 
         ITEM,
-        EQUIP_ITEM
+        EQUIP_ITEM,
+        CLEAR = 9,
+        ETC = 10,
     }
 
 
@@ -1034,12 +1041,12 @@ public class UISlot : UIPoolObject
                 SetAttributeAndRole(data.ATTRIBUTE.ToEnumFast<ClassAttribute>(ClassAttribute.NONE), GClassHelper.GetNpcClassRole((int)data.ID));
                 SetNpcRankBackground(data.RANK);
                 break;
-            case ItemCategory.ITEM_LAND:
+            case ItemCategory.LAND:
                 Land_Data landTableData = M2TableDB.Land.GetDataByNAME(itemTableData.NAME);
                 SetIconWithoutMask(landTableData.ICON);
 
                 break;
-            case ItemCategory.NPC_SOULSTONE:
+            case ItemCategory.SOULSTONE:
                 Cube_Data cube = M2TableDB.Cube.GetDataByNAME(itemTableData.NAME);
                 NPC_Class_Data npcSoulStoneData = M2TableDB.NPC_Class.GetDataByCLASS(cube.SOULSTONE_REWARD);
                 SetIconWithoutMask(npcSoulStoneData.ICON);
@@ -1187,7 +1194,7 @@ public class UISlot : UIPoolObject
         // to NPC_SOULSTONE and show the soul stone mark.
         if (GItemHelper.TryGetItemTableCategory(itemTableData, out itemCategory))
         {
-            if (itemCategory == ItemCategory.NPC_SOULSTONE)
+            if (itemCategory == ItemCategory.SOULSTONE)
             {
                 SoulStone.SafeSetActive(true);
                 SetLabelAmount(amount);

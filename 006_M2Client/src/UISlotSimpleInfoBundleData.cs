@@ -1,4 +1,5 @@
 using UnityEngine;
+using M2Client;
 
 /// <summary>
 /// A single list entry that shows an NPC, a player class or an item in a pooled UISlot, with a

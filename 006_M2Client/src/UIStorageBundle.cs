@@ -2,6 +2,7 @@ using System;
 using SytaVia;
 using M2Client;
 using UnityEngine;
+using EquipItem = M2Client.EquipItem;
 
 /// <summary>
 /// One recycled row of the storage or inventory grid; Type picks which list the row reads from.
@@ -33,7 +34,7 @@ public class UIStorageBundle : UIRecyclingUpdater<PageTownMapStorage>, IUseUIPoo
 		int maxItemCountPerColumn = 1;
 		UIMgr.Instance.SetPools(ref mSlots, this, base.transform, itemCountPerLine, SetSlotsPostProcess);
 		// One row: ItemCountPerLine slots, each ItemSize apart in both directions.
-		GUIHelper.SetPositionSlot(num, num, itemCountPerLine, maxItemCountPerColumn, mSlots, pivotCenter: false);
+		GUIHelper.SetPositionSlot(num, num, itemCountPerLine, maxItemCountPerColumn, mSlots, false);
 	}
 
 	private void SetSlotsPostProcess(UISlot slot, int index)
@@ -118,7 +119,7 @@ public class UIStorageBundle : UIRecyclingUpdater<PageTownMapStorage>, IUseUIPoo
 						// with no click or press handlers, so a recycled slot keeps no old item's
 						// handlers.
 						Slots[i].ResetSlot();
-						Slots[i].SetSelect(isSelect: false);
+						Slots[i].SetSelect(false);
 						Slots[i].Listener.onClick = null;
 						Slots[i].Listener.onPress = null;
 					}
@@ -145,7 +146,7 @@ public class UIStorageBundle : UIRecyclingUpdater<PageTownMapStorage>, IUseUIPoo
 					else
 					{
 						Slots[i].ResetSlot();
-						Slots[i].SetSelect(isSelect: false);
+						Slots[i].SetSelect(false);
 						Slots[i].Listener.onClick = null;
 						Slots[i].Listener.onPress = null;
 					}

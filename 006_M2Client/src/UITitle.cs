@@ -1,5 +1,4 @@
 using UnityEngine;
-using GM2Enum;
 using System.Collections;
 
 public class UITitle : PageView
@@ -78,7 +77,7 @@ public class UITitle : PageView
             Copyright.SetActive(false);
         }
 
-        SoundMgr.Instance.PlayBGM(BGM.BGM_TITLE_01, true, true);
+        SoundMgr.Instance.PlayBGM(GM2Enum.BGM_TITLE_01, true, true);
 
         AppVersion.text = M2Define.GetAppVersion(true);
         MachineId.text = string.Empty;

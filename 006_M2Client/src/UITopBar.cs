@@ -4,6 +4,7 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using SytaVia;
+using CGPacket = M2Share.Packet.CGPacket;
 
 /// <summary>
 /// Top bar shown over pages: user info, goods, return button, cost info and the button group, each
@@ -34,17 +35,17 @@ public class UITopBar : MonoBehaviour {
     void Awake() {
         mCurrentCostItemTableData = null;
 
-        PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.GCMAILINFONOTIFY, MailInfoNotifyPacketHandler);
-        PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.GCREADMAILTABALLANS, ReadMailTabAllAnsPacketHandler);
-        PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.GCREADMAILANS, ReadMailAnsPacketHandler);
-        PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.GCRECEIVEFRIENDSHIPNOTIFY, ReceiveFriendShipNotifyPacketHandler);
-        PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.GCSENDMAILNOTIFY, SendMailNotifyPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.GC_MailInfoNotifyPacketId, MailInfoNotifyPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.GC_ReadMailTabAllAnsPacketId, ReadMailTabAllAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.GC_ReadMailAnsPacketId, ReadMailAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.GC_ReceiveFriendShipNotifyPacketId, ReceiveFriendShipNotifyPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.GC_SendMailNotifyPacketId, SendMailNotifyPacketHandler);
         // Asset notifications refresh only the categories listed in the packet, with effects;
         // item-use notifications rebuild every shown point without effects.
-        PacketHandler.SetPacketHandler(Goods, CGPacket.CGPacketId.GCPLAYERASSETNOTIFY, PlayerAssetNotifyPacketHandler);
+        PacketHandler.SetPacketHandler(Goods, CGPacket.CGPacketId.GC_PlayerAssetNotifyPacketId, PlayerAssetNotifyPacketHandler);
         PacketHandler.SetPacketHandler(Goods, CGPacket.CGPacketId.GCPCUSEITEMNOTIFY, UpdateGoodsValue);
-        PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.GCLOADMAILANS, LoadMailAnsPacketHandler);
-        PacketHandler.SetPacketHandler(UserInfo, CGPacket.CGPacketId.GCMYRANKANS, MyRankAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.GC_LoadMailAnsPacketId, LoadMailAnsPacketHandler);
+        PacketHandler.SetPacketHandler(UserInfo, CGPacket.CGPacketId.GC_MyRankAnsPacketId, MyRankAnsPacketHandler);
 
         // 아이템 사용횟수, 이벤트 남은시간 패킷 받으면 남은시간 갱신
         PacketHandler.SetPacketHandler(CostInfo, CGPacket.CGPacketId.GCPCRESETITEMANS, UpdateResetTimeEventKey);
@@ -83,11 +84,11 @@ public class UITopBar : MonoBehaviour {
             UIEventListener.VoidDelegate buttonDelegate = null;
             switch(valueType) {
                 case ItemCategory.MAGIC_POWDER: buttonDelegate = OnClickBuyMagicStone; break;
-                case ItemCategory.RUBY: buttonDelegate = OnClickBuyRubit; break;
+                case ItemCategory.CASH: buttonDelegate = OnClickBuyRubit; break;
                 // FOODPOINT and GOLD get a shortcut only when the configured shop item name
                 // matches a SaleCoinTable entry; otherwise the delegate stays null.
                 case ItemCategory.FOODPOINT:
-                case ItemCategory.GOLD: {
+                case ItemCategory.RUBIT: {
                     SaleCoinData saleData = null;
                     string valueTableName = (valueType == ItemCategory.FOODPOINT) ? M2SharedConfig.Instance.FOOD_SHOP_ITEM_NAME : M2SharedConfig.Instance.RESOURCES_SHOP_ITEM_NAME;
                     // The first matching row wins, so duplicate names in the table resolve to
@@ -119,10 +120,10 @@ public class UITopBar : MonoBehaviour {
 
             // Categories outside this list stay in CurrentTypeList but are never updated here.
             switch(valueType) {
-                case ItemCategory.RUBY:
+                case ItemCategory.CASH:
                 case ItemCategory.MAGIC_POWDER:
                 case ItemCategory.FOODPOINT:
-                case ItemCategory.GOLD:
+                case ItemCategory.RUBIT:
                 case ItemCategory.RELATION:
                 case ItemCategory.HONORPOINT:
                 case ItemCategory.ABSTATE_POINT:
@@ -271,7 +272,7 @@ public class UITopBar : MonoBehaviour {
     /// Any pending delayed alpha is stopped first so an older request cannot overwrite this one.
     /// Ignored while the bar is inactive, since coroutines cannot start then.
     /// </summary>
-    public void SetAlpha(float alpha, bool delay) {
+    public void SetAlpha(float alpha, bool delay = false) {
         if(this.gameObject.activeInHierarchy == false) {
             return;
         }
@@ -347,7 +348,7 @@ public class UITopBar : MonoBehaviour {
         M2.UI.PopAdditivePage(UIPageKind.Page_BuyShopItem);
         M2.UI.PopAdditivePage(UIPageKind.Page_CashShop);
 
-        PageCashShop.PageData pageData = new PageCashShop.PageData(ShopCategoryType.APINIX_PAYMENT, M2TablesExt.GetPaymentIndex(ShopCategoryType.APINIX_PAYMENT, ItemCategory.RUBY));
+        PageCashShop.PageData pageData = new PageCashShop.PageData(ShopCategoryType.APINIX_PAYMENT, M2TablesExt.GetPaymentIndex(ShopCategoryType.APINIX_PAYMENT, ItemCategory.CASH));
         M2.UI.PushAdditivePage(UIPageKind.Page_CashShop, pageData);
     }
 
@@ -357,9 +358,9 @@ public class UITopBar : MonoBehaviour {
 
         switch(type) {
             case ItemCategory.MAGIC_POWDER:
-            case ItemCategory.RUBY:
+            case ItemCategory.CASH:
             case ItemCategory.FOODPOINT:
-            case ItemCategory.GOLD:
+            case ItemCategory.RUBIT:
             case ItemCategory.RELATION:
             case ItemCategory.HONORPOINT:
             case ItemCategory.ABSTATE_POINT:
@@ -402,7 +403,7 @@ public class UITopBar : MonoBehaviour {
     private void ReadMailTabAllAnsPacketHandler(PacketBase recvedPacket) {
         var packet = recvedPacket as GCReadMailTabAllAnsPacket;
 
-        if(packet.ErrorCode == ErrorCode.Success) {
+        if(packet.ErrorCode == ContentsErrorCode.SUCCESS) {
             UpdateMailIndicator();
         }
     }
@@ -410,7 +411,7 @@ public class UITopBar : MonoBehaviour {
     private void ReadMailAnsPacketHandler(PacketBase recvedPacket) {
         var packet = recvedPacket as GCReadMailAnsPacket;
 
-        if(packet.ErrorCode == ErrorCode.Success) {
+        if(packet.ErrorCode == ContentsErrorCode.SUCCESS) {
             UpdateMailIndicator();
         }
     }
@@ -418,7 +419,7 @@ public class UITopBar : MonoBehaviour {
     private void LoadMailAnsPacketHandler(PacketBase recvedPacket) {
         var packet = recvedPacket as GCLoadMailAnsPacket;
 
-        if(packet.ErrorCode == ErrorCode.Success) {
+        if(packet.ErrorCode == ContentsErrorCode.SUCCESS) {
             UpdateMailIndicator();
         }
     }

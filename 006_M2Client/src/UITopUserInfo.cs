@@ -3,6 +3,7 @@ using SytaVia;
 using M2Client;
 using M2Share.Packet.CGPacket;
 using UnityEngine;
+using CGPacket = M2Share.Packet.CGPacket;
 
 
 public class UITopUserInfo : MonoBehaviour {
@@ -16,14 +17,14 @@ public class UITopUserInfo : MonoBehaviour {
     public UIEventListener ProfileImageListener;
 
     private void Awake() {
-        PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.GCUPDATEVIPPROFILEANS, UpdateVIPProfileAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.GC_UpdateVIPProfileAnsPacketId, UpdateVIPProfileAnsPacketHandler);
         ProfileImageListener.onClick = OnClickProfileImage;
         Indicator.UpdateIndicatorPos(Profile.transform, UIIndicator.INDICATOR_POS_TYPE.BUTTON_INNER);
     }
 
     private void UpdateVIPProfileAnsPacketHandler(PacketBase recvedPacket) {
         var packet = recvedPacket as GCUpdateVIPProfileAnsPacket;
-        if(packet.ErrorCode == ErrorCode.Success) {
+        if(packet.ErrorCode == ContentsErrorCode.SUCCESS) {
             Profile.SetProfile(Player.Instance.ProfileImageTableId, Player.Instance.ProfileFrameTableId, Player.Instance.VipLevel);
         }
     }

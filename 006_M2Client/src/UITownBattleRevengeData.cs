@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using SytaVia;
-using M2TableCS;
-using UI.ToolTip;
 using UnityEngine;
 
 // Token: 0x0200061B RID: 1563

@@ -1,5 +1,4 @@
 using SytaVia;
-using M2TableCS;
 using UnityEngine;
 
 // Token: 0x02000638 RID: 1592

@@ -1,4 +1,3 @@
-using M2TableCS;
 using UnityEngine;
 
 // Token: 0x02000639 RID: 1593

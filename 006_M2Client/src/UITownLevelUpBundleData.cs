@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using SytaVia;
-using M2TableCS;
-using UI.ToolTip;
 using UnityEngine;
 
 // Token: 0x0200063A RID: 1594
@@ -160,7 +158,7 @@ public class UITownLevelUpBundleData : MiniBuildingInfoData, IUseUIPool
 		this.SortBuilding();
 		// Only the first building after sorting is shown, and only while the building info popup
 		// content is unlocked.
-		if (0 < this.mNewbuildingTableList.Count && GContentLockHelper.GetContentsLockType(ContentsLock.SHOW_BUILDING_INFO_POPUP) == ContentsLockType.NONE)
+		if (0 < this.mNewbuildingTableList.Count && GContentLockHelper.GetContentsLockType(ContentsLock.SHOW_BUILDING_INFO_POPUP) == GContentLockHelper.CONTENTS_LOCK_STATE.UNLOCK)
 		{
 			this.NewBuildRoot.SafeSetActive(true);
 			Building_Level_Data levelTableData = this.mNewbuildingTableList[0];

@@ -2,7 +2,6 @@ using M2;
 using SytaVia;
 using System.Collections;
 using System.Collections.Generic;
-using ui;
 using UnityEngine;
 
 /// <summary>

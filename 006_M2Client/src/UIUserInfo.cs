@@ -1,10 +1,10 @@
 using System;
 using UnityEngine;
 using SytaVia;
-using M2TableDB;
 
 using ClassData = SytaVia.ClassAttribute;
 using M2Client;
+using GuildMemberInfo = M2Client.GuildMemberInfo;
 
 public class UIUserInfo : UseUIPool
 {
@@ -177,7 +177,7 @@ public class UIUserInfo : UseUIPool
         SetData(data.Name, data.GuildName, data.Faction, data.ProfileId, data.FrameId, GetLastLoginTime(data.Id, data.LastLoginTime, LastLoginTimeView), data.RepresentClassId, data.RepresentClassGrade, (int)data.RepresentClassLevel, (int)data.RepresentClassRebirth, data.AttrType,(int)data.VIPLevel);
     }
 
-    public void SetSimpleGuildData(GuildMemberInfo data, bool guildNameView)
+    public void SetSimpleGuildData(GuildMemberInfo data, bool guildNameView = false)
     {
         // An empty guild name sends the card into the name-only layout.
         SetData(data.Name, guildNameView == false ? string.Empty : data.GuildName, data.Faction, (int)data.ProfileImageTableId, (int)data.ProfileFrameTableId, GetLastLoginTime((long)data.Id, data.LastLoginTime, true), (int)data.RepresentClassId, (byte)data.RepresentClassGrade, (int)data.RepresentClassLevel, (int)data.RepresentClassRebirth, data.RepresentClassAttribute,(int)data.VipLevel);
@@ -223,7 +223,7 @@ public class UIUserInfo : UseUIPool
         }
         else
         {
-            M2TableDB.Attribute_Data AttributeData =
+            Attribute_Data AttributeData =
 
                 M2TableDB.Attribute.GetDataByNAME(attributeName); 
 

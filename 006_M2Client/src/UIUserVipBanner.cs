@@ -13,7 +13,7 @@ public class UIUserVipBanner : UIObject
     {
         if (base.CheckVisible())
         {
-            if (Target.Type == ObjectType.PRIMARY_PLAYER && M2.Player.Instance.IsBurstMode == true)
+            if (Target.Type == M2ObjectType.Player && M2.Player.Instance.IsBurstMode == true)
             {
                 return false;
             }

@@ -1,7 +1,5 @@
-using HsvExtensions;
 using SytaVia;
 using UnityEngine;
-using M2TableDB;
 using M2Client;
 
 public class UIVipBanner : MonoBehaviour

@@ -1,4 +1,3 @@
-using HsvExtensions;
 using SytaVia;
 using UnityEngine;
 

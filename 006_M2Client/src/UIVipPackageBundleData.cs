@@ -1,5 +1,4 @@
 using UnityEngine;
-using M2TableDB;
 
 public class UIVipPackageBundleData : UseUIPool
 {

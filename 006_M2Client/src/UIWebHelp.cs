@@ -345,7 +345,7 @@ public class UIWebHelp : MonoBehaviour
 
 		switch(kind)
 		{
-		case UIWebHelpKind.GUIDE_TOWNHALL_01:	return category == SytaVia.BuildingCategory.TOWNHALL;
+		case UIWebHelpKind.GUIDE_TOWNHALL_01:	return category == SytaVia.BuildingCategory.TOWN_HALL;
 		case UIWebHelpKind.GUIDE_INN_01:		return category == SytaVia.BuildingCategory.INN;
 		case UIWebHelpKind.GUIDE_PROBE_01:		return category == SytaVia.BuildingCategory.PROBE;
 		case UIWebHelpKind.GUIDE_MARKET_01:		return category == SytaVia.BuildingCategory.MARKET;
@@ -368,7 +368,7 @@ public class UIWebHelp : MonoBehaviour
 	{
 		switch(kind)
 		{
-		case UIWebHelpKind.GUIDE_TOWNHALL_01:		return category == SytaVia.BuildingCategory.TOWNHALL;
+		case UIWebHelpKind.GUIDE_TOWNHALL_01:		return category == SytaVia.BuildingCategory.TOWN_HALL;
 		case UIWebHelpKind.GUIDE_INN_01:			return category == SytaVia.BuildingCategory.INN;
 		case UIWebHelpKind.GUIDE_PROBE_01:			return category == SytaVia.BuildingCategory.PROBE;
 		case UIWebHelpKind.GUIDE_MARKET_01:			return category == SytaVia.BuildingCategory.MARKET;
@@ -560,7 +560,7 @@ public class UIWebHelp : MonoBehaviour
 		return helper;
 	}
 
-	public static UIWebHelp SetWebHelp(UIEventListener listener, UIWebHelpKind[] kind)
+	public static UIWebHelp SetWebHelp(UIEventListener listener, params UIWebHelpKind[] kind)
 	{
 		if(listener == null)
 		{

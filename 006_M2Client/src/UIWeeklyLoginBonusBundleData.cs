@@ -1,6 +1,8 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
+using M2;
+using M2Client;
 
 /// <summary>
 /// Shows one day of a weekly login reward: item icon, name, amount, rare-day glow, received mark

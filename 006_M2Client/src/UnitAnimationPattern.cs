@@ -21,4 +21,5 @@ public enum CharacterAnimationType
     LOBBY_NPC,
 	UI,
     STORY,
+    LOBBY = 6,
 }

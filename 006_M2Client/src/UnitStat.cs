@@ -1,6 +1,7 @@
 using UnityEngine;
 using System;
 using SytaVia;
+using M2;
 
 /// <summary>
 /// Combat and gathering stats for a unit; values are summed with +, reset with SetAllStat/Clear,

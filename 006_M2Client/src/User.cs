@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Text;
 using UnityEngine;
+using M2;
 
 public class User : MonoBehaviour
 {

@@ -1,3 +1,4 @@
+using M2;
 /// <summary>
 /// One VIP_Login_Bonus row; column indices 0 to 5 mirror the table's Select methods.
 /// </summary>

@@ -1,3 +1,4 @@
+using M2;
 /// <summary>
 /// One VIP_PACKAGE row; its grouped arrays use the same interleaved reward indices as the table.
 /// </summary>

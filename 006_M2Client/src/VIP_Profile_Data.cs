@@ -1,3 +1,4 @@
+using M2;
 /// <summary>
 /// One VIP_Profile row; indices 0 to 6 match the table's Select methods.
 /// </summary>

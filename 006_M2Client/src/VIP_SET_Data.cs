@@ -1,3 +1,4 @@
+using M2;
 /// <summary>
 /// One VIP_SET row per level.
 /// </summary>

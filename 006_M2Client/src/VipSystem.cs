@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using M2;
 
 /// <summary>
 /// Membership-tier perks: a per-level table for display and a set of powers active at the player's
@@ -514,13 +515,13 @@ public class VipSystem : MonoBehaviour
 				case SytaVia.RandomQuestRankType.S:
 					exp = (int)data.TOWN_EXP_S;
 					break;
-				case SytaVia.RandomQuestRankType.S_PLUS:
+				case SytaVia.RandomQuestRankType.RANK_S_PLUS:
 					exp = (int)data.TOWN_EXP_S_PLUS;
 					break;
 				case SytaVia.RandomQuestRankType.SS:
 					exp = (int)data.TOWN_EXP_SS;
 					break;
-				case SytaVia.RandomQuestRankType.SS_PLUS:
+				case SytaVia.RandomQuestRankType.RANK_SS_PLUS:
 					exp = (int)data.TOWN_EXP_SS_PLUS;
 					break;
 				default:

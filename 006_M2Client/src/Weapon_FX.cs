@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using M2;
 
 //' このコードは次のプログラムで自動生成されました
 //' Data Converter(NT) 経由で Assets/Projects/WeaponFX/WeaponFX.xlsx からデータをインポートし Assets/Data/DataTables/2_Assets/2_Effect/Weapon_FX.asset に保存しました

@@ -10,5 +10,6 @@ public enum WorldControllerType
     TOWN,
     WORLDMAP,
     STAGE,
-    OUTPOST
+    OUTPOST,
+    MainCharacter = 5,
 }

@@ -8,6 +8,8 @@ using M2Share.Packet.CGPacket;
 using SimpleJSON;
 
 using UnityEngine;
+using UnityStandardAssets.ImageEffects;
+using LandData = M2Client.LandData;
 
 public class WorldMapController : IWorldController
 {
@@ -20,6 +22,7 @@ public class WorldMapController : IWorldController
         None,
         Player,
         Host,
+        Public = 3,
     }
 
     public static WorldMapController Instance
@@ -234,19 +237,19 @@ public class WorldMapController : IWorldController
 
     void Awake()
     {
-        PacketHandler.SetPacketHandler(this, CGPacketId.GC_CREATE_LAND, CreateLandPacketHandler);
-        PacketHandler.SetPacketHandler(this, CGPacketId.GC_DELETE_LAND, DeleteLandPacketHandler);
-        PacketHandler.SetPacketHandler(this, CGPacketId.GC_DISASSMBLE_LAND_ANS, LandDisassembleAnsPacektHandler);
-        PacketHandler.SetPacketHandler(this, CGPacketId.GC_TAKE_LAND_PRODUCT_ANS, TakeLandProductAnsPacketHandler);
-        PacketHandler.SetPacketHandler(this, CGPacketId.GC_NOTIFY_LAND_LIST, LandEventNotifyPacketHandler);
-        PacketHandler.SetPacketHandler(this, CGPacketId.GC_NOTIFY_LAND_EVENT_TYPE, LandEventNotifyPacketHandler);
-        PacketHandler.SetPacketHandler(this, CGPacketId.GC_LAND_UPDATE, LandUpdatePacketHandler);
-        PacketHandler.SetPacketHandler(this, CGPacketId.GC_END_BUILDING_ANS, EndBuildingAnsPacketHandler);
-        PacketHandler.SetPacketHandler(this, CGPacketId.GC_NOTIFY_HELP_ANS, NotifyHelpAnsPacketHandler);
-        PacketHandler.SetPacketHandler(this, CGPacketId.GC_SYNC_TOWN_NOTIFY, SyncTownNotifyPacketHandler);
-        PacketHandler.SetPacketHandler(this, CGPacketId.GC_PLAYER_ASSET_NOTIFY, PlayerAssetNotifyPacketHandler);
-        PacketHandler.SetPacketHandler(this, CGPacketId.GC_LOAD_BATTLE_FIELD_SPOT_GUILD_COUNT_ANS, LoadBattleFieldSpotGuildCountAnsPacketHandler);
-        PacketHandler.SetPacketHandler(this, CGPacketId.GC_GUILD_WAR_INFO_DATA_ANS, GuildWarInfoDataAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_CreateLandPacketId, CreateLandPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_DeleteLandPacketId, DeleteLandPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_DisassmbleLandAnsPacketId, LandDisassembleAnsPacektHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_TakeLandProductAnsPacketId, TakeLandProductAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_LandEventNotifyPacketId, LandEventNotifyPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_LandEventNotifyPacketId, LandEventNotifyPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_LandUpdatePacketId, LandUpdatePacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_EndBuildingAnsPacketId, EndBuildingAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_NotifyHelpAnsPacketId, NotifyHelpAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_SyncTownNotifyPacketId, SyncTownNotifyPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_PlayerAssetNotifyPacketId, PlayerAssetNotifyPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_LoadBattleFieldSpotGuildCountAnsPacketId, LoadBattleFieldSpotGuildCountAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_GuildWarInfoDataAnsPacketId, GuildWarInfoDataAnsPacketHandler);
 
         TextAsset textData = ResourceMgr.Instance.LoadData<TextAsset>(SkyIsleFloatingDataName);
         // The floating parameters keep their previous values when the data asset is missing. Keys
@@ -424,7 +427,7 @@ public class WorldMapController : IWorldController
         for (int i = 0; i < spawnData.SpawnPoints.Count; i++)
         {
             SpawnPointData data = spawnData.SpawnPoints[i];
-            if (data.Kind == SpawnPointKind.SkyIsle)
+            if (data.Kind == SpawnPointKind.SKYISLE)
             {
                 var skyIsleData = data.SkyIsle;
                 M2SkyIsle newSkyIsle = null;
@@ -648,7 +651,7 @@ public class WorldMapController : IWorldController
         for (int i = 0; i < spawnData.SpawnPoints.Count; i++)
         {
             SpawnPointData data = spawnData.SpawnPoints[i];
-            if (data.Kind == SpawnPointKind.SkyIsle)
+            if (data.Kind == SpawnPointKind.SKYISLE)
             {
                 M2SkyIsle newSkyIsle = null;
 
@@ -745,7 +748,7 @@ public class WorldMapController : IWorldController
         for (int i = 0; i < spawnData.SpawnPoints.Count; i++)
         {
             SpawnPointData data = spawnData.SpawnPoints[i];
-            if (data.Kind == SpawnPointKind.SkyIsle && data.SkyIsle.Type == M2ObjectType.LandSkyIsle)
+            if (data.Kind == SpawnPointKind.SKYISLE && data.SkyIsle.Type == M2ObjectType.LandSkyIsle)
             {
                 // The n-th land spawn point in spawn-data order stands for land index n. Only the
                 // point at the current count is used, and the count is then advanced, so this
@@ -1761,7 +1764,7 @@ public class WorldMapController : IWorldController
     {
         GCCreateLandPacket packet = recvedPacket as GCCreateLandPacket;
 
-        if (packet.ErrorCode == (short)ErrorCode.NONE)
+        if (packet.ErrorCode == (short)ContentsErrorCode.SUCCESS)
         {
             int landIndex = packet.NewLandData.LandIndex;
 
@@ -1816,7 +1819,7 @@ public class WorldMapController : IWorldController
     {
         GCTakeLandProductAnsPacket packet = recvedPacket as GCTakeLandProductAnsPacket;
 
-        if (packet.ErrorCode == (short)ErrorCode.NONE)
+        if (packet.ErrorCode == (short)ContentsErrorCode.SUCCESS)
         {
             M2LandSkyIsle land = mLandDic[packet.Index];
             land.UpdateSkyIsle();
@@ -1869,7 +1872,7 @@ public class WorldMapController : IWorldController
     {
         GCEndBuildingAnsPacket packet = recvedPacket as GCEndBuildingAnsPacket;
 
-        if (packet.ErrorCode == (short)M2Share.ErrorCode.NONE)
+        if (packet.ErrorCode == (short)ContentsErrorCode.SUCCESS)
         {
             if (packet.BuildingData.Category != BuildingCategory.LAND)
             {
@@ -1933,7 +1936,7 @@ public class WorldMapController : IWorldController
         {
             // Event-spot indicators are refreshed once for every successful attribute item in the
             // list, not once per packet.
-            if (packet.List[i].ErrorCode == (short)ErrorCode.NONE
+            if (packet.List[i].ErrorCode == (short)ContentsErrorCode.SUCCESS
                 && packet.List[i].ItemCategory == ItemCategory.ATTRIBUTE)
             {
                 foreach (var keyValue in mEventSpotDic)
@@ -1953,7 +1956,7 @@ public class WorldMapController : IWorldController
     {
         var packet = recvedPacket as GCGuildWarInfoDataAnsPacket;
 
-        if (packet.ErrorCode != (short)M2Share.ErrorCode.NONE)
+        if (packet.ErrorCode != (short)ContentsErrorCode.SUCCESS)
         {
             NotifyMgr.Instance.AddSystemErrorDialog(packet.ErrorCode);
             return;

@@ -8,6 +8,13 @@ using UnityEngine;
 using UnityEngine.AI;
 using UnityEngine.SceneManagement;
 using Xft;
+using M2;
+using StagePcData = M2Client.StagePcData;
+using PcClassData = M2Client.PcClassData;
+using NpcClassData = M2Client.NpcClassData;
+using SiteData = M2Client.SiteData;
+using PcData = M2Client.PcData;
+using TownPcData = M2Client.TownPcData;
 
 /// <summary>
 /// 게임에서 사용하는 모든 자원들을 PoolManager를 통해 Spawn/Despawn하기 위한 매니져 <br />
@@ -527,7 +534,7 @@ public class WorldMgr : MonoBehaviour
     /// </summary>
     /// <param name="pageData"></param>
     /// <param name="loadingData"></param>
-    public void LoadTown(PageTown.PageTownData pageData, PageLoadingScene.LoadingSceneData loadingData)
+    public void LoadTown(PageTown.PageTownData pageData, PageLoadingScene.LoadingSceneData loadingData = null)
     {
         TimeChecker.Instance.SafeProcess(TimeCheckType.REQUEST_TOWN_PCDATA_LIST, new CGTownPcDataListReqPacket());
 
@@ -625,7 +632,7 @@ public class WorldMgr : MonoBehaviour
         }
 
         // pc faction 에 따라 다른 스폰 데이터 로드
-        if (Player.Instance.Faction == Faction.Celestial)
+        if (Player.Instance.Faction == Faction.CELESTIAL)
             this.SpawnData = ResourceMgr.LoadSpawnData(M2SharedConfig.Instance.OUTPOST_CELESTIAL, false);
         else
             this.SpawnData = ResourceMgr.LoadSpawnData(M2SharedConfig.Instance.OUTPOST_DEMONIC, false);
@@ -783,7 +790,7 @@ public class WorldMgr : MonoBehaviour
     /// </summary>
     /// <param name="pageData"></param>
     /// <param name="loadingData"></param>
-    public void LoadWorldMap(PageWorldMap.PageWorldMapData pageData, PageLoadingScene.LoadingSceneData loadingData)
+    public void LoadWorldMap(PageWorldMap.PageWorldMapData pageData, PageLoadingScene.LoadingSceneData loadingData = null)
 	{
 		IsTownBattle = false;
 		GBattleZoneHelper.ResetStageType();
@@ -802,7 +809,7 @@ public class WorldMgr : MonoBehaviour
         }
         else if (Player.Instance.LastTownType == TownType.Outpost)
         {
-            var mapName = Player.Instance.Faction != Faction.Celestial ? M2SharedConfig.Instance.OUTPOST_DEMONIC : M2SharedConfig.Instance.OUTPOST_CELESTIAL;
+            var mapName = Player.Instance.Faction != Faction.CELESTIAL ? M2SharedConfig.Instance.OUTPOST_DEMONIC : M2SharedConfig.Instance.OUTPOST_CELESTIAL;
             loadingData = LoadOutpostSpawnData(mapName, M2SharedConfig.Instance.WORLDMAP_SPAWNDATA, loadingData);
 
             OutpostController.Instance.SendOutpostLoginReqPacket();
@@ -1413,7 +1420,7 @@ public class WorldMgr : MonoBehaviour
         // 메모리 절약 모드에서는 월드맵에 있는 사운드, FX 등의 핸들들도 정리해준다.
         if (GM2Enum.MAX_CACHE_REF_COUNT < 3)
         {
-            Scene worldmapScene = SceneManager.GetSceneByName("WORLDMAP");
+            UnityEngine.SceneManagement.Scene worldmapScene = SceneManager.GetSceneByName("WORLDMAP");
             if (worldmapScene.IsValid() && worldmapScene.isLoaded)
             {
                 // Only unloaded when the cache limit is below 3; with a higher limit the world map
@@ -1752,7 +1759,7 @@ public class WorldMgr : MonoBehaviour
 	IEnumerator Co_LoadWorldMap(string worldmapName)
 	{
 		string worldmapSceneName = ResourceMgr.GetFileKey(worldmapName);
-		Scene worldMapScene = SceneManager.GetSceneByName(worldmapSceneName);
+		UnityEngine.SceneManagement.Scene worldMapScene = SceneManager.GetSceneByName(worldmapSceneName);
 		// The world map scene is loaded only if it is not already loaded, using the player's
 		// faction name as the lightmap mood.
 		if (worldMapScene.isLoaded == false)
@@ -3142,7 +3149,7 @@ public class WorldMgr : MonoBehaviour
                 // spawned and null is returned.
                 if (Player.Instance != null)
                 {
-                    if (Player.Instance.Faction == Faction.Celestial)
+                    if (Player.Instance.Faction == Faction.CELESTIAL)
                         skyIsle = SpawnObject<M2OutpostSkyIsle>(M2ObjectType.OutPostSkyIsle, M2SharedConfig.Instance.OUTPOST_MESH_CELESTIAL);
                     else
                         skyIsle = SpawnObject<M2OutpostSkyIsle>(M2ObjectType.OutPostSkyIsle, M2SharedConfig.Instance.OUTPOST_MESH_DEMONIC);
@@ -3545,7 +3552,7 @@ public class WorldMgr : MonoBehaviour
 		npc.MoveSystem.Radius = characterData.BOUNDSIZE / (float)characterData.SCALE;
 
 		npc.Init(GClassHelper.GetNpcClassName(npcData), isMonster);
-		npc.SetObjectKey(StageObjectKind.TownNpc, npcData.DbId, 0);
+		npc.SetObjectKey(StageObjectKind.TOWN_NPC, npcData.DbId, 0);
 		PlaceOnGround(npc.gameObject, pos, rot);
 
 		return npc;
@@ -3577,7 +3584,7 @@ public class WorldMgr : MonoBehaviour
 
         npc.SetPartsByCharacterData(tableData);
         npc.Init(M2Util.OutputString(npcSpawnTableData.STRING_NAME, StringType.NPC_NAME), npcSpawnTableData.DIALOGUE_DEFAULT, npcSpawnTableName);
-        npc.SetObjectKey(StageObjectKind.TownFactionNpc, index, npcSpawnTableData.ID);
+        npc.SetObjectKey(StageObjectKind.TOWN_FACTION_NPC, index, npcSpawnTableData.ID);
         npc.gameObject.name = npcSpawnTableData.CHARACTER;
         PlaceOnGround(npc.gameObject, pos, rot);
 
@@ -3606,7 +3613,7 @@ public class WorldMgr : MonoBehaviour
 		if (outpostNpc == null)
 			return null;
 
-		outpostNpc.SetObjectKey(StageObjectKind.OutpostNpc, 0, npcSpawnTableData.ID);
+		outpostNpc.SetObjectKey(StageObjectKind.OUTPOST_NPC, 0, npcSpawnTableData.ID);
 		outpostNpc.InitHuman(basicForm, customizeData.Gender, 0, npcSpawnTableData.PERSONALITY);
 		outpostNpc.SetCustomizeData(customizeData);
 
@@ -3915,7 +3922,7 @@ public class WorldMgr : MonoBehaviour
         {
             // A character with no gender gives no story character and null is returned.
             if(!StringExt.IsNullOrEmtpyOrZero(characterData.GENDER))
-                component = SpawnStoryCharacter(M2EnumHelper.ToEnumFast<Gender>(characterData.GENDER, Gender.NONE));
+                component = SpawnStoryCharacter(M2EnumHelper.ToEnumFast<Gender>(characterData.GENDER, Gender.UNKNOWN));
 
             if (component != null)
             {
@@ -4130,7 +4137,7 @@ public class WorldMgr : MonoBehaviour
         }
 
         component.InitComponent();
-        component.SetObjectKeyAuto(StageObjectKind.Invalid);
+        component.SetObjectKeyAuto(StageObjectKind.NONE);
         // Objects spawned without an explicit parent go under UnitRoot, so ShowUnit and ShowWorld
         // hide and show them with the rest of the units.
         if (parent == null)

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using M2;
 
 //' このコードは次のプログラムで自動生成されました
 //' Data Converter(NT) 経由で Assets/Projects/World_Boss/World_Boss_Shooting.xlsx からデータをインポートし Assets/Data/DataTables/3_Raid/World_Boss.asset に保存しました

@@ -42,6 +42,7 @@ public enum MaxFrameRateOption
 	/// selectable option.
 	/// </summary>
 	MAX,
+	INF = 4,
 }
 
 public enum MiniQuestType
@@ -69,7 +70,10 @@ public enum MissionType
     ABYSSAL_TOWER = 9,
     TUTORIAL_STAGE = 10,
     NORMAL_STAGE = 11,  // 챕터형 일반 던전(전장, 혼돈의 촛불)에서 사용될 퀘스트 타입
-    DAILY_TIME_REWARD = 12  // 일일 일왕무새의 보물(접속 시간) 보상 미션 타입.
+    DAILY_TIME_REWARD = 12,  // 일일 일왕무새의 보물(접속 시간) 보상 미션 타입.
+    Daily = 13,
+    DailyAdd = 14,
+    Story = 15,
 }
 
 public enum ModelEquipSlot
@@ -89,7 +93,8 @@ public enum MoveState
     None,
     Move,
     Action,
-    Force
+    Force,
+    Idle = 4,
 }
 public enum MoveSyncType
 {
@@ -373,12 +378,17 @@ public enum PriorityType
     /// placement, not the line position.
     /// </summary>
     REALTIME_PVP_MATCHING_PRIORITY = 313,
+    Critical = 314,
+    SYSTEM_PRIORITY = 315,
+    FOCUS_PRIORITY = 316,
+    MUST_PRIORITY = 317,
 }
 
 public enum PushType
 {
     DEFAULT_PUSH = 0,
     NIGHT_PUSH = 1,
+    EVENT = 2,
 }
 
 public enum Quest7DayEventTabType
@@ -400,7 +410,8 @@ public enum QuestPageType
 	DAILYTOWN_TAB,
 	RANDOM_TAB,
 	ACHIEVEMENT_TAB,
-    BOSS_ACHIEVEMENT_TAB    // 차원의 문 보스조우를 위한 도전과제는 타켓 몬스터를 통해 다른 탭에서 구분하여 보여진다.
+    BOSS_ACHIEVEMENT_TAB,    // 차원의 문 보스조우를 위한 도전과제는 타켓 몬스터를 통해 다른 탭에서 구분하여 보여진다.
+    STORY_TAB = 5,
 }
 
 public enum QuestShortcutType
@@ -553,7 +564,8 @@ public enum RewardBoxType
     /// <summary>
     /// MAX is 3, the number of box tiers.
     /// </summary>
-    MAX
+    MAX,
+    CUSTOM = 4,
 }
 
 public enum SDKBoolProperty
@@ -594,7 +606,8 @@ public enum SDKInitState
     NONE,
     SUCCESS,
     FAILED,
-    NEED_UPDATE
+    NEED_UPDATE,
+    INITIALIZING = 4,
 }
 
 public enum SORT_TYPE 
@@ -650,6 +663,12 @@ public enum SceneLayer
     _3DTownDecoFar = 23,
     _CameraCollider = 24,
     _3DCharacter2 = 25,
+    Friend_PVP = 26,
+    Enemy_PVP = 27,
+    InCameraColliderGameObject = 28,
+    MapObject = 29,
+    Player = 30,
+    None = -1,
 }
 
 /// <summary>
@@ -776,7 +795,8 @@ public enum SkillEffectSubSkillConditionType
 	// 시전시간
 	CheckTime = 0,
 
-	MAX
+	MAX,
+	EVERY_SECOND = 2,
 }
 
 public enum SkillEffectType
@@ -817,6 +837,7 @@ public enum SkillFxBone
     /// values convert one to one.
     /// </summary>
     None, Character, Primary_Weapon, Secondary_Weapon, Bip, Pelvis, Spine, Spine1, Neck, Head, L_Clavicle, L_UpperArm, L_Forearm, L_Hand, R_Clavicle, R_UpperArm, R_Forearm, R_Hand, L_Thigh, L_Calf, L_Foot, L_Toe, R_Thigh, R_Calf, R_Foot, R_Toe, FX_Bone,
+    NONE = None,
 }
 
 // 스킬 툴에서 스킬 Fx 본 정의 이름이다.(서버 업뎃후에 불가)
@@ -838,11 +859,13 @@ public enum SkillFxCameraInterpolation_160502
 public enum SkillFxCameraPlayType
 {
     DATA_ANIMATION, FBX_ANIMATION,
+    SKILL_CENTER_CAMERA_ANIM = 2,
 }
 
 public enum SkillFxCameraType
 {
     ABSOLUTE_BY_CHARACTER, ABSOLUTE_BY_CAMERA, RELATIVE,
+    RELATIVE_BY_TARGET = 3,
 }
 
 public enum SkillFxCameraType_160502
@@ -892,7 +915,9 @@ public enum SkillFxState
 	JustFired,
 	Fired,
 	JustFinished,
-	Finished
+	Finished,
+	Running = 5,
+	Finishing = 6,
 }
 
 // 스킬 시전 불가 지역 표시기 타입
@@ -933,7 +958,9 @@ public enum SkillTargetType
 	Ally,
 	Enemy,
 	Pet,
-	MAX
+	MAX,
+	Self = 6,
+	None = NONE,
 }
 
 public enum SkyIsleEffectType
@@ -964,7 +991,8 @@ public enum SoundGroup
     /// <summary>
     /// Total is 4, the count of sound groups, usable for per-group arrays.
     /// </summary>
-    Total
+    Total,
+    MAX = 5,
 };
 
 enum SoundType
@@ -1022,7 +1050,8 @@ public enum SubmitUserDataReason
 	CREATE_PC,		            // 클래스 생성이 완료됐을 때
 	TOWN_LEVELUP,	            // 마을에서 추가 된 경우
     STAGE_CLEAR,	            // 전투 종료 결과창 출력 클리어
-	CHANGE_MAGICSTON            // 마법석 갱신
+	CHANGE_MAGICSTON,            // 마법석 갱신
+	SELECT_PC = 7,
 }
 
 public enum SummonKind
@@ -1084,6 +1113,7 @@ public enum TaskType
 	SKILL_ONCE = 8,
 	BURST_SKILL = 9,
 	TALK_TO_NPC = 10,
+	IDLE = 11,
 }
 
 public enum TexturePointType
@@ -1134,11 +1164,13 @@ public enum TownAreaType
     Lobby_Init,	    // 마을 로비 입장 직후
     Lobby,          // 마을 로비 길드에 가입되어 있지 않은 상태
     Normal,         // 마을 로버 길드에 가입되어 있는 상태
+    God_Speed_Lobby = 3,
 };
 
 public enum TownBattleHistorySortType
 {
 	Time,
+	Issue_Time = 1,
 }
 
 public enum TownBattleType 
@@ -1146,7 +1178,8 @@ public enum TownBattleType
 	NORMAL, 
 	REVENGE, 
 	TUTORIAL, 
-	PRACTICE 
+	PRACTICE, 
+	TOWN_BATTLE = 4,
 }
 
 public enum TownBuildingSortType

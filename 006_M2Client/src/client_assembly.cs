@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using M2;
 
 /// <summary>
 /// Shared settings stored as name/value rows. Column 0 is the name, column 1 a string value and

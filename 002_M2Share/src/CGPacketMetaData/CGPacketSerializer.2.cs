@@ -1,6 +1,4 @@
 #pragma warning disable CS1591, CS0612, CS3021, IDE1006
-namespace CGPacketMetaData
-{
 
     using ProtoBuf;
     using ProtoBuf.Meta;
@@ -235,7 +233,7 @@ namespace CGPacketMetaData
             // "absent" cannot be told apart.
             if (num != 0L)
             {
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
                 ProtoWriter.WriteInt64(num, b);
             }
         }
@@ -288,19 +286,19 @@ namespace CGPacketMetaData
             // to zero bytes and still reads back as a valid default request.
             if (num != 0)
             {
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
                 ProtoWriter.WriteInt32(num, b);
             }
             var flag = a.AutoPlay;
             if (flag)
             {
-                ProtoWriter.WriteFieldHeader(2, WireType.Varint, b);
+                ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
                 ProtoWriter.WriteBoolean(flag, b);
             }
             var num2 = a.BuffIndex;
             if (num2 != 0)
             {
-                ProtoWriter.WriteFieldHeader(3, WireType.Varint, b);
+                ProtoWriter.WriteFieldHeader(3, WireType.Variant, b);
                 // BuffIndex is a 16-bit value sent as a varint. The reader uses ReadInt16, so a
                 // value outside the short range on the wire is not accepted as a short.
                 ProtoWriter.WriteInt16(num2, b);
@@ -308,7 +306,7 @@ namespace CGPacketMetaData
             var num3 = a.ChallengeLevel;
             if (num3 != 0)
             {
-                ProtoWriter.WriteFieldHeader(4, WireType.Varint, b);
+                ProtoWriter.WriteFieldHeader(4, WireType.Variant, b);
                 ProtoWriter.WriteInt32(num3, b);
             }
         }
@@ -390,7 +388,7 @@ namespace CGPacketMetaData
             // AutoPlay is written only when true. A false value reads back as the default.
             if (flag)
             {
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
                 ProtoWriter.WriteBoolean(flag, b);
             }
             var list = a.BreakInList;
@@ -422,7 +420,7 @@ namespace CGPacketMetaData
             // member. Renumbering an enum changes the meaning of stored or sent data.
             if (num != default(global::SytaVia.BreakInType))
             {
-                ProtoWriter.WriteFieldHeader(4, WireType.Varint, b);
+                ProtoWriter.WriteFieldHeader(4, WireType.Variant, b);
                 ProtoWriter.WriteInt32((int)num, b);
             }
             var enemyStageSkillList = a.EnemyStageSkillList;
@@ -441,7 +439,7 @@ namespace CGPacketMetaData
             var errorCode = a.ErrorCode;
             if (errorCode != default(global::SytaVia.ContentsErrorCode))
             {
-                ProtoWriter.WriteFieldHeader(6, WireType.Varint, b);
+                ProtoWriter.WriteFieldHeader(6, WireType.Variant, b);
                 ProtoWriter.WriteInt32((int)errorCode, b);
             }
             var friendStageSkillList = a.FriendStageSkillList;
@@ -466,7 +464,7 @@ namespace CGPacketMetaData
             var spawnEventType = a.SpawnEventType;
             if (spawnEventType != default(global::SytaVia.SpawnEventType))
             {
-                ProtoWriter.WriteFieldHeader(9, WireType.Varint, b);
+                ProtoWriter.WriteFieldHeader(9, WireType.Variant, b);
                 ProtoWriter.WriteInt32((int)spawnEventType, b);
             }
             var spawnList = a.SpawnList;
@@ -492,10 +490,9 @@ namespace CGPacketMetaData
             // A stage id of 0 is not sent, so 0 cannot be sent as a real stage id.
             if (num2 != 0)
             {
-                ProtoWriter.WriteFieldHeader(12, WireType.Varint, b);
+                ProtoWriter.WriteFieldHeader(12, WireType.Variant, b);
                 ProtoWriter.WriteInt32(num2, b);
             }
         }
     }
-}
 #pragma warning restore CS1591, CS0612, CS3021, IDE1006

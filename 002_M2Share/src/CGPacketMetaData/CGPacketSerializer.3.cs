@@ -4,8 +4,6 @@ using ProtoBuf.Meta;
 using SytaVia;
 using M2Share.Packet.CGPacket;
 
-namespace CGPacketMetaData
-{
 	public sealed partial class CGPacketSerializer : TypeModel
 	{
 		/// <summary>
@@ -209,7 +207,7 @@ namespace CGPacketMetaData
 			}
 			{
 				ShopType val = instance.ShopType;
-				if (val != ShopType.ST_NONE)
+				if (val != ShopType.None)
 				{
 					global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
 					global::ProtoBuf.ProtoWriter.WriteInt32((int)val, dest);
@@ -290,7 +288,7 @@ namespace CGPacketMetaData
 			}
 			{
 				ShopType val = instance.ShopType;
-				if (val != ShopType.ST_NONE)
+				if (val != ShopType.None)
 				{
 					global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
 					global::ProtoBuf.ProtoWriter.WriteInt32((int)val, dest);
@@ -643,4 +641,3 @@ namespace CGPacketMetaData
 			return instance;
 		}
 	}
-}

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-namespace CGPacketMetaData
-{
     public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
     {
         // Write GCAcceptHelpLandProduceAnsPacket
@@ -694,4 +692,3 @@ namespace CGPacketMetaData
      }
 
 
-}

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using ProtoBuf;
 using ProtoBuf.Meta;
 
-namespace CGPacketMetaData
-{
     public sealed partial class CGPacketSerializer : TypeModel
     {
         /// <summary>
@@ -95,21 +93,21 @@ namespace CGPacketMetaData
             // the constructor leaves them at default.
             if (isRecomandOrder != default(bool))
             {
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
                 // A true flag costs two bytes: header 08 (field 1, varint) and the value 01.
                 ProtoWriter.WriteBoolean(isRecomandOrder, writer);
             }
             int npcTableId = obj.NpcTableId;
             if (npcTableId != default(int))
             {
-                ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
                 ProtoWriter.WriteInt32(npcTableId, writer);
             }
             int page = obj.Page;
             // Page 0 is never sent. Header byte is 0x18, from (3 << 3) | 0.
             if (page != default(int))
             {
-                ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
                 ProtoWriter.WriteInt32(page, writer);
             }
         }
@@ -196,7 +194,7 @@ namespace CGPacketMetaData
             SytaVia.ContentsErrorCode errorCode = obj.ErrorCode;
             if (errorCode != default(SytaVia.ContentsErrorCode))
             {
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
                 ProtoWriter.WriteInt32((int)errorCode, writer);
             }
             List<SytaVia.IllustratedNpcCommentInfo> list = obj.IllustratedNpcCommentInfoList;
@@ -320,7 +318,7 @@ namespace CGPacketMetaData
             int npcTableId = obj.NpcTableId;
             if (npcTableId != default(int))
             {
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
                 ProtoWriter.WriteInt32(npcTableId, writer);
             }
             long pcId = obj.PcId;
@@ -328,7 +326,7 @@ namespace CGPacketMetaData
             // ReadInt64 on field 2.
             if (pcId != default(long))
             {
-                ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
                 ProtoWriter.WriteInt64(pcId, writer);
             }
         }
@@ -398,13 +396,13 @@ namespace CGPacketMetaData
             SytaVia.ContentsErrorCode errorCode = obj.ErrorCode;
             if (errorCode != default(SytaVia.ContentsErrorCode))
             {
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
                 ProtoWriter.WriteInt32((int)errorCode, writer);
             }
             int npcTableId = obj.NpcTableId;
             if (npcTableId != default(int))
             {
-                ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
                 ProtoWriter.WriteInt32(npcTableId, writer);
             }
         }
@@ -557,7 +555,7 @@ namespace CGPacketMetaData
                     // Example: ids [7, 9] are written as 08 07 08 09.
                     foreach (int item in items)
                     {
-                        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+                        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
                         ProtoWriter.WriteInt32(item, writer);
                     }
                 }
@@ -604,7 +602,7 @@ namespace CGPacketMetaData
                                 SubItemToken token2 = global::ProtoBuf.ProtoReader.StartSubItem(reader);
                                 // Reads one varint per pass while bytes remain inside the packed
                                 // block's length.
-                                while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Varint, reader))
+                                while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, reader))
                                 {
                                     list.Add(reader.ReadInt32());
                                 }
@@ -660,7 +658,7 @@ namespace CGPacketMetaData
                 {
                     foreach (int item in items)
                     {
-                        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+                        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
                         ProtoWriter.WriteInt32(item, writer);
                     }
                 }
@@ -703,7 +701,7 @@ namespace CGPacketMetaData
                             else
                             {
                                 SubItemToken token2 = global::ProtoBuf.ProtoReader.StartSubItem(reader);
-                                while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Varint, reader))
+                                while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, reader))
                                 {
                                     list.Add(reader.ReadInt32());
                                 }
@@ -755,7 +753,7 @@ namespace CGPacketMetaData
             // Character id 0 is not sent, so a reader cannot tell it apart from an absent field.
             if (npcId != default(long))
             {
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
                 ProtoWriter.WriteInt64(npcId, writer);
             }
         }
@@ -816,7 +814,7 @@ namespace CGPacketMetaData
             SytaVia.ContentsErrorCode errorCode = obj.ErrorCode;
             if (errorCode != default(SytaVia.ContentsErrorCode))
             {
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
                 ProtoWriter.WriteInt32((int)errorCode, writer);
             }
             // Null class data sends nothing, and only the error code, if any, goes out.
@@ -896,4 +894,3 @@ namespace CGPacketMetaData
             return obj;
         }
     }
-}

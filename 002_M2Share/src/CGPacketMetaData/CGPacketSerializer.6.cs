@@ -1,4 +1,3 @@
-namespace CGPacketMetaData {
     public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel {
         private static void Write(M2Share.Packet.CGPacket.GCUpdateDeckAnsPacket packet, ProtoBuf.ProtoWriter writer) {
             // Only the exact type is accepted and a subclass instance throws. This method writes
@@ -11,7 +10,7 @@ namespace CGPacketMetaData {
             // A field holding its default (None, 0 or null) is not written at all. Read sets a
             // property only when its field is present, so an absent field leaves the value the
             // packet had when it was constructed.
-            if (((errorCode) != (SytaVia.ContentsErrorCode.None))) {
+            if (((errorCode) != (SytaVia.ContentsErrorCode.SUCCESS))) {
                 // Field number and wire type are the contract with the peer. Read expects field 1
                 // as a varint, and changing either side alone breaks decoding of existing
                 // messages.
@@ -208,7 +207,7 @@ namespace CGPacketMetaData {
                 ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(M2Share.Packet.CGPacket.GCGuildChatMessageAnsPacket), ((object)(packet)).GetType());
             }
             SytaVia.ContentsErrorCode errorCode = packet.ErrorCode;
-            if (((errorCode) != (SytaVia.ContentsErrorCode.None))) {
+            if (((errorCode) != (SytaVia.ContentsErrorCode.SUCCESS))) {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
                 ProtoBuf.ProtoWriter.WriteInt32(((int)(errorCode)), writer);
             }
@@ -329,7 +328,7 @@ namespace CGPacketMetaData {
                 ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(M2Share.Packet.CGPacket.GCRebirthPcClassAnsPacket), ((object)(packet)).GetType());
             }
             SytaVia.ContentsErrorCode errorCode = packet.ErrorCode;
-            if (((errorCode) != (SytaVia.ContentsErrorCode.None))) {
+            if (((errorCode) != (SytaVia.ContentsErrorCode.SUCCESS))) {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
                 ProtoBuf.ProtoWriter.WriteInt32(((int)(errorCode)), writer);
             }
@@ -458,7 +457,7 @@ namespace CGPacketMetaData {
             // 1. Field numbers belong to each message type and cannot be renumbered to match
             // without breaking peers.
             SytaVia.ContentsErrorCode errorCode = packet.ErrorCode;
-            if (((errorCode) != (SytaVia.ContentsErrorCode.None))) {
+            if (((errorCode) != (SytaVia.ContentsErrorCode.SUCCESS))) {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
                 ProtoBuf.ProtoWriter.WriteInt32(((int)(errorCode)), writer);
             }
@@ -679,4 +678,3 @@ namespace CGPacketMetaData {
             }
         }
     }
-}

@@ -5,8 +5,6 @@ using ProtoBuf.Meta;
 using System;
 using System.Collections.Generic;
 
-namespace CGPacketMetaData
-{
     public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
     {
         /// <summary>
@@ -1028,4 +1026,3 @@ namespace CGPacketMetaData
             return obj;
         }
     }
-}

@@ -4,8 +4,6 @@ using ProtoBuf.Meta;
 using ProtoBuf;
 using M2Share.Packet.CGPacket;
 		
-namespace CGPacketMetaData
-{
 	public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
 	{
 		private static void Write(M2Share.Packet.CGPacket.GCResetSkillTreeAnsPacket obj, ProtoWriter writer) {
@@ -416,4 +414,3 @@ namespace CGPacketMetaData
 			return obj;
 		}
 	}
-}

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using ProtoBuf;
 using SytaVia;
-namespace CGPacketMetaData
-{
     public  sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
     {
 			 /// <summary>
@@ -1621,4 +1619,3 @@ namespace CGPacketMetaData
 				return value;
 			}
 		}
-    }

@@ -3,11 +3,8 @@ using System;
 using ProtoBuf.Meta;
 using ProtoBuf;
 
-using CGPacketMetaData;
 using SytaVia;
 
-namespace CGPacketMetaData
-{
     public sealed partial class CGPacketSerializer : TypeModel
     {
 		/// <summary>
@@ -243,7 +240,7 @@ namespace CGPacketMetaData
 			}
 
 			Faction Faction = obj.Faction;
-			if (Faction != Faction.Unknown)
+			if (Faction != Faction.NEUTRAL)
             {
 				ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
 				ProtoWriter.WriteInt32((int) Faction, dest);
@@ -287,7 +284,7 @@ namespace CGPacketMetaData
 			}
 
 			Gender MasterGender = obj.MasterGender;
-			if (MasterGender != Gender.None)
+			if (MasterGender != Gender.UNKNOWN)
             {
 				ProtoWriter.WriteFieldHeader(9, WireType.Variant, dest);
 				ProtoWriter.WriteInt32((int) MasterGender, dest);
@@ -932,4 +929,3 @@ namespace CGPacketMetaData
 			return obj;
 		}
 	}
-}

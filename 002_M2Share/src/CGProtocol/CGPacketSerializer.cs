@@ -4,11 +4,8 @@ using ProtoBuf;
 using ProtoBuf.Meta;
 using M2Share.Packet;
 using M2Share.Packet.CGPacket;
-using M2Share.Define;
 using SytaVia;
 #pragma warning disable CS1591, CS0612, CS3021, IDE1006
-namespace CGProtocol
-{
     public sealed partial class CGPacketSerializer : TypeModel
     {
         /// <summary>
@@ -556,4 +553,3 @@ namespace CGProtocol
             }
         }
     }
-}

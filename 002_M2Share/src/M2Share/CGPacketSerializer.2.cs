@@ -1,5 +1,4 @@
-namespace M2Share
-{
+using Packet = M2Share.Packet;
     using global::ProtoBuf;
     using global::ProtoBuf.Meta;
     using SytaVia;
@@ -836,4 +835,3 @@ namespace M2Share
             }
         }
     }
-}

@@ -3,12 +3,7 @@ using System.Collections.Generic;
 using SytaVia;
 using M2Share;
 
-namespace M2Share
-{
-    namespace Packet
-    {
-        namespace CGPacket
-        {
+using M2Share.Packet.CGPacket;
             public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
             {
 
@@ -860,6 +855,3 @@ namespace M2Share
 
             }
 
-        }
-    }
-}

@@ -1,9 +1,4 @@
-namespace M2Share
-{
-  namespace Packet
-  {
-    namespace CGPacket
-    {
+using M2Share.Packet.CGPacket;
       using ProtoBuf.Meta;
       using ProtoBuf;
       using M2Share;
@@ -33,7 +28,7 @@ namespace M2Share
                 // current value, so a sent zero and an unset field look the same on the wire.
                 if (field_ErrorCode != (ContentsErrorCode)0)
                 {
-                    ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+                    ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
                     // The enum travels as its int32 value. A negative value would take ten bytes
                     // as a varint.
                     ProtoWriter.WriteInt32((int)field_ErrorCode, writer);
@@ -45,7 +40,7 @@ namespace M2Share
                 {
                     // The header byte is (2 << 3) | 0 = 0x10, meaning field 2 with wire type
                     // varint. The value 300 follows as AC 02.
-                    ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+                    ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
                     ProtoWriter.WriteInt32(field_LandIndex, writer);
                 }
             }
@@ -130,7 +125,7 @@ namespace M2Share
                         {
                             var field_elem = iter.Current;
 
-                            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+                            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
                             // Ids are int64 varints. A negative id costs ten bytes.
                             ProtoWriter.WriteInt64(field_elem, writer);
                         }
@@ -185,7 +180,7 @@ namespace M2Share
                                 // HasSubValue stays true until the block's length is used up, and
                                 // EndSubItem checks that the reader stopped exactly at its end.
                                 var ___seq_trackedToken = ProtoReader.StartSubItem(reader);
-                                while (ProtoReader.HasSubValue(WireType.Varint, reader))
+                                while (ProtoReader.HasSubValue(WireType.Variant, reader))
                                 {
                                     var field_elem = reader.ReadInt64();
                                     ___seq.Add(field_elem);
@@ -231,7 +226,7 @@ namespace M2Share
                 int field_NpcClassId = obj.NpcClassId;
                 if (field_NpcClassId != 0)
                 {
-                    ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+                    ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
                     ProtoWriter.WriteInt32(field_NpcClassId, writer);
                 }
             }
@@ -239,7 +234,7 @@ namespace M2Share
                 long field_NpcStorageId = obj.NpcStorageId;
                 if (field_NpcStorageId != 0L)
                 {
-                    ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+                    ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
                     ProtoWriter.WriteInt64(field_NpcStorageId, writer);
                 }
             }
@@ -249,7 +244,7 @@ namespace M2Share
                 // default it already has.
                 if (field_Reason != (AssetUpdateReason)0)
                 {
-                    ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+                    ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
                     ProtoWriter.WriteInt32((int)field_Reason, writer);
                 }
             }
@@ -324,7 +319,7 @@ namespace M2Share
                 long field_NpcStorageId = obj.NpcStorageId;
                 if (field_NpcStorageId != 0L)
                 {
-                    ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+                    ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
                     ProtoWriter.WriteInt64(field_NpcStorageId, writer);
                 }
             }
@@ -375,7 +370,7 @@ namespace M2Share
                 ContentsErrorCode field_ErrorCode = obj.ErrorCode;
                 if (field_ErrorCode != (ContentsErrorCode)0)
                 {
-                    ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+                    ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
                     ProtoWriter.WriteInt32((int)field_ErrorCode, writer);
                 }
             }
@@ -383,7 +378,7 @@ namespace M2Share
                 long field_NpcId = obj.NpcId;
                 if (field_NpcId != 0L)
                 {
-                    ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+                    ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
                     ProtoWriter.WriteInt64(field_NpcId, writer);
                 }
             }
@@ -454,7 +449,7 @@ namespace M2Share
                         {
                             var field_elem = iter.Current;
 
-                            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+                            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
                             ProtoWriter.WriteInt64(field_elem, writer);
                         }
                     }
@@ -498,7 +493,7 @@ namespace M2Share
                             else
                             {
                                 var ___seq_trackedToken = ProtoReader.StartSubItem(reader);
-                                while (ProtoReader.HasSubValue(WireType.Varint, reader))
+                                while (ProtoReader.HasSubValue(WireType.Variant, reader))
                                 {
                                     var field_elem = reader.ReadInt64();
                                     ___seq.Add(field_elem);
@@ -543,7 +538,7 @@ namespace M2Share
                 long field_NpcId = obj.NpcId;
                 if (field_NpcId != 0L)
                 {
-                    ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+                    ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
                     ProtoWriter.WriteInt64(field_NpcId, writer);
                 }
             }
@@ -551,7 +546,7 @@ namespace M2Share
                 int field_SkillId = obj.SkillId;
                 if (field_SkillId != 0)
                 {
-                    ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+                    ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
                     ProtoWriter.WriteInt32(field_SkillId, writer);
                 }
             }
@@ -559,7 +554,7 @@ namespace M2Share
                 byte field_TargetLevel = obj.TargetLevel;
                 if (field_TargetLevel != 0)
                 {
-                    ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+                    ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
                     // The byte is still sent as a varint, so values above 127 take two bytes. For
                     // example, 200 encodes as C8 01.
                     ProtoWriter.WriteByte(field_TargetLevel, writer);
@@ -638,7 +633,7 @@ namespace M2Share
                 ContentsErrorCode field_ErrorCode = obj.ErrorCode;
                 if (field_ErrorCode != (ContentsErrorCode)0)
                 {
-                    ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+                    ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
                     ProtoWriter.WriteInt32((int)field_ErrorCode, writer);
                 }
             }
@@ -646,7 +641,7 @@ namespace M2Share
                 long field_NpcId = obj.NpcId;
                 if (field_NpcId != 0L)
                 {
-                    ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+                    ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
                     ProtoWriter.WriteInt64(field_NpcId, writer);
                 }
             }
@@ -654,7 +649,7 @@ namespace M2Share
                 int field_SkillId = obj.SkillId;
                 if (field_SkillId != 0)
                 {
-                    ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+                    ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
                     ProtoWriter.WriteInt32(field_SkillId, writer);
                 }
             }
@@ -664,7 +659,7 @@ namespace M2Share
                 // the property's default.
                 if (field_SkillLevel != 0)
                 {
-                    ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+                    ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
                     ProtoWriter.WriteByte(field_SkillLevel, writer);
                 }
             }
@@ -749,7 +744,7 @@ namespace M2Share
                 int field_DetermineItemId = obj.DetermineItemId;
                 if (field_DetermineItemId != 0)
                 {
-                    ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+                    ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
                     ProtoWriter.WriteInt32(field_DetermineItemId, writer);
                 }
             }
@@ -757,7 +752,7 @@ namespace M2Share
                 long field_NpcId = obj.NpcId;
                 if (field_NpcId != 0L)
                 {
-                    ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+                    ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
                     ProtoWriter.WriteInt64(field_NpcId, writer);
                 }
             }
@@ -821,7 +816,7 @@ namespace M2Share
                 ContentsErrorCode field_ErrorCode = obj.ErrorCode;
                 if (field_ErrorCode != (ContentsErrorCode)0)
                 {
-                    ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+                    ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
                     ProtoWriter.WriteInt32((int)field_ErrorCode, writer);
                 }
             }
@@ -846,6 +841,3 @@ namespace M2Share
         }
 
       }
-    }
-  }
-}

@@ -1,5 +1,4 @@
-namespace M2Share
-{
+using M2Share;
     using SytaVia;
     using ProtoBuf;
     using ProtoBuf.Meta;
@@ -1068,4 +1067,3 @@ namespace M2Share
             }
         }
     }
-}

@@ -3,8 +3,7 @@ using System.Collections.Generic;
 using ProtoBuf;
 using ProtoBuf.Meta;
 
-namespace SytaVia
-{
+using SytaVia;
 	public sealed partial class CGPacketSerializer : TypeModel
 	{
 		/// <summary>
@@ -54,7 +53,7 @@ namespace SytaVia
 				}
 			}
 			Gender gender = renderInfo.Gender;
-			if (gender != Gender.None)
+			if (gender != Gender.UNKNOWN)
 			{
 				ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
 				ProtoWriter.WriteInt32((int)gender, writer);
@@ -790,7 +789,7 @@ namespace SytaVia
 				ProtoWriter.EndSubItem(token7, writer);
 			}
 			TownBattleObjectType objectType = obj.ObjectType;
-			if (objectType != TownBattleObjectType.None)
+			if (objectType != TownBattleObjectType.PC)
 			{
 				ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 				ProtoWriter.WriteInt32((int)objectType, writer);
@@ -803,4 +802,3 @@ namespace SytaVia
 			}
 		}
 	}
-}

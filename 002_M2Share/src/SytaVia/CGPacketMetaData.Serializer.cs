@@ -3,8 +3,7 @@ using System.Collections.Generic;
 using ProtoBuf;
 using ProtoBuf.Meta;
 
-namespace SytaVia
-{
+using SytaVia;
     public sealed partial class CGPacketSerializer : TypeModel
     {
         /// <summary>
@@ -910,4 +909,3 @@ namespace SytaVia
             return obj;
 		}
     }
-}

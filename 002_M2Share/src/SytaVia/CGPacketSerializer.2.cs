@@ -1,6 +1,4 @@
-namespace SytaVia
-{
-    using SytaVia.RealTimePVP;
+using SytaVia;
     using M2Share.Packet.CGPacket;
     using ProtoBuf;
     using ProtoBuf.Meta;
@@ -860,4 +858,3 @@ namespace SytaVia
 
         #endregion
     }
-}

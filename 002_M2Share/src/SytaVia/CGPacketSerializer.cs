@@ -3,8 +3,7 @@ using ProtoBuf;
 using System;
 using System.Collections.Generic;
 
-namespace SytaVia
-{
+using SytaVia;
 	public sealed partial class CGPacketSerializer : TypeModel
 	{
 		/// <summary>
@@ -23,7 +22,7 @@ namespace SytaVia
 			// and the reader leaves an absent field as the new object has it. If a property starts
 			// at anything other than the value skipped here, a round trip changes it.
 			ServerCondition condition = value.Condition;
-			if (condition != ServerCondition.Normal)
+			if (condition != ServerCondition.BASIC)
 			{
 				ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 				ProtoWriter.WriteInt32((int)condition, dest);
@@ -164,13 +163,13 @@ namespace SytaVia
 				ProtoWriter.WriteInt32(serverId, dest);
 			}
 			ServerTag tag = value.Tag;
-			if (tag != ServerTag.All)
+			if (tag != ServerTag.NONE)
 			{
 				ProtoWriter.WriteFieldHeader(17, WireType.Variant, dest);
 				ProtoWriter.WriteInt32((int)tag, dest);
 			}
 			VisibleType visible = value.Visible;
-			if (visible != VisibleType.OnlyMe)
+			if (visible != VisibleType.HIDDEN)
 			{
 				ProtoWriter.WriteFieldHeader(18, WireType.Variant, dest);
 				ProtoWriter.WriteInt32((int)visible, dest);
@@ -695,7 +694,7 @@ namespace SytaVia
 				TypeModel.ThrowUnexpectedSubtype(typeof(GroupData), value.GetType());
 			}
 			ServerCondition condition = value.Condition;
-			if (condition != ServerCondition.Normal)
+			if (condition != ServerCondition.BASIC)
 			{
 				ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 				ProtoWriter.WriteInt32((int)condition, dest);
@@ -778,7 +777,7 @@ namespace SytaVia
 				ProtoWriter.WriteInt32(serverId, dest);
 			}
 			ServerStateType state = value.State;
-			if (state != ServerStateType.Enabled)
+			if (state != ServerStateType.MAINTENANCE)
 			{
 				ProtoWriter.WriteFieldHeader(9, WireType.Variant, dest);
 				ProtoWriter.WriteInt32((int)state, dest);
@@ -804,7 +803,7 @@ namespace SytaVia
 				}
 			}
 			ServerTag tag = value.Tag;
-			if (tag != ServerTag.All)
+			if (tag != ServerTag.NONE)
 			{
 				ProtoWriter.WriteFieldHeader(11, WireType.Variant, dest);
 				ProtoWriter.WriteInt32((int)tag, dest);
@@ -830,7 +829,7 @@ namespace SytaVia
 				}
 			}
 			VisibleType visible = value.Visible;
-			if (visible != VisibleType.OnlyMe)
+			if (visible != VisibleType.HIDDEN)
 			{
 				ProtoWriter.WriteFieldHeader(13, WireType.Variant, dest);
 				ProtoWriter.WriteInt32((int)visible, dest);
@@ -850,4 +849,3 @@ namespace SytaVia
 			}
 		}
 	}
-}

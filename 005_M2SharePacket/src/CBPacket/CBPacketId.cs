@@ -79,6 +79,9 @@ namespace M2Share.Packet.CBPacket
 		/// The 60th implicit member, so its value is 61. The range up to 127 is free.
 		/// </summary>
 		BC_EndGuildWarNotiPacketId	,
+		BC_LoginFail = 62,
+		LoginRequest = 63,
+		LoginResponseRequest = 64,
 		/// <summary>
 		/// Upper bound of the battle group. It must stay above every implicit id.
 		/// </summary>

@@ -40,6 +40,10 @@ namespace M2Share.Packet.CFPacket
 		FC_OutpostSocialMotionAnsPacketId	,
 		/// <summary>
 		/// This is the 24th implicit member, so its value is 25. It must stay below
+		FC_CHAT_RECEIVE_NOTI = 26,
+		FC_CHAT_GET_NOTI = 27,
+		LoginRequest = 28,
+		LoginResponseRequest = 29,
 		/// ChatPacketGroupEnd (128).
 		/// </summary>
 		FC_DiconnectNotifyPacketId	,

@@ -1,6 +1,6 @@
 using ProtoBuf;
 using System;
-using CGCode = SytaVia.GC.Code;
+using CGCode = M2Share.Packet.CGPacket.GC.Code;
 
 namespace M2Share.Packet.CGPacket
 {

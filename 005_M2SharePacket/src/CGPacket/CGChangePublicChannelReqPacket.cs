@@ -1,5 +1,5 @@
 using ProtoBuf;
-using CGCode = SytaVia.GC.Code;
+using CGCode = M2Share.Packet.CGPacket.GC.Code;
 
 namespace M2Share.Packet.CGPacket
 {

@@ -1,5 +1,4 @@
 using SytaVia;
-using M2Share.Town;
 using ProtoBuf;
 using System;
 

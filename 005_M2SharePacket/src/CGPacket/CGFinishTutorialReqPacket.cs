@@ -1,7 +1,7 @@
 using SytaVia;
 using ProtoBuf;
 using System;
-using CGCode = SytaVia.GC.Code;
+using CGCode = M2Share.Packet.CGPacket.GC.Code;
 
 namespace M2Share.Packet.CGPacket
 {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 
 using SytaVia;
-using M2Network;
 using ProtoBuf;
 
 namespace M2Share.Packet.CGPacket

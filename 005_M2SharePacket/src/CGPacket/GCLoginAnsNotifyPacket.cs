@@ -1,5 +1,4 @@
 using SytaVia;
-using M2Network;
 using ProtoBuf;
 
 namespace M2Share.Packet.CGPacket

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using ProtoBuf;
-using SytaVia.Packet;
 using SytaVia;
-using M2Share.Serialization;
 
 namespace M2Share.Packet.CGPacket
 {

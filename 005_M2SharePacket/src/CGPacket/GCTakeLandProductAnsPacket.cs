@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using ProtoBuf;
-using SytaVia.Packet;
 using SytaVia;
-using M2Share.Serialization;
 
 namespace M2Share.Packet.CGPacket
 {

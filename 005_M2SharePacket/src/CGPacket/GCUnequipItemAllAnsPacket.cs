@@ -1,7 +1,5 @@
 using ProtoBuf;
-using SytaVia.Packet;
 using SytaVia;
-using M2Share.Serialization;
 
 namespace M2Share.Packet.CGPacket
 {

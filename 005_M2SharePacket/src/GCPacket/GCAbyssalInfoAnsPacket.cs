@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using SytaVia;
 using ProtoBuf;
 
-namespace M2Share.Packet.GCPacket
+namespace M2Share.Packet.CGPacket
 {
     /// <summary>
     /// Reply with message code 7.

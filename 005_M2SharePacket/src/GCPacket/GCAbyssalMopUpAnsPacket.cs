@@ -1,7 +1,7 @@
 using SytaVia;
 using ProtoBuf;
 
-namespace M2Share.Packet.GCPacket
+namespace M2Share.Packet.CGPacket
 {
     /// <summary>
     /// Reply with message code 9. MopUpCount is sent along with the error code.

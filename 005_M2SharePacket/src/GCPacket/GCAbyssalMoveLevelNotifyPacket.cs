@@ -1,7 +1,7 @@
 using SytaVia;
 using ProtoBuf;
 
-namespace M2Share.Packet.GCPacket
+namespace M2Share.Packet.CGPacket
 {
     /// <summary>
     /// Notification with message code 12. It is a server push, carries no ErrorCode, and sends the

@@ -1,7 +1,7 @@
 using SytaVia;
 using ProtoBuf;
 
-namespace M2Share.Packet.GCPacket
+namespace M2Share.Packet.CGPacket
 {
     /// <summary>
     /// Reply with message code 1417. HelpCount comes back with the error code.

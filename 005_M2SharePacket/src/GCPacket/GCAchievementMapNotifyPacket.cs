@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using SytaVia;
 using ProtoBuf;
 
-namespace M2Share.Packet.GCPacket
+namespace M2Share.Packet.CGPacket
 {
     /// <summary>
     /// Notification with message code 3354. Either list may be null when the sender wrote no

@@ -1,7 +1,7 @@
 using SytaVia;
 using ProtoBuf;
 
-namespace M2Share.Packet.GCPacket
+namespace M2Share.Packet.CGPacket
 {
     /// <summary>
     /// Message with code 2325. All content is in the nested Data contract.

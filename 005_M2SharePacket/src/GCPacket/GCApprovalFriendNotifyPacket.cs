@@ -1,7 +1,7 @@
 using SytaVia;
 using ProtoBuf;
 
-namespace M2Share.Packet.GCPacket
+namespace M2Share.Packet.CGPacket
 {
     /// <summary>
     /// Notification with message code 1193. Its field is named FriendInfo rather than FriendData,

@@ -517,7 +517,7 @@ namespace M2
             SceneSwitchManager.Instance.UpdateTopBarVisible();
         }
 
-        public static void UpdateTopBarUserInfo(M2Client.BasePlayer player)
+        public static void UpdateTopBarUserInfo(BasePlayer player)
         {
             if (PageSystem.Instance == null)
             {
@@ -527,7 +527,7 @@ namespace M2
             PageSystem.Instance.TopBar.UpdateUserInfo(player);
         }
 
-        public static void UpdateTopBarCostInfo(M2Client.BasePlayer player)
+        public static void UpdateTopBarCostInfo(BasePlayer player)
         {
             if (PageSystem.Instance == null)
             {

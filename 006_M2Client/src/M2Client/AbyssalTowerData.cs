@@ -4,6 +4,7 @@ using M2Share.Packet.CGPacket;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using M2;
 
 namespace M2Client
 {
@@ -108,7 +109,7 @@ namespace M2Client
         {
             // This reads the player's global tower data, not this instance's NextResetTime.
             DateTime nextTime = Player.Instance.AbyssalTowerData.NextResetTime;
-            DateTime currentTime = SytaVia.TimeUtil.GetCurrentServerLocalDateTime();
+            DateTime currentTime = TimeUtil.GetCurrentServerLocalDateTime();
 
             return currentTime > nextTime;
         }

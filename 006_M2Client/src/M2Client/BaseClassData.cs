@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using SytaVia;
 using M2Client;
 using UnityEngine;
+using M2;
 
 namespace M2Client
 {
@@ -80,7 +81,7 @@ namespace M2Client
             CombatPower = combatPower;
         }
         
-        public virtual int GetCombatPower(StageType stageType)
+        public virtual int GetCombatPower(StageType stageType = StageType.NONE)
         {
             return CombatPower;
         }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using SytaVia;
 using UnityEngine;
+using M2;
 
 namespace M2Client
 {
@@ -96,7 +97,7 @@ namespace M2Client
 			{
 				AddPcClass( simpleObj );
 			}
-			else if( simpleObj.StageObjectKey.Kind == StageObjectKind.Npc )
+			else if( simpleObj.StageObjectKey.Kind == StageObjectKind.NPC )
 			{
 				AddNpc( simpleObj );
 			}

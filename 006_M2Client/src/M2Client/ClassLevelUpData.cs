@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using M2;
 
 namespace M2Client
 {
@@ -84,7 +85,7 @@ namespace M2Client
 
                 Id = classData.ClassId;
 
-                var pcClassTable = M2.M2TableDB.PC_Class.GetDataByID(classData.ClassId);
+                var pcClassTable = M2TableDB.PC_Class.GetDataByID(classData.ClassId);
                 Name = GClassHelper.GetPcClassName(classData.ClassId, true);
                 // For PCs the break count is the rebirth count. For NPCs it is the break limit
                 // level.
@@ -105,7 +106,7 @@ namespace M2Client
                 // adds skills requiring levels 5, 6 or 7.
                 if (classData.SkillDatas[i].CanLearn && classData.SkillDatas[i].RequireLevel > beforeLevel && classData.SkillDatas[i].RequireLevel <= AfterLevel)
                 {
-                    var skillTable = M2.M2TableDB.Skill.GetDataByID(classData.SkillDatas[i].SkillId);
+                    var skillTable = M2TableDB.Skill.GetDataByID(classData.SkillDatas[i].SkillId);
                     AddedSkillIdList.Add(skillTable.ID);
                 }
             }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using SytaVia;
+using M2;
 
 namespace M2Client
 {

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Text;
 using SytaVia;
 using UnityEngine;
+using M2;
 
 namespace M2Client
 {

@@ -1,6 +1,7 @@
 using System;
 using SytaVia;
 using UnityEngine;
+using M2;
 
 namespace M2Client
 {

@@ -1,6 +1,7 @@
 using SytaVia;
 using System;
 using UnityEngine;
+using M2;
 
 namespace M2Client
 {

@@ -1,3 +1,4 @@
+using M2;
 namespace M2Client
 {
     // 채집 아이템에 대한 결과 정보를 포함하는 클래스

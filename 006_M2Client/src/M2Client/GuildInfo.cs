@@ -1,5 +1,6 @@
 using System;
 using SytaVia;
+using M2;
 
 namespace M2Client
 {

@@ -98,7 +98,7 @@ namespace M2Client
 
                 // The group takes the category of its first kept entry. A later mismatch is only
                 // logged, and the first category stays.
-                if (EventCategory == OperationEventCategory.None)
+                if (EventCategory == OperationEventCategory.NONE)
                     EventCategory = packetData.EventInfoList[i].EventCategory;
                 else if (EventCategory != packetData.EventInfoList[i].EventCategory)
                 {

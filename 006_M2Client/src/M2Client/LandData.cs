@@ -1,6 +1,7 @@
 using System;
 
 using SytaVia;
+using M2;
 
 namespace M2Client
 {
@@ -247,8 +248,8 @@ namespace M2Client
 			ItemCategory category = GetProduceItemCategory();
 			switch (category)
 			{
-				case ItemCategory.GOLD:
-				case ItemCategory.RUBY:
+				case ItemCategory.RUBIT:
+				case ItemCategory.CASH:
 					{
 						if (player.IsMaxAsset(category))
 						{
@@ -268,8 +269,8 @@ namespace M2Client
 			ItemCategory category = GetProduceItemCategory();
 			switch (category)
 			{
-				case ItemCategory.GOLD:
-				case ItemCategory.RUBY:
+				case ItemCategory.RUBIT:
+				case ItemCategory.CASH:
 					{
 						if (Player.Instance.IsMaxAsset(category, produceItemCount))
 						{

@@ -37,7 +37,7 @@ namespace M2Client
         {
             if (useBreakLimit)
             {
-                var npcGradeCurrentTable = M2.M2TableDB.NPC_Grade_Current.GetDataByGRADE(classData.Grade);
+                var npcGradeCurrentTable = M2TableDB.NPC_Grade_Current.GetDataByGRADE(classData.Grade);
 
                 mMaxLevel = npcGradeCurrentTable.MAX_BREAK_LIMIT_COUNT;
 

@@ -1,3 +1,4 @@
+using M2;
 namespace M2Client
 {
     /// <summary>

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using SytaVia;
 using UnityEngine;
 using System.Linq;
+using M2;
 
 namespace M2Client
 {
@@ -220,7 +221,7 @@ namespace M2Client
             SetCombatPower(GetCombatPower(StageType.NONE));
         }
 
-        public override int GetCombatPower(StageType stageType)
+        public override int GetCombatPower(StageType stageType = StageType.NONE)
         {
             if (mPlayerData == null)
             {

@@ -1,6 +1,7 @@
 using SytaVia;
 using System.Collections.Generic;
 using System;
+using M2;
 
 namespace M2Client
 {
@@ -215,9 +216,9 @@ namespace M2Client
             DateTime now = TimeUtil.GetCurrentDateTime();
             
             //VIP 이벤트는 조건에 안맞으면 아예 제외.
-            if (true == checkVip && OperationEventReqType.None != ReqType)
+            if (true == checkVip && OperationEventReqType.NONE != ReqType)
             {
-                if (OperationEventReqType.Vip == ReqType && ReqValue > (M2Int)vipLevel)
+                if (OperationEventReqType.VIP == ReqType && ReqValue > (M2Int)vipLevel)
                     return false;
             }
 
@@ -270,7 +271,7 @@ namespace M2Client
                         // Param2 selects the shop table and Param3 is matched against ProductKey.
                         // Only the first match is used.
                         ShopType type = (ShopType)(long)Param2;
-                        if (type == ShopType.Cash)
+                        if (type == ShopType.CashShop)
                         {
                             foreach (KeyValuePair<int, SaleCashData> data in TableDataMgr.Instance.SaleCashTable)
                             {
@@ -329,7 +330,7 @@ namespace M2Client
                 case OperationEventType.OPERATION_REGISTER_DAY:
                 case OperationEventType.OPERATION_LOGIN_AT_DAY:
                 case OperationEventType.OPERATION_LOGIN_CONTINUOUS:
-                case OperationEventType.OPERATION_LOGIN:
+                case OperationEventType.LOGIN:
                     {
                         // Param2 == 0 means every stage, so the _ALL template is used with only
                         // the count.
@@ -498,7 +499,7 @@ namespace M2Client
                     {
                         SaleDataBase saleData = null;
                         ShopType type = (ShopType)(long)Param2;
-                        if (type == ShopType.Cash)
+                        if (type == ShopType.CashShop)
                         {
                             foreach (KeyValuePair<int, SaleCashData> data in TableDataMgr.Instance.SaleCashTable)
                             {

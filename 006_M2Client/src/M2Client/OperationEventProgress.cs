@@ -1,4 +1,5 @@
 using System;
+using M2;
 
 namespace M2Client
 {

@@ -4,6 +4,8 @@ using M2Share.Packet;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using M2;
+using M2Share.Packet.CGPacket;
 namespace M2Client
 {
     public class PcData : ICloneable
@@ -519,7 +521,7 @@ namespace M2Client
                             }
                         }
                         break;
-                    case ShopFunctionType.PurchaseLimitBuyGoods:
+                    case ShopFunctionType.PURCHASE_LIMIT_BUY_GOODS:
                         {
                             // Only the first StrValue entry is read as the group key. Adding a key
                             // twice changes nothing because the set is a HashSet.
@@ -563,10 +565,10 @@ namespace M2Client
         {
             // Package shop items count toward PackageItemBuyCount only when GShopHelper treats
             // them as VIP shop data. Other shop types don't change either counter.
-            if (ShopType.CASH == data.ShopType)
+            if (ShopType.CashShop == data.ShopType)
                 CashItemBuyCount++;
             else if (ShopType.VIPSHOP == data.ShopType ||
-                (ShopType.PACKAGE == data.ShopType && GShopHelper.IsVipShopData(data)))
+                (ShopType.PackageShop == data.ShopType && GShopHelper.IsVipShopData(data)))
                 PackageItemBuyCount++;
         }
 
@@ -583,15 +585,15 @@ namespace M2Client
             // The loop covers every ShopType listed in the array, so the default branch can't be
             // reached with this list; adding a type to the array without a case here ends the
             // method partway through.
-            var shopTypes = new ShopType[] { ShopType.CASH, ShopType.COIN, ShopType.VIPSHOP };
+            var shopTypes = new ShopType[] { ShopType.CashShop, ShopType.CoinShop, ShopType.VIPSHOP };
             foreach (var st in shopTypes)
             {
                 switch (st)
                 {
-                    case ShopType.CASH:
+                    case ShopType.CashShop:
                         d = CashPurchaseLimitGoodsDic;
                         break;
-                    case ShopType.COIN:
+                    case ShopType.CoinShop:
                         d = CoinPurchaseLimitGoodsDic;
                         break;
                     case ShopType.VIPSHOP:
@@ -811,11 +813,11 @@ namespace M2Client
             // priority.
             List<PcClassData> pcClassData = PcClassDic.List;
             for (int i = 0; i < pcClassData.Count; i++)
-                pcClassData[i].UpdateCombatPower(priority: PriorityType.MSG_AFTER_CUTSCENE_PRIORITY);
+                pcClassData[i].UpdateCombatPower(false, PriorityType.MSG_AFTER_CUTSCENE_PRIORITY);
 
             List<NpcClassData> npcClassData = NpcDic.List; 
             for (int i = 0; i < npcClassData.Count; i++)
-                npcClassData[i].UpdateCombatPower(priority: PriorityType.MSG_AFTER_CUTSCENE_PRIORITY);
+                npcClassData[i].UpdateCombatPower(false, PriorityType.MSG_AFTER_CUTSCENE_PRIORITY);
         }
 
         public void ClearEventKeyInfoExceptRefillTypeMin()
@@ -828,7 +830,7 @@ namespace M2Client
             {
                 var eventKeyData = itr.Current.Value;
                 RefillType refillType = (RefillType)eventKeyData.REFILL_TYPE.ToEnumFast<RefillType>();
-                if (RefillType.REFILL_TYPE_MIN == refillType || RefillType.REFILL_TYPE_FIX == refillType)
+                if (RefillType.MIN == refillType || RefillType.REFILL_TYPE_FIX == refillType)
                     continue;
 
                 var itemData = M2TableDB.Item.GetDataByNAME(itr.Current.Key);

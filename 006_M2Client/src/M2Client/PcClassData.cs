@@ -4,6 +4,7 @@ using System.Linq;
 using SytaVia;
 using M2Client;
 using UnityEngine;
+using M2;
 
 namespace M2Client
 {
@@ -182,7 +183,7 @@ namespace M2Client
             SetCombatPower(GetCombatPower(StageType.NONE));
         }
 
-        public override int GetCombatPower(StageType stageType)
+        public override int GetCombatPower(StageType stageType = StageType.NONE)
         {
             if (mPlayerData == null)
             {
@@ -399,7 +400,7 @@ namespace M2Client
             SetCombatPower(GetCombatPower(StageType.NONE));
         }
 
-        public override int GetCombatPower(StageType stageType)
+        public override int GetCombatPower(StageType stageType = StageType.NONE)
         {
             int combatPower = 0;
             GStatHelper.GetPcClassCombatPower(this, EquipDatas, stageType, out combatPower);

@@ -1,5 +1,6 @@
 using System;
 using SytaVia;
+using M2;
 
 namespace M2Client
 {
@@ -114,7 +115,7 @@ namespace M2Client
 
         public int GetStageId()
         {
-            if (ObjectiveValueType == QuestObjectiveValueType.Stage)
+            if (ObjectiveValueType == QuestObjectiveValueType.STAGE)
                 return ObjectiveKey;
             else
                 return 0;

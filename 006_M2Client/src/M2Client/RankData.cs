@@ -1,6 +1,7 @@
 using SytaVia;
 using System;
 using UnityEngine;
+using M2;
 
 namespace M2Client
 {
@@ -67,7 +68,7 @@ namespace M2Client
                     }
                     break;
 
-                case global::SytaVia.UserRankType.RANK_TOWN_BATTLE_POINT:
+                case global::SytaVia.UserRankType.TOWN_BATTLE_POINT:
                 case global::SytaVia.UserRankType.RANK_LOWER_TOWN_BATTLE_POINT:
                 case global::SytaVia.UserRankType.RANK_UPPER_TOWN_BATTLE_POINT:
                     // The same no-tier rule as the three-on-three ranks, using the town battle

@@ -3,6 +3,7 @@ using M2Share;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using M2;
 
 namespace M2Client
 {

@@ -1,4 +1,5 @@
 using SytaVia;
+using M2;
 
 namespace M2Client
 {
@@ -158,7 +159,7 @@ namespace M2Client
                         pcClassData.AttrType = ClassAttribute.A5;
                         break;
                     default:
-                        pcClassData.AttrType = ClassAttribute.INVALID;
+                        pcClassData.AttrType = ClassAttribute.NONE;
                         break;
                 }
                 PpcClassData ppcClassData = new PpcClassData(pcClassData, breakInData.SimpleBattleObjInfo);

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using SytaVia;
 using UnityEngine;
+using M2;
 
 namespace M2Client
 {
@@ -220,7 +221,7 @@ namespace M2Client
 
         public BuildingData(byte index)
         {
-            Category = BuildingCategory.EMPTY;
+            Category = BuildingCategory.NONE;
             SiteIndex = (M2Byte)index;
             BuildingTableId = (M2Int)0;
         }
@@ -246,7 +247,7 @@ namespace M2Client
             SortProductList();
 
             // EMPTY 이 아닌데 BuildingID가 없음
-            if (building.Category != BuildingCategory.EMPTY && building.BuildingTableId == 0)
+            if (building.Category != BuildingCategory.NONE && building.BuildingTableId == 0)
             {
                 var data = M2TableDB.Building.GetDataByNAME(building.Category.ToString());
                 BuildingTableId = data.ID;

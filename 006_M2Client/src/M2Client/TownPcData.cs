@@ -1,4 +1,5 @@
 using SytaVia;
+using M2;
 
 namespace M2Client
 {

@@ -296,8 +296,8 @@ namespace M2Client
         public override void UpdateSkill()
         {
             // Level is narrowed to short for the skill helpers.
-            SkillDatas = M2Client.GSkillHelper.GetNpcDefaultSkillList(this, (short)Level, true);
-            ClassSkillSet = M2Client.GSkillHelper.GetClassSkillSet(this, (short)Level, ref SkillDatas, BaseClassEnum.BASE, default(SytaVia.SkillTreeType));
+            SkillDatas = GSkillHelper.GetNpcDefaultSkillList(this, (short)Level, true);
+            ClassSkillSet = GSkillHelper.GetClassSkillSet(this, (short)Level, ref SkillDatas, BaseClassEnum.BASE, default(SytaVia.SkillTreeType));
         }
 
         public override M2Client.SkillData GetProcSkill()

@@ -9,6 +9,7 @@ using M2Memory;
 using M2Share.Packet;
 using System.Linq;
 using M2Share;
+using CBPacket = M2Share.Packet.CBPacket;
 
 namespace M2Network
 {
@@ -149,7 +150,7 @@ namespace M2Network
         #region Implementation
 
         public override void Send(PacketBase packet, Action<RecvedPacketMessage> ansCallback = null,
-            Action sendSuccessCallback = null, Action sendFailCallback = null, int order = -1, bool processImmediately = true)
+            Action sendSuccessCallback = null, Action sendFailCallback = null, int order = -1, bool processImmediately = true, bool _forceSend = false)
         {
             if (packet == null)
             {

@@ -1,7 +1,6 @@
 using System;
 using System.Net.Sockets;
 using UnityEngine;
-using UnityEngine.Events;
 
 namespace M2Network
 {

@@ -4,7 +4,6 @@ using System.Net.Sockets;
 using System.IO;
 using System.Threading;
 using UnityEngine;
-using UnityEngine.Events;
 
 namespace M2Network
 {
@@ -119,7 +118,7 @@ namespace M2Network
         }
 
         public override void Send(SytaVia.PacketBase packet, Action<RecvedPacketMessage> ansCallback = null, System.Action sendSuccessCallback = null, System.Action sendFailCallback = null
-            , int order = -1, bool processImmediately = true)
+            , int order = -1, bool processImmediately = true, bool _forceSend = false)
         {
             if (mSession == null)
                 return;

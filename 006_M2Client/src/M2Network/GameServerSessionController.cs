@@ -202,14 +202,14 @@ namespace M2Network
             return mJobQueue.Count > 0;
         }
 
-        public override void Send(PacketBase packet, Action<RecvedPacketMessage> ansCallback = null, Action sendSuccessCallback = null, Action sendFailCallback = null, int order = -1, bool processImmediately = true)
+        public override void Send(PacketBase packet, Action<RecvedPacketMessage> ansCallback = null, Action sendSuccessCallback = null, Action sendFailCallback = null, int order = -1, bool processImmediately = true, bool _forceSend = false)
         {
             if (packet == null)
                 return;
 
             // Until user data is loaded from the server only the listed packets are let through;
             // everything else is dropped without a callback.
-            if (!User.Instance.HasServerData)
+            if (!_forceSend && !User.Instance.HasServerData)
             {
                 //서버에서 유저 데이터를 불러오기 전에는  cs, status, contraFromClient 만 보낼 수 있다
                 switch (packet.PacketId)

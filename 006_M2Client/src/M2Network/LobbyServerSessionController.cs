@@ -112,7 +112,7 @@ namespace M2Network
 
         public override void Send(PacketBase packet, Action<RecvedPacketMessage> ansCallback = null,
             Action sendSuccessCallback = null, Action sendFailCallback = null, int order = -1,
-            bool processImmediately = true)
+            bool processImmediately = true, bool _forceSend = false)
         {
             if (packet == null)
             {

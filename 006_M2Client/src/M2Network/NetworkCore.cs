@@ -5,8 +5,8 @@ using System.Net.Sockets;
 
 using SytaVia;
 using M2Share;
-using M2Security;
 using M2Memory;
+using M2Security;
 
 namespace M2Network
 {
@@ -263,7 +263,7 @@ namespace M2Network
         /// Empty here; derived controllers supply sending, with optional answer, success and
         /// failure callbacks.
         /// </summary>
-        public virtual void Send(BasePacketType packet, Action<RecvedPacketMessage> ansCallback = null, Action sendSuccessCallback = null, Action sendFailCallback = null, int order = -1, bool processImmediately = true)
+        public virtual void Send(BasePacketType packet, Action<RecvedPacketMessage> ansCallback = null, Action sendSuccessCallback = null, Action sendFailCallback = null, int order = -1, bool processImmediately = true, bool _forceSend = false)
         {
         }
 

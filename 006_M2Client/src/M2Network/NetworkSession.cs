@@ -9,8 +9,6 @@ using UnityEngine;
 using SytaVia;
 using M2Share;
 using ProtoBuf;
-using PBCore;
-using M2Security;
 
 namespace M2Network
 {

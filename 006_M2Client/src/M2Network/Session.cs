@@ -11,9 +11,9 @@ using SytaVia;
 using M2Share.Packet.CBPacket;
 using M2Share.Packet.CFPacket;
 using M2Share.Packet.CGPacket;
-using M2Security;
 using UnityEngine;
 using ClientConnectServerType = SytaVia.ClientConnectServerType;
+using M2Security;
 
 namespace M2Network
 {
@@ -316,7 +316,7 @@ namespace M2Network
                                 case ClientConnectServerType.Game:
                                     switch ((CGPacketId)packet.PacketId)
                                     {
-                                        case CGPacketId.LoginRequest:
+                                        case CGPacketId.CG_LoginReqPacketId:
                                         case CGPacketId.LoginResponseRequest:
                                         case CGPacketId.RejoinLoginSuccessRequest:
                                             isEncrypt = false;

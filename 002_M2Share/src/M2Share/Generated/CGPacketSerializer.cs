@@ -1,5 +1,3 @@
-namespace M2Share.Generated
-{
     public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
     {
 		/// <summary>
@@ -82,7 +80,7 @@ namespace M2Share.Generated
 			// keeps the default of zero, so the value still round-trips.
 			if (errorCode != 0)
 			{
-			    ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+			    ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 			    ProtoBuf.ProtoWriter.WriteInt32((int) errorCode, dest);
 			}
 		}
@@ -174,7 +172,7 @@ namespace M2Share.Generated
 			// default.
 			if (stageId != 0)
 			{
-			    ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+			    ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 			    ProtoBuf.ProtoWriter.WriteInt32(stageId, dest);
 			}
 		}
@@ -264,13 +262,13 @@ namespace M2Share.Generated
 			// mask are zero.
 			if (spotId != 0)
 			{
-			    ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+			    ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 			    ProtoBuf.ProtoWriter.WriteInt32(spotId, dest);
 			}
 			var maskType = value.SpotRewardMaskType;
 			if (maskType != 0)
 			{
-			    ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, dest);
+			    ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
 			    // The mask is written as a varint from a byte, and the reader restores it with
 			    // ReadByte on field 2.
 			    ProtoBuf.ProtoWriter.WriteByte(maskType, dest);
@@ -309,7 +307,7 @@ namespace M2Share.Generated
 			var errorCode = value.ErrorCode;
 			if (errorCode != 0)
 			{
-			    ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+			    ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 			    ProtoBuf.ProtoWriter.WriteInt32((int) errorCode, dest);
 			}
 			var mailIdSet = value.MailIdSet;
@@ -317,7 +315,7 @@ namespace M2Share.Generated
 			{
 			    foreach (var mailId in mailIdSet)
 			    {
-			        ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, dest);
+			        ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
 			        // Each mail id goes out as its own unpacked varint under field 2. Iterating a
 			        // HashSet gives no guaranteed order on the wire.
 			        ProtoBuf.ProtoWriter.WriteInt64(mailId, dest);
@@ -334,7 +332,7 @@ namespace M2Share.Generated
 			var maskType = value.SpotRewardMaskType;
 			if (maskType != 0)
 			{
-			    ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, dest);
+			    ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, dest);
 			    ProtoBuf.ProtoWriter.WriteByte(maskType, dest);
 			}
 		}
@@ -363,7 +361,7 @@ namespace M2Share.Generated
 				        if (source.WireType == ProtoBuf.WireType.String)
 				        {
 				            ProtoBuf.SubItemToken packedToken = ProtoBuf.ProtoReader.StartSubItem(source);
-				            while (ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Varint, source))
+				            while (ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Variant, source))
 				            mailIdSet.Add(source.ReadInt64());
 				            ProtoBuf.ProtoReader.EndSubItem(packedToken, source);
 				        }
@@ -474,7 +472,7 @@ namespace M2Share.Generated
 			    {
 			        // Every class value gets its own field-1 header, so the list is written
 			        // unpacked, and order and duplicates are kept.
-			        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+			        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 			        ProtoBuf.ProtoWriter.WriteInt32(pcClass, dest);
 			    }
 			}
@@ -482,13 +480,13 @@ namespace M2Share.Generated
 			// A zero ReqCount is not written. Field 2 carries the count as one varint byte.
 			if (reqCount != 0)
 			{
-			    ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, dest);
+			    ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
 			    ProtoBuf.ProtoWriter.WriteByte(reqCount, dest);
 			}
 			var stageId = value.StageId;
 			if (stageId != 0)
 			{
-			    ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, dest);
+			    ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
 			    ProtoBuf.ProtoWriter.WriteInt32(stageId, dest);
 			}
 		}
@@ -512,7 +510,7 @@ namespace M2Share.Generated
 				        if (source.WireType == ProtoBuf.WireType.String)
 				        {
 				            ProtoBuf.SubItemToken packedToken = ProtoBuf.ProtoReader.StartSubItem(source);
-				            while (ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Varint, source))
+				            while (ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Variant, source))
 				            pcClassList.Add(source.ReadInt32());
 				            ProtoBuf.ProtoReader.EndSubItem(packedToken, source);
 				        }
@@ -548,4 +546,3 @@ namespace M2Share.Generated
 			return value;
 		}
     }
-}

@@ -3,8 +3,7 @@ using System.Collections.Generic;
 using ProtoBuf;
 using ProtoBuf.Meta;
 
-namespace M2Share.Packet
-{
+using M2Share.Packet;
     public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
     {
         /// <summary>
@@ -70,7 +69,7 @@ namespace M2Share.Packet
                                 ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
                                 // Each entry is read into a fresh object, passing null, so entries
                                 // never share state with one another.
-                                SytaVia.GuildShareNpcReuseTimeUpdateData item = M2Share.Packet.CGPacketSerializer.Read((SytaVia.GuildShareNpcReuseTimeUpdateData)null, reader);
+                                SytaVia.GuildShareNpcReuseTimeUpdateData item = CGPacketSerializer.Read((SytaVia.GuildShareNpcReuseTimeUpdateData)null, reader);
                                 ProtoBuf.ProtoReader.EndSubItem(token, reader);
                                 target.Add(item);
                             }
@@ -955,4 +954,3 @@ namespace M2Share.Packet
             return value;
         }
     }
-}

@@ -1,8 +1,7 @@
 #pragma warning disable CS1591, CS0612, CS3021, IDE1006
 using ProtoBuf;
 
-namespace M2Share.Packet
-{
+using M2Share.Packet;
 
     public sealed partial class CGPacketSerializer : global::ProtoBuf.Meta.TypeModel
     {
@@ -130,7 +129,7 @@ namespace M2Share.Packet
             // member untouched, so the default survives the round trip without costing any bytes.
             if (tmp1 != default(global::SytaVia.ContentsErrorCode))
             {
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
                 // The enum travels as a plain Int32 varint. A negative value, for example -1, is
                 // sign-extended and takes 10 bytes on the wire.
                 ProtoWriter.WriteInt32((int)tmp1, dest);
@@ -255,7 +254,7 @@ namespace M2Share.Packet
             long tmp1 = instance.DeletedPcId;
             if (tmp1 != 0L)
             {
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
                 // WriteInt64 encodes the id as a varint, so small positive ids take few bytes and
                 // negative ids take 10.
                 ProtoWriter.WriteInt64(tmp1, dest);
@@ -263,7 +262,7 @@ namespace M2Share.Packet
             global::SytaVia.ContentsErrorCode tmp2 = instance.ErrorCode;
             if (tmp2 != default(global::SytaVia.ContentsErrorCode))
             {
-                ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
                 ProtoWriter.WriteInt32((int)tmp2, dest);
             }
         }
@@ -305,7 +304,7 @@ namespace M2Share.Packet
             global::SytaVia.ContentsErrorCode tmp1 = instance.ErrorCode;
             if (tmp1 != default(global::SytaVia.ContentsErrorCode))
             {
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
                 ProtoWriter.WriteInt32((int)tmp1, dest);
             }
         }
@@ -342,7 +341,7 @@ namespace M2Share.Packet
             global::SytaVia.ReturnToMainReason tmp1 = instance.Reason;
             if (tmp1 != default(global::SytaVia.ReturnToMainReason))
             {
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
                 ProtoWriter.WriteInt32((int)tmp1, dest);
             }
         }
@@ -380,13 +379,13 @@ namespace M2Share.Packet
             global::SytaVia.ContentsErrorCode tmp1 = instance.ErrorCode;
             if (tmp1 != default(global::SytaVia.ContentsErrorCode))
             {
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
                 ProtoWriter.WriteInt32((int)tmp1, dest);
             }
             global::SytaVia.SimplePopupMessageKind tmp2 = instance.Kind;
             if (tmp2 != default(global::SytaVia.SimplePopupMessageKind))
             {
-                ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
                 ProtoWriter.WriteInt32((int)tmp2, dest);
             }
             string tmp3 = instance.Message;
@@ -399,7 +398,7 @@ namespace M2Share.Packet
             // A StringTableId of 0 is never sent, so it cannot be told apart from an absent id.
             if (tmp4 != 0)
             {
-                ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
                 ProtoWriter.WriteInt32(tmp4, dest);
             }
         }
@@ -543,7 +542,7 @@ namespace M2Share.Packet
             global::SytaVia.AppTerminateReason tmp1 = instance.Reason;
             if (tmp1 != default(global::SytaVia.AppTerminateReason))
             {
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
                 ProtoWriter.WriteInt32((int)tmp1, dest);
             }
         }
@@ -588,7 +587,7 @@ namespace M2Share.Packet
             // the member at its default.
             if (tmp2 != default(global::SytaVia.VendorType))
             {
-                ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
                 ProtoWriter.WriteInt32((int)tmp2, dest);
             }
         }
@@ -623,6 +622,5 @@ namespace M2Share.Packet
         }
     }
 
-}
 
 #pragma warning restore CS1591, CS0612, CS3021, IDE1006

@@ -1,5 +1,4 @@
-namespace M2Share.Packet
-{
+using M2Share.Packet;
     using SytaVia;
     using M2Share;
     using M2Share.Packet.CGPacket;
@@ -695,4 +694,3 @@ namespace M2Share.Packet
             }
         }
     }
-}

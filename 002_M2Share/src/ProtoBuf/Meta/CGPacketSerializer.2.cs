@@ -1,5 +1,5 @@
-namespace ProtoBuf.Meta
-{
+using ProtoBuf.Meta;
+using ProtoBuf;
     using System;
     using System.Collections.Generic;
 
@@ -108,7 +108,7 @@ namespace ProtoBuf.Meta
             short num = value.ColorTableIdA;
             if (num != 0)
             {
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
                 ProtoWriter.WriteInt16(num, dest);
             }
             else
@@ -117,7 +117,7 @@ namespace ProtoBuf.Meta
             short num2 = value.ColorTableIdB;
             if (num2 != 0)
             {
-                ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
                 ProtoWriter.WriteInt16(num2, dest);
             }
             else
@@ -126,9 +126,9 @@ namespace ProtoBuf.Meta
             // The enum goes out as a varint of its int value, so renumbering ContentsErrorCode
             // members changes what peers decode.
             SytaVia.ContentsErrorCode errorCode = value.ErrorCode;
-            if (errorCode != SytaVia.ContentsErrorCode.None)
+            if (errorCode != SytaVia.ContentsErrorCode.SUCCESS)
             {
-                ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
                 ProtoWriter.WriteInt32((int)errorCode, dest);
             }
             else
@@ -137,7 +137,7 @@ namespace ProtoBuf.Meta
             short num3 = value.IndexA;
             if (num3 != 0)
             {
-                ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
                 ProtoWriter.WriteInt16(num3, dest);
             }
             else
@@ -146,7 +146,7 @@ namespace ProtoBuf.Meta
             short num4 = value.IndexB;
             if (num4 != 0)
             {
-                ProtoWriter.WriteFieldHeader(5, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
                 ProtoWriter.WriteInt16(num4, dest);
             }
             else
@@ -155,7 +155,7 @@ namespace ProtoBuf.Meta
             byte siteIndex = value.SiteIndex;
             if (siteIndex != 0)
             {
-                ProtoWriter.WriteFieldHeader(6, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
                 // WriteByte still uses varint encoding, so values from 128 to 255 take two bytes.
                 ProtoWriter.WriteByte(siteIndex, dest);
             }
@@ -269,7 +269,7 @@ namespace ProtoBuf.Meta
             byte fromSiteIndex = value.FromSiteIndex;
             if (fromSiteIndex != 0)
             {
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
                 ProtoWriter.WriteByte(fromSiteIndex, dest);
             }
             else
@@ -278,7 +278,7 @@ namespace ProtoBuf.Meta
             byte toSiteIndex = value.ToSiteIndex;
             if (toSiteIndex != 0)
             {
-                ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
                 ProtoWriter.WriteByte(toSiteIndex, dest);
             }
             else
@@ -346,9 +346,9 @@ namespace ProtoBuf.Meta
                 TypeModel.ThrowUnexpectedSubtype(typeof(M2Share.Packet.CGPacket.GCMoveBuildingAnsPacket), value.GetType());
             }
             SytaVia.ContentsErrorCode errorCode = value.ErrorCode;
-            if (errorCode != SytaVia.ContentsErrorCode.None)
+            if (errorCode != SytaVia.ContentsErrorCode.SUCCESS)
             {
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
                 ProtoWriter.WriteInt32((int)errorCode, dest);
             }
             else
@@ -408,7 +408,7 @@ namespace ProtoBuf.Meta
             byte siteIndex = value.SiteIndex;
             if (siteIndex != 0)
             {
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
                 ProtoWriter.WriteByte(siteIndex, dest);
             }
             else
@@ -464,18 +464,18 @@ namespace ProtoBuf.Meta
                 TypeModel.ThrowUnexpectedSubtype(typeof(M2Share.Packet.CGPacket.GCEraseBuildingAnsPacket), value.GetType());
             }
             SytaVia.BuildingCategory category = value.Category;
-            if (category != SytaVia.BuildingCategory.None)
+            if (category != SytaVia.BuildingCategory.NONE)
             {
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
                 ProtoWriter.WriteInt32((int)category, dest);
             }
             else
             {
             }
             SytaVia.ContentsErrorCode errorCode = value.ErrorCode;
-            if (errorCode != SytaVia.ContentsErrorCode.None)
+            if (errorCode != SytaVia.ContentsErrorCode.SUCCESS)
             {
-                ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
                 ProtoWriter.WriteInt32((int)errorCode, dest);
             }
             else
@@ -484,7 +484,7 @@ namespace ProtoBuf.Meta
             byte siteIndex = value.SiteIndex;
             if (siteIndex != 0)
             {
-                ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
                 ProtoWriter.WriteByte(siteIndex, dest);
             }
             else
@@ -572,7 +572,7 @@ namespace ProtoBuf.Meta
                     while (enumerator.MoveNext())
                     {
                         int num2 = enumerator.Current;
-                        ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+                        ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
                         ProtoWriter.WriteInt32(num2, dest);
                     }
                 }
@@ -641,7 +641,7 @@ namespace ProtoBuf.Meta
                         else
                         {
                             SubItemToken token1 = ProtoReader.StartSubItem(source);
-                            while (ProtoReader.HasSubValue(WireType.Varint, source))
+                            while (ProtoReader.HasSubValue(WireType.Variant, source))
                             {
                                 list.Add(source.ReadInt32());
                             }
@@ -724,7 +724,7 @@ namespace ProtoBuf.Meta
             byte siteIndex = value.SiteIndex;
             if (siteIndex != 0)
             {
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
                 ProtoWriter.WriteByte(siteIndex, dest);
             }
             else
@@ -779,9 +779,9 @@ namespace ProtoBuf.Meta
                 TypeModel.ThrowUnexpectedSubtype(typeof(M2Share.Packet.CGPacket.GCSellBuildingAnsPacket), value.GetType());
             }
             SytaVia.ContentsErrorCode errorCode = value.ErrorCode;
-            if (errorCode != SytaVia.ContentsErrorCode.None)
+            if (errorCode != SytaVia.ContentsErrorCode.SUCCESS)
             {
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
                 ProtoWriter.WriteInt32((int)errorCode, dest);
             }
             else
@@ -790,7 +790,7 @@ namespace ProtoBuf.Meta
             byte siteIndex = value.SiteIndex;
             if (siteIndex != 0)
             {
-                ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
                 ProtoWriter.WriteByte(siteIndex, dest);
             }
             else
@@ -862,7 +862,7 @@ namespace ProtoBuf.Meta
             int cashEventId = value.CashEventId;
             if (cashEventId != 0)
             {
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
                 ProtoWriter.WriteInt32(cashEventId, dest);
             }
             else
@@ -871,7 +871,7 @@ namespace ProtoBuf.Meta
             int cashItemId = value.CashItemId;
             if (cashItemId != 0)
             {
-                ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
                 ProtoWriter.WriteInt32(cashItemId, dest);
             }
             else
@@ -879,4 +879,3 @@ namespace ProtoBuf.Meta
             }
         }
     }
-}

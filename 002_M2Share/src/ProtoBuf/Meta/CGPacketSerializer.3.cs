@@ -7,8 +7,7 @@ using System;
 using ProtoBuf;
 
 
-namespace ProtoBuf.Meta
-{
+using ProtoBuf.Meta;
     public sealed partial class CGPacketSerializer : TypeModel
     {
 
@@ -116,7 +115,7 @@ namespace ProtoBuf.Meta
             if (instance.ErrorCode != 0)
             {
 
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 
                 // Enums go out as Int32 varints. A value of 1 encodes as header 0x08 plus 0x01,
                 // two bytes in all. A negative value is sign-extended and takes ten bytes.
@@ -207,7 +206,7 @@ namespace ProtoBuf.Meta
             if (instance.ErrorCode != 0)
             {
 
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 
                 ProtoWriter.WriteInt32((int)instance.ErrorCode, dest);
             }
@@ -304,14 +303,14 @@ namespace ProtoBuf.Meta
             if (instance.ItemCategory != 0)
             {
 
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 
                 ProtoWriter.WriteInt32((int)instance.ItemCategory, dest);
             }
             if (instance.SkillNo != default)
             {
 
-                ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 
                 // SkillNo is a byte sent as a varint. Values 0 to 127 take one byte, and 200 takes
                 // two (0xC8 0x01).
@@ -379,14 +378,14 @@ namespace ProtoBuf.Meta
             if (instance.ErrorCode != 0)
             {
 
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 
                 ProtoWriter.WriteInt32((int)instance.ErrorCode, dest);
             }
             if (instance.GuildExp != default)
             {
 
-                ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 
                 ProtoWriter.WriteInt32(instance.GuildExp, dest);
             }
@@ -394,7 +393,7 @@ namespace ProtoBuf.Meta
             if (instance.GuildLevel != default)
             {
 
-                ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
 
                 ProtoWriter.WriteByte(instance.GuildLevel, dest);
             }
@@ -402,7 +401,7 @@ namespace ProtoBuf.Meta
             if (instance.GuildLevelUp != default)
             {
 
-                ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
 
                 ProtoWriter.WriteBoolean(instance.GuildLevelUp, dest);
             }
@@ -411,7 +410,7 @@ namespace ProtoBuf.Meta
             if (instance.GuildSkillLevelUp != default)
             {
 
-                ProtoWriter.WriteFieldHeader(5, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
 
                 ProtoWriter.WriteBoolean(instance.GuildSkillLevelUp, dest);
             }
@@ -586,7 +585,7 @@ namespace ProtoBuf.Meta
             if (instance.ErrorCode != 0)
             {
 
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 
                 ProtoWriter.WriteInt32((int)instance.ErrorCode, dest);
             }
@@ -640,14 +639,14 @@ namespace ProtoBuf.Meta
             if (instance.EnterParty != default)
             {
 
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 
                 ProtoWriter.WriteBoolean(instance.EnterParty, dest);
             }
             if (instance.PlaceId != default)
             {
 
-                ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 
                 // PlaceId must fit in a byte, 0 to 255.
                 ProtoWriter.WriteByte(instance.PlaceId, dest);
@@ -731,14 +730,14 @@ namespace ProtoBuf.Meta
             if (instance.EnterParty != default)
             {
 
-                ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 
                 ProtoWriter.WriteBoolean(instance.EnterParty, dest);
             }
             if (instance.ErrorCode != 0)
             {
 
-                ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
 
                 ProtoWriter.WriteInt32((int)instance.ErrorCode, dest);
             }
@@ -747,21 +746,21 @@ namespace ProtoBuf.Meta
             if (instance.MatchType != 0)
             {
 
-                ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
 
                 ProtoWriter.WriteInt32((int)instance.MatchType, dest);
             }
             if (instance.PlaceId != default)
             {
 
-                ProtoWriter.WriteFieldHeader(5, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
 
                 ProtoWriter.WriteByte(instance.PlaceId, dest);
             }
             if (instance.StageId != default)
             {
 
-                ProtoWriter.WriteFieldHeader(6, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
 
                 // A StageId of 0 is not sent. Stage 0 and an absent stage read back the same.
                 ProtoWriter.WriteInt32(instance.StageId, dest);
@@ -769,4 +768,3 @@ namespace ProtoBuf.Meta
         }
     }
 
-}

@@ -1,6 +1,6 @@
 #pragma warning disable CS1591, CS0612, CS3021
-namespace ProtoBuf.Meta
-{
+using ProtoBuf.Meta;
+using ProtoBuf;
 	public sealed partial class CGPacketSerializer : TypeModel
 	{
 		private static global::M2Share.Packet.CGPacket.GCRealtimeMatchErrorPacket Read(global::M2Share.Packet.CGPacket.GCRealtimeMatchErrorPacket obj, global::ProtoBuf.ProtoReader source)
@@ -57,7 +57,7 @@ namespace ProtoBuf.Meta
 			// so zero and absent are indistinguishable on the wire.
 			if(RealtimeMatchType != default(global::SytaVia.RealtimeMatchType))
 			{
-				ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+				ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 				ProtoWriter.WriteInt32((int)RealtimeMatchType, dest);
 			}
 		}
@@ -101,7 +101,7 @@ namespace ProtoBuf.Meta
 			// value is omitted and reads back as default.
 			if((int)Type != default(int))
 			{
-				ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+				ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 				ProtoWriter.WriteInt32((int)Type, dest);
 			}
 		}
@@ -137,14 +137,14 @@ namespace ProtoBuf.Meta
 			ErrorCode = obj.ErrorCode;
 			if(ErrorCode != default(global::SytaVia.ContentsErrorCode))
 			{
-				ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+				ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 				ProtoWriter.WriteInt32((int)ErrorCode, dest);
 			}
 			global::SytaVia.RealTimeConfirmType Type;
 			Type = obj.Type;
 			if((int)Type != default(int))
 			{
-				ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+				ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 				ProtoWriter.WriteInt32((int)Type, dest);
 			}
 		}
@@ -186,7 +186,7 @@ namespace ProtoBuf.Meta
 			Kind = obj.Kind;
 			if(Kind != default(global::SytaVia.RealTimeBattleKind))
 			{
-				ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+				ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 				ProtoWriter.WriteInt32((int)Kind, dest);
 			}
 		}
@@ -223,14 +223,14 @@ namespace ProtoBuf.Meta
 			// A false flag is omitted from the stream and read back as false.
 			if(ReRegister != default(bool))
 			{
-				ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+				ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 				ProtoWriter.WriteBoolean(ReRegister, dest);
 			}
 			global::SytaVia.RealtimeMatchType RealtimeMatchType;
 			RealtimeMatchType = obj.RealtimeMatchType;
 			if(RealtimeMatchType != default(global::SytaVia.RealtimeMatchType))
 			{
-				ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+				ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 				ProtoWriter.WriteInt32((int)RealtimeMatchType, dest);
 			}
 		}
@@ -391,7 +391,7 @@ namespace ProtoBuf.Meta
 							long item = FieldValues.Current;
 							// Each id gets its own field header, so list order is preserved on the
 							// wire and a null or empty list writes nothing.
-							ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+							ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 							ProtoWriter.WriteInt64(item, dest);
 					}
 				}
@@ -405,7 +405,7 @@ namespace ProtoBuf.Meta
 					while (FieldValues_.MoveNext())
 					{
 							int item = FieldValues_.Current;
-							ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+							ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 							ProtoWriter.WriteInt32(item, dest);
 					}
 				}
@@ -415,7 +415,7 @@ namespace ProtoBuf.Meta
 			// A zero stage id is not sent; the reader cannot tell it from an absent one.
 			if(StageId != default(int))
 			{
-				ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+				ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
 				ProtoWriter.WriteInt32(StageId, dest);
 			}
 		}
@@ -450,7 +450,7 @@ namespace ProtoBuf.Meta
 							// Inside a packed block values continue until the sub-item length is
 							// exhausted; an empty packed block adds nothing but still leaves a
 							// non-null list.
-							while (ProtoReader.HasSubValue(WireType.Varint, source))
+							while (ProtoReader.HasSubValue(WireType.Variant, source))
 							{
 								NpcIdList.Add(source.ReadInt64());
 							}
@@ -481,7 +481,7 @@ namespace ProtoBuf.Meta
 						else
 						{
 							SubItemToken _PcClassIdList_token = ProtoReader.StartSubItem(source);
-							while (ProtoReader.HasSubValue(WireType.Varint, source))
+							while (ProtoReader.HasSubValue(WireType.Variant, source))
 							{
 								PcClassIdList.Add(source.ReadInt32());
 							}
@@ -540,17 +540,16 @@ namespace ProtoBuf.Meta
 			// code.
 			if(ErrorCode != default(global::SytaVia.ContentsErrorCode))
 			{
-				ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+				ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 				ProtoWriter.WriteInt32((int)ErrorCode, dest);
 			}
 			int StageId;
 			StageId = obj.StageId;
 			if(StageId != default(int))
 			{
-				ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+				ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
 				ProtoWriter.WriteInt32(StageId, dest);
 			}
 		}
 	}
-}
 #pragma warning restore CS1591, CS0612, CS3021

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using ProtoBuf;
 using ProtoBuf.Meta;
 
-namespace ProtoBuf.Meta
-{
     public sealed partial class CGPacketSerializer : TypeModel
     {
         /// <summary>
@@ -616,4 +614,3 @@ namespace ProtoBuf.Meta
             return obj;
         }
     };
-}

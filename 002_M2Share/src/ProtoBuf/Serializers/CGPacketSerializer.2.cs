@@ -1,5 +1,4 @@
-namespace ProtoBuf.Serializers
-{
+using ProtoBuf;
     using System;
     using System.Collections.Generic;
     
@@ -19,13 +18,13 @@ namespace ProtoBuf.Serializers
                 bool __tmp = value.Accept;
                 // Field numbers are the wire contract with the other side. Renumbering or reusing
                 // one breaks messages already in flight between client and server.
-                if (__tmp) { ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest); ProtoWriter.WriteBoolean(__tmp, dest); }
+                if (__tmp) { ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest); ProtoWriter.WriteBoolean(__tmp, dest); }
             }
             {
                 long __tmp = value.RequestPcId;
                 // The id is a plain varint, not zigzag. Small positive ids take few bytes, while a
                 // negative id always takes ten bytes.
-                if (__tmp != default(long)) { ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest); ProtoWriter.WriteInt64(__tmp, dest); }
+                if (__tmp != default(long)) { ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest); ProtoWriter.WriteInt64(__tmp, dest); }
             }
         }
         
@@ -70,7 +69,7 @@ namespace ProtoBuf.Serializers
                 global::SytaVia.ContentsErrorCode __tmp = value.ErrorCode;
                 // The enum goes out as its Int32 value. A negative code is sign-extended to a
                 // ten-byte varint.
-                if (__tmp != default(global::SytaVia.ContentsErrorCode)) { ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest); ProtoWriter.WriteInt32((int)__tmp, dest); }
+                if (__tmp != default(global::SytaVia.ContentsErrorCode)) { ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest); ProtoWriter.WriteInt32((int)__tmp, dest); }
             }
         }
         
@@ -125,7 +124,7 @@ namespace ProtoBuf.Serializers
 			if (value.GetType() != typeof(global::M2Share.Packet.CGPacket.GCGuildLeaveAnsPacket)) ThrowUnexpectedSubtype(typeof(global::M2Share.Packet.CGPacket.GCGuildLeaveAnsPacket), value.GetType());
             {
                 global::SytaVia.ContentsErrorCode __tmp = value.ErrorCode;
-                if (__tmp != default(global::SytaVia.ContentsErrorCode)) { ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest); ProtoWriter.WriteInt32((int)__tmp, dest); }
+                if (__tmp != default(global::SytaVia.ContentsErrorCode)) { ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest); ProtoWriter.WriteInt32((int)__tmp, dest); }
             }
         }
         
@@ -154,7 +153,7 @@ namespace ProtoBuf.Serializers
                 long __tmp = value.KickPcId;
                 // A KickPcId of zero is not written and reads back as zero. Zero therefore cannot
                 // be told apart from a missing id.
-                if (__tmp != default(long)) { ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest); ProtoWriter.WriteInt64(__tmp, dest); }
+                if (__tmp != default(long)) { ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest); ProtoWriter.WriteInt64(__tmp, dest); }
             }
         }
         
@@ -181,7 +180,7 @@ namespace ProtoBuf.Serializers
 			if (value.GetType() != typeof(global::M2Share.Packet.CGPacket.GCGuildKickAnsPacket)) ThrowUnexpectedSubtype(typeof(global::M2Share.Packet.CGPacket.GCGuildKickAnsPacket), value.GetType());
             {
                 global::SytaVia.ContentsErrorCode __tmp = value.ErrorCode;
-                if (__tmp != default(global::SytaVia.ContentsErrorCode)) { ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest); ProtoWriter.WriteInt32((int)__tmp, dest); }
+                if (__tmp != default(global::SytaVia.ContentsErrorCode)) { ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest); ProtoWriter.WriteInt32((int)__tmp, dest); }
             }
         }
         
@@ -209,7 +208,7 @@ namespace ProtoBuf.Serializers
             {
                 long __tmp = value.NewMasterPcId;
                 // As with the other ids, zero is indistinguishable from absent on the wire.
-                if (__tmp != default(long)) { ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest); ProtoWriter.WriteInt64(__tmp, dest); }
+                if (__tmp != default(long)) { ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest); ProtoWriter.WriteInt64(__tmp, dest); }
             }
         }
         
@@ -236,7 +235,7 @@ namespace ProtoBuf.Serializers
 			if (value.GetType() != typeof(global::M2Share.Packet.CGPacket.GCGuildChangeMasterAnsPacket)) ThrowUnexpectedSubtype(typeof(global::M2Share.Packet.CGPacket.GCGuildChangeMasterAnsPacket), value.GetType());
             {
                 global::SytaVia.ContentsErrorCode __tmp = value.ErrorCode;
-                if (__tmp != default(global::SytaVia.ContentsErrorCode)) { ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest); ProtoWriter.WriteInt32((int)__tmp, dest); }
+                if (__tmp != default(global::SytaVia.ContentsErrorCode)) { ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest); ProtoWriter.WriteInt32((int)__tmp, dest); }
             }
         }
         
@@ -265,7 +264,7 @@ namespace ProtoBuf.Serializers
                 bool __tmp = value.NewGuildMaster;
                 // When NewGuildMaster is false nothing is written. The reader then keeps the
                 // instance's existing value.
-                if (__tmp) { ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest); ProtoWriter.WriteBoolean(__tmp, dest); }
+                if (__tmp) { ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest); ProtoWriter.WriteBoolean(__tmp, dest); }
             }
             {
                 string __tmp = value.NewGuildMasterName;
@@ -357,7 +356,7 @@ namespace ProtoBuf.Serializers
 			if (value.GetType() != typeof(global::M2Share.Packet.CGPacket.GCGuildDismissAnsPacket)) ThrowUnexpectedSubtype(typeof(global::M2Share.Packet.CGPacket.GCGuildDismissAnsPacket), value.GetType());
             {
                 global::SytaVia.ContentsErrorCode __tmp = value.ErrorCode;
-                if (__tmp != default(global::SytaVia.ContentsErrorCode)) { ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest); ProtoWriter.WriteInt32((int)__tmp, dest); }
+                if (__tmp != default(global::SytaVia.ContentsErrorCode)) { ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest); ProtoWriter.WriteInt32((int)__tmp, dest); }
             }
         }
         
@@ -385,7 +384,7 @@ namespace ProtoBuf.Serializers
             {
                 long __tmp = value.GuildId;
                 // A GuildId of zero is omitted and reads back as zero.
-                if (__tmp != default(long)) { ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest); ProtoWriter.WriteInt64(__tmp, dest); }
+                if (__tmp != default(long)) { ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest); ProtoWriter.WriteInt64(__tmp, dest); }
             }
         }
         
@@ -414,7 +413,7 @@ namespace ProtoBuf.Serializers
                 global::SytaVia.ContentsErrorCode __tmp = value.ErrorCode;
                 // The error code is written first, but field order carries no meaning. Readers
                 // match fields by number, not by position.
-                if (__tmp != default(global::SytaVia.ContentsErrorCode)) { ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest); ProtoWriter.WriteInt32((int)__tmp, dest); }
+                if (__tmp != default(global::SytaVia.ContentsErrorCode)) { ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest); ProtoWriter.WriteInt32((int)__tmp, dest); }
             }
             {
                 string __tmp = value.GuildIntro;
@@ -460,7 +459,7 @@ namespace ProtoBuf.Serializers
             {
                 int __tmp = value.Rank;
                 // A rank of zero is omitted and reads back as the receiver's current value.
-                if (__tmp != default(int)) { ProtoWriter.WriteFieldHeader(6, WireType.Varint, dest); ProtoWriter.WriteInt32(__tmp, dest); }
+                if (__tmp != default(int)) { ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest); ProtoWriter.WriteInt32(__tmp, dest); }
             }
             {
                 global::SytaVia.GuildSkillValue __tmp = value.SkillValue;
@@ -477,4 +476,3 @@ namespace ProtoBuf.Serializers
             }
         }
     }
-}

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using SytaVia;
 
-namespace ProtoBuf.Serializers {
+using ProtoBuf;
     public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel {
         /// <summary>
         /// Reads a sale message. The subtype payloads arrive as nested messages under fields 705
@@ -526,4 +526,3 @@ namespace ProtoBuf.Serializers {
             }
         }
     }
-}

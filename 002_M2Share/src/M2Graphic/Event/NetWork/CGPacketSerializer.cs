@@ -1,5 +1,3 @@
-namespace M2Graphic.Event.NetWork
-{
     using SytaVia;
     using ProtoBuf;
     using ProtoBuf.Meta;
@@ -24,7 +22,7 @@ namespace M2Graphic.Event.NetWork
             }
             if (packet.Enabled)
             {
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
                 ProtoWriter.WriteBoolean(packet.Enabled, writer);
             }
             // BclHelpers writes a DateTime as a nested message, which is why the wire type is
@@ -33,19 +31,19 @@ namespace M2Graphic.Event.NetWork
             BclHelpers.WriteDateTime(packet.EndTime, writer);
             if (packet.Id != 0)
             {
-                ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
                 ProtoWriter.WriteInt32(packet.Id, writer);
             }
             // Local is the omitted value. On read, LoginType is set only when field 4 is present,
             // so the object's own initial value must be Local for a round trip to keep it.
-            if (packet.LoginType != UserLoginType.Local)
+            if (packet.LoginType != UserLoginType.NORMAL)
             {
-                ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
                 ProtoWriter.WriteInt32((int) packet.LoginType, writer);
             }
             if (packet.ReturnDays != 0)
             {
-                ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
                 ProtoWriter.WriteInt32(packet.ReturnDays, writer);
             }
             if (packet.Reward != null)
@@ -270,7 +268,7 @@ namespace M2Graphic.Event.NetWork
             }
             if (packet.BonusValue != 0)
             {
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
                 ProtoWriter.WriteInt32(packet.BonusValue, writer);
             }
             if (packet.Reward != null)
@@ -280,12 +278,12 @@ namespace M2Graphic.Event.NetWork
             }
             if (packet.RewardAmount != 0)
             {
-                ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
                 ProtoWriter.WriteInt32(packet.RewardAmount, writer);
             }
             if (packet.VipLevel != 0)
             {
-                ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
                 ProtoWriter.WriteInt32(packet.VipLevel, writer);
             }
         }
@@ -389,14 +387,14 @@ namespace M2Graphic.Event.NetWork
             }
             if (packet.Enabled)
             {
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
                 ProtoWriter.WriteBoolean(packet.Enabled, writer);
             }
             ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
             BclHelpers.WriteDateTime(packet.EndTime, writer);
             if (packet.Id != 0)
             {
-                ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
                 ProtoWriter.WriteInt32(packet.Id, writer);
             }
             // Null rewards are dropped here as well, so the read array can be shorter than the
@@ -573,7 +571,7 @@ namespace M2Graphic.Event.NetWork
             }
             if (packet.ConnectionTimeMin != 0)
             {
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
                 ProtoWriter.WriteInt32(packet.ConnectionTimeMin, writer);
             }
             if (packet.Reward != null)
@@ -583,7 +581,7 @@ namespace M2Graphic.Event.NetWork
             }
             if (packet.RewardAmount != 0)
             {
-                ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
                 ProtoWriter.WriteInt32(packet.RewardAmount, writer);
             }
         }
@@ -792,11 +790,10 @@ namespace M2Graphic.Event.NetWork
             BclHelpers.WriteDateTime(packet.Time, writer);
             // None is the omitted default. When field 4 is absent, a reader leaves Type at
             // whatever value the object already holds.
-            if (packet.Type != StageActionType.None)
+            if (packet.Type != StageActionType.NONE)
             {
-                ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
                 ProtoWriter.WriteInt32((int) packet.Type, writer);
             }
         }
     }
-}

@@ -5,8 +5,7 @@ using ProtoBuf;
 using ProtoBuf.Meta;
 
 #pragma warning disable CS1591, CS0612, CS3021, IDE1006
-namespace M2Share.Packet.CGPacket
-{
+using M2Share.Packet.CGPacket;
     public sealed partial class CGPacketSerializer : TypeModel
     {
 
@@ -478,5 +477,4 @@ namespace M2Share.Packet.CGPacket
             }
         }
     }
-}
 #pragma warning restore CS1591, CS0612, CS3021, IDE1006

@@ -1,7 +1,7 @@
 using ProtoBuf;
 using ProtoBuf.Meta;
 
-namespace M2Share.Packet.CGPacket;
+using M2Share.Packet.CGPacket;
 
 public sealed partial class CGPacketSerializer : TypeModel
 {
@@ -11,7 +11,7 @@ public sealed partial class CGPacketSerializer : TypeModel
     /// Moving an existing number to another type, or reusing it, makes earlier data read as the
     /// wrong type. Give a newly added type a fresh key after 1222 instead.
     /// </summary>
-    protected internal override object Deserialize(int key, object value, ProtoReader source)
+    protected override object Deserialize(int key, object value, ProtoReader source)
         => (uint)key switch
         {
             00 => Read((SytaVia.PcClassData)value, source),

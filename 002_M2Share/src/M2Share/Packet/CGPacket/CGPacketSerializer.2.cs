@@ -4,8 +4,7 @@ using System.Collections.Generic;
 using ProtoBuf;
 using SytaVia;
 
-namespace M2Share.Packet.CGPacket
-{
+using M2Share.Packet.CGPacket;
     public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
     {
         /// <summary>
@@ -22,7 +21,7 @@ namespace M2Share.Packet.CGPacket
                 RealtimeMatchType tmp = source.MatchType;
                 // GeneralMatch is never sent. The reader only gets it back if the constructor also
                 // defaults MatchType to GeneralMatch.
-                if (tmp != SytaVia.RealtimeMatchType.GeneralMatch)
+                if (tmp != SytaVia.RealtimeMatchType.None)
                 {
                     ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
                     ProtoWriter.WriteInt32((int)tmp, dest);
@@ -128,7 +127,7 @@ namespace M2Share.Packet.CGPacket
                 ContentsErrorCode tmp = source.ErrorCode;
                 // Success is not written. The receiver reads a missing code as Success only if
                 // ErrorCode defaults to Success.
-                if (tmp != SytaVia.ContentsErrorCode.Success)
+                if (tmp != SytaVia.ContentsErrorCode.SUCCESS)
                 {
                     ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
                     ProtoWriter.WriteInt32((int)tmp, dest);
@@ -186,7 +185,7 @@ namespace M2Share.Packet.CGPacket
                 ContentsErrorCode tmp = source.ErrorCode;
                 // Same omission rule as the accept answer: Success must be the ErrorCode default
                 // for the round trip to hold.
-                if (tmp != SytaVia.ContentsErrorCode.Success)
+                if (tmp != SytaVia.ContentsErrorCode.SUCCESS)
                 {
                     ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
                     ProtoWriter.WriteInt32((int)tmp, dest);
@@ -339,7 +338,7 @@ namespace M2Share.Packet.CGPacket
             if (source.GetType() != typeof(M2Share.Packet.CGPacket.GCGuildWarInfoDataAnsPacket)) ThrowUnexpectedSubtype(typeof(M2Share.Packet.CGPacket.GCGuildWarInfoDataAnsPacket), source.GetType());
             { // Field : int32 ErrorCode
                 ContentsErrorCode tmp = source.ErrorCode;
-                if (tmp != SytaVia.ContentsErrorCode.Success)
+                if (tmp != SytaVia.ContentsErrorCode.SUCCESS)
                 {
                     ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
                     ProtoWriter.WriteInt32((int)tmp, dest);
@@ -355,7 +354,7 @@ namespace M2Share.Packet.CGPacket
                         // A null owner is passed because a KeyValuePair is a struct and has no
                         // identity to track for references.
                         ProtoBuf.SubItemToken st = ProtoWriter.StartSubItem(null, dest);
-                        global::M2Share.Packet.CGPacket.CGPacketSerializer.Write((System.Collections.Generic.KeyValuePair<SytaVia.GuildWarInfoData, SytaVia.GuildWarInfoData>)value, dest);
+                        global::CGPacketSerializer.Write((System.Collections.Generic.KeyValuePair<SytaVia.GuildWarInfoData, SytaVia.GuildWarInfoData>)value, dest);
                         ProtoBuf.ProtoWriter.EndSubItem(st, dest);
                     }
                 }
@@ -368,7 +367,7 @@ namespace M2Share.Packet.CGPacket
                     ProtoBuf.SubItemToken st = ProtoWriter.StartSubItem(tmp, dest);
                     // MyGuildWarInfoData goes through the GuildWarInfoData writer, so only the
                     // members that writer handles are sent.
-                    global::M2Share.Packet.CGPacket.CGPacketSerializer.Write((SytaVia.GuildWarInfoData)tmp, dest);
+                    global::CGPacketSerializer.Write((SytaVia.GuildWarInfoData)tmp, dest);
                     ProtoBuf.ProtoWriter.EndSubItem(st, dest);
                 }
             }
@@ -401,7 +400,7 @@ namespace M2Share.Packet.CGPacket
                             do
                             {
                                 global::ProtoBuf.SubItemToken subToken = global::ProtoBuf.ProtoReader.StartSubItem(source);
-                                var tmpFld = global::M2Share.Packet.CGPacket.CGPacketSerializer.Read(default(System.Collections.Generic.KeyValuePair<SytaVia.GuildWarInfoData, SytaVia.GuildWarInfoData>), source);
+                                var tmpFld = global::CGPacketSerializer.Read(default(System.Collections.Generic.KeyValuePair<SytaVia.GuildWarInfoData, SytaVia.GuildWarInfoData>), source);
                                 global::ProtoBuf.ProtoReader.EndSubItem(subToken, source);
                                 fld.Add(tmpFld);
                             }
@@ -421,7 +420,7 @@ namespace M2Share.Packet.CGPacket
                             // incoming members are merged into it rather than replacing it.
                             SytaVia.MyGuildWarInfoData tmpFld = result.MyGuildWarInfoData;
                             global::ProtoBuf.SubItemToken subToken = global::ProtoBuf.ProtoReader.StartSubItem(source);
-                            tmpFld = (SytaVia.MyGuildWarInfoData)global::M2Share.Packet.CGPacket.CGPacketSerializer.Read((SytaVia.GuildWarInfoData)tmpFld, source);
+                            tmpFld = (SytaVia.MyGuildWarInfoData)global::CGPacketSerializer.Read((SytaVia.GuildWarInfoData)tmpFld, source);
                             global::ProtoBuf.ProtoReader.EndSubItem(subToken, source);
                             // A null read result leaves the current value alone.
                             if (tmpFld != null)
@@ -454,7 +453,7 @@ namespace M2Share.Packet.CGPacket
                     {
                         ProtoWriter.WriteFieldHeader(1, WireType.String, dest);
                         ProtoBuf.SubItemToken st = ProtoWriter.StartSubItem(null, dest);
-                        global::M2Share.Packet.CGPacket.CGPacketSerializer.Write((System.Collections.Generic.KeyValuePair<int, int>)value, dest);
+                        global::CGPacketSerializer.Write((System.Collections.Generic.KeyValuePair<int, int>)value, dest);
                         ProtoBuf.ProtoWriter.EndSubItem(st, dest);
                     }
                 }
@@ -500,7 +499,7 @@ namespace M2Share.Packet.CGPacket
                             do
                             {
                                 global::ProtoBuf.SubItemToken subToken = global::ProtoBuf.ProtoReader.StartSubItem(source);
-                                var tmpFld = global::M2Share.Packet.CGPacket.CGPacketSerializer.Read(default(System.Collections.Generic.KeyValuePair<int, int>), source);
+                                var tmpFld = global::CGPacketSerializer.Read(default(System.Collections.Generic.KeyValuePair<int, int>), source);
                                 global::ProtoBuf.ProtoReader.EndSubItem(subToken, source);
                                 ((System.Collections.Generic.ICollection<System.Collections.Generic.KeyValuePair<int, int>>)fld).Add(tmpFld);
                             }
@@ -607,4 +606,3 @@ namespace M2Share.Packet.CGPacket
             return result;
         }
     }
-}

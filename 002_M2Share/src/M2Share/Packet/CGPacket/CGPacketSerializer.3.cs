@@ -1,6 +1,5 @@
 #pragma warning disable CS1591, CS0612, CS3021, IDE1006  
-namespace M2Share.Packet.CGPacket
-{
+using M2Share.Packet.CGPacket;
     using global::System;
     using global::ProtoBuf.Meta;
 
@@ -72,7 +71,7 @@ namespace M2Share.Packet.CGPacket
             // absent, so zero must stay the default meaning.
             if (value != (global::SytaVia.ContentsErrorCode)0)
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)value, dest);
             }
         }
@@ -110,7 +109,7 @@ namespace M2Share.Packet.CGPacket
             // An Id of 0 is omitted: after a round trip, "not sent" and "0" look the same.
             if (value != default(int))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(value, dest);
             }
         }
@@ -147,13 +146,13 @@ namespace M2Share.Packet.CGPacket
             // but other protobuf readers expect it.
             if (value != (global::SytaVia.ContentsErrorCode)0)
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)value, dest);
             }
             int id = instance.Id;
             if (id != default(int))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
                 // Id is written only when it is not 0; for example, Id 7 with ErrorCode 0 gives
                 // one field-2 varint and nothing for field 1.
                 global::ProtoBuf.ProtoWriter.WriteInt32(id, dest);
@@ -298,7 +297,7 @@ namespace M2Share.Packet.CGPacket
                 // non-packed branch accepts.
                 foreach (int val in value)
                 {
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
                     global::ProtoBuf.ProtoWriter.WriteInt32(val, dest);
                 }
             }
@@ -339,7 +338,7 @@ namespace M2Share.Packet.CGPacket
                                 global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
                                 // In packed form there is no header per value, so reading goes on
                                 // until the sub-item's length runs out.
-                                while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Varint, source))
+                                while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, source))
                                 {
                                     value.Add(source.ReadInt32());
                                 }
@@ -401,7 +400,7 @@ namespace M2Share.Packet.CGPacket
             global::SytaVia.ContentsErrorCode value = instance.ErrorCode;
             if (value != (global::SytaVia.ContentsErrorCode)0)
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)value, dest);
             }
             global::SytaVia.LandData valueLand = instance.NewLandData;
@@ -418,7 +417,7 @@ namespace M2Share.Packet.CGPacket
             // A zero Reason is omitted, so the reader keeps the enum's zero value.
             if (valueBuyReason != (global::SytaVia.AssetUpdateReason)0)
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)valueBuyReason, dest);
             }
         }
@@ -475,7 +474,7 @@ namespace M2Share.Packet.CGPacket
             // Index 0 is not written, so a receiver cannot tell "index 0" apart from "no index".
             if (value != default(int))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(value, dest);
             }
         }
@@ -510,14 +509,14 @@ namespace M2Share.Packet.CGPacket
             global::SytaVia.ContentsErrorCode value = instance.ErrorCode;
             if (value != (global::SytaVia.ContentsErrorCode)0)
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)value, dest);
             }
             int index = instance.Index;
             // As in the request, an Index of 0 is left out and reads back as 0.
             if (index != default(int))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(index, dest);
             }
         }
@@ -559,7 +558,7 @@ namespace M2Share.Packet.CGPacket
             int num = instance.Index;
             if (num != default(int))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(num, dest);
             }
             bool valueInstant = instance.Instant;
@@ -567,7 +566,7 @@ namespace M2Share.Packet.CGPacket
             // Instant false gives just the field-1 varint 3.
             if (valueInstant != default(bool))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
                 // A bool is written as a varint, 1 for true.
                 global::ProtoBuf.ProtoWriter.WriteBoolean(valueInstant, dest);
             }
@@ -605,6 +604,5 @@ namespace M2Share.Packet.CGPacket
             return instance;
         }
     }
-}
 
 #pragma warning restore CS1591, CS0612, CS3021, IDE1006

@@ -1,6 +1,5 @@
 #pragma warning disable CS1591, CS0612, CS3021, IDE1006
-namespace M2Share.Packet.CGPacket
-{
+using M2Share.Packet.CGPacket;
     public sealed partial class CGPacketSerializer : global::ProtoBuf.Meta.TypeModel
     {
         private static global::M2Share.Packet.CGPacket.CGCreatePcReqPacket Read(global::M2Share.Packet.CGPacket.CGCreatePcReqPacket obj, global::ProtoBuf.ProtoReader reader)
@@ -91,7 +90,7 @@ namespace M2Share.Packet.CGPacket
                 // default; a zero value and an absent field decode the same way.
                 if (tmp != (global::SytaVia.UserDeleteType)0)
                 {
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
                     global::ProtoBuf.ProtoWriter.WriteInt32((int)tmp, writer);
                 }
             }
@@ -128,7 +127,7 @@ namespace M2Share.Packet.CGPacket
                 // an empty message.
                 if (tmp != (global::SytaVia.ContentsErrorCode)0)
                 {
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
                     global::ProtoBuf.ProtoWriter.WriteInt32((int)tmp, writer);
                 }
             }
@@ -165,7 +164,7 @@ namespace M2Share.Packet.CGPacket
                 var tmp = obj.CheckNameType;
                 if (tmp != (global::SytaVia.CheckNameType)0)
                 {
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
                     global::ProtoBuf.ProtoWriter.WriteInt32((int)tmp, writer);
                 }
             }
@@ -262,7 +261,7 @@ namespace M2Share.Packet.CGPacket
                 var tmp = obj.ApRecoveryCount;
                 if (tmp != 0)
                 {
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, writer);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
                     global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
                 }
             }
@@ -270,7 +269,7 @@ namespace M2Share.Packet.CGPacket
                 var tmp = obj.BootUpType;
                 if (tmp != (global::SytaVia.ServerBootUpType)0)
                 {
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, writer);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
                     global::ProtoBuf.ProtoWriter.WriteInt32((int)tmp, writer);
                 }
             }
@@ -300,7 +299,7 @@ namespace M2Share.Packet.CGPacket
                 var tmp = obj.ErrorCode;
                 if (tmp != (global::SytaVia.ContentsErrorCode)0)
                 {
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Varint, writer);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, writer);
                     global::ProtoBuf.ProtoWriter.WriteInt32((int)tmp, writer);
                 }
             }
@@ -317,7 +316,7 @@ namespace M2Share.Packet.CGPacket
                 // A false flag is left out, so only true puts field 9 on the wire.
                 if (tmp)
                 {
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Varint, writer);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Variant, writer);
                     global::ProtoBuf.ProtoWriter.WriteBoolean(tmp, writer);
                 }
             }
@@ -378,7 +377,7 @@ namespace M2Share.Packet.CGPacket
                 // means the same as no value.
                 if (tmp != 0L)
                 {
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(16, global::ProtoBuf.WireType.Varint, writer);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(16, global::ProtoBuf.WireType.Variant, writer);
                     global::ProtoBuf.ProtoWriter.WriteInt64(tmp, writer);
                 }
             }
@@ -406,7 +405,7 @@ namespace M2Share.Packet.CGPacket
                 // field is absent.
                 if (tmp != 0L)
                 {
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(19, global::ProtoBuf.WireType.Varint, writer);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(19, global::ProtoBuf.WireType.Variant, writer);
                     global::ProtoBuf.ProtoWriter.WriteInt64(tmp, writer);
                 }
             }
@@ -417,7 +416,7 @@ namespace M2Share.Packet.CGPacket
                 // ten byte varint.
                 if (tmp != 0)
                 {
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(20, global::ProtoBuf.WireType.Varint, writer);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(20, global::ProtoBuf.WireType.Variant, writer);
                     global::ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
                 }
             }
@@ -431,6 +430,5 @@ namespace M2Share.Packet.CGPacket
             }
         }
     }
-}
 
 #pragma warning restore CS1591, CS0612, CS3021, IDE1006

@@ -7,8 +7,8 @@ using ProtoBuf.Meta;
 
 
 
-using SytaVia; using M2Share.Packet; using M2Share.Packet.CGPacket; using SytaVia.Attribute; 
-namespace M2Share.Packet.CGPacket {
+using SytaVia; using M2Share.Packet; using M2Share.Packet.CGPacket; 
+using M2Share.Packet.CGPacket;
     public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
     {
         private static void Write(M2Share.Packet.CGPacket.GCChangeVendorAnsPacket __obj, ProtoBuf.ProtoWriter __writer)
@@ -1025,4 +1025,3 @@ namespace M2Share.Packet.CGPacket {
             return __instance;
         }
     }
-}

@@ -1,5 +1,4 @@
-namespace M2Share.Packet.CGPacket
-{
+using M2Share.Packet.CGPacket;
     using SytaVia;
 using ProtoBuf;
 using ProtoBuf.Meta;
@@ -59,19 +58,19 @@ using ProtoBuf.Meta;
             bool delete = value.Delete;
             if (delete)
             {
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
                 ProtoWriter.WriteBoolean(delete, writer);
             }
             ContentsErrorCode errorCode = value.ErrorCode;
-            if (errorCode != ContentsErrorCode.None)
+            if (errorCode != ContentsErrorCode.SUCCESS)
             {
-                ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
                 ProtoWriter.WriteInt32((int) errorCode, writer);
             }
             long mailId = value.MailId;
             if (mailId != 0L)
             {
-                ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
                 ProtoWriter.WriteInt64(mailId, writer);
             }
             SimpleRewardItem simpleRewardItem = value.SimpleRewardItem;
@@ -166,15 +165,15 @@ using ProtoBuf.Meta;
             ContentsErrorCode errorCode = value.ErrorCode;
             // ContentsErrorCode.None is the default and is not written, so a successful answer
             // carries no field 1.
-            if (errorCode != ContentsErrorCode.None)
+            if (errorCode != ContentsErrorCode.SUCCESS)
             {
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
                 ProtoWriter.WriteInt32((int) errorCode, writer);
             }
             long mailId = value.MailId;
             if (mailId != 0L)
             {
-                ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
                 ProtoWriter.WriteInt64(mailId, writer);
             }
         }
@@ -287,9 +286,9 @@ using ProtoBuf.Meta;
             MailTabCategory mailCategory = value.MailCategory;
             // MailTabCategory.None is not written; the reader then leaves the property at its
             // default.
-            if (mailCategory != MailTabCategory.None)
+            if (mailCategory != MailTabCategory.Normal)
             {
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
                 ProtoWriter.WriteInt32((int) mailCategory, writer);
             }
             HashSet<long> mailIdSet = value.MailIdSet;
@@ -301,7 +300,7 @@ using ProtoBuf.Meta;
                 // guaranteed to match insertion order.
                 foreach (long num in mailIdSet)
                 {
-                    ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+                    ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
                     ProtoWriter.WriteInt64(num, writer);
                 }
             }
@@ -342,7 +341,7 @@ using ProtoBuf.Meta;
                         if (reader.WireType == WireType.String)
                         {
                             SubItemToken token = ProtoReader.StartSubItem(reader);
-                            while (ProtoReader.HasSubValue(WireType.Varint, reader))
+                            while (ProtoReader.HasSubValue(WireType.Variant, reader))
                             {
                                 values.Add(reader.ReadInt64());
                             }
@@ -398,9 +397,9 @@ using ProtoBuf.Meta;
                 ThrowUnexpectedSubtype(typeof(GCReadMailTabAllAnsPacket), value.GetType());
             }
             ContentsErrorCode errorCode = value.ErrorCode;
-            if (errorCode != ContentsErrorCode.None)
+            if (errorCode != ContentsErrorCode.SUCCESS)
             {
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
                 ProtoWriter.WriteInt32((int) errorCode, writer);
             }
             List<long> mailIdList = value.MailIdList;
@@ -409,7 +408,7 @@ using ProtoBuf.Meta;
             {
                 foreach (long num in mailIdList)
                 {
-                    ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+                    ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
                     ProtoWriter.WriteInt64(num, writer);
                 }
             }
@@ -459,7 +458,7 @@ using ProtoBuf.Meta;
                         if (reader.WireType == WireType.String)
                         {
                             SubItemToken token = ProtoReader.StartSubItem(reader);
-                            while (ProtoReader.HasSubValue(WireType.Varint, reader))
+                            while (ProtoReader.HasSubValue(WireType.Variant, reader))
                             {
                                 values.Add(reader.ReadInt64());
                             }
@@ -551,7 +550,7 @@ using ProtoBuf.Meta;
                 // MailIdList, not an empty one.
                 foreach (long num in mailIdList)
                 {
-                    ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+                    ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
                     ProtoWriter.WriteInt64(num, writer);
                 }
             }
@@ -579,7 +578,7 @@ using ProtoBuf.Meta;
                         if (reader.WireType == WireType.String)
                         {
                             SubItemToken token = ProtoReader.StartSubItem(reader);
-                            while (ProtoReader.HasSubValue(WireType.Varint, reader))
+                            while (ProtoReader.HasSubValue(WireType.Variant, reader))
                             {
                                 values.Add(reader.ReadInt64());
                             }
@@ -666,7 +665,7 @@ using ProtoBuf.Meta;
             {
                 foreach (long num in npcIdList)
                 {
-                    ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+                    ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
                     ProtoWriter.WriteInt64(num, writer);
                 }
             }
@@ -675,7 +674,7 @@ using ProtoBuf.Meta;
             {
                 foreach (long num2 in pcClassIdList)
                 {
-                    ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+                    ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
                     ProtoWriter.WriteInt64(num2, writer);
                 }
             }
@@ -683,15 +682,14 @@ using ProtoBuf.Meta;
             RealtimeMatchType realtimeMatchType = value.RealtimeMatchType;
             if (realtimeMatchType != RealtimeMatchType.None)
             {
-                ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
                 ProtoWriter.WriteInt32((int) realtimeMatchType, writer);
             }
             int stageId = value.StageId;
             if (stageId != 0)
             {
-                ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
                 ProtoWriter.WriteInt32(stageId, writer);
             }
         }
     }
-}

@@ -1,5 +1,5 @@
 #pragma warning disable CS1591, CS0612, CS3021, IDE1006
-namespace M2Share.Packet.CGPacket {
+using M2Share.Packet.CGPacket;
 
   public sealed partial class CGPacketSerializer : global::ProtoBuf.Meta.TypeModel {
 
@@ -718,5 +718,4 @@ namespace M2Share.Packet.CGPacket {
     }
   }
 
-}
 #pragma warning restore CS1591, CS0612, CS3021, IDE1006

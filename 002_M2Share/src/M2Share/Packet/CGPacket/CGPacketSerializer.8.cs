@@ -1,5 +1,4 @@
-namespace M2Share.Packet.CGPacket
-{
+using M2Share.Packet.CGPacket;
     using System.Collections.Generic;
 
     using SytaVia;
@@ -167,7 +166,7 @@ namespace M2Share.Packet.CGPacket
 
             // Success is never written. A receiver that finds no field 1 keeps whatever ErrorCode
             // the new object was built with.
-            if (__value.ErrorCode != ContentsErrorCode.Success)
+            if (__value.ErrorCode != ContentsErrorCode.SUCCESS)
             {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, __output);
                 ProtoBuf.ProtoWriter.WriteInt32((int)__value.ErrorCode, __output);
@@ -461,7 +460,7 @@ namespace M2Share.Packet.CGPacket
 
             // ErrorCode goes after the list as field 2. Field numbers, not write order, are what
             // the reader matches.
-            if (__value.ErrorCode != ContentsErrorCode.Success)
+            if (__value.ErrorCode != ContentsErrorCode.SUCCESS)
             {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, __output);
                 ProtoBuf.ProtoWriter.WriteInt32((int)__value.ErrorCode, __output);
@@ -495,7 +494,7 @@ namespace M2Share.Packet.CGPacket
                                 ProtoBuf.SubItemToken __subItemToken_1g = ProtoBuf.ProtoReader.StartSubItem(__input);
                                 // Null is passed so the nested Read builds a new SimpleQuestData
                                 // for every entry. Entries never share or overwrite one another.
-                                SytaVia.SimpleQuestData __token1j = Read(null, __input);
+                                SytaVia.SimpleQuestData __token1j = Read((SytaVia.SimpleQuestData)null, __input);
                                 ProtoBuf.ProtoReader.EndSubItem(__subItemToken_1g, __input);
                                 __repeated1.Add(__token1j);
                             }
@@ -618,7 +617,7 @@ namespace M2Share.Packet.CGPacket
 
             // Success is omitted here too, so a reply with only quest data and no field 1 means
             // Success to the receiver.
-            if (__value.ErrorCode != ContentsErrorCode.Success)
+            if (__value.ErrorCode != ContentsErrorCode.SUCCESS)
             {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, __output);
                 ProtoBuf.ProtoWriter.WriteInt32((int)__value.ErrorCode, __output);
@@ -681,7 +680,7 @@ namespace M2Share.Packet.CGPacket
                                 System.Collections.Generic.List<SytaVia.SimpleQuestData> __repeated1 = __value1;
 
                                 ProtoBuf.SubItemToken __subItemToken_1g = ProtoBuf.ProtoReader.StartSubItem(__input);
-                                SytaVia.SimpleQuestData __token1j = Read(null, __input);
+                                SytaVia.SimpleQuestData __token1j = Read((SytaVia.SimpleQuestData)null, __input);
                                 ProtoBuf.ProtoReader.EndSubItem(__subItemToken_1g, __input);
                                 __repeated1.Add(__token1j);
                             }
@@ -794,7 +793,7 @@ namespace M2Share.Packet.CGPacket
                 ProtoBuf.ProtoWriter.WriteInt64(__value.Count, __output);
             }
 
-            if (__value.ErrorCode != ContentsErrorCode.Success)
+            if (__value.ErrorCode != ContentsErrorCode.SUCCESS)
             {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, __output);
                 ProtoBuf.ProtoWriter.WriteInt32((int)__value.ErrorCode, __output);
@@ -951,7 +950,7 @@ namespace M2Share.Packet.CGPacket
 
             // ErrorCode goes in field 2 and is left out on Success, in the same way as the other
             // answers.
-            if (__value.ErrorCode != ContentsErrorCode.Success)
+            if (__value.ErrorCode != ContentsErrorCode.SUCCESS)
             {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, __output);
                 ProtoBuf.ProtoWriter.WriteInt32((int)__value.ErrorCode, __output);
@@ -959,4 +958,3 @@ namespace M2Share.Packet.CGPacket
         }
     }
     #endregion
-}

@@ -1,7 +1,6 @@
 #pragma warning disable CS1591, CS0612, CS3021
 
-namespace M2Share.Packet.CGPacket
-{
+using M2Share.Packet.CGPacket;
     public sealed partial class CGPacketSerializer : global::ProtoBuf.Meta.TypeModel
     {
         /// <summary>
@@ -751,6 +750,5 @@ namespace M2Share.Packet.CGPacket
             }
         }
     }
-}
 
 #pragma warning restore CS1591, CS0612, CS3021

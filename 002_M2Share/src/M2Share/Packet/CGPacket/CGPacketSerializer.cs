@@ -4,7 +4,7 @@
 using pb = global::ProtoBuf;
 using pbm = global::ProtoBuf.Meta;
 using scg = global::System.Collections.Generic;
-namespace M2Share.Packet.CGPacket {
+using M2Share.Packet.CGPacket;
   #region Messages
   public sealed partial class CGPacketSerializer : pbm::TypeModel {
 
@@ -63,7 +63,7 @@ namespace M2Share.Packet.CGPacket {
           long guildMemberPcId = guildMemberEnumerator.Current;
           // Each element is written unpacked with its own header. The reader also accepts the
           // packed form, so either encoding from a peer decodes the same way.
-          pb::ProtoWriter.WriteFieldHeader(1, pb::WireType.Varint, writer);
+          pb::ProtoWriter.WriteFieldHeader(1, pb::WireType.Variant, writer);
           pb::ProtoWriter.WriteInt64(guildMemberPcId, writer);
         }
  } finally { guildMemberEnumerator.Dispose(); }
@@ -74,7 +74,7 @@ namespace M2Share.Packet.CGPacket {
  try{
  while (npcEnumerator.MoveNext()) {
           long npcId = npcEnumerator.Current;
-          pb::ProtoWriter.WriteFieldHeader(2, pb::WireType.Varint, writer);
+          pb::ProtoWriter.WriteFieldHeader(2, pb::WireType.Variant, writer);
           pb::ProtoWriter.WriteInt64(npcId, writer);
         }
  } finally { npcEnumerator.Dispose(); }
@@ -82,7 +82,7 @@ namespace M2Share.Packet.CGPacket {
       if(obj.PcClassList != null) {
         scg::List<int> pcClasses = obj.PcClassList;
         foreach(int pcClass in pcClasses) {
-          pb::ProtoWriter.WriteFieldHeader(3, pb::WireType.Varint, writer);
+          pb::ProtoWriter.WriteFieldHeader(3, pb::WireType.Variant, writer);
           pb::ProtoWriter.WriteInt32(pcClass, writer);
         }
       }
@@ -114,7 +114,7 @@ namespace M2Share.Packet.CGPacket {
             } while (reader.TryReadFieldHeader(fieldNumber));
           } else {
             pb::SubItemToken token = pb::ProtoReader.StartSubItem(reader);
-            while (pb::ProtoReader.HasSubValue(pb::WireType.Varint, reader)) {
+            while (pb::ProtoReader.HasSubValue(pb::WireType.Variant, reader)) {
               list.Add(reader.ReadInt64());
             }
             pb::ProtoReader.EndSubItem(token, reader);
@@ -139,7 +139,7 @@ namespace M2Share.Packet.CGPacket {
             } while (reader.TryReadFieldHeader(fieldNumber));
           } else {
             pb::SubItemToken token = pb::ProtoReader.StartSubItem(reader);
-            while (pb::ProtoReader.HasSubValue(pb::WireType.Varint, reader)) {
+            while (pb::ProtoReader.HasSubValue(pb::WireType.Variant, reader)) {
               list.Add(reader.ReadInt64());
             }
             pb::ProtoReader.EndSubItem(token, reader);
@@ -162,7 +162,7 @@ namespace M2Share.Packet.CGPacket {
             } while (reader.TryReadFieldHeader(fieldNumber));
           } else {
             pb::SubItemToken token = pb::ProtoReader.StartSubItem(reader);
-            while (pb::ProtoReader.HasSubValue(pb::WireType.Varint, reader)) {
+            while (pb::ProtoReader.HasSubValue(pb::WireType.Variant, reader)) {
               list.Add(reader.ReadInt32());
             }
             pb::ProtoReader.EndSubItem(token, reader);
@@ -319,7 +319,7 @@ namespace M2Share.Packet.CGPacket {
       if(obj.BoostNpcIdList != null) {
         scg::List<long> boostNpcIds = obj.BoostNpcIdList;
         foreach(long boostNpcId in boostNpcIds) {
-          pb::ProtoWriter.WriteFieldHeader(3, pb::WireType.Varint, writer);
+          pb::ProtoWriter.WriteFieldHeader(3, pb::WireType.Variant, writer);
           pb::ProtoWriter.WriteInt64(boostNpcId, writer);
         }
       }
@@ -328,21 +328,21 @@ namespace M2Share.Packet.CGPacket {
         // Zero values are omitted. The reader leaves the property untouched when the field is
         // absent, so a zero reason or zero experience relies on the instance's default being zero.
         if(finishReason != (global::SytaVia.StageFinishReason)0) {
-          pb::ProtoWriter.WriteFieldHeader(4, pb::WireType.Varint, writer);
+          pb::ProtoWriter.WriteFieldHeader(4, pb::WireType.Variant, writer);
           pb::ProtoWriter.WriteInt32((int)finishReason, writer);
         }
       }
       {
         int gainExp = obj.GainExp;
         if(gainExp != 0) {
-          pb::ProtoWriter.WriteFieldHeader(5, pb::WireType.Varint, writer);
+          pb::ProtoWriter.WriteFieldHeader(5, pb::WireType.Variant, writer);
           pb::ProtoWriter.WriteInt32(gainExp, writer);
         }
       }
       {
         int gainNpcExp = obj.GainNpcExp;
         if(gainNpcExp != 0) {
-          pb::ProtoWriter.WriteFieldHeader(6, pb::WireType.Varint, writer);
+          pb::ProtoWriter.WriteFieldHeader(6, pb::WireType.Variant, writer);
           pb::ProtoWriter.WriteInt32(gainNpcExp, writer);
         }
       }
@@ -423,7 +423,7 @@ namespace M2Share.Packet.CGPacket {
             } while (reader.TryReadFieldHeader(fieldNumber));
           } else {
             pb::SubItemToken token = pb::ProtoReader.StartSubItem(reader);
-            while (pb::ProtoReader.HasSubValue(pb::WireType.Varint, reader)) {
+            while (pb::ProtoReader.HasSubValue(pb::WireType.Variant, reader)) {
               list.Add(reader.ReadInt64());
             }
             pb::ProtoReader.EndSubItem(token, reader);
@@ -518,6 +518,5 @@ namespace M2Share.Packet.CGPacket {
 
   #endregion
   
-}
 
 #endregion Designer generated code

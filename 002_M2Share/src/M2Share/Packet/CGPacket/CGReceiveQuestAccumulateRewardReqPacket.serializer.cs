@@ -4,8 +4,6 @@ using M2Share.Packet.CGPacket;
 using ProtoBuf;
 using ProtoBuf.Meta;
 
-namespace M2Share.Packet.CGPacket
-{
 	public sealed partial class CGPacketSerializer : TypeModel
 	{
 		/// <summary>
@@ -61,6 +59,5 @@ namespace M2Share.Packet.CGPacket
 			return obj;
 		}
 	}
-}
 
 #pragma warning restore 1591

@@ -6,8 +6,6 @@ using System;
 using System.Collections.Generic;
 using ProtoBuf.Meta;
 
-namespace M2Share.Packet.CGPacket
-{
 	public sealed partial class CGPacketSerializer : TypeModel
 	{
 		/// <summary>
@@ -91,6 +89,5 @@ namespace M2Share.Packet.CGPacket
 			return obj;
 		}
 	}
-}
 
 #pragma warning restore 1591

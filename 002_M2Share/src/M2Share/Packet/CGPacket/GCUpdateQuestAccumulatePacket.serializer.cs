@@ -5,8 +5,6 @@ using ProtoBuf;
 using System;
 using ProtoBuf.Meta;
 
-namespace M2Share.Packet.CGPacket
-{
 	public sealed partial class CGPacketSerializer : TypeModel
 	{
 		/// <summary>
@@ -70,6 +68,5 @@ namespace M2Share.Packet.CGPacket
 			return obj;
 		}
 	}
-}
 
 #pragma warning restore 1591

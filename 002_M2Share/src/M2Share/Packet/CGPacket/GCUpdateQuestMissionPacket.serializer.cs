@@ -5,8 +5,6 @@ using ProtoBuf;
 using System;
 using ProtoBuf.Meta;
 
-namespace M2Share.Packet.CGPacket
-{
 	public sealed partial class CGPacketSerializer : TypeModel
 	{
 		/// <summary>
@@ -72,6 +70,5 @@ namespace M2Share.Packet.CGPacket
 			return obj;
 		}
 	}
-}
 
 #pragma warning restore 1591

@@ -1,0 +1,6 @@
+/// <summary>
+/// Store the client is built for.
+/// </summary>
+public enum ServiceMarketType {
+    GOOGLE = 0,
+}

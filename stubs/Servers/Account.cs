@@ -1,0 +1,98 @@
+// Stand-in for the game's servers: the one in-memory account that the stand-in game server
+// serves (a character, a few heroes, items, a town, quests, mail, a friend, a guild). The
+// field names are the names the answer packets use, so the generic rule fills answers from
+// them and requests that carry one of these names change it.
+using System;
+using System.Collections.Generic;
+using SytaVia;
+
+namespace M2Servers
+{
+    public class Account
+    {
+        public long UserId = 1001;
+        public long PcId = 2001;
+        public string Name = "Stand-in";
+        public string GroupName = "standin";
+        public string VendorId = "standin-vendor";
+        public string Uuid = Guid.NewGuid().ToString("N");
+        public string Key = Guid.NewGuid().ToString("N");
+        public long ReconnectOtp = 1;
+
+        public UserCommonData UserData;
+        public TownData TownData;
+        public DeckId DeckId;
+        public PcClassData PcClass;
+        public Dictionary<int, int> PlayerAssetMap = new Dictionary<int, int> { { 1, 100000 }, { 2, 500 }, { 3, 60 } };
+        public List<NpcClassData> NpcClassDataList = new List<NpcClassData>();
+        public List<EquipItem> EquipItemList = new List<EquipItem>();
+        public List<SimpleQuestData> DailyQuestList = new List<SimpleQuestData>();
+        public Dictionary<int, QuestMissionData> QuestMissionDataMap = new Dictionary<int, QuestMissionData>();
+        public List<MailData> MailList = new List<MailData>();
+        public Dictionary<long, FriendData> FriendDataMap = new Dictionary<long, FriendData>();
+        public GuildInfo Guild;
+        public List<GuildMemberInfo> MemberList = new List<GuildMemberInfo>();
+
+        public Account()
+        {
+            PcClass = new PcClassData { Id = PcId, ClassId = 1, Grade = 1, Level = 1, SkillDataList = new List<BaseSkillData>() };
+            TownData = new TownData { TownLevel = 1 };
+            DeckId = new DeckId { PcDbIdMain = PcId, NpcIdList = new List<long>() };
+            for (int i = 1; i <= 3; i++)
+            {
+                NpcClassDataList.Add(new NpcClassData { Id = 3000 + i, ClassId = i, Grade = 1, Level = 1, SkillDataList = new List<BaseSkillData>() });
+                DeckId.NpcIdList.Add(3000 + i);
+                EquipItemList.Add(new EquipItem { ItemId = 4000 + i, ItemTableId = i, Grade = 1, Level = 1, ItemSubStatInfoList = new List<ItemSubStatInfo>() });
+                DailyQuestList.Add(new SimpleQuestData { Id = i });
+            }
+            QuestMissionDataMap.Add(1, new QuestMissionData { Id = 1, ObjectiveId = 1 });
+
+            Guild = new GuildInfo { GuildId = 5001, GuildName = "Stand-in Guild", MasterPcId = PcId, MasterCharacterName = Name, GuildLevel = 1, CurrentMemberCount = 1, Emblem = new GuildEmblem() };
+            MemberList.Add(new GuildMemberInfo { Id = PcId, Name = Name, GuildId = Guild.GuildId, GuildName = Guild.GuildName, Position = GuildPosition.MASTER });
+
+            var friend = new FriendData { Id = 2002, Name = "Stand-in Friend", RepresentClassId = 1, RepresentClassLevel = 1, LastLoginTime = DateTime.UtcNow };
+            FriendDataMap.Add(friend.Id, friend);
+
+            MailList.Add(new MailData { MailId = 6001, Category = (MailTabCategory)0, ReceiverPcId = PcId, SenderPcId = friend.Id, SenderName = friend.Name, Content = "Welcome", SendTime = DateTime.UtcNow, ExpireTime = DateTime.UtcNow.AddDays(7), OpenableTime = DateTime.UtcNow });
+
+            UserData = new UserCommonData
+            {
+                Id = UserId,
+                PcData = new PcData { Id = PcId, Name = Name, Faction = Faction.CELESTIAL, GuildId = Guild.GuildId, GuildName = Guild.GuildName, LastLoginUtcTime = DateTime.UtcNow, LastLogoutUtcTime = DateTime.UtcNow },
+                DeckId = DeckId,
+                TownData = TownData,
+                BasicInfo = new BasicInfo
+                {
+                    TownName = Name,
+                    CustomizeData = new BaseCustomizeData(),
+                    PcClassData = new List<PcClassData> { PcClass },
+                    InvenTownSetInfoList = new List<InvenTownSetInfo>(),
+                    MaxAp = 60,
+                    MaxInventory = 100,
+                    TutorialIdMap = new Dictionary<int, bool>(),
+                    GreetingMap = new Dictionary<GreetingType, string>(),
+                    GuildPosition = GuildPosition.MASTER,
+                    CreationTime = DateTime.UtcNow,
+                },
+            };
+        }
+
+        public UserRoleListInfo RoleInfo()
+        {
+            return new UserRoleListInfo { GroupName = GroupName, PcId = PcId, Name = Name, PcClassId = PcClass.ClassId, GuildName = Guild.GuildName, PcLevel = PcClass.Level, LastLogoutTime = DateTime.UtcNow };
+        }
+
+        /// <summary>
+        /// Spends an amount of an asset; false (nothing spent) when the account holds less.
+        /// </summary>
+        public bool Spend(int assetId, int amount)
+        {
+            int have;
+            PlayerAssetMap.TryGetValue(assetId, out have);
+            if (amount <= 0 || have < amount)
+                return amount <= 0;
+            PlayerAssetMap[assetId] = have - amount;
+            return true;
+        }
+    }
+}

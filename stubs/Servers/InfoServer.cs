@@ -1,0 +1,227 @@
+// Stand-in for the game's info/patch web server (006 InfoServerConnector, PatchConfig, the
+// PatchSub* states, InfoServerHelper): the maintenance list (the server groups, whose one
+// server is the lobby stand-in), the patch info, the character and user-role lists, the
+// inspect XML, and a patch CDN under /patch/ with either no patch (version 0) or one small
+// patch (version 1: a zip of one file, listed with its size and MD5).
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Security.Cryptography;
+using System.Text;
+using System.Text.Json;
+using System.Threading.Tasks;
+using SytaVia;
+
+namespace M2Servers
+{
+    public class InfoServer
+    {
+        public const string PatchFileName = "standin_patch.txt";
+
+        readonly ServerHost mHost;
+        readonly int mPatchVersion;
+        readonly byte[] mPatchFile = Encoding.UTF8.GetBytes("Patch 1 of the stand-in servers.\n");
+        byte[] mPatchZip;
+        HttpListener mListener;
+
+        public int Port { get; private set; }
+
+        public InfoServer(ServerHost host, bool withPatch)
+        {
+            mHost = host;
+            mPatchVersion = withPatch ? 1 : 0;
+
+            using (var ms = new MemoryStream())
+            {
+                using (var zip = new ZipArchive(ms, ZipArchiveMode.Create, true))
+                using (var entry = zip.CreateEntry(PatchFileName).Open())
+                    entry.Write(mPatchFile, 0, mPatchFile.Length);
+                mPatchZip = ms.ToArray();
+            }
+        }
+
+        public string Url
+        {
+            get { return string.Format("http://{0}:{1}/", mHost.Address, Port); }
+        }
+
+        public string PatchUrl
+        {
+            get { return Url + "patch/"; }
+        }
+
+        public void Start(int port)
+        {
+            if (port == 0)
+            {
+                var probe = new TcpListener(IPAddress.Parse(mHost.Address), 0);
+                probe.Start();
+                port = ((IPEndPoint)probe.LocalEndpoint).Port;
+                probe.Stop();
+            }
+
+            Port = port;
+            mListener = new HttpListener();
+            mListener.Prefixes.Add(Url);
+            mListener.Start();
+            Task.Run(Loop);
+        }
+
+        public void Stop()
+        {
+            mListener.Close();
+        }
+
+        async Task Loop()
+        {
+            while (true)
+            {
+                HttpListenerContext context;
+                try { context = await mListener.GetContextAsync(); }
+                catch (Exception) { return; }
+
+                try { Serve(context); }
+                catch (Exception e) { mHost.Log("info: {0}", e); }
+                finally { context.Response.Close(); }
+            }
+        }
+
+        void Serve(HttpListenerContext context)
+        {
+            string path = context.Request.Url.AbsolutePath.TrimEnd('/');
+            var response = context.Response;
+            object json = null;
+            byte[] bytes = null;
+
+            switch (path)
+            {
+            case "/infoserver/maintenance":
+                json = Maintenance();
+                break;
+            case "/infoserver/patchInfo":
+                json = new Dictionary<string, object>
+                {
+                    { "MinRevision", 0 }, { "MaxRevision", int.MaxValue }, { "PatchVersion", mPatchVersion },
+                    { "ApprovalChecked", false }, { "ApprovalUrl", string.Empty }, { "CDN", Encrypt(PatchUrl) },
+                };
+                break;
+            case "/RoleList":
+                lock (mHost.Account)
+                    json = new[] { new Dictionary<string, object> { { "Name", mHost.Account.Name }, { "GroupName", mHost.Account.GroupName }, { "Faction", (int)mHost.Account.UserData.PcData.Faction }, { "PcId", mHost.Account.PcId }, { "VendorId", mHost.Account.VendorId } } };
+                break;
+            case "/RoleList/PhoenixUserList":
+                lock (mHost.Account)
+                {
+                    var role = mHost.Account.RoleInfo();
+                    json = new Dictionary<string, object>
+                    {
+                        { "ErrorCode", (int)ContentsErrorCode.SUCCESS },
+                        { "UserRoleList", new[] { new Dictionary<string, object> { { "GroupName", role.GroupName }, { "LastLogoutTime", role.LastLogoutTime.ToString("o") }, { "Name", role.Name }, { "PcId", role.PcId }, { "PcLevel", role.PcLevel }, { "VipLevel", role.VipLevel } } } },
+                    };
+                }
+                break;
+            case "/app/ForceUpdate/live/InspectMessage.xml":
+                bytes = Encoding.UTF8.GetBytes("<InspectMessage><MinAOSVersion>0</MinAOSVersion><AOSInspectFlag>false</AOSInspectFlag><AOSInspectTitleFlag>false</AOSInspectTitleFlag><Update><AOSURL></AOSURL></Update><Message></Message></InspectMessage>");
+                break;
+            default:
+                bytes = PatchFile(path);
+                break;
+            }
+
+            if (json != null)
+                bytes = Encoding.UTF8.GetBytes(JsonSerializer.Serialize(json));
+
+            if (bytes == null)
+            {
+                response.StatusCode = 404;
+                return;
+            }
+
+            // The patch downloader resumes a partial file with a Range request.
+            long start = 0;
+            string range = context.Request.Headers["Range"];
+            if (range != null && range.StartsWith("bytes=") && long.TryParse(range.Substring(6).TrimEnd('-').Split('-')[0], out start) && start > 0 && start < bytes.Length)
+            {
+                response.StatusCode = 206;
+                response.AddHeader("Content-Range", string.Format("bytes {0}-{1}/{2}", start, bytes.Length - 1, bytes.Length));
+            }
+            else
+            {
+                start = 0;
+            }
+
+            response.ContentLength64 = bytes.Length - start;
+            response.OutputStream.Write(bytes, (int)start, (int)(bytes.Length - start));
+        }
+
+        object Maintenance()
+        {
+            var server = new Dictionary<string, object>
+            {
+                { "DisplayGroupName", "Stand-in" }, { "DisplayName", "Stand-in" }, { "GroupName", mHost.Account.GroupName },
+                { "Condition", 0 }, { "Tag", 0 }, { "Flag", false }, { "EndTime", string.Empty },
+                { "Domain", mHost.Address }, { "Ip", Convert.ToBase64String(Encoding.UTF8.GetBytes(mHost.Address)) }, { "Port", mHost.Lobby.Port },
+                { "ServerId", 1 }, { "ServerCode", "1" }, { "IsWhiteIpUser", false }, { "MaintenanceMessage", string.Empty },
+                { "ExpandConfig", new Dictionary<string, string> { { "Index", "0" }, { "InfoUrl", string.Empty }, { "LocaleType", string.Empty }, { "Approval", "false" } } },
+            };
+            return new[] { new Dictionary<string, object> { { "DisplayGroupName", "Stand-in" }, { "ServerListInfo", new[] { server } } } };
+        }
+
+        /// <summary>
+        /// The patch CDN: /patch/{platform}/MainPatchInfo/MainPatchInfo@V.bin, /patch/{platform}/V/V.bin
+        /// (JSON) and /patch/{platform}/V/V.zip, for the one version this server has.
+        /// </summary>
+        byte[] PatchFile(string path)
+        {
+            var parts = path.Split('/', StringSplitOptions.RemoveEmptyEntries);
+            if (parts.Length != 4 || parts[0] != "patch")
+                return null;
+
+            string version = mPatchVersion.ToString();
+            object json = null;
+            var files = mPatchVersion > 0 ? new[] { new Dictionary<string, object> { { "name", PatchFileName }, { "size", mPatchFile.Length }, { "md5", Convert.ToHexString(MD5.HashData(mPatchFile)) } } } : new Dictionary<string, object>[0];
+
+            if (parts[2] == "MainPatchInfo" && parts[3] == "MainPatchInfo@" + version + ".bin")
+            {
+                json = new Dictionary<string, object>
+                {
+                    { "currentRevision", version },
+                    { "verifyFileList", files.Select(f => new Dictionary<string, object> { { "name", f["name"] } }).ToArray() },
+                    { version, new Dictionary<string, object> { { "compressSize", mPatchVersion > 0 ? mPatchZip.Length : 0 }, { "uncompressSize", mPatchVersion > 0 ? mPatchFile.Length : 0 }, { "next", new int[0] } } },
+                };
+            }
+            else if (parts[2] == version && parts[3] == version + ".bin")
+            {
+                json = new Dictionary<string, object> { { "files", files }, { "levels", new object[0] }, { "removeFiles", new object[0] } };
+            }
+            else if (parts[2] == version && parts[3] == version + ".zip" && mPatchVersion > 0)
+            {
+                return mPatchZip;
+            }
+
+            return json != null ? Encoding.UTF8.GetBytes(JsonSerializer.Serialize(json)) : null;
+        }
+
+        /// <summary>
+        /// The patch info's CDN field, as PatchSubPreparePatch reads it back with the shared
+        /// SharedMethod.AESDecrypt128(cdn, SharedMethod.NewKey): AES, ECB, PKCS7, Base64. Checked
+        /// by decrypting it again with that method.
+        /// </summary>
+        static string Encrypt(string text)
+        {
+            using (var aes = Aes.Create())
+            {
+                aes.Key = Encoding.UTF8.GetBytes(SharedMethod.NewKey);
+                var plain = Encoding.UTF8.GetBytes(text);
+                string cdn = Convert.ToBase64String(aes.EncryptEcb(plain, PaddingMode.PKCS7));
+                if (SharedMethod.AESDecrypt128(cdn, SharedMethod.NewKey) != text)
+                    throw new InvalidOperationException("CDN encoding does not read back");
+                return cdn;
+            }
+        }
+    }
+}
