@@ -664,7 +664,6 @@ public partial class AutoTestSystem : MonoBehaviour
                 case ItemCategory.RUBIT:
                 case ItemCategory.POINT:
                 case ItemCategory.AP:
-                case ItemCategory.RUBIT:
                 case ItemCategory.DARKCRYSTAL:
                 case ItemCategory.PCEXP:
                 case ItemCategory.NPCEXP:

@@ -658,7 +658,7 @@ public partial class BasePlayer
 		{
 			foreach (var info in straightClearInfoList)
 			{
-				int groupId = info.Param2;
+				int groupId = (int)info.Param2;
 				OperationEventType specialEventType = info.EventType;
 
 				switch (specialEventType)

@@ -259,7 +259,7 @@ public partial class BasePlayer
 		}
 	}
 
-	private Dictionary<int, int> GetShowShopItemRewardDic(SaleDataBase data, RewardItemData[] rewardItemDatas)
+	private Dictionary<int, int> GetShowShopItemRewardDic(SaleDataBase data, SytaVia.RewardItemData[] rewardItemDatas)
 	{
 		// 키=itemId, 값=지급수량
 		var rewardItemDic = new Dictionary<int, int>();

@@ -17,8 +17,6 @@ public partial class BasePlayer {
         = new System.Collections.Generic.List<bool>();
   }
 
-  public enum SAVE_PARTY_SETTING_TYPE { NORMAL, TOWER }
-
   /// <summary>
   /// Comparison for sorting reward entries: entries without a price come first, then higher grade,
   /// higher rarity, higher rank, higher sale rate, and finally lower key, so two distinct keys

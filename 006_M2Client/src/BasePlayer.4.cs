@@ -7,7 +7,6 @@ using M2Share.Packet.CGPacket;
 using M2Share.Packet.CFPacket;
 using M2Client;
 using ProtoBuf;
-using M2Util = SytaVia.Util; 
 using M2Share;
 using M2;
 using FriendData = M2Client.FriendData;

@@ -3,23 +3,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using M2Client;
 
-/// <summary>
-/// Order matters: CanMove uses &lt;= Harvest, CanSpecialSkill uses &lt; SpecialSkill, and Update
-/// indexes mStateHandlerSets by this value.
-/// </summary>
-public enum ActionState
-{
-    None,   // 움직일 때
-    Emotion,// Emotion 등.
-    Attack, // 공격할 때
-    Skill,  // 스킬 시전
-    SpecialSkill,   // 소환스킬 시전
-    Harvest,// 채취할 때
-    Stiff,  // 경직
-    Dizzy,  // 기절
-    Knockdown,  // 넉다운
-}
-
 public class CharacterActionSystem : CharacterSystemBase
 {
     private struct StateHandlerSet

@@ -20,7 +20,7 @@ public class EquipStat
 		 Item_Stat_Data mainData = M2TableDB.Item_Stat.GetDataByID((int)equip.MainStatTableId);
 		 StatType mainStatType = mainData.STAT.ToEnumFast<StatType>();
 		 StatValueType mainStatValueType = mainData.VALUE_TYPE.ToEnumFast<StatValueType>();
-		int mainStatValue = equip.GetMainStatAllValue();
+		int mainStatValue = GItemHelper.GetMainStatAllValue(equip, false);
 		MainStats[0] = new AddStatValue(new AddStatKey(mainStatType, mainStatValueType), (M2Int)mainStatValue);
 		// An empty or zero STAT2 means the item has only one main stat.
 		if (!StringExt.IsNullOrEmtpyOrZero(mainData.STAT2))
@@ -28,7 +28,7 @@ public class EquipStat
 			 StatType mainStat2Type = mainData.STAT2.ToEnumFast<StatType>();
 			 StatValueType mainStat2ValueType = mainData.VALUE_TYPE2.ToEnumFast<StatValueType>();
 			// true selects the second main stat's value.
-			int mainStat2Value = equip.GetMainStatAllValue(true);
+			int mainStat2Value = GItemHelper.GetMainStatAllValue(equip, true);
 			MainStats[1] = new AddStatValue(new AddStatKey(mainStat2Type, mainStat2ValueType), (M2Int)mainStat2Value);
 		}
 
@@ -42,7 +42,7 @@ public class EquipStat
 			Item_Stat_Data subData = M2TableDB.Item_Stat.GetDataByID(equip.ItemSubStatInfoList[i].SubStatTableId);
 			StatType subStatType = subData.STAT.ToEnumFast<StatType>();
 			StatValueType subStatValueType = subData.VALUE_TYPE.ToEnumFast<StatValueType>();
-			int subStatValue = equip.ItemSubStatInfoList[i].GetSubStatAllValue(equip);
+			int subStatValue = GItemHelper.GetSubStatAllValue(equip.ItemSubStatInfoList[i], equip);
 			subStats.Add(new AddStatValue(new AddStatKey(subStatType, subStatValueType), (M2Int)subStatValue));
 		}
 		this.SubStats = subStats.ToArray();

@@ -106,7 +106,7 @@ public class EventInviteLandEventData : EventInviteData {
 						var tempAttributeData = M2TableDB.Attribute.GetDataByNAME(attributeName);
 						eventInviteBossSlot.SetAttribute(tempAttributeData.ATTRIBUTE_TYPE.ToEnumFast(ClassAttribute.NONE));
 					}
-					eventInviteBossSlot.SetRole(monsterData.CLASS_TYPE.GetClassRole());
+					eventInviteBossSlot.SetRole(M2Util.GetClassRole(monsterData.CLASS_TYPE));
 				}
 			} else {
 				var gatheringData = M2TableDB.Gathering.GetDataByNAME(bossMonsterName);

@@ -546,9 +546,7 @@ public static class GBattleZoneHelper
 		{
 			return;
 		}
-		// The amount is widened to long before it is added, so totals can grow past the int range
-		// over a long battle.
-		damageMeterInfo.TotalDamage += (long)damage;
+		damageMeterInfo.TotalDamage += damage;
 	}
 
 	public static void AddHealMeter(ICombatInfo combatInfo, int heal)
@@ -562,7 +560,7 @@ public static class GBattleZoneHelper
 		{
 			return;
 		}
-		damageMeterInfo.TotalHeal += (long)heal;
+		damageMeterInfo.TotalHeal += heal;
 	}
 
 	public static void AddRecvDamageMeter(ICombatInfo combatInfo, int damage)
@@ -576,7 +574,7 @@ public static class GBattleZoneHelper
 		{
 			return;
 		}
-		damageMeterInfo.TotalRecvDamage += (long)damage;
+		damageMeterInfo.TotalRecvDamage += damage;
 	}
 
 	public static void AddRecvHealMeter(ICombatInfo combatInfo, int heal)
@@ -590,7 +588,7 @@ public static class GBattleZoneHelper
 		{
 			return;
 		}
-		damageMeterInfo.TotalRecvHeal += (long)heal;
+		damageMeterInfo.TotalRecvHeal += heal;
 	}
 
 	public static void AddEvadeCountMeter(ICombatInfo combatInfo, int count)
@@ -604,7 +602,7 @@ public static class GBattleZoneHelper
 		{
 			return;
 		}
-		damageMeterInfo.TotalEvadeCount += (long)count;
+		damageMeterInfo.TotalEvadeCount += count;
 	}
 
 	public static void AddParryDamageMeter(ICombatInfo combatInfo, int amount)
@@ -618,7 +616,7 @@ public static class GBattleZoneHelper
 		{
 			return;
 		}
-		damageMeterInfo.TotalParryDamage += (long)amount;
+		damageMeterInfo.TotalParryDamage += amount;
 	}
 
 	public static void AddBlockDamageMeter(ICombatInfo combatInfo, int amount)
@@ -632,7 +630,7 @@ public static class GBattleZoneHelper
 		{
 			return;
 		}
-		damageMeterInfo.TotalBlockDamage += (long)amount;
+		damageMeterInfo.TotalBlockDamage += amount;
 	}
 
 	public static int GetBattleZoneStagePlayTimeSeconds()
@@ -730,7 +728,7 @@ public static class GBattleZoneHelper
 			packet6.Reason = StageFinishReason.VICTORY;
 			GGameServer.Instance.Send(packet6, null, null, null, -1, true);
 		}
-		else if (StageType == StageType.RANKROB)
+		else if (StageType == StageType.RANK_ROB)
         {
 			CGPacket.CGEndRankRobReqPacket endRankRobPacket = new CGPacket.CGEndRankRobReqPacket();
 			endRankRobPacket.BattleVerifyInfo = LevelController.Instance.StageActionController.GetBattleVerifyInfo();
@@ -805,7 +803,7 @@ public static class GBattleZoneHelper
 			packet4.BattleVerifyInfo = LevelController.Instance.StageActionController.GetBattleVerifyInfo();
 			GGameServer.Instance.Send(packet4, null, null, null, -1, true);
 		}
-		else if (StageType == StageType.RANKROB)
+		else if (StageType == StageType.RANK_ROB)
         {
 			CGPacket.CGEndRankRobReqPacket endRankRobPacket = new CGPacket.CGEndRankRobReqPacket();
 			endRankRobPacket.BattleVerifyInfo = LevelController.Instance.StageActionController.GetBattleVerifyInfo();
@@ -981,25 +979,25 @@ public static class GBattleZoneHelper
 		}
 	}
 
-	public static List<SpawnPoint> StartTownBattle(CGPacket.GCStartTownBattlePracticeAnsPacket packet)
+	public static List<SytaVia.SpawnPoint> StartTownBattle(CGPacket.GCStartTownBattlePracticeAnsPacket packet)
 	{
 		SetFriendStageBuffSkillList(packet.FriendSkillList);
 		return StartTownBattle(packet.SimpleBattleObjInfoList, packet.CustomizeData);
 	}
 
-	public static List<SpawnPoint> StartTownBattle(CGPacket.GCStartTownBattleAnsPacket packet)
+	public static List<SytaVia.SpawnPoint> StartTownBattle(CGPacket.GCStartTownBattleAnsPacket packet)
 	{
 		SetFriendStageBuffSkillList(packet.FriendSkillList);
 		return StartTownBattle(packet.SimpleBattleObjInfoList, packet.CustomizeData);
 	}
 
-	public static List<SpawnPoint> StartTownBattle(List<SimpleBattleObjInfo> simpleBattleObjInfoList, BaseCustomizeData customizeData)
+	public static List<SytaVia.SpawnPoint> StartTownBattle(List<SimpleBattleObjInfo> simpleBattleObjInfoList, BaseCustomizeData customizeData)
 	{
 		Dictionary<M2Int64, StagePcData> dictionary = new Dictionary<M2Int64, StagePcData>();
-		List<SpawnPoint> list = new List<SpawnPoint>();
+		List<SytaVia.SpawnPoint> list = new List<SytaVia.SpawnPoint>();
 		if (CurrentTownBattleType == TownBattleType.TUTORIAL)
 		{
-			SpawnPoint spawnPoint = new SpawnPoint();
+			SytaVia.SpawnPoint spawnPoint = new SytaVia.SpawnPoint();
 			TownBattle_NPC_Data townBattleTutorialTableData = GTownBattleHelper.GetTownBattleTutorialTableData();
 			List<SpawnPointData> spawnPointsOfKind = SpawnDataUtil.GetSpawnPointsOfKind(WorldMgr.Instance.SpawnData, SpawnEventType.BUILDING_BATTLE, SpawnEventKind.ALLDEAD_GOAL);
 			// The boss uses the first ALLDEAD_GOAL point of the building battle spawn data, so
@@ -1043,7 +1041,7 @@ public static class GBattleZoneHelper
 					{
 						simpleBattleObjInfo
 					}));
-					SpawnPoint spawnPoint2 = new SpawnPoint();
+					SytaVia.SpawnPoint spawnPoint2 = new SytaVia.SpawnPoint();
 					List<SpawnPointData> spawnPointsOfKind2 = SpawnDataUtil.GetSpawnPointsOfKind(WorldMgr.Instance.SpawnData, SpawnEventType.BUILDING_BATTLE, SpawnEventKind.ALLDEAD_GOAL);
 					spawnPoint2.SpawnInstance = new SpawnEnemyInstance
 					{
@@ -1972,7 +1970,7 @@ public static class GBattleZoneHelper
 		case StageType.REALTIME_PVP:
 		case StageType.RAID_ASYNC_PVP:
 		case StageType.RAID:
-		case StageType.BATTLE_FIELD:
+		case StageType.BATTLE_FIELD_1:
 		case StageType.BATTLE_FIELD_REBORN:
 			return true;
 		default:
@@ -2012,8 +2010,8 @@ public static class GBattleZoneHelper
 		case StageType.GUILD_WAR_REBORN:
 		case StageType.REALTIME_ASYNC_PVP_1:
 		case StageType.REALTIME_ASYNC_PVP_5:
-		case StageType.RANKROB:
-		case StageType.BATTLE_FIELD:
+		case StageType.RANK_ROB:
+		case StageType.BATTLE_FIELD_1:
 		case StageType.BATTLE_FIELD_REBORN:
 			return true;
 		default:
@@ -2039,7 +2037,7 @@ public static class GBattleZoneHelper
 		switch (StageType)
 		{
 		case StageType.PRACTICE_PVP:
-		case StageType.RANKROB:
+		case StageType.RANK_ROB:
 			return true;
 		default:
 			return false;
@@ -2069,7 +2067,7 @@ public static class GBattleZoneHelper
 		case StageType.RAID_ASYNC_PVP:
 		case StageType.RAID:
 		case StageType.GUILD_WAR_REBORN:
-		case StageType.BATTLE_FIELD:
+		case StageType.BATTLE_FIELD_1:
 		case StageType.BATTLE_FIELD_REBORN:
 		{
 			CBPacket.CBEndBattleReqPacket cbendBattleReqPacket = new CBPacket.CBEndBattleReqPacket();
@@ -2129,7 +2127,7 @@ public static class GBattleZoneHelper
 			GGameServer.Instance.Send(cgendAsyncPvpReqPacket, null, null, null, -1, true);
 			break;
 		}
-		case StageType.RANKROB:
+		case StageType.RANK_ROB:
 		{
 			CGPacket.CGEndRankRobReqPacket cgendRankRobReqPacket = new CGPacket.CGEndRankRobReqPacket();
 			cgendRankRobReqPacket.BattleResult = BattleResult.LOSE;
@@ -2243,10 +2241,10 @@ public static class GBattleZoneHelper
 			WorldMgr.Instance.LoadWorldMap(new PageWorldMap.PageWorldMapPlayerData(WorldMapTargetType.RealTimePvpRoot));
 			break;
 		case StageType.RAID:
-		case StageType.RANKROB:
+		case StageType.RANK_ROB:
 			WorldMgr.Instance.LoadWorldMap(new PageWorldMap.PageWorldMapPlayerData(WorldMapTargetType.Main));
 			break;
-		case StageType.BATTLE_FIELD:
+		case StageType.BATTLE_FIELD_1:
 		case StageType.BATTLE_FIELD_REBORN:
 			WorldMgr.Instance.LoadWorldMap(new PageWorldMap.PageWorldMapPlayerData(WorldMapTargetType.PvpRoot));
 			break;
@@ -2317,25 +2315,25 @@ public static class GBattleZoneHelper
 		{
 		case DayOfWeek.Sunday:
 			// Values that are not a defined state become NONE.
-			result = M2EnumHelper.ToEnumFast<GuildWarState>((int)dataByTYPE.OPEN_SUN, GuildWarState.NONE);
+			result = M2EnumHelper.ToEnumFast<GuildWarState>(dataByTYPE.OPEN_SUN, GuildWarState.NONE);
 			break;
 		case DayOfWeek.Monday:
-			result = M2EnumHelper.ToEnumFast<GuildWarState>((int)dataByTYPE.OPEN_MON, GuildWarState.NONE);
+			result = M2EnumHelper.ToEnumFast<GuildWarState>(dataByTYPE.OPEN_MON, GuildWarState.NONE);
 			break;
 		case DayOfWeek.Tuesday:
-			result = M2EnumHelper.ToEnumFast<GuildWarState>((int)dataByTYPE.OPEN_TUE, GuildWarState.NONE);
+			result = M2EnumHelper.ToEnumFast<GuildWarState>(dataByTYPE.OPEN_TUE, GuildWarState.NONE);
 			break;
 		case DayOfWeek.Wednesday:
-			result = M2EnumHelper.ToEnumFast<GuildWarState>((int)dataByTYPE.OPEN_WED, GuildWarState.NONE);
+			result = M2EnumHelper.ToEnumFast<GuildWarState>(dataByTYPE.OPEN_WED, GuildWarState.NONE);
 			break;
 		case DayOfWeek.Thursday:
-			result = M2EnumHelper.ToEnumFast<GuildWarState>((int)dataByTYPE.OPEN_THU, GuildWarState.NONE);
+			result = M2EnumHelper.ToEnumFast<GuildWarState>(dataByTYPE.OPEN_THU, GuildWarState.NONE);
 			break;
 		case DayOfWeek.Friday:
-			result = M2EnumHelper.ToEnumFast<GuildWarState>((int)dataByTYPE.OPEN_FRI, GuildWarState.NONE);
+			result = M2EnumHelper.ToEnumFast<GuildWarState>(dataByTYPE.OPEN_FRI, GuildWarState.NONE);
 			break;
 		case DayOfWeek.Saturday:
-			result = M2EnumHelper.ToEnumFast<GuildWarState>((int)dataByTYPE.OPEN_SAT, GuildWarState.NONE);
+			result = M2EnumHelper.ToEnumFast<GuildWarState>(dataByTYPE.OPEN_SAT, GuildWarState.NONE);
 			break;
 		}
 		return result;
@@ -2355,25 +2353,25 @@ public static class GBattleZoneHelper
 		switch (dayOfWeek)
 		{
 		case DayOfWeek.Sunday:
-			result = M2EnumHelper.ToEnumFast<GuildWarState>((int)dataByTYPE.OPEN_SUN, GuildWarState.NONE);
+			result = M2EnumHelper.ToEnumFast<GuildWarState>(dataByTYPE.OPEN_SUN, GuildWarState.NONE);
 			break;
 		case DayOfWeek.Monday:
-			result = M2EnumHelper.ToEnumFast<GuildWarState>((int)dataByTYPE.OPEN_MON, GuildWarState.NONE);
+			result = M2EnumHelper.ToEnumFast<GuildWarState>(dataByTYPE.OPEN_MON, GuildWarState.NONE);
 			break;
 		case DayOfWeek.Tuesday:
-			result = M2EnumHelper.ToEnumFast<GuildWarState>((int)dataByTYPE.OPEN_TUE, GuildWarState.NONE);
+			result = M2EnumHelper.ToEnumFast<GuildWarState>(dataByTYPE.OPEN_TUE, GuildWarState.NONE);
 			break;
 		case DayOfWeek.Wednesday:
-			result = M2EnumHelper.ToEnumFast<GuildWarState>((int)dataByTYPE.OPEN_WED, GuildWarState.NONE);
+			result = M2EnumHelper.ToEnumFast<GuildWarState>(dataByTYPE.OPEN_WED, GuildWarState.NONE);
 			break;
 		case DayOfWeek.Thursday:
-			result = M2EnumHelper.ToEnumFast<GuildWarState>((int)dataByTYPE.OPEN_THU, GuildWarState.NONE);
+			result = M2EnumHelper.ToEnumFast<GuildWarState>(dataByTYPE.OPEN_THU, GuildWarState.NONE);
 			break;
 		case DayOfWeek.Friday:
-			result = M2EnumHelper.ToEnumFast<GuildWarState>((int)dataByTYPE.OPEN_FRI, GuildWarState.NONE);
+			result = M2EnumHelper.ToEnumFast<GuildWarState>(dataByTYPE.OPEN_FRI, GuildWarState.NONE);
 			break;
 		case DayOfWeek.Saturday:
-			result = M2EnumHelper.ToEnumFast<GuildWarState>((int)dataByTYPE.OPEN_SAT, GuildWarState.NONE);
+			result = M2EnumHelper.ToEnumFast<GuildWarState>(dataByTYPE.OPEN_SAT, GuildWarState.NONE);
 			break;
 		}
 		switch (result)

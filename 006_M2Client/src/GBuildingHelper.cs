@@ -130,7 +130,7 @@ public static class GBuildingHelper
   {
     Building_Level_Data nextBuildingLevelData;
     if (M2TableDB.Building_Level.rowsByBUILDINGLEVELPair
-        .TryGetValue(buildingData.Category.ToString(), (buildingData.Level + 1).ToM2Int(), out nextBuildingLevelData))
+        .TryGetValue(buildingData.Category.ToString(), (M2.M2Int)(buildingData.Level + 1), out nextBuildingLevelData))
       return (int)nextBuildingLevelData.ID;
     return 0;
   }
@@ -139,7 +139,7 @@ public static class GBuildingHelper
   {
     Building_Level_Data nextBuildingLevelData;
     if (M2TableDB.Building_Level.rowsByBUILDINGLEVELPair
-        .TryGetValue(category, (level + 1).ToM2Int(), out nextBuildingLevelData))
+        .TryGetValue(category, (M2.M2Int)(level + 1), out nextBuildingLevelData))
       return (int)nextBuildingLevelData.ID;
     return 0;
   }
@@ -209,7 +209,7 @@ public static class GBuildingHelper
     // The first lookup tries an exact (building, level) row. If that misses, the loop below walks
     // down to the highest level that exists at or under the requested one; for example, asking for
     // level 5 when rows exist for 1 and 3 returns the row for 3.
-    if (M2TableDB.Building_Level.rowsByBUILDINGLEVELPair.TryGetValue((string)buildingName, (level.ToM2Int()), out bdLevelTableData))
+    if (M2TableDB.Building_Level.rowsByBUILDINGLEVELPair.TryGetValue((string)buildingName, ((M2.M2Int)level), out bdLevelTableData))
     {
       return bdLevelTableData;
     }

@@ -625,7 +625,7 @@ public static class GItemHelper
         return false;
     }
 
-	public static bool IsCorrectPair(int classId, int mainTableId, int subTableId, bool isNpc)
+	public static bool IsCorrectPair(int classId, int mainTableId, int subTableId, bool isNpc = false)
     {
         Item_Data mainItemData = M2TableDB.Item.GetDataByID(mainTableId);
         Item_Data subItemData = M2TableDB.Item.GetDataByID(subTableId);

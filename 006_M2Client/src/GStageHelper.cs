@@ -870,7 +870,7 @@ public static class GStageHelper
     /// The current stage id and type are updated before WorldMgr loads, so both can be read during
     /// loading.
     /// </summary>
-    public static void LoadStageData(int stageId, List<SpawnPoint> spawnList, SpawnEventType spawnEventType)
+    public static void LoadStageData(int stageId, List<SytaVia.SpawnPoint> spawnList, SpawnEventType spawnEventType)
     {
         Player.Instance.SearchEnterStageFriendList();
 

@@ -2901,11 +2901,11 @@ public static class GUIHelper
 
         if (itemName.IsNullOrEmtpyOrZero())
         {
-            textureName = category.GetTextureName();
+            textureName = GItemHelper.GetTextureName(category);
         }
         else
         {
-            textureName = itemName.GetTextureNameByIconName();
+            textureName = GItemHelper.GetTextureNameByIconName(itemName);
         }
 
         if (false == textureName.IsNullOrEmtpyOrZero())

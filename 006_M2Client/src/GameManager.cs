@@ -769,7 +769,7 @@ public class GameManager : MonoBehaviour
         M2.UI.ShowSDKPaymentConnectingUI(false);
         M2.UI.OffRestrictInput();
         GM2DefineValue.ClearData();
-        (M2Network.GGameServer.Instance as M2Network.GGameServer).ClearJob();
+        (M2Network.GGameServer.Instance as M2Network.GameServerSessionController).ClearJob();
         CutSceneMgr.Instance.Clear();
         WorldMgr.Instance.ResetForReturnToMain();
 

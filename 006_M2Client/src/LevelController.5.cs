@@ -500,7 +500,7 @@ public partial class LevelController : IWorldController
         return mSpawnEventType;
     }
 
-    IEnumerator Co_BuildMonster(List<SpawnPoint> spawnInstances, SpawnEventType eventType)
+    IEnumerator Co_BuildMonster(List<SytaVia.SpawnPoint> spawnInstances, SpawnEventType eventType)
     {
         var spawnPoints = SpawnDataUtil.GetSpawnPointsOfKind(mSpawnData, eventType, SpawnEventKind.NORMAL);
         for (int i = 0; i < spawnPoints.Count; ++i)
@@ -554,7 +554,7 @@ public partial class LevelController : IWorldController
         }
     }
 
-    IEnumerator Co_BuildAllyMob(List<SpawnPoint> spawnInstances, SpawnEventType eventType)
+    IEnumerator Co_BuildAllyMob(List<SytaVia.SpawnPoint> spawnInstances, SpawnEventType eventType)
     {
         var spawnPoints = SpawnDataUtil.GetSpawnPointsOfKind(mSpawnData, eventType, SpawnEventKind.ALLIANCE_ATTACK);
         for (int i = 0; i < spawnPoints.Count; ++i)

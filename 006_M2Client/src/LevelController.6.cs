@@ -7,7 +7,6 @@ using PlaceString = M2.M2String;
 using GroupId = M2.M2Int;
 using FlagId = M2.M2Int;
 using InstanceId = M2.M2Int;
-using CoroutineHandler = M2Void;
 using TableIndex = M2.M2Int;
 using M2;
 
@@ -460,7 +459,7 @@ public partial class LevelController : IWorldController
     /// only when no instances are given; otherwise a map from PcId to the first class of each enemy
     /// player.
     /// </summary>
-    private Dictionary<M2Int64, M2EnemyPlayer> BuildEnemyPlayer(SpawnEventType eventType, List<SpawnPoint> spawnInstances)
+    private Dictionary<M2Int64, M2EnemyPlayer> BuildEnemyPlayer(SpawnEventType eventType, List<SytaVia.SpawnPoint> spawnInstances)
     {
         if (spawnInstances == null)
         {
@@ -862,7 +861,7 @@ public partial class LevelController : IWorldController
     /// Builds gatherable objects. With cached instances only points that have one are used; with
     /// none a random instance name is picked per point.
     /// </summary>
-    private void BuildGathering(List<SpawnPoint> spawnInstances, SpawnEventType eventType)
+    private void BuildGathering(List<SytaVia.SpawnPoint> spawnInstances, SpawnEventType eventType)
     {
         var spawnPoints = SpawnDataUtil.GetSpawnPointsOfKind(mSpawnData, eventType, SpawnEventKind.GATHERING);
         // [Balance] 채집 오브젝트 생성 (Gathering object)
@@ -871,7 +870,7 @@ public partial class LevelController : IWorldController
             var spawnPoint = spawnPoints[spawnPointIndex];
             var eventData = SpawnDataUtil.GetSpawnEventData(spawnPoint, eventType);
 
-            SpawnPoint cacheSpawnInstance = null;
+            SytaVia.SpawnPoint cacheSpawnInstance = null;
             SpawnInstance spawnInstance = null;
 
             if (spawnInstances != null)
@@ -942,7 +941,7 @@ public partial class LevelController : IWorldController
     /// <summary>
     /// Builds scenery for ENVIRONMENT or ALLY_ENVIRONMENT; any other kind returns without work.
     /// </summary>
-    private void BuildEnvironment(List<SpawnPoint> spawnInstances, SpawnEventType eventType, SpawnEventKind eventKind)
+    private void BuildEnvironment(List<SytaVia.SpawnPoint> spawnInstances, SpawnEventType eventType, SpawnEventKind eventKind)
     {
         if (eventKind != SpawnEventKind.ENVIRONMENT && eventKind != SpawnEventKind.ALLY_ENVIRONMENT)
         {
@@ -957,7 +956,7 @@ public partial class LevelController : IWorldController
             var spawnPoint = spawnPoints[spawnPointIndex];
             var eventData = SpawnDataUtil.GetSpawnEventData(spawnPoint, eventType);
 
-            SpawnPoint cacheSpawnInstance = null;
+            SytaVia.SpawnPoint cacheSpawnInstance = null;
             SpawnInstance spawnInstance = null;
 
             if (spawnInstances != null)

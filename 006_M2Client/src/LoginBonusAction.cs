@@ -31,7 +31,7 @@ public class LoginBonusAction : BaseAction
                 return false;
         }
 
-        if (GContentLockHelper.GetContentsLockType(SytaVia.ContentsLock.CLOCK_CHALLENGESTAGE) != GData.LockType.NONE)
+        if (GContentLockHelper.GetContentsLockType(SytaVia.ContentsLock.CLOCK_CHALLENGESTAGE) != GContentLockHelper.CONTENTS_LOCK_STATE.UNLOCK)
         {
             return false;
         }

@@ -32,7 +32,7 @@ public class LoginWeekBonusAction : BaseAction
                 return false;
         }
 
-        if (GContentLockHelper.GetContentsLockType(SytaVia.ContentsLock.CLOCK_CHALLENGESTAGE) != GData.LockType.NONE)
+        if (GContentLockHelper.GetContentsLockType(SytaVia.ContentsLock.CLOCK_CHALLENGESTAGE) != GContentLockHelper.CONTENTS_LOCK_STATE.UNLOCK)
         {
             return false;
         }
@@ -89,7 +89,7 @@ public class AdditionalLoginWeekBonusAction : BaseAction
                 return false;
         }
 
-        if (GContentLockHelper.GetContentsLockType(SytaVia.ContentsLock.CLOCK_CHALLENGESTAGE) != GData.LockType.NONE)
+        if (GContentLockHelper.GetContentsLockType(SytaVia.ContentsLock.CLOCK_CHALLENGESTAGE) != GContentLockHelper.CONTENTS_LOCK_STATE.UNLOCK)
         {
             return false;
         }

@@ -14,7 +14,7 @@ using StagePcData = M2Client.StagePcData;
 using NpcClassData = M2Client.NpcClassData;
 using BaseClassData = M2Client.BaseClassData;
 
-public abstract class M2CombatCharacterBase : M2CharacterBase, ISkillFxCharacter
+public abstract class M2CombatCharacterBase : M2CharacterBase, ISkillFxCharacter, ICombatable, ISkillCharacter
 {
     [NonSerialized]
     public M2CharacterNetworkInfo CharacterNetwork = null;
@@ -984,7 +984,7 @@ public abstract class M2CombatCharacterBase : M2CharacterBase, ISkillFxCharacter
             if (subSkillCheckTime.CheckTimeTimer >= subSkillCheckTime.CheckTime)
             {
                 // If a tick fails to fire, the whole entry is dropped, not retried.
-                if (!FireSkillFx(new SkillData(subSkillCheckTime.SkillData, subSkillCheckTime.OriginSkillData), false, false, subSkillCheckTime.SyncId))
+                if (!FireSkillFx(new SkillData(subSkillCheckTime.SkillData, subSkillCheckTime.OriginSkillData, subSkillCheckTime.OriginSkillData.ClassData), false, false, subSkillCheckTime.SyncId))
                 {
                     if (i < mSubSkillCheckTimes.Count)
                     {
@@ -1008,7 +1008,7 @@ public abstract class M2CombatCharacterBase : M2CharacterBase, ISkillFxCharacter
                 // fire final tick if it didn't happen
                 if (isFinalTick)
                 {
-                    FireSkillFx(new SkillData(subSkillCheckTime.SkillData, subSkillCheckTime.OriginSkillData), false, false, subSkillCheckTime.SyncId);
+                    FireSkillFx(new SkillData(subSkillCheckTime.SkillData, subSkillCheckTime.OriginSkillData, subSkillCheckTime.OriginSkillData.ClassData), false, false, subSkillCheckTime.SyncId);
                 }
 
                 if (i < mSubSkillCheckTimes.Count)
@@ -2398,7 +2398,7 @@ public abstract class M2CombatCharacterBase : M2CharacterBase, ISkillFxCharacter
         ClearSkillCastReq();
 
         LevelController.Instance.OnActivateSkill(this, slotInfo);
-        SharedCombatCalculator.CastSkill(this, (int)slotInfo.SkillData.SkillId, GBattleZoneHelper.GetCurrentBattleFieldType());
+        SharedCombatCalculator.CastSkill(this, (int)slotInfo.SkillData.SkillId, GBattleZoneHelper.GetCurrentBattleFieldType(), null);
 
         mCurSkillFx.ResetCool = SkillSystem.ActivateSkill(slotInfo, isSyncMode);
 
@@ -2621,7 +2621,7 @@ public abstract class M2CombatCharacterBase : M2CharacterBase, ISkillFxCharacter
         {
             case SkillEffectSubSkillConditionType.NONE:
                 {
-                    FireSkillFx(new SkillData(subSkillTableData, skillData), false, false, nextSkillFxSyncId);
+                    FireSkillFx(new SkillData(subSkillTableData, skillData, skillData.ClassData), false, false, nextSkillFxSyncId);
                     return true;
                 }
 

@@ -10,9 +10,9 @@ using M2;
 public abstract class M2Object : MonoBehaviour
 {
     public string ObjectName;
-    public M2Int TableId = null;
-    public M2Int SpawnFlagId = null;
-    public M2Int SpawnGroupId = null;
+    public M2Int TableId = 0;
+    public M2Int SpawnFlagId = 0;
+    public M2Int SpawnGroupId = 0;
 
     protected LightmapPicker mLightmapPicker = null;
     protected ShadowComponent mShadowComponent = null;
@@ -21,7 +21,7 @@ public abstract class M2Object : MonoBehaviour
 
     public float ScreenPosZ = 0.0f;
 
-    private M2Int mNavMeshAreaIndex = null;
+    private M2Int mNavMeshAreaIndex = 0;
     /// <summary>
     /// Shared by every object. Auto keys count down from zero, so they are negative and cannot
     /// collide with positive database ids.

@@ -55,7 +55,7 @@ public class SystemDialogData : PriorityNotifyData
         return Create(M2Util.OutputString(strId, StringType.UI), buttonType);
     }
 
-    public static SystemDialogData CreateErrorDialog(ContentsErrorCode errorCode, DialogButtonType buttonType)
+    public static SystemDialogData CreateErrorDialog(ContentsErrorCode errorCode, DialogButtonType buttonType = DialogButtonType.ONE_BUTTON)
     {
         // This is built through the plain Create, so it keeps DIALOG_PRIORITY; only the dialog
         // type changes to ERROR.

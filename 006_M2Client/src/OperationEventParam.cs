@@ -193,7 +193,7 @@ public class LandEventContentInfo : StageContentInfo
         int stageTableId,
         int landLevel,
         SpawnEventType eventType)
-        : base (StageType.LAND_EVENT, faction, stageTableId)
+        : base (StageType.LANDEVENT, faction, stageTableId)
     {
         mLandLevel  = landLevel;
         mEventType = eventType;

@@ -5,6 +5,7 @@ using SytaVia;
 using M2Client;
 using M2Share.Packet.CGPacket;
 using OperationEventInfo = M2Client.OperationEventInfo;
+using RewardItemData = SytaVia.RewardItemData;
 
 /// <summary>
 /// One reward panel for an event; slots come from a pool that is filled on first use and returned

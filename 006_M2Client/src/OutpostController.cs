@@ -481,7 +481,7 @@ public class OutpostController : IWorldController
         M2OutpostRemotePlayer outpostCharacter = this.GetOutpostCharacter(renderInfo.PcId);
         if (outpostCharacter != null)
         {
-            outpostCharacter.SetRenderInfo(renderInfo);
+            outpostCharacter.SetRenderInfo(renderInfo, false);
         }
         else
         {

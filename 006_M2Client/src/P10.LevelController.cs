@@ -233,7 +233,7 @@ public partial class LevelController : IWorldController
 
         // A non-positive duration from BreakInData becomes infinity, so despawnTime is infinite
         // and the wait below never ends for such characters.
-        float despawnTime = GetElapsedTime() + (float)data.SpawnDurationTime;
+        float despawnTime = ElapasedTime + (float)data.SpawnDurationTime;
 
         data.Character.gameObject.SetActive(true);
 
@@ -311,7 +311,7 @@ public partial class LevelController : IWorldController
 
         data.Character.AISystem.ChangeState(CharacterAIState.SPAWN);
 
-        while (despawnTime > GetElapsedTime())
+        while (despawnTime > ElapasedTime)
             yield return null;
 
         // The character may have been swapped by a class change while active, so the current

@@ -105,7 +105,7 @@ public class PageBattleZoneRaidResult : PageView
         ResultRewardBoxSlot.Initialize();
         ResultRewardBoxSlot.SetCutSceneData();
 
-        GoodsBonusList.UpdateBonusList(new StageContentInfo(Player.Instance.CurrentStageType, Player.Instance.Faction, Player.Instance.CurrentPartyStageId));
+        GoodsBonusList.UpdateBonusList(new StageContentInfo(Player.Instance.CurrentStageType, Player.Instance.Faction, Player.Instance.CurrentPartyStageId), true);
         ResultRewardSlot.Initialize();
         ResultGuildRewardInfoSlot.Initialize();
     }

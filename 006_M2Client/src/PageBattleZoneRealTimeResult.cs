@@ -172,7 +172,7 @@ public class PageBattleZoneRealTimeResult : PageView
         ResultRealTimeSlot.Initialize();
         ResultRealTimeSlot.SafeSetActive(true);
         GoodsBonusList.gameObject.SetActive( true );
-        GoodsBonusList.UpdateBonusList(new StageContentInfo(Player.Instance.CurrentStageType, Player.Instance.Faction, Player.Instance.CurrentPartyStageId));
+        GoodsBonusList.UpdateBonusList(new StageContentInfo(Player.Instance.CurrentStageType, Player.Instance.Faction, Player.Instance.CurrentPartyStageId), true);
 
         // This is a scaled two-second hold so that the result slot is visible before the next
         // step.
@@ -184,7 +184,7 @@ public class PageBattleZoneRealTimeResult : PageView
         ResultAsyncPvpSlot.Initialize();
         ResultAsyncPvpSlot.SafeSetActive(true);
         GoodsBonusList.gameObject.SetActive( true );
-        GoodsBonusList.UpdateBonusList(new StageContentInfo(Player.Instance.CurrentStageType, Player.Instance.Faction, Player.Instance.CurrentPartyStageId));
+        GoodsBonusList.UpdateBonusList(new StageContentInfo(Player.Instance.CurrentStageType, Player.Instance.Faction, Player.Instance.CurrentPartyStageId), true);
 
         yield return new WaitForSeconds(2.0f);
     }

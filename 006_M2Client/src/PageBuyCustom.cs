@@ -107,7 +107,7 @@ public class PageBuyCustom : PageViewWithPageWindow
             Desc = desc.ToString();
             BuyLabel = M2Util.OutputString(M2StrID.EVENT_SPOT_COUNT_RESET_BUTTON_TEXT, StringType.UI);
             int originCost = GStageHelper.GetEventKeyRefillCost(itemData.MAX_REFILL_COUNT, resetAmount, itemData);
-            int cost = Player.Instance.GetOperationEventCalculatedValue(SytaVia.OperationEventType.EVENT_KEY_COST, originCost, new M2Network.TableDB_Param.EventKeyOperationEventParam(itemTableId));
+            int cost = Player.Instance.GetOperationEventCalculatedValue(SytaVia.OperationEventType.EVENT_KEY_COST, originCost, new EventKeyOperationEventParam(itemTableId));
             BuyValues = new ValueInfo[]
              {
                 new ValueInfo(ItemCategory.MAGICSTONE, cost, originCost != cost),
@@ -562,7 +562,7 @@ public class PageBuyCustom : PageViewWithPageWindow
             Desc.text = descText.ToString();
             // 가격 계산.
             int originCost = GStageHelper.GetEventKeyRefillCost(maxRefillCount, resetAmount, itemData);
-            int cost = Player.Instance.GetOperationEventCalculatedValue(SytaVia.OperationEventType.EVENT_KEY_COST, originCost, new M2Network.TableDB_Param.EventKeyOperationEventParam(page.ItemTableId));
+            int cost = Player.Instance.GetOperationEventCalculatedValue(SytaVia.OperationEventType.EVENT_KEY_COST, originCost, new EventKeyOperationEventParam(page.ItemTableId));
             mValueInfos = new ValueInfo[]
             {
                 new ValueInfo(ItemCategory.MAGICSTONE, cost, originCost != cost),

@@ -136,13 +136,13 @@ public class PageChatUserInfo : PageViewWithPageWindow
 			&& WorldMgr.Instance.GetCurrentControllerType() != WorldControllerType.STAGE) ? true : false;
 		GUIHelper.UpdateButtonEnable(VisitChatUserListerner, bEnable, true);
 
-		Slot.SetClassByPcClassId(mData.RepresentClassId, mData.RepresentClassGrade, mData.RepresentClassLevel, mData.RepresentClassRebirth, mData.RepresentClassAttribute);
+		Slot.SetClassByPcClassId(mData.RepresentClassId, (byte)mData.RepresentClassGrade, mData.RepresentClassLevel, mData.RepresentClassRebirth, mData.RepresentClassAttribute);
 
 		UserTitle.text = string.Empty;
 
 		// The admin level is passed as NONE whatever the target's level, so the name never gets
 		// staff styling here.
-		GUIHelper.SetChatUserName(UserName, mData.Name, mData.Faction, ChattingType.GROUP, mData.VipLevel, AdminLevel.NONE);
+		GUIHelper.SetChatUserName(UserName, mData.Name, mData.Faction, ChattingType.GROUP, (short)mData.VipLevel, AdminLevel.NONE);
 		GUIHelper.SetChatGuildName(GuildName, mData.GuildName);
 
         // The friend marker is appended to the label text already set by SetChatUserName, so this

@@ -551,7 +551,7 @@ public class PageCreatePc : PageView
 		maleCharacter.SetPartsByCharacterData(demonicCharacterData, true);
 		// init Faction IntroSkillFx
 		maleCharacter.InitFactionIntroSkillFx();
-		maleCharacter.EquipWing(Faction.DEMONIC);
+		maleCharacter.EquipWing(Faction.DEMONIC, null, false);
 		SetDefaultCustomize(maleCharacter, Faction.DEMONIC);
 
 		Character_Data celestialCharacterData = GetDefaultFactionCharacterData(Faction.CELESTIAL);
@@ -560,7 +560,7 @@ public class PageCreatePc : PageView
 		femaleCharacter.gameObject.SetActive(true);
 		femaleCharacter.SetPartsByCharacterData(celestialCharacterData, true);
 		femaleCharacter.InitFactionIntroSkillFx();
-		femaleCharacter.EquipWing(Faction.CELESTIAL);
+		femaleCharacter.EquipWing(Faction.CELESTIAL, null, false);
 		SetDefaultCustomize(femaleCharacter, Faction.CELESTIAL);
 
 		CharacterCamera.CamRestrictType = UICharacterCamera.RestrictType.All;
@@ -1186,7 +1186,7 @@ public class PageCreatePc : PageView
 		}
 		else
 		{
-			mUICharacter[(int)mCurrentGenderIndex].EquipWing(mCreatePcFaction);
+			mUICharacter[(int)mCurrentGenderIndex].EquipWing(mCreatePcFaction, null, false);
 		}
 
 		WingOnOffToggle(mViewWing);

@@ -57,7 +57,7 @@ public class PageHigherEquipItemList : PageViewWithPageWindow
 	{
 		get
 		{
-			if (this.mSlots.IsEmpty<UISlot>())
+			if (this.mSlots.IsEmpty())
 			{
 				this.SetPool();
 			}

@@ -36,7 +36,7 @@ public class PageItemDevelop : PageView
         /// Zero means no item is chosen; SetEquipItem only accepts a new item while the id is zero
         /// and the item data is null.
         /// </summary>
-        public M2Int64 EquipItemDbId = M2Int64.Zero;
+        public M2Int64 EquipItemDbId = 0;
 
         public PageData(TabType pageType, M2Int64 equipItemDbId = default(M2Int64)) : base(UIPageKind.Page_Item_Develop)
         {
@@ -73,7 +73,7 @@ public class PageItemDevelop : PageView
 
     public UIEventListener WebHelpListener;
 
-    M2Int64 mEquipItemDbId = M2Int64.Zero;
+    M2Int64 mEquipItemDbId = 0;
     private M2Client.EquipItem mTargetEquipItemData;
 
     public override UIPageKind GetPageKind()
@@ -189,7 +189,7 @@ public class PageItemDevelop : PageView
     {
         // Only fills an empty slot; once an item is set, later calls are ignored until
         // EquipItemClear resets both fields.
-        if (mTargetEquipItemData == null && mEquipItemDbId == M2Int64.Zero)
+        if (mTargetEquipItemData == null && mEquipItemDbId == 0)
         {
             mEquipItemDbId = itemDbId;
             mTargetEquipItemData = Player.Instance.GetEquipDataByEquipItemDbId(mEquipItemDbId);
@@ -228,7 +228,7 @@ public class PageItemDevelop : PageView
     {
         // Both fields are reset together so SetEquipItem accepts the next item; the indicators are
         // refreshed for id zero.
-        mEquipItemDbId = M2Int64.Zero;
+        mEquipItemDbId = 0;
         mTargetEquipItemData = null;
         UpdateIndicator();
     }

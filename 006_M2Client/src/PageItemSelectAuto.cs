@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using M2;
+using EquipItem = M2Client.EquipItem;
 
 /// <summary>
 /// Picks materials automatically, taking experience stones first and then inventory equipment. Both

@@ -177,14 +177,14 @@ public class PageMailBox : PageViewWithPageWindow
   {
     CGPacket.CGReadMailTabAllReqPacket readMailTabAllReqPacket = new CGPacket.CGReadMailTabAllReqPacket();
     readMailTabAllReqPacket.MailCategory = this.Type;
-    GGameServer.Instance.Send((PacketBase) readMailTabAllReqPacket, new Action<RecvedPacketMessage>(this.HandlePacket), (SentPacketFailureHandler) null, (LogoutHandler) null, -1, true);
+    GGameServer.Instance.Send((PacketBase) readMailTabAllReqPacket, new Action<RecvedPacketMessage>(this.HandlePacket), (Action) null, (Action) null, -1, true);
   }
 
   public void RequestLoadMail()
   {
     CGPacket.CGLoadMailReqPacket loadMailReqPacket = new CGPacket.CGLoadMailReqPacket();
     loadMailReqPacket.Category = this.Type;
-    GGameServer.Instance.Send((PacketBase) loadMailReqPacket, new Action<RecvedPacketMessage>(this.HandlePacket), (SentPacketFailureHandler) null, (LogoutHandler) null, -1, true);
+    GGameServer.Instance.Send((PacketBase) loadMailReqPacket, new Action<RecvedPacketMessage>(this.HandlePacket), (Action) null, (Action) null, -1, true);
   }
 
   private void OnClickClose(GameObject obj)
@@ -342,7 +342,7 @@ public class PageMailBox : PageViewWithPageWindow
       CGPacket.CGReadMailReqPacket cgReadMailReqPacket = new CGPacket.CGReadMailReqPacket();
       cgReadMailReqPacket.MailId = val;
       cgReadMailReqPacket.Delete = true;
-      GGameServer.Instance.Send((PacketBase) cgReadMailReqPacket, (Action<RecvedPacketMessage>) null, (SentPacketFailureHandler) null, (LogoutHandler) null, -1, true);
+      GGameServer.Instance.Send((PacketBase) cgReadMailReqPacket, (Action<RecvedPacketMessage>) null, (Action) null, (Action) null, -1, true);
     }
   }
 

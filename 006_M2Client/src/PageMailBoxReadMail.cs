@@ -78,7 +78,7 @@ public class PageMailBoxReadMail : PageViewWithPageWindow
     CGPacket.CGReadMailReqPacket cgReadMailReqPacket = new CGPacket.CGReadMailReqPacket();
     cgReadMailReqPacket.MailId = this.mMailData.MailId;
     cgReadMailReqPacket.Delete = true;
-    GGameServer.Instance.Send((PacketBase) cgReadMailReqPacket, (Action<RecvedPacketMessage>) null, (SentPacketFailureHandler) null, (LogoutHandler) null, -1, true);
+    GGameServer.Instance.Send((PacketBase) cgReadMailReqPacket, (Action<RecvedPacketMessage>) null, (Action) null, (Action) null, -1, true);
   }
 
   public override UIEventListener.VoidDelegate CloseCallback

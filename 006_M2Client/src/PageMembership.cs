@@ -93,7 +93,7 @@ public class PageMembership : PageViewWithPageWindow
               UIMembershipInfo membershipInfo = this.MembershipInfos[index2];
               if (membershipInfo.GetMembershipTypeName() == shopFunctionData.StrValue[0])
               {
-                membershipInfo.SetData((SaleDataBase) data);
+                membershipInfo.SetData(data);
                 // The lambda captures this loop's data, so every button buys its own package.
                 membershipInfo.SetBuyListener((UIEventListener.VoidDelegate) (obj => this.OnClickBuy(data)));
                 break;
@@ -123,7 +123,7 @@ public class PageMembership : PageViewWithPageWindow
     cashItemCountReqPacket.SequenceNumber = TableDataMgr.Instance.GetCurrentSequence(InfoTableType.PACKAGE);
     cashItemCountReqPacket.Id = saleData.Id;
     cashItemCountReqPacket.ShopType = saleData.ShopType;
-    GGameServer.Instance.Send((PacketBase) cashItemCountReqPacket, (Action<RecvedPacketMessage>) null, (SentPacketFailureHandler) null, (LogoutHandler) null, -1, true);
+    GGameServer.Instance.Send((PacketBase) cashItemCountReqPacket, (Action<RecvedPacketMessage>) null, (Action) null, (Action) null, -1, true);
   }
 
   private void CheckCashItemCountAnsPacketHandler(PacketBase recvedPacket)

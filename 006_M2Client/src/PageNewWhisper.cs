@@ -26,7 +26,7 @@ public class PageNewWhisper : PageViewWithPageWindow
 
     public override string TitleLabelInfo
     {
-        get { return M2Util.OutputString<M2StrID>(M2StrID.PAGE_NEWWHISPER_TITLE, StringType.UI, true); }
+        get { return M2Util.OutputString(M2StrID.PAGE_NEWWHISPER_TITLE, StringType.UI, true); }
     }
 
     public override UIEventListener.VoidDelegate CloseCallback

@@ -9,7 +9,7 @@ public class PageNotice : PageViewWithPageWindow {
     public UIEventListener NaverCafeButton;
 
     public override string TitleLabelInfo {
-        get { return M2Util.OutputString<M2StrID>(M2StrID.TOWN_NOTIFY_LABEL, StringType.UI, true); }
+        get { return M2Util.OutputString(M2StrID.TOWN_NOTIFY_LABEL, StringType.UI, true); }
     }
 
     public override UIEventListener.VoidDelegate CloseCallback {

@@ -76,7 +76,7 @@ public class PageOfflineBattleCondition : PageViewWithPageWindow
 
     public override string TitleLabelInfo
     {
-        get { return M2Util.OutputString<M2StrID>(M2StrID.OFFLINE_BATTLE_CONDITION_TITLE, StringType.UI, true); }
+        get { return M2Util.OutputString(M2StrID.OFFLINE_BATTLE_CONDITION_TITLE, StringType.UI, true); }
     }
 
     public override UIEventListener.VoidDelegate CloseCallback

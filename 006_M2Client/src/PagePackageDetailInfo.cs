@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using SytaVia;
 using M2Share.Packet.CGPacket;
+using RewardItemData = SytaVia.RewardItemData;
 
 /// <summary>
 /// Detail page for one sale package: builds one row per reward, covering instant items and rewards

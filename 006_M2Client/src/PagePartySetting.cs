@@ -259,7 +259,7 @@ public class PagePartySetting : PageViewWithPageWindow
             StageType = StageType.PRACTICE_PVP;
         }
 
-        public static PracticePvPPageData CreatePracticePVPData(int stageId, List<BattleObjectInfo> objectInfoList, BattlePlayerInfo playerInfo)
+        public static PracticePvPPageData CreatePracticePVPData(int stageId, List<BattleObjectInfo> objectInfoList, SytaVia.BattlePlayerInfo playerInfo)
         {
             var data = new PracticePvPPageData(stageId);
             data.BattleObjectInfoList = objectInfoList;
@@ -269,7 +269,7 @@ public class PagePartySetting : PageViewWithPageWindow
         }
 
         public List<BattleObjectInfo> BattleObjectInfoList { get; private set; }
-        public BattlePlayerInfo TargetBattlePlayerInfo { get; private set; }
+        public SytaVia.BattlePlayerInfo TargetBattlePlayerInfo { get; private set; }
         public int SpotId { get; private set; }
         public int StageId { get; private set; }
         public SytaVia.StageType StageType { get; private set; }
@@ -362,7 +362,7 @@ public class PagePartySetting : PageViewWithPageWindow
             SpotId = 0;
             // The open world boss stage is read once, when the page data is created.
             StageId = Player.Instance.WorldBossOpenStageId;
-            StageType = StageType.WORLD_BOSS;
+            StageType = StageType.WORLDBOSS;
         }
 
         public int SpotId { get; private set; }
@@ -1051,7 +1051,7 @@ public class PagePartySetting : PageViewWithPageWindow
 
     void OnClickCoinShop(GameObject obj)
     {
-        if(GContentLockHelper.ShowContentsLockDialog_StageName(ContentsLock.PAY_SHOP, false) != ContentsErrorCode.SUCCESS)
+        if(GContentLockHelper.ShowContentsLockDialog_StageName(ContentsLock.PAY_SHOP, false) != GContentLockHelper.CONTENTS_LOCK_STATE.UNLOCK)
         {
             return;
         }
@@ -1395,7 +1395,7 @@ public class PagePartySetting : PageViewWithPageWindow
     void OnClickOffLineBattle(GameObject obj)
     {
         // 스테이지 진입을 막기.
-        if (GContentLockHelper.ShowContentsLockDialog_ErrorMsg(ContentsLock.OFFLINE_BATTLE, false) != ContentsErrorCode.SUCCESS)
+        if (GContentLockHelper.ShowContentsLockDialog_ErrorMsg(ContentsLock.OFFLINE_BATTLE, false) != GContentLockHelper.CONTENTS_LOCK_STATE.UNLOCK)
             return;
 
         int stageClearLevel = Player.Instance.GetStageClearLevel(StageId);

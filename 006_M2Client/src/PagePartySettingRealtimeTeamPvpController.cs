@@ -7,7 +7,7 @@ using M2Network;
 using M2Share;
 using M2Share.Packet.CGPacket;
 
-using Player = Player;
+using Player = global::Player;
 using PcClassData = M2Client.PcClassData;
 
 public class PagePartySettingRealtimeTeamPvpController : PagePartySettingBaseController{

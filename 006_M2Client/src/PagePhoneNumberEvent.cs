@@ -6,6 +6,7 @@ using M2Share.Packet.CGPacket;
 using System.Text;
 using System.Text.RegularExpressions;
 using M2Network;
+using RewardItemData = SytaVia.RewardItemData;
 
 /// <summary>
 /// Collects a phone number with a region code and asks the server for the event reward.

@@ -120,12 +120,12 @@ public class PagePvpDefenceParty : PageViewWithPageWindow
 		}
 	}
 	
-	public override M2Commons.Constants.UIWebHelpKind[] WebHelpKind
+	public override UIWebHelpKind[] WebHelpKind
 	{
 		get
 		{
-			return new M2Commons.Constants.UIWebHelpKind[]{
-				M2Commons.Constants.UIWebHelpKind.GUIDE_DEFENCE_SET_01
+			return new UIWebHelpKind[]{
+				UIWebHelpKind.GUIDE_DEFENCE_SET_01
 			};
 		}
 	}

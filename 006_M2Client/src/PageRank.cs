@@ -11,38 +11,6 @@ using M2;
 using RankUser = M2Client.RankUser;
 using RankRobTarget = M2Client.RankRobTarget;
 
-public enum RankTabType
-{
-  RANK_ROB,
-  COMPETITION,
-  TOWN_BATTLE,
-  ABYSSALTOWER,
-  WORLD_BOSS,
-  BATTLE_FIELD,
-  GUILD,
-  COMBAT_POWER,
-  GUILD_WAR
-};
-public enum RankSubTabType
-{
-  ALL,
-  RANK_ROB_BATTLE,
-  RANK_ROB_RANK,
-  PVP_1VS1,
-  PVP_3VS3,
-  INDIVIDUAL,
-  GUILD,
-  BATTLEFIELD_STAGE1,
-  BATTLEFIELD_STAGE2,
-  BATTLEFIELD_STAGE3,
-  BATTLEFIELD_STAGE4,
-  BATTLEFIELD_STAGE5,
-  BATTLEFIELD_STAGE6,
-  BATTLEFIELD_STAGE7,
-  CELESTIAL,
-  DEMONIC
-}
-
 public class PageRank : PageViewWithPageWindow
 {
   public class PageData : PageBaseData
@@ -159,7 +127,7 @@ public class PageRank : PageViewWithPageWindow
   #region UnityEvent
   private void Awake()
   {
-    this.SetPacketHandler(M2Share.Packet.CGPacket.CGPacketId.GC_RealtimeMatchCreatePartyRoomAnsPacketId, RealtimeMatchCreatePartyRoomAnsPacketHandler);
+    PacketHandler.SetPacketHandler(this, M2Share.Packet.CGPacket.CGPacketId.GC_RealtimeMatchCreatePartyRoomAnsPacketId, RealtimeMatchCreatePartyRoomAnsPacketHandler);
 
     RankRewardListener.onClick = OnClickRankReward;
     SeasonListener.onClick = OnClickRankSeason;

@@ -179,7 +179,7 @@ public class PageSearch : PageViewWithPageWindow
             BuildingLevelName.text = string.Empty;
         }
 
-        SelectSearchIndex = new M2Int(0);
+        SelectSearchIndex = (M2Int)(0);
         
         if(workNumberID > 0)
         {
@@ -187,7 +187,7 @@ public class PageSearch : PageViewWithPageWindow
             {
                 if (workNumberID == SearchList[i].ID)
                 {
-                    SelectSearchIndex = new M2Int(i);
+                    SelectSearchIndex = (M2Int)(i);
                     break;
                 }
             }
@@ -333,7 +333,7 @@ public class PageSearch : PageViewWithPageWindow
 
             // Starts the carousel at a random reward so repeated visits do not always show the
             // first one.
-            mCurrentExpectIndex = new M2Int(UnityEngine.Random.Range(0, ExpectList.Count));
+            mCurrentExpectIndex = (M2Int)(UnityEngine.Random.Range(0, ExpectList.Count));
 
             UpdateInfoArrow();
             UpdatePage();
@@ -351,9 +351,9 @@ public class PageSearch : PageViewWithPageWindow
                     tween.from = new Vector3(450, 0);
 
                     if (mCurrentExpectIndex == ExpectList.Count - 1)
-                        mCurrentExpectIndex = new M2Int(0);
+                        mCurrentExpectIndex = (M2Int)(0);
                     else
-                        mCurrentExpectIndex = new M2Int(mCurrentExpectIndex + 1);
+                        mCurrentExpectIndex = (M2Int)(mCurrentExpectIndex + 1);
 
                     UpdateInfoArrow();
                     UpdatePage();
@@ -724,7 +724,7 @@ public class PageSearch : PageViewWithPageWindow
 
     public void OnClickSearchBundleData(int index)
     {
-        SelectSearchIndex = new M2Int(index);
+        SelectSearchIndex = (M2Int)(index);
 		UpdateUI (false);
     }
 
@@ -750,14 +750,14 @@ public class PageSearch : PageViewWithPageWindow
             if (mCurrentExpectIndex == newIndex)
                 return;
 
-            mCurrentExpectIndex = new M2Int(newIndex);
+            mCurrentExpectIndex = (M2Int)(newIndex);
         }
         else if (dragLength > 3)
         {
             if (mCurrentExpectIndex == prevIndex)
                 return;
 
-            mCurrentExpectIndex = new M2Int(prevIndex);
+            mCurrentExpectIndex = (M2Int)(prevIndex);
         }
         else
             return;

@@ -352,7 +352,7 @@ public class PageTownBattlePreview : PageView, IUseUIPool
         SimplePcData enemyTownBattleTarget = GBattleZoneHelper.TownBattleTarget;
 
         // 상대방 캐릭터 정보 표시
-        EnemySlot.SetClassByPcClassId(enemyTownBattleTarget.RepresentClassId, enemyTownBattleTarget.RepresentClassGrade,
+        EnemySlot.SetClassByPcClassId(enemyTownBattleTarget.RepresentClassId, (byte)enemyTownBattleTarget.RepresentClassGrade,
                     enemyTownBattleTarget.RepresentClassLevel, enemyTownBattleTarget.RepresentClassRebirth, enemyTownBattleTarget.RepresentClassAttribute);
         EnemyName.text = enemyTownBattleTarget.Name;
 

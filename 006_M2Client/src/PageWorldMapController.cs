@@ -294,7 +294,7 @@ public abstract class PageWorldMapController : MonoBehaviour
         // Forces the town camera back to its lobby type before the town page is pushed.
         TownController.Instance.ForcePreTownCameraLobbyType();
 
-        PageBaseData pageData = null;
+        System.Action pageData = null;
         M2.UI.ClearAndPushPage(UIPageKind.Page_Town_Main, new PageTown.PageTownPlayerData(pageData));
 
         PageTownMap.PageTownMapPlayerData townMapPlayerData = new PageTownMap.PageTownMapPlayerData();
@@ -311,7 +311,7 @@ public abstract class PageWorldMapController : MonoBehaviour
         PageSystem.Instance.TopBar.Panel.alpha = 1;
         PageSystem.Instance.MiniChat.Panel.alpha = 1;
         PageSystem.Instance.QuickPVP.Panel.alpha = 1;
-        PageBaseData pageData = null;
+        System.Action pageData = null;
         M2.UI.ClearAndPushPage(UIPageKind.Page_Town_Main, new PageTown.PageTownPlayerData(pageData));
 
         GameManager.Instance.TutorialSystem.CheckTutorial();
@@ -651,7 +651,7 @@ public abstract class PageWorldMapController : MonoBehaviour
                 break;
             case RewardType.NPC:
                 // NPC rewards are read back from local NPC storage by their reward id.
-                NpcData npcData = Player.Instance.GetNpcStorageData(packet.SimpleRewardItem.RewardId);
+                NpcStorageData npcData = Player.Instance.GetNpcStorageData(packet.SimpleRewardItem.RewardId);
 
                 PageClassInfo.NpcStoragePageData pageData = new PageClassInfo.NpcStoragePageData(npcData, null);
                 M2.UI.PushAdditivePage(UIPageKind.Page_ClassInfo, pageData);

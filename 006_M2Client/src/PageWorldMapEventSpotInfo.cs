@@ -280,7 +280,7 @@ public class PageWorldMapEventSpotInfo : BaseWorldMapSpotInfo
             }
 
             SelectedSpotId = spotId;
-            GoodsBonusList.UpdateBonusList(new SpotContentInfo(SytaVia.StageType.EVENTSPOT, Player.Instance.Faction, SelectedSpotId));
+            GoodsBonusList.UpdateBonusList(new SpotContentInfo(SytaVia.StageType.EVENTSPOT, Player.Instance.Faction, SelectedSpotId), false);
 
             // STAGE_ holds stage names in order; a "0" entry ends the list and nothing after it is
             // read.

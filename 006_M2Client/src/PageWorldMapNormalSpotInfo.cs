@@ -271,7 +271,7 @@ public class PageWorldMapNormalSpotInfo : BaseWorldMapSpotInfo
         // target.
         NpcQuestStageIdList = Player.Instance.GetHasQuestStageIdList((int)mSpotData.ID);
         SpotNameLabel.text = GStageHelper.GetSpotName(mSpotData);
-        GoodsBonusList.UpdateBonusList(new SpotContentInfo(StageType.NORMAL, Player.Instance.Faction, SelectedSpotId));
+        GoodsBonusList.UpdateBonusList(new SpotContentInfo(StageType.NORMAL, Player.Instance.Faction, SelectedSpotId), false);
 
         SetStageList();
         SetStarReward();

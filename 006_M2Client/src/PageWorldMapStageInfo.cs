@@ -97,7 +97,7 @@ public class PageWorldMapStageInfo : PageView
     /// Only stores the values; the UI is built later in OnPostEnable, so SetPageData must run
     /// before the page is enabled.
     /// </summary>
-    public override void SetPageData(PageView.PageBaseData pageData)
+    public override void SetPageData(PageBaseData pageData)
     {
         PageData data = pageData as PageData;
 

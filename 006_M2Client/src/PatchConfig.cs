@@ -189,6 +189,14 @@ public static class PatchConfig
         return string.Format("{0}/{1}", url1.TrimEnd('/'), url2.TrimStart('/'));
     }
 
+    /// <summary>
+    /// A table time given in GMT, as the device's local time.
+    /// </summary>
+    public static System.DateTime ReverseGMTDateTimeToLocal(System.DateTime gmtTime)
+    {
+        return System.DateTime.SpecifyKind(gmtTime, System.DateTimeKind.Utc).ToLocalTime();
+    }
+
     static string mInfoServerUrl = HardInfoServerUrl;
     public static string InfoServerUrl
     {

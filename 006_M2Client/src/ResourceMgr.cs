@@ -1554,7 +1554,7 @@ public class ResourceMgr : MonoBehaviour
 	#endregion //caching
 
 	#region Event	
-	void OnSceneLoaded(Scene scene, LoadSceneMode mode)
+	void OnSceneLoaded(UnityEngine.SceneManagement.Scene scene, LoadSceneMode mode)
 	{
 		foreach (var each0 in mObjectPool)
 		{

@@ -134,9 +134,9 @@ public partial class SessionOwner : MonoBehaviour
                 SaleCoinPackageData saleData = e.Current.Value;
                 if (saleData.Id == packet.ProductId)
                 {
-                    Player.Instance.UpdateSaleData(saleData, ExpirePurchaseTime: packet.ExpirePurchaseTime, PurchaseCount: packet.PurchaseCount, PaymentCount: packet.PaymentCount);
+                    Player.Instance.UpdateSaleData(saleData, DateTime.MinValue, packet.ExpirePurchaseTime, packet.PurchaseCount, DateTime.MinValue, 0, packet.PaymentCount, 1);
 
-                    Player.Instance.ShowShopItemList(saleData);
+                    Player.Instance.ShowShopItemList(saleData, 1);
 
                     // vip 패키지의 경우에는 코인을 구입했다는 메시지가 나와서는 안 됨.
                     if (GShopHelper.IsVipShopData(saleData))

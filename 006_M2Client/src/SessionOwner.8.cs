@@ -621,7 +621,7 @@ public partial class SessionOwner : MonoBehaviour
                     popupMessage = M2Util.OutputString(M2StrID.COMMON_TEXT_SYSTEMMSG_COMPLETE_PAYMENT_ERROR_IMMEDIATELY, StringType.UI, true);
                 }
                 SystemDialogData data =
-                    SystemDialogData.Create(popupMessage, DialogButtonType.ONE_BUTTON).SetPriority(PriorityType.REALTIME_PRIORITY);
+                    (SystemDialogData)SystemDialogData.Create(popupMessage, DialogButtonType.ONE_BUTTON).SetPriority(PriorityType.REALTIME_PRIORITY);
                 data.Show(false);
             }
 

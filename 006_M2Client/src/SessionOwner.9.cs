@@ -422,7 +422,7 @@ public partial class SessionOwner : MonoBehaviour
 				// and index an empty list.
 				int randValue = UnityEngine.Random.Range(0, Player.Instance.TownBattleDefenseDeck.Count);
 				long usedNpcId = Player.Instance.TownBattleDefenseDeck[randValue];
-				NpcClassData npcData = Player.Instance.GetNpcClassData(usedNpcId);
+				M2Client.NpcClassData npcData = Player.Instance.GetNpcClassData(usedNpcId);
 				msg = StringExt.ReplaceJosa( M2Util.OutputStringFormat(M2StrID.TOWNBATTLE_DEFENCE_SUCCESS_NPC,GClassHelper.GetNpcClassName(npcData),packet.AttackerName) );
 			}
 			else

@@ -517,7 +517,7 @@ public partial class SessionOwner : MonoBehaviour
         {
             // An admin target is rejected with a dialog. For any other successful search, this
             // handler does nothing further.
-            if (packet.WhisperChatUserInfo.AdminInfo > (int)AdminLevel.NONE)
+            if (packet.WhisperChatUserInfo.AdminInfo > AdminLevel.NONE)
             {
                 SystemDialogData.Create(M2StrID.PAGE_CHATTING_ERROR_BY_GM_ADD_WHISPER, DialogButtonType.ONE_BUTTON).Show(false);
                 return;

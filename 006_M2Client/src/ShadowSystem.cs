@@ -170,7 +170,7 @@ public class ShadowSystem : MonoBehaviour
     //=============================================================
     #region Scene Event Handlers
 
-    private void OnSceneLoaded(Scene scene, LoadSceneMode mode)
+    private void OnSceneLoaded(UnityEngine.SceneManagement.Scene scene, LoadSceneMode mode)
     {
         // The Main scene and scenes whose names start with UI skip the quality reapply. Every
         // other loaded scene gets it.

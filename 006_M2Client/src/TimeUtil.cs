@@ -11,7 +11,7 @@ public static class TimeUtil
     public static float TimeSinceStart { get; set; }
     public static float FrameCount { get; set; }
 
-    public static void SetStandardServerTime(DateTime time, bool initialize)
+    public static void SetStandardServerTime(DateTime time, bool initialize = false)
     {
         mIsInit = true;
 

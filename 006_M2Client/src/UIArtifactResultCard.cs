@@ -129,7 +129,7 @@ public class UIArtifactResultCard : MonoBehaviour {
                 Item_Data itemTableData = M2TableDB.Item.GetDataByID((System.Int32)key);
                 SetCardTextureName((int)itemTableData.GRADE);
                 Name.text = M2Util.OutputString(itemTableData.STRING, StringType.ITEM, true);
-                Grade.UpdateGrade((int)itemTableData.GRADE);
+                GUIHelper.UpdateGrade(Grade, (int)itemTableData.GRADE);
                 SetIcon(itemTableData);
 
                 break;
@@ -143,7 +143,7 @@ public class UIArtifactResultCard : MonoBehaviour {
                 SetCardTextureName((int)equipTableData.GRADE);
                 SetEffectIcon.SetSetEffectIcon((int)equipData.ItemSetTableId);
                 Name.text = GItemHelper.GetName(equipData);
-                Grade.UpdateGrade((IGrade)equipData);
+                GUIHelper.UpdateGrade(Grade, (IGrade)equipData);
                 SetIcon(equipTableData);
                 RarityBG.UpdateBackgroundByItemRarity(equipData.Rarity);
                 break;
@@ -156,7 +156,7 @@ public class UIArtifactResultCard : MonoBehaviour {
                 // The grade chooses the card textures and effects, and the name colour.
                 SetCardTextureName((int)npcData.Grade);
                 Name.text = GClassHelper.GetNpcClassName(npcData);
-                Grade.UpdateGrade((IGrade)npcData);
+                GUIHelper.UpdateGrade(Grade, (IGrade)npcData);
                 SetNpcRank(npcData);
                 NPC_Class_Data npcTableData = M2TableDB.NPC_Class.GetDataByID(npcData.ClassId);
                 ClassAttributeRole.SetAttribute(M2EnumHelper.ToEnumFast<ClassAttribute>(npcTableData.ATTRIBUTE, ClassAttribute.NONE));
@@ -170,7 +170,7 @@ public class UIArtifactResultCard : MonoBehaviour {
                 Land_Data landTableData = M2TableDB.Land.GetDataByID((int)landStorageData.TableId);
                 SetCardTextureName((int)landStorageData.Grade);
                 Name.text = GLandHelper.GetName(landTableData);
-                Grade.UpdateGrade((IGrade)landStorageData);
+                GUIHelper.UpdateGrade(Grade, (IGrade)landStorageData);
                 SetIcon(landTableData);
                 break;
         }

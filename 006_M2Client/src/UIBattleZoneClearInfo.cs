@@ -102,7 +102,7 @@ public class UIBattleZoneClearInfo : MonoBehaviour
         // dropped; slots not used stay hidden by the loop above.
         for (int i = 0; i < GBattleZoneHelper.FriendStageSkillList.Count; ++i)
         {
-            uint skillTableId = GBattleZoneHelper.FriendStageSkillList[i].Value.SkillId;
+            int skillTableId = GBattleZoneHelper.FriendStageSkillList[i].Value.SkillId;
             Skill_Data skillData = M2TableDB.Skill.GetDataByID(skillTableId);
 
             if (0 <= currentBuffIndex && PlayerBuffs.Length > currentBuffIndex)
@@ -169,7 +169,7 @@ public class UIBattleZoneClearInfo : MonoBehaviour
 
         Stage_Data stageData = M2TableDB.Stage.GetDataByID(stageTableId);
 
-        uint rewardTimer = stageData.REWARD_TIMER;
+        uint rewardTimer = (uint)(int)stageData.REWARD_TIMER;
 
         // A REWARD_TIMER of 0 means no time limit and shows the unlimited text.
         if (0 == rewardTimer)
@@ -181,7 +181,7 @@ public class UIBattleZoneClearInfo : MonoBehaviour
             StageClearLabel.text = GUIHelper.GetDigitalTimeString((int)stageData.REWARD_TIMER);
         }
 
-        uint clearStar3Timer = stageData.CLEAR_TIMER_STAR3;
+        uint clearStar3Timer = (uint)(int)stageData.CLEAR_TIMER_STAR3;
 
         // With no 3-star timer the star row is hidden. Otherwise the label shows reward minus
         // star3 time, for example 180 - 60 = 120 s. Both values are uint, so a star3 time larger

@@ -494,7 +494,7 @@ public class UIBattleZoneResultButtons : MonoBehaviour
 		case StageType.MYROOM:
 			if (GBattleZoneHelper.CurrentTownBattleType == TownBattleType.PRACTICE)
 			{
-				PagePartySetting.PageDataBase playerData = PagePartySetting.TownBattlePageData.CreatePracticeData((long)GBattleZoneHelper.TownBattleTarget.Id);
+				PageBaseData playerData = PagePartySetting.TownBattlePageData.CreatePracticeData((long)GBattleZoneHelper.TownBattleTarget.Id);
 				M2.UI.PushAdditivePage(UIPageKind.Page_PartySetting, playerData);
 			}
 			break;
@@ -956,7 +956,7 @@ public class UIBattleZoneResultButtons : MonoBehaviour
 		case StageType.PVP:
 		{
 			Stage_Data realtimeMatchStageTableData = GPvpBattleHelper.GetRealtimeMatchStageTableData(RealtimeMatchType.TEAM_3VS3);
-			if (!Player.Instance.IsClearStageShowDialog((int)realtimeMatchStageTableData.REQUIRE_STAGE, true))
+			if (!Player.Instance.IsClearStageShowDialog(realtimeMatchStageTableData.REQUIRE_STAGE, true))
 			{
 				return;
 			}
@@ -979,7 +979,7 @@ public class UIBattleZoneResultButtons : MonoBehaviour
 		case StageType.PVP3:
 		{
 			Stage_Data realtimeMatchStageTableData2 = GPvpBattleHelper.GetRealtimeMatchStageTableData(RealtimeMatchType.TEAM);
-			if (!Player.Instance.IsClearStageShowDialog((int)realtimeMatchStageTableData2.REQUIRE_STAGE, true))
+			if (!Player.Instance.IsClearStageShowDialog(realtimeMatchStageTableData2.REQUIRE_STAGE, true))
 			{
 				return;
 			}
@@ -1008,7 +1008,7 @@ public class UIBattleZoneResultButtons : MonoBehaviour
 				return;
 			}
 			Stage_Data dataByNAME = M2TableDB.Stage.GetDataByNAME(M2SharedConfig.Instance.ASYNC_3VS3_PVP);
-			if (!Player.Instance.IsClearStageShowDialog((int)dataByNAME.REQUIRE_STAGE, true))
+			if (!Player.Instance.IsClearStageShowDialog(dataByNAME.REQUIRE_STAGE, true))
 			{
 				return;
 			}
@@ -1023,7 +1023,7 @@ public class UIBattleZoneResultButtons : MonoBehaviour
 				return;
 			}
 			Stage_Data dataByNAME2 = M2TableDB.Stage.GetDataByNAME(M2SharedConfig.Instance.ASYNC_1VS1_PVP);
-			if (!Player.Instance.IsClearStageShowDialog((int)dataByNAME2.REQUIRE_STAGE, true))
+			if (!Player.Instance.IsClearStageShowDialog(dataByNAME2.REQUIRE_STAGE, true))
 			{
 				return;
 			}
@@ -1223,7 +1223,7 @@ public class UIBattleZoneResultButtons : MonoBehaviour
 	private void WorldBossInfoAnsPacketHandler(PacketBase recvedPacket)
 	{
 		GCWorldBossInfoAnsPacket gcworldBossInfoAnsPacket = recvedPacket as GCWorldBossInfoAnsPacket;
-		PagePartySetting.PageDataBase playerData = new PagePartySetting.WorldBossPageData();
+		PageBaseData playerData = new PagePartySetting.WorldBossPageData();
 		M2.UI.PushAdditivePage(UIPageKind.Page_PartySetting, playerData);
 	}
 

@@ -121,7 +121,7 @@ public class UIBuildingSlot : MonoBehaviour
 
 	void UpdateBuilding_Ready()
 	{
-		Building_Level_Data levelData = GBuildingHelper.GetBuildingLevelTableData(mBuildingTableData.NAME);
+		Building_Level_Data levelData = GBuildingHelper.GetBuildingLevelTableData(mBuildingTableData.NAME, 0);
 		
 		bool available = StringExt.ToBool(mBuildingTableData.AVAILABLE);
 		bool dimmed = !available;
@@ -274,7 +274,7 @@ public class UIBuildingSlot : MonoBehaviour
 
 		if (available)
 		{
-			Building_Level_Data levelData = GBuildingHelper.GetBuildingLevelTableData(mBuildingTableData.NAME);
+			Building_Level_Data levelData = GBuildingHelper.GetBuildingLevelTableData(mBuildingTableData.NAME, 0);
 
 			int originConstructTimeMin = levelData.TIME;
 

@@ -108,7 +108,7 @@ public class UICharacterStatInfo : MonoBehaviour
                     // The as-casts assume ClassEnum matches the runtime type. A mismatch gives
                     // null, which is then passed straight to the stat constructor.
                     NpcStorageData npcStorageData = mBaseClassData as NpcStorageData;
-                    NpcStatCharacter statChar = new NpcStatCharacter(npcStorageData);
+                    NpcStatCharacter statChar = new NpcStatCharacter(npcStorageData, null);
                     statChar.GetCharacterStat(out stat, out growthStat);
 
                     statTypes_Main = GClassHelper.GetNpcClassMainStatTypes(statChar.TableId);
@@ -118,7 +118,7 @@ public class UICharacterStatInfo : MonoBehaviour
             case BaseClassEnum.NPCSOULSTONE:
                 {
                     NpcSoulStoneData npcSoulStoneData = mBaseClassData as NpcSoulStoneData;
-                    NpcStatCharacter statChar = new NpcStatCharacter(npcSoulStoneData);
+                    NpcStatCharacter statChar = new NpcStatCharacter(npcSoulStoneData, null);
                     statChar.GetCharacterStat(out stat, out growthStat);
 
                     statTypes_Main = GClassHelper.GetNpcClassMainStatTypes(statChar.TableId);

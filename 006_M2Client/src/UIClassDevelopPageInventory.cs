@@ -344,7 +344,7 @@ public class UIClassDevelopPageInventory : MonoBehaviour
                 {
                     for (int i = 0; i < countList.Count; i++)
                     {
-                        if (countList[i] != integerKey.IntegerValue)
+                        if (countList[i] != (long)integerKey)
                         {
                             useDbId = countList[i];
                             break;
@@ -370,7 +370,7 @@ public class UIClassDevelopPageInventory : MonoBehaviour
             };
 
             // Saying yes unlocks the whole storage class and then carries on with the selection.
-            if (npcStorageData.IsLock.IntBoolValue == true && isLockCheckType == true)
+            if (npcStorageData.IsLock == true && isLockCheckType == true)
             {
                 SystemDialogData systemDialogData = SystemDialogData.Create(
                     M2Util.OutputString(M2StrID.DEVELOP_UNLOCK_ITEM_DESC_MESSAGE, StringType.UI, true),
@@ -378,7 +378,7 @@ public class UIClassDevelopPageInventory : MonoBehaviour
 
                 systemDialogData.PositiveDelegate = go =>
                 {
-                    Player.Instance.UpdateNpcStorageClassLock(npcStorageData.ClassId, !npcStorageData.IsLock.IntBoolValue);
+                    Player.Instance.UpdateNpcStorageClassLock(npcStorageData.ClassId, !npcStorageData.IsLock);
 
                     clickAction.Invoke();
                 };
@@ -439,7 +439,7 @@ public class UIClassDevelopPageInventory : MonoBehaviour
             {
                 M2Client.NpcClassData npcData = Player.Instance.GetNpcClassData(dbIdKey);
 
-                if (npcData.IsLock.IntBoolValue == true && isLockCheckType == true)
+                if (npcData.IsLock == true && isLockCheckType == true)
                 {
                     SystemDialogData systemDialogData = SystemDialogData.Create(
                         M2Util.OutputString(M2StrID.DEVELOP_UNLOCK_ITEM_DESC_MESSAGE, StringType.UI, true),
@@ -449,7 +449,7 @@ public class UIClassDevelopPageInventory : MonoBehaviour
                     // if nothing else happens.
                     systemDialogData.PositiveDelegate = go =>
                     {
-                        npcData.IsLock = !npcData.IsLock.IntBoolValue;
+                        npcData.IsLock = !npcData.IsLock;
                         Player.Instance.SaveNpcLocks();
 
                         clickAction.Invoke();
@@ -588,8 +588,8 @@ public class UIClassDevelopPageInventory : MonoBehaviour
     {
         CompareClass = classData;
 
-        SetCompareGrade(classData.Grade.IntValue);
-        SetCompareLevel(classData.Level.ShortValue);
+        SetCompareGrade(classData.Grade);
+        SetCompareLevel(classData.Level);
     }
 
     public void SetCompareGrade(int grade)

@@ -33,7 +33,7 @@ public class UIClassDevelopStat : MonoBehaviour
     /// </summary>
     public void SetPcRebirthDevelopStat(BaseClassData baseClassData)
     {
-        int level = baseClassData.Level.ShortValue;
+        int level = baseClassData.Level;
         int rebirthLevel = 1;
         int rebirthCount = baseClassData.GetRebirthCount();
         int resetRebirthCount = rebirthCount + 1;
@@ -126,7 +126,7 @@ public class UIClassDevelopStat : MonoBehaviour
         {
             afterLevel = 1;
         }
-        Player.Instance.GetNpcNextLevelBaseCombatPower(baseClassData.DbId.IntegerValue, afterLevel, limitCount, out afterCombatPower);
+        Player.Instance.GetNpcNextLevelBaseCombatPower(baseClassData.DbId, afterLevel, limitCount, out afterCombatPower);
 
         BeforeCombatPowerStat.text = string.Format("{0:n0}", curCombatPower);
 
@@ -150,7 +150,7 @@ public class UIClassDevelopStat : MonoBehaviour
         {
             // Only one change is previewed at a time. A level change takes priority over a
             // break-limit change.
-            if (baseClassData.Level.ShortValue != afterLevel)
+            if (baseClassData.Level != afterLevel)
             {
                 afterStat = npcStatCharacter.GetCharacterTotalBaseStatExpectLevel(afterLevel);
             }

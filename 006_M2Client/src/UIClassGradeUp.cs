@@ -154,7 +154,7 @@ public class UIClassGradeUp : UIBaseDevelopClass
 		// adjusted value differs from the table cost.
 		Int32 goods = Player.Instance.GetOperationEventCalculatedValue(SytaVia.OperationEventType.ADD_CHARACTER_GRADEUP_CONSUMING_CURRENCY,
 																		diaCost, new CharacterOperationEventParam(BaseClassEnum.NPC));
-		oneBtnPoint.SetValue(ItemCategory.CASH, goods, updateUnit: (goods != diaCost));
+		oneBtnPoint.SetValue(ItemCategory.CASH, goods, hasEvent: (goods != diaCost));
 
 		// The indicator needs enough stones, no lock and enough premium currency; the button
 		// itself ignores currency, which is checked on click.

@@ -483,6 +483,16 @@ public partial class UIDamageEffect : UIObject
         }
     }
 
+    /// <summary>
+    /// Control point a is drawn from the Min/Max Bezier ranges, and q ends at the fixed end point,
+    /// both offset from p.
+    /// </summary>
+    private void CalcRandomBezierPoint(Vector3 p, out Vector3 a, out Vector3 q)
+    {
+        a = p + new Vector3(Random.Range(MinBezierX, MaxBezierX), Random.Range(MinBezierY, MaxBezierY), 0.0f);
+        q = p + new Vector3(EndBezierX, EndBezierY, 0.0f);
+    }
+
     private Vector3 CalculateBezier1(float t, Vector3 p, Vector3 q)
     {
         return q * t + p * (1.0f - t);

@@ -92,8 +92,8 @@ public class UIGoodsBonusList : MonoBehaviour
 
     void Awake()
     {
-        this.SetPacketHandler(CGPacketId.GC_RefreshOperationEventNotifyPacketId, RefreshOperationEventNotifyPacketHandler);
-        this.SetPacketHandler(CGPacketId.GC_UpdateVIPLevelAndExpAnsPacketId, UpdateVIPLevelAndExpAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_RefreshOperationEventNotifyPacketId, RefreshOperationEventNotifyPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacketId.GC_UpdateVIPLevelAndExpAnsPacketId, UpdateVIPLevelAndExpAnsPacketHandler);
     }
 
 	/// <summary>

@@ -21,9 +21,9 @@ public class UIGoodsLabel : MonoBehaviour
 
 	void Awake()
 	{
-		this.SetPacketHandler(CGPacketId.GC_PlayerAssetNotifyPacketId, PlayerAssetNotifyPacketHandler);
-		this.SetPacketHandler(CGPacketId.UPDATE_AP_ANS, UpdateApPacketHandler);
-		this.SetPacketHandler(CGPacketId.GC_DungeonKeyNotifyPacketId, DungeonKeyNotifyPacketHandler);
+		PacketHandler.SetPacketHandler(this, CGPacketId.GC_PlayerAssetNotifyPacketId, PlayerAssetNotifyPacketHandler);
+		PacketHandler.SetPacketHandler(this, CGPacketId.UPDATE_AP_ANS, UpdateApPacketHandler);
+		PacketHandler.SetPacketHandler(this, CGPacketId.GC_DungeonKeyNotifyPacketId, DungeonKeyNotifyPacketHandler);
 	}
 
 	public void Reset()

@@ -245,7 +245,7 @@ public class UIIconListUpdater : UIRecyclingUpdater, IUseUIPool
     /// </summary>
     void UpdateNpcStorage(long key, int index)
     {
-        Slot.gameObject.GetEventListener().onClick = IconList.OnClickClassIcon;
+        GUIHelper.GetEventListener(Slot.gameObject).onClick = IconList.OnClickClassIcon;
         UIFocusInfo.SetFocusInfo(gameObject, UIFocusKind.CHARACTER_NPC_STORAGE_SLOT, index + 1);
 
         BasePlayer playerData = IconList.PlayerData;
@@ -266,7 +266,7 @@ public class UIIconListUpdater : UIRecyclingUpdater, IUseUIPool
 
     void UpdateNpcSoulStone(int key, int index)
     {
-        Slot.gameObject.GetEventListener().onClick = IconList.OnClickClassIcon;
+        GUIHelper.GetEventListener(Slot.gameObject).onClick = IconList.OnClickClassIcon;
         // Unlike the other lists, this focus tag holds the soul stone key rather than the row
         // index.
         UIFocusInfo.SetFocusInfo(gameObject, UIFocusKind.CHARACTER_SOULSTONE_SLOT, key);

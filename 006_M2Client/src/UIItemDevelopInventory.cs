@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using M2;
 using SytaVia;
 using UnityEngine;
+using EquipItem = M2Client.EquipItem;
 /// <summary>
 /// Inventory panel shared by every upgrade screen; InventoryType picks which feed rules, dimming
 /// and lock prompts apply, so set it before Initialize.
@@ -140,18 +141,18 @@ public class UIItemDevelopInventory : MonoBehaviour
 			{
 				if (SelectItemList[i].Value == UISlot.UISlotType.ITEM)
 				{
-					if (InventoryItemCostDic.ContainsKey(SelectItemList[i].Key))
+					if (InventoryItemCostDic.ContainsKey((int)SelectItemList[i].Key))
 					{
 						// Restores only when the count is not negative, matching the guard that
 						// skipped the deduction when stock was below the cost.
-						if (0 <= (InventoryItemDic[SelectItemList[i].Key]) - InventoryItemCostDic[SelectItemList[i].Key])
+						if (0 <= (InventoryItemDic[(int)SelectItemList[i].Key]) - InventoryItemCostDic[(int)SelectItemList[i].Key])
 						{
-							InventoryItemDic[SelectItemList[i].Key] += InventoryItemCostDic[SelectItemList[i].Key];
+							InventoryItemDic[(int)SelectItemList[i].Key] += InventoryItemCostDic[(int)SelectItemList[i].Key];
 						}
 					}
 					else
 					{
-						InventoryItemDic[SelectItemList[i].Key]++;
+						InventoryItemDic[(int)SelectItemList[i].Key]++;
 					}
 				}
 			}
@@ -160,7 +161,7 @@ public class UIItemDevelopInventory : MonoBehaviour
 
 		if (type == UISlot.UISlotType.ITEM)
 		{
-			M2Int itemTID = key;
+			M2Int itemTID = (int)key;
 			if (itemTID == 0)
 			{
 				return;
@@ -170,13 +171,13 @@ public class UIItemDevelopInventory : MonoBehaviour
 			// toggling it off.
 			if (SelectItemList.Contains(key, type) && !forceSelect)
 			{
-				if (InventoryItemCostDic.ContainsKey(key))
+				if (InventoryItemCostDic.ContainsKey((int)key))
 				{
-					InventoryItemDic[key] += InventoryItemCostDic[key];
+					InventoryItemDic[(int)key] += InventoryItemCostDic[(int)key];
 				}
 				else
 				{
-					InventoryItemDic[key]++;
+					InventoryItemDic[(int)key]++;
 				}
 				// Removes the last entry, not the matching one; this relies on repeated picks of a
 				// material being appended last.
@@ -190,7 +191,7 @@ public class UIItemDevelopInventory : MonoBehaviour
 					// added to the selection.
 					if (0 <= ((InventoryItemDic[itemTID]) - InventoryItemCostDic[itemTID]))
 					{
-						InventoryItemDic[itemTID] -= InventoryItemCostDic[key];
+						InventoryItemDic[itemTID] -= InventoryItemCostDic[(int)key];
 					}
 				}
 				else
@@ -238,13 +239,13 @@ public class UIItemDevelopInventory : MonoBehaviour
 			{
 				if (SelectItemList.Contains(SelectItemList[index].Key, SelectItemList[index].Value))
 				{
-					if (InventoryItemCostDic.ContainsKey(SelectItemList[index].Key))
+					if (InventoryItemCostDic.ContainsKey((int)SelectItemList[index].Key))
 					{
-						InventoryItemDic[SelectItemList[index].Key] += InventoryItemCostDic[SelectItemList[index].Key];
+						InventoryItemDic[(int)SelectItemList[index].Key] += InventoryItemCostDic[(int)SelectItemList[index].Key];
 					}
 					else
 					{
-						InventoryItemDic[SelectItemList[index].Key]++;
+						InventoryItemDic[(int)SelectItemList[index].Key]++;
 					}
 					SelectItemList.RemoveAt(index);
 				}
@@ -394,7 +395,7 @@ public class UIItemDevelopInventory : MonoBehaviour
 		var itemSlot = obj.GetComponent<UISlot>();
 		if (itemSlot.SlotType == UISlot.UISlotType.ITEM)
 		{
-			M2Int itemTableId = itemSlot.Key;
+			M2Int itemTableId = (int)itemSlot.Key;
 			if (itemTableId == 0) { return; }
 			M2.UI.OnPress(new M2ToolTip.ItemTableIdData(obj, Player.Instance, (int)itemTableId, state, true));
 		}

@@ -1133,7 +1133,7 @@ public class UIItemInfo : UseUIPool
 
     public override void SetPool()
     {
-        UIMgr.Instance.SetPool<UISlot>(ref mSlot, this, SlotRoot);
+        UIMgr.Instance.SetPool<UISlot, UIItemInfo>(ref mSlot, this, SlotRoot);
     }
 
     public override void FreePool()

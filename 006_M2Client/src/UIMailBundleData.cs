@@ -192,7 +192,7 @@ public class UIMailBundleData : UseUIPool
                     Description.text = GClassHelper.GetNpcClassName(rewardObj.NpcClassId);
 
                     string strContent = M2Util.GetServerString(mailData.Content);
-                    strContent = M2Util.ReplaceNpcString(strContent, rewardObj.NpcClassId);
+                    strContent = M2Util.ReplaceNpcString(strContent, rewardObj.NpcClassId, 1);
 
                     Subject.text = strContent.ReplaceJosa();
                 }
@@ -220,7 +220,7 @@ public class UIMailBundleData : UseUIPool
                     Description.text = landData.GetName();
 
                     string strContent = M2Util.GetServerString(mailData.Content);
-                    strContent = M2Util.ReplaceLandString(strContent, rewardObj.LandTableId);
+                    strContent = M2Util.ReplaceLandString(strContent, rewardObj.LandTableId, 1);
 
                     Subject.text = strContent.ReplaceJosa();
                 }
@@ -245,7 +245,7 @@ public class UIMailBundleData : UseUIPool
                     GUIHelper.UpdateItemStringLabel(Description, itemData);
 
                     string strContent = M2Util.GetServerString(mailData.Content);
-                    strContent = M2Util.ReplaceItemString(strContent, rewardObj.ItemTableId);
+                    strContent = M2Util.ReplaceItemString(strContent, rewardObj.ItemTableId, 1);
 
                     Subject.text = strContent.ReplaceJosa();
                 }

@@ -98,7 +98,7 @@ using UnityEngine.SceneManagement;
 		/// </summary>
 		/// <param name="scene">Scene.</param>
 		/// <param name="mode">Mode.</param>
-        void OnSceneLoaded(Scene scene, LoadSceneMode mode)
+        void OnSceneLoaded(UnityEngine.SceneManagement.Scene scene, LoadSceneMode mode)
         {
             DisableSystem.ResetDisableUI();
         }

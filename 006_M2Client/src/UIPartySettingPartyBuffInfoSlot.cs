@@ -29,7 +29,7 @@ public class UIPartySettingPartyBuffInfoSlot : UIPartySettingInfoSlot
     {
         SetStageInitData(stageId, stageType, stageBossAttribute);
 
-        if (stageType == StageType.ASYNC_TEAM_PVP)
+        if (stageType == StageType.TEAM_PVP_ASYNC)
         {
             InfoSlotTitle.text = M2Util.OutputString(M2StrID.PARTY_SETTING_DISPATCH_BUFF, StringType.UI);
         }
@@ -65,7 +65,7 @@ public class UIPartySettingPartyBuffInfoSlot : UIPartySettingInfoSlot
         }
 
         // Dispatch parties in async team PvP show no computed buffs; the list is only cleared.
-        if (StageType == StageType.ASYNC_TEAM_PVP)
+        if (StageType == StageType.TEAM_PVP_ASYNC)
         {
             SkillDataList.Clear();
             HasAvailableHonorTitleSkill = false;

@@ -34,7 +34,7 @@ public class UIPartySettingPcClassInfoSlot : UIPartySettingCharListSlot
 	public void RefreshOpenSlot()
 	{
 		// World-boss stages always offer three slots, whatever the stage table says.
-		if (StageType == StageType.WORLD_BOSS)
+		if (StageType == StageType.WORLDBOSS)
 		{
 			OpenSlotCount = 3;
 		}

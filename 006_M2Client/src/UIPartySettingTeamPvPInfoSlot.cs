@@ -72,7 +72,7 @@ public class UIPartySettingTeamPvPInfoSlot : UIPartySettingCharListSlot
 		this.PartyUserGuild.text = string.Empty;
 		this.AllCombatCount.text = string.Empty;
 		base.SetSlotEnable();
-		base.RefreshCharListSlot();
+		this.RefreshCharListSlot();
 		this.KickListener.StopAllCoroutines();
 		GUIHelper.UpdateButtonEnable(this.KickListener, true, true);
 	}
@@ -114,7 +114,7 @@ public class UIPartySettingTeamPvPInfoSlot : UIPartySettingCharListSlot
 		// jobs opens 3 slots.
 		base.OpenSlotCount = (int)this.mStageData.PARTY_SUB_JOB_NUM + 1;
 		base.SetSlotEnable();
-		base.RefreshCharListSlot();
+		this.RefreshCharListSlot();
 		// Kick sends a request for the shown member; the button is dimmed for two seconds
 		// afterwards so repeated taps don't resend it.
 		this.KickListener.onClick = new UIEventListener.VoidDelegate(this.OnClickKick);
@@ -186,7 +186,7 @@ public class UIPartySettingTeamPvPInfoSlot : UIPartySettingCharListSlot
 		// party is loaded, skipping classes the player no longer owns.
 		if (this.mMineTeam && this.mTinyPcclassInfoList.Count == 0)
 		{
-			PartySettingSaveData partySettingSaveData = Player.Instance.LoadPartySetting(Player.Instance.GetSavePartyType(StageType.REALTIME_MATCH_PVP));
+			PartySettingSaveData partySettingSaveData = Player.Instance.LoadPartySetting(Player.Instance.GetSavePartyType(StageType.REALTIME_MATCH));
 			for (int i = 0; i < partySettingSaveData.PcClassList.Count; i++)
 			{
 				int num = partySettingSaveData.PcClassList[i];
@@ -194,10 +194,10 @@ public class UIPartySettingTeamPvPInfoSlot : UIPartySettingCharListSlot
 				{
 					PcClassData pcClassDataByClassId = Player.Instance.GetPcClassDataByClassId(num);
 					TinyPartyPcClassInfo tinyPartyPcClassInfo = new TinyPartyPcClassInfo();
-					tinyPartyPcClassInfo.ClassDbId = (long)((ulong)Player.Instance.ConvertPcClassIdToClassDbId(num));
+					tinyPartyPcClassInfo.ClassDbId = (long)((ulong)(long)Player.Instance.ConvertPcClassIdToClassDbId(num));
 					tinyPartyPcClassInfo.CombatPower = pcClassDataByClassId.GetCombatPower(this.StageType);
 					tinyPartyPcClassInfo.Grade = (byte)pcClassDataByClassId.Grade;
-					tinyPartyPcClassInfo.Level = (byte)((ushort)pcClassDataByClassId.Level);
+					tinyPartyPcClassInfo.Level = (byte)((ushort)(short)pcClassDataByClassId.Level);
 					tinyPartyPcClassInfo.TableId = num;
 					this.mTinyPcclassInfoList.Add(tinyPartyPcClassInfo);
 				}
@@ -239,7 +239,7 @@ public class UIPartySettingTeamPvPInfoSlot : UIPartySettingCharListSlot
 		{
 			this.PartyUserGuild.text = string.Empty;
 		}
-		base.RefreshCharListSlot();
+		this.RefreshCharListSlot();
 	}
 
 	/// <summary>
@@ -379,7 +379,7 @@ public class UIPartySettingTeamPvPInfoSlot : UIPartySettingCharListSlot
 			return this.RemoveSelectCharListId(key);
 		}
 		this.RefreshTeamCombatPower();
-		base.RefreshCharListSlot();
+		this.RefreshCharListSlot();
 		return base.GetInfoSelectList();
 	}
 
@@ -407,7 +407,7 @@ public class UIPartySettingTeamPvPInfoSlot : UIPartySettingCharListSlot
 			base.InfoSelectList[num] = 0u;
 		}
 		this.RefreshTeamCombatPower();
-		base.RefreshCharListSlot();
+		this.RefreshCharListSlot();
 		return base.GetInfoSelectList();
 	}
 
@@ -543,7 +543,7 @@ public class UIPartySettingTeamPvPInfoSlot : UIPartySettingCharListSlot
 		List<long> list = new List<long>();
 		for (int i = 0; i < Player.Instance.PcClassDic.List.Count; i++)
 		{
-			list.Add((long)((ulong)Player.Instance.PcClassDic.List[i].DbId));
+			list.Add((long)((ulong)(long)Player.Instance.PcClassDic.List[i].DbId));
 		}
 		return list;
 	}

@@ -72,7 +72,7 @@ public class UIQuestReward : UseUIPool
     int stageTableId = 0;
     Stage_Data stageData = null;
     // Only weekly quests carry a per-player random stage; other types leave stageData null.
-    if (questData.TYPE.GetQuestType() == QuestType.Weekly)
+    if (GQuestHelper.GetQuestType(questData.TYPE) == QuestType.Weekly)
     {
       stageTableId = Player.Instance.GetRandomQuestStageTableId((int)questData.ID);
     }
@@ -87,7 +87,7 @@ public class UIQuestReward : UseUIPool
 
   public void SetPoints(Quest_Data questTableData, Stage_Data stageTableData)
   {
-    QuestType questType = questTableData.TYPE.GetQuestType();
+    QuestType questType = GQuestHelper.GetQuestType(questTableData.TYPE);
     int point = 0;
     string itemName = string.Empty;
 

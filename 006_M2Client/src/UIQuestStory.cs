@@ -59,7 +59,7 @@ public class UIQuestStory : MonoBehaviour
     SelectQuestData = currentSubTypeQuestData;
     // The sub type of the given quest selects the chapter shown; the previous and next buttons
     // step through chapters from it.
-    mSubType = SelectQuestData.SUB_TYPE.GetQuestSubType();
+    mSubType = GQuestHelper.GetQuestSubType(SelectQuestData.SUB_TYPE);
 
     // Titles are updated before the list, and both read mSubType, so it must be set first.
     UpdateSubTitleUI();
@@ -132,7 +132,7 @@ public class UIQuestStory : MonoBehaviour
     {
       listener.gameObject.SetActive(true);
       label.text = GQuestHelper.GetStoryQuestSubTypeInfo(data.SUB_TYPE);
-      QuestSubType subType = data.SUB_TYPE.GetQuestSubType();
+      QuestSubType subType = GQuestHelper.GetQuestSubType(data.SUB_TYPE);
       indicator.SafeSetActive(IndicatorMgr.Instance.IsQuestStorySubTitle(CurrentQuestType, subType));
     }
   }

@@ -49,7 +49,7 @@ public class UIRankerAlarm : UseUIPool
             return;
 
         ContentName.text = M2Util.OutputStringFormat(M2StrID.PAGE_OUTPOST_RANKER_ALARM_CONTENT_NAME_FORMAT, GetUserRankTypeName(rank.Type), rank.Rank);
-        Slot.SetClassByPcClassId(info.ClassId, info.Level.GetGradeByLevel(), (int)info.Level, M2.Player.Instance.Attribute);
+        Slot.SetClassByPcClassId(info.ClassId, GM2DefineValue.GetGradeByLevel(info.Level), (int)info.Level, M2.Player.Instance.Attribute);
 
         if (string.IsNullOrEmpty(alarmInfo.GuildName))
             GuildName.text = string.Empty;

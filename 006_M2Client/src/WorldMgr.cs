@@ -1042,7 +1042,7 @@ public class WorldMgr : MonoBehaviour
 		ResourceMgr.Instance.UnloadLevelBundle(name);
 	}
 
-    public void OnSceneLoaded(Scene scene, LoadSceneMode mode)
+    public void OnSceneLoaded(UnityEngine.SceneManagement.Scene scene, LoadSceneMode mode)
     {
         // Mesh optimisation runs only for scenes other than "Main" and those starting with "UI".
         bool showUI = scene.name == "Main" || scene.name.StartsWith("UI");
@@ -2123,8 +2123,8 @@ public class WorldMgr : MonoBehaviour
 
         // 클래스 스킬셋 초기화
         PcClassData pcClassData = new PcClassData(classId);
-        SkillData[] specialSkillDatas = GSkillHelper.GetPcSpecialSkillList(pcClassData, data.LEVEL, data.SKILL_LEVEL, SkillTreeType.Special);
-        ClassSkillSet skillSet = GSkillHelper.GetClassSkillSet(pcClassData, data.LEVEL, ref specialSkillDatas, BaseClassEnum.BASE, SkillTreeType.Normal);
+        SkillData[] specialSkillDatas = GSkillHelper.GetPcSpecialSkillList(pcClassData, data.LEVEL, (short)data.SKILL_LEVEL, SkillTreeType.Special);
+        ClassSkillSet skillSet = GSkillHelper.GetClassSkillSet(pcClassData, (short)data.LEVEL, ref specialSkillDatas, BaseClassEnum.BASE, SkillTreeType.Normal);
 
         // 튜토리얼에서 변신 스킬을 제거
         for (int i = skillSet.ActiveSkillList.Count - 1; i >= 0; i--)

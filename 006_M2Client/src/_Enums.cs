@@ -136,14 +136,6 @@ public enum NpcFunction_Type
     Outpost_Storage = 4
 }
 
-public enum ObjDiffType
-{
-    /// <summary>
-    /// Zero is the only value, so default(ObjDiffType) is CLASS_COMBAT.
-    /// </summary>
-    CLASS_COMBAT = 0,
-}
-
 public enum OpenSpotSelectType
 {
 	SPOT_INDEX,

@@ -1,8 +1,9 @@
 // Stand-in for the game's info/patch web server (006 InfoServerConnector, PatchConfig, the
 // PatchSub* states, InfoServerHelper): the maintenance list (the server groups, whose one
 // server is the lobby stand-in), the patch info, the character and user-role lists, the
-// inspect XML, and a patch CDN under /patch/ with either no patch (version 0) or one small
-// patch (version 1: a zip of one file, listed with its size and MD5).
+// inspect XML, the cash shop table (DataTable/GetSaleCash), and a patch CDN under /patch/ with
+// either no patch (version 0) or one small patch (version 1: a zip of one file, listed with its
+// size and MD5).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -124,6 +125,9 @@ namespace M2Servers
                     };
                 }
                 break;
+            case "/DataTable/GetSaleCash":
+                json = SaleCash();
+                break;
             case "/app/ForceUpdate/live/InspectMessage.xml":
                 bytes = Encoding.UTF8.GetBytes("<InspectMessage><MinAOSVersion>0</MinAOSVersion><AOSInspectFlag>false</AOSInspectFlag><AOSInspectTitleFlag>false</AOSInspectTitleFlag><Update><AOSURL></AOSURL></Update><Message></Message></InspectMessage>");
                 break;
@@ -166,9 +170,24 @@ namespace M2Servers
                 { "Condition", 0 }, { "Tag", 0 }, { "Flag", false }, { "EndTime", string.Empty },
                 { "Domain", mHost.Address }, { "Ip", Convert.ToBase64String(Encoding.UTF8.GetBytes(mHost.Address)) }, { "Port", mHost.Lobby.Port },
                 { "ServerId", 1 }, { "ServerCode", "1" }, { "IsWhiteIpUser", false }, { "MaintenanceMessage", string.Empty },
-                { "ExpandConfig", new Dictionary<string, string> { { "Index", "0" }, { "InfoUrl", string.Empty }, { "LocaleType", string.Empty }, { "Approval", "false" } } },
+                { "ExpandConfig", new Dictionary<string, string> { { "Index", "0" }, { "InfoUrl", Url }, { "LocaleType", string.Empty }, { "Approval", "false" } } },
             };
             return new[] { new Dictionary<string, object> { { "DisplayGroupName", "Stand-in" }, { "ServerListInfo", new[] { server } } } };
+        }
+
+        /// <summary>
+        /// The cash shop table as InfoCashTableReader reads it (SaleCashDataSequence's public fields by
+        /// name, dates as yyyyMMddHHmm): one product on sale, priced in hundredths.
+        /// </summary>
+        static object SaleCash()
+        {
+            var product = new Dictionary<string, object>
+            {
+                { "Id", 1 }, { "Name", "standin_cash_1" }, { "String", "1.00" }, { "StringDesc", "Stand-in cash product" },
+                { "ProductKey", 1 }, { "Function", new object[0] }, { "StartDate", "200001010000" }, { "EndDate", "209912312359" },
+                { "ServiceMarketType", new int[0] }, { "ShopType", (int)ShopType.CashShop }, { "Price", 100 }, { "RewardItem", string.Empty },
+            };
+            return new Dictionary<string, object> { { "Sequence", 1 }, { "SaleCash", new[] { product } } };
         }
 
         /// <summary>

@@ -30,6 +30,7 @@ namespace M2
             mInit = true;
         }
 
+        public short Value { get { return GetDecryptValue(); } }
         private short GetDecryptValue()
         {
             // A default instance has mInit false and mValue 0, so it reads as 0 without decoding.
@@ -118,12 +119,13 @@ namespace M2
         private int mValue;
         private bool mInit;
 
-        private M2Int(int value)
+        public M2Int(int value)
         {
             mValue = value ^ mEncryptKey;
             mInit = true;
         }
 
+        public int Value { get { return GetDecryptValue(); } }
         private int GetDecryptValue()
         {
             if (mInit)
@@ -206,12 +208,13 @@ namespace M2
         private long mValue;
         private bool mInit;
 
-        private M2Int64(long value)
+        public M2Int64(long value)
         {
             mValue = value ^ mEncryptKey;
             mInit = true;
         }
 
+        public long Value { get { return GetDecryptValue(); } }
         private long GetDecryptValue()
         {
             if (mInit)
@@ -462,6 +465,7 @@ namespace M2
             mInit = true;
         }
 
+        public byte Value { get { return GetDecryptValue(); } }
         private byte GetDecryptValue()
         {
             if (mInit)

@@ -105,7 +105,7 @@ namespace M2Client
 
 		private void AddPcClass(SimpleBattleObjInfo simpleObj)
 		{
-			PcClassData data = new PcClassData();
+			SytaVia.PcClassData data = new SytaVia.PcClassData();
 			// Every PC class belongs to this player, so each one carries the player's battle id
 			// rather than its own object id.
 			data.Id				= (long)BattlePcDbId;
@@ -122,7 +122,7 @@ namespace M2Client
 
 		private void AddNpc(SimpleBattleObjInfo simpleObj)
 		{
-			NpcClassData data = new NpcClassData();
+			SytaVia.NpcClassData data = new SytaVia.NpcClassData();
 			data.ClassId = simpleObj.StageObjectKey.TableId;
 			data.Level = (short)simpleObj.Level;
 			data.Grade = simpleObj.Grade;
@@ -148,7 +148,7 @@ namespace M2Client
 
         public void AddPcClass(BattleObjectInfo obj)
         {
-            PcClassData data = new PcClassData();
+            SytaVia.PcClassData data = new SytaVia.PcClassData();
             data.Id				= (long)BattlePcDbId;
             data.ClassId		= obj.ObjectKey.TableId;
             data.Level			= (short)obj.Level;
@@ -164,7 +164,7 @@ namespace M2Client
 
         public void AddNpc(BattleObjectInfo obj)
         {
-            NpcClassData data		= new NpcClassData();
+            SytaVia.NpcClassData data		= new SytaVia.NpcClassData();
             data.ClassId			= obj.ObjectKey.TableId;
             data.Level				= (short)obj.Level;
             data.Grade				= obj.Grade;
@@ -216,7 +216,7 @@ namespace M2Client
 
         public void AddPcClass(RealtimeSimpleBattleObjInfo realtimeSimpleObj)
         {
-            PcClassData data = new PcClassData();
+            SytaVia.PcClassData data = new SytaVia.PcClassData();
             data.Id				= (long)BattlePcDbId;
             data.ClassId		= realtimeSimpleObj.StageObjectKey.TableId;
             data.Level			= (short)realtimeSimpleObj.Level;
@@ -248,7 +248,7 @@ namespace M2Client
 
         public void AddNpc(RealtimeSimpleBattleObjInfo realtimeSimpleObj)
         {
-            NpcClassData data		= new NpcClassData();
+            SytaVia.NpcClassData data		= new SytaVia.NpcClassData();
             data.ClassId			= realtimeSimpleObj.StageObjectKey.TableId;
             data.Level				= (short)realtimeSimpleObj.Level;
             data.Grade				= realtimeSimpleObj.Grade;

@@ -95,7 +95,7 @@ namespace M2Client
             {
                 var npcClass = classData as M2Client.NpcClassData;
                 Id = npcClass.DbId;
-                Name = M2Client.GClassHelper.GetNpcClassName(npcClass);
+                Name = GClassHelper.GetNpcClassName(npcClass);
                 AfterBreakCount = npcClass.GetBreakLimitLevel();
             }
 

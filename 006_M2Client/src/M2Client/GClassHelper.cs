@@ -7,6 +7,7 @@ using M2Client;
 using NpcClassData = M2Client.NpcClassData;
 using BaseClassData = M2Client.BaseClassData;
 using PcClassData = M2Client.PcClassData;
+using GuildShareNpcData = M2Client.GuildShareNpcData;
 
 /// <summary>
 /// 클래스(PC, 동료) 관련 도움 함수

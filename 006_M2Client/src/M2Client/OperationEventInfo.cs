@@ -26,7 +26,7 @@ namespace M2Client
         public OperationEventRecycleType RecycleType;
         public OperationEventReqType ReqType;
         public M2Int ReqValue;
-        public List<RewardItemData> RewardInfoList = new List<RewardItemData>();
+        public List<SytaVia.RewardItemData> RewardInfoList = new List<SytaVia.RewardItemData>();
 
         public OperationEventInfo(SytaVia.OperationEventInfo packetData)
         {

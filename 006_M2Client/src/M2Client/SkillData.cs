@@ -201,7 +201,7 @@ namespace M2Client
 
         public KeyValuePair<SkillTargetCondition, int> GetTargetCondition()
         {
-            SkillTargetCondition condition = SkillTableData.TARGET_COND.GetSkillTargetCondition();
+            SkillTargetCondition condition = M2Util.GetSkillTargetCondition(SkillTableData.TARGET_COND);
             int condTypeIndex = GetConditionTypeIndex(condition, SkillTableData.TARGET_COND_TYPE);
             return new KeyValuePair<SkillTargetCondition, int>(condition, condTypeIndex);
         }
@@ -228,7 +228,7 @@ namespace M2Client
         {
             if (effectIndex < 0 || effectIndex >= SkillTableData.EFFECT_STAT_COND.Length)
                 return SkillTargetCondition.NONE;
-            return SkillTableData.EFFECT_STAT_COND[effectIndex].GetSkillTargetCondition();
+            return M2Util.GetSkillTargetCondition(SkillTableData.EFFECT_STAT_COND[effectIndex]);
         }
 
         public SkillConditionType GetSkillCond()
@@ -276,7 +276,7 @@ namespace M2Client
         {
             if (effectIndex < 0 || effectIndex >= SkillTableData.EFFECT_COUNT_COND.Length)
                 return SkillTargetCondition.NONE;
-            return SkillTableData.EFFECT_COUNT_COND[effectIndex].GetSkillTargetCondition();
+            return M2Util.GetSkillTargetCondition(SkillTableData.EFFECT_COUNT_COND[effectIndex]);
         }
 
         public int GetCountConditionTypeIndex(int effectIndex, SkillTargetCondition condition)

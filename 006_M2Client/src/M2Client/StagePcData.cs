@@ -55,7 +55,7 @@ namespace M2Client
         /// <summary>
         /// Leaves the class list empty, so PpcClassData stays null.
         /// </summary>
-        public StagePcData(BattlePlayerInfo battlePlayerInfo)
+        public StagePcData(SytaVia.BattlePlayerInfo battlePlayerInfo)
         {
             PcDbId = battlePlayerInfo.PcId;
             Gender = battlePlayerInfo.SimplePcData.Gender;
@@ -95,7 +95,7 @@ namespace M2Client
             for (int i = 0; i < simpleBattleInfos.Length; i++)
             {
                 SimpleBattleObjInfo info = simpleBattleInfos[i];
-                PcClassData pcClassData = new PcClassData();
+                SytaVia.PcClassData pcClassData = new SytaVia.PcClassData();
                 pcClassData.ClassId = info.StageObjectKey.TableId;
                 pcClassData.Level = (short)info.Level;
                 pcClassData.Grade = info.Grade;
@@ -145,7 +145,7 @@ namespace M2Client
                 Faction = breakInData.Faction;
                 Name = breakInData.Name;
 
-                PcClassData pcClassData = new PcClassData();
+                SytaVia.PcClassData pcClassData = new SytaVia.PcClassData();
                 pcClassData.ClassId = breakInData.SimpleBattleObjInfo.StageObjectKey.TableId;
                 pcClassData.Level = (short)breakInData.SimpleBattleObjInfo.Level;
                 pcClassData.Grade = breakInData.SimpleBattleObjInfo.Grade;

@@ -148,7 +148,7 @@ namespace M2Client
         /// </summary>
         public override BaseClassEnum ClassEnum { get { return BaseClassEnum.NPCILLUSTRATE; } }
 
-        public override SytaVia.ClassRole Role { get { return M2Client.GClassHelper.GetNpcClassRole(ClassId); } }
+        public override SytaVia.ClassRole Role { get { return GClassHelper.GetNpcClassRole(ClassId); } }
 
         // 평균 점수
         public float AverageScore { get { return TotalCount > 0 ? (float)TotalScore / TotalCount : 0f; } }

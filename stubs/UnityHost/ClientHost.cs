@@ -1,0 +1,183 @@
+// The host's part of the stand-in player: what Unity and the phone do before the client's own code
+// runs. Boot points the engine stand-in at a folder of the run, registers the Java-side stand-ins
+// (stubs/Android) with the activity's build metadata, registers the scenes and loads the first one.
+// Engine scenes are not shipped: each scene here is only the list of its root objects, built from
+// the client's classes (serialized fields: the engine stand-in's blank placeholders).
+//   first scene   AppStarter (it loads "Main" and calls GameManager.OnFinishSplash)
+//   "Main"        the singletons that set Instance in Awake (or that are found in the scene) and
+//                 that no code creates, and a UI root holding the Main_* pages
+//   "UI" + name   the UI scenes the client loads through SceneLoadManager: a UI root holding the
+//                 pages whose kind names the scene (Page_<name>_*; CutScene_* in CutScene; the
+//                 other pages in Popup_Contents)
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using M2Android;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Object = UnityEngine.Object;
+
+namespace M2UnityHost
+{
+    public static class ClientHost
+    {
+        public const string FirstScene = "AppStart";
+        /// <summary>Where the stand-in servers' info server listens by default.</summary>
+        public const string DefaultInfoServerUrl = "http://127.0.0.1:18080/";
+
+        /// <summary>
+        /// The singletons of "Main", in the order they wake, on one object: GameManager keeps it
+        /// (DontDestroyOnLoad) when the title's ClearScene unloads "Main". WorldMgr keeps its own.
+        /// </summary>
+        public static readonly Type[] MainComponents =
+        {
+            typeof(AppController), typeof(User), typeof(SessionOwner), typeof(TableDataMgr), typeof(SoundMgr),
+            typeof(InfoServerConnector), typeof(ShadowSystem), typeof(TimeChecker), typeof(GameManager),
+        };
+
+        /// <summary>The UI scenes (loaded as "UI" + name), as SceneLoadManager names them.</summary>
+        public static readonly string[] UISceneNames =
+        {
+            "Loading", "CreatePc", "LobbyOnly", "Friend", "Character", "BattleZone", "Class", "Item", "TownMap", "Town",
+            "WorldMap", "Guild", "MailBox", "Quest", "Popup_Contents", "Popup_Config", "Popup_Communication",
+            "Popup_Item_Reward", "Popup_Cash_Event", "Popup_Pvp_Rank", "Popup_Skill", "CutScene",
+        };
+
+        static Dictionary<UIPageKind, Type> sPageTypes;
+
+        /// <summary>
+        /// Boots the client as the phone would start it: the run's folder (default: a new one in the
+        /// temp folder), the Java side with INFO_SERVER_URL, the scenes, and the first scene's load,
+        /// which the next frame runs. Once per process; then run frames with EngineHost.
+        /// </summary>
+        public static void Boot(string infoServerUrl, string runFolder = null)
+        {
+            EngineHost.SetDataFolder(runFolder ?? Path.Combine(Path.GetTempPath(), "m2-run-" + Environment.ProcessId + "-" + DateTime.Now.Ticks));
+            EngineHost.LogToConsole = true;
+
+            UnityPlayer.currentActivity.MetaData["INFO_SERVER_URL"] = infoServerUrl;
+            EngineHost.RegisterJavaClass("com.unity3d.player.UnityPlayer", typeof(UnityPlayer));
+            EngineHost.RegisterJavaClass("com.dalbeza.RalleTixSDK", typeof(RalleTixSDK));
+            EngineHost.RegisterJavaClass("com.dalbeza.MemoryChecker", typeof(MemoryChecker));
+            EngineHost.RegisterJavaClass("com.m2.localpush.LocalPushManager", typeof(LocalPushManager));
+            EngineHost.RegisterJavaClass("android.os.Build$VERSION", typeof(BuildVersion));
+            EngineHost.RegisterJavaClass("android.os.StatFs", typeof(StatFs));
+            EngineHost.RegisterJavaClass("android.util.DisplayMetrics", typeof(DisplayMetrics));
+
+            EngineHost.RegisterScene(FirstScene, () => Place<AppStarter>("AppStarter", null));
+            EngineHost.RegisterScene("Main", BuildMain);
+            foreach (string name in UISceneNames)
+            {
+                string sceneName = name;
+                EngineHost.RegisterScene("UI" + sceneName, () => BuildUIRoot(sceneName, false));
+            }
+            SceneManager.LoadScene(FirstScene);
+        }
+
+        static void BuildMain()
+        {
+            GameObject main = new GameObject("GameManager");
+            foreach (Type type in MainComponents)
+                main.AddComponent(type);
+            Place<WorldMgr>("WorldMgr", null);
+            BuildUIRoot("Main", true);
+        }
+
+        /// <summary>
+        /// A scene's UI root: M2UIRoot and SceneContent, whose Awake hands the pages over to the
+        /// client's scene manager. The pages wait inactive; the Main root also holds the UI camera
+        /// and the panels M2UIRoot looks up.
+        /// </summary>
+        static void BuildUIRoot(string sceneName, bool withCamera)
+        {
+            GameObject root = new GameObject("UIROOT");
+            root.SetActive(false);
+            if (withCamera)
+            {
+                GameObject camera = Child("Camera", root.transform);
+                camera.AddComponent<Camera>();
+                camera.AddComponent<UICamera>();
+                Child("MainPanel", camera.transform).AddComponent<UIPanel>();
+                Place<DebugUI>("DebugPanel", camera.transform);
+            }
+            foreach (var page in PageTypes())
+            {
+                if (SceneOf(page.Key) == sceneName)
+                    Place(page.Value, page.Value.Name, root.transform).gameObject.SetActive(false);
+            }
+            root.AddComponent<M2UIRoot>();
+            root.AddComponent<SceneContent>().sceneName = sceneName;
+            root.SetActive(true);
+        }
+
+        static GameObject Child(string name, Transform parent)
+        {
+            GameObject go = new GameObject(name);
+            go.transform.SetParent(parent, false);
+            return go;
+        }
+
+        /// <summary>The UI scene that holds a page kind.</summary>
+        public static string SceneOf(UIPageKind kind)
+        {
+            string name = kind.ToString();
+            if (name.StartsWith("Main_"))
+                return "Main";
+            if (name.StartsWith("CutScene_"))
+                return "CutScene";
+            foreach (string scene in UISceneNames)
+            {
+                string prefix = "Page_" + scene;
+                if (name == prefix || name.StartsWith(prefix + "_"))
+                    return scene;
+            }
+            return "Popup_Contents";
+        }
+
+        /// <summary>Every page class of the client by the kind it shows (the first class of a kind).</summary>
+        static Dictionary<UIPageKind, Type> PageTypes()
+        {
+            if (sPageTypes != null)
+                return sPageTypes;
+            sPageTypes = new Dictionary<UIPageKind, Type>();
+            foreach (Type type in typeof(IPageView).Assembly.GetTypes().OrderBy(t => t.FullName, StringComparer.Ordinal))
+            {
+                if (type.IsAbstract || type.ContainsGenericParameters || !typeof(IPageView).IsAssignableFrom(type) || !typeof(MonoBehaviour).IsAssignableFrom(type))
+                    continue;
+                UIPageKind kind;
+                try
+                {
+                    kind = ((IPageView)Blank(type)).GetPageKind();
+                }
+                catch (Exception e)
+                {
+                    UnityEngine.Debug.LogWarning("host: no page kind for " + type.Name + ": " + e.Message);
+                    continue;
+                }
+                if (kind != UIPageKind.None && !sPageTypes.ContainsKey(kind))
+                    sPageTypes.Add(kind, type);
+            }
+            return sPageTypes;
+        }
+
+        /// <summary>The engine stand-in's blank placeholder of a component (no such asset is shipped).</summary>
+        static Object Blank(Type type)
+        {
+            return Resources.Load("UnityHost/" + type.FullName, type);
+        }
+
+        static T Place<T>(string name, Transform parent) where T : Component
+        {
+            return (T)Place(typeof(T), name, parent);
+        }
+
+        /// <summary>A scene object: a copy of the blank placeholder, under the parent or at the root.</summary>
+        static Component Place(Type type, string name, Transform parent)
+        {
+            Component component = (Component)Object.Instantiate(Blank(type), parent);
+            component.gameObject.name = name;
+            return component;
+        }
+    }
+}
