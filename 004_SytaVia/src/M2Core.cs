@@ -203,6 +203,7 @@ namespace SytaVia
         Man = 3,
         PLAYER_FEMALE = 4,
         Common = 5,
+        MONSTER = 6,
     }
 
     public enum GreetingType
@@ -275,6 +276,10 @@ namespace SytaVia
         MAX = 13,
         KARTERANT = 14,
         MERIDIEN = 15,
+        NONE = -1,
+        FIEND = 16,
+        KINGDOM = 17,
+        EMPIRE = 18,
     };
 
     //[Note] Client에서 메일창에서 카테고리와 세부 탭 설정에 사용하는 Enum값이다.
@@ -398,6 +403,7 @@ namespace SytaVia
         NONE_EVENT = 3,
         NORMAL = 4,
         ADVANCE = 5,
+        SPAWNEVENT_STAGE_LAND_PORTAL = 6,
     }
 
     public enum LandEventBroadcastType
@@ -462,6 +468,7 @@ namespace SytaVia
         RANDOM_FRAGMENT = 4,
         SELECT_ONLY_ITEM = 5,
         RANDOM_ARTIFACT = 6,
+        RANDOM = 7,
     }
 
     public enum HelpType

@@ -68,6 +68,7 @@ namespace SytaVia
          WORLD_QUEST = 55,
          STAGE = 56,
          MANAGEMENT = 57,
+         Daily_News = 58,
     }
 //<GENERATED>
     //<USER_MAKING>

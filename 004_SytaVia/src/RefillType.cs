@@ -20,6 +20,10 @@ namespace SytaVia
          MIDNIGHT_HOUR = 8,
          SUBSCRIBE_1 = 9,
          REFILL_TYPE_FIX = 10,
+         ADVANCE_DAY = 11,
+         NEW_3DAY = 12,
+         REALTIME_RECHARGE = 13,
+         REALTIME_CHARGE = 14,
     }
 //<GENERATED>
 }

@@ -613,6 +613,9 @@ namespace SytaVia
 		TOWN_LEVEL = 42,
 		PARTY = 43,
 		DISPATCH_ROOT = 44,
+		GESTHOF = 45,
+		RESEARCH = 46,
+		GROCERY = 47,
 	}
 
 	public enum BuildingFunctionKind
@@ -807,6 +810,8 @@ namespace SytaVia
 		NUMBER_OF_CLASS = 15,
 		Monster = 16,
 		CLASS_END = 17,
+		FIGHTER = 18,
+		Common = 19,
 	}
 
 	/// <summary>
@@ -934,6 +939,7 @@ namespace SytaVia
 		ANY = 13,
 		HEALER = 14,
 		MAGE = 15,
+		BALANCE = 16,
 	}
 
 	public enum ClientConnectServerType

@@ -3,16 +3,16 @@ using System.Collections.Generic;
 /// <summary>
 /// Equality comparer for AccumulateType keys, using the enum's int value as the hash.
 /// </summary>
-public struct AccumulateTypeComparer : IEqualityComparer<SytaVia.AccumulateType>
+public struct AccumulateTypeComparer : IEqualityComparer<AccumulateType>
 {
     #region IEqualityComparer implementation
 
-    public bool Equals(SytaVia.AccumulateType x, SytaVia.AccumulateType y)
+    public bool Equals(AccumulateType x, AccumulateType y)
     {
         return x == y;
     }
 
-    public int GetHashCode(SytaVia.AccumulateType obj)
+    public int GetHashCode(AccumulateType obj)
     {
         return (int)obj;
     }

@@ -41,9 +41,9 @@ public class AddStatList
             // then subtracts from that total.
             AddStat(data);
             
-            if (data.EquipSlot == EquipSlot.Right)
+            if ((ClassEquipSlot)(byte)data.EquipSlot == ClassEquipSlot.MAIN)
                 mainWeapon = data;
-            else if (data.EquipSlot == EquipSlot.Left)
+            else if ((ClassEquipSlot)(byte)data.EquipSlot == ClassEquipSlot.SUB)
                 subWeapon = data;
         }
 

@@ -151,7 +151,7 @@ public class ApplyEffectSkillInfo : BaseApplyEffectSkillInfo, ISkillEffect
 		// new values.
 		base.Apply( mTarget );
 
-		if ( EffectCategory == EffectCategory.HARMFUL ) 
+		if ( EffectCategory == EffectCategory.Damage ) 
 		{
 			mTarget.AddDamageState( base.EffectType.GetDamageType() );
 		}
@@ -163,7 +163,7 @@ public class ApplyEffectSkillInfo : BaseApplyEffectSkillInfo, ISkillEffect
 	{
 		base.Disapply( mTarget );
 
-		if ( EffectCategory == EffectCategory.HARMFUL ) 
+		if ( EffectCategory == EffectCategory.Damage ) 
 		{
 			mTarget.RemoveDamageState( base.EffectType.GetDamageType() );
 		}
@@ -175,7 +175,7 @@ public class ApplyEffectSkillInfo : BaseApplyEffectSkillInfo, ISkillEffect
 	{
 		var processed = false;
 
-		if ( EffectCategory == EffectCategory.HARMFUL ) 
+		if ( EffectCategory == EffectCategory.Damage ) 
 		{
 			// Amount is used unchanged for each tick; a hard CC on the target turns the tick into
 			// a MISS with 0 damage.
@@ -195,7 +195,7 @@ public class ApplyEffectSkillInfo : BaseApplyEffectSkillInfo, ISkillEffect
 			mTarget.ProcessDamage( Attacker, attackInfo, result, AttackProcessFlags.None );
 			processed = true;
 		} 
-		else if( EffectCategory == EffectCategory.HELPFUL ) 
+		else if( EffectCategory == EffectCategory.Heal ) 
 		{
 			mTarget.ProcessHeal( Attacker, Amount );
 			processed = true;

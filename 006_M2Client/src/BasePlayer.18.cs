@@ -538,9 +538,9 @@ public partial class BasePlayer
 		}
 
 		//예약시점에 호출조건을 체크하므로 예약을 먼저 돌린다.
-		this.ReserveShopCondAccumulate(SytaVia.AccumulateType.TOTAL_SOLARTICKET_PAID, SytaVia.AccumulateType.TOTAL_EVENT_POINT);
+		this.ReserveShopCondAccumulate(AccumulateType.TOTAL_SOLARTICKET_PAID, AccumulateType.TOTAL_EVENT_POINT);
 		//2개 동시 쓰인 특수한 유형 별도 체크함수 사용
-		this.ReserveShopCondAccumulate(0, 0, SytaVia.AccumulateType.TOTAL_PCLEVEL, SytaVia.AccumulateType.TOTAL_CHAPTER);
+		this.ReserveShopCondAccumulate(0, 0, AccumulateType.TOTAL_PCLEVEL, AccumulateType.TOTAL_CHAPTER);
 
 		foreach (var kv in TableDataMgr.Instance.SalePackageTable)
 		{
@@ -581,7 +581,7 @@ public partial class BasePlayer
 	/// <summary>
 	/// 상점 탭에 필수값 정보를 입력하여 결과를 요청하기 위해 사용
 	/// </summary>
-	public void CheckShopCondAccumulateWithPostProcess(SytaVia.AccumulateType type, System.Action postProcess)
+	public void CheckShopCondAccumulateWithPostProcess(AccumulateType type, System.Action postProcess)
 	{
 		//튜토리얼 체크
 		if (GameManager.Instance.TutorialSystem.IsPlayingTutorial())

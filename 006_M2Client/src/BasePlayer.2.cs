@@ -486,7 +486,7 @@ public partial class BasePlayer
     /// <summary>
     /// 재화 충분한지 검사
     /// </summary>
-    public bool CheckGoods(ItemCategory type, long value, bool showDialog)
+    public bool CheckGoods(ItemCategory type, long value, bool showDialog = false)
     {
         // Wraps the single value into one ValueInfo and routes to the dialog or silent path.
         if (showDialog == true)
@@ -511,7 +511,7 @@ public partial class BasePlayer
         return CheckGood(true, M2StrID.MESSAGE_NOT_ENOUGH_GOODS, goods);
     }
 
-    public bool CheckGoodsWithDialogCustomize(ItemCategory type, long value, M2StrID dialogKey, bool showDialog)
+    public bool CheckGoodsWithDialogCustomize(ItemCategory type, long value, M2StrID dialogKey, bool showDialog = true)
     {
         if (showDialog == true)
             return CheckGoodsWithDialogCustomize(dialogKey, new ValueInfo(type, value));

@@ -558,7 +558,7 @@ public partial class BasePlayer
             {
                 // Being in the guild is not enough: a guild id with no position also counts as not
                 // a member.
-                if (Player.Instance.GuildId <= 0 || Player.Instance.GuildPosition == GuildPosition.None)
+                if (Player.Instance.GuildId <= 0 || Player.Instance.GuildPosition == GuildPosition.NONE)
                 {
                     if (showErrorMsg)
                     {

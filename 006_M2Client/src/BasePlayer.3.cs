@@ -740,7 +740,7 @@ public partial class BasePlayer
             case ItemCategory.FOOD:
                 effString = "INCREASE_FOOD";
                 break;
-            case ItemCategory.FOOD:
+            case ItemCategory.RESOURCES:
                 effString = "INCREASE_RESOURCES";
                 break;
             default:

@@ -1271,7 +1271,7 @@ public partial class BasePlayer
   /// </summary>
   public bool Event7DayCashChargeVisible()
   {
-    if (global::GContentLockHelper.GetContentsLockType(global::SytaVia.ContentsLock.CASH_7DAY_CHARGE) == global::STATE_FLAG.OPEN)
+    if (global::GContentLockHelper.GetContentsLockType(global::SytaVia.ContentsLock.CASH_7DAY_CHARGE) == global::GContentLockHelper.CONTENTS_LOCK_STATE.OPEN)
     {
       System.DateTime eventEndTime = global::Player.Instance.CreationTime.AddDays(7d);
       System.TimeSpan diffRemainTime = global::TimeUtil.GetDiffRemainTime(eventEndTime);

@@ -871,9 +871,9 @@ public partial class BasePlayer
 
     public void RemoveGuild()
     {
-        // Zero id, empty name and level 0 with GuildPosition.None mark the player as having no
+        // Zero id, empty name and level 0 with GuildPosition.NONE mark the player as having no
         // guild.
-        SetGuild(0, string.Empty, 0, GuildPosition.None);
+        SetGuild(0, string.Empty, 0, GuildPosition.NONE);
         SetGuildSkillLvDefault();
         SetGuildMemberList(null);
         SetGuildShareNpcDataList(null);

@@ -692,7 +692,7 @@ public partial class BasePlayer
         {
             // The slot check runs only when the item type fits the NPC class. Both must pass for a
             // true result.
-            result &= GItemHelper.IsNpcAvailableEquipSlot((ClassEquipSlot)equipItem.EquipSlot, npcData.BaseGrade, (Int16)npcData.Level);
+            result &= GItemHelper.IsNpcAvailableEquipSlot((ClassEquipSlot)(byte)equipItem.EquipSlot, npcData.BaseGrade, (Int16)npcData.Level);
         }
 
         return result;
@@ -1264,7 +1264,7 @@ public partial class BasePlayer
             // The lock check runs for every pair. If MyTown is locked, every comparison returns 0,
             // so the sort gives no order and the lock dialog call may run many times in one sort.
             var tempResultTown = GContentLockHelper.ShowContentsLockDialog_ErrorMsg(ContentsLock.MyTown, false);
-            if (tempResultTown != ContentsErrorCode.SUCCESS)
+            if (tempResultTown != GContentLockHelper.CONTENTS_LOCK_STATE.UNLOCK)
             {
                 return 0;
             }

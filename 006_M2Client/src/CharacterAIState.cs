@@ -15,4 +15,5 @@ public enum CharacterAIState
 	NONE = -1,
 	INVALID = 9,
 	BATTLE = 10,
+	EMOTION = 11,
 }

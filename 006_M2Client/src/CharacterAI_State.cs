@@ -14,7 +14,7 @@ public class CharacterAI_Monster_Idle : FSMState<CharacterAISystem>
 
 	public override int GetStateID()
 	{
-		return MonsterCharacterAIState.IDLE;
+		return (int)CharacterAIState.IDLE;
 	}
 
 	public override void OnEnter(CharacterAISystem fsm, FSMState<CharacterAISystem> prevState)
@@ -135,7 +135,7 @@ public class CharacterAI_Npc_Assemble : FSMState<CharacterAISystem>
 
 	public override int GetStateID()
 	{
-		return CharacterAIState.ASSEMBLE;
+		return (int)CharacterAIState.ASSEMBLE;
 	}
 
 	public override void OnEnter(CharacterAISystem fsm, FSMState<CharacterAISystem> prevState)
@@ -187,7 +187,7 @@ public class CharacterAI_Npc_Idle : FSMState<CharacterAISystem>
 
 	public override int GetStateID()
 	{
-		return NpcCharacterAIState.IDLE;
+		return (int)CharacterAIState.IDLE;
 	}
 
 	public override void OnEnter(CharacterAISystem fsm, FSMState<CharacterAISystem> prevState)
@@ -370,7 +370,7 @@ public class CharacterAI_Npc_Retreat : FSMState<CharacterAISystem>
 
 	public override int GetStateID()
 	{
-		return NpcCharacterAIState.RETREAT;
+		return (int)CharacterAIState.RETREAT;
 	}
 
 	public override void OnEnter(CharacterAISystem fsm, FSMState<CharacterAISystem> prevState)
@@ -449,7 +449,7 @@ public class CharacterAI_Player_Idle : FSMState<CharacterAISystem>
 {
 	public override int GetStateID()
 	{
-		return PlayerCharacterAIState.IDLE;
+		return (int)CharacterAIState.IDLE;
 	}
 
 	public override void OnEnter(CharacterAISystem fsm, FSMState<CharacterAISystem> prevState)
@@ -614,7 +614,7 @@ public class CharacterAI_Retreat : FSMState<CharacterAISystem>
 
 	public override int GetStateID()
 	{
-		return CharacterAIState.RETREAT;
+		return (int)CharacterAIState.RETREAT;
 	}
 
 	public override void OnEnter(CharacterAISystem fsm, FSMState<CharacterAISystem> prevState)
@@ -701,7 +701,7 @@ public class CharacterAI_Spawn : FSMState<CharacterAISystem>
 
 	public override int GetStateID()
 	{
-		return CharacterAIState.SPAWN;
+		return (int)CharacterAIState.SPAWN;
 	}
 
 	public override void OnEnter(CharacterAISystem fsm, FSMState<CharacterAISystem> prevState)

@@ -46,7 +46,7 @@ public class CharacterCustomizeData
 			this.Gender = Gender.FEMALE;
 			break;
 		default:
-			this.Gender = Gender.NONE;
+			this.Gender = Gender.UNKNOWN;
 			break;
 		}
 

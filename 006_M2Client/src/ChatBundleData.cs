@@ -114,7 +114,7 @@ public class ChatBundleData : ScrollCellView, IUseUIPool
 		// For user messages the key is compared with the player's id; for other messages a
 		// negative key selects the centred layout.
 		long key = ChatData.GetKey();
-		if (ChatData.ChatMessageType == ChattingType.USER)
+		if (ChatData.ChatMessageType == ChatMessageType.USER)
 		{
 			if (key == Player.Instance.PcDbId)
 			{
@@ -286,7 +286,7 @@ public class ChatBundleData : ScrollCellView, IUseUIPool
 			return;
 		}
 
-		if (ChatData.ChatMessageType == ChattingType.USER)
+		if (ChatData.ChatMessageType == ChatMessageType.USER)
 		{
 			CGPcInfoReqPacket packet = new CGPcInfoReqPacket();
 			packet.PcId = ChatData.GetKey();
@@ -462,7 +462,7 @@ public class ChatBundleData : ScrollCellView, IUseUIPool
 							{
 								// The lock dialog has already been shown when this is not NONE, so
 								// the tap just ends.
-								if(GContentLockHelper.ShowContentsLockDialog_StageName(ContentsLock.GUILD) != ContentsErrorCode.NONE)
+								if(GContentLockHelper.ShowContentsLockDialog_StageName(ContentsLock.GUILD) != GContentLockHelper.CONTENTS_LOCK_STATE.UNLOCK)
 									return;
 								
 								CGGuildJoinReqPacket packet = new CGGuildJoinReqPacket();
@@ -488,7 +488,7 @@ public class ChatBundleData : ScrollCellView, IUseUIPool
 								}
 
 								ChattingMgr.Instance.UserMessage = false;
-								if(GContentLockHelper.ShowContentsLockDialog_StageName(ContentsLock.GUILD, false) != ContentsErrorCode.NONE)
+								if(GContentLockHelper.ShowContentsLockDialog_StageName(ContentsLock.GUILD, false) != GContentLockHelper.CONTENTS_LOCK_STATE.UNLOCK)
 									return ;
 
 								if(promotionData.GuildId == Player.Instance.GuildId)
@@ -558,7 +558,7 @@ public class ChatBundleData : ScrollCellView, IUseUIPool
 								}
 								else if (inviteData.RealtimeMatchType == RealtimeMatchType.RAID_CHALLENGE)
 								{
-									if(GContentLockHelper.ShowContentsLockDialog_StageName(ContentsLock.RAID, false) != ContentsErrorCode.NONE)
+									if(GContentLockHelper.ShowContentsLockDialog_StageName(ContentsLock.RAID, false) != GContentLockHelper.CONTENTS_LOCK_STATE.UNLOCK)
 									{
 										return;
 									}

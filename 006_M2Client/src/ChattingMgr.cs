@@ -1012,7 +1012,7 @@ public class ChattingMgr
 		mStringBuilder.Clear();
 		RewardNpc npc = broadCastObject.RewardObject as RewardNpc;
 		NPC_Class_Data classData = M2TableDB.NPC_Class.GetDataByID(npc.NpcClassId);
-        string name = GClassHelper.GetNpcClassName(npc);
+        string name = GClassHelper.GetNpcClassName(classData);
 
         Color32 nameColor = GUIHelper.GetUserNameColor(faction);
 

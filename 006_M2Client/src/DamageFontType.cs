@@ -18,4 +18,5 @@ public enum DamageFontType
     DispelDebuffEffect,
     Skill_Dmg_B = 11,
     Normal_Dmg_B = 12,
+    Effect = BuffEffect,
 }

@@ -8,5 +8,4 @@ public enum DeviceTier
 	Low,
 	Mid,
 	High,	
-	MEDIUM = 3,
 }

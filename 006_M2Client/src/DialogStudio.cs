@@ -248,6 +248,14 @@ public partial class DialogStudio : MonoBehaviour {
 		}
 	}
 	/// <summary>
+	/// Builds the cache key and looks it up; a missing or destroyed entry gives false, so the caller
+	/// loads the character and stores it under the same key.
+	/// </summary>
+	private bool CheckCharacter(CharacterType type, CharacterSlotType slotType, string name, out CharacterKey key, out M2StoryCharacter character) {
+		key = new CharacterKey(type, slotType, name);
+		return mCharacters.TryGetValue(key, out character) && character != null;
+	}
+	/// <summary>
 	/// 캐릭터 형태에 맞는 대상을 로드해온다.
 	/// </summary>
 	/// <param name="type"></param>

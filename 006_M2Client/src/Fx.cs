@@ -237,7 +237,7 @@ public class Fx : MonoBehaviour
     {
         // This bypasses the pool, so the result must be freed with DestroyLocalFx rather than
         // despawned.
-        var origin = ResourceMgr.Instance.LoadData(dirPath, name, typeof(GameObject));
+        var origin = ResourceMgr.Instance.LoadData(dirPath, name, typeof(GameObject), false);
         if (origin == null)
             return null;
 
@@ -380,7 +380,7 @@ public class Fx : MonoBehaviour
         HasXffectOnly = mElements.Count == xffects.Length && GetComponent<ISound>() == null; // ISound가 SoundEffect와 MultiSoundEffect만 사용중인 상태라서 간단한 코드로 처리가 가능함.
 
         if (UiSpace)
-            NGUITools.SetLayer(gameObject, (int)Layer.UI);
+            NGUITools.SetLayer(gameObject, (int)SceneLayer.UI);
 
         mInited = true;
     }

@@ -41,7 +41,7 @@ public static class GCharacterHelper {
                 if(!LevelController.Instance.SummonManager.HasDeadSummonCharacter(owner.ObjectKey))
                     return false;
             } else if (skillSlot.AIType == SkillAIType.HEAL) {
-                if(skillSlot.TargetSearchType == SkillTargetSearchType.GENERAL) {
+                if(skillSlot.TargetSearchType == SkillTargetType.GENERAL) {
                     if(!skillSlot.IsAvailableHeal(owner))
                         return false;
                 // 아군체력확인해서 사용한다(최소사거리 검색 스킬)
@@ -147,7 +147,7 @@ public static class GCharacterHelper {
     public static bool CanMove(this M2CharacterBase owner) {
         // Relies on enum order: any action state declared after PVP_WIN blocks movement, as does
         // any move state after MOVING.
-        if(owner.ActionSystem.State > ECharacterActionState.PVP_WIN){
+        if(owner.ActionSystem.State > ActionState.Harvest){
             return false;
         }
 
@@ -168,7 +168,7 @@ public static class GCharacterHelper {
 
         // This repeats the action-state test that CanMove has already passed, so it never changes
         // the result.
-        if(owner.ActionSystem.State > ECharacterActionState.PVP_WIN) {
+        if(owner.ActionSystem.State > ActionState.Harvest) {
             return false;
         }
 

@@ -17,11 +17,11 @@ public static class GContentLockHelper
         HIDE,     // 행동 제한 여부 체크 값
         REQUIRE_STAGE_CLEAR,      // 행동 제한의 선행 조건에 따른 출력 상태
         OPEN = UNLOCK,
-        OFF = 4,
-        NORMAL = 5,
-        USE = 6,
-        NONE = -1,
-        ACTIVE = 7,
+        OFF = UNLOCK,
+        NORMAL = UNLOCK,
+        USE = UNLOCK,
+        NONE = UNLOCK,
+        ACTIVE = UNLOCK,
     }
 
     /// <summary>

@@ -232,7 +232,7 @@ public static class GPvpBattleHelper
 		{
 			M2CombatCharacterBase character = enumerator.Current.Value;
 
-			if ( character.AISystem.GetCurrentState() > CharacterAIState.NONE )
+			if ( character.AISystem.GetCurrentState() > (int)CharacterAIState.NONE )
 			{
 				character.AISystem.ChangeState(CharacterAIState.MANUAL);
 			}
@@ -263,7 +263,7 @@ public static class GPvpBattleHelper
 				}
 				else if ( character.IsM2PlayerNPC() )
 				{
-					if ( character.AISystem.GetCurrentState() > CharacterAIState.NONE )
+					if ( character.AISystem.GetCurrentState() > (int)CharacterAIState.NONE )
 					{
 						character.AISystem.ChangeState(CharacterAIState.IDLE);
 					}

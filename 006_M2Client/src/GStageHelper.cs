@@ -688,7 +688,7 @@ public static class GStageHelper
             var type = packet.BreakInType;
             switch (type)
             {
-                case BreakInType.FRIEND:
+                case SytaVia.BreakInType.ALLY_JOIN:
                     GBattleZoneHelper.BreakInFriendList = new List<BreakInPcData>();
                     for (int i = 0; i < packet.BreakInList.Count; i++)
                     {
@@ -696,7 +696,7 @@ public static class GStageHelper
                         GBattleZoneHelper.BreakInFriendList.Add(info);
                     }
                     break;
-                case BreakInType.ENEMY:
+                case SytaVia.BreakInType.ENEMY_DEFEND:
                     GBattleZoneHelper.BreakInEnemyList = new List<BreakInPcData>();
                     for (int i = 0; i < packet.BreakInList.Count; i++)
                     {
@@ -754,7 +754,7 @@ public static class GStageHelper
             var type = packet.BreakInType;
             switch (type)
             {
-                case BreakInType.FRIEND:
+                case SytaVia.BreakInType.ALLY_JOIN:
                     GBattleZoneHelper.BreakInFriendList = new List<BreakInPcData>();
                     for (int i = 0; i < packet.BreakInList.Count; i++)
                     {
@@ -767,7 +767,7 @@ public static class GStageHelper
                         GBattleZoneHelper.BreakInFriendList.Add(info);
                     }
                     break;
-                case BreakInType.ENEMY:
+                case SytaVia.BreakInType.ENEMY_DEFEND:
                     GBattleZoneHelper.BreakInEnemyList = new List<BreakInPcData>();
                     for (int i = 0; i < packet.BreakInList.Count; i++)
                     {
@@ -970,7 +970,7 @@ public static class GStageHelper
             {
                 // Event spots check event access, which can show its own dialog. Other spots check
                 // whether the stage itself can be opened.
-                if (spotData.SPOT_TYPE == SpotType.EVENT.ToString())
+                if (spotData.SPOT_TYPE == StageType.EVENT.ToString())
                 {
                     if (!Player.Instance.IsOpenEventSpotShowDialog(spotData.ID))
                     {

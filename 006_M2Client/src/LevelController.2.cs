@@ -660,7 +660,7 @@ public partial class LevelController : IWorldController
     /// <summary>
     /// 공성전에서 성벽, 시설물 부서지는 이벤트를 위한 스폰 데이터 입니다.
     /// </summary>
-    public IEnumerator Co_InitTownBattleData(List<SpawnPoint> spawnInstances)
+    public IEnumerator Co_InitTownBattleData(List<SytaVia.SpawnPoint> spawnInstances)
     {
         // Co_Init is driven by hand one step per frame, so anything it yields, such as a wait, is
         // treated only as a single frame.

@@ -538,7 +538,7 @@ public partial class LevelController : IWorldController
 	void FinishStageAnsPacketHandler(PacketBase recvedPacket)
 	{
 		CGPacket.GCFinishStageAnsPacket packet = recvedPacket as CGPacket.GCFinishStageAnsPacket;
-		if (packet.ErrorCode == CGPacket.CGErrorCode.SUCCESS)
+		if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
 		{
 			// Once the server accepts the stage finish, AI and play-time growth stop.
 			mEnableAI = false;
@@ -685,7 +685,7 @@ public partial class LevelController : IWorldController
 	/// objects and exit, then the player, camera and fly cut-scene. Summon prespawn needs the
 	/// gathering list and the enemy-player dict built before it.
 	/// </summary>
-	public IEnumerator Co_Init(SpawnData spawnData, List<SpawnPoint> spawnInstances, SpawnEventType eventType, bool ignoreReset = false)
+	public IEnumerator Co_Init(SpawnData spawnData, List<SytaVia.SpawnPoint> spawnInstances, SpawnEventType eventType, bool ignoreReset = false)
 	{
 		if (ignoreReset == false)
 		{
@@ -837,7 +837,7 @@ public partial class LevelController : IWorldController
 
 			if (GBattleZoneHelper.CurrentTownBattleType == TownBattleType.TUTORIAL)
 			{
-				monster.EquipWing(GBattleZoneHelper.TownBattleTarget.Faction);
+				monster.EquipWing(GBattleZoneHelper.TownBattleTarget.Faction, null, false);
 
 				monster.SetAttribute(GBattleZoneHelper.TownBattleTarget.Faction);
 			}

@@ -9,10 +9,6 @@ using SytaVia;
 using M2Client;
 using M2Share;
 
-using TD = SytaVia.TweenData;
-using TLoop = SytaVia.TweenData.LoopOption;
-using TFinish = SytaVia.TweenData.FinishOption;
-
 public partial class LevelController : IWorldController
 {
     #region Update
@@ -280,14 +276,14 @@ public partial class LevelController : IWorldController
 
                 if (showStoryDialog)
                 {
-                    if(BattleUI != default(BattleUI))
+                    if(BattleUI != null)
                     {
                         BattleUI.HideUI();
                     }
 
                     GBattleZoneHelper.ShowStoryDialog(stageData, stageData.STAGEDIALOG_START, () =>
                         {
-                            if(BattleUI != default(BattleUI))
+                            if(BattleUI != null)
                             {
                                 StartCoroutine(BattleUI.Co_StartFx());
                                 BattleUI.ShowUI();
@@ -303,7 +299,7 @@ public partial class LevelController : IWorldController
         // immediate path.
         if (!showStoryDialog)
         {
-            if (BattleUI != default(BattleUI))
+            if (BattleUI != null)
             {
                 StartCoroutine(BattleUI.Co_StartFx());
             }
@@ -312,7 +308,7 @@ public partial class LevelController : IWorldController
 
         if (WorldMgr.Instance.IsTownBattle)
         {
-            if (BattleUI != default(BattleUI))
+            if (BattleUI != null)
             {
                 BattleUI.InitTownBattleUI();
             }
@@ -330,7 +326,7 @@ public partial class LevelController : IWorldController
 
     private void ShowBattleUI()
     {
-        if (BattleUI != default(BattleUI))
+        if (BattleUI != null)
         {
             BattleUI.ShowUI();
         }
@@ -1066,7 +1062,7 @@ public partial class LevelController : IWorldController
             yield return null;
 
             // 보통 다른 위치로 이동할 때, 소환수를 모두 다시 spawn 시키므로 ChangeState(CharacterAIState.SPAWN); 로 처리될 수 있음
-            if (data.Character.AISystem.GetCurrentState() == CharacterAIState.DESPAWN)
+            if (data.Character.AISystem.GetCurrentState() == (int)CharacterAIState.DESPAWN)
             {
                 break; ///< 누군가가 강제로 Despawn 시갰다면
             }
@@ -1086,7 +1082,7 @@ public partial class LevelController : IWorldController
         }
 
         //통합라운지 AI 일시정지 등으로 후처리 오류 방지
-        while (data.Character.AISystem.GetCurrentState() == CharacterAIState.NONE)
+        while (data.Character.AISystem.GetCurrentState() == (int)CharacterAIState.NONE)
         {
             yield return null;
         }

@@ -262,7 +262,7 @@ public partial class LevelController : IWorldController
             // only on network input.
             if (playerInfo.EnableAI == false)
             {
-                if (spawnedPlayerInstance.AISystem.GetCurrentState() > CharacterAIState.INVALID)
+                if (spawnedPlayerInstance.AISystem.GetCurrentState() > (int)CharacterAIState.INVALID)
                 {
                     spawnedPlayerInstance.AISystem.ChangeState(CharacterAIState.MANUAL);
                 }
@@ -420,7 +420,7 @@ public partial class LevelController : IWorldController
 
                         if (playerInfo.EnableAI == false)
                         {
-                            if (spawnedNpcInstance.AISystem.GetCurrentState() > CharacterAIState.INVALID)
+                            if (spawnedNpcInstance.AISystem.GetCurrentState() > (int)CharacterAIState.INVALID)
                             {
                                 spawnedNpcInstance.AISystem.ChangeState(CharacterAIState.MANUAL);
                             }

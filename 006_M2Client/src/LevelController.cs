@@ -339,7 +339,7 @@ public partial class LevelController : IWorldController
         mHideCharactersByBossCamera = new List<M2CombatCharacterBase>(GetActiveFriendList());
         for (int i = 0; i < mHideCharactersByBossCamera.Count; ++i)
         {
-            mHideCharactersByBossCamera[i].PartsSystem.SetLayer((int)M2.Layer.HideInBossCamera);
+            mHideCharactersByBossCamera[i].PartsSystem.SetLayer((int)SceneLayer.HideInBossCamera);
         }
     }
 

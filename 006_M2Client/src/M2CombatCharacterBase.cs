@@ -612,7 +612,7 @@ public abstract class M2CombatCharacterBase : M2CharacterBase, ISkillFxCharacter
 
         ClassRole = ClassRole.BALANCE;
         Class = Class.FIGHTER;
-        Race = Race.INVALID;
+        Race = Race.NONE;
         mAtkRnd = 0;
 
         mDeadSkillData = null;
@@ -713,7 +713,7 @@ public abstract class M2CombatCharacterBase : M2CharacterBase, ISkillFxCharacter
     {
         if (data == null)
         {
-            Race = Race.INVALID;
+            Race = Race.NONE;
             return;
         }
 
@@ -4441,7 +4441,7 @@ public abstract class M2CombatCharacterBase : M2CharacterBase, ISkillFxCharacter
             case ActionState.Emotion:
                 PartsSystem.HideWeapons();
 
-                if (this.OutpostMotionType > 1000)
+                if (this.OutpostMotionType > OutpostMotionType.WING)
                 {
                     if (!PartsSystem.OriginWingVisibility)
                     {

@@ -675,7 +675,7 @@ public class M2Environment : M2Object, ISkillFxCharacter, ISkillCharacter, IComb
 
 		Vector3 targetPosition	= target.Tm.position;
 		Vector3 position2		= VectorUtil.GetClosestPoint(mCollider, targetPosition);
-		float dist2				= position2.SqrDistance(targetPosition, target.IsHeightIgnored);
+		float dist2				= GCombatHelper.SqrDistance(position2, targetPosition, target.IsHeightIgnored);
 		if (dist2 <= (range * range))
 		{
 			position = position2;

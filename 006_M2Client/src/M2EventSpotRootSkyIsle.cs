@@ -30,14 +30,14 @@ public class M2EventSpotRootSkyIsle : M2SkyIsle
 		base.UpdateUI();
 
 		// 이벤트 스팟 기반 <이벤트 스팟 모드> 트리거
-		if (M2.Player.Instance.CanAllOpenEventSpot(false) == true)
+		if (Player.Instance.CanAllOpenEventSpot(false) == true)
 		{
 			SetEnable(true);
 			SkyIsleInfo.SetSubText(M2Util.OutputString(M2StrID.COMMON_TEXT_SKYISLE_EVENTSPOTROOT), GUIColor.SkyIsleInfo_EventSpotRoot);
 		}
 		else
 		{
-			LimitEventSpotRootType limitType = M2.Player.Instance.GetLimitEventSpotRootType();
+			LimitEventSpotRootType limitType = Player.Instance.GetLimitEventSpotRootType();
 			switch (limitType)
 			{
 				case LimitEventSpotRootType.EVENT_TIME:
@@ -68,6 +68,6 @@ public class M2EventSpotRootSkyIsle : M2SkyIsle
 
 	protected override bool UseLock()
 	{
-		return M2.Player.Instance.IsLimitEventSpot();
+		return Player.Instance.IsLimitEventSpot();
 	}
 }

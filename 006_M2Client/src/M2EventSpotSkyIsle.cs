@@ -53,12 +53,12 @@ public class M2EventSpotSkyIsle : M2SkyIsle
 		SkyIsleInfo.SetSubText(string.Empty);			// 열리는 시간이 제한된 기본 스팟은 시간을 표시하지 않는다.
 		SkyIsleInfo.BottomInfoRoot.SetActive(false);
 		this.mUseLock = false;
-		if (M2.Player.Instance.IsOpenEventSpotIndexShowDialog(EventSpotIndex) == false)
+		if (Player.Instance.IsOpenEventSpotIndexShowDialog(EventSpotIndex) == false)
 		{
 			this.SetEnable(false);
 			this.mUseLock = true;
 		}
-		else if (M2.Player.Instance.IsEventSpotOpenTimeBySpotIndex(EventSpotIndex) == false)
+		else if (Player.Instance.IsEventSpotOpenTimeBySpotIndex(EventSpotIndex) == false)
 		{
 			this.mUseLock = false;
 			this.SetEnable(false);
@@ -79,8 +79,8 @@ public class M2EventSpotSkyIsle : M2SkyIsle
 				for (int i = 0; i < spotList.Count; ++i)
 				{
 					int spotId = (int)spotList[i].ID;
-					SpotContentInfo spotContentInfo = new SpotContentInfo(SytaVia.StageType.NONE, M2.Player.Instance.Faction, spotId);
-					if (M2.Player.Instance.IsEventSpotOpenTimeBySpotId(spotId) == true && M2.Player.Instance.HasOperationEventOfContent(spotContentInfo) == true)
+					SpotContentInfo spotContentInfo = new SpotContentInfo(SytaVia.StageType.NONE, Player.Instance.Faction, spotId);
+					if (Player.Instance.IsEventSpotOpenTimeBySpotId(spotId) == true && Player.Instance.HasOperationEventOfContent(spotContentInfo) == true)
 					{
 						isOperationEventActivated = true;
 						break;

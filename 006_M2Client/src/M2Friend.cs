@@ -21,7 +21,7 @@ public class M2Friend : M2CombatCharacterBase
 		DamageLayer	=	SceneLayer.Enemy;
 
 		// Avoidance
-		MoveSystem.AvoidancePriority = NavAgentPriority.Other;
+		MoveSystem.AvoidancePriority = (int)AvoidancePriority.BEGIN_NPC;
 	}
 
 	/// <summary>

@@ -144,7 +144,7 @@ public class M2Monster : M2CombatCharacterBase
         DialogDataName = tableData.BALLOON_DIALOG;
 
         SetClassRole(tableData.CLASS_TYPE);
-        SetClass(Class.MONSTER);
+        SetClass(Class.Monster);
         SetRace(tableData.RACE);
         SetAttribute(tableData.ATTRIBUTE);
         AISystem.SetMonsterTableData(tableData);

@@ -420,7 +420,7 @@ public static class M2ObjectHelper
                 if (boneData != null)
                 {
                     CharacterPartData data = gameObject.AddComponent<CharacterPartData>();
-                    data.BoneData = PartBoneData.LoadPartData(boneData.text.ReadSecurityString());
+                    data.BoneData = PartBoneData.LoadPartData(GFileUtility.ReadSecurityString(boneData.text));
                 }
             }
         }

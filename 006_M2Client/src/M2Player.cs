@@ -661,7 +661,7 @@ public class M2Player : M2CombatCharacterBase
 
         // Skips the dash on the same frame TryMove pushed stick input, so steering is never
         // overridden by an automatic dash; emotion state is exempt.
-        if (AISystem.GetCurrentState() != AIStateType.EMOTION && Time.frameCount == mLastForceMoveFrameCount)
+        if (AISystem.GetCurrentState() != (int)CharacterAIState.EMOTION && Time.frameCount == mLastForceMoveFrameCount)
             return false;
 
         if (GCharacterHelper.CanAttack(this) == false)

@@ -46,8 +46,8 @@ public class M2StoryCharacter : M2CharacterBase
     public override void SetCombatType(CombatType combatType)
     {
         CombatType = combatType;
-        // The story animation set is always loaded with CombatType.NA, whatever type was stored.
-        AnimSystem.InitAnimationControllerUI(BasicForm, CombatType.NA, CharacterAnimationType.STORY);
+        // The story animation set is always loaded with CombatType.NONE, whatever type was stored.
+        AnimSystem.InitAnimationControllerUI(BasicForm, CombatType.NONE, CharacterAnimationType.STORY);
         UpdateHeight();
     }
 

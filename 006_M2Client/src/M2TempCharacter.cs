@@ -64,11 +64,11 @@ public class M2TempCharacter : M2CharacterBase
         InitComponent();
 
         BasicForm = basicForm;
-        Gender = Gender.NA;
-        CombatType = CombatType.NA;
+        Gender = Gender.UNKNOWN;
+        CombatType = CombatType.NONE;
         Personality = null;
 
-        AnimSystem.InitAnimationControllerUI(basicForm, CombatType.NA, CharacterAnimationType.UI);
+        AnimSystem.InitAnimationControllerUI(basicForm, CombatType.NONE, CharacterAnimationType.UI);
 
         SetPartsByMonsterCharacterData(characterData);
         // Layer 12 puts the parts where the icon camera renders them.
@@ -93,7 +93,7 @@ public class M2TempCharacter : M2CharacterBase
     public override void SetCombatType(CombatType combatType)
     {
         CombatType = combatType;
-        AnimSystem.InitAnimationControllerUI(BasicForm, CombatType.NA, CharacterAnimationType.CREATE_PC);
+        AnimSystem.InitAnimationControllerUI(BasicForm, CombatType.NONE, CharacterAnimationType.CREATE_PC);
     }
 
     #endregion

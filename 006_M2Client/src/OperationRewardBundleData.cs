@@ -5,7 +5,6 @@ using SytaVia;
 using M2Client;
 using M2Share.Packet.CGPacket;
 using OperationEventInfo = M2Client.OperationEventInfo;
-using RewardItemData = SytaVia.RewardItemData;
 
 /// <summary>
 /// One reward panel for an event; slots come from a pool that is filled on first use and returned
@@ -393,7 +392,7 @@ public class OperationRewardBundleData : MonoBehaviour,
                 }
                 Slots[iCount].SafeSetActive(true);
 
-                RewardItemData rewardItemData = EventInfo.RewardInfoList[iCount];
+                SytaVia.RewardItemData rewardItemData = EventInfo.RewardInfoList[iCount];
                 // Unknown reward item names are logged and their slot hidden; no id is added, so
                 // later slot keys still index by position.
                 if (M2TableDB.Item.rowsByNAME.ContainsKey(rewardItemData.RewardItemId) == true)

@@ -211,7 +211,7 @@ public class OutpostQuestBundleData : MonoBehaviour,
         for (int i = 0; i < answerPacket.ResultList.Count; i++)
         {
             PacketBase packetBase = answerPacket.ResultList[i];
-            switch (packetBase.PacketId)
+            switch ((CGPacketId)packetBase.PacketId)
             {
                 case CGPacketId.GC_ReceiveManyRewardAnsPacketId:
                     ReceiveManyRewardAnsPacketHandler(packetBase);

@@ -181,7 +181,7 @@ public class PageBattleFieldSpotInfo : BaseWorldMapSpotInfo, IUseUIPool
         MyRankBundleData.gameObject.SetActive(true);
         // The rank data is copied into a new object instead of passing the packet's object
         // straight on.
-        MyRankBundleData.SetData(new GuildBattleFieldRankData(data as GuildBattleFieldRankData));
+        MyRankBundleData.SetData(new GuildBattleFieldRankData(data as SytaVia.GuildBattleFieldRankData));
     }
     private void UpdateRankUI(List<BaseGuildRankData> list)
     {
@@ -206,7 +206,7 @@ public class PageBattleFieldSpotInfo : BaseWorldMapSpotInfo, IUseUIPool
             }
 
             RankBundleDatas[i].gameObject.SetActive(true);
-            RankBundleDatas[i].SetData(new GuildBattleFieldRankData(list[i] as GuildBattleFieldRankData));
+            RankBundleDatas[i].SetData(new GuildBattleFieldRankData(list[i] as SytaVia.GuildBattleFieldRankData));
         }
     }
     void UpdateStageList(bool resetPosition)

@@ -170,7 +170,7 @@ public class PageBattleZoneWorldBossResult : PageView
     public IEnumerator Co_PlayCharacterMotion()
     {
         // A dead player gets no pose or sound, and the queue moves on at once.
-        if (Player.Instance.IsDead == true)
+        if (M2.Player.Instance.IsDead == true)
             yield break;
         if(GBattleZoneHelper.BattleResultData.FinishReason == StageFinishReason.WIN)
         { 
@@ -180,14 +180,14 @@ public class PageBattleZoneWorldBossResult : PageView
             SoundMgr.Instance.PlayUISoundEffect(GM2Enum.SE_UI_44_STAGE_FINISH_POSE);
             SoundMgr.Instance.PlayUISoundEffect(GM2Enum.SE_WINGFLAP_A, 1f, 0); 
             SoundMgr.Instance.PlayUISoundEffect(GM2Enum.SE_WINGFLAP_B, 1f, 0.5f);
-            yield return Player.Instance.PlayWin();
+            yield return M2.Player.Instance.PlayWin();
         }
         else
         {
             yield return new WaitForSecondsRealtime(1.0f);
             SoundMgr.Instance.PlayUISoundEffect(GM2Enum.SE_UI_16_STAGERESULT_FAIL);
             SoundMgr.Instance.PlayUISoundEffect(GM2Enum.SE_WINGFLAP_B, 1f, 0.5f);
-            yield return Player.Instance.PlayLose();
+            yield return M2.Player.Instance.PlayLose();
         }
     }
 

@@ -229,7 +229,7 @@ public class PageChatUserInfo : PageViewWithPageWindow
 		for (int i = 0; i < packet.ResultList.Count; ++i)
 		{
 			PacketBase item = packet.ResultList[i];
-			switch (item.PacketId)
+			switch ((CGPacketId)item.PacketId)
 			{
 				case CGPacketId.GC_SearchWhisperUserAnsPacketId:
 					SearchWhisperUserAnsPacketHandler(item);

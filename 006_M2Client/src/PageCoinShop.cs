@@ -124,7 +124,7 @@ public class PageCoinShop : PageView
 
 		CheckSequence();
 		IndicatorMgr.Instance.AddUpdateIndicatorType(INDICATOR_UPDATE_TYPE.PAYMENT);
-		Player.Instance.CheckShopCondAccumulate(SytaVia.AccumulateType.COIN_SHOP);
+		Player.Instance.CheckShopCondAccumulate(AccumulateType.COIN_SHOP);
 	}
 
 	public override void OnPostDisable()

@@ -95,7 +95,7 @@ public class PageCouponRegister : PageViewWithPageWindow
     {
         CGPacket.GCUseCouponAnsPacket ans = recvedPacket as CGPacket.GCUseCouponAnsPacket;
 
-        if (ans.ErrorCode == CGPacket.TGResultCode.OK)
+        if (ans.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             // Server success reuses the SDK callback so both paths show the same reward dialog.
             CouponCallBack(string.Empty, true);

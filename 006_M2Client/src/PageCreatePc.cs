@@ -282,7 +282,7 @@ public class PageCreatePc : PageView
 		WorldMgr.Instance.ShowWorldCamera(false);
 
 		// Bloom
-		if (M2SystemInfo.DeviceTier >= DeviceTier.MEDIUM)
+		if (M2SystemInfo.DeviceTier >= DeviceTier.Mid)
 		{
 			OptionData.Instance.SetUiBloom(CameraTm, true, "POSTEFFECT@BLOOM_CREATE_PC");
 
@@ -294,7 +294,7 @@ public class PageCreatePc : PageView
 
 	void SetShadow(bool enable)
 	{
-		if (M2SystemInfo.DeviceTier >= DeviceTier.MEDIUM)
+		if (M2SystemInfo.DeviceTier >= DeviceTier.Mid)
 		{
 			OptionData.Instance.ApplyTemporaryVeryHigh(enable);
 		}

@@ -520,7 +520,7 @@ public class PageFriend : PageViewWithPageWindow {
     }
 
     void OnClickShop(GameObject obj) {
-        if (GContentLockHelper.ShowContentsLockDialog_StageName(ContentsLock.COINSHOP) != SytaVia.ContentsErrorCode.SUCCESS) 
+        if (GContentLockHelper.ShowContentsLockDialog_StageName(ContentsLock.COINSHOP) != GContentLockHelper.CONTENTS_LOCK_STATE.UNLOCK) 
         { 
             return; 
         }
@@ -621,7 +621,7 @@ public class PageFriend : PageViewWithPageWindow {
         GCRequestAnsPacket packet = recvedPacket.RecvedPacket as GCRequestAnsPacket;
         for (int i = 0; i < packet.ResultList.Count; i++) {
             PacketBase result = packet.ResultList[i]; 
-            switch (result.PacketId) {
+            switch ((CGPacketId)result.PacketId) {
             case CGPacketId.GC_SendFriendListDataAnsPacketId: SendFrienListDataAnsPacketHandler(result); break;
             case CGPacketId.GC_SendApprovalFriendListDataAnsPacketId: SendApprovalFrienListDataAnsPacketHandler(result); break;
             case CGPacketId.GC_DeleteFriendAnsPacketId: DeleteFriendAnsPacketHandler(result); break;

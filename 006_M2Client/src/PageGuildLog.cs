@@ -85,7 +85,7 @@ public class PageGuildLog : PageViewWithPageWindow
     {
         // Registered once in Awake, so a master change arriving while the page is open closes it,
         // since the shown buttons depend on the player's position.
-        PacketHandler.SetPacketHandler(this, CGPacket.PACKET_ID.GC_GUILD_CHANGEMASTER_NOTIFY, GuildChangeMasterNotifyPacketIdHandler);
+        PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.GC_GuildChangeMasterNotifyPacketId, GuildChangeMasterNotifyPacketIdHandler);
         DissmissGuildListener.onClick = OnClickDissmissGuild;
         LeaveGuildListener.onClick = OnClickGuildLeave;
         OkListener.onClick = CloseCallback;
@@ -198,15 +198,15 @@ public class PageGuildLog : PageViewWithPageWindow
         {
             switch (recvPacket.PacketId)
             {
-                case CGPacket.PACKET_ID.GC_GUILD_LOG_ANS:
+                case (int)CGPacket.CGPacketId.GC_GuildLogAnsPacketId:
                     GuildLogAnsPacketHandler(recvPacket);
                     break;
 
-                case CGPacket.PACKET_ID.GC_GUILD_LEAVE_ANS:
+                case (int)CGPacket.CGPacketId.GC_GuildLeaveAnsPacketId:
                     GuildLeaveAnsPacketHandler(recvPacket);
                     break;
 
-                case CGPacket.PACKET_ID.GC_GUILD_DISMISS_ANS:
+                case (int)CGPacket.CGPacketId.GC_GuildDismissAnsPacketId:
                     GuildDismissAnsPacketHandler(recvPacket);
                     break;
             }

@@ -214,7 +214,7 @@ public class PageGuildNpcShare : PageViewWithPageWindow
             switch (recvPacket.PacketId)
             {
                     // 나의 NPC 등록 응답
-                case CGPacket.PACKET_ID.GC_GUILD_SHARE_NPC_REGISTER_MY_NPC_ANS:
+                case (int)CGPacket.CGPacketId.GC_GuildShareNpcRegisterMyNpcAnsPacketId:
                     GuildShareNpcRegisterMyNpcAnsPacketHandler(recvPacket);
                     break;
             }

@@ -20,7 +20,7 @@ public class PageGuildSkillDetailInfoController : PageSkillDetailInfoController
     {
         // The donation answer arrives here and not on the level-up page, so the gain is animated
         // when that page returns.
-        PacketHandler.SetPacketHandler(this, CGPacket.PACKET_ID.GC_GUILD_DONATE_SKILL_ANS, GuildDonateSkillAnsPacketHandler);
+        PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.GC_GuildDonateSkillAnsPacketId, GuildDonateSkillAnsPacketHandler);
     }
 
     public override void SetPageData(PageSkillDetailInfo page, PageBaseData pageData)

@@ -342,7 +342,7 @@ public class PageGuildSkillLevelUp : PageViewWithPageWindow
     private void OnClickInvestItem(GameObject obj)
     {
         var slot = obj.GetComponent<UISlot>();
-        InvestItemSlotSelectIndex = slot.Key;
+        InvestItemSlotSelectIndex = (int)slot.Key;
         SelectInvestItemSlot();
     }
 

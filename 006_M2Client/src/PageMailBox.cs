@@ -101,8 +101,8 @@ public class PageMailBox : PageViewWithPageWindow
   /// </summary>
   private void Awake()
   {
-    PacketHandler.SetPacketHandler((MonoBehaviour) this, (Enum) CGPacket.CGPacketId.GC_ReadMailAnsPacketId, new Action<PacketBase>(this.ReadMailAnsPacketHandler));
-    PacketHandler.SetPacketHandler((MonoBehaviour) this, (Enum) CGPacket.CGPacketId.GC_SendMailNotifyPacketId, new Action<PacketBase>(this.SendMailNotifyPacketHandler));
+    PacketHandler.SetPacketHandler((MonoBehaviour) this, CGPacket.CGPacketId.GC_ReadMailAnsPacketId, new Action<PacketBase>(this.ReadMailAnsPacketHandler));
+    PacketHandler.SetPacketHandler((MonoBehaviour) this, CGPacket.CGPacketId.GC_SendMailNotifyPacketId, new Action<PacketBase>(this.SendMailNotifyPacketHandler));
     UIFocusInfo.SetFocusInfo(this.MailBoxTab.EventListener, UIFocusKind.MAIL_TAB, 1L, false);
     UIFocusInfo.SetFocusInfo(this.FriendshipPointTab.EventListener, UIFocusKind.MAIL_TAB, 2L, false);
     UIFocusInfo.SetFocusInfo(this.RewardTab.EventListener, UIFocusKind.MAIL_TAB, 3L, false);

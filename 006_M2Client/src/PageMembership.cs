@@ -50,8 +50,8 @@ public class PageMembership : PageViewWithPageWindow
 
   private void Awake()
   {
-    PacketHandler.SetPacketHandler((MonoBehaviour) this, (Enum) CGPacket.CGPacketId.GC_CheckCashItemCountAnsPacketId, new Action<PacketBase>(this.CheckCashItemCountAnsPacketHandler));
-    PacketHandler.SetPacketHandler((MonoBehaviour) this, (Enum) CGPacket.CGPacketId.GC_UpdateMemberShipExpireTimeAnsPacketId, new Action<PacketBase>(this.UpdateMemberShipExpireTimeAnsPacketHandler));
+    PacketHandler.SetPacketHandler((MonoBehaviour) this, CGPacket.CGPacketId.GC_CheckCashItemCountAnsPacketId, new Action<PacketBase>(this.CheckCashItemCountAnsPacketHandler));
+    PacketHandler.SetPacketHandler((MonoBehaviour) this, CGPacket.CGPacketId.GC_UpdateMemberShipExpireTimeAnsPacketId, new Action<PacketBase>(this.UpdateMemberShipExpireTimeAnsPacketHandler));
     // Slot order must match the enum. For example, slot 0 is MembershipType 1.
     for (int index = 0; index < this.MembershipInfos.Length; ++index)
       this.MembershipInfos[index].Init(this, (MembershipType) (index + 1));

@@ -17,7 +17,7 @@ public class PageNewNpc : PageViewWithPageWindow
 
     public override string TitleLabelInfo
     {
-        get { return M2Util.OutputString<M2StrID>(M2StrID.NEWNPC_TITLE, StringType.UI, true); }
+        get { return M2Util.OutputString(M2StrID.NEWNPC_TITLE, StringType.UI, true); }
     }
 
     public override UIPageKind GetPageKind()

@@ -121,7 +121,7 @@ public class PageNewWhisper : PageViewWithPageWindow
 
             switch (id)
             {
-                case CGPacketId.GC_SearchWhisperUserAnsPacketId:
+                case (int)CGPacketId.GC_SearchWhisperUserAnsPacketId:
                     SearchWhisperUserAnsPacketHandler(RecvedPacket);
                     break;
             }

@@ -94,7 +94,7 @@ public class PageOutpostDetailInfo : PageViewWithPageWindow
         // The slot comes from the UI pool under PcSlotRoot; it is tracked in mSlots so ResetSlots
         // can hand it back.
         UIMgr.Instance.SetPool<UISlot, PageOutpostDetailInfo>(ref slot, this, this.PcSlotRoot, null);
-        slot.SetClassByPcClassId(classId, grade, level, rebirth, Player.Instance.Attribute);
+        slot.SetClassByPcClassId(classId, grade, level, rebirth, M2.Player.Instance.Attribute);
 
         this.mSlots.Add(slot);
     }

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using SytaVia;
 using M2Share.Packet.CGPacket;
-using RewardItemData = SytaVia.RewardItemData;
 
 /// <summary>
 /// Detail page for one sale package: builds one row per reward, covering instant items and rewards
@@ -104,7 +103,7 @@ public class PagePackageDetailInfo : PageViewWithPageWindow
         // Every reward item is listed without the empty-id check that function entries get.
         for (int i = 0; i < packageData.RewardItem.Length; i++)
         {
-            RewardItemData rewardItem = packageData.RewardItem[i];
+            SytaVia.RewardItemData rewardItem = packageData.RewardItem[i];
 
             string strIndex = rewardItem.RewardItemId;
             PackageDetailInfo info = new PackageDetailInfo();

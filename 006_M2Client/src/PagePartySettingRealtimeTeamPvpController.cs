@@ -7,7 +7,6 @@ using M2Network;
 using M2Share;
 using M2Share.Packet.CGPacket;
 
-using Player = global::Player;
 using PcClassData = M2Client.PcClassData;
 
 public class PagePartySettingRealtimeTeamPvpController : PagePartySettingBaseController{

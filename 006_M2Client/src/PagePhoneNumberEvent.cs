@@ -6,7 +6,6 @@ using M2Share.Packet.CGPacket;
 using System.Text;
 using System.Text.RegularExpressions;
 using M2Network;
-using RewardItemData = SytaVia.RewardItemData;
 
 /// <summary>
 /// Collects a phone number with a region code and asks the server for the event reward.
@@ -113,7 +112,7 @@ public class PagePhoneNumberEvent : PageViewWithPageWindow
         PageWindow.SetTitlaLabelInfo(eventInfo.Title);
         DescLabel.text = eventInfo.Contents;
 
-        List<RewardItemData> rewardItemDatas = eventInfo.RewardInfoList;
+        List<SytaVia.RewardItemData> rewardItemDatas = eventInfo.RewardInfoList;
 
         int i;
         // Bundles beyond the number of rewards are hidden; rewards beyond the number of bundles

@@ -507,8 +507,8 @@ public class PagePvpRankRewardInfo : PageViewWithPageWindow
                         {
                             RewardSlotData temp = new RewardSlotData((int)data.Value.RANK,
                             M2Util.OutputStringFormat(M2StrID.COMMON_TEXT_RANKPLACING, M2TableDB.PvP_Winning_Rate_1vs1_Reward_Weekly.rowsByID[data.Key].RANK),
-                            M2TableDB.PvP_Winning_Rate_1vs1_Reward_Weekly.rowsByID[data.Key].REWARD,
-                            M2TableDB.PvP_Winning_Rate_1vs1_Reward_Weekly.rowsByID[data.Key].REWARD_COUNT);
+                            new string[] { M2TableDB.PvP_Winning_Rate_1vs1_Reward_Weekly.rowsByID[data.Key].REWARD },
+                            new M2Int[] { M2TableDB.PvP_Winning_Rate_1vs1_Reward_Weekly.rowsByID[data.Key].REWARD_COUNT });
 
                             valueList.Add(temp);
                         }
@@ -1043,8 +1043,8 @@ public class PagePvpRankRewardInfo : PageViewWithPageWindow
                             {
                                 RewardSlotData data = new RewardSlotData((int)abyssalReward[i].RANK,
                                 M2Util.OutputStringFormat(M2StrID.COMMON_TEXT_RANKPLACING, abyssalReward[i].RANK),
-                                abyssalReward[i].REWARD,
-                                abyssalReward[i].REWARD_COUNT);
+                                new string[] { abyssalReward[i].REWARD },
+                                new M2Int[] { abyssalReward[i].REWARD_COUNT });
 
                                 temp.Add(data);
                             }

@@ -1701,7 +1701,7 @@ public class PageRank : PageViewWithPageWindow
     {
       MyEtcPointRoot.SafeSetActive(true);
       MyEtcPointTitle.text = M2Util.OutputString(M2StrID.BATTLE_ZONE_RESULT_RANK_INFO_DAMAGE_TITLE);
-      MyEtcPointCount.text = GUIHelper.GetLabelByNumberFormat(rankUser.Point);
+      MyEtcPointCount.text = GUIHelper.GetLabelByNumberFormat((long)rankUser.Point);
     }
   }
 

@@ -958,7 +958,7 @@ public class PageSearch : PageViewWithPageWindow
         for (int i = 0; i < packet.ResultList.Count; ++i)
         {
             PacketBase packetBase = packet.ResultList[i];
-            switch (packetBase.PacketId)
+            switch ((CGPacketId)packetBase.PacketId)
             {
                 case CGPacketId.GC_StartSearchAnsPacketId:
                     StartSearchAnsPacketHandler(packetBase);

@@ -343,7 +343,7 @@ public class PageSearchResult : PageViewWithPageWindow
 		for (int i = 0; i < packetList.Count; ++i)
 		{
 			SytaVia.PacketBase packet = packetList[i];
-			switch (packet.PacketId)
+			switch ((M2Share.Packet.CGPacket.CGPacketId)packet.PacketId)
 			{
 			case M2Share.Packet.CGPacket.CGPacketId.GC_BuyGoodsAnsPacketId:
 				BuyGoodsAnsPacketHandler(packet);

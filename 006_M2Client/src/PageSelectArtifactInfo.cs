@@ -168,7 +168,7 @@ public class PageSelectArtifactInfo : PageViewWithPageWindow
 		for (int i = 0; i < packetList.Count; ++i)
 		{
 			SytaVia.PacketBase packet = packetList[i];
-			switch (packet.PacketId)
+			switch ((M2Share.Packet.CGPacket.CGPacketId)packet.PacketId)
 			{
 			case M2Share.Packet.CGPacket.CGPacketId.GC_UseManyCubeItemAnsPacketId:
 				UseManyCubeItemAnsPacketHandler(packet);

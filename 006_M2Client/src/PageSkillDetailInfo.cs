@@ -132,5 +132,6 @@ public class PageSkillDetailInfo : PageView
         /// </summary>
         MAX,
         CLASS = 3,
+        CREATOR_SKILL = 4,
     }
 }

@@ -3,7 +3,6 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 
-using M2Util = global::M2Util;
 using SytaVia;
 using M2Network;
 using M2Share.Packet;

@@ -9,7 +9,6 @@ using M2Network;
 using M2Share.Packet;
 using M2Share.Packet.CBPacket;
 using M2Share.Packet.CFPacket;
-using M2Util = global::M2Util;
 
 /// <summary>
 /// Shows team quick-messages for the current stage type and sends the chosen one through the battle

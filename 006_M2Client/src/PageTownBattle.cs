@@ -204,7 +204,7 @@ public class PageTownBattle : PageViewWithPageWindow
 
     public void OnClickTownBattleShop(GameObject obj)
     {
-        if (GContentLockHelper.ShowContentsLockDialog_StageName(ContentsLock.TOWN_BATTLE_SHOP) != ContentsErrorCode.SUCCESS)
+        if (GContentLockHelper.ShowContentsLockDialog_StageName(ContentsLock.TOWN_BATTLE_SHOP) != GContentLockHelper.CONTENTS_LOCK_STATE.UNLOCK)
         {
             return;
         }
@@ -217,7 +217,7 @@ public class PageTownBattle : PageViewWithPageWindow
 
     public void OnClickTownBattleRank(GameObject obj)
     {
-        if (GContentLockHelper.ShowContentsLockDialog_StageName(ContentsLock.TOWN_BATTLE_RANK) != ContentsErrorCode.SUCCESS)
+        if (GContentLockHelper.ShowContentsLockDialog_StageName(ContentsLock.TOWN_BATTLE_RANK) != GContentLockHelper.CONTENTS_LOCK_STATE.UNLOCK)
         {
             return;
         }

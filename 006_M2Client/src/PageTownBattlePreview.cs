@@ -610,7 +610,7 @@ public class PageTownBattlePreview : PageView, IUseUIPool
 
         PartySettingInfoData tempTownBattleInfo = GTownBattleHelper.TempSavePartyInfoData;
 
-        List<SpawnPoint> townBattleSpawnList = GBattleZoneHelper.StartTownBattle(packet);
+        List<SytaVia.SpawnPoint> townBattleSpawnList = GBattleZoneHelper.StartTownBattle(packet);
 
         GBattleZoneHelper.SetStageType(StageType.TOWN_BATTLE);
         WorldMgr.Instance.LoadTownBattle(townBattleSpawnList);
@@ -637,7 +637,7 @@ public class PageTownBattlePreview : PageView, IUseUIPool
 
         PartySettingInfoData tempTownBattleInfo = GTownBattleHelper.TempSavePartyInfoData;
 
-        List<SpawnPoint> townBattleSpawnList = GBattleZoneHelper.StartTownBattle(packet);
+        List<SytaVia.SpawnPoint> townBattleSpawnList = GBattleZoneHelper.StartTownBattle(packet);
 
         GBattleZoneHelper.SetStageType(StageType.TOWN_BATTLE);
         WorldMgr.Instance.LoadTownBattle(townBattleSpawnList);

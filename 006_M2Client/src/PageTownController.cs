@@ -178,7 +178,7 @@ public abstract class PageTownController : MonoBehaviour
     {
         // Any result other than NONE means the lock dialog was shown, so the friend page does not
         // open.
-        if (GContentLockHelper.ShowContentsLockDialog_StageName(SytaVia.ContentsLock.FRIEND) != GContentLockHelper.ERROR_CONTENTSLOCK.NONE)
+        if (GContentLockHelper.ShowContentsLockDialog_StageName(SytaVia.ContentsLock.FRIEND) != GContentLockHelper.CONTENTS_LOCK_STATE.UNLOCK)
             return;
         M2.UI.PushAdditivePage(UIPageKind.Page_Friend_Main, null);
     }

@@ -476,7 +476,7 @@ public class PageTownMapTrader : PageViewWithPageWindow
     private void SellProductAnsPacketHandler(PacketBase recvedPacket)
     {
         GCSellProductAnsPacket ansPacket = recvedPacket as GCSellProductAnsPacket;
-        if (ansPacket.ErrorCode == GCSellProductAnsPacket.ErrorCodes.NO_ERROR)
+        if (ansPacket.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             // Runs when the sale cutscene ends or is skipped, and rebuilds the page from the
             // updated player data.
@@ -504,7 +504,7 @@ public class PageTownMapTrader : PageViewWithPageWindow
     void TraderQuotationAnsPacketHandler(PacketBase recvedPacket)
     {
         GCTraderQuotationAnsPacket ansPacket = recvedPacket as GCTraderQuotationAnsPacket;
-        if (ansPacket.ErrorCode == GCTraderQuotationAnsPacket.ErrorCodes.NO_ERROR)
+        if (ansPacket.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             UpdateTradeRateData();
             return;

@@ -189,7 +189,7 @@ public class PageVipProfile : PageViewWithPageWindow
     private void UpdateVIPProfileAnsPacketHandler(PacketBase recvedPacket)
     {
         GCUpdateVIPProfileAnsPacket packet = recvedPacket as GCUpdateVIPProfileAnsPacket;
-        if (packet.ErrorCode == GCUpdateVIPProfileAnsPacket.ErrorCodes.NO_ERROR)
+        if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             // On success the UI is refreshed before the page closes.
             UpdateProfileUI(false);

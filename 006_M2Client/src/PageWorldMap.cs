@@ -423,7 +423,7 @@ public class PageWorldMap : PageView
 
     private void OnOptionChanged(OptionData optionData)
     {
-        if (M2SystemInfo.DeviceTier >= M2SystemInfo.PerformanceTier.MIDEIUM)
+        if (M2SystemInfo.DeviceTier >= DeviceTier.Mid)
         {
             // Only devices at MIDEIUM tier or above get the temporary very-high quality; lower
             // tiers keep their chosen settings.

@@ -651,7 +651,7 @@ public abstract class PageWorldMapController : MonoBehaviour
                 break;
             case RewardType.NPC:
                 // NPC rewards are read back from local NPC storage by their reward id.
-                NpcStorageData npcData = Player.Instance.GetNpcStorageData(packet.SimpleRewardItem.RewardId);
+                M2Client.NpcStorageData npcData = Player.Instance.GetNpcStorageData(packet.SimpleRewardItem.RewardId);
 
                 PageClassInfo.NpcStoragePageData pageData = new PageClassInfo.NpcStoragePageData(npcData, null);
                 M2.UI.PushAdditivePage(UIPageKind.Page_ClassInfo, pageData);

@@ -28,7 +28,7 @@ public static class ScreenUtil
         float thresholdDpi = ScreenSizeType == ScreenSizeType.Phone ? HIGH_RESOLUTION_DPI_THRESHOLD_PHONE : HIGH_RESOLUTION_DPI_THRESHOLD_TABLET;
 
         // DPI 임계점보다 높냐, 낮냐로 화질 변경
-        ScreenResolutionType = OriginalDpi >= thresholdDpi ? ScreenResolutionType.Low : ScreenResolutionType.Original;
+        ScreenResolutionType = OriginalDpi >= thresholdDpi ? ScreenResolutionType.Low : ScreenResolutionType.High;
 
 #if true // 웹에서는 화질을 바꾼다고 리사이즈가 안되는건 같기때문에 해상도 변경하도록 요청해주신 파트너사당담자님 요구 사항에 따라
         Apply();

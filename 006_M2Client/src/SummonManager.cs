@@ -665,7 +665,7 @@ public class SummonManager
 			// Only summons that are not in battle are warped, so a fight in progress is not
 			// interrupted. Each one lands at a random point within range of pos on the XZ plane.
 			// If it cannot be placed on ground, it is warped straight onto pos.
-			if (data.Character.AISystem.GetCurrentState() != CharacterAIState.BATTLE)
+			if (data.Character.AISystem.GetCurrentState() != (int)CharacterAIState.BATTLE)
 			{
 				Vector3 centerPos = pos + UnityEngine.Random.insideUnitCircle.ToVec3XZ() * range;
 				if (WorldMgr.PlaceOnGround(data.Character.gameObject, centerPos, rot) == false)
@@ -716,7 +716,7 @@ public class SummonManager
 				continue;
 			}
 
-			if (mSummonDataList[i].Character.AISystem.GetCurrentState() != CharacterAIState.BATTLE)
+			if (mSummonDataList[i].Character.AISystem.GetCurrentState() != (int)CharacterAIState.BATTLE)
 			{
 				mSummonDataList[i].Character.AISystem.ChangeState(CharacterAIState.DESPAWN);
 			}

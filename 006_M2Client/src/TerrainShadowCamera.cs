@@ -22,7 +22,7 @@ public class TerrainShadowCamera : MonoBehaviour
 
 	public int TextureSize
 	{
-		get { return M2SystemInfo.DeviceTier < 1 ? 512 : 1024; }
+		get { return M2SystemInfo.DeviceTier < DeviceTier.Mid ? 512 : 1024; }
 	}
 
 	Camera mCamera;

@@ -602,7 +602,7 @@ public class TestWorldMapController : WorldMapController
 
                 // SPOT_TYPE is compared to the enum name as a string. Any spot whose type is not
                 // EVENT is handled as an ordinary spot.
-                if (spotData.SPOT_TYPE == SpotType.EVENT.ToString())
+                if (spotData.SPOT_TYPE == StageType.EVENT.ToString())
                 {
                     // 이벤트 거점 처리.
                     #region 이벤트 거점.

@@ -90,7 +90,7 @@ public class TownMapBuildingMoveState : TownMapStateBase
 			int pktId = packet.PacketId;
 			switch (pktId)
 			{
-				case GCMoveBuildingAnsPacket.PACKET_ID: MoveBuildingAnsPacketHandler(packet);
+				case (int)CGPacketId.GC_MoveBuildingAnsPacketId: MoveBuildingAnsPacketHandler(packet);
 					break;
 			}
 		}

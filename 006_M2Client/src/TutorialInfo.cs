@@ -1800,7 +1800,7 @@ public class TutorialInfo
 					PageSkillDetailInfo currentShowSkillPage = M2.UI.GetCurrentAdditivePage<PageSkillDetailInfo>();
 					if (currentShowSkillPage != null)
 					{
-						if (currentShowSkillPage.Type != PageSkillDetailInfo.SkillDetailInfoType.CREATOR_SKILL)
+						if (currentShowSkillPage.Type != PageSkillDetailInfo.InfoType.CREATOR_SKILL)
 						{
 							return false;
 						}

@@ -97,7 +97,7 @@ public class UIChangeClassButton : UseUIPool
 	public void SetDataByPcClassId(int classId)
 	{
 		// 클래스 정보 설정
-		PcClassData pcClassData = M2.Player.Instance.GetPcClassDataByClassId(classId);
+		PcClassData pcClassData = Player.Instance.GetPcClassDataByClassId(classId);
 		Slot.SetClassByClassData(pcClassData);
 		SetOwner(classId, pcClassData.Grade, pcClassData.GetRebirthCount());
 	}			
@@ -105,7 +105,7 @@ public class UIChangeClassButton : UseUIPool
 	// 캐릭터 스왑 버튼 설정
 	public void SwapButton(int classId, int grade, int level, int rebirthCount)
 	{
-		Slot.SetClassByPcClassId(classId, GClassHelper.GetPcClassAttributeByFaction(M2.Player.Instance.Faction));
+		Slot.SetClassByPcClassId(classId, GClassHelper.GetPcClassAttributeByFaction(Player.Instance.Faction));
 		Slot.SetGrade(grade);
 		Slot.SetLabelLevel(level);
 		Slot.SetBreakLimitCount(rebirthCount);
@@ -116,7 +116,7 @@ public class UIChangeClassButton : UseUIPool
 	public void SetDataByTutorialData(Tutorial_Character_Data data)
 	{
 		// 클래스 정보 설정
-		Slot.SetClassByPcTutorialData(data, GClassHelper.GetPcClassAttributeByFaction(M2.Player.Instance.Faction));
+		Slot.SetClassByPcTutorialData(data, GClassHelper.GetPcClassAttributeByFaction(Player.Instance.Faction));
 		
 		PC_Class_Data classData = M2TableDB.PC_Class.GetDataByCLASS(data.PC_CLASS);
 		// Tutorial heroes always start with no rebirths.

@@ -829,7 +829,7 @@ public class UICharacterSkillContent : UIBaseSkillContent
         {
             PacketBase packet = ans.ResultList[i];
 
-            switch (packet.PacketId)
+            switch ((CGPacketId)packet.PacketId)
             {
                 case CGPacketId.GC_ResetSkillTreeAnsPacketId:
                     ResetSkillTreeAnsPacketHandler(packet);

@@ -340,7 +340,7 @@ public class UICharacterStatInfo : MonoBehaviour
     {
         // Retire is gated by a content lock, which sell does not have. Any result other than
         // SUCCESS stops the retire right here.
-        if (GContentLockHelper.ShowContentsLockDialog_ErrorMsg(ContentsLock.NPC_RETIRE, false) != ContentsErrorCode.SUCCESS)
+        if (GContentLockHelper.ShowContentsLockDialog_ErrorMsg(ContentsLock.NPC_RETIRE, false) != GContentLockHelper.CONTENTS_LOCK_STATE.UNLOCK)
             return;
 
         switch (mBaseClassData.ClassEnum)

@@ -414,7 +414,7 @@ public class UIClassBreakLimit : UIBaseDevelopClass
             string ItemKey = M2TableDB.Character.GetDataByID(mCutsceneFeedNpcs[i].CharacterTableId).NAME;
 
             SDKBinderManager.Instance.CurrentBinder.PrepareGameItemConsumption(ItemKey, 1,
-                Item_DATA_ASSET_UPDATE_REASON_Define.NPC_BREAK);
+                AssetUpdateReason.Npc_BreakLimit);
         }
     }
 

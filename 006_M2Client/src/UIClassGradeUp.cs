@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using SytaVia;
 
-using ConditionType = SytaVia.AccumulateType;
+using ConditionType = global::AccumulateType;
 using M2;
 using M2Client;
 

@@ -347,7 +347,7 @@ public partial class UIDamageEffectMgr : MonoBehaviour
         if (effectType == SytaVia.EffectType.TAUNT)
             return GUIColor.DamageFont_Yellow;
 
-        bool isMyField = target.IntLayer == (int)LAYER.ME;
+        bool isMyField = target.IntLayer == (int)SceneLayer.Friend;
         bool isBeneficial = IsBeneficialEffect(effectType);
         bool isFriendlyEffect = isMyField ? isBeneficial : !isBeneficial;
         bool needRevert = isDispel ? !isFriendlyEffect : isFriendlyEffect;

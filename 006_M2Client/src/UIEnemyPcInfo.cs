@@ -48,7 +48,7 @@ public class UIEnemyPcInfo : MonoBehaviour
             return;
         }
         
-        ICombatable target = TaskHelper.GetTaskTarget(Player.Instance);
+        ICombatable target = TaskHelper.GetTaskTarget(M2.Player.Instance);
         if (target == null || mObjectKey != target.ObjectKey)
         {
             Fx.StopImmediately(ref mTargetFx);
@@ -151,7 +151,7 @@ public class UIEnemyPcInfo : MonoBehaviour
             }
             // Distance is cut to whole units, so 12.8 shows as 12M. The label is rebuilt only when
             // that integer changes, and the StringBuilder is reused.
-            int distance = (int)(character.Tm.position - Player.Instance.Tm.position).magnitude;
+            int distance = (int)(character.Tm.position - M2.Player.Instance.Tm.position).magnitude;
             if (mDistance != distance)
             {
                 mDistance = distance;
@@ -275,6 +275,6 @@ public class UIEnemyPcInfo : MonoBehaviour
             LevelController.Instance.AutoPlayLevel = GBattleZoneHelper.AutoPlay ? AutoPlayLevel.ENEMY : AutoPlayLevel.NORMAL;
         }
         
-        Player.Instance.TaskSystem.AddTask(new TaskAttackTarget(character), true);
+        M2.Player.Instance.TaskSystem.AddTask(new TaskAttackTarget(character), true);
     }
 }

@@ -79,7 +79,7 @@ public class UIGatheringResult : UIObject
         // Outside the battle zone page nothing animates and the callback is never invoked.
         if (battleZoneUI != null)
         {
-            SoundMgr.Instance.PlayUISoundEffect(GM2Enum.SE.SE_BA_SKILL_BUFF04);
+            SoundMgr.Instance.PlayUISoundEffect(GM2Enum.SE_BA_SKILL_BUFF04);
 
             float springDuration = 1.0f;
             SpringPosition springPosition = SpringPosition.Begin(gameObject, Tm.localPosition + Vector3.up * 100.0f, 10.0f);

@@ -105,7 +105,7 @@ public class UIGuildAcceptWait : MonoBehaviour
         for (int i = 0; i < hipPacket.ResultList.Count; i++)
         {
             PacketBase packet = hipPacket.ResultList[i];
-            switch (packet.PacketId)
+            switch ((CGPacketId)packet.PacketId)
             {
                 case CGPacketId.GC_GuildJoinAnsPacketId:
                     GuildWantJoinAnsPacketHandler(packet);

@@ -57,7 +57,7 @@ public class UIGuildBattleField : MonoBehaviour
         for (int i = 0; i < hipPacket.ResultList.Count; i++)
         {
             PacketBase packet = hipPacket.ResultList[i];
-            switch (packet.PacketId)
+            switch ((CGPacketId)packet.PacketId)
             {
                 case CGPacketId.GC_MyGuildRankAnsPacketId:
                     MyGuildRankAnsPacketHandler(packet);

@@ -282,7 +282,7 @@ public class UIGuildCreate : MonoBehaviour
         for (int i = 0; i < hipPacket.ResultList.Count; i++)
         {
             PacketBase packet = hipPacket.ResultList[i];
-            switch (packet.PacketId)
+            switch ((CGPacketId)packet.PacketId)
             {
                 case CGPacketId.GC_GuildCreateAnsPacketId:
                     GuildCreateAnsPacketHandler(packet);

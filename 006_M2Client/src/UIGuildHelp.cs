@@ -85,7 +85,7 @@ public class UIGuildHelp : MonoBehaviour
         for (int i = 0; i < packet.ResultList.Count; i++)
         {
             var ansPacket = packet.ResultList[i];
-            switch (ansPacket.PacketId)
+            switch ((CGPacketId)ansPacket.PacketId)
             {
                 case CGPacketId.GC_GetHelpLandListAnsPacketId:
                     GetHelpLandListAnsPacket(ansPacket);

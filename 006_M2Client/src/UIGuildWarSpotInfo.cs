@@ -146,7 +146,7 @@ public class UIGuildWarSpotInfo : MonoBehaviour
         
 
         // 시터 떼기 시간으로부터 지역별 플레이타임 받아서 전투시간 계산해서 텍스트로 보여줌
-        if (isActiveTime || BattleResult == BattleResult.NONE)
+        if (isActiveTime || BattleResult == BattleResult.YET)
         {
             // 결과가 설정되어있지 않으면 승패 버튼은 보지 않고 시간 텍스트와 배경을 보여줌
             BattleResultTexture.gameObject.SetActive(false);

@@ -383,7 +383,7 @@ public class UIItemBreakLimit : UIBaseDevelopItem
         var packet = recvedPacket as M2Share.Packet.CGPacket.GCItemBreakLimitAnsPacket;
         if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
         {
-            Player.Instance.ReserveShopCondAccumulate(SytaVia.AccumulateType.TARGET_ITEM_SUCCESS_BREAK_UP);
+            Player.Instance.ReserveShopCondAccumulate(AccumulateType.TARGET_ITEM_SUCCESS_BREAK_UP);
 
             CutSceneItemDevelop.CutSceneData notifyData;
             // Only one of the two feed lists is filled per request, because
@@ -652,7 +652,7 @@ public class UIItemChangeRarity : UIBaseDevelopItem
         var packet = recvedPacket as M2Share.Packet.CGPacket.GCChangeRarityAnsPacket;
         if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
         {
-            Player.Instance.ReserveShopCondAccumulate(SytaVia.AccumulateType.TARGET_ITEM_SUCCESS_CHANGERARITY);
+            Player.Instance.ReserveShopCondAccumulate(AccumulateType.TARGET_ITEM_SUCCESS_CHANGERARITY);
 
             // The cutscene shows no "after" item. The result page opened at the end gets the new
             // rarity and sub stats straight from the answer.
@@ -660,7 +660,7 @@ public class UIItemChangeRarity : UIBaseDevelopItem
                                                                       () => {
                                                                           var pageData = new PageItemPowerUpResult.PageData
                                                                               (
-                                                                                  this.mEquipItemData.EquipItemDbId, packet.ItemSubStatInfoList, packet.GUIDString, (M2.RARITY_TYPE)packet.GeneratedRarity
+                                                                                  this.mEquipItemData.EquipItemDbId, packet.ItemSubStatInfoList, packet.GUIDString, (ItemRarity)packet.GeneratedRarity
                                                                               );
                                                                           M2.UI.PushAdditivePage(UIPageKind.Page_Item_PowerUp_Result, pageData);
                                                                       }, 

@@ -613,7 +613,7 @@ public class UIItemLevelUp : UIBaseDevelopItem
 
         // This counter is raised optimistically and taken back in the answer handler when the
         // server reports an error.
-        Player.Instance.AddCondAccumulateIncrement(SytaVia.AccumulateType.DEVELOP_ITEM_ULTIMATE, 1);
+        Player.Instance.AddCondAccumulateIncrement(AccumulateType.DEVELOP_ITEM_ULTIMATE, 1);
 
         SDKBinderManager.Instance.CurrentBinder.PrepareGameItemConsumption(feedItemTableData.NAME, 1, AssetUpdateReason.Item_LevelUp);
     }
@@ -698,7 +698,7 @@ public class UIItemLevelUp : UIBaseDevelopItem
         GGameServer.Instance.Send(packet, HandlePacket);
 
         // The counter grows by the number of feeds consumed, one per selected entry.
-        Player.Instance.AddCondAccumulateIncrement(SytaVia.AccumulateType.DEVELOP_ITEM_ULTIMATE, selectItemList.Count);
+        Player.Instance.AddCondAccumulateIncrement(AccumulateType.DEVELOP_ITEM_ULTIMATE, selectItemList.Count);
     }
 
     private void HandlePacket(RecvedPacketMessage recvedPacket)
@@ -710,10 +710,10 @@ public class UIItemLevelUp : UIBaseDevelopItem
             PacketBase receivedPacket = rMsg.ResultList[i];
             switch (receivedPacket.PacketId)
             {
-                case GCUpgradeEquipLevelAnsPacket.PACKET_ID:
+                case (int)CGPacketId.GC_UpgradeEquipLevelAnsPacketId:
                     this.UpgradeEquipLevelAnsPacketHandler(receivedPacket);
                     break;
-                case GCDetermineLevelItemAnsPacket.PACKET_ID:
+                case (int)CGPacketId.GC_DetermineLevelItemAnsPacketId:
                     this.DetermineLevelItemAnsPacketHandler(receivedPacket);
                     break;
             }
@@ -725,7 +725,7 @@ public class UIItemLevelUp : UIBaseDevelopItem
         GCUpgradeEquipLevelAnsPacket rMsg = recvedPacket as GCUpgradeEquipLevelAnsPacket;
         if (rMsg.ErrorCode == ContentsErrorCode.SUCCESS)
         {
-            Player.Instance.ReserveShopCondAccumulate(SytaVia.AccumulateType.DEVELOP_ITEM_ULTIMATE);
+            Player.Instance.ReserveShopCondAccumulate(AccumulateType.DEVELOP_ITEM_ULTIMATE);
 
             var prevCutScene = NotifyMgr.Instance.GetNotifyDataList<CutSceneItemDevelop.CutSceneData>(true);
 
@@ -743,8 +743,8 @@ public class UIItemLevelUp : UIBaseDevelopItem
 
             if (maxLevel)
             {
-                Player.Instance.ReserveShopCondAccumulate(SytaVia.AccumulateType.DEVELOP_ITEM_LEVEL_UP);
-                Player.Instance.ReserveShopCondAccumulate((int)equipItem.Grade, 0, SytaVia.AccumulateType.ANY_ITEM_MAX_LEVEL);
+                Player.Instance.ReserveShopCondAccumulate(AccumulateType.DEVELOP_ITEM_LEVEL_UP);
+                Player.Instance.ReserveShopCondAccumulate((int)equipItem.Grade, 0, AccumulateType.ANY_ITEM_MAX_LEVEL);
             }
 
             if (levelUp)
@@ -772,7 +772,7 @@ public class UIItemLevelUp : UIBaseDevelopItem
         else
         {
             // On failure, the increment added when the request was sent is removed.
-            Player.Instance.RemoveCondAccumulateIncrement(SytaVia.AccumulateType.DEVELOP_ITEM_ULTIMATE);
+            Player.Instance.RemoveCondAccumulateIncrement(AccumulateType.DEVELOP_ITEM_ULTIMATE);
         }
     }
 
@@ -781,7 +781,7 @@ public class UIItemLevelUp : UIBaseDevelopItem
         GCDetermineLevelItemAnsPacket rMsg = recvedPacket as GCDetermineLevelItemAnsPacket;
         if (rMsg.ErrorCode == ContentsErrorCode.SUCCESS)
         {
-            Player.Instance.ReserveShopCondAccumulate(SytaVia.AccumulateType.DEVELOP_ITEM_ULTIMATE);
+            Player.Instance.ReserveShopCondAccumulate(AccumulateType.DEVELOP_ITEM_ULTIMATE);
 
             EquipItem equipItem = Player.Instance.GetEquipDataByEquipItemDbId(rMsg.ItemId);
 
@@ -789,8 +789,8 @@ public class UIItemLevelUp : UIBaseDevelopItem
 
             if (maxLevel)
             {
-                Player.Instance.ReserveShopCondAccumulate(SytaVia.AccumulateType.DEVELOP_ITEM_LEVEL_UP);
-                Player.Instance.ReserveShopCondAccumulate((int)equipItem.Grade, 0, SytaVia.AccumulateType.ANY_ITEM_MAX_LEVEL);
+                Player.Instance.ReserveShopCondAccumulate(AccumulateType.DEVELOP_ITEM_LEVEL_UP);
+                Player.Instance.ReserveShopCondAccumulate((int)equipItem.Grade, 0, AccumulateType.ANY_ITEM_MAX_LEVEL);
             }
 
             CutSceneItemDevelop.CutSceneData breakData = new CutSceneItemDevelop.CutSceneData(CutSceneItemDevelop.ITEM_DEVELOP_TYPE.BREAKLIMIT,
@@ -808,7 +808,7 @@ public class UIItemLevelUp : UIBaseDevelopItem
         else
         {
             // On failure, the single increment added for the fixed-level request is removed.
-            Player.Instance.RemoveCondAccumulateIncrement(SytaVia.AccumulateType.DEVELOP_ITEM_ULTIMATE);
+            Player.Instance.RemoveCondAccumulateIncrement(AccumulateType.DEVELOP_ITEM_ULTIMATE);
         }
     }
 }

@@ -497,7 +497,7 @@ public class UIPartySettingNpcInfoSlot : UIPartySettingCharListSlot
             return;
         }
 
-        ClassAttribute advAttr = GUIHelper.GetAdvantageAttribute(StageBossAttribute);
+        ClassAttribute advAttr = GUIHelper.GetAdvantageAttribute(StageBossAttribute, false);
         ClassAttribute disAttr = GUIHelper.GetAdvantageAttribute(StageBossAttribute, true);
 
         if (attr == advAttr)

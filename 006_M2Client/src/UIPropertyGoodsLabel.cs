@@ -135,7 +135,6 @@ public class UIPropertyGoodsLabel : MonoBehaviour
             case ItemCategory.PC_BANK_ESPER:
             case ItemCategory.ESPER:
             case ItemCategory.ENERGY_BOOSTER:
-            case ItemCategory.RUBIT:
             case ItemCategory.QUESTPOINT:
             case ItemCategory.CLIENT_PRESENTPOINT:
             case ItemCategory.PORTRAIL_POINT:

@@ -91,7 +91,7 @@ public class UIQuestBundleData : MonoBehaviour
         QuestType type = GQuestHelper.GetQuestType(TableId);
         switch (type)
         {
-            case QuestType.Random:
+            case QuestType.RANDOM:
                 {
                     int goalCount = GQuestHelper.GetObjectiveCount(TableId);
                     SetProgress(currentCount, goalCount);
@@ -116,8 +116,8 @@ public class UIQuestBundleData : MonoBehaviour
                 }
                 break;
             case QuestType.Daily_News:
-            case QuestType.Daily_PC:
-            case QuestType.Daily_Town:
+            case QuestType.DAILY_PC:
+            case QuestType.DAILY_TOWN:
                 {
                     int goalCount = GQuestHelper.GetObjectiveCount(TableId);
                     SetProgress(currentCount, goalCount);
@@ -140,8 +140,8 @@ public class UIQuestBundleData : MonoBehaviour
                     }
                 }
                 break;
-            case QuestType.Story:
-            case QuestType.Event:
+            case QuestType.STORY:
+            case QuestType.QUEST_EVENT:
                 {
                     int goalCount = GQuestHelper.GetObjectiveCount(TableId);
                     SetProgress(currentCount, goalCount);

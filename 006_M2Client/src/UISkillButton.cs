@@ -52,7 +52,7 @@ public class UISkillButton : MonoBehaviour
 			list[i].SkillSystem.OnChangeSkillGroup += OnChangeSkillSlot;
 		}
 
-		var slotInfo = Player.Instance.SkillSystem.GetSkillSlot(SlotIndex);
+		var slotInfo = M2.Player.Instance.SkillSystem.GetSkillSlot(SlotIndex);
 		RenewSkillSlot(slotInfo);
 	}
 
@@ -61,7 +61,7 @@ public class UISkillButton : MonoBehaviour
 		if (M2CombatCharacterBase.GlobalFxAnimationSpeed <= 0)
 			return false;
 
-		M2Player player = Player.Instance;
+		M2Player player = M2.Player.Instance;
 
 		if (player.IsDisableCced())
 			return false;

@@ -229,7 +229,7 @@ public class UISkillIcon : MonoBehaviour {
 	/// </summary>
 	public void UpdateUI()
 	{
-		if (mSkillData.SkillId == SKILL_ID.NONE) {
+		if (mSkillData.SkillId == 0) {
 			return;
 		}
 

@@ -67,6 +67,7 @@ public class UISlot : UIPoolObject
         EQUIP_ITEM,
         CLEAR = 9,
         ETC = 10,
+        TYPE_1 = 11,
     }
 
 

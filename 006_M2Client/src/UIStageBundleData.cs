@@ -425,7 +425,7 @@ public class UIStageBundleData : UseUIPool
 
 						NormalRoot.Focus.SafeSetActive(false);
 						var day = TimeUtil.GetCurrentServerLocalDateTime().DayOfWeek;
-						bool isClose = Player.Instance.IsRaidOpenTime(day, (int)curSpotData.ID);
+						bool isClose = Player.Instance.IsRaidOpenTime(day, (int)curSpotData.ID, false);
 						var remainTime = Player.Instance.GetRaidOpenTime((int)curSpotData.ID, isClose);
 						if (remainTime != System.DateTime.MaxValue)
 						{
@@ -455,7 +455,7 @@ public class UIStageBundleData : UseUIPool
 	/// </summary>
 	private System.Collections.IEnumerator Co_SetTimeLabel(System.DayOfWeek day, int raidSpotId)
 	{
-		bool isClose = Player.Instance.IsRaidOpenTime(day, raidSpotId);
+		bool isClose = Player.Instance.IsRaidOpenTime(day, raidSpotId, false);
 		var remainTime = Player.Instance.GetRaidOpenTime(raidSpotId, isClose);
 		if (remainTime > System.DateTime.MinValue)
 		{

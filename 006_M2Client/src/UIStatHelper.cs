@@ -5,6 +5,15 @@ using UnityEngine;
 
 public class UIStatHelper : MonoBehaviour
 {
+	/// <summary>
+	/// Slot indices of the character stat page: the attack list and the defence list each count from 0.
+	/// </summary>
+	public enum StatType
+	{
+		HITPOINT = 0, ATTACK, CRITICAL, SPEED, MOVESPEED, ACCURACY,
+		DEFENCE = 0, EVADE, CRIT_RESIST, MARTIAL, MAGIC, HEALTHPOINT, REGENERATION, SELF_HEAL,
+	}
+
 	public UILabel[] MainTypes;
 	public UILabel[] MainValues;
 	public UILabel[] MainAdds;
@@ -15,8 +24,8 @@ public class UIStatHelper : MonoBehaviour
 	public UILabel[] SubAdds;
 	public GameObject[] SubArrow;
 
-	private StatType[] mMainTypes;
-	private StatType[] mSubTypes;
+	private SytaVia.StatType[] mMainTypes;
+	private SytaVia.StatType[] mSubTypes;
 
 	private UnitStat mStat;
 	private UnitStat mAddStat;
@@ -25,20 +34,20 @@ public class UIStatHelper : MonoBehaviour
 	private bool mUSeAddStatAdditional;
 
 	private bool mUseBold;
-	private StatType[] mClassMainStatTypes;
+	private SytaVia.StatType[] mClassMainStatTypes;
 
-	private readonly StatType[] mDefaultTypes = new StatType[] {
-		StatType.MONSTER_KILL_ATTACK_RATIO, StatType.MONSTER_KILL_DEFENCE_RATIO,
-		StatType.WEAPON_ATTACK, StatType.ATTACK, StatType.ARMOR_ATTACK, StatType.PHYSICS_ATTACK, StatType.MAGIC_ATTACK,
-		StatType.SPECIAL_ATTACK, StatType.PHYSICS_DEFENCE, StatType.HP,
-		StatType.ARMOR_DEFENCE, StatType.MAGIC_DEFENCE, StatType.WEAPON_DEFENCE,
-		StatType.SPECIAL_DEFENCE };
+	private readonly SytaVia.StatType[] mDefaultTypes = new SytaVia.StatType[] {
+		SytaVia.StatType.MONSTER_KILL_ATTACK_RATIO, SytaVia.StatType.MONSTER_KILL_DEFENCE_RATIO,
+		SytaVia.StatType.WEAPON_ATTACK, SytaVia.StatType.ATTACK, SytaVia.StatType.ARMOR_ATTACK, SytaVia.StatType.PHYSICS_ATTACK, SytaVia.StatType.MAGIC_ATTACK,
+		SytaVia.StatType.SPECIAL_ATTACK, SytaVia.StatType.PHYSICS_DEFENCE, SytaVia.StatType.HP,
+		SytaVia.StatType.ARMOR_DEFENCE, SytaVia.StatType.MAGIC_DEFENCE, SytaVia.StatType.WEAPON_DEFENCE,
+		SytaVia.StatType.SPECIAL_DEFENCE };
 
 	/// <summary>
 	/// Main stats come from types, and sub stats are the defaults minus those, each shown with a
 	/// colour and an added-value delta.
 	/// </summary>
-	public void SetData(UnitStat stat, UnitStat addStat, params StatType[] types)
+	public void SetData(UnitStat stat, UnitStat addStat, params SytaVia.StatType[] types)
 	{
 		mUseBold = false;
 		mClassMainStatTypes = null;
@@ -56,7 +65,7 @@ public class UIStatHelper : MonoBehaviour
 	/// <summary>
 	/// Caller supplies both lists; stats listed in mainTypes are drawn bold.
 	/// </summary>
-	public void SetCustomData(UnitStat stat, UnitStat addStat, StatType[] atkTypes, StatType[] defTypes2, StatType[] mainTypes)
+	public void SetCustomData(UnitStat stat, UnitStat addStat, SytaVia.StatType[] atkTypes, SytaVia.StatType[] defTypes2, SytaVia.StatType[] mainTypes)
 	{
 		this.mUseBold = true;
 		this.mClassMainStatTypes = mainTypes;
@@ -75,7 +84,7 @@ public class UIStatHelper : MonoBehaviour
 	/// Compares two stats: the add column shows the new value and stays empty when unchanged.
 	/// Arrows are not reset here.
 	/// </summary>
-	public void SetChangeData(UnitStat stat, UnitStat changeStat, params StatType[] types)
+	public void SetChangeData(UnitStat stat, UnitStat changeStat, params SytaVia.StatType[] types)
 	{
 		this.mUseBold = false;
 		this.mClassMainStatTypes = null;
@@ -88,7 +97,7 @@ public class UIStatHelper : MonoBehaviour
 		UpdateUI();
 	}
 
-	public void SetCheckUseStatData(UnitStat stat, UnitStat changeStat, StatType[] usetypes, StatType[] showtypes)
+	public void SetCheckUseStatData(UnitStat stat, UnitStat changeStat, SytaVia.StatType[] usetypes, SytaVia.StatType[] showtypes)
 	{
 		this.mUseBold = false;
 		this.mClassMainStatTypes = null;
@@ -120,22 +129,22 @@ public class UIStatHelper : MonoBehaviour
 		}
 	}
 
-	private void SetMainStatType(params StatType[] types)
+	private void SetMainStatType(params SytaVia.StatType[] types)
 	{
-		List<StatType> mains = new List<StatType>(types);
+		List<SytaVia.StatType> mains = new List<SytaVia.StatType>(types);
 
 		// Pads with NONE so fewer types than labels still fills every main slot; extra types
 		// beyond the label count are dropped.
 		for (int i = types.Length; i < MainTypes.Length; i++)
-			mains.Add(StatType.NONE);
+			mains.Add(SytaVia.StatType.NONE);
 
-		mMainTypes = new StatType[MainTypes.Length];
+		mMainTypes = new SytaVia.StatType[MainTypes.Length];
 		for (int i = 0; i < mMainTypes.Length; i++)
 		{
 			mMainTypes[i] = mains[i];
 		}
 
-		List<StatType> subList = new List<StatType>(mDefaultTypes);
+		List<SytaVia.StatType> subList = new List<SytaVia.StatType>(mDefaultTypes);
 		for (int i = 0; i < mMainTypes.Length; i++)
 		{
 			int index = subList.FindIndex(x => x == mMainTypes[i]);
@@ -145,51 +154,51 @@ public class UIStatHelper : MonoBehaviour
 
 		// SubTypes must not outnumber the default list left after removing main types, or
 		// subList[i] throws.
-		mSubTypes = new StatType[SubTypes.Length];
+		mSubTypes = new SytaVia.StatType[SubTypes.Length];
 		for (int i = 0; i < mSubTypes.Length; i++)
 		{
 			mSubTypes[i] = subList[i];
 		}
 	}
 
-	private void SetCustomStatType(StatType[] mainTypes, StatType[] subTypes)
+	private void SetCustomStatType(SytaVia.StatType[] mainTypes, SytaVia.StatType[] subTypes)
 	{
-		List<StatType> mainL = new List<StatType>(mainTypes);
+		List<SytaVia.StatType> mainL = new List<SytaVia.StatType>(mainTypes);
 		for (int i = mainTypes.Length; i < MainTypes.Length; i++)
-			mainL.Add(StatType.NONE);
+			mainL.Add(SytaVia.StatType.NONE);
 
-		mMainTypes = new StatType[MainTypes.Length];
+		mMainTypes = new SytaVia.StatType[MainTypes.Length];
 		for (int i = 0; i < mMainTypes.Length; i++)
 		{
 			mMainTypes[i] = mainL[i];
 		}
 
-		List<StatType> subL = new List<StatType>(subTypes);
+		List<SytaVia.StatType> subL = new List<SytaVia.StatType>(subTypes);
 		for (int i = subTypes.Length; i < SubTypes.Length; i++)
-			subL.Add(StatType.NONE);
+			subL.Add(SytaVia.StatType.NONE);
 
-		mSubTypes = new StatType[SubTypes.Length];
+		mSubTypes = new SytaVia.StatType[SubTypes.Length];
 		for (int i = 0; i < mSubTypes.Length; i++)
 		{
 			mSubTypes[i] = subL[i];
 		}
 	}
 
-	private void SetCheckUseStatType(StatType[] usetypes, StatType[] showtypes)
+	private void SetCheckUseStatType(SytaVia.StatType[] usetypes, SytaVia.StatType[] showtypes)
 	{
-		List<StatType> mainL = new List<StatType>(usetypes);
+		List<SytaVia.StatType> mainL = new List<SytaVia.StatType>(usetypes);
 		for (int i = usetypes.Length; i < MainTypes.Length; i++)
-			mainL.Add(StatType.NONE);
+			mainL.Add(SytaVia.StatType.NONE);
 
-		mMainTypes = new StatType[MainTypes.Length];
+		mMainTypes = new SytaVia.StatType[MainTypes.Length];
 		for (int i = 0; i < mMainTypes.Length; i++)
 		{
 			mMainTypes[i] = mainL[i];
 		}
 
-		List<StatType> showL = new List<StatType>(showtypes);
+		List<SytaVia.StatType> showL = new List<SytaVia.StatType>(showtypes);
 
-		mSubTypes = new StatType[SubTypes.Length];
+		mSubTypes = new SytaVia.StatType[SubTypes.Length];
 		for (int i = 0; i < mSubTypes.Length; i++)
 		{
 			if (i < showL.Count)
@@ -217,7 +226,7 @@ public class UIStatHelper : MonoBehaviour
 		UpdateStatValueAddLabels(SubValues, SubAdds, mSubTypes, SubArrow);
 	}
 
-	private void UpdateStatTypeLables(UILabel[] labels, StatType[] types, string colorStr)
+	private void UpdateStatTypeLables(UILabel[] labels, SytaVia.StatType[] types, string colorStr)
 	{
 		for (int i = 0; i < types.Length; i++)
 		{
@@ -225,7 +234,7 @@ public class UIStatHelper : MonoBehaviour
 		}
 	}
 
-	private void UpdateStatTypeLabel(UILabel label, StatType type, string colorStr)
+	private void UpdateStatTypeLabel(UILabel label, SytaVia.StatType type, string colorStr)
 	{
 		if (label == null)
 		{
@@ -255,12 +264,12 @@ public class UIStatHelper : MonoBehaviour
 		}
 	}
 
-	private void UpdateStatValueAddLabels(UILabel[] values, UILabel[] adds, StatType[] types, GameObject[] Arrows)
+	private void UpdateStatValueAddLabels(UILabel[] values, UILabel[] adds, SytaVia.StatType[] types, GameObject[] Arrows)
 	{
 		for (int i = 0; i < types.Length; i++)
 		{
-			StatType type = types[i];
-			if (type == StatType.NONE)
+			SytaVia.StatType type = types[i];
+			if (type == SytaVia.StatType.NONE)
 				continue;
 
 			int standardValue = UnitStatHelper.GetValue(mStat, type);
@@ -302,7 +311,7 @@ public class UIStatHelper : MonoBehaviour
 			Arrow.SetActive(true);
 	}
 
-	private void UpdateStatValueAddLabel(StatType type, UILabel value, UILabel add, int standardValue, int additionalValue)
+	private void UpdateStatValueAddLabel(SytaVia.StatType type, UILabel value, UILabel add, int standardValue, int additionalValue)
 	{
 		if (value == null)
 			return;
@@ -344,12 +353,12 @@ public class UIStatHelper : MonoBehaviour
 	}
 
 	private StringBuilder sb = new StringBuilder();
-	private string StatValueToStringFormat(StatType type, int value)
+	private string StatValueToStringFormat(SytaVia.StatType type, int value)
 	{
 		switch (type)
 		{
-			case StatType.MONSTER_KILL_ATTACK_RATIO:
-			case StatType.MONSTER_KILL_DEFENCE_RATIO:
+			case SytaVia.StatType.MONSTER_KILL_ATTACK_RATIO:
+			case SytaVia.StatType.MONSTER_KILL_DEFENCE_RATIO:
 			{
 				sb.Clear();
 				// Ratio stats are stored in tenths of a percent; 125 is shown as 12.5%.

@@ -37,7 +37,7 @@ public class UIStatusIconList : UIObject
 		if (base.CheckVisible())
 		{
 			// Hidden on the player's own character while burst mode is on, whatever the distance.
-			if (Target.Type == M2Object.eType.MY_CHAR && M2.Player.Instance.IsBurstMode)
+			if (Target.Type == M2ObjectType.Player && M2.Player.Instance.IsBurstMode)
 			{
 				return false;
 			}
@@ -102,7 +102,7 @@ public class UIStatusIconList : UIObject
 					string text = null;
 					if (applyEffectSkillInfo.EffectCategory == EffectCategory.ApplyStat || applyEffectSkillInfo.EffectCategory == EffectCategory.ApplyStatRatio)
 					{
-						StatKind targetStat = applyEffectSkillInfo.TargetStat;
+						StatType targetStat = applyEffectSkillInfo.TargetStat;
 						// A stat effect with a target stat uses a sprite name such as
 						// "<stat>_<effect type>"; otherwise only the effect type names the sprite.
 						if (targetStat != 0)

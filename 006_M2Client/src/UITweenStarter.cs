@@ -81,7 +81,7 @@ public class UITweenStarter : MonoBehaviour
 	{
 		if (null != Slot.Listener.onClick || null != Slot.Listener.onPress)
 		{			
-			if(UISlot.SlotType.TYPE_1 != Slot.SlotType && false == isPressed)
+			if(UISlot.UISlotType.TYPE_1 != Slot.SlotType && false == isPressed)
 			{
 				StartTween();
 			}

@@ -21,5 +21,6 @@ public enum WorldMapTargetType
     RealTimePvpRoot,
     RaidRoot,
     GuildWarRoot,
-    Outpost
+    Outpost,
+    SKIP
 }

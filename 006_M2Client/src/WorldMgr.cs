@@ -15,6 +15,7 @@ using NpcClassData = M2Client.NpcClassData;
 using SiteData = M2Client.SiteData;
 using PcData = M2Client.PcData;
 using TownPcData = M2Client.TownPcData;
+using SpawnPoint = SytaVia.SpawnPoint;
 
 /// <summary>
 /// 게임에서 사용하는 모든 자원들을 PoolManager를 통해 Spawn/Despawn하기 위한 매니져 <br />

@@ -629,6 +629,14 @@ public enum SORT_TYPE
 	ITEM_EQUIP_ENABLE
 }
 
+/// <summary>
+/// Nav agent avoidance priorities (lower is more important): players use 50, NPCs start at BEGIN_NPC.
+/// </summary>
+public enum AvoidancePriority
+{
+    BEGIN_NPC = 51,
+}
+
 public enum SceneLayer
 {
     Default = 0,
@@ -660,6 +668,7 @@ public enum SceneLayer
     InCameraColliderGameObject = 28,
     MapObject = 29,
     Player = 30,
+    HideInBossCamera = 31,
     None = -1,
 }
 
@@ -953,6 +962,7 @@ public enum SkillTargetType
 	MAX,
 	Self = 6,
 	None = NONE,
+	GENERAL = 7,
 }
 
 public enum SkyIsleEffectType

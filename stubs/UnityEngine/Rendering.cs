@@ -59,7 +59,12 @@ namespace UnityEngine
         }
         public int pixelWidth => (int)pixelRect.width;
         public int pixelHeight => (int)pixelRect.height;
-        public float aspect => pixelHeight > 0 ? (float)pixelWidth / pixelHeight : 1f;
+        float? m_Aspect;
+        public float aspect
+        {
+            get { return m_Aspect ?? (pixelHeight > 0 ? (float)pixelWidth / pixelHeight : 1f); }
+            set { m_Aspect = value; }
+        }
 
         public Matrix4x4 projectionMatrix
         {
@@ -119,7 +124,7 @@ namespace UnityEngine
         public void RenderWithShader(Shader shader, string replacementTag) { }
         public void SetReplacementShader(Shader shader, string replacementTag) { }
         public void ResetReplacementShader() { }
-        public void ResetAspect() { }
+        public void ResetAspect() { m_Aspect = null; }
         public void CopyFrom(Camera other)
         {
             fieldOfView = other.fieldOfView; orthographic = other.orthographic; orthographicSize = other.orthographicSize;
