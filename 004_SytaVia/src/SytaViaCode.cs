@@ -410,7 +410,6 @@ public enum StageType {
 	EPIC_BONUS_STAGE = 236,
 	CAKE_EVENT = 237,
 	BOSS_GAUNTLET = 238,
-	BATTLE = 239,
 }
 #endregion
 #region Enums

@@ -163,7 +163,7 @@ public partial class BasePlayer
 		// must pair with.
 		if (!emptySlots.Contains(0))
 			condition0EquipType = pcEquipDatas[0].EquipType;
-		if (!emptySlots.Contains(1))
+		if (!emptySlots.Contains(ClassEquipSlot.SUB))
 			condition1EquipType = pcEquipDatas[1].EquipType;
 
 		foreach (var item in this.Equips)

@@ -756,6 +756,16 @@ public partial class BasePlayer
         return true;
     }
 
+    // 주간 랭킹 정산 시간(월요일 BEGIN_HOUR ~ END_HOUR, 서버 시간)인지
+    public bool IsCalculateRankTime(SytaVia.StageType stageType, out TimeSpan preRegularTime, out TimeSpan postRegularTime)
+    {
+        preRegularTime = TimeSpan.FromHours(M2SharedConfig.Instance.SERVER_CALCULATE_RANK_BEGIN_HOUR);
+        postRegularTime = TimeSpan.FromHours(M2SharedConfig.Instance.SERVER_CALCULATE_RANK_END_HOUR);
+
+        DateTime nowTime = TimeUtil.GetCurrentServerLocalDateTime();
+        return nowTime.DayOfWeek == DayOfWeek.Monday && nowTime.TimeOfDay >= preRegularTime && nowTime.TimeOfDay < postRegularTime;
+    }
+
     public bool IsCalculateRankTime(bool showDialog, SytaVia.StageType stageType)
     {
         if (stageType == StageType.ABYSSAL_TOWER)

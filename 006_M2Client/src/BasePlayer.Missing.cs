@@ -980,6 +980,16 @@ public partial class BasePlayer
 		return list;
 	}
 
+	// The shortcut shows when an unfinished achievement of the group has a current step quest
+	// with a quick shortcut (the button runs GQuestHelper.QuestShortcut on that quest).
+	public bool UseAchievementShortCut(string group)
+	{
+		List<AchievementDataInfo> list;
+		if (string.IsNullOrEmpty(group) || !mPcData.AchievementDic.TryGetValue(group, out list))
+			return false;
+		return list.Exists(obj => !obj.IsAllComplete && GQuestHelper.UseQuickShortcut((int)obj.CurrentAchieveQuestTableId));
+	}
+
 	public AchievementGroupInfo GetAchievementGroupData(string groupName)
 	{
 		AchievementGroupInfo info;

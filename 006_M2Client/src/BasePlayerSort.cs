@@ -124,9 +124,9 @@ public partial class BasePlayer
         {
             asx = (x, y) =>
             {
-                // Subtraction gives ascending ContentsOpenType. This is fine only while the
+                // Subtraction gives ascending Category. This is fine only while the
                 // difference fits in an int.
-                return x.ContentsOpenType - y.ContentsOpenType;
+                return x.Category - y.Category;
             };
         }
 

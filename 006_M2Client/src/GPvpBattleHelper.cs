@@ -256,7 +256,7 @@ public static class GPvpBattleHelper
 
 				if ( character == M2.Player.Instance )
 				{
-					if ( LevelController.Instance.AutoPlayLevel != LevelController.DisableLevel.NONE )
+					if ( LevelController.Instance.AutoPlayLevel != AutoPlayLevel.NONE )
 					{
 						character.AISystem.ChangeState(CharacterAIState.IDLE);
 					}
@@ -911,7 +911,7 @@ public static class GPvpBattleHelper
 		// not sent on the new link.
 		M2Network.GBattleServer.Instance.ClearJob();
 
-		if ( M2Network.BattleServerSessionController.ConnectResult.SUCCESS == M2Network.GBattleServer.Instance.Connect(
+		if ( M2Network.TryAsyncConnectResult.SUCCESS == M2Network.GBattleServer.Instance.Connect(
 			M2Network.Session.CheckConnectMethod(M2Network.GBattleServer.BattleServerAdress),
 			M2Network.GBattleServer.BattleServerAdress,
 			M2Network.GBattleServer.BattleServerPort,
@@ -943,7 +943,7 @@ public static class GPvpBattleHelper
 	{
 		M2Network.GBattleServer.Instance.ClearJob();
 
-		if ( M2Network.BattleServerSessionController.ConnectResult.SUCCESS == M2Network.GBattleServer.Instance.Connect(
+		if ( M2Network.TryAsyncConnectResult.SUCCESS == M2Network.GBattleServer.Instance.Connect(
 			M2Network.Session.CheckConnectMethod(M2Network.GBattleServer.BattleServerAdress),
 			M2Network.GBattleServer.BattleServerAdress,
 			M2Network.GBattleServer.BattleServerPort,

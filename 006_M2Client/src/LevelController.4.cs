@@ -29,7 +29,7 @@ public partial class LevelController : IWorldController
                 BreakInData data = mBreakInPcSpawnDataList[idx];
                 if (data.SpawnTime < mElapasedTime)
                 {
-                    StartCoroutine(Co_SpawnBreakInCharacter(data));
+                    StartCoroutine(Routine_BreakInCharater(data));
                     mBreakInPcSpawnDataList.RemoveAt(idx);
                     break;
                 }
@@ -431,7 +431,7 @@ public partial class LevelController : IWorldController
                 abyssalStoryDialogFilename = M2SharedConfig.Instance.BreakInEnemyStoryDialogFileName;
             }
 
-            PageBattleZoneCombatMessage.PageData pageData = new PageBattleZoneCombatMessage.PageData(BreakInType.ENEMY_JOIN, instance.ObjectName, (int)GUISystem.CombatLogType.JOIN, abyssalStoryDialogFilename, pcData);
+            PageBattleZoneCombatMessage.PageData pageData = new PageBattleZoneCombatMessage.PageData(BreakInType.ENEMY_JOIN, instance.ObjectName, 1, abyssalStoryDialogFilename, pcData);
 
             M2.UI.PushAdditivePage(UIPageKind.Page_BattleZone_CombatMessage, pageData);
         }

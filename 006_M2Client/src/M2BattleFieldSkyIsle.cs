@@ -74,7 +74,7 @@ public class M2BattleFieldSkyIsle : M2SkyIsle, ISkyIsleTimer
             // 결전장 상태에 맞게
             M2StrID strId = M2StrID.LANGUAGE_TYPE;
             DateTime dateTime = DateTime.MinValue;
-            if (M2TablesExt.GetBattleFieldStateTimeString(TimeUtil.GetCurrentServerLocalDateTime(), ref strId, ref dateTime))
+            if (M2TablesExt.GetBattleFieldStateTimeString(TimeUtil.GetCurrentServerLocalDateTime(), out strId, out dateTime))
             {
                 StandardTime = dateTime;
                 SkyIsleInfo.TimeContentLabel.text = M2Util.OutputString (strId, StringType.UI);

@@ -54,7 +54,7 @@ public class M2EnemyNpc : M2CombatCharacterBase
         {
             SetObjectKey(StageObjectKind.NPC, data.NpcClassData.DbId, data.NpcClassData.ClassId);
         }
-        SetPartsByNpcData(data.NpcClassData, data.EquipDatas);
+        SetPartsByNpcData(data.NpcClassData, data.EquipDatas, Player.Instance.IsNpcClassVisibleLookEquipment(data.NpcClassData.DbId));
         AISystem.SetNpcData(npcClassData);
         InitSkill(data.NpcClassData, true);
         InitActionAnim();

@@ -667,7 +667,7 @@ public class M2Player : M2CombatCharacterBase
         if (GCharacterHelper.CanAttack(this) == false)
             return false;
 
-        if (this.IsDashTask() == true)
+        if (TaskHelper.IsDashTask(this) == true)
             return false;
 
         //Pc일 경우에만.
@@ -903,7 +903,7 @@ public class M2Player : M2CombatCharacterBase
         if (IsBurstMode)
             return false;
 
-        if (this.IsDashTask() == true)
+        if (TaskHelper.IsDashTask(this) == true)
             return false;
 
         //Pc일 경우에만.

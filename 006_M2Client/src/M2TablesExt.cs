@@ -465,5 +465,49 @@ public static class M2TablesExt
 
         return isPlayTime;
     }
+
+    // 현재 전투 필드 단계의 문구와 그 단계가 바뀌는 시각. 단계가 없으면 false
+    public static bool GetBattleFieldStateTimeString(DateTime now, out M2StrID strId, out DateTime next)
+    {
+        CheckBattleFieldSpotData();
+
+        strId = M2StrID.LANGUAGE_TYPE;
+        next = DateTime.MinValue;
+        for (int day = 0; day < 7; day++)
+        {
+            DateTime date = now.Date.AddDays(day);
+            BattleFieldState state = BattleFieldState.NONE;
+            mDefaultBattleFieldStateDic.TryGetValue(date.DayOfWeek, out state);
+            if (state == BattleFieldState.PICK)
+            {
+                // Picking lasts the whole day.
+                strId = (day == 0) ? M2StrID.GUILD_WAR_PICK_REMAIN_TIME : M2StrID.GUILD_WAR_PICK_WAIT_REMAIN_TIME;
+                next = (day == 0) ? date.AddDays(1) : date;
+                return true;
+            }
+            if (state == BattleFieldState.PLAY)
+            {
+                int hour = (day == 0) ? now.Hour : 0;
+                if (day == 0 && mDefaultBattleFieldPlayHourArray[hour])
+                {
+                    // In play hours: the phase ends at the first hour that is not marked.
+                    while (hour < 24 && mDefaultBattleFieldPlayHourArray[hour])
+                        hour++;
+                    strId = M2StrID.GUILD_WAR_PLAY_END_REMAIN_TIME;
+                    next = date.AddHours(hour);
+                    return true;
+                }
+                while (hour < 24 && !mDefaultBattleFieldPlayHourArray[hour])
+                    hour++;
+                if (hour < 24)
+                {
+                    strId = M2StrID.GUILD_WAR_PLAY_START_BATTLE_REMAIN_TIME;
+                    next = date.AddHours(hour);
+                    return true;
+                }
+            }
+        }
+        return false;
+    }
     #endregion 전투 필드
 }

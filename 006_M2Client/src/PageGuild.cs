@@ -79,7 +79,7 @@ public class PageGuild : PageViewWithPageWindow
         /// Opens the player's own guild on a given tab, taking id, name and position from the
         /// current player.
         /// </summary>
-        public PageData(TabType type, SUB_TAB_TYPE subType)
+        public PageData(TabType type, SUB_TAB_TYPE subType = default(SUB_TAB_TYPE))
             : base(UIPageKind.Page_Guild)
         {
             GuildId = Player.Instance.GuildId;

@@ -187,7 +187,7 @@ public class PagePvpDefenceParty : PageViewWithPageWindow
 		ContentSort.Initialze(CONTENT_SORT_TYPE.NPC_DEFENSE_DECK, true, RefreshSortInvenList);
 		NpcSortList = GSortHelper.GetContentDetailSortTypeList(ContentSort.ContentSortType);
 		
-		PartyBuffInfo.Initalize();
+		PartyBuffInfo.Initalize(0, StageType.PVP3_ASYNC);
 		
 		RefreshUI(true);
 	}
@@ -1292,7 +1292,7 @@ public class PagePvpDefenceParty : PageViewWithPageWindow
 						ContentSort.Initialze(CONTENT_SORT_TYPE.NPC_DEFENSE_DECK, true, RefreshSortInvenList);
 						NpcSortList = GSortHelper.GetContentDetailSortTypeList(ContentSort.ContentSortType);
 						
-						PartyBuffInfo.Initalize();
+						PartyBuffInfo.Initalize(0, StageType.PVP3_ASYNC);
 						
 						RefreshUI(false);
 					},
@@ -1309,7 +1309,7 @@ public class PagePvpDefenceParty : PageViewWithPageWindow
 				ContentSort.Initialze(CONTENT_SORT_TYPE.NPC_DEFENSE_DECK, true, RefreshSortInvenList);
 				NpcSortList = GSortHelper.GetContentDetailSortTypeList(ContentSort.ContentSortType);
 				
-				PartyBuffInfo.Initalize();
+				PartyBuffInfo.Initalize(0, StageType.PVP3_ASYNC);
 				RefreshUI(false);
 			}
 		}

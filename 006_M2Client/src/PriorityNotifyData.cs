@@ -29,15 +29,16 @@ public class PriorityNotifyData
         return this;
     }
 
-    public void SetMultiShow(bool isMultiShow)
+    public PriorityNotifyData SetMultiShow(bool isMultiShow)
     {
         IsMultiShow = isMultiShow;
+        return this;
     }
 
     /// <summary>
     /// Queues this entry; immediately also runs the queue now instead of on the next frame.
     /// </summary>
-    public void Show(bool immediately = false)
+    public virtual void Show(bool immediately = false)
     {
         NotifyMgr notifyMgr = NotifyMgr.Instance;
         if (notifyMgr == null)

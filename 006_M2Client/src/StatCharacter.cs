@@ -160,7 +160,7 @@ public class BaseStatCharacter : ICharacter
     public void GetCharacterStat(out UnitStat outBaseStat, out UnitStat outAdditionalStat)
     {
         SharedStat baseSharedStat = SharedStatCalculator.GetCharacterBaseStat(this);
-        SharedStat addedSharedStat = SharedStatCalculator.GetCharacterAdditionalStat(baseSharedStat, this);
+        SharedStat addedSharedStat = SharedStatCalculator.GetCharacterAdditionalStat(baseSharedStat, this, null, null, GBattleZoneHelper.StageType);
         outBaseStat = new UnitStat(baseSharedStat);
         outAdditionalStat = new UnitStat(addedSharedStat);
     }
@@ -173,7 +173,7 @@ public class BaseStatCharacter : ICharacter
     {
         SharedAdditionalStatList shareAddedStatList = new SharedAdditionalStatList();
 
-        SharedAdditionalStatList passiveSkillAddStat = SharedStatCalculator.GetPassiveSkillStat(PassiveSkills, Attribute, Role, Class, Race);
+        SharedAdditionalStatList passiveSkillAddStat = SharedStatCalculator.GetPassiveSkillStat(PassiveSkills, Attribute, Role, Class, Race, GBattleZoneHelper.StageType);
         shareAddedStatList.AddStat(passiveSkillAddStat);
 
         if (EquipItems != null)
@@ -184,7 +184,7 @@ public class BaseStatCharacter : ICharacter
             List<ISkillInfo> equipItemSetSkillList = SharedStatCalculator.GetEquipItemSetBuffSkillList(EquipItems);
             SetItemSetSkillList(equipItemSetSkillList);
 
-            SharedAdditionalStatList equipItemSetAddStat = SharedStatCalculator.GetPassiveSkillStat(equipItemSetSkillList, Attribute, Role, Class, Race);
+            SharedAdditionalStatList equipItemSetAddStat = SharedStatCalculator.GetPassiveSkillStat(equipItemSetSkillList, Attribute, Role, Class, Race, GBattleZoneHelper.StageType);
             shareAddedStatList.AddStat(equipItemSetAddStat);
         }
         else
@@ -193,7 +193,7 @@ public class BaseStatCharacter : ICharacter
         }
 
         List<ISkillInfo> guildSkillList = SharedStatCalculator.GetGuildSkillList(GuildSkillLevelList);
-        SharedAdditionalStatList guildSkillAddedStat = SharedStatCalculator.GetPassiveSkillStat(guildSkillList, Attribute, Role, Class, Race);
+        SharedAdditionalStatList guildSkillAddedStat = SharedStatCalculator.GetPassiveSkillStat(guildSkillList, Attribute, Role, Class, Race, GBattleZoneHelper.StageType);
         shareAddedStatList.AddStat(guildSkillAddedStat);
 
         return shareAddedStatList;
@@ -261,7 +261,7 @@ public class BaseStatCharacter : ICharacter
 
     public UnitStat GetCharacterTotalStat()
     {
-        SharedStat totalShareStat = SharedStatCalculator.GetCharacterTotalStat(this);
+        SharedStat totalShareStat = SharedStatCalculator.GetCharacterTotalStat(this, null, null, GBattleZoneHelper.StageType);
         return new UnitStat(totalShareStat);
     }
 

@@ -337,6 +337,12 @@ public partial class UIDamageEffectMgr : MonoBehaviour
         return false;
     }
 
+    // Beneficial effects are the ones a buff dispel removes (heal, buff, rune, protect, invincible).
+    private bool IsBeneficialEffect(SytaVia.EffectType type)
+    {
+        return System.Array.IndexOf(SharedCombatCalculator.GetDispelBuffEffectTypes(), type) >= 0;
+    }
+
     /// <summary>
     /// The colour depends on whose side gains. If the target is on the player's layer, a beneficial
     /// effect reads as friendly. A dispel flips this. Friendly shows white, or gray when isInferior

@@ -122,7 +122,7 @@ public class UIGoods : MonoBehaviour
 	}
 
 	//=======================================================================
-	public void UpdatePoint(ItemCategory type, int value, bool showEffect, bool ignoreTimeScale, bool checkMaxColor, bool useTooltip, UIEventListener.VoidDelegate onClick = null)
+	public void UpdatePoint(ItemCategory type, int value, bool showEffect = false, bool ignoreTimeScale = false, bool checkMaxColor = false, bool useTooltip = false, UIEventListener.VoidDelegate onClick = null)
 	{
 		int index = GetValueTypeIndex(type);
 		if (index == -1)

@@ -285,7 +285,7 @@ public class UIItemChangeSetEffect : UIBaseDevelopItem
     {
         GCReplaceItemSetAnsPacket packet = recvedPacket as GCReplaceItemSetAnsPacket;
 
-        if (packet.ErrorCode == GM2Defines.GM_SERIVE_ERR_CODE.CODE_SUCCESS)
+        if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             // The shop accumulation counter is only reserved on success, so failed requests never
             // count.
@@ -324,7 +324,7 @@ public class UIItemChangeSetEffect : UIBaseDevelopItem
     private void ConfirmItemAnsPacketHandler(PacketBase recvedPacket)
     {
         GCConfirmItemAnsPacket packet = recvedPacket as GCConfirmItemAnsPacket;
-        if (packet.ErrorCode == GM2Defines.GM_SERIVE_ERR_CODE.CODE_SUCCESS && mPageItemDevelop != null)
+        if (packet.ErrorCode == ContentsErrorCode.SUCCESS && mPageItemDevelop != null)
         {
             if (mPageItemDevelop.ItemDevelopInventoryScrollView.InventoryType == UIItemDevelopInventory.ITEM_DEVELOP_INVENTORY_TYPE.ITEM_CHANGESET_FEED
                 || mPageItemDevelop.ItemDevelopInventoryScrollView.InventoryType == UIItemDevelopInventory.ITEM_DEVELOP_INVENTORY_TYPE.ITEM_CHANGESET_TARGET)

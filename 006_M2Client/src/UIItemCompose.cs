@@ -225,7 +225,7 @@ public class UIItemCompose : UIBaseDevelopItem
     private void ItemComposeAnsPacketHandler(PacketBase recvedPacket)
     {
         GCItemComposeAnsPacket packet = recvedPacket as GCItemComposeAnsPacket;
-        if (packet.ErrorCode == GM2Defines.GM_SERIVE_ERR_CODE.CODE_SUCCESS)
+        if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             Player.Instance.ReserveShopCondAccumulate(AccumulateType.ITEM_COMPOSE);
 

@@ -324,7 +324,7 @@ public class UIPartySettingPlusBuffInfoSlot : UIPartySettingInfoSlot
 				PriorityType.DIALOG_PRIORITY, null, null, NotifyType.SYSTEM_DIALOG);
 			NotifyMgr.Instance.AddNotifyData(systemDialogData);
 		}
-		else if (StageType == StageType.NORMAL || StageType == StageType.BATTLE)
+		else if (StageType == StageType.NORMAL || StageType == StageType.Battle)
 		{
 			var systemDialogData = new SystemDialogData(M2Util.OutputStringFormat(M2StrID.ERROR_ENTER_SPOT_CLEAR_REQIRE_STAGE, GStageHelper.GetStageNameWithDifficulty((int)mStageData.ID)),
 				DialogButtonType.ONE_BUTTON,
@@ -501,7 +501,7 @@ public class UIPartySettingPlusBuffInfoSlot : UIPartySettingInfoSlot
 			return !GStageHelper.IsClearStageByMaxClearLevel((int)mStageData.ID);
 		}
 		else if (StageType == StageType.NORMAL ||
-			StageType == StageType.BATTLE)
+			StageType == StageType.Battle)
 		{
 			return !GStageHelper.IsClearStage((int)mStageData.ID);
 		}

@@ -29,7 +29,7 @@ public class UIQuestDaily : MonoBehaviour
         // follows quest state.
         DailyQuestList.Sort(Player.Instance.GetQuestComparison(mCurrentQuestType, QuestSortType.ReceivedReward, QuestSortType.Complete, QuestSortType.TableIndex));
         UpdateDailyScroll(resetPosition);
-        QuestAccumulateInfo.InitQuestAccumulateInfoUI(mCurrentQuestType);
+        QuestAccumulateInfo.InitQuestAccumulateInfoUI(mCurrentQuestType, QuestSubType.NONE);
     }
 
     public void UpdateDailyScroll(bool resetPosition = true)
@@ -48,6 +48,6 @@ public class UIQuestDaily : MonoBehaviour
 
     private void UpdateQuestAccumulateAnsPacketHandler(PacketBase recvedPacket)
     {
-        QuestAccumulateInfo.InitQuestAccumulateInfoUI(mCurrentQuestType);
+        QuestAccumulateInfo.InitQuestAccumulateInfoUI(mCurrentQuestType, QuestSubType.NONE);
     }
 }

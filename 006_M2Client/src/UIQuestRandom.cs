@@ -56,7 +56,7 @@ public class UIQuestRandom : MonoBehaviour
 
         UpdateRandomScroll(resetPosition);
         UpdateRefreshCount();
-        QuestAccumulateInfo.InitQuestAccumulateInfoUI(QuestType.RANDOM);
+        QuestAccumulateInfo.InitQuestAccumulateInfoUI(QuestType.RANDOM, QuestSubType.NONE);
         UpdateVipPowerState();
     }
 
@@ -122,7 +122,7 @@ public class UIQuestRandom : MonoBehaviour
 
     private void UpdateQuestAccumulateAnsPacketHandler(PacketBase recvedPacket)
     {
-        QuestAccumulateInfo.InitQuestAccumulateInfoUI(QuestType.RANDOM);
+        QuestAccumulateInfo.InitQuestAccumulateInfoUI(QuestType.RANDOM, QuestSubType.NONE);
     }
 
     private void UpdateVipPowerState()

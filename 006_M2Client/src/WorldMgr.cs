@@ -15,7 +15,6 @@ using NpcClassData = M2Client.NpcClassData;
 using SiteData = M2Client.SiteData;
 using PcData = M2Client.PcData;
 using TownPcData = M2Client.TownPcData;
-using SpawnPoint = SytaVia.SpawnPoint;
 
 /// <summary>
 /// 게임에서 사용하는 모든 자원들을 PoolManager를 통해 Spawn/Despawn하기 위한 매니져 <br />
@@ -136,7 +135,7 @@ public class WorldMgr : MonoBehaviour
 	/// 스테이지나 튜토리얼이 실행될 때 월드의 스테이지를 넣어주어야 하는 경우
 	/// 이를 담는 컬렉션
 	/// </summary>
-	List<SpawnPoint> mSpawnInstanceList = null;
+	List<SytaVia.SpawnPoint> mSpawnInstanceList = null;
 
 	/// <summary>
 	/// 마을에 관한 Controller의 인스턴스
@@ -714,7 +713,7 @@ public class WorldMgr : MonoBehaviour
 		loadingData = LoadBattleSpawnData(data.SPAWN, "DEFAULT", loadingData);
 		LoadWorldAndChangePage(new PushPageData(UIPageKind.Page_TownBattle_Preview, new PageTownBattlePreview.PageData(type, Player.Instance.CurrentRevengeType)), loadingData);
 	}
-	public void LoadTownBattle(List<SpawnPoint> spawnInstances)
+	public void LoadTownBattle(List<SytaVia.SpawnPoint> spawnInstances)
 	{
 		var loadingData = new PageLoadingScene.LoadingSceneData();
 		loadingData.TopPageData = new PushPageData(UIPageKind.Page_BattleZone_Battle, null);
@@ -733,7 +732,7 @@ public class WorldMgr : MonoBehaviour
 
 		mSpawnEventType = SpawnEventType.CommonKind;
 		// PvP starts with an empty spawn list rather than null, so later code can iterate it.
-		mSpawnInstanceList = new List<SpawnPoint>();
+		mSpawnInstanceList = new List<SytaVia.SpawnPoint>();
 
 		Stage_Data stageData = M2TableDB.Stage.GetDataByID(stageId);
 
@@ -748,7 +747,7 @@ public class WorldMgr : MonoBehaviour
 		IsTownBattle = false;
 
 		mSpawnEventType = SpawnEventType.CommonKind;
-		mSpawnInstanceList = new List<SpawnPoint>();
+		mSpawnInstanceList = new List<SytaVia.SpawnPoint>();
 
 		Stage_Data stageData = M2TableDB.Stage.GetDataByID(Player.Instance.CurrentPartyStageId);
 
@@ -823,7 +822,7 @@ public class WorldMgr : MonoBehaviour
     /// <summary>
     /// 지역(스테이지로) 이동
     /// </summary>
-	public void LoadStage(Stage_Data data, List<SpawnPoint> spawnInstances, SpawnEventType spawnEventType)
+	public void LoadStage(Stage_Data data, List<SytaVia.SpawnPoint> spawnInstances, SpawnEventType spawnEventType)
 	{
         IsTownBattle = false;
         mSpawnEventType = spawnEventType;
@@ -831,7 +830,7 @@ public class WorldMgr : MonoBehaviour
 		// A null spawn list from the caller is replaced with an empty one.
 		if (mSpawnInstanceList == null)
 		{
-			mSpawnInstanceList = new List<SpawnPoint>();
+			mSpawnInstanceList = new List<SytaVia.SpawnPoint>();
 		}
 
         // The last played spot is saved only when the stage's spot is open.
