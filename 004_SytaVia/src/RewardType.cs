@@ -46,7 +46,7 @@ namespace SytaVia
          EQUIP_MAGIC_SMELT = 33,
          CLASS = 34,
          Npc = NPC,
-         Equip = 35,
+         Equip = EQUIP,
          Land = LAND,
          INVENSLOT = 36,
          NPC_CARD = 37,
@@ -54,7 +54,7 @@ namespace SytaVia
          COSTUME = 39,
          StyleGacha = 40,
          Equipment = EQUIPMENT,
-         CUBE = 41,
+         CUBE = Cube,
          WEAPON = 42,
          ARMOR = 43,
     }

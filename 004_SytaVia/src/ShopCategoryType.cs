@@ -229,7 +229,7 @@ namespace SytaVia
 		 COIN_VIP_14 = 441,
 		 ABYSSAL = 442,
 		 SHOP_CATEGORY_AP_RECOVERY = 443,
-		 Gacha = 444,
+		 Gacha = GACHA,
 		 GUILD_MALL = 445,
 		 BUY_ITEM = 446,
 		 SALE_TOWN = 447,

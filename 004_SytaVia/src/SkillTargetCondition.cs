@@ -20,7 +20,7 @@ namespace SytaVia
          Race = RACE,
          CLASS_ATTRIBUTE = 6,
          CLASS_ROLE = 7,
-         ROLE = 8,
+         ROLE = Role,
          ALLY = 9,
     }
 //<GENERATED>

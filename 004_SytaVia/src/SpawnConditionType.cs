@@ -20,7 +20,7 @@ namespace SytaVia
          AREA = 7,
          DEFAULT = 8,
          Trigger = 9,
-         None = 10,
+         None = NONE,
          AliveMonster = 11,
          MonsterAmount = 12,
          SpWave = 13,

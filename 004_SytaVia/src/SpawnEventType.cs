@@ -24,7 +24,7 @@ namespace SytaVia
          PLAYER = 11,
          CONTENTS_START = 12,
          BATTLE = 13,
-         None = 14,
+         None = NONE,
          LAND = 15,
          SpawnEventType_BattlePhys = 16,
          TOWN_BATTLE_FIRST = 17,

@@ -43,7 +43,7 @@ namespace SytaVia
          worlddalaran_sub_town = 29,
          Function = 30,
          NORMAL = 31,
-         Monster = 32,
+         Monster = MONSTER,
          BuildingNpc = 33,
          TownFactionList = 34,
          BuildingPc = 35,

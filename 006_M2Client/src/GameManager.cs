@@ -788,7 +788,7 @@ public class GameManager : MonoBehaviour
         GBattleServer.Instance.Disconnect(false);
         GFrontServer.Instance.Disconnect(false);
         GGameServer.Instance.Disconnect();
-        GSessionManager.PrepareSession(ClientConnectServerType.GAME_SERVER, SessionOwner.Instance);
+        GSessionManager.PrepareSession(ClientConnectServerType.GAME, SessionOwner.Instance);
         GGameServer.Instance.Init();
         VoiceMgr.Instance.LogoutVoiceChat();
         GItemHelper.ClearClassNameList();

@@ -11,5 +11,5 @@ public enum IllustrationType
     EQUIPMENT = 2,
     DECORATION = 3,
     Character = 4,
-    Equipment = 5,
+    Equipment = EQUIPMENT,
 }

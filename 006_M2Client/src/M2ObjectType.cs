@@ -78,7 +78,7 @@ public enum M2ObjectType
     /// </summary>
     MAX,
     PC = 65,
-    Pc = 66,
+    Pc = PC,
     MyPlayer = 67,
     LocalPlayer = 68,
     Local = 69,

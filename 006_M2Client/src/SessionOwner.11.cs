@@ -226,12 +226,12 @@ public partial class SessionOwner : MonoBehaviour
 
         // Each server type is prepared before its session is fetched and initialised; GetSession
         // is used right after PrepareSession, so the order within each pair matters.
-        GSessionManager.PrepareSession(ClientConnectServerType.GAMESERVER_1, Instance);
-        GSessionManager.GetSession(ClientConnectServerType.GAMESERVER_1).Init();
-        GSessionManager.PrepareSession(ClientConnectServerType.LOGINSERVER, Instance);
-        GSessionManager.GetSession(ClientConnectServerType.LOGINSERVER).Init();
-        GSessionManager.PrepareSession(ClientConnectServerType.BATTLESERVER_1, Instance);
-        GSessionManager.GetSession(ClientConnectServerType.BATTLESERVER_1).Init();
+        GSessionManager.PrepareSession(ClientConnectServerType.GAME, Instance);
+        GSessionManager.GetSession(ClientConnectServerType.GAME).Init();
+        GSessionManager.PrepareSession(ClientConnectServerType.CHAT, Instance);
+        GSessionManager.GetSession(ClientConnectServerType.CHAT).Init();
+        GSessionManager.PrepareSession(ClientConnectServerType.BATTLE, Instance);
+        GSessionManager.GetSession(ClientConnectServerType.BATTLE).Init();
     }
 
     private bool IsEnableShowConnecting()
