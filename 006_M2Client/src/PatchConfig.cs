@@ -173,7 +173,7 @@ public static class PatchConfig
     {
         System.Text.StringBuilder stb = new System.Text.StringBuilder();
 
-        stb.Append(UrlCombine(InfoServerUrl, "app/ForceUpdate/"));
+        stb.Append("http://patch.example/app/ForceUpdate/");
         stb.Append("live/");
         stb.Append("InspectMessage.xml");
 

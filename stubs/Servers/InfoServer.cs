@@ -2,8 +2,10 @@
 // PatchSub* states, InfoServerHelper): the maintenance list (the server groups, whose one
 // server is the lobby stand-in), the patch info, the character and user-role lists, the
 // inspect XML, the cash shop table (DataTable/GetSaleCash), and a patch CDN under /patch/ with
-// either no patch (version 0) or one small patch (version 1: a zip of one file, listed with its
-// size and MD5).
+// either no patch (version 0) or the first patch (version 1: a zip of one asset bundle per asset
+// that the client ships under Resources/Patch, each listed with its size and MD5). A bundle is
+// what the engine stand-in reads as one: a zip of the asset file, named as ResourceMgr names
+// bundles (the asset's file name in lower case, without folder or extension, plus ".unity3d").
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -21,27 +23,60 @@ namespace M2Servers
 {
     public class InfoServer
     {
-        public const string PatchFileName = "standin_patch.txt";
+        public const string BundleExtension = ".unity3d";
 
         readonly ServerHost mHost;
         readonly int mPatchVersion;
-        readonly byte[] mPatchFile = Encoding.UTF8.GetBytes("Patch 1 of the stand-in servers.\n");
+        readonly SortedDictionary<string, byte[]> mPatchFiles = new SortedDictionary<string, byte[]>(StringComparer.Ordinal);
         byte[] mPatchZip;
         HttpListener mListener;
 
         public int Port { get; private set; }
 
-        public InfoServer(ServerHost host, bool withPatch)
+        /// <summary>
+        /// The client's shipped Resources folder, whose Patch folder the first patch is built from:
+        /// the one copied next to the running assembly (the host's and the tests' output), else the
+        /// repository's 006_M2Client/Resources under the current directory.
+        /// </summary>
+        public static string DefaultResourcesFolder
+        {
+            get
+            {
+                string next = Path.Combine(AppContext.BaseDirectory, "Resources");
+                return Directory.Exists(Path.Combine(next, "Patch")) ? next : Path.Combine(Directory.GetCurrentDirectory(), "006_M2Client", "Resources");
+            }
+        }
+
+        public InfoServer(ServerHost host, bool withPatch, string resources)
         {
             mHost = host;
             mPatchVersion = withPatch ? 1 : 0;
+            if (!withPatch)
+                return;
 
+            string folder = Path.Combine(resources ?? DefaultResourcesFolder, "Patch");
+            if (!Directory.Exists(folder))
+                throw new DirectoryNotFoundException("no client resources to build the patch from: " + folder);
+            foreach (string file in Directory.GetFiles(folder, "*", SearchOption.AllDirectories))
+                mPatchFiles[Path.GetFileNameWithoutExtension(file).ToLowerInvariant() + BundleExtension] = Zip(new[] { file }, null);
+            mPatchZip = Zip(null, mPatchFiles);
+        }
+
+        static byte[] Zip(string[] files, IDictionary<string, byte[]> entries)
+        {
             using (var ms = new MemoryStream())
             {
                 using (var zip = new ZipArchive(ms, ZipArchiveMode.Create, true))
-                using (var entry = zip.CreateEntry(PatchFileName).Open())
-                    entry.Write(mPatchFile, 0, mPatchFile.Length);
-                mPatchZip = ms.ToArray();
+                {
+                    if (files != null)
+                        foreach (string file in files)
+                            zip.CreateEntryFromFile(file, Path.GetFileName(file));
+                    if (entries != null)
+                        foreach (var each in entries)
+                            using (var entry = zip.CreateEntry(each.Key).Open())
+                                entry.Write(each.Value, 0, each.Value.Length);
+                }
+                return ms.ToArray();
             }
         }
 
@@ -202,7 +237,7 @@ namespace M2Servers
 
             string version = mPatchVersion.ToString();
             object json = null;
-            var files = mPatchVersion > 0 ? new[] { new Dictionary<string, object> { { "name", PatchFileName }, { "size", mPatchFile.Length }, { "md5", Convert.ToHexString(MD5.HashData(mPatchFile)) } } } : new Dictionary<string, object>[0];
+            var files = mPatchFiles.Select(f => new Dictionary<string, object> { { "name", f.Key }, { "size", f.Value.Length }, { "md5", Convert.ToHexString(MD5.HashData(f.Value)) } }).ToArray();
 
             if (parts[2] == "MainPatchInfo" && parts[3] == "MainPatchInfo@" + version + ".bin")
             {
@@ -210,7 +245,7 @@ namespace M2Servers
                 {
                     { "currentRevision", version },
                     { "verifyFileList", files.Select(f => new Dictionary<string, object> { { "name", f["name"] } }).ToArray() },
-                    { version, new Dictionary<string, object> { { "compressSize", mPatchVersion > 0 ? mPatchZip.Length : 0 }, { "uncompressSize", mPatchVersion > 0 ? mPatchFile.Length : 0 }, { "next", new int[0] } } },
+                    { version, new Dictionary<string, object> { { "compressSize", mPatchVersion > 0 ? mPatchZip.Length : 0 }, { "uncompressSize", mPatchFiles.Values.Sum(f => f.Length) }, { "next", new int[0] } } },
                 };
             }
             else if (parts[2] == version && parts[3] == version + ".bin")

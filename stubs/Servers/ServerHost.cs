@@ -2,7 +2,9 @@
 // and battle servers on loopback, sharing one in-memory account. ServerHost.Start is the entry
 // for tests (port 0 picks free ports); Main is the command line:
 //   dotnet run --project stubs/Servers -- [--host 127.0.0.1] [--http-port N] [--lobby-port N]
-//       [--game-port N] [--chat-port N] [--battle-port N] [--patch] [--quiet]
+//       [--game-port N] [--chat-port N] [--battle-port N] [--no-patch] [--resources DIR] [--quiet]
+// The first patch (version 1) is offered unless --no-patch; it is built from DIR/Patch, DIR being
+// the client's Resources folder (default: InfoServer.DefaultResourcesFolder).
 using System;
 using System.Net;
 using System.Threading;
@@ -39,7 +41,7 @@ namespace M2Servers
         /// <summary>
         /// Starts every server; a port of 0 takes a free one. Only loopback addresses are accepted.
         /// </summary>
-        public static ServerHost Start(string host = "127.0.0.1", int httpPort = 0, int lobbyPort = 0, int gamePort = 0, int chatPort = 0, int battlePort = 0, bool withPatch = false, bool quiet = true)
+        public static ServerHost Start(string host = "127.0.0.1", int httpPort = 0, int lobbyPort = 0, int gamePort = 0, int chatPort = 0, int battlePort = 0, bool withPatch = true, bool quiet = true, string resources = null)
         {
             var address = IPAddress.Parse(host);
             if (!IPAddress.IsLoopback(address))
@@ -50,7 +52,7 @@ namespace M2Servers
             server.Game = new GameServer(server);
             server.Chat = new ChatServer(server);
             server.Battle = new BattleServer(server);
-            server.Info = new InfoServer(server, withPatch);
+            server.Info = new InfoServer(server, withPatch, resources);
 
             server.Lobby.Start(address, lobbyPort);
             server.Game.Start(address, gamePort);
@@ -79,7 +81,8 @@ namespace M2Servers
         {
             string host = "127.0.0.1";
             int http = DefaultHttpPort, lobby = DefaultLobbyPort, game = DefaultGamePort, chat = DefaultChatPort, battle = DefaultBattlePort;
-            bool patch = false, quiet = false;
+            bool patch = true, quiet = false;
+            string resources = null;
 
             for (int i = 0; i < args.Length; i++)
             {
@@ -92,15 +95,16 @@ namespace M2Servers
                 case "--game-port": game = int.Parse(value); i++; break;
                 case "--chat-port": chat = int.Parse(value); i++; break;
                 case "--battle-port": battle = int.Parse(value); i++; break;
-                case "--patch": patch = true; break;
+                case "--no-patch": patch = false; break;
+                case "--resources": resources = value; i++; break;
                 case "--quiet": quiet = true; break;
                 default:
-                    Console.Error.WriteLine("usage: [--host 127.0.0.1] [--http-port N] [--lobby-port N] [--game-port N] [--chat-port N] [--battle-port N] [--patch] [--quiet]");
+                    Console.Error.WriteLine("usage: [--host 127.0.0.1] [--http-port N] [--lobby-port N] [--game-port N] [--chat-port N] [--battle-port N] [--no-patch] [--resources DIR] [--quiet]");
                     return 2;
                 }
             }
 
-            var server = Start(host, http, lobby, game, chat, battle, patch, quiet);
+            var server = Start(host, http, lobby, game, chat, battle, patch, quiet, resources);
             Console.WriteLine("Stand-in servers on {0}: http {1}, lobby {2}, game {3}, chat {4}, battle {5}; patch {6}",
                 host, server.Info.Port, server.Lobby.Port, server.Game.Port, server.Chat.Port, server.Battle.Port, patch ? "version 1" : "none");
             Console.WriteLine("INFO_SERVER_URL={0}", server.InfoServerUrl);
