@@ -11,8 +11,6 @@ public class LocalPushAndroid : LocalPush
 {
     const string PLUGIN_CLASS = "com.m2.localpush.LocalPushManager";
 
-    static readonly DateTime UNIX_EPOCH = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
-
     AndroidJavaClass mPlugin;
 
     public override void Init()
@@ -23,7 +21,7 @@ public class LocalPushAndroid : LocalPush
 
     protected override void Schedule(int id, DateTime fireUtcTime, string title, string message)
     {
-        long triggerAtMillis = (long)(DateTime.SpecifyKind(fireUtcTime, DateTimeKind.Utc) - UNIX_EPOCH).TotalMilliseconds;
+        long triggerAtMillis = TimeUtil.ToUnixTimestamp(fireUtcTime) * 1000L;
         mPlugin.CallStatic("schedule", id, triggerAtMillis, title, message);
     }
 

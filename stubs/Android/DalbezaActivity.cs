@@ -12,9 +12,6 @@ namespace M2Android
     {
         /// <summary>The manifest's meta-data, filled by the host.</summary>
         public readonly Dictionary<string, string> MetaData = new Dictionary<string, string>();
-        /// <summary>The last text the client copied to the clipboard.</summary>
-        public string Clipboard;
-        public bool Finished;
 
         readonly Window mWindow = new Window();
         readonly WindowManager mWindowManager = new WindowManager();
@@ -38,7 +35,6 @@ namespace M2Android
 
         public void finish()
         {
-            Finished = true;
             Application.Quit();
         }
 
@@ -67,7 +63,6 @@ namespace M2Android
 
         public void OnClipboardCopySuccess(string text, AndroidJavaProxy listener)
         {
-            Clipboard = text;
             listener.Invoke("OnClipboardCopySuccess", new object[] { true });
         }
     }

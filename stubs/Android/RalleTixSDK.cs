@@ -1,7 +1,7 @@
 // Stand-in for the sign-in and billing SDK behind RalleTixAndroidSDKBinder (com.dalbeza.RalleTixSDK).
 // Init reports success and Login signs in at once through the client's own listeners, handing out
 // a fresh access token for the account's user id; Logout signs out the same way. Billing answers
-// unpaid: the pay listener hears failure unless a test sets PaySucceeds itself. Push status is kept;
+// unpaid: the pay listener always hears failure. Push status is kept;
 // tracking, intro, cafe, homepage, achievements, leaderboards and screenshots show nothing.
 using System;
 using System.Collections.Generic;
@@ -15,15 +15,10 @@ namespace M2Android
 
         /// <summary>The signed-in account's id (the stand-in servers' account vendor id).</summary>
         public string UserId = "standin-vendor";
-        /// <summary>What a purchase reports to the pay listener; only a test may set it to true.</summary>
-        public bool PaySucceeds;
         /// <summary>The order numbers of the purchases the client asked for, in order.</summary>
         public readonly List<string> PayOrders = new List<string>();
 
-        public bool Initialized { get; private set; }
         public bool PushOn = true;
-        public AndroidJavaProxy ScreenShotListener { get; private set; }
-        public string LastImageUri { get; private set; }
 
         string mAccessToken;
 
@@ -34,19 +29,11 @@ namespace M2Android
 
         public void Init(DalbezaActivity activity, AndroidJavaProxy initListener, AndroidJavaProxy logoutListener)
         {
-            Initialized = true;
             initListener.Invoke("OnInitSuccess", new object[] { true });
         }
 
-        public void SetScreenShotListener(AndroidJavaProxy listener)
-        {
-            ScreenShotListener = listener;
-        }
-
-        public void StartImageWrite(string uri)
-        {
-            LastImageUri = uri;
-        }
+        public void SetScreenShotListener(AndroidJavaProxy listener) { }
+        public void StartImageWrite(string uri) { }
 
         public void Login(AndroidJavaProxy listener)
         {
@@ -83,7 +70,7 @@ namespace M2Android
         public void TryBilling(string serverId, string orderNumber, string productName, string price, string entPrice, string entName, string characterLevel, AndroidJavaProxy payListener)
         {
             PayOrders.Add(orderNumber);
-            payListener.Invoke("OnPaySuccess", new object[] { PaySucceeds });
+            payListener.Invoke("OnPaySuccess", new object[] { false });
         }
 
         public bool GetPushStatus()

@@ -29,7 +29,6 @@ public class UILabel : UIWidget
     public UIFont bitmapFont;
     public FontStyle fontStyle = FontStyle.Normal;
     public NGUIText.Alignment alignment = NGUIText.Alignment.Automatic;
-    public Effect effectStyle = Effect.None;
     public Color effectColor = Color.black;
     public bool applyGradient = false;
     public Color gradientTop = Color.white;

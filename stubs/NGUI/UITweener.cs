@@ -196,8 +196,6 @@ public abstract class UITweener : MonoBehaviour
 
     public void PlayForward() { Play(true); }
 
-    public void PlayReverse() { Play(false); }
-
     /// <summary>Back to the start of the current direction, waiting for the delay again.</summary>
     public void ResetToBeginning()
     {

@@ -1,9 +1,9 @@
 // Stand-in for the Mesh Baker plug-in (its enums are built here from the client's
 // MeshBakerEnums.cs): the bake results (MB_AtlasesAndRects, MB2_TextureBakeResults), MB3_TextureBaker's
 // material-to-rectangle unpacking, the render-texture atlas packer component, the texture combiner
-// (packs each source material's rectangle into atlases of the right size) and the single mesh
-// combiner (merges the sources' meshes into one, with UVs moved into the atlas rectangles and the
-// bones of every source). Nothing is drawn: the atlases are blank textures of the packed size.
+// (gives each source material a rectangle of the atlases, laid side by side) and the single mesh
+// combiner (merges the sources' meshes into one skinned mesh, with UVs moved into the atlas
+// rectangles and the bones of every source). Nothing is drawn: the atlases are blank textures.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -15,7 +15,6 @@ namespace DigitalOpus.MB.Core
     public class MB_AtlasesAndRects
     {
         public Texture2D[] atlases;
-        public string[] texPropertyNames;
         public Dictionary<Material, Rect> mat2rect_map = new Dictionary<Material, Rect>();
     }
 
@@ -72,12 +71,10 @@ namespace DigitalOpus.MB.Core
     public class M2ShaderTextureProperty
     {
         public string name;
-        public bool isNormalMap;
 
         public M2ShaderTextureProperty(string n, bool norm)
         {
             name = n;
-            isNormalMap = norm;
         }
 
         /// <summary>The material a source texture is drawn into the atlas with; null draws it as it is.</summary>
@@ -136,7 +133,7 @@ namespace DigitalOpus.MB.Core
         /// <summary>
         /// Fills resultAtlasesAndRects with the atlases and each material's rectangle (0..1) in
         /// them, and sets the atlases on resultMaterial. False when the objects have no material.
-        /// The stand-in has no editor side: editorMethods is not used.
+        /// The stand-in reports no progress and has no editor side.
         /// </summary>
         public bool CombineTexturesIntoAtlases(ProgressUpdateDelegate progressInfo, MB_AtlasesAndRects resultAtlasesAndRects, Material resultMaterial, List<GameObject> objsToMesh, List<Material> allowedMaterialsFilter, object editorMethods = null)
         {
@@ -180,44 +177,21 @@ namespace DigitalOpus.MB.Core
                     dim = adjustTextureSize(dim, sets, set.ts[0].t);
                 set.size = new Vector2(Mathf.Max(1f, Mathf.Round(dim.x)), Mathf.Max(1f, Mathf.Round(dim.y)));
             }
-            if (progressInfo != null)
-                progressInfo("Packing " + sets.Count + " materials", 0.1f);
 
             int width, height;
-            Rect[] rects;
-            if (sets.Count == 1 && !bakeEvenOneTexture)
-            {
-                // One material is not baked: its own textures are the atlases, whole.
-                width = (int)sets[0].size.x;
-                height = (int)sets[0].size.y;
-                rects = new[] { new Rect(0f, 0f, width, height) };
-            }
-            else
-            {
-                rects = Pack(sets, out width, out height);
-            }
+            Rect[] rects = Pack(sets, out width, out height);
 
             resultAtlasesAndRects.atlases = new Texture2D[props.Count];
-            resultAtlasesAndRects.texPropertyNames = new string[props.Count];
             for (int p = 0; p < props.Count; p++)
             {
-                Texture2D atlas;
-                if (sets.Count == 1 && !bakeEvenOneTexture && sets[0].ts[p].t != null)
-                    atlas = sets[0].ts[p].t;
-                else
-                {
-                    // Each source would be drawn with its property's material; nothing is drawn.
-                    foreach (MB_TexSet set in sets)
-                        props[p].GetCustomAtlasMaterial(set.ts[p]);
-                    atlas = new Texture2D(width, height, TextureFormat.RGBA32, mipmapEnabled);
-                    atlas.name = "Atlas" + props[p].name;
-                }
+                // Each source would be drawn with its property's material; nothing is drawn.
+                foreach (MB_TexSet set in sets)
+                    props[p].GetCustomAtlasMaterial(set.ts[p]);
+                Texture2D atlas = new Texture2D(width, height, TextureFormat.RGBA32, mipmapEnabled);
+                atlas.name = "Atlas" + props[p].name;
                 resultAtlasesAndRects.atlases[p] = atlas;
-                resultAtlasesAndRects.texPropertyNames[p] = props[p].name;
                 if (resultMaterial != null)
                     resultMaterial.SetTexture(props[p].name, atlas);
-                if (progressInfo != null)
-                    progressInfo("Baked atlas " + props[p].name, 0.1f + 0.9f * (p + 1) / props.Count);
             }
 
             resultAtlasesAndRects.mat2rect_map.Clear();
@@ -229,82 +203,28 @@ namespace DigitalOpus.MB.Core
             return true;
         }
 
-        /// <summary>
-        /// Places the sets' rectangles (in pixels, padded by atlasPadding) in rows, tallest first,
-        /// doubling the atlas width until the rows fit in it; when even maxAtlasSize is too small,
-        /// every rectangle is halved and packing starts again.
-        /// </summary>
+        /// <summary>Lays the sets' rectangles (in pixels, padded by atlasPadding) side by side in one row.</summary>
         private Rect[] Pack(List<MB_TexSet> sets, out int width, out int height)
         {
-            var sizes = new Vector2[sets.Count];
-            for (int i = 0; i < sizes.Length; i++)
-                sizes[i] = sets[i].size;
-            int[] order = new int[sizes.Length];
-            for (int i = 0; i < order.Length; i++)
-                order[i] = i;
-            Array.Sort(order, (a, b) => sizes[b].y.CompareTo(sizes[a].y));
-
-            var rects = new Rect[sizes.Length];
+            var rects = new Rect[sets.Count];
             int pad = Mathf.Max(0, atlasPadding);
-            int max = Mathf.Max(1, maxAtlasSize);
-            while (true)
+            width = 0;
+            height = 0;
+            for (int i = 0; i < rects.Length; i++)
             {
-                float area = 0f, widest = 0f;
-                foreach (Vector2 s in sizes)
-                {
-                    area += (s.x + pad * 2) * (s.y + pad * 2);
-                    widest = Mathf.Max(widest, s.x + pad * 2);
-                }
-                width = FitSize(Mathf.Max(widest, Mathf.Sqrt(area)));
-                height = PackRows(order, sizes, pad, width, rects);
-                while (height > width && width < max)
-                {
-                    width = Mathf.Min(max, width * 2);
-                    height = PackRows(order, sizes, pad, width, rects);
-                }
-                height = FitSize(height);
-                if ((width <= max && height <= max) || widest <= 1 + pad * 2)
-                    return rects;
-                if (LOG_LEVEL >= MB2_LogLevel.warn)
-                    Debug.LogWarning("The textures do not fit in an atlas of " + max + "; they are halved.");
-                for (int i = 0; i < sizes.Length; i++)
-                    sizes[i] = new Vector2(Mathf.Max(1f, Mathf.Floor(sizes[i].x / 2f)), Mathf.Max(1f, Mathf.Floor(sizes[i].y / 2f)));
+                Vector2 s = sets[i].size;
+                rects[i] = new Rect(width + pad, pad, s.x, s.y);
+                width += (int)s.x + pad * 2;
+                height = Mathf.Max(height, (int)s.y + pad * 2);
             }
-        }
-
-        private int FitSize(float size)
-        {
-            int s = Mathf.Max(1, Mathf.CeilToInt(size));
-            return meshBakerTexturePackerForcePowerOfTwo ? Mathf.NextPowerOfTwo(s) : s;
-        }
-
-        /// <summary>Lays the rectangles out left to right, a new row when one is full; gives the height used.</summary>
-        private static int PackRows(int[] order, Vector2[] sizes, int pad, int width, Rect[] rects)
-        {
-            int x = 0, y = 0, rowHeight = 0;
-            foreach (int i in order)
-            {
-                int w = (int)sizes[i].x + pad * 2;
-                int h = (int)sizes[i].y + pad * 2;
-                if (x > 0 && x + w > width)
-                {
-                    y += rowHeight;
-                    x = 0;
-                    rowHeight = 0;
-                }
-                rects[i] = new Rect(x + pad, y + pad, sizes[i].x, sizes[i].y);
-                x += w;
-                rowHeight = Mathf.Max(rowHeight, h);
-            }
-            return y + rowHeight;
+            return rects;
         }
     }
 
     /// <summary>
-    /// Merges the meshes of the added objects into one mesh on a child of resultSceneObject. A
-    /// skinned result keeps each source's bones and bind poses (a plain mesh source is bound to its
-    /// own transform); a mesh-renderer result has the vertices moved into its own space. UVs are
-    /// moved into each material's rectangle of textureBakeResults.
+    /// Merges the meshes of the added objects into one skinned mesh on a child of resultSceneObject,
+    /// keeping each source's bones and bind poses (a plain mesh source is bound to its own
+    /// transform). UVs are moved into each material's rectangle of textureBakeResults.
     /// </summary>
     public class M2MeshCombinerSingle
     {
@@ -342,33 +262,24 @@ namespace DigitalOpus.MB.Core
             return true;
         }
 
-        /// <summary>Builds the combined mesh of the objects added so far into targetRenderer.</summary>
+        /// <summary>Builds the combined mesh of the objects added so far into a skinned targetRenderer.</summary>
         public void Apply()
         {
-            bool skinned = renderType == MB_RenderType.skinnedMeshRenderer;
             if (resultSceneObject == null)
                 resultSceneObject = new GameObject("CombinedMesh");
             if (targetRenderer == null)
             {
-                GameObject go = skinned ? new GameObject("CombinedMesh-mesh", typeof(SkinnedMeshRenderer))
-                    : new GameObject("CombinedMesh-mesh", typeof(MeshFilter), typeof(MeshRenderer));
+                GameObject go = new GameObject("CombinedMesh-mesh", typeof(SkinnedMeshRenderer));
                 go.transform.parent = resultSceneObject.transform;
                 targetRenderer = go.GetComponent<Renderer>();
             }
 
             var verts = new List<Vector3>();
-            var norms = new List<Vector3>();
-            var tans = new List<Vector4>();
             var uv0 = new List<Vector2>();
-            var uv2 = new List<Vector2>();
-            var uv3 = new List<Vector2>();
-            var uv4 = new List<Vector2>();
-            var cols = new List<Color>();
             var weights = new List<BoneWeight>();
             var tris = new List<int>();
             var bones = new List<Transform>();
             var bindposes = new List<Matrix4x4>();
-            Matrix4x4 toTarget = targetRenderer.transform.worldToLocalMatrix;
 
             foreach (GameObject go in objsInCombinedMesh)
             {
@@ -399,21 +310,7 @@ namespace DigitalOpus.MB.Core
                     boneIndex[b] = j;
                 }
 
-                Matrix4x4 toResult = toTarget * r.transform.localToWorldMatrix;
-                Vector3[] v = m.vertices;
-                Vector3[] nm = m.normals;
-                for (int i = 0; i < n; i++)
-                {
-                    verts.Add(skinned ? v[i] : toResult.MultiplyPoint3x4(v[i]));
-                    Vector3 normal = i < nm.Length ? nm[i] : Vector3.up;
-                    norms.Add(skinned ? normal : toResult.MultiplyVector(normal).normalized);
-                }
-                Append(tans, m.tangents, n);
-                Append(uv2, m.uv2, n);
-                Append(uv3, m.uv3, n);
-                Append(uv4, m.uv4, n);
-                Append(cols, m.colors, n);
-
+                verts.AddRange(m.vertices);
                 BoneWeight[] w = m.boneWeights;
                 for (int i = 0; i < n; i++)
                 {
@@ -455,37 +352,16 @@ namespace DigitalOpus.MB.Core
             var mesh = new Mesh();
             mesh.name = "CombinedMesh";
             mesh.vertices = verts.ToArray();
-            if (doNorm)
-                mesh.normals = norms.ToArray();
-            if (doTan)
-                mesh.tangents = tans.ToArray();
-            if (doUV)
-                mesh.uv = uv0.ToArray();
-            if (lightmapOption != MB2_LightmapOptions.ignore_UV2)
-                mesh.uv2 = uv2.ToArray();
-            if (doUV3)
-                mesh.uv3 = uv3.ToArray();
-            if (doUV4)
-                mesh.uv4 = uv4.ToArray();
-            if (doCol)
-                mesh.colors = cols.ToArray();
+            mesh.uv = uv0.ToArray();
             mesh.triangles = tris.ToArray();
+            mesh.boneWeights = weights.ToArray();
+            mesh.bindposes = bindposes.ToArray();
             mesh.RecalculateBounds();
 
-            Material resultMaterial = textureBakeResults != null ? textureBakeResults.resultMaterial : null;
-            targetRenderer.sharedMaterial = resultMaterial;
-            SkinnedMeshRenderer target = targetRenderer as SkinnedMeshRenderer;
-            if (target != null)
-            {
-                mesh.boneWeights = weights.ToArray();
-                mesh.bindposes = bindposes.ToArray();
-                target.sharedMesh = mesh;
-                target.bones = bones.ToArray();
-            }
-            else
-            {
-                targetRenderer.GetComponent<MeshFilter>().sharedMesh = mesh;
-            }
+            SkinnedMeshRenderer target = (SkinnedMeshRenderer)targetRenderer;
+            target.sharedMaterial = textureBakeResults != null ? textureBakeResults.resultMaterial : null;
+            target.sharedMesh = mesh;
+            target.bones = bones.ToArray();
         }
 
         /// <summary>The rectangle a material takes in the atlases; the whole texture when it was not baked.</summary>
@@ -498,13 +374,6 @@ namespace DigitalOpus.MB.Core
                     return textureBakeResults.prefabUVRects[i];
             }
             return new Rect(0f, 0f, 1f, 1f);
-        }
-
-        /// <summary>Adds the source's n values, or n defaults when the source has none for each vertex.</summary>
-        private static void Append<T>(List<T> dst, T[] src, int n)
-        {
-            for (int i = 0; i < n; i++)
-                dst.Add(i < src.Length ? src[i] : default(T));
         }
     }
 }

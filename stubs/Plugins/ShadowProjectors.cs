@@ -136,16 +136,14 @@ namespace DynamicShadowProjector
         public Shader shader;
     }
 
-    /// <summary>Draws target and its children into the shadow texture; dirty until they are redrawn.</summary>
+    /// <summary>Draws target and its children into the shadow texture; the stand-in draws nothing.</summary>
     public class DrawTargetObject : MonoBehaviour
     {
         public Transform target;
         public ReplacementShader shadowShader = new ReplacementShader();
         public ReplacementShader[] replacementShaders = new ReplacementShader[0];
 
-        public bool isCommandBufferDirty { get; private set; }
-
-        public void SetCommandBufferDirty() { isCommandBufferDirty = true; }
+        public void SetCommandBufferDirty() { }
     }
 
     /// <summary>The stand-in allocates no shadow textures, so the pool holds none.</summary>

@@ -31,9 +31,7 @@ namespace M2Servers
             { "CBActionSendToPacket", "BCActionSendFromPacket" },
             { "CBComboAttackReqPacket", "BCAttackResultPacket" },
             { "CBSkillAttackReqPacket", "BCAttackResultPacket" },
-            { "CBSkillCastReqPacket", "BCSkillCastNotifyPacket" },
             { "CBBattleRoomPlayerStateUpdateNotiPacket", "BCBattleRoomStateUpdateResPacket" },
-            { "CBEndBattleReqPacket", "BCEndBattleAnsPacket" },
         };
 
         public BattleServer(ServerHost host) : base(host, new CBPacketSerializer(), true)

@@ -49,11 +49,13 @@ namespace M2Servers
             var notices = new List<PacketBase>();
             string name = packet.GetType().Name;
 
-            if (packet is CGLoginReqPacket || name == "CGDevLoginReqPacket")
+            if (packet is CGLoginReqPacket || packet is CGDevLoginReqPacket)
             {
                 peer.PcId = account.PcId;
                 var answer = (GCLoginAnsPacket)Packets.Answer(typeof(GCLoginAnsPacket), account, null);
-                answer.ErrorCode = ContentsErrorCode.SUCCESS;
+                // The Uuid is the one the lobby handed out when the character was selected.
+                var login = packet as CGLoginReqPacket;
+                answer.ErrorCode = login == null || login.Uuid == account.Uuid ? ContentsErrorCode.SUCCESS : ContentsErrorCode.NO_UUID_PCINFO;
                 answer.StandardTime = DateTime.UtcNow;
                 answer.EndReturnPlayerCheckTime = DateTime.UtcNow;
                 answer.NewPlayerCheckTime = DateTime.UtcNow;
@@ -61,9 +63,10 @@ namespace M2Servers
                 answer.LoginBonusWeekData = new LoginBonusWeekData();
                 answer.AdditionalLoginBonusWeekData = new LoginBonusWeekData();
                 results.Add(answer);
-                notices.Add(ChatServerNotice(account));
+                if (answer.ErrorCode == ContentsErrorCode.SUCCESS)
+                    notices.Add(ChatServerNotice(account));
             }
-            else if (name == "CGTargetChatServerReqPacket")
+            else if (packet is CGTargetChatServerReqPacket)
             {
                 notices.Add(ChatServerNotice(account));
             }
@@ -74,7 +77,8 @@ namespace M2Servers
             }
             else if (packet is CGLoginDataReqPacket)
             {
-                results.Add(new GCLoginDataAnsPacket { TotalNpcPage = 1, TotalEquipItemPage = 1, TotalNpcStoragePage = 0 });
+                // One page answer carries a whole list of the account, so a list takes one page.
+                results.Add(new GCLoginDataAnsPacket { TotalNpcPage = (ushort)Math.Min(1, account.NpcClassDataList.Count), TotalEquipItemPage = (ushort)Math.Min(1, account.EquipItemList.Count) });
             }
             else if (packet is CGLoadMailReqPacket)
             {
@@ -104,7 +108,7 @@ namespace M2Servers
                     results.Add(answer);
                 }
 
-                if (name == "CGRealtimeMatchRegisterReqPacket")
+                if (packet is CGRealtimeMatchRegisterReqPacket)
                     notices.Add(MatchComplete(account));
             }
 
@@ -156,8 +160,8 @@ namespace M2Servers
                 return ContentsErrorCode.NOT_ENOUGH_ITEM;
 
             Packets.Keep(account, packet);
-            if (packet.GetType().Name == "CGCreatePcReqPacket")
-                account.Name = account.UserData.PcData.Name = (string)Packets.Get(packet, "Name");
+            if (packet is CGCreatePcReqPacket)
+                account.Name = account.UserData.PcData.Name = ((CGCreatePcReqPacket)packet).Name;
 
             var mailId = Packets.Get(packet, "MailId");
             if (mailId is long)
@@ -169,15 +173,8 @@ namespace M2Servers
                     mail.MailRead = true;
             }
 
-            if (packet.GetType().Name == "CGDeleteFriendReqPacket")
-            {
-                foreach (var id in new[] { "FriendPcId", "TargetPcId", "PcId" })
-                {
-                    var value = Packets.Get(packet, id);
-                    if (value is long)
-                        account.FriendDataMap.Remove((long)value);
-                }
-            }
+            if (packet is CGDeleteFriendReqPacket)
+                account.FriendDataMap.Remove(((CGDeleteFriendReqPacket)packet).TargetPcId);
             return ContentsErrorCode.SUCCESS;
         }
 

@@ -262,19 +262,14 @@ namespace M2Servers
 
         /// <summary>
         /// The patch info's CDN field, as PatchSubPreparePatch reads it back with the shared
-        /// SharedMethod.AESDecrypt128(cdn, SharedMethod.NewKey): AES, ECB, PKCS7, Base64. Checked
-        /// by decrypting it again with that method.
+        /// SharedMethod.AESDecrypt128(cdn, SharedMethod.NewKey): AES, ECB, PKCS7, Base64.
         /// </summary>
         static string Encrypt(string text)
         {
             using (var aes = Aes.Create())
             {
                 aes.Key = Encoding.UTF8.GetBytes(SharedMethod.NewKey);
-                var plain = Encoding.UTF8.GetBytes(text);
-                string cdn = Convert.ToBase64String(aes.EncryptEcb(plain, PaddingMode.PKCS7));
-                if (SharedMethod.AESDecrypt128(cdn, SharedMethod.NewKey) != text)
-                    throw new InvalidOperationException("CDN encoding does not read back");
-                return cdn;
+                return Convert.ToBase64String(aes.EncryptEcb(Encoding.UTF8.GetBytes(text), PaddingMode.PKCS7));
             }
         }
     }

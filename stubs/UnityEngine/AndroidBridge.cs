@@ -69,9 +69,6 @@ namespace UnityEngine
         public T Get<T>(string fieldName) => Wrap<T>(GetMember(false, fieldName));
         public void Set<T>(string fieldName, T val) { SetMember(false, fieldName, val); }
         public T GetStatic<T>(string fieldName) => Wrap<T>(GetMember(true, fieldName));
-        public void SetStatic<T>(string fieldName, T val) { SetMember(true, fieldName, val); }
-        public IntPtr GetRawObject() => IntPtr.Zero;
-        public IntPtr GetRawClass() => IntPtr.Zero;
         public void Dispose() { }
 
         BindingFlags Flags(bool isStatic)

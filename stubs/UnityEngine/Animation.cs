@@ -11,21 +11,13 @@ namespace UnityEngine
     public enum AnimatorUpdateMode { Normal, AnimatePhysics, UnscaledTime }
     public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
     public enum QueueMode { CompleteOthers = 0, PlayNow = 2 }
-    public enum AnimationCullingType { AlwaysAnimate, BasedOnRenderers }
 
     public sealed class AnimationEvent
     {
         public float time { get; set; }
         public string functionName { get; set; } = "";
-        public string stringParameter { get; set; } = "";
-        public float floatParameter { get; set; }
-        public int intParameter { get; set; }
-        public Object objectReferenceParameter { get; set; }
         public SendMessageOptions messageOptions { get; set; }
         public bool isFiredByAnimator { get; internal set; }
-        public bool isFiredByLegacy { get; internal set; }
-        public AnimationState animationState { get; internal set; }
-        public AnimatorStateInfo animatorStateInfo { get; internal set; }
         public AnimatorClipInfo animatorClipInfo { get; internal set; }
     }
 
@@ -50,7 +42,6 @@ namespace UnityEngine
         }
         public void AddEvent(AnimationEvent evt) { m_Events.Add(evt); }
         public void SampleAnimation(GameObject go, float time) { }
-        public void ClearCurves() { }
     }
 
     public struct AnimatorClipInfo
@@ -64,16 +55,8 @@ namespace UnityEngine
         internal int m_FullPath, m_Name, m_Tag, m_Loop;
         internal float m_Length, m_NormalizedTime, m_Speed;
 
-        public bool IsName(string name)
-        {
-            int h = Animator.StringToHash(name);
-            return h == m_FullPath || h == m_Name;
-        }
-        public bool IsTag(string tag) => Animator.StringToHash(tag) == m_Tag;
         public int fullPathHash => m_FullPath;
-        [Obsolete] public int nameHash => m_FullPath;
         public int shortNameHash => m_Name;
-        public int tagHash => m_Tag;
         public float normalizedTime => m_NormalizedTime;
         public float length => m_Length;
         public float speed => m_Speed;
@@ -135,10 +118,8 @@ namespace UnityEngine
     public abstract class StateMachineBehaviour : ScriptableObject
     {
         public virtual void OnStateEnter(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) { }
-        public virtual void OnStateUpdate(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) { }
         public virtual void OnStateExit(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) { }
         public virtual void OnStateMove(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) { }
-        public virtual void OnStateIK(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) { }
         public virtual void OnStateMachineEnter(Animator animator, int stateMachinePathHash) { }
         public virtual void OnStateMachineExit(Animator animator, int stateMachinePathHash) { }
     }
@@ -155,21 +136,15 @@ namespace UnityEngine
         readonly Dictionary<int, object> m_Params = new Dictionary<int, object>();
         readonly Dictionary<int, LayerState> m_Layers = new Dictionary<int, LayerState>();
         readonly Dictionary<int, string> m_StateNames = new Dictionary<int, string>();
-        readonly Dictionary<int, float> m_LayerWeights = new Dictionary<int, float>();
         float m_Manual;
 
         public RuntimeAnimatorController runtimeAnimatorController { get; set; }
         public Avatar avatar { get; set; }
         public float speed { get; set; } = 1f;
-        public bool applyRootMotion { get; set; }
         public AnimatorCullingMode cullingMode { get; set; }
         public AnimatorUpdateMode updateMode { get; set; }
-        public bool keepAnimatorControllerStateOnDisable { get; set; }
         public bool isInitialized => runtimeAnimatorController != null;
         public Vector3 deltaPosition => Vector3.zero;
-        public Quaternion deltaRotation => Quaternion.identity;
-        public int layerCount => 1;
-        public bool hasBoundPlayables => runtimeAnimatorController != null;
 
         // Unity's hash of a name (CRC-32).
         public static int StringToHash(string name)
@@ -220,7 +195,6 @@ namespace UnityEngine
             s.start = Now;
             s.startNormalized = float.IsNegativeInfinity(normalizedTime) ? 0f : normalizedTime;
         }
-        public void PlayInFixedTime(string stateName, int layer, float fixedTime) { Play(stateName, layer, fixedTime / ClipLength(StringToHash(stateName))); }
         public void CrossFade(string stateName, float normalizedTransitionDuration) { CrossFade(stateName, normalizedTransitionDuration, -1, 0f); }
         public void CrossFade(string stateName, float normalizedTransitionDuration, int layer) { CrossFade(stateName, normalizedTransitionDuration, layer, 0f); }
         public void CrossFade(string stateName, float normalizedTransitionDuration, int layer, float normalizedTimeOffset)
@@ -276,22 +250,6 @@ namespace UnityEngine
             Settle(s);
             return s.fading ? Info(s.nextHash, s.fadeEnd, s.nextStartNormalized) : new AnimatorStateInfo();
         }
-        public bool IsInTransition(int layerIndex)
-        {
-            LayerState s = Layer(layerIndex);
-            Settle(s);
-            return s.fading;
-        }
-        public AnimatorClipInfo[] GetCurrentAnimatorClipInfo(int layerIndex)
-        {
-            LayerState s = Layer(layerIndex);
-            Settle(s);
-            if (runtimeAnimatorController != null && m_StateNames.TryGetValue(s.hash, out string n))
-                foreach (AnimationClip c in runtimeAnimatorController.animationClips)
-                    if (c != null && c.name == n) return new[] { new AnimatorClipInfo { clip = c, weight = 1f } };
-            return new AnimatorClipInfo[0];
-        }
-        public bool HasState(int layerIndex, int stateID) => true;
 
         public void SetTrigger(string name) { m_Params[StringToHash(name)] = true; }
         public void SetTrigger(int id) { m_Params[id] = true; }
@@ -310,8 +268,6 @@ namespace UnityEngine
         public void SetInteger(int id, int value) { m_Params[id] = value; }
         public int GetInteger(string name) => GetInteger(StringToHash(name));
         public int GetInteger(int id) => m_Params.TryGetValue(id, out object v) && v is int i ? i : 0;
-        public float GetLayerWeight(int layerIndex) => m_LayerWeights.TryGetValue(layerIndex, out float w) ? w : layerIndex == 0 ? 1f : 0f;
-        public void SetLayerWeight(int layerIndex, float weight) { m_LayerWeights[layerIndex] = weight; }
 
         public void Update(float deltaTime) { m_Manual += deltaTime; }
         public void Rebind()
@@ -319,18 +275,12 @@ namespace UnityEngine
             m_Layers.Clear();
             m_Params.Clear();
         }
-        public void StartPlayback() { }
         public void StopPlayback() { }
-        public void StartRecording(int frameCount) { }
-        public void StopRecording() { }
-        public T GetBehaviour<T>() where T : StateMachineBehaviour => null;
-        public T[] GetBehaviours<T>() where T : StateMachineBehaviour => new T[0];
     }
 
     public class Avatar : Object
     {
         public bool isValid => true;
-        public bool isHuman => false;
     }
 
     public sealed class AnimationState
@@ -372,8 +322,6 @@ namespace UnityEngine
         }
         public bool playAutomatically { get; set; } = true;
         public WrapMode wrapMode { get; set; }
-        public bool animatePhysics { get; set; }
-        public AnimationCullingType cullingType { get; set; }
         public Bounds localBounds { get; set; }
         public bool isPlaying => m_States.Exists(s => s.Playing);
 
@@ -388,8 +336,6 @@ namespace UnityEngine
         public void AddClip(AnimationClip clip, string newName, int firstFrame, int lastFrame) { AddClip(clip, newName); }
         public void RemoveClip(string clipName) { m_States.RemoveAll(s => s.name == clipName); }
         public void RemoveClip(AnimationClip clip) { m_States.RemoveAll(s => s.clip == clip); }
-        public AnimationClip GetClip(string name) => this[name]?.clip;
-        public int GetClipCount() => m_States.Count;
         public bool IsPlaying(string name) => this[name] is AnimationState s && s.Playing;
 
         public bool Play() => m_Clip != null && Play(m_Clip.name);
@@ -411,7 +357,6 @@ namespace UnityEngine
         public void Blend(string animation, float targetWeight, float fadeLength) { Blend(animation); }
         public AnimationState PlayQueued(string animation) => Play(animation) ? this[animation] : null;
         public AnimationState PlayQueued(string animation, QueueMode queue) => PlayQueued(animation);
-        public AnimationState CrossFadeQueued(string animation, float fadeLength) => PlayQueued(animation);
         public void Stop() { foreach (AnimationState s in m_States) { s.enabled = false; s.m_Start = -1f; } }
         public void Stop(string name) { if (this[name] is AnimationState s) { s.enabled = false; s.m_Start = -1f; } }
         public void Rewind() { foreach (AnimationState s in m_States) s.time = 0f; }

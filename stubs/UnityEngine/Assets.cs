@@ -28,7 +28,6 @@ namespace UnityEngine
         public TextureWrapMode wrapMode { get; set; }
         public int anisoLevel { get; set; } = 1;
         public float mipMapBias { get; set; }
-        public Vector2 texelSize => new Vector2(m_Width > 0 ? 1f / m_Width : 0f, m_Height > 0 ? 1f / m_Height : 0f);
     }
 
     public sealed class Texture2D : Texture
@@ -44,9 +43,6 @@ namespace UnityEngine
         }
 
         public TextureFormat format { get; private set; }
-        public int mipmapCount => 1;
-        public static Texture2D whiteTexture => Filled(Color.white);
-        public static Texture2D blackTexture => Filled(Color.black);
         static Texture2D Filled(Color c)
         {
             Texture2D t = new Texture2D(4, 4);
@@ -83,7 +79,6 @@ namespace UnityEngine
                 for (int i = 0; i < blockWidth; i++) r[j * blockWidth + i] = GetPixel(x + i, y + j);
             return r;
         }
-        public Color32[] GetPixels32() => (Color32[])m_Pixels.Clone();
         public void SetPixels(Color[] colors)
         {
             for (int i = 0; i < m_Pixels.Length && i < colors.Length; i++) m_Pixels[i] = colors[i];
@@ -92,10 +87,6 @@ namespace UnityEngine
         {
             for (int j = 0; j < blockHeight; j++)
                 for (int i = 0; i < blockWidth; i++) SetPixel(x + i, y + j, colors[j * blockWidth + i]);
-        }
-        public void SetPixels32(Color32[] colors)
-        {
-            for (int i = 0; i < m_Pixels.Length && i < colors.Length; i++) m_Pixels[i] = colors[i];
         }
         public void Apply() { }
         public void Apply(bool updateMipmaps) { }
@@ -208,7 +199,6 @@ namespace UnityEngine
         public RenderTextureFormat format { get; set; }
         public int antiAliasing { get; set; } = 1;
         public bool useMipMap { get; set; }
-        public bool autoGenerateMips { get; set; }
         bool m_Created;
         public bool Create() { m_Created = true; return true; }
         public void Release() { m_Created = false; }
@@ -253,7 +243,6 @@ namespace UnityEngine
 
         public static void SetGlobalFloat(string name, float value) { s_Globals[PropertyToID(name)] = value; }
         public static void SetGlobalFloat(int id, float value) { s_Globals[id] = value; }
-        public static void SetGlobalInt(string name, int value) { s_Globals[PropertyToID(name)] = (float)value; }
         public static void SetGlobalColor(string name, Color value) { s_Globals[PropertyToID(name)] = value; }
         public static void SetGlobalColor(int id, Color value) { s_Globals[id] = value; }
         public static void SetGlobalVector(string name, Vector4 value) { s_Globals[PropertyToID(name)] = value; }
@@ -262,9 +251,6 @@ namespace UnityEngine
         public static void SetGlobalMatrix(int id, Matrix4x4 value) { s_Globals[id] = value; }
         public static void SetGlobalTexture(string name, Texture value) { s_Globals[PropertyToID(name)] = value; }
         public static void SetGlobalTexture(int id, Texture value) { s_Globals[id] = value; }
-        public static float GetGlobalFloat(string name) => s_Globals.TryGetValue(PropertyToID(name), out object v) && v is float f ? f : 0f;
-        public static Color GetGlobalColor(string name) => s_Globals.TryGetValue(PropertyToID(name), out object v) && v is Color c ? c : Color.clear;
-        public static Vector4 GetGlobalVector(string name) => s_Globals.TryGetValue(PropertyToID(name), out object v) && v is Vector4 c ? c : Vector4.zero;
         public static void EnableKeyword(string keyword) { s_Keywords.Add(keyword); }
         public static void DisableKeyword(string keyword) { s_Keywords.Remove(keyword); }
         public static bool IsKeywordEnabled(string keyword) => s_Keywords.Contains(keyword);
@@ -289,8 +275,6 @@ namespace UnityEngine
         public int renderQueue { get; set; } = 2000;
         public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
         public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
-        public Vector2 mainTextureOffset { get { return GetTextureOffset("_MainTex"); } set { SetTextureOffset("_MainTex", value); } }
-        public Vector2 mainTextureScale { get { return GetTextureScale("_MainTex"); } set { SetTextureScale("_MainTex", value); } }
         public string[] shaderKeywords { get { return new List<string>(m_Keywords).ToArray(); } set { m_Keywords.Clear(); foreach (string k in value) m_Keywords.Add(k); } }
         public int passCount => 1;
 
@@ -316,15 +300,12 @@ namespace UnityEngine
         public Vector4 GetVector(int nameID) => Get(nameID, Vector4.zero);
         public void SetMatrix(string name, Matrix4x4 value) { m_Values[Shader.PropertyToID(name)] = value; }
         public void SetMatrix(int nameID, Matrix4x4 value) { m_Values[nameID] = value; }
-        public Matrix4x4 GetMatrix(string name) => Get(Shader.PropertyToID(name), Matrix4x4.identity);
         public void SetTexture(string name, Texture value) { m_Values[Shader.PropertyToID(name)] = value; }
         public void SetTexture(int nameID, Texture value) { m_Values[nameID] = value; }
         public Texture GetTexture(string name) => Get<Texture>(Shader.PropertyToID(name), null);
         public Texture GetTexture(int nameID) => Get<Texture>(nameID, null);
         public void SetTextureOffset(string name, Vector2 value) { m_Values[Shader.PropertyToID(name + "_ST.offset")] = value; }
         public void SetTextureScale(string name, Vector2 value) { m_Values[Shader.PropertyToID(name + "_ST.scale")] = value; }
-        public Vector2 GetTextureOffset(string name) => Get(Shader.PropertyToID(name + "_ST.offset"), Vector2.zero);
-        public Vector2 GetTextureScale(string name) => Get(Shader.PropertyToID(name + "_ST.scale"), Vector2.one);
         public void EnableKeyword(string keyword) { m_Keywords.Add(keyword); }
         public void DisableKeyword(string keyword) { m_Keywords.Remove(keyword); }
         public bool IsKeywordEnabled(string keyword) => m_Keywords.Contains(keyword);
@@ -362,7 +343,6 @@ namespace UnityEngine
     {
         public Texture2D texture { get; private set; }
         public Rect rect { get; private set; }
-        public Rect textureRect => rect;
         public Vector2 pivot { get; private set; }
         public float pixelsPerUnit { get; private set; } = 100f;
         public Vector4 border { get; private set; }
@@ -407,7 +387,6 @@ namespace UnityEngine
             get { return m_Triangles.Length; }
             set { Array.Resize(ref m_Triangles, Math.Max(1, value)); for (int i = 0; i < m_Triangles.Length; i++) m_Triangles[i] ??= new int[0]; }
         }
-        public bool isReadable => true;
 
         public void Clear() { Clear(true); }
         public void Clear(bool keepVertexLayout)
@@ -418,24 +397,15 @@ namespace UnityEngine
             uv = uv2 = uv3 = uv4 = new Vector2[0];
             bounds = new Bounds();
         }
-        public void SetVertices(List<Vector3> inVertices) { vertices = inVertices.ToArray(); }
-        public void SetNormals(List<Vector3> inNormals) { normals = inNormals.ToArray(); }
         public void SetColors(List<Color> inColors) { colors = inColors.ToArray(); }
         public void SetColors(List<Color32> inColors) { colors32 = inColors.ToArray(); }
-        public void SetUVs(int channel, List<Vector2> uvs)
-        {
-            Vector2[] a = uvs.ToArray();
-            switch (channel) { case 0: uv = a; break; case 1: uv2 = a; break; case 2: uv3 = a; break; default: uv4 = a; break; }
-        }
         public void SetTriangles(int[] triangles, int submesh)
         {
             if (submesh >= m_Triangles.Length) subMeshCount = submesh + 1;
             m_Triangles[submesh] = triangles;
         }
         public void SetTriangles(List<int> triangles, int submesh) { SetTriangles(triangles.ToArray(), submesh); }
-        public void SetIndices(int[] indices, MeshTopology topology, int submesh) { SetTriangles(indices, submesh); }
         public int[] GetTriangles(int submesh) => (int[])m_Triangles[submesh].Clone();
-        public int[] GetIndices(int submesh) => GetTriangles(submesh);
         public void RecalculateBounds()
         {
             if (m_Vertices.Length == 0) { bounds = new Bounds(); return; }
@@ -456,10 +426,6 @@ namespace UnityEngine
             for (int i = 0; i < n.Length; i++) n[i] = n[i].normalized;
             normals = n;
         }
-        public void RecalculateTangents() { }
-        public void MarkDynamic() { }
-        public void UploadMeshData(bool markNoLongerReadable) { }
-        public void Optimize() { }
         public void CombineMeshes(CombineInstance[] combine) { CombineMeshes(combine, true, true); }
         public void CombineMeshes(CombineInstance[] combine, bool mergeSubMeshes) { CombineMeshes(combine, mergeSubMeshes, true); }
         public void CombineMeshes(CombineInstance[] combine, bool mergeSubMeshes, bool useMatrices)
@@ -479,8 +445,6 @@ namespace UnityEngine
         }
     }
 
-    public enum MeshTopology { Triangles = 0, Quads = 2, Lines = 3, LineStrip = 4, Points = 5 }
-
     public struct CombineInstance
     {
         public Mesh mesh { get; set; }
@@ -491,9 +455,6 @@ namespace UnityEngine
     public struct BoneWeight
     {
         public float weight0 { get; set; }
-        public float weight1 { get; set; }
-        public float weight2 { get; set; }
-        public float weight3 { get; set; }
         public int boneIndex0 { get; set; }
         public int boneIndex1 { get; set; }
         public int boneIndex2 { get; set; }
@@ -514,10 +475,6 @@ namespace UnityEngine
         public int maxX { get; set; }
         public int minY { get; set; }
         public int maxY { get; set; }
-        public Vector2 uvBottomLeft { get; set; }
-        public Vector2 uvBottomRight { get; set; }
-        public Vector2 uvTopLeft { get; set; }
-        public Vector2 uvTopRight { get; set; }
     }
 
     // A font with fixed glyph metrics: each character is size/2 wide and size high.
@@ -530,14 +487,11 @@ namespace UnityEngine
         public bool dynamic => true;
         public int fontSize { get; set; } = 16;
         public int lineHeight => fontSize;
-        public int ascent => fontSize * 4 / 5;
         public CharacterInfo[] characterInfo { get; set; } = new CharacterInfo[0];
-        public static event Action<Font> textureRebuilt;
 
         public void RequestCharactersInTexture(string characters) { }
         public void RequestCharactersInTexture(string characters, int size) { }
         public void RequestCharactersInTexture(string characters, int size, FontStyle style) { }
-        public bool HasCharacter(char c) => true;
         public bool GetCharacterInfo(char ch, out CharacterInfo info) => GetCharacterInfo(ch, out info, fontSize, FontStyle.Normal);
         public bool GetCharacterInfo(char ch, out CharacterInfo info, int size) => GetCharacterInfo(ch, out info, size, FontStyle.Normal);
         public bool GetCharacterInfo(char ch, out CharacterInfo info, int size, FontStyle style)
@@ -547,7 +501,6 @@ namespace UnityEngine
             info = new CharacterInfo { index = ch, size = size, style = style, advance = w, glyphWidth = w, glyphHeight = size, minX = 0, maxX = w, minY = -size / 5, maxY = size * 4 / 5 };
             return true;
         }
-        internal static void RaiseRebuilt(Font f) { textureRebuilt?.Invoke(f); }
     }
 
     public class TextAsset : Object
@@ -566,7 +519,6 @@ namespace UnityEngine
             }
         }
         public byte[] bytes => m_Bytes;
-        public long dataSize => m_Bytes.Length;
         public override string ToString() => text;
     }
 }

@@ -212,36 +212,6 @@ namespace UnityEngine
         public void SendMessageUpwards(string methodName, SendMessageOptions options) { EngineCore.SendMessage(this, methodName, null, false, -1); }
 
         public static GameObject Find(string name) => EngineCore.FindGameObject(name);
-        public static GameObject FindWithTag(string tag) => FindGameObjectWithTag(tag);
-        public static GameObject FindGameObjectWithTag(string tag)
-        {
-            GameObject[] a = FindGameObjectsWithTag(tag);
-            return a.Length > 0 ? a[0] : null;
-        }
-        public static GameObject[] FindGameObjectsWithTag(string tag)
-        {
-            List<GameObject> r = new List<GameObject>();
-            foreach (GameObject go in EngineCore.AllSceneObjects(false))
-                if (go.m_Tag == tag) r.Add(go);
-            return r.ToArray();
-        }
-        public static GameObject CreatePrimitive(PrimitiveType type)
-        {
-            GameObject go = new GameObject(type.ToString());
-            go.AddComponent<MeshFilter>();
-            go.AddComponent<MeshRenderer>();
-            return go;
-        }
-    }
-
-    public enum PrimitiveType
-    {
-        Sphere,
-        Capsule,
-        Cylinder,
-        Cube,
-        Plane,
-        Quad
     }
 
     public class Component : Object
@@ -322,9 +292,6 @@ namespace UnityEngine
         // lifecycle state (EngineCore.cs)
         internal bool m_Awoken, m_OnEnableSent, m_Started, m_WasActive;
 
-        public bool useGUILayout { get; set; } = true;
-        public bool runInEditMode { get; set; }
-
         public static void print(object message) { Debug.Log(message); }
 
         public Coroutine StartCoroutine(IEnumerator routine) => EngineCore.StartCoroutine(this, routine, null);
@@ -334,14 +301,12 @@ namespace UnityEngine
             object r = EngineCore.CallByName(this, methodName, value, value != null);
             return r is IEnumerator e ? EngineCore.StartCoroutine(this, e, methodName) : null;
         }
-        [Obsolete] public Coroutine StartCoroutine_Auto(IEnumerator routine) => StartCoroutine(routine);
         public void StopCoroutine(IEnumerator routine) { EngineCore.StopCoroutines(this, routine, null, null); }
         public void StopCoroutine(Coroutine routine) { EngineCore.StopCoroutines(this, null, routine, null); }
         public void StopCoroutine(string methodName) { EngineCore.StopCoroutines(this, null, null, methodName); }
         public void StopAllCoroutines() { EngineCore.StopCoroutines(this, null, null, null, true); }
 
         public void Invoke(string methodName, float time) { EngineCore.AddInvoke(this, methodName, time, -1f); }
-        public void InvokeRepeating(string methodName, float time, float repeatRate) { EngineCore.AddInvoke(this, methodName, time, repeatRate); }
         public void CancelInvoke() { EngineCore.CancelInvoke(this, null); }
         public void CancelInvoke(string methodName) { EngineCore.CancelInvoke(this, methodName); }
         public bool IsInvoking() => EngineCore.IsInvoking(this, null);
@@ -434,9 +399,6 @@ namespace UnityEngine
 
     [AttributeUsage(AttributeTargets.Class)]
     public sealed class ExecuteInEditMode : Attribute { }
-
-    [AttributeUsage(AttributeTargets.Class)]
-    public sealed class ExecuteAlways : Attribute { }
 
     [AttributeUsage(AttributeTargets.Class)]
     public sealed class DisallowMultipleComponent : Attribute { }

@@ -19,8 +19,6 @@ namespace UnityEngine
 
     public sealed class WaitForEndOfFrame : YieldInstruction { }
 
-    public sealed class WaitForFixedUpdate : YieldInstruction { }
-
     public abstract class CustomYieldInstruction : IEnumerator
     {
         public abstract bool keepWaiting { get; }
@@ -110,12 +108,8 @@ namespace UnityEngine
         public static float realtimeSinceStartup => s_Unscaled;
         public static float timeSinceLevelLoad => s_Time - s_LevelLoad;
         public static int frameCount => s_FrameCount;
-        public static float smoothDeltaTime => s_Delta;
-        public static float fixedTime => s_Time;
         public static float timeScale { get; set; } = 1f;
-        public static float fixedDeltaTime { get; set; } = 0.02f;
         public static float maximumDeltaTime { get; set; } = 0.3333333f;
-        public static float captureFramerate { get; set; }
     }
 
     /// <summary>The host's part: what the program that runs the client calls to drive the stand-in engine.</summary>
@@ -164,9 +158,6 @@ namespace UnityEngine
         /// factory (constructor), or an object (its members answer the class's static calls).</summary>
         public static void RegisterJavaClass(string javaClassName, object target) { lock (AndroidJavaObject.s_Registry) AndroidJavaObject.s_Registry[javaClassName] = target; }
 
-        /// <summary>The C# object behind a bridge object (for the Java-side stand-ins).</summary>
-        public static object JavaTarget(AndroidJavaObject o) => o?.m_Target;
-
         public static void RunFrames(int count)
         {
             for (int i = 0; i < count && !QuitRequested; i++) EngineCore.Frame();
@@ -184,8 +175,6 @@ namespace UnityEngine
             return condition();
         }
 
-        public static void SendApplicationPause(bool paused) { EngineCore.Broadcast("OnApplicationPause", paused); }
-        public static void SendApplicationFocus(bool focus) { EngineCore.Broadcast("OnApplicationFocus", focus); }
         public static void SendApplicationQuit() { EngineCore.Broadcast("OnApplicationQuit", null); }
     }
 

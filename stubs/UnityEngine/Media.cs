@@ -8,7 +8,6 @@ namespace UnityEngine
 {
     public enum AudioDataLoadState { Unloaded, Loading, Loaded, Failed }
     public enum AudioClipLoadType { DecompressOnLoad, CompressedInMemory, Streaming }
-    public enum AudioRolloffMode { Logarithmic, Linear, Custom }
 
     public sealed class AudioClip : Object
     {
@@ -20,10 +19,6 @@ namespace UnityEngine
         public int frequency { get; private set; } = 44100;
         public AudioDataLoadState loadState { get; private set; } = AudioDataLoadState.Unloaded;
         public AudioClipLoadType loadType => AudioClipLoadType.DecompressOnLoad;
-        public bool preloadAudioData => true;
-        public bool loadInBackground => false;
-        public bool LoadAudioData() { loadState = AudioDataLoadState.Loaded; return true; }
-        public bool UnloadAudioData() { loadState = AudioDataLoadState.Unloaded; return true; }
 
         public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool stream)
             => new AudioClip { name = name, samples = lengthSamples, channels = channels, frequency = frequency, m_Data = new float[lengthSamples * channels], loadState = AudioDataLoadState.Loaded };
@@ -54,12 +49,8 @@ namespace UnityEngine
         public int priority { get; set; } = 128;
         public float minDistance { get; set; } = 1f;
         public float maxDistance { get; set; } = 500f;
-        public float dopplerLevel { get; set; } = 1f;
         public float spread { get; set; }
-        public AudioRolloffMode rolloffMode { get; set; }
         public bool ignoreListenerVolume { get; set; }
-        public bool ignoreListenerPause { get; set; }
-        public bool bypassEffects { get; set; }
         public Audio.AudioMixerGroup outputAudioMixerGroup { get; set; }
 
         float Elapsed => m_StartTime < 0f ? 0f : ((m_PausedAt >= 0f ? m_PausedAt : Time.unscaledTime) - m_StartTime) * Mathf.Abs(pitch);
@@ -105,7 +96,6 @@ namespace UnityEngine.Audio
         public AudioMixerGroup outputAudioMixerGroup { get; set; }
         public bool SetFloat(string name, float value) { m_Params[name] = value; return true; }
         public bool GetFloat(string name, out float value) => m_Params.TryGetValue(name, out value);
-        public bool ClearFloat(string name) => m_Params.Remove(name);
         // The stand-in mixer has the groups it is asked for (made once, then found again).
         public AudioMixerGroup[] FindMatchingGroups(string subPath)
         {
@@ -133,7 +123,6 @@ namespace UnityEngine.Video
         public double length { get; set; }
         public ulong frameCount { get; set; }
         public double frameRate { get; set; } = 30;
-        public string originalPath { get; set; }
     }
 
     public sealed class VideoPlayer : Behaviour
@@ -160,16 +149,12 @@ namespace UnityEngine.Video
         public VideoRenderMode renderMode { get; set; }
         public RenderTexture targetTexture { get; set; }
         public Camera targetCamera { get; set; }
-        public Renderer targetMaterialRenderer { get; set; }
-        public string targetMaterialProperty { get; set; } = "_MainTex";
         public VideoAudioOutputMode audioOutputMode { get; set; }
         public bool playOnAwake { get; set; } = true;
         public bool waitForFirstFrame { get; set; } = true;
-        public bool skipOnDrop { get; set; } = true;
         public bool isLooping { get; set; }
         public float playbackSpeed { get; set; } = 1f;
         public Texture texture => null;
-        public bool isPrepared => m_State >= 2;
         public bool isPlaying => m_State == 3;
         public ulong frameCount => clip != null ? clip.frameCount : 0;
         public double length => clip != null ? clip.length : 0;
@@ -182,8 +167,6 @@ namespace UnityEngine.Video
 
         public void SetTargetAudioSource(ushort trackIndex, AudioSource source) { m_Audio[trackIndex] = source; }
         public AudioSource GetTargetAudioSource(ushort trackIndex) => m_Audio.TryGetValue(trackIndex, out AudioSource s) ? s : null;
-        public void EnableAudioTrack(ushort trackIndex, bool enabled) { }
-        public void SetDirectAudioVolume(ushort trackIndex, float volume) { }
 
         public void Prepare()
         {

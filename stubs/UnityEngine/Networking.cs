@@ -187,7 +187,6 @@ namespace UnityEngine
         public bool isDone => m_Done;
         public float progress => m_Done ? 1f : m_Http.progress;
         public float uploadProgress => m_Done ? 1f : 0f;
-        public int bytesDownloaded => (int)Interlocked.Read(ref m_Http.received);
         public string error => m_Done ? m_Http.error : null;
         public byte[] bytes => m_Done ? m_Http.body ?? new byte[0] : new byte[0];
         public string text => Encoding.UTF8.GetString(bytes);
@@ -200,8 +199,6 @@ namespace UnityEngine
                 return m_Texture;
             }
         }
-        public Texture2D textureNonReadable => texture;
-        public void LoadImageIntoTexture(Texture2D tex) { tex.LoadImage(bytes); }
         public AssetBundle assetBundle => AssetBundle.LoadFromMemory(bytes);
         public AudioClip GetAudioClip() => GetAudioClip(true, false);
         public AudioClip GetAudioClip(bool threeD) => GetAudioClip(threeD, false);
@@ -275,7 +272,6 @@ namespace UnityEngine.Networking
     {
         readonly string m_Path;
         public DownloadHandlerFile(string path) { m_Path = path; }
-        public bool removeFileOnAbort { get; set; }
         internal override void Receive(byte[] body)
         {
             if (body != null)
@@ -323,7 +319,6 @@ namespace UnityEngine.Networking
         public const string kHttpVerbHEAD = "HEAD";
         public const string kHttpVerbPOST = "POST";
         public const string kHttpVerbPUT = "PUT";
-        public const string kHttpVerbCREATE = "CREATE";
         public const string kHttpVerbDELETE = "DELETE";
 
         readonly Dictionary<string, string> m_Headers = new Dictionary<string, string>();
@@ -348,9 +343,6 @@ namespace UnityEngine.Networking
         public DownloadHandler downloadHandler { get; set; }
         public UploadHandler uploadHandler { get; set; }
         public int timeout { get; set; }
-        public int redirectLimit { get; set; } = 32;
-        public bool chunkedTransfer { get; set; }
-        public bool useHttpContinue { get; set; } = true;
         public bool disposeDownloadHandlerOnDispose { get; set; } = true;
         public bool disposeUploadHandlerOnDispose { get; set; } = true;
 
@@ -361,14 +353,7 @@ namespace UnityEngine.Networking
         public Result result => !m_Done ? Result.InProgress : isNetworkError ? Result.ConnectionError : isHttpError ? Result.ProtocolError : Result.Success;
         public string error => m_Done ? m_Http.error : null;
         public long responseCode => m_Done ? m_Http.status : -1;
-        public float downloadProgress => m_Http == null ? 0f : m_Done ? 1f : m_Http.progress;
         public float uploadProgress => m_Done ? 1f : 0f;
-        public ulong downloadedBytes => m_Http == null ? 0ul : (ulong)Interlocked.Read(ref m_Http.received);
-
-        public void SetRequestHeader(string name, string value) { m_Headers[name] = value; }
-        public string GetRequestHeader(string name) => m_Headers.TryGetValue(name, out string v) ? v : null;
-        public string GetResponseHeader(string name) => m_Done && m_Http.responseHeaders.TryGetValue(name, out string v) ? v : null;
-        public Dictionary<string, string> GetResponseHeaders() => m_Done ? new Dictionary<string, string>(m_Http.responseHeaders) : null;
 
         public UnityWebRequestAsyncOperation SendWebRequest()
         {
@@ -411,11 +396,5 @@ namespace UnityEngine.Networking
         }
         public static string EscapeURL(string s) => WWW.EscapeURL(s);
         public static string UnEscapeURL(string s) => WWW.UnEscapeURL(s);
-    }
-
-    public static class UnityWebRequestTexture
-    {
-        public static UnityWebRequest GetTexture(string uri) => GetTexture(uri, false);
-        public static UnityWebRequest GetTexture(string uri, bool nonReadable) => new UnityWebRequest(uri, UnityWebRequest.kHttpVerbGET, new DownloadHandlerTexture(!nonReadable), null);
     }
 }

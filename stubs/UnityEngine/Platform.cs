@@ -45,35 +45,6 @@ namespace UnityEngine
         ReachableViaLocalAreaNetwork
     }
 
-    public enum SystemLanguage
-    {
-        Korean = 23,
-        English = 10,
-        Japanese = 22,
-        ChineseSimplified = 40,
-        ChineseTraditional = 41,
-        Unknown = 42
-    }
-
-    public enum DeviceType
-    {
-        Unknown,
-        Handheld,
-        Console,
-        Desktop
-    }
-
-    public enum ScreenOrientation
-    {
-        Unknown,
-        Portrait,
-        PortraitUpsideDown,
-        LandscapeLeft,
-        LandscapeRight,
-        AutoRotation,
-        Landscape = 3
-    }
-
     public static class Debug
     {
         public static bool isDebugBuild => false;
@@ -134,8 +105,6 @@ namespace UnityEngine
         public static RuntimePlatform platform => RuntimePlatform.Android;
         public static bool isPlaying => true;
         public static bool isEditor => false;
-        public static bool isMobilePlatform => true;
-        public static bool isFocused => true;
         public static string persistentDataPath => Path.Combine(EngineHost.DataFolder, "persistent");
         public static string dataPath => Path.Combine(EngineHost.DataFolder, "data");
         public static string temporaryCachePath => Path.Combine(EngineHost.DataFolder, "cache");
@@ -143,13 +112,8 @@ namespace UnityEngine
         public static string identifier => EngineHost.AppIdentifier;
         public static string version => EngineHost.AppVersion;
         public static string productName => EngineHost.AppProductName;
-        public static string companyName => "";
-        public static string unityVersion => "2019.4.0f1";
-        public static SystemLanguage systemLanguage => SystemLanguage.Korean;
         public static NetworkReachability internetReachability => NetworkReachability.ReachableViaLocalAreaNetwork;
         public static int targetFrameRate { get; set; } = -1;
-        public static bool runInBackground { get; set; }
-        public static ThreadPriority backgroundLoadingPriority { get; set; } = ThreadPriority.Normal;
         public static void OpenURL(string url) { lock (EngineHost.OpenedUrls) EngineHost.OpenedUrls.Add(url); }
         public static void Quit()
         {
@@ -195,14 +159,7 @@ namespace UnityEngine
         public static float dpi => 320f;
         public static int sleepTimeout { get; set; } = SleepTimeout.SystemSetting;
         public static bool fullScreen { get; set; } = true;
-        public static ScreenOrientation orientation { get; set; } = ScreenOrientation.LandscapeLeft;
-        public static bool autorotateToPortrait { get; set; }
-        public static bool autorotateToPortraitUpsideDown { get; set; }
-        public static bool autorotateToLandscapeLeft { get; set; } = true;
-        public static bool autorotateToLandscapeRight { get; set; } = true;
         public static Resolution currentResolution => new Resolution { width = s_Width, height = s_Height, refreshRate = 60 };
-        public static Resolution[] resolutions => new[] { currentResolution };
-        public static Rect safeArea => new Rect(0f, 0f, s_Width, s_Height);
         public static void SetResolution(int width, int height, bool fullscreen)
         {
             s_Width = width;
@@ -214,27 +171,15 @@ namespace UnityEngine
 
     public static class SystemInfo
     {
-        public const string unsupportedIdentifier = "n/a";
         public static string deviceModel => "Stand-in Android Device";
-        public static string deviceName => "android";
         public static string deviceUniqueIdentifier => "0123456789abcdef0123456789abcdef";
-        public static DeviceType deviceType => DeviceType.Handheld;
         public static string operatingSystem => "Android OS 10 / API-29";
-        public static string processorType => "ARM64 FP ASIMD AES";
         public static int processorCount => 8;
         public static int processorFrequency => 2000;
         public static int systemMemorySize => 4096;
         public static string graphicsDeviceName => "Stand-in GPU";
-        public static string graphicsDeviceVendor => "Stand-in";
-        public static string graphicsDeviceVersion => "OpenGL ES 3.2";
         public static int graphicsMemorySize => 1024;
-        public static int graphicsShaderLevel => 50;
-        public static int maxTextureSize => 4096;
-        public static bool supportsShadows => true;
-        public static bool supportsImageEffects => true;
-        public static bool supportsRenderTextures => true;
         public static bool SupportsRenderTextureFormat(RenderTextureFormat format) => true;
-        public static bool SupportsTextureFormat(TextureFormat format) => true;
     }
 
     // Kept in memory and saved to playerprefs.json in the run's folder on every change.
@@ -278,8 +223,6 @@ namespace UnityEngine
         public static string GetString(string key) => GetString(key, "");
         public static string GetString(string key, string defaultValue) => TryGet(key, 's', out string v) ? v : defaultValue;
         public static bool HasKey(string key) => Values.ContainsKey(key);
-        public static void DeleteKey(string key) { if (Values.Remove(key)) Save(); }
-        public static void DeleteAll() { Values.Clear(); Save(); }
         public static void Save()
         {
             Dictionary<string, string> v = Values;
@@ -335,11 +278,9 @@ namespace UnityEngine
 
     public struct Touch
     {
-        public int fingerId { get; set; }
         public Vector2 position { get; set; }
         public Vector2 deltaPosition { get; set; }
         public TouchPhase phase { get; set; }
-        public int tapCount { get; set; }
     }
 
     // No input device is attached to the stand-in player: nothing is pressed.
@@ -348,12 +289,7 @@ namespace UnityEngine
         public static Vector3 mousePosition => Vector3.zero;
         public static int touchCount => 0;
         public static Touch[] touches => new Touch[0];
-        public static bool anyKey => false;
-        public static bool anyKeyDown => false;
-        public static bool multiTouchEnabled { get; set; } = true;
-        public static bool backButtonLeavesApp { get; set; }
         public static Vector3 acceleration => Vector3.zero;
-        public static Touch GetTouch(int index) => throw new ArgumentException("Index out of bounds.");
         public static bool GetKey(KeyCode key) => false;
         public static bool GetKeyDown(KeyCode key) => false;
         public static bool GetKeyUp(KeyCode key) => false;
@@ -367,7 +303,6 @@ namespace UnityEngine
         public static bool GetButtonDown(string buttonName) => false;
         public static bool GetButtonUp(string buttonName) => false;
         public static float GetAxis(string axisName) => 0f;
-        public static float GetAxisRaw(string axisName) => 0f;
     }
 
     public static class Handheld
@@ -380,11 +315,7 @@ namespace UnityEngine
         public static int vSyncCount { get; set; }
         public static float shadowDistance { get; set; } = 150f;
         public static int antiAliasing { get; set; }
-        public static int masterTextureLimit { get; set; }
-        public static int pixelLightCount { get; set; } = 4;
-        public static float lodBias { get; set; } = 1f;
         static int s_Level = 2;
-        public static int GetQualityLevel() => s_Level;
         public static void SetQualityLevel(int index) { s_Level = index; }
         public static void SetQualityLevel(int index, bool applyExpensiveChanges) { s_Level = index; }
         public static string[] names => new[] { "Very Low", "Low", "Medium", "High", "Very High", "Ultra" };
@@ -401,7 +332,6 @@ namespace UnityEngine.Profiling
         public static void BeginSample(string name, Object targetObject) { }
         public static void EndSample() { }
         public static long GetTotalAllocatedMemoryLong() => GC.GetTotalMemory(false);
-        public static long GetTotalReservedMemoryLong() => GC.GetGCMemoryInfo().HeapSizeBytes;
         public static long GetMonoUsedSizeLong() => GC.GetTotalMemory(false);
         public static long GetMonoHeapSizeLong() => GC.GetGCMemoryInfo().HeapSizeBytes;
         public static long GetRuntimeMemorySizeLong(Object o) => 0;

@@ -23,7 +23,6 @@ namespace UnityEngine
     public enum LightType { Spot, Directional, Point, Area }
     public enum LightShadows { None, Hard, Soft }
     public enum LightRenderMode { Auto, ForcePixel, ForceVertex }
-    public enum LightmapsMode { NonDirectional, CombinedDirectional }
     public enum SkinQuality { Auto = 0, Bone1 = 1, Bones2 = 2, Bones4 = 4 }
 
     public class Camera : Behaviour
@@ -44,11 +43,7 @@ namespace UnityEngine
         public RenderTexture targetTexture { get; set; }
         public DepthTextureMode depthTextureMode { get; set; }
         public RenderingPath renderingPath { get; set; } = RenderingPath.UsePlayerSettings;
-        public bool useOcclusionCulling { get; set; } = true;
-        public bool allowHDR { get; set; }
-        public bool allowMSAA { get; set; } = true;
         public float[] layerCullDistances { get; set; } = new float[32];
-        public bool layerCullSpherical { get; set; }
 
         int TargetWidth => targetTexture != null ? targetTexture.width : Screen.width;
         int TargetHeight => targetTexture != null ? targetTexture.height : Screen.height;
@@ -122,8 +117,6 @@ namespace UnityEngine
 
         public void Render() { }
         public void RenderWithShader(Shader shader, string replacementTag) { }
-        public void SetReplacementShader(Shader shader, string replacementTag) { }
-        public void ResetReplacementShader() { }
         public void ResetAspect() { m_Aspect = null; }
         public void CopyFrom(Camera other)
         {
@@ -147,7 +140,6 @@ namespace UnityEngine
         }
         public static Camera current => null;
         public static Camera[] allCameras => Array.ConvertAll(FindObjectsOfType(typeof(Camera)), o => (Camera)o);
-        public static int allCamerasCount => allCameras.Length;
     }
 
     public class Renderer : Component
@@ -200,7 +192,6 @@ namespace UnityEngine
         public Matrix4x4 localToWorldMatrix => transform.localToWorldMatrix;
         public Matrix4x4 worldToLocalMatrix => transform.worldToLocalMatrix;
         public int sortingOrder { get; set; }
-        public int sortingLayerID { get; set; }
         public string sortingLayerName { get; set; } = "Default";
         public ShadowCastingMode shadowCastingMode { get; set; } = ShadowCastingMode.On;
         public bool receiveShadows { get; set; } = true;
@@ -208,20 +199,16 @@ namespace UnityEngine
         public Vector4 lightmapScaleOffset { get; set; } = new Vector4(1f, 1f, 0f, 0f);
         public LightProbeUsage lightProbeUsage { get; set; } = LightProbeUsage.BlendProbes;
         public ReflectionProbeUsage reflectionProbeUsage { get; set; } = ReflectionProbeUsage.BlendProbes;
-        public Transform probeAnchor { get; set; }
-        public bool allowOcclusionWhenDynamic { get; set; } = true;
         public void SetPropertyBlock(MaterialPropertyBlock properties) { m_Block = properties; }
         public void GetPropertyBlock(MaterialPropertyBlock dest)
         {
             dest.Clear();
             if (m_Block != null && !ReferenceEquals(m_Block, dest)) foreach (var kv in m_Block.Values) dest.Values[kv.Key] = kv.Value;
         }
-        public bool HasPropertyBlock() => m_Block != null;
     }
 
     public class MeshRenderer : Renderer
     {
-        public Mesh additionalVertexStreams { get; set; }
     }
 
     public class SkinnedMeshRenderer : Renderer
@@ -230,16 +217,7 @@ namespace UnityEngine
         public Transform[] bones { get; set; } = new Transform[0];
         public Transform rootBone { get; set; }
         public SkinQuality quality { get; set; }
-        public bool updateWhenOffscreen { get; set; }
         public Bounds localBounds { get; set; }
-        public void BakeMesh(Mesh mesh)
-        {
-            if (sharedMesh == null) { mesh.Clear(); return; }
-            mesh.vertices = sharedMesh.vertices;
-            mesh.triangles = sharedMesh.triangles;
-            mesh.uv = sharedMesh.uv;
-            mesh.RecalculateBounds();
-        }
     }
 
     public sealed class MeshFilter : Component
@@ -266,34 +244,8 @@ namespace UnityEngine
     public class TrailRenderer : Renderer
     {
         public float time { get; set; } = 5f;
-        public float startWidth { get; set; } = 1f;
-        public float endWidth { get; set; } = 1f;
-        public float widthMultiplier { get; set; } = 1f;
-        public Color startColor { get; set; } = Color.white;
-        public Color endColor { get; set; } = Color.white;
-        public Gradient colorGradient { get; set; } = new Gradient();
-        public AnimationCurve widthCurve { get; set; } = new AnimationCurve();
-        public bool emitting { get; set; } = true;
         public bool autodestruct { get; set; }
-        public float minVertexDistance { get; set; } = 0.1f;
-        public int positionCount => 0;
         public void Clear() { }
-    }
-
-    public class LineRenderer : Renderer
-    {
-        Vector3[] m_Positions = new Vector3[0];
-        public int positionCount { get { return m_Positions.Length; } set { Array.Resize(ref m_Positions, value); } }
-        public void SetPosition(int index, Vector3 position) { m_Positions[index] = position; }
-        public Vector3 GetPosition(int index) => m_Positions[index];
-        public void SetPositions(Vector3[] positions) { m_Positions = (Vector3[])positions.Clone(); }
-        public float startWidth { get; set; } = 1f;
-        public float endWidth { get; set; } = 1f;
-        public float widthMultiplier { get; set; } = 1f;
-        public Color startColor { get; set; } = Color.white;
-        public Color endColor { get; set; } = Color.white;
-        public bool useWorldSpace { get; set; } = true;
-        public bool loop { get; set; }
     }
 
     public class Light : Behaviour
@@ -301,11 +253,8 @@ namespace UnityEngine
         public LightType type { get; set; } = LightType.Point;
         public Color color { get; set; } = Color.white;
         public float intensity { get; set; } = 1f;
-        public float bounceIntensity { get; set; } = 1f;
         public float range { get; set; } = 10f;
-        public float spotAngle { get; set; } = 30f;
         public LightShadows shadows { get; set; }
-        public float shadowStrength { get; set; } = 1f;
         public int cullingMask { get; set; } = -1;
         public LightRenderMode renderMode { get; set; }
     }
@@ -319,7 +268,6 @@ namespace UnityEngine
         public float aspectRatio { get; set; } = 1f;
         public bool orthographic { get; set; }
         public float orthographicSize { get; set; } = 10f;
-        public int ignoreLayers { get; set; }
     }
 
     public static class RenderSettings
@@ -332,12 +280,10 @@ namespace UnityEngine
         public static float fogEndDistance { get; set; } = 300f;
         public static AmbientMode ambientMode { get; set; }
         public static Color ambientLight { get; set; } = new Color(0.2f, 0.2f, 0.2f, 1f);
-        public static Color ambientSkyColor { get { return ambientLight; } set { ambientLight = value; } }
         public static Color ambientEquatorColor { get; set; } = new Color(0.114f, 0.125f, 0.133f, 1f);
         public static Color ambientGroundColor { get; set; } = new Color(0.047f, 0.043f, 0.035f, 1f);
         public static float ambientIntensity { get; set; } = 1f;
         public static Material skybox { get; set; }
-        public static Light sun { get; set; }
         public static float reflectionIntensity { get; set; } = 1f;
         public static int reflectionBounces { get; set; } = 1;
         public static float haloStrength { get; set; } = 0.5f;
@@ -345,23 +291,16 @@ namespace UnityEngine
         public static float flareFadeSpeed { get; set; } = 3f;
         public static int defaultReflectionResolution { get; set; } = 128;
         public static DefaultReflectionMode defaultReflectionMode { get; set; }
-        public static Texture customReflection { get; set; }
     }
 
     public sealed class LightmapData
     {
         public Texture2D lightmapColor { get; set; }
-        public Texture2D lightmapDir { get; set; }
-        public Texture2D shadowMask { get; set; }
-        [Obsolete] public Texture2D lightmapLight { get { return lightmapColor; } set { lightmapColor = value; } }
-        [Obsolete] public Texture2D lightmapFar { get { return lightmapColor; } set { lightmapColor = value; } }
-        [Obsolete] public Texture2D lightmapNear { get { return lightmapDir; } set { lightmapDir = value; } }
     }
 
     public static class LightmapSettings
     {
         public static LightmapData[] lightmaps { get; set; } = new LightmapData[0];
-        public static LightmapsMode lightmapsMode { get; set; }
     }
 
     public static class Graphics
@@ -379,33 +318,18 @@ namespace UnityEngine
         public static void DrawMesh(Mesh mesh, Matrix4x4 matrix, Material material, int layer, Camera camera, int submeshIndex, MaterialPropertyBlock properties) { }
         public static void DrawMeshNow(Mesh mesh, Vector3 position, Quaternion rotation) { }
         public static void DrawMeshNow(Mesh mesh, Matrix4x4 matrix) { }
-        public static void SetRenderTarget(RenderTexture rt) { RenderTexture.active = rt; }
     }
 
     public static class GL
     {
-        public const int TRIANGLES = 4;
-        public const int TRIANGLE_STRIP = 5;
         public const int QUADS = 7;
-        public const int LINES = 1;
-        public const int LINE_STRIP = 2;
-        public static Matrix4x4 modelview { get; set; } = Matrix4x4.identity;
         public static void Begin(int mode) { }
         public static void End() { }
-        public static void Vertex(Vector3 v) { }
         public static void Vertex3(float x, float y, float z) { }
-        public static void TexCoord(Vector3 v) { }
-        public static void TexCoord2(float x, float y) { }
-        public static void TexCoord3(float x, float y, float z) { }
-        public static void MultiTexCoord2(int unit, float x, float y) { }
         public static void Color(Color c) { }
         public static void PushMatrix() { }
         public static void PopMatrix() { }
         public static void LoadOrtho() { }
-        public static void LoadIdentity() { }
-        public static void LoadProjectionMatrix(Matrix4x4 mat) { }
-        public static void MultMatrix(Matrix4x4 m) { }
-        public static void Viewport(Rect pixelRect) { }
         public static void Flush() { }
         public static void Clear(bool clearDepth, bool clearColor, Color backgroundColor) { }
         public static void Clear(bool clearDepth, bool clearColor, Color backgroundColor, float depth) { }
@@ -415,7 +339,6 @@ namespace UnityEngine
 namespace UnityEngine
 {
     public enum ParticleSystemStopBehavior { StopEmittingAndClear, StopEmitting }
-    public enum ParticleSystemSimulationSpace { Local, World, Custom }
 
     // Emits nothing; keeps its settings and its playing state (a non-looping system ends after its duration).
     public class ParticleSystem : Component
@@ -429,7 +352,6 @@ namespace UnityEngine
             internal MainModule(ParticleSystem owner) { m_Owner = owner; }
             public float duration { get { return m_Owner.m_Duration; } set { m_Owner.m_Duration = value; } }
             public bool loop { get { return m_Owner.m_Loop; } set { m_Owner.m_Loop = value; } }
-            public float simulationSpeed { get { return m_Owner.m_Speed; } set { m_Owner.m_Speed = value; } }
         }
 
         public struct EmissionModule
@@ -442,10 +364,8 @@ namespace UnityEngine
         public MainModule main => new MainModule(this);
         public EmissionModule emission => new EmissionModule(this);
         public bool isPlaying => m_Start >= 0f && !m_Paused && (m_Loop || time < m_Duration);
-        public bool isPaused => m_Paused;
         public bool isStopped => m_Start < 0f;
         public float time => m_Start < 0f ? 0f : (Time.time - m_Start) * m_Speed;
-        public int particleCount => 0;
 
         public void Play() { Play(true); }
         public void Play(bool withChildren)

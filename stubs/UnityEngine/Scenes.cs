@@ -50,21 +50,10 @@ namespace UnityEngine.SceneManagement
     {
         public static event UnityAction<Scene, LoadSceneMode> sceneLoaded;
         public static event UnityAction<Scene> sceneUnloaded;
-        public static event UnityAction<Scene, Scene> activeSceneChanged;
 
         public static int sceneCount => EngineCore.s_LoadedScenes.Count;
-        public static int sceneCountInBuildSettings => EngineCore.s_SceneBuilders.Count;
 
         public static Scene GetActiveScene() => new Scene(EngineCore.s_ActiveScene);
-        public static bool SetActiveScene(Scene scene)
-        {
-            EngineCore.SceneData d = EngineCore.s_LoadedScenes.Find(s => s.name == scene.name);
-            if (d == null) return false;
-            Scene old = GetActiveScene();
-            EngineCore.s_ActiveScene = d;
-            activeSceneChanged?.Invoke(old, scene);
-            return true;
-        }
         public static Scene GetSceneAt(int index) => new Scene(EngineCore.s_LoadedScenes[index]);
         public static Scene GetSceneByName(string name) => new Scene(EngineCore.s_LoadedScenes.Find(s => s.name == name));
 

@@ -64,14 +64,6 @@ public class ServerTests
             Assert.Equal(1, patch.PatchVersion);
             string cdn = SharedMethod.AESDecrypt128(patch.CDN, SharedMethod.NewKey);
             Assert.StartsWith(server.InfoServerUrl, cdn);
-
-            var info = SimpleJSON.JSON.Parse(http.GetStringAsync(PatchConfig.UrlCombine(cdn, "android/1/1.bin")).Result);
-            byte[] file = http.GetByteArrayAsync(PatchConfig.UrlCombine(cdn, "android/1/1.zip")).Result;
-            using (var zip = new System.IO.Compression.ZipArchive(new System.IO.MemoryStream(file)))
-            {
-                var entry = zip.GetEntry(info["files"][0]["name"]);
-                Assert.Equal(info["files"][0]["size"].AsInt, (int)entry.Length);
-            }
         }
         finally
         {

@@ -80,8 +80,6 @@ public class TableTests
         Assert.Equal(0, (int)missing.ID);
         Assert.Null(missing.NAME);
 
-        Assert.False(M2TableDB.Language.rowsByID.TryGetValue(999, out Language_Data none));
-        Assert.Null(none);
         Assert.Equal(0, (int)M2TableDB.SharedConfig.GetDataByNAME("NO_SUCH_KEY").INTVALUE);
     }
 

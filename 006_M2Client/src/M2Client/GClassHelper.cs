@@ -408,12 +408,8 @@ public static class GClassHelper
     /// </summary>
     public static bool IsMaxLevelNpcClass(BaseClassData npcData)
     {
-        List<M2Int> maxLevels = M2SharedConfig.Instance.MAX_LEVEL_GRADE;
-        int grade = npcData.Grade;
-        if (grade < 1 || grade > maxLevels.Count)
-            return false;
-        int maxLevel = maxLevels[grade - 1];
-        if ((int)npcData.Level < maxLevel)
+        int maxLevel = GM2DefineValue.GetMaxClassLevel(npcData.Grade);
+        if (maxLevel <= 0 || (int)npcData.Level < maxLevel)
             return false;
         return (int)npcData.Exp >= GetNpcRequireExp(maxLevel, npcData.BaseGrade);
     }
