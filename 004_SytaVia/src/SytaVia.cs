@@ -979,8 +979,8 @@ namespace SytaVia
 		EventPacketDownLock = 9,
 		MAILBOX = 10,
 		IsDemo = 11,
-		EndSendLoginMark = 12,
-		AllLoadComplete = 13,
+		EndSendLoginMark = PRIVATE,
+		AllLoadComplete = PUBLIC,
 	};
 
 	/// <summary>

@@ -89,5 +89,5 @@ public enum M2ObjectType
     BreakInMonster = 74,
     Summon = 75,
     Hero = 76,
-    COUNT = 77,
+    COUNT = MAX,
 }

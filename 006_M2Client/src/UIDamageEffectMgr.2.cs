@@ -36,7 +36,8 @@ public partial class UIDamageEffectMgr : MonoBehaviour
                                                                 new Keyframe(1f, 1.0f));
 
     public string[] NumberFileNames = new string[10];
-    public string[] AttackResultFileNames = new string[7];
+    // One slot per AttackResult value: UIDamageEffect indexes it by MISS, EVASION, CRI, DO_NOT and ABSORB too.
+    public string[] AttackResultFileNames = new string[(int)SytaVia.AttackResult.EVENT_PARRY + 1];
     public string[] EffectTypeFileNames = new string[42];
     public string[] StatTypeFileNames = new string[39];
 

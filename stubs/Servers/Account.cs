@@ -64,7 +64,8 @@ namespace M2Servers
                 BasicInfo = new BasicInfo
                 {
                     TownName = Name,
-                    CustomizeData = new BaseCustomizeData(),
+                    CustomizeData = new BaseCustomizeData { HairTableId = 1, FaceTableId = 1 },
+                    TownSetId = 1,
                     PcClassData = new List<PcClassData> { PcClass },
                     InvenTownSetInfoList = new List<InvenTownSetInfo>(),
                     MaxAp = 60,

@@ -1,9 +1,11 @@
 // Stand-in for the game's info/patch web server (006 InfoServerConnector, PatchConfig, the
 // PatchSub* states, InfoServerHelper): the maintenance list (the server groups, whose one
 // server is the lobby stand-in), the patch info, the character and user-role lists, the
-// inspect XML, the cash shop table (DataTable/GetSaleCash), and a patch CDN under /patch/ with
+// inspect XML, the cash shop table (DataTable/GetSaleCash, and in DataTable/GetAllDataSequence
+// beside the other info tables, empty), and a patch CDN under /patch/ with
 // either no patch (version 0) or the first patch (version 1: a zip of one asset bundle per asset
-// that the client ships under Resources/Patch, each listed with its size and MD5). A bundle is
+// that the client ships under Resources/Patch and an empty one per name in BlankBundles.txt, each
+// listed with its size and MD5). A bundle is
 // what the engine stand-in reads as one: a zip of the asset file, named as ResourceMgr names
 // bundles (the asset's file name in lower case, without folder or extension, plus ".unity3d").
 using System;
@@ -59,6 +61,11 @@ namespace M2Servers
                 throw new DirectoryNotFoundException("no client resources to build the patch from: " + folder);
             foreach (string file in Directory.GetFiles(folder, "*", SearchOption.AllDirectories))
                 mPatchFiles[Path.GetFileNameWithoutExtension(file).ToLowerInvariant() + BundleExtension] = Zip(new[] { file }, null);
+            // The art that the source doesn't hold: an empty bundle, whose assets the engine stand-in
+            // loads as blank placeholders.
+            foreach (string line in File.ReadAllLines(Path.Combine(AppContext.BaseDirectory, "BlankBundles.txt")))
+                if (line.Length > 0 && line[0] != '#' && !mPatchFiles.ContainsKey(line + BundleExtension))
+                    mPatchFiles[line + BundleExtension] = Zip(null, null);
             mPatchZip = Zip(null, mPatchFiles);
         }
 
@@ -90,7 +97,12 @@ namespace M2Servers
             get { return Url + "patch/"; }
         }
 
-        public void Start(int port)
+        /// <summary>
+        /// Starts the listener on the port (0: a free one) and on port 80 of each web host: a host
+        /// name that the client's code names (PatchConfig.InspectUrl), which a setting of the
+        /// machine (the hosts file) points at the loopback address.
+        /// </summary>
+        public void Start(int port, string[] webHosts)
         {
             if (port == 0)
             {
@@ -103,6 +115,12 @@ namespace M2Servers
             Port = port;
             mListener = new HttpListener();
             mListener.Prefixes.Add(Url);
+            foreach (string webHost in webHosts ?? new string[0])
+            {
+                if (!Array.TrueForAll(Dns.GetHostAddresses(webHost), IPAddress.IsLoopback))
+                    throw new ArgumentException("point " + webHost + " at " + mHost.Address + " in the hosts file first");
+                mListener.Prefixes.Add("http://" + webHost + ":80/");
+            }
             mListener.Start();
             Task.Run(Loop);
         }
@@ -163,6 +181,9 @@ namespace M2Servers
             case "/DataTable/GetSaleCash":
                 json = SaleCash();
                 break;
+            case "/DataTable/GetAllDataSequence":
+                json = AllDataSequence();
+                break;
             case "/app/ForceUpdate/live/InspectMessage.xml":
                 bytes = Encoding.UTF8.GetBytes("<InspectMessage><MinAOSVersion>0</MinAOSVersion><AOSInspectFlag>false</AOSInspectFlag><AOSInspectTitleFlag>false</AOSInspectTitleFlag><Update><AOSURL></AOSURL></Update><Message></Message></InspectMessage>");
                 break;
@@ -208,6 +229,29 @@ namespace M2Servers
                 { "ExpandConfig", new Dictionary<string, string> { { "Index", "0" }, { "InfoUrl", Url }, { "LocaleType", string.Empty }, { "Approval", "false" } } },
             };
             return new[] { new Dictionary<string, object> { { "DisplayGroupName", "Stand-in" }, { "ServerListInfo", new[] { server } } } };
+        }
+
+        /// <summary>
+        /// The info tables in one answer, as InfoAllDataTableReader reads it (ICNotifySequenceData's
+        /// sections by field name): the cash shop table, and each other section empty (its lists and
+        /// maps without entries).
+        /// </summary>
+        static object AllDataSequence()
+        {
+            var all = new Dictionary<string, object>();
+            foreach (var section in typeof(ICNotifySequenceData).GetFields())
+            {
+                var empty = new Dictionary<string, object> { { "Sequence", 1 } };
+                foreach (var field in section.FieldType.GetFields())
+                {
+                    if (field.FieldType.IsArray || field.FieldType.IsGenericType && field.FieldType.GetGenericTypeDefinition() == typeof(List<>))
+                        empty[field.Name] = new object[0];
+                    else if (field.FieldType.IsGenericType && field.FieldType.GetGenericTypeDefinition() == typeof(Dictionary<,>))
+                        empty[field.Name] = new Dictionary<string, object>();
+                }
+                all[section.Name] = section.Name == "CashData" ? SaleCash() : empty;
+            }
+            return all;
         }
 
         /// <summary>

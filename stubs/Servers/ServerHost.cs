@@ -2,9 +2,11 @@
 // and battle servers on loopback, sharing one in-memory account. ServerHost.Start is the entry
 // for tests (port 0 picks free ports); Main is the command line:
 //   dotnet run --project stubs/Servers -- [--host 127.0.0.1] [--http-port N] [--lobby-port N]
-//       [--game-port N] [--chat-port N] [--battle-port N] [--no-patch] [--resources DIR] [--quiet]
+//       [--game-port N] [--chat-port N] [--battle-port N] [--no-patch] [--resources DIR] [--quiet] [--web-host NAME]...
 // The first patch (version 1) is offered unless --no-patch; it is built from DIR/Patch, DIR being
-// the client's Resources folder (default: InfoServer.DefaultResourcesFolder).
+// the client's Resources folder (default: InfoServer.DefaultResourcesFolder). A web host is a host
+// name that the client's code names (patch.example, of PatchConfig.InspectUrl): the hosts file
+// points it at this machine, and the info server answers on its port 80 too.
 using System;
 using System.Net;
 using System.Threading;
@@ -41,7 +43,7 @@ namespace M2Servers
         /// <summary>
         /// Starts every server; a port of 0 takes a free one. Only loopback addresses are accepted.
         /// </summary>
-        public static ServerHost Start(string host = "127.0.0.1", int httpPort = 0, int lobbyPort = 0, int gamePort = 0, int chatPort = 0, int battlePort = 0, bool withPatch = true, bool quiet = true, string resources = null)
+        public static ServerHost Start(string host = "127.0.0.1", int httpPort = 0, int lobbyPort = 0, int gamePort = 0, int chatPort = 0, int battlePort = 0, bool withPatch = true, bool quiet = true, string resources = null, string[] webHosts = null)
         {
             var address = IPAddress.Parse(host);
             if (!IPAddress.IsLoopback(address))
@@ -58,7 +60,7 @@ namespace M2Servers
             server.Game.Start(address, gamePort);
             server.Chat.Start(address, chatPort);
             server.Battle.Start(address, battlePort);
-            server.Info.Start(httpPort);
+            server.Info.Start(httpPort, webHosts);
             return server;
         }
 
@@ -83,6 +85,7 @@ namespace M2Servers
             int http = DefaultHttpPort, lobby = DefaultLobbyPort, game = DefaultGamePort, chat = DefaultChatPort, battle = DefaultBattlePort;
             bool patch = true, quiet = false;
             string resources = null;
+            var webHosts = new System.Collections.Generic.List<string>();
 
             for (int i = 0; i < args.Length; i++)
             {
@@ -98,13 +101,14 @@ namespace M2Servers
                 case "--no-patch": patch = false; break;
                 case "--resources": resources = value; i++; break;
                 case "--quiet": quiet = true; break;
+                case "--web-host": webHosts.Add(value); i++; break;
                 default:
-                    Console.Error.WriteLine("usage: [--host 127.0.0.1] [--http-port N] [--lobby-port N] [--game-port N] [--chat-port N] [--battle-port N] [--no-patch] [--resources DIR] [--quiet]");
+                    Console.Error.WriteLine("usage: [--host 127.0.0.1] [--http-port N] [--lobby-port N] [--game-port N] [--chat-port N] [--battle-port N] [--no-patch] [--resources DIR] [--quiet] [--web-host NAME]...");
                     return 2;
                 }
             }
 
-            var server = Start(host, http, lobby, game, chat, battle, patch, quiet, resources);
+            var server = Start(host, http, lobby, game, chat, battle, patch, quiet, resources, webHosts.ToArray());
             Console.WriteLine("Stand-in servers on {0}: http {1}, lobby {2}, game {3}, chat {4}, battle {5}; patch {6}",
                 host, server.Info.Port, server.Lobby.Port, server.Game.Port, server.Chat.Port, server.Battle.Port, patch ? "version 1" : "none");
             Console.WriteLine("INFO_SERVER_URL={0}", server.InfoServerUrl);

@@ -93,6 +93,10 @@ namespace UnityEngine
 
         internal static AsyncOperation QueueSceneLoad(string name, LoadSceneMode mode)
         {
+            // A scene of a loaded bundle (named as the scene, or "<folder>@<scene>") that the host has
+            // not registered is an engine scene that isn't shipped: it loads empty.
+            if (name != null && !s_SceneBuilders.ContainsKey(name) && AssetBundle.IsLoaded(name))
+                s_SceneBuilders[name] = () => { };
             if (name == null || !s_SceneBuilders.ContainsKey(name))
             {
                 Debug.LogError("Scene '" + name + "' couldn't be loaded because it has not been added to the build settings or the AssetBundle has not been loaded.");

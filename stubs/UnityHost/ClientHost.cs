@@ -70,9 +70,31 @@ namespace M2UnityHost
             foreach (string name in UISceneNames)
             {
                 string sceneName = name;
-                EngineHost.RegisterScene("UI" + sceneName, () => BuildUIRoot(sceneName, false));
+                EngineHost.RegisterScene("UI" + sceneName, () => BuildUIRoot(sceneName));
             }
             SceneManager.LoadScene(FirstScene);
+        }
+
+        /// <summary>
+        /// The taps that a player makes on the way from the start into the game, one frame's worth:
+        /// confirms the patch download dialog and taps the title once it waits for a tap. Returns
+        /// whether it tapped.
+        /// </summary>
+        public static bool Tap()
+        {
+            UIPatchDialog dialog = UILoading.Instance != null ? UILoading.Instance.PatchDialog : null;
+            if (dialog != null && dialog.IsShowSystemDialog() && dialog.PositiveListener.onClick != null)
+            {
+                dialog.PositiveListener.onClick(dialog.PositiveListener.gameObject);
+                return true;
+            }
+            UITitle title = GameManager.Instance != null && M2.UI.GetCurrentPageKind() == UIPageKind.Main_Title ? M2.UI.GetCurrentPage<UITitle>() : null;
+            if (title != null && title.LoginFSM.GetCurrentState() == (int)LoginState.READY && title.BackgroundListener.onClick != null)
+            {
+                title.BackgroundListener.onClick(title.BackgroundListener.gameObject);
+                return true;
+            }
+            return false;
         }
 
         static void BuildMain()
@@ -80,42 +102,40 @@ namespace M2UnityHost
             GameObject main = new GameObject("GameManager");
             foreach (Type type in MainComponents)
                 main.AddComponent(type);
+            // The scene leaves WorldMgr's player empty: the player is spawned after the login.
+            WorldMgr world = (WorldMgr)Blank(typeof(WorldMgr));
+            if (world.PlayerInstance != null)
+                Object.DestroyImmediate(world.PlayerInstance.gameObject, true);
+            world.PlayerInstance = null;
             Place<WorldMgr>("WorldMgr", null);
-            BuildUIRoot("Main", true);
+            BuildUIRoot("Main");
         }
 
         /// <summary>
         /// A scene's UI root: M2UIRoot and SceneContent, whose Awake hands the pages over to the
-        /// client's scene manager. The pages wait inactive; the Main root also holds the UI camera
-        /// and the panels M2UIRoot looks up.
+        /// client's scene manager, which moves them into the persistent root (the UIROOT prefab, with
+        /// the UI camera). The pages wait inactive.
         /// </summary>
-        static void BuildUIRoot(string sceneName, bool withCamera)
+        static void BuildUIRoot(string sceneName)
         {
             GameObject root = new GameObject("UIROOT");
             root.SetActive(false);
-            if (withCamera)
-            {
-                GameObject camera = Child("Camera", root.transform);
-                camera.AddComponent<Camera>();
-                camera.AddComponent<UICamera>();
-                Child("MainPanel", camera.transform).AddComponent<UIPanel>();
-                Place<DebugUI>("DebugPanel", camera.transform);
-            }
             foreach (var page in PageTypes())
             {
                 if (SceneOf(page.Key) == sceneName)
-                    Place(page.Value, page.Value.Name, root.transform).gameObject.SetActive(false);
+                {
+                    Component placed = Place(page.Value, page.Value.Name, root.transform);
+                    placed.gameObject.SetActive(false);
+                    // A page's dialogs wait hidden until they are shown.
+                    foreach (UIPatchDialog dialog in placed.GetComponentsInChildren<UIPatchDialog>(true))
+                        dialog.gameObject.SetActive(false);
+                    foreach (UISystemDialog dialog in placed.GetComponentsInChildren<UISystemDialog>(true))
+                        dialog.gameObject.SetActive(false);
+                }
             }
             root.AddComponent<M2UIRoot>();
             root.AddComponent<SceneContent>().sceneName = sceneName;
             root.SetActive(true);
-        }
-
-        static GameObject Child(string name, Transform parent)
-        {
-            GameObject go = new GameObject(name);
-            go.transform.SetParent(parent, false);
-            return go;
         }
 
         /// <summary>The UI scene that holds a page kind.</summary>

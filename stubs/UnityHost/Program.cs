@@ -1,6 +1,7 @@
 // The host's part as a program: boots the client against the info server at the given URL (the
 // stand-in servers' by default) and runs the frame loop, paced to the clock as on a phone, for a
-// number of frames or seconds; the client's log goes to the console.
+// number of frames or seconds, making the player's taps of the start (ClientHost.Tap); the client's
+// log goes to the console.
 //   dotnet run --project stubs/UnityHost -- [--info-server URL] [--frames N | --seconds S]
 using System;
 using System.Globalization;
@@ -30,11 +31,13 @@ namespace M2UnityHost
 
             ClientHost.Boot(url);
             EngineHost.PaceToClock = true;
-            if (frames < 0)
-                while (!EngineHost.QuitRequested) EngineHost.RunFrames(1);
-            else
-                EngineHost.RunFrames(frames);
-            Console.Error.WriteLine("host: {0} frames, {1:0.0} s, {2} exceptions, run folder {3}", Time.frameCount, Time.realtimeSinceStartup, EngineHost.Exceptions.Count, EngineHost.DataFolder);
+            for (int i = 0; frames < 0 ? !EngineHost.QuitRequested : i < frames; i++)
+            {
+                ClientHost.Tap();
+                EngineHost.RunFrames(1);
+            }
+            Console.Error.WriteLine("host: {0} frames, {1:0.0} s, page {2}, {3} exceptions, run folder {4}", Time.frameCount, Time.realtimeSinceStartup,
+                GameManager.Instance != null ? M2.UI.GetCurrentPageKind() : UIPageKind.None, EngineHost.Exceptions.Count, EngineHost.DataFolder);
             return 0;
         }
 

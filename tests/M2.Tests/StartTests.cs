@@ -18,24 +18,25 @@ public class StartTests
 {
     const int MaxFrames = 30 * 180;
 
-    // Open (see the README): after the patch check the client reads every asset from patch bundles,
-    // and the stand-ins do not yet bring one for each asset it loads; the first patch also waits for
-    // the player to confirm the download, and the inspect check fetches a fixed host of the code.
-    [Fact(Skip = "the start stops at the loading page: patch bundles for unshipped assets are missing")]
+    // The inspect check fetches the host that PatchConfig.InspectUrl names: .ci/run points it at
+    // this machine in the hosts file, and the info server answers there too.
+    [Fact]
     public void StartReachesTheFirstGamePageWithTheServersAccount()
     {
-        ServerHost servers = ServerHost.Start();
+        ServerHost servers = ServerHost.Start(webHosts: new[] { "patch.example" });
         try
         {
             ClientHost.Boot(servers.InfoServerUrl, Path.Combine(Path.GetTempPath(), "m2-start-" + Guid.NewGuid().ToString("N")));
             EngineHost.PaceToClock = true;
 
-            UITitle title = null;
-            Assert.True(EngineHost.RunUntil(() => (title = TitleReady()) != null, MaxFrames), "the title page never became ready");
-            title.BackgroundListener.onClick(title.BackgroundListener.gameObject);
-
-            Assert.True(EngineHost.RunUntil(() => User.Instance.HasServerData && IsGamePage(M2.UI.GetCurrentPageKind()), MaxFrames),
-                "no game page after login; exceptions: " + string.Join(" | ", EngineHost.Exceptions.Select(e => e.Message)));
+            // The player's taps: the first patch's download dialog, then the title.
+            Assert.True(EngineHost.RunUntil(() =>
+                {
+                    ClientHost.Tap();
+                    return User.Instance != null && User.Instance.HasServerData && IsGamePage(M2.UI.GetCurrentPageKind());
+                }, MaxFrames),
+                "no game page after login; page " + (GameManager.Instance != null ? M2.UI.GetCurrentPageKind() : UIPageKind.None)
+                + "; exceptions: " + string.Join(" | ", EngineHost.Exceptions.Select(e => e.Message).Distinct()));
 
             RalleTixSDK sdk = RalleTixSDK.getInstance();
             Assert.False(string.IsNullOrEmpty(sdk.GetAccessToken()));
@@ -59,14 +60,6 @@ public class StartTests
             EngineHost.PaceToClock = false;
             servers.Stop();
         }
-    }
-
-    static UITitle TitleReady()
-    {
-        if (GameManager.Instance == null || M2.UI.GetCurrentPageKind() != UIPageKind.Main_Title)
-            return null;
-        UITitle title = M2.UI.GetCurrentPage<UITitle>();
-        return title != null && title.LoginFSM.GetCurrentState() == (int)LoginState.READY ? title : null;
     }
 
     static bool IsGamePage(UIPageKind kind)

@@ -210,6 +210,8 @@ namespace M2Network
         private void ConnectThreadFunc(object arg)
         {
             IAsyncResult result = null;
+            // Made before the connect starts: its callback, which sets it, can run at once.
+            mTimeOutObject = new ManualResetEvent(false);
 
             switch (mConnectMethod)
             {
@@ -235,8 +237,6 @@ namespace M2Network
                     result = mTcpClient.BeginConnect(ipAddresses[0], mPort, CallBackMethod, null);
                     break;
             }
-
-            mTimeOutObject = new ManualResetEvent(false);
 
             mTimeOutObject.WaitOne(4000, false);
             
