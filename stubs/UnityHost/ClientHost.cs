@@ -9,6 +9,9 @@
 //   "UI" + name   the UI scenes the client loads through SceneLoadManager: a UI root holding the
 //                 pages whose kind names the scene (Page_<name>_*; CutScene_* in CutScene; the
 //                 other pages in Popup_Contents)
+//   levels        WORLDMAP and OUTPOST_CELESTIAL: only the InteractionObject roots that the world
+//                 map looks up (the world map's with its camera); other levels of the patch's
+//                 bundles load empty
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -72,7 +75,22 @@ namespace M2UnityHost
                 string sceneName = name;
                 EngineHost.RegisterScene("UI" + sceneName, () => BuildUIRoot(sceneName));
             }
+            // Of the level scenes, only the objects that the code finds by their InteractionObject.
+            EngineHost.RegisterScene("WORLDMAP", () => Level(InteractionObject.InteractionType.WorldMapRoot, true));
+            EngineHost.RegisterScene("OUTPOST_CELESTIAL", () => Level(InteractionObject.InteractionType.OutpostRoot, false));
             SceneManager.LoadScene(FirstScene);
+        }
+
+        static void Level(InteractionObject.InteractionType type, bool withCamera)
+        {
+            InteractionObject root = Place<InteractionObject>(type.ToString(), null);
+            root.Type = type;
+            if (withCamera)
+            {
+                GameObject camera = new GameObject("Camera");
+                camera.transform.SetParent(root.transform, false);
+                camera.AddComponent<Camera>();
+            }
         }
 
         /// <summary>
