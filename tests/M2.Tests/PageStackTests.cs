@@ -25,6 +25,7 @@ public class PageStackTests
     static TestPage AddPage(SceneSwitchManager manager, UIPageKind kind)
     {
         GameObject go = new GameObject(kind.ToString());
+        go.AddComponent<UIPanel>();
         TestPage page = go.AddComponent<TestPage>();
         page.Kind = kind;
         go.SetActive(false);
