@@ -2,12 +2,12 @@
 // PatchSub* states, InfoServerHelper): the maintenance list (the server groups, whose one
 // server is the lobby stand-in), the patch info, the character and user-role lists, the
 // inspect XML, the cash shop table (DataTable/GetSaleCash, and in DataTable/GetAllDataSequence
-// beside the other info tables, empty), and a patch CDN under /patch/ with
-// either no patch (version 0) or the first patch (version 1: a zip of one asset bundle per asset
-// that the client ships under Resources/Patch and an empty one per name in BlankBundles.txt, each
-// listed with its size and MD5). A bundle is
-// what the engine stand-in reads as one: a zip of the asset file, named as ResourceMgr names
-// bundles (the asset's file name in lower case, without folder or extension, plus ".unity3d").
+// beside the other info tables, empty), and a patch CDN under /patch/ with either no patch
+// (version 0) or the first patch (version 1: a zip of one asset bundle per asset that the client
+// ships under Resources/Patch and an empty one per name in BlankBundles.txt, each listed with its
+// size and MD5). A bundle is what the engine stand-in reads as one: a zip of the asset file, named
+// as ResourceMgr names bundles (the asset's file name in lower case, without folder or extension,
+// plus ".unity3d").
 using System;
 using System.Collections.Generic;
 using System.IO;
