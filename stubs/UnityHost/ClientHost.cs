@@ -95,24 +95,19 @@ namespace M2UnityHost
 
         /// <summary>
         /// The taps that a player makes on the way from the start into the game, one frame's worth:
-        /// confirms the patch download dialog and taps the title once it waits for a tap. Returns
-        /// whether it tapped.
+        /// confirms the patch download dialog and taps the title once it waits for a tap.
         /// </summary>
-        public static bool Tap()
+        public static void Tap()
         {
             UIPatchDialog dialog = UILoading.Instance != null ? UILoading.Instance.PatchDialog : null;
             if (dialog != null && dialog.IsShowSystemDialog() && dialog.PositiveListener.onClick != null)
             {
                 dialog.PositiveListener.onClick(dialog.PositiveListener.gameObject);
-                return true;
+                return;
             }
             UITitle title = GameManager.Instance != null && M2.UI.GetCurrentPageKind() == UIPageKind.Main_Title ? M2.UI.GetCurrentPage<UITitle>() : null;
             if (title != null && title.LoginFSM.GetCurrentState() == (int)LoginState.READY && title.BackgroundListener.onClick != null)
-            {
                 title.BackgroundListener.onClick(title.BackgroundListener.gameObject);
-                return true;
-            }
-            return false;
         }
 
         static void BuildMain()
