@@ -175,6 +175,13 @@ namespace UnityEngine
             return condition();
         }
 
+        /// <summary>A key (the phone's back key: KeyCode.Escape) released during the next frame.</summary>
+        public static void ReleaseKey(KeyCode key)
+        {
+            Input.s_KeyUp = key;
+            Input.s_KeyUpFrame = Time.frameCount + 1;
+        }
+
         public static void SendApplicationQuit() { EngineCore.Broadcast("OnApplicationQuit", null); }
     }
 

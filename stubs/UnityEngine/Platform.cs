@@ -283,16 +283,20 @@ namespace UnityEngine
         public TouchPhase phase { get; set; }
     }
 
-    // No input device is attached to the stand-in player: nothing is pressed.
+    // No input device is attached to the stand-in player: nothing is pressed but the phone's back key,
+    // which the host releases for one frame (EngineHost.ReleaseKey).
     public static class Input
     {
+        internal static KeyCode s_KeyUp;
+        internal static int s_KeyUpFrame = -1;
+
         public static Vector3 mousePosition => Vector3.zero;
         public static int touchCount => 0;
         public static Touch[] touches => new Touch[0];
         public static Vector3 acceleration => Vector3.zero;
         public static bool GetKey(KeyCode key) => false;
         public static bool GetKeyDown(KeyCode key) => false;
-        public static bool GetKeyUp(KeyCode key) => false;
+        public static bool GetKeyUp(KeyCode key) => key == s_KeyUp && Time.frameCount == s_KeyUpFrame;
         public static bool GetKey(string name) => false;
         public static bool GetKeyDown(string name) => false;
         public static bool GetKeyUp(string name) => false;

@@ -110,6 +110,73 @@ namespace M2UnityHost
                 title.BackgroundListener.onClick(title.BackgroundListener.gameObject);
         }
 
+        /// <summary>
+        /// The active object whose hierarchy path ends with the given path (segments split by /),
+        /// the first in the scene's order; null when there is none.
+        /// </summary>
+        public static GameObject Find(string path)
+        {
+            string[] want = path.Split('/', StringSplitOptions.RemoveEmptyEntries);
+            foreach (Transform t in Object.FindObjectsOfType<Transform>())
+            {
+                Transform at = t;
+                int i = want.Length - 1;
+                while (i >= 0 && at != null && at.name == want[i])
+                {
+                    at = at.parent;
+                    i--;
+                }
+                if (i < 0)
+                    return t.gameObject;
+            }
+            return null;
+        }
+
+        /// <summary>A finger's tap on the object at the path (press, release, click); false when none is there.</summary>
+        public static bool Tap(string path)
+        {
+            GameObject go = Find(path);
+            if (go == null)
+                return false;
+            UICamera.Tap(go, new Vector2(UnityEngine.Screen.width / 2f, UnityEngine.Screen.height / 2f));
+            return true;
+        }
+
+        /// <summary>The keyboard: sets the UIInput at the path to the text and submits it; false when none is there.</summary>
+        public static bool TypeText(string path, string text)
+        {
+            GameObject go = Find(path);
+            UIInput input = go != null ? go.GetComponent<UIInput>() : null;
+            if (input == null)
+                return false;
+            input.value = text;
+            input.Submit();
+            return true;
+        }
+
+        /// <summary>The display: the page and the additive page on top, each active label and each object that a tap reaches.</summary>
+        public static string Display()
+        {
+            var text = new System.Text.StringBuilder();
+            text.AppendLine("page " + M2.UI.GetCurrentPageKind() + ", on top " + (M2.UI.GetAdditivePageCount() > 0 ? M2.UI.GetCurrentAdditivePageKind().ToString() : "nothing"));
+            // The components that each object holds (asking a placeholder for one would add it).
+            foreach (Transform t in Object.FindObjectsOfType<Transform>())
+            {
+                Component[] components = t.GetComponents<Component>();
+                foreach (UILabel label in components.OfType<UILabel>())
+                    if (label.enabled && !string.IsNullOrEmpty(label.text))
+                        text.AppendLine("  label " + PathOf(t) + ": " + label.text);
+                if (components.OfType<UIEventListener>().Any(l => l.onClick != null) || components.OfType<UIButton>().Any(b => b.onClick.Count > 0) || components.OfType<UIToggle>().Any())
+                    text.AppendLine("  tap   " + PathOf(t));
+            }
+            return text.ToString();
+        }
+
+        static string PathOf(Transform t)
+        {
+            return t.parent == null ? t.name : PathOf(t.parent) + "/" + t.name;
+        }
+
         static void BuildMain()
         {
             GameObject main = new GameObject("GameManager");

@@ -1,7 +1,15 @@
 // The host's part as a program: boots the client against the info server at the given URL (the
-// stand-in servers' by default) and runs the frame loop, paced to the clock as on a phone, for a
-// number of frames or seconds, making the player's taps of the start (ClientHost.Tap); the client's
-// log goes to the console.
+// stand-in servers' by default) and runs the frame loop, paced to the clock as on a phone, making
+// the player's taps of the start (ClientHost.Tap); the client's log goes to the console. Once the
+// start has reached a game page, the phone's screen takes the player's actions from standard
+// input, one a line, between frames:
+//   tap PATH         taps the active object whose hierarchy path ends with PATH (a/b/c)
+//   type PATH TEXT   sets the UIInput at PATH to TEXT and submits it, as the keyboard does
+//   back             the phone's back key
+//   wait N           runs N frames
+//   screen           prints the page, the page or dialog on top, the labels and what a tap reaches
+// When input ends, the program runs out its --frames or --seconds (or quits when neither is given).
+// A line is printed whenever the current page changes.
 //   dotnet run --project stubs/UnityHost -- [--info-server URL] [--frames N | --seconds S]
 using System;
 using System.Globalization;
@@ -11,6 +19,11 @@ namespace M2UnityHost
 {
     public static class Program
     {
+        /// <summary>Frames the start may take to reach a game page before the input is read.</summary>
+        const int StartFrames = 30 * 180;
+
+        static UIPageKind sPage = UIPageKind.None;
+
         public static int Main(string[] args)
         {
             string url = ClientHost.DefaultInfoServerUrl;
@@ -31,14 +44,74 @@ namespace M2UnityHost
 
             ClientHost.Boot(url);
             EngineHost.PaceToClock = true;
-            for (int i = 0; frames < 0 ? !EngineHost.QuitRequested : i < frames; i++)
+            EngineHost.RunUntil(() =>
             {
                 ClientHost.Tap();
-                EngineHost.RunFrames(1);
+                ShowPageChange();
+                return User.Instance != null && User.Instance.HasServerData && IsGamePage(M2.UI.GetCurrentPageKind());
+            }, StartFrames);
+
+            string line;
+            while (!EngineHost.QuitRequested && (line = Console.ReadLine()) != null)
+            {
+                string[] words = line.Trim().Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
+                if (words.Length == 0)
+                    continue;
+                switch (words[0])
+                {
+                case "tap" when words.Length > 1:
+                    if (!ClientHost.Tap(line.Trim().Substring(4).Trim()))
+                        Console.WriteLine("host: nothing to tap at " + line.Trim().Substring(4).Trim());
+                    break;
+                case "type" when words.Length > 2:
+                    if (!ClientHost.TypeText(words[1], words[2]))
+                        Console.WriteLine("host: no input at " + words[1]);
+                    break;
+                case "back":
+                    EngineHost.ReleaseKey(KeyCode.Escape);
+                    break;
+                case "wait" when words.Length > 1:
+                    Run(int.Parse(words[1], CultureInfo.InvariantCulture));
+                    continue;
+                case "screen":
+                    Console.Write(ClientHost.Display());
+                    continue;
+                default:
+                    Console.WriteLine("host: tap PATH | type PATH TEXT | back | wait N | screen");
+                    continue;
+                }
+                // A tap is followed by a frame, as the next touch comes after it.
+                Run(1);
             }
+
+            Run(frames < 0 ? 0 : frames);
             Console.Error.WriteLine("host: {0} frames, {1:0.0} s, page {2}, {3} exceptions, run folder {4}", Time.frameCount, Time.realtimeSinceStartup,
                 GameManager.Instance != null ? M2.UI.GetCurrentPageKind() : UIPageKind.None, EngineHost.Exceptions.Count, EngineHost.DataFolder);
             return 0;
+        }
+
+        static void Run(int frames)
+        {
+            for (int i = 0; i < frames && !EngineHost.QuitRequested; i++)
+            {
+                ClientHost.Tap();
+                EngineHost.RunFrames(1);
+                ShowPageChange();
+            }
+        }
+
+        /// <summary>Prints a line when the current page changes.</summary>
+        static void ShowPageChange()
+        {
+            UIPageKind page = GameManager.Instance != null ? M2.UI.GetCurrentPageKind() : UIPageKind.None;
+            if (page != sPage)
+                Console.WriteLine("host: page " + page);
+            sPage = page;
+        }
+
+        static bool IsGamePage(UIPageKind kind)
+        {
+            return kind == UIPageKind.Page_Town_Main || kind == UIPageKind.Page_WorldMap_Main;
         }
 
         static int Usage()

@@ -48,30 +48,6 @@ public class ServerTests
     }
 
     [Fact]
-    public void InfoServerListsTheLobbyAndThePatch()
-    {
-        ServerHost server = ServerHost.Start(withPatch: true);
-        try
-        {
-            var http = new System.Net.Http.HttpClient();
-            string maintenance = http.GetStringAsync(server.InfoServerUrl + "infoserver/maintenance?revision=1&market=GOOGLE").Result;
-            var group = new ServerCommonInfoEx(InfoServerConnector.ParseJson(maintenance)[0]);
-            Assert.Equal(server.Address, group[0].Address);
-            Assert.Equal(server.Lobby.Port, group[0].Port);
-            Assert.False(group[0].IsInMaintenance);
-
-            var patch = new PatchVersionInfo(InfoServerConnector.ParseJson(http.GetStringAsync(server.InfoServerUrl + "infoserver/patchInfo").Result));
-            Assert.Equal(1, patch.PatchVersion);
-            string cdn = SharedMethod.AESDecrypt128(patch.CDN, SharedMethod.NewKey);
-            Assert.StartsWith(server.InfoServerUrl, cdn);
-        }
-        finally
-        {
-            server.Stop();
-        }
-    }
-
-    [Fact]
     public void LobbyThenGameLogin()
     {
         LoadSharedConfig();

@@ -1,0 +1,128 @@
+using System;
+using System.IO;
+using System.Linq;
+using M2Servers;
+using M2UnityHost;
+using UnityEngine;
+using Xunit;
+using Xunit.Abstractions;
+
+// The engine stand-in is one per process: the tests of this assembly run one at a time, the
+// booted client's last, so that the tests that build their own objects run before the boot.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+[assembly: TestCollectionOrderer("ClientLastOrderer", "M2.Tests")]
+
+/// <summary>
+/// The client from its start, booted once by the host's part against the server stand-ins on
+/// loopback, as the program boots it: the start's taps (patch dialog, title) up to the first game
+/// page after login. The job tests share it, each starting from the world map and returning to it.
+/// </summary>
+public class ClientFixture : IDisposable
+{
+    public const int MaxFrames = 30 * 180;
+
+    public readonly ServerHost Servers;
+    public readonly bool Started;
+
+    public ClientFixture()
+    {
+        // The inspect check fetches the host that PatchConfig.InspectUrl names: .ci/run points it at
+        // this machine in the hosts file, and the info server answers there too.
+        Servers = ServerHost.Start(webHosts: new[] { "patch.example" });
+        ClientHost.Boot(Servers.InfoServerUrl, Path.Combine(Path.GetTempPath(), "m2-test-" + Guid.NewGuid().ToString("N")));
+        EngineHost.PaceToClock = true;
+        Started = EngineHost.RunUntil(() =>
+        {
+            ClientHost.Tap();
+            return User.Instance != null && User.Instance.HasServerData && IsGamePage(M2.UI.GetCurrentPageKind());
+        }, MaxFrames);
+    }
+
+    public void Dispose()
+    {
+        EngineHost.PaceToClock = false;
+        Servers.Stop();
+    }
+
+    public static bool IsGamePage(UIPageKind kind)
+    {
+        return kind == UIPageKind.Page_Town_Main || kind == UIPageKind.Page_WorldMap_Main;
+    }
+
+    /// <summary>The page the client shows, with what went wrong so far (for assertion messages).</summary>
+    public static string State()
+    {
+        return "page " + (GameManager.Instance != null ? M2.UI.GetCurrentPageKind() + ", on top " + M2.UI.GetCurrentAdditivePageKind() : "none")
+            + "; exceptions: " + string.Join(" | ", EngineHost.Exceptions.Select(e => e.GetType().Name + ": " + e.Message + " " + e.StackTrace?.Split('\n').FirstOrDefault()?.Trim()).Distinct());
+    }
+
+    /// <summary>Runs frames until the condition holds; fails with the client's state when it never does.</summary>
+    public void RunUntil(Func<bool> condition, string what, int maxFrames = 30 * 30)
+    {
+        Assert.True(EngineHost.RunUntil(condition, maxFrames), what + " did not happen; " + State());
+    }
+
+    /// <summary>A player's tap on the active object at the path (ClientHost.Tap), then a frame.</summary>
+    public void Tap(string path)
+    {
+        Assert.True(ClientHost.Tap(path), "nothing to tap at " + path + "; " + State());
+        EngineHost.RunFrames(1);
+    }
+
+    /// <summary>Taps the object at the path once it is there.</summary>
+    public void TapWhenShown(string path, int maxFrames = 30 * 30)
+    {
+        RunUntil(() => ClientHost.Find(path) != null, path + " shown", maxFrames);
+        Tap(path);
+    }
+
+    /// <summary>The keyboard: types the text into the UIInput at the path and submits it.</summary>
+    public void Type(string path, string text)
+    {
+        Assert.True(ClientHost.TypeText(path, text), "no input at " + path + "; " + State());
+        EngineHost.RunFrames(1);
+    }
+
+    /// <summary>Waits until the current page is the given one.</summary>
+    public void WaitForPage(UIPageKind kind, int maxFrames = 30 * 30)
+    {
+        RunUntil(() => M2.UI.GetCurrentPageKind() == kind, kind.ToString());
+    }
+
+    /// <summary>The phone's back key, then a frame.</summary>
+    public void Back()
+    {
+        EngineHost.ReleaseKey(KeyCode.Escape);
+        EngineHost.RunFrames(2);
+    }
+
+    /// <summary>
+    /// Back to the world map as a player goes there: the back key closes what is on top, and the town's
+    /// shortcut (TownListener) leads from the town to the world map.
+    /// </summary>
+    public void ToWorldMap()
+    {
+        for (int i = 0; i < 20 && !(M2.UI.GetCurrentPageKind() == UIPageKind.Page_WorldMap_Main && M2.UI.GetAdditivePageCount() == 0); i++)
+        {
+            if (M2.UI.GetAdditivePageCount() == 0 && M2.UI.GetCurrentPageKind() == UIPageKind.Page_Town_Main && ClientHost.Tap("TownListener"))
+                EngineHost.RunUntil(() => M2.UI.GetCurrentPageKind() == UIPageKind.Page_WorldMap_Main, 30 * 30);
+            else
+                Back();
+            EngineHost.RunFrames(15);
+        }
+        Assert.True(M2.UI.GetCurrentPageKind() == UIPageKind.Page_WorldMap_Main, "not back on the world map; " + State());
+    }
+}
+
+[CollectionDefinition("Client")]
+public class ClientCollection : ICollectionFixture<ClientFixture>
+{
+}
+
+public class ClientLastOrderer : ITestCollectionOrderer
+{
+    public System.Collections.Generic.IEnumerable<ITestCollection> OrderTestCollections(System.Collections.Generic.IEnumerable<ITestCollection> testCollections)
+    {
+        return testCollections.OrderBy(c => c.DisplayName == "Client");
+    }
+}
