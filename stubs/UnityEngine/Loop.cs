@@ -123,6 +123,9 @@ namespace UnityEngine
         public static bool PaceToClock;
         /// <summary>Folder of the client's shipped resources, read by Resources.Load.</summary>
         public static string ResourcesRoot = Path.Combine(AppContext.BaseDirectory, "Resources");
+        /// <summary>Folder of the shapes of blank components: a blank of a component type whose full name names a
+        /// prefab file there takes that shape (null: none).</summary>
+        public static string ShapesRoot;
         /// <summary>Exceptions thrown by the client's code inside the loop (they are logged, as Unity does).</summary>
         public static readonly List<Exception> Exceptions = new List<Exception>();
         /// <summary>Whether Debug.Log* also writes to the standard error.</summary>

@@ -58,6 +58,8 @@ namespace M2UnityHost
         {
             EngineHost.SetDataFolder(runFolder ?? Path.Combine(Path.GetTempPath(), "m2-run-" + Environment.ProcessId + "-" + DateTime.Now.Ticks));
             EngineHost.LogToConsole = true;
+            // The shapes of the scenes' objects and of their nested prefabs (see Blank).
+            EngineHost.ShapesRoot = Path.Combine(EngineHost.ResourcesRoot, ShapesFolder);
 
             UnityPlayer.currentActivity.MetaData["INFO_SERVER_URL"] = infoServerUrl;
             EngineHost.RegisterJavaClass("com.unity3d.player.UnityPlayer", typeof(UnityPlayer));
@@ -261,10 +263,16 @@ namespace M2UnityHost
             return sPageTypes;
         }
 
-        /// <summary>The engine stand-in's blank placeholder of a component (no such asset is shipped).</summary>
+        /// <summary>The folder of the client's Resources that holds the shapes of scene objects.</summary>
+        const string ShapesFolder = "UnityHost";
+
+        /// <summary>
+        /// A scene object of a component type: the shape shipped for it (ShapesFolder/&lt;full name&gt;.prefab),
+        /// else the engine stand-in's blank placeholder.
+        /// </summary>
         static Object Blank(Type type)
         {
-            return Resources.Load("UnityHost/" + type.FullName, type);
+            return Resources.Load(ShapesFolder + "/" + type.FullName, type);
         }
 
         static T Place<T>(string name, Transform parent) where T : Component

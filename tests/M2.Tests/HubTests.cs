@@ -1,0 +1,34 @@
+using M2UnityHost;
+using UnityEngine;
+using Xunit;
+
+// The hubs from which every job starts, reached by a player's taps from the world map: a window
+// page (the options, from the top bar) and the town, each opened active with its buttons wired.
+[Collection("Client")]
+public class HubTests
+{
+    readonly ClientFixture mClient;
+
+    public HubTests(ClientFixture client)
+    {
+        mClient = client;
+    }
+
+    [Fact]
+    public void TopBarOpensTheOptionsWindowWithItsButtonsWired()
+    {
+        Assert.True(mClient.Started, ClientFixture.State());
+        int exceptions = EngineHost.Exceptions.Count;
+
+        mClient.Tap("TopBar/ConfigListener");
+        mClient.RunUntil(() => M2.UI.GetCurrentAdditivePageKind() == UIPageKind.Page_Config, "the options page");
+
+        PageConfig page = M2.UI.GetCurrentAdditivePage<PageConfig>();
+        Assert.True(page.gameObject.activeInHierarchy);
+        Assert.NotNull(page.LeaveAccountListener.onClick);
+        Assert.NotNull(page.CouponListener.onClick);
+        Assert.Equal(exceptions, EngineHost.Exceptions.Count);
+
+        mClient.ToWorldMap();
+    }
+}
