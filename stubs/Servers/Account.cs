@@ -32,6 +32,10 @@ namespace M2Servers
         public Dictionary<long, FriendData> FriendDataMap = new Dictionary<long, FriendData>();
         public GuildInfo Guild;
         public List<GuildMemberInfo> MemberList = new List<GuildMemberInfo>();
+        /// <summary>The guild chat's kept messages (GCGuildChatMessageAnsPacket).</summary>
+        public List<PrevChatPacketMessage> GuildMessage = new List<PrevChatPacketMessage>();
+        /// <summary>The achievements' objective counts by type (GCAchievementObjectiveCountAnsPacket).</summary>
+        public Dictionary<QuestObjectiveType, int> AchievementObjectiveCounts = new Dictionary<QuestObjectiveType, int>();
 
         public Account()
         {
@@ -49,6 +53,7 @@ namespace M2Servers
 
             Guild = new GuildInfo { GuildId = 5001, GuildName = "Stand-in Guild", MasterPcId = PcId, MasterCharacterName = Name, GuildLevel = 1, CurrentMemberCount = 1, Emblem = new GuildEmblem() };
             MemberList.Add(new GuildMemberInfo { Id = PcId, Name = Name, GuildId = Guild.GuildId, GuildName = Guild.GuildName, Position = GuildPosition.MASTER });
+            GuildMessage.Add(new PrevChatPacketMessage { Sender = Name, SenderPcId = PcId, Faction = Faction.CELESTIAL, ClassId = PcClass.ClassId, Level = 1, Message = "Welcome", Type = ChattingType.NORMAL, LastChatUtcTime = DateTime.UtcNow });
 
             var friend = new FriendData { Id = 2002, Name = "Stand-in Friend", RepresentClassId = 1, RepresentClassLevel = 1, LastLoginTime = DateTime.UtcNow };
             FriendDataMap.Add(friend.Id, friend);

@@ -87,6 +87,19 @@ namespace M2Servers
                 answer.MailList = account.MailList.Where(m => m.Category == request.Category).ToList();
                 results.Add(answer);
             }
+            else if (packet is CGAchievementObjectiveCountReqPacket)
+            {
+                // One count a requested type, the account's (0 where it holds none).
+                var request = (CGAchievementObjectiveCountReqPacket)packet;
+                var answer = new GCAchievementObjectiveCountAnsPacket { Results = new Dictionary<QuestObjectiveType, int>() };
+                foreach (var type in request.Types ?? new HashSet<QuestObjectiveType>())
+                {
+                    int count;
+                    account.AchievementObjectiveCounts.TryGetValue(type, out count);
+                    answer.Results[type] = count;
+                }
+                results.Add(answer);
+            }
             else if (IsBilling(name))
             {
                 // Billing stays unpaid: every purchase answer carries the verify failure.
