@@ -11,16 +11,16 @@ namespace SytaVia {
 		,BODY	= 2
 		,WING	= 3
 		,MAX	= 4,
-		Helmet = 5,
+		Helmet = HAIR,
 		Face = FACE,
 		Body = BODY,
-		Back = 6,
+		Back = WING,
 		Weapon = 7,
 		Wing = WING,
 		PARTS_WING = WING,
 		PARTS_BODY = BODY,
 		Check = 8,
-		EquipWP_LEFT = 9,
+		EquipWP_LEFT = WING,
 		Henir = 10,
 		CHEST = 11,
 	}
