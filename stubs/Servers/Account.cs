@@ -63,7 +63,7 @@ namespace M2Servers
             UserData = new UserCommonData
             {
                 Id = UserId,
-                PcData = new PcData { Id = PcId, Name = Name, Faction = Faction.CELESTIAL, GuildId = Guild.GuildId, GuildName = Guild.GuildName, LastLoginUtcTime = DateTime.UtcNow, LastLogoutUtcTime = DateTime.UtcNow },
+                PcData = new PcData { Id = PcId, Name = Name, Gender = Gender.MALE, Faction = Faction.CELESTIAL, GuildId = Guild.GuildId, GuildName = Guild.GuildName, LastLoginUtcTime = DateTime.UtcNow, LastLogoutUtcTime = DateTime.UtcNow },
                 DeckId = DeckId,
                 TownData = TownData,
                 BasicInfo = new BasicInfo

@@ -100,6 +100,17 @@ namespace M2Servers
                 }
                 results.Add(answer);
             }
+            else if (packet is CGSyncTownNotifyPacket)
+            {
+                // Only the town changes after the client's last update sequence: none when it holds the latest.
+                var request = (CGSyncTownNotifyPacket)packet;
+                results.Add(new GCSyncTownNotifyPacket { TownData = account.TownData.LastUpdateSequence > request.LastUpdateSequence ? account.TownData : null });
+            }
+            else if (packet is CGOfflineBattleRewardReqPacket)
+            {
+                // The account runs no offline battle (it keeps none): nothing to reward.
+                results.Add(new GCOfflineBattleRewardAnsPacket { ErrorCode = ContentsErrorCode.OFFLINE_BATTLE_NOT_REWARD });
+            }
             else if (IsBilling(name))
             {
                 // Billing stays unpaid: every purchase answer carries the verify failure.

@@ -9,9 +9,9 @@
 //   "UI" + name   the UI scenes the client loads through SceneLoadManager: a UI root holding the
 //                 pages whose kind names the scene (Page_<name>_*; CutScene_* in CutScene; the
 //                 other pages in Popup_Contents)
-//   levels        WORLDMAP and OUTPOST_CELESTIAL: only the InteractionObject roots that the world
-//                 map looks up (the world map's with its camera); other levels of the patch's
-//                 bundles load empty
+//   levels        WORLDMAP, OUTPOST_CELESTIAL and TOWN_CELESTIAL: only the InteractionObject roots
+//                 that the world map and the towns look up (the world map's with its camera); other
+//                 levels of the patch's bundles load empty
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -80,6 +80,7 @@ namespace M2UnityHost
             // Of the level scenes, only the objects that the code finds by their InteractionObject.
             EngineHost.RegisterScene("WORLDMAP", () => Level(InteractionObject.InteractionType.WorldMapRoot, true));
             EngineHost.RegisterScene("OUTPOST_CELESTIAL", () => Level(InteractionObject.InteractionType.OutpostRoot, false));
+            EngineHost.RegisterScene("TOWN_CELESTIAL", () => Level(InteractionObject.InteractionType.Town, false));
             SceneManager.LoadScene(FirstScene);
         }
 
