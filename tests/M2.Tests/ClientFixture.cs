@@ -23,11 +23,14 @@ public class ClientFixture : IDisposable
 
     public readonly ServerHost Servers;
     public readonly bool Started;
+    /// <summary>The exceptions that the start threw (up to the first game page, shown whole).</summary>
+    public readonly Exception[] StartExceptions;
 
     public ClientFixture()
     {
         // The inspect check fetches the host that PatchConfig.InspectUrl names: .ci/run points it at
         // this machine in the hosts file, and the info server answers there too.
+        int before = EngineHost.Exceptions.Count;
         Servers = ServerHost.Start(webHosts: new[] { "patch.example" });
         ClientHost.Boot(Servers.InfoServerUrl, Path.Combine(Path.GetTempPath(), "m2-test-" + Guid.NewGuid().ToString("N")));
         EngineHost.PaceToClock = true;
@@ -36,6 +39,9 @@ public class ClientFixture : IDisposable
             ClientHost.Tap();
             return User.Instance != null && User.Instance.HasServerData && IsGamePage(M2.UI.GetCurrentPageKind());
         }, MaxFrames);
+        // The first page finishes its own start a few frames later (the world map's isles and camera).
+        EngineHost.RunFrames(60);
+        StartExceptions = EngineHost.Exceptions.Skip(before).ToArray();
     }
 
     public void Dispose()
@@ -97,14 +103,14 @@ public class ClientFixture : IDisposable
     }
 
     /// <summary>
-    /// Back to the world map as a player goes there: the back key closes what is on top, and the town's
-    /// shortcut (TownListener) leads from the town to the world map.
+    /// Back to the world map as a player goes there: the back key closes what is on top, and the town
+    /// page's world shortcut (WorldListener) leads from the town or the outpost to the world map.
     /// </summary>
     public void ToWorldMap()
     {
         for (int i = 0; i < 20 && !(M2.UI.GetCurrentPageKind() == UIPageKind.Page_WorldMap_Main && M2.UI.GetAdditivePageCount() == 0); i++)
         {
-            if (M2.UI.GetAdditivePageCount() == 0 && M2.UI.GetCurrentPageKind() == UIPageKind.Page_Town_Main && ClientHost.Tap("TownListener"))
+            if (M2.UI.GetAdditivePageCount() == 0 && M2.UI.GetCurrentPageKind() == UIPageKind.Page_Town_Main && ClientHost.Tap("PageTown/WorldListener"))
                 EngineHost.RunUntil(() => M2.UI.GetCurrentPageKind() == UIPageKind.Page_WorldMap_Main, 30 * 30);
             else
                 Back();

@@ -8,7 +8,8 @@ using Xunit;
 
 // The start, booted by the shared fixture: splash, tables, patch check, title, a tap on the title,
 // the sign-in stand-in's token, lobby and game server, and the first game page after the login
-// data; then a purchase, which stays unpaid.
+// data (the world map with its isles, with no exception on the way); then a purchase, which stays
+// unpaid.
 [Collection("Client")]
 public class StartTests
 {
@@ -30,6 +31,14 @@ public class StartTests
         Assert.Equal(mClient.Servers.Account.UserId, (long)User.Instance.Id);
         Assert.Equal(mClient.Servers.Account.PcId, Player.Instance.PcDbId);
         Assert.Equal(mClient.Servers.Account.Name, Player.Instance.Name);
+        Assert.Empty(mClient.StartExceptions);
+
+        // The world map holds the start's open stage isle, which a tap reaches.
+        GameObject stageIsle = ClientHost.Find("SkyIsle_SpotSkyIsle/NamePanelListener");
+        Assert.NotNull(stageIsle);
+        Assert.NotNull(stageIsle.GetComponent<UIEventListener>().onClick);
+        UISkyIsleInfo isleInfo = stageIsle.transform.parent.GetComponent<UISkyIsleInfo>();
+        Assert.Equal((int)Player.Instance.GetHighestNormalSpot().SPOT_INDEX, ((M2SpotSkyIsle)isleInfo.SkyIsle).SpotIndex);
 
         // A purchase attempt: the billing stand-in reports it unpaid, and no order is left.
         SDKBinder binder = SDKBinderManager.Instance.CurrentBinder;
