@@ -98,19 +98,19 @@ public class ClientFixture : IDisposable
 
     /// <summary>
     /// Back to the world map as a player goes there: the back key closes what is on top, and the town's
-    /// shortcut (TownListener) leads from the town to the world map.
+    /// world shortcut (PageTown/WorldListener) leads from the town to the world map.
     /// </summary>
     public void ToWorldMap()
     {
-        for (int i = 0; i < 20 && !(M2.UI.GetCurrentPageKind() == UIPageKind.Page_WorldMap_Main && M2.UI.GetAdditivePageCount() == 0); i++)
+        for (int i = 0; i < 10 && !(M2.UI.GetCurrentPageKind() == UIPageKind.Page_WorldMap_Main && M2.UI.GetAdditivePageCount() == 0); i++)
         {
-            if (M2.UI.GetAdditivePageCount() == 0 && M2.UI.GetCurrentPageKind() == UIPageKind.Page_Town_Main && ClientHost.Tap("TownListener"))
-                EngineHost.RunUntil(() => M2.UI.GetCurrentPageKind() == UIPageKind.Page_WorldMap_Main, 30 * 30);
+            if (M2.UI.GetAdditivePageCount() == 0 && M2.UI.GetCurrentPageKind() == UIPageKind.Page_Town_Main && ClientHost.Tap("PageTown/WorldListener"))
+                EngineHost.RunUntil(() => M2.UI.GetCurrentPageKind() == UIPageKind.Page_WorldMap_Main, 30 * 10);
             else
                 Back();
-            EngineHost.RunFrames(15);
+            EngineHost.RunFrames(10);
         }
-        Assert.True(M2.UI.GetCurrentPageKind() == UIPageKind.Page_WorldMap_Main, "not back on the world map; " + State());
+        Assert.True(M2.UI.GetCurrentPageKind() == UIPageKind.Page_WorldMap_Main && M2.UI.GetAdditivePageCount() == 0, "not back on the world map; " + State());
     }
 }
 

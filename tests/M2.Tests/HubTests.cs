@@ -31,4 +31,19 @@ public class HubTests
 
         mClient.ToWorldMap();
     }
+
+    [Fact]
+    public void TownAndBackToTheWorldMap()
+    {
+        Assert.True(mClient.Started, ClientFixture.State());
+
+        mClient.Tap("PageWorldMap/TownListener");
+        mClient.WaitForPage(UIPageKind.Page_Town_Main);
+        PageTown town = M2.UI.GetCurrentPage<PageTown>();
+        Assert.True(town.gameObject.activeInHierarchy);
+        Assert.NotNull(town.CharacterListener.onClick);
+
+        mClient.Tap("PageTown/WorldListener");
+        mClient.WaitForPage(UIPageKind.Page_WorldMap_Main);
+    }
 }
