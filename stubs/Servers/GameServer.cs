@@ -87,6 +87,30 @@ namespace M2Servers
                 answer.MailList = account.MailList.Where(m => m.Category == request.Category).ToList();
                 results.Add(answer);
             }
+            else if (packet is CGAchievementObjectiveCountReqPacket)
+            {
+                // One count a requested type, the account's (0 where it holds none).
+                var request = (CGAchievementObjectiveCountReqPacket)packet;
+                var answer = new GCAchievementObjectiveCountAnsPacket { Results = new Dictionary<QuestObjectiveType, int>() };
+                foreach (var type in request.Types ?? new HashSet<QuestObjectiveType>())
+                {
+                    int count;
+                    account.AchievementObjectiveCounts.TryGetValue(type, out count);
+                    answer.Results[type] = count;
+                }
+                results.Add(answer);
+            }
+            else if (packet is CGSyncTownNotifyPacket)
+            {
+                // Only the town changes after the client's last update sequence: none when it holds the latest.
+                var request = (CGSyncTownNotifyPacket)packet;
+                results.Add(new GCSyncTownNotifyPacket { TownData = account.TownData.LastUpdateSequence > request.LastUpdateSequence ? account.TownData : null });
+            }
+            else if (packet is CGOfflineBattleRewardReqPacket)
+            {
+                // The account runs no offline battle (it keeps none): nothing to reward.
+                results.Add(new GCOfflineBattleRewardAnsPacket { ErrorCode = ContentsErrorCode.OFFLINE_BATTLE_NOT_REWARD });
+            }
             else if (IsBilling(name))
             {
                 // Billing stays unpaid: every purchase answer carries the verify failure.
