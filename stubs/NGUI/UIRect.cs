@@ -7,6 +7,8 @@ public abstract class UIRect : MonoBehaviour
     [System.Serializable]
     public class AnchorPoint
     {
+        // Set by the code only (no shipped shape anchors an edge): a blank widget's edges follow nothing.
+        [System.NonSerialized]
         public Transform target;
         public float relative = 0f;
         public int absolute = 0;

@@ -87,6 +87,10 @@ namespace M2Servers
                 answer.MailList = account.MailList.Where(m => m.Category == request.Category).ToList();
                 results.Add(answer);
             }
+            else if (packet is CGReadMailReqPacket)
+            {
+                results.AddRange(ReadMail(account, (CGReadMailReqPacket)packet));
+            }
             else if (IsBilling(name))
             {
                 // Billing stays unpaid: every purchase answer carries the verify failure.
@@ -176,6 +180,33 @@ namespace M2Servers
             if (packet is CGDeleteFriendReqPacket)
                 account.FriendDataMap.Remove(((CGDeleteFriendReqPacket)packet).TargetPcId);
             return ContentsErrorCode.SUCCESS;
+        }
+
+        /// <summary>
+        /// A mail read: marked read, or taken out of the box when the request says Delete; an
+        /// equipment reward becomes a new item of the account, synced to the client.
+        /// </summary>
+        IEnumerable<PacketBase> ReadMail(Account account, CGReadMailReqPacket request)
+        {
+            var answer = (GCReadMailAnsPacket)Packets.Answer(typeof(GCReadMailAnsPacket), account, request);
+            var mail = account.MailList.FirstOrDefault(m => m.MailId == request.MailId);
+            if (mail == null)
+            {
+                answer.ErrorCode = ContentsErrorCode.INVALID_MAIL_ID;
+                return new PacketBase[] { answer };
+            }
+            mail.MailRead = true;
+            if (request.Delete)
+                account.MailList.Remove(mail);
+            var results = new List<PacketBase> { answer };
+            var equipment = mail.RewardObj as RewardEquipment;
+            if (equipment != null)
+            {
+                var item = new EquipItem { ItemId = account.EquipItemList.Select(e => e.ItemId).DefaultIfEmpty(0).Max() + 1, ItemTableId = equipment.ItemTableId, Grade = equipment.ItemGrade, Level = 1, ItemSubStatInfoList = new List<ItemSubStatInfo>() };
+                account.EquipItemList.Add(item);
+                results.Add(new GCSyncEquipItemNotifyPacket { ItemData = item, Reason = equipment.Reason });
+            }
+            return results;
         }
 
         /// <summary>
