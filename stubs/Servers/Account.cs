@@ -87,6 +87,14 @@ namespace M2Servers
         }
 
         /// <summary>
+        /// The character as others see it (rankings, searches).
+        /// </summary>
+        public SimplePcData SimplePc()
+        {
+            return new SimplePcData { Id = PcId, Name = Name, Faction = UserData.PcData.Faction, RepresentClassId = PcClass.ClassId, RepresentClassGrade = PcClass.Grade, RepresentClassLevel = PcClass.Level, GuildId = Guild != null ? Guild.GuildId : 0, GuildName = Guild != null ? Guild.GuildName : null, LastLoginTime = UserData.PcData.LastLoginUtcTime };
+        }
+
+        /// <summary>
         /// Spends an amount of an asset; false (nothing spent) when the account holds less.
         /// </summary>
         public bool Spend(int assetId, int amount)

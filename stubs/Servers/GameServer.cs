@@ -91,6 +91,11 @@ namespace M2Servers
             {
                 results.AddRange(ReadMail(account, (CGReadMailReqPacket)packet));
             }
+            else if (packet is CGUserRankListReqPacket || packet is CGMyRankReqPacket || packet is CGGuildRankReqPacket || packet is CGMyGuildRankReqPacket
+                     || packet is CGRankRobRankListReqPacket || packet is CGRankRobMyRankReqPacket || packet is CGGetTargetListRankRobReqPacket)
+            {
+                results.Add(Ranking(account, packet));
+            }
             else if (IsBilling(name))
             {
                 // Billing stays unpaid: every purchase answer carries the verify failure.
@@ -207,6 +212,56 @@ namespace M2Servers
                 results.Add(new GCSyncEquipItemNotifyPacket { ItemData = item, Reason = equipment.Reason });
             }
             return results;
+        }
+
+        /// <summary>
+        /// The rankings of the one account: its character first in each user ranking (and the rank
+        /// rob list), its guild first in each guild ranking; a later page holds no more.
+        /// </summary>
+        PacketBase Ranking(Account account, PacketBase request)
+        {
+            var answer = Packets.Answer(AnswerTypes(request).First(), account, request);
+            bool first = (int)(Packets.Get(request, "Page") ?? 0) == 0;
+            var pc = account.SimplePc();
+            var user = new RankUser { PcData = pc, Rank = 1, Point = pc.CombatPower };
+            var target = new RankRobTarget { Rank = 1, IsUser = true, PcData = pc };
+            BaseGuildRankData guild = null;
+            var guildType = Packets.Get(request, "Type") as GuildRankType?;
+            if (account.Guild != null && guildType != null)
+            {
+                switch (guildType.Value)
+                {
+                    case GuildRankType.WORLD_BOSS: guild = new GuildWorldBossRankData(); break;
+                    case GuildRankType.BATTLE_FIELD: guild = new GuildBattleFieldRankData(); break;
+                    case GuildRankType.CELESTIAL:
+                    case GuildRankType.DEMONIC: guild = new GuildWarRankData(); break;
+                    default: guild = new GuildCombatPowerRankData { TotalCombatPower = account.Guild.GuildTotalCombatPower }; break;
+                }
+                Packets.Fill(guild, account.Guild);
+                guild.Rank = 1;
+                guild.GuildMasterName = account.Guild.MasterCharacterName;
+                guild.CurrentGuildMemberCount = account.MemberList.Count;
+            }
+
+            if (answer is GCUserRankListAnsPacket)
+                ((GCUserRankListAnsPacket)answer).UserRankList = first ? new List<RankUser> { user } : new List<RankUser>();
+            else if (answer is GCMyRankAnsPacket)
+                ((GCMyRankAnsPacket)answer).MyRank = user;
+            else if (answer is GCRankRobRankListAnsPacket)
+                ((GCRankRobRankListAnsPacket)answer).UserRankList = first ? new List<RankRobTarget> { target } : new List<RankRobTarget>();
+            else if (answer is GCRankRobMyRankAnsPacket)
+                ((GCRankRobMyRankAnsPacket)answer).MyRank = target;
+            else if (answer is GCGetTargetListRankRobAnsPacket)
+            {
+                var list = (GCGetTargetListRankRobAnsPacket)answer;
+                list.List = new List<RankRobTarget> { target };
+                list.MyRank = list.MyBestRank = target.Rank;
+            }
+            else if (answer is GCGuildRankAnsPacket)
+                ((GCGuildRankAnsPacket)answer).GuildRankList = first && guild != null ? new List<BaseGuildRankData> { guild } : new List<BaseGuildRankData>();
+            else if (answer is GCMyGuildRankAnsPacket)
+                ((GCMyGuildRankAnsPacket)answer).MyGuildRankData = guild;
+            return answer;
         }
 
         /// <summary>
