@@ -30,6 +30,9 @@ namespace M2Servers
         public Dictionary<int, QuestMissionData> QuestMissionDataMap = new Dictionary<int, QuestMissionData>();
         public List<MailData> MailList = new List<MailData>();
         public Dictionary<long, FriendData> FriendDataMap = new Dictionary<long, FriendData>();
+        public Dictionary<long, FriendData> ApprovalFriendDataMap = new Dictionary<long, FriendData>();
+        public List<long> RequestFriendList = new List<long>();
+        public List<FriendData> OtherPcList = new List<FriendData>();
         public GuildInfo Guild;
         public List<GuildMemberInfo> MemberList = new List<GuildMemberInfo>();
 
@@ -52,6 +55,12 @@ namespace M2Servers
 
             var friend = new FriendData { Id = 2002, Name = "Stand-in Friend", RepresentClassId = 1, RepresentClassLevel = 1, LastLoginTime = DateTime.UtcNow };
             FriendDataMap.Add(friend.Id, friend);
+            // The other characters that the server knows: the friend, one who asks to be a friend,
+            // one to find by name.
+            var asking = new FriendData { Id = 2701, Name = "Stand-in Guest", RepresentClassId = 1, RepresentClassLevel = 1, LastLoginTime = DateTime.UtcNow };
+            var other = new FriendData { Id = 2702, Name = "Stand-in Rival", RepresentClassId = 1, RepresentClassLevel = 1, LastLoginTime = DateTime.UtcNow };
+            OtherPcList.AddRange(new[] { friend, asking, other });
+            ApprovalFriendDataMap.Add(asking.Id, asking);
 
             MailList.Add(new MailData { MailId = 6001, Category = (MailTabCategory)0, ReceiverPcId = PcId, SenderPcId = friend.Id, SenderName = friend.Name, Content = "Welcome", SendTime = DateTime.UtcNow, ExpireTime = DateTime.UtcNow.AddDays(7), OpenableTime = DateTime.UtcNow });
             // The mail box's first tab (MAIL): a message and a mail with an equipment reward.

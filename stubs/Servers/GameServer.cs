@@ -22,6 +22,9 @@ namespace M2Servers
         {
             { "CGSendFriendListReqPacket", new[] { "GCSendFriendListDataAnsPacket" } },
             { "CGSendApprovalFriendListReqPacket", new[] { "GCSendApprovalFriendListDataAnsPacket" } },
+            { "CGSearchFriendReqPacket", new[] { "GCSearchFriendAnsPacket", "GCSearchFriendDataAnsPacket" } },
+            { "CGApprovalFriendReqPacket", new[] { "GCApprovalFriendAnsPacket", "GCApprovalFriendDataAnsPacket" } },
+            { "CGRefuseFriendReqPacket", new[] { "GCRefuseFriendAnsPacket", "GCRefuseFriendDataAnsPacket" } },
             { "CGLoginAssetDataReqPacket", new[] { "GCSendPlayerAssetPacket" } },
             { "CGLoginQuestDataReqPacket", new[] { "GCSendQuestMissionDataPacket", "GCSendQuestAccumulateDataPacket" } },
             { "CGTownPcDataListReqPacket", new[] { "GCTownPcDataListNotifyPacket" } },
@@ -95,6 +98,11 @@ namespace M2Servers
                      || packet is CGRankRobRankListReqPacket || packet is CGRankRobMyRankReqPacket || packet is CGGetTargetListRankRobReqPacket)
             {
                 results.Add(Ranking(account, packet));
+            }
+            else if (packet is CGSearchFriendReqPacket || packet is CGFriendRecommendListReqPacket || packet is CGRequestFriendReqPacket
+                     || packet is CGApprovalFriendReqPacket || packet is CGRefuseFriendReqPacket)
+            {
+                results.AddRange(Friends(account, packet));
             }
             else if (IsBilling(name))
             {
@@ -212,6 +220,65 @@ namespace M2Servers
                 results.Add(new GCSyncEquipItemNotifyPacket { ItemData = item, Reason = equipment.Reason });
             }
             return results;
+        }
+
+        /// <summary>
+        /// Friends among the other characters of the server: found by name (ten a page) or
+        /// recommended (those not yet friends), asked (kept as a request), and the requests of others
+        /// approved (a friend then) or refused.
+        /// </summary>
+        IEnumerable<PacketBase> Friends(Account account, PacketBase request)
+        {
+            var answers = AnswerTypes(request).Select(t => Packets.Answer(t, account, request)).ToList();
+            long target = (long)(Packets.Get(request, "TargetPcId") ?? 0L);
+            var error = ContentsErrorCode.SUCCESS;
+            FriendData asking;
+            if (request is CGSearchFriendReqPacket)
+            {
+                var search = (CGSearchFriendReqPacket)request;
+                var found = account.OtherPcList.Where(p => p.Name.IndexOf(search.Name ?? "", StringComparison.OrdinalIgnoreCase) >= 0).Skip(search.Index * 10).Take(10).ToList();
+                foreach (var answer in answers.OfType<GCSearchFriendDataAnsPacket>())
+                    answer.SearchUserList = found;
+            }
+            else if (request is CGFriendRecommendListReqPacket)
+            {
+                var recommended = account.OtherPcList.Where(p => !account.FriendDataMap.ContainsKey(p.Id)).Select(p =>
+                {
+                    var pc = new SimplePcData();
+                    Packets.Fill(pc, p);
+                    return pc;
+                }).ToList();
+                foreach (var answer in answers.OfType<GCFriendRecommendListAnsPacket>())
+                    answer.RecommendList = recommended;
+            }
+            else if (request is CGRequestFriendReqPacket)
+            {
+                if (account.FriendDataMap.ContainsKey(target))
+                    error = ContentsErrorCode.FRIEND_ALREADY_TARGET_FRIEND;
+                else if (account.RequestFriendList.Contains(target))
+                    error = ContentsErrorCode.FRIEND_ALREADY_TARGET_REQUEST;
+                else if (account.OtherPcList.All(p => p.Id != target))
+                    error = ContentsErrorCode.FRIEND_TARGET_NOT_FOUND;
+                else
+                    account.RequestFriendList.Add(target);
+            }
+            else if (account.ApprovalFriendDataMap.TryGetValue(target, out asking))
+            {
+                account.ApprovalFriendDataMap.Remove(target);
+                if (request is CGApprovalFriendReqPacket)
+                {
+                    account.FriendDataMap[target] = asking;
+                    foreach (var answer in answers.OfType<GCApprovalFriendDataAnsPacket>())
+                        answer.FriendData = asking;
+                }
+            }
+            else
+            {
+                error = ContentsErrorCode.FRIEND_TARGET_NOT_FOUND;
+            }
+            foreach (var answer in answers)
+                Packets.Set(answer, "ErrorCode", error);
+            return answers;
         }
 
         /// <summary>
