@@ -1,0 +1,113 @@
+using System.Linq;
+using M2UnityHost;
+using UnityEngine;
+using Xunit;
+
+// Jobs 31-36 (social): each from the world map by a player's taps, to its result in the client and
+// the server stand-in's account.
+[Collection("Client")]
+public class SocialJobTests
+{
+    readonly ClientFixture mClient;
+
+    public SocialJobTests(ClientFixture client)
+    {
+        mClient = client;
+    }
+
+    void ToTown()
+    {
+        Assert.True(mClient.Started, ClientFixture.State());
+        mClient.Tap("PageWorldMap/TownListener");
+        mClient.WaitForPage(UIPageKind.Page_Town_Main);
+        EngineHost.RunFrames(30);
+    }
+
+    void WaitForTop(UIPageKind kind)
+    {
+        mClient.RunUntil(() => M2.UI.GetAdditivePageCount() > 0 && M2.UI.GetCurrentAdditivePageKind() == kind, kind.ToString());
+    }
+
+    static string Label(string path)
+    {
+        GameObject go = ClientHost.Find(path);
+        return go != null ? go.GetComponent<UILabel>().text : null;
+    }
+
+    // Job 32: the friend list, a request of another approved, a character found by name and asked,
+    // a friend deleted.
+    [Fact]
+    public void FriendsAreListedApprovedRequestedAndDeleted()
+    {
+        var account = mClient.Servers.Account;
+        ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+
+        mClient.Tap("PageTown/FriendListener");
+        WaitForTop(UIPageKind.Page_Friend_Main);
+        mClient.RunUntil(() => Label("Friend0/BundleData/UserInfo/NameOnly") == "Stand-in Friend", "the friend listed");
+
+        mClient.Tap("PageFriend/ApprovalWaitTab/EventListener");
+        mClient.RunUntil(() => Label("Friend0/BundleData/UserInfo/NameOnly") == "Stand-in Guest", "the request listed");
+        mClient.Tap("Friend0/BundleData/ApprovalListener");
+        mClient.RunUntil(() => Player.Instance.IsFriend(2701), "the request approved");
+        Assert.True(account.FriendDataMap.ContainsKey(2701));
+        Assert.False(account.ApprovalFriendDataMap.ContainsKey(2701));
+
+        mClient.Tap("PageFriend/SearchTab/EventListener");
+        mClient.Type("PageFriend/NameInput", "Rival");
+        mClient.Tap("PageFriend/SearchListener");
+        mClient.RunUntil(() => Label("Friend0/BundleData/UserInfo/NameOnly") == "Stand-in Rival", "the character found");
+        mClient.Tap("Friend0/BundleData/RequestListener");
+        mClient.RunUntil(() => Player.Instance.IsRequestFriend(2702), "the request sent");
+        Assert.Contains(2702L, account.RequestFriendList);
+
+        mClient.Tap("PageFriend/FriendListTab/EventListener");
+        mClient.Tap("PageFriend/DeleteListener");
+        mClient.RunUntil(() => Label("Friend0/BundleData/UserInfo/NameOnly") == "Stand-in Guest", "the new friend listed first");
+        mClient.Tap("Friend0/BundleData/DeleteListener");
+        mClient.TapWhenShown("SystemDialog/PositiveListener");
+        mClient.RunUntil(() => !Player.Instance.IsFriend(2701), "the friend deleted");
+        Assert.False(account.FriendDataMap.ContainsKey(2701));
+        Assert.Equal(1, Player.Instance.GetFriendCount());
+        Assert.Equal(exceptions, EngineHost.Exceptions.Count);
+
+        // The account as the other tests know it.
+        account.RequestFriendList.Remove(2702);
+        account.ApprovalFriendDataMap.Add(2701, account.OtherPcList.First(p => p.Id == 2701));
+        mClient.ToWorldMap();
+    }
+
+    // Job 36: the mail box's list from the top bar, a message read (and taken out), a reward
+    // received as a new item.
+    [Fact]
+    public void MailIsReadAndItsRewardReceived()
+    {
+        var account = mClient.Servers.Account;
+        Assert.True(mClient.Started, ClientFixture.State());
+        int exceptions = EngineHost.Exceptions.Count;
+        int items = account.EquipItemList.Count;
+
+        mClient.Tap("TopBar/MailListener");
+        WaitForTop(UIPageKind.Page_MailBox_Main);
+        mClient.RunUntil(() => Player.Instance.GetMailCategoryList(SytaVia.MailTabCategory.MAIL).Count == 2, "the mail loaded");
+
+        mClient.Tap("Mail0/BundleData/ReceiveListener");
+        WaitForTop(UIPageKind.Page_ReadMail);
+        Assert.Equal("MAIL_TEXT_WELCOME", Label("PageMailBoxReadMail/Content"));
+        mClient.Tap("PageMailBoxReadMail/ConfirmListener");
+        mClient.RunUntil(() => Player.Instance.GetMailData(6701) == null, "the message taken out");
+        Assert.DoesNotContain(account.MailList, m => m.MailId == 6701);
+
+        mClient.RunUntil(() => Label("Mail0/BundleData/Subject") == "MAIL_TEXT_REWARD", "the reward mail first");
+        mClient.Tap("Mail0/BundleData/ReceiveListener");
+        WaitForTop(UIPageKind.Page_Reward);
+        Assert.Equal(items + 1, account.EquipItemList.Count);
+        Assert.NotNull(Player.Instance.GetEquipDataByEquipItemDbId(account.EquipItemList.Last().ItemId));
+        Assert.Null(Player.Instance.GetMailData(6702));
+        Assert.DoesNotContain(account.MailList, m => m.MailId == 6702);
+        Assert.Equal(exceptions, EngineHost.Exceptions.Count);
+
+        mClient.ToWorldMap();
+    }
+}
