@@ -737,16 +737,18 @@ namespace SytaVia
 		ALL,
 		PARTY,
 		WHISPER,
-		ALL_LOCAL = 6,
-		VILLAGE = 7,
+		// The other names of the three channels (the chat pages' tabs, the chat server's notices
+		// and the chat history all name the same channel).
+		ALL_LOCAL = PUBLIC,
+		VILLAGE = OUTPOST,
 		NORMAL = PUBLIC,
 		MAX = 8,
 		Nearby = 9,
 		GuildSay = 10,
 		Map = 11,
-		PUBLIC_TAB = 12,
-		GUILD_TAB = 13,
-		CHAT_WORLD = 14,
+		PUBLIC_TAB = PUBLIC,
+		GUILD_TAB = GUILD,
+		CHAT_WORLD = OUTPOST,
 	};
 
 	public enum ChattingType

@@ -57,8 +57,8 @@ namespace M2Servers
             FriendDataMap.Add(friend.Id, friend);
             // The other characters that the server knows: the friend, one who asks to be a friend,
             // one to find by name.
-            var asking = new FriendData { Id = 2701, Name = "Stand-in Guest", RepresentClassId = 1, RepresentClassLevel = 1, LastLoginTime = DateTime.UtcNow };
-            var other = new FriendData { Id = 2702, Name = "Stand-in Rival", RepresentClassId = 1, RepresentClassLevel = 1, LastLoginTime = DateTime.UtcNow };
+            var asking = new FriendData { Id = 2701, Name = "StandinGuest", RepresentClassId = 1, RepresentClassLevel = 1, LastLoginTime = DateTime.UtcNow };
+            var other = new FriendData { Id = 2702, Name = "StandinRival", RepresentClassId = 1, RepresentClassLevel = 1, LastLoginTime = DateTime.UtcNow };
             OtherPcList.AddRange(new[] { friend, asking, other });
             ApprovalFriendDataMap.Add(asking.Id, asking);
 

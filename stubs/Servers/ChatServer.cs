@@ -50,18 +50,20 @@ namespace M2Servers
                 var request = (CFSendMessageToUserReqPacket)packet;
                 peer.Send(new FCSendMessageToUserAnsPacket { ErrorCode = ContentsErrorCode.SUCCESS });
 
-                var notice = new FCSendMessageToUserNotifyPacket
-                {
-                    SenderPcId = peer.PcId,
-                    TargetPcId = request.TargetPcId,
-                    Message = request.Message,
-                    LastChatUtcTime = DateTime.UtcNow,
-                    WhisperChatUserInfo = new WhisperChatUserInfo { Sender = NameOf(peer.PcId), SenderPcId = peer.PcId },
-                };
+                // Each side's copy names the other side (its whisper partner).
                 foreach (var other in Peers)
                 {
-                    if (other == peer || other.PcId == request.TargetPcId)
-                        other.Send(notice);
+                    if (other != peer && other.PcId != request.TargetPcId)
+                        continue;
+                    long partner = other == peer ? request.TargetPcId : peer.PcId;
+                    other.Send(new FCSendMessageToUserNotifyPacket
+                    {
+                        SenderPcId = peer.PcId,
+                        TargetPcId = request.TargetPcId,
+                        Message = request.Message,
+                        LastChatUtcTime = DateTime.UtcNow,
+                        WhisperChatUserInfo = new WhisperChatUserInfo { Sender = NameOf(partner), SenderPcId = partner },
+                    });
                 }
             }
             else
@@ -84,7 +86,8 @@ namespace M2Servers
 
         string NameOf(long pcId)
         {
-            return pcId == Host.Account.PcId ? Host.Account.Name : "Player " + pcId;
+            var other = Host.Account.OtherPcList.Find(p => p.Id == pcId);
+            return pcId == Host.Account.PcId ? Host.Account.Name : other != null ? other.Name : "Player " + pcId;
         }
     }
 }

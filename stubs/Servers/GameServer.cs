@@ -100,7 +100,7 @@ namespace M2Servers
                 results.Add(Ranking(account, packet));
             }
             else if (packet is CGSearchFriendReqPacket || packet is CGFriendRecommendListReqPacket || packet is CGRequestFriendReqPacket
-                     || packet is CGApprovalFriendReqPacket || packet is CGRefuseFriendReqPacket)
+                     || packet is CGApprovalFriendReqPacket || packet is CGRefuseFriendReqPacket || packet is CGSearchWhisperUserReqPacket)
             {
                 results.AddRange(Friends(account, packet));
             }
@@ -223,9 +223,9 @@ namespace M2Servers
         }
 
         /// <summary>
-        /// Friends among the other characters of the server: found by name (ten a page) or
-        /// recommended (those not yet friends), asked (kept as a request), and the requests of others
-        /// approved (a friend then) or refused.
+        /// Friends among the other characters of the server: found by name (ten a page; a whisper
+        /// partner by the whole name) or recommended (those not yet friends), asked (kept as a
+        /// request), and the requests of others approved (a friend then) or refused.
         /// </summary>
         IEnumerable<PacketBase> Friends(Account account, PacketBase request)
         {
@@ -239,6 +239,14 @@ namespace M2Servers
                 var found = account.OtherPcList.Where(p => p.Name.IndexOf(search.Name ?? "", StringComparison.OrdinalIgnoreCase) >= 0).Skip(search.Index * 10).Take(10).ToList();
                 foreach (var answer in answers.OfType<GCSearchFriendDataAnsPacket>())
                     answer.SearchUserList = found;
+            }
+            else if (request is CGSearchWhisperUserReqPacket)
+            {
+                var pc = account.OtherPcList.FirstOrDefault(p => p.Name == ((CGSearchWhisperUserReqPacket)request).Name);
+                if (pc == null)
+                    error = ContentsErrorCode.FRIEND_TARGET_NOT_FOUND;
+                foreach (var answer in answers.OfType<GCSearchWhisperUserAnsPacket>())
+                    answer.WhisperChatUserInfo = pc == null ? null : new WhisperChatUserInfo { Sender = pc.Name, SenderPcId = pc.Id, Faction = pc.Faction, ClassId = pc.RepresentClassId, Level = pc.RepresentClassLevel, GuildName = pc.GuildName };
             }
             else if (request is CGFriendRecommendListReqPacket)
             {

@@ -34,6 +34,44 @@ public class SocialJobTests
         return go != null ? go.GetComponent<UILabel>().text : null;
     }
 
+    // Job 31: from the town's mini chat, a message on the normal tab through the chat server, then
+    // a whisper partner found by name and a whisper to them.
+    [Fact(Skip = "The town page's OnPostEnable throws (GDispatchHelper.IsDispatchOpen: no Dispatch row 1; then OrbitGameObject.GetCameraTargetTypeTm) before the page system shows the mini chat: the town's start (issue 18)")]
+    public void ChatAndWhisperGoThroughTheChatServer()
+    {
+        ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+
+        mClient.TapWhenShown("MiniChat/TownIconRoot/ChatMiniListener", 30);
+        WaitForTop(UIPageKind.Page_NewChatting);
+        mClient.Tap("PageNewChatting/NormalTab/EventListener");
+        int before = ChattingMgr.Instance.GetChatHistory(SytaVia.ChatChannelType.NORMAL).Count;
+        mClient.Type("PageNewChatting/ChatInput", "HELLO");
+        mClient.Tap("PageNewChatting/ChatInputListener");
+        mClient.RunUntil(() => ChattingMgr.Instance.GetChatHistory(SytaVia.ChatChannelType.NORMAL).Count == before + 1, "the message back from the chat server");
+        var mine = (ChatUserData)ChattingMgr.Instance.GetChatHistory(SytaVia.ChatChannelType.NORMAL).Last();
+        Assert.Equal(mClient.Servers.Account.PcId, mine.PcDbId);
+        Assert.True(PageNewChattingShows(mine));
+
+        mClient.Tap("PageNewChatting/WhisperTab/EventListener");
+        mClient.Tap("PageNewChatting/AddChatListener");
+        WaitForTop(UIPageKind.Page_NewWhisper);
+        mClient.Type("PageNewWhisper/NameInput", "StandinRival");
+        mClient.Tap("PageNewWhisper/ConfirmListener");
+        WaitForTop(UIPageKind.Page_NewChatting);
+        mClient.Type("PageNewChatting/ChatInput", "HELLO");
+        mClient.Tap("PageNewChatting/ChatInputListener");
+        mClient.RunUntil(() => ChattingMgr.Instance.GetWhisperChatHistory(2702).Count == 1, "the whisper in its history");
+        Assert.Equal(exceptions, EngineHost.Exceptions.Count);
+
+        mClient.ToWorldMap();
+    }
+
+    static bool PageNewChattingShows(BaseChatData data)
+    {
+        return M2.UI.GetCurrentAdditivePage<PageNewChatting>().ChatDataList.Any(d => d.ChatData == data);
+    }
+
     // Job 32: the friend list, a request of another approved, a character found by name and asked,
     // a friend deleted.
     [Fact]
@@ -48,7 +86,7 @@ public class SocialJobTests
         mClient.RunUntil(() => Label("Friend0/BundleData/UserInfo/NameOnly") == "Stand-in Friend", "the friend listed");
 
         mClient.Tap("PageFriend/ApprovalWaitTab/EventListener");
-        mClient.RunUntil(() => Label("Friend0/BundleData/UserInfo/NameOnly") == "Stand-in Guest", "the request listed");
+        mClient.RunUntil(() => Label("Friend0/BundleData/UserInfo/NameOnly") == "StandinGuest", "the request listed");
         mClient.Tap("Friend0/BundleData/ApprovalListener");
         mClient.RunUntil(() => Player.Instance.IsFriend(2701), "the request approved");
         Assert.True(account.FriendDataMap.ContainsKey(2701));
@@ -57,14 +95,14 @@ public class SocialJobTests
         mClient.Tap("PageFriend/SearchTab/EventListener");
         mClient.Type("PageFriend/NameInput", "Rival");
         mClient.Tap("PageFriend/SearchListener");
-        mClient.RunUntil(() => Label("Friend0/BundleData/UserInfo/NameOnly") == "Stand-in Rival", "the character found");
+        mClient.RunUntil(() => Label("Friend0/BundleData/UserInfo/NameOnly") == "StandinRival", "the character found");
         mClient.Tap("Friend0/BundleData/RequestListener");
         mClient.RunUntil(() => Player.Instance.IsRequestFriend(2702), "the request sent");
         Assert.Contains(2702L, account.RequestFriendList);
 
         mClient.Tap("PageFriend/FriendListTab/EventListener");
         mClient.Tap("PageFriend/DeleteListener");
-        mClient.RunUntil(() => Label("Friend0/BundleData/UserInfo/NameOnly") == "Stand-in Guest", "the new friend listed first");
+        mClient.RunUntil(() => Label("Friend0/BundleData/UserInfo/NameOnly") == "StandinGuest", "the new friend listed first");
         mClient.Tap("Friend0/BundleData/DeleteListener");
         mClient.TapWhenShown("SystemDialog/PositiveListener");
         mClient.RunUntil(() => !Player.Instance.IsFriend(2701), "the friend deleted");
