@@ -35,6 +35,8 @@ namespace M2Servers
         public List<FriendData> OtherPcList = new List<FriendData>();
         public GuildInfo Guild;
         public List<GuildMemberInfo> MemberList = new List<GuildMemberInfo>();
+        public string GuildIntro = "";
+        public string GuildNotice = "";
 
         public Account()
         {

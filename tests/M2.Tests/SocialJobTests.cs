@@ -116,6 +116,25 @@ public class SocialJobTests
         mClient.ToWorldMap();
     }
 
+    // Job 33 (with a guild): the town's guild button asks for the player's guild and opens its
+    // info as the account holds it.
+    [Fact]
+    public void GuildButtonShowsTheGuildsInfo()
+    {
+        var account = mClient.Servers.Account;
+        ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+
+        mClient.Tap("PageTown/GuildListener");
+        WaitForTop(UIPageKind.Page_Guild);
+        mClient.RunUntil(() => Label("PageGuild/GuildInfo/GuildName") == account.Guild.GuildName, "the guild's info");
+        Assert.Equal(account.Guild.MasterCharacterName, Label("PageGuild/GuildInfo/GuildMasterName"));
+        Assert.True(ClientHost.Find("PageGuild/Waitjoin/EventListener") != null, "the master's join requests tab");
+        Assert.Equal(exceptions, EngineHost.Exceptions.Count);
+
+        mClient.ToWorldMap();
+    }
+
     // Job 36: the mail box's list from the top bar, a message read (and taken out), a reward
     // received as a new item.
     [Fact]
