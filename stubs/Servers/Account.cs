@@ -30,12 +30,17 @@ namespace M2Servers
         public Dictionary<int, QuestMissionData> QuestMissionDataMap = new Dictionary<int, QuestMissionData>();
         public List<MailData> MailList = new List<MailData>();
         public Dictionary<long, FriendData> FriendDataMap = new Dictionary<long, FriendData>();
+        public Dictionary<long, FriendData> ApprovalFriendDataMap = new Dictionary<long, FriendData>();
+        public List<long> RequestFriendList = new List<long>();
+        public List<FriendData> OtherPcList = new List<FriendData>();
         public GuildInfo Guild;
         public List<GuildMemberInfo> MemberList = new List<GuildMemberInfo>();
         /// <summary>The guild chat's kept messages (GCGuildChatMessageAnsPacket).</summary>
         public List<PrevChatPacketMessage> GuildMessage = new List<PrevChatPacketMessage>();
         /// <summary>The achievements' objective counts by type (GCAchievementObjectiveCountAnsPacket).</summary>
         public Dictionary<QuestObjectiveType, int> AchievementObjectiveCounts = new Dictionary<QuestObjectiveType, int>();
+        public string GuildIntro = "";
+        public string GuildNotice = "";
 
         public Account()
         {
@@ -57,8 +62,17 @@ namespace M2Servers
 
             var friend = new FriendData { Id = 2002, Name = "Stand-in Friend", RepresentClassId = 1, RepresentClassLevel = 1, LastLoginTime = DateTime.UtcNow };
             FriendDataMap.Add(friend.Id, friend);
+            // The other characters that the server knows: the friend, one who asks to be a friend,
+            // one to find by name.
+            var asking = new FriendData { Id = 2701, Name = "StandinGuest", RepresentClassId = 1, RepresentClassLevel = 1, LastLoginTime = DateTime.UtcNow };
+            var other = new FriendData { Id = 2702, Name = "StandinRival", RepresentClassId = 1, RepresentClassLevel = 1, LastLoginTime = DateTime.UtcNow };
+            OtherPcList.AddRange(new[] { friend, asking, other });
+            ApprovalFriendDataMap.Add(asking.Id, asking);
 
             MailList.Add(new MailData { MailId = 6001, Category = (MailTabCategory)0, ReceiverPcId = PcId, SenderPcId = friend.Id, SenderName = friend.Name, Content = "Welcome", SendTime = DateTime.UtcNow, ExpireTime = DateTime.UtcNow.AddDays(7), OpenableTime = DateTime.UtcNow });
+            // The mail box's first tab (MAIL): a message and a mail with an equipment reward.
+            MailList.Add(new MailData { MailId = 6701, Category = MailTabCategory.MAIL, ReceiverPcId = PcId, SenderPcId = friend.Id, SenderName = friend.Name, Content = "MAIL_TEXT_WELCOME", SendTime = DateTime.UtcNow, ExpireTime = DateTime.UtcNow.AddDays(7), OpenableTime = DateTime.UtcNow });
+            MailList.Add(new MailData { MailId = 6702, Category = MailTabCategory.MAIL, ReceiverPcId = PcId, Content = "MAIL_TEXT_REWARD", RewardObj = new RewardEquipment { Type = RewardType.EQUIPMENT, ItemTableId = 700, ItemGrade = 1 }, SendTime = DateTime.UtcNow, ExpireTime = DateTime.UtcNow.AddDays(7), OpenableTime = DateTime.UtcNow.AddSeconds(-1) });
 
             UserData = new UserCommonData
             {
@@ -86,6 +100,14 @@ namespace M2Servers
         public UserRoleListInfo RoleInfo()
         {
             return new UserRoleListInfo { GroupName = GroupName, PcId = PcId, Name = Name, PcClassId = PcClass.ClassId, GuildName = Guild.GuildName, PcLevel = PcClass.Level, LastLogoutTime = DateTime.UtcNow };
+        }
+
+        /// <summary>
+        /// The character as others see it (rankings, searches).
+        /// </summary>
+        public SimplePcData SimplePc()
+        {
+            return new SimplePcData { Id = PcId, Name = Name, Faction = UserData.PcData.Faction, RepresentClassId = PcClass.ClassId, RepresentClassGrade = PcClass.Grade, RepresentClassLevel = PcClass.Level, GuildId = Guild != null ? Guild.GuildId : 0, GuildName = Guild != null ? Guild.GuildName : null, LastLoginTime = UserData.PcData.LastLoginUtcTime };
         }
 
         /// <summary>

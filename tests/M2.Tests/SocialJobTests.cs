@@ -1,0 +1,165 @@
+using System.Linq;
+using M2UnityHost;
+using UnityEngine;
+using Xunit;
+
+// Jobs 31-36 (social): each from the world map by a player's taps, to its result in the client and
+// the server stand-in's account.
+[Collection("Client")]
+public class SocialJobTests
+{
+    readonly ClientFixture mClient;
+
+    public SocialJobTests(ClientFixture client)
+    {
+        mClient = client;
+    }
+
+    static string Label(string path)
+    {
+        GameObject go = ClientHost.Find(path);
+        return go != null ? go.GetComponent<UILabel>().text : null;
+    }
+
+    // Job 31: from the town's mini chat, a message on the normal tab through the chat server, then
+    // a whisper partner found by name and a whisper to them.
+    [Fact]
+    public void ChatAndWhisperGoThroughTheChatServer()
+    {
+        mClient.ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+
+        mClient.TapWhenShown("MiniChat/TownIconRoot/ChatMiniListener", 30);
+        mClient.WaitForTop(UIPageKind.Page_NewChatting);
+        mClient.Tap("PageNewChatting/NormalTab/EventListener");
+        int before = ChattingMgr.Instance.GetChatHistory(SytaVia.ChatChannelType.NORMAL).Count;
+        mClient.Type("PageNewChatting/ChatInput", "HELLO");
+        mClient.Tap("PageNewChatting/ChatInputListener");
+        mClient.RunUntil(() => ChattingMgr.Instance.GetChatHistory(SytaVia.ChatChannelType.NORMAL).Count == before + 1, "the message back from the chat server");
+        var mine = (ChatUserData)ChattingMgr.Instance.GetChatHistory(SytaVia.ChatChannelType.NORMAL).Last();
+        Assert.Equal(mClient.Servers.Account.PcId, mine.PcDbId);
+        Assert.True(PageNewChattingShows(mine));
+
+        mClient.Tap("PageNewChatting/WhisperTab/EventListener");
+        mClient.Tap("PageNewChatting/AddChatListener");
+        mClient.WaitForTop(UIPageKind.Page_NewWhisper);
+        mClient.Type("PageNewWhisper/NameInput", "StandinRival");
+        mClient.Tap("PageNewWhisper/ConfirmListener");
+        mClient.WaitForTop(UIPageKind.Page_NewChatting);
+        mClient.Type("PageNewChatting/ChatInput", "HELLO");
+        mClient.Tap("PageNewChatting/ChatInputListener");
+        mClient.RunUntil(() => ChattingMgr.Instance.GetWhisperChatHistory(2702).Count == 1, "the whisper in its history");
+        Assert.Equal(exceptions, EngineHost.Exceptions.Count);
+
+        mClient.ToWorldMap();
+    }
+
+    static bool PageNewChattingShows(BaseChatData data)
+    {
+        return M2.UI.GetCurrentAdditivePage<PageNewChatting>().ChatDataList.Any(d => d.ChatData == data);
+    }
+
+    // Job 32: the friend list, a request of another approved, a character found by name and asked,
+    // a friend deleted.
+    [Fact]
+    public void FriendsAreListedApprovedRequestedAndDeleted()
+    {
+        var account = mClient.Servers.Account;
+        mClient.ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+
+        mClient.Tap("PageTown/FriendListener");
+        mClient.WaitForTop(UIPageKind.Page_Friend_Main);
+        mClient.RunUntil(() => Label("Friend0/BundleData/UserInfo/NameOnly") == "Stand-in Friend", "the friend listed");
+
+        mClient.Tap("PageFriend/ApprovalWaitTab/EventListener");
+        mClient.RunUntil(() => Label("Friend0/BundleData/UserInfo/NameOnly") == "StandinGuest", "the request listed");
+        mClient.Tap("Friend0/BundleData/ApprovalListener");
+        mClient.RunUntil(() => Player.Instance.IsFriend(2701), "the request approved");
+        Assert.True(account.FriendDataMap.ContainsKey(2701));
+        Assert.False(account.ApprovalFriendDataMap.ContainsKey(2701));
+
+        mClient.Tap("PageFriend/SearchTab/EventListener");
+        mClient.Type("PageFriend/NameInput", "Rival");
+        mClient.Tap("PageFriend/SearchListener");
+        mClient.RunUntil(() => Label("Friend0/BundleData/UserInfo/NameOnly") == "StandinRival", "the character found");
+        mClient.Tap("Friend0/BundleData/RequestListener");
+        mClient.RunUntil(() => Player.Instance.IsRequestFriend(2702), "the request sent");
+        Assert.Contains(2702L, account.RequestFriendList);
+
+        mClient.Tap("PageFriend/FriendListTab/EventListener");
+        mClient.Tap("PageFriend/DeleteListener");
+        mClient.RunUntil(() => Label("Friend0/BundleData/UserInfo/NameOnly") == "StandinGuest", "the new friend listed first");
+        mClient.Tap("Friend0/BundleData/DeleteListener");
+        // A dialog left from before (e.g. an unpaid purchase) is closed first, as the player would.
+        mClient.RunUntil(() =>
+        {
+            if ((Label("SystemDialog/FixedSizeContent") ?? "").Contains("MESSAGE_ASK_DELETE_FRIEND"))
+                return true;
+            ClientHost.Tap("SystemDialog/PositiveListener");
+            return false;
+        }, "the delete question");
+        mClient.Tap("SystemDialog/PositiveListener");
+        mClient.RunUntil(() => !Player.Instance.IsFriend(2701), "the friend deleted");
+        Assert.False(account.FriendDataMap.ContainsKey(2701));
+        Assert.Equal(1, Player.Instance.GetFriendCount());
+        Assert.Equal(exceptions, EngineHost.Exceptions.Count);
+
+        // The account as the other tests know it.
+        account.RequestFriendList.Remove(2702);
+        account.ApprovalFriendDataMap.Add(2701, account.OtherPcList.First(p => p.Id == 2701));
+        mClient.ToWorldMap();
+    }
+
+    // Job 33 (with a guild): the town's guild button asks for the player's guild and opens its
+    // info as the account holds it.
+    [Fact]
+    public void GuildButtonShowsTheGuildsInfo()
+    {
+        var account = mClient.Servers.Account;
+        mClient.ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+
+        mClient.Tap("PageTown/GuildListener");
+        mClient.WaitForTop(UIPageKind.Page_Guild);
+        mClient.RunUntil(() => Label("PageGuild/GuildInfo/GuildName") == account.Guild.GuildName, "the guild's info");
+        Assert.Equal(account.Guild.MasterCharacterName, Label("PageGuild/GuildInfo/GuildMasterName"));
+        Assert.True(ClientHost.Find("PageGuild/Waitjoin/EventListener") != null, "the master's join requests tab");
+        Assert.Equal(exceptions, EngineHost.Exceptions.Count);
+
+        mClient.ToWorldMap();
+    }
+
+    // Job 36: the mail box's list from the top bar, a message read (and taken out), a reward
+    // received as a new item.
+    [Fact]
+    public void MailIsReadAndItsRewardReceived()
+    {
+        var account = mClient.Servers.Account;
+        Assert.True(mClient.Started, ClientFixture.State());
+        int exceptions = EngineHost.Exceptions.Count;
+        int items = account.EquipItemList.Count;
+
+        mClient.Tap("TopBar/MailListener");
+        mClient.WaitForTop(UIPageKind.Page_MailBox_Main);
+        mClient.RunUntil(() => Player.Instance.GetMailCategoryList(SytaVia.MailTabCategory.MAIL).Count == 2, "the mail loaded");
+
+        mClient.Tap("Mail0/BundleData/ReceiveListener");
+        mClient.WaitForTop(UIPageKind.Page_ReadMail);
+        Assert.Equal("MAIL_TEXT_WELCOME", Label("PageMailBoxReadMail/Content"));
+        mClient.Tap("PageMailBoxReadMail/ConfirmListener");
+        mClient.RunUntil(() => Player.Instance.GetMailData(6701) == null, "the message taken out");
+        Assert.DoesNotContain(account.MailList, m => m.MailId == 6701);
+
+        mClient.RunUntil(() => Label("Mail0/BundleData/Subject") == "MAIL_TEXT_REWARD", "the reward mail first");
+        mClient.Tap("Mail0/BundleData/ReceiveListener");
+        mClient.WaitForTop(UIPageKind.Page_Reward);
+        Assert.Equal(items + 1, account.EquipItemList.Count);
+        Assert.NotNull(Player.Instance.GetEquipDataByEquipItemDbId(account.EquipItemList.Last().ItemId));
+        Assert.Null(Player.Instance.GetMailData(6702));
+        Assert.DoesNotContain(account.MailList, m => m.MailId == 6702);
+        Assert.Equal(exceptions, EngineHost.Exceptions.Count);
+
+        mClient.ToWorldMap();
+    }
+}
