@@ -1,8 +1,10 @@
 // Stand-in for the sign-in and billing SDK behind RalleTixAndroidSDKBinder (com.dalbeza.RalleTixSDK).
 // Init reports success and Login signs in at once through the client's own listeners, handing out
-// a fresh access token for the account's user id; Logout signs out the same way. Billing answers
-// unpaid: the pay listener always hears failure. Push status is kept;
-// tracking, intro, cafe, homepage, achievements, leaderboards and screenshots show nothing.
+// a fresh access token for the account's user id; Logout signs out the same way. SignOut is the
+// SDK's own account menu (outside the game's pages): it signs out and tells the client through the
+// logout listener that Init registered. Billing answers unpaid: the pay listener always hears
+// failure. Push status is kept; tracking, intro, cafe, homepage, achievements, leaderboards and
+// screenshots show nothing.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -21,6 +23,7 @@ namespace M2Android
         public bool PushOn = true;
 
         string mAccessToken;
+        AndroidJavaProxy mLogoutListener;
 
         public static RalleTixSDK getInstance()
         {
@@ -29,7 +32,15 @@ namespace M2Android
 
         public void Init(DalbezaActivity activity, AndroidJavaProxy initListener, AndroidJavaProxy logoutListener)
         {
+            mLogoutListener = logoutListener;
             initListener.Invoke("OnInitSuccess", new object[] { true });
+        }
+
+        /// <summary>The sign-out of the SDK's own account menu, which a player taps outside the game's pages.</summary>
+        public void SignOut()
+        {
+            mAccessToken = null;
+            mLogoutListener.Invoke("OnLogoutSuccess", new object[] { true });
         }
 
         public void SetScreenShotListener(AndroidJavaProxy listener) { }

@@ -1,9 +1,12 @@
 // Stand-in for the game's servers: the one in-memory account that the stand-in game server
-// serves (a character, a few heroes, items, a town, quests, mail, a friend, a guild). The
-// field names are the names the answer packets use, so the generic rule fills answers from
-// them and requests that carry one of these names change it.
+// serves (a character, a few heroes, items, a town, quests, mail, a friend, a guild), or an
+// account of the same sign-in that has no character yet (Account(false)), whose character
+// CGCreatePcReq creates (CreateCharacter). The field names are the names the answer packets
+// use, so the generic rule fills answers from them and requests that carry one of these names
+// change it.
 using System;
 using System.Collections.Generic;
+using M2Share.Packet.CGPacket;
 using SytaVia;
 
 namespace M2Servers
@@ -33,8 +36,30 @@ namespace M2Servers
         public GuildInfo Guild;
         public List<GuildMemberInfo> MemberList = new List<GuildMemberInfo>();
 
-        public Account()
+        /// <summary>The id that a character created on an account without one gets.</summary>
+        public const long CreatedPcId = 2100;
+
+        public Account() : this(true)
         {
+        }
+
+        /// <summary>
+        /// The standard account, or (withCharacter false) one that has no character yet: the game
+        /// server's login answers Account_not_found and the lobby lists no character until
+        /// CGCreatePcReq creates one.
+        /// </summary>
+        public Account(bool withCharacter)
+        {
+            if (!withCharacter)
+            {
+                PcId = 0;
+                Name = string.Empty;
+                TownData = new TownData { TownLevel = 1 };
+                DeckId = new DeckId { NpcIdList = new List<long>() };
+                UserData = new UserCommonData { Id = UserId, DeckId = DeckId, TownData = TownData };
+                return;
+            }
+
             PcClass = new PcClassData { Id = PcId, ClassId = 1, Grade = 1, Level = 1, SkillDataList = new List<BaseSkillData>() };
             TownData = new TownData { TownLevel = 1 };
             DeckId = new DeckId { PcDbIdMain = PcId, NpcIdList = new List<long>() };
@@ -80,7 +105,34 @@ namespace M2Servers
 
         public UserRoleListInfo RoleInfo()
         {
-            return new UserRoleListInfo { GroupName = GroupName, PcId = PcId, Name = Name, PcClassId = PcClass.ClassId, GuildName = Guild.GuildName, PcLevel = PcClass.Level, LastLogoutTime = DateTime.UtcNow };
+            return new UserRoleListInfo { GroupName = GroupName, PcId = PcId, Name = Name, PcClassId = PcClass.ClassId, GuildName = Guild != null ? Guild.GuildName : string.Empty, PcLevel = PcClass.Level, LastLogoutTime = DateTime.UtcNow };
+        }
+
+        /// <summary>
+        /// The character that CGCreatePcReq asks for, on an account that has none: its name,
+        /// faction, gender, look, personality, profile and first class, at level 1 in no guild.
+        /// </summary>
+        public void CreateCharacter(CGCreatePcReqPacket request)
+        {
+            PcId = CreatedPcId;
+            Name = request.Name;
+            PcClass = new PcClassData { Id = PcId, ClassId = request.InitClassId, Grade = 1, Level = 1, SkillDataList = new List<BaseSkillData>() };
+            DeckId.PcDbIdMain = PcId;
+            UserData.PcData = new PcData { Id = PcId, Name = Name, Faction = request.Faction, Gender = request.Gender, ProfileId = request.ProfileId, FrameId = request.FrameId, LastLoginUtcTime = DateTime.UtcNow, LastLogoutUtcTime = DateTime.UtcNow };
+            UserData.BasicInfo = new BasicInfo
+            {
+                TownName = Name,
+                CustomizeData = request.CustomizeData,
+                TownSetId = 1,
+                PcClassData = new List<PcClassData> { PcClass },
+                InvenTownSetInfoList = new List<InvenTownSetInfo>(),
+                MaxAp = 60,
+                MaxInventory = 100,
+                TutorialIdMap = new Dictionary<int, bool>(),
+                GreetingMap = new Dictionary<GreetingType, string>(),
+                Personality = request.Personality,
+                CreationTime = DateTime.UtcNow,
+            };
         }
 
         /// <summary>

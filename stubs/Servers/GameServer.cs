@@ -53,9 +53,11 @@ namespace M2Servers
             {
                 peer.PcId = account.PcId;
                 var answer = (GCLoginAnsPacket)Packets.Answer(typeof(GCLoginAnsPacket), account, null);
-                // The Uuid is the one the lobby handed out when the character was selected.
+                // The Uuid is the one the lobby handed out when the character was selected; an
+                // account without a character is not found until the client creates one.
                 var login = packet as CGLoginReqPacket;
-                answer.ErrorCode = login == null || login.Uuid == account.Uuid ? ContentsErrorCode.SUCCESS : ContentsErrorCode.NO_UUID_PCINFO;
+                answer.ErrorCode = login != null && login.Uuid != account.Uuid ? ContentsErrorCode.NO_UUID_PCINFO
+                    : account.PcId == 0 ? ContentsErrorCode.Account_not_found : ContentsErrorCode.SUCCESS;
                 answer.StandardTime = DateTime.UtcNow;
                 answer.EndReturnPlayerCheckTime = DateTime.UtcNow;
                 answer.NewPlayerCheckTime = DateTime.UtcNow;
@@ -149,7 +151,8 @@ namespace M2Servers
 
         /// <summary>
         /// The account changes that the requests ask for: the request's values kept under the same
-        /// name, the name of a created character, mail read or deleted, a friend deleted, an asset
+        /// name, a created character, the account deleted, tutorials started and finished, mail read
+        /// or deleted, a friend deleted, an asset
         /// spent (ItemTableId with Count or SellCount; NOT_ENOUGH_ITEM when the account holds less).
         /// </summary>
         ContentsErrorCode Change(Account account, PacketBase packet)
@@ -161,7 +164,17 @@ namespace M2Servers
 
             Packets.Keep(account, packet);
             if (packet is CGCreatePcReqPacket)
-                account.Name = account.UserData.PcData.Name = ((CGCreatePcReqPacket)packet).Name;
+                account.CreateCharacter((CGCreatePcReqPacket)packet);
+            // A deleted account gives way to a new one of the same sign-in, without a character.
+            if (packet is CGDeleteUserReqPacket)
+                Host.Account = new Account(false);
+
+            // A tutorial started is kept as not done, one finished (or skipped) as done.
+            var tutorials = account.UserData.BasicInfo != null ? account.UserData.BasicInfo.TutorialIdMap : null;
+            if (packet is CGStartTutorialReqPacket && tutorials != null && !tutorials.ContainsKey(((CGStartTutorialReqPacket)packet).TutorialId))
+                tutorials[((CGStartTutorialReqPacket)packet).TutorialId] = false;
+            if (packet is CGFinishTutorialReqPacket && tutorials != null)
+                tutorials[((CGFinishTutorialReqPacket)packet).TutorialId] = true;
 
             var mailId = Packets.Get(packet, "MailId");
             if (mailId is long)
@@ -191,7 +204,7 @@ namespace M2Servers
                 Port = Host.Chat.Port,
                 AuthKey = account.Key,
                 PublicChannel = 1,
-                GuildChannel = account.Guild.GuildId,
+                GuildChannel = account.Guild != null ? account.Guild.GuildId : 0,
             };
         }
 

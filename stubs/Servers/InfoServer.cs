@@ -165,16 +165,16 @@ namespace M2Servers
                 break;
             case "/RoleList":
                 lock (mHost.Account)
-                    json = new[] { new Dictionary<string, object> { { "Name", mHost.Account.Name }, { "GroupName", mHost.Account.GroupName }, { "Faction", (int)mHost.Account.UserData.PcData.Faction }, { "PcId", mHost.Account.PcId }, { "VendorId", mHost.Account.VendorId } } };
+                    json = mHost.Account.PcId == 0 ? new object[0] : new[] { new Dictionary<string, object> { { "Name", mHost.Account.Name }, { "GroupName", mHost.Account.GroupName }, { "Faction", (int)mHost.Account.UserData.PcData.Faction }, { "PcId", mHost.Account.PcId }, { "VendorId", mHost.Account.VendorId } } };
                 break;
             case "/RoleList/PhoenixUserList":
                 lock (mHost.Account)
                 {
-                    var role = mHost.Account.RoleInfo();
+                    var role = mHost.Account.PcId == 0 ? null : mHost.Account.RoleInfo();
                     json = new Dictionary<string, object>
                     {
                         { "ErrorCode", (int)ContentsErrorCode.SUCCESS },
-                        { "UserRoleList", new[] { new Dictionary<string, object> { { "GroupName", role.GroupName }, { "LastLogoutTime", role.LastLogoutTime.ToString("o") }, { "Name", role.Name }, { "PcId", role.PcId }, { "PcLevel", role.PcLevel }, { "VipLevel", role.VipLevel } } } },
+                        { "UserRoleList", role == null ? new object[0] : new[] { new Dictionary<string, object> { { "GroupName", role.GroupName }, { "LastLogoutTime", role.LastLogoutTime.ToString("o") }, { "Name", role.Name }, { "PcId", role.PcId }, { "PcLevel", role.PcLevel }, { "VipLevel", role.VipLevel } } } },
                     };
                 }
                 break;

@@ -1,6 +1,6 @@
 // Stand-in for the game's lobby server (CL/LC packets, CLPacketSerializer): tells the client
-// which game server to use (this program), lists the account's one character and lets the
-// client select it.
+// which game server to use (this program), lists the account's one character (none before it
+// is created) and lets the client select it.
 using M2Share.Packet.CLPacket;
 using SytaVia;
 
@@ -28,7 +28,8 @@ namespace M2Servers
             else if (packet is CLGetRepresentPcServerGroupReqPacket)
             {
                 var answer = new LCGetRepresentPcServerGroupAnsPacket { ErrorCode = ContentsErrorCode.SUCCESS };
-                answer.RoleList.Add(account.RoleInfo());
+                if (account.PcId != 0)
+                    answer.RoleList.Add(account.RoleInfo());
                 peer.Send(answer);
             }
             else if (packet is CLSelectPcReqPacket)

@@ -3,10 +3,12 @@
 // for tests (port 0 picks free ports); Main is the command line:
 //   dotnet run --project stubs/Servers -- [--host 127.0.0.1] [--http-port N] [--lobby-port N]
 //       [--game-port N] [--chat-port N] [--battle-port N] [--no-patch] [--resources DIR] [--quiet] [--web-host NAME]...
+//       [--no-character]
 // The first patch (version 1) is offered unless --no-patch; it is built from DIR/Patch, DIR being
 // the client's Resources folder (default: InfoServer.DefaultResourcesFolder). A web host is a host
 // name that the client's code names (patch.example, of PatchConfig.InspectUrl): the hosts file
-// points it at this machine, and the info server answers on its port 80 too.
+// points it at this machine, and the info server answers on its port 80 too. With --no-character
+// the account has no character yet (the client plays the prologue and creates one).
 using System;
 using System.Net;
 using System.Threading;
@@ -21,7 +23,11 @@ namespace M2Servers
         public const int DefaultChatPort = 18083;
         public const int DefaultBattlePort = 18084;
 
-        public readonly Account Account = new Account();
+        /// <summary>
+        /// The account the servers serve; a deleted account (CGDeleteUserReq) gives way to a new one of
+        /// the same sign-in without a character.
+        /// </summary>
+        public Account Account { get; set; }
         public string Address { get; private set; }
         public bool Quiet;
 
@@ -43,13 +49,13 @@ namespace M2Servers
         /// <summary>
         /// Starts every server; a port of 0 takes a free one. Only loopback addresses are accepted.
         /// </summary>
-        public static ServerHost Start(string host = "127.0.0.1", int httpPort = 0, int lobbyPort = 0, int gamePort = 0, int chatPort = 0, int battlePort = 0, bool withPatch = true, bool quiet = true, string resources = null, string[] webHosts = null)
+        public static ServerHost Start(string host = "127.0.0.1", int httpPort = 0, int lobbyPort = 0, int gamePort = 0, int chatPort = 0, int battlePort = 0, bool withPatch = true, bool quiet = true, string resources = null, string[] webHosts = null, bool withCharacter = true)
         {
             var address = IPAddress.Parse(host);
             if (!IPAddress.IsLoopback(address))
                 throw new ArgumentException("the stand-in servers listen on loopback only: " + host);
 
-            var server = new ServerHost { Address = host, Quiet = quiet };
+            var server = new ServerHost { Address = host, Quiet = quiet, Account = new Account(withCharacter) };
             server.Lobby = new LobbyServer(server);
             server.Game = new GameServer(server);
             server.Chat = new ChatServer(server);
@@ -83,7 +89,7 @@ namespace M2Servers
         {
             string host = "127.0.0.1";
             int http = DefaultHttpPort, lobby = DefaultLobbyPort, game = DefaultGamePort, chat = DefaultChatPort, battle = DefaultBattlePort;
-            bool patch = true, quiet = false;
+            bool patch = true, quiet = false, character = true;
             string resources = null;
             var webHosts = new System.Collections.Generic.List<string>();
 
@@ -102,13 +108,14 @@ namespace M2Servers
                 case "--resources": resources = value; i++; break;
                 case "--quiet": quiet = true; break;
                 case "--web-host": webHosts.Add(value); i++; break;
+                case "--no-character": character = false; break;
                 default:
-                    Console.Error.WriteLine("usage: [--host 127.0.0.1] [--http-port N] [--lobby-port N] [--game-port N] [--chat-port N] [--battle-port N] [--no-patch] [--resources DIR] [--quiet] [--web-host NAME]...");
+                    Console.Error.WriteLine("usage: [--host 127.0.0.1] [--http-port N] [--lobby-port N] [--game-port N] [--chat-port N] [--battle-port N] [--no-patch] [--resources DIR] [--quiet] [--web-host NAME]... [--no-character]");
                     return 2;
                 }
             }
 
-            var server = Start(host, http, lobby, game, chat, battle, patch, quiet, resources, webHosts.ToArray());
+            var server = Start(host, http, lobby, game, chat, battle, patch, quiet, resources, webHosts.ToArray(), character);
             Console.WriteLine("Stand-in servers on {0}: http {1}, lobby {2}, game {3}, chat {4}, battle {5}; patch {6}",
                 host, server.Info.Port, server.Lobby.Port, server.Game.Port, server.Chat.Port, server.Battle.Port, patch ? "version 1" : "none");
             Console.WriteLine("INFO_SERVER_URL={0}", server.InfoServerUrl);

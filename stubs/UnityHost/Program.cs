@@ -6,6 +6,7 @@
 //   tap PATH         taps the active object whose hierarchy path ends with PATH (a/b/c)
 //   type PATH TEXT   sets the UIInput at PATH to TEXT and submits it, as the keyboard does
 //   back             the phone's back key
+//   signout          signs out in the sign-in SDK's own account menu (the client returns to the title)
 //   wait N           runs N frames
 //   screen           prints the page, the page or dialog on top, the labels and what a tap reaches
 // When input ends, the program runs out its --frames or --seconds (or quits when neither is given).
@@ -70,6 +71,9 @@ namespace M2UnityHost
                 case "back":
                     EngineHost.ReleaseKey(KeyCode.Escape);
                     break;
+                case "signout":
+                    M2Android.RalleTixSDK.getInstance().SignOut();
+                    break;
                 case "wait" when words.Length > 1:
                     Run(int.Parse(words[1], CultureInfo.InvariantCulture));
                     continue;
@@ -77,7 +81,7 @@ namespace M2UnityHost
                     Console.Write(ClientHost.Display());
                     continue;
                 default:
-                    Console.WriteLine("host: tap PATH | type PATH TEXT | back | wait N | screen");
+                    Console.WriteLine("host: tap PATH | type PATH TEXT | back | signout | wait N | screen");
                     continue;
                 }
                 // A tap is followed by a frame, as the next touch comes after it.
