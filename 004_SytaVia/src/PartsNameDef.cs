@@ -11,10 +11,10 @@ namespace SytaVia {
 		,BODY	= 2
 		,WING	= 3
 		,MAX	= 4,
-		Helmet = 5,
+		Helmet = HAIR,
 		Face = FACE,
 		Body = BODY,
-		Back = 6,
+		Back = WING,
 		Weapon = 7,
 		Wing = WING,
 		PARTS_WING = WING,
@@ -22,7 +22,7 @@ namespace SytaVia {
 		Check = 8,
 		EquipWP_LEFT = 9,
 		Henir = 10,
-		CHEST = 11,
+		CHEST = FACE,
 	}
 //</GENERATED>
 

@@ -916,7 +916,7 @@ public class PageCreatePc : PageView
 
 		// The same request is resent by ReturnToMainPacketHandler when the server reports
 		// NO_PC_CLASS.
-		GGameServer.Instance.Send(packet, HandlePacket, null, null, -1, true);
+		GGameServer.Instance.Send(packet, HandlePacket, null, null, -1, true, _forceSend: true);
 	}
 	#endregion
 
@@ -1823,7 +1823,7 @@ public class PageCreatePc : PageView
 		PacketBase sendPacket = SDKBinderManager.Instance.CreateLoginPacket();
 		// The login reply goes to HandlePacket. That only reacts to CREATE_PC_ANS, so other
 		// results are not handled here.
-		GGameServer.Instance.Send(sendPacket, HandlePacket, null, null, 0, true);
+		GGameServer.Instance.Send(sendPacket, HandlePacket, null, null, 0, true, _forceSend: true);
 	}
 
 	#endregion

@@ -269,7 +269,8 @@ namespace UnityEngine
             name = source.name;
             CopyPropertiesFromMaterial(source);
         }
-        internal Material() { }
+        // A material asset always names a shader; a blank one has the default shader.
+        internal Material() { shader = Shader.Find("Standard"); }
 
         public Shader shader { get; set; }
         public int renderQueue { get; set; } = 2000;
