@@ -35,6 +35,8 @@ namespace M2Servers
         public Dictionary<long, FriendData> FriendDataMap = new Dictionary<long, FriendData>();
         public GuildInfo Guild;
         public List<GuildMemberInfo> MemberList = new List<GuildMemberInfo>();
+        /// <summary>The coupon codes the account may register, and whether each is used.</summary>
+        public Dictionary<string, bool> Coupons = new Dictionary<string, bool> { { "STANDINCOUPON01", false } };
 
         /// <summary>The id that a character created on an account without one gets.</summary>
         public const long CreatedPcId = 2100;
@@ -95,7 +97,8 @@ namespace M2Servers
                     InvenTownSetInfoList = new List<InvenTownSetInfo>(),
                     MaxAp = 60,
                     MaxInventory = 100,
-                    TutorialIdMap = new Dictionary<int, bool>(),
+                    // The lobby tutorial's steps (Tutorial 200, 201) are behind this character.
+                    TutorialIdMap = new Dictionary<int, bool> { { 200, true }, { 201, true } },
                     GreetingMap = new Dictionary<GreetingType, string>(),
                     GuildPosition = GuildPosition.MASTER,
                     CreationTime = DateTime.UtcNow,

@@ -151,8 +151,8 @@ namespace M2Servers
 
         /// <summary>
         /// The account changes that the requests ask for: the request's values kept under the same
-        /// name, a created character, the account deleted, tutorials started and finished, mail read
-        /// or deleted, a friend deleted, an asset
+        /// name, a created character, the account deleted, tutorials started and finished, a coupon
+        /// registered, mail read or deleted, a friend deleted, an asset
         /// spent (ItemTableId with Count or SellCount; NOT_ENOUGH_ITEM when the account holds less).
         /// </summary>
         ContentsErrorCode Change(Account account, PacketBase packet)
@@ -184,6 +184,18 @@ namespace M2Servers
                     account.MailList.Remove(mail);
                 else if (mail != null)
                     mail.MailRead = true;
+            }
+
+            // A coupon is registered once, if the account has it.
+            if (packet is CGUseCouponReqPacket)
+            {
+                bool used;
+                string code = ((CGUseCouponReqPacket)packet).couponStrId;
+                if (!account.Coupons.TryGetValue(code, out used))
+                    return ContentsErrorCode.NOT_FOUND_COUPON_INFO;
+                if (used)
+                    return ContentsErrorCode.ALREADY_USED_COUPON;
+                account.Coupons[code] = true;
             }
 
             if (packet is CGDeleteFriendReqPacket)
