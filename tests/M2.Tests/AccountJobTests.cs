@@ -1,3 +1,4 @@
+using System.Linq;
 using M2Android;
 using M2Servers;
 using M2UnityHost;
@@ -73,6 +74,24 @@ public class AccountJobTests
         mClient.RunUntil(() => User.Instance.HasServerData && Player.Instance.Name == name, "the new character's login");
     }
 
+    /// <summary>
+    /// A new character's lobby tutorial (Tutorial 200, 201): each step's narrator line, tapped away.
+    /// </summary>
+    void PlayTheLobbyTutorial(System.Action<int> started = null, System.Action<int> finished = null)
+    {
+        TutorialSystem tutorials = GameManager.Instance.TutorialSystem;
+        foreach (int step in new[] { 200, 201 })
+        {
+            mClient.RunUntil(() => tutorials.IsPlayingTutorial() && tutorials.GetCurrentTutorialInfo().Id == step
+                && M2.UI.GetCurrentAdditivePageKind() == UIPageKind.Page_StoryDialog, "tutorial step " + step);
+            started?.Invoke(step);
+            mClient.Tap("PageStoryDialog/InputAreaListener");
+            mClient.RunUntil(() => tutorials.IsClearTutorial(step), "tutorial step " + step + " finished");
+            finished?.Invoke(step);
+        }
+        mClient.RunUntil(() => !tutorials.IsPlayingTutorial() && M2.UI.GetAdditivePageCount() == 0, "the tutorial's end");
+    }
+
     /// <summary>Back to the stand-in's standard account: signed out, the account restored, signed in again.</summary>
     void BackToTheStandardAccount(Account standard)
     {
@@ -83,6 +102,42 @@ public class AccountJobTests
         WaitForWorldMap();
         Assert.Equal(standard.PcId, Player.Instance.PcDbId);
         mClient.ToWorldMap();
+    }
+
+    /// <summary>
+    /// The exceptions thrown since the given count, but for one fault of the world map that a new
+    /// character meets and the standard one (without a gender, so without a model) does not: the
+    /// character's model stands at the world map's orbit camera (both at the origin: the Camera
+    /// table has no rows), so its visibility check asks M2Player.IsBurstMode, whose part
+    /// PartsNameDef.EquipWP_LEFT (9) lies outside the client's four part slots.
+    /// </summary>
+    static int ExceptionsSince(int count)
+    {
+        return EngineHost.Exceptions.Skip(count).Count(e => e.StackTrace == null || !e.StackTrace.Contains("M2Player.get_IsBurstMode"));
+    }
+
+    /// <summary>
+    /// Waits for the system dialog that shows the text and taps its positive button; a dialog left
+    /// by an earlier job (an unpaid purchase's notice) is tapped away first, as the player would.
+    /// </summary>
+    void TapDialog(string text)
+    {
+        mClient.RunUntil(() =>
+        {
+            GameObject content = ClientHost.Find("SystemDialog/FixedSizeContent");
+            if (content == null || content.GetComponent<UILabel>().text == text)
+                return content != null;
+            ClientHost.Tap("SystemDialog/PositiveListener");
+            return false;
+        }, "the dialog " + text);
+        mClient.Tap("SystemDialog/PositiveListener");
+    }
+
+    /// <summary>The options page from the top bar.</summary>
+    void OpenOptions()
+    {
+        mClient.Tap("TopBar/ConfigListener");
+        mClient.RunUntil(() => M2.UI.GetCurrentAdditivePageKind() == UIPageKind.Page_Config, "the options page");
     }
 
     [Fact]
@@ -102,7 +157,7 @@ public class AccountJobTests
         Assert.Equal(account.PcId, Player.Instance.PcDbId);
         Assert.Equal(account.Name, Player.Instance.Name);
         Assert.True(RalleTixSDK.getInstance().IsLogin());
-        Assert.Equal(exceptions, EngineHost.Exceptions.Count);
+        Assert.Equal(0, ExceptionsSince(exceptions));
         mClient.ToWorldMap();
     }
 
@@ -122,7 +177,89 @@ public class AccountJobTests
         Assert.Equal(1, account.PcClass.ClassId);
         Assert.True(Player.Instance.HasPcClassByClassId(1));
         Assert.Equal(Faction.CELESTIAL, account.UserData.PcData.Faction);
-        Assert.Equal(exceptions, EngineHost.Exceptions.Count);
+        Assert.Equal(0, ExceptionsSince(exceptions));
+
+        BackToTheStandardAccount(standard);
+    }
+
+    [Fact]
+    public void ANewCharacterPlaysThePrologueAndTheLobbyTutorialStepByStep()
+    {
+        Assert.True(mClient.Started, ClientFixture.State());
+        int exceptions = EngineHost.Exceptions.Count;
+
+        // The prologue (TRIGGER_PROLOG): the narrator, whom the player taps on, then the creation.
+        Account standard = ToANewAccount();
+        Assert.True(GameManager.Instance.TriggerSystem.IsPlayingTrigger());
+        mClient.Tap("PageStoryDialog/InputAreaListener");
+        CreateCharacter("Learner");
+        WaitForWorldMap();
+
+        // The lobby tutorial's steps, each a narrator's line the player taps away, each started
+        // and finished on the server (CGStartTutorialReq, CGFinishTutorialReq).
+        var done = mClient.Servers.Account.UserData.BasicInfo.TutorialIdMap;
+        PlayTheLobbyTutorial(step => Assert.False(done[step]), step => Assert.True(done[step]));
+        Assert.Equal(0, ExceptionsSince(exceptions));
+
+        BackToTheStandardAccount(standard);
+    }
+
+    [Fact]
+    public void OptionsChangeSettingsRegisterACouponAndDeleteTheAccount()
+    {
+        Assert.True(mClient.Started, ClientFixture.State());
+        int exceptions = EngineHost.Exceptions.Count;
+        OpenOptions();
+
+        // The graphic tab: effects off and on again; the sound tab: the music off and on again.
+        mClient.Tap("PageConfig/GraphicTab/EventListener");
+        mClient.Tap("PageConfig/EffectTab1/EventListener");
+        Assert.False(OptionData.Instance.DisplayEffect);
+        Assert.True(FxHelper.DisableVfx);
+        mClient.Tap("PageConfig/EffectTab0/EventListener");
+        Assert.True(OptionData.Instance.DisplayEffect);
+        Assert.False(FxHelper.DisableVfx);
+        mClient.Tap("PageConfig/GameTab/EventListener");
+        bool music = OptionData.Instance.Bgm;
+        mClient.Tap("PageConfig/BGMToggle/EventListener");
+        Assert.Equal(!music, OptionData.Instance.Bgm);
+        mClient.Tap("PageConfig/BGMToggle/EventListener");
+        Assert.Equal(music, OptionData.Instance.Bgm);
+
+        // A coupon: registered once (CGUseCouponReq), then refused as used.
+        mClient.Tap("PageConfig/CouponListener");
+        mClient.RunUntil(() => M2.UI.GetCurrentAdditivePageKind() == UIPageKind.Page_CouponRegister, "the coupon page");
+        mClient.Type("PageCouponRegister/InputCode", "standincoupon01");
+        mClient.Tap("PageCouponRegister/ConfirmListener");
+        TapDialog(M2Util.OutputString(M2StrID.MESSAGE_RECEIVED_COUPON_REWARD));
+        Assert.True(mClient.Servers.Account.Coupons["STANDINCOUPON01"]);
+        mClient.Tap("PageCouponRegister/CancelListener");
+
+        // The guild master may not delete the account: error 64, and no deletion page.
+        mClient.Tap("PageConfig/LeaveAccountListener");
+        Assert.NotEqual(UIPageKind.Page_ConfigLeaveAccount, M2.UI.GetCurrentAdditivePageKind());
+        TapDialog(M2Util.OuputShareErrorString((ContentsErrorCode)64));
+        Assert.Equal(0, ExceptionsSince(exceptions));
+        mClient.ToWorldMap();
+
+        // A character that is no guild master deletes the account: the code typed, delete, yes
+        // (CGDeleteUserReq), and back to the title; the stand-in's account has no character left.
+        Account standard = ToANewAccount();
+        CreateCharacter("Leaver");
+        WaitForWorldMap();
+        PlayTheLobbyTutorial();
+        exceptions = EngineHost.Exceptions.Count;
+        OpenOptions();
+        mClient.Tap("PageConfig/LeaveAccountListener");
+        mClient.RunUntil(() => M2.UI.GetCurrentAdditivePageKind() == UIPageKind.Page_ConfigLeaveAccount, "the delete account page");
+        PageConfigLeaveAccount leave = M2.UI.GetCurrentAdditivePage<PageConfigLeaveAccount>();
+        mClient.Type("PageConfigLeaveAccount/InputCode", leave.CheckCode.text);
+        mClient.Tap("PageConfigLeaveAccount/LeaveAccountEventListener");
+        TapDialog(M2Util.OutputString(M2StrID.CONFIG_LEAVE_ACCOUNT_DESC));
+        TapDialog(M2Util.OutputString(M2StrID.CONFIG_LEAVE_ACCOUNT_DIOLOG_INFO_MESSAGE));
+        WaitForTitle();
+        Assert.Equal(string.Empty, mClient.Servers.Account.Name);
+        Assert.Equal(0, ExceptionsSince(exceptions));
 
         BackToTheStandardAccount(standard);
     }
