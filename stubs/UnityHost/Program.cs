@@ -1,8 +1,9 @@
 // The host's part as a program: boots the client against the info server at the given URL (the
 // stand-in servers' by default) and runs the frame loop, paced to the clock as on a phone, making
 // the player's taps of the start (ClientHost.Tap); the client's log goes to the console. Once the
-// start has reached a game page, the phone's screen takes the player's actions from standard
-// input, one a line, between frames:
+// start has reached a game page (or, for an account without a character, the character creation
+// page), the phone's screen takes the player's actions from standard input, one a line, between
+// frames:
 //   tap PATH         taps the active object whose hierarchy path ends with PATH (a/b/c)
 //   type PATH TEXT   sets the UIInput at PATH to TEXT and submits it, as the keyboard does
 //   back             the phone's back key
@@ -49,7 +50,8 @@ namespace M2UnityHost
             {
                 ClientHost.Tap();
                 ShowPageChange();
-                return User.Instance != null && User.Instance.HasServerData && IsGamePage(M2.UI.GetCurrentPageKind());
+                return User.Instance != null && User.Instance.HasServerData && IsGamePage(M2.UI.GetCurrentPageKind())
+                    || GameManager.Instance != null && M2.UI.GetCurrentPageKind() == UIPageKind.Page_CreatePc_Main;
             }, StartFrames);
 
             string line;

@@ -48,7 +48,8 @@ public class AccountJobTests
 
     /// <summary>
     /// At the title, the stand-in's account becomes one of the same sign-in without a character;
-    /// the title's tap then meets the login's Account_not_found, which starts the prologue.
+    /// the title's tap then meets the login's Account_not_found, which starts the prologue
+    /// (GameManager.InitTutorialGame, the TRIGGER_PROLOG trigger), which leads to the creation page.
     /// </summary>
     Account ToANewAccount()
     {
@@ -56,7 +57,7 @@ public class AccountJobTests
         SignOutToTitle();
         mClient.Servers.Account = new Account(false);
         TapTitle();
-        mClient.RunUntil(() => M2.UI.GetCurrentAdditivePageKind() == UIPageKind.Page_StoryDialog, "the prologue's narrator", 30 * 60);
+        mClient.RunUntil(() => M2.UI.GetCurrentPageKind() == UIPageKind.Page_CreatePc_Main, "the prologue's creation page", 30 * 60);
         return standard;
     }
 
@@ -188,10 +189,10 @@ public class AccountJobTests
         Assert.True(mClient.Started, ClientFixture.State());
         int exceptions = EngineHost.Exceptions.Count;
 
-        // The prologue (TRIGGER_PROLOG): the narrator, whom the player taps on, then the creation.
+        // The prologue: a stand-in player for the tutorial game, then TRIGGER_PROLOG's step to the
+        // creation page, which marks the prologue done.
         Account standard = ToANewAccount();
-        Assert.True(GameManager.Instance.TriggerSystem.IsPlayingTrigger());
-        mClient.Tap("PageStoryDialog/InputAreaListener");
+        Assert.True(User.Instance.IsClearTutorialStage);
         CreateCharacter("Learner");
         WaitForWorldMap();
 
