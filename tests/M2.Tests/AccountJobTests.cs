@@ -227,7 +227,7 @@ public class AccountJobTests
         mClient.Tap("PageConfig/BGMToggle/EventListener");
         Assert.Equal(music, OptionData.Instance.Bgm);
 
-        // A coupon: registered once (CGUseCouponReq), then refused as used.
+        // A coupon that the account holds, registered (CGUseCouponReq): the reward notice, and used.
         mClient.Tap("PageConfig/CouponListener");
         mClient.RunUntil(() => M2.UI.GetCurrentAdditivePageKind() == UIPageKind.Page_CouponRegister, "the coupon page");
         mClient.Type("PageCouponRegister/InputCode", "standincoupon01");
@@ -259,7 +259,7 @@ public class AccountJobTests
         TapDialog(M2Util.OutputString(M2StrID.CONFIG_LEAVE_ACCOUNT_DESC));
         TapDialog(M2Util.OutputString(M2StrID.CONFIG_LEAVE_ACCOUNT_DIOLOG_INFO_MESSAGE));
         WaitForTitle();
-        Assert.Equal(string.Empty, mClient.Servers.Account.Name);
+        Assert.Equal(0, mClient.Servers.Account.PcId);
         Assert.Equal(0, ExceptionsSince(exceptions));
 
         BackToTheStandardAccount(standard);
