@@ -20,7 +20,7 @@ namespace SytaVia {
 		PARTS_WING = WING,
 		PARTS_BODY = BODY,
 		Check = 8,
-		EquipWP_LEFT = 9,
+		EquipWP_LEFT = WING,
 		Henir = 10,
 		CHEST = FACE,
 	}

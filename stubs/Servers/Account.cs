@@ -37,6 +37,10 @@ namespace M2Servers
         public List<GuildMemberInfo> MemberList = new List<GuildMemberInfo>();
         /// <summary>The coupon codes the account may register, and whether each is used.</summary>
         public Dictionary<string, bool> Coupons = new Dictionary<string, bool> { { "STANDINCOUPON01", false } };
+        /// <summary>The guild chat's kept messages (GCGuildChatMessageAnsPacket).</summary>
+        public List<PrevChatPacketMessage> GuildMessage = new List<PrevChatPacketMessage>();
+        /// <summary>The achievements' objective counts by type (GCAchievementObjectiveCountAnsPacket).</summary>
+        public Dictionary<QuestObjectiveType, int> AchievementObjectiveCounts = new Dictionary<QuestObjectiveType, int>();
 
         /// <summary>The id that a character created on an account without one gets.</summary>
         public const long CreatedPcId = 2100;
@@ -76,6 +80,7 @@ namespace M2Servers
 
             Guild = new GuildInfo { GuildId = 5001, GuildName = "Stand-in Guild", MasterPcId = PcId, MasterCharacterName = Name, GuildLevel = 1, CurrentMemberCount = 1, Emblem = new GuildEmblem() };
             MemberList.Add(new GuildMemberInfo { Id = PcId, Name = Name, GuildId = Guild.GuildId, GuildName = Guild.GuildName, Position = GuildPosition.MASTER });
+            GuildMessage.Add(new PrevChatPacketMessage { Sender = Name, SenderPcId = PcId, Faction = Faction.CELESTIAL, ClassId = PcClass.ClassId, Level = 1, Message = "Welcome", Type = ChattingType.NORMAL, LastChatUtcTime = DateTime.UtcNow });
 
             var friend = new FriendData { Id = 2002, Name = "Stand-in Friend", RepresentClassId = 1, RepresentClassLevel = 1, LastLoginTime = DateTime.UtcNow };
             FriendDataMap.Add(friend.Id, friend);
@@ -85,7 +90,7 @@ namespace M2Servers
             UserData = new UserCommonData
             {
                 Id = UserId,
-                PcData = new PcData { Id = PcId, Name = Name, Faction = Faction.CELESTIAL, GuildId = Guild.GuildId, GuildName = Guild.GuildName, LastLoginUtcTime = DateTime.UtcNow, LastLogoutUtcTime = DateTime.UtcNow },
+                PcData = new PcData { Id = PcId, Name = Name, Gender = Gender.MALE, Faction = Faction.CELESTIAL, GuildId = Guild.GuildId, GuildName = Guild.GuildName, LastLoginUtcTime = DateTime.UtcNow, LastLogoutUtcTime = DateTime.UtcNow },
                 DeckId = DeckId,
                 TownData = TownData,
                 BasicInfo = new BasicInfo

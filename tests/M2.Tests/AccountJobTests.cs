@@ -1,4 +1,3 @@
-using System.Linq;
 using M2Android;
 using M2Servers;
 using M2UnityHost;
@@ -106,18 +105,6 @@ public class AccountJobTests
     }
 
     /// <summary>
-    /// The exceptions thrown since the given count, but for one fault of the world map that a new
-    /// character meets and the standard one (without a gender, so without a model) does not: the
-    /// character's model stands at the world map's orbit camera (both at the origin: the Camera
-    /// table has no rows), so its visibility check asks M2Player.IsBurstMode, whose part
-    /// PartsNameDef.EquipWP_LEFT (9) lies outside the client's four part slots.
-    /// </summary>
-    static int ExceptionsSince(int count)
-    {
-        return EngineHost.Exceptions.Skip(count).Count(e => e.StackTrace == null || !e.StackTrace.Contains("M2Player.get_IsBurstMode"));
-    }
-
-    /// <summary>
     /// Waits for the system dialog that shows the text and taps its positive button; a dialog left
     /// by an earlier job (an unpaid purchase's notice) is tapped away first, as the player would.
     /// </summary>
@@ -158,7 +145,7 @@ public class AccountJobTests
         Assert.Equal(account.PcId, Player.Instance.PcDbId);
         Assert.Equal(account.Name, Player.Instance.Name);
         Assert.True(RalleTixSDK.getInstance().IsLogin());
-        Assert.Equal(0, ExceptionsSince(exceptions));
+        Assert.Equal(exceptions, EngineHost.Exceptions.Count);
         mClient.ToWorldMap();
     }
 
@@ -178,7 +165,7 @@ public class AccountJobTests
         Assert.Equal(1, account.PcClass.ClassId);
         Assert.True(Player.Instance.HasPcClassByClassId(1));
         Assert.Equal(Faction.CELESTIAL, account.UserData.PcData.Faction);
-        Assert.Equal(0, ExceptionsSince(exceptions));
+        Assert.Equal(exceptions, EngineHost.Exceptions.Count);
 
         BackToTheStandardAccount(standard);
     }
@@ -200,7 +187,7 @@ public class AccountJobTests
         // and finished on the server (CGStartTutorialReq, CGFinishTutorialReq).
         var done = mClient.Servers.Account.UserData.BasicInfo.TutorialIdMap;
         PlayTheLobbyTutorial(step => Assert.False(done[step]), step => Assert.True(done[step]));
-        Assert.Equal(0, ExceptionsSince(exceptions));
+        Assert.Equal(exceptions, EngineHost.Exceptions.Count);
 
         BackToTheStandardAccount(standard);
     }
@@ -240,7 +227,7 @@ public class AccountJobTests
         mClient.Tap("PageConfig/LeaveAccountListener");
         Assert.NotEqual(UIPageKind.Page_ConfigLeaveAccount, M2.UI.GetCurrentAdditivePageKind());
         TapDialog(M2Util.OuputShareErrorString((ContentsErrorCode)64));
-        Assert.Equal(0, ExceptionsSince(exceptions));
+        Assert.Equal(exceptions, EngineHost.Exceptions.Count);
         mClient.ToWorldMap();
 
         // A character that is no guild master deletes the account: the code typed, delete, yes
@@ -260,7 +247,7 @@ public class AccountJobTests
         TapDialog(M2Util.OutputString(M2StrID.CONFIG_LEAVE_ACCOUNT_DIOLOG_INFO_MESSAGE));
         WaitForTitle();
         Assert.Equal(0, mClient.Servers.Account.PcId);
-        Assert.Equal(0, ExceptionsSince(exceptions));
+        Assert.Equal(exceptions, EngineHost.Exceptions.Count);
 
         BackToTheStandardAccount(standard);
     }
