@@ -87,6 +87,24 @@ namespace M2Servers
                 answer.MailList = account.MailList.Where(m => m.Category == request.Category).ToList();
                 results.Add(answer);
             }
+            else if (packet is CGExtendInventoryReqPacket)
+            {
+                // The new extended size of the storage that the request names, kept in the account's
+                // basic info (which the login answer carries) and answered with all four sizes.
+                var request = (CGExtendInventoryReqPacket)packet;
+                var info = account.UserData.BasicInfo;
+                if (request.StorageType == StorageType.ITEM_INVENTORY)
+                    info.InventoryExtendSize = request.Size;
+                else if (request.StorageType == StorageType.ITEM_STORAGE)
+                    info.DepotExtendSize = request.Size;
+                else if (request.StorageType == StorageType.NPC_STORAGE)
+                    info.NpcStorageExtendSize = request.Size;
+                else if (request.StorageType == StorageType.NPC_INVENTORY)
+                    info.NpcInvenExtendSize = request.Size;
+                var answer = Packets.Answer(typeof(GCExtendInventoryAnsPacket), account, request);
+                Packets.Fill(answer, info);
+                results.Add(answer);
+            }
             else if (IsBilling(name))
             {
                 // Billing stays unpaid: every purchase answer carries the verify failure.
