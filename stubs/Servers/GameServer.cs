@@ -105,6 +105,25 @@ namespace M2Servers
                 Packets.Fill(answer, info);
                 results.Add(answer);
             }
+            else if (packet is CGDevelopNpcReqPacket)
+            {
+                var request = (CGDevelopNpcReqPacket)packet;
+                var target = account.NpcClassDataList.FirstOrDefault(n => n.Id == request.NpcId);
+                var feeds = account.NpcClassDataList.Where(n => n != target && request.FeedNpcIdListInInven != null && request.FeedNpcIdListInInven.Contains(n.Id)).ToList();
+                var answer = Packets.Answer(typeof(GCDevelopNpcAnsPacket), account, request);
+                if (target == null || feeds.Count == 0)
+                    Packets.Set(answer, "ErrorCode", ContentsErrorCode.INVALID_NPC_ID);
+                else
+                {
+                    // The fed heroes leave the account and their exp goes to the target (see FeedNpc).
+                    foreach (var feed in feeds)
+                        FeedNpc(target, feed);
+                    account.NpcClassDataList.RemoveAll(feeds.Contains);
+                    results.Add(new GCNpcLevelUpAnsPacket { NpcId = target.Id, Level = target.Level, Exp = target.Exp });
+                    results.Add(new GCDeleteNpcAnsPacket { NpcIdList = feeds.Select(n => n.Id).ToList() });
+                }
+                results.Add(answer);
+            }
             else if (IsBilling(name))
             {
                 // Billing stays unpaid: every purchase answer carries the verify failure.
@@ -194,6 +213,29 @@ namespace M2Servers
             if (packet is CGDeleteFriendReqPacket)
                 account.FriendDataMap.Remove(((CGDeleteFriendReqPacket)packet).TargetPcId);
             return ContentsErrorCode.SUCCESS;
+        }
+
+        /// <summary>
+        /// A hero fed to another, as the design tables rule it: the feed's exp (NPC_Class_Level_Up
+        /// FEED_EXP_G of its level and class grade, times its class's FEED_EXP_ADJ percent, and times
+        /// NPC_SAME_ATTRIBUTE_EXP_ADJ percent when both classes have one attribute) is added to the
+        /// target, which levels up past each level's REQUIRE_EXP_G up to its grade's MAX_LEVEL_GRADE.
+        /// </summary>
+        static void FeedNpc(NpcClassData target, NpcClassData feed)
+        {
+            var feedClass = DesignTables.Row("NPC_Class", "ID", feed.ClassId);
+            var targetClass = DesignTables.Row("NPC_Class", "ID", target.ClassId);
+            float exp = DesignTables.Int("NPC_Class_Level_Up", "LEVEL", (int)feed.Level, "FEED_EXP_G" + feedClass["GRADE"]) * (int)feedClass["FEED_EXP_ADJ"] / 100f;
+            if (Equals(feedClass["ATTRIBUTE"], targetClass["ATTRIBUTE"]))
+                exp *= DesignTables.Int("SharedConfig", "NAME", "NPC_SAME_ATTRIBUTE_EXP_ADJ", "INTVALUE") / 100f;
+            int maxLevel = DesignTables.Int("SharedConfig", "NAME", "MAX_LEVEL_GRADE" + target.Grade, "INTVALUE");
+            string require = "REQUIRE_EXP_G" + targetClass["GRADE"];
+            target.Exp += (int)exp;
+            while (target.Level < maxLevel && target.Exp > DesignTables.Int("NPC_Class_Level_Up", "LEVEL", (int)target.Level, require))
+            {
+                target.Exp -= DesignTables.Int("NPC_Class_Level_Up", "LEVEL", (int)target.Level, require);
+                target.Level++;
+            }
         }
 
         /// <summary>

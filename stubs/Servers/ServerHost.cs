@@ -55,6 +55,8 @@ namespace M2Servers
             server.Chat = new ChatServer(server);
             server.Battle = new BattleServer(server);
             server.Info = new InfoServer(server, withPatch, resources);
+            if (resources != null)
+                DesignTables.Resources = resources;
 
             server.Lobby.Start(address, lobbyPort);
             server.Game.Start(address, gamePort);

@@ -1,3 +1,4 @@
+using System.Linq;
 using M2UnityHost;
 using UnityEngine;
 using Xunit;
@@ -19,6 +20,8 @@ public class CharacterJobTests
         Assert.True(mClient.Started, ClientFixture.State());
         mClient.Tap("TownListener");
         mClient.WaitForPage(UIPageKind.Page_Town_Main);
+        // The town's own answers (its sync) come in before the job starts.
+        EngineHost.RunFrames(10);
     }
 
     void OnTop(UIPageKind kind)
@@ -26,8 +29,13 @@ public class CharacterJobTests
         mClient.RunUntil(() => M2.UI.GetCurrentAdditivePageKind() == kind, kind.ToString());
     }
 
+    static void NoNewExceptions(int before)
+    {
+        Assert.True(EngineHost.Exceptions.Count == before, "exceptions on the job's path; " + string.Join(" | ", EngineHost.Exceptions.Skip(before).Select(e => e.GetType().Name + ": " + e.Message + " " + e.StackTrace)));
+    }
+
     [Fact]
-    public void Job25_HeroRosterOpensTheTappedHero()
+    public void Job25_HeroFedToAnotherGainsItsExp()
     {
         ToTown();
         int exceptions = EngineHost.Exceptions.Count;
@@ -37,13 +45,28 @@ public class CharacterJobTests
         PageCharacterSelect roster = M2.UI.GetCurrentAdditivePage<PageCharacterSelect>();
         Assert.Equal(Player.Instance.NpcDic.Count, roster.CurrentCharacterLongList.Count);
 
-        // The hero's icon in the list's first slot, then its growth button.
-        mClient.Tap("CharacterContent/Slot0/Bundles0/SlotRoot/SLOT(Clone)/Listener");
+        // A hero of the roster, its growth page (level up), a hero of the feed list (the one outside
+        // the deck), the level-up button and the check page's confirmation.
+        mClient.Tap("CharacterContent/Slot0/Bundles0/SlotRoot/SLOT(Clone)");
         OnTop(UIPageKind.Page_CharacterInfo);
         mClient.Tap("NpcDevelopListener");
         OnTop(UIPageKind.Page_Class_Develop);
-        Assert.True(M2.UI.GetCurrentAdditivePage<PageClassDevelop>().IsTargetEquipItemFill());
-        Assert.Equal(exceptions, EngineHost.Exceptions.Count);
+        PageClassDevelop develop = M2.UI.GetCurrentAdditivePage<PageClassDevelop>();
+        Assert.True(develop.IsTargetEquipItemFill());
+        long target = (long)develop.DevelopInfo.TargetSlot.Key;
+        mClient.Tap("ClassDevelopInventoryScrollView/RecyclingContent/Slot0/SLOT(Clone)");
+        Assert.Equal(3004L, (long)develop.ClassDevelopInventoryScrollView.SelectClassList[0].Key);
+        mClient.Tap("TwoBtnGoodsPoint/EventListener");
+        OnTop(UIPageKind.Page_Npc_CheckCondition);
+        mClient.Tap("ConfirmListener");
+        mClient.RunUntil(() => !Player.Instance.NpcDic.ContainsKey(3004), "the fed hero's removal");
+
+        // A level 1 hero of grade 1 gives FEED_EXP_G1 50, at 100% of its class and 150% for the
+        // same attribute.
+        Assert.Equal(75, (int)Player.Instance.GetNpcClassData(target).Exp);
+        Assert.Equal(75, mClient.Servers.Account.NpcClassDataList.Single(n => n.Id == target).Exp);
+        Assert.DoesNotContain(mClient.Servers.Account.NpcClassDataList, n => n.Id == 3004);
+        NoNewExceptions(exceptions);
 
         mClient.ToWorldMap();
     }
@@ -65,7 +88,7 @@ public class CharacterJobTests
 
         Assert.Equal(10, (int)Player.Instance.GetPcData().InventoryExtendSize);
         Assert.Equal(10, mClient.Servers.Account.UserData.BasicInfo.InventoryExtendSize);
-        Assert.Equal(exceptions, EngineHost.Exceptions.Count);
+        NoNewExceptions(exceptions);
 
         mClient.ToWorldMap();
     }

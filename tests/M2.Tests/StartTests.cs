@@ -40,5 +40,8 @@ public class StartTests
         Assert.Contains("order-1", sdk.PayOrders);
         Assert.False(binder.IsSucceedOrderNumber("order-1"));
         Assert.False(binder.GetProperty(SDKBoolProperty.HAS_UNTREAT_ORDERNUMBER));
+
+        // The player closes the failure's dialog (until then it holds back what the next test queues).
+        mClient.TapWhenShown("SystemDialog/PositiveListener");
     }
 }
