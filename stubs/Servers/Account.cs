@@ -32,6 +32,8 @@ namespace M2Servers
         public Dictionary<long, FriendData> FriendDataMap = new Dictionary<long, FriendData>();
         public GuildInfo Guild;
         public List<GuildMemberInfo> MemberList = new List<GuildMemberInfo>();
+        public List<IllustratedNpcVotedInfo> IllustratedNpcVotedInfoList = new List<IllustratedNpcVotedInfo>();
+        public List<IllustratedNpcAccessInfo> IllustratedNpcAccessInfoList = new List<IllustratedNpcAccessInfo>();
 
         public Account()
         {
@@ -45,8 +47,10 @@ namespace M2Servers
                 EquipItemList.Add(new EquipItem { ItemId = 4000 + i, ItemTableId = i, Grade = 1, Level = 1, ItemSubStatInfoList = new List<ItemSubStatInfo>() });
                 DailyQuestList.Add(new SimpleQuestData { Id = i });
             }
-            // A hero outside the deck (one to feed to another).
+            // Heroes outside the deck: one to feed to another,
             NpcClassDataList.Add(new NpcClassData { Id = 3004, ClassId = 1, Grade = 1, Level = 1, SkillDataList = new List<BaseSkillData>() });
+            // One of no attribute, a dealer (the collection book's "all" filter shows these).
+            NpcClassDataList.Add(new NpcClassData { Id = 3005, ClassId = 600, Grade = 1, Level = 1, SkillDataList = new List<BaseSkillData>() });
             QuestMissionDataMap.Add(1, new QuestMissionData { Id = 1, ObjectiveId = 1 });
 
             Guild = new GuildInfo { GuildId = 5001, GuildName = "Stand-in Guild", MasterPcId = PcId, MasterCharacterName = Name, GuildLevel = 1, CurrentMemberCount = 1, Emblem = new GuildEmblem() };

@@ -124,6 +124,28 @@ namespace M2Servers
                 }
                 results.Add(answer);
             }
+            else if (packet is CGVoteIllustratedNpcReqPacket)
+            {
+                // A collection book's hero rated once: its score counted in its votes, and the vote
+                // kept among the account's accesses of it.
+                var request = (CGVoteIllustratedNpcReqPacket)packet;
+                var access = account.IllustratedNpcAccessInfoList.FirstOrDefault(a => a.NpcTableId == request.NpcTableId);
+                var answer = Packets.Answer(typeof(GCVoteIllustratedNpcAnsPacket), account, request);
+                if (access != null && (access.AccessMask & (byte)IllustratedNpcAccessMask.VOTE) != 0)
+                    Packets.Set(answer, "ErrorCode", ContentsErrorCode.ALREADY_VOTE_NPC_TABLE_ID);
+                else
+                {
+                    if (access == null)
+                        account.IllustratedNpcAccessInfoList.Add(access = new IllustratedNpcAccessInfo { NpcTableId = request.NpcTableId });
+                    access.AccessMask |= (byte)IllustratedNpcAccessMask.VOTE;
+                    var votes = account.IllustratedNpcVotedInfoList.FirstOrDefault(v => v.Id == request.NpcTableId);
+                    if (votes == null)
+                        account.IllustratedNpcVotedInfoList.Add(votes = new IllustratedNpcVotedInfo { Id = request.NpcTableId });
+                    votes.TotalScore += request.StarScore;
+                    votes.TotalCount++;
+                }
+                results.Add(answer);
+            }
             else if (IsBilling(name))
             {
                 // Billing stays unpaid: every purchase answer carries the verify failure.

@@ -1,5 +1,7 @@
 using System.Linq;
 using M2UnityHost;
+using M2Client;
+using SytaVia;
 using UnityEngine;
 using Xunit;
 
@@ -58,7 +60,7 @@ public class CharacterJobTests
         Assert.Equal(3004L, (long)develop.ClassDevelopInventoryScrollView.SelectClassList[0].Key);
         mClient.Tap("TwoBtnGoodsPoint/EventListener");
         OnTop(UIPageKind.Page_Npc_CheckCondition);
-        mClient.Tap("ConfirmListener");
+        mClient.Tap("PageNpcCheckCondition/ConfirmListener");
         mClient.RunUntil(() => !Player.Instance.NpcDic.ContainsKey(3004), "the fed hero's removal");
 
         // A level 1 hero of grade 1 gives FEED_EXP_G1 50, at 100% of its class and 150% for the
@@ -88,6 +90,38 @@ public class CharacterJobTests
 
         Assert.Equal(10, (int)Player.Instance.GetPcData().InventoryExtendSize);
         Assert.Equal(10, mClient.Servers.Account.UserData.BasicInfo.InventoryExtendSize);
+        NoNewExceptions(exceptions);
+
+        mClient.ToWorldMap();
+    }
+    [Fact]
+    public void Job29_CollectionBookRatesAHero()
+    {
+        ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+
+        // The roster's book, its first hero (the one the "all" filter shows: no attribute, a
+        // dealer), its evaluation tab, the rating page, four stars, confirm.
+        mClient.Tap("CharacterListener");
+        OnTop(UIPageKind.Page_CharacterSelect);
+        mClient.Tap("BookListener");
+        OnTop(UIPageKind.Page_Illustrations);
+        PageIllustrations book = M2.UI.GetCurrentAdditivePage<PageIllustrations>();
+        Assert.Equal(600, (int)book.SelectNpcData.ClassId);
+        mClient.Tap("PageIllustrations/EvaluationTab/EventListener");
+        mClient.Tap("EvaluationEvaluateListener");
+        OnTop(UIPageKind.Page_Npc_Evaluation);
+        mClient.Tap("ScoreFourTab/EventListener");
+        mClient.Tap("PageNpcEvaluation/ConfirmListener");
+        OnTop(UIPageKind.Page_Illustrations);
+        mClient.TapWhenShown("SystemDialog/PositiveListener");
+
+        NpcIllustrateData hero = Player.Instance.GetNpcIllustrateData(600);
+        Assert.True(hero.IsAccessed(IllustratedNpcAccessMask.VOTE));
+        Assert.Equal(4, (int)hero.TotalScore);
+        IllustratedNpcVotedInfo votes = mClient.Servers.Account.IllustratedNpcVotedInfoList.Single(v => v.Id == 600);
+        Assert.Equal(4, votes.TotalScore);
+        Assert.Equal(1, votes.TotalCount);
         NoNewExceptions(exceptions);
 
         mClient.ToWorldMap();
