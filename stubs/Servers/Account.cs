@@ -34,6 +34,8 @@ namespace M2Servers
         public List<GuildMemberInfo> MemberList = new List<GuildMemberInfo>();
         public List<IllustratedNpcVotedInfo> IllustratedNpcVotedInfoList = new List<IllustratedNpcVotedInfo>();
         public List<IllustratedNpcAccessInfo> IllustratedNpcAccessInfoList = new List<IllustratedNpcAccessInfo>();
+        // The honor titles the character holds (a permanent one: year 9999).
+        public List<HonorTitleData> HonorList = new List<HonorTitleData> { new HonorTitleData { ItemDataTableId = 600, UtcExpireTime = new DateTime(9999, 12, 31) } };
 
         public Account()
         {

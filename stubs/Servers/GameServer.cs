@@ -146,6 +146,17 @@ namespace M2Servers
                 }
                 results.Add(answer);
             }
+            else if (packet is CGSelectHonorTitleReqPacket)
+            {
+                // The character's title: one it holds, or none (0).
+                var request = (CGSelectHonorTitleReqPacket)packet;
+                var answer = Packets.Answer(typeof(GCSelectHonorTitleAnsPacket), account, request);
+                if (request.ItemTableId != 0 && !account.HonorList.Any(t => t.ItemDataTableId == request.ItemTableId))
+                    Packets.Set(answer, "ErrorCode", ContentsErrorCode.NOT_ENOUGH_ITEM);
+                else
+                    account.UserData.PcData.SelectHonorTitle = request.ItemTableId;
+                results.Add(answer);
+            }
             else if (IsBilling(name))
             {
                 // Billing stays unpaid: every purchase answer carries the verify failure.

@@ -74,6 +74,32 @@ public class CharacterJobTests
     }
 
     [Fact]
+    public void Job26_CharacterTakesAHonorTitle()
+    {
+        ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+
+        // The roster's player-character tab, the character, its title button, the title it holds
+        // (shown first), use.
+        mClient.Tap("CharacterListener");
+        OnTop(UIPageKind.Page_CharacterSelect);
+        mClient.Tap("PcClassTab/EventListener");
+        mClient.Tap("CharacterContent/Slot0/Bundles0/SlotRoot/SLOT(Clone)");
+        OnTop(UIPageKind.Page_CharacterInfo);
+        mClient.Tap("HonorTitleListener");
+        OnTop(UIPageKind.Page_HonorTitle);
+        Assert.Equal(600, M2.UI.GetCurrentAdditivePage<PageHonorTitle>().SelectHonorTitleItemId);
+        mClient.Tap("PageHonorTitle/HonorTitleUse");
+        mClient.RunUntil(() => Player.Instance.IsUseHonorTitleItemTableId(600), "the title in use");
+
+        Assert.Equal("HONOR_TITLE_600", Player.Instance.UseHonorTitle);
+        Assert.Equal(600, mClient.Servers.Account.UserData.PcData.SelectHonorTitle);
+        NoNewExceptions(exceptions);
+
+        mClient.ToWorldMap();
+    }
+
+    [Fact]
     public void Job27_InventoryExpandAddsSlots()
     {
         ToTown();
