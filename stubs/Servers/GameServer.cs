@@ -157,6 +157,41 @@ namespace M2Servers
                     account.UserData.PcData.SelectHonorTitle = request.ItemTableId;
                 results.Add(answer);
             }
+            else if (packet is CGUpgradeEquipLevelReqPacket)
+            {
+                var request = (CGUpgradeEquipLevelReqPacket)packet;
+                var target = account.EquipItemList.FirstOrDefault(i => i.ItemId == request.ItemId);
+                var feeds = account.EquipItemList.Where(i => i != target && request.FeedItemList != null && request.FeedItemList.Contains(i.ItemId)).ToList();
+                var answer = Packets.Answer(typeof(GCUpgradeEquipLevelAnsPacket), account, request);
+                if (target == null || feeds.Count == 0)
+                    Packets.Set(answer, "ErrorCode", ContentsErrorCode.NOT_ENOUGH_ITEM);
+                else
+                {
+                    // The fed items leave the account and their exp goes to the target (see FeedEquipItem).
+                    FeedEquipItem(target, feeds);
+                    account.EquipItemList.RemoveAll(feeds.Contains);
+                    results.Add(new GCSyncEquipItemNotifyPacket { ItemData = target });
+                    results.AddRange(feeds.Select(i => new GCDeleteItemNotifyPacket { ItemId = i.ItemId }));
+                }
+                results.Add(answer);
+            }
+            else if (packet is CGEquipItemReqPacket)
+            {
+                // The item worn by the owner that the request names, in the slot it names.
+                var request = (CGEquipItemReqPacket)packet;
+                var item = account.EquipItemList.FirstOrDefault(i => i.ItemId == request.ItemId);
+                var answer = Packets.Answer(typeof(GCEquipItemAnsPacket), account, request);
+                if (item == null)
+                    Packets.Set(answer, "ErrorCode", ContentsErrorCode.NOT_ENOUGH_ITEM);
+                else
+                {
+                    item.EquipOwner = request.EquipOwner;
+                    item.OwnerType = (byte)request.Type;
+                    item.InvenType = (byte)(request.Type == EquipOwnerType.NPC ? ItemInventoryType.NPC_EQUIPED : ItemInventoryType.PC_EQUIPED);
+                    results.Add(new GCSyncEquipItemNotifyPacket { ItemData = item });
+                }
+                results.Add(answer);
+            }
             else if (IsBilling(name))
             {
                 // Billing stays unpaid: every purchase answer carries the verify failure.
@@ -269,6 +304,26 @@ namespace M2Servers
                 target.Exp -= DesignTables.Int("NPC_Class_Level_Up", "LEVEL", (int)target.Level, require);
                 target.Level++;
             }
+        }
+
+        /// <summary>
+        /// Items fed to another, as the design tables rule it: each feed gives its grade's FEED_EXP
+        /// plus the exp of its levels (its level times its grade's REQUIRE_EXP, plus its exp) at its
+        /// grade's LEVEL_UP_FEED_EXP_ADJ percent; the target gains a level for each REQUIRE_EXP of its
+        /// grade, up to its grade's MAX_LEVEL (Item_Grade_Current).
+        /// </summary>
+        static void FeedEquipItem(EquipItem target, List<EquipItem> feeds)
+        {
+            int exp = target.Exp;
+            foreach (var feed in feeds)
+            {
+                var grade = DesignTables.Row("Item_Grade_Current", "GRADE", (int)feed.Grade);
+                exp += (int)grade["FEED_EXP"] + (int)((feed.Level * (int)grade["REQUIRE_EXP"] + feed.Exp) * ((int)grade["LEVEL_UP_FEED_EXP_ADJ"] / 100f));
+            }
+            var targetGrade = DesignTables.Row("Item_Grade_Current", "GRADE", (int)target.Grade);
+            int require = (int)targetGrade["REQUIRE_EXP"];
+            target.Level = (short)Math.Min((int)targetGrade["MAX_LEVEL"], target.Level + exp / require);
+            target.Exp = exp % require;
         }
 
         /// <summary>

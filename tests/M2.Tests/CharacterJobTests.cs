@@ -36,6 +36,35 @@ public class CharacterJobTests
         Assert.True(EngineHost.Exceptions.Count == before, "exceptions on the job's path; " + string.Join(" | ", EngineHost.Exceptions.Skip(before).Select(e => e.GetType().Name + ": " + e.Message + " " + e.StackTrace)));
     }
 
+    // The tap path of the first slot of a list whose item the player picks.
+    static string SlotOf(Component list, string path, System.Func<long, bool> pick)
+    {
+        UISlot slot = list.GetComponentsInChildren<UISlot>().First(s => (long)s.Key != 0 && pick((long)s.Key));
+        return path + "/" + slot.transform.parent.name + "/SLOT(Clone)";
+    }
+
+    // From the town to the level-up tab of the item develop page, for the inventory's first
+    // equipment item, and a level-up fed with another item in the bag; the result page on top.
+    long LevelUpAnItem(out M2Client.EquipItem before, out long feed)
+    {
+        mClient.Tap("ExpendableListener");
+        OnTop(UIPageKind.Page_ItemInventory);
+        mClient.Tap("EquipItemTab/EventListener");
+        mClient.Tap("ItemRecyclingContent/Slot0/SLOT(Clone)");
+        mClient.Tap("EquipInfo/DevelopListener");
+        OnTop(UIPageKind.Page_Item_Develop);
+        PageItemDevelop develop = M2.UI.GetCurrentAdditivePage<PageItemDevelop>();
+        long target = (long)develop.DevelopInfo.TargetSlot.Key;
+        before = (M2Client.EquipItem)Player.Instance.GetEquipDataByEquipItemDbId(target).Clone();
+        string feedPath = SlotOf(develop.ItemDevelopInventoryScrollView, "ItemDevelopInventoryScrollView/RecyclingContent",
+            key => Player.Instance.GetEquipDataByEquipItemDbId(key).InvenType == ItemInventoryType.INVENTORY);
+        mClient.Tap(feedPath);
+        feed = (long)develop.ItemDevelopInventoryScrollView.SelectItemList[0].Key;
+        mClient.Tap("PageItemDevelop/DevelopInfo/TwoBtnGoodsPoint/EventListener");
+        OnTop(UIPageKind.CutScene_ItemDevelopResult);
+        return target;
+    }
+
     [Fact]
     public void Job25_HeroFedToAnotherGainsItsExp()
     {
@@ -120,6 +149,55 @@ public class CharacterJobTests
 
         mClient.ToWorldMap();
     }
+    [Fact]
+    public void Job27_LeveledItemIsEquippedFromItsResult()
+    {
+        ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+
+        // The level-up's result page offers the item to the deck's character: equip.
+        long item = LevelUpAnItem(out _, out _);
+        mClient.Tap("CutSceneItemDevelopResult/Info/EquipListener");
+        OnTop(UIPageKind.Page_Item_Develop);
+
+        M2Client.EquipItem worn = Player.Instance.GetEquipDataByEquipItemDbId(item);
+        Assert.Equal(mClient.Servers.Account.PcId, (long)worn.EquipOwner);
+        Assert.Equal(EquipOwnerType.PLAYER, worn.OwnerType);
+        SytaVia.EquipItem kept = mClient.Servers.Account.EquipItemList.Single(i => i.ItemId == item);
+        Assert.Equal(mClient.Servers.Account.PcId, kept.EquipOwner);
+        Assert.Equal((byte)ItemInventoryType.PC_EQUIPED, kept.InvenType);
+        NoNewExceptions(exceptions);
+
+        mClient.ToWorldMap();
+    }
+
+    [Fact]
+    public void Job28_ItemFedToAnotherLevelsUp()
+    {
+        ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+
+        M2Client.EquipItem before;
+        long feed;
+        long item = LevelUpAnItem(out before, out feed);
+        mClient.Tap("CutSceneItemDevelopResult/Info/ConfirmListener");
+        OnTop(UIPageKind.Page_Item_Develop);
+
+        // A level 1 item of grade 1 gives FEED_EXP 10 and its level's REQUIRE_EXP 100 at 100%:
+        // one level (100) and 10 exp.
+        M2Client.EquipItem after = Player.Instance.GetEquipDataByEquipItemDbId(item);
+        Assert.Equal((int)before.Level + 1, (int)after.Level);
+        Assert.Equal((int)before.Exp + 10, (int)after.Exp);
+        Assert.Null(Player.Instance.GetEquipDataByEquipItemDbId(feed));
+        SytaVia.EquipItem kept = mClient.Servers.Account.EquipItemList.Single(i => i.ItemId == item);
+        Assert.Equal((int)after.Level, kept.Level);
+        Assert.Equal((int)after.Exp, kept.Exp);
+        Assert.DoesNotContain(mClient.Servers.Account.EquipItemList, i => i.ItemId == feed);
+        NoNewExceptions(exceptions);
+
+        mClient.ToWorldMap();
+    }
+
     [Fact]
     public void Job29_CollectionBookRatesAHero()
     {
