@@ -49,8 +49,9 @@ namespace M2Servers
                 EquipItemList.Add(new EquipItem { ItemId = 4000 + i, ItemTableId = i, Grade = 1, Level = 1, ItemSubStatInfoList = new List<ItemSubStatInfo>() });
                 DailyQuestList.Add(new SimpleQuestData { Id = i });
             }
-            // A fourth sword (to feed to another).
-            EquipItemList.Add(new EquipItem { ItemId = 4004, ItemTableId = 1, Grade = 1, Level = 1, ItemSubStatInfoList = new List<ItemSubStatInfo>() });
+            // Two more swords (to feed to another, to sell).
+            for (int i = 4; i <= 5; i++)
+                EquipItemList.Add(new EquipItem { ItemId = 4000 + i, ItemTableId = 1, Grade = 1, Level = 1, ItemSubStatInfoList = new List<ItemSubStatInfo>() });
             // Heroes outside the deck: one to feed to another,
             NpcClassDataList.Add(new NpcClassData { Id = 3004, ClassId = 1, Grade = 1, Level = 1, SkillDataList = new List<BaseSkillData>() });
             // One of no attribute, a dealer (the collection book's "all" filter shows these).

@@ -192,6 +192,16 @@ namespace M2Servers
                 }
                 results.Add(answer);
             }
+            else if (packet is CGSellItemListReqPacket)
+            {
+                // The items of the bag that the request names leave the account.
+                var request = (CGSellItemListReqPacket)packet;
+                var sold = account.EquipItemList.Where(i => request.ItemIdList != null && request.ItemIdList.Contains(i.ItemId) && i.InvenType == (byte)ItemInventoryType.INVENTORY).ToList();
+                account.EquipItemList.RemoveAll(sold.Contains);
+                var answer = (GCSellItemListAnsPacket)Packets.Answer(typeof(GCSellItemListAnsPacket), account, request);
+                answer.SellItemList = sold.Select(i => i.ItemId).ToList();
+                results.Add(answer);
+            }
             else if (IsBilling(name))
             {
                 // Billing stays unpaid: every purchase answer carries the verify failure.

@@ -172,6 +172,29 @@ public class CharacterJobTests
     }
 
     [Fact]
+    public void Job27_ItemSoldFromTheBag()
+    {
+        ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+
+        // The bag's first equipment item, its info's sell button, the sale's confirmation.
+        mClient.Tap("ExpendableListener");
+        OnTop(UIPageKind.Page_ItemInventory);
+        mClient.Tap("EquipItemTab/EventListener");
+        mClient.Tap("ItemRecyclingContent/Slot0/SLOT(Clone)");
+        long item = (long)M2.UI.GetCurrentAdditivePage<PageItemInventory>().EquipArrowInfo.EquipInfo.EquipItemDbId;
+        mClient.Tap("EquipInfo/SellListener");
+        OnTop(UIPageKind.Page_RewardList);
+        mClient.Tap("PageRewardList/ConfirmListener");
+        mClient.RunUntil(() => Player.Instance.GetEquipDataByEquipItemDbId(item) == null, "the item's sale");
+
+        Assert.DoesNotContain(mClient.Servers.Account.EquipItemList, i => i.ItemId == item);
+        NoNewExceptions(exceptions);
+
+        mClient.ToWorldMap();
+    }
+
+    [Fact]
     public void Job28_ItemFedToAnotherLevelsUp()
     {
         ToTown();
