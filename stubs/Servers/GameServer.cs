@@ -3,7 +3,9 @@
 // comes back; that answer is a GCRequestAnsPacket whose ResultList holds the GC answers
 // (SessionOwner.RequestAnsPacketHandler dispatches them). Hand-written here: the login
 // sequence, the answers whose content the start path reads from the account, the notices that
-// lead the client to the chat and battle stand-ins, and billing (always unpaid); every other
+// lead the client to the chat and battle stand-ins, billing (always unpaid), and the requests
+// that change the account beyond the name rule (feeding by the design tables, equipping,
+// selling, titles, the collection book's votes, inventory extension); every other
 // request gets the answer class of its name, filled by the generic rule (Packets.cs).
 using System;
 using System.Collections.Generic;
@@ -107,6 +109,8 @@ namespace M2Servers
             }
             else if (packet is CGDevelopNpcReqPacket)
             {
+                // A hero's level up: the heroes of the bag fed to it (its new level and exp, the fed
+                // heroes gone).
                 var request = (CGDevelopNpcReqPacket)packet;
                 var target = account.NpcClassDataList.FirstOrDefault(n => n.Id == request.NpcId);
                 var feeds = account.NpcClassDataList.Where(n => n != target && request.FeedNpcIdListInInven != null && request.FeedNpcIdListInInven.Contains(n.Id)).ToList();
@@ -159,6 +163,8 @@ namespace M2Servers
             }
             else if (packet is CGUpgradeEquipLevelReqPacket)
             {
+                // An item's level up: the items of the bag fed to it (the item synced, the fed ones
+                // deleted).
                 var request = (CGUpgradeEquipLevelReqPacket)packet;
                 var target = account.EquipItemList.FirstOrDefault(i => i.ItemId == request.ItemId);
                 var feeds = account.EquipItemList.Where(i => i != target && request.FeedItemList != null && request.FeedItemList.Contains(i.ItemId)).ToList();
