@@ -46,6 +46,10 @@ namespace M2Servers
         public Dictionary<QuestObjectiveType, int> AchievementObjectiveCounts = new Dictionary<QuestObjectiveType, int>();
         public string GuildIntro = "";
         public string GuildNotice = "";
+        public List<IllustratedNpcVotedInfo> IllustratedNpcVotedInfoList = new List<IllustratedNpcVotedInfo>();
+        public List<IllustratedNpcAccessInfo> IllustratedNpcAccessInfoList = new List<IllustratedNpcAccessInfo>();
+        // The honor titles the character holds (a permanent one: year 9999).
+        public List<HonorTitleData> HonorList = new List<HonorTitleData> { new HonorTitleData { ItemDataTableId = 600, UtcExpireTime = new DateTime(9999, 12, 31) } };
 
         /// <summary>The id that a character created on an account without one gets.</summary>
         public const long CreatedPcId = 2100;
@@ -81,6 +85,13 @@ namespace M2Servers
                 EquipItemList.Add(new EquipItem { ItemId = 4000 + i, ItemTableId = i, Grade = 1, Level = 1, ItemSubStatInfoList = new List<ItemSubStatInfo>() });
                 DailyQuestList.Add(new SimpleQuestData { Id = i });
             }
+            // Two more swords (to feed to another, to sell).
+            for (int i = 4; i <= 5; i++)
+                EquipItemList.Add(new EquipItem { ItemId = 4000 + i, ItemTableId = 1, Grade = 1, Level = 1, ItemSubStatInfoList = new List<ItemSubStatInfo>() });
+            // Heroes outside the deck: one to feed to another,
+            NpcClassDataList.Add(new NpcClassData { Id = 3004, ClassId = 1, Grade = 1, Level = 1, SkillDataList = new List<BaseSkillData>() });
+            // One of no attribute, a dealer (the collection book's "all" filter shows these).
+            NpcClassDataList.Add(new NpcClassData { Id = 3005, ClassId = 600, Grade = 1, Level = 1, SkillDataList = new List<BaseSkillData>() });
             QuestMissionDataMap.Add(1, new QuestMissionData { Id = 1, ObjectiveId = 1 });
 
             Guild = new GuildInfo { GuildId = 5001, GuildName = "Stand-in Guild", MasterPcId = PcId, MasterCharacterName = Name, GuildLevel = 1, CurrentMemberCount = 1, Emblem = new GuildEmblem() };

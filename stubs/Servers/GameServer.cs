@@ -3,7 +3,9 @@
 // comes back; that answer is a GCRequestAnsPacket whose ResultList holds the GC answers
 // (SessionOwner.RequestAnsPacketHandler dispatches them). Hand-written here: the login
 // sequence, the answers whose content the start path reads from the account, the notices that
-// lead the client to the chat and battle stand-ins, and billing (always unpaid); every other
+// lead the client to the chat and battle stand-ins, billing (always unpaid), and the requests
+// that change the account beyond the name rule (feeding by the design tables, equipping,
+// selling, titles, the collection book's votes, inventory extension); every other
 // request gets the answer class of its name, filled by the generic rule (Packets.cs).
 using System;
 using System.Collections.Generic;
@@ -129,6 +131,125 @@ namespace M2Servers
                      || packet is CGApprovalFriendReqPacket || packet is CGRefuseFriendReqPacket || packet is CGSearchWhisperUserReqPacket)
             {
                 results.AddRange(Friends(account, packet));
+            }
+            else if (packet is CGExtendInventoryReqPacket)
+            {
+                // The new extended size of the storage that the request names, kept in the account's
+                // basic info (which the login answer carries) and answered with all four sizes.
+                var request = (CGExtendInventoryReqPacket)packet;
+                var info = account.UserData.BasicInfo;
+                if (request.StorageType == StorageType.ITEM_INVENTORY)
+                    info.InventoryExtendSize = request.Size;
+                else if (request.StorageType == StorageType.ITEM_STORAGE)
+                    info.DepotExtendSize = request.Size;
+                else if (request.StorageType == StorageType.NPC_STORAGE)
+                    info.NpcStorageExtendSize = request.Size;
+                else if (request.StorageType == StorageType.NPC_INVENTORY)
+                    info.NpcInvenExtendSize = request.Size;
+                var answer = Packets.Answer(typeof(GCExtendInventoryAnsPacket), account, request);
+                Packets.Fill(answer, info);
+                results.Add(answer);
+            }
+            else if (packet is CGDevelopNpcReqPacket)
+            {
+                // A hero's level up: the heroes of the bag fed to it (its new level and exp, the fed
+                // heroes gone).
+                var request = (CGDevelopNpcReqPacket)packet;
+                var target = account.NpcClassDataList.FirstOrDefault(n => n.Id == request.NpcId);
+                var feeds = account.NpcClassDataList.Where(n => n != target && request.FeedNpcIdListInInven != null && request.FeedNpcIdListInInven.Contains(n.Id)).ToList();
+                var answer = Packets.Answer(typeof(GCDevelopNpcAnsPacket), account, request);
+                if (target == null || feeds.Count == 0)
+                    Packets.Set(answer, "ErrorCode", ContentsErrorCode.INVALID_NPC_ID);
+                else
+                {
+                    // The fed heroes leave the account and their exp goes to the target (see FeedNpc).
+                    foreach (var feed in feeds)
+                        FeedNpc(target, feed);
+                    account.NpcClassDataList.RemoveAll(feeds.Contains);
+                    results.Add(new GCNpcLevelUpAnsPacket { NpcId = target.Id, Level = target.Level, Exp = target.Exp });
+                    results.Add(new GCDeleteNpcAnsPacket { NpcIdList = feeds.Select(n => n.Id).ToList() });
+                }
+                results.Add(answer);
+            }
+            else if (packet is CGVoteIllustratedNpcReqPacket)
+            {
+                // A collection book's hero rated once: its score counted in its votes, and the vote
+                // kept among the account's accesses of it.
+                var request = (CGVoteIllustratedNpcReqPacket)packet;
+                var access = account.IllustratedNpcAccessInfoList.FirstOrDefault(a => a.NpcTableId == request.NpcTableId);
+                var answer = Packets.Answer(typeof(GCVoteIllustratedNpcAnsPacket), account, request);
+                if (access != null && (access.AccessMask & (byte)IllustratedNpcAccessMask.VOTE) != 0)
+                    Packets.Set(answer, "ErrorCode", ContentsErrorCode.ALREADY_VOTE_NPC_TABLE_ID);
+                else
+                {
+                    if (access == null)
+                        account.IllustratedNpcAccessInfoList.Add(access = new IllustratedNpcAccessInfo { NpcTableId = request.NpcTableId });
+                    access.AccessMask |= (byte)IllustratedNpcAccessMask.VOTE;
+                    var votes = account.IllustratedNpcVotedInfoList.FirstOrDefault(v => v.Id == request.NpcTableId);
+                    if (votes == null)
+                        account.IllustratedNpcVotedInfoList.Add(votes = new IllustratedNpcVotedInfo { Id = request.NpcTableId });
+                    votes.TotalScore += request.StarScore;
+                    votes.TotalCount++;
+                }
+                results.Add(answer);
+            }
+            else if (packet is CGSelectHonorTitleReqPacket)
+            {
+                // The character's title: one it holds, or none (0).
+                var request = (CGSelectHonorTitleReqPacket)packet;
+                var answer = Packets.Answer(typeof(GCSelectHonorTitleAnsPacket), account, request);
+                if (request.ItemTableId != 0 && !account.HonorList.Any(t => t.ItemDataTableId == request.ItemTableId))
+                    Packets.Set(answer, "ErrorCode", ContentsErrorCode.NOT_ENOUGH_ITEM);
+                else
+                    account.UserData.PcData.SelectHonorTitle = request.ItemTableId;
+                results.Add(answer);
+            }
+            else if (packet is CGUpgradeEquipLevelReqPacket)
+            {
+                // An item's level up: the items of the bag fed to it (the item synced, the fed ones
+                // deleted).
+                var request = (CGUpgradeEquipLevelReqPacket)packet;
+                var target = account.EquipItemList.FirstOrDefault(i => i.ItemId == request.ItemId);
+                var feeds = account.EquipItemList.Where(i => i != target && request.FeedItemList != null && request.FeedItemList.Contains(i.ItemId)).ToList();
+                var answer = Packets.Answer(typeof(GCUpgradeEquipLevelAnsPacket), account, request);
+                if (target == null || feeds.Count == 0)
+                    Packets.Set(answer, "ErrorCode", ContentsErrorCode.NOT_ENOUGH_ITEM);
+                else
+                {
+                    // The fed items leave the account and their exp goes to the target (see FeedEquipItem).
+                    FeedEquipItem(target, feeds);
+                    account.EquipItemList.RemoveAll(feeds.Contains);
+                    results.Add(new GCSyncEquipItemNotifyPacket { ItemData = target });
+                    results.AddRange(feeds.Select(i => new GCDeleteItemNotifyPacket { ItemId = i.ItemId }));
+                }
+                results.Add(answer);
+            }
+            else if (packet is CGEquipItemReqPacket)
+            {
+                // The item worn by the owner that the request names, in the slot it names.
+                var request = (CGEquipItemReqPacket)packet;
+                var item = account.EquipItemList.FirstOrDefault(i => i.ItemId == request.ItemId);
+                var answer = Packets.Answer(typeof(GCEquipItemAnsPacket), account, request);
+                if (item == null)
+                    Packets.Set(answer, "ErrorCode", ContentsErrorCode.NOT_ENOUGH_ITEM);
+                else
+                {
+                    item.EquipOwner = request.EquipOwner;
+                    item.OwnerType = (byte)request.Type;
+                    item.InvenType = (byte)(request.Type == EquipOwnerType.NPC ? ItemInventoryType.NPC_EQUIPED : ItemInventoryType.PC_EQUIPED);
+                    results.Add(new GCSyncEquipItemNotifyPacket { ItemData = item });
+                }
+                results.Add(answer);
+            }
+            else if (packet is CGSellItemListReqPacket)
+            {
+                // The items of the bag that the request names leave the account.
+                var request = (CGSellItemListReqPacket)packet;
+                var sold = account.EquipItemList.Where(i => request.ItemIdList != null && request.ItemIdList.Contains(i.ItemId) && i.InvenType == (byte)ItemInventoryType.INVENTORY).ToList();
+                account.EquipItemList.RemoveAll(sold.Contains);
+                var answer = (GCSellItemListAnsPacket)Packets.Answer(typeof(GCSellItemListAnsPacket), account, request);
+                answer.SellItemList = sold.Select(i => i.ItemId).ToList();
+                results.Add(answer);
             }
             else if (IsBilling(name))
             {
@@ -386,6 +507,49 @@ namespace M2Servers
             else if (answer is GCMyGuildRankAnsPacket)
                 ((GCMyGuildRankAnsPacket)answer).MyGuildRankData = guild;
             return answer;
+        }
+
+        /// <summary>
+        /// A hero fed to another, as the design tables rule it: the feed's exp (NPC_Class_Level_Up
+        /// FEED_EXP_G of its level and class grade, times its class's FEED_EXP_ADJ percent, and times
+        /// NPC_SAME_ATTRIBUTE_EXP_ADJ percent when both classes have one attribute) is added to the
+        /// target, which levels up past each level's REQUIRE_EXP_G up to its grade's MAX_LEVEL_GRADE.
+        /// </summary>
+        static void FeedNpc(NpcClassData target, NpcClassData feed)
+        {
+            var feedClass = DesignTables.Row("NPC_Class", "ID", feed.ClassId);
+            var targetClass = DesignTables.Row("NPC_Class", "ID", target.ClassId);
+            float exp = DesignTables.Int("NPC_Class_Level_Up", "LEVEL", (int)feed.Level, "FEED_EXP_G" + feedClass["GRADE"]) * (int)feedClass["FEED_EXP_ADJ"] / 100f;
+            if (Equals(feedClass["ATTRIBUTE"], targetClass["ATTRIBUTE"]))
+                exp *= DesignTables.Int("SharedConfig", "NAME", "NPC_SAME_ATTRIBUTE_EXP_ADJ", "INTVALUE") / 100f;
+            int maxLevel = DesignTables.Int("SharedConfig", "NAME", "MAX_LEVEL_GRADE" + target.Grade, "INTVALUE");
+            string require = "REQUIRE_EXP_G" + targetClass["GRADE"];
+            target.Exp += (int)exp;
+            while (target.Level < maxLevel && target.Exp > DesignTables.Int("NPC_Class_Level_Up", "LEVEL", (int)target.Level, require))
+            {
+                target.Exp -= DesignTables.Int("NPC_Class_Level_Up", "LEVEL", (int)target.Level, require);
+                target.Level++;
+            }
+        }
+
+        /// <summary>
+        /// Items fed to another, as the design tables rule it: each feed gives its grade's FEED_EXP
+        /// plus the exp of its levels (its level times its grade's REQUIRE_EXP, plus its exp) at its
+        /// grade's LEVEL_UP_FEED_EXP_ADJ percent; the target gains a level for each REQUIRE_EXP of its
+        /// grade, up to its grade's MAX_LEVEL (Item_Grade_Current).
+        /// </summary>
+        static void FeedEquipItem(EquipItem target, List<EquipItem> feeds)
+        {
+            int exp = target.Exp;
+            foreach (var feed in feeds)
+            {
+                var grade = DesignTables.Row("Item_Grade_Current", "GRADE", (int)feed.Grade);
+                exp += (int)grade["FEED_EXP"] + (int)((feed.Level * (int)grade["REQUIRE_EXP"] + feed.Exp) * ((int)grade["LEVEL_UP_FEED_EXP_ADJ"] / 100f));
+            }
+            var targetGrade = DesignTables.Row("Item_Grade_Current", "GRADE", (int)target.Grade);
+            int require = (int)targetGrade["REQUIRE_EXP"];
+            target.Level = (short)Math.Min((int)targetGrade["MAX_LEVEL"], target.Level + exp / require);
+            target.Exp = exp % require;
         }
 
         /// <summary>

@@ -1,0 +1,256 @@
+using System.Linq;
+using M2UnityHost;
+using M2Client;
+using SytaVia;
+using UnityEngine;
+using Xunit;
+
+// Jobs 25-30 (characters and items), each run by a player's taps from the world map through the
+// town's character and inventory buttons, against the server stand-ins.
+[Collection("Client")]
+public class CharacterJobTests
+{
+    readonly ClientFixture mClient;
+
+    public CharacterJobTests(ClientFixture client)
+    {
+        mClient = client;
+    }
+
+    void ToTown()
+    {
+        Assert.True(mClient.Started, ClientFixture.State());
+        mClient.Tap("TownListener");
+        mClient.WaitForPage(UIPageKind.Page_Town_Main);
+        // The town's own answers (its sync) come in before the job starts.
+        EngineHost.RunFrames(10);
+    }
+
+    void OnTop(UIPageKind kind)
+    {
+        mClient.RunUntil(() => M2.UI.GetCurrentAdditivePageKind() == kind, kind.ToString());
+    }
+
+    static void NoNewExceptions(int before)
+    {
+        Assert.True(EngineHost.Exceptions.Count == before, "exceptions on the job's path; " + string.Join(" | ", EngineHost.Exceptions.Skip(before).Select(e => e.GetType().Name + ": " + e.Message + " " + e.StackTrace)));
+    }
+
+    // The tap path of the first slot of a list whose item the player picks.
+    static string SlotOf(Component list, string path, System.Func<long, bool> pick)
+    {
+        UISlot slot = list.GetComponentsInChildren<UISlot>().First(s => (long)s.Key != 0 && pick((long)s.Key));
+        return path + "/" + slot.transform.parent.name + "/SLOT(Clone)";
+    }
+
+    // From the town to the level-up tab of the item develop page, for the inventory's first
+    // equipment item, and a level-up fed with another item in the bag; the result page on top.
+    long LevelUpAnItem(out M2Client.EquipItem before, out long feed)
+    {
+        mClient.Tap("ExpendableListener");
+        OnTop(UIPageKind.Page_ItemInventory);
+        mClient.Tap("EquipItemTab/EventListener");
+        mClient.Tap("ItemRecyclingContent/Slot0/SLOT(Clone)");
+        mClient.Tap("EquipInfo/DevelopListener");
+        OnTop(UIPageKind.Page_Item_Develop);
+        PageItemDevelop develop = M2.UI.GetCurrentAdditivePage<PageItemDevelop>();
+        long target = (long)develop.DevelopInfo.TargetSlot.Key;
+        before = (M2Client.EquipItem)Player.Instance.GetEquipDataByEquipItemDbId(target).Clone();
+        string feedPath = SlotOf(develop.ItemDevelopInventoryScrollView, "ItemDevelopInventoryScrollView/RecyclingContent",
+            key => Player.Instance.GetEquipDataByEquipItemDbId(key).InvenType == ItemInventoryType.INVENTORY);
+        mClient.Tap(feedPath);
+        feed = (long)develop.ItemDevelopInventoryScrollView.SelectItemList[0].Key;
+        mClient.Tap("PageItemDevelop/DevelopInfo/TwoBtnGoodsPoint/EventListener");
+        OnTop(UIPageKind.CutScene_ItemDevelopResult);
+        return target;
+    }
+
+    [Fact]
+    public void Job25_HeroFedToAnotherGainsItsExp()
+    {
+        ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+
+        mClient.Tap("CharacterListener");
+        OnTop(UIPageKind.Page_CharacterSelect);
+        PageCharacterSelect roster = M2.UI.GetCurrentAdditivePage<PageCharacterSelect>();
+        Assert.Equal(Player.Instance.NpcDic.Count, roster.CurrentCharacterLongList.Count);
+
+        // A hero of the roster, its growth page (level up), a hero of the feed list (the one outside
+        // the deck), the level-up button and the check page's confirmation.
+        mClient.Tap("CharacterContent/Slot0/Bundles0/SlotRoot/SLOT(Clone)");
+        OnTop(UIPageKind.Page_CharacterInfo);
+        mClient.Tap("NpcDevelopListener");
+        OnTop(UIPageKind.Page_Class_Develop);
+        PageClassDevelop develop = M2.UI.GetCurrentAdditivePage<PageClassDevelop>();
+        Assert.True(develop.IsTargetEquipItemFill());
+        long target = (long)develop.DevelopInfo.TargetSlot.Key;
+        mClient.Tap("ClassDevelopInventoryScrollView/RecyclingContent/Slot0/SLOT(Clone)");
+        Assert.Equal(3004L, (long)develop.ClassDevelopInventoryScrollView.SelectClassList[0].Key);
+        mClient.Tap("TwoBtnGoodsPoint/EventListener");
+        OnTop(UIPageKind.Page_Npc_CheckCondition);
+        mClient.Tap("PageNpcCheckCondition/ConfirmListener");
+        mClient.RunUntil(() => !Player.Instance.NpcDic.ContainsKey(3004), "the fed hero's removal");
+
+        // A level 1 hero of grade 1 gives FEED_EXP_G1 50, at 100% of its class and 150% for the
+        // same attribute.
+        Assert.Equal(75, (int)Player.Instance.GetNpcClassData(target).Exp);
+        Assert.Equal(75, mClient.Servers.Account.NpcClassDataList.Single(n => n.Id == target).Exp);
+        Assert.DoesNotContain(mClient.Servers.Account.NpcClassDataList, n => n.Id == 3004);
+        NoNewExceptions(exceptions);
+
+        mClient.ToWorldMap();
+    }
+
+    [Fact]
+    public void Job26_CharacterTakesAHonorTitle()
+    {
+        ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+
+        // The roster's player-character tab, the character, its title button, the title it holds
+        // (shown first), use.
+        mClient.Tap("CharacterListener");
+        OnTop(UIPageKind.Page_CharacterSelect);
+        mClient.Tap("PcClassTab/EventListener");
+        mClient.Tap("CharacterContent/Slot0/Bundles0/SlotRoot/SLOT(Clone)");
+        OnTop(UIPageKind.Page_CharacterInfo);
+        mClient.Tap("HonorTitleListener");
+        OnTop(UIPageKind.Page_HonorTitle);
+        Assert.Equal(600, M2.UI.GetCurrentAdditivePage<PageHonorTitle>().SelectHonorTitleItemId);
+        mClient.Tap("PageHonorTitle/HonorTitleUse");
+        mClient.RunUntil(() => Player.Instance.IsUseHonorTitleItemTableId(600), "the title in use");
+
+        Assert.Equal("HONOR_TITLE_600", Player.Instance.UseHonorTitle);
+        Assert.Equal(600, mClient.Servers.Account.UserData.PcData.SelectHonorTitle);
+        NoNewExceptions(exceptions);
+
+        mClient.ToWorldMap();
+    }
+
+    [Fact]
+    public void Job27_InventoryExpandAddsSlots()
+    {
+        ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+        int before = Player.Instance.GetInventoryTotalSize();
+
+        mClient.Tap("ExpendableListener");
+        OnTop(UIPageKind.Page_ItemInventory);
+        mClient.Tap("EquipItemTab/EventListener");
+        mClient.Tap("EquipItemInventoryExtendListener");
+        OnTop(UIPageKind.Page_InventoryExpand);
+        mClient.Tap("ExpandListener");
+        mClient.RunUntil(() => Player.Instance.GetInventoryTotalSize() > before, "the inventory's extension");
+
+        Assert.Equal(10, (int)Player.Instance.GetPcData().InventoryExtendSize);
+        Assert.Equal(10, mClient.Servers.Account.UserData.BasicInfo.InventoryExtendSize);
+        NoNewExceptions(exceptions);
+
+        mClient.ToWorldMap();
+    }
+    [Fact]
+    public void Job27_LeveledItemIsEquippedFromItsResult()
+    {
+        ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+
+        // The level-up's result page offers the item to the deck's character: equip.
+        long item = LevelUpAnItem(out _, out _);
+        mClient.Tap("CutSceneItemDevelopResult/Info/EquipListener");
+        OnTop(UIPageKind.Page_Item_Develop);
+
+        M2Client.EquipItem worn = Player.Instance.GetEquipDataByEquipItemDbId(item);
+        Assert.Equal(mClient.Servers.Account.PcId, (long)worn.EquipOwner);
+        Assert.Equal(EquipOwnerType.PLAYER, worn.OwnerType);
+        SytaVia.EquipItem kept = mClient.Servers.Account.EquipItemList.Single(i => i.ItemId == item);
+        Assert.Equal(mClient.Servers.Account.PcId, kept.EquipOwner);
+        Assert.Equal((byte)ItemInventoryType.PC_EQUIPED, kept.InvenType);
+        NoNewExceptions(exceptions);
+
+        mClient.ToWorldMap();
+    }
+
+    [Fact]
+    public void Job27_ItemSoldFromTheBag()
+    {
+        ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+
+        // The bag's first equipment item, its info's sell button, the sale's confirmation.
+        mClient.Tap("ExpendableListener");
+        OnTop(UIPageKind.Page_ItemInventory);
+        mClient.Tap("EquipItemTab/EventListener");
+        mClient.Tap("ItemRecyclingContent/Slot0/SLOT(Clone)");
+        long item = (long)M2.UI.GetCurrentAdditivePage<PageItemInventory>().EquipArrowInfo.EquipInfo.EquipItemDbId;
+        mClient.Tap("EquipInfo/SellListener");
+        OnTop(UIPageKind.Page_RewardList);
+        mClient.Tap("PageRewardList/ConfirmListener");
+        mClient.RunUntil(() => Player.Instance.GetEquipDataByEquipItemDbId(item) == null, "the item's sale");
+
+        Assert.DoesNotContain(mClient.Servers.Account.EquipItemList, i => i.ItemId == item);
+        NoNewExceptions(exceptions);
+
+        mClient.ToWorldMap();
+    }
+
+    [Fact]
+    public void Job28_ItemFedToAnotherLevelsUp()
+    {
+        ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+
+        M2Client.EquipItem before;
+        long feed;
+        long item = LevelUpAnItem(out before, out feed);
+        mClient.Tap("CutSceneItemDevelopResult/Info/ConfirmListener");
+        OnTop(UIPageKind.Page_Item_Develop);
+
+        // A level 1 item of grade 1 gives FEED_EXP 10 and its level's REQUIRE_EXP 100 at 100%:
+        // one level (100) and 10 exp.
+        M2Client.EquipItem after = Player.Instance.GetEquipDataByEquipItemDbId(item);
+        Assert.Equal((int)before.Level + 1, (int)after.Level);
+        Assert.Equal((int)before.Exp + 10, (int)after.Exp);
+        Assert.Null(Player.Instance.GetEquipDataByEquipItemDbId(feed));
+        SytaVia.EquipItem kept = mClient.Servers.Account.EquipItemList.Single(i => i.ItemId == item);
+        Assert.Equal((int)after.Level, kept.Level);
+        Assert.Equal((int)after.Exp, kept.Exp);
+        Assert.DoesNotContain(mClient.Servers.Account.EquipItemList, i => i.ItemId == feed);
+        NoNewExceptions(exceptions);
+
+        mClient.ToWorldMap();
+    }
+
+    [Fact]
+    public void Job29_CollectionBookRatesAHero()
+    {
+        ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+
+        // The roster's book, its first hero (the one the "all" filter shows: no attribute, a
+        // dealer), its evaluation tab, the rating page, four stars, confirm.
+        mClient.Tap("CharacterListener");
+        OnTop(UIPageKind.Page_CharacterSelect);
+        mClient.Tap("BookListener");
+        OnTop(UIPageKind.Page_Illustrations);
+        PageIllustrations book = M2.UI.GetCurrentAdditivePage<PageIllustrations>();
+        Assert.Equal(600, (int)book.SelectNpcData.ClassId);
+        mClient.Tap("PageIllustrations/EvaluationTab/EventListener");
+        mClient.Tap("EvaluationEvaluateListener");
+        OnTop(UIPageKind.Page_Npc_Evaluation);
+        mClient.Tap("ScoreFourTab/EventListener");
+        mClient.Tap("PageNpcEvaluation/ConfirmListener");
+        OnTop(UIPageKind.Page_Illustrations);
+        mClient.TapWhenShown("SystemDialog/PositiveListener");
+
+        NpcIllustrateData hero = Player.Instance.GetNpcIllustrateData(600);
+        Assert.True(hero.IsAccessed(IllustratedNpcAccessMask.VOTE));
+        Assert.Equal(4, (int)hero.TotalScore);
+        IllustratedNpcVotedInfo votes = mClient.Servers.Account.IllustratedNpcVotedInfoList.Single(v => v.Id == 600);
+        Assert.Equal(4, votes.TotalScore);
+        Assert.Equal(1, votes.TotalCount);
+        NoNewExceptions(exceptions);
+
+        mClient.ToWorldMap();
+    }
+}
