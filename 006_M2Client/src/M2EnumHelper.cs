@@ -28,8 +28,8 @@ public static class M2EnumHelper
                 return defaultValue;
 
             T state;
-            // Keys are stored upper-case and the lookup uses the default ordinal comparer, so the
-            // text must already be upper-case to match.
+            // Keys are stored upper-case and compared ignoring case, so a table text written as the
+            // enum's ToString (which may be any of the names that share a value) matches too.
             if (mLookup.TryGetValue(str, out state))
                 return state;
 
@@ -38,7 +38,7 @@ public static class M2EnumHelper
 
         private Dictionary<string, T> GetStringToEnum()
         {
-            Dictionary<string, T> lookup = new Dictionary<string, T>();
+            Dictionary<string, T> lookup = new Dictionary<string, T>(StringComparer.OrdinalIgnoreCase);
             try
             {
                 var e = Enum.GetValues(typeof(T)).GetEnumerator();

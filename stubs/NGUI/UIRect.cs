@@ -7,7 +7,9 @@ public abstract class UIRect : MonoBehaviour
     [System.Serializable]
     public class AnchorPoint
     {
-        public Transform target;
+        // Set by the code that anchors a widget (SetAnchor); a placeholder widget is anchored to
+        // nothing, rather than to a blank child (which its parent's list code takes for an item).
+        [System.NonSerialized] public Transform target;
         public float relative = 0f;
         public int absolute = 0;
 

@@ -28,6 +28,13 @@ namespace M2Servers
         public List<EquipItem> EquipItemList = new List<EquipItem>();
         public List<SimpleQuestData> DailyQuestList = new List<SimpleQuestData>();
         public Dictionary<int, QuestMissionData> QuestMissionDataMap = new Dictionary<int, QuestMissionData>();
+        // The character's story in order (Value1 the objective count, Value2 the count reached): the
+        // first one's objective met, its reward not taken yet.
+        public QuestData[] StoryPcQuests =
+        {
+            new QuestData { Id = 800, Type = QuestType.STORY_PC, Value1 = 1, Value2 = 1 },
+            new QuestData { Id = 801, Type = QuestType.STORY_PC, Value1 = 1 },
+        };
         public List<MailData> MailList = new List<MailData>();
         public Dictionary<long, FriendData> FriendDataMap = new Dictionary<long, FriendData>();
         public GuildInfo Guild;
@@ -74,6 +81,7 @@ namespace M2Servers
                     GreetingMap = new Dictionary<GreetingType, string>(),
                     GuildPosition = GuildPosition.MASTER,
                     CreationTime = DateTime.UtcNow,
+                    CurrentStoryPcQuest = StoryPcQuests[0],
                 },
             };
         }

@@ -13,7 +13,7 @@ using SytaVia;
 
 namespace M2Servers
 {
-    public class GameServer : PacketServer
+    public partial class GameServer : PacketServer
     {
         /// <summary>
         /// Requests whose answer class doesn't follow the name rule.
@@ -96,6 +96,10 @@ namespace M2Servers
                     Packets.Set(answer, "ErrorCode", ContentsErrorCode.FAIL_VERIFY_CASHITEM);
                     results.Add(answer);
                 }
+            }
+            else if (QuestAndShopAnswers(account, packet) is List<PacketBase> own)
+            {
+                results.AddRange(own);
             }
             else
             {
