@@ -98,13 +98,13 @@ public class ClientFixture : IDisposable
 
     /// <summary>
     /// Back to the world map as a player goes there: the back key closes what is on top, and the town's
-    /// shortcut (TownListener) leads from the town to the world map.
+    /// world shortcut (WorldListener) leads from the town to the world map.
     /// </summary>
     public void ToWorldMap()
     {
         for (int i = 0; i < 20 && !(M2.UI.GetCurrentPageKind() == UIPageKind.Page_WorldMap_Main && M2.UI.GetAdditivePageCount() == 0); i++)
         {
-            if (M2.UI.GetAdditivePageCount() == 0 && M2.UI.GetCurrentPageKind() == UIPageKind.Page_Town_Main && ClientHost.Tap("TownListener"))
+            if (M2.UI.GetAdditivePageCount() == 0 && M2.UI.GetCurrentPageKind() == UIPageKind.Page_Town_Main && ClientHost.Tap("PageTown/WorldListener"))
                 EngineHost.RunUntil(() => M2.UI.GetCurrentPageKind() == UIPageKind.Page_WorldMap_Main, 30 * 30);
             else
                 Back();
