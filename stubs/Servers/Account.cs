@@ -35,6 +35,10 @@ namespace M2Servers
             new QuestData { Id = 800, Type = QuestType.STORY_PC, Value1 = 1, Value2 = 1 },
             new QuestData { Id = 801, Type = QuestType.STORY_PC, Value1 = 1 },
         };
+        // The shops: the order numbers made for cash purchases (billing never pays them), and the
+        // count of each coin shop product bought.
+        public List<string> CashOrders = new List<string>();
+        public Dictionary<int, int> Purchases = new Dictionary<int, int>();
         public List<MailData> MailList = new List<MailData>();
         public Dictionary<long, FriendData> FriendDataMap = new Dictionary<long, FriendData>();
         public GuildInfo Guild;
@@ -53,6 +57,8 @@ namespace M2Servers
                 DailyQuestList.Add(new SimpleQuestData { Id = i });
             }
             QuestMissionDataMap.Add(1, new QuestMissionData { Id = 1, ObjectiveId = 1 });
+            // Gold (ITEM_RUBIT), which the coin shop's products cost.
+            PlayerAssetMap[800] = 10000;
 
             Guild = new GuildInfo { GuildId = 5001, GuildName = "Stand-in Guild", MasterPcId = PcId, MasterCharacterName = Name, GuildLevel = 1, CurrentMemberCount = 1, Emblem = new GuildEmblem() };
             MemberList.Add(new GuildMemberInfo { Id = PcId, Name = Name, GuildId = Guild.GuildId, GuildName = Guild.GuildName, Position = GuildPosition.MASTER });

@@ -1,7 +1,12 @@
 // Stand-in for the game's game server: the hand-written answers of quests and shops, which
-// change the account where the generic rule can't (a reward taken and the story moved on).
+// change the account where the generic rule can't (a reward taken and the story moved on, an
+// order made for the billing SDK, a coin shop product paid for and given). Item categories come
+// from the client's shipped Item table, the design data that the server shares with the client.
+using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Text.Json;
 using M2Share.Packet.CGPacket;
 using SytaVia;
 
@@ -9,6 +14,8 @@ namespace M2Servers
 {
     public partial class GameServer
     {
+        Dictionary<int, ItemCategory> mItemCategories;
+
         /// <summary>
         /// The answers of a quest or shop request, the account changed; null for any other request.
         /// </summary>
@@ -16,6 +23,10 @@ namespace M2Servers
         {
             if (packet is CGReceiveManyRewardReqPacket)
                 return ReceiveRewards(account, (CGReceiveManyRewardReqPacket)packet);
+            if (packet is CGCheckCashItemCountReqPacket)
+                return new List<PacketBase> { CashOrder(account, (CGCheckCashItemCountReqPacket)packet) };
+            if (packet is CGBuyCoinItemReqPacket)
+                return BuyCoinItem(account, (CGBuyCoinItemReqPacket)packet);
             return null;
         }
 
@@ -50,6 +61,90 @@ namespace M2Servers
                 }
             }
             return results;
+        }
+
+        /// <summary>
+        /// A cash product's purchase, before billing: an order number that the account keeps, for
+        /// a product of the info server's cash table. The order stays unpaid (billing never pays).
+        /// </summary>
+        GCCheckCashItemCountAnsPacket CashOrder(Account account, CGCheckCashItemCountReqPacket request)
+        {
+            var answer = new GCCheckCashItemCountAnsPacket { Id = request.Id, ShopType = request.ShopType };
+            if (InfoServer.Product(request.ShopType, request.Id) == null)
+            {
+                answer.ErrorCode = ContentsErrorCode.SALEDATA_CHANGED;
+                return answer;
+            }
+            answer.MakeOrderNumber = string.Format("{0}-{1}", account.PcId, account.CashOrders.Count + 1);
+            account.CashOrders.Add(answer.MakeOrderNumber);
+            return answer;
+        }
+
+        /// <summary>
+        /// A coin shop product bought Count times: its cost spent from the account's assets and its
+        /// reward given, the new amounts notified.
+        /// </summary>
+        List<PacketBase> BuyCoinItem(Account account, CGBuyCoinItemReqPacket request)
+        {
+            var answer = new GCBuyCoinItemAnsPacket { ProductId = request.ProductId, ProductKey = request.ProductKey, Count = Math.Max(1, request.Count) };
+            var product = InfoServer.Product(ShopType.CoinShop, request.ProductId);
+            if (product == null || (int)product["ProductKey"] != request.ProductKey)
+            {
+                answer.ErrorCode = ContentsErrorCode.SALEDATA_CHANGED;
+                return new List<PacketBase> { answer };
+            }
+
+            int costId = (int)product["CostItemId"], rewardId = (int)product["RewardId"];
+            if (!account.Spend(costId, (int)product["CostAmount"] * answer.Count))
+            {
+                answer.ErrorCode = ContentsErrorCode.NOT_ENOUGH_ITEM;
+                return new List<PacketBase> { answer };
+            }
+            int have;
+            account.PlayerAssetMap.TryGetValue(rewardId, out have);
+            account.PlayerAssetMap[rewardId] = have + (int)product["RewardAmount"] * answer.Count;
+
+            int bought;
+            account.Purchases.TryGetValue(request.ProductId, out bought);
+            answer.PurchaseCount = account.Purchases[request.ProductId] = bought + answer.Count;
+            return new List<PacketBase> { AssetNotice(account, AssetUpdateReason.Item_BuyCoinItem, costId, rewardId), answer };
+        }
+
+        /// <summary>The account's amounts of the given assets, as the client applies them.</summary>
+        GCPlayerAssetNotifyPacket AssetNotice(Account account, AssetUpdateReason reason, params int[] tableIds)
+        {
+            var notice = new GCPlayerAssetNotifyPacket();
+            foreach (int id in tableIds)
+            {
+                int amount;
+                account.PlayerAssetMap.TryGetValue(id, out amount);
+                notice.List.Add(new PlayerAssetInfo { ErrorCode = ContentsErrorCode.SUCCESS, Reason = reason, ItemCategory = CategoryOf(id), TableId = id, Amount = amount });
+            }
+            return notice;
+        }
+
+        /// <summary>An item's category by its table id, from the client's Item table.</summary>
+        ItemCategory CategoryOf(int tableId)
+        {
+            if (mItemCategories == null)
+            {
+                mItemCategories = new Dictionary<int, ItemCategory>();
+                using (var table = JsonDocument.Parse(File.ReadAllText(Path.Combine(Host.Info.ResourcesFolder, "Patch", "Table", "Item.json"))))
+                {
+                    var columns = table.RootElement.GetProperty("columns").EnumerateArray().Select(c => c.GetProperty("name").GetString()).ToList();
+                    var pool = table.RootElement.GetProperty("stringPool").GetProperty("mPool").EnumerateArray().Select(v => v.GetString()).ToList();
+                    var data = table.RootElement.GetProperty("data").EnumerateArray().Select(v => v.GetInt32()).ToList();
+                    int id = columns.IndexOf("ID"), category = columns.IndexOf("CATEGORY");
+                    for (int row = 0; row + columns.Count <= data.Count; row += columns.Count)
+                    {
+                        ItemCategory value;
+                        if (Enum.TryParse(pool[data[row + category]], out value))
+                            mItemCategories[data[row + id]] = value;
+                    }
+                }
+            }
+            ItemCategory found;
+            return mItemCategories.TryGetValue(tableId, out found) ? found : ItemCategory.NONE;
         }
     }
 }

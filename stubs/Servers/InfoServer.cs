@@ -1,8 +1,8 @@
 // Stand-in for the game's info/patch web server (006 InfoServerConnector, PatchConfig, the
 // PatchSub* states, InfoServerHelper): the maintenance list (the server groups, whose one
 // server is the lobby stand-in), the patch info, the character and user-role lists, the
-// inspect XML, the cash shop table (DataTable/GetSaleCash, and in DataTable/GetAllDataSequence
-// beside the other info tables, empty), and a patch CDN under /patch/ with either no patch
+// inspect XML, the cash and coin shop tables (DataTable/GetSaleCash and GetSaleCoin, and in
+// DataTable/GetAllDataSequence beside the other info tables, empty), and a patch CDN under /patch/ with either no patch
 // (version 0) or the first patch (version 1: a zip of one asset bundle per asset that the client
 // ships under Resources/Patch and an empty one per name in BlankBundles.txt, each listed with its
 // size and MD5). A bundle is what the engine stand-in reads as one: a zip of the asset file, named
@@ -49,14 +49,18 @@ namespace M2Servers
             }
         }
 
+        /// <summary>The client's Resources folder that this server's data comes from.</summary>
+        public readonly string ResourcesFolder;
+
         public InfoServer(ServerHost host, bool withPatch, string resources)
         {
             mHost = host;
+            ResourcesFolder = resources ?? DefaultResourcesFolder;
             mPatchVersion = withPatch ? 1 : 0;
             if (!withPatch)
                 return;
 
-            string folder = Path.Combine(resources ?? DefaultResourcesFolder, "Patch");
+            string folder = Path.Combine(ResourcesFolder, "Patch");
             if (!Directory.Exists(folder))
                 throw new DirectoryNotFoundException("no client resources to build the patch from: " + folder);
             foreach (string file in Directory.GetFiles(folder, "*", SearchOption.AllDirectories))
@@ -181,6 +185,9 @@ namespace M2Servers
             case "/DataTable/GetSaleCash":
                 json = SaleCash();
                 break;
+            case "/DataTable/GetSaleCoin":
+                json = SaleCoin();
+                break;
             case "/DataTable/GetAllDataSequence":
                 json = AllDataSequence();
                 break;
@@ -249,7 +256,7 @@ namespace M2Servers
                     else if (field.FieldType.IsGenericType && field.FieldType.GetGenericTypeDefinition() == typeof(Dictionary<,>))
                         empty[field.Name] = new Dictionary<string, object>();
                 }
-                all[section.Name] = section.Name == "CashData" ? SaleCash() : empty;
+                all[section.Name] = section.Name == "CashData" ? SaleCash() : section.Name == "CoinData" ? SaleCoin() : empty;
             }
             return all;
         }
@@ -260,13 +267,52 @@ namespace M2Servers
         /// </summary>
         static object SaleCash()
         {
-            var product = new Dictionary<string, object>
+            return new Dictionary<string, object> { { "Sequence", 1 }, { "SaleCash", CashProducts } };
+        }
+
+        public static readonly Dictionary<string, object>[] CashProducts =
+        {
+            new Dictionary<string, object>
             {
                 { "Id", 1 }, { "Name", "standin_cash_1" }, { "String", "1.00" }, { "StringDesc", "Stand-in cash product" },
                 { "ProductKey", 1 }, { "Function", new object[0] }, { "StartDate", "200001010000" }, { "EndDate", "209912312359" },
-                { "ServiceMarketType", new int[0] }, { "ShopType", (int)ShopType.CashShop }, { "Price", 100 }, { "RewardItem", string.Empty },
+                { "ServiceMarketType", new int[0] }, { "ShopType", (int)ShopType.CashShop }, { "UICategory", (int)ShopCategoryType.CASHSHOP_HOT },
+                { "Price", 100 }, { "RewardItem", string.Empty },
+            },
+        };
+
+        /// <summary>
+        /// The coin shop table as InfoCoinTableReader reads it (SaleCoinDataSequence's fields by name):
+        /// products priced in an item the player holds (CostItemId, CostAmount) that give an item
+        /// (RewardId, RewardAmount), named as the client's Item table names them.
+        /// </summary>
+        static object SaleCoin()
+        {
+            return new Dictionary<string, object> { { "Sequence", 1 }, { "SaleCoin", CoinProducts } };
+        }
+
+        public static readonly Dictionary<string, object>[] CoinProducts =
+        {
+            CoinProduct(2, ShopCategoryType.COINSHOP_ITEM_BUYING, 1, "ITEM_RUBIT", 800, 100, "ITEM_SOMETOOLS_800", 801, 1),
+        };
+
+        static Dictionary<string, object> CoinProduct(int id, ShopCategoryType category, int sortIndex, string costItem, int costItemId, int costAmount, string rewardItem, int rewardId, int rewardAmount)
+        {
+            return new Dictionary<string, object>
+            {
+                { "Id", id }, { "Name", "standin_coin_" + id }, { "String", rewardItem }, { "StringDesc", rewardItem },
+                { "ProductKey", id }, { "Function", new object[0] }, { "StartDate", "200001010000" }, { "EndDate", "209912312359" },
+                { "ServiceMarketType", new int[0] }, { "ShopType", (int)ShopType.CoinShop }, { "UICategory", (int)category }, { "SortIndex", sortIndex },
+                { "CostItem", costItem }, { "CostItemId", costItemId }, { "CostAmount", costAmount },
+                { "RewardItem", rewardItem }, { "RewardId", rewardId }, { "RewardAmount", rewardAmount },
             };
-            return new Dictionary<string, object> { { "Sequence", 1 }, { "SaleCash", new[] { product } } };
+        }
+
+        /// <summary>The product of a shop table by its id; null when the table has none.</summary>
+        public static Dictionary<string, object> Product(ShopType shop, int id)
+        {
+            var table = shop == ShopType.CashShop ? CashProducts : shop == ShopType.CoinShop ? CoinProducts : new Dictionary<string, object>[0];
+            return table.FirstOrDefault(p => (int)p["Id"] == id);
         }
 
         /// <summary>
