@@ -57,7 +57,7 @@ namespace M2Servers
                 DailyQuestList.Add(new SimpleQuestData { Id = i });
             }
             QuestMissionDataMap.Add(1, new QuestMissionData { Id = 1, ObjectiveId = 1 });
-            // Gold (ITEM_RUBIT), which the coin shop's products cost.
+            // Gold (RUBIT_01), which the coin shop's products cost.
             PlayerAssetMap[800] = 10000;
 
             Guild = new GuildInfo { GuildId = 5001, GuildName = "Stand-in Guild", MasterPcId = PcId, MasterCharacterName = Name, GuildLevel = 1, CurrentMemberCount = 1, Emblem = new GuildEmblem() };

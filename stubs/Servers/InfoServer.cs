@@ -293,7 +293,12 @@ namespace M2Servers
 
         public static readonly Dictionary<string, object>[] CoinProducts =
         {
-            CoinProduct(2, ShopCategoryType.COINSHOP_ITEM_BUYING, 1, "ITEM_RUBIT", 800, 100, "ITEM_SOMETOOLS_800", 801, 1),
+            CoinProduct(2, ShopCategoryType.COINSHOP_ITEM_BUYING, 1, "RUBIT_01", 800, 100, "ITEM_SOMETOOLS_800", 801, 1),
+            // The gacha's hero tab: a single and a multiple draw in each of its two bundles.
+            CoinProduct(3, ShopCategoryType.GachaHero, 1, "RUBIT_01", 800, 100, "HERO_800", 802, 1),
+            CoinProduct(4, ShopCategoryType.GachaHero, 2, "RUBIT_01", 800, 900, "HERO_800", 802, 10),
+            CoinProduct(5, ShopCategoryType.GachaHero, 3, "RUBIT_01", 800, 100, "HERO_800", 802, 1),
+            CoinProduct(6, ShopCategoryType.GachaHero, 4, "RUBIT_01", 800, 900, "HERO_800", 802, 10),
         };
 
         static Dictionary<string, object> CoinProduct(int id, ShopCategoryType category, int sortIndex, string costItem, int costItemId, int costAmount, string rewardItem, int rewardId, int rewardAmount)
