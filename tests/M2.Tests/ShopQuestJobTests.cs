@@ -1,4 +1,7 @@
+using System.Collections.Generic;
 using System.Linq;
+using M2Android;
+using M2Servers;
 using M2UnityHost;
 using SytaVia;
 using UnityEngine;
@@ -55,6 +58,114 @@ public class ShopQuestJobTests
         }
         Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
 
+        mClient.Tap("PageRewardList/ConfirmListener");
         mClient.ToWorldMap();
+    }
+
+    // Job 38, cash shop: the town's cash shop, its product, the buy page's buy button; the game
+    // server makes an order and the billing stand-in answers unpaid: nothing is granted.
+    [Fact]
+    public void CashShopPurchaseStaysUnpaid()
+    {
+        ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+        var account = mClient.Servers.Account;
+        Dictionary<int, int> assets;
+        lock (account)
+            assets = new Dictionary<int, int>(account.PlayerAssetMap);
+        int completions = Player.Instance.GetPcData().CashCompletionCount;
+
+        mClient.Tap("PageTown/CashShopListener");
+        WaitForTop(UIPageKind.Page_CashShop);
+        mClient.TapWhenShown("PageCashShop/RecyclingContent/Slot0/BundleData/BundleData/Listener");
+        WaitForTop(UIPageKind.Page_BuyShopItem);
+        mClient.Tap("PageBuyShopItem/BuyButton/EventListener");
+        mClient.RunUntil(() => ClientHost.Find("SystemDialog/PositiveListener") != null, "the purchase's failure dialog");
+
+        string order;
+        lock (account)
+        {
+            order = account.CashOrders.Last();
+            Assert.Equal(assets, account.PlayerAssetMap);
+        }
+        Assert.Contains(order, RalleTixSDK.getInstance().PayOrders);
+        Assert.False(SDKBinderManager.Instance.CurrentBinder.IsSucceedOrderNumber(order));
+        Assert.Equal(completions, (int)Player.Instance.GetPcData().CashCompletionCount);
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+
+        mClient.Tap("SystemDialog/PositiveListener");
+        mClient.ToWorldMap();
+    }
+
+    // Job 38, coin shop: from the cash shop to the coin shop, a product bought with gold; the gold
+    // spent and the item given in the account and on the player.
+    [Fact]
+    public void CoinShopProductBoughtWithGold()
+    {
+        ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+        mClient.Tap("PageTown/CashShopListener");
+        WaitForTop(UIPageKind.Page_CashShop);
+        mClient.Tap("PageCashShop/CoinShopListener");
+        WaitForTop(UIPageKind.Page_CoinShop);
+        mClient.TapWhenShown("PageCoinShop/RecyclingContent/Slot0/BundleData/BundleData/Listener");
+        WaitForTop(UIPageKind.Page_BuyShopItem);
+
+        AssertBought(() => mClient.Tap("PageBuyShopItem/BuyButton/EventListener"));
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+
+        mClient.ToWorldMap();
+    }
+
+    // Job 38, gacha: the town's gacha shop, a draw of its hero tab bought with gold, the heroes
+    // drawn given in the account and on the player.
+    [Fact]
+    public void GachaDrawGivesItsHeroes()
+    {
+        ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+        mClient.Tap("PageTown/GachaShopListener");
+        WaitForTop(UIPageKind.Page_GachaShop);
+        mClient.TapWhenShown("PageGachaShop/RubitGachaBundleData/BuyListener");
+        WaitForTop(UIPageKind.Page_BuyShopItem);
+
+        var product = AssertBought(() => mClient.Tap("PageBuyShopItem/BuyButton/EventListener"));
+        Assert.Equal((int)ShopCategoryType.GachaHero, (int)product["UICategory"]);
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+
+        mClient.ToWorldMap();
+    }
+
+    /// <summary>
+    /// The buy tap, then the reward list: the product bought once, its cost spent and its reward
+    /// given, in the account and on the player.
+    /// </summary>
+    Dictionary<string, object> AssertBought(System.Action buy)
+    {
+        var account = mClient.Servers.Account;
+        Dictionary<int, int> assets, purchases;
+        lock (account)
+        {
+            assets = new Dictionary<int, int>(account.PlayerAssetMap);
+            purchases = new Dictionary<int, int>(account.Purchases);
+        }
+
+        buy();
+        WaitForTop(UIPageKind.Page_RewardList);
+        mClient.Tap("PageRewardList/ConfirmListener");
+
+        lock (account)
+        {
+            int id = account.Purchases.Keys.Single(k => !purchases.ContainsKey(k) || purchases[k] != account.Purchases[k]);
+            var product = InfoServer.Product(ShopType.CoinShop, id);
+            int cost = (int)product["CostItemId"], reward = (int)product["RewardId"];
+            int had;
+            assets.TryGetValue(reward, out had);
+            Assert.Equal(assets[cost] - (int)product["CostAmount"], account.PlayerAssetMap[cost]);
+            Assert.Equal(had + (int)product["RewardAmount"], account.PlayerAssetMap[reward]);
+            Assert.Equal(account.PlayerAssetMap[cost], Player.Instance.GetAsset(cost));
+            Assert.Equal(account.PlayerAssetMap[reward], Player.Instance.GetAsset(reward));
+            return product;
+        }
     }
 }
