@@ -39,6 +39,8 @@ namespace M2Servers
         // count of each coin shop product bought.
         public List<string> CashOrders = new List<string>();
         public Dictionary<int, int> Purchases = new Dictionary<int, int>();
+        // The connection time bonus: the index of the first reward not taken yet.
+        public byte ConnectRewardIndex;
         public List<MailData> MailList = new List<MailData>();
         public Dictionary<long, FriendData> FriendDataMap = new Dictionary<long, FriendData>();
         public GuildInfo Guild;

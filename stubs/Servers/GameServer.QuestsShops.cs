@@ -14,7 +14,7 @@ namespace M2Servers
 {
     public partial class GameServer
     {
-        Dictionary<int, ItemCategory> mItemCategories;
+        Dictionary<int, KeyValuePair<string, ItemCategory>> mItems;
 
         /// <summary>
         /// The answers of a quest or shop request, the account changed; null for any other request.
@@ -27,7 +27,50 @@ namespace M2Servers
                 return new List<PacketBase> { CashOrder(account, (CGCheckCashItemCountReqPacket)packet) };
             if (packet is CGBuyCoinItemReqPacket)
                 return BuyCoinItem(account, (CGBuyCoinItemReqPacket)packet);
+            if (packet is CGUpdateQuestConnectRewardReqPacket)
+                return new List<PacketBase> { new GCUpdateQuestConnectRewardAnsPacket { ConnectMinutes = ConnectMinutes(account), LastRewardIndex = account.ConnectRewardIndex } };
+            if (packet is CGQuestConnectTimeRewardReqPacket)
+                return new List<PacketBase> { ConnectTimeReward(account, (CGQuestConnectTimeRewardReqPacket)packet), new GCUpdateQuestConnectRewardAnsPacket { ConnectMinutes = ConnectMinutes(account), LastRewardIndex = account.ConnectRewardIndex } };
             return null;
+        }
+
+        /// <summary>The minutes the character has been connected since its login.</summary>
+        static int ConnectMinutes(Account account)
+        {
+            return (int)(DateTime.UtcNow - account.UserData.PcData.LastLoginUtcTime).TotalMinutes;
+        }
+
+        /// <summary>
+        /// The rewards of the info server's connection time bonus that the minutes connected reach and
+        /// the account hasn't taken yet: sent by mail, each a mail of the account.
+        /// </summary>
+        GCQuestConnectTimeRewardAnsPacket ConnectTimeReward(Account account, CGQuestConnectTimeRewardReqPacket request)
+        {
+            var answer = new GCQuestConnectTimeRewardAnsPacket { StartIndex = account.ConnectRewardIndex, MailIdSet = new HashSet<long>() };
+            var bonus = InfoServer.ConnectionTimeBonuses.FirstOrDefault(b => (int)b["Id"] == request.Id);
+            var rewards = bonus == null ? new Dictionary<string, object>[0] : (Dictionary<string, object>[])bonus["Reward"];
+            int minutes = ConnectMinutes(account), end = account.ConnectRewardIndex;
+            while (end < rewards.Length && (int)rewards[end]["ConnectionTimeMin"] <= minutes)
+                end++;
+            if (end == account.ConnectRewardIndex)
+            {
+                answer.ErrorCode = bonus == null ? ContentsErrorCode.NOT_EXIST_QUEST : ContentsErrorCode.NOT_COMPLETE_QUEST;
+                return answer;
+            }
+
+            for (int i = account.ConnectRewardIndex; i < end; i++)
+            {
+                var mail = new MailData
+                {
+                    MailId = account.MailList.Select(m => m.MailId).DefaultIfEmpty(6000).Max() + 1, Category = MailTabCategory.Normal, Purpose = MailPurpose.QusetConnectTimeReward,
+                    ReceiverPcId = account.PcId, Content = (string)bonus["Title"], ItemTableId = ItemId((string)rewards[i]["Reward"]), ItemAmount = (short)(int)rewards[i]["RewardAmount"],
+                    SendTime = DateTime.UtcNow, ExpireTime = DateTime.UtcNow.AddDays(7), OpenableTime = DateTime.UtcNow,
+                };
+                account.MailList.Add(mail);
+                answer.MailIdSet.Add(mail.MailId);
+            }
+            answer.EndIndex = account.ConnectRewardIndex = (byte)end;
+            return answer;
         }
 
         /// <summary>
@@ -126,25 +169,37 @@ namespace M2Servers
         /// <summary>An item's category by its table id, from the client's Item table.</summary>
         ItemCategory CategoryOf(int tableId)
         {
-            if (mItemCategories == null)
+            KeyValuePair<string, ItemCategory> found;
+            return Items().TryGetValue(tableId, out found) ? found.Value : ItemCategory.NONE;
+        }
+
+        /// <summary>An item's table id by its name, from the client's Item table (0: none).</summary>
+        int ItemId(string name)
+        {
+            return Items().Where(i => i.Value.Key == name).Select(i => i.Key).FirstOrDefault();
+        }
+
+        /// <summary>The client's Item table: each row's name and category by its id.</summary>
+        Dictionary<int, KeyValuePair<string, ItemCategory>> Items()
+        {
+            if (mItems == null)
             {
-                mItemCategories = new Dictionary<int, ItemCategory>();
+                mItems = new Dictionary<int, KeyValuePair<string, ItemCategory>>();
                 using (var table = JsonDocument.Parse(File.ReadAllText(Path.Combine(Host.Info.ResourcesFolder, "Patch", "Table", "Item.json"))))
                 {
                     var columns = table.RootElement.GetProperty("columns").EnumerateArray().Select(c => c.GetProperty("name").GetString()).ToList();
                     var pool = table.RootElement.GetProperty("stringPool").GetProperty("mPool").EnumerateArray().Select(v => v.GetString()).ToList();
                     var data = table.RootElement.GetProperty("data").EnumerateArray().Select(v => v.GetInt32()).ToList();
-                    int id = columns.IndexOf("ID"), category = columns.IndexOf("CATEGORY");
+                    int id = columns.IndexOf("ID"), name = columns.IndexOf("NAME"), category = columns.IndexOf("CATEGORY");
                     for (int row = 0; row + columns.Count <= data.Count; row += columns.Count)
                     {
                         ItemCategory value;
-                        if (Enum.TryParse(pool[data[row + category]], out value))
-                            mItemCategories[data[row + id]] = value;
+                        Enum.TryParse(pool[data[row + category]], out value);
+                        mItems[data[row + id]] = new KeyValuePair<string, ItemCategory>(pool[data[row + name]], value);
                     }
                 }
             }
-            ItemCategory found;
-            return mItemCategories.TryGetValue(tableId, out found) ? found : ItemCategory.NONE;
+            return mItems;
         }
     }
 }

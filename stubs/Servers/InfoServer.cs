@@ -188,6 +188,12 @@ namespace M2Servers
             case "/DataTable/GetSaleCoin":
                 json = SaleCoin();
                 break;
+            case "/DataTable/GetSalePackage":
+                json = SalePackage();
+                break;
+            case "/DataTable/GetConnectionTimeBonus":
+                json = ConnectionTime();
+                break;
             case "/DataTable/GetAllDataSequence":
                 json = AllDataSequence();
                 break;
@@ -256,7 +262,8 @@ namespace M2Servers
                     else if (field.FieldType.IsGenericType && field.FieldType.GetGenericTypeDefinition() == typeof(Dictionary<,>))
                         empty[field.Name] = new Dictionary<string, object>();
                 }
-                all[section.Name] = section.Name == "CashData" ? SaleCash() : section.Name == "CoinData" ? SaleCoin() : empty;
+                all[section.Name] = section.Name == "CashData" ? SaleCash() : section.Name == "CoinData" ? SaleCoin()
+                    : section.Name == "PackageData" ? SalePackage() : section.Name == "ConnectionTimeData" ? ConnectionTime() : empty;
             }
             return all;
         }
@@ -313,10 +320,62 @@ namespace M2Servers
             };
         }
 
+        /// <summary>
+        /// The package shop table as InfoPackageTableReader reads it (SalePackageDataSequence): the
+        /// goddess membership's week and month cards, priced in hundredths.
+        /// </summary>
+        static object SalePackage()
+        {
+            return new Dictionary<string, object> { { "Sequence", 1 }, { "SalePackage", PackageProducts } };
+        }
+
+        public static readonly Dictionary<string, object>[] PackageProducts =
+        {
+            GoddessCard(7, GoddessType.WEEK_CARD, 499),
+            GoddessCard(8, GoddessType.MONTH_CARD, 1999),
+        };
+
+        static Dictionary<string, object> GoddessCard(int id, GoddessType card, int price)
+        {
+            var function = new Dictionary<string, object>
+            {
+                { "Id", id }, { "Function", (int)ShopFunctionType.GODDESS_CARD }, { "StrValue", new[] { card.ToString() } }, { "Value", new int[0] }, { "SubValue", new int[0] },
+            };
+            return new Dictionary<string, object>
+            {
+                { "Id", id }, { "Name", "standin_goddess_" + card.ToString().ToLowerInvariant() }, { "String", card.ToString() }, { "StringDesc", card.ToString() },
+                { "ProductKey", id }, { "Function", new[] { function } }, { "StartDate", "200001010000" }, { "EndDate", "209912312359" },
+                { "ServiceMarketType", new int[0] }, { "ShopType", (int)ShopType.PackageShop }, { "Price", price }, { "RewardItem", new object[0] },
+            };
+        }
+
+        /// <summary>
+        /// The connection time bonus table (ConnecitonTimeDataSequence): one bonus, whose rewards a
+        /// player takes once connected for their minutes.
+        /// </summary>
+        static object ConnectionTime()
+        {
+            return new Dictionary<string, object> { { "Sequence", 1 }, { "ConnectionTimeData", ConnectionTimeBonuses } };
+        }
+
+        public static readonly Dictionary<string, object>[] ConnectionTimeBonuses =
+        {
+            new Dictionary<string, object>
+            {
+                { "Id", 1 }, { "Title", "standin_connection_time" }, { "StartTime", "200001010000" }, { "EndTime", "209912312359" }, { "Enabled", true },
+                { "Reward", new[] { TimeReward("ITEM_SOMETOOLS_800", 1, 0), TimeReward("ITEM_SOMETOOLS_800", 2, 30) } },
+            },
+        };
+
+        static Dictionary<string, object> TimeReward(string item, int amount, int minutes)
+        {
+            return new Dictionary<string, object> { { "Reward", item }, { "RewardAmount", amount }, { "ConnectionTimeMin", minutes } };
+        }
+
         /// <summary>The product of a shop table by its id; null when the table has none.</summary>
         public static Dictionary<string, object> Product(ShopType shop, int id)
         {
-            var table = shop == ShopType.CashShop ? CashProducts : shop == ShopType.CoinShop ? CoinProducts : new Dictionary<string, object>[0];
+            var table = shop == ShopType.CashShop ? CashProducts : shop == ShopType.CoinShop ? CoinProducts : shop == ShopType.PackageShop ? PackageProducts : new Dictionary<string, object>[0];
             return table.FirstOrDefault(p => (int)p["Id"] == id);
         }
 

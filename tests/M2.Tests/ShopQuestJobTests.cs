@@ -136,6 +136,75 @@ public class ShopQuestJobTests
         mClient.ToWorldMap();
     }
 
+    // Job 38, membership: the town's goddess membership icon, the page showing the account's
+    // membership time and the cards of the info server's package table; a card's purchase stays
+    // unpaid and the membership unchanged.
+    [Fact]
+    public void GoddessMembershipShowsItsTimeAndItsCardStaysUnpaid()
+    {
+        ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+        var account = mClient.Servers.Account;
+
+        mClient.Tap("LobbyIconList/GoddessIcon/Listener");
+        WaitForTop(UIPageKind.Page_GoddessMembership);
+        System.DateTime expires;
+        lock (account)
+            expires = account.UserData.BasicInfo.GoddessExpireTime;
+        Assert.Equal(expires, Player.Instance.GoddessExpireTime);
+        var page = M2.UI.GetCurrentAdditivePage<PageGoddessMembership>();
+        Assert.NotEmpty(page.WeekBuyButton.text);
+
+        mClient.Tap("PageGoddessMembership/WeekBuyButtonListener");
+        mClient.RunUntil(() => ClientHost.Find("SystemDialog/PositiveListener") != null, "the purchase's failure dialog");
+        string order;
+        lock (account)
+        {
+            order = account.CashOrders.Last();
+            Assert.Equal(expires, account.UserData.BasicInfo.GoddessExpireTime);
+        }
+        Assert.Contains(order, RalleTixSDK.getInstance().PayOrders);
+        Assert.False(SDKBinderManager.Instance.CurrentBinder.IsSucceedOrderNumber(order));
+        Assert.Equal(expires, Player.Instance.GoddessExpireTime);
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+
+        mClient.Tap("SystemDialog/PositiveListener");
+        mClient.ToWorldMap();
+    }
+
+    // Job 38, events: the slide menu's connection time reward, open from the info server's
+    // connection time table; the reward the minutes connected reach taken, sent as the account's
+    // mail, and the page shows it taken.
+    [Fact]
+    public void ConnectionTimeRewardTakenByMail()
+    {
+        ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+        var account = mClient.Servers.Account;
+        int mails;
+        lock (account)
+            mails = account.MailList.Count;
+
+        mClient.TapWhenShown("SlideMenu/EventOpenListener");
+        mClient.TapWhenShown("SlideMenu/DailyTimeListener");
+        WaitForTop(UIPageKind.Page_DailyTimeReward);
+        mClient.TapWhenShown("PageDailyTimeReward/RecyclingContent/Slot0/RewardBundleData/SlotPos/SLOT(Clone)");
+        WaitForTop(UIPageKind.Page_RewardList);
+
+        lock (account)
+        {
+            Assert.Equal(1, account.ConnectRewardIndex);
+            var mail = account.MailList.Skip(mails).Single();
+            Assert.Equal(MailPurpose.QusetConnectTimeReward, mail.Purpose);
+            Assert.Equal("ITEM_SOMETOOLS_800", M2TableDB.Item.GetDataByID(mail.ItemTableId).NAME);
+        }
+        Assert.Equal(1, (int)Player.Instance.TotalConnectLastRewardIndex);
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+
+        mClient.Tap("PageRewardList/ConfirmListener");
+        mClient.ToWorldMap();
+    }
+
     /// <summary>
     /// The buy tap, then the reward list: the product bought once, its cost spent and its reward
     /// given, in the account and on the player.
