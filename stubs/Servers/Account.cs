@@ -41,6 +41,8 @@ namespace M2Servers
         public Dictionary<int, int> Purchases = new Dictionary<int, int>();
         // The connection time bonus: the index of the first reward not taken yet.
         public byte ConnectRewardIndex;
+        // The contents guide's rewards taken, by the content's id.
+        public Dictionary<int, ContentsGuide> ContentsGuide = new Dictionary<int, ContentsGuide>();
         public List<MailData> MailList = new List<MailData>();
         public Dictionary<long, FriendData> FriendDataMap = new Dictionary<long, FriendData>();
         public GuildInfo Guild;

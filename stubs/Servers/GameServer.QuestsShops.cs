@@ -1,7 +1,8 @@
-// Stand-in for the game's game server: the hand-written answers of quests and shops, which
-// change the account where the generic rule can't (a reward taken and the story moved on, an
-// order made for the billing SDK, a coin shop product paid for and given). Item categories come
-// from the client's shipped Item table, the design data that the server shares with the client.
+// Stand-in for the game's game server: the hand-written answers of quests, shops and events,
+// which change the account where the generic rule can't (a reward taken and the story moved on,
+// an order made for the billing SDK, a coin shop product paid for and given, a connection time
+// or contents guide reward given). Items and contents come from the client's shipped tables, the
+// design data that the server shares with the client.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -14,7 +15,7 @@ namespace M2Servers
 {
     public partial class GameServer
     {
-        Dictionary<int, KeyValuePair<string, ItemCategory>> mItems;
+        readonly Dictionary<string, List<Dictionary<string, object>>> mTables = new Dictionary<string, List<Dictionary<string, object>>>();
 
         /// <summary>
         /// The answers of a quest or shop request, the account changed; null for any other request.
@@ -29,9 +30,34 @@ namespace M2Servers
                 return BuyCoinItem(account, (CGBuyCoinItemReqPacket)packet);
             if (packet is CGUpdateQuestConnectRewardReqPacket)
                 return new List<PacketBase> { new GCUpdateQuestConnectRewardAnsPacket { ConnectMinutes = ConnectMinutes(account), LastRewardIndex = account.ConnectRewardIndex } };
+            if (packet is CGContentsGuideRewardReqPacket)
+                return ContentsGuideReward(account, (CGContentsGuideRewardReqPacket)packet);
             if (packet is CGQuestConnectTimeRewardReqPacket)
                 return new List<PacketBase> { ConnectTimeReward(account, (CGQuestConnectTimeRewardReqPacket)packet), new GCUpdateQuestConnectRewardAnsPacket { ConnectMinutes = ConnectMinutes(account), LastRewardIndex = account.ConnectRewardIndex } };
             return null;
+        }
+
+        /// <summary>
+        /// The reward of a content of the contents guide (the client's Contents_Lock row of the id:
+        /// UNLOCK_REWARD_NAME, UNLOCK_REWARD_VALUE), given once; the account keeps it taken.
+        /// </summary>
+        List<PacketBase> ContentsGuideReward(Account account, CGContentsGuideRewardReqPacket request)
+        {
+            var answer = new GCContentsGuideRewardAnsPacket { Id = request.Id };
+            var content = Rows("Contents_Lock").FirstOrDefault(r => (int)r["ID"] == request.Id);
+            ContentsGuide taken;
+            if (content == null || ItemId((string)content["UNLOCK_REWARD_NAME"]) == 0)
+                answer.ErrorCode = ContentsErrorCode.NOT_EXIST_QUEST_ACCUMULATE_REWARD;
+            else if (account.ContentsGuide.TryGetValue(request.Id, out taken) && taken.IsComplete)
+                answer.ErrorCode = ContentsErrorCode.ALREADY_RECEIVE_QUEST_REWARD;
+            if (answer.ErrorCode != ContentsErrorCode.SUCCESS)
+                return new List<PacketBase> { answer };
+
+            account.ContentsGuide[request.Id] = new ContentsGuide { Id = request.Id, IsComplete = true };
+            int reward = ItemId((string)content["UNLOCK_REWARD_NAME"]), have;
+            account.PlayerAssetMap.TryGetValue(reward, out have);
+            account.PlayerAssetMap[reward] = have + (int)content["UNLOCK_REWARD_VALUE"];
+            return new List<PacketBase> { AssetNotice(account, AssetUpdateReason.Item_BuyCoinItem, reward), answer };
         }
 
         /// <summary>The minutes the character has been connected since its login.</summary>
@@ -169,37 +195,41 @@ namespace M2Servers
         /// <summary>An item's category by its table id, from the client's Item table.</summary>
         ItemCategory CategoryOf(int tableId)
         {
-            KeyValuePair<string, ItemCategory> found;
-            return Items().TryGetValue(tableId, out found) ? found.Value : ItemCategory.NONE;
+            var item = Rows("Item").FirstOrDefault(r => (int)r["ID"] == tableId);
+            ItemCategory category;
+            return item != null && Enum.TryParse((string)item["CATEGORY"], out category) ? category : ItemCategory.NONE;
         }
 
         /// <summary>An item's table id by its name, from the client's Item table (0: none).</summary>
         int ItemId(string name)
         {
-            return Items().Where(i => i.Value.Key == name).Select(i => i.Key).FirstOrDefault();
+            return Rows("Item").Where(r => (string)r["NAME"] == name).Select(r => (int)r["ID"]).FirstOrDefault();
         }
 
-        /// <summary>The client's Item table: each row's name and category by its id.</summary>
-        Dictionary<int, KeyValuePair<string, ItemCategory>> Items()
+        /// <summary>
+        /// A table of the client's (Resources/Patch/Table/NAME.json: columns, one value a column a
+        /// row, strings by their index in the string pool): its rows, each value by column name.
+        /// </summary>
+        List<Dictionary<string, object>> Rows(string name)
         {
-            if (mItems == null)
+            List<Dictionary<string, object>> rows;
+            if (mTables.TryGetValue(name, out rows))
+                return rows;
+            rows = mTables[name] = new List<Dictionary<string, object>>();
+            using (var table = JsonDocument.Parse(File.ReadAllText(Path.Combine(Host.Info.ResourcesFolder, "Patch", "Table", name + ".json"))))
             {
-                mItems = new Dictionary<int, KeyValuePair<string, ItemCategory>>();
-                using (var table = JsonDocument.Parse(File.ReadAllText(Path.Combine(Host.Info.ResourcesFolder, "Patch", "Table", "Item.json"))))
+                var columns = table.RootElement.GetProperty("columns").EnumerateArray().ToList();
+                var pool = table.RootElement.GetProperty("stringPool").GetProperty("mPool").EnumerateArray().Select(v => v.GetString()).ToList();
+                var data = table.RootElement.GetProperty("data").EnumerateArray().Select(v => v.GetInt32()).ToList();
+                for (int at = 0; at + columns.Count <= data.Count; at += columns.Count)
                 {
-                    var columns = table.RootElement.GetProperty("columns").EnumerateArray().Select(c => c.GetProperty("name").GetString()).ToList();
-                    var pool = table.RootElement.GetProperty("stringPool").GetProperty("mPool").EnumerateArray().Select(v => v.GetString()).ToList();
-                    var data = table.RootElement.GetProperty("data").EnumerateArray().Select(v => v.GetInt32()).ToList();
-                    int id = columns.IndexOf("ID"), name = columns.IndexOf("NAME"), category = columns.IndexOf("CATEGORY");
-                    for (int row = 0; row + columns.Count <= data.Count; row += columns.Count)
-                    {
-                        ItemCategory value;
-                        Enum.TryParse(pool[data[row + category]], out value);
-                        mItems[data[row + id]] = new KeyValuePair<string, ItemCategory>(pool[data[row + name]], value);
-                    }
+                    var row = new Dictionary<string, object>();
+                    for (int c = 0; c < columns.Count; c++)
+                        row[columns[c].GetProperty("name").GetString()] = columns[c].GetProperty("type").GetInt32() == 1 ? (object)data[at + c] : pool[data[at + c]];
+                    rows.Add(row);
                 }
             }
-            return mItems;
+            return rows;
         }
     }
 }

@@ -205,6 +205,39 @@ public class ShopQuestJobTests
         mClient.ToWorldMap();
     }
 
+    // Job 38, guides: the town's contents guide, an open content's reward taken (gold, in the
+    // account and on the player), and its button leads where the content is, the coin shop.
+    [Fact]
+    public void ContentsGuideRewardThenLeadsToItsContent()
+    {
+        ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+        var account = mClient.Servers.Account;
+        const int coinShopContent = 32;
+        int gold;
+        lock (account)
+            gold = account.PlayerAssetMap[800];
+
+        mClient.Tap("PageTown/ContentsMapListener");
+        WaitForTop(UIPageKind.Page_ContentsGuide);
+        mClient.TapWhenShown("PageContentsGuide/recyclingContents/Slot0/BundleData0/shortcutListener");
+        WaitForTop(UIPageKind.Page_RewardList);
+
+        lock (account)
+        {
+            Assert.True(account.ContentsGuide[coinShopContent].IsComplete);
+            Assert.Equal(gold + 100, account.PlayerAssetMap[800]);
+        }
+        Assert.True(GContentLockHelper.IsContentsGuideReward(coinShopContent));
+        Assert.Equal(gold + 100, Player.Instance.GetAsset(800));
+
+        mClient.Tap("PageRewardList/ConfirmListener");
+        WaitForTop(UIPageKind.Page_CoinShop);
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+
+        mClient.ToWorldMap();
+    }
+
     /// <summary>
     /// The buy tap, then the reward list: the product bought once, its cost spent and its reward
     /// given, in the account and on the player.
