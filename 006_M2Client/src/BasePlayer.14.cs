@@ -442,7 +442,8 @@ public partial class BasePlayer
 		}
 
 		// 스토리 퀘스트 플레이어 진척상황에 따라 정리
-		List<Quest_Data> list = M2TableDB.Quest.SelectByTYPE(type.ToString());
+		// The rows whose TYPE names this type (the type's ToString is only one of its names).
+		List<Quest_Data> list = new List<Quest_Data>(M2TableDB.Quest.Rows).FindAll(row => GQuestHelper.GetQuestType(row.TYPE) == type);
 		for (int i = 0; i < list.Count; i++)
 		{
 			QuestData data = null;

@@ -28,8 +28,8 @@ public static class M2EnumHelper
                 return defaultValue;
 
             T state;
-            // Keys are stored upper-case and compared ignoring case, so a table text written as the
-            // enum's ToString (which may be any of the names that share a value) matches too.
+            // Keys are stored upper-case and the lookup uses the default ordinal comparer, so the
+            // text must already be upper-case to match.
             if (mLookup.TryGetValue(str, out state))
                 return state;
 
@@ -38,17 +38,15 @@ public static class M2EnumHelper
 
         private Dictionary<string, T> GetStringToEnum()
         {
-            Dictionary<string, T> lookup = new Dictionary<string, T>(StringComparer.OrdinalIgnoreCase);
+            Dictionary<string, T> lookup = new Dictionary<string, T>();
             try
             {
-                var e = Enum.GetValues(typeof(T)).GetEnumerator();
-                while (e.MoveNext())
+                foreach (var name in Enum.GetNames(typeof(T)))
                 {
-                    // Enum members that share one value show up once each, so the last name listed
-                    // for a value overwrites the earlier ones.
-                    var state = e.Current.ToString();
-                    state = state.ToUpper();
-                    lookup[state] = (T)e.Current;
+                    // Every member's name is a key, so the names that share one value all give it
+                    // (a value's ToString is only one of them).
+                    var state = name.ToUpper();
+                    lookup[state] = (T)Enum.Parse(typeof(T), name);
                 }
             }
             catch (System.Exception ex)

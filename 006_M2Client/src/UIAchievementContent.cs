@@ -155,7 +155,7 @@ public class UIAchievementContent : MonoBehaviour
         var achievementDetailInfoBundle = obj.GetComponentInParent<UIAchieveDetailBundleData>();
 
         List<QuestType, int> keyDataList = new List<QuestType, int>();
-        keyDataList.Add(QuestType.Achieve, achievementDetailInfoBundle.AchievementTableId);
+        keyDataList.Add(QuestType.ACHIEVEMENT, achievementDetailInfoBundle.AchievementTableId);
 
         CGReceiveManyRewardReqPacket packet = new CGReceiveManyRewardReqPacket();
 

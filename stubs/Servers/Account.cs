@@ -43,6 +43,18 @@ namespace M2Servers
         public byte ConnectRewardIndex;
         // The contents guide's rewards taken, by the content's id.
         public Dictionary<int, ContentsGuide> ContentsGuide = new Dictionary<int, ContentsGuide>();
+        // The achievements (Id the Achievement row, Step the Quest row of its current step, Value1
+        // the step's goal, Value2 the count, Achievement the step done) and their groups: one done
+        // and its reward not taken, one of the world boss in progress.
+        public List<AchievementData> AchievementDataList = new List<AchievementData>
+        {
+            new AchievementData { Id = 800, Step = 802, Value1 = 1, Value2 = 1, Achievement = true },
+            new AchievementData { Id = 801, Step = 804, Value1 = 1 },
+        };
+        public List<AchievementGroupData> AchievementGroupPointList = new List<AchievementGroupData>
+        {
+            new AchievementGroupData { Group = QuestSubType.BATTLE }, new AchievementGroupData { Group = QuestSubType.POWER },
+        };
         public List<MailData> MailList = new List<MailData>();
         public Dictionary<long, FriendData> FriendDataMap = new Dictionary<long, FriendData>();
         public GuildInfo Guild;

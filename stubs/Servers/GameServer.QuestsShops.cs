@@ -109,6 +109,16 @@ namespace M2Servers
             var results = new List<PacketBase> { answer };
             foreach (var quest in request.QuestInfoList ?? new List<KeyValuePair<QuestType, int>>())
             {
+                if (quest.Key == QuestType.ACHIEVEMENT)
+                {
+                    var achieved = AchievementStep(account, quest.Value);
+                    if (achieved == null)
+                        return new List<PacketBase> { new GCReceiveManyRewardAnsPacket { ErrorCode = ContentsErrorCode.CANNOT_RECEIVE_ACHIEVEMENT_REWARD_STATE, SequenceId = request.SequenceId } };
+                    answer.QuestInfoList.Add(quest);
+                    results.Add(new GCUpdateAchievementDataPacket { AchievementData = achieved });
+                    continue;
+                }
+
                 var basic = account.UserData.BasicInfo;
                 var current = quest.Key == QuestType.STORY_PC ? basic.CurrentStoryPcQuest : null;
                 if (current == null || current.Id != quest.Value)
@@ -130,6 +140,34 @@ namespace M2Servers
                 }
             }
             return results;
+        }
+
+        /// <summary>
+        /// An achievement's done step's reward taken: the achievement moves on to its next step
+        /// (the Quest named by the next STEP_ of the client's Achievement row, its count kept), or
+        /// is all complete (Step int.MaxValue - 1) after its last; null when no step is done.
+        /// </summary>
+        AchievementData AchievementStep(Account account, int id)
+        {
+            var data = account.AchievementDataList.FirstOrDefault(a => a.Id == id);
+            var row = Rows("Achievement").FirstOrDefault(r => (int)r["ID"] == id);
+            if (data == null || row == null || !data.Achievement || data.Step == int.MaxValue - 1)
+                return null;
+
+            var steps = row.Where(c => c.Key.StartsWith("STEP_") && (string)c.Value != string.Empty).OrderBy(c => c.Key)
+                .Select(c => Rows("Quest").First(q => (string)q["NAME"] == (string)c.Value)).ToList();
+            int at = steps.FindIndex(q => (int)q["ID"] == data.Step);
+            if (at + 1 < steps.Count)
+            {
+                data.Step = (int)steps[at + 1]["ID"];
+                data.Value1 = (int)steps[at + 1]["OBJECTIVE_COUNT"];
+                data.Achievement = data.Value2 >= data.Value1;
+            }
+            else
+            {
+                data.Step = int.MaxValue - 1;
+            }
+            return data;
         }
 
         /// <summary>

@@ -23,7 +23,7 @@ namespace M2Servers
             { "CGSendFriendListReqPacket", new[] { "GCSendFriendListDataAnsPacket" } },
             { "CGSendApprovalFriendListReqPacket", new[] { "GCSendApprovalFriendListDataAnsPacket" } },
             { "CGLoginAssetDataReqPacket", new[] { "GCSendPlayerAssetPacket" } },
-            { "CGLoginQuestDataReqPacket", new[] { "GCSendQuestMissionDataPacket", "GCSendQuestAccumulateDataPacket" } },
+            { "CGLoginQuestDataReqPacket", new[] { "GCSendQuestMissionDataPacket", "GCSendQuestAccumulateDataPacket", "GCAchievementMapNotifyPacket" } },
             { "CGTownPcDataListReqPacket", new[] { "GCTownPcDataListNotifyPacket" } },
             { "CGUpdateServerTimeNontraceableReqPacket", new[] { "GCUpdateServerTimeAnsPacket" } },
             { "CGEnterTownPacket", new[] { "GCTownDataPacket" } },

@@ -32,9 +32,11 @@ public class ShopQuestJobTests
     }
 
     // Job 37: the town's slide menu, the story page, the reward of the story quest whose objective
-    // is met; the story moves on to the next quest in the client and in the account.
+    // is met (the story moves on to the next quest, in the client and in the account); then the
+    // quest page's achievement tab, the reward of the achievement whose step is done (it moves on
+    // to its next step).
     [Fact]
-    public void StoryQuestRewardTakenMovesTheStoryOn()
+    public void QuestRewardsTakenMoveTheStoryAndTheAchievementOn()
     {
         ToTown();
         int exceptions = EngineHost.Exceptions.Count;
@@ -45,7 +47,6 @@ public class ShopQuestJobTests
         mClient.TapWhenShown("SlideMenu/StoryPcListener");
         WaitForTop(UIPageKind.Page_Quest_Story);
         Assert.Equal(first.Id, Player.Instance.GetCurrentStoryQuest(QuestType.STORY_PC).Id);
-
         mClient.TapWhenShown("PageQuestStory/StoryContent/RecyclingContent/Slot0/BundleData/ReceiveListener");
         WaitForTop(UIPageKind.Page_RewardList);
 
@@ -56,6 +57,22 @@ public class ShopQuestJobTests
             Assert.True(first.ReceiveReward);
             Assert.Same(account.StoryPcQuests[1], account.UserData.BasicInfo.CurrentStoryPcQuest);
         }
+        mClient.Tap("PageRewardList/ConfirmListener");
+        mClient.Back();
+
+        const int achievement = 800;
+        Assert.True(Player.Instance.GetAchievementDataInfo(achievement).IsFinishCurrentStep());
+        mClient.TapWhenShown("SlideMenu/QuestListener");
+        WaitForTop(UIPageKind.Page_Quest_Main);
+        mClient.Tap("PageQuestMain/AchievementTab/EventListener");
+        mClient.TapWhenShown("PageQuestMain/AchievementContent/AchieveRecyclingContent/Slot0/BundleData/ReceiveListener");
+        WaitForTop(UIPageKind.Page_RewardList);
+
+        var info = Player.Instance.GetAchievementDataInfo(achievement);
+        Assert.Equal(2, (int)info.CurrentStepCount);
+        Assert.False(info.IsFinishCurrentStep());
+        lock (account)
+            Assert.Equal((int)info.CurrentAchieveQuestTableId, account.AchievementDataList.Single(a => a.Id == achievement).Step);
         Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
 
         mClient.Tap("PageRewardList/ConfirmListener");
