@@ -41,6 +41,10 @@ namespace M2Servers
         public Dictionary<int, int> Purchases = new Dictionary<int, int>();
         // The connection time bonus: the index of the first reward not taken yet.
         public byte ConnectRewardIndex;
+        // The 7-day cash charge event: the charges by day (none: billing never pays) and the straight
+        // days' reward taken.
+        public Dictionary<int, Event7DayCashCharge> Event7DayCashChargeMap = new Dictionary<int, Event7DayCashCharge>();
+        public bool IsReceiveStraightReward;
         // The contents guide's rewards taken, by the content's id.
         public Dictionary<int, ContentsGuide> ContentsGuide = new Dictionary<int, ContentsGuide>();
         // The achievements (Id the Achievement row, Step the Quest row of its current step, Value1

@@ -30,6 +30,14 @@ namespace M2Servers
                 return BuyCoinItem(account, (CGBuyCoinItemReqPacket)packet);
             if (packet is CGUpdateQuestConnectRewardReqPacket)
                 return new List<PacketBase> { new GCUpdateQuestConnectRewardAnsPacket { ConnectMinutes = ConnectMinutes(account), LastRewardIndex = account.ConnectRewardIndex } };
+            if (packet is CGEvent7DayCashChargeCompleteReqPacket)
+                return new List<PacketBase> { CashChargeReward(account, (CGEvent7DayCashChargeCompleteReqPacket)packet) };
+            if (packet is CGPackageItemCondRewardReqPacket)
+            {
+                // A package's rewards follow its purchase, which billing never pays.
+                var request = (CGPackageItemCondRewardReqPacket)packet;
+                return new List<PacketBase> { new GCPackageItemCondRewardAnsPacket { ProductKey = request.ProductKey, Step = request.Step, ErrorCode = account.Purchases.ContainsKey(request.ProductKey) ? ContentsErrorCode.SUCCESS : ContentsErrorCode.INVALID_PURCHASE_STATUS } };
+            }
             if (packet is CGContentsGuideRewardReqPacket)
                 return ContentsGuideReward(account, (CGContentsGuideRewardReqPacket)packet);
             if (packet is CGQuestConnectTimeRewardReqPacket)
@@ -58,6 +66,29 @@ namespace M2Servers
             account.PlayerAssetMap.TryGetValue(reward, out have);
             account.PlayerAssetMap[reward] = have + (int)content["UNLOCK_REWARD_VALUE"];
             return new List<PacketBase> { AssetNotice(account, AssetUpdateReason.Item_BuyCoinItem, reward), answer };
+        }
+
+        /// <summary>
+        /// The 7-day cash charge event's reward of a day (or of the straight days): only for a day
+        /// whose charge the account completed, which billing never pays.
+        /// </summary>
+        GCEvent7DayCashChargeCompleteAnsPacket CashChargeReward(Account account, CGEvent7DayCashChargeCompleteReqPacket request)
+        {
+            var answer = new GCEvent7DayCashChargeCompleteAnsPacket { Day = request.Day, IsStraightReward = request.IsStraightReward };
+            Event7DayCashCharge charge;
+            bool done = request.IsStraightReward
+                ? account.Event7DayCashChargeMap.Count(c => c.Value.IsComplete) >= 7 && !account.IsReceiveStraightReward
+                : account.Event7DayCashChargeMap.TryGetValue(request.Day, out charge) && charge.IsComplete && !charge.IsReceiveReward;
+            if (!done)
+            {
+                answer.ErrorCode = ContentsErrorCode.NOT_COMPLETE_QUEST;
+                return answer;
+            }
+            if (request.IsStraightReward)
+                account.IsReceiveStraightReward = true;
+            else
+                account.Event7DayCashChargeMap[request.Day].IsReceiveReward = true;
+            return answer;
         }
 
         /// <summary>The minutes the character has been connected since its login.</summary>

@@ -222,6 +222,49 @@ public class ShopQuestJobTests
         mClient.ToWorldMap();
     }
 
+    // Job 38, events paid for: the town's first payment icon shows the first purchase's rewards
+    // and leads to the cash shop; the slide menu's 7-day cash charge shows the account's charges
+    // (none: billing never pays), and a day's reward asked for is refused, nothing given.
+    [Fact]
+    public void PaymentEventsShowTheirStateAndGiveNothingUnpaid()
+    {
+        ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+        var account = mClient.Servers.Account;
+        Dictionary<int, int> assets;
+        int mails;
+        lock (account)
+        {
+            assets = new Dictionary<int, int>(account.PlayerAssetMap);
+            mails = account.MailList.Count;
+        }
+
+        mClient.Tap("LobbyIconList/FirstPaymentEventIcon/Listener");
+        WaitForTop(UIPageKind.Page_FirstPaymentEvent);
+        Assert.NotNull(ClientHost.Find("PageFirstPaymentEvent/RewardSlotsPos0/SLOT(Clone)"));
+        mClient.Tap("PageFirstPaymentEvent/ChargeListener");
+        WaitForTop(UIPageKind.Page_CashShop);
+        mClient.Back();
+        mClient.Back();
+
+        mClient.TapWhenShown("SlideMenu/EventOpenListener");
+        mClient.TapWhenShown("SlideMenu/Event7DayCashChargeListener");
+        WaitForTop(UIPageKind.Page_Event7DayCashCharge);
+        mClient.TapWhenShown("PageEvent7DayCashCharge/RewardContent/Slot0/BundleDatas0/ReceiveListener");
+        EngineHost.RunFrames(30);
+
+        Assert.Equal(UIPageKind.Page_Event7DayCashCharge, M2.UI.GetCurrentAdditivePageKind());
+        lock (account)
+        {
+            Assert.Empty(account.Event7DayCashChargeMap);
+            Assert.Equal(assets, account.PlayerAssetMap);
+            Assert.Equal(mails, account.MailList.Count);
+        }
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+
+        mClient.ToWorldMap();
+    }
+
     // Job 38, guides: the town's contents guide, an open content's reward taken (gold, in the
     // account and on the player), and its button leads where the content is, the coin shop.
     [Fact]
