@@ -331,3 +331,18 @@ public class ShopQuestJobTests
         }
     }
 }
+
+// The rule the quest jobs rest on: a table's text names an enum member by any of the names that
+// share its value (the story's STORY_PC is also MainStoryQuest, StoryMain, MAIN...), not only by
+// the one its ToString gives.
+public class EnumTextTests
+{
+    [Fact]
+    public void EveryNameOfAMemberParses()
+    {
+        Assert.Equal(QuestType.STORY_PC, "STORY_PC".ToEnumFast(QuestType.END));
+        Assert.Equal(QuestType.STORY_PC, "MAIN".ToEnumFast(QuestType.END));
+        Assert.Equal(QuestType.STORY_TOWN, "STORY_TOWN".ToEnumFast(QuestType.END));
+        Assert.Equal(QuestType.END, "NO_SUCH_TYPE".ToEnumFast(QuestType.END));
+    }
+}
