@@ -1,13 +1,14 @@
 // Stand-in for the game's info/patch web server (006 InfoServerConnector, PatchConfig, the
 // PatchSub* states, InfoServerHelper): the maintenance list (the server groups, whose one
 // server is the lobby stand-in), the patch info, the character and user-role lists, the
-// inspect XML, the cash and coin shop tables (DataTable/GetSaleCash and GetSaleCoin, and in
-// DataTable/GetAllDataSequence beside the other info tables, empty), and a patch CDN under /patch/ with either no patch
-// (version 0) or the first patch (version 1: a zip of one asset bundle per asset that the client
-// ships under Resources/Patch and an empty one per name in BlankBundles.txt, each listed with its
-// size and MD5). A bundle is what the engine stand-in reads as one: a zip of the asset file, named
-// as ResourceMgr names bundles (the asset's file name in lower case, without folder or extension,
-// plus ".unity3d").
+// inspect XML, the shop and event tables (the cash, coin and package shops and the connection
+// time bonus: DataTable/GetSaleCash, GetSaleCoin, GetSalePackage, GetConnectionTimeBonus, and in
+// DataTable/GetAllDataSequence beside the other info tables, empty), and a patch CDN under
+// /patch/ with either no patch (version 0) or the first patch (version 1: a zip of one asset
+// bundle per asset that the client ships under Resources/Patch and an empty one per name in
+// BlankBundles.txt, each listed with its size and MD5). A bundle is what the engine stand-in
+// reads as one: a zip of the asset file, named as ResourceMgr names bundles (the asset's file
+// name in lower case, without folder or extension, plus ".unity3d").
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -246,8 +247,8 @@ namespace M2Servers
 
         /// <summary>
         /// The info tables in one answer, as InfoAllDataTableReader reads it (ICNotifySequenceData's
-        /// sections by field name): the cash shop table, and each other section empty (its lists and
-        /// maps without entries).
+        /// sections by field name): the shop and connection time tables, and each other section empty
+        /// (its lists and maps without entries).
         /// </summary>
         static object AllDataSequence()
         {
