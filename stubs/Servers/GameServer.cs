@@ -3,8 +3,9 @@
 // comes back; that answer is a GCRequestAnsPacket whose ResultList holds the GC answers
 // (SessionOwner.RequestAnsPacketHandler dispatches them). Hand-written here: the login
 // sequence, the answers whose content the start path reads from the account, the notices that
-// lead the client to the chat and battle stand-ins, and billing (always unpaid); every other
-// request gets the answer class of its name, filled by the generic rule (Packets.cs).
+// lead the client to the chat and battle stand-ins, and billing (always unpaid); those of quests,
+// shops and events in GameServer.QuestsShops.cs; every other request gets the answer class of
+// its name, filled by the generic rule (Packets.cs).
 using System;
 using System.Collections.Generic;
 using System.Linq;
