@@ -45,6 +45,9 @@ namespace M2Servers
         // days' reward taken.
         public Dictionary<int, Event7DayCashCharge> Event7DayCashChargeMap = new Dictionary<int, Event7DayCashCharge>();
         public bool IsReceiveStraightReward;
+        // The monthly login bonus (the Login_Bonus row, the days stamped): its first day, stamped at
+        // an earlier login today (First false: nothing new to show at this login).
+        public LoginBonusData LoginBonusData = new LoginBonusData { Id = 800, RewardId = 1 };
         // The contents guide's rewards taken, by the content's id.
         public Dictionary<int, ContentsGuide> ContentsGuide = new Dictionary<int, ContentsGuide>();
         // The achievements (Id the Achievement row, Step the Quest row of its current step, Value1

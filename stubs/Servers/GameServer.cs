@@ -60,7 +60,7 @@ namespace M2Servers
                 answer.StandardTime = DateTime.UtcNow;
                 answer.EndReturnPlayerCheckTime = DateTime.UtcNow;
                 answer.NewPlayerCheckTime = DateTime.UtcNow;
-                answer.LoginBonusData = new LoginBonusData();
+                answer.LoginBonusData = account.LoginBonusData;
                 answer.LoginBonusWeekData = new LoginBonusWeekData();
                 answer.AdditionalLoginBonusWeekData = new LoginBonusWeekData();
                 results.Add(answer);

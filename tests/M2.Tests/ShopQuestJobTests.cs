@@ -265,6 +265,31 @@ public class ShopQuestJobTests
         mClient.ToWorldMap();
     }
 
+    // Job 38, events: the slide menu's monthly login bonus shows the days of the account's login
+    // bonus stamped (the day taken at login).
+    [Fact]
+    public void LoginBonusShowsTheAccountsStampedDays()
+    {
+        ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+        var account = mClient.Servers.Account;
+
+        mClient.TapWhenShown("SlideMenu/EventOpenListener");
+        mClient.TapWhenShown("SlideMenu/LoginMonthlyListener");
+        WaitForTop(UIPageKind.Page_LoginBonus);
+
+        var page = M2.UI.GetCurrentAdditivePage<PageLoginBonus>();
+        lock (account)
+        {
+            Assert.Equal(account.LoginBonusData.Id, (int)page.TableId);
+            Assert.Equal(account.LoginBonusData.RewardId - 1, (int)page.LastRewardIndex);
+        }
+        Assert.True(ClientHost.Find("PageLoginBonus/RecyclingContent/Slot0/BundleDatas0/ReceivedRoot") != null);
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+
+        mClient.ToWorldMap();
+    }
+
     // Job 38, guides: the town's contents guide, an open content's reward taken (gold, in the
     // account and on the player), and its button leads where the content is, the coin shop.
     [Fact]
