@@ -19,11 +19,24 @@ public class ShopQuestJobTests
         mClient = client;
     }
 
+    /// <summary>
+    /// Into the town from the world map; the town's start actions (the 7-day event's page, ...)
+    /// show their pages, which the player closes with the back key, and a dialog still open (an
+    /// earlier purchase's) the player confirms.
+    /// </summary>
     void ToTown()
     {
         Assert.True(mClient.Started, ClientFixture.State());
-        mClient.Tap("TownListener");
+        mClient.Tap("PageWorldMap/TownListener");
         mClient.WaitForPage(UIPageKind.Page_Town_Main);
+        mClient.RunUntil(() =>
+        {
+            if (ClientHost.Find("SystemDialog/PositiveListener") != null)
+                ClientHost.Tap("SystemDialog/PositiveListener");
+            else if (M2.UI.GetAdditivePageCount() > 0)
+                EngineHost.ReleaseKey(KeyCode.Escape);
+            return !NotifyMgr.Instance.IsShowStartPointAction() && M2.UI.GetAdditivePageCount() == 0;
+        }, "the town's start actions done");
     }
 
     void WaitForTop(UIPageKind kind)
@@ -38,8 +51,8 @@ public class ShopQuestJobTests
     [Fact]
     public void QuestRewardsTakenMoveTheStoryAndTheAchievementOn()
     {
-        ToTown();
         int exceptions = EngineHost.Exceptions.Count;
+        ToTown();
         var account = mClient.Servers.Account;
         var first = account.StoryPcQuests[0];
 
@@ -84,8 +97,8 @@ public class ShopQuestJobTests
     [Fact]
     public void CashShopPurchaseStaysUnpaid()
     {
-        ToTown();
         int exceptions = EngineHost.Exceptions.Count;
+        ToTown();
         var account = mClient.Servers.Account;
         Dictionary<int, int> assets;
         lock (account)
@@ -119,8 +132,8 @@ public class ShopQuestJobTests
     [Fact]
     public void CoinShopProductBoughtWithGold()
     {
-        ToTown();
         int exceptions = EngineHost.Exceptions.Count;
+        ToTown();
         mClient.Tap("PageTown/CashShopListener");
         WaitForTop(UIPageKind.Page_CashShop);
         mClient.Tap("PageCashShop/CoinShopListener");
@@ -139,8 +152,8 @@ public class ShopQuestJobTests
     [Fact]
     public void GachaDrawGivesItsHeroes()
     {
-        ToTown();
         int exceptions = EngineHost.Exceptions.Count;
+        ToTown();
         mClient.Tap("PageTown/GachaShopListener");
         WaitForTop(UIPageKind.Page_GachaShop);
         mClient.TapWhenShown("PageGachaShop/RubitGachaBundleData/BuyListener");
@@ -159,8 +172,8 @@ public class ShopQuestJobTests
     [Fact]
     public void GoddessMembershipShowsItsTimeAndItsCardStaysUnpaid()
     {
-        ToTown();
         int exceptions = EngineHost.Exceptions.Count;
+        ToTown();
         var account = mClient.Servers.Account;
 
         mClient.Tap("LobbyIconList/GoddessIcon/Listener");
@@ -195,8 +208,8 @@ public class ShopQuestJobTests
     [Fact]
     public void ConnectionTimeRewardTakenByMail()
     {
-        ToTown();
         int exceptions = EngineHost.Exceptions.Count;
+        ToTown();
         var account = mClient.Servers.Account;
         int mails;
         lock (account)
@@ -228,8 +241,8 @@ public class ShopQuestJobTests
     [Fact]
     public void PaymentEventsShowTheirStateAndGiveNothingUnpaid()
     {
-        ToTown();
         int exceptions = EngineHost.Exceptions.Count;
+        ToTown();
         var account = mClient.Servers.Account;
         Dictionary<int, int> assets;
         int mails;
@@ -251,7 +264,8 @@ public class ShopQuestJobTests
         mClient.TapWhenShown("SlideMenu/Event7DayCashChargeListener");
         WaitForTop(UIPageKind.Page_Event7DayCashCharge);
         mClient.TapWhenShown("PageEvent7DayCashCharge/RewardContent/Slot0/BundleDatas0/ReceiveListener");
-        EngineHost.RunFrames(30);
+        mClient.RunUntil(() => ClientHost.Find("SystemDialog/PositiveListener") != null, "the refusal's dialog");
+        mClient.Tap("SystemDialog/PositiveListener");
 
         Assert.Equal(UIPageKind.Page_Event7DayCashCharge, M2.UI.GetCurrentAdditivePageKind());
         lock (account)
@@ -270,8 +284,8 @@ public class ShopQuestJobTests
     [Fact]
     public void LoginBonusShowsTheAccountsStampedDays()
     {
-        ToTown();
         int exceptions = EngineHost.Exceptions.Count;
+        ToTown();
         var account = mClient.Servers.Account;
 
         mClient.TapWhenShown("SlideMenu/EventOpenListener");
@@ -295,8 +309,8 @@ public class ShopQuestJobTests
     [Fact]
     public void ContentsGuideRewardThenLeadsToItsContent()
     {
-        ToTown();
         int exceptions = EngineHost.Exceptions.Count;
+        ToTown();
         var account = mClient.Servers.Account;
         const int coinShopContent = 32;
         int gold;
