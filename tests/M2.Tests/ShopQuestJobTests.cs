@@ -44,14 +44,24 @@ public class ShopQuestJobTests
         mClient.RunUntil(() => M2.UI.GetCurrentAdditivePageKind() == kind, kind.ToString());
     }
 
-    // Job 37: the town's slide menu, the story page, the reward of the story quest whose objective
-    // is met (the story moves on to the next quest, in the client and in the account); then the
-    // quest page's achievement tab, the reward of the achievement whose step is done (it moves on
-    // to its next step).
+    // Job 37: the world boss info's achievements (the quest page's world boss tab); the town's
+    // slide menu, the story page, the reward of the story quest whose objective is met (the story
+    // moves on to the next quest, in the client and in the account); then the quest page's
+    // achievement tab, the reward of the achievement whose step is done (it moves on to its next
+    // step).
     [Fact]
     public void QuestRewardsTakenMoveTheStoryAndTheAchievementOn()
     {
         int exceptions = EngineHost.Exceptions.Count;
+        mClient.RunUntil(() => !WorldMapController.Instance.IsCameraMoving, "the world map's camera still");
+        mClient.Tap("PageWorldMap/WorldBossListener");
+        mClient.TapWhenShown("PageWorldMapWorldBossInfo/AchievementListener");
+        WaitForTop(UIPageKind.Page_Quest_Main);
+        var questPage = M2.UI.GetCurrentAdditivePage<PageQuestMain>();
+        Assert.Equal(QuestPageType.BOSS_ACHIEVEMENT_TAB, questPage.Type);
+        Assert.Equal(new[] { 801 }, questPage.AchievementContent.AchievementList.Select(a => (int)a.AchievementTableId));
+        mClient.ToWorldMap();
+
         ToTown();
         var account = mClient.Servers.Account;
         var first = account.StoryPcQuests[0];
