@@ -46,9 +46,9 @@ public class ShopQuestJobTests
 
     // Job 37: the world boss info's achievements (the quest page's world boss tab); the town's
     // slide menu, the story page, the reward of the story quest whose objective is met (the story
-    // moves on to the next quest, in the client and in the account); then the quest page's
-    // achievement tab, the reward of the achievement whose step is done (it moves on to its next
-    // step).
+    // moves on to the next quest, in the client and in the account); the missions' page; then the
+    // quest page's achievement tab, the reward of the achievement whose step is done (it moves on
+    // to its next step).
     [Fact]
     public void QuestRewardsTakenMoveTheStoryAndTheAchievementOn()
     {
@@ -81,6 +81,15 @@ public class ShopQuestJobTests
             Assert.Same(account.StoryPcQuests[1], account.UserData.BasicInfo.CurrentStoryPcQuest);
         }
         mClient.Tap("PageRewardList/ConfirmListener");
+        mClient.Back();
+
+        // The missions: the account's first, open once its condition stage is cleared.
+        mClient.TapWhenShown("SlideMenu/ScenarioListener");
+        WaitForTop(UIPageKind.Page_Quest_Mission);
+        var mission = ClientHost.Find("PageQuestMission/RecyclingContent/Slot0/BundleData").GetComponent<UIQuestMissionBundleData>();
+        lock (account)
+            Assert.Equal(account.QuestMissionDataMap.Keys.First(), mission.TableId);
+        Assert.NotNull(ClientHost.Find("PageQuestMission/RecyclingContent/Slot0/BundleData/QuestConditionDescription"));
         mClient.Back();
 
         const int achievement = 800;
