@@ -22,7 +22,7 @@ namespace SytaVia {
 		Check = 8,
 		EquipWP_LEFT = WING,
 		Henir = 10,
-		CHEST = 11,
+		CHEST = FACE,
 	}
 //</GENERATED>
 

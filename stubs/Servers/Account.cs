@@ -1,9 +1,12 @@
 // Stand-in for the game's servers: the one in-memory account that the stand-in game server
-// serves (a character, a few heroes, items, a town, quests, mail, a friend, a guild). The
-// field names are the names the answer packets use, so the generic rule fills answers from
-// them and requests that carry one of these names change it.
+// serves (a character, a few heroes, items, a town, quests, mail, a friend, a guild), or an
+// account of the same sign-in that has no character yet (Account(false)), whose character
+// CGCreatePcReq creates (CreateCharacter). The field names are the names the answer packets
+// use, so the generic rule fills answers from them and requests that carry one of these names
+// change it.
 using System;
 using System.Collections.Generic;
+using M2Share.Packet.CGPacket;
 using SytaVia;
 
 namespace M2Servers
@@ -64,15 +67,44 @@ namespace M2Servers
         };
         public List<MailData> MailList = new List<MailData>();
         public Dictionary<long, FriendData> FriendDataMap = new Dictionary<long, FriendData>();
+        public Dictionary<long, FriendData> ApprovalFriendDataMap = new Dictionary<long, FriendData>();
+        public List<long> RequestFriendList = new List<long>();
+        public List<FriendData> OtherPcList = new List<FriendData>();
         public GuildInfo Guild;
         public List<GuildMemberInfo> MemberList = new List<GuildMemberInfo>();
+        /// <summary>The coupon codes the account may register, and whether each is used.</summary>
+        public Dictionary<string, bool> Coupons = new Dictionary<string, bool> { { "STANDINCOUPON01", false } };
         /// <summary>The guild chat's kept messages (GCGuildChatMessageAnsPacket).</summary>
         public List<PrevChatPacketMessage> GuildMessage = new List<PrevChatPacketMessage>();
         /// <summary>The achievements' objective counts by type (GCAchievementObjectiveCountAnsPacket).</summary>
         public Dictionary<QuestObjectiveType, int> AchievementObjectiveCounts = new Dictionary<QuestObjectiveType, int>();
+        public string GuildIntro = "";
+        public string GuildNotice = "";
 
-        public Account()
+        /// <summary>The id that a character created on an account without one gets.</summary>
+        public const long CreatedPcId = 2100;
+
+        public Account() : this(true)
         {
+        }
+
+        /// <summary>
+        /// The standard account, or (withCharacter false) one that has no character yet: the game
+        /// server's login answers Account_not_found and the lobby lists no character until
+        /// CGCreatePcReq creates one.
+        /// </summary>
+        public Account(bool withCharacter)
+        {
+            if (!withCharacter)
+            {
+                PcId = 0;
+                Name = string.Empty;
+                TownData = new TownData { TownLevel = 1 };
+                DeckId = new DeckId { NpcIdList = new List<long>() };
+                UserData = new UserCommonData { Id = UserId, DeckId = DeckId, TownData = TownData };
+                return;
+            }
+
             PcClass = new PcClassData { Id = PcId, ClassId = 1, Grade = 1, Level = 1, SkillDataList = new List<BaseSkillData>() };
             TownData = new TownData { TownLevel = 1 };
             DeckId = new DeckId { PcDbIdMain = PcId, NpcIdList = new List<long>() };
@@ -93,8 +125,17 @@ namespace M2Servers
 
             var friend = new FriendData { Id = 2002, Name = "Stand-in Friend", RepresentClassId = 1, RepresentClassLevel = 1, LastLoginTime = DateTime.UtcNow };
             FriendDataMap.Add(friend.Id, friend);
+            // The other characters that the server knows: the friend, one who asks to be a friend,
+            // one to find by name.
+            var asking = new FriendData { Id = 2701, Name = "StandinGuest", RepresentClassId = 1, RepresentClassLevel = 1, LastLoginTime = DateTime.UtcNow };
+            var other = new FriendData { Id = 2702, Name = "StandinRival", RepresentClassId = 1, RepresentClassLevel = 1, LastLoginTime = DateTime.UtcNow };
+            OtherPcList.AddRange(new[] { friend, asking, other });
+            ApprovalFriendDataMap.Add(asking.Id, asking);
 
             MailList.Add(new MailData { MailId = 6001, Category = (MailTabCategory)0, ReceiverPcId = PcId, SenderPcId = friend.Id, SenderName = friend.Name, Content = "Welcome", SendTime = DateTime.UtcNow, ExpireTime = DateTime.UtcNow.AddDays(7), OpenableTime = DateTime.UtcNow });
+            // The mail box's first tab (MAIL): a message and a mail with an equipment reward.
+            MailList.Add(new MailData { MailId = 6701, Category = MailTabCategory.MAIL, ReceiverPcId = PcId, SenderPcId = friend.Id, SenderName = friend.Name, Content = "MAIL_TEXT_WELCOME", SendTime = DateTime.UtcNow, ExpireTime = DateTime.UtcNow.AddDays(7), OpenableTime = DateTime.UtcNow });
+            MailList.Add(new MailData { MailId = 6702, Category = MailTabCategory.MAIL, ReceiverPcId = PcId, Content = "MAIL_TEXT_REWARD", RewardObj = new RewardEquipment { Type = RewardType.EQUIPMENT, ItemTableId = 700, ItemGrade = 1 }, SendTime = DateTime.UtcNow, ExpireTime = DateTime.UtcNow.AddDays(7), OpenableTime = DateTime.UtcNow.AddSeconds(-1) });
 
             UserData = new UserCommonData
             {
@@ -111,7 +152,8 @@ namespace M2Servers
                     InvenTownSetInfoList = new List<InvenTownSetInfo>(),
                     MaxAp = 60,
                     MaxInventory = 100,
-                    TutorialIdMap = new Dictionary<int, bool>(),
+                    // The lobby tutorial's steps (Tutorial 200, 201) are behind this character.
+                    TutorialIdMap = new Dictionary<int, bool> { { 200, true }, { 201, true } },
                     GreetingMap = new Dictionary<GreetingType, string>(),
                     GuildPosition = GuildPosition.MASTER,
                     CreationTime = DateTime.UtcNow,
@@ -122,7 +164,42 @@ namespace M2Servers
 
         public UserRoleListInfo RoleInfo()
         {
-            return new UserRoleListInfo { GroupName = GroupName, PcId = PcId, Name = Name, PcClassId = PcClass.ClassId, GuildName = Guild.GuildName, PcLevel = PcClass.Level, LastLogoutTime = DateTime.UtcNow };
+            return new UserRoleListInfo { GroupName = GroupName, PcId = PcId, Name = Name, PcClassId = PcClass.ClassId, GuildName = Guild != null ? Guild.GuildName : string.Empty, PcLevel = PcClass.Level, LastLogoutTime = DateTime.UtcNow };
+        }
+
+        /// <summary>
+        /// The character that CGCreatePcReq asks for, on an account that has none: its name,
+        /// faction, gender, look, personality, profile and first class, at level 1 in no guild.
+        /// </summary>
+        public void CreateCharacter(CGCreatePcReqPacket request)
+        {
+            PcId = CreatedPcId;
+            Name = request.Name;
+            PcClass = new PcClassData { Id = PcId, ClassId = request.InitClassId, Grade = 1, Level = 1, SkillDataList = new List<BaseSkillData>() };
+            DeckId.PcDbIdMain = PcId;
+            UserData.PcData = new PcData { Id = PcId, Name = Name, Faction = request.Faction, Gender = request.Gender, ProfileId = request.ProfileId, FrameId = request.FrameId, LastLoginUtcTime = DateTime.UtcNow, LastLogoutUtcTime = DateTime.UtcNow };
+            UserData.BasicInfo = new BasicInfo
+            {
+                TownName = Name,
+                CustomizeData = request.CustomizeData,
+                TownSetId = 1,
+                PcClassData = new List<PcClassData> { PcClass },
+                InvenTownSetInfoList = new List<InvenTownSetInfo>(),
+                MaxAp = 60,
+                MaxInventory = 100,
+                TutorialIdMap = new Dictionary<int, bool>(),
+                GreetingMap = new Dictionary<GreetingType, string>(),
+                Personality = request.Personality,
+                CreationTime = DateTime.UtcNow,
+            };
+        }
+
+        /// <summary>
+        /// The character as others see it (rankings, searches).
+        /// </summary>
+        public SimplePcData SimplePc()
+        {
+            return new SimplePcData { Id = PcId, Name = Name, Faction = UserData.PcData.Faction, RepresentClassId = PcClass.ClassId, RepresentClassGrade = PcClass.Grade, RepresentClassLevel = PcClass.Level, GuildId = Guild != null ? Guild.GuildId : 0, GuildName = Guild != null ? Guild.GuildName : null, LastLoginTime = UserData.PcData.LastLoginUtcTime };
         }
 
         /// <summary>

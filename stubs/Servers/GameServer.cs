@@ -23,6 +23,9 @@ namespace M2Servers
         {
             { "CGSendFriendListReqPacket", new[] { "GCSendFriendListDataAnsPacket" } },
             { "CGSendApprovalFriendListReqPacket", new[] { "GCSendApprovalFriendListDataAnsPacket" } },
+            { "CGSearchFriendReqPacket", new[] { "GCSearchFriendAnsPacket", "GCSearchFriendDataAnsPacket" } },
+            { "CGApprovalFriendReqPacket", new[] { "GCApprovalFriendAnsPacket", "GCApprovalFriendDataAnsPacket" } },
+            { "CGRefuseFriendReqPacket", new[] { "GCRefuseFriendAnsPacket", "GCRefuseFriendDataAnsPacket" } },
             { "CGLoginAssetDataReqPacket", new[] { "GCSendPlayerAssetPacket" } },
             { "CGLoginQuestDataReqPacket", new[] { "GCSendQuestMissionDataPacket", "GCSendQuestAccumulateDataPacket", "GCAchievementMapNotifyPacket" } },
             { "CGTownPcDataListReqPacket", new[] { "GCTownPcDataListNotifyPacket" } },
@@ -54,9 +57,11 @@ namespace M2Servers
             {
                 peer.PcId = account.PcId;
                 var answer = (GCLoginAnsPacket)Packets.Answer(typeof(GCLoginAnsPacket), account, null);
-                // The Uuid is the one the lobby handed out when the character was selected.
+                // The Uuid is the one the lobby handed out when the character was selected; an
+                // account without a character is not found until the client creates one.
                 var login = packet as CGLoginReqPacket;
-                answer.ErrorCode = login == null || login.Uuid == account.Uuid ? ContentsErrorCode.SUCCESS : ContentsErrorCode.NO_UUID_PCINFO;
+                answer.ErrorCode = login != null && login.Uuid != account.Uuid ? ContentsErrorCode.NO_UUID_PCINFO
+                    : account.PcId == 0 ? ContentsErrorCode.Account_not_found : ContentsErrorCode.SUCCESS;
                 answer.StandardTime = DateTime.UtcNow;
                 answer.EndReturnPlayerCheckTime = DateTime.UtcNow;
                 answer.NewPlayerCheckTime = DateTime.UtcNow;
@@ -111,6 +116,20 @@ namespace M2Servers
             {
                 // The account runs no offline battle (it keeps none): nothing to reward.
                 results.Add(new GCOfflineBattleRewardAnsPacket { ErrorCode = ContentsErrorCode.OFFLINE_BATTLE_NOT_REWARD });
+            }
+            else if (packet is CGReadMailReqPacket)
+            {
+                results.AddRange(ReadMail(account, (CGReadMailReqPacket)packet));
+            }
+            else if (packet is CGUserRankListReqPacket || packet is CGMyRankReqPacket || packet is CGGuildRankReqPacket || packet is CGMyGuildRankReqPacket
+                     || packet is CGRankRobRankListReqPacket || packet is CGRankRobMyRankReqPacket || packet is CGGetTargetListRankRobReqPacket)
+            {
+                results.Add(Ranking(account, packet));
+            }
+            else if (packet is CGSearchFriendReqPacket || packet is CGFriendRecommendListReqPacket || packet is CGRequestFriendReqPacket
+                     || packet is CGApprovalFriendReqPacket || packet is CGRefuseFriendReqPacket || packet is CGSearchWhisperUserReqPacket)
+            {
+                results.AddRange(Friends(account, packet));
             }
             else if (IsBilling(name))
             {
@@ -178,7 +197,8 @@ namespace M2Servers
 
         /// <summary>
         /// The account changes that the requests ask for: the request's values kept under the same
-        /// name, the name of a created character, mail read or deleted, a friend deleted, an asset
+        /// name, a created character, the account deleted, tutorials started and finished, a coupon
+        /// registered, mail read or deleted, a friend deleted, an asset
         /// spent (ItemTableId with Count or SellCount; NOT_ENOUGH_ITEM when the account holds less).
         /// </summary>
         ContentsErrorCode Change(Account account, PacketBase packet)
@@ -190,7 +210,17 @@ namespace M2Servers
 
             Packets.Keep(account, packet);
             if (packet is CGCreatePcReqPacket)
-                account.Name = account.UserData.PcData.Name = ((CGCreatePcReqPacket)packet).Name;
+                account.CreateCharacter((CGCreatePcReqPacket)packet);
+            // A deleted account gives way to a new one of the same sign-in, without a character.
+            if (packet is CGDeleteUserReqPacket)
+                Host.Account = new Account(false);
+
+            // A tutorial started is kept as not done, one finished (or skipped) as done.
+            var tutorials = account.UserData.BasicInfo != null ? account.UserData.BasicInfo.TutorialIdMap : null;
+            if (packet is CGStartTutorialReqPacket && tutorials != null && !tutorials.ContainsKey(((CGStartTutorialReqPacket)packet).TutorialId))
+                tutorials[((CGStartTutorialReqPacket)packet).TutorialId] = false;
+            if (packet is CGFinishTutorialReqPacket && tutorials != null)
+                tutorials[((CGFinishTutorialReqPacket)packet).TutorialId] = true;
 
             var mailId = Packets.Get(packet, "MailId");
             if (mailId is long)
@@ -202,9 +232,165 @@ namespace M2Servers
                     mail.MailRead = true;
             }
 
+            // A coupon is registered once, if the account has it.
+            if (packet is CGUseCouponReqPacket)
+            {
+                bool used;
+                string code = ((CGUseCouponReqPacket)packet).couponStrId;
+                if (!account.Coupons.TryGetValue(code, out used))
+                    return ContentsErrorCode.NOT_FOUND_COUPON_INFO;
+                if (used)
+                    return ContentsErrorCode.ALREADY_USED_COUPON;
+                account.Coupons[code] = true;
+            }
+
             if (packet is CGDeleteFriendReqPacket)
                 account.FriendDataMap.Remove(((CGDeleteFriendReqPacket)packet).TargetPcId);
             return ContentsErrorCode.SUCCESS;
+        }
+
+        /// <summary>
+        /// A mail read: marked read, or taken out of the box when the request says Delete; an
+        /// equipment reward becomes a new item of the account, synced to the client.
+        /// </summary>
+        IEnumerable<PacketBase> ReadMail(Account account, CGReadMailReqPacket request)
+        {
+            var answer = (GCReadMailAnsPacket)Packets.Answer(typeof(GCReadMailAnsPacket), account, request);
+            var mail = account.MailList.FirstOrDefault(m => m.MailId == request.MailId);
+            if (mail == null)
+            {
+                answer.ErrorCode = ContentsErrorCode.INVALID_MAIL_ID;
+                return new PacketBase[] { answer };
+            }
+            mail.MailRead = true;
+            if (request.Delete)
+                account.MailList.Remove(mail);
+            var results = new List<PacketBase> { answer };
+            var equipment = mail.RewardObj as RewardEquipment;
+            if (equipment != null)
+            {
+                var item = new EquipItem { ItemId = account.EquipItemList.Select(e => e.ItemId).DefaultIfEmpty(0).Max() + 1, ItemTableId = equipment.ItemTableId, Grade = equipment.ItemGrade, Level = 1, ItemSubStatInfoList = new List<ItemSubStatInfo>() };
+                account.EquipItemList.Add(item);
+                results.Add(new GCSyncEquipItemNotifyPacket { ItemData = item, Reason = equipment.Reason });
+            }
+            return results;
+        }
+
+        /// <summary>
+        /// Friends among the other characters of the server: found by name (ten a page; a whisper
+        /// partner by the whole name) or recommended (those not yet friends), asked (kept as a
+        /// request), and the requests of others approved (a friend then) or refused.
+        /// </summary>
+        IEnumerable<PacketBase> Friends(Account account, PacketBase request)
+        {
+            var answers = AnswerTypes(request).Select(t => Packets.Answer(t, account, request)).ToList();
+            long target = (long)(Packets.Get(request, "TargetPcId") ?? 0L);
+            var error = ContentsErrorCode.SUCCESS;
+            FriendData asking;
+            if (request is CGSearchFriendReqPacket)
+            {
+                var search = (CGSearchFriendReqPacket)request;
+                var found = account.OtherPcList.Where(p => p.Name.IndexOf(search.Name ?? "", StringComparison.OrdinalIgnoreCase) >= 0).Skip(search.Index * 10).Take(10).ToList();
+                foreach (var answer in answers.OfType<GCSearchFriendDataAnsPacket>())
+                    answer.SearchUserList = found;
+            }
+            else if (request is CGSearchWhisperUserReqPacket)
+            {
+                var pc = account.OtherPcList.FirstOrDefault(p => p.Name == ((CGSearchWhisperUserReqPacket)request).Name);
+                if (pc == null)
+                    error = ContentsErrorCode.FRIEND_TARGET_NOT_FOUND;
+                foreach (var answer in answers.OfType<GCSearchWhisperUserAnsPacket>())
+                    answer.WhisperChatUserInfo = pc == null ? null : new WhisperChatUserInfo { Sender = pc.Name, SenderPcId = pc.Id, Faction = pc.Faction, ClassId = pc.RepresentClassId, Level = pc.RepresentClassLevel, GuildName = pc.GuildName };
+            }
+            else if (request is CGFriendRecommendListReqPacket)
+            {
+                var recommended = account.OtherPcList.Where(p => !account.FriendDataMap.ContainsKey(p.Id)).Select(p =>
+                {
+                    var pc = new SimplePcData();
+                    Packets.Fill(pc, p);
+                    return pc;
+                }).ToList();
+                foreach (var answer in answers.OfType<GCFriendRecommendListAnsPacket>())
+                    answer.RecommendList = recommended;
+            }
+            else if (request is CGRequestFriendReqPacket)
+            {
+                if (account.FriendDataMap.ContainsKey(target))
+                    error = ContentsErrorCode.FRIEND_ALREADY_TARGET_FRIEND;
+                else if (account.RequestFriendList.Contains(target))
+                    error = ContentsErrorCode.FRIEND_ALREADY_TARGET_REQUEST;
+                else if (account.OtherPcList.All(p => p.Id != target))
+                    error = ContentsErrorCode.FRIEND_TARGET_NOT_FOUND;
+                else
+                    account.RequestFriendList.Add(target);
+            }
+            else if (account.ApprovalFriendDataMap.TryGetValue(target, out asking))
+            {
+                account.ApprovalFriendDataMap.Remove(target);
+                if (request is CGApprovalFriendReqPacket)
+                {
+                    account.FriendDataMap[target] = asking;
+                    foreach (var answer in answers.OfType<GCApprovalFriendDataAnsPacket>())
+                        answer.FriendData = asking;
+                }
+            }
+            else
+            {
+                error = ContentsErrorCode.FRIEND_TARGET_NOT_FOUND;
+            }
+            foreach (var answer in answers)
+                Packets.Set(answer, "ErrorCode", error);
+            return answers;
+        }
+
+        /// <summary>
+        /// The rankings of the one account: its character first in each user ranking (and the rank
+        /// rob list), its guild first in each guild ranking; a later page holds no more.
+        /// </summary>
+        PacketBase Ranking(Account account, PacketBase request)
+        {
+            var answer = Packets.Answer(AnswerTypes(request).First(), account, request);
+            bool first = (int)(Packets.Get(request, "Page") ?? 0) == 0;
+            var pc = account.SimplePc();
+            var user = new RankUser { PcData = pc, Rank = 1, Point = pc.CombatPower };
+            var target = new RankRobTarget { Rank = 1, IsUser = true, PcData = pc };
+            BaseGuildRankData guild = null;
+            var guildType = Packets.Get(request, "Type") as GuildRankType?;
+            if (account.Guild != null && guildType != null)
+            {
+                switch (guildType.Value)
+                {
+                    case GuildRankType.WORLD_BOSS: guild = new GuildWorldBossRankData(); break;
+                    case GuildRankType.BATTLE_FIELD: guild = new GuildBattleFieldRankData(); break;
+                    case GuildRankType.CELESTIAL:
+                    case GuildRankType.DEMONIC: guild = new GuildWarRankData(); break;
+                    default: guild = new GuildCombatPowerRankData { TotalCombatPower = account.Guild.GuildTotalCombatPower }; break;
+                }
+                Packets.Fill(guild, account.Guild);
+                guild.Rank = 1;
+                guild.GuildMasterName = account.Guild.MasterCharacterName;
+                guild.CurrentGuildMemberCount = account.MemberList.Count;
+            }
+
+            if (answer is GCUserRankListAnsPacket)
+                ((GCUserRankListAnsPacket)answer).UserRankList = first ? new List<RankUser> { user } : new List<RankUser>();
+            else if (answer is GCMyRankAnsPacket)
+                ((GCMyRankAnsPacket)answer).MyRank = user;
+            else if (answer is GCRankRobRankListAnsPacket)
+                ((GCRankRobRankListAnsPacket)answer).UserRankList = first ? new List<RankRobTarget> { target } : new List<RankRobTarget>();
+            else if (answer is GCRankRobMyRankAnsPacket)
+                ((GCRankRobMyRankAnsPacket)answer).MyRank = target;
+            else if (answer is GCGetTargetListRankRobAnsPacket)
+            {
+                var list = (GCGetTargetListRankRobAnsPacket)answer;
+                list.List = new List<RankRobTarget> { target };
+                list.MyRank = list.MyBestRank = target.Rank;
+            }
+            else if (answer is GCGuildRankAnsPacket)
+                ((GCGuildRankAnsPacket)answer).GuildRankList = first && guild != null ? new List<BaseGuildRankData> { guild } : new List<BaseGuildRankData>();
+            else if (answer is GCMyGuildRankAnsPacket)
+                ((GCMyGuildRankAnsPacket)answer).MyGuildRankData = guild;
+            return answer;
         }
 
         /// <summary>
@@ -220,7 +406,7 @@ namespace M2Servers
                 Port = Host.Chat.Port,
                 AuthKey = account.Key,
                 PublicChannel = 1,
-                GuildChannel = account.Guild.GuildId,
+                GuildChannel = account.Guild != null ? account.Guild.GuildId : 0,
             };
         }
 

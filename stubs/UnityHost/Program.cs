@@ -1,11 +1,13 @@
 // The host's part as a program: boots the client against the info server at the given URL (the
 // stand-in servers' by default) and runs the frame loop, paced to the clock as on a phone, making
 // the player's taps of the start (ClientHost.Tap); the client's log goes to the console. Once the
-// start has reached a game page, the phone's screen takes the player's actions from standard
-// input, one a line, between frames:
+// start has reached a game page (or, for an account without a character, the character creation
+// page), the phone's screen takes the player's actions from standard input, one a line, between
+// frames:
 //   tap PATH         taps the active object whose hierarchy path ends with PATH (a/b/c)
 //   type PATH TEXT   sets the UIInput at PATH to TEXT and submits it, as the keyboard does
 //   back             the phone's back key
+//   signout          signs out in the sign-in SDK's own account menu (the client returns to the title)
 //   wait N           runs N frames
 //   screen           prints the page, the page or dialog on top, the labels and what a tap reaches
 // When input ends, the program runs out its --frames or --seconds (or quits when neither is given).
@@ -48,7 +50,8 @@ namespace M2UnityHost
             {
                 ClientHost.Tap();
                 ShowPageChange();
-                return User.Instance != null && User.Instance.HasServerData && IsGamePage(M2.UI.GetCurrentPageKind());
+                return User.Instance != null && User.Instance.HasServerData && IsGamePage(M2.UI.GetCurrentPageKind())
+                    || GameManager.Instance != null && M2.UI.GetCurrentPageKind() == UIPageKind.Page_CreatePc_Main;
             }, StartFrames);
 
             string line;
@@ -70,6 +73,9 @@ namespace M2UnityHost
                 case "back":
                     EngineHost.ReleaseKey(KeyCode.Escape);
                     break;
+                case "signout":
+                    M2Android.RalleTixSDK.getInstance().SignOut();
+                    break;
                 case "wait" when words.Length > 1:
                     Run(int.Parse(words[1], CultureInfo.InvariantCulture));
                     continue;
@@ -77,7 +83,7 @@ namespace M2UnityHost
                     Console.Write(ClientHost.Display());
                     continue;
                 default:
-                    Console.WriteLine("host: tap PATH | type PATH TEXT | back | wait N | screen");
+                    Console.WriteLine("host: tap PATH | type PATH TEXT | back | signout | wait N | screen");
                     continue;
                 }
                 // A tap is followed by a frame, as the next touch comes after it.

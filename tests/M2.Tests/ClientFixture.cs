@@ -95,6 +95,29 @@ public class ClientFixture : IDisposable
         RunUntil(() => M2.UI.GetCurrentPageKind() == kind, kind.ToString());
     }
 
+    /// <summary>Waits until the given page is the additive page on top.</summary>
+    public void WaitForTop(UIPageKind kind, int maxFrames = 30 * 30)
+    {
+        RunUntil(() => M2.UI.GetAdditivePageCount() > 0 && M2.UI.GetCurrentAdditivePageKind() == kind, kind.ToString(), maxFrames);
+    }
+
+    /// <summary>
+    /// From the world map into the town (its TownListener), as a player goes there: what pops up on
+    /// arrival (the 7-day event) is closed by the back key once the town's arrival has played out.
+    /// </summary>
+    public void ToTown()
+    {
+        Assert.True(Started, State());
+        Tap("PageWorldMap/TownListener");
+        WaitForPage(UIPageKind.Page_Town_Main);
+        EngineHost.RunFrames(30);
+        for (int i = 0; i < 5 && M2.UI.GetAdditivePageCount() > 0; i++)
+        {
+            Back();
+            EngineHost.RunFrames(10);
+        }
+    }
+
     /// <summary>The phone's back key, then a frame.</summary>
     public void Back()
     {

@@ -1,0 +1,254 @@
+using M2Android;
+using M2Servers;
+using M2UnityHost;
+using SytaVia;
+using UnityEngine;
+using Xunit;
+
+// Jobs 2-5 of the start and the account, each from the world map by a player's taps: sign out and
+// choose the server and character again; a new account's prologue and character creation; the
+// lobby tutorial; the options (settings, a coupon, deleting the account). Each ends back on the
+// world map with the stand-in's standard account.
+[Collection("Client")]
+public class AccountJobTests
+{
+    readonly ClientFixture mClient;
+
+    public AccountJobTests(ClientFixture client)
+    {
+        mClient = client;
+    }
+
+    /// <summary>
+    /// The player signs out in the sign-in SDK's own account menu (the options hide their log-out
+    /// button for this SDK: ENABLE_LOGOUT); the client goes back to the title.
+    /// </summary>
+    void SignOutToTitle()
+    {
+        RalleTixSDK.getInstance().SignOut();
+        WaitForTitle();
+    }
+
+    void WaitForTitle()
+    {
+        mClient.RunUntil(() => M2.UI.GetCurrentPageKind() == UIPageKind.Main_Title && M2.UI.GetCurrentPage<UITitle>().LoginFSM.GetCurrentState() == (int)LoginState.READY, "the title");
+    }
+
+    /// <summary>The title's tap: the sign-in, the server, the lobby's character and the game server.</summary>
+    void TapTitle()
+    {
+        mClient.Tap("UITitle/BackgroundListener");
+    }
+
+    void WaitForWorldMap()
+    {
+        mClient.RunUntil(() => User.Instance.HasServerData && M2.UI.GetCurrentPageKind() == UIPageKind.Page_WorldMap_Main, "the world map after login", 30 * 60);
+    }
+
+    /// <summary>
+    /// At the title, the stand-in's account becomes one of the same sign-in without a character;
+    /// the title's tap then meets the login's Account_not_found, which starts the prologue
+    /// (GameManager.InitTutorialGame, the TRIGGER_PROLOG trigger), which leads to the creation page.
+    /// </summary>
+    Account ToANewAccount()
+    {
+        Account standard = mClient.Servers.Account;
+        SignOutToTitle();
+        mClient.Servers.Account = new Account(false);
+        TapTitle();
+        mClient.RunUntil(() => M2.UI.GetCurrentPageKind() == UIPageKind.Page_CreatePc_Main, "the prologue's creation page", 30 * 60);
+        return standard;
+    }
+
+    /// <summary>The creation page's taps: the celestial faction, the looks, the class, the name, create and yes.</summary>
+    void CreateCharacter(string name)
+    {
+        mClient.WaitForPage(UIPageKind.Page_CreatePc_Main);
+        mClient.Tap("PageCreatePc/FactionSelect_Celestial");
+        mClient.TapWhenShown("PageCreatePc/NextListener");
+        mClient.Tap("PageCreatePc/NextListener");
+        mClient.Tap("PageCreatePc/NextListener");
+        mClient.Type("PageCreatePc/NameInput", name);
+        mClient.Tap("PageCreatePc/CreatePcListener");
+        mClient.TapWhenShown("SystemDialog/PositiveListener");
+        mClient.RunUntil(() => User.Instance.HasServerData && Player.Instance.Name == name, "the new character's login");
+    }
+
+    /// <summary>
+    /// A new character's lobby tutorial (Tutorial 200, 201): each step's narrator line, tapped away.
+    /// </summary>
+    void PlayTheLobbyTutorial(System.Action<int> started = null, System.Action<int> finished = null)
+    {
+        TutorialSystem tutorials = GameManager.Instance.TutorialSystem;
+        foreach (int step in new[] { 200, 201 })
+        {
+            mClient.RunUntil(() => tutorials.IsPlayingTutorial() && tutorials.GetCurrentTutorialInfo().Id == step
+                && M2.UI.GetCurrentAdditivePageKind() == UIPageKind.Page_StoryDialog, "tutorial step " + step);
+            started?.Invoke(step);
+            mClient.Tap("PageStoryDialog/InputAreaListener");
+            mClient.RunUntil(() => tutorials.IsClearTutorial(step), "tutorial step " + step + " finished");
+            finished?.Invoke(step);
+        }
+        mClient.RunUntil(() => !tutorials.IsPlayingTutorial() && M2.UI.GetAdditivePageCount() == 0, "the tutorial's end");
+    }
+
+    /// <summary>Back to the stand-in's standard account: signed out, the account restored, signed in again.</summary>
+    void BackToTheStandardAccount(Account standard)
+    {
+        if (M2.UI.GetCurrentPageKind() != UIPageKind.Main_Title)
+            SignOutToTitle();
+        mClient.Servers.Account = standard;
+        TapTitle();
+        WaitForWorldMap();
+        Assert.Equal(standard.PcId, Player.Instance.PcDbId);
+        mClient.ToWorldMap();
+    }
+
+    /// <summary>
+    /// Waits for the system dialog that shows the text and taps its positive button; a dialog left
+    /// by an earlier job (an unpaid purchase's notice) is tapped away first, as the player would.
+    /// </summary>
+    void TapDialog(string text)
+    {
+        mClient.RunUntil(() =>
+        {
+            GameObject content = ClientHost.Find("SystemDialog/FixedSizeContent");
+            if (content == null || content.GetComponent<UILabel>().text == text)
+                return content != null;
+            ClientHost.Tap("SystemDialog/PositiveListener");
+            return false;
+        }, "the dialog " + text);
+        mClient.Tap("SystemDialog/PositiveListener");
+    }
+
+    /// <summary>The options page from the top bar.</summary>
+    void OpenOptions()
+    {
+        mClient.Tap("TopBar/ConfigListener");
+        mClient.RunUntil(() => M2.UI.GetCurrentAdditivePageKind() == UIPageKind.Page_Config, "the options page");
+    }
+
+    [Fact]
+    public void SignOutAndBackInChoosesTheServerAndTheCharacterAgain()
+    {
+        Assert.True(mClient.Started, ClientFixture.State());
+        int exceptions = EngineHost.Exceptions.Count;
+        Account account = mClient.Servers.Account;
+
+        SignOutToTitle();
+        Assert.False(RalleTixSDK.getInstance().IsLogin());
+        TapTitle();
+        WaitForWorldMap();
+
+        Assert.Equal(account.GroupName, User.Instance.ServerName);
+        Assert.Equal(User.Instance.ServerCode, PlayerPrefs.GetString("LastLoginServerCode"));
+        Assert.Equal(account.PcId, Player.Instance.PcDbId);
+        Assert.Equal(account.Name, Player.Instance.Name);
+        Assert.True(RalleTixSDK.getInstance().IsLogin());
+        Assert.Equal(exceptions, EngineHost.Exceptions.Count);
+        mClient.ToWorldMap();
+    }
+
+    [Fact]
+    public void ANewAccountCreatesItsCharacter()
+    {
+        Assert.True(mClient.Started, ClientFixture.State());
+        int exceptions = EngineHost.Exceptions.Count;
+
+        Account standard = ToANewAccount();
+        CreateCharacter("Newcomer");
+
+        Account account = mClient.Servers.Account;
+        Assert.Equal("Newcomer", Player.Instance.Name);
+        Assert.Equal(Account.CreatedPcId, Player.Instance.PcDbId);
+        Assert.Equal("Newcomer", account.Name);
+        Assert.Equal(1, account.PcClass.ClassId);
+        Assert.True(Player.Instance.HasPcClassByClassId(1));
+        Assert.Equal(Faction.CELESTIAL, account.UserData.PcData.Faction);
+        Assert.Equal(exceptions, EngineHost.Exceptions.Count);
+
+        BackToTheStandardAccount(standard);
+    }
+
+    [Fact]
+    public void ANewCharacterPlaysThePrologueAndTheLobbyTutorialStepByStep()
+    {
+        Assert.True(mClient.Started, ClientFixture.State());
+        int exceptions = EngineHost.Exceptions.Count;
+
+        // The prologue: a stand-in player for the tutorial game, then TRIGGER_PROLOG's step to the
+        // creation page, which marks the prologue done.
+        Account standard = ToANewAccount();
+        Assert.True(User.Instance.IsClearTutorialStage);
+        CreateCharacter("Learner");
+        WaitForWorldMap();
+
+        // The lobby tutorial's steps, each a narrator's line the player taps away, each started
+        // and finished on the server (CGStartTutorialReq, CGFinishTutorialReq).
+        var done = mClient.Servers.Account.UserData.BasicInfo.TutorialIdMap;
+        PlayTheLobbyTutorial(step => Assert.False(done[step]), step => Assert.True(done[step]));
+        Assert.Equal(exceptions, EngineHost.Exceptions.Count);
+
+        BackToTheStandardAccount(standard);
+    }
+
+    [Fact]
+    public void OptionsChangeSettingsRegisterACouponAndDeleteTheAccount()
+    {
+        Assert.True(mClient.Started, ClientFixture.State());
+        int exceptions = EngineHost.Exceptions.Count;
+        OpenOptions();
+
+        // The graphic tab: effects off and on again; the sound tab: the music off and on again.
+        mClient.Tap("PageConfig/GraphicTab/EventListener");
+        mClient.Tap("PageConfig/EffectTab1/EventListener");
+        Assert.False(OptionData.Instance.DisplayEffect);
+        Assert.True(FxHelper.DisableVfx);
+        mClient.Tap("PageConfig/EffectTab0/EventListener");
+        Assert.True(OptionData.Instance.DisplayEffect);
+        Assert.False(FxHelper.DisableVfx);
+        mClient.Tap("PageConfig/GameTab/EventListener");
+        bool music = OptionData.Instance.Bgm;
+        mClient.Tap("PageConfig/BGMToggle/EventListener");
+        Assert.Equal(!music, OptionData.Instance.Bgm);
+        mClient.Tap("PageConfig/BGMToggle/EventListener");
+        Assert.Equal(music, OptionData.Instance.Bgm);
+
+        // A coupon that the account holds, registered (CGUseCouponReq): the reward notice, and used.
+        mClient.Tap("PageConfig/CouponListener");
+        mClient.RunUntil(() => M2.UI.GetCurrentAdditivePageKind() == UIPageKind.Page_CouponRegister, "the coupon page");
+        mClient.Type("PageCouponRegister/InputCode", "standincoupon01");
+        mClient.Tap("PageCouponRegister/ConfirmListener");
+        TapDialog(M2Util.OutputString(M2StrID.MESSAGE_RECEIVED_COUPON_REWARD));
+        Assert.True(mClient.Servers.Account.Coupons["STANDINCOUPON01"]);
+        mClient.Tap("PageCouponRegister/CancelListener");
+
+        // The guild master may not delete the account: error 64, and no deletion page.
+        mClient.Tap("PageConfig/LeaveAccountListener");
+        Assert.NotEqual(UIPageKind.Page_ConfigLeaveAccount, M2.UI.GetCurrentAdditivePageKind());
+        TapDialog(M2Util.OuputShareErrorString((ContentsErrorCode)64));
+        Assert.Equal(exceptions, EngineHost.Exceptions.Count);
+        mClient.ToWorldMap();
+
+        // A character that is no guild master deletes the account: the code typed, delete, yes
+        // (CGDeleteUserReq), and back to the title; the stand-in's account has no character left.
+        Account standard = ToANewAccount();
+        CreateCharacter("Leaver");
+        WaitForWorldMap();
+        PlayTheLobbyTutorial();
+        exceptions = EngineHost.Exceptions.Count;
+        OpenOptions();
+        mClient.Tap("PageConfig/LeaveAccountListener");
+        mClient.RunUntil(() => M2.UI.GetCurrentAdditivePageKind() == UIPageKind.Page_ConfigLeaveAccount, "the delete account page");
+        PageConfigLeaveAccount leave = M2.UI.GetCurrentAdditivePage<PageConfigLeaveAccount>();
+        mClient.Type("PageConfigLeaveAccount/InputCode", leave.CheckCode.text);
+        mClient.Tap("PageConfigLeaveAccount/LeaveAccountEventListener");
+        TapDialog(M2Util.OutputString(M2StrID.CONFIG_LEAVE_ACCOUNT_DESC));
+        TapDialog(M2Util.OutputString(M2StrID.CONFIG_LEAVE_ACCOUNT_DIOLOG_INFO_MESSAGE));
+        WaitForTitle();
+        Assert.Equal(0, mClient.Servers.Account.PcId);
+        Assert.Equal(exceptions, EngineHost.Exceptions.Count);
+
+        BackToTheStandardAccount(standard);
+    }
+}
