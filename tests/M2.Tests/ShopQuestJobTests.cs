@@ -19,31 +19,6 @@ public class ShopQuestJobTests
         mClient = client;
     }
 
-    /// <summary>
-    /// Into the town from the world map; the town's start actions (the 7-day event's page, ...)
-    /// show their pages, which the player closes with the back key, and a dialog still open (an
-    /// earlier purchase's) the player confirms.
-    /// </summary>
-    void ToTown()
-    {
-        Assert.True(mClient.Started, ClientFixture.State());
-        mClient.Tap("PageWorldMap/TownListener");
-        mClient.WaitForPage(UIPageKind.Page_Town_Main);
-        mClient.RunUntil(() =>
-        {
-            if (ClientHost.Find("SystemDialog/PositiveListener") != null)
-                ClientHost.Tap("SystemDialog/PositiveListener");
-            else if (M2.UI.GetAdditivePageCount() > 0)
-                EngineHost.ReleaseKey(KeyCode.Escape);
-            return !NotifyMgr.Instance.IsShowStartPointAction() && M2.UI.GetAdditivePageCount() == 0;
-        }, "the town's start actions done");
-    }
-
-    void WaitForTop(UIPageKind kind)
-    {
-        mClient.RunUntil(() => M2.UI.GetCurrentAdditivePageKind() == kind, kind.ToString());
-    }
-
     // Job 37: the world boss info's achievements (the quest page's world boss tab); the town's
     // slide menu, the story page, the reward of the story quest whose objective is met (the story
     // moves on to the next quest, in the client and in the account); the missions' page; then the
@@ -56,22 +31,22 @@ public class ShopQuestJobTests
         mClient.RunUntil(() => !WorldMapController.Instance.IsCameraMoving, "the world map's camera still");
         mClient.Tap("PageWorldMap/WorldBossListener");
         mClient.TapWhenShown("PageWorldMapWorldBossInfo/AchievementListener");
-        WaitForTop(UIPageKind.Page_Quest_Main);
+        mClient.WaitForTop(UIPageKind.Page_Quest_Main);
         var questPage = M2.UI.GetCurrentAdditivePage<PageQuestMain>();
         Assert.Equal(QuestPageType.BOSS_ACHIEVEMENT_TAB, questPage.Type);
         Assert.Equal(new[] { 801 }, questPage.AchievementContent.AchievementList.Select(a => (int)a.AchievementTableId));
         mClient.ToWorldMap();
 
-        ToTown();
+        mClient.ToTown();
         var account = mClient.Servers.Account;
         var first = account.StoryPcQuests[0];
 
         mClient.TapWhenShown("SlideMenu/QuestOpenListener");
         mClient.TapWhenShown("SlideMenu/StoryPcListener");
-        WaitForTop(UIPageKind.Page_Quest_Story);
+        mClient.WaitForTop(UIPageKind.Page_Quest_Story);
         Assert.Equal(first.Id, Player.Instance.GetCurrentStoryQuest(QuestType.STORY_PC).Id);
         mClient.TapWhenShown("PageQuestStory/StoryContent/RecyclingContent/Slot0/BundleData/ReceiveListener");
-        WaitForTop(UIPageKind.Page_RewardList);
+        mClient.WaitForTop(UIPageKind.Page_RewardList);
 
         Assert.Equal(account.StoryPcQuests[1].Id, Player.Instance.GetCurrentStoryQuest(QuestType.STORY_PC).Id);
         Assert.True(Player.Instance.GetStoryQuestData(QuestType.STORY_PC, first.Id).ReceiveReward);
@@ -85,7 +60,7 @@ public class ShopQuestJobTests
 
         // The missions: the account's first, open once its condition stage is cleared.
         mClient.TapWhenShown("SlideMenu/ScenarioListener");
-        WaitForTop(UIPageKind.Page_Quest_Mission);
+        mClient.WaitForTop(UIPageKind.Page_Quest_Mission);
         var mission = ClientHost.Find("PageQuestMission/RecyclingContent/Slot0/BundleData").GetComponent<UIQuestMissionBundleData>();
         lock (account)
             Assert.Equal(account.QuestMissionDataMap.Keys.First(), mission.TableId);
@@ -95,10 +70,10 @@ public class ShopQuestJobTests
         const int achievement = 800;
         Assert.True(Player.Instance.GetAchievementDataInfo(achievement).IsFinishCurrentStep());
         mClient.TapWhenShown("SlideMenu/QuestListener");
-        WaitForTop(UIPageKind.Page_Quest_Main);
+        mClient.WaitForTop(UIPageKind.Page_Quest_Main);
         mClient.Tap("PageQuestMain/AchievementTab/EventListener");
         mClient.TapWhenShown("PageQuestMain/AchievementContent/AchieveRecyclingContent/Slot0/BundleData/ReceiveListener");
-        WaitForTop(UIPageKind.Page_RewardList);
+        mClient.WaitForTop(UIPageKind.Page_RewardList);
 
         var info = Player.Instance.GetAchievementDataInfo(achievement);
         Assert.Equal(2, (int)info.CurrentStepCount);
@@ -117,7 +92,7 @@ public class ShopQuestJobTests
     public void CashShopPurchaseStaysUnpaid()
     {
         int exceptions = EngineHost.Exceptions.Count;
-        ToTown();
+        mClient.ToTown();
         var account = mClient.Servers.Account;
         Dictionary<int, int> assets;
         lock (account)
@@ -125,9 +100,9 @@ public class ShopQuestJobTests
         int completions = Player.Instance.GetPcData().CashCompletionCount;
 
         mClient.Tap("PageTown/CashShopListener");
-        WaitForTop(UIPageKind.Page_CashShop);
+        mClient.WaitForTop(UIPageKind.Page_CashShop);
         mClient.TapWhenShown("PageCashShop/RecyclingContent/Slot0/BundleData/BundleData/Listener");
-        WaitForTop(UIPageKind.Page_BuyShopItem);
+        mClient.WaitForTop(UIPageKind.Page_BuyShopItem);
         mClient.Tap("PageBuyShopItem/BuyButton/EventListener");
         mClient.RunUntil(() => ClientHost.Find("SystemDialog/PositiveListener") != null, "the purchase's failure dialog");
 
@@ -152,13 +127,13 @@ public class ShopQuestJobTests
     public void CoinShopProductBoughtWithGold()
     {
         int exceptions = EngineHost.Exceptions.Count;
-        ToTown();
+        mClient.ToTown();
         mClient.Tap("PageTown/CashShopListener");
-        WaitForTop(UIPageKind.Page_CashShop);
+        mClient.WaitForTop(UIPageKind.Page_CashShop);
         mClient.Tap("PageCashShop/CoinShopListener");
-        WaitForTop(UIPageKind.Page_CoinShop);
+        mClient.WaitForTop(UIPageKind.Page_CoinShop);
         mClient.TapWhenShown("PageCoinShop/RecyclingContent/Slot0/BundleData/BundleData/Listener");
-        WaitForTop(UIPageKind.Page_BuyShopItem);
+        mClient.WaitForTop(UIPageKind.Page_BuyShopItem);
 
         AssertBought(() => mClient.Tap("PageBuyShopItem/BuyButton/EventListener"));
         Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
@@ -172,11 +147,11 @@ public class ShopQuestJobTests
     public void GachaDrawGivesItsHeroes()
     {
         int exceptions = EngineHost.Exceptions.Count;
-        ToTown();
+        mClient.ToTown();
         mClient.Tap("PageTown/GachaShopListener");
-        WaitForTop(UIPageKind.Page_GachaShop);
+        mClient.WaitForTop(UIPageKind.Page_GachaShop);
         mClient.TapWhenShown("PageGachaShop/RubitGachaBundleData/BuyListener");
-        WaitForTop(UIPageKind.Page_BuyShopItem);
+        mClient.WaitForTop(UIPageKind.Page_BuyShopItem);
 
         var product = AssertBought(() => mClient.Tap("PageBuyShopItem/BuyButton/EventListener"));
         Assert.Equal((int)ShopCategoryType.GachaHero, (int)product["UICategory"]);
@@ -192,11 +167,11 @@ public class ShopQuestJobTests
     public void GoddessMembershipShowsItsTimeAndItsCardStaysUnpaid()
     {
         int exceptions = EngineHost.Exceptions.Count;
-        ToTown();
+        mClient.ToTown();
         var account = mClient.Servers.Account;
 
         mClient.Tap("LobbyIconList/GoddessIcon/Listener");
-        WaitForTop(UIPageKind.Page_GoddessMembership);
+        mClient.WaitForTop(UIPageKind.Page_GoddessMembership);
         System.DateTime expires;
         lock (account)
             expires = account.UserData.BasicInfo.GoddessExpireTime;
@@ -228,7 +203,7 @@ public class ShopQuestJobTests
     public void ConnectionTimeRewardTakenByMail()
     {
         int exceptions = EngineHost.Exceptions.Count;
-        ToTown();
+        mClient.ToTown();
         var account = mClient.Servers.Account;
         int mails;
         lock (account)
@@ -236,9 +211,9 @@ public class ShopQuestJobTests
 
         mClient.TapWhenShown("SlideMenu/EventOpenListener");
         mClient.TapWhenShown("SlideMenu/DailyTimeListener");
-        WaitForTop(UIPageKind.Page_DailyTimeReward);
+        mClient.WaitForTop(UIPageKind.Page_DailyTimeReward);
         mClient.TapWhenShown("PageDailyTimeReward/RecyclingContent/Slot0/RewardBundleData/SlotPos/SLOT(Clone)");
-        WaitForTop(UIPageKind.Page_RewardList);
+        mClient.WaitForTop(UIPageKind.Page_RewardList);
 
         lock (account)
         {
@@ -261,7 +236,7 @@ public class ShopQuestJobTests
     public void PaymentEventsShowTheirStateAndGiveNothingUnpaid()
     {
         int exceptions = EngineHost.Exceptions.Count;
-        ToTown();
+        mClient.ToTown();
         var account = mClient.Servers.Account;
         Dictionary<int, int> assets;
         int mails;
@@ -272,16 +247,16 @@ public class ShopQuestJobTests
         }
 
         mClient.Tap("LobbyIconList/FirstPaymentEventIcon/Listener");
-        WaitForTop(UIPageKind.Page_FirstPaymentEvent);
+        mClient.WaitForTop(UIPageKind.Page_FirstPaymentEvent);
         Assert.NotNull(ClientHost.Find("PageFirstPaymentEvent/RewardSlotsPos0/SLOT(Clone)"));
         mClient.Tap("PageFirstPaymentEvent/ChargeListener");
-        WaitForTop(UIPageKind.Page_CashShop);
+        mClient.WaitForTop(UIPageKind.Page_CashShop);
         mClient.Back();
         mClient.Back();
 
         mClient.TapWhenShown("SlideMenu/EventOpenListener");
         mClient.TapWhenShown("SlideMenu/Event7DayCashChargeListener");
-        WaitForTop(UIPageKind.Page_Event7DayCashCharge);
+        mClient.WaitForTop(UIPageKind.Page_Event7DayCashCharge);
         mClient.TapWhenShown("PageEvent7DayCashCharge/RewardContent/Slot0/BundleDatas0/ReceiveListener");
         mClient.RunUntil(() => ClientHost.Find("SystemDialog/PositiveListener") != null, "the refusal's dialog");
         mClient.Tap("SystemDialog/PositiveListener");
@@ -304,12 +279,12 @@ public class ShopQuestJobTests
     public void LoginBonusShowsTheAccountsStampedDays()
     {
         int exceptions = EngineHost.Exceptions.Count;
-        ToTown();
+        mClient.ToTown();
         var account = mClient.Servers.Account;
 
         mClient.TapWhenShown("SlideMenu/EventOpenListener");
         mClient.TapWhenShown("SlideMenu/LoginMonthlyListener");
-        WaitForTop(UIPageKind.Page_LoginBonus);
+        mClient.WaitForTop(UIPageKind.Page_LoginBonus);
 
         var page = M2.UI.GetCurrentAdditivePage<PageLoginBonus>();
         lock (account)
@@ -329,7 +304,7 @@ public class ShopQuestJobTests
     public void ContentsGuideRewardThenLeadsToItsContent()
     {
         int exceptions = EngineHost.Exceptions.Count;
-        ToTown();
+        mClient.ToTown();
         var account = mClient.Servers.Account;
         const int coinShopContent = 32;
         int gold;
@@ -337,9 +312,9 @@ public class ShopQuestJobTests
             gold = account.PlayerAssetMap[800];
 
         mClient.Tap("PageTown/ContentsMapListener");
-        WaitForTop(UIPageKind.Page_ContentsGuide);
+        mClient.WaitForTop(UIPageKind.Page_ContentsGuide);
         mClient.TapWhenShown("PageContentsGuide/recyclingContents/Slot0/BundleData0/shortcutListener");
-        WaitForTop(UIPageKind.Page_RewardList);
+        mClient.WaitForTop(UIPageKind.Page_RewardList);
 
         lock (account)
         {
@@ -350,7 +325,7 @@ public class ShopQuestJobTests
         Assert.Equal(gold + 100, Player.Instance.GetAsset(800));
 
         mClient.Tap("PageRewardList/ConfirmListener");
-        WaitForTop(UIPageKind.Page_CoinShop);
+        mClient.WaitForTop(UIPageKind.Page_CoinShop);
         Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
 
         mClient.ToWorldMap();
@@ -371,7 +346,7 @@ public class ShopQuestJobTests
         }
 
         buy();
-        WaitForTop(UIPageKind.Page_RewardList);
+        mClient.WaitForTop(UIPageKind.Page_RewardList);
         mClient.Tap("PageRewardList/ConfirmListener");
 
         lock (account)
