@@ -1113,7 +1113,7 @@ namespace SytaVia
         TOWNBATTLE_REMATCH_COST = 254,
         TOWNBATTLE_START_COST = 255,
         CURRENCY = 256,
-        Point = POINT,
+        Point = 257,
         EVENTITEM = 258,
         MAX_ITEMCATEGORY = 259,
         RewardGuildPoint = 260,

@@ -25,7 +25,7 @@ namespace SytaVia
          CONDITION_TIME = 12,
          RANDOM_DAILY = 13,
          ADVENTURE = 14,
-         STORY = 15,
+         STORY = STORY_PC,
          Daily = 16,
          Weekly = 17,
          Map = 18,

@@ -41,14 +41,12 @@ public static class M2EnumHelper
             Dictionary<string, T> lookup = new Dictionary<string, T>();
             try
             {
-                var e = Enum.GetValues(typeof(T)).GetEnumerator();
-                while (e.MoveNext())
+                foreach (var name in Enum.GetNames(typeof(T)))
                 {
-                    // Enum members that share one value show up once each, so the last name listed
-                    // for a value overwrites the earlier ones.
-                    var state = e.Current.ToString();
-                    state = state.ToUpper();
-                    lookup[state] = (T)e.Current;
+                    // Every member's name is a key, so the names that share one value all give it
+                    // (a value's ToString is only one of them).
+                    var state = name.ToUpper();
+                    lookup[state] = (T)Enum.Parse(typeof(T), name);
                 }
             }
             catch (System.Exception ex)

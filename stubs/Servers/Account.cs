@@ -31,6 +31,40 @@ namespace M2Servers
         public List<EquipItem> EquipItemList = new List<EquipItem>();
         public List<SimpleQuestData> DailyQuestList = new List<SimpleQuestData>();
         public Dictionary<int, QuestMissionData> QuestMissionDataMap = new Dictionary<int, QuestMissionData>();
+        // The character's story in order (Value1 the objective count, Value2 the count reached): the
+        // first one's objective met, its reward not taken yet.
+        public QuestData[] StoryPcQuests =
+        {
+            new QuestData { Id = 800, Type = QuestType.STORY_PC, Value1 = 1, Value2 = 1 },
+            new QuestData { Id = 801, Type = QuestType.STORY_PC, Value1 = 1 },
+        };
+        // The shops: the order numbers made for cash purchases (billing never pays them), and the
+        // count of each coin shop product bought.
+        public List<string> CashOrders = new List<string>();
+        public Dictionary<int, int> Purchases = new Dictionary<int, int>();
+        // The connection time bonus: the index of the first reward not taken yet.
+        public byte ConnectRewardIndex;
+        // The 7-day cash charge event: the charges by day (none: billing never pays) and the straight
+        // days' reward taken.
+        public Dictionary<int, Event7DayCashCharge> Event7DayCashChargeMap = new Dictionary<int, Event7DayCashCharge>();
+        public bool IsReceiveStraightReward;
+        // The monthly login bonus (the Login_Bonus row, the days stamped): its first day, stamped at
+        // an earlier login today (First false: nothing new to show at this login).
+        public LoginBonusData LoginBonusData = new LoginBonusData { Id = 800, RewardId = 1 };
+        // The contents guide's rewards taken, by the content's id.
+        public Dictionary<int, ContentsGuide> ContentsGuide = new Dictionary<int, ContentsGuide>();
+        // The achievements (Id the Achievement row, Step the Quest row of its current step, Value1
+        // the step's goal, Value2 the count, Achievement the step done) and their groups: one done
+        // and its reward not taken, one of the world boss in progress.
+        public List<AchievementData> AchievementDataList = new List<AchievementData>
+        {
+            new AchievementData { Id = 800, Step = 802, Value1 = 1, Value2 = 1, Achievement = true },
+            new AchievementData { Id = 801, Step = 804, Value1 = 1 },
+        };
+        public List<AchievementGroupData> AchievementGroupPointList = new List<AchievementGroupData>
+        {
+            new AchievementGroupData { Group = QuestSubType.BATTLE }, new AchievementGroupData { Group = QuestSubType.POWER },
+        };
         public List<MailData> MailList = new List<MailData>();
         public Dictionary<long, FriendData> FriendDataMap = new Dictionary<long, FriendData>();
         public Dictionary<long, FriendData> ApprovalFriendDataMap = new Dictionary<long, FriendData>();
@@ -93,6 +127,8 @@ namespace M2Servers
             // One of no attribute, a dealer (the collection book's "all" filter shows these).
             NpcClassDataList.Add(new NpcClassData { Id = 3005, ClassId = 600, Grade = 1, Level = 1, SkillDataList = new List<BaseSkillData>() });
             QuestMissionDataMap.Add(1, new QuestMissionData { Id = 1, ObjectiveId = 1 });
+            // Gold (RUBIT_01), which the coin shop's products cost.
+            PlayerAssetMap[800] = 10000;
 
             Guild = new GuildInfo { GuildId = 5001, GuildName = "Stand-in Guild", MasterPcId = PcId, MasterCharacterName = Name, GuildLevel = 1, CurrentMemberCount = 1, Emblem = new GuildEmblem() };
             MemberList.Add(new GuildMemberInfo { Id = PcId, Name = Name, GuildId = Guild.GuildId, GuildName = Guild.GuildName, Position = GuildPosition.MASTER });
@@ -132,6 +168,7 @@ namespace M2Servers
                     GreetingMap = new Dictionary<GreetingType, string>(),
                     GuildPosition = GuildPosition.MASTER,
                     CreationTime = DateTime.UtcNow,
+                    CurrentStoryPcQuest = StoryPcQuests[0],
                 },
             };
         }

@@ -5,8 +5,9 @@
 // sequence, the answers whose content the start path reads from the account, the notices that
 // lead the client to the chat and battle stand-ins, billing (always unpaid), and the requests
 // that change the account beyond the name rule (feeding by the design tables, equipping,
-// selling, titles, the collection book's votes, inventory extension); every other
-// request gets the answer class of its name, filled by the generic rule (Packets.cs).
+// selling, titles, the collection book's votes, inventory extension); those of quests, shops
+// and events in GameServer.QuestsShops.cs; every other request gets the answer class of its
+// name, filled by the generic rule (Packets.cs).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -15,7 +16,7 @@ using SytaVia;
 
 namespace M2Servers
 {
-    public class GameServer : PacketServer
+    public partial class GameServer : PacketServer
     {
         /// <summary>
         /// Requests whose answer class doesn't follow the name rule.
@@ -28,7 +29,7 @@ namespace M2Servers
             { "CGApprovalFriendReqPacket", new[] { "GCApprovalFriendAnsPacket", "GCApprovalFriendDataAnsPacket" } },
             { "CGRefuseFriendReqPacket", new[] { "GCRefuseFriendAnsPacket", "GCRefuseFriendDataAnsPacket" } },
             { "CGLoginAssetDataReqPacket", new[] { "GCSendPlayerAssetPacket" } },
-            { "CGLoginQuestDataReqPacket", new[] { "GCSendQuestMissionDataPacket", "GCSendQuestAccumulateDataPacket" } },
+            { "CGLoginQuestDataReqPacket", new[] { "GCSendQuestMissionDataPacket", "GCSendQuestAccumulateDataPacket", "GCAchievementMapNotifyPacket" } },
             { "CGTownPcDataListReqPacket", new[] { "GCTownPcDataListNotifyPacket" } },
             { "CGUpdateServerTimeNontraceableReqPacket", new[] { "GCUpdateServerTimeAnsPacket" } },
             { "CGEnterTownPacket", new[] { "GCTownDataPacket" } },
@@ -66,7 +67,7 @@ namespace M2Servers
                 answer.StandardTime = DateTime.UtcNow;
                 answer.EndReturnPlayerCheckTime = DateTime.UtcNow;
                 answer.NewPlayerCheckTime = DateTime.UtcNow;
-                answer.LoginBonusData = new LoginBonusData();
+                answer.LoginBonusData = account.LoginBonusData;
                 answer.LoginBonusWeekData = new LoginBonusWeekData();
                 answer.AdditionalLoginBonusWeekData = new LoginBonusWeekData();
                 results.Add(answer);
@@ -260,6 +261,10 @@ namespace M2Servers
                     Packets.Set(answer, "ErrorCode", ContentsErrorCode.FAIL_VERIFY_CASHITEM);
                     results.Add(answer);
                 }
+            }
+            else if (QuestAndShopAnswers(account, packet) is List<PacketBase> own)
+            {
+                results.AddRange(own);
             }
             else
             {

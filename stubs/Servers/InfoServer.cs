@@ -1,13 +1,14 @@
 // Stand-in for the game's info/patch web server (006 InfoServerConnector, PatchConfig, the
 // PatchSub* states, InfoServerHelper): the maintenance list (the server groups, whose one
 // server is the lobby stand-in), the patch info, the character and user-role lists, the
-// inspect XML, the cash shop table (DataTable/GetSaleCash, and in DataTable/GetAllDataSequence
-// beside the other info tables, empty), and a patch CDN under /patch/ with either no patch
-// (version 0) or the first patch (version 1: a zip of one asset bundle per asset that the client
-// ships under Resources/Patch and an empty one per name in BlankBundles.txt, each listed with its
-// size and MD5). A bundle is what the engine stand-in reads as one: a zip of the asset file, named
-// as ResourceMgr names bundles (the asset's file name in lower case, without folder or extension,
-// plus ".unity3d").
+// inspect XML, the shop and event tables (the cash, coin and package shops and the connection
+// time bonus: DataTable/GetSaleCash, GetSaleCoin, GetSalePackage, GetConnectionTimeBonus, and in
+// DataTable/GetAllDataSequence beside the other info tables, empty), and a patch CDN under
+// /patch/ with either no patch (version 0) or the first patch (version 1: a zip of one asset
+// bundle per asset that the client ships under Resources/Patch and an empty one per name in
+// BlankBundles.txt, each listed with its size and MD5). A bundle is what the engine stand-in
+// reads as one: a zip of the asset file, named as ResourceMgr names bundles (the asset's file
+// name in lower case, without folder or extension, plus ".unity3d").
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -49,14 +50,18 @@ namespace M2Servers
             }
         }
 
+        /// <summary>The client's Resources folder that this server's data comes from.</summary>
+        public readonly string ResourcesFolder;
+
         public InfoServer(ServerHost host, bool withPatch, string resources)
         {
             mHost = host;
+            ResourcesFolder = resources ?? DefaultResourcesFolder;
             mPatchVersion = withPatch ? 1 : 0;
             if (!withPatch)
                 return;
 
-            string folder = Path.Combine(resources ?? DefaultResourcesFolder, "Patch");
+            string folder = Path.Combine(ResourcesFolder, "Patch");
             if (!Directory.Exists(folder))
                 throw new DirectoryNotFoundException("no client resources to build the patch from: " + folder);
             foreach (string file in Directory.GetFiles(folder, "*", SearchOption.AllDirectories))
@@ -181,6 +186,15 @@ namespace M2Servers
             case "/DataTable/GetSaleCash":
                 json = SaleCash();
                 break;
+            case "/DataTable/GetSaleCoin":
+                json = SaleCoin();
+                break;
+            case "/DataTable/GetSalePackage":
+                json = SalePackage();
+                break;
+            case "/DataTable/GetConnectionTimeBonus":
+                json = ConnectionTime();
+                break;
             case "/DataTable/GetAllDataSequence":
                 json = AllDataSequence();
                 break;
@@ -233,8 +247,8 @@ namespace M2Servers
 
         /// <summary>
         /// The info tables in one answer, as InfoAllDataTableReader reads it (ICNotifySequenceData's
-        /// sections by field name): the cash shop table, and each other section empty (its lists and
-        /// maps without entries).
+        /// sections by field name): the shop and connection time tables, and each other section empty
+        /// (its lists and maps without entries).
         /// </summary>
         static object AllDataSequence()
         {
@@ -249,7 +263,8 @@ namespace M2Servers
                     else if (field.FieldType.IsGenericType && field.FieldType.GetGenericTypeDefinition() == typeof(Dictionary<,>))
                         empty[field.Name] = new Dictionary<string, object>();
                 }
-                all[section.Name] = section.Name == "CashData" ? SaleCash() : empty;
+                all[section.Name] = section.Name == "CashData" ? SaleCash() : section.Name == "CoinData" ? SaleCoin()
+                    : section.Name == "PackageData" ? SalePackage() : section.Name == "ConnectionTimeData" ? ConnectionTime() : empty;
             }
             return all;
         }
@@ -260,13 +275,109 @@ namespace M2Servers
         /// </summary>
         static object SaleCash()
         {
-            var product = new Dictionary<string, object>
+            return new Dictionary<string, object> { { "Sequence", 1 }, { "SaleCash", CashProducts } };
+        }
+
+        public static readonly Dictionary<string, object>[] CashProducts =
+        {
+            new Dictionary<string, object>
             {
                 { "Id", 1 }, { "Name", "standin_cash_1" }, { "String", "1.00" }, { "StringDesc", "Stand-in cash product" },
                 { "ProductKey", 1 }, { "Function", new object[0] }, { "StartDate", "200001010000" }, { "EndDate", "209912312359" },
-                { "ServiceMarketType", new int[0] }, { "ShopType", (int)ShopType.CashShop }, { "Price", 100 }, { "RewardItem", string.Empty },
+                { "ServiceMarketType", new int[0] }, { "ShopType", (int)ShopType.CashShop }, { "UICategory", (int)ShopCategoryType.CASHSHOP_HOT },
+                { "Price", 100 }, { "RewardItem", string.Empty },
+            },
+        };
+
+        /// <summary>
+        /// The coin shop table as InfoCoinTableReader reads it (SaleCoinDataSequence's fields by name):
+        /// products priced in an item the player holds (CostItemId, CostAmount) that give an item
+        /// (RewardId, RewardAmount), named as the client's Item table names them.
+        /// </summary>
+        static object SaleCoin()
+        {
+            return new Dictionary<string, object> { { "Sequence", 1 }, { "SaleCoin", CoinProducts } };
+        }
+
+        public static readonly Dictionary<string, object>[] CoinProducts =
+        {
+            CoinProduct(2, ShopCategoryType.COINSHOP_ITEM_BUYING, 1, "RUBIT_01", 800, 100, "ITEM_SOMETOOLS_800", 801, 1),
+            // The gacha's hero tab: a single and a multiple draw in each of its two bundles.
+            CoinProduct(3, ShopCategoryType.GachaHero, 1, "RUBIT_01", 800, 100, "HERO_800", 802, 1),
+            CoinProduct(4, ShopCategoryType.GachaHero, 2, "RUBIT_01", 800, 900, "HERO_800", 802, 10),
+            CoinProduct(5, ShopCategoryType.GachaHero, 3, "RUBIT_01", 800, 100, "HERO_800", 802, 1),
+            CoinProduct(6, ShopCategoryType.GachaHero, 4, "RUBIT_01", 800, 900, "HERO_800", 802, 10),
+        };
+
+        static Dictionary<string, object> CoinProduct(int id, ShopCategoryType category, int sortIndex, string costItem, int costItemId, int costAmount, string rewardItem, int rewardId, int rewardAmount)
+        {
+            return new Dictionary<string, object>
+            {
+                { "Id", id }, { "Name", "standin_coin_" + id }, { "String", rewardItem }, { "StringDesc", rewardItem },
+                { "ProductKey", id }, { "Function", new object[0] }, { "StartDate", "200001010000" }, { "EndDate", "209912312359" },
+                { "ServiceMarketType", new int[0] }, { "ShopType", (int)ShopType.CoinShop }, { "UICategory", (int)category }, { "SortIndex", sortIndex },
+                { "CostItem", costItem }, { "CostItemId", costItemId }, { "CostAmount", costAmount },
+                { "RewardItem", rewardItem }, { "RewardId", rewardId }, { "RewardAmount", rewardAmount },
             };
-            return new Dictionary<string, object> { { "Sequence", 1 }, { "SaleCash", new[] { product } } };
+        }
+
+        /// <summary>
+        /// The package shop table as InfoPackageTableReader reads it (SalePackageDataSequence): the
+        /// goddess membership's week and month cards, priced in hundredths.
+        /// </summary>
+        static object SalePackage()
+        {
+            return new Dictionary<string, object> { { "Sequence", 1 }, { "SalePackage", PackageProducts } };
+        }
+
+        public static readonly Dictionary<string, object>[] PackageProducts =
+        {
+            GoddessCard(7, GoddessType.WEEK_CARD, 499),
+            GoddessCard(8, GoddessType.MONTH_CARD, 1999),
+        };
+
+        static Dictionary<string, object> GoddessCard(int id, GoddessType card, int price)
+        {
+            var function = new Dictionary<string, object>
+            {
+                { "Id", id }, { "Function", (int)ShopFunctionType.GODDESS_CARD }, { "StrValue", new[] { card.ToString() } }, { "Value", new int[0] }, { "SubValue", new int[0] },
+            };
+            return new Dictionary<string, object>
+            {
+                { "Id", id }, { "Name", "standin_goddess_" + card.ToString().ToLowerInvariant() }, { "String", card.ToString() }, { "StringDesc", card.ToString() },
+                { "ProductKey", id }, { "Function", new[] { function } }, { "StartDate", "200001010000" }, { "EndDate", "209912312359" },
+                { "ServiceMarketType", new int[0] }, { "ShopType", (int)ShopType.PackageShop }, { "Price", price }, { "RewardItem", new object[0] },
+            };
+        }
+
+        /// <summary>
+        /// The connection time bonus table (ConnecitonTimeDataSequence): one bonus, whose rewards a
+        /// player takes once connected for their minutes.
+        /// </summary>
+        static object ConnectionTime()
+        {
+            return new Dictionary<string, object> { { "Sequence", 1 }, { "ConnectionTimeData", ConnectionTimeBonuses } };
+        }
+
+        public static readonly Dictionary<string, object>[] ConnectionTimeBonuses =
+        {
+            new Dictionary<string, object>
+            {
+                { "Id", 1 }, { "Title", "standin_connection_time" }, { "StartTime", "200001010000" }, { "EndTime", "209912312359" }, { "Enabled", true },
+                { "Reward", new[] { TimeReward("ITEM_SOMETOOLS_800", 1, 0), TimeReward("ITEM_SOMETOOLS_800", 2, 30) } },
+            },
+        };
+
+        static Dictionary<string, object> TimeReward(string item, int amount, int minutes)
+        {
+            return new Dictionary<string, object> { { "Reward", item }, { "RewardAmount", amount }, { "ConnectionTimeMin", minutes } };
+        }
+
+        /// <summary>The product of a shop table by its id; null when the table has none.</summary>
+        public static Dictionary<string, object> Product(ShopType shop, int id)
+        {
+            var table = shop == ShopType.CashShop ? CashProducts : shop == ShopType.CoinShop ? CoinProducts : shop == ShopType.PackageShop ? PackageProducts : new Dictionary<string, object>[0];
+            return table.FirstOrDefault(p => (int)p["Id"] == id);
         }
 
         /// <summary>

@@ -1,0 +1,304 @@
+// Stand-in for the game's game server: the hand-written answers of quests, shops and events,
+// which change the account where the generic rule can't (a reward taken and the story moved on,
+// an order made for the billing SDK, a coin shop product paid for and given, a connection time
+// or contents guide reward given). Items and contents come from the client's shipped tables, the
+// design data that the server shares with the client.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text.Json;
+using M2Share.Packet.CGPacket;
+using SytaVia;
+
+namespace M2Servers
+{
+    public partial class GameServer
+    {
+        readonly Dictionary<string, List<Dictionary<string, object>>> mTables = new Dictionary<string, List<Dictionary<string, object>>>();
+
+        /// <summary>
+        /// The answers of a quest or shop request, the account changed; null for any other request.
+        /// </summary>
+        List<PacketBase> QuestAndShopAnswers(Account account, PacketBase packet)
+        {
+            if (packet is CGReceiveManyRewardReqPacket)
+                return ReceiveRewards(account, (CGReceiveManyRewardReqPacket)packet);
+            if (packet is CGCheckCashItemCountReqPacket)
+                return new List<PacketBase> { CashOrder(account, (CGCheckCashItemCountReqPacket)packet) };
+            if (packet is CGBuyCoinItemReqPacket)
+                return BuyCoinItem(account, (CGBuyCoinItemReqPacket)packet);
+            if (packet is CGUpdateQuestConnectRewardReqPacket)
+                return new List<PacketBase> { new GCUpdateQuestConnectRewardAnsPacket { ConnectMinutes = ConnectMinutes(account), LastRewardIndex = account.ConnectRewardIndex } };
+            if (packet is CGEvent7DayCashChargeCompleteReqPacket)
+                return new List<PacketBase> { CashChargeReward(account, (CGEvent7DayCashChargeCompleteReqPacket)packet) };
+            if (packet is CGPackageItemCondRewardReqPacket)
+            {
+                // A package's rewards follow its purchase, which billing never pays.
+                var request = (CGPackageItemCondRewardReqPacket)packet;
+                return new List<PacketBase> { new GCPackageItemCondRewardAnsPacket { ProductKey = request.ProductKey, Step = request.Step, ErrorCode = account.Purchases.ContainsKey(request.ProductKey) ? ContentsErrorCode.SUCCESS : ContentsErrorCode.INVALID_PURCHASE_STATUS } };
+            }
+            if (packet is CGContentsGuideRewardReqPacket)
+                return ContentsGuideReward(account, (CGContentsGuideRewardReqPacket)packet);
+            if (packet is CGQuestConnectTimeRewardReqPacket)
+                return new List<PacketBase> { ConnectTimeReward(account, (CGQuestConnectTimeRewardReqPacket)packet), new GCUpdateQuestConnectRewardAnsPacket { ConnectMinutes = ConnectMinutes(account), LastRewardIndex = account.ConnectRewardIndex } };
+            return null;
+        }
+
+        /// <summary>
+        /// The reward of a content of the contents guide (the client's Contents_Lock row of the id:
+        /// UNLOCK_REWARD_NAME, UNLOCK_REWARD_VALUE), given once; the account keeps it taken.
+        /// </summary>
+        List<PacketBase> ContentsGuideReward(Account account, CGContentsGuideRewardReqPacket request)
+        {
+            var answer = new GCContentsGuideRewardAnsPacket { Id = request.Id };
+            var content = Rows("Contents_Lock").FirstOrDefault(r => (int)r["ID"] == request.Id);
+            ContentsGuide taken;
+            if (content == null || ItemId((string)content["UNLOCK_REWARD_NAME"]) == 0)
+                answer.ErrorCode = ContentsErrorCode.NOT_EXIST_QUEST_ACCUMULATE_REWARD;
+            else if (account.ContentsGuide.TryGetValue(request.Id, out taken) && taken.IsComplete)
+                answer.ErrorCode = ContentsErrorCode.ALREADY_RECEIVE_QUEST_REWARD;
+            if (answer.ErrorCode != ContentsErrorCode.SUCCESS)
+                return new List<PacketBase> { answer };
+
+            account.ContentsGuide[request.Id] = new ContentsGuide { Id = request.Id, IsComplete = true };
+            int reward = ItemId((string)content["UNLOCK_REWARD_NAME"]), have;
+            account.PlayerAssetMap.TryGetValue(reward, out have);
+            account.PlayerAssetMap[reward] = have + (int)content["UNLOCK_REWARD_VALUE"];
+            return new List<PacketBase> { AssetNotice(account, AssetUpdateReason.Item_BuyCoinItem, reward), answer };
+        }
+
+        /// <summary>
+        /// The 7-day cash charge event's reward of a day (or of the straight days): only for a day
+        /// whose charge the account completed, which billing never pays.
+        /// </summary>
+        GCEvent7DayCashChargeCompleteAnsPacket CashChargeReward(Account account, CGEvent7DayCashChargeCompleteReqPacket request)
+        {
+            var answer = new GCEvent7DayCashChargeCompleteAnsPacket { Day = request.Day, IsStraightReward = request.IsStraightReward };
+            Event7DayCashCharge charge;
+            bool done = request.IsStraightReward
+                ? account.Event7DayCashChargeMap.Count(c => c.Value.IsComplete) >= 7 && !account.IsReceiveStraightReward
+                : account.Event7DayCashChargeMap.TryGetValue(request.Day, out charge) && charge.IsComplete && !charge.IsReceiveReward;
+            if (!done)
+            {
+                answer.ErrorCode = ContentsErrorCode.NOT_COMPLETE_QUEST;
+                return answer;
+            }
+            if (request.IsStraightReward)
+                account.IsReceiveStraightReward = true;
+            else
+                account.Event7DayCashChargeMap[request.Day].IsReceiveReward = true;
+            return answer;
+        }
+
+        /// <summary>The minutes the character has been connected since its login.</summary>
+        static int ConnectMinutes(Account account)
+        {
+            return (int)(DateTime.UtcNow - account.UserData.PcData.LastLoginUtcTime).TotalMinutes;
+        }
+
+        /// <summary>
+        /// The rewards of the info server's connection time bonus that the minutes connected reach and
+        /// the account hasn't taken yet: sent by mail, each a mail of the account.
+        /// </summary>
+        GCQuestConnectTimeRewardAnsPacket ConnectTimeReward(Account account, CGQuestConnectTimeRewardReqPacket request)
+        {
+            var answer = new GCQuestConnectTimeRewardAnsPacket { StartIndex = account.ConnectRewardIndex, MailIdSet = new HashSet<long>() };
+            var bonus = InfoServer.ConnectionTimeBonuses.FirstOrDefault(b => (int)b["Id"] == request.Id);
+            var rewards = bonus == null ? new Dictionary<string, object>[0] : (Dictionary<string, object>[])bonus["Reward"];
+            int minutes = ConnectMinutes(account), end = account.ConnectRewardIndex;
+            while (end < rewards.Length && (int)rewards[end]["ConnectionTimeMin"] <= minutes)
+                end++;
+            if (end == account.ConnectRewardIndex)
+            {
+                answer.ErrorCode = bonus == null ? ContentsErrorCode.NOT_EXIST_QUEST : ContentsErrorCode.NOT_COMPLETE_QUEST;
+                return answer;
+            }
+
+            for (int i = account.ConnectRewardIndex; i < end; i++)
+            {
+                var mail = new MailData
+                {
+                    MailId = account.MailList.Select(m => m.MailId).DefaultIfEmpty(6000).Max() + 1, Category = MailTabCategory.Normal, Purpose = MailPurpose.QusetConnectTimeReward,
+                    ReceiverPcId = account.PcId, Content = (string)bonus["Title"], ItemTableId = ItemId((string)rewards[i]["Reward"]), ItemAmount = (short)(int)rewards[i]["RewardAmount"],
+                    SendTime = DateTime.UtcNow, ExpireTime = DateTime.UtcNow.AddDays(7), OpenableTime = DateTime.UtcNow,
+                };
+                account.MailList.Add(mail);
+                answer.MailIdSet.Add(mail.MailId);
+            }
+            answer.EndIndex = account.ConnectRewardIndex = (byte)end;
+            return answer;
+        }
+
+        /// <summary>
+        /// The rewards of the quests asked for: a quest of the story is the account's current one,
+        /// its objective met and its reward not taken; taking it moves the story to the next quest.
+        /// </summary>
+        List<PacketBase> ReceiveRewards(Account account, CGReceiveManyRewardReqPacket request)
+        {
+            var answer = new GCReceiveManyRewardAnsPacket { SequenceId = request.SequenceId };
+            var results = new List<PacketBase> { answer };
+            foreach (var quest in request.QuestInfoList ?? new List<KeyValuePair<QuestType, int>>())
+            {
+                if (quest.Key == QuestType.ACHIEVEMENT)
+                {
+                    var achieved = AchievementStep(account, quest.Value);
+                    if (achieved == null)
+                        return new List<PacketBase> { new GCReceiveManyRewardAnsPacket { ErrorCode = ContentsErrorCode.CANNOT_RECEIVE_ACHIEVEMENT_REWARD_STATE, SequenceId = request.SequenceId } };
+                    answer.QuestInfoList.Add(quest);
+                    results.Add(new GCUpdateAchievementDataPacket { AchievementData = achieved });
+                    continue;
+                }
+
+                var basic = account.UserData.BasicInfo;
+                var current = quest.Key == QuestType.STORY_PC ? basic.CurrentStoryPcQuest : null;
+                if (current == null || current.Id != quest.Value)
+                    answer.ErrorCode = ContentsErrorCode.NOT_EXIST_QUEST;
+                else if (current.ReceiveReward)
+                    answer.ErrorCode = ContentsErrorCode.ALREADY_RECEIVE_QUEST_REWARD;
+                else if (current.Value2 < current.Value1)
+                    answer.ErrorCode = ContentsErrorCode.NOT_COMPLETE_QUEST;
+                if (answer.ErrorCode != ContentsErrorCode.SUCCESS)
+                    return new List<PacketBase> { new GCReceiveManyRewardAnsPacket { ErrorCode = answer.ErrorCode, SequenceId = request.SequenceId } };
+
+                current.ReceiveReward = true;
+                answer.QuestInfoList.Add(quest);
+                var next = account.StoryPcQuests.SkipWhile(q => q != current).Skip(1).FirstOrDefault();
+                if (next != null)
+                {
+                    basic.CurrentStoryPcQuest = next;
+                    results.Add(new GCNextStoryQeustAnsPacket { StoryQuestType = quest.Key, NextStoryQuest = next });
+                }
+            }
+            return results;
+        }
+
+        /// <summary>
+        /// An achievement's done step's reward taken: the achievement moves on to its next step
+        /// (the Quest named by the next STEP_ of the client's Achievement row, its count kept), or
+        /// is all complete (Step int.MaxValue - 1) after its last; null when no step is done.
+        /// </summary>
+        AchievementData AchievementStep(Account account, int id)
+        {
+            var data = account.AchievementDataList.FirstOrDefault(a => a.Id == id);
+            var row = Rows("Achievement").FirstOrDefault(r => (int)r["ID"] == id);
+            if (data == null || row == null || !data.Achievement || data.Step == int.MaxValue - 1)
+                return null;
+
+            var steps = row.Where(c => c.Key.StartsWith("STEP_") && (string)c.Value != string.Empty).OrderBy(c => c.Key)
+                .Select(c => Rows("Quest").First(q => (string)q["NAME"] == (string)c.Value)).ToList();
+            int at = steps.FindIndex(q => (int)q["ID"] == data.Step);
+            if (at + 1 < steps.Count)
+            {
+                data.Step = (int)steps[at + 1]["ID"];
+                data.Value1 = (int)steps[at + 1]["OBJECTIVE_COUNT"];
+                data.Achievement = data.Value2 >= data.Value1;
+            }
+            else
+            {
+                data.Step = int.MaxValue - 1;
+            }
+            return data;
+        }
+
+        /// <summary>
+        /// A cash product's purchase, before billing: an order number that the account keeps, for
+        /// a product of the info server's cash table. The order stays unpaid (billing never pays).
+        /// </summary>
+        GCCheckCashItemCountAnsPacket CashOrder(Account account, CGCheckCashItemCountReqPacket request)
+        {
+            var answer = new GCCheckCashItemCountAnsPacket { Id = request.Id, ShopType = request.ShopType };
+            if (InfoServer.Product(request.ShopType, request.Id) == null)
+            {
+                answer.ErrorCode = ContentsErrorCode.SALEDATA_CHANGED;
+                return answer;
+            }
+            answer.MakeOrderNumber = string.Format("{0}-{1}", account.PcId, account.CashOrders.Count + 1);
+            account.CashOrders.Add(answer.MakeOrderNumber);
+            return answer;
+        }
+
+        /// <summary>
+        /// A coin shop product bought Count times: its cost spent from the account's assets and its
+        /// reward given, the new amounts notified.
+        /// </summary>
+        List<PacketBase> BuyCoinItem(Account account, CGBuyCoinItemReqPacket request)
+        {
+            var answer = new GCBuyCoinItemAnsPacket { ProductId = request.ProductId, ProductKey = request.ProductKey, Count = Math.Max(1, request.Count) };
+            var product = InfoServer.Product(ShopType.CoinShop, request.ProductId);
+            if (product == null || (int)product["ProductKey"] != request.ProductKey)
+            {
+                answer.ErrorCode = ContentsErrorCode.SALEDATA_CHANGED;
+                return new List<PacketBase> { answer };
+            }
+
+            int costId = (int)product["CostItemId"], rewardId = (int)product["RewardId"];
+            if (!account.Spend(costId, (int)product["CostAmount"] * answer.Count))
+            {
+                answer.ErrorCode = ContentsErrorCode.NOT_ENOUGH_ITEM;
+                return new List<PacketBase> { answer };
+            }
+            int have;
+            account.PlayerAssetMap.TryGetValue(rewardId, out have);
+            account.PlayerAssetMap[rewardId] = have + (int)product["RewardAmount"] * answer.Count;
+
+            int bought;
+            account.Purchases.TryGetValue(request.ProductId, out bought);
+            answer.PurchaseCount = account.Purchases[request.ProductId] = bought + answer.Count;
+            return new List<PacketBase> { AssetNotice(account, AssetUpdateReason.Item_BuyCoinItem, costId, rewardId), answer };
+        }
+
+        /// <summary>The account's amounts of the given assets, as the client applies them.</summary>
+        GCPlayerAssetNotifyPacket AssetNotice(Account account, AssetUpdateReason reason, params int[] tableIds)
+        {
+            var notice = new GCPlayerAssetNotifyPacket();
+            foreach (int id in tableIds)
+            {
+                int amount;
+                account.PlayerAssetMap.TryGetValue(id, out amount);
+                notice.List.Add(new PlayerAssetInfo { ErrorCode = ContentsErrorCode.SUCCESS, Reason = reason, ItemCategory = CategoryOf(id), TableId = id, Amount = amount });
+            }
+            return notice;
+        }
+
+        /// <summary>An item's category by its table id, from the client's Item table.</summary>
+        ItemCategory CategoryOf(int tableId)
+        {
+            var item = Rows("Item").FirstOrDefault(r => (int)r["ID"] == tableId);
+            ItemCategory category;
+            return item != null && Enum.TryParse((string)item["CATEGORY"], out category) ? category : ItemCategory.NONE;
+        }
+
+        /// <summary>An item's table id by its name, from the client's Item table (0: none).</summary>
+        int ItemId(string name)
+        {
+            return Rows("Item").Where(r => (string)r["NAME"] == name).Select(r => (int)r["ID"]).FirstOrDefault();
+        }
+
+        /// <summary>
+        /// A table of the client's (Resources/Patch/Table/NAME.json: columns, one value a column a
+        /// row, strings by their index in the string pool): its rows, each value by column name.
+        /// </summary>
+        List<Dictionary<string, object>> Rows(string name)
+        {
+            List<Dictionary<string, object>> rows;
+            if (mTables.TryGetValue(name, out rows))
+                return rows;
+            rows = mTables[name] = new List<Dictionary<string, object>>();
+            using (var table = JsonDocument.Parse(File.ReadAllText(Path.Combine(Host.Info.ResourcesFolder, "Patch", "Table", name + ".json"))))
+            {
+                var columns = table.RootElement.GetProperty("columns").EnumerateArray().ToList();
+                var pool = table.RootElement.GetProperty("stringPool").GetProperty("mPool").EnumerateArray().Select(v => v.GetString()).ToList();
+                var data = table.RootElement.GetProperty("data").EnumerateArray().Select(v => v.GetInt32()).ToList();
+                for (int at = 0; at + columns.Count <= data.Count; at += columns.Count)
+                {
+                    var row = new Dictionary<string, object>();
+                    for (int c = 0; c < columns.Count; c++)
+                        row[columns[c].GetProperty("name").GetString()] = columns[c].GetProperty("type").GetInt32() == 1 ? (object)data[at + c] : pool[data[at + c]];
+                    rows.Add(row);
+                }
+            }
+            return rows;
+        }
+    }
+}

@@ -1,0 +1,381 @@
+using System.Collections.Generic;
+using System.Linq;
+using M2Android;
+using M2Servers;
+using M2UnityHost;
+using SytaVia;
+using UnityEngine;
+using Xunit;
+
+// Jobs 37 and 38 from the world map by a player's taps: quests, achievements and the story; the
+// shops (the cash shop's purchase stays unpaid), membership, events and guides.
+[Collection("Client")]
+public class ShopQuestJobTests
+{
+    readonly ClientFixture mClient;
+
+    public ShopQuestJobTests(ClientFixture client)
+    {
+        mClient = client;
+    }
+
+    // Job 37: the world boss info's achievements (the quest page's world boss tab); the town's
+    // slide menu, the story page, the reward of the story quest whose objective is met (the story
+    // moves on to the next quest, in the client and in the account); the missions' page; then the
+    // quest page's achievement tab, the reward of the achievement whose step is done (it moves on
+    // to its next step).
+    [Fact]
+    public void QuestRewardsTakenMoveTheStoryAndTheAchievementOn()
+    {
+        int exceptions = EngineHost.Exceptions.Count;
+        mClient.RunUntil(() => !WorldMapController.Instance.IsCameraMoving, "the world map's camera still");
+        mClient.Tap("PageWorldMap/WorldBossListener");
+        mClient.TapWhenShown("PageWorldMapWorldBossInfo/AchievementListener");
+        mClient.WaitForTop(UIPageKind.Page_Quest_Main);
+        var questPage = M2.UI.GetCurrentAdditivePage<PageQuestMain>();
+        Assert.Equal(QuestPageType.BOSS_ACHIEVEMENT_TAB, questPage.Type);
+        Assert.Equal(new[] { 801 }, questPage.AchievementContent.AchievementList.Select(a => (int)a.AchievementTableId));
+        mClient.ToWorldMap();
+
+        mClient.ToTown();
+        var account = mClient.Servers.Account;
+        var first = account.StoryPcQuests[0];
+
+        mClient.TapWhenShown("SlideMenu/QuestOpenListener");
+        mClient.TapWhenShown("SlideMenu/StoryPcListener");
+        mClient.WaitForTop(UIPageKind.Page_Quest_Story);
+        Assert.Equal(first.Id, Player.Instance.GetCurrentStoryQuest(QuestType.STORY_PC).Id);
+        mClient.TapWhenShown("PageQuestStory/StoryContent/RecyclingContent/Slot0/BundleData/ReceiveListener");
+        mClient.WaitForTop(UIPageKind.Page_RewardList);
+
+        Assert.Equal(account.StoryPcQuests[1].Id, Player.Instance.GetCurrentStoryQuest(QuestType.STORY_PC).Id);
+        Assert.True(Player.Instance.GetStoryQuestData(QuestType.STORY_PC, first.Id).ReceiveReward);
+        lock (account)
+        {
+            Assert.True(first.ReceiveReward);
+            Assert.Same(account.StoryPcQuests[1], account.UserData.BasicInfo.CurrentStoryPcQuest);
+        }
+        mClient.Tap("PageRewardList/ConfirmListener");
+        mClient.Back();
+
+        // The missions: the account's first, open once its condition stage is cleared.
+        mClient.TapWhenShown("SlideMenu/ScenarioListener");
+        mClient.WaitForTop(UIPageKind.Page_Quest_Mission);
+        var mission = ClientHost.Find("PageQuestMission/RecyclingContent/Slot0/BundleData").GetComponent<UIQuestMissionBundleData>();
+        lock (account)
+            Assert.Equal(account.QuestMissionDataMap.Keys.First(), mission.TableId);
+        Assert.NotNull(ClientHost.Find("PageQuestMission/RecyclingContent/Slot0/BundleData/QuestConditionDescription"));
+        mClient.Back();
+
+        const int achievement = 800;
+        Assert.True(Player.Instance.GetAchievementDataInfo(achievement).IsFinishCurrentStep());
+        mClient.TapWhenShown("SlideMenu/QuestListener");
+        mClient.WaitForTop(UIPageKind.Page_Quest_Main);
+        mClient.Tap("PageQuestMain/AchievementTab/EventListener");
+        mClient.TapWhenShown("PageQuestMain/AchievementContent/AchieveRecyclingContent/Slot0/BundleData/ReceiveListener");
+        mClient.WaitForTop(UIPageKind.Page_RewardList);
+
+        var info = Player.Instance.GetAchievementDataInfo(achievement);
+        Assert.Equal(2, (int)info.CurrentStepCount);
+        Assert.False(info.IsFinishCurrentStep());
+        lock (account)
+            Assert.Equal((int)info.CurrentAchieveQuestTableId, account.AchievementDataList.Single(a => a.Id == achievement).Step);
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+
+        mClient.Tap("PageRewardList/ConfirmListener");
+        mClient.ToWorldMap();
+    }
+
+    // Job 38, cash shop: the town's cash shop, its product, the buy page's buy button; the game
+    // server makes an order and the billing stand-in answers unpaid: nothing is granted.
+    [Fact]
+    public void CashShopPurchaseStaysUnpaid()
+    {
+        int exceptions = EngineHost.Exceptions.Count;
+        mClient.ToTown();
+        var account = mClient.Servers.Account;
+        Dictionary<int, int> assets;
+        lock (account)
+            assets = new Dictionary<int, int>(account.PlayerAssetMap);
+        int completions = Player.Instance.GetPcData().CashCompletionCount;
+
+        mClient.Tap("PageTown/CashShopListener");
+        mClient.WaitForTop(UIPageKind.Page_CashShop);
+        mClient.TapWhenShown("PageCashShop/RecyclingContent/Slot0/BundleData/BundleData/Listener");
+        mClient.WaitForTop(UIPageKind.Page_BuyShopItem);
+        mClient.Tap("PageBuyShopItem/BuyButton/EventListener");
+        mClient.RunUntil(() => ClientHost.Find("SystemDialog/PositiveListener") != null, "the purchase's failure dialog");
+
+        string order;
+        lock (account)
+        {
+            order = account.CashOrders.Last();
+            Assert.Equal(assets, account.PlayerAssetMap);
+        }
+        Assert.Contains(order, RalleTixSDK.getInstance().PayOrders);
+        Assert.False(SDKBinderManager.Instance.CurrentBinder.IsSucceedOrderNumber(order));
+        Assert.Equal(completions, (int)Player.Instance.GetPcData().CashCompletionCount);
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+
+        mClient.Tap("SystemDialog/PositiveListener");
+        mClient.ToWorldMap();
+    }
+
+    // Job 38, coin shop: from the cash shop to the coin shop, a product bought with gold; the gold
+    // spent and the item given in the account and on the player.
+    [Fact]
+    public void CoinShopProductBoughtWithGold()
+    {
+        int exceptions = EngineHost.Exceptions.Count;
+        mClient.ToTown();
+        mClient.Tap("PageTown/CashShopListener");
+        mClient.WaitForTop(UIPageKind.Page_CashShop);
+        mClient.Tap("PageCashShop/CoinShopListener");
+        mClient.WaitForTop(UIPageKind.Page_CoinShop);
+        mClient.TapWhenShown("PageCoinShop/RecyclingContent/Slot0/BundleData/BundleData/Listener");
+        mClient.WaitForTop(UIPageKind.Page_BuyShopItem);
+
+        AssertBought(() => mClient.Tap("PageBuyShopItem/BuyButton/EventListener"));
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+
+        mClient.ToWorldMap();
+    }
+
+    // Job 38, gacha: the town's gacha shop, a draw of its hero tab bought with gold, the heroes
+    // drawn given in the account and on the player.
+    [Fact]
+    public void GachaDrawGivesItsHeroes()
+    {
+        int exceptions = EngineHost.Exceptions.Count;
+        mClient.ToTown();
+        mClient.Tap("PageTown/GachaShopListener");
+        mClient.WaitForTop(UIPageKind.Page_GachaShop);
+        mClient.TapWhenShown("PageGachaShop/RubitGachaBundleData/BuyListener");
+        mClient.WaitForTop(UIPageKind.Page_BuyShopItem);
+
+        var product = AssertBought(() => mClient.Tap("PageBuyShopItem/BuyButton/EventListener"));
+        Assert.Equal((int)ShopCategoryType.GachaHero, (int)product["UICategory"]);
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+
+        mClient.ToWorldMap();
+    }
+
+    // Job 38, membership: the town's goddess membership icon, the page showing the account's
+    // membership time and the cards of the info server's package table; a card's purchase stays
+    // unpaid and the membership unchanged.
+    [Fact]
+    public void GoddessMembershipShowsItsTimeAndItsCardStaysUnpaid()
+    {
+        int exceptions = EngineHost.Exceptions.Count;
+        mClient.ToTown();
+        var account = mClient.Servers.Account;
+
+        mClient.Tap("LobbyIconList/GoddessIcon/Listener");
+        mClient.WaitForTop(UIPageKind.Page_GoddessMembership);
+        System.DateTime expires;
+        lock (account)
+            expires = account.UserData.BasicInfo.GoddessExpireTime;
+        Assert.Equal(expires, Player.Instance.GoddessExpireTime);
+        var page = M2.UI.GetCurrentAdditivePage<PageGoddessMembership>();
+        Assert.NotEmpty(page.WeekBuyButton.text);
+
+        mClient.Tap("PageGoddessMembership/WeekBuyButtonListener");
+        mClient.RunUntil(() => ClientHost.Find("SystemDialog/PositiveListener") != null, "the purchase's failure dialog");
+        string order;
+        lock (account)
+        {
+            order = account.CashOrders.Last();
+            Assert.Equal(expires, account.UserData.BasicInfo.GoddessExpireTime);
+        }
+        Assert.Contains(order, RalleTixSDK.getInstance().PayOrders);
+        Assert.False(SDKBinderManager.Instance.CurrentBinder.IsSucceedOrderNumber(order));
+        Assert.Equal(expires, Player.Instance.GoddessExpireTime);
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+
+        mClient.Tap("SystemDialog/PositiveListener");
+        mClient.ToWorldMap();
+    }
+
+    // Job 38, events: the slide menu's connection time reward, open from the info server's
+    // connection time table; the reward the minutes connected reach taken, sent as the account's
+    // mail, and the page shows it taken.
+    [Fact]
+    public void ConnectionTimeRewardTakenByMail()
+    {
+        int exceptions = EngineHost.Exceptions.Count;
+        mClient.ToTown();
+        var account = mClient.Servers.Account;
+        int mails;
+        lock (account)
+            mails = account.MailList.Count;
+
+        mClient.TapWhenShown("SlideMenu/EventOpenListener");
+        mClient.TapWhenShown("SlideMenu/DailyTimeListener");
+        mClient.WaitForTop(UIPageKind.Page_DailyTimeReward);
+        mClient.TapWhenShown("PageDailyTimeReward/RecyclingContent/Slot0/RewardBundleData/SlotPos/SLOT(Clone)");
+        mClient.WaitForTop(UIPageKind.Page_RewardList);
+
+        lock (account)
+        {
+            Assert.Equal(1, account.ConnectRewardIndex);
+            var mail = account.MailList.Skip(mails).Single();
+            Assert.Equal(MailPurpose.QusetConnectTimeReward, mail.Purpose);
+            Assert.Equal("ITEM_SOMETOOLS_800", M2TableDB.Item.GetDataByID(mail.ItemTableId).NAME);
+        }
+        Assert.Equal(1, (int)Player.Instance.TotalConnectLastRewardIndex);
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+
+        mClient.Tap("PageRewardList/ConfirmListener");
+        mClient.ToWorldMap();
+    }
+
+    // Job 38, events paid for: the town's first payment icon shows the first purchase's rewards
+    // and leads to the cash shop; the slide menu's 7-day cash charge shows the account's charges
+    // (none: billing never pays), and a day's reward asked for is refused, nothing given.
+    [Fact]
+    public void PaymentEventsShowTheirStateAndGiveNothingUnpaid()
+    {
+        int exceptions = EngineHost.Exceptions.Count;
+        mClient.ToTown();
+        var account = mClient.Servers.Account;
+        Dictionary<int, int> assets;
+        int mails;
+        lock (account)
+        {
+            assets = new Dictionary<int, int>(account.PlayerAssetMap);
+            mails = account.MailList.Count;
+        }
+
+        mClient.Tap("LobbyIconList/FirstPaymentEventIcon/Listener");
+        mClient.WaitForTop(UIPageKind.Page_FirstPaymentEvent);
+        Assert.NotNull(ClientHost.Find("PageFirstPaymentEvent/RewardSlotsPos0/SLOT(Clone)"));
+        mClient.Tap("PageFirstPaymentEvent/ChargeListener");
+        mClient.WaitForTop(UIPageKind.Page_CashShop);
+        mClient.Back();
+        mClient.Back();
+
+        mClient.TapWhenShown("SlideMenu/EventOpenListener");
+        mClient.TapWhenShown("SlideMenu/Event7DayCashChargeListener");
+        mClient.WaitForTop(UIPageKind.Page_Event7DayCashCharge);
+        mClient.TapWhenShown("PageEvent7DayCashCharge/RewardContent/Slot0/BundleDatas0/ReceiveListener");
+        mClient.RunUntil(() => ClientHost.Find("SystemDialog/PositiveListener") != null, "the refusal's dialog");
+        mClient.Tap("SystemDialog/PositiveListener");
+
+        Assert.Equal(UIPageKind.Page_Event7DayCashCharge, M2.UI.GetCurrentAdditivePageKind());
+        lock (account)
+        {
+            Assert.Empty(account.Event7DayCashChargeMap);
+            Assert.Equal(assets, account.PlayerAssetMap);
+            Assert.Equal(mails, account.MailList.Count);
+        }
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+
+        mClient.ToWorldMap();
+    }
+
+    // Job 38, events: the slide menu's monthly login bonus shows the days of the account's login
+    // bonus stamped (the day taken at login).
+    [Fact]
+    public void LoginBonusShowsTheAccountsStampedDays()
+    {
+        int exceptions = EngineHost.Exceptions.Count;
+        mClient.ToTown();
+        var account = mClient.Servers.Account;
+
+        mClient.TapWhenShown("SlideMenu/EventOpenListener");
+        mClient.TapWhenShown("SlideMenu/LoginMonthlyListener");
+        mClient.WaitForTop(UIPageKind.Page_LoginBonus);
+
+        var page = M2.UI.GetCurrentAdditivePage<PageLoginBonus>();
+        lock (account)
+        {
+            Assert.Equal(account.LoginBonusData.Id, (int)page.TableId);
+            Assert.Equal(account.LoginBonusData.RewardId - 1, (int)page.LastRewardIndex);
+        }
+        Assert.True(ClientHost.Find("PageLoginBonus/RecyclingContent/Slot0/BundleDatas0/ReceivedRoot") != null);
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+
+        mClient.ToWorldMap();
+    }
+
+    // Job 38, guides: the town's contents guide, an open content's reward taken (gold, in the
+    // account and on the player), and its button leads where the content is, the coin shop.
+    [Fact]
+    public void ContentsGuideRewardThenLeadsToItsContent()
+    {
+        int exceptions = EngineHost.Exceptions.Count;
+        mClient.ToTown();
+        var account = mClient.Servers.Account;
+        const int coinShopContent = 32;
+        int gold;
+        lock (account)
+            gold = account.PlayerAssetMap[800];
+
+        mClient.Tap("PageTown/ContentsMapListener");
+        mClient.WaitForTop(UIPageKind.Page_ContentsGuide);
+        mClient.TapWhenShown("PageContentsGuide/recyclingContents/Slot0/BundleData0/shortcutListener");
+        mClient.WaitForTop(UIPageKind.Page_RewardList);
+
+        lock (account)
+        {
+            Assert.True(account.ContentsGuide[coinShopContent].IsComplete);
+            Assert.Equal(gold + 100, account.PlayerAssetMap[800]);
+        }
+        Assert.True(GContentLockHelper.IsContentsGuideReward(coinShopContent));
+        Assert.Equal(gold + 100, Player.Instance.GetAsset(800));
+
+        mClient.Tap("PageRewardList/ConfirmListener");
+        mClient.WaitForTop(UIPageKind.Page_CoinShop);
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+
+        mClient.ToWorldMap();
+    }
+
+    /// <summary>
+    /// The buy tap, then the reward list: the product bought once, its cost spent and its reward
+    /// given, in the account and on the player.
+    /// </summary>
+    Dictionary<string, object> AssertBought(System.Action buy)
+    {
+        var account = mClient.Servers.Account;
+        Dictionary<int, int> assets, purchases;
+        lock (account)
+        {
+            assets = new Dictionary<int, int>(account.PlayerAssetMap);
+            purchases = new Dictionary<int, int>(account.Purchases);
+        }
+
+        buy();
+        mClient.WaitForTop(UIPageKind.Page_RewardList);
+        mClient.Tap("PageRewardList/ConfirmListener");
+
+        lock (account)
+        {
+            int id = account.Purchases.Keys.Single(k => !purchases.ContainsKey(k) || purchases[k] != account.Purchases[k]);
+            var product = InfoServer.Product(ShopType.CoinShop, id);
+            int cost = (int)product["CostItemId"], reward = (int)product["RewardId"];
+            int had;
+            assets.TryGetValue(reward, out had);
+            Assert.Equal(assets[cost] - (int)product["CostAmount"], account.PlayerAssetMap[cost]);
+            Assert.Equal(had + (int)product["RewardAmount"], account.PlayerAssetMap[reward]);
+            Assert.Equal(account.PlayerAssetMap[cost], Player.Instance.GetAsset(cost));
+            Assert.Equal(account.PlayerAssetMap[reward], Player.Instance.GetAsset(reward));
+            return product;
+        }
+    }
+}
+
+// The rule the quest jobs rest on: a table's text names an enum member by any of the names that
+// share its value (the story's STORY_PC is also MainStoryQuest, StoryMain, MAIN...), not only by
+// the one its ToString gives.
+public class EnumTextTests
+{
+    [Fact]
+    public void EveryNameOfAMemberParses()
+    {
+        Assert.Equal(QuestType.STORY_PC, "STORY_PC".ToEnumFast(QuestType.END));
+        Assert.Equal(QuestType.STORY_PC, "MAIN".ToEnumFast(QuestType.END));
+        Assert.Equal(QuestType.STORY_TOWN, "STORY_TOWN".ToEnumFast(QuestType.END));
+        Assert.Equal(QuestType.END, "NO_SUCH_TYPE".ToEnumFast(QuestType.END));
+    }
+}
