@@ -51,6 +51,13 @@ namespace M2Servers
         // The monthly login bonus (the Login_Bonus row, the days stamped): its first day, stamped at
         // an earlier login today (First false: nothing new to show at this login).
         public LoginBonusData LoginBonusData = new LoginBonusData { Id = 800, RewardId = 1 };
+        // The bingo event's board (the info server's event: 3 x 3 numbers, none marked yet), its
+        // lines and rewards done, and its quests (Value1 the objective count, Value2 the count
+        // reached): the first one's objective met, its reward not taken yet.
+        public List<BingoData> BinogDataList = new List<BingoData> { new BingoData { Value = 1 }, new BingoData { Value = 2 }, new BingoData { Value = 3 }, new BingoData { Value = 4 }, new BingoData { Value = 5 }, new BingoData { Value = 6 }, new BingoData { Value = 7 }, new BingoData { Value = 8 }, new BingoData { Value = 9 } };
+        public HashSet<BingoLineType> CompleteBingoLineSet = new HashSet<BingoLineType>();
+        public HashSet<KeyValuePair<BingoRewardType, int>> CompleteBingoRewardSet = new HashSet<KeyValuePair<BingoRewardType, int>>();
+        public List<SimpleQuestData> BingoQuestList = new List<SimpleQuestData> { new SimpleQuestData { Id = 850, Value1 = 1, Value2 = 1 } };
         // The contents guide's rewards taken, by the content's id.
         public Dictionary<int, ContentsGuide> ContentsGuide = new Dictionary<int, ContentsGuide>();
         // The achievements (Id the Achievement row, Step the Quest row of its current step, Value1
@@ -126,7 +133,8 @@ namespace M2Servers
             NpcClassDataList.Add(new NpcClassData { Id = 3004, ClassId = 1, Grade = 1, Level = 1, SkillDataList = new List<BaseSkillData>() });
             // One of no attribute, a dealer (the collection book's "all" filter shows these).
             NpcClassDataList.Add(new NpcClassData { Id = 3005, ClassId = 600, Grade = 1, Level = 1, SkillDataList = new List<BaseSkillData>() });
-            QuestMissionDataMap.Add(1, new QuestMissionData { Id = 1, ObjectiveId = 1 });
+            // The first mission done, its reward not taken yet.
+            QuestMissionDataMap.Add(1, new QuestMissionData { Id = 1, ObjectiveId = 1, Complete = true });
             // Gold (RUBIT_01), which the coin shop's products cost.
             PlayerAssetMap[800] = 10000;
 

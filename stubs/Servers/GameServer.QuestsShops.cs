@@ -18,10 +18,14 @@ namespace M2Servers
         readonly Dictionary<string, List<Dictionary<string, object>>> mTables = new Dictionary<string, List<Dictionary<string, object>>>();
 
         /// <summary>
-        /// The answers of a quest or shop request, the account changed; null for any other request.
+        /// The answers of a quest or shop request (or of an event's, GameServer.Events.cs), the
+        /// account changed; null for any other request.
         /// </summary>
         List<PacketBase> QuestAndShopAnswers(Account account, PacketBase packet)
         {
+            var events = EventAnswers(account, packet);
+            if (events != null)
+                return events;
             if (packet is CGReceiveManyRewardReqPacket)
                 return ReceiveRewards(account, (CGReceiveManyRewardReqPacket)packet);
             if (packet is CGCheckCashItemCountReqPacket)
@@ -133,6 +137,7 @@ namespace M2Servers
         /// <summary>
         /// The rewards of the quests asked for: a quest of the story is the account's current one,
         /// its objective met and its reward not taken; taking it moves the story to the next quest.
+        /// A bingo event's quest gives its items (GameServer.Events.cs).
         /// </summary>
         List<PacketBase> ReceiveRewards(Account account, CGReceiveManyRewardReqPacket request)
         {
@@ -140,6 +145,15 @@ namespace M2Servers
             var results = new List<PacketBase> { answer };
             foreach (var quest in request.QuestInfoList ?? new List<KeyValuePair<QuestType, int>>())
             {
+                if (quest.Key == QuestType.BINGO)
+                {
+                    var given = BingoQuestReward(account, quest.Value);
+                    if (given == null)
+                        return new List<PacketBase> { new GCReceiveManyRewardAnsPacket { ErrorCode = ContentsErrorCode.NOT_COMPLETE_QUEST, SequenceId = request.SequenceId } };
+                    answer.QuestInfoList.Add(quest);
+                    results.Insert(0, given);
+                    continue;
+                }
                 if (quest.Key == QuestType.ACHIEVEMENT)
                 {
                     var achieved = AchievementStep(account, quest.Value);

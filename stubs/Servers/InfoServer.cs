@@ -1,8 +1,9 @@
 // Stand-in for the game's info/patch web server (006 InfoServerConnector, PatchConfig, the
 // PatchSub* states, InfoServerHelper): the maintenance list (the server groups, whose one
 // server is the lobby stand-in), the patch info, the character and user-role lists, the
-// inspect XML, the shop and event tables (the cash, coin and package shops and the connection
-// time bonus: DataTable/GetSaleCash, GetSaleCoin, GetSalePackage, GetConnectionTimeBonus, and in
+// inspect XML, the shop and event tables (the cash, coin and package shops, the connection
+// time bonus and the bingo event: DataTable/GetSaleCash, GetSaleCoin, GetSalePackage,
+// GetConnectionTimeBonus, GetBingoEvent, and in
 // DataTable/GetAllDataSequence beside the other info tables, empty), and a patch CDN under
 // /patch/ with either no patch (version 0) or the first patch (version 1: a zip of one asset
 // bundle per asset that the client ships under Resources/Patch and an empty one per name in
@@ -195,6 +196,9 @@ namespace M2Servers
             case "/DataTable/GetConnectionTimeBonus":
                 json = ConnectionTime();
                 break;
+            case "/DataTable/GetBingoEvent":
+                json = BingoEvent();
+                break;
             case "/DataTable/GetAllDataSequence":
                 json = AllDataSequence();
                 break;
@@ -264,7 +268,8 @@ namespace M2Servers
                         empty[field.Name] = new Dictionary<string, object>();
                 }
                 all[section.Name] = section.Name == "CashData" ? SaleCash() : section.Name == "CoinData" ? SaleCoin()
-                    : section.Name == "PackageData" ? SalePackage() : section.Name == "ConnectionTimeData" ? ConnectionTime() : empty;
+                    : section.Name == "PackageData" ? SalePackage() : section.Name == "ConnectionTimeData" ? ConnectionTime()
+                    : section.Name == "BingoEventData" ? BingoEvent() : empty;
             }
             return all;
         }
@@ -371,6 +376,32 @@ namespace M2Servers
         static Dictionary<string, object> TimeReward(string item, int amount, int minutes)
         {
             return new Dictionary<string, object> { { "Reward", item }, { "RewardAmount", amount }, { "ConnectionTimeMin", minutes } };
+        }
+
+        /// <summary>
+        /// The bingo event table (BingoEventSequence, as InfoBingoEventInfoReader reads it): one event
+        /// running, its reward for a first bingo and its settlement, items named as the
+        /// client's Item table names them.
+        /// </summary>
+        static object BingoEvent()
+        {
+            return new Dictionary<string, object> { { "Sequence", 1 }, { "BingoEvent", BingoEvents } };
+        }
+
+        public static readonly Dictionary<string, object>[] BingoEvents =
+        {
+            new Dictionary<string, object>
+            {
+                { "Id", 1 }, { "Title", "standin_bingo" }, { "ImageURL", string.Empty }, { "StartTime", "200001010000" }, { "EndTime", "209912312359" },
+                { "TicketCount", 5 }, { "MainRewardKey", "1" },
+                { "BingoRewardItem", new[] { BingoReward("1", "ITEM_SOMETOOLS_800", 1) } },
+                { "CalculateRewardItem", new Dictionary<string, object> { { "RewardItemId", "RUBIT_01" }, { "RewardAmount", 100 } } },
+            },
+        };
+
+        static Dictionary<string, object> BingoReward(string key, string item, int amount)
+        {
+            return new Dictionary<string, object> { { "Key", key }, { "Value", new Dictionary<string, object> { { "RewardItemId", item }, { "RewardAmount", amount } } } };
         }
 
         /// <summary>The product of a shop table by its id; null when the table has none.</summary>
