@@ -1,8 +1,11 @@
 // Stand-in for the game's game server: the hand-written answers of the missions and the bingo
 // event's quests, which change the account where the generic rule can't (a done mission's or
-// quest's reward given once, as the client's Quest_Mission and Quest rows name it). The bingo
-// board and quest list themselves are the account's, answered by the generic rule.
+// quest's reward given once, as the client's Quest_Mission and Quest rows name it), and the
+// day's quests with the bingo event's. The bingo board and quest list themselves are the
+// account's, answered by the generic rule.
+using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using M2Share.Packet.CGPacket;
 using SytaVia;
@@ -12,13 +15,31 @@ namespace M2Servers
     public partial class GameServer
     {
         /// <summary>
-        /// The answers of a mission's reward request, the account changed; null for any other request.
+        /// The answers of a mission's reward request (the account changed) or of the day's quests
+        /// request; null for any other request.
         /// </summary>
         List<PacketBase> EventAnswers(Account account, PacketBase packet)
         {
             if (packet is CGReceiveQuestMissionRewardReqPacket)
                 return MissionReward(account, (CGReceiveQuestMissionRewardReqPacket)packet);
+            if (packet is CGRequestDailyAndRandomQuestListReqPacket)
+            {
+                // The day's quests; while a bingo event runs, its quests are the day's too (the
+                // client takes the day's quests in place of all it holds, the bingo's among them).
+                var answers = new List<PacketBase> { Packets.Answer(typeof(GCRequestDailyAndRandomQuestListAnsPacket), account, packet) };
+                if (InfoServer.BingoEvents.Any(Runs))
+                    answers.Add(new GCRequestBingoQuestListAnsPacket { BingoQuestList = account.BingoQuestList });
+                return answers;
+            }
             return null;
+        }
+
+        /// <summary>An event of the info server's tables running now (its StartTime, EndTime).</summary>
+        static bool Runs(Dictionary<string, object> info)
+        {
+            var now = DateTime.UtcNow;
+            return DateTime.ParseExact((string)info["StartTime"], "yyyyMMddHHmm", CultureInfo.InvariantCulture) <= now
+                && now < DateTime.ParseExact((string)info["EndTime"], "yyyyMMddHHmm", CultureInfo.InvariantCulture);
         }
 
         /// <summary>
