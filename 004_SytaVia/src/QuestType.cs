@@ -26,7 +26,7 @@ namespace SytaVia
          RANDOM_DAILY = 13,
          ADVENTURE = 14,
          STORY = STORY_PC,
-         Daily = 16,
+         Daily = DAILY_PC,
          Weekly = 17,
          Map = 18,
          MainStoryQuest = STORY_PC,

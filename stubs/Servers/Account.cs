@@ -124,8 +124,11 @@ namespace M2Servers
                 NpcClassDataList.Add(new NpcClassData { Id = 3000 + i, ClassId = i, Grade = 1, Level = 1, SkillDataList = new List<BaseSkillData>() });
                 DeckId.NpcIdList.Add(3000 + i);
                 EquipItemList.Add(new EquipItem { ItemId = 4000 + i, ItemTableId = i, Grade = 1, Level = 1, ItemSubStatInfoList = new List<ItemSubStatInfo>() });
-                DailyQuestList.Add(new SimpleQuestData { Id = i });
+                DailyQuestList.Add(new SimpleQuestData { Id = i, Value1 = 1 });
             }
+            // The day's quests (Value1 the objective count, Value2 the count reached): one more, done,
+            // its reward not taken yet.
+            DailyQuestList.Add(new SimpleQuestData { Id = 851, Value1 = 1, Value2 = 1 });
             // Two more swords (to feed to another, to sell).
             for (int i = 4; i <= 5; i++)
                 EquipItemList.Add(new EquipItem { ItemId = 4000 + i, ItemTableId = 1, Grade = 1, Level = 1, ItemSubStatInfoList = new List<ItemSubStatInfo>() });

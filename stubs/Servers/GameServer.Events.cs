@@ -1,5 +1,5 @@
-// Stand-in for the game's game server: the hand-written answers of the missions and the bingo
-// event's quests, which change the account where the generic rule can't (a done mission's or
+// Stand-in for the game's game server: the hand-written answers of the missions, the day's
+// quests and the bingo event's quests, which change the account where the generic rule can't (a done mission's or
 // quest's reward given once, as the client's Quest_Mission and Quest rows name it), and the
 // day's quests with the bingo event's. The bingo board and quest list themselves are the
 // account's, answered by the generic rule.
@@ -26,7 +26,10 @@ namespace M2Servers
             {
                 // The day's quests; while a bingo event runs, its quests are the day's too (the
                 // client takes the day's quests in place of all it holds, the bingo's among them).
-                var answers = new List<PacketBase> { Packets.Answer(typeof(GCRequestDailyAndRandomQuestListAnsPacket), account, packet) };
+                // They last until the next midnight (UTC), when the client asks again.
+                var day = (GCRequestDailyAndRandomQuestListAnsPacket)Packets.Answer(typeof(GCRequestDailyAndRandomQuestListAnsPacket), account, packet);
+                day.NextResetTime = DateTime.UtcNow.Date.AddDays(1);
+                var answers = new List<PacketBase> { day };
                 if (InfoServer.BingoEvents.Any(Runs))
                     answers.Add(new GCRequestBingoQuestListAnsPacket { BingoQuestList = account.BingoQuestList });
                 return answers;
@@ -66,13 +69,13 @@ namespace M2Servers
         }
 
         /// <summary>
-        /// A done quest of the bingo event's (the account's BingoQuestList), its reward not taken:
-        /// taken (the REWARD_ items of its Quest row given), the new amounts notified; null when the
-        /// quest isn't one that can be rewarded.
+        /// A done quest of the day's (the account's DailyQuestList) or of the bingo event's (its
+        /// BingoQuestList), its reward not taken: taken (the REWARD_ items of its Quest row given),
+        /// the new amounts notified; null when the quest isn't one that can be rewarded.
         /// </summary>
-        GCPlayerAssetNotifyPacket BingoQuestReward(Account account, int questId)
+        GCPlayerAssetNotifyPacket DailyQuestReward(Account account, QuestType type, int questId)
         {
-            var quest = account.BingoQuestList.FirstOrDefault(q => q.Id == questId);
+            var quest = (type == QuestType.BINGO ? account.BingoQuestList : account.DailyQuestList).FirstOrDefault(q => q.Id == questId);
             var row = Rows("Quest").FirstOrDefault(r => (int)r["ID"] == questId);
             if (quest == null || row == null || quest.ReceiveReward || quest.Value2 < quest.Value1)
                 return null;

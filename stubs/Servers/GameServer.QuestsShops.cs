@@ -137,7 +137,7 @@ namespace M2Servers
         /// <summary>
         /// The rewards of the quests asked for: a quest of the story is the account's current one,
         /// its objective met and its reward not taken; taking it moves the story to the next quest.
-        /// A bingo event's quest gives its items (GameServer.Events.cs).
+        /// A quest of the day's or of the bingo event's gives its items (GameServer.Events.cs).
         /// </summary>
         List<PacketBase> ReceiveRewards(Account account, CGReceiveManyRewardReqPacket request)
         {
@@ -145,9 +145,9 @@ namespace M2Servers
             var results = new List<PacketBase> { answer };
             foreach (var quest in request.QuestInfoList ?? new List<KeyValuePair<QuestType, int>>())
             {
-                if (quest.Key == QuestType.BINGO)
+                if (quest.Key == QuestType.BINGO || quest.Key == QuestType.DAILY_PC)
                 {
-                    var given = BingoQuestReward(account, quest.Value);
+                    var given = DailyQuestReward(account, quest.Key, quest.Value);
                     if (given == null)
                         return new List<PacketBase> { new GCReceiveManyRewardAnsPacket { ErrorCode = ContentsErrorCode.NOT_COMPLETE_QUEST, SequenceId = request.SequenceId } };
                     answer.QuestInfoList.Add(quest);

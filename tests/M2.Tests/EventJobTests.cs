@@ -4,8 +4,8 @@ using SytaVia;
 using UnityEngine;
 using Xunit;
 
-// Jobs 37 and 38 from the world map by a player's taps, the rest of issue 25: a mission's reward
-// and the bingo event's board and quest reward.
+// Jobs 37 and 38 from the world map by a player's taps, the rest of issue 25: a mission's and a
+// day's quest's rewards, and the bingo event's board and quest reward.
 [Collection("Client")]
 public class EventJobTests
 {
@@ -48,6 +48,38 @@ public class EventJobTests
         mClient.RunUntil(() => ClientHost.Find("PageQuestMission/RecyclingContent/Slot0/BundleData/Complete") != null, "the mission shown taken");
         Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
 
+        mClient.ToWorldMap();
+    }
+
+    // Job 37, the day's quests: the town's slide menu, the quest page's daily tab (the day's quests
+    // asked for), the reward of the day's quest whose objective is met taken (its Quest row's gold),
+    // in the account and on the player; the quest shows it taken.
+    [Fact]
+    public void DailyQuestRewardTaken()
+    {
+        int exceptions = EngineHost.Exceptions.Count;
+        mClient.ToTown();
+        var account = mClient.Servers.Account;
+        int gold;
+        lock (account)
+            gold = account.PlayerAssetMap[Gold];
+
+        mClient.TapWhenShown("SlideMenu/QuestOpenListener");
+        mClient.TapWhenShown("SlideMenu/QuestListener");
+        mClient.WaitForTop(UIPageKind.Page_Quest_Main);
+        mClient.TapWhenShown("PageQuestMain/DailyContent/RecyclingContent/Slot0/BundleData/ReceiveListener");
+        mClient.WaitForTop(UIPageKind.Page_RewardList);
+
+        lock (account)
+        {
+            Assert.True(account.DailyQuestList.Single(q => q.Id == 851).ReceiveReward);
+            Assert.Equal(gold + 100, account.PlayerAssetMap[Gold]);
+        }
+        Assert.Equal(gold + 100, Player.Instance.GetAsset(Gold));
+        Assert.True(Player.Instance.GetDailyQuestData(QuestType.DAILY_PC, 851).ReceiveReward);
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+
+        mClient.Tap("PageRewardList/ConfirmListener");
         mClient.ToWorldMap();
     }
 
