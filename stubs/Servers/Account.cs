@@ -6,6 +6,7 @@
 // change it.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using M2Share.Packet.CGPacket;
 using SytaVia;
 
@@ -51,12 +52,10 @@ namespace M2Servers
         // The monthly login bonus (the Login_Bonus row, the days stamped): its first day, stamped at
         // an earlier login today (First false: nothing new to show at this login).
         public LoginBonusData LoginBonusData = new LoginBonusData { Id = 800, RewardId = 1 };
-        // The bingo event's board (the info server's event: 3 x 3 numbers, none marked yet), its
-        // lines and rewards done, and its quests (Value1 the objective count, Value2 the count
-        // reached): the first one's objective met, its reward not taken yet.
-        public List<BingoData> BinogDataList = new List<BingoData> { new BingoData { Value = 1 }, new BingoData { Value = 2 }, new BingoData { Value = 3 }, new BingoData { Value = 4 }, new BingoData { Value = 5 }, new BingoData { Value = 6 }, new BingoData { Value = 7 }, new BingoData { Value = 8 }, new BingoData { Value = 9 } };
-        public HashSet<BingoLineType> CompleteBingoLineSet = new HashSet<BingoLineType>();
-        public HashSet<KeyValuePair<BingoRewardType, int>> CompleteBingoRewardSet = new HashSet<KeyValuePair<BingoRewardType, int>>();
+        // The bingo event's board (the info server's event: 3 x 3 numbers, none marked yet, so no
+        // line done) and its quests (Value1 the objective count, Value2 the count reached): the
+        // first one's objective met, its reward not taken yet.
+        public List<BingoData> BinogDataList = Enumerable.Range(1, 9).Select(value => new BingoData { Value = value }).ToList();
         public List<SimpleQuestData> BingoQuestList = new List<SimpleQuestData> { new SimpleQuestData { Id = 850, Value1 = 1, Value2 = 1 } };
         // The contents guide's rewards taken, by the content's id.
         public Dictionary<int, ContentsGuide> ContentsGuide = new Dictionary<int, ContentsGuide>();

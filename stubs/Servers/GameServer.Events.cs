@@ -1,8 +1,8 @@
 // Stand-in for the game's game server: the hand-written answers of the missions, the day's
-// quests and the bingo event's quests, which change the account where the generic rule can't (a done mission's or
-// quest's reward given once, as the client's Quest_Mission and Quest rows name it), and the
-// day's quests with the bingo event's. The bingo board and quest list themselves are the
-// account's, answered by the generic rule.
+// quests and the bingo event's quests, which change the account where the generic rule can't
+// (a done mission's or quest's reward given once, as the client's Quest_Mission and Quest rows
+// name it), and the day's quests sent with the bingo event's. The bingo board and quest list
+// themselves are the account's, answered by the generic rule.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
