@@ -1,0 +1,51 @@
+using System.Linq;
+using M2UnityHost;
+using M2Client;
+using SytaVia;
+using UnityEngine;
+using Xunit;
+
+// Jobs 25, 26 and 30 (hero and character growth, profile and rename), the parts beyond
+// CharacterJobTests, each run by a player's taps from the world map against the server stand-ins.
+[Collection("Client")]
+public class CharacterGrowthJobTests
+{
+    readonly ClientFixture mClient;
+
+    public CharacterGrowthJobTests(ClientFixture client)
+    {
+        mClient = client;
+    }
+
+    void OnTop(UIPageKind kind)
+    {
+        mClient.RunUntil(() => M2.UI.GetCurrentAdditivePageKind() == kind, kind.ToString());
+    }
+
+    static void NoNewExceptions(int before)
+    {
+        Assert.True(EngineHost.Exceptions.Count == before, "exceptions on the job's path; " + string.Join(" | ", EngineHost.Exceptions.Skip(before).Select(e => e.GetType().Name + ": " + e.Message + " " + e.StackTrace)));
+    }
+
+    [Fact]
+    public void Job30_ProfileImageAndFrameApplied()
+    {
+        mClient.ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+
+        // The town's top bar: its profile picture, an image, a frame, apply.
+        mClient.Tap("TopBar/UserInfo/ProfileImageListener");
+        OnTop(UIPageKind.Page_Vip_Profile);
+        mClient.Tap("ProfileImageContent/Slot0/BundleDatas0/Listener");
+        mClient.Tap("ProfileFrameContent/Slot0/BundleData/Listener");
+        mClient.Tap("PageVipProfile/ProfileApplyListener");
+        mClient.RunUntil(() => Player.Instance.ProfileImageTableId == 650, "the profile's change");
+
+        Assert.Equal(651, Player.Instance.ProfileFrameTableId);
+        Assert.Equal(650, mClient.Servers.Account.UserData.PcData.ProfileId);
+        Assert.Equal(651, mClient.Servers.Account.UserData.PcData.FrameId);
+        NoNewExceptions(exceptions);
+
+        mClient.ToWorldMap();
+    }
+}
