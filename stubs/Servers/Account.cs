@@ -109,7 +109,8 @@ namespace M2Servers
                 return;
             }
 
-            PcClass = new PcClassData { Id = PcId, ClassId = 1, Grade = 1, Level = 1, SkillDataList = new List<BaseSkillData>() };
+            // The character knows its class's skill at level 1 (to raise it).
+            PcClass = new PcClassData { Id = PcId, ClassId = 1, Grade = 1, Level = 1, SkillDataList = new List<BaseSkillData> { new BaseSkillData { SkillId = 650, SkillLevel = 1 } } };
             TownData = new TownData { TownLevel = 1 };
             DeckId = new DeckId { PcDbIdMain = PcId, NpcIdList = new List<long>() };
             for (int i = 1; i <= 3; i++)

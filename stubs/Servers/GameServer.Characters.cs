@@ -1,7 +1,8 @@
 // Stand-in for the game's game server: the hand-written answers of the characters' growth and
-// profile, which change the account where the generic rule can't (the profile picture and frame
-// kept in the character's data).
+// profile, which change the account where the generic rule can't (a skill raised at the design
+// tables' cost, the profile picture and frame kept in the character's data).
 using System.Collections.Generic;
+using System.Linq;
 using M2Share.Packet.CGPacket;
 using SytaVia;
 
@@ -15,9 +16,49 @@ namespace M2Servers
         /// </summary>
         List<PacketBase> CharacterAnswers(Account account, PacketBase packet)
         {
+            if (packet is CGDevelopSkillLevelReqPacket)
+                return DevelopSkillLevel(account, (CGDevelopSkillLevelReqPacket)packet);
             if (packet is CGUpdateVIPProfileReqPacket)
                 return new List<PacketBase> { UpdateProfile(account, (CGUpdateVIPProfileReqPacket)packet) };
             return null;
+        }
+
+        /// <summary>
+        /// A skill of the character's class raised to the level the request names, at its cost in
+        /// the design tables (Skill SKILL_LEVEL_UP_COST: the Skill_Level_Up_Cost row, whose
+        /// COST_LV and RUBIT_LV of each level passed are spent in its COST_ITEM and in gold);
+        /// NOT_ENOUGH_ITEM (nothing spent) when the account holds less.
+        /// </summary>
+        List<PacketBase> DevelopSkillLevel(Account account, CGDevelopSkillLevelReqPacket request)
+        {
+            var pc = account.UserData.BasicInfo.PcClassData.First(c => c.ClassId == request.ClassId);
+            var skill = pc.SkillDataList.FirstOrDefault(k => k.SkillId == request.SkillId);
+            if (skill == null)
+                pc.SkillDataList.Add(skill = new BaseSkillData { SkillId = request.SkillId });
+            var answer = new GCPcDevelopSkillLevelAnsPacket { ClassDbId = pc.Id, SkillId = skill.SkillId, SkillLevel = skill.SkillLevel };
+            var cost = Rows("Skill_Level_Up_Cost").FirstOrDefault(r => r["NAME"].Equals(Rows("Skill").First(r2 => (int)r2["ID"] == request.SkillId)["SKILL_LEVEL_UP_COST"]));
+            int stones = 0, gold = 0;
+            for (int level = skill.SkillLevel; cost != null && level < request.TargetLevel; level++)
+            {
+                stones += (int)cost["COST_LV" + level];
+                gold += (int)cost["RUBIT_LV" + level];
+            }
+            int stone = cost != null ? ItemId((string)cost["COST_ITEM"]) : 0;
+            int rubit = Rows("Item").Where(r => (string)r["CATEGORY"] == "RUBIT").Select(r => (int)r["ID"]).FirstOrDefault();
+            int haveStones, haveGold;
+            account.PlayerAssetMap.TryGetValue(stone, out haveStones);
+            account.PlayerAssetMap.TryGetValue(rubit, out haveGold);
+            if (haveStones < stones || haveGold < gold)
+            {
+                answer.ErrorCode = ContentsErrorCode.NOT_ENOUGH_ITEM;
+                return new List<PacketBase> { answer };
+            }
+            account.Spend(stone, stones);
+            account.Spend(rubit, gold);
+            skill.SkillLevel = request.TargetLevel;
+            answer.SkillLevel = skill.SkillLevel;
+            answer.ErrorCode = ContentsErrorCode.SUCCESS;
+            return new List<PacketBase> { AssetNotice(account, AssetUpdateReason.Skill_Develop, stone, rubit), answer };
         }
 
         /// <summary>

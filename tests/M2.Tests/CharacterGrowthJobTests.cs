@@ -48,4 +48,31 @@ public class CharacterGrowthJobTests
 
         mClient.ToWorldMap();
     }
+
+    [Fact]
+    public void Job26_CharacterSkillRaisedALevel()
+    {
+        mClient.ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+
+        // The roster's player-character tab, the character, its skill tab, the active skills, the
+        // class's skill (its level-up panel), level up.
+        mClient.Tap("CharacterListener");
+        OnTop(UIPageKind.Page_CharacterSelect);
+        mClient.Tap("PcClassTab/EventListener");
+        mClient.Tap("CharacterContent/Slot0/Bundles0/SlotRoot/SLOT(Clone)");
+        OnTop(UIPageKind.Page_CharacterInfo);
+        mClient.Tap("CharacterContentsInfo/SkillTab/EventListener");
+        mClient.Tap("CharacterSkillContent/ActiveTab/EventListener");
+        mClient.Tap("SkillInfoRecycling/Slot0/SkillInfoData/SkillClickListener");
+        mClient.Tap("SkillLevelUp/SkillLevelUpClickListener");
+        M2Client.PcClassData pc = Player.Instance.GetPcClassDataByDbId(mClient.Servers.Account.PcId);
+        mClient.RunUntil(() => pc.SkillDatas.Single(k => k.SkillId == 650).SkillLevel == 2, "the skill's level up");
+
+        // Its first level costs no stone and no gold (Skill_Level_Up_Cost COST_LV1, RUBIT_LV1).
+        Assert.Equal(2, mClient.Servers.Account.PcClass.SkillDataList.Single(k => k.SkillId == 650).SkillLevel);
+        NoNewExceptions(exceptions);
+
+        mClient.ToWorldMap();
+    }
 }
