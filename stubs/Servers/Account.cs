@@ -109,8 +109,9 @@ namespace M2Servers
                 return;
             }
 
-            // The character knows its class's skill at level 1 (to raise it).
-            PcClass = new PcClassData { Id = PcId, ClassId = 1, Grade = 1, Level = 1, SkillDataList = new List<BaseSkillData> { new BaseSkillData { SkillId = 650, SkillLevel = 1 } } };
+            // The character knows its class's skill at level 1 (to raise it); it is at its grade's
+            // top level and exp (MAX_LEVEL_GRADE1 10, PC_Class_Level_Up 1000), to be promoted.
+            PcClass = new PcClassData { Id = PcId, ClassId = 1, Grade = 1, Level = 10, Exp = 1000, SkillDataList = new List<BaseSkillData> { new BaseSkillData { SkillId = 650, SkillLevel = 1 } } };
             TownData = new TownData { TownLevel = 1 };
             DeckId = new DeckId { PcDbIdMain = PcId, NpcIdList = new List<long>() };
             for (int i = 1; i <= 3; i++)
@@ -130,6 +131,8 @@ namespace M2Servers
             QuestMissionDataMap.Add(1, new QuestMissionData { Id = 1, ObjectiveId = 1 });
             // Gold (RUBIT_01), which the coin shop's products cost.
             PlayerAssetMap[800] = 10000;
+            // A grade-up stone (ITEM_PC_GRADEUP_653), which the character's promotion takes.
+            PlayerAssetMap[653] = 1;
 
             Guild = new GuildInfo { GuildId = 5001, GuildName = "Stand-in Guild", MasterPcId = PcId, MasterCharacterName = Name, GuildLevel = 1, CurrentMemberCount = 1, Emblem = new GuildEmblem() };
             MemberList.Add(new GuildMemberInfo { Id = PcId, Name = Name, GuildId = Guild.GuildId, GuildName = Guild.GuildName, Position = GuildPosition.MASTER });

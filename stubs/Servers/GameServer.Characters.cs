@@ -1,6 +1,7 @@
 // Stand-in for the game's game server: the hand-written answers of the characters' growth and
 // profile, which change the account where the generic rule can't (a skill raised at the design
-// tables' cost, the profile picture and frame kept in the character's data).
+// tables' cost, a class promoted at its grade-up cost, the profile picture and frame kept in the
+// character's data).
 using System.Collections.Generic;
 using System.Linq;
 using M2Share.Packet.CGPacket;
@@ -18,6 +19,8 @@ namespace M2Servers
         {
             if (packet is CGDevelopSkillLevelReqPacket)
                 return DevelopSkillLevel(account, (CGDevelopSkillLevelReqPacket)packet);
+            if (packet is CGPromotionPcClassReqPacket)
+                return PromotePcClass(account, (CGPromotionPcClassReqPacket)packet);
             if (packet is CGUpdateVIPProfileReqPacket)
                 return new List<PacketBase> { UpdateProfile(account, (CGUpdateVIPProfileReqPacket)packet) };
             return null;
@@ -59,6 +62,36 @@ namespace M2Servers
             answer.SkillLevel = skill.SkillLevel;
             answer.ErrorCode = ContentsErrorCode.SUCCESS;
             return new List<PacketBase> { AssetNotice(account, AssetUpdateReason.Skill_Develop, stone, rubit), answer };
+        }
+
+        /// <summary>
+        /// The character's class promoted a grade, at its cost in the design tables (the
+        /// PC_Class_Grade_Up row of the class's CLASS_TYPE: GRADE_UP_STONE_COUNT_G of its grade in
+        /// GRADE_UP_STONE_G, GRADE_UP_COST_G in gold); NOT_ENOUGH_ITEM (nothing spent) when the
+        /// account holds less.
+        /// </summary>
+        List<PacketBase> PromotePcClass(Account account, CGPromotionPcClassReqPacket request)
+        {
+            var pc = account.UserData.BasicInfo.PcClassData.First(c => c.ClassId == request.ClassId);
+            var answer = new GCPromotionPcClassAnsPacket { PcClassData = pc };
+            var classType = Rows("PC_Class").First(r => (int)r["ID"] == pc.ClassId)["CLASS_TYPE"];
+            var cost = Rows("PC_Class_Grade_Up").First(r => r["CLASS_TYPE"].Equals(classType));
+            int stone = ItemId((string)cost["GRADE_UP_STONE_G" + pc.Grade]);
+            int stones = (int)cost["GRADE_UP_STONE_COUNT_G" + pc.Grade];
+            int gold = (int)cost["GRADE_UP_COST_G" + pc.Grade];
+            int rubit = Rows("Item").Where(r => (string)r["CATEGORY"] == "RUBIT").Select(r => (int)r["ID"]).First();
+            int haveStones, haveGold;
+            account.PlayerAssetMap.TryGetValue(stone, out haveStones);
+            account.PlayerAssetMap.TryGetValue(rubit, out haveGold);
+            if (haveStones < stones || haveGold < gold)
+            {
+                answer.ErrorCode = ContentsErrorCode.NOT_ENOUGH_ITEM;
+                return new List<PacketBase> { answer };
+            }
+            account.Spend(stone, stones);
+            account.Spend(rubit, gold);
+            pc.Grade++;
+            return new List<PacketBase> { AssetNotice(account, AssetUpdateReason.PcClass_Promotion, stone, rubit), answer };
         }
 
         /// <summary>

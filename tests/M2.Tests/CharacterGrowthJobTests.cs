@@ -75,4 +75,32 @@ public class CharacterGrowthJobTests
 
         mClient.ToWorldMap();
     }
+
+    [Fact]
+    public void Job26_CharacterPromotedAGrade()
+    {
+        mClient.ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+
+        // The roster's player-character tab, the character (at its grade's top level), its class
+        // develop page (grade up), promote.
+        mClient.Tap("CharacterListener");
+        OnTop(UIPageKind.Page_CharacterSelect);
+        mClient.Tap("PcClassTab/EventListener");
+        mClient.Tap("CharacterContent/Slot0/Bundles0/SlotRoot/SLOT(Clone)");
+        OnTop(UIPageKind.Page_CharacterInfo);
+        mClient.Tap("CharacterContentsInfo/ClassDevelopListener");
+        OnTop(UIPageKind.Page_PC_Develop);
+        mClient.Tap("OneBtnGoodsPoint/EventListener");
+        M2Client.PcClassData pc = Player.Instance.GetPcClassDataByDbId(mClient.Servers.Account.PcId);
+        mClient.RunUntil(() => pc.Grade == 2, "the character's promotion");
+
+        // PC_Class_Grade_Up (DEAL): one ITEM_PC_GRADEUP_653 and 100 gold.
+        Assert.Equal(2, mClient.Servers.Account.PcClass.Grade);
+        Assert.Equal(0, mClient.Servers.Account.PlayerAssetMap[653]);
+        Assert.Equal(0, Player.Instance.GetAsset(653));
+        NoNewExceptions(exceptions);
+
+        mClient.ToWorldMap();
+    }
 }

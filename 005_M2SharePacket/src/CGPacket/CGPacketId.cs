@@ -1051,7 +1051,7 @@ namespace M2Share.Packet.CGPacket
         GCPCRESETITEMNOTIFY = 4515,
         GCEVENTLEAVETIMENOTIFY = 4516,
         UPDATE_AP_ANS = 4517,
-        LCPROMOTIONCLASSINFOANS = 4518,
+        LCPROMOTIONCLASSINFOANS = GC_PromotionPcClassAnsPacketId,
         LCREBIRTHCLASSINFOANS = 4519,
         VIPPacketGroupEnd = 4608,
         /// <summary>
