@@ -47,21 +47,15 @@ namespace M2Servers
                 gold += (int)cost["RUBIT_LV" + level];
             }
             int stone = cost != null ? ItemId((string)cost["COST_ITEM"]) : 0;
-            int rubit = Rows("Item").Where(r => (string)r["CATEGORY"] == "RUBIT").Select(r => (int)r["ID"]).FirstOrDefault();
-            int haveStones, haveGold;
-            account.PlayerAssetMap.TryGetValue(stone, out haveStones);
-            account.PlayerAssetMap.TryGetValue(rubit, out haveGold);
-            if (haveStones < stones || haveGold < gold)
+            if (!SpendBoth(account, stone, stones, Gold(), gold))
             {
                 answer.ErrorCode = ContentsErrorCode.NOT_ENOUGH_ITEM;
                 return new List<PacketBase> { answer };
             }
-            account.Spend(stone, stones);
-            account.Spend(rubit, gold);
             skill.SkillLevel = request.TargetLevel;
             answer.SkillLevel = skill.SkillLevel;
             answer.ErrorCode = ContentsErrorCode.SUCCESS;
-            return new List<PacketBase> { AssetNotice(account, AssetUpdateReason.Skill_Develop, stone, rubit), answer };
+            return new List<PacketBase> { AssetNotice(account, AssetUpdateReason.Skill_Develop, stone, Gold()), answer };
         }
 
         /// <summary>
@@ -79,19 +73,32 @@ namespace M2Servers
             int stone = ItemId((string)cost["GRADE_UP_STONE_G" + pc.Grade]);
             int stones = (int)cost["GRADE_UP_STONE_COUNT_G" + pc.Grade];
             int gold = (int)cost["GRADE_UP_COST_G" + pc.Grade];
-            int rubit = Rows("Item").Where(r => (string)r["CATEGORY"] == "RUBIT").Select(r => (int)r["ID"]).First();
-            int haveStones, haveGold;
-            account.PlayerAssetMap.TryGetValue(stone, out haveStones);
-            account.PlayerAssetMap.TryGetValue(rubit, out haveGold);
-            if (haveStones < stones || haveGold < gold)
+            if (!SpendBoth(account, stone, stones, Gold(), gold))
             {
                 answer.ErrorCode = ContentsErrorCode.NOT_ENOUGH_ITEM;
                 return new List<PacketBase> { answer };
             }
-            account.Spend(stone, stones);
-            account.Spend(rubit, gold);
             pc.Grade++;
-            return new List<PacketBase> { AssetNotice(account, AssetUpdateReason.PcClass_Promotion, stone, rubit), answer };
+            return new List<PacketBase> { AssetNotice(account, AssetUpdateReason.PcClass_Promotion, stone, Gold()), answer };
+        }
+
+        /// <summary>Gold's table id: the first item of category RUBIT.</summary>
+        int Gold()
+        {
+            return Rows("Item").Where(r => (string)r["CATEGORY"] == "RUBIT").Select(r => (int)r["ID"]).First();
+        }
+
+        /// <summary>Spends two amounts of assets, both or (when the account holds less of either) none.</summary>
+        static bool SpendBoth(Account account, int first, int firstAmount, int second, int secondAmount)
+        {
+            int haveFirst, haveSecond;
+            account.PlayerAssetMap.TryGetValue(first, out haveFirst);
+            account.PlayerAssetMap.TryGetValue(second, out haveSecond);
+            if (haveFirst < firstAmount || haveSecond < secondAmount)
+                return false;
+            account.Spend(first, firstAmount);
+            account.Spend(second, secondAmount);
+            return true;
         }
 
         /// <summary>
