@@ -1,0 +1,116 @@
+// Stand-in for the game's game server: the hand-written answers of the characters' growth and
+// profile, which change the account where the generic rule can't (a skill raised at the design
+// tables' cost, a class promoted at its grade-up cost, the profile picture and frame kept in the
+// character's data).
+using System.Collections.Generic;
+using System.Linq;
+using M2Share.Packet.CGPacket;
+using SytaVia;
+
+namespace M2Servers
+{
+    public partial class GameServer
+    {
+        /// <summary>
+        /// The answers of a character growth or profile request, the account changed; null for any
+        /// other request.
+        /// </summary>
+        List<PacketBase> CharacterAnswers(Account account, PacketBase packet)
+        {
+            if (packet is CGDevelopSkillLevelReqPacket)
+                return DevelopSkillLevel(account, (CGDevelopSkillLevelReqPacket)packet);
+            if (packet is CGPromotionPcClassReqPacket)
+                return PromotePcClass(account, (CGPromotionPcClassReqPacket)packet);
+            if (packet is CGUpdateVIPProfileReqPacket)
+                return new List<PacketBase> { UpdateProfile(account, (CGUpdateVIPProfileReqPacket)packet) };
+            return null;
+        }
+
+        /// <summary>
+        /// A skill of the character's class raised to the level the request names, at its cost in
+        /// the design tables (Skill SKILL_LEVEL_UP_COST: the Skill_Level_Up_Cost row, whose
+        /// COST_LV and RUBIT_LV of each level passed are spent in its COST_ITEM and in gold);
+        /// NOT_ENOUGH_ITEM (nothing spent) when the account holds less.
+        /// </summary>
+        List<PacketBase> DevelopSkillLevel(Account account, CGDevelopSkillLevelReqPacket request)
+        {
+            var pc = account.UserData.BasicInfo.PcClassData.First(c => c.ClassId == request.ClassId);
+            var skill = pc.SkillDataList.FirstOrDefault(k => k.SkillId == request.SkillId);
+            if (skill == null)
+                pc.SkillDataList.Add(skill = new BaseSkillData { SkillId = request.SkillId });
+            var answer = new GCPcDevelopSkillLevelAnsPacket { ClassDbId = pc.Id, SkillId = skill.SkillId, SkillLevel = skill.SkillLevel };
+            var cost = Rows("Skill_Level_Up_Cost").FirstOrDefault(r => r["NAME"].Equals(Rows("Skill").First(r2 => (int)r2["ID"] == request.SkillId)["SKILL_LEVEL_UP_COST"]));
+            int stones = 0, gold = 0;
+            for (int level = skill.SkillLevel; cost != null && level < request.TargetLevel; level++)
+            {
+                stones += (int)cost["COST_LV" + level];
+                gold += (int)cost["RUBIT_LV" + level];
+            }
+            int stone = cost != null ? ItemId((string)cost["COST_ITEM"]) : 0;
+            if (!SpendBoth(account, stone, stones, Gold(), gold))
+            {
+                answer.ErrorCode = ContentsErrorCode.NOT_ENOUGH_ITEM;
+                return new List<PacketBase> { answer };
+            }
+            skill.SkillLevel = request.TargetLevel;
+            answer.SkillLevel = skill.SkillLevel;
+            answer.ErrorCode = ContentsErrorCode.SUCCESS;
+            return new List<PacketBase> { AssetNotice(account, AssetUpdateReason.Skill_Develop, stone, Gold()), answer };
+        }
+
+        /// <summary>
+        /// The character's class promoted a grade, at its cost in the design tables (the
+        /// PC_Class_Grade_Up row of the class's CLASS_TYPE: GRADE_UP_STONE_COUNT_G of its grade in
+        /// GRADE_UP_STONE_G, GRADE_UP_COST_G in gold); NOT_ENOUGH_ITEM (nothing spent) when the
+        /// account holds less.
+        /// </summary>
+        List<PacketBase> PromotePcClass(Account account, CGPromotionPcClassReqPacket request)
+        {
+            var pc = account.UserData.BasicInfo.PcClassData.First(c => c.ClassId == request.ClassId);
+            var answer = new GCPromotionPcClassAnsPacket { PcClassData = pc };
+            var classType = Rows("PC_Class").First(r => (int)r["ID"] == pc.ClassId)["CLASS_TYPE"];
+            var cost = Rows("PC_Class_Grade_Up").First(r => r["CLASS_TYPE"].Equals(classType));
+            int stone = ItemId((string)cost["GRADE_UP_STONE_G" + pc.Grade]);
+            int stones = (int)cost["GRADE_UP_STONE_COUNT_G" + pc.Grade];
+            int gold = (int)cost["GRADE_UP_COST_G" + pc.Grade];
+            if (!SpendBoth(account, stone, stones, Gold(), gold))
+            {
+                answer.ErrorCode = ContentsErrorCode.NOT_ENOUGH_ITEM;
+                return new List<PacketBase> { answer };
+            }
+            pc.Grade++;
+            return new List<PacketBase> { AssetNotice(account, AssetUpdateReason.PcClass_Promotion, stone, Gold()), answer };
+        }
+
+        /// <summary>Gold's table id: the first item of category RUBIT.</summary>
+        int Gold()
+        {
+            return Rows("Item").Where(r => (string)r["CATEGORY"] == "RUBIT").Select(r => (int)r["ID"]).First();
+        }
+
+        /// <summary>Spends two amounts of assets, both or (when the account holds less of either) none.</summary>
+        static bool SpendBoth(Account account, int first, int firstAmount, int second, int secondAmount)
+        {
+            int haveFirst, haveSecond;
+            account.PlayerAssetMap.TryGetValue(first, out haveFirst);
+            account.PlayerAssetMap.TryGetValue(second, out haveSecond);
+            if (haveFirst < firstAmount || haveSecond < secondAmount)
+                return false;
+            account.Spend(first, firstAmount);
+            account.Spend(second, secondAmount);
+            return true;
+        }
+
+        /// <summary>
+        /// The character's profile picture and frame: the ones the request names, kept in its data
+        /// (which the login answer carries).
+        /// </summary>
+        PacketBase UpdateProfile(Account account, CGUpdateVIPProfileReqPacket request)
+        {
+            var pc = account.UserData.PcData;
+            pc.ProfileId = request.VIPProfileId;
+            pc.FrameId = request.VIPFrameId;
+            return new GCUpdateVIPProfileAnsPacket { ErrorCode = ContentsErrorCode.SUCCESS, VIPProfileId = pc.ProfileId, VIPFrameId = pc.FrameId };
+        }
+    }
+}

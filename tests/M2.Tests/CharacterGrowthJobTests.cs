@@ -1,0 +1,106 @@
+using System.Linq;
+using M2UnityHost;
+using M2Client;
+using SytaVia;
+using UnityEngine;
+using Xunit;
+
+// Jobs 25, 26 and 30 (hero and character growth, profile and rename), the parts beyond
+// CharacterJobTests, each run by a player's taps from the world map against the server stand-ins.
+[Collection("Client")]
+public class CharacterGrowthJobTests
+{
+    readonly ClientFixture mClient;
+
+    public CharacterGrowthJobTests(ClientFixture client)
+    {
+        mClient = client;
+    }
+
+    void OnTop(UIPageKind kind)
+    {
+        mClient.RunUntil(() => M2.UI.GetCurrentAdditivePageKind() == kind, kind.ToString());
+    }
+
+    static void NoNewExceptions(int before)
+    {
+        Assert.True(EngineHost.Exceptions.Count == before, "exceptions on the job's path; " + string.Join(" | ", EngineHost.Exceptions.Skip(before).Select(e => e.GetType().Name + ": " + e.Message + " " + e.StackTrace)));
+    }
+
+    [Fact]
+    public void Job30_ProfileImageAndFrameApplied()
+    {
+        mClient.ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+
+        // The town's top bar: its profile picture, an image, a frame, apply.
+        mClient.Tap("TopBar/UserInfo/ProfileImageListener");
+        OnTop(UIPageKind.Page_Vip_Profile);
+        mClient.Tap("ProfileImageContent/Slot0/BundleDatas0/Listener");
+        mClient.Tap("ProfileFrameContent/Slot0/BundleData/Listener");
+        mClient.Tap("PageVipProfile/ProfileApplyListener");
+        mClient.RunUntil(() => Player.Instance.ProfileImageTableId == 650, "the profile's change");
+
+        Assert.Equal(651, Player.Instance.ProfileFrameTableId);
+        Assert.Equal(650, mClient.Servers.Account.UserData.PcData.ProfileId);
+        Assert.Equal(651, mClient.Servers.Account.UserData.PcData.FrameId);
+        NoNewExceptions(exceptions);
+
+        mClient.ToWorldMap();
+    }
+
+    [Fact]
+    public void Job26_CharacterSkillRaisedALevel()
+    {
+        mClient.ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+
+        // The roster's player-character tab, the character, its skill tab, the active skills, the
+        // class's skill (its level-up panel), level up.
+        mClient.Tap("CharacterListener");
+        OnTop(UIPageKind.Page_CharacterSelect);
+        mClient.Tap("PcClassTab/EventListener");
+        mClient.Tap("CharacterContent/Slot0/Bundles0/SlotRoot/SLOT(Clone)");
+        OnTop(UIPageKind.Page_CharacterInfo);
+        mClient.Tap("CharacterContentsInfo/SkillTab/EventListener");
+        mClient.Tap("CharacterSkillContent/ActiveTab/EventListener");
+        mClient.Tap("SkillInfoRecycling/Slot0/SkillInfoData/SkillClickListener");
+        mClient.Tap("SkillLevelUp/SkillLevelUpClickListener");
+        M2Client.PcClassData pc = Player.Instance.GetPcClassDataByDbId(mClient.Servers.Account.PcId);
+        mClient.RunUntil(() => pc.SkillDatas.Single(k => k.SkillId == 650).SkillLevel == 2, "the skill's level up");
+
+        // Its first level costs no stone and no gold (Skill_Level_Up_Cost COST_LV1, RUBIT_LV1).
+        Assert.Equal(2, mClient.Servers.Account.PcClass.SkillDataList.Single(k => k.SkillId == 650).SkillLevel);
+        NoNewExceptions(exceptions);
+
+        mClient.ToWorldMap();
+    }
+
+    [Fact]
+    public void Job26_CharacterPromotedAGrade()
+    {
+        mClient.ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+
+        // The roster's player-character tab, the character (at its grade's top level), its class
+        // develop page (grade up), promote.
+        mClient.Tap("CharacterListener");
+        OnTop(UIPageKind.Page_CharacterSelect);
+        mClient.Tap("PcClassTab/EventListener");
+        mClient.Tap("CharacterContent/Slot0/Bundles0/SlotRoot/SLOT(Clone)");
+        OnTop(UIPageKind.Page_CharacterInfo);
+        mClient.Tap("CharacterContentsInfo/ClassDevelopListener");
+        OnTop(UIPageKind.Page_PC_Develop);
+        mClient.Tap("OneBtnGoodsPoint/EventListener");
+        M2Client.PcClassData pc = Player.Instance.GetPcClassDataByDbId(mClient.Servers.Account.PcId);
+        mClient.RunUntil(() => pc.Grade == 2, "the character's promotion");
+
+        // PC_Class_Grade_Up (DEAL): one ITEM_PC_GRADEUP_653 and 100 gold.
+        Assert.Equal(2, mClient.Servers.Account.PcClass.Grade);
+        Assert.Equal(0, mClient.Servers.Account.PlayerAssetMap[653]);
+        Assert.Equal(0, Player.Instance.GetAsset(653));
+        NoNewExceptions(exceptions);
+
+        mClient.ToWorldMap();
+    }
+}
