@@ -70,6 +70,14 @@ namespace M2Servers
         public Dictionary<long, FriendData> ApprovalFriendDataMap = new Dictionary<long, FriendData>();
         public List<long> RequestFriendList = new List<long>();
         public List<FriendData> OtherPcList = new List<FriendData>();
+        // The other characters' own data, as a visit to their town shows it (by character id), and
+        // the one whose town the character visits.
+        public Dictionary<long, UserCommonData> OtherUserDataMap = new Dictionary<long, UserCommonData>();
+        public long VisitPcId;
+        // The outpost's channel the character stands in (0: not in the outpost).
+        public long OutpostChannel;
+        // The dispatch teams out (Index the team, DispatchId the Dispatch row, the heroes sent).
+        public PlayerDispatchData PlayerDispatchData = new PlayerDispatchData { DispatchProgressInfoList = new List<DispatchProgressInfo>() };
         public GuildInfo Guild;
         public List<GuildMemberInfo> MemberList = new List<GuildMemberInfo>();
         /// <summary>The coupon codes the account may register, and whether each is used.</summary>
@@ -126,6 +134,9 @@ namespace M2Servers
             NpcClassDataList.Add(new NpcClassData { Id = 3004, ClassId = 1, Grade = 1, Level = 1, SkillDataList = new List<BaseSkillData>() });
             // One of no attribute, a dealer (the collection book's "all" filter shows these).
             NpcClassDataList.Add(new NpcClassData { Id = 3005, ClassId = 600, Grade = 1, Level = 1, SkillDataList = new List<BaseSkillData>() });
+            // One out on the first dispatch land with the first team, back since a minute.
+            NpcClassDataList.Add(new NpcClassData { Id = 3350, ClassId = 2, Grade = 1, Level = 1, SkillDataList = new List<BaseSkillData>() });
+            PlayerDispatchData.DispatchProgressInfoList.Add(new DispatchProgressInfo { DispatchId = 1, Index = 0, UtcEndTime = DateTime.UtcNow.AddMinutes(-1), NpcDbIdList = new List<long> { 3350 } });
             QuestMissionDataMap.Add(1, new QuestMissionData { Id = 1, ObjectiveId = 1 });
             // Gold (RUBIT_01), which the coin shop's products cost.
             PlayerAssetMap[800] = 10000;
@@ -141,6 +152,15 @@ namespace M2Servers
             var asking = new FriendData { Id = 2701, Name = "StandinGuest", RepresentClassId = 1, RepresentClassLevel = 1, LastLoginTime = DateTime.UtcNow };
             var other = new FriendData { Id = 2702, Name = "StandinRival", RepresentClassId = 1, RepresentClassLevel = 1, LastLoginTime = DateTime.UtcNow };
             OtherPcList.AddRange(new[] { friend, asking, other });
+            // Their towns to visit (each at level 1, its character of the first class).
+            foreach (var pc in OtherPcList)
+                OtherUserDataMap.Add(pc.Id, new UserCommonData
+                {
+                    PcData = new PcData { Id = pc.Id, Name = pc.Name, Gender = Gender.MALE, Faction = Faction.CELESTIAL, LastLoginUtcTime = pc.LastLoginTime, LastLogoutUtcTime = pc.LastLoginTime },
+                    DeckId = new DeckId { PcDbIdMain = pc.Id, NpcIdList = new List<long>() },
+                    TownData = new TownData { TownLevel = 1 },
+                    BasicInfo = new BasicInfo { TownName = pc.Name, CustomizeData = new BaseCustomizeData { HairTableId = 1, FaceTableId = 1 }, TownSetId = 1, PcClassData = new List<PcClassData> { new PcClassData { Id = pc.Id, ClassId = pc.RepresentClassId, Grade = 1, Level = pc.RepresentClassLevel, SkillDataList = new List<BaseSkillData>() } } },
+                });
             ApprovalFriendDataMap.Add(asking.Id, asking);
 
             MailList.Add(new MailData { MailId = 6001, Category = (MailTabCategory)0, ReceiverPcId = PcId, SenderPcId = friend.Id, SenderName = friend.Name, Content = "Welcome", SendTime = DateTime.UtcNow, ExpireTime = DateTime.UtcNow.AddDays(7), OpenableTime = DateTime.UtcNow });

@@ -6,7 +6,8 @@
 // lead the client to the chat and battle stand-ins, billing (always unpaid), and the requests
 // that change the account beyond the name rule (feeding by the design tables, equipping,
 // selling, titles, the collection book's votes, inventory extension); those of quests, shops
-// and events in GameServer.QuestsShops.cs; every other request gets the answer class of its
+// and events in GameServer.QuestsShops.cs, those of the trips out of the town (visits, the
+// outpost, dispatch) in GameServer.Trips.cs; every other request gets the answer class of its
 // name, filled by the generic rule (Packets.cs).
 using System;
 using System.Collections.Generic;
@@ -40,6 +41,7 @@ namespace M2Servers
             { "CGDevelopSkillLevelReqPacket", new[] { "GCPcDevelopSkillLevelAnsPacket" } },
             { "CGSaveTutorialStepReqPacket", new string[0] },
             { "CGTerminateAppPacket", new string[0] },
+            { "CGOutpostLogoutReqPacket", new string[0] },
         };
 
         long mNextRoomId = 1;
@@ -86,6 +88,7 @@ namespace M2Servers
             else if (packet is CGLoginDataReqPacket)
             {
                 // One page answer carries a whole list of the account, so a list takes one page.
+                results.AddRange(TripLoginData(account));
                 results.Add(new GCLoginDataAnsPacket { TotalNpcPage = (ushort)Math.Min(1, account.NpcClassDataList.Count), TotalEquipItemPage = (ushort)Math.Min(1, account.EquipItemList.Count) });
             }
             else if (packet is CGLoadMailReqPacket)
@@ -265,6 +268,10 @@ namespace M2Servers
             else if (QuestAndShopAnswers(account, packet) is List<PacketBase> own)
             {
                 results.AddRange(own);
+            }
+            else if (TripAnswers(account, packet) is List<PacketBase> trip)
+            {
+                results.AddRange(trip);
             }
             else
             {

@@ -1,0 +1,159 @@
+// Stand-in for the game's game server: the hand-written answers of the trips out of the town,
+// built from the request and the account: another player's town visited (the visit answer from
+// that player's data, then its characters' cache pages and the mark that all of it is sent), the
+// outpost's login and logout (the channel the character stands in), and the dispatch teams (a
+// team's end: its reward by the client's Dispatch row, its heroes' exp, the team free again; a
+// cancel). At login the server also sends the account's dispatch teams, as the client never asks
+// for them.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using M2Share.Packet.CGPacket;
+using SytaVia;
+
+namespace M2Servers
+{
+    public partial class GameServer
+    {
+        /// <summary>
+        /// The answers of a trip request, the account changed; null for any other request.
+        /// </summary>
+        List<PacketBase> TripAnswers(Account account, PacketBase packet)
+        {
+            if (packet is CGVisitReqPacket)
+                return new List<PacketBase> { Visit(account, (CGVisitReqPacket)packet) };
+            if (packet is CGFriendPcCacheDataReqPacket)
+                return new List<PacketBase> { VisitedPcCache(account, ((CGFriendPcCacheDataReqPacket)packet).Page) };
+            if (packet is CGClientMarkReqPacket && ((CGClientMarkReqPacket)packet).Mark == (byte)ClientMarkState.Visit)
+            {
+                // The visit's mark follows the visited player's pages: its public data is all sent.
+                return new List<PacketBase> { new GCClientMarkResPacket { Mark = (byte)ClientMarkState.PUBLIC } };
+            }
+            if (packet is CGOutpostLoginReqPacket)
+            {
+                // The channel asked for, or (0) the first one; the character enters at the
+                // outpost's start (the client's spawn data places it).
+                account.OutpostChannel = Math.Max(1, ((CGOutpostLoginReqPacket)packet).Channel);
+                return new List<PacketBase> { new GCOutpostLoginAnsPacket { OutpostChannel = account.OutpostChannel, Position = new SharedVector3(), MaxChannel = OutpostChannels } };
+            }
+            if (packet is CGOutpostLogoutReqPacket)
+            {
+                account.OutpostChannel = 0;
+                return new List<PacketBase>();
+            }
+            if (packet is CGEndDispatchReqPacket)
+                return EndDispatch(account, (CGEndDispatchReqPacket)packet);
+            if (packet is CGCancelDispatchReqPacket)
+            {
+                var request = (CGCancelDispatchReqPacket)packet;
+                var team = DispatchTeam(account, request.Index);
+                if (team != null)
+                    account.PlayerDispatchData.DispatchProgressInfoList.Remove(team);
+                return new List<PacketBase> { new GCCancelDispatchAnsPacket { Index = request.Index, ErrorCode = team != null ? ContentsErrorCode.SUCCESS : ContentsErrorCode.DISPATCH_NOT_FOUND_OWN_NPC } };
+            }
+            return null;
+        }
+
+        /// <summary>The outpost's channels that the stand-in runs.</summary>
+        const int OutpostChannels = 1;
+
+        /// <summary>
+        /// What the server sends with the login data that the client doesn't ask for: the
+        /// account's dispatch teams.
+        /// </summary>
+        IEnumerable<PacketBase> TripLoginData(Account account)
+        {
+            yield return new GCLoadDispatchAnsPacket { PlayerDispatchData = account.PlayerDispatchData };
+        }
+
+        /// <summary>
+        /// Another player's town, as the server keeps that player: its character, look and town
+        /// (level, set, buildings), its deck, and the page of its characters' cache that follows
+        /// (its heroes' page only where its deck holds heroes).
+        /// </summary>
+        GCVisitAnsPacket Visit(Account account, CGVisitReqPacket request)
+        {
+            UserCommonData host;
+            if (!account.OtherUserDataMap.TryGetValue(request.TargetPcId, out host))
+                return new GCVisitAnsPacket { ErrorCode = ContentsErrorCode.FRIEND_TARGET_NOT_FOUND };
+
+            account.VisitPcId = request.TargetPcId;
+            var pc = host.PcData;
+            var info = host.BasicInfo;
+            return new GCVisitAnsPacket
+            {
+                Name = pc.Name,
+                Faction = pc.Faction,
+                Gender = pc.Gender,
+                FrameId = pc.FrameId,
+                ProfileId = pc.ProfileId,
+                SelectedHonorTitle = pc.SelectHonorTitle,
+                TownName = info.TownName,
+                TownSetId = (short)info.TownSetId,
+                CustomizeData = info.CustomizeData,
+                TownLevel = host.TownData.TownLevel,
+                BuildingDataList = host.TownData.BuildingMap.Values.ToList(),
+                RepresentPcId = host.DeckId.PcDbIdMain,
+                NpcIdList = host.DeckId.NpcIdList,
+                TotalPcClassPage = (byte)Math.Min(1, info.PcClassData.Count),
+                TotalNpcPage = (byte)Math.Min(1, host.DeckId.NpcIdList.Count),
+            };
+        }
+
+        /// <summary>The visited player's characters (one page holds them all).</summary>
+        GCFriendPcCacheDataAnsPacket VisitedPcCache(Account account, byte page)
+        {
+            UserCommonData host;
+            var answer = new GCFriendPcCacheDataAnsPacket();
+            if (!account.OtherUserDataMap.TryGetValue(account.VisitPcId, out host))
+                answer.ErrorCode = ContentsErrorCode.FRIEND_TARGET_NOT_FOUND;
+            else if (page == 1)
+                answer.PcCacheDataList = host.BasicInfo.PcClassData.Select(c => new PcCacheData { PcClassData = c, EquipItemData = new EquipItem[0] }).ToList();
+            return answer;
+        }
+
+        static DispatchProgressInfo DispatchTeam(Account account, byte index)
+        {
+            var teams = account.PlayerDispatchData.DispatchProgressInfoList;
+            return teams == null ? null : teams.FirstOrDefault(t => t.Index == index);
+        }
+
+        /// <summary>
+        /// A team's dispatch ended once its time is over (the stand-in takes no instant price, so a
+        /// team still out stays out even when the request says Instant): the first item of its Dispatch
+        /// row's REWARD_INFO_LIST given, its heroes given the row's first EXP band (the stand-in
+        /// counts every team in the first power band), the team free again.
+        /// </summary>
+        List<PacketBase> EndDispatch(Account account, CGEndDispatchReqPacket request)
+        {
+            var answer = new GCEndDispatchAnsPacket { Index = request.Index };
+            var team = DispatchTeam(account, request.Index);
+            if (team == null)
+                answer.ErrorCode = ContentsErrorCode.DISPATCH_NOT_FOUND_OWN_NPC;
+            else if (team.UtcEndTime > DateTime.UtcNow)
+                answer.ErrorCode = ContentsErrorCode.FAIL_DISPATCHING_NPC;
+            if (answer.ErrorCode != ContentsErrorCode.SUCCESS)
+                return new List<PacketBase> { answer };
+
+            var row = DesignTables.Row("Dispatch", "ID", team.DispatchId);
+            int reward = ItemId(((string)row["REWARD_INFO_LIST"]).Split(',')[0].Trim()), have;
+            account.PlayerDispatchData.DispatchProgressInfoList.Remove(team);
+            var results = new List<PacketBase>();
+            answer.NpcExp = (int)row["EXP_01"];
+            foreach (var npc in account.NpcClassDataList.Where(n => team.NpcDbIdList.Contains(n.Id)))
+            {
+                npc.Exp += answer.NpcExp;
+                results.Add(new GCNpcLevelUpAnsPacket { NpcId = npc.Id, Level = npc.Level, Exp = npc.Exp });
+            }
+            if (reward != 0)
+            {
+                account.PlayerAssetMap.TryGetValue(reward, out have);
+                account.PlayerAssetMap[reward] = have + 1;
+                answer.RewardItem = new SimpleRewardItem { RewardType = RewardType.ITEM, RewardId = reward, RewardAmount = 1 };
+                results.Add(AssetNotice(account, AssetUpdateReason.Etc_Dispatch, reward));
+            }
+            results.Add(answer);
+            return results;
+        }
+    }
+}

@@ -1,0 +1,80 @@
+using System.Linq;
+using M2UnityHost;
+using UnityEngine;
+using Xunit;
+
+// The trips out of the town (issue 20, jobs 10-13), each by a player's taps from the world map:
+// a dispatch team back with its reward, a visit to another player's town and the way home. The
+// outpost's (job 13) is HubTests' OutpostListenerOpensTheOutpostsTownPage.
+[Collection("Client")]
+public class TownTripJobTests
+{
+    readonly ClientFixture mClient;
+
+    public TownTripJobTests(ClientFixture client)
+    {
+        mClient = client;
+    }
+
+    [Fact]
+    public void DispatchTeamBackBringsItsRewardAndItsHeroesExp()
+    {
+        mClient.ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+        var account = mClient.Servers.Account;
+        var team = account.PlayerDispatchData.DispatchProgressInfoList.Single(t => t.Index == 0);
+        var hero = account.NpcClassDataList.Single(n => n.Id == team.NpcDbIdList[0]);
+        int gold = account.PlayerAssetMap[800], exp = hero.Exp;
+
+        mClient.Tap("PageTown/DispatchListener");
+        mClient.WaitForTop(UIPageKind.Page_Dispatch_Main);
+        Assert.Contains(hero.Id, Player.Instance.GetFindTeamDispatchNpcList(0));
+        // The team is back: its land offers the reward.
+        mClient.TapWhenShown("LandRecycling/Land0/DispatchLandBundleData/GetDispatchListenter");
+        mClient.WaitForTop(UIPageKind.Page_Dispatch_Reward);
+
+        // The team is free, its hero back with the land's exp, the reward (RUBIT_01) given.
+        Assert.Empty(Player.Instance.GetFindTeamDispatchNpcList(0));
+        Assert.Contains(GDispatchHelper.DispatchCompleteList, npc => npc.Id == hero.Id);
+        Assert.DoesNotContain(team, account.PlayerDispatchData.DispatchProgressInfoList);
+        Assert.Equal(exp + (int)M2TableDB.Dispatch.GetDataByID(team.DispatchId).EXP_[0], hero.Exp);
+        Assert.Equal(hero.Exp, (int)Player.Instance.GetNpcClassData(hero.Id).Exp);
+        Assert.Equal(gold + 1, account.PlayerAssetMap[800]);
+        Assert.Equal(gold + 1, Player.Instance.GetAsset(800));
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+
+        mClient.ToWorldMap();
+    }
+
+    [Fact]
+    public void VisitAFriendsTownAndReturnHome()
+    {
+        mClient.ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+
+        mClient.Tap("PageTown/FriendListener");
+        mClient.WaitForTop(UIPageKind.Page_Friend_Main);
+        mClient.RunUntil(() => ClientHost.Find("Friend0/BundleData/VisitListener") != null, "a friend to visit");
+        long friendId = ClientHost.Find("Friend0/BundleData").GetComponent<UIFriendBundleData>().PcDbId;
+        mClient.Tap("Friend0/BundleData/VisitListener");
+
+        // The friend's town, built from the server's answer: its character, town and classes.
+        mClient.RunUntil(() => User.Instance.IsVisit && HostPlayer.GetNullableHostPlayer() != null && M2.UI.GetCurrentPageKind() == UIPageKind.Page_Town_Main
+                               && TownController.Instance != null && TownController.Instance.GetSiteSlots() != null, "the friend's town");
+        var friend = mClient.Servers.Account.OtherUserDataMap[friendId];
+        var host = HostPlayer.GetNullableHostPlayer();
+        Assert.Equal(friend.PcData.Name, host.GetPcData().Name);
+        Assert.Equal(friend.BasicInfo.TownName, host.GetPcData().TownName);
+        Assert.Equal(friendId, mClient.Servers.Account.VisitPcId);
+        mClient.RunUntil(() => host.GetPcClassDataByDbId(friend.DeckId.PcDbIdMain) != null, "the friend's character");
+
+        // Home: the back key asks, the player confirms, the own town comes back.
+        mClient.Back();
+        mClient.TapWhenShown("SystemDialog/PositiveListener");
+        mClient.RunUntil(() => !User.Instance.IsVisit && M2.UI.GetCurrentPageKind() == UIPageKind.Page_Town_Main && TownController.Instance != null, "the way home");
+        Assert.Null(HostPlayer.GetNullableHostPlayer());
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+
+        mClient.ToWorldMap();
+    }
+}
