@@ -78,6 +78,9 @@ namespace M2Servers
         public long OutpostChannel;
         // The dispatch teams out (Index the team, DispatchId the Dispatch row, the heroes sent).
         public PlayerDispatchData PlayerDispatchData = new PlayerDispatchData { DispatchProgressInfoList = new List<DispatchProgressInfo>() };
+        // The lands (LandIndex the world map's land slot, TableId the Land row, CurrProduce what it
+        // still holds, ProduceFinishTime when its next batch is ready).
+        public List<LandData> LandDataList = new List<LandData>();
         public GuildInfo Guild;
         public List<GuildMemberInfo> MemberList = new List<GuildMemberInfo>();
         /// <summary>The coupon codes the account may register, and whether each is used.</summary>
@@ -137,6 +140,8 @@ namespace M2Servers
             // One out on the first dispatch land with the first team, back since a minute.
             NpcClassDataList.Add(new NpcClassData { Id = 3350, ClassId = 2, Grade = 1, Level = 1, SkillDataList = new List<BaseSkillData>() });
             PlayerDispatchData.DispatchProgressInfoList.Add(new DispatchProgressInfo { DispatchId = 1, Index = 0, UtcEndTime = DateTime.UtcNow.AddMinutes(-1), NpcDbIdList = new List<long> { 3350 } });
+            // A land in the first slot, its batch ready since a minute.
+            LandDataList.Add(new LandData { LandId = 7350, LandIndex = 0, TableId = 350, CurrProduce = 500, ProduceFinishTime = DateTime.UtcNow.AddMinutes(-1) });
             QuestMissionDataMap.Add(1, new QuestMissionData { Id = 1, ObjectiveId = 1 });
             // Gold (RUBIT_01), which the coin shop's products cost.
             PlayerAssetMap[800] = 10000;

@@ -3,8 +3,8 @@
 // that player's data, then its characters' cache pages and the mark that all of it is sent), the
 // outpost's login and logout (the channel the character stands in), and the dispatch teams (a
 // team's end: its reward by the client's Dispatch row, its heroes' exp, the team free again; a
-// cancel). At login the server also sends the account's dispatch teams, as the client never asks
-// for them.
+// cancel), a land's product harvested. At login the server also sends the account's dispatch
+// teams and lands, as the client never asks for them.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -41,6 +41,8 @@ namespace M2Servers
                 account.OutpostChannel = 0;
                 return new List<PacketBase>();
             }
+            if (packet is CGTakeLandProductReqPacket)
+                return TakeLandProduct(account, (CGTakeLandProductReqPacket)packet);
             if (packet is CGEndDispatchReqPacket)
                 return EndDispatch(account, (CGEndDispatchReqPacket)packet);
             if (packet is CGCancelDispatchReqPacket)
@@ -59,11 +61,42 @@ namespace M2Servers
 
         /// <summary>
         /// What the server sends with the login data that the client doesn't ask for: the
-        /// account's dispatch teams.
+        /// account's dispatch teams and its lands.
         /// </summary>
         IEnumerable<PacketBase> TripLoginData(Account account)
         {
             yield return new GCLoadDispatchAnsPacket { PlayerDispatchData = account.PlayerDispatchData };
+            yield return new GCLoadLandDataAnsPacket { LandDataList = account.LandDataList };
+        }
+
+        /// <summary>
+        /// A land's product harvested once its time is over (the stand-in takes no instant price):
+        /// one batch of its Land row (PRODUCE_AMOUNT1 of PRODUCE_ITEM1, at most what the land still
+        /// holds) given, the land's next batch COOL_TIME minutes away.
+        /// </summary>
+        List<PacketBase> TakeLandProduct(Account account, CGTakeLandProductReqPacket request)
+        {
+            var answer = new GCTakeLandProductAnsPacket { Index = request.Index, GainProduce = new List<KeyValuePair<ItemCategory, int>>() };
+            var land = account.LandDataList.FirstOrDefault(l => l.LandIndex == request.Index);
+            if (land == null)
+                answer.ErrorCode = ContentsErrorCode.NOT_FOUND_LAND_DATA_BY_INDEX;
+            else if (land.CurrProduce <= 0)
+                answer.ErrorCode = ContentsErrorCode.FAIL_TAKE_LAND_PRODUCT_BY_NO_PRODUCE;
+            else if (land.ProduceFinishTime > DateTime.UtcNow)
+                answer.ErrorCode = ContentsErrorCode.FAIL_TAKE_LAND_PRODUCT_BY_INVALID_TIME;
+            if (answer.ErrorCode != ContentsErrorCode.SUCCESS)
+                return new List<PacketBase> { answer };
+
+            var row = DesignTables.Row("Land", "ID", land.TableId);
+            int item = ItemId((string)row["PRODUCE_ITEM1"]), gain = Math.Min(land.CurrProduce, (int)row["PRODUCE_AMOUNT1"]), have;
+            land.CurrProduce -= gain;
+            land.ProduceFinishTime = DateTime.UtcNow.AddMinutes((int)row["COOL_TIME"]);
+            account.PlayerAssetMap.TryGetValue(item, out have);
+            account.PlayerAssetMap[item] = have + gain;
+            answer.CurrProduce = land.CurrProduce;
+            answer.ProduceCompleteTime = land.ProduceFinishTime;
+            answer.GainProduce.Add(new KeyValuePair<ItemCategory, int>(CategoryOf(item), gain));
+            return new List<PacketBase> { AssetNotice(account, AssetUpdateReason.Land_Product, item), answer };
         }
 
         /// <summary>

@@ -75,8 +75,11 @@ public class HubTests
         Assert.True(page.gameObject.activeInHierarchy);
         Assert.NotNull(page.WorldListener.onClick);
         Assert.NotNull(page.TownListener.onClick);
-        // The outpost's login went through: the player is online in the outpost.
+        // The outpost's login went through: the player is online in the outpost, in the channel
+        // that the server put the character in.
         Assert.Equal(OutpostController.LoginState.Online, OutpostController.Instance.CurrentLoginState);
+        Assert.NotEqual(0, mClient.Servers.Account.OutpostChannel);
+        Assert.Equal(mClient.Servers.Account.OutpostChannel, OutpostController.Instance.OutpostChannel);
         Assert.Equal(exceptions, EngineHost.Exceptions.Count);
 
         mClient.ToWorldMap();
