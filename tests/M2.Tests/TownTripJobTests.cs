@@ -4,8 +4,8 @@ using UnityEngine;
 using Xunit;
 
 // The trips out of the town (issue 20, jobs 10-13), each by a player's taps from the world map:
-// a dispatch team back with its reward, a visit to another player's town and the way home. The
-// outpost's (job 13) is HubTests' OutpostListenerOpensTheOutpostsTownPage.
+// a land's harvest, a dispatch team back with its reward, a visit to another player's town and
+// the way home. The outpost's (job 13) is HubTests' OutpostListenerOpensTheOutpostsTownPage.
 [Collection("Client")]
 public class TownTripJobTests
 {
@@ -14,6 +14,44 @@ public class TownTripJobTests
     public TownTripJobTests(ClientFixture client)
     {
         mClient = client;
+    }
+
+    [Fact]
+    public void LandHarvestGivesOneBatchOfItsProduct()
+    {
+        mClient.ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+        var account = mClient.Servers.Account;
+        var land = account.LandDataList.Single(l => l.LandIndex == 0);
+        var row = M2TableDB.Land.GetDataByID(land.TableId);
+        int item = M2TableDB.Item.GetDataByNAME(row.PRODUCE_ITEM1).ID, have = account.PlayerAssetMap[item], produce = land.CurrProduce;
+
+        // The town map's way to the lands: the world map's land isles.
+        mClient.Tap("PageTown/TownMapListener");
+        mClient.WaitForPage(UIPageKind.Page_TownMap_Main);
+        mClient.RunUntil(() => !CutSceneMgr.Instance.IsShowCutScene, "the town map's camera at rest");
+        mClient.Tap("PageTownMap/LandListener");
+        mClient.WaitForPage(UIPageKind.Page_WorldMap_Main);
+        // The land's batch is ready: a tap harvests it.
+        mClient.TapWhenShown("SkyIsle_LandSkyIsle/SubListener");
+        mClient.RunUntil(() => Player.Instance.GetLandData(land.LandIndex).RemainProduce != produce, "the harvest");
+
+        Assert.Equal(produce - row.PRODUCE_AMOUNT1, land.CurrProduce);
+        Assert.Equal(land.CurrProduce, Player.Instance.GetLandData(land.LandIndex).RemainProduce);
+        Assert.Equal(have + row.PRODUCE_AMOUNT1, account.PlayerAssetMap[item]);
+        Assert.Equal(have + row.PRODUCE_AMOUNT1, Player.Instance.GetAsset(item));
+        // The next batch isn't ready: a tap shows the land's info.
+        mClient.Tap("SkyIsle_LandSkyIsle/SubListener");
+        mClient.WaitForTop(UIPageKind.Page_LandInfo);
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+
+        // Back from the lands: the town's map, then the town.
+        mClient.Back();
+        mClient.RunUntil(() => M2.UI.GetAdditivePageCount() == 0 && WorldMapController.Instance.TargetType == WorldMapTargetType.LandRoot
+                               && !WorldMapController.Instance.IsCameraMoving && !CutSceneMgr.Instance.IsShowCutScene, "the land's info closed");
+        mClient.Back();
+        mClient.WaitForPage(UIPageKind.Page_TownMap_Main);
+        mClient.ToWorldMap();
     }
 
     [Fact]
