@@ -112,7 +112,8 @@ public class ServerTests
             Assert.Equal(account.Name, loginAns.UserData.PcData.Name);
             Assert.Equal(account.Key, loginAns.Key);
 
-            GCLoginDataAnsPacket data = Assert.IsType<GCLoginDataAnsPacket>(Assert.Single(loginData.ResultList));
+            // The login data's answer, after what comes with it (the account's dispatch teams, lands).
+            GCLoginDataAnsPacket data = Assert.IsType<GCLoginDataAnsPacket>(loginData.ResultList[loginData.ResultList.Count - 1]);
             Assert.Equal(1, data.TotalNpcPage);
 
             GCLoadMailAnsPacket mailAns = Assert.IsType<GCLoadMailAnsPacket>(Assert.Single(mail.ResultList));
