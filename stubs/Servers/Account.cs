@@ -137,9 +137,8 @@ namespace M2Servers
             NpcClassDataList.Add(new NpcClassData { Id = 3004, ClassId = 1, Grade = 1, Level = 1, SkillDataList = new List<BaseSkillData>() });
             // One of no attribute, a dealer (the collection book's "all" filter shows these).
             NpcClassDataList.Add(new NpcClassData { Id = 3005, ClassId = 600, Grade = 1, Level = 1, SkillDataList = new List<BaseSkillData>() });
-            // One out on the first dispatch land with the first team, back since a minute.
-            NpcClassDataList.Add(new NpcClassData { Id = 3350, ClassId = 2, Grade = 1, Level = 1, SkillDataList = new List<BaseSkillData>() });
-            PlayerDispatchData.DispatchProgressInfoList.Add(new DispatchProgressInfo { DispatchId = 1, Index = 0, UtcEndTime = DateTime.UtcNow.AddMinutes(-1), NpcDbIdList = new List<long> { 3350 } });
+            // The dealer out on the first dispatch land with the first team, back since a minute.
+            PlayerDispatchData.DispatchProgressInfoList.Add(new DispatchProgressInfo { DispatchId = 1, Index = 0, UtcEndTime = DateTime.UtcNow.AddMinutes(-1), NpcDbIdList = new List<long> { 3005 } });
             // A land in the first slot, its batch ready since a minute.
             LandDataList.Add(new LandData { LandId = 7350, LandIndex = 0, TableId = 350, CurrProduce = 500, ProduceFinishTime = DateTime.UtcNow.AddMinutes(-1) });
             QuestMissionDataMap.Add(1, new QuestMissionData { Id = 1, ObjectiveId = 1 });
