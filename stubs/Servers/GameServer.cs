@@ -7,7 +7,8 @@
 // that change the account beyond the name rule (feeding by the design tables, equipping,
 // selling, titles, the collection book's votes, inventory extension); those of quests, shops
 // and events in GameServer.QuestsShops.cs, of character growth and profile in
-// GameServer.Characters.cs; every other request gets the answer class of its
+// GameServer.Characters.cs, of the trips out of the town (visits, the outpost, dispatch, lands)
+// in GameServer.Trips.cs; every other request gets the answer class of its
 // name, filled by the generic rule (Packets.cs).
 using System;
 using System.Collections.Generic;
@@ -41,6 +42,7 @@ namespace M2Servers
             { "CGDevelopSkillLevelReqPacket", new[] { "GCPcDevelopSkillLevelAnsPacket" } },
             { "CGSaveTutorialStepReqPacket", new string[0] },
             { "CGTerminateAppPacket", new string[0] },
+            { "CGOutpostLogoutReqPacket", new string[0] },
         };
 
         long mNextRoomId = 1;
@@ -87,6 +89,7 @@ namespace M2Servers
             else if (packet is CGLoginDataReqPacket)
             {
                 // One page answer carries a whole list of the account, so a list takes one page.
+                results.AddRange(TripLoginData(account));
                 results.Add(new GCLoginDataAnsPacket { TotalNpcPage = (ushort)Math.Min(1, account.NpcClassDataList.Count), TotalEquipItemPage = (ushort)Math.Min(1, account.EquipItemList.Count) });
             }
             else if (packet is CGLoadMailReqPacket)
@@ -270,6 +273,10 @@ namespace M2Servers
             else if (CharacterAnswers(account, packet) is List<PacketBase> growth)
             {
                 results.AddRange(growth);
+            }
+            else if (TripAnswers(account, packet) is List<PacketBase> trip)
+            {
+                results.AddRange(trip);
             }
             else
             {
