@@ -52,6 +52,7 @@ public partial class SessionOwner : MonoBehaviour
                 case ItemCategory.TRIBE_SOMETOOLS:
                 case ItemCategory.LOVE_TOKEN:
                 case ItemCategory.GUILD_KARMA:
+                case ItemCategory.EPIC_HERO_EVENT_POINT:
                     // The sound call must come before SetAsset because it reads the old amount
                     // from GetAsset to compare with the new one.
                     SoundMgr.Instance.PlayGetPlayerAssetSound(assetInfo.ItemCategory, assetInfo.Amount, Player.Instance.GetAsset(assetInfo.ItemCategory), playSound);

@@ -27,6 +27,8 @@ namespace M2Servers
         public DeckId DeckId;
         public PcClassData PcClass;
         public Dictionary<int, int> PlayerAssetMap = new Dictionary<int, int> { { 1, 100000 }, { 2, 500 }, { 3, 60 } };
+        // The event keys held (the world boss's WORLD_BOSS_KEY_451, the epic hero stage's EPIC_HERO_KEY_452).
+        public Dictionary<int, RechargeAsset> RechargeAssetMap = new Dictionary<int, RechargeAsset> { { 451, new RechargeAsset { UtcTime = DateTime.UtcNow, Amount = 3 } }, { 452, new RechargeAsset { UtcTime = DateTime.UtcNow, Amount = 3 } } };
         public List<NpcClassData> NpcClassDataList = new List<NpcClassData>();
         public List<EquipItem> EquipItemList = new List<EquipItem>();
         public List<SimpleQuestData> DailyQuestList = new List<SimpleQuestData>();
@@ -66,6 +68,10 @@ namespace M2Servers
             new AchievementGroupData { Group = QuestSubType.BATTLE }, new AchievementGroupData { Group = QuestSubType.POWER },
         };
         public List<MailData> MailList = new List<MailData>();
+        // The stages entered (their clear count and highest clear level), and the record of the
+        // abyssal tower, the world boss and the epic hero event (GameServer.Pve.cs).
+        public List<StageHistory> StageHistoryList = new List<StageHistory>();
+        public PveRecord Pve = new PveRecord();
         public Dictionary<long, FriendData> FriendDataMap = new Dictionary<long, FriendData>();
         public Dictionary<long, FriendData> ApprovalFriendDataMap = new Dictionary<long, FriendData>();
         public List<long> RequestFriendList = new List<long>();
@@ -129,6 +135,8 @@ namespace M2Servers
             QuestMissionDataMap.Add(1, new QuestMissionData { Id = 1, ObjectiveId = 1 });
             // Gold (RUBIT_01), which the coin shop's products cost.
             PlayerAssetMap[800] = 10000;
+            // The epic hero event's points (EPIC_HERO_POINT_450), enough for its first tiers.
+            PlayerAssetMap[450] = 30;
 
             Guild = new GuildInfo { GuildId = 5001, GuildName = "Stand-in Guild", MasterPcId = PcId, MasterCharacterName = Name, GuildLevel = 1, CurrentMemberCount = 1, Emblem = new GuildEmblem() };
             MemberList.Add(new GuildMemberInfo { Id = PcId, Name = Name, GuildId = Guild.GuildId, GuildName = Guild.GuildName, Position = GuildPosition.MASTER });

@@ -1,8 +1,9 @@
 // Stand-in for the game's info/patch web server (006 InfoServerConnector, PatchConfig, the
 // PatchSub* states, InfoServerHelper): the maintenance list (the server groups, whose one
 // server is the lobby stand-in), the patch info, the character and user-role lists, the
-// inspect XML, the shop and event tables (the cash, coin and package shops and the connection
-// time bonus: DataTable/GetSaleCash, GetSaleCoin, GetSalePackage, GetConnectionTimeBonus, and in
+// inspect XML, the shop and event tables (the cash, coin and package shops, the connection
+// time bonus, the world boss and the epic hero events: DataTable/GetSaleCash, GetSaleCoin,
+// GetSalePackage, GetConnectionTimeBonus, GetWorldBossEvent, GetEpicHeroEvent, and in
 // DataTable/GetAllDataSequence beside the other info tables, empty), and a patch CDN under
 // /patch/ with either no patch (version 0) or the first patch (version 1: a zip of one asset
 // bundle per asset that the client ships under Resources/Patch and an empty one per name in
@@ -195,6 +196,12 @@ namespace M2Servers
             case "/DataTable/GetConnectionTimeBonus":
                 json = ConnectionTime();
                 break;
+            case "/DataTable/GetWorldBossEvent":
+                json = WorldBossEventData();
+                break;
+            case "/DataTable/GetEpicHeroEvent":
+                json = EpicHeroEventData();
+                break;
             case "/DataTable/GetAllDataSequence":
                 json = AllDataSequence();
                 break;
@@ -264,7 +271,8 @@ namespace M2Servers
                         empty[field.Name] = new Dictionary<string, object>();
                 }
                 all[section.Name] = section.Name == "CashData" ? SaleCash() : section.Name == "CoinData" ? SaleCoin()
-                    : section.Name == "PackageData" ? SalePackage() : section.Name == "ConnectionTimeData" ? ConnectionTime() : empty;
+                    : section.Name == "PackageData" ? SalePackage() : section.Name == "ConnectionTimeData" ? ConnectionTime()
+                    : section.Name == "WorldBossEventData" ? WorldBossEventData() : section.Name == "EpicHeroEventData" ? EpicHeroEventData() : empty;
             }
             return all;
         }
@@ -371,6 +379,48 @@ namespace M2Servers
         static Dictionary<string, object> TimeReward(string item, int amount, int minutes)
         {
             return new Dictionary<string, object> { { "Reward", item }, { "RewardAmount", amount }, { "ConnectionTimeMin", minutes } };
+        }
+
+        /// <summary>
+        /// The world boss event (WorldBossEventSequence): open now, the boss of the client's
+        /// World_Boss row 450.
+        /// </summary>
+        static object WorldBossEventData()
+        {
+            return new Dictionary<string, object> { { "Sequence", 1 }, { "WorldBossEvent", WorldBossEvent } };
+        }
+
+        public static readonly Dictionary<string, object> WorldBossEvent = new Dictionary<string, object>
+        {
+            { "Id", 1 }, { "Name", "standin_world_boss" }, { "OpenDate", "200001010000" }, { "CloseDate", "209912312359" },
+            { "RewardType", string.Empty }, { "WorldBossName", "WORLD_BOSS_450" }, { "WorldBossId", 450 }, { "EndRandomTime", 0 },
+        };
+
+        /// <summary>
+        /// The epic hero event (EpicHeroEventSequence): open now, its stage in the client's Spot row
+        /// 451; seven tiers and a last one (CalculateItem), each for its cost in the event's points.
+        /// </summary>
+        static object EpicHeroEventData()
+        {
+            return new Dictionary<string, object> { { "Sequence", 1 }, { "EpicHeroEvent", EpicHeroEvent } };
+        }
+
+        public static readonly Dictionary<string, object> EpicHeroEvent = new Dictionary<string, object>
+        {
+            { "Id", 450 }, { "SpotId", 451 }, { "StartTime", "200001010000" }, { "EndTime", "209912312359" }, { "ImgUrl", string.Empty },
+            { "RewardList", Enumerable.Range(1, 7).Select(i => EpicHeroTier(10 * i, "RUBIT_01", 100 * i)).ToArray() },
+            { "CalculateItem", EpicHeroTier(100, "RUBIT_01", 1000) },
+        };
+
+        static Dictionary<string, object> EpicHeroTier(int cost, string item, int amount)
+        {
+            return new Dictionary<string, object> { { "CostCount", cost }, { "RewardItemId", item }, { "RewardAmount", amount } };
+        }
+
+        /// <summary>The epic hero event's tiers in the order they are taken: its RewardList, then its CalculateItem.</summary>
+        public static Dictionary<string, object>[] EpicHeroTiers
+        {
+            get { return ((Dictionary<string, object>[])EpicHeroEvent["RewardList"]).Concat(new[] { (Dictionary<string, object>)EpicHeroEvent["CalculateItem"] }).ToArray(); }
         }
 
         /// <summary>The product of a shop table by its id; null when the table has none.</summary>

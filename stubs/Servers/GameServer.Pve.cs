@@ -1,0 +1,184 @@
+// Stand-in for the game's game server: the hand-written answers of the abyssal tower, the world
+// boss and the epic hero event (issue 21's jobs 16-18), from the account's record of each (its
+// Pve field) and the client's shipped design tables: the tower's state with its next daily reset,
+// its mop-up (the floors that Abyssal_Stage_Clear jumps to, their Abyssal_Clear_Reward rewards),
+// the world boss's damage and ranks, and the epic hero event's tiers (the info server's event)
+// taken one by one for the event's points.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using M2Share.Packet.CGPacket;
+using SytaVia;
+
+namespace M2Servers
+{
+    /// <summary>
+    /// The account's record of the PvE contents that the server keeps beyond the name rule.
+    /// </summary>
+    public class PveRecord
+    {
+        // The abyssal tower: the daily set (0: the client's set 1), the floors cleared now and at
+        // most, and the mop-ups left today.
+        public short AbyssalSetId;
+        public int AbyssalCurLevel = 1;
+        public int AbyssalMaxLevel = 3;
+        public int AbyssalMopUpCount = 3;
+        public int AbyssalResetMopUpCount;
+        public List<long> AbyssalDeadNpcIdList = new List<long>();
+        // The world boss: the damage the character dealt in the open event (none yet).
+        public long WorldBossDamage;
+        public int WorldBossLoseCount;
+        // The epic hero event: the index of its next tier to take.
+        public byte EpicHeroProgress;
+    }
+
+    public partial class GameServer
+    {
+        /// <summary>The client's TimeUtil keeps the server's day in GMT+9 (its default mGMT).</summary>
+        const int ServerGmt = 9;
+
+        /// <summary>
+        /// The answers of an abyssal tower, world boss or epic hero request, the account changed;
+        /// null for any other request.
+        /// </summary>
+        List<PacketBase> PveAnswers(Account account, PacketBase packet)
+        {
+            if (packet is CGAbyssalInfoReqPacket)
+                return new List<PacketBase> { AbyssalInfo(account) };
+            if (packet is CGAbyssalMopUpReqPacket)
+                return AbyssalMopUp(account, (CGAbyssalMopUpReqPacket)packet);
+            if (packet is CGWorldBossInfoReqPacket)
+                return new List<PacketBase> { WorldBossInfo(account) };
+            if (packet is CGEpicHeroEventDataReqPacket)
+                return new List<PacketBase> { new GCEpicHeroEventDataAnsPacket { EventId = ((CGEpicHeroEventDataReqPacket)packet).EventId, Progress = account.Pve.EpicHeroProgress } };
+            if (packet is CGEpicHeroRewardReqPacket)
+                return EpicHeroReward(account, (CGEpicHeroRewardReqPacket)packet);
+            return null;
+        }
+
+        /// <summary>
+        /// The tower's state; its next reset is the next 04:00 of the server's day.
+        /// </summary>
+        GCAbyssalInfoAnsPacket AbyssalInfo(Account account)
+        {
+            var pve = account.Pve;
+            DateTime local = DateTime.UtcNow.AddHours(ServerGmt);
+            DateTime reset = local.Date.AddHours(4);
+            if (reset <= local)
+                reset = reset.AddDays(1);
+            return new GCAbyssalInfoAnsPacket
+            {
+                SetId = pve.AbyssalSetId, CurLevel = pve.AbyssalCurLevel, MaxLevel = pve.AbyssalMaxLevel, MopUpCount = pve.AbyssalMopUpCount,
+                ResetMopUpCount = pve.AbyssalResetMopUpCount, DeadNpcIdList = pve.AbyssalDeadNpcIdList, NextResetTime = reset, DailyId = local.DayOfYear,
+            };
+        }
+
+        /// <summary>
+        /// A mop-up: from the floor cleared now to the floor that its Abyssal_Stage_Clear row names
+        /// (CLEAR_STAGE), one mop-up spent; the rewards of the floors up to there (Abyssal_Clear_Reward),
+        /// a free one's at ABYSSAL_TOWER_FREEAUTOCLEAR_REVISION percent, a paid one for its
+        /// COST_MAGICSTONE of magic stones.
+        /// </summary>
+        List<PacketBase> AbyssalMopUp(Account account, CGAbyssalMopUpReqPacket request)
+        {
+            var pve = account.Pve;
+            var answer = new GCAbyssalMopUpAnsPacket { MopUpCount = pve.AbyssalMopUpCount };
+            var clear = Rows("Abyssal_Stage_Clear").FirstOrDefault(r => (int)r["STAGE"] == pve.AbyssalCurLevel);
+            int to;
+            if (pve.AbyssalMopUpCount <= 0)
+                answer.ErrorCode = ContentsErrorCode.NOT_ENOUGH_MOPUP_COUNT;
+            else if (clear == null || !int.TryParse((string)clear["CLEAR_STAGE"], out to) || to <= 0)
+                answer.ErrorCode = ContentsErrorCode.MAX_ABYSSAL_TOWER_LEVEL;
+            else if (!request.Free && !account.Spend(ItemIdOf(ItemCategory.ITEM_CATEGORY_ED), (int)clear["COST_MAGICSTONE"]))
+                answer.ErrorCode = ContentsErrorCode.NOT_ENOUGH_ITEM;
+            else
+            {
+                int percent = request.Free ? DesignTables.Int("SharedConfig", "NAME", "ABYSSAL_TOWER_FREEAUTOCLEAR_REVISION", "INTVALUE") : 100;
+                var rewards = new Dictionary<int, int>();
+                foreach (var floor in Rows("Abyssal_Clear_Reward").Where(r => (int)r["STAGE"] <= to))
+                    for (int i = 1; floor.ContainsKey("REWARD" + i); i++)
+                    {
+                        int id = ItemId((string)floor["REWARD" + i]);
+                        if (id == 0)
+                            continue;
+                        int have;
+                        rewards.TryGetValue(id, out have);
+                        rewards[id] = have + (int)floor["REWARD_COUNT" + i];
+                    }
+                foreach (var reward in rewards)
+                {
+                    int have;
+                    account.PlayerAssetMap.TryGetValue(reward.Key, out have);
+                    account.PlayerAssetMap[reward.Key] = have + reward.Value * percent / 100;
+                }
+                pve.AbyssalCurLevel = to;
+                pve.AbyssalMaxLevel = Math.Max(pve.AbyssalMaxLevel, to);
+                answer.MopUpCount = --pve.AbyssalMopUpCount;
+                return new List<PacketBase>
+                {
+                    AssetNotice(account, AssetUpdateReason.Abyssal_MobUp, rewards.Keys.ToArray()),
+                    new GCAbyssalMoveLevelNotifyPacket { CurLevel = pve.AbyssalCurLevel, MaxLevel = pve.AbyssalMaxLevel },
+                    answer,
+                };
+            }
+            return new List<PacketBase> { answer };
+        }
+
+        /// <summary>
+        /// The world boss's damage board as the one account sees it: its character's damage, its
+        /// guild's (the character's alone) and its faction's; ranked first where it dealt any.
+        /// </summary>
+        GCWorldBossInfoAnsPacket WorldBossInfo(Account account)
+        {
+            long damage = account.Pve.WorldBossDamage;
+            bool celestial = account.UserData.PcData.Faction == Faction.CELESTIAL;
+            return new GCWorldBossInfoAnsPacket
+            {
+                DeadNpcIdList = new List<long>(),
+                WorldBossPrimaryDamage = damage,
+                WorldBossPrimaryRank = damage > 0 ? 1 : 0,
+                WorldBossGuildDamage = account.Guild != null ? damage : 0,
+                WorldBossGuildRank = account.Guild != null && damage > 0 ? 1 : 0,
+                WorldBossCelDamage = celestial ? damage : 0,
+                WorldBossDemDamage = celestial ? 0 : damage,
+                WorldBossLoseCount = account.Pve.WorldBossLoseCount,
+            };
+        }
+
+        /// <summary>
+        /// The epic hero event's next tier (the info server's event: its RewardList in order, then
+        /// its CalculateItem), taken for its cost in the event's points; the account's progress
+        /// moves on.
+        /// </summary>
+        List<PacketBase> EpicHeroReward(Account account, CGEpicHeroRewardReqPacket request)
+        {
+            var pve = account.Pve;
+            var answer = new GCEpicHeroRewardAnsPacket { Progress = pve.EpicHeroProgress };
+            var tiers = InfoServer.EpicHeroTiers;
+            int pointId = ItemIdOf(ItemCategory.EPIC_HERO_EVENT_POINT);
+            var tier = pve.EpicHeroProgress < tiers.Length ? tiers[pve.EpicHeroProgress] : null;
+            if (request.EventId != (int)InfoServer.EpicHeroEvent["Id"])
+                answer.ErrorCode = ContentsErrorCode.INVALID_EPIC_HERO_EVENT_ID;
+            else if (tier == null)
+                answer.ErrorCode = ContentsErrorCode.NOT_EXIST_EPIC_HERO_REWARD;
+            else if (!account.Spend(pointId, (int)tier["CostCount"]))
+                answer.ErrorCode = ContentsErrorCode.NOT_ENOUGH_EPIC_HERO_ITEM;
+            else
+            {
+                int rewardId = ItemId((string)tier["RewardItemId"]), have;
+                account.PlayerAssetMap.TryGetValue(rewardId, out have);
+                account.PlayerAssetMap[rewardId] = have + (int)tier["RewardAmount"];
+                answer.Progress = ++pve.EpicHeroProgress;
+                answer.RewardData = new RewardItemData { RewardItemId = (string)tier["RewardItemId"], RewardAmount = (int)tier["RewardAmount"] };
+                return new List<PacketBase> { AssetNotice(account, AssetUpdateReason.None, pointId, rewardId), answer };
+            }
+            return new List<PacketBase> { answer };
+        }
+
+        /// <summary>The first item of a category in the client's Item table (0: none).</summary>
+        int ItemIdOf(ItemCategory category)
+        {
+            return Rows("Item").Where(r => CategoryOf((int)r["ID"]) == category).Select(r => (int)r["ID"]).FirstOrDefault();
+        }
+    }
+}

@@ -1,0 +1,129 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using M2Android;
+using M2Servers;
+using M2UnityHost;
+using SytaVia;
+using UnityEngine;
+using Xunit;
+
+// Jobs 16-18 from the world map by a player's taps: the abyssal tower's info and mop-up, the
+// world boss's info, the epic hero event's rewards.
+[Collection("Client")]
+public class PveEventJobTests
+{
+    readonly ClientFixture mClient;
+
+    public PveEventJobTests(ClientFixture client)
+    {
+        mClient = client;
+    }
+
+    /// <summary>
+    /// The player logs in again (the sign-in SDK's account menu, the title's tap): the client
+    /// takes the account's state at login (its stage history among it).
+    /// </summary>
+    void LogInAgain()
+    {
+        RalleTixSDK.getInstance().SignOut();
+        mClient.RunUntil(() => M2.UI.GetCurrentPageKind() == UIPageKind.Main_Title && M2.UI.GetCurrentPage<UITitle>().LoginFSM.GetCurrentState() == (int)LoginState.READY, "the title");
+        mClient.Tap("UITitle/BackgroundListener");
+        mClient.RunUntil(() => User.Instance.HasServerData && M2.UI.GetCurrentPageKind() == UIPageKind.Page_WorldMap_Main, "the world map after login", 30 * 60);
+        mClient.RunUntil(() => !WorldMapController.Instance.IsCameraMoving, "the world map's camera still");
+    }
+
+    // Job 16: a player who has cleared the stage that the tower asks for (ABYSSAL_TOWER_REQUIRE_STAGE)
+    // taps the tower isle: the tower's info (its floors, the one cleared now, the next daily reset);
+    // its auto clear mops up to the floor that the floor cleared now jumps to, for a mop-up and with
+    // the floors' rewards (at the free revision), in the client and in the account.
+    [Fact]
+    public void AbyssalTowerMopUpJumpsToItsFloorWithItsRewards()
+    {
+        var account = mClient.Servers.Account;
+        int require = (int)M2TableDB.Stage.GetDataByNAME(M2SharedConfig.Instance.ABYSSAL_TOWER_REQUIRE_STAGE).ID;
+        lock (account)
+            account.StageHistoryList.Add(new StageHistory { StageId = require, StageClearCount = 1, HighestStageClearLevel = 3 });
+        LogInAgain();
+        int exceptions = EngineHost.Exceptions.Count;
+        var pve = account.Pve;
+        int rubit = Player.Instance.GetAsset(ItemCategory.RUBIT);
+
+        mClient.TapWhenShown("SkyIsle_AbyssalTowerSkyIsle/NamePanelListener");
+        mClient.WaitForTop(UIPageKind.Page_WorldMap_AbyssalSpotInfo);
+        var tower = Player.Instance.AbyssalTowerData;
+        Assert.Equal(pve.AbyssalCurLevel, (int)tower.CurClearLevel);
+        Assert.Equal(pve.AbyssalMopUpCount, (int)tower.CurrentMopUpCount);
+        Assert.False(tower.IsReset());
+        var page = M2.UI.GetCurrentAdditivePage<PageWorldMapAbyssalSpotInfo>();
+        Assert.Equal((int)M2SharedConfig.Instance.ABYSSAL_TOWER_MAX_FLOOR + 4, page.StageList.Count);
+
+        mClient.Tap("PageWorldMapAbyssalSpotInfo/FloorInfo/OnClickAutoClearListener");
+        mClient.WaitForTop(UIPageKind.Page_AbyssalAutoClear);
+        int to = int.Parse(M2TableDB.Abyssal_Stage_Clear.GetDataBySTAGE(pve.AbyssalCurLevel).CLEAR_STAGE);
+        int reward = M2TableDB.Abyssal_Clear_Reward.rowsBySTAGE.Values.Where(r => r.STAGE <= to).Sum(r => (int)r.REWARD_COUNT[0])
+            * (int)M2SharedConfig.Instance.ABYSSAL_TOWER_FREEAUTOCLEAR_REVISION / 100;
+        mClient.Tap("PageAbyssalAutoClear/FreeConfirmListener");
+        mClient.WaitForTop(UIPageKind.Page_RewardList);
+
+        Assert.Equal(to, (int)tower.CurClearLevel);
+        Assert.Equal(2, (int)tower.CurrentMopUpCount);
+        Assert.Equal(rubit + reward, Player.Instance.GetAsset(ItemCategory.RUBIT));
+        lock (account)
+        {
+            Assert.Equal(to, pve.AbyssalCurLevel);
+            Assert.Equal(2, pve.AbyssalMopUpCount);
+        }
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+        mClient.ToWorldMap();
+    }
+
+    // Job 17: with the info server's world boss event open, the world boss button: the boss's info
+    // (the event's World_Boss row's stage, the account's damage board), then its party setting.
+    [Fact]
+    public void WorldBossInfoShowsTheOpenEventsStage()
+    {
+        int exceptions = EngineHost.Exceptions.Count;
+        mClient.RunUntil(() => !WorldMapController.Instance.IsCameraMoving, "the world map's camera still");
+        Assert.Equal(BasePlayer.WORLD_BOSS_STATE_TYPE.OPEN, Player.Instance.CurrentWorldBossStateType);
+
+        mClient.Tap("PageWorldMap/WorldBossListener");
+        mClient.WaitForTop(UIPageKind.Page_WorldMap_WorldBossStageInfo);
+        var page = M2.UI.GetCurrentAdditivePage<PageWorldMapWorldBossInfo>();
+        var boss = M2TableDB.World_Boss.GetDataByID((int)InfoServer.WorldBossEvent["WorldBossId"]);
+        Assert.Equal((int)M2TableDB.Stage.GetDataByNAME(boss.RAID_STAGE).ID, page.StageId);
+
+        mClient.Tap("PageWorldMapWorldBossInfo/OpenPartySettingListener");
+        mClient.WaitForTop(UIPageKind.Page_PartySetting);
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+        mClient.ToWorldMap();
+    }
+
+    // Job 18 (epic hero): with the info server's epic hero event open, the town's event icon: the
+    // event's page, its first tier taken for its cost in the event's points (the progress moves on,
+    // the reward given, in the client and in the account).
+    [Fact]
+    public void EpicHeroEventTierTakenForItsPoints()
+    {
+        mClient.ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+        var account = mClient.Servers.Account;
+        var tier = InfoServer.EpicHeroTiers[0];
+        int points = Player.Instance.GetAsset(ItemCategory.EPIC_HERO_EVENT_POINT);
+        int rubit = Player.Instance.GetAsset(ItemCategory.RUBIT);
+
+        mClient.TapWhenShown("LobbyIconList/EpicHeroEventIcon/Listener");
+        mClient.WaitForTop(UIPageKind.Page_EpicHeroEvent);
+        Assert.Equal(0, Player.Instance.GetEpicHeroReceivableIndex());
+        mClient.TapWhenShown("PageEpicHeroEvent/RewardSlotRoots0/SLOT(Clone)");
+        mClient.WaitForTop(UIPageKind.Page_RewardList);
+
+        Assert.Equal(1, Player.Instance.GetEpicHeroReceivableIndex());
+        Assert.Equal(points - (int)tier["CostCount"], Player.Instance.GetAsset(ItemCategory.EPIC_HERO_EVENT_POINT));
+        Assert.Equal(rubit + (int)tier["RewardAmount"], Player.Instance.GetAsset(ItemCategory.RUBIT));
+        lock (account)
+            Assert.Equal(1, account.Pve.EpicHeroProgress);
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+        mClient.ToWorldMap();
+    }
+}
