@@ -49,6 +49,12 @@ public class PveEventJobTests
         var pve = account.Pve;
         int rubit = Player.Instance.GetAsset(ItemCategory.RUBIT);
 
+        // The world map opens on its spots; the world view (WorldListener) shows the contents' isles.
+        if (WorldMapController.Instance.TargetType != WorldMapTargetType.Main)
+        {
+            mClient.Tap("PageWorldMap/WorldListener");
+            mClient.RunUntil(() => WorldMapController.Instance.TargetType == WorldMapTargetType.Main && !WorldMapController.Instance.IsCameraMoving, "the world view");
+        }
         mClient.TapWhenShown("SkyIsle_AbyssalTowerSkyIsle/NamePanelListener");
         mClient.WaitForTop(UIPageKind.Page_WorldMap_AbyssalSpotInfo);
         var tower = Player.Instance.AbyssalTowerData;
@@ -88,8 +94,9 @@ public class PveEventJobTests
         Assert.Equal(BasePlayer.WORLD_BOSS_STATE_TYPE.OPEN, Player.Instance.CurrentWorldBossStateType);
 
         mClient.Tap("PageWorldMap/WorldBossListener");
-        mClient.WaitForTop(UIPageKind.Page_WorldMap_WorldBossStageInfo);
-        var page = M2.UI.GetCurrentAdditivePage<PageWorldMapWorldBossInfo>();
+        // The boss's stage info opens on top of it.
+        mClient.WaitForTop(UIPageKind.Page_WorldMap_StageInfo);
+        var page = (PageWorldMapWorldBossInfo)M2.UI.GetAdditivePage(UIPageKind.Page_WorldMap_WorldBossStageInfo);
         var boss = M2TableDB.World_Boss.GetDataByID((int)InfoServer.WorldBossEvent["WorldBossId"]);
         Assert.Equal((int)M2TableDB.Stage.GetDataByNAME(boss.RAID_STAGE).ID, page.StageId);
 
