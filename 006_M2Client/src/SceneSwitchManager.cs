@@ -265,10 +265,11 @@ public class SceneSwitchManager : MonoBehaviour
 
     public void ClearAdditivePage(bool refresh)
     {
-        for (int i = mAdditivePageList.Count - 1; i >= 0; --i)
+        // A page's disable may pop others (a spot info pops its stage info): the top one left each time.
+        while (mAdditivePageList.Count > 0)
         {
-            UIPageData data = mAdditivePageList[i];
-            mAdditivePageList.RemoveAt(i);
+            UIPageData data = mAdditivePageList[mAdditivePageList.Count - 1];
+            mAdditivePageList.RemoveAt(mAdditivePageList.Count - 1);
             if (IsShown(data))
                 DisablePage(data);
         }
