@@ -12,9 +12,9 @@ public enum SpotRewardMaskType {
 	FIRST_REWARD = 1,
 	SECOND_REWARD = 2,
 	THIRD_REWARD = 4,
-	ONE_STAR = 5,
-	TWO_STAR = 6,
-	THREE_STAR = 7,
+	ONE_STAR = FIRST_REWARD,
+	TWO_STAR = SECOND_REWARD,
+	THREE_STAR = THIRD_REWARD,
 }
 #endregion
 #region Enums

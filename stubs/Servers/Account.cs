@@ -65,6 +65,8 @@ namespace M2Servers
         {
             new AchievementGroupData { Group = QuestSubType.BATTLE }, new AchievementGroupData { Group = QuestSubType.POWER },
         };
+        public List<StageHistory> StageHistoryList = new List<StageHistory>();
+        public List<SpotRewardInfo> SpotRewardInfoList = new List<SpotRewardInfo>();
         public List<MailData> MailList = new List<MailData>();
         public Dictionary<long, FriendData> FriendDataMap = new Dictionary<long, FriendData>();
         public Dictionary<long, FriendData> ApprovalFriendDataMap = new Dictionary<long, FriendData>();

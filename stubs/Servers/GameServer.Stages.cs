@@ -1,0 +1,140 @@
+// Stand-in for the game's game server: the hand-written answers of the stages, which change the
+// account where the generic rule can't: a stage entered (its spawn data named by the client's Stage
+// row), finished (the clear kept in the account's stage history, the result notice sent with the
+// answer), swept (a stage cleared at three stars, its rewards by the Stage row) and a spot's star
+// reward taken (once, with the stars of the spot's stages counted). Stages and spots come from the
+// client's shipped tables, the design data that the server shares with the client.
+using System.Collections.Generic;
+using System.Linq;
+using M2Share.Packet.CGPacket;
+using SytaVia;
+
+namespace M2Servers
+{
+    public partial class GameServer
+    {
+        /// <summary>The clear level of a victory (the shipped stages name no star conditions).</summary>
+        const int VictoryClearLevel = 3;
+
+        /// <summary>The stage entered last, which a finish request (without a stage id) ends.</summary>
+        int mEnteredStageId;
+
+        /// <summary>
+        /// The answers of a stage request, the account changed; null for any other request.
+        /// </summary>
+        List<PacketBase> StageAnswers(Account account, PacketBase packet)
+        {
+            if (packet is CGEnterStageReqPacket)
+                return new List<PacketBase> { EnterStage((CGEnterStageReqPacket)packet) };
+            if (packet is CGFinishStageReqPacket)
+                return FinishStage(account, (CGFinishStageReqPacket)packet);
+            if (packet is CGInstantClearReqPacket)
+                return new List<PacketBase> { InstantClear(account, (CGInstantClearReqPacket)packet) };
+            if (packet is CGGetSpotStarRewardReqPacket)
+                return new List<PacketBase> { SpotStarReward(account, (CGGetSpotStarRewardReqPacket)packet) };
+            return null;
+        }
+
+        Dictionary<string, object> StageRow(int stageId)
+        {
+            return Rows("Stage").FirstOrDefault(r => (int)r["ID"] == stageId);
+        }
+
+        /// <summary>
+        /// A stage entered: its spawn data (the Stage row's SPAWN); the spawn data's points bring
+        /// what the stage holds, so the answer adds no spawn instances.
+        /// </summary>
+        GCEnterStageAnsPacket EnterStage(CGEnterStageReqPacket request)
+        {
+            var stage = StageRow(request.StageId);
+            var answer = new GCEnterStageAnsPacket { StageId = request.StageId, AutoPlay = request.AutoPlay, IsContinuousBattle = request.IsContinuousBattle, SpawnList = new List<SpawnPoint>() };
+            if (stage == null)
+            {
+                answer.ErrorCode = ContentsErrorCode.INVALID_STAGE_ID;
+                return answer;
+            }
+            answer.SpawnName = (string)stage["SPAWN"];
+            mEnteredStageId = request.StageId;
+            return answer;
+        }
+
+        /// <summary>
+        /// The stage entered last, finished: a victory clears it (its history's clear count and
+        /// highest clear level); the answer and the result notice go back together.
+        /// </summary>
+        List<PacketBase> FinishStage(Account account, CGFinishStageReqPacket request)
+        {
+            var notice = new GCFinishStageNotifyPacket { StageId = mEnteredStageId, FinishReason = request.FinishReason, FailedStageRewardItemIdList = new List<KeyValuePair<StageFinishRewardType, int>>(), RewardObjectDic = new Dictionary<StageFinishRewardType, List<StageRewardItem>>() };
+            if (mEnteredStageId == 0)
+                return new List<PacketBase> { new GCFinishStageAnsPacket { ErrorCode = ContentsErrorCode.INVALID_STAGE_ID } };
+            if (request.FinishReason == StageFinishReason.VICTORY)
+            {
+                notice.ClearLevel = VictoryClearLevel;
+                Clear(account, mEnteredStageId, notice.ClearLevel, 1);
+            }
+            mEnteredStageId = 0;
+            return new List<PacketBase> { new GCFinishStageAnsPacket { ErrorCode = ContentsErrorCode.SUCCESS }, notice };
+        }
+
+        static void Clear(Account account, int stageId, int clearLevel, int count)
+        {
+            var history = account.StageHistoryList.FirstOrDefault(h => h.StageId == stageId);
+            if (history == null)
+                account.StageHistoryList.Add(history = new StageHistory { StageId = stageId });
+            history.StageClearCount += count;
+            history.HighestStageClearLevel = System.Math.Max(history.HighestStageClearLevel, clearLevel);
+        }
+
+        /// <summary>
+        /// A sweep of a stage cleared at three stars: ReqCount clears, each with the Stage row's
+        /// three-star exp and rubit.
+        /// </summary>
+        GCInstantClearAnsPacket InstantClear(Account account, CGInstantClearReqPacket request)
+        {
+            var stage = StageRow(request.StageId);
+            var history = account.StageHistoryList.FirstOrDefault(h => h.StageId == request.StageId);
+            var answer = new GCInstantClearAnsPacket { RewardObjectDic = new Dictionary<StageFinishRewardType, List<StageRewardItem>>() };
+            if (stage == null)
+                answer.ErrorCode = ContentsErrorCode.INVALID_STAGE_ID;
+            else if (history == null || history.HighestStageClearLevel < VictoryClearLevel || request.ReqCount == 0)
+                answer.ErrorCode = ContentsErrorCode.DO_NOT_CLEAR_STAGE;
+            else
+            {
+                Clear(account, request.StageId, VictoryClearLevel, request.ReqCount);
+                answer.GainExp = (int)stage["EXP_STAR3"] * request.ReqCount;
+                answer.GainRubit = (int)stage["RUBIT_STAR3"] * request.ReqCount;
+            }
+            return answer;
+        }
+
+        /// <summary>
+        /// A spot's star reward, taken once: the stars of the spot's stages (their highest clear
+        /// levels) must reach the reward's count (SharedConfig SPOT_STAR_REWARD_COUNT, by the mask's
+        /// step); the account's reward info of the spot keeps the mask.
+        /// </summary>
+        GCGetSpotStarRewardAnsPacket SpotStarReward(Account account, CGGetSpotStarRewardReqPacket request)
+        {
+            var answer = new GCGetSpotStarRewardAnsPacket { SpotRewardMaskType = request.SpotRewardMaskType, MailIdSet = new HashSet<long>() };
+            var spot = Rows("Spot").FirstOrDefault(r => (int)r["ID"] == request.SpotId);
+            var info = account.SpotRewardInfoList.FirstOrDefault(i => i.SpotId == request.SpotId) ?? new SpotRewardInfo { SpotId = request.SpotId };
+            // The mask's bit gives the step: 1 the first reward, 2 the second, 4 the third.
+            int step = request.SpotRewardMaskType == 0 ? -1 : (int)System.Math.Log(request.SpotRewardMaskType, 2);
+            var counts = Rows("SharedConfig").Where(r => ((string)r["NAME"]).StartsWith("SPOT_STAR_REWARD_COUNT_")).OrderBy(r => (string)r["NAME"]).Select(r => (int)r["INTVALUE"]).ToList();
+            int stars = spot == null ? 0 : account.StageHistoryList.Where(h => (string)StageRow(h.StageId)["SPOT"] == (string)spot["NAME"]).Sum(h => h.HighestStageClearLevel);
+            if (spot == null || step < 0 || step >= counts.Count)
+                answer.ErrorCode = ContentsErrorCode.INVALID_SPOT_ID;
+            else if (info.IsRecvRewardByMaskType(request.SpotRewardMaskType))
+                answer.ErrorCode = ContentsErrorCode.ALREADY_RECV_SPOT_STAR_REWARD;
+            else if (stars < counts[step])
+                answer.ErrorCode = ContentsErrorCode.NOT_ENOUGH_REQ_STAR_COUT;
+            else
+            {
+                info.RewardMask |= request.SpotRewardMaskType;
+                if (!account.SpotRewardInfoList.Contains(info))
+                    account.SpotRewardInfoList.Add(info);
+            }
+            answer.SpotRewardInfo = info;
+            return answer;
+        }
+    }
+}
