@@ -67,10 +67,10 @@ namespace M2Servers
         {
             new AchievementGroupData { Group = QuestSubType.BATTLE }, new AchievementGroupData { Group = QuestSubType.POWER },
         };
-        public List<MailData> MailList = new List<MailData>();
-        // The stages entered (their clear count and highest clear level), and the record of the
-        // abyssal tower, the world boss and the epic hero event (GameServer.Pve.cs).
         public List<StageHistory> StageHistoryList = new List<StageHistory>();
+        public List<SpotRewardInfo> SpotRewardInfoList = new List<SpotRewardInfo>();
+        public List<MailData> MailList = new List<MailData>();
+        // The record of the abyssal tower, the world boss and the epic hero event (GameServer.Pve.cs).
         public PveRecord Pve = new PveRecord();
         public Dictionary<long, FriendData> FriendDataMap = new Dictionary<long, FriendData>();
         public Dictionary<long, FriendData> ApprovalFriendDataMap = new Dictionary<long, FriendData>();
