@@ -82,10 +82,15 @@ public class PveEventJobTests
         }
         Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
         mClient.ToWorldMap();
+
+        // The account as the other tests know it: the stage uncleared again, taken at a login.
+        lock (account)
+            account.StageHistoryList.RemoveAll(h => h.StageId == require);
+        LogInAgain();
     }
 
     // Job 17: with the info server's world boss event open, the world boss button: the boss's info
-    // (the event's World_Boss row's stage, the account's damage board), then its party setting.
+    // (the event's World_Boss row's stage, the account's damage board), open to enter with its key.
     [Fact]
     public void WorldBossInfoShowsTheOpenEventsStage()
     {
@@ -100,8 +105,9 @@ public class PveEventJobTests
         var boss = M2TableDB.World_Boss.GetDataByID((int)InfoServer.WorldBossEvent["WorldBossId"]);
         Assert.Equal((int)M2TableDB.Stage.GetDataByNAME(boss.RAID_STAGE).ID, page.StageId);
 
-        mClient.Tap("PageWorldMapWorldBossInfo/OpenPartySettingListener");
-        mClient.WaitForTop(UIPageKind.Page_PartySetting);
+        Assert.Equal(GUIHelper.GetLabelByNumberFormat(mClient.Servers.Account.Pve.WorldBossDamage), page.IndivisualDescDamage.text);
+        // The boss's key (the stage's COST_NAME, an event key) is held: the boss is open to enter.
+        Assert.True(Player.Instance.IsWorldBossOpen(false));
         Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
         mClient.ToWorldMap();
     }
