@@ -42,12 +42,19 @@ public class PveEventJobTests
     {
         var account = mClient.Servers.Account;
         int require = (int)M2TableDB.Stage.GetDataByNAME(M2SharedConfig.Instance.ABYSSAL_TOWER_REQUIRE_STAGE).ID;
+        bool added;
         lock (account)
-            account.StageHistoryList.Add(new StageHistory { StageId = require, StageClearCount = 1, HighestStageClearLevel = 3 });
-        LogInAgain();
+        {
+            added = !account.StageHistoryList.Any(h => h.StageId == require && h.HighestStageClearLevel > 0);
+            if (added)
+                account.StageHistoryList.Add(new StageHistory { StageId = require, StageClearCount = 1, HighestStageClearLevel = 3 });
+        }
+        if (!Player.Instance.IsClearStage(require))
+            LogInAgain();
         int exceptions = EngineHost.Exceptions.Count;
         var pve = account.Pve;
         int rubit = Player.Instance.GetAsset(ItemCategory.RUBIT);
+        int mopUps = pve.AbyssalMopUpCount;
 
         // The world map opens on its spots; the world view (WorldListener) shows the contents' isles.
         if (WorldMapController.Instance.TargetType != WorldMapTargetType.Main)
@@ -73,20 +80,23 @@ public class PveEventJobTests
         mClient.WaitForTop(UIPageKind.Page_RewardList);
 
         Assert.Equal(to, (int)tower.CurClearLevel);
-        Assert.Equal(2, (int)tower.CurrentMopUpCount);
+        Assert.Equal(mopUps - 1, (int)tower.CurrentMopUpCount);
         Assert.Equal(rubit + reward, Player.Instance.GetAsset(ItemCategory.RUBIT));
         lock (account)
         {
             Assert.Equal(to, pve.AbyssalCurLevel);
-            Assert.Equal(2, pve.AbyssalMopUpCount);
+            Assert.Equal(mopUps - 1, pve.AbyssalMopUpCount);
         }
         Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
         mClient.ToWorldMap();
 
         // The account as the other tests know it: the stage uncleared again, taken at a login.
-        lock (account)
-            account.StageHistoryList.RemoveAll(h => h.StageId == require);
-        LogInAgain();
+        if (added)
+        {
+            lock (account)
+                account.StageHistoryList.RemoveAll(h => h.StageId == require);
+            LogInAgain();
+        }
     }
 
     // Job 17: with the info server's world boss event open, the world boss button: the boss's info
