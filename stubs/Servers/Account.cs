@@ -27,8 +27,12 @@ namespace M2Servers
         public DeckId DeckId;
         public PcClassData PcClass;
         public Dictionary<int, int> PlayerAssetMap = new Dictionary<int, int> { { 1, 100000 }, { 2, 500 }, { 3, 60 } };
-        // The event keys held (the world boss's WORLD_BOSS_KEY_451, the epic hero stage's EPIC_HERO_KEY_452).
-        public Dictionary<int, RechargeAsset> RechargeAssetMap = new Dictionary<int, RechargeAsset> { { 451, new RechargeAsset { UtcTime = DateTime.UtcNow, Amount = 3 } }, { 452, new RechargeAsset { UtcTime = DateTime.UtcNow, Amount = 3 } } };
+        // The event keys held (the world boss's WORLD_BOSS_KEY_451, the epic hero stage's
+        // EPIC_HERO_KEY_452, the event stage's EVENT_KEY_453).
+        public Dictionary<int, RechargeAsset> RechargeAssetMap = new Dictionary<int, RechargeAsset>
+        {
+            { 451, new RechargeAsset { UtcTime = DateTime.UtcNow, Amount = 3 } }, { 452, new RechargeAsset { UtcTime = DateTime.UtcNow, Amount = 3 } }, { 453, new RechargeAsset { UtcTime = DateTime.UtcNow, Amount = 3 } },
+        };
         public List<NpcClassData> NpcClassDataList = new List<NpcClassData>();
         public List<EquipItem> EquipItemList = new List<EquipItem>();
         public List<SimpleQuestData> DailyQuestList = new List<SimpleQuestData>();

@@ -33,6 +33,19 @@ public class PveEventJobTests
         mClient.RunUntil(() => !WorldMapController.Instance.IsCameraMoving, "the world map's camera still");
     }
 
+    /// <summary>
+    /// The world map opens on its spots; its world view (WorldListener) shows the contents' isles.
+    /// </summary>
+    void ToWorldView()
+    {
+        mClient.RunUntil(() => !WorldMapController.Instance.IsCameraMoving, "the world map's camera still");
+        if (WorldMapController.Instance.TargetType != WorldMapTargetType.Main)
+        {
+            mClient.Tap("PageWorldMap/WorldListener");
+            mClient.RunUntil(() => WorldMapController.Instance.TargetType == WorldMapTargetType.Main && !WorldMapController.Instance.IsCameraMoving, "the world view");
+        }
+    }
+
     // Job 16: a player who has cleared the stage that the tower asks for (ABYSSAL_TOWER_REQUIRE_STAGE)
     // taps the tower isle: the tower's info (its floors, the one cleared now, the next daily reset);
     // its auto clear mops up to the floor that the floor cleared now jumps to, for a mop-up and with
@@ -56,12 +69,7 @@ public class PveEventJobTests
         int rubit = Player.Instance.GetAsset(ItemCategory.RUBIT);
         int mopUps = pve.AbyssalMopUpCount;
 
-        // The world map opens on its spots; the world view (WorldListener) shows the contents' isles.
-        if (WorldMapController.Instance.TargetType != WorldMapTargetType.Main)
-        {
-            mClient.Tap("PageWorldMap/WorldListener");
-            mClient.RunUntil(() => WorldMapController.Instance.TargetType == WorldMapTargetType.Main && !WorldMapController.Instance.IsCameraMoving, "the world view");
-        }
+        ToWorldView();
         mClient.TapWhenShown("SkyIsle_AbyssalTowerSkyIsle/NamePanelListener");
         mClient.WaitForTop(UIPageKind.Page_WorldMap_AbyssalSpotInfo);
         var tower = Player.Instance.AbyssalTowerData;
@@ -146,6 +154,29 @@ public class PveEventJobTests
         Assert.Equal(rubit + (int)tier["RewardAmount"], Player.Instance.GetAsset(ItemCategory.RUBIT));
         lock (account)
             Assert.Equal(1, account.Pve.EpicHeroProgress);
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+        mClient.ToWorldMap();
+    }
+
+    // Job 18 (event stages): the event isle: the open event spot's info (the Event row's spot, open
+    // today), its stage's party setting, started with the stage's event key (held).
+    [Fact]
+    public void EventIsleOpensItsStagesPartySetting()
+    {
+        int exceptions = EngineHost.Exceptions.Count;
+        ToWorldView();
+
+        mClient.TapWhenShown("SkyIsle_EventSpotRootSkyIsle/NamePanelListener");
+        mClient.WaitForTop(UIPageKind.Page_WorldMap_EventSpotInfo);
+        var page = M2.UI.GetCurrentAdditivePage<PageWorldMapEventSpotInfo>();
+        var spot = M2TableDB.Spot.GetDataByNAME(M2TableDB.Event.GetDataByID(450).SPOT);
+        Assert.Equal((int)spot.ID, page.SelectedSpotId);
+        var stage = M2TableDB.Stage.GetDataByNAME(spot.STAGE_[0]);
+        Assert.Equal((int)stage.ID, (int)page.StageList[0].Key.ID);
+
+        mClient.TapWhenShown("PageWorldMapEventSpotInfo/RecyclingGrid/Stage0/BundleData/NormalRoot/EnterListener");
+        mClient.WaitForTop(UIPageKind.Page_PartySetting);
+        Assert.True(Player.Instance.CheckEventKey(stage.COST_NAME, false));
         Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
         mClient.ToWorldMap();
     }
