@@ -657,6 +657,9 @@ public partial class LevelController : IWorldController
 		// the old list keeps its contents.
 		ActiveCharacterList[(int)M2ObjectType.CombatGuardTower] = new List<M2CombatCharacterBase>();
 		ActiveCharacterList[(int)M2ObjectType.CombatTownBuilding] = new List<M2CombatCharacterBase>();
+		ActiveCharacterList[(int)SceneLayer.Player] = new List<M2CombatCharacterBase>();
+		ActiveCharacterList[(int)SceneLayer.Friend] = new List<M2CombatCharacterBase>();
+		ActiveCharacterList[(int)SceneLayer.Enemy] = new List<M2CombatCharacterBase>();
 
 		// Despawning goes from the end of the list backwards, in case a despawn changes the list.
 		for (int i = mSpawnedObjectList.Count - 1; i >= 0 ; i--)
