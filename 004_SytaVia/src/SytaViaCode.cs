@@ -121,7 +121,7 @@ public enum StageObjectKind {
 	BOSS_MONSTER = 27,
 	TOWN_BATTLE_NPC = 28,
 	PC_CLASS = 29,
-	PLAYER = 30,
+	PLAYER = PC,
 	CHARACTER = 31,
 	BUILDING = 32,
 	ENEMY_AI = 33,
