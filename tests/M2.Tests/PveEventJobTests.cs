@@ -132,7 +132,7 @@ public class PveEventJobTests
 
     // Job 18 (epic hero): with the info server's epic hero event open, the town's event icon: the
     // event's page, its first tier taken for its cost in the event's points (the progress moves on,
-    // the reward given, in the client and in the account).
+    // the reward given, in the client and in the account); then its stage's party setting.
     [Fact]
     public void EpicHeroEventTierTakenForItsPoints()
     {
@@ -154,6 +154,17 @@ public class PveEventJobTests
         Assert.Equal(rubit + (int)tier["RewardAmount"], Player.Instance.GetAsset(ItemCategory.RUBIT));
         lock (account)
             Assert.Equal(1, account.Pve.EpicHeroProgress);
+
+        // The event's stage: its spot (the event's SpotId), its stage's party setting, started with
+        // the stage's event key (held).
+        mClient.Tap("PageRewardList/ConfirmListener");
+        mClient.TapWhenShown("PageEpicHeroEvent/EnterStageListener");
+        mClient.RunUntil(() => M2.UI.IsExistsAdditivePageKind(UIPageKind.Page_WorldMap_EpicHeroSpotInfo), "the epic hero spot's info");
+        var spot = M2TableDB.Spot.GetDataByID((int)InfoServer.EpicHeroEvent["SpotId"]);
+        var stage = M2TableDB.Stage.GetDataByNAME(spot.STAGE_[0]);
+        mClient.TapWhenShown("PageWorldMapEpicHeroSpotInfo/RecyclingGrid/Stage0/BundleData/NormalRoot/EnterListener");
+        mClient.WaitForTop(UIPageKind.Page_PartySetting);
+        Assert.True(Player.Instance.CheckEventKey(stage.COST_NAME, false));
         Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
         mClient.ToWorldMap();
     }
