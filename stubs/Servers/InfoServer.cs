@@ -2,8 +2,8 @@
 // PatchSub* states, InfoServerHelper): the maintenance list (the server groups, whose one
 // server is the lobby stand-in), the patch info, the character and user-role lists, the
 // inspect XML, the shop and event tables (the cash, coin and package shops, the connection
-// time bonus, the world boss and the epic hero events: DataTable/GetSaleCash, GetSaleCoin,
-// GetSalePackage, GetConnectionTimeBonus, GetWorldBossEvent, GetEpicHeroEvent, and in
+// time bonus, the bingo, world boss and epic hero events: DataTable/GetSaleCash, GetSaleCoin,
+// GetSalePackage, GetConnectionTimeBonus, GetBingoEvent, GetWorldBossEvent, GetEpicHeroEvent, and in
 // DataTable/GetAllDataSequence beside the other info tables, empty), and a patch CDN under
 // /patch/ with either no patch (version 0) or the first patch (version 1: a zip of one asset
 // bundle per asset that the client ships under Resources/Patch and an empty one per name in
@@ -196,6 +196,9 @@ namespace M2Servers
             case "/DataTable/GetConnectionTimeBonus":
                 json = ConnectionTime();
                 break;
+            case "/DataTable/GetBingoEvent":
+                json = BingoEvent();
+                break;
             case "/DataTable/GetWorldBossEvent":
                 json = WorldBossEventData();
                 break;
@@ -272,6 +275,7 @@ namespace M2Servers
                 }
                 all[section.Name] = section.Name == "CashData" ? SaleCash() : section.Name == "CoinData" ? SaleCoin()
                     : section.Name == "PackageData" ? SalePackage() : section.Name == "ConnectionTimeData" ? ConnectionTime()
+                    : section.Name == "BingoEventData" ? BingoEvent()
                     : section.Name == "WorldBossEventData" ? WorldBossEventData() : section.Name == "EpicHeroEventData" ? EpicHeroEventData() : empty;
             }
             return all;
@@ -421,6 +425,32 @@ namespace M2Servers
         public static Dictionary<string, object>[] EpicHeroTiers
         {
             get { return ((Dictionary<string, object>[])EpicHeroEvent["RewardList"]).Concat(new[] { (Dictionary<string, object>)EpicHeroEvent["CalculateItem"] }).ToArray(); }
+        }
+
+        /// <summary>
+        /// The bingo event table (BingoEventSequence, as InfoBingoEventInfoReader reads it): one event
+        /// running, its reward for a first bingo and its settlement, items named as the
+        /// client's Item table names them.
+        /// </summary>
+        static object BingoEvent()
+        {
+            return new Dictionary<string, object> { { "Sequence", 1 }, { "BingoEvent", BingoEvents } };
+        }
+
+        public static readonly Dictionary<string, object>[] BingoEvents =
+        {
+            new Dictionary<string, object>
+            {
+                { "Id", 1 }, { "Title", "standin_bingo" }, { "ImageURL", string.Empty }, { "StartTime", "200001010000" }, { "EndTime", "209912312359" },
+                { "TicketCount", 5 }, { "MainRewardKey", "1" },
+                { "BingoRewardItem", new[] { BingoReward("1", "ITEM_SOMETOOLS_800", 1) } },
+                { "CalculateRewardItem", new Dictionary<string, object> { { "RewardItemId", "RUBIT_01" }, { "RewardAmount", 100 } } },
+            },
+        };
+
+        static Dictionary<string, object> BingoReward(string key, string item, int amount)
+        {
+            return new Dictionary<string, object> { { "Key", key }, { "Value", new Dictionary<string, object> { { "RewardItemId", item }, { "RewardAmount", amount } } } };
         }
 
         /// <summary>The product of a shop table by its id; null when the table has none.</summary>
