@@ -28,6 +28,12 @@ namespace M2Servers
         public DeckId DeckId;
         public PcClassData PcClass;
         public Dictionary<int, int> PlayerAssetMap = new Dictionary<int, int> { { 1, 100000 }, { 2, 500 }, { 3, 60 } };
+        // The event keys held (the world boss's WORLD_BOSS_KEY_451, the epic hero stage's
+        // EPIC_HERO_KEY_452, the event stage's EVENT_KEY_453).
+        public Dictionary<int, RechargeAsset> RechargeAssetMap = new Dictionary<int, RechargeAsset>
+        {
+            { 451, new RechargeAsset { UtcTime = DateTime.UtcNow, Amount = 3 } }, { 452, new RechargeAsset { UtcTime = DateTime.UtcNow, Amount = 3 } }, { 453, new RechargeAsset { UtcTime = DateTime.UtcNow, Amount = 3 } },
+        };
         public List<NpcClassData> NpcClassDataList = new List<NpcClassData>();
         public List<EquipItem> EquipItemList = new List<EquipItem>();
         public List<SimpleQuestData> DailyQuestList = new List<SimpleQuestData>();
@@ -71,7 +77,11 @@ namespace M2Servers
         {
             new AchievementGroupData { Group = QuestSubType.BATTLE }, new AchievementGroupData { Group = QuestSubType.POWER },
         };
+        public List<StageHistory> StageHistoryList = new List<StageHistory>();
+        public List<SpotRewardInfo> SpotRewardInfoList = new List<SpotRewardInfo>();
         public List<MailData> MailList = new List<MailData>();
+        // The record of the abyssal tower, the world boss and the epic hero event (GameServer.Pve.cs).
+        public PveRecord Pve = new PveRecord();
         public Dictionary<long, FriendData> FriendDataMap = new Dictionary<long, FriendData>();
         public Dictionary<long, FriendData> ApprovalFriendDataMap = new Dictionary<long, FriendData>();
         public List<long> RequestFriendList = new List<long>();
@@ -156,6 +166,8 @@ namespace M2Servers
             QuestMissionDataMap.Add(1, new QuestMissionData { Id = 1, ObjectiveId = 1, Complete = true });
             // Gold (RUBIT_01), which the coin shop's products cost.
             PlayerAssetMap[800] = 10000;
+            // The epic hero event's points (EPIC_HERO_POINT_450), enough for its first tiers.
+            PlayerAssetMap[450] = 30;
             // A grade-up stone (ITEM_PC_GRADEUP_653), which the character's promotion takes.
             PlayerAssetMap[653] = 1;
 

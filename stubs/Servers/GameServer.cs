@@ -8,7 +8,9 @@
 // selling, titles, the collection book's votes, inventory extension); those of quests, shops
 // and events in GameServer.QuestsShops.cs, of character growth and profile in
 // GameServer.Characters.cs, of the trips out of the town (visits, the outpost, dispatch, lands)
-// in GameServer.Trips.cs; every other request gets the answer class of its
+// in GameServer.Trips.cs, those of stages in GameServer.Stages.cs; those of the abyssal tower,
+// the world boss and the epic hero event in GameServer.Pve.cs; every other request gets the
+// answer class of its
 // name, filled by the generic rule (Packets.cs).
 using System;
 using System.Collections.Generic;
@@ -277,6 +279,14 @@ namespace M2Servers
             else if (TripAnswers(account, packet) is List<PacketBase> trip)
             {
                 results.AddRange(trip);
+            }
+            else if (StageAnswers(account, packet) is List<PacketBase> stage)
+            {
+                results.AddRange(stage);
+            }
+            else if (PveAnswers(account, packet) is List<PacketBase> pve)
+            {
+                results.AddRange(pve);
             }
             else
             {

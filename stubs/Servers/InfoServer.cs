@@ -2,8 +2,8 @@
 // PatchSub* states, InfoServerHelper): the maintenance list (the server groups, whose one
 // server is the lobby stand-in), the patch info, the character and user-role lists, the
 // inspect XML, the shop and event tables (the cash, coin and package shops, the connection
-// time bonus and the bingo event: DataTable/GetSaleCash, GetSaleCoin, GetSalePackage,
-// GetConnectionTimeBonus, GetBingoEvent, and in
+// time bonus, the bingo, world boss and epic hero events: DataTable/GetSaleCash, GetSaleCoin,
+// GetSalePackage, GetConnectionTimeBonus, GetBingoEvent, GetWorldBossEvent, GetEpicHeroEvent, and in
 // DataTable/GetAllDataSequence beside the other info tables, empty), and a patch CDN under
 // /patch/ with either no patch (version 0) or the first patch (version 1: a zip of one asset
 // bundle per asset that the client ships under Resources/Patch and an empty one per name in
@@ -199,6 +199,12 @@ namespace M2Servers
             case "/DataTable/GetBingoEvent":
                 json = BingoEvent();
                 break;
+            case "/DataTable/GetWorldBossEvent":
+                json = WorldBossEventData();
+                break;
+            case "/DataTable/GetEpicHeroEvent":
+                json = EpicHeroEventData();
+                break;
             case "/DataTable/GetAllDataSequence":
                 json = AllDataSequence();
                 break;
@@ -269,7 +275,8 @@ namespace M2Servers
                 }
                 all[section.Name] = section.Name == "CashData" ? SaleCash() : section.Name == "CoinData" ? SaleCoin()
                     : section.Name == "PackageData" ? SalePackage() : section.Name == "ConnectionTimeData" ? ConnectionTime()
-                    : section.Name == "BingoEventData" ? BingoEvent() : empty;
+                    : section.Name == "BingoEventData" ? BingoEvent()
+                    : section.Name == "WorldBossEventData" ? WorldBossEventData() : section.Name == "EpicHeroEventData" ? EpicHeroEventData() : empty;
             }
             return all;
         }
@@ -376,6 +383,48 @@ namespace M2Servers
         static Dictionary<string, object> TimeReward(string item, int amount, int minutes)
         {
             return new Dictionary<string, object> { { "Reward", item }, { "RewardAmount", amount }, { "ConnectionTimeMin", minutes } };
+        }
+
+        /// <summary>
+        /// The world boss event (WorldBossEventSequence): open now, the boss of the client's
+        /// World_Boss row 450.
+        /// </summary>
+        static object WorldBossEventData()
+        {
+            return new Dictionary<string, object> { { "Sequence", 1 }, { "WorldBossEvent", WorldBossEvent } };
+        }
+
+        public static readonly Dictionary<string, object> WorldBossEvent = new Dictionary<string, object>
+        {
+            { "Id", 1 }, { "Name", "standin_world_boss" }, { "OpenDate", "200001010000" }, { "CloseDate", "209912312359" },
+            { "RewardType", string.Empty }, { "WorldBossName", "WORLD_BOSS_450" }, { "WorldBossId", 450 }, { "EndRandomTime", 0 },
+        };
+
+        /// <summary>
+        /// The epic hero event (EpicHeroEventSequence): open now, its stage in the client's Spot row
+        /// 451; seven tiers and a last one (CalculateItem), each for its cost in the event's points.
+        /// </summary>
+        static object EpicHeroEventData()
+        {
+            return new Dictionary<string, object> { { "Sequence", 1 }, { "EpicHeroEvent", EpicHeroEvent } };
+        }
+
+        public static readonly Dictionary<string, object> EpicHeroEvent = new Dictionary<string, object>
+        {
+            { "Id", 450 }, { "SpotId", 451 }, { "StartTime", "200001010000" }, { "EndTime", "209912312359" }, { "ImgUrl", string.Empty },
+            { "RewardList", Enumerable.Range(1, 7).Select(i => EpicHeroTier(10 * i, "RUBIT_01", 100 * i)).ToArray() },
+            { "CalculateItem", EpicHeroTier(100, "RUBIT_01", 1000) },
+        };
+
+        static Dictionary<string, object> EpicHeroTier(int cost, string item, int amount)
+        {
+            return new Dictionary<string, object> { { "CostCount", cost }, { "RewardItemId", item }, { "RewardAmount", amount } };
+        }
+
+        /// <summary>The epic hero event's tiers in the order they are taken: its RewardList, then its CalculateItem.</summary>
+        public static Dictionary<string, object>[] EpicHeroTiers
+        {
+            get { return ((Dictionary<string, object>[])EpicHeroEvent["RewardList"]).Concat(new[] { (Dictionary<string, object>)EpicHeroEvent["CalculateItem"] }).ToArray(); }
         }
 
         /// <summary>
