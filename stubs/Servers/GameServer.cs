@@ -266,6 +266,10 @@ namespace M2Servers
             {
                 results.AddRange(own);
             }
+            else if (PvpAnswers(account, packet) is List<PacketBase> pvp)
+            {
+                results.AddRange(pvp);
+            }
             else
             {
                 var error = Change(account, packet);
