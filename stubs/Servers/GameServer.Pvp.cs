@@ -1,7 +1,7 @@
 // Stand-in for the game's game server: the hand-written answers of PvP, which change the account
 // or build from it where the generic rule can't (the deck kept as the defence deck under the
 // account's deck names; a real-time match's party room, made of the request and the account's
-// character and deck).
+// character and deck; a practice match's opponent, a friend of the account).
 using System.Collections.Generic;
 using System.Linq;
 using M2Share.Packet.CGPacket;
@@ -22,6 +22,8 @@ namespace M2Servers
                 return new List<PacketBase> { UpdateDeck(account, (CGUpdateDeckReqPacket)packet) };
             if (packet is CGRealtimeMatchCreatePartyRoomReqPacket)
                 return new List<PacketBase> { CreatePartyRoom(account, (CGRealtimeMatchCreatePartyRoomReqPacket)packet) };
+            if (packet is CGPracticePvPReqPacket)
+                return new List<PacketBase> { PracticePvp(account, (CGPracticePvPReqPacket)packet) };
             return null;
         }
 
@@ -78,6 +80,66 @@ namespace M2Servers
                     MatchingRoomId = mNextMatchingRoomId++,
                     StageId = request.StageId,
                     PartyRoomData = slots,
+                },
+            };
+        }
+    
+        /// <summary>
+        /// The rank rob's other players: the other characters that the server knows, ranked after
+        /// the account's (which the rankings put first), in their order.
+        /// </summary>
+        static IEnumerable<RankRobTarget> RankRobOthers(Account account)
+        {
+            return account.OtherPcList.Select((other, at) =>
+            {
+                var pc = new SimplePcData();
+                Packets.Fill(pc, other);
+                return new RankRobTarget { Rank = at + 2, IsUser = true, PcData = pc };
+            });
+        }
+
+        /// <summary>
+        /// The look of a character whose own the stand-in doesn't keep (another player's): the first
+        /// hair and face of its gender in the design tables (Customize_Hair, Customize_Face).
+        /// </summary>
+        static BaseCustomizeData DefaultCustomize(Gender gender)
+        {
+            string code = gender == Gender.FEMALE ? "F" : "M";
+            return new BaseCustomizeData
+            {
+                HairTableId = (short)DesignTables.Int("Customize_Hair", "GENDER", code, "ID"),
+                FaceTableId = (short)DesignTables.Int("Customize_Face", "GENDER", code, "ID"),
+            };
+        }
+
+        /// <summary>
+        /// A practice match against a friend of the account: the request's stage, the friend as the
+        /// opponent player and its representative class as the opponent's one battle object.
+        /// </summary>
+        GCPracticePvPAnsPacket PracticePvp(Account account, CGPracticePvPReqPacket request)
+        {
+            FriendData friend;
+            if (!account.FriendDataMap.TryGetValue(request.TargetPcId, out friend))
+                return new GCPracticePvPAnsPacket { ErrorCode = ContentsErrorCode.FRIEND_TARGET_NOT_FOUND, StageId = request.StageId };
+            var pc = new SimplePcData();
+            Packets.Fill(pc, friend);
+            return new GCPracticePvPAnsPacket
+            {
+                ErrorCode = ContentsErrorCode.SUCCESS,
+                StageId = request.StageId,
+                TargetPcData = new BattlePlayerInfo { GroupName = account.GroupName, PcId = friend.Id, Name = friend.Name, Gender = friend.Gender, SimplePcData = pc, CustomizeData = DefaultCustomize(friend.Gender), GuildSkillLevelList = new List<byte>() },
+                BattleObjectInfoList = new List<BattleObjectInfo>
+                {
+                    new BattleObjectInfo
+                    {
+                        ObjectKey = new StageObjectKey { Kind = StageObjectKind.PC, Id = friend.Id, TableId = friend.RepresentClassId },
+                        GroupName = account.GroupName,
+                        PcId = friend.Id,
+                        Level = friend.RepresentClassLevel,
+                        Grade = friend.RepresentClassGrade,
+                        EquipArray = new EquipItem[0],
+                        SkillList = new List<BaseSkillData>(),
+                    },
                 },
             };
         }

@@ -502,13 +502,13 @@ namespace M2Servers
             else if (answer is GCMyRankAnsPacket)
                 ((GCMyRankAnsPacket)answer).MyRank = user;
             else if (answer is GCRankRobRankListAnsPacket)
-                ((GCRankRobRankListAnsPacket)answer).UserRankList = first ? new List<RankRobTarget> { target } : new List<RankRobTarget>();
+                ((GCRankRobRankListAnsPacket)answer).UserRankList = first ? new[] { target }.Concat(RankRobOthers(account)).ToList() : new List<RankRobTarget>();
             else if (answer is GCRankRobMyRankAnsPacket)
                 ((GCRankRobMyRankAnsPacket)answer).MyRank = target;
             else if (answer is GCGetTargetListRankRobAnsPacket)
             {
                 var list = (GCGetTargetListRankRobAnsPacket)answer;
-                list.List = new List<RankRobTarget> { target };
+                list.List = new[] { target }.Concat(RankRobOthers(account)).ToList();
                 list.MyRank = list.MyBestRank = target.Rank;
             }
             else if (answer is GCGuildRankAnsPacket)

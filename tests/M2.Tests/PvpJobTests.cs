@@ -4,8 +4,8 @@ using SytaVia;
 using UnityEngine;
 using Xunit;
 
-// Jobs 19 and 20 from the world map by a player's taps: the defence deck (kept in the account)
-// and the quick-PvP select's way to the rank rob.
+// Jobs 19, 20 and 24 from the world map by a player's taps: the defence deck (kept in the
+// account), the quick-PvP select's way to the rank rob, a practice match against a friend.
 [Collection("Client")]
 public class PvpJobTests
 {
@@ -48,9 +48,10 @@ public class PvpJobTests
     }
 
     // Job 20: the quick-PvP button, its list of the Quick_Matching rows, the revenge row: the
-    // ranking page on its rank rob tab, the account's rank rob list shown.
+    // ranking page on its rank rob tab, the rank rob list (the account's character, then the other
+    // players), another player's rank rob: its party setting.
     [Fact]
-    public void QuickPvpRevengeOpensTheRankRobTab()
+    public void QuickPvpRevengeLeadsToARankRobPartySetting()
     {
         int exceptions = EngineHost.Exceptions.Count;
         mClient.Tap("PAGE_SYSTEM/QuickPVP/QuickPVPListener");
@@ -63,9 +64,41 @@ public class PvpJobTests
         var rank = M2.UI.GetCurrentAdditivePage<PageRank>();
         Assert.Equal(RankTabType.RANK_ROB, rank.RankTabType);
         Assert.Equal(RankSubTabType.RANK_ROB_BATTLE, rank.RankSubTabType);
+        var account = mClient.Servers.Account;
         mClient.RunUntil(() => rank.RankDic.Count > 0, "the rank rob list");
-        Assert.Single(rank.RankDic);
+        lock (account)
+            Assert.Equal(1 + account.OtherPcList.Count, rank.RankDic.Count);
+
+        // The second of the list (another player): its rank rob's party setting.
+        mClient.TapWhenShown("PageRank/RankContent/Rank1/BundleData/ButtonListener_1");
+        mClient.WaitForTop(UIPageKind.Page_PartySetting);
+        var party = M2.UI.GetCurrentAdditivePage<PagePartySetting>();
+        Assert.Equal(StageType.RANK_ROB, party.mStageType);
+        Assert.Equal((int)M2TableDB.Stage.GetDataByNAME(M2SharedConfig.Instance.ASYNC_RANK_ROB).ID, party.StageId);
         Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+        mClient.ToWorldMap();
+    }
+
+    // Job 24: the town's friends, their practice tab, a friend's PvP practice: the server's
+    // answer (the request's stage, the friend as the opponent) opens the practice party setting.
+    [Fact]
+    public void PracticeMatchAgainstAFriendOpensItsPartySetting()
+    {
+        mClient.ToTown();
+        int town = EngineHost.Exceptions.Count;
+        mClient.TapWhenShown("PageTown/FriendListener");
+        mClient.WaitForTop(UIPageKind.Page_Friend_Main);
+        mClient.Tap("PageFriend/PracticeTab/EventListener");
+        var practice = ClientHost.Find("PageFriend/PracticeRoot").GetComponent<UIFriendPractice>();
+        lock (mClient.Servers.Account)
+            Assert.Equal(mClient.Servers.Account.FriendDataMap.Keys, practice.FriendList.Select(f => (long)f.Id));
+
+        mClient.TapWhenShown("PracticeRoot/RecyclingContent/Slot0/BundleData/PvPPracticeListener");
+        mClient.WaitForTop(UIPageKind.Page_PartySetting);
+        var party = M2.UI.GetCurrentAdditivePage<PagePartySetting>();
+        Assert.Equal(StageType.PRACTICE_PVP, party.mStageType);
+        Assert.Equal((int)M2TableDB.Stage.GetDataByNAME(M2SharedConfig.Instance.PRACTICE_PVP_STAGE).ID, party.StageId);
+        Assert.True(town == EngineHost.Exceptions.Count, ClientFixture.State());
         mClient.ToWorldMap();
     }
 }
