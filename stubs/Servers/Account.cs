@@ -27,6 +27,8 @@ namespace M2Servers
         public DeckId DeckId;
         public PcClassData PcClass;
         public Dictionary<int, int> PlayerAssetMap = new Dictionary<int, int> { { 1, 100000 }, { 2, 500 }, { 3, 60 } };
+        // The event keys (item table id: the count since a time): the rank rob's, full (Event_Key MAX_COUNT).
+        public Dictionary<int, RechargeAsset> RechargeAssetMap = new Dictionary<int, RechargeAsset> { { 500, new RechargeAsset { UtcTime = DateTime.UtcNow, Amount = 5 } } };
         public List<NpcClassData> NpcClassDataList = new List<NpcClassData>();
         public List<EquipItem> EquipItemList = new List<EquipItem>();
         public List<SimpleQuestData> DailyQuestList = new List<SimpleQuestData>();

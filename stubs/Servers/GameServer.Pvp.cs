@@ -1,7 +1,9 @@
 // Stand-in for the game's game server: the hand-written answers of PvP, which change the account
 // or build from it where the generic rule can't (the deck kept as the defence deck under the
 // account's deck names; a real-time match's party room, made of the request and the account's
-// character and deck; a practice match's opponent, a friend of the account).
+// character and deck; a practice match's opponent, a friend of the account; a rank rob started,
+// its key spent and both players' parties).
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using M2Share.Packet.CGPacket;
@@ -24,6 +26,8 @@ namespace M2Servers
                 return new List<PacketBase> { CreatePartyRoom(account, (CGRealtimeMatchCreatePartyRoomReqPacket)packet) };
             if (packet is CGPracticePvPReqPacket)
                 return new List<PacketBase> { PracticePvp(account, (CGPracticePvPReqPacket)packet) };
+            if (packet is CGStartRankRobReqPacket)
+                return StartRankRob(account, (CGStartRankRobReqPacket)packet);
             return null;
         }
 
@@ -141,6 +145,63 @@ namespace M2Servers
                         SkillList = new List<BaseSkillData>(),
                     },
                 },
+            };
+        }
+    
+        /// <summary>
+        /// Until when a rank rob's target list holds: the day's reset (the next midnight, UTC).
+        /// </summary>
+        static DateTime RankRobListKeepTime()
+        {
+            return DateTime.UtcNow.Date.AddDays(1);
+        }
+
+        /// <summary>
+        /// A rank rob against the player at the request's rank (the rank rob list's order): the
+        /// stage's cost (Stage COST_NAME, COST_NUM: an event key of the account) spent, and the two
+        /// parties, the account's deck and the target's representative class.
+        /// </summary>
+        List<PacketBase> StartRankRob(Account account, CGStartRankRobReqPacket request)
+        {
+            var answer = new GCStartRankRobAnsPacket { StageId = request.StageId };
+            var stage = DesignTables.Row("Stage", "ID", request.StageId);
+            int keyId = stage != null ? DesignTables.Int("Item", "NAME", stage["COST_NAME"], "ID") : 0;
+            int cost = stage != null ? (int)stage["COST_NUM"] : 0;
+            var target = RankRobOthers(account).FirstOrDefault(t => t.Rank == request.TargetRank);
+            RechargeAsset key;
+            if (stage == null || target == null)
+                answer.ErrorCode = ContentsErrorCode.INVALID_NPC_ID;
+            else if (!account.RechargeAssetMap.TryGetValue(keyId, out key) || key.Amount < cost)
+                answer.ErrorCode = ContentsErrorCode.NOT_ENOUGH_ITEM;
+            else
+            {
+                key.Amount -= cost;
+                key.UtcTime = DateTime.UtcNow;
+                var mine = new List<SimpleBattleObjInfo> { BattleObj(StageObjectKind.Pc_Class, account.PcClass.Id, account.PcClass.ClassId, account.PcClass.Level, account.PcClass.Grade) };
+                mine.AddRange(account.NpcClassDataList.Where(n => account.DeckId.NpcIdList.Contains(n.Id)).Select(n => BattleObj(StageObjectKind.NPC, n.Id, n.ClassId, n.Level, n.Grade)));
+                var pc = account.SimplePc();
+                pc.Gender = account.UserData.PcData.Gender;
+                answer.ErrorCode = ContentsErrorCode.SUCCESS;
+                answer.AsyncBattlePlayerInfoList = new List<AsyncBattlePlayerInfo>
+                {
+                    new AsyncBattlePlayerInfo { BattlePlayerInfo = new BattlePlayerInfo { GroupName = account.GroupName, PcId = account.PcId, Name = account.Name, Gender = pc.Gender, SimplePcData = pc, CustomizeData = account.UserData.BasicInfo.CustomizeData, GuildSkillLevelList = new List<byte>(), Team = BattleTeamType.TEAM_A }, SimpleBattleObjInfoList = mine },
+                    new AsyncBattlePlayerInfo { BattlePlayerInfo = new BattlePlayerInfo { GroupName = account.GroupName, PcId = target.PcData.Id, Name = target.PcData.Name, Gender = target.PcData.Gender, SimplePcData = target.PcData, CustomizeData = DefaultCustomize(target.PcData.Gender), GuildSkillLevelList = new List<byte>(), Team = BattleTeamType.TEAM_B }, SimpleBattleObjInfoList = new List<SimpleBattleObjInfo> { BattleObj(StageObjectKind.Pc_Class, target.PcData.Id, target.PcData.RepresentClassId, target.PcData.RepresentClassLevel, target.PcData.RepresentClassGrade) } },
+                };
+                return new List<PacketBase> { new GCDungeonKeyNotifyPacket { KeyItemId = keyId, RechargeAsset = key }, answer };
+            }
+            return new List<PacketBase> { answer };
+        }
+
+        static SimpleBattleObjInfo BattleObj(StageObjectKind kind, long id, int classId, int level, byte grade)
+        {
+            return new SimpleBattleObjInfo
+            {
+                StageObjectKey = new StageObjectKey { Kind = kind, Id = id, TableId = classId },
+                BaseStat = new SharedStat(),
+                BaseSkillDataList = new List<BaseSkillData>(),
+                SimpleBattleObjItemInfoList = new List<KeyValuePair<byte, SimpleBattleObjItemInfo>>(),
+                Level = level,
+                Grade = grade,
             };
         }
     }

@@ -510,6 +510,8 @@ namespace M2Servers
                 var list = (GCGetTargetListRankRobAnsPacket)answer;
                 list.List = new[] { target }.Concat(RankRobOthers(account)).ToList();
                 list.MyRank = list.MyBestRank = target.Rank;
+                list.EnterTime = DateTime.UtcNow;
+                list.RefreshTime = RankRobListKeepTime();
             }
             else if (answer is GCGuildRankAnsPacket)
                 ((GCGuildRankAnsPacket)answer).GuildRankList = first && guild != null ? new List<BaseGuildRankData> { guild } : new List<BaseGuildRankData>();

@@ -4,8 +4,9 @@ using SytaVia;
 using UnityEngine;
 using Xunit;
 
-// Jobs 19, 20 and 24 from the world map by a player's taps: the defence deck (kept in the
-// account), the quick-PvP select's way to the rank rob, a practice match against a friend.
+// Jobs 19, 20, 21 and 24 from the world map by a player's taps: the defence deck (kept in the
+// account), the quick-PvP select's way to the rank rob, the town battle's party setting, a
+// practice match against a friend.
 [Collection("Client")]
 public class PvpJobTests
 {
@@ -98,6 +99,30 @@ public class PvpJobTests
         var party = M2.UI.GetCurrentAdditivePage<PagePartySetting>();
         Assert.Equal(StageType.PRACTICE_PVP, party.mStageType);
         Assert.Equal((int)M2TableDB.Stage.GetDataByNAME(M2SharedConfig.Instance.PRACTICE_PVP_STAGE).ID, party.StageId);
+        Assert.True(town == EngineHost.Exceptions.Count, ClientFixture.State());
+        mClient.ToWorldMap();
+    }
+
+    // Job 21: the town's rankings, their town battle tab, its way in: the town battle page, its
+    // ready button: the town battle's party setting (the tutorial's first, as the account hasn't
+    // cleared it).
+    [Fact]
+    public void TownBattleFromTheRankingsOpensItsPartySetting()
+    {
+        mClient.ToTown();
+        int town = EngineHost.Exceptions.Count;
+        mClient.TapWhenShown("PageTown/RankingListener");
+        mClient.WaitForTop(UIPageKind.Page_Rank);
+        mClient.TapWhenShown("RankTabTypeRecyclingContent/Tab2/BundleData/EventListener");
+        var rank = M2.UI.GetCurrentAdditivePage<PageRank>();
+        mClient.RunUntil(() => rank.RankTabType == RankTabType.TOWN_BATTLE, "the town battle tab");
+        mClient.TapWhenShown("PageRank/RankRewardSideListener_1");
+        mClient.WaitForTop(UIPageKind.Page_TownBattle);
+        mClient.TapWhenShown("PageTownBattle/TownBattleReady");
+        mClient.WaitForTop(UIPageKind.Page_PartySetting);
+        var party = M2.UI.GetCurrentAdditivePage<PagePartySetting>();
+        Assert.Equal(StageType.TOWNBATTLE, party.mStageType);
+        Assert.False(GameManager.Instance.TutorialSystem.IsClearTownBattleTutorial());
         Assert.True(town == EngineHost.Exceptions.Count, ClientFixture.State());
         mClient.ToWorldMap();
     }
