@@ -2,7 +2,7 @@
 // or build from it where the generic rule can't (the deck kept as the defence deck under the
 // account's deck names; a real-time match's party room, made of the request and the account's
 // character and deck; a practice match's opponent, a friend of the account; a rank rob started,
-// its key spent and both players' parties).
+// its key spent and both players' parties; the town battle tutorial's target).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -28,6 +28,8 @@ namespace M2Servers
                 return new List<PacketBase> { PracticePvp(account, (CGPracticePvPReqPacket)packet) };
             if (packet is CGStartRankRobReqPacket)
                 return StartRankRob(account, (CGStartRankRobReqPacket)packet);
+            if (packet is CGSearchTownBattleTutorialReqPacket)
+                return new List<PacketBase> { TownBattleTutorialTarget(account) };
             return null;
         }
 
@@ -202,6 +204,27 @@ namespace M2Servers
                 SimpleBattleObjItemInfoList = new List<KeyValuePair<byte, SimpleBattleObjItemInfo>>(),
                 Level = level,
                 Grade = grade,
+            };
+        }
+    
+        /// <summary>
+        /// The town battle tutorial's target: the design tables' town of the account's faction
+        /// (TownBattle_NPC: its town set, town level, tier and combat power); the client takes the
+        /// rest from the same row.
+        /// </summary>
+        GCSearchTownBattleTargetAnsPacket TownBattleTutorialTarget(Account account)
+        {
+            var row = DesignTables.Row("TownBattle_NPC", "FACTION", account.UserData.PcData.Faction.ToString());
+            if (row == null)
+                return new GCSearchTownBattleTargetAnsPacket { ErrorCode = ContentsErrorCode.FRIEND_TARGET_NOT_FOUND };
+            return new GCSearchTownBattleTargetAnsPacket
+            {
+                ErrorCode = ContentsErrorCode.SUCCESS,
+                IsTutorial = true,
+                TownSetId = (short)DesignTables.Int("Town_Set", "NAME", row["TOWN_SET"], "ID"),
+                TargetTownLevel = (short)(int)row["TOWN_LEVEL"],
+                lowerPvpTierID = DesignTables.Int("Tier_TownBattle", "TIER", row["TIER"], "ID"),
+                CombatPowerAverage = (int)row["COMBAT_POWER"],
             };
         }
     }
