@@ -6,6 +6,7 @@
 // change it.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using M2Share.Packet.CGPacket;
 using SytaVia;
 
@@ -53,6 +54,11 @@ namespace M2Servers
         // The monthly login bonus (the Login_Bonus row, the days stamped): its first day, stamped at
         // an earlier login today (First false: nothing new to show at this login).
         public LoginBonusData LoginBonusData = new LoginBonusData { Id = 800, RewardId = 1 };
+        // The bingo event's board (the info server's event: 3 x 3 numbers, none marked yet, so no
+        // line done) and its quests (Value1 the objective count, Value2 the count reached): the
+        // first one's objective met, its reward not taken yet.
+        public List<BingoData> BinogDataList = Enumerable.Range(1, 9).Select(value => new BingoData { Value = value }).ToList();
+        public List<SimpleQuestData> BingoQuestList = new List<SimpleQuestData> { new SimpleQuestData { Id = 850, Value1 = 1, Value2 = 1 } };
         // The contents guide's rewards taken, by the content's id.
         public Dictionary<int, ContentsGuide> ContentsGuide = new Dictionary<int, ContentsGuide>();
         // The achievements (Id the Achievement row, Step the Quest row of its current step, Value1
@@ -111,7 +117,9 @@ namespace M2Servers
                 return;
             }
 
-            PcClass = new PcClassData { Id = PcId, ClassId = 1, Grade = 1, Level = 1, SkillDataList = new List<BaseSkillData>() };
+            // The character knows its class's skill at level 1 (to raise it); it is at its grade's
+            // top level and exp (MAX_LEVEL_GRADE1 10, PC_Class_Level_Up 1000), to be promoted.
+            PcClass = new PcClassData { Id = PcId, ClassId = 1, Grade = 1, Level = 10, Exp = 1000, SkillDataList = new List<BaseSkillData> { new BaseSkillData { SkillId = 650, SkillLevel = 1 } } };
             TownData = new TownData { TownLevel = 1 };
             DeckId = new DeckId { PcDbIdMain = PcId, NpcIdList = new List<long>() };
             for (int i = 1; i <= 3; i++)
@@ -119,8 +127,11 @@ namespace M2Servers
                 NpcClassDataList.Add(new NpcClassData { Id = 3000 + i, ClassId = i, Grade = 1, Level = 1, SkillDataList = new List<BaseSkillData>() });
                 DeckId.NpcIdList.Add(3000 + i);
                 EquipItemList.Add(new EquipItem { ItemId = 4000 + i, ItemTableId = i, Grade = 1, Level = 1, ItemSubStatInfoList = new List<ItemSubStatInfo>() });
-                DailyQuestList.Add(new SimpleQuestData { Id = i });
+                DailyQuestList.Add(new SimpleQuestData { Id = i, Value1 = 1 });
             }
+            // The day's quests (Value1 the objective count, Value2 the count reached): one more, done,
+            // its reward not taken yet.
+            DailyQuestList.Add(new SimpleQuestData { Id = 851, Value1 = 1, Value2 = 1 });
             // Two more swords (to feed to another, to sell).
             for (int i = 4; i <= 5; i++)
                 EquipItemList.Add(new EquipItem { ItemId = 4000 + i, ItemTableId = 1, Grade = 1, Level = 1, ItemSubStatInfoList = new List<ItemSubStatInfo>() });
@@ -128,9 +139,12 @@ namespace M2Servers
             NpcClassDataList.Add(new NpcClassData { Id = 3004, ClassId = 1, Grade = 1, Level = 1, SkillDataList = new List<BaseSkillData>() });
             // One of no attribute, a dealer (the collection book's "all" filter shows these).
             NpcClassDataList.Add(new NpcClassData { Id = 3005, ClassId = 600, Grade = 1, Level = 1, SkillDataList = new List<BaseSkillData>() });
-            QuestMissionDataMap.Add(1, new QuestMissionData { Id = 1, ObjectiveId = 1 });
+            // The first mission done, its reward not taken yet.
+            QuestMissionDataMap.Add(1, new QuestMissionData { Id = 1, ObjectiveId = 1, Complete = true });
             // Gold (RUBIT_01), which the coin shop's products cost.
             PlayerAssetMap[800] = 10000;
+            // A grade-up stone (ITEM_PC_GRADEUP_653), which the character's promotion takes.
+            PlayerAssetMap[653] = 1;
 
             Guild = new GuildInfo { GuildId = 5001, GuildName = "Stand-in Guild", MasterPcId = PcId, MasterCharacterName = Name, GuildLevel = 1, CurrentMemberCount = 1, Emblem = new GuildEmblem() };
             MemberList.Add(new GuildMemberInfo { Id = PcId, Name = Name, GuildId = Guild.GuildId, GuildName = Guild.GuildName, Position = GuildPosition.MASTER });
