@@ -7,7 +7,7 @@
 // that change the account beyond the name rule (feeding by the design tables, equipping,
 // selling, titles, the collection book's votes, inventory extension); those of quests, shops
 // and events in GameServer.QuestsShops.cs, of character growth and profile in
-// GameServer.Characters.cs; every other request gets the answer class of its
+// GameServer.Characters.cs, those of stages in GameServer.Stages.cs; every other request gets the answer class of its
 // name, filled by the generic rule (Packets.cs).
 using System;
 using System.Collections.Generic;
@@ -274,6 +274,10 @@ namespace M2Servers
             else if (CharacterAnswers(account, packet) is List<PacketBase> growth)
             {
                 results.AddRange(growth);
+            }
+            else if (StageAnswers(account, packet) is List<PacketBase> stage)
+            {
+                results.AddRange(stage);
             }
             else
             {
