@@ -9,8 +9,8 @@
 // and events in GameServer.QuestsShops.cs, of character growth and profile in
 // GameServer.Characters.cs, of the trips out of the town (visits, the outpost, dispatch, lands)
 // in GameServer.Trips.cs, those of stages in GameServer.Stages.cs; those of the abyssal tower,
-// the world boss and the epic hero event in GameServer.Pve.cs; every other request gets the
-// answer class of its
+// the world boss and the epic hero event in GameServer.Pve.cs; those of PvP in GameServer.Pvp.cs;
+// every other request gets the answer class of its
 // name, filled by the generic rule (Packets.cs).
 using System;
 using System.Collections.Generic;
@@ -272,6 +272,10 @@ namespace M2Servers
             {
                 results.AddRange(own);
             }
+            else if (PvpAnswers(account, packet) is List<PacketBase> pvp)
+            {
+                results.AddRange(pvp);
+            }
             else if (CharacterAnswers(account, packet) is List<PacketBase> growth)
             {
                 results.AddRange(growth);
@@ -520,14 +524,16 @@ namespace M2Servers
             else if (answer is GCMyRankAnsPacket)
                 ((GCMyRankAnsPacket)answer).MyRank = user;
             else if (answer is GCRankRobRankListAnsPacket)
-                ((GCRankRobRankListAnsPacket)answer).UserRankList = first ? new List<RankRobTarget> { target } : new List<RankRobTarget>();
+                ((GCRankRobRankListAnsPacket)answer).UserRankList = first ? new[] { target }.Concat(RankRobOthers(account)).ToList() : new List<RankRobTarget>();
             else if (answer is GCRankRobMyRankAnsPacket)
                 ((GCRankRobMyRankAnsPacket)answer).MyRank = target;
             else if (answer is GCGetTargetListRankRobAnsPacket)
             {
                 var list = (GCGetTargetListRankRobAnsPacket)answer;
-                list.List = new List<RankRobTarget> { target };
+                list.List = new[] { target }.Concat(RankRobOthers(account)).ToList();
                 list.MyRank = list.MyBestRank = target.Rank;
+                list.EnterTime = DateTime.UtcNow;
+                list.RefreshTime = RankRobListKeepTime();
             }
             else if (answer is GCGuildRankAnsPacket)
                 ((GCGuildRankAnsPacket)answer).GuildRankList = first && guild != null ? new List<BaseGuildRankData> { guild } : new List<BaseGuildRankData>();
