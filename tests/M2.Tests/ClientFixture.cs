@@ -127,7 +127,8 @@ public class ClientFixture : IDisposable
 
     /// <summary>
     /// Back to the world map as a player goes there: the back key closes what is on top, and the town's
-    /// world shortcut (PageTown/WorldListener) leads from the town (or the outpost) to the world map.
+    /// world shortcut (PageTown/WorldListener) leads from the town (or the outpost) to the world map, and
+    /// its stage shortcut (PageWorldMap/SpotRootListener) to the view the start opens it on.
     /// </summary>
     public void ToWorldMap()
     {
@@ -140,6 +141,8 @@ public class ClientFixture : IDisposable
             EngineHost.RunFrames(10);
         }
         Assert.True(M2.UI.GetCurrentPageKind() == UIPageKind.Page_WorldMap_Main && M2.UI.GetAdditivePageCount() == 0, "not back on the world map; " + State());
+        if (WorldMapController.Instance.TargetType != WorldMapTargetType.SpotRoot && ClientHost.Tap("PageWorldMap/SpotRootListener"))
+            EngineHost.RunUntil(() => !WorldMapController.Instance.IsCameraMoving, 30 * 10);
     }
 }
 

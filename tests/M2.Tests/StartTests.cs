@@ -34,8 +34,8 @@ public class StartTests
         Assert.Empty(mClient.StartExceptions);
 
         // The world map holds the start's open stage isle, which a tap reaches.
+        mClient.RunUntil(() => ClientHost.Find("SkyIsle_SpotSkyIsle/NamePanelListener") != null, "the stage isle shown");
         GameObject stageIsle = ClientHost.Find("SkyIsle_SpotSkyIsle/NamePanelListener");
-        Assert.NotNull(stageIsle);
         Assert.NotNull(stageIsle.GetComponent<UIEventListener>().onClick);
         UISkyIsleInfo isleInfo = stageIsle.transform.parent.GetComponent<UISkyIsleInfo>();
         Assert.Equal((int)Player.Instance.GetHighestNormalSpot().SPOT_INDEX, ((M2SpotSkyIsle)isleInfo.SkyIsle).SpotIndex);
