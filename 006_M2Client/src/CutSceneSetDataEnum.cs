@@ -1,5 +1,5 @@
 /// <summary>
-/// Values run 0..8 with MAX 9 and are not power-of-two masks, so OR-ing members collides:
+/// Values are not power-of-two masks, so OR-ing members collides:
 /// RESTRIC_ESC (1) | RESTRIC_EVENT (2) gives 3, which is DISABLE_TOPBAR.
 /// </summary>
 public enum CutSceneBitFlag
@@ -13,11 +13,12 @@ public enum CutSceneBitFlag
     SKIP_UI,            // Skip UI를 활성화 시킴
     DISABLE_3DPANEL_ALPHA, // 클랜기원전에서 3D UV 패널들의 알파를 끔
     CHECK_TUTORIAL,     // 튜토리얼 여부 체크
+    // Flags that CutSceneMgr's loop (0..8) doesn't act on; below MAX, as the bit array that MAX sizes holds them.
+    INTERVAL_SKIP_BTN,
+    BLOCK_UI_DRAG,
+    TIMESKIP,
+    NONE,
     MAX,
-    INTERVAL_SKIP_BTN = 10,
-    BLOCK_UI_DRAG = 11,
-    NONE = -1,
-    TIMESKIP = 12,
 }
 
 public enum CutSceneTag

@@ -111,6 +111,10 @@ namespace M2Servers
 
             PcClass = new PcClassData { Id = PcId, ClassId = 1, Grade = 1, Level = 1, SkillDataList = new List<BaseSkillData>() };
             TownData = new TownData { TownLevel = 1 };
+            // The town's buildings by site (the Building rows): site 0 empty to build on, a temple
+            // to dye, a market that a battle left to restore.
+            TownData.BuildingMap[1] = new BuildingDataBase { Id = 2, SiteIndex = 1, BuildingTableId = 301, Category = BuildingCategory.TEMPLE, Level = 1, State = BuildingState.NORMAL };
+            TownData.BuildingMap[2] = new BuildingDataBase { Id = 3, SiteIndex = 2, BuildingTableId = 302, Category = BuildingCategory.MARKET, Level = 1, State = BuildingState.RESTORE };
             DeckId = new DeckId { PcDbIdMain = PcId, NpcIdList = new List<long>() };
             for (int i = 1; i <= 3; i++)
             {

@@ -6,8 +6,8 @@
 // lead the client to the chat and battle stand-ins, billing (always unpaid), and the requests
 // that change the account beyond the name rule (feeding by the design tables, equipping,
 // selling, titles, the collection book's votes, inventory extension); those of quests, shops
-// and events in GameServer.QuestsShops.cs; every other request gets the answer class of its
-// name, filled by the generic rule (Packets.cs).
+// and events in GameServer.QuestsShops.cs; those of the town's buildings in GameServer.Town.cs;
+// every other request gets the answer class of its name, filled by the generic rule (Packets.cs).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -265,6 +265,10 @@ namespace M2Servers
             else if (QuestAndShopAnswers(account, packet) is List<PacketBase> own)
             {
                 results.AddRange(own);
+            }
+            else if (TownAnswers(account, packet) is List<PacketBase> town)
+            {
+                results.AddRange(town);
             }
             else
             {

@@ -1,0 +1,222 @@
+// Stand-in for the game's game server: the hand-written answers of the town's buildings, which
+// change the account's town (TownData.BuildingMap, by site index) as the design tables rule it:
+// a building started on a site (Building_Level's costs and build time of the next level), ended
+// once its time is up (a level up), sold (SELL_RUBIT back), restored after a battle (its
+// restore costs), dyed (Building_Color's costs). The costs are paid from the account's assets of
+// the item categories they name.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using M2Share.Packet.CGPacket;
+using SytaVia;
+
+namespace M2Servers
+{
+    public partial class GameServer
+    {
+        /// <summary>
+        /// The answers of a town building request, the account changed; null for any other request.
+        /// </summary>
+        List<PacketBase> TownAnswers(Account account, PacketBase packet)
+        {
+            if (packet is CGStartBuildingReqPacket)
+                return StartBuilding(account, (CGStartBuildingReqPacket)packet);
+            if (packet is CGEndBuildingReqPacket)
+                return EndBuilding(account, (CGEndBuildingReqPacket)packet);
+            if (packet is CGSellBuildingReqPacket)
+                return SellBuilding(account, (CGSellBuildingReqPacket)packet);
+            if (packet is CGEndRestoreBuildingReqPacket)
+                return RestoreBuilding(account, (CGEndRestoreBuildingReqPacket)packet);
+            if (packet is CGChangeBuildingColorReqPacket)
+                return ChangeBuildingColor(account, (CGChangeBuildingColorReqPacket)packet);
+            return null;
+        }
+
+        /// <summary>
+        /// A building started on a site: a new one (level 0) on an empty site, or the one there for
+        /// its next level; its Building_Level row of that level costs RUBIT, FOOD and RESOURCES and
+        /// takes TIME minutes (the state BUILDING until then).
+        /// </summary>
+        List<PacketBase> StartBuilding(Account account, CGStartBuildingReqPacket request)
+        {
+            var answer = new GCStartBuildingAnsPacket();
+            var row = Rows("Building").FirstOrDefault(r => (int)r["ID"] == request.BuildingTableId);
+            BuildingDataBase building;
+            account.TownData.BuildingMap.TryGetValue(request.SiteIndex, out building);
+            if (row == null || (building != null && (building.BuildingTableId != request.BuildingTableId || building.State != BuildingState.NORMAL)))
+            {
+                answer.ErrorCode = ContentsErrorCode.INVALID_BUILDING_STATE;
+                return new List<PacketBase> { answer };
+            }
+            var level = BuildingLevel((string)row["NAME"], building != null ? building.Level + 1 : 1);
+            var costs = Costs(level, "RUBIT", "FOOD", "RESOURCES");
+            if (level == null || !Pay(account, costs))
+            {
+                answer.ErrorCode = level == null ? ContentsErrorCode.INVALID_BUILDING_STATE : ContentsErrorCode.NOT_ENOUGH_ITEM;
+                return new List<PacketBase> { answer };
+            }
+            if (building == null)
+            {
+                building = new BuildingDataBase { Id = request.SiteIndex + 1, SiteIndex = request.SiteIndex, BuildingTableId = request.BuildingTableId };
+                Enum.TryParse((string)row["CATEGORY"], out building.Category);
+                account.TownData.BuildingMap[request.SiteIndex] = building;
+            }
+            building.LastState = building.State;
+            building.State = BuildingState.BUILDING;
+            building.StateEndTime = DateTime.UtcNow.AddMinutes((int)level["TIME"]);
+            answer.BuildingData = building;
+            return new List<PacketBase> { AssetNotice(account, AssetUpdateReason.Building_Cost, costs.Keys.ToArray()), answer };
+        }
+
+        /// <summary>
+        /// A building's construction ended once its time is up: a level up, the state NORMAL.
+        /// </summary>
+        List<PacketBase> EndBuilding(Account account, CGEndBuildingReqPacket request)
+        {
+            var answer = new GCEndBuildingAnsPacket();
+            BuildingDataBase building;
+            if (!account.TownData.BuildingMap.TryGetValue(request.SiteIndex, out building) || building.State != BuildingState.BUILDING || building.StateEndTime > DateTime.UtcNow)
+            {
+                answer.ErrorCode = ContentsErrorCode.INVALID_BUILDING_STATE;
+                return new List<PacketBase> { answer };
+            }
+            building.Level++;
+            building.LastState = building.State;
+            building.State = BuildingState.NORMAL;
+            answer.BuildingData = building;
+            return new List<PacketBase> { answer };
+        }
+
+        /// <summary>
+        /// A building sold off its site: its level's SELL_RUBIT, SELL_FOOD and SELL_RESOURCES given.
+        /// </summary>
+        List<PacketBase> SellBuilding(Account account, CGSellBuildingReqPacket request)
+        {
+            var answer = new GCSellBuildingAnsPacket { SiteIndex = request.SiteIndex };
+            BuildingDataBase building;
+            if (!account.TownData.BuildingMap.TryGetValue(request.SiteIndex, out building) || building.State != BuildingState.NORMAL)
+            {
+                answer.ErrorCode = ContentsErrorCode.INVALID_BUILDING_STATE;
+                return new List<PacketBase> { answer };
+            }
+            var row = Rows("Building").First(r => (int)r["ID"] == building.BuildingTableId);
+            var gains = Costs(BuildingLevel((string)row["NAME"], building.Level), "SELL_RUBIT", "SELL_FOOD", "SELL_RESOURCES");
+            foreach (var gain in gains)
+            {
+                int have;
+                account.PlayerAssetMap.TryGetValue(gain.Key, out have);
+                account.PlayerAssetMap[gain.Key] = have + gain.Value;
+            }
+            account.TownData.BuildingMap.Remove(request.SiteIndex);
+            return new List<PacketBase> { AssetNotice(account, AssetUpdateReason.Building_Sell, gains.Keys.ToArray()), answer };
+        }
+
+        /// <summary>
+        /// The buildings of a site (0xff: every site) restored after a battle (state RESTORE): their
+        /// levels' RESTORE_COST_FOOD and RESTORE_COST_RESOURCES paid, the state NORMAL.
+        /// </summary>
+        List<PacketBase> RestoreBuilding(Account account, CGEndRestoreBuildingReqPacket request)
+        {
+            var answer = new GCEndRestoreBuildingAnsPacket { BuildingDatas = new List<BuildingDataBase>() };
+            var restored = account.TownData.BuildingMap.Values.Where(b => (request.Site == 0xff || b.SiteIndex == request.Site) && b.State == BuildingState.RESTORE).ToList();
+            var costs = new Dictionary<int, int>();
+            foreach (var building in restored)
+            {
+                var row = Rows("Building").First(r => (int)r["ID"] == building.BuildingTableId);
+                foreach (var cost in Costs(BuildingLevel((string)row["NAME"], building.Level), "RESTORE_COST_FOOD", "RESTORE_COST_RESOURCES"))
+                    costs[cost.Key] = (costs.ContainsKey(cost.Key) ? costs[cost.Key] : 0) + cost.Value;
+            }
+            if (restored.Count == 0 || !Pay(account, costs))
+            {
+                answer.ErrorCode = restored.Count == 0 ? ContentsErrorCode.INVALID_BUILDING_STATE : ContentsErrorCode.NOT_ENOUGH_ITEM;
+                return new List<PacketBase> { answer };
+            }
+            foreach (var building in restored)
+            {
+                building.LastState = building.State;
+                building.State = BuildingState.NORMAL;
+            }
+            answer.BuildingDatas.AddRange(restored);
+            return new List<PacketBase> { AssetNotice(account, AssetUpdateReason.Building_Restore, costs.Keys.ToArray()), answer };
+        }
+
+        /// <summary>
+        /// A building dyed: each part whose colour changes (A the roof, B the walls) costs its
+        /// Building_Color row's COST_ITEM1/COST_AMOUNT1 (A) or COST_ITEM2/COST_AMOUNT2 (B); the
+        /// building keeps the colours.
+        /// </summary>
+        List<PacketBase> ChangeBuildingColor(Account account, CGChangeBuildingColorReqPacket request)
+        {
+            var answer = new GCChangeBuildingColorAnsPacket { SiteIndex = request.SiteIndex, ColorTableIdA = request.ColorTableIdA, IndexA = request.IndexA, ColorTableIdB = request.ColorTableIdB, IndexB = request.IndexB };
+            BuildingDataBase building;
+            if (!account.TownData.BuildingMap.TryGetValue(request.SiteIndex, out building))
+            {
+                answer.ErrorCode = ContentsErrorCode.INVALID_BUILDING_SITE_INDEX;
+                return new List<PacketBase> { answer };
+            }
+            var costs = new Dictionary<int, int>();
+            if (building.ColorTableIdA != request.ColorTableIdA || building.ColorIndexA != request.IndexA)
+                AddColorCost(costs, request.ColorTableIdA, "1");
+            if (building.ColorTableIdB != request.ColorTableIdB || building.ColorIndexB != request.IndexB)
+                AddColorCost(costs, request.ColorTableIdB, "2");
+            if (!Pay(account, costs))
+            {
+                answer.ErrorCode = ContentsErrorCode.NOT_ENOUGH_ITEM;
+                return new List<PacketBase> { answer };
+            }
+            building.ColorTableIdA = request.ColorTableIdA;
+            building.ColorIndexA = request.IndexA;
+            building.ColorTableIdB = request.ColorTableIdB;
+            building.ColorIndexB = request.IndexB;
+            return new List<PacketBase> { AssetNotice(account, AssetUpdateReason.Building_Coloring, costs.Keys.ToArray()), answer };
+        }
+
+        void AddColorCost(Dictionary<int, int> costs, int colorTableId, string part)
+        {
+            var color = Rows("Building_Color").FirstOrDefault(r => (int)r["ID"] == colorTableId);
+            int item = color != null ? ItemId((string)color["COST_ITEM" + part]) : 0;
+            if (item != 0)
+                costs[item] = (costs.ContainsKey(item) ? costs[item] : 0) + (int)color["COST_AMOUNT" + part];
+        }
+
+        /// <summary>The Building_Level row of a building (its NAME) at a level, or null.</summary>
+        Dictionary<string, object> BuildingLevel(string building, int level)
+        {
+            return Rows("Building_Level").FirstOrDefault(r => (string)r["BUILDING"] == building && (int)r["LEVEL"] == level);
+        }
+
+        /// <summary>
+        /// The amounts of a row's cost columns, by the asset they are paid in: the item of the
+        /// category that the column names after its SELL_ or RESTORE_COST_ (RUBIT, FOOD, RESOURCES).
+        /// </summary>
+        Dictionary<int, int> Costs(Dictionary<string, object> row, params string[] columns)
+        {
+            var costs = new Dictionary<int, int>();
+            if (row == null)
+                return costs;
+            foreach (string column in columns)
+            {
+                string category = column.Replace("SELL_", "").Replace("RESTORE_COST_", "");
+                var item = Rows("Item").FirstOrDefault(r => (string)r["CATEGORY"] == category);
+                if ((int)row[column] > 0 && item != null)
+                    costs[(int)item["ID"]] = (int)row[column];
+            }
+            return costs;
+        }
+
+        /// <summary>Pays the costs from the account's assets; false (nothing paid) when it holds less.</summary>
+        static bool Pay(Account account, Dictionary<int, int> costs)
+        {
+            foreach (var cost in costs)
+            {
+                int have;
+                account.PlayerAssetMap.TryGetValue(cost.Key, out have);
+                if (have < cost.Value)
+                    return false;
+            }
+            foreach (var cost in costs)
+                account.Spend(cost.Key, cost.Value);
+            return true;
+        }
+    }
+}

@@ -1,0 +1,112 @@
+using System.Linq;
+using M2UnityHost;
+using SytaVia;
+using UnityEngine;
+using Xunit;
+
+// Jobs 6-9 (the town's buildings): each from the world map by a player's taps on the town map, to
+// its result in the client and the server stand-in's account.
+[Collection("Client")]
+public class TownBuildingJobTests
+{
+    readonly ClientFixture mClient;
+
+    public TownBuildingJobTests(ClientFixture client)
+    {
+        mClient = client;
+    }
+
+    /// <summary>From the town (PageTown/TownMapListener) onto the town map, its camera moved in.</summary>
+    void ToTownMap()
+    {
+        mClient.ToTown();
+        mClient.Tap("PageTown/TownMapListener");
+        mClient.WaitForPage(UIPageKind.Page_TownMap_Main);
+        mClient.RunUntil(() => !CutSceneMgr.Instance.IsShowCutScene, "the town map's camera");
+    }
+
+    /// <summary>From the town map back to the world map: the back key leads to the town (its camera moved out).</summary>
+    void ToWorldMap()
+    {
+        mClient.RunUntil(() =>
+        {
+            if (M2.UI.GetCurrentPageKind() == UIPageKind.Page_TownMap_Main && !CutSceneMgr.Instance.IsShowCutScene)
+                mClient.Back();
+            return M2.UI.GetCurrentPageKind() == UIPageKind.Page_Town_Main && !CutSceneMgr.Instance.IsShowCutScene;
+        }, "back in the town");
+        mClient.ToWorldMap();
+    }
+
+    /// <summary>A tap on a site of the town map (its slot's icon).</summary>
+    void TapSite(int site)
+    {
+        UISiteSlot slot = TownController.Instance.GetSiteSlots()[site];
+        Assert.True(slot != null && slot.IconListener.gameObject.activeInHierarchy, "no slot of site " + site + "; " + ClientFixture.State());
+        UICamera.Tap(slot.IconListener.gameObject, Vector2.zero);
+        EngineHost.RunFrames(1);
+    }
+
+    // Job 6: an inn built on the empty site (started and, its build time up, ended by a tap on the
+    // site: level 1 on the map and in the account), the market that a battle left restored.
+    [Fact]
+    public void BuildingIsBuiltOnItsSiteAndRestored()
+    {
+        var account = mClient.Servers.Account;
+        ToTownMap();
+        int exceptions = EngineHost.Exceptions.Count;
+
+        TapSite(0);
+        mClient.WaitForTop(UIPageKind.Page_BuildingConstruct);
+        var page = M2.UI.GetCurrentAdditivePage<PageBuildingConstruct>();
+        int inn = page.BuildingTableIdList.FindIndex(b => b.ID == 300);
+        mClient.Tap("Slot0/BuildingSlots" + inn);
+        mClient.WaitForTop(UIPageKind.Page_BuildingInfo);
+        mClient.Tap("PageBuildingInfo/ConstructListener");
+        mClient.RunUntil(() => Player.Instance.SiteDic[0].Building.BuildingTableId == 300, "the inn started");
+        Assert.Equal(BuildingState.BUILDING, account.TownData.BuildingMap[0].State);
+
+        mClient.RunUntil(() => M2.UI.GetAdditivePageCount() == 0 && TimeUtil.GetDiffRemainTime(Player.Instance.SiteDic[0].Building.StateEndTime) <= System.TimeSpan.Zero, "the build time up");
+        TapSite(0);
+        mClient.RunUntil(() => Player.Instance.SiteDic[0].Building.Level == 1, "the inn built");
+        Assert.Equal(1, account.TownData.BuildingMap[0].Level);
+        Assert.Equal(BuildingState.NORMAL, account.TownData.BuildingMap[0].State);
+        Assert.Equal(BuildingCategory.INN, TownController.Instance.GetSiteSlots()[0].BuildingCategory);
+
+        TapSite(2);
+        mClient.WaitForTop(UIPageKind.Page_BuildingInfo);
+        mClient.Tap("PageBuildingInfo/RestoreListener");
+        mClient.RunUntil(() => Player.Instance.SiteDic[2].Building.State == BuildingState.NORMAL, "the market restored");
+        Assert.Equal(BuildingState.NORMAL, account.TownData.BuildingMap[2].State);
+        Assert.Equal(exceptions, EngineHost.Exceptions.Count);
+
+        ToWorldMap();
+    }
+
+    // Job 7: the temple dyed from its info page: a roof colour of the first colour group chosen
+    // and applied (its cost paid), the colour kept on the client's building and in the account.
+    [Fact]
+    public void BuildingIsDyedAndKeepsItsColour()
+    {
+        var account = mClient.Servers.Account;
+        int rubit = account.PlayerAssetMap[800];
+        ToTownMap();
+        int exceptions = EngineHost.Exceptions.Count;
+
+        TapSite(1);
+        mClient.WaitForTop(UIPageKind.Page_BuildingInfo);
+        mClient.Tap("PageBuildingInfo/DyeingListener");
+        mClient.WaitForTop(UIPageKind.Page_BuildingDyeing);
+        mClient.Tap("PageBuildingDyeing/RecyclingContent/Slot0/ColorItems0");
+        mClient.Tap("PageBuildingDyeing/ApplyListener");
+        mClient.WaitForTop(UIPageKind.Page_BuyCustom);
+        mClient.Tap("PageBuyCustom/ValuesBuyEventListener");
+        mClient.RunUntil(() => Player.Instance.SiteDic[1].Building.ColorTableIdA == 300, "the roof dyed");
+        Assert.Equal(1, (int)Player.Instance.SiteDic[1].Building.ColorIndexA);
+        Assert.Equal(300, account.TownData.BuildingMap[1].ColorTableIdA);
+        Assert.Equal(1, account.TownData.BuildingMap[1].ColorIndexA);
+        Assert.Equal(rubit - 10, account.PlayerAssetMap[800]);
+        Assert.Equal(exceptions, EngineHost.Exceptions.Count);
+
+        ToWorldMap();
+    }
+}
