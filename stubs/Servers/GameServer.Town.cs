@@ -2,8 +2,9 @@
 // change the account's town (TownData.BuildingMap, by site index) as the design tables rule it:
 // a building started on a site (Building_Level's costs and build time of the next level), ended
 // once its time is up (a level up), sold (SELL_RUBIT back), restored after a battle (its
-// restore costs), dyed (Building_Color's costs). The costs are paid from the account's assets of
-// the item categories they name.
+// restore costs), dyed (Building_Color's costs), searched (Building_Search: its cost and time,
+// the goods it finds, bought). The costs are paid from the account's assets of the item
+// categories they name.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -29,6 +30,14 @@ namespace M2Servers
                 return RestoreBuilding(account, (CGEndRestoreBuildingReqPacket)packet);
             if (packet is CGChangeBuildingColorReqPacket)
                 return ChangeBuildingColor(account, (CGChangeBuildingColorReqPacket)packet);
+            if (packet is CGStartSearchReqPacket)
+                return StartSearch(account, (CGStartSearchReqPacket)packet);
+            if (packet is CGEndSearchReqPacket)
+                return EndSearch(account, (CGEndSearchReqPacket)packet);
+            if (packet is CGSendGoodsListReqPacket)
+                return new List<PacketBase> { GoodsList(account, ((CGSendGoodsListReqPacket)packet).SearchType) };
+            if (packet is CGBuyGoodsReqPacket)
+                return BuyGoods(account, (CGBuyGoodsReqPacket)packet);
             return null;
         }
 
@@ -177,6 +186,105 @@ namespace M2Servers
             int item = color != null ? ItemId((string)color["COST_ITEM" + part]) : 0;
             if (item != 0)
                 costs[item] = (costs.ContainsKey(item) ? costs[item] : 0) + (int)color["COST_AMOUNT" + part];
+        }
+
+        /// <summary>
+        /// A search started in a building of the Building_Search row's BUILDING_CATEGORY: its
+        /// COST_VALUE of COST_NAME paid, the building SEARCHING for SEARCH_TIME minutes.
+        /// </summary>
+        List<PacketBase> StartSearch(Account account, CGStartSearchReqPacket request)
+        {
+            var answer = new GCStartSearchAnsPacket { BuildingSearchTableId = request.BuildingSearchTableId };
+            var search = Rows("Building_Search").FirstOrDefault(r => (int)r["ID"] == request.BuildingSearchTableId);
+            var building = search != null ? account.TownData.BuildingMap.Values.FirstOrDefault(b => b.Category.ToString() == (string)search["BUILDING_CATEGORY"]) : null;
+            if (building == null || building.State != BuildingState.NORMAL || building.Level < (int)search["REQUIRE_LEVEL"])
+            {
+                answer.ErrorCode = ContentsErrorCode.INVALID_BUILDING_STATE;
+                return new List<PacketBase> { answer };
+            }
+            var costs = new Dictionary<int, int> { { ItemId((string)search["COST_NAME"]), (int)search["COST_VALUE"] } };
+            if (!Pay(account, costs))
+            {
+                answer.ErrorCode = ContentsErrorCode.NOT_ENOUGH_ITEM;
+                return new List<PacketBase> { answer };
+            }
+            building.LastState = building.State;
+            building.State = BuildingState.SEARCHING;
+            building.StateEndTime = DateTime.UtcNow.AddMinutes((int)search["SEARCH_TIME"]);
+            building.BuildingSearchId = request.BuildingSearchTableId;
+            account.SearchGoods.Remove(building.Category);
+            answer.BuildingData = building;
+            return new List<PacketBase> { AssetNotice(account, AssetUpdateReason.Building_SearchCost, costs.Keys.ToArray()), answer };
+        }
+
+        /// <summary>
+        /// A search ended once its time is up: the building NORMAL again, and its goods found: the
+        /// Building_Search row's SEARCH_REWARD_0n items (SEARCH_REWARD_COUNT_0n of each), each for
+        /// sale at its Item row's SELL_PRICE in gold (RUBIT) until the next search.
+        /// </summary>
+        List<PacketBase> EndSearch(Account account, CGEndSearchReqPacket request)
+        {
+            var answer = new GCEndSearchAnsPacket { SearchType = request.SearchType, IsInstant = request.IsInstant };
+            var building = account.TownData.BuildingMap.Values.FirstOrDefault(b => b.Category == request.SearchType);
+            if (building == null || building.State != BuildingState.SEARCHING || (!request.IsInstant && building.StateEndTime > DateTime.UtcNow))
+            {
+                answer.ErrorCode = ContentsErrorCode.INVALID_BUILDING_STATE;
+                return new List<PacketBase> { answer };
+            }
+            var search = Rows("Building_Search").First(r => (int)r["ID"] == building.BuildingSearchId);
+            var goods = new List<RewardObject>();
+            for (int i = 1; i <= 3; i++)
+            {
+                var item = Rows("Item").FirstOrDefault(r => (string)r["NAME"] == (string)search["SEARCH_REWARD_0" + i]);
+                int amount;
+                if (item != null && int.TryParse((string)search["SEARCH_REWARD_COUNT_0" + i], out amount))
+                    goods.Add(new RewardItem { Type = RewardType.ITEM, Reason = AssetUpdateReason.Building_BuyGoods, ItemTableId = (int)item["ID"], ItemAmount = amount, PriceType = ItemCategory.RUBIT, Price = (int)item["SELL_PRICE"] });
+            }
+            account.SearchGoods[building.Category] = goods;
+            building.LastState = building.State;
+            building.State = BuildingState.NORMAL;
+            answer.BuildingData = building;
+            return new List<PacketBase> { answer };
+        }
+
+        /// <summary>The goods that the last search of a building category found (none: an empty list).</summary>
+        GCSendGoodsListAnsPacket GoodsList(Account account, BuildingCategory category)
+        {
+            List<RewardObject> goods;
+            account.SearchGoods.TryGetValue(category, out goods);
+            return new GCSendGoodsListAnsPacket { SearchType = category, GoodsList = goods ?? new List<RewardObject>(), ExpiredTime = DateTime.UtcNow.AddDays(1) };
+        }
+
+        /// <summary>
+        /// Goods bought from a search's list (by their place in it): each paid at its price, its
+        /// items given, sold out.
+        /// </summary>
+        List<PacketBase> BuyGoods(Account account, CGBuyGoodsReqPacket request)
+        {
+            var answer = new GCBuyGoodsAnsPacket { Type = request.Type, BuyIdList = request.BuyIdList };
+            List<RewardObject> goods;
+            account.SearchGoods.TryGetValue(request.Type, out goods);
+            var bought = (request.BuyIdList ?? new List<int>()).Where(i => goods != null && i >= 0 && i < goods.Count && !goods[i].SoldOut).Select(i => (RewardItem)goods[i]).ToList();
+            var costs = new Dictionary<int, int>();
+            foreach (var item in bought)
+            {
+                int gold = (int)Rows("Item").First(r => (string)r["CATEGORY"] == item.PriceType.ToString())["ID"];
+                costs[gold] = (costs.ContainsKey(gold) ? costs[gold] : 0) + item.Price;
+            }
+            if (bought.Count == 0 || !Pay(account, costs))
+            {
+                answer.ErrorCode = bought.Count == 0 ? ContentsErrorCode.INVALID_BUILDING_STATE : ContentsErrorCode.NOT_ENOUGH_ITEM;
+                return new List<PacketBase> { answer };
+            }
+            foreach (var item in bought)
+            {
+                int have;
+                account.PlayerAssetMap.TryGetValue(item.ItemTableId, out have);
+                account.PlayerAssetMap[item.ItemTableId] = have + item.ItemAmount;
+                item.SoldOut = true;
+            }
+            var assets = costs.Keys.Concat(bought.Select(i => i.ItemTableId)).Distinct().ToArray();
+            return new List<PacketBase> { AssetNotice(account, AssetUpdateReason.Building_BuyGoods, assets), answer };
         }
 
         /// <summary>The Building_Level row of a building (its NAME) at a level, or null.</summary>

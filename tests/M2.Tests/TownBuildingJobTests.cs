@@ -109,4 +109,37 @@ public class TownBuildingJobTests
 
         ToWorldMap();
     }
+
+    // Job 9: a search of the shop started from its info page (its cost paid), ended by a tap on the
+    // site once its time is up: the goods it found listed on the result page.
+    [Fact]
+    public void ShopSearchFindsGoods()
+    {
+        var account = mClient.Servers.Account;
+        ToTownMap();
+        int exceptions = EngineHost.Exceptions.Count;
+
+        TapSite(3);
+        mClient.WaitForTop(UIPageKind.Page_BuildingInfo);
+        mClient.Tap("PageBuildingInfo/SearchListener");
+        mClient.WaitForTop(UIPageKind.Page_Search);
+        mClient.Tap("PageSearch/GoodsPointButton/EventListener");
+        mClient.RunUntil(() => Player.Instance.SiteDic[3].Building.State == BuildingState.SEARCHING, "the search started");
+        Assert.Equal(BuildingState.SEARCHING, account.TownData.BuildingMap[3].State);
+
+        mClient.RunUntil(() =>
+        {
+            if (M2.UI.GetAdditivePageCount() > 0)
+                mClient.Back();
+            return M2.UI.GetAdditivePageCount() == 0 && TimeUtil.GetDiffRemainTime(Player.Instance.SiteDic[3].Building.StateEndTime) <= System.TimeSpan.Zero;
+        }, "the search time up");
+        TapSite(3);
+        mClient.WaitForTop(UIPageKind.Page_SearchResult);
+        Assert.True(Player.Instance.HasSearchResultList(BuildingCategory.SHOP));
+        Assert.Equal(BuildingState.NORMAL, account.TownData.BuildingMap[3].State);
+        Assert.Equal(801, ((RewardItem)M2.UI.GetCurrentAdditivePage<PageSearchResult>().SearchResultList[0].Value).ItemTableId);
+        Assert.Equal(exceptions, EngineHost.Exceptions.Count);
+
+        ToWorldMap();
+    }
 }
