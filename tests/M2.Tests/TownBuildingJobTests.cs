@@ -111,9 +111,9 @@ public class TownBuildingJobTests
     }
 
     // Job 9: a search of the shop started from its info page (its cost paid), ended by a tap on the
-    // site once its time is up: the goods it found listed on the result page.
+    // site once its time is up: the goods it found listed on the result page, and bought there.
     [Fact]
-    public void ShopSearchFindsGoods()
+    public void ShopSearchFindsGoodsToBuy()
     {
         var account = mClient.Servers.Account;
         ToTownMap();
@@ -138,6 +138,15 @@ public class TownBuildingJobTests
         Assert.True(Player.Instance.HasSearchResultList(BuildingCategory.SHOP));
         Assert.Equal(BuildingState.NORMAL, account.TownData.BuildingMap[3].State);
         Assert.Equal(801, ((RewardItem)M2.UI.GetCurrentAdditivePage<PageSearchResult>().SearchResultList[0].Value).ItemTableId);
+
+        int tools;
+        account.PlayerAssetMap.TryGetValue(801, out tools);
+        mClient.Tap("PageSearchResult/RecyclingContent/Slot0/BundleData/Listener");
+        mClient.WaitForTop(UIPageKind.Page_Reward);
+        mClient.Tap("PageReward/ItemInfo/BuyListener");
+        mClient.RunUntil(() => Player.Instance.GetSearchResult(BuildingCategory.SHOP, 0).SoldOut, "the goods bought");
+        Assert.Equal(tools + 1, account.PlayerAssetMap[801]);
+        Assert.Equal(tools + 1, Player.Instance.GetAsset(801));
         Assert.Equal(exceptions, EngineHost.Exceptions.Count);
 
         ToWorldMap();
