@@ -31,6 +31,8 @@ public partial class SessionOwner : MonoBehaviour
             switch (assetInfo.ItemCategory)
             {
                 case ItemCategory.RUBIT:
+                case ItemCategory.FOOD:
+                case ItemCategory.RESOURCES:
                 case ItemCategory.CASH:
                 case ItemCategory.TOKEN_BRONZE:
                 case ItemCategory.TOKEN_SILVER:

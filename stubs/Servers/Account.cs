@@ -65,6 +65,8 @@ namespace M2Servers
         {
             new AchievementGroupData { Group = QuestSubType.BATTLE }, new AchievementGroupData { Group = QuestSubType.POWER },
         };
+        /// <summary>The sales at the trader today.</summary>
+        public int TradeCount;
         /// <summary>The goods that the last search of each building category found (GCSendGoodsListAnsPacket).</summary>
         public Dictionary<BuildingCategory, List<RewardObject>> SearchGoods = new Dictionary<BuildingCategory, List<RewardObject>>();
         public List<MailData> MailList = new List<MailData>();
@@ -114,10 +116,14 @@ namespace M2Servers
             PcClass = new PcClassData { Id = PcId, ClassId = 1, Grade = 1, Level = 1, SkillDataList = new List<BaseSkillData>() };
             TownData = new TownData { TownLevel = 1 };
             // The town's buildings by site (the Building rows): site 0 empty to build on, a temple
-            // to dye, a market that a battle left to restore, a shop to search goods in.
+            // to dye, a market that a battle left to restore, a shop to search goods in, a
+            // trader to sell food at.
             TownData.BuildingMap[1] = new BuildingDataBase { Id = 2, SiteIndex = 1, BuildingTableId = 301, Category = BuildingCategory.TEMPLE, Level = 1, State = BuildingState.NORMAL };
             TownData.BuildingMap[2] = new BuildingDataBase { Id = 3, SiteIndex = 2, BuildingTableId = 302, Category = BuildingCategory.MARKET, Level = 1, State = BuildingState.RESTORE };
             TownData.BuildingMap[3] = new BuildingDataBase { Id = 4, SiteIndex = 3, BuildingTableId = 303, Category = BuildingCategory.SHOP, Level = 1, State = BuildingState.NORMAL };
+            TownData.BuildingMap[4] = new BuildingDataBase { Id = 5, SiteIndex = 4, BuildingTableId = 304, Category = BuildingCategory.TRADER, Level = 1, State = BuildingState.NORMAL };
+            // Food (FOOD_01) to sell at the trader.
+            PlayerAssetMap[300] = 500;
             DeckId = new DeckId { PcDbIdMain = PcId, NpcIdList = new List<long>() };
             for (int i = 1; i <= 3; i++)
             {

@@ -3,8 +3,8 @@
 // a building started on a site (Building_Level's costs and build time of the next level), ended
 // once its time is up (a level up), sold (SELL_RUBIT back), restored after a battle (its
 // restore costs), dyed (Building_Color's costs), searched (Building_Search: its cost and time,
-// the goods it finds, bought). The costs are paid from the account's assets of the item
-// categories they name.
+// the goods it finds, bought), and food or resources sold at the trader. The costs are paid
+// from the account's assets of the item categories they name.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -38,6 +38,10 @@ namespace M2Servers
                 return new List<PacketBase> { GoodsList(account, ((CGSendGoodsListReqPacket)packet).SearchType) };
             if (packet is CGBuyGoodsReqPacket)
                 return BuyGoods(account, (CGBuyGoodsReqPacket)packet);
+            if (packet is CGTraderQuotationReqPacket)
+                return new List<PacketBase> { new GCTraderQuotationAnsPacket { TradeRateId = TradeRateId(), RemainTrade = RemainTrade(account), ExpiredTime = NextQuotation() } };
+            if (packet is CGSellProductReqPacket)
+                return SellProduct(account, (CGSellProductReqPacket)packet);
             return null;
         }
 
@@ -285,6 +289,64 @@ namespace M2Servers
             }
             var assets = costs.Keys.Concat(bought.Select(i => i.ItemTableId)).Distinct().ToArray();
             return new List<PacketBase> { AssetNotice(account, AssetUpdateReason.Building_BuyGoods, assets), answer };
+        }
+
+        /// <summary>
+        /// Food or resources sold at the trader: at most its TRADE function's VALUE_01 (food) or
+        /// VALUE_02 (resources) a sale, MARKET_TRADE_COUNT sales a day; the gold (RUBIT) is the
+        /// amount at the quoted Trade_Rate (SharedCalculator.GetProductPrice, as the client shows it).
+        /// </summary>
+        List<PacketBase> SellProduct(Account account, CGSellProductReqPacket request)
+        {
+            var answer = new GCSellProductAnsPacket { ExpiredTime = DateTime.UtcNow, AdditionalBonusDataList = new List<AdditionalBonusData>() };
+            var trader = account.TownData.BuildingMap.Values.FirstOrDefault(b => b.Category == BuildingCategory.TRADER && b.Level > 0);
+            var goods = Rows("Item").FirstOrDefault(r => (string)r["CATEGORY"] == request.ItemCategory.ToString());
+            var gold = Rows("Item").First(r => (string)r["CATEGORY"] == ItemCategory.RUBIT.ToString());
+            var rate = Rows("Trade_Rate").First(r => (int)r["ID"] == TradeRateId());
+            Dictionary<string, object> trade = null;
+            if (trader != null)
+            {
+                var row = Rows("Building").First(r => (int)r["ID"] == trader.BuildingTableId);
+                var level = BuildingLevel((string)row["NAME"], trader.Level);
+                trade = Rows("Building_Function").FirstOrDefault(f => (string)f["FUNCTION"] == BuildingFunctionKind.TRADE.ToString()
+                    && Enumerable.Range(1, 5).Any(i => Equals(level["FUNCTION_0" + i], f["NAME"])));
+            }
+            bool food = request.ItemCategory == ItemCategory.FOOD;
+            if (trade == null || goods == null || RemainTrade(account) <= 0 || request.Amount <= 0 || request.Amount > (int)trade[food ? "VALUE_01" : "VALUE_02"])
+            {
+                answer.ErrorCode = ContentsErrorCode.INVALID_BUILDING_STATE;
+                return new List<PacketBase> { answer };
+            }
+            if (!account.Spend((int)goods["ID"], request.Amount))
+            {
+                answer.ErrorCode = ContentsErrorCode.NOT_ENOUGH_ITEM;
+                return new List<PacketBase> { answer };
+            }
+            int have;
+            account.PlayerAssetMap.TryGetValue((int)gold["ID"], out have);
+            account.PlayerAssetMap[(int)gold["ID"]] = have + SharedCalculator.GetProductPrice(request.Amount, (int)rate[food ? "FOOD" : "RESOURCES"]);
+            account.TradeCount++;
+            answer.RemainTrade = RemainTrade(account);
+            return new List<PacketBase> { AssetNotice(account, AssetUpdateReason.Building_SellByTrader, (int)goods["ID"], (int)gold["ID"]), answer };
+        }
+
+        /// <summary>The trader's quotation: the Trade_Rate row (the table's one rate).</summary>
+        int TradeRateId()
+        {
+            return (int)Rows("Trade_Rate").First()["ID"];
+        }
+
+        /// <summary>The sales left today (MARKET_TRADE_COUNT a day).</summary>
+        static int RemainTrade(Account account)
+        {
+            return DesignTables.Int("SharedConfig", "NAME", "MARKET_TRADE_COUNT", "INTVALUE") - account.TradeCount;
+        }
+
+        /// <summary>The quotation holds until the next full hour.</summary>
+        static DateTime NextQuotation()
+        {
+            var now = DateTime.UtcNow;
+            return new DateTime(now.Year, now.Month, now.Day, now.Hour, 0, 0, DateTimeKind.Utc).AddHours(1);
         }
 
         /// <summary>The Building_Level row of a building (its NAME) at a level, or null.</summary>

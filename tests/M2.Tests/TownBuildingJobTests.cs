@@ -151,4 +151,29 @@ public class TownBuildingJobTests
 
         ToWorldMap();
     }
+
+    // Job 8 (trade): food sold at the trader from its info page: the quotation asked, an amount
+    // typed and sold, the food gone and its gold (at the quoted rate) given, in the account too.
+    [Fact]
+    public void FoodIsSoldAtTheTraderForGold()
+    {
+        var account = mClient.Servers.Account;
+        int food = account.PlayerAssetMap[300], gold = account.PlayerAssetMap[800];
+        ToTownMap();
+        int exceptions = EngineHost.Exceptions.Count;
+
+        TapSite(4);
+        mClient.WaitForTop(UIPageKind.Page_BuildingInfo);
+        mClient.Tap("PageBuildingInfo/SellFoodListener");
+        mClient.WaitForTop(UIPageKind.Page_Trader);
+        mClient.Type("PageTownMapTrader/SellInput", "10");
+        mClient.Tap("PageTownMapTrader/SellListener");
+        mClient.RunUntil(() => Player.Instance.GetAsset(300) == food - 10, "the food sold");
+        Assert.Equal(food - 10, account.PlayerAssetMap[300]);
+        Assert.Equal(gold + 10 * 12, account.PlayerAssetMap[800]);
+        Assert.Equal(gold + 10 * 12, Player.Instance.GetAsset(800));
+        Assert.Equal(exceptions, EngineHost.Exceptions.Count);
+
+        ToWorldMap();
+    }
 }
