@@ -37,11 +37,22 @@ public class TownBuildingJobTests
         mClient.ToWorldMap();
     }
 
-    /// <summary>A tap on a site of the town map (its slot's icon).</summary>
+    /// <summary>The back key until no page is on top of the town map.</summary>
+    void CloseAdditivePages()
+    {
+        mClient.RunUntil(() =>
+        {
+            if (M2.UI.GetAdditivePageCount() > 0)
+                mClient.Back();
+            return M2.UI.GetAdditivePageCount() == 0;
+        }, "the pages on top closed");
+    }
+
+    /// <summary>A tap on a site of the town map (its slot's icon, once shown).</summary>
     void TapSite(int site)
     {
         UISiteSlot slot = TownController.Instance.GetSiteSlots()[site];
-        Assert.True(slot != null && slot.IconListener.gameObject.activeInHierarchy, "no slot of site " + site + "; " + ClientFixture.State());
+        mClient.RunUntil(() => slot != null && slot.IconListener.gameObject.activeInHierarchy, "site " + site + "'s slot shown");
         UICamera.Tap(slot.IconListener.gameObject, Vector2.zero);
         EngineHost.RunFrames(1);
     }
@@ -127,12 +138,8 @@ public class TownBuildingJobTests
         mClient.RunUntil(() => Player.Instance.SiteDic[3].Building.State == BuildingState.SEARCHING, "the search started");
         Assert.Equal(BuildingState.SEARCHING, account.TownData.BuildingMap[3].State);
 
-        mClient.RunUntil(() =>
-        {
-            if (M2.UI.GetAdditivePageCount() > 0)
-                mClient.Back();
-            return M2.UI.GetAdditivePageCount() == 0 && TimeUtil.GetDiffRemainTime(Player.Instance.SiteDic[3].Building.StateEndTime) <= System.TimeSpan.Zero;
-        }, "the search time up");
+        CloseAdditivePages();
+        mClient.RunUntil(() => TimeUtil.GetDiffRemainTime(Player.Instance.SiteDic[3].Building.StateEndTime) <= System.TimeSpan.Zero, "the search time up");
         TapSite(3);
         mClient.WaitForTop(UIPageKind.Page_SearchResult);
         Assert.True(Player.Instance.HasSearchResultList(BuildingCategory.SHOP));
