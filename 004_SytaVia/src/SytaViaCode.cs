@@ -12,9 +12,9 @@ public enum SpotRewardMaskType {
 	FIRST_REWARD = 1,
 	SECOND_REWARD = 2,
 	THIRD_REWARD = 4,
-	ONE_STAR = 5,
-	TWO_STAR = 6,
-	THREE_STAR = 7,
+	ONE_STAR = FIRST_REWARD,
+	TWO_STAR = SECOND_REWARD,
+	THREE_STAR = THIRD_REWARD,
 }
 #endregion
 #region Enums
@@ -121,7 +121,7 @@ public enum StageObjectKind {
 	BOSS_MONSTER = 27,
 	TOWN_BATTLE_NPC = 28,
 	PC_CLASS = 29,
-	PLAYER = 30,
+	PLAYER = PC,
 	CHARACTER = 31,
 	BUILDING = 32,
 	ENEMY_AI = 33,

@@ -6,6 +6,7 @@
 // change it.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using M2Share.Packet.CGPacket;
 using SytaVia;
 
@@ -27,6 +28,14 @@ namespace M2Servers
         public DeckId DeckId;
         public PcClassData PcClass;
         public Dictionary<int, int> PlayerAssetMap = new Dictionary<int, int> { { 1, 100000 }, { 2, 500 }, { 3, 60 } };
+        // The event keys held (item table id: the count since a time): the world boss's WORLD_BOSS_KEY_451,
+        // the epic hero stage's EPIC_HERO_KEY_452, the event stage's EVENT_KEY_453, the rank rob's, full
+        // (Event_Key MAX_COUNT).
+        public Dictionary<int, RechargeAsset> RechargeAssetMap = new Dictionary<int, RechargeAsset>
+        {
+            { 451, new RechargeAsset { UtcTime = DateTime.UtcNow, Amount = 3 } }, { 452, new RechargeAsset { UtcTime = DateTime.UtcNow, Amount = 3 } }, { 453, new RechargeAsset { UtcTime = DateTime.UtcNow, Amount = 3 } },
+            { 500, new RechargeAsset { UtcTime = DateTime.UtcNow, Amount = 5 } }
+        };
         public List<NpcClassData> NpcClassDataList = new List<NpcClassData>();
         public List<EquipItem> EquipItemList = new List<EquipItem>();
         public List<SimpleQuestData> DailyQuestList = new List<SimpleQuestData>();
@@ -51,6 +60,11 @@ namespace M2Servers
         // The monthly login bonus (the Login_Bonus row, the days stamped): its first day, stamped at
         // an earlier login today (First false: nothing new to show at this login).
         public LoginBonusData LoginBonusData = new LoginBonusData { Id = 800, RewardId = 1 };
+        // The bingo event's board (the info server's event: 3 x 3 numbers, none marked yet, so no
+        // line done) and its quests (Value1 the objective count, Value2 the count reached): the
+        // first one's objective met, its reward not taken yet.
+        public List<BingoData> BinogDataList = Enumerable.Range(1, 9).Select(value => new BingoData { Value = value }).ToList();
+        public List<SimpleQuestData> BingoQuestList = new List<SimpleQuestData> { new SimpleQuestData { Id = 850, Value1 = 1, Value2 = 1 } };
         // The contents guide's rewards taken, by the content's id.
         public Dictionary<int, ContentsGuide> ContentsGuide = new Dictionary<int, ContentsGuide>();
         // The achievements (Id the Achievement row, Step the Quest row of its current step, Value1
@@ -69,11 +83,26 @@ namespace M2Servers
         public int TradeCount;
         /// <summary>The goods that the last search of each building category found (GCSendGoodsListAnsPacket).</summary>
         public Dictionary<BuildingCategory, List<RewardObject>> SearchGoods = new Dictionary<BuildingCategory, List<RewardObject>>();
+        public List<StageHistory> StageHistoryList = new List<StageHistory>();
+        public List<SpotRewardInfo> SpotRewardInfoList = new List<SpotRewardInfo>();
         public List<MailData> MailList = new List<MailData>();
+        // The record of the abyssal tower, the world boss and the epic hero event (GameServer.Pve.cs).
+        public PveRecord Pve = new PveRecord();
         public Dictionary<long, FriendData> FriendDataMap = new Dictionary<long, FriendData>();
         public Dictionary<long, FriendData> ApprovalFriendDataMap = new Dictionary<long, FriendData>();
         public List<long> RequestFriendList = new List<long>();
         public List<FriendData> OtherPcList = new List<FriendData>();
+        // The other characters' own data, as a visit to their town shows it (by character id), and
+        // the one whose town the character visits.
+        public Dictionary<long, UserCommonData> OtherUserDataMap = new Dictionary<long, UserCommonData>();
+        public long VisitPcId;
+        // The outpost's channel the character stands in (0: not in the outpost).
+        public long OutpostChannel;
+        // The dispatch teams out (Index the team, DispatchId the Dispatch row, the heroes sent).
+        public PlayerDispatchData PlayerDispatchData = new PlayerDispatchData { DispatchProgressInfoList = new List<DispatchProgressInfo>() };
+        // The lands (LandIndex the world map's land slot, TableId the Land row, CurrProduce what it
+        // still holds, ProduceFinishTime when its next batch is ready).
+        public List<LandData> LandDataList = new List<LandData>();
         public GuildInfo Guild;
         public List<GuildMemberInfo> MemberList = new List<GuildMemberInfo>();
         /// <summary>The coupon codes the account may register, and whether each is used.</summary>
@@ -113,7 +142,9 @@ namespace M2Servers
                 return;
             }
 
-            PcClass = new PcClassData { Id = PcId, ClassId = 1, Grade = 1, Level = 1, SkillDataList = new List<BaseSkillData>() };
+            // The character knows its class's skill at level 1 (to raise it); it is at its grade's
+            // top level and exp (MAX_LEVEL_GRADE1 10, PC_Class_Level_Up 1000), to be promoted.
+            PcClass = new PcClassData { Id = PcId, ClassId = 1, Grade = 1, Level = 10, Exp = 1000, SkillDataList = new List<BaseSkillData> { new BaseSkillData { SkillId = 650, SkillLevel = 1 } } };
             TownData = new TownData { TownLevel = 1 };
             // The town's buildings by site (the Building rows): site 0 empty to build on, a temple
             // to dye, a market that a battle left to restore, a shop to search goods in, a
@@ -130,8 +161,11 @@ namespace M2Servers
                 NpcClassDataList.Add(new NpcClassData { Id = 3000 + i, ClassId = i, Grade = 1, Level = 1, SkillDataList = new List<BaseSkillData>() });
                 DeckId.NpcIdList.Add(3000 + i);
                 EquipItemList.Add(new EquipItem { ItemId = 4000 + i, ItemTableId = i, Grade = 1, Level = 1, ItemSubStatInfoList = new List<ItemSubStatInfo>() });
-                DailyQuestList.Add(new SimpleQuestData { Id = i });
+                DailyQuestList.Add(new SimpleQuestData { Id = i, Value1 = 1 });
             }
+            // The day's quests (Value1 the objective count, Value2 the count reached): one more, done,
+            // its reward not taken yet.
+            DailyQuestList.Add(new SimpleQuestData { Id = 851, Value1 = 1, Value2 = 1 });
             // Two more swords (to feed to another, to sell).
             for (int i = 4; i <= 5; i++)
                 EquipItemList.Add(new EquipItem { ItemId = 4000 + i, ItemTableId = 1, Grade = 1, Level = 1, ItemSubStatInfoList = new List<ItemSubStatInfo>() });
@@ -139,9 +173,18 @@ namespace M2Servers
             NpcClassDataList.Add(new NpcClassData { Id = 3004, ClassId = 1, Grade = 1, Level = 1, SkillDataList = new List<BaseSkillData>() });
             // One of no attribute, a dealer (the collection book's "all" filter shows these).
             NpcClassDataList.Add(new NpcClassData { Id = 3005, ClassId = 600, Grade = 1, Level = 1, SkillDataList = new List<BaseSkillData>() });
-            QuestMissionDataMap.Add(1, new QuestMissionData { Id = 1, ObjectiveId = 1 });
+            // The dealer out on the first dispatch land with the first team, back since a minute.
+            PlayerDispatchData.DispatchProgressInfoList.Add(new DispatchProgressInfo { DispatchId = 1, Index = 0, UtcEndTime = DateTime.UtcNow.AddMinutes(-1), NpcDbIdList = new List<long> { 3005 } });
+            // A land in the first slot, its batch ready since a minute.
+            LandDataList.Add(new LandData { LandId = 7350, LandIndex = 0, TableId = 350, CurrProduce = 500, ProduceFinishTime = DateTime.UtcNow.AddMinutes(-1) });
+            // The first mission done, its reward not taken yet.
+            QuestMissionDataMap.Add(1, new QuestMissionData { Id = 1, ObjectiveId = 1, Complete = true });
             // Gold (RUBIT_01), which the coin shop's products cost.
             PlayerAssetMap[800] = 10000;
+            // The epic hero event's points (EPIC_HERO_POINT_450), enough for its first tiers.
+            PlayerAssetMap[450] = 30;
+            // A grade-up stone (ITEM_PC_GRADEUP_653), which the character's promotion takes.
+            PlayerAssetMap[653] = 1;
 
             Guild = new GuildInfo { GuildId = 5001, GuildName = "Stand-in Guild", MasterPcId = PcId, MasterCharacterName = Name, GuildLevel = 1, CurrentMemberCount = 1, Emblem = new GuildEmblem() };
             MemberList.Add(new GuildMemberInfo { Id = PcId, Name = Name, GuildId = Guild.GuildId, GuildName = Guild.GuildName, Position = GuildPosition.MASTER });
@@ -154,6 +197,15 @@ namespace M2Servers
             var asking = new FriendData { Id = 2701, Name = "StandinGuest", RepresentClassId = 1, RepresentClassLevel = 1, LastLoginTime = DateTime.UtcNow };
             var other = new FriendData { Id = 2702, Name = "StandinRival", RepresentClassId = 1, RepresentClassLevel = 1, LastLoginTime = DateTime.UtcNow };
             OtherPcList.AddRange(new[] { friend, asking, other });
+            // Their towns to visit (each at level 1, its character of the first class).
+            foreach (var pc in OtherPcList)
+                OtherUserDataMap.Add(pc.Id, new UserCommonData
+                {
+                    PcData = new PcData { Id = pc.Id, Name = pc.Name, Gender = Gender.MALE, Faction = Faction.CELESTIAL, LastLoginUtcTime = pc.LastLoginTime, LastLogoutUtcTime = pc.LastLoginTime },
+                    DeckId = new DeckId { PcDbIdMain = pc.Id, NpcIdList = new List<long>() },
+                    TownData = new TownData { TownLevel = 1 },
+                    BasicInfo = new BasicInfo { TownName = pc.Name, CustomizeData = new BaseCustomizeData { HairTableId = 1, FaceTableId = 1 }, TownSetId = 1, PcClassData = new List<PcClassData> { new PcClassData { Id = pc.Id, ClassId = pc.RepresentClassId, Grade = 1, Level = pc.RepresentClassLevel, SkillDataList = new List<BaseSkillData>() } } },
+                });
             ApprovalFriendDataMap.Add(asking.Id, asking);
 
             MailList.Add(new MailData { MailId = 6001, Category = (MailTabCategory)0, ReceiverPcId = PcId, SenderPcId = friend.Id, SenderName = friend.Name, Content = "Welcome", SendTime = DateTime.UtcNow, ExpireTime = DateTime.UtcNow.AddDays(7), OpenableTime = DateTime.UtcNow });

@@ -6,8 +6,12 @@
 // lead the client to the chat and battle stand-ins, billing (always unpaid), and the requests
 // that change the account beyond the name rule (feeding by the design tables, equipping,
 // selling, titles, the collection book's votes, inventory extension); those of quests, shops
-// and events in GameServer.QuestsShops.cs; those of the town's buildings in GameServer.Town.cs;
-// every other request gets the answer class of its name, filled by the generic rule (Packets.cs).
+// and events in GameServer.QuestsShops.cs, of character growth and profile in
+// GameServer.Characters.cs, of the trips out of the town (visits, the outpost, dispatch, lands)
+// in GameServer.Trips.cs, those of stages in GameServer.Stages.cs; those of the abyssal tower,
+// the world boss and the epic hero event in GameServer.Pve.cs; those of PvP in GameServer.Pvp.cs;
+// those of the town's buildings in GameServer.Town.cs; every other request gets the answer class
+// of its name, filled by the generic rule (Packets.cs).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -40,6 +44,7 @@ namespace M2Servers
             { "CGDevelopSkillLevelReqPacket", new[] { "GCPcDevelopSkillLevelAnsPacket" } },
             { "CGSaveTutorialStepReqPacket", new string[0] },
             { "CGTerminateAppPacket", new string[0] },
+            { "CGOutpostLogoutReqPacket", new string[0] },
         };
 
         long mNextRoomId = 1;
@@ -86,6 +91,7 @@ namespace M2Servers
             else if (packet is CGLoginDataReqPacket)
             {
                 // One page answer carries a whole list of the account, so a list takes one page.
+                results.AddRange(TripLoginData(account));
                 results.Add(new GCLoginDataAnsPacket { TotalNpcPage = (ushort)Math.Min(1, account.NpcClassDataList.Count), TotalEquipItemPage = (ushort)Math.Min(1, account.EquipItemList.Count) });
             }
             else if (packet is CGLoadMailReqPacket)
@@ -269,6 +275,26 @@ namespace M2Servers
             else if (TownAnswers(account, packet) is List<PacketBase> town)
             {
                 results.AddRange(town);
+            }
+            else if (PvpAnswers(account, packet) is List<PacketBase> pvp)
+            {
+                results.AddRange(pvp);
+            }
+            else if (CharacterAnswers(account, packet) is List<PacketBase> growth)
+            {
+                results.AddRange(growth);
+            }
+            else if (TripAnswers(account, packet) is List<PacketBase> trip)
+            {
+                results.AddRange(trip);
+            }
+            else if (StageAnswers(account, packet) is List<PacketBase> stage)
+            {
+                results.AddRange(stage);
+            }
+            else if (PveAnswers(account, packet) is List<PacketBase> pve)
+            {
+                results.AddRange(pve);
             }
             else
             {
@@ -502,14 +528,16 @@ namespace M2Servers
             else if (answer is GCMyRankAnsPacket)
                 ((GCMyRankAnsPacket)answer).MyRank = user;
             else if (answer is GCRankRobRankListAnsPacket)
-                ((GCRankRobRankListAnsPacket)answer).UserRankList = first ? new List<RankRobTarget> { target } : new List<RankRobTarget>();
+                ((GCRankRobRankListAnsPacket)answer).UserRankList = first ? new[] { target }.Concat(RankRobOthers(account)).ToList() : new List<RankRobTarget>();
             else if (answer is GCRankRobMyRankAnsPacket)
                 ((GCRankRobMyRankAnsPacket)answer).MyRank = target;
             else if (answer is GCGetTargetListRankRobAnsPacket)
             {
                 var list = (GCGetTargetListRankRobAnsPacket)answer;
-                list.List = new List<RankRobTarget> { target };
+                list.List = new[] { target }.Concat(RankRobOthers(account)).ToList();
                 list.MyRank = list.MyBestRank = target.Rank;
+                list.EnterTime = DateTime.UtcNow;
+                list.RefreshTime = RankRobListKeepTime();
             }
             else if (answer is GCGuildRankAnsPacket)
                 ((GCGuildRankAnsPacket)answer).GuildRankList = first && guild != null ? new List<BaseGuildRankData> { guild } : new List<BaseGuildRankData>();

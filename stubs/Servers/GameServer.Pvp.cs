@@ -1,0 +1,231 @@
+// Stand-in for the game's game server: the hand-written answers of PvP, which change the account
+// or build from it where the generic rule can't (the deck kept as the defence deck under the
+// account's deck names; a real-time match's party room, made of the request and the account's
+// character and deck; a practice match's opponent, a friend of the account; a rank rob started,
+// its key spent and both players' parties; the town battle tutorial's target).
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using M2Share.Packet.CGPacket;
+using SytaVia;
+
+namespace M2Servers
+{
+    public partial class GameServer
+    {
+        long mNextMatchingRoomId = 1;
+
+        /// <summary>
+        /// The answers of a PvP request, the account changed; null for any other request.
+        /// </summary>
+        List<PacketBase> PvpAnswers(Account account, PacketBase packet)
+        {
+            if (packet is CGUpdateDeckReqPacket)
+                return new List<PacketBase> { UpdateDeck(account, (CGUpdateDeckReqPacket)packet) };
+            if (packet is CGRealtimeMatchCreatePartyRoomReqPacket)
+                return new List<PacketBase> { CreatePartyRoom(account, (CGRealtimeMatchCreatePartyRoomReqPacket)packet) };
+            if (packet is CGPracticePvPReqPacket)
+                return new List<PacketBase> { PracticePvp(account, (CGPracticePvPReqPacket)packet) };
+            if (packet is CGStartRankRobReqPacket)
+                return StartRankRob(account, (CGStartRankRobReqPacket)packet);
+            if (packet is CGSearchTownBattleTutorialReqPacket)
+                return new List<PacketBase> { TownBattleTutorialTarget(account) };
+            return null;
+        }
+
+        /// <summary>
+        /// The deck (the defence deck too): three character slots and the heroes, kept in the
+        /// account's DeckId (main, sub 0, sub 1) and answered as kept. Only the account's own
+        /// characters and heroes are taken.
+        /// </summary>
+        GCUpdateDeckAnsPacket UpdateDeck(Account account, CGUpdateDeckReqPacket request)
+        {
+            var npcs = request.NpcIdList ?? new List<long>();
+            var pcs = new[] { request.PcDbId0, request.PcDbId1, request.PcDbId2 };
+            var answer = new GCUpdateDeckAnsPacket();
+            if (pcs.Any(id => id != 0 && id != account.PcClass.Id) || npcs.Any(id => account.NpcClassDataList.All(n => n.Id != id)))
+            {
+                answer.ErrorCode = ContentsErrorCode.INVALID_NPC_ID;
+                return answer;
+            }
+            account.DeckId.PcDbIdMain = request.PcDbId0;
+            account.DeckId.PcDbIdSub0 = request.PcDbId1;
+            account.DeckId.PcDbIdSub1 = request.PcDbId2;
+            account.DeckId.NpcIdList = npcs.ToList();
+            answer.ErrorCode = ContentsErrorCode.SUCCESS;
+            answer.PcDbId0 = account.DeckId.PcDbIdMain;
+            answer.PcDbId1 = account.DeckId.PcDbIdSub0;
+            answer.PcDbId2 = account.DeckId.PcDbIdSub1;
+            answer.NpcIdList = account.DeckId.NpcIdList.ToList();
+            return answer;
+        }
+
+        /// <summary>
+        /// A real-time match's party room: of the request's match type and stage, the account's
+        /// character its master, in the first of the room's slots (one a member of the match type)
+        /// with its class and the heroes of its deck.
+        /// </summary>
+        GCRealtimeMatchCreatePartyRoomAnsPacket CreatePartyRoom(Account account, CGRealtimeMatchCreatePartyRoomReqPacket request)
+        {
+            var member = new PartyRoomData { Ready = true, GuildId = account.Guild != null ? account.Guild.GuildId : 0 };
+            member.TinyPartyPcDataInfo.SetData(account.PcId, account.Name, account.Guild != null ? account.Guild.GuildName : null);
+            var pc = account.PcClass;
+            member.TinyPartyPcClassInfoList.Add(new TinyPartyPcClassInfo { ClassDbId = pc.Id, TableId = pc.ClassId, Grade = (byte)pc.Grade, Level = (byte)pc.Level });
+            foreach (var npc in account.NpcClassDataList.Where(n => account.DeckId.NpcIdList.Contains(n.Id)))
+                member.TinyPartyNpcClassInfoList.Add(new TinyPartyNpcClassInfo { ClassDbId = npc.Id, TableId = npc.ClassId, Grade = (byte)npc.Grade, Level = (byte)npc.Level });
+
+            var slots = new PartyRoomData[request.RealtimeMatchType == RealtimeMatchType.Pvp3VS3 ? 3 : 1];
+            slots[0] = member;
+            return new GCRealtimeMatchCreatePartyRoomAnsPacket
+            {
+                ErrorCode = ContentsErrorCode.SUCCESS,
+                PartyPvpRoomDataInfo = new PartyPlayRoomDataInfo
+                {
+                    RealtimeMatchType = request.RealtimeMatchType,
+                    MasterId = account.PcId,
+                    MatchingRoomId = mNextMatchingRoomId++,
+                    StageId = request.StageId,
+                    PartyRoomData = slots,
+                },
+            };
+        }
+    
+        /// <summary>
+        /// The rank rob's other players: the other characters that the server knows, ranked after
+        /// the account's (which the rankings put first), in their order.
+        /// </summary>
+        static IEnumerable<RankRobTarget> RankRobOthers(Account account)
+        {
+            return account.OtherPcList.Select((other, at) =>
+            {
+                var pc = new SimplePcData();
+                Packets.Fill(pc, other);
+                return new RankRobTarget { Rank = at + 2, IsUser = true, PcData = pc };
+            });
+        }
+
+        /// <summary>
+        /// The look of a character whose own the stand-in doesn't keep (another player's): the first
+        /// hair and face of its gender in the design tables (Customize_Hair, Customize_Face).
+        /// </summary>
+        static BaseCustomizeData DefaultCustomize(Gender gender)
+        {
+            string code = gender == Gender.FEMALE ? "F" : "M";
+            return new BaseCustomizeData
+            {
+                HairTableId = (short)DesignTables.Int("Customize_Hair", "GENDER", code, "ID"),
+                FaceTableId = (short)DesignTables.Int("Customize_Face", "GENDER", code, "ID"),
+            };
+        }
+
+        /// <summary>
+        /// A practice match against a friend of the account: the request's stage, the friend as the
+        /// opponent player and its representative class as the opponent's one battle object.
+        /// </summary>
+        GCPracticePvPAnsPacket PracticePvp(Account account, CGPracticePvPReqPacket request)
+        {
+            FriendData friend;
+            if (!account.FriendDataMap.TryGetValue(request.TargetPcId, out friend))
+                return new GCPracticePvPAnsPacket { ErrorCode = ContentsErrorCode.FRIEND_TARGET_NOT_FOUND, StageId = request.StageId };
+            var pc = new SimplePcData();
+            Packets.Fill(pc, friend);
+            return new GCPracticePvPAnsPacket
+            {
+                ErrorCode = ContentsErrorCode.SUCCESS,
+                StageId = request.StageId,
+                TargetPcData = new BattlePlayerInfo { GroupName = account.GroupName, PcId = friend.Id, Name = friend.Name, Gender = friend.Gender, SimplePcData = pc, CustomizeData = DefaultCustomize(friend.Gender), GuildSkillLevelList = new List<byte>() },
+                BattleObjectInfoList = new List<BattleObjectInfo>
+                {
+                    new BattleObjectInfo
+                    {
+                        ObjectKey = new StageObjectKey { Kind = StageObjectKind.PC, Id = friend.Id, TableId = friend.RepresentClassId },
+                        GroupName = account.GroupName,
+                        PcId = friend.Id,
+                        Level = friend.RepresentClassLevel,
+                        Grade = friend.RepresentClassGrade,
+                        EquipArray = new EquipItem[0],
+                        SkillList = new List<BaseSkillData>(),
+                    },
+                },
+            };
+        }
+    
+        /// <summary>
+        /// Until when a rank rob's target list holds: the day's reset (the next midnight, UTC).
+        /// </summary>
+        static DateTime RankRobListKeepTime()
+        {
+            return DateTime.UtcNow.Date.AddDays(1);
+        }
+
+        /// <summary>
+        /// A rank rob against the player at the request's rank (the rank rob list's order): the
+        /// stage's cost (Stage COST_NAME, COST_NUM: an event key of the account) spent, and the two
+        /// parties, the account's deck and the target's representative class.
+        /// </summary>
+        List<PacketBase> StartRankRob(Account account, CGStartRankRobReqPacket request)
+        {
+            var answer = new GCStartRankRobAnsPacket { StageId = request.StageId };
+            var stage = DesignTables.Row("Stage", "ID", request.StageId);
+            int keyId = stage != null ? DesignTables.Int("Item", "NAME", stage["COST_NAME"], "ID") : 0;
+            int cost = stage != null ? (int)stage["COST_NUM"] : 0;
+            var target = RankRobOthers(account).FirstOrDefault(t => t.Rank == request.TargetRank);
+            RechargeAsset key;
+            if (stage == null || target == null)
+                answer.ErrorCode = ContentsErrorCode.INVALID_NPC_ID;
+            else if (!account.RechargeAssetMap.TryGetValue(keyId, out key) || key.Amount < cost)
+                answer.ErrorCode = ContentsErrorCode.NOT_ENOUGH_ITEM;
+            else
+            {
+                key.Amount -= cost;
+                key.UtcTime = DateTime.UtcNow;
+                var mine = new List<SimpleBattleObjInfo> { BattleObj(StageObjectKind.Pc_Class, account.PcClass.Id, account.PcClass.ClassId, account.PcClass.Level, account.PcClass.Grade) };
+                mine.AddRange(account.NpcClassDataList.Where(n => account.DeckId.NpcIdList.Contains(n.Id)).Select(n => BattleObj(StageObjectKind.NPC, n.Id, n.ClassId, n.Level, n.Grade)));
+                var pc = account.SimplePc();
+                pc.Gender = account.UserData.PcData.Gender;
+                answer.ErrorCode = ContentsErrorCode.SUCCESS;
+                answer.AsyncBattlePlayerInfoList = new List<AsyncBattlePlayerInfo>
+                {
+                    new AsyncBattlePlayerInfo { BattlePlayerInfo = new BattlePlayerInfo { GroupName = account.GroupName, PcId = account.PcId, Name = account.Name, Gender = pc.Gender, SimplePcData = pc, CustomizeData = account.UserData.BasicInfo.CustomizeData, GuildSkillLevelList = new List<byte>(), Team = BattleTeamType.TEAM_A }, SimpleBattleObjInfoList = mine },
+                    new AsyncBattlePlayerInfo { BattlePlayerInfo = new BattlePlayerInfo { GroupName = account.GroupName, PcId = target.PcData.Id, Name = target.PcData.Name, Gender = target.PcData.Gender, SimplePcData = target.PcData, CustomizeData = DefaultCustomize(target.PcData.Gender), GuildSkillLevelList = new List<byte>(), Team = BattleTeamType.TEAM_B }, SimpleBattleObjInfoList = new List<SimpleBattleObjInfo> { BattleObj(StageObjectKind.Pc_Class, target.PcData.Id, target.PcData.RepresentClassId, target.PcData.RepresentClassLevel, target.PcData.RepresentClassGrade) } },
+                };
+                return new List<PacketBase> { new GCDungeonKeyNotifyPacket { KeyItemId = keyId, RechargeAsset = key }, answer };
+            }
+            return new List<PacketBase> { answer };
+        }
+
+        static SimpleBattleObjInfo BattleObj(StageObjectKind kind, long id, int classId, int level, byte grade)
+        {
+            return new SimpleBattleObjInfo
+            {
+                StageObjectKey = new StageObjectKey { Kind = kind, Id = id, TableId = classId },
+                BaseStat = new SharedStat(),
+                BaseSkillDataList = new List<BaseSkillData>(),
+                SimpleBattleObjItemInfoList = new List<KeyValuePair<byte, SimpleBattleObjItemInfo>>(),
+                Level = level,
+                Grade = grade,
+            };
+        }
+    
+        /// <summary>
+        /// The town battle tutorial's target: the design tables' town of the account's faction
+        /// (TownBattle_NPC: its town set, town level, tier and combat power); the client takes the
+        /// rest from the same row.
+        /// </summary>
+        GCSearchTownBattleTargetAnsPacket TownBattleTutorialTarget(Account account)
+        {
+            var row = DesignTables.Row("TownBattle_NPC", "FACTION", account.UserData.PcData.Faction.ToString());
+            if (row == null)
+                return new GCSearchTownBattleTargetAnsPacket { ErrorCode = ContentsErrorCode.FRIEND_TARGET_NOT_FOUND };
+            return new GCSearchTownBattleTargetAnsPacket
+            {
+                ErrorCode = ContentsErrorCode.SUCCESS,
+                IsTutorial = true,
+                TownSetId = (short)DesignTables.Int("Town_Set", "NAME", row["TOWN_SET"], "ID"),
+                TargetTownLevel = (short)(int)row["TOWN_LEVEL"],
+                lowerPvpTierID = DesignTables.Int("Tier_TownBattle", "TIER", row["TIER"], "ID"),
+                CombatPowerAverage = (int)row["COMBAT_POWER"],
+            };
+        }
+    }
+}
