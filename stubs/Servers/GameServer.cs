@@ -10,8 +10,8 @@
 // GameServer.Characters.cs, of the trips out of the town (visits, the outpost, dispatch, lands)
 // in GameServer.Trips.cs, those of stages in GameServer.Stages.cs; those of the abyssal tower,
 // the world boss and the epic hero event in GameServer.Pve.cs; those of PvP in GameServer.Pvp.cs;
-// every other request gets the answer class of its
-// name, filled by the generic rule (Packets.cs).
+// those of the town's buildings in GameServer.Town.cs; every other request gets the answer class
+// of its name, filled by the generic rule (Packets.cs).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -271,6 +271,10 @@ namespace M2Servers
             else if (QuestAndShopAnswers(account, packet) is List<PacketBase> own)
             {
                 results.AddRange(own);
+            }
+            else if (TownAnswers(account, packet) is List<PacketBase> town)
+            {
+                results.AddRange(town);
             }
             else if (PvpAnswers(account, packet) is List<PacketBase> pvp)
             {
