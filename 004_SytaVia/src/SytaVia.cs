@@ -725,8 +725,8 @@ namespace SytaVia
 		ENVIRONMENT,
 		MONSTER,
 		EnvObject = 4,
-		PC_CLASS = 5,
-		NPC_CLASS = 6,
+		PC_CLASS = PC,
+		NPC_CLASS = NPC,
 	}
 
 	public enum ChatChannelType
