@@ -204,9 +204,11 @@ public class PageTownPlayerController : PageTownController
 			return;
 		}
 		GuildPosition guildPosition = Player.Instance.GuildPosition;
-		// Every listed position sends the same request; a position not listed sends nothing.
+		// Every listed position sends the same request (NONE, no guild, opens the search and
+		// creation tabs from the answer); a position not listed sends nothing.
 		switch (guildPosition)
 		{
+		case GuildPosition.NONE:
 		case GuildPosition.Normal:
 		case GuildPosition.Master:
 		case GuildPosition.Vice:
@@ -311,10 +313,10 @@ public class PageTownPlayerController : PageTownController
 				M2.UI.PushAdditivePage(UIPageKind.Page_Guild, new PageGuild.PageData(gCMyGuildGetInfoAnsPacket.Info.GuildId, gCMyGuildGetInfoAnsPacket.Info.GuildName, GuildPosition.Vice));
 			}
 		}
-		else if (gCMyGuildGetInfoAnsPacket.ErrorCode == ContentsErrorCode.NOT_EXIST_GUILD)
+		else if (gCMyGuildGetInfoAnsPacket.ErrorCode == ContentsErrorCode.GUILD_NOT_JOINED)
 		{
-			// With no guild the page opens with id -1, an empty name and Normal position.
-			M2.UI.PushAdditivePage(UIPageKind.Page_Guild, new PageGuild.PageData(-1L, string.Empty, GuildPosition.Normal));
+			// With no guild the page opens with id -1, an empty name and no position.
+			M2.UI.PushAdditivePage(UIPageKind.Page_Guild, new PageGuild.PageData(-1L, string.Empty, GuildPosition.NONE));
 		}
 	}
 

@@ -107,7 +107,7 @@ public class UIGuildAcceptWait : MonoBehaviour
             PacketBase packet = hipPacket.ResultList[i];
             switch ((CGPacketId)packet.PacketId)
             {
-                case CGPacketId.GC_GuildJoinAnsPacketId:
+                case CGPacketId.GC_GuildWantJoinAnsPacketId:
                     GuildWantJoinAnsPacketHandler(packet);
                     break;
                 case CGPacketId.GC_GuildJoinCancelAnsPacketId:

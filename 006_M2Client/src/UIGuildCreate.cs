@@ -287,7 +287,7 @@ public class UIGuildCreate : MonoBehaviour
                 case CGPacketId.GC_GuildCreateAnsPacketId:
                     GuildCreateAnsPacketHandler(packet);
                     break;
-                case CGPacketId.GC_GuildJoinAnsPacketId:
+                case CGPacketId.GC_GuildWantJoinAnsPacketId:
                     GuildWantJoinAnsPacketHandler(packet);
                     break;
             }

@@ -72,6 +72,10 @@ namespace M2Servers
         public List<FriendData> OtherPcList = new List<FriendData>();
         public GuildInfo Guild;
         public List<GuildMemberInfo> MemberList = new List<GuildMemberInfo>();
+        /// <summary>The other guilds of the server (each with its members), and those the character asked to join.</summary>
+        public Dictionary<long, List<GuildMemberInfo>> OtherGuilds = new Dictionary<long, List<GuildMemberInfo>>();
+        public List<GuildInfo> OtherGuildList = new List<GuildInfo>();
+        public List<long> GuildJoinRequests = new List<long>();
         /// <summary>The coupon codes the account may register, and whether each is used.</summary>
         public Dictionary<string, bool> Coupons = new Dictionary<string, bool> { { "STANDINCOUPON01", false } };
         /// <summary>The guild chat's kept messages (GCGuildChatMessageAnsPacket).</summary>
@@ -142,6 +146,10 @@ namespace M2Servers
             var other = new FriendData { Id = 2702, Name = "StandinRival", RepresentClassId = 1, RepresentClassLevel = 1, LastLoginTime = DateTime.UtcNow };
             OtherPcList.AddRange(new[] { friend, asking, other });
             ApprovalFriendDataMap.Add(asking.Id, asking);
+            // Another guild, of the rival (to find, look at and ask to join).
+            var rivalGuild = new GuildInfo { GuildId = 5702, GuildName = "Rival Guild", Faction = Faction.CELESTIAL, MasterPcId = other.Id, MasterCharacterName = other.Name, GuildLevel = 1, CurrentMemberCount = 1, Emblem = new GuildEmblem() };
+            OtherGuildList.Add(rivalGuild);
+            OtherGuilds.Add(rivalGuild.GuildId, new List<GuildMemberInfo> { new GuildMemberInfo { Id = other.Id, Name = other.Name, Faction = Faction.CELESTIAL, RepresentClassId = 1, RepresentClassLevel = 1, GuildId = rivalGuild.GuildId, GuildName = rivalGuild.GuildName, Position = GuildPosition.MASTER } });
 
             MailList.Add(new MailData { MailId = 6001, Category = (MailTabCategory)0, ReceiverPcId = PcId, SenderPcId = friend.Id, SenderName = friend.Name, Content = "Welcome", SendTime = DateTime.UtcNow, ExpireTime = DateTime.UtcNow.AddDays(7), OpenableTime = DateTime.UtcNow });
             // The mail box's first tab (MAIL): a message and a mail with an equipment reward.

@@ -6,8 +6,8 @@
 // lead the client to the chat and battle stand-ins, billing (always unpaid), and the requests
 // that change the account beyond the name rule (feeding by the design tables, equipping,
 // selling, titles, the collection book's votes, inventory extension); those of quests, shops
-// and events in GameServer.QuestsShops.cs; every other request gets the answer class of its
-// name, filled by the generic rule (Packets.cs).
+// and events in GameServer.QuestsShops.cs, of guilds in GameServer.Guild.cs; every other
+// request gets the answer class of its name, filled by the generic rule (Packets.cs).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -261,6 +261,10 @@ namespace M2Servers
                     Packets.Set(answer, "ErrorCode", ContentsErrorCode.FAIL_VERIFY_CASHITEM);
                     results.Add(answer);
                 }
+            }
+            else if (GuildAnswers(account, packet) is List<PacketBase> guild)
+            {
+                results.AddRange(guild);
             }
             else if (QuestAndShopAnswers(account, packet) is List<PacketBase> own)
             {

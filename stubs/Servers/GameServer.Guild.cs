@@ -1,0 +1,141 @@
+// Stand-in for the game's game server: the hand-written answers of guild membership, which
+// change the account where the generic rule can't: the character's own guild (none: not
+// joined), the server's other guilds found by name or recommended and looked at, a join asked
+// (kept until cancelled; their masters are not played, so none is accepted), a guild created
+// with the character as its master, and a member's leave.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using M2Share.Packet.CGPacket;
+using SytaVia;
+
+namespace M2Servers
+{
+    public partial class GameServer
+    {
+        /// <summary>The id that the next guild created gets.</summary>
+        long mNextGuildId = 5750;
+
+        /// <summary>
+        /// The answers of a guild membership request, the account changed; null for any other request.
+        /// </summary>
+        List<PacketBase> GuildAnswers(Account account, PacketBase packet)
+        {
+            if (packet is CGMyGuildGetInfoReqPacket)
+            {
+                var answer = (GCMyGuildGetInfoAnsPacket)Packets.Answer(typeof(GCMyGuildGetInfoAnsPacket), account, packet);
+                if (account.Guild == null)
+                    answer.ErrorCode = ContentsErrorCode.GUILD_NOT_JOINED;
+                return new List<PacketBase> { answer };
+            }
+            if (packet is CGGuildRecommendListReqPacket)
+                return new List<PacketBase> { new GCGuildRecommendListAnsPacket { GuildRecommendList = account.OtherGuildList.Where(g => account.Guild == null || g.GuildId != account.Guild.GuildId).ToList() } };
+            if (packet is CGGuildSearchReqPacket)
+            {
+                // Ten a page, by a part of the name.
+                var request = (CGGuildSearchReqPacket)packet;
+                var found = AllGuilds(account).Where(g => g.GuildName.IndexOf(request.Query ?? "", StringComparison.OrdinalIgnoreCase) >= 0).ToList();
+                return new List<PacketBase> { new GCGuildSearchAnsPacket { GuildList = found.Skip(request.Index * 10).Take(10).ToList(), LastPage = found.Count <= (request.Index + 1) * 10 } };
+            }
+            if (packet is CGGuildGetInfoReqPacket)
+            {
+                var request = (CGGuildGetInfoReqPacket)packet;
+                var answer = (GCGuildGetInfoAnsPacket)Packets.Answer(typeof(GCGuildGetInfoAnsPacket), account, request);
+                var guild = AllGuilds(account).FirstOrDefault(g => g.GuildId == request.GuildId);
+                if (guild == null)
+                    answer.ErrorCode = ContentsErrorCode.NOT_EXIST_GUILD;
+                else if (guild != account.Guild)
+                {
+                    answer.Info = guild;
+                    answer.MemberList = account.OtherGuilds[guild.GuildId];
+                    answer.GuildIntro = answer.GuildNotice = string.Empty;
+                }
+                return new List<PacketBase> { answer };
+            }
+            if (packet is CGGuildJoinReqPacket)
+            {
+                var request = (CGGuildJoinReqPacket)packet;
+                var guild = account.OtherGuildList.FirstOrDefault(g => g.GuildId == request.GuildId);
+                var answer = new GCGuildJoinAnsPacket { GuildInfo = guild };
+                if (account.Guild != null)
+                    answer.ErrorCode = ContentsErrorCode.ALREADY_HAVE_GUILD;
+                else if (guild == null)
+                    answer.ErrorCode = ContentsErrorCode.NOT_EXIST_GUILD;
+                else if (account.GuildJoinRequests.Contains(guild.GuildId))
+                    answer.ErrorCode = ContentsErrorCode.ALREADY_GUILD_JOIN_REQUEST;
+                else
+                    account.GuildJoinRequests.Add(guild.GuildId);
+                return new List<PacketBase> { answer };
+            }
+            if (packet is CGGuildWantJoinReqPacket)
+                return new List<PacketBase> { new GCGuildWantJoinAnsPacket { JoinReqGuildList = account.OtherGuildList.Where(g => account.GuildJoinRequests.Contains(g.GuildId)).ToList() } };
+            if (packet is CGGuildJoinCancelReqPacket)
+            {
+                var request = (CGGuildJoinCancelReqPacket)packet;
+                var guild = account.OtherGuildList.FirstOrDefault(g => g.GuildId == request.GuildId);
+                var answer = new GCGuildJoinCancelAnsPacket { GuildId = request.GuildId, GuildName = guild != null ? guild.GuildName : null };
+                if (!account.GuildJoinRequests.Remove(request.GuildId))
+                    answer.ErrorCode = ContentsErrorCode.NOT_EXIST_GUILD;
+                return new List<PacketBase> { answer };
+            }
+            if (packet is CGGuildCreateReqPacket)
+                return new List<PacketBase> { CreateGuild(account, (CGGuildCreateReqPacket)packet) };
+            if (packet is CGGuildLeaveReqPacket)
+            {
+                var answer = new GCGuildLeaveAnsPacket();
+                if (account.Guild == null)
+                    answer.ErrorCode = ContentsErrorCode.CANNOT_LEAVE_GUILD_U_ARE_NOT_MEMBER;
+                else if (account.Guild.MasterPcId == account.PcId)
+                    answer.ErrorCode = ContentsErrorCode.CANNOT_LEAVE_GUILD_U_ARE_GUILD_MASTER;
+                else
+                    SetGuild(account, null, GuildPosition.NONE);
+                return new List<PacketBase> { answer };
+            }
+            return null;
+        }
+
+        static IEnumerable<GuildInfo> AllGuilds(Account account)
+        {
+            return account.Guild != null ? new[] { account.Guild }.Concat(account.OtherGuildList) : account.OtherGuildList;
+        }
+
+        /// <summary>
+        /// A new guild of the name and emblem asked, with the character as its master and only
+        /// member; its join requests are dropped.
+        /// </summary>
+        GCGuildCreateAnsPacket CreateGuild(Account account, CGGuildCreateReqPacket request)
+        {
+            var answer = new GCGuildCreateAnsPacket { GuildName = request.GuildName };
+            if (account.Guild != null)
+                answer.ErrorCode = ContentsErrorCode.ALREADY_HAVE_GUILD;
+            else if (AllGuilds(account).Any(g => g.GuildName == request.GuildName))
+                answer.ErrorCode = ContentsErrorCode.DUPLICATE_GUILD_NAME;
+            else
+            {
+                var pc = account.SimplePc();
+                var guild = new GuildInfo { GuildId = mNextGuildId++, GuildName = request.GuildName, Faction = pc.Faction, MasterPcId = account.PcId, MasterCharacterName = account.Name, GuildLevel = 1, CurrentMemberCount = 1, Emblem = request.Symbol ?? new GuildEmblem() };
+                SetGuild(account, guild, GuildPosition.MASTER);
+                account.GuildIntro = request.Introduce ?? string.Empty;
+                account.GuildJoinRequests.Clear();
+                answer.GuildId = guild.GuildId;
+            }
+            return answer;
+        }
+
+        /// <summary>The character's guild (or none) and its position there, in the account's data.</summary>
+        static void SetGuild(Account account, GuildInfo guild, GuildPosition position)
+        {
+            account.Guild = guild;
+            account.MemberList = new List<GuildMemberInfo>();
+            account.GuildMessage.Clear();
+            account.UserData.PcData.GuildId = guild != null ? guild.GuildId : 0;
+            account.UserData.PcData.GuildName = guild != null ? guild.GuildName : null;
+            account.UserData.BasicInfo.GuildPosition = position;
+            if (guild == null)
+                return;
+            var member = new GuildMemberInfo { Position = position };
+            Packets.Fill(member, account.SimplePc());
+            account.MemberList.Add(member);
+        }
+    }
+}

@@ -1,0 +1,95 @@
+using System.Collections.Generic;
+using System.Linq;
+using M2Servers;
+using M2UnityHost;
+using SytaVia;
+using UnityEngine;
+using Xunit;
+
+// Jobs 33-36 (guild and rankings): each from the world map by a player's taps, to its result in
+// the client and the server stand-in's account.
+[Collection("Client")]
+public class GuildJobTests
+{
+    readonly ClientFixture mClient;
+
+    public GuildJobTests(ClientFixture client)
+    {
+        mClient = client;
+    }
+
+    static string Label(string path)
+    {
+        GameObject go = ClientHost.Find(path);
+        return go != null ? go.GetComponent<UILabel>().text : null;
+    }
+
+    /// <summary>
+    /// A dialog that shows the text, its positive button tapped; a dialog left by an earlier job is
+    /// tapped away first, as the player would.
+    /// </summary>
+    void TapDialog(string text)
+    {
+        mClient.RunUntil(() =>
+        {
+            string shown = Label("SystemDialog/FixedSizeContent");
+            if (shown != null && shown.Contains(text))
+                return true;
+            ClientHost.Tap("SystemDialog/PositiveListener");
+            return false;
+        }, "the dialog " + text);
+        mClient.Tap("SystemDialog/PositiveListener");
+    }
+
+    // Job 33 (without a guild): a member of a guild that another character leads leaves it; the
+    // town's guild button then opens the search, another guild is found by name and asked to
+    // join (the request listed), and a guild of the character's own is created.
+    [Fact]
+    public void WithoutAGuildSearchJoinAndCreate()
+    {
+        var account = mClient.Servers.Account;
+        GuildInfo own = account.Guild;
+        // The stand-in's guild led by the friend, the character a member of it.
+        var friend = account.FriendDataMap[2002];
+        own.MasterPcId = friend.Id;
+        own.MasterCharacterName = friend.Name;
+        own.CurrentMemberCount = 2;
+        account.MemberList = new List<GuildMemberInfo> { new GuildMemberInfo { Id = friend.Id, Name = friend.Name, Faction = Faction.CELESTIAL, Position = GuildPosition.MASTER }, new GuildMemberInfo { Id = account.PcId, Name = account.Name, Faction = Faction.CELESTIAL, Position = GuildPosition.NORMAL } };
+        mClient.ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+
+        mClient.Tap("PageTown/GuildListener");
+        mClient.WaitForTop(UIPageKind.Page_Guild);
+        mClient.RunUntil(() => Player.Instance.GuildPosition == GuildPosition.NORMAL && Label("PageGuild/GuildInfo/GuildMasterName") == friend.Name, "the guild's info for a member");
+        mClient.Tap("PageGuild/GuildInfo/GuildLogListener");
+        mClient.WaitForTop(UIPageKind.Page_Guild_Log);
+        mClient.Tap("PageGuildLog/LeaveGuildListener");
+        TapDialog("GUILD_TEXT_ASKLEAVE");
+        mClient.RunUntil(() => Player.Instance.GuildId == 0 && M2.UI.GetAdditivePageCount() == 0, "the guild left");
+        Assert.Null(account.Guild);
+        Assert.Equal(0, account.UserData.PcData.GuildId);
+
+        mClient.Tap("PageTown/GuildListener");
+        mClient.WaitForTop(UIPageKind.Page_Guild);
+        mClient.RunUntil(() => ClientHost.Find("PageGuild/GuildSearch") != null && Label("SearchRecyclingContent/Guild0/BundleData/InfoRoot/Master") == "StandinRival", "the recommended guild");
+        mClient.Type("PageGuild/GuildSearch/NameInput", "Rival");
+        mClient.Tap("PageGuild/GuildSearch/SearchListener");
+        mClient.RunUntil(() => M2.UI.GetCurrentAdditivePage<PageGuild>().GuildSearch.SearchList.Count == 1, "the guild found by name");
+        mClient.Tap("GuildSearch/SearchRecyclingContent/Guild0/BundleData/JoinListener");
+        mClient.RunUntil(() => account.GuildJoinRequests.Contains(5702), "the join asked");
+        mClient.Tap("PageGuild/AcceptWait/EventListener");
+        mClient.RunUntil(() => M2.UI.GetCurrentAdditivePage<PageGuild>().GuildAcceptWait.AccpetWaitList.Any(g => g.GuildId == 5702), "the request listed");
+
+        mClient.Tap("PageGuild/Create/EventListener");
+        mClient.Type("PageGuild/GuildCreate/GuildName", "NewGuild");
+        mClient.Tap("PageGuild/GuildCreate/GoodsPoint/EventListener");
+        TapDialog("GUILD_EXIST_JOIN_GUILD");
+        mClient.RunUntil(() => Player.Instance.GuildName == "NewGuild" && Player.Instance.GuildPosition == GuildPosition.MASTER, "the guild created");
+        Assert.Equal("NewGuild", account.Guild.GuildName);
+        Assert.Equal(account.PcId, account.Guild.MasterPcId);
+        Assert.Empty(account.GuildJoinRequests);
+        Assert.Equal(exceptions, EngineHost.Exceptions.Count);
+
+        mClient.ToWorldMap();
+    }
+}
