@@ -92,4 +92,30 @@ public class GuildJobTests
 
         mClient.ToWorldMap();
     }
+
+    // Job 36 (rankings): the town's ranking page's combat power tab lists the character, its guild
+    // tab the character's guild, each as the server ranks the account.
+    [Fact]
+    public void RankingTabsListTheAccountsRanks()
+    {
+        var account = mClient.Servers.Account;
+        mClient.ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+
+        mClient.Tap("PageTown/RankingListener");
+        mClient.WaitForTop(UIPageKind.Page_Rank);
+        PageRank rank = M2.UI.GetCurrentAdditivePage<PageRank>();
+        mClient.RunUntil(() => rank.RankTabTypeList.Count > 0, "the ranking tabs");
+
+        mClient.Tap("RankTabTypeRecyclingContent/Tab" + rank.RankTabTypeList.IndexOf(RankTabType.COMBAT_POWER) + "/BundleData/EventListener");
+        mClient.RunUntil(() => rank.RankTabType == RankTabType.COMBAT_POWER && rank.RankList.Count == 1, "the combat power ranking");
+        Assert.Equal(account.PcId, (long)((M2Client.RankUser)rank.RankList[0]).PcData.Id);
+
+        mClient.Tap("RankTabTypeRecyclingContent/Tab" + rank.RankTabTypeList.IndexOf(RankTabType.GUILD) + "/BundleData/EventListener");
+        mClient.RunUntil(() => rank.RankTabType == RankTabType.GUILD && rank.RankList.Count == 1, "the guild ranking");
+        Assert.Equal(account.Guild.GuildId, ((M2Client.BaseGuildRankData)rank.RankList[0]).GuildId);
+        Assert.Equal(exceptions, EngineHost.Exceptions.Count);
+
+        mClient.ToWorldMap();
+    }
 }
