@@ -76,6 +76,8 @@ namespace M2Servers
         public Dictionary<long, List<GuildMemberInfo>> OtherGuilds = new Dictionary<long, List<GuildMemberInfo>>();
         public List<GuildInfo> OtherGuildList = new List<GuildInfo>();
         public List<long> GuildJoinRequests = new List<long>();
+        /// <summary>The guild's members who ask the others for help with their land's produce.</summary>
+        public List<long> GuildHelpRequests = new List<long>();
         /// <summary>The coupon codes the account may register, and whether each is used.</summary>
         public Dictionary<string, bool> Coupons = new Dictionary<string, bool> { { "STANDINCOUPON01", false } };
         /// <summary>The guild chat's kept messages (GCGuildChatMessageAnsPacket).</summary>

@@ -2,7 +2,7 @@
 // change the account where the generic rule can't: the character's own guild (none: not
 // joined), the server's other guilds found by name or recommended and looked at, a join asked
 // (kept until cancelled; their masters are not played, so none is accepted), a guild created
-// with the character as its master, and a member's leave.
+// with the character as its master, a member's leave, and the members' help requests helped.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -89,6 +89,17 @@ namespace M2Servers
                     answer.ErrorCode = ContentsErrorCode.CANNOT_LEAVE_GUILD_U_ARE_GUILD_MASTER;
                 else
                     SetGuild(account, null, GuildPosition.NONE);
+                return new List<PacketBase> { answer };
+            }
+            if (packet is CGGetHelpLandListReqPacket)
+                return new List<PacketBase> { new GCGetHelpLandListAnsPacket { TargetList = account.MemberList.Where(m => account.GuildHelpRequests.Contains(m.Id)).ToList() } };
+            if (packet is CGAcceptHelpLandProduceReqPacket)
+            {
+                // One member's request helped: it is answered and leaves the list.
+                var request = (CGAcceptHelpLandProduceReqPacket)packet;
+                var answer = new GCAcceptHelpLandProduceAnsPacket();
+                if (!account.GuildHelpRequests.Remove(request.TargetPcId))
+                    answer.ErrorCode = ContentsErrorCode.INVALID_ARGUMENT;
                 return new List<PacketBase> { answer };
             }
             return null;

@@ -85,6 +85,7 @@ public class GuildJobTests
         mClient.Tap("PageGuild/GuildCreate/GoodsPoint/EventListener");
         TapDialog("GUILD_EXIST_JOIN_GUILD");
         mClient.RunUntil(() => Player.Instance.GuildName == "NewGuild" && Player.Instance.GuildPosition == GuildPosition.MASTER, "the guild created");
+        TapDialog("GUILD_CREATE_END_MSG");
         Assert.Equal("NewGuild", account.Guild.GuildName);
         Assert.Equal(account.PcId, account.Guild.MasterPcId);
         Assert.Empty(account.GuildJoinRequests);
@@ -116,6 +117,31 @@ public class GuildJobTests
         Assert.Equal(account.Guild.GuildId, ((M2Client.BaseGuildRankData)rank.RankList[0]).GuildId);
         Assert.Equal(exceptions, EngineHost.Exceptions.Count);
 
+        mClient.ToWorldMap();
+    }
+
+    // Job 34 (the guild help): in the guild's community tab, a member's request for help is listed
+    // and helped (gone from the list, on the server too).
+    [Fact]
+    public void AGuildMembersHelpRequestIsHelped()
+    {
+        var account = mClient.Servers.Account;
+        var friend = account.FriendDataMap[2002];
+        account.MemberList.Add(new GuildMemberInfo { Id = friend.Id, Name = friend.Name, Faction = Faction.CELESTIAL, RepresentClassId = 1, RepresentClassLevel = 1, Position = GuildPosition.NORMAL });
+        account.GuildHelpRequests.Add(friend.Id);
+        mClient.ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+
+        mClient.Tap("PageTown/GuildListener");
+        mClient.WaitForTop(UIPageKind.Page_Guild);
+        mClient.Tap("PageGuild/Community/EventListener");
+        mClient.RunUntil(() => Player.Instance.HelpGuildRequestList.Count == 1 && Label("HelpRecyclingContent/Help0/BundleData/UserInfo/NameOnly") == friend.Name, "the help request listed");
+        mClient.Tap("HelpRecyclingContent/Help0/BundleData/SupportListener");
+        mClient.RunUntil(() => M2.UI.GetCurrentAdditivePage<PageGuild>().GuildSubTab.GuildHelp.HelpRequestList.Count == 0, "the request helped");
+        Assert.Empty(account.GuildHelpRequests);
+        Assert.Equal(exceptions, EngineHost.Exceptions.Count);
+
+        account.MemberList.RemoveAll(m => m.Id == friend.Id);
         mClient.ToWorldMap();
     }
 }
