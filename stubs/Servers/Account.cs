@@ -78,6 +78,8 @@ namespace M2Servers
         public List<long> GuildJoinRequests = new List<long>();
         /// <summary>The guild's members who ask the others for help with their land's produce.</summary>
         public List<long> GuildHelpRequests = new List<long>();
+        /// <summary>The hero the character shares with its guild (0: none).</summary>
+        public long MyShareNpcDbId;
         /// <summary>The coupon codes the account may register, and whether each is used.</summary>
         public Dictionary<string, bool> Coupons = new Dictionary<string, bool> { { "STANDINCOUPON01", false } };
         /// <summary>The guild chat's kept messages (GCGuildChatMessageAnsPacket).</summary>

@@ -2,7 +2,8 @@
 // change the account where the generic rule can't: the character's own guild (none: not
 // joined), the server's other guilds found by name or recommended and looked at, a join asked
 // (kept until cancelled; their masters are not played, so none is accepted), a guild created
-// with the character as its master, a member's leave, and the members' help requests helped.
+// with the character as its master, a member's leave, the members' help requests helped, and
+// the hero the character shares with its guild.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -100,6 +101,25 @@ namespace M2Servers
                 var answer = new GCAcceptHelpLandProduceAnsPacket();
                 if (!account.GuildHelpRequests.Remove(request.TargetPcId))
                     answer.ErrorCode = ContentsErrorCode.INVALID_ARGUMENT;
+                return new List<PacketBase> { answer };
+            }
+            if (packet is CGGuildShareNpcListReqPacket)
+            {
+                // The guild's shared heroes: the character's own, if it shares one.
+                var shared = account.NpcClassDataList.Where(n => n.Id == account.MyShareNpcDbId).Select(n => new GuildShareNpcData { OwnerPcDbId = account.PcId, UserName = account.Name, NpcClassData = n }).ToList();
+                return new List<PacketBase> { new GCGuildShareNpcListAnsPacket { GuildShareNpcList = shared } };
+            }
+            if (packet is CGGuildShareNpcRegisterMyNpcReqPacket)
+            {
+                // A hero of the character's shared with the guild, in place of the one before.
+                var request = (CGGuildShareNpcRegisterMyNpcReqPacket)packet;
+                var answer = new GCGuildShareNpcRegisterMyNpcAnsPacket { NpcId = request.NpcId };
+                if (account.Guild == null)
+                    answer.ErrorCode = ContentsErrorCode.GUILD_NOT_JOINED;
+                else if (account.NpcClassDataList.All(n => n.Id != request.NpcId))
+                    answer.ErrorCode = ContentsErrorCode.INVALID_NPC_ID;
+                else
+                    account.MyShareNpcDbId = request.NpcId;
                 return new List<PacketBase> { answer };
             }
             return null;

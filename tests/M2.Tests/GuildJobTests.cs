@@ -144,4 +144,29 @@ public class GuildJobTests
         account.MemberList.RemoveAll(m => m.Id == friend.Id);
         mClient.ToWorldMap();
     }
+
+    // Job 34 (shared heroes): from the community tab's shared heroes, the share page shares the
+    // character's first hero with the guild (the character's shared hero, on the server too).
+    [Fact]
+    public void AHeroIsSharedWithTheGuild()
+    {
+        var account = mClient.Servers.Account;
+        mClient.ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+
+        mClient.Tap("PageTown/GuildListener");
+        mClient.WaitForTop(UIPageKind.Page_Guild);
+        mClient.Tap("PageGuild/Community/EventListener");
+        mClient.TapWhenShown("GuildSubTab/Tab1/EventListener");
+        mClient.Tap("GuildNpcShare/MyNpcShareBundle/NpcShareListener");
+        mClient.WaitForTop(UIPageKind.Page_Guild_Npc_Share);
+        long hero = M2.UI.GetCurrentAdditivePage<PageGuildNpcShare>().SelectNpcDbId;
+        Assert.NotEqual(0, hero);
+        mClient.Tap("PageGuildNpcShare/ConfrimListener");
+        mClient.RunUntil(() => (long)Player.Instance.GetMyGuildShareNpcDbId() == hero && M2.UI.GetCurrentAdditivePageKind() == UIPageKind.Page_Guild, "the hero shared");
+        Assert.Equal(hero, account.MyShareNpcDbId);
+        Assert.Equal(exceptions, EngineHost.Exceptions.Count);
+
+        mClient.ToWorldMap();
+    }
 }
