@@ -109,11 +109,11 @@ public class GuildJobTests
         mClient.RunUntil(() => rank.RankTabTypeList.Count > 0, "the ranking tabs");
 
         mClient.Tap("RankTabTypeRecyclingContent/Tab" + rank.RankTabTypeList.IndexOf(RankTabType.COMBAT_POWER) + "/BundleData/EventListener");
-        mClient.RunUntil(() => rank.RankTabType == RankTabType.COMBAT_POWER && rank.RankList.Count == 1, "the combat power ranking");
+        mClient.RunUntil(() => rank.RankTabType == RankTabType.COMBAT_POWER && rank.RankList.Count == 1 && rank.RankList[0] is M2Client.RankUser, "the combat power ranking");
         Assert.Equal(account.PcId, (long)((M2Client.RankUser)rank.RankList[0]).PcData.Id);
 
         mClient.Tap("RankTabTypeRecyclingContent/Tab" + rank.RankTabTypeList.IndexOf(RankTabType.GUILD) + "/BundleData/EventListener");
-        mClient.RunUntil(() => rank.RankTabType == RankTabType.GUILD && rank.RankList.Count == 1, "the guild ranking");
+        mClient.RunUntil(() => rank.RankTabType == RankTabType.GUILD && rank.RankList.Count == 1 && rank.RankList[0] is M2Client.BaseGuildRankData, "the guild ranking");
         Assert.Equal(account.Guild.GuildId, ((M2Client.BaseGuildRankData)rank.RankList[0]).GuildId);
         Assert.Equal(exceptions, EngineHost.Exceptions.Count);
 
@@ -166,6 +166,10 @@ public class GuildJobTests
         mClient.RunUntil(() => (long)Player.Instance.GetMyGuildShareNpcDbId() == hero && M2.UI.GetCurrentAdditivePageKind() == UIPageKind.Page_Guild, "the hero shared");
         Assert.Equal(hero, account.MyShareNpcDbId);
         Assert.Equal(exceptions, EngineHost.Exceptions.Count);
+
+        // No hero shared, as the other tests know the account (a shared hero can't be fed).
+        account.MyShareNpcDbId = 0;
+        Player.Instance.SetMyGuildShareNpcDbId(0);
 
         mClient.ToWorldMap();
     }
