@@ -6,7 +6,7 @@
 // lead the client to the chat and battle stand-ins, billing (always unpaid), and the requests
 // that change the account beyond the name rule (feeding by the design tables, equipping,
 // selling, titles, the collection book's votes, inventory extension); those of quests, shops
-// and events in GameServer.QuestsShops.cs, of character growth and profile in
+// and events in GameServer.QuestsShops.cs, of guilds in GameServer.Guild.cs, of character growth and profile in
 // GameServer.Characters.cs, of the trips out of the town (visits, the outpost, dispatch, lands)
 // in GameServer.Trips.cs, those of stages in GameServer.Stages.cs; those of the abyssal tower,
 // the world boss and the epic hero event in GameServer.Pve.cs; those of PvP in GameServer.Pvp.cs;
@@ -267,6 +267,10 @@ namespace M2Servers
                     Packets.Set(answer, "ErrorCode", ContentsErrorCode.FAIL_VERIFY_CASHITEM);
                     results.Add(answer);
                 }
+            }
+            else if (GuildAnswers(account, packet) is List<PacketBase> guild)
+            {
+                results.AddRange(guild);
             }
             else if (QuestAndShopAnswers(account, packet) is List<PacketBase> own)
             {

@@ -1,0 +1,176 @@
+using System.Collections.Generic;
+using System.Linq;
+using M2Servers;
+using M2UnityHost;
+using SytaVia;
+using UnityEngine;
+using Xunit;
+
+// Jobs 33-36 (guild and rankings): each from the world map by a player's taps, to its result in
+// the client and the server stand-in's account.
+[Collection("Client")]
+public class GuildJobTests
+{
+    readonly ClientFixture mClient;
+
+    public GuildJobTests(ClientFixture client)
+    {
+        mClient = client;
+    }
+
+    static string Label(string path)
+    {
+        GameObject go = ClientHost.Find(path);
+        return go != null ? go.GetComponent<UILabel>().text : null;
+    }
+
+    /// <summary>
+    /// A dialog that shows the text, its positive button tapped; a dialog left by an earlier job is
+    /// tapped away first, as the player would.
+    /// </summary>
+    void TapDialog(string text)
+    {
+        mClient.RunUntil(() =>
+        {
+            string shown = Label("SystemDialog/FixedSizeContent");
+            if (shown != null && shown.Contains(text))
+                return true;
+            ClientHost.Tap("SystemDialog/PositiveListener");
+            return false;
+        }, "the dialog " + text);
+        mClient.Tap("SystemDialog/PositiveListener");
+    }
+
+    // Job 33 (without a guild): a member of a guild that another character leads leaves it; the
+    // town's guild button then opens the search, another guild is found by name and asked to
+    // join (the request listed), and a guild of the character's own is created.
+    [Fact]
+    public void WithoutAGuildSearchJoinAndCreate()
+    {
+        var account = mClient.Servers.Account;
+        GuildInfo own = account.Guild;
+        // The stand-in's guild led by the friend, the character a member of it.
+        var friend = account.FriendDataMap[2002];
+        own.MasterPcId = friend.Id;
+        own.MasterCharacterName = friend.Name;
+        own.CurrentMemberCount = 2;
+        account.MemberList = new List<GuildMemberInfo> { new GuildMemberInfo { Id = friend.Id, Name = friend.Name, Faction = Faction.CELESTIAL, Position = GuildPosition.MASTER }, new GuildMemberInfo { Id = account.PcId, Name = account.Name, Faction = Faction.CELESTIAL, Position = GuildPosition.NORMAL } };
+        mClient.ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+
+        mClient.Tap("PageTown/GuildListener");
+        mClient.WaitForTop(UIPageKind.Page_Guild);
+        mClient.RunUntil(() => Player.Instance.GuildPosition == GuildPosition.NORMAL && Label("PageGuild/GuildInfo/GuildMasterName") == friend.Name, "the guild's info for a member");
+        mClient.Tap("PageGuild/GuildInfo/GuildLogListener");
+        mClient.WaitForTop(UIPageKind.Page_Guild_Log);
+        mClient.Tap("PageGuildLog/LeaveGuildListener");
+        TapDialog("GUILD_TEXT_ASKLEAVE");
+        mClient.RunUntil(() => Player.Instance.GuildId == 0 && M2.UI.GetAdditivePageCount() == 0, "the guild left");
+        Assert.Null(account.Guild);
+        Assert.Equal(0, account.UserData.PcData.GuildId);
+
+        mClient.Tap("PageTown/GuildListener");
+        mClient.WaitForTop(UIPageKind.Page_Guild);
+        mClient.RunUntil(() => ClientHost.Find("PageGuild/GuildSearch") != null && Label("SearchRecyclingContent/Guild0/BundleData/InfoRoot/Master") == "StandinRival", "the recommended guild");
+        mClient.Type("PageGuild/GuildSearch/NameInput", "Rival");
+        mClient.Tap("PageGuild/GuildSearch/SearchListener");
+        mClient.RunUntil(() => M2.UI.GetCurrentAdditivePage<PageGuild>().GuildSearch.SearchList.Count == 1, "the guild found by name");
+        mClient.Tap("GuildSearch/SearchRecyclingContent/Guild0/BundleData/JoinListener");
+        mClient.RunUntil(() => account.GuildJoinRequests.Contains(5702), "the join asked");
+        mClient.Tap("PageGuild/AcceptWait/EventListener");
+        mClient.RunUntil(() => M2.UI.GetCurrentAdditivePage<PageGuild>().GuildAcceptWait.AccpetWaitList.Any(g => g.GuildId == 5702), "the request listed");
+
+        mClient.Tap("PageGuild/Create/EventListener");
+        mClient.Type("PageGuild/GuildCreate/GuildName", "NewGuild");
+        mClient.Tap("PageGuild/GuildCreate/GoodsPoint/EventListener");
+        TapDialog("GUILD_EXIST_JOIN_GUILD");
+        mClient.RunUntil(() => Player.Instance.GuildName == "NewGuild" && Player.Instance.GuildPosition == GuildPosition.MASTER, "the guild created");
+        TapDialog("GUILD_CREATE_END_MSG");
+        Assert.Equal("NewGuild", account.Guild.GuildName);
+        Assert.Equal(account.PcId, account.Guild.MasterPcId);
+        Assert.Empty(account.GuildJoinRequests);
+        Assert.Equal(exceptions, EngineHost.Exceptions.Count);
+
+        mClient.ToWorldMap();
+    }
+
+    // Job 36 (rankings): the town's ranking page's combat power tab lists the character, its guild
+    // tab the character's guild, each as the server ranks the account.
+    [Fact]
+    public void RankingTabsListTheAccountsRanks()
+    {
+        var account = mClient.Servers.Account;
+        mClient.ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+
+        mClient.Tap("PageTown/RankingListener");
+        mClient.WaitForTop(UIPageKind.Page_Rank);
+        PageRank rank = M2.UI.GetCurrentAdditivePage<PageRank>();
+        mClient.RunUntil(() => rank.RankTabTypeList.Count > 0, "the ranking tabs");
+
+        mClient.Tap("RankTabTypeRecyclingContent/Tab" + rank.RankTabTypeList.IndexOf(RankTabType.COMBAT_POWER) + "/BundleData/EventListener");
+        mClient.RunUntil(() => rank.RankTabType == RankTabType.COMBAT_POWER && rank.RankList.Count == 1 && rank.RankList[0] is M2Client.RankUser, "the combat power ranking");
+        Assert.Equal(account.PcId, (long)((M2Client.RankUser)rank.RankList[0]).PcData.Id);
+
+        mClient.Tap("RankTabTypeRecyclingContent/Tab" + rank.RankTabTypeList.IndexOf(RankTabType.GUILD) + "/BundleData/EventListener");
+        mClient.RunUntil(() => rank.RankTabType == RankTabType.GUILD && rank.RankList.Count == 1 && rank.RankList[0] is M2Client.BaseGuildRankData, "the guild ranking");
+        Assert.Equal(account.Guild.GuildId, ((M2Client.BaseGuildRankData)rank.RankList[0]).GuildId);
+        Assert.Equal(exceptions, EngineHost.Exceptions.Count);
+
+        mClient.ToWorldMap();
+    }
+
+    // Job 34 (the guild help): in the guild's community tab, a member's request for help is listed
+    // and helped (gone from the list, on the server too).
+    [Fact]
+    public void AGuildMembersHelpRequestIsHelped()
+    {
+        var account = mClient.Servers.Account;
+        var friend = account.FriendDataMap[2002];
+        account.MemberList.Add(new GuildMemberInfo { Id = friend.Id, Name = friend.Name, Faction = Faction.CELESTIAL, RepresentClassId = 1, RepresentClassLevel = 1, Position = GuildPosition.NORMAL });
+        account.GuildHelpRequests.Add(friend.Id);
+        mClient.ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+
+        mClient.Tap("PageTown/GuildListener");
+        mClient.WaitForTop(UIPageKind.Page_Guild);
+        mClient.Tap("PageGuild/Community/EventListener");
+        mClient.RunUntil(() => Player.Instance.HelpGuildRequestList.Count == 1 && Label("HelpRecyclingContent/Help0/BundleData/UserInfo/NameOnly") == friend.Name, "the help request listed");
+        mClient.Tap("HelpRecyclingContent/Help0/BundleData/SupportListener");
+        mClient.RunUntil(() => M2.UI.GetCurrentAdditivePage<PageGuild>().GuildSubTab.GuildHelp.HelpRequestList.Count == 0, "the request helped");
+        Assert.Empty(account.GuildHelpRequests);
+        Assert.Equal(exceptions, EngineHost.Exceptions.Count);
+
+        account.MemberList.RemoveAll(m => m.Id == friend.Id);
+        mClient.ToWorldMap();
+    }
+
+    // Job 34 (shared heroes): from the community tab's shared heroes, the share page shares the
+    // character's first hero with the guild (the character's shared hero, on the server too).
+    [Fact]
+    public void AHeroIsSharedWithTheGuild()
+    {
+        var account = mClient.Servers.Account;
+        mClient.ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+
+        mClient.Tap("PageTown/GuildListener");
+        mClient.WaitForTop(UIPageKind.Page_Guild);
+        mClient.Tap("PageGuild/Community/EventListener");
+        mClient.TapWhenShown("GuildSubTab/Tab1/EventListener");
+        mClient.Tap("GuildNpcShare/MyNpcShareBundle/NpcShareListener");
+        mClient.WaitForTop(UIPageKind.Page_Guild_Npc_Share);
+        long hero = M2.UI.GetCurrentAdditivePage<PageGuildNpcShare>().SelectNpcDbId;
+        Assert.NotEqual(0, hero);
+        mClient.Tap("PageGuildNpcShare/ConfrimListener");
+        mClient.RunUntil(() => (long)Player.Instance.GetMyGuildShareNpcDbId() == hero && M2.UI.GetCurrentAdditivePageKind() == UIPageKind.Page_Guild, "the hero shared");
+        Assert.Equal(hero, account.MyShareNpcDbId);
+        Assert.Equal(exceptions, EngineHost.Exceptions.Count);
+
+        // No hero shared, as the other tests know the account (a shared hero can't be fed).
+        account.MyShareNpcDbId = 0;
+        Player.Instance.SetMyGuildShareNpcDbId(0);
+
+        mClient.ToWorldMap();
+    }
+}
