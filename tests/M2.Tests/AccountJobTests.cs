@@ -145,7 +145,7 @@ public class AccountJobTests
         Assert.Equal(account.PcId, Player.Instance.PcDbId);
         Assert.Equal(account.Name, Player.Instance.Name);
         Assert.True(RalleTixSDK.getInstance().IsLogin());
-        Assert.Equal(exceptions, EngineHost.Exceptions.Count);
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
         mClient.ToWorldMap();
     }
 
