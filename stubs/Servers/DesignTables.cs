@@ -14,11 +14,17 @@ namespace M2Servers
         public static string Resources = InfoServer.DefaultResourcesFolder;
 
         /// <summary>
-        /// The row whose key column holds the key (a value by column name: int or string), or null.
+        /// The rows of a table, each value by column name (int or string); read once.
         /// </summary>
-        public static Dictionary<string, object> Row(string table, string keyColumn, object key)
+        public static List<Dictionary<string, object>> Rows(string table)
         {
-            using (JsonDocument doc = JsonDocument.Parse(File.ReadAllText(Path.Combine(Resources, "Patch", "Table", table + ".json"))))
+            string file = Path.Combine(Resources, "Patch", "Table", table + ".json");
+            List<Dictionary<string, object>> rows;
+            lock (sRows)
+                if (sRows.TryGetValue(file, out rows))
+                    return rows;
+            rows = new List<Dictionary<string, object>>();
+            using (JsonDocument doc = JsonDocument.Parse(File.ReadAllText(file)))
             {
                 JsonElement root = doc.RootElement;
                 var columns = root.GetProperty("columns").EnumerateArray().ToList();
@@ -29,11 +35,22 @@ namespace M2Servers
                     var row = new Dictionary<string, object>();
                     for (int i = 0; i < columns.Count; i++)
                         row[columns[i].GetProperty("name").GetString()] = columns[i].GetProperty("type").GetInt32() == 1 ? (object)data[at + i] : pool[data[at + i]];
-                    if (Equals(row[keyColumn], key))
-                        return row;
+                    rows.Add(row);
                 }
             }
-            return null;
+            lock (sRows)
+                sRows[file] = rows;
+            return rows;
+        }
+
+        static readonly Dictionary<string, List<Dictionary<string, object>>> sRows = new Dictionary<string, List<Dictionary<string, object>>>();
+
+        /// <summary>
+        /// The row whose key column holds the key, or null.
+        /// </summary>
+        public static Dictionary<string, object> Row(string table, string keyColumn, object key)
+        {
+            return Rows(table).FirstOrDefault(row => Equals(row[keyColumn], key));
         }
 
         /// <summary>An int column of the row (0 when the row or the column is missing).</summary>

@@ -39,7 +39,7 @@ namespace M2Servers
             if (skill == null)
                 pc.SkillDataList.Add(skill = new BaseSkillData { SkillId = request.SkillId });
             var answer = new GCPcDevelopSkillLevelAnsPacket { ClassDbId = pc.Id, SkillId = skill.SkillId, SkillLevel = skill.SkillLevel };
-            var cost = Rows("Skill_Level_Up_Cost").FirstOrDefault(r => r["NAME"].Equals(Rows("Skill").First(r2 => (int)r2["ID"] == request.SkillId)["SKILL_LEVEL_UP_COST"]));
+            var cost = DesignTables.Rows("Skill_Level_Up_Cost").FirstOrDefault(r => r["NAME"].Equals(DesignTables.Rows("Skill").First(r2 => (int)r2["ID"] == request.SkillId)["SKILL_LEVEL_UP_COST"]));
             int stones = 0, gold = 0;
             for (int level = skill.SkillLevel; cost != null && level < request.TargetLevel; level++)
             {
@@ -68,8 +68,8 @@ namespace M2Servers
         {
             var pc = account.UserData.BasicInfo.PcClassData.First(c => c.ClassId == request.ClassId);
             var answer = new GCPromotionPcClassAnsPacket { PcClassData = pc };
-            var classType = Rows("PC_Class").First(r => (int)r["ID"] == pc.ClassId)["CLASS_TYPE"];
-            var cost = Rows("PC_Class_Grade_Up").First(r => r["CLASS_TYPE"].Equals(classType));
+            var classType = DesignTables.Rows("PC_Class").First(r => (int)r["ID"] == pc.ClassId)["CLASS_TYPE"];
+            var cost = DesignTables.Rows("PC_Class_Grade_Up").First(r => r["CLASS_TYPE"].Equals(classType));
             int stone = ItemId((string)cost["GRADE_UP_STONE_G" + pc.Grade]);
             int stones = (int)cost["GRADE_UP_STONE_COUNT_G" + pc.Grade];
             int gold = (int)cost["GRADE_UP_COST_G" + pc.Grade];
@@ -85,7 +85,7 @@ namespace M2Servers
         /// <summary>Gold's table id: the first item of category RUBIT.</summary>
         int Gold()
         {
-            return Rows("Item").Where(r => (string)r["CATEGORY"] == "RUBIT").Select(r => (int)r["ID"]).First();
+            return DesignTables.Rows("Item").Where(r => (string)r["CATEGORY"] == "RUBIT").Select(r => (int)r["ID"]).First();
         }
 
         /// <summary>Spends two amounts of assets, both or (when the account holds less of either) none.</summary>

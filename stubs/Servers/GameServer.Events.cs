@@ -53,7 +53,7 @@ namespace M2Servers
         {
             var answer = new GCReceiveQuestMissionRewardAnsPacket();
             QuestMissionData mission;
-            var row = Rows("Quest_Mission").FirstOrDefault(r => (int)r["ID"] == request.QuestMissionId);
+            var row = DesignTables.Rows("Quest_Mission").FirstOrDefault(r => (int)r["ID"] == request.QuestMissionId);
             if (!account.QuestMissionDataMap.TryGetValue(request.QuestMissionId, out mission) || row == null)
                 answer.ErrorCode = ContentsErrorCode.NOT_EXIST_QUEST;
             else if (mission.ReceiveReward)
@@ -76,7 +76,7 @@ namespace M2Servers
         GCPlayerAssetNotifyPacket DailyQuestReward(Account account, QuestType type, int questId)
         {
             var quest = (type == QuestType.BINGO ? account.BingoQuestList : account.DailyQuestList).FirstOrDefault(q => q.Id == questId);
-            var row = Rows("Quest").FirstOrDefault(r => (int)r["ID"] == questId);
+            var row = DesignTables.Rows("Quest").FirstOrDefault(r => (int)r["ID"] == questId);
             if (quest == null || row == null || quest.ReceiveReward || quest.Value2 < quest.Value1)
                 return null;
 

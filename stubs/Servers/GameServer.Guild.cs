@@ -168,7 +168,7 @@ namespace M2Servers
             Packets.Fill(member, account.SimplePc());
             account.MemberList.Add(member);
             // The guild's chat keeps the notice of the character's joining.
-            account.GuildMessage.Add(new PrevChatPacketMessage { Sender = account.Name, SenderPcId = account.PcId, Faction = member.Faction, ClassId = account.PcClass.ClassId, Level = 1, Message = account.Name, Type = ChattingType.SYSTEM, LastChatUtcTime = DateTime.UtcNow });
+            account.GuildMessage.Add(new PrevChatPacketMessage { Sender = account.Name, SenderPcId = account.PcId, Faction = member.Faction, ClassId = account.PcClass.ClassId, Level = account.PcClass.Level, Message = account.Name, Type = ChattingType.SYSTEM, LastChatUtcTime = DateTime.UtcNow });
         }
     }
 }

@@ -83,7 +83,7 @@ namespace M2Servers
         {
             var pve = account.Pve;
             var answer = new GCAbyssalMopUpAnsPacket { MopUpCount = pve.AbyssalMopUpCount };
-            var clear = Rows("Abyssal_Stage_Clear").FirstOrDefault(r => (int)r["STAGE"] == pve.AbyssalCurLevel);
+            var clear = DesignTables.Rows("Abyssal_Stage_Clear").FirstOrDefault(r => (int)r["STAGE"] == pve.AbyssalCurLevel);
             int to;
             if (pve.AbyssalMopUpCount <= 0)
                 answer.ErrorCode = ContentsErrorCode.NOT_ENOUGH_MOPUP_COUNT;
@@ -95,7 +95,7 @@ namespace M2Servers
             {
                 int percent = request.Free ? DesignTables.Int("SharedConfig", "NAME", "ABYSSAL_TOWER_FREEAUTOCLEAR_REVISION", "INTVALUE") : 100;
                 var rewards = new Dictionary<int, int>();
-                foreach (var floor in Rows("Abyssal_Clear_Reward").Where(r => (int)r["STAGE"] <= to))
+                foreach (var floor in DesignTables.Rows("Abyssal_Clear_Reward").Where(r => (int)r["STAGE"] <= to))
                     for (int i = 1; floor.ContainsKey("REWARD" + i); i++)
                     {
                         int id = ItemId((string)floor["REWARD" + i]);
@@ -178,7 +178,7 @@ namespace M2Servers
         /// <summary>The first item of a category in the client's Item table (0: none).</summary>
         int ItemIdOf(ItemCategory category)
         {
-            return Rows("Item").Where(r => CategoryOf((int)r["ID"]) == category).Select(r => (int)r["ID"]).FirstOrDefault();
+            return DesignTables.Rows("Item").Where(r => CategoryOf((int)r["ID"]) == category).Select(r => (int)r["ID"]).FirstOrDefault();
         }
     }
 }

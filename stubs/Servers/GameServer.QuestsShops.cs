@@ -15,8 +15,6 @@ namespace M2Servers
 {
     public partial class GameServer
     {
-        readonly Dictionary<string, List<Dictionary<string, object>>> mTables = new Dictionary<string, List<Dictionary<string, object>>>();
-
         /// <summary>
         /// The answers of a quest or shop request (or of an event's, GameServer.Events.cs), the
         /// account changed; null for any other request.
@@ -56,7 +54,7 @@ namespace M2Servers
         List<PacketBase> ContentsGuideReward(Account account, CGContentsGuideRewardReqPacket request)
         {
             var answer = new GCContentsGuideRewardAnsPacket { Id = request.Id };
-            var content = Rows("Contents_Lock").FirstOrDefault(r => (int)r["ID"] == request.Id);
+            var content = DesignTables.Rows("Contents_Lock").FirstOrDefault(r => (int)r["ID"] == request.Id);
             ContentsGuide taken;
             if (content == null || ItemId((string)content["UNLOCK_REWARD_NAME"]) == 0)
                 answer.ErrorCode = ContentsErrorCode.NOT_EXIST_QUEST_ACCUMULATE_REWARD;
@@ -195,12 +193,12 @@ namespace M2Servers
         AchievementData AchievementStep(Account account, int id)
         {
             var data = account.AchievementDataList.FirstOrDefault(a => a.Id == id);
-            var row = Rows("Achievement").FirstOrDefault(r => (int)r["ID"] == id);
+            var row = DesignTables.Rows("Achievement").FirstOrDefault(r => (int)r["ID"] == id);
             if (data == null || row == null || !data.Achievement || data.Step == int.MaxValue - 1)
                 return null;
 
             var steps = row.Where(c => c.Key.StartsWith("STEP_") && (string)c.Value != string.Empty).OrderBy(c => c.Key)
-                .Select(c => Rows("Quest").First(q => (string)q["NAME"] == (string)c.Value)).ToList();
+                .Select(c => DesignTables.Rows("Quest").First(q => (string)q["NAME"] == (string)c.Value)).ToList();
             int at = steps.FindIndex(q => (int)q["ID"] == data.Step);
             if (at + 1 < steps.Count)
             {
@@ -278,7 +276,7 @@ namespace M2Servers
         /// <summary>An item's category by its table id, from the client's Item table.</summary>
         ItemCategory CategoryOf(int tableId)
         {
-            var item = Rows("Item").FirstOrDefault(r => (int)r["ID"] == tableId);
+            var item = DesignTables.Rows("Item").FirstOrDefault(r => (int)r["ID"] == tableId);
             ItemCategory category;
             return item != null && Enum.TryParse((string)item["CATEGORY"], out category) ? category : ItemCategory.NONE;
         }
@@ -286,33 +284,7 @@ namespace M2Servers
         /// <summary>An item's table id by its name, from the client's Item table (0: none).</summary>
         int ItemId(string name)
         {
-            return Rows("Item").Where(r => (string)r["NAME"] == name).Select(r => (int)r["ID"]).FirstOrDefault();
-        }
-
-        /// <summary>
-        /// A table of the client's (Resources/Patch/Table/NAME.json: columns, one value a column a
-        /// row, strings by their index in the string pool): its rows, each value by column name.
-        /// </summary>
-        List<Dictionary<string, object>> Rows(string name)
-        {
-            List<Dictionary<string, object>> rows;
-            if (mTables.TryGetValue(name, out rows))
-                return rows;
-            rows = mTables[name] = new List<Dictionary<string, object>>();
-            using (var table = JsonDocument.Parse(File.ReadAllText(Path.Combine(Host.Info.ResourcesFolder, "Patch", "Table", name + ".json"))))
-            {
-                var columns = table.RootElement.GetProperty("columns").EnumerateArray().ToList();
-                var pool = table.RootElement.GetProperty("stringPool").GetProperty("mPool").EnumerateArray().Select(v => v.GetString()).ToList();
-                var data = table.RootElement.GetProperty("data").EnumerateArray().Select(v => v.GetInt32()).ToList();
-                for (int at = 0; at + columns.Count <= data.Count; at += columns.Count)
-                {
-                    var row = new Dictionary<string, object>();
-                    for (int c = 0; c < columns.Count; c++)
-                        row[columns[c].GetProperty("name").GetString()] = columns[c].GetProperty("type").GetInt32() == 1 ? (object)data[at + c] : pool[data[at + c]];
-                    rows.Add(row);
-                }
-            }
-            return rows;
+            return DesignTables.Rows("Item").Where(r => (string)r["NAME"] == name).Select(r => (int)r["ID"]).FirstOrDefault();
         }
     }
 }

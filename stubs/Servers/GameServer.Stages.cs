@@ -37,7 +37,7 @@ namespace M2Servers
 
         Dictionary<string, object> StageRow(int stageId)
         {
-            return Rows("Stage").FirstOrDefault(r => (int)r["ID"] == stageId);
+            return DesignTables.Rows("Stage").FirstOrDefault(r => (int)r["ID"] == stageId);
         }
 
         /// <summary>
@@ -115,11 +115,11 @@ namespace M2Servers
         GCGetSpotStarRewardAnsPacket SpotStarReward(Account account, CGGetSpotStarRewardReqPacket request)
         {
             var answer = new GCGetSpotStarRewardAnsPacket { SpotRewardMaskType = request.SpotRewardMaskType, MailIdSet = new HashSet<long>() };
-            var spot = Rows("Spot").FirstOrDefault(r => (int)r["ID"] == request.SpotId);
+            var spot = DesignTables.Rows("Spot").FirstOrDefault(r => (int)r["ID"] == request.SpotId);
             var info = account.SpotRewardInfoList.FirstOrDefault(i => i.SpotId == request.SpotId) ?? new SpotRewardInfo { SpotId = request.SpotId };
             // The mask's bit gives the step: 1 the first reward, 2 the second, 4 the third.
             int step = request.SpotRewardMaskType == 0 ? -1 : (int)System.Math.Log(request.SpotRewardMaskType, 2);
-            var counts = Rows("SharedConfig").Where(r => ((string)r["NAME"]).StartsWith("SPOT_STAR_REWARD_COUNT_")).OrderBy(r => (string)r["NAME"]).Select(r => (int)r["INTVALUE"]).ToList();
+            var counts = DesignTables.Rows("SharedConfig").Where(r => ((string)r["NAME"]).StartsWith("SPOT_STAR_REWARD_COUNT_")).OrderBy(r => (string)r["NAME"]).Select(r => (int)r["INTVALUE"]).ToList();
             int stars = spot == null ? 0 : account.StageHistoryList.Where(h => (string)StageRow(h.StageId)["SPOT"] == (string)spot["NAME"]).Sum(h => h.HighestStageClearLevel);
             if (spot == null || step < 0 || step >= counts.Count)
                 answer.ErrorCode = ContentsErrorCode.INVALID_SPOT_ID;

@@ -51,7 +51,7 @@ namespace M2Servers
         List<PacketBase> StartBuilding(Account account, CGStartBuildingReqPacket request)
         {
             var answer = new GCStartBuildingAnsPacket();
-            var row = Rows("Building").FirstOrDefault(r => (int)r["ID"] == request.BuildingTableId);
+            var row = DesignTables.Rows("Building").FirstOrDefault(r => (int)r["ID"] == request.BuildingTableId);
             BuildingDataBase building;
             account.TownData.BuildingMap.TryGetValue(request.SiteIndex, out building);
             if (row == null || (building != null && (building.BuildingTableId != request.BuildingTableId || building.State != BuildingState.NORMAL)))
@@ -109,7 +109,7 @@ namespace M2Servers
             var costs = new Dictionary<int, int>();
             foreach (var building in restored)
             {
-                var row = Rows("Building").First(r => (int)r["ID"] == building.BuildingTableId);
+                var row = DesignTables.Rows("Building").First(r => (int)r["ID"] == building.BuildingTableId);
                 foreach (var cost in Costs(BuildingLevel((string)row["NAME"], building.Level), "RESTORE_COST_FOOD", "RESTORE_COST_RESOURCES"))
                     costs[cost.Key] = (costs.ContainsKey(cost.Key) ? costs[cost.Key] : 0) + cost.Value;
             }
@@ -160,7 +160,7 @@ namespace M2Servers
 
         void AddColorCost(Dictionary<int, int> costs, int colorTableId, string part)
         {
-            var color = Rows("Building_Color").FirstOrDefault(r => (int)r["ID"] == colorTableId);
+            var color = DesignTables.Rows("Building_Color").FirstOrDefault(r => (int)r["ID"] == colorTableId);
             int item = color != null ? ItemId((string)color["COST_ITEM" + part]) : 0;
             if (item != 0)
                 costs[item] = (costs.ContainsKey(item) ? costs[item] : 0) + (int)color["COST_AMOUNT" + part];
@@ -173,7 +173,7 @@ namespace M2Servers
         List<PacketBase> StartSearch(Account account, CGStartSearchReqPacket request)
         {
             var answer = new GCStartSearchAnsPacket { BuildingSearchTableId = request.BuildingSearchTableId };
-            var search = Rows("Building_Search").FirstOrDefault(r => (int)r["ID"] == request.BuildingSearchTableId);
+            var search = DesignTables.Rows("Building_Search").FirstOrDefault(r => (int)r["ID"] == request.BuildingSearchTableId);
             var building = search != null ? account.TownData.BuildingMap.Values.FirstOrDefault(b => b.Category.ToString() == (string)search["BUILDING_CATEGORY"]) : null;
             if (building == null || building.State != BuildingState.NORMAL || building.Level < (int)search["REQUIRE_LEVEL"])
             {
@@ -209,11 +209,11 @@ namespace M2Servers
                 answer.ErrorCode = ContentsErrorCode.INVALID_BUILDING_STATE;
                 return new List<PacketBase> { answer };
             }
-            var search = Rows("Building_Search").First(r => (int)r["ID"] == building.BuildingSearchId);
+            var search = DesignTables.Rows("Building_Search").First(r => (int)r["ID"] == building.BuildingSearchId);
             var goods = new List<RewardObject>();
             for (int i = 1; i <= 3; i++)
             {
-                var item = Rows("Item").FirstOrDefault(r => (string)r["NAME"] == (string)search["SEARCH_REWARD_0" + i]);
+                var item = DesignTables.Rows("Item").FirstOrDefault(r => (string)r["NAME"] == (string)search["SEARCH_REWARD_0" + i]);
                 int amount;
                 if (item != null && int.TryParse((string)search["SEARCH_REWARD_COUNT_0" + i], out amount))
                     goods.Add(new RewardItem { Type = RewardType.ITEM, Reason = AssetUpdateReason.Building_BuyGoods, ItemTableId = (int)item["ID"], ItemAmount = amount, PriceType = ItemCategory.RUBIT, Price = (int)item["SELL_PRICE"] });
@@ -246,7 +246,7 @@ namespace M2Servers
             var costs = new Dictionary<int, int>();
             foreach (var item in bought)
             {
-                int gold = (int)Rows("Item").First(r => (string)r["CATEGORY"] == item.PriceType.ToString())["ID"];
+                int gold = (int)DesignTables.Rows("Item").First(r => (string)r["CATEGORY"] == item.PriceType.ToString())["ID"];
                 costs[gold] = (costs.ContainsKey(gold) ? costs[gold] : 0) + item.Price;
             }
             if (bought.Count == 0 || !Pay(account, costs))
@@ -274,15 +274,15 @@ namespace M2Servers
         {
             var answer = new GCSellProductAnsPacket { ExpiredTime = DateTime.UtcNow, AdditionalBonusDataList = new List<AdditionalBonusData>() };
             var trader = account.TownData.BuildingMap.Values.FirstOrDefault(b => b.Category == BuildingCategory.TRADER && b.Level > 0);
-            var goods = Rows("Item").FirstOrDefault(r => (string)r["CATEGORY"] == request.ItemCategory.ToString());
-            var gold = Rows("Item").First(r => (string)r["CATEGORY"] == ItemCategory.RUBIT.ToString());
-            var rate = Rows("Trade_Rate").First(r => (int)r["ID"] == TradeRateId());
+            var goods = DesignTables.Rows("Item").FirstOrDefault(r => (string)r["CATEGORY"] == request.ItemCategory.ToString());
+            var gold = DesignTables.Rows("Item").First(r => (string)r["CATEGORY"] == ItemCategory.RUBIT.ToString());
+            var rate = DesignTables.Rows("Trade_Rate").First(r => (int)r["ID"] == TradeRateId());
             Dictionary<string, object> trade = null;
             if (trader != null)
             {
-                var row = Rows("Building").First(r => (int)r["ID"] == trader.BuildingTableId);
+                var row = DesignTables.Rows("Building").First(r => (int)r["ID"] == trader.BuildingTableId);
                 var level = BuildingLevel((string)row["NAME"], trader.Level);
-                trade = Rows("Building_Function").FirstOrDefault(f => (string)f["FUNCTION"] == BuildingFunctionKind.TRADE.ToString()
+                trade = DesignTables.Rows("Building_Function").FirstOrDefault(f => (string)f["FUNCTION"] == BuildingFunctionKind.TRADE.ToString()
                     && Enumerable.Range(1, 5).Any(i => Equals(level["FUNCTION_0" + i], f["NAME"])));
             }
             bool food = request.ItemCategory == ItemCategory.FOOD;
@@ -307,7 +307,7 @@ namespace M2Servers
         /// <summary>The trader's quotation: the Trade_Rate row (the table's one rate).</summary>
         int TradeRateId()
         {
-            return (int)Rows("Trade_Rate").First()["ID"];
+            return (int)DesignTables.Rows("Trade_Rate").First()["ID"];
         }
 
         /// <summary>The sales left today (MARKET_TRADE_COUNT a day).</summary>
@@ -326,7 +326,7 @@ namespace M2Servers
         /// <summary>The Building_Level row of a building (its NAME) at a level, or null.</summary>
         Dictionary<string, object> BuildingLevel(string building, int level)
         {
-            return Rows("Building_Level").FirstOrDefault(r => (string)r["BUILDING"] == building && (int)r["LEVEL"] == level);
+            return DesignTables.Rows("Building_Level").FirstOrDefault(r => (string)r["BUILDING"] == building && (int)r["LEVEL"] == level);
         }
 
         /// <summary>
@@ -341,7 +341,7 @@ namespace M2Servers
             foreach (string column in columns)
             {
                 string category = column.Replace("RESTORE_COST_", "");
-                var item = Rows("Item").FirstOrDefault(r => (string)r["CATEGORY"] == category);
+                var item = DesignTables.Rows("Item").FirstOrDefault(r => (string)r["CATEGORY"] == category);
                 if ((int)row[column] > 0 && item != null)
                     costs[(int)item["ID"]] = (int)row[column];
             }
