@@ -1166,7 +1166,7 @@ namespace SytaVia
         RAID_INSTANT_SEARCH = 307,
         EVENT_KEY = EVENTKEY,
         CHAR_SOUL_STONE = 309,
-        Name = CHANGE_NAME,
+        Name = 310,
         Diamond = 311,
         Stamina = 312,
         GUILD_COIN = 313,

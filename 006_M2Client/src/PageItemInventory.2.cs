@@ -179,6 +179,7 @@ public class PageItemInventory : PageView
 		PageNormalTabItemCategoryList [SubTabType.CHAR_EXPANDABLES].Add (ItemCategory.CHANGE_JOB_POINT_PROMOTION);
 		PageNormalTabItemCategoryList [SubTabType.CHAR_EXPANDABLES].Add (ItemCategory.CHAR_DELETE_CANCEL);
 		PageNormalTabItemCategoryList [SubTabType.CHAR_EXPANDABLES].Add (ItemCategory.PLAY_TIME_ALARM);
+		PageNormalTabItemCategoryList [SubTabType.CHAR_EXPANDABLES].Add (ItemCategory.USE_ITEM);
 
 		PageNormalTabItemCategoryList.Add (SubTabType.EQUIP_EXPANDABLES, new List<ItemCategory> ());
 		PageNormalTabItemCategoryList [SubTabType.EQUIP_EXPANDABLES].Add (ItemCategory.EXP_ITEM_TABLE_FOR_EQUIP);

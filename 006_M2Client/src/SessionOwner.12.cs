@@ -55,6 +55,7 @@ public partial class SessionOwner : MonoBehaviour
                 case ItemCategory.LOVE_TOKEN:
                 case ItemCategory.GUILD_KARMA:
                 case ItemCategory.EPIC_HERO_EVENT_POINT:
+                case ItemCategory.SKILL_STONE:
                     // The sound call must come before SetAsset because it reads the old amount
                     // from GetAsset to compare with the new one.
                     SoundMgr.Instance.PlayGetPlayerAssetSound(assetInfo.ItemCategory, assetInfo.Amount, Player.Instance.GetAsset(assetInfo.ItemCategory), playSound);
@@ -80,6 +81,7 @@ public partial class SessionOwner : MonoBehaviour
                 case ItemCategory.PC_BELT_ITEM:
                 case ItemCategory.PC_SHOES_ITEM:
                 case ItemCategory.SERVANT_CONTINUOUS_QUEST:
+                case ItemCategory.USE_ITEM:
                     Player.Instance.SetAsset(assetInfo.TableId, assetInfo.Amount, initialize);
                         break;
 

@@ -130,7 +130,7 @@ public partial class SessionOwner : MonoBehaviour {
             ItemCategory itemCategory = ItemCategory.NONE;
             if (GItemHelper.TryGetItemCategoryById(revPacket.ItemId, out itemCategory)) {
                 switch (itemCategory) {
-                    case ItemCategory.Name: {
+                    case ItemCategory.CHANGE_NAME: {
                             Player.Instance.SetName(revPacket.Result0);
                             Player.Instance.SetTownName(revPacket.Result1);
                         }

@@ -193,6 +193,10 @@ namespace M2Servers
             PlayerAssetMap[450] = 30;
             // A grade-up stone (ITEM_PC_GRADEUP_653), which the character's promotion takes.
             PlayerAssetMap[653] = 1;
+            // Skill stones (ITEM_SKILL_STONE_650), which the skill's level-ups past the first take,
+            // and a rename ticket (ITEM_RENAME_TICKET_7300), a use item of the bag.
+            PlayerAssetMap[650] = 3;
+            PlayerAssetMap[7300] = 1;
 
             Guild = new GuildInfo { GuildId = 5001, GuildName = "Stand-in Guild", MasterPcId = PcId, MasterCharacterName = Name, GuildLevel = 1, CurrentMemberCount = 1, Emblem = new GuildEmblem() };
             MemberList.Add(new GuildMemberInfo { Id = PcId, Name = Name, GuildId = Guild.GuildId, GuildName = Guild.GuildName, Position = GuildPosition.MASTER });

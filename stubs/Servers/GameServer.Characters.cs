@@ -1,7 +1,7 @@
 // Stand-in for the game's game server: the hand-written answers of the characters' growth and
 // profile, which change the account where the generic rule can't (a skill raised at the design
 // tables' cost, a class promoted at its grade-up cost, the profile picture and frame kept in the
-// character's data).
+// character's data, a new name kept as the account's).
 using System.Collections.Generic;
 using System.Linq;
 using M2Share.Packet.CGPacket;
@@ -23,6 +23,8 @@ namespace M2Servers
                 return PromotePcClass(account, (CGPromotionPcClassReqPacket)packet);
             if (packet is CGUpdateVIPProfileReqPacket)
                 return new List<PacketBase> { UpdateProfile(account, (CGUpdateVIPProfileReqPacket)packet) };
+            if (packet is CGUseItemReqPacket)
+                return new List<PacketBase> { UseItem(account, (CGUseItemReqPacket)packet) };
             return null;
         }
 
@@ -99,6 +101,25 @@ namespace M2Servers
             account.Spend(first, firstAmount);
             account.Spend(second, secondAmount);
             return true;
+        }
+
+        /// <summary>
+        /// An item's use: the rename (an item of category CHANGE_NAME, which the request names by
+        /// its table id) gives the character the name in Arg0, kept as the account's, and answers
+        /// it with the town's name (Result0, Result1); any other item, NOT_ENOUGH_ITEM.
+        /// </summary>
+        PacketBase UseItem(Account account, CGUseItemReqPacket request)
+        {
+            var answer = new GCUseItemAnsPacket { ItemId = request.ItemId, ErrorCode = ContentsErrorCode.NOT_ENOUGH_ITEM };
+            var item = DesignTables.Rows("Item").FirstOrDefault(r => (int)r["ID"] == request.ItemId);
+            if (item == null || (string)item["CATEGORY"] != "CHANGE_NAME" || string.IsNullOrEmpty(request.Arg0))
+                return answer;
+            account.Name = request.Arg0;
+            account.UserData.PcData.Name = request.Arg0;
+            answer.Result0 = account.Name;
+            answer.Result1 = account.UserData.BasicInfo.TownName;
+            answer.ErrorCode = ContentsErrorCode.SUCCESS;
+            return answer;
         }
 
         /// <summary>

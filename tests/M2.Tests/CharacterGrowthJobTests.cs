@@ -103,4 +103,40 @@ public class CharacterGrowthJobTests
 
         mClient.ToWorldMap();
     }
+
+    [Fact]
+    public void Job30_CharacterRenamedWithATicket()
+    {
+        mClient.ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+        string before = Player.Instance.Name;
+
+        // The bag's normal items, the rename ticket (a use item), use, the new name, change, the
+        // success dialog.
+        mClient.Tap("ExpendableListener");
+        OnTop(UIPageKind.Page_ItemInventory);
+        mClient.Tap("NormalItemTab/EventListener");
+        mClient.Tap("ItemRecyclingContent/Slot0/SLOT(Clone)");
+        OnTop(UIPageKind.Page_Item_Info);
+        mClient.Tap("PageItemInfo/itemInfo/UseListener");
+        OnTop(UIPageKind.Page_ChangeInfo);
+        mClient.Type("PageChangeInfo/NewNameInput", "Renamed");
+        mClient.Tap("PageChangeInfo/ChangeNameListener");
+        mClient.TapWhenShown("SystemDialog/PositiveListener");
+        mClient.RunUntil(() => M2.UI.GetCurrentAdditivePageKind() != UIPageKind.Page_ChangeInfo, "the change page's close");
+
+        Assert.Equal("Renamed", Player.Instance.Name);
+        lock (mClient.Servers.Account)
+        {
+            Assert.Equal("Renamed", mClient.Servers.Account.Name);
+            Assert.Equal("Renamed", mClient.Servers.Account.UserData.PcData.Name);
+            // The name as it was, for the other tests.
+            mClient.Servers.Account.Name = before;
+            mClient.Servers.Account.UserData.PcData.Name = before;
+        }
+        Player.Instance.SetName(before);
+        NoNewExceptions(exceptions);
+
+        mClient.ToWorldMap();
+    }
 }
