@@ -50,7 +50,7 @@ public class CharacterGrowthJobTests
     }
 
     [Fact]
-    public void Job26_CharacterSkillRaisedALevel()
+    public void Job26_CharacterSkillRaisedFreeThenForAStone()
     {
         mClient.ToTown();
         int exceptions = EngineHost.Exceptions.Count;
@@ -71,6 +71,23 @@ public class CharacterGrowthJobTests
 
         // Its first level costs no stone and no gold (Skill_Level_Up_Cost COST_LV1, RUBIT_LV1).
         Assert.Equal(2, mClient.Servers.Account.PcClass.SkillDataList.Single(k => k.SkillId == 650).SkillLevel);
+
+        // The level-up's cut scene closed once it has played, the next level: one skill stone
+        // (ITEM_SKILL_STONE_650, COST_LV2) and 100 gold (RUBIT_LV2).
+        int stones = Player.Instance.GetAsset(ItemCategory.SKILL_STONE);
+        int gold = mClient.Servers.Account.PlayerAssetMap[800];
+        Assert.Equal(mClient.Servers.Account.PlayerAssetMap[650], stones);
+        mClient.TapWhenShown("CutSceneSkillLevelUp/ConfirmListener");
+        mClient.Tap("SkillLevelUp/SkillLevelUpClickListener");
+        mClient.RunUntil(() => pc.SkillDatas.Single(k => k.SkillId == 650).SkillLevel == 3, "the skill's second level up");
+
+        Assert.Equal(stones - 1, Player.Instance.GetAsset(ItemCategory.SKILL_STONE));
+        lock (mClient.Servers.Account)
+        {
+            Assert.Equal(3, mClient.Servers.Account.PcClass.SkillDataList.Single(k => k.SkillId == 650).SkillLevel);
+            Assert.Equal(stones - 1, mClient.Servers.Account.PlayerAssetMap[650]);
+            Assert.Equal(gold - 100, mClient.Servers.Account.PlayerAssetMap[800]);
+        }
         NoNewExceptions(exceptions);
 
         mClient.ToWorldMap();
