@@ -976,7 +976,7 @@ namespace SytaVia
 		PRIVATE = 4,
 		PUBLIC = 5,
 		PartyLeader = 6,
-		TUTORIAL_SKIP_LEVELUP_CUTSCNENE = 7,
+		TUTORIAL_SKIP_LEVELUP_CUTSCNENE = PRIVATE,
 		CUTSCENE_COMPOSE = 8,
 		EventPacketDownLock = 9,
 		MAILBOX = 10,

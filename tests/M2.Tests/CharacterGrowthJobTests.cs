@@ -156,4 +156,48 @@ public class CharacterGrowthJobTests
 
         mClient.ToWorldMap();
     }
+
+    [Fact]
+    public void Job25_HeroFedToALevelUpShowsIt()
+    {
+        mClient.ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+
+        // A hero of the roster, its growth page, the level 2 hero of the feed list, level up.
+        mClient.Tap("CharacterListener");
+        OnTop(UIPageKind.Page_CharacterSelect);
+        mClient.Tap("CharacterContent/Slot0/Bundles0/SlotRoot/SLOT(Clone)");
+        OnTop(UIPageKind.Page_CharacterInfo);
+        mClient.Tap("NpcDevelopListener");
+        OnTop(UIPageKind.Page_Class_Develop);
+        PageClassDevelop develop = M2.UI.GetCurrentAdditivePage<PageClassDevelop>();
+        long target = (long)develop.DevelopInfo.TargetSlot.Key;
+        M2Client.NpcClassData hero = Player.Instance.GetNpcClassData(target);
+        int level = hero.Level, exp = hero.Exp;
+        UISlot feed = develop.ClassDevelopInventoryScrollView.GetComponentsInChildren<UISlot>().First(s => (long)s.Key == 7300);
+        mClient.Tap("ClassDevelopInventoryScrollView/RecyclingContent/" + feed.transform.parent.name + "/SLOT(Clone)");
+        mClient.Tap("TwoBtnGoodsPoint/EventListener");
+
+        // A level 2 hero gives FEED_EXP_G1 100 at 150% for the same attribute: a level (REQUIRE_EXP_G1
+        // 100 at level 1), shown by the class-up cut scene.
+        OnTop(UIPageKind.CutScene_ClassUp);
+        Assert.Equal(level + 1, (int)hero.Level);
+        Assert.False(Player.Instance.NpcDic.ContainsKey(7300));
+        lock (mClient.Servers.Account)
+        {
+            SytaVia.NpcClassData kept = mClient.Servers.Account.NpcClassDataList.Single(n => n.Id == target);
+            Assert.Equal(level + 1, kept.Level);
+            Assert.Equal((int)hero.Exp, kept.Exp);
+            Assert.DoesNotContain(mClient.Servers.Account.NpcClassDataList, n => n.Id == 7300);
+            // The hero as it was, for the other tests.
+            kept.Level = (short)level;
+            kept.Exp = exp;
+        }
+        hero.Level = level;
+        hero.Exp = exp;
+        mClient.TapWhenShown("CutSceneClassUp/ConfiremListener");
+        NoNewExceptions(exceptions);
+
+        mClient.ToWorldMap();
+    }
 }

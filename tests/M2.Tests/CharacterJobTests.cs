@@ -85,7 +85,7 @@ public class CharacterJobTests
         PageClassDevelop develop = M2.UI.GetCurrentAdditivePage<PageClassDevelop>();
         Assert.True(develop.IsTargetEquipItemFill());
         long target = (long)develop.DevelopInfo.TargetSlot.Key;
-        mClient.Tap("ClassDevelopInventoryScrollView/RecyclingContent/Slot0/SLOT(Clone)");
+        mClient.Tap(SlotOf(develop.ClassDevelopInventoryScrollView, "ClassDevelopInventoryScrollView/RecyclingContent", key => key == 3004));
         Assert.Equal(3004L, (long)develop.ClassDevelopInventoryScrollView.SelectClassList[0].Key);
         mClient.Tap("TwoBtnGoodsPoint/EventListener");
         OnTop(UIPageKind.Page_Npc_CheckCondition);
