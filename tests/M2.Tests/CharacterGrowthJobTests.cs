@@ -177,6 +177,10 @@ public class CharacterGrowthJobTests
         UISlot feed = develop.ClassDevelopInventoryScrollView.GetComponentsInChildren<UISlot>().First(s => (long)s.Key == 7300);
         mClient.Tap("ClassDevelopInventoryScrollView/RecyclingContent/" + feed.transform.parent.name + "/SLOT(Clone)");
         mClient.Tap("TwoBtnGoodsPoint/EventListener");
+        // The check page asks first when the roster would keep five heroes or fewer.
+        EngineHost.RunFrames(5);
+        if (M2.UI.GetCurrentAdditivePageKind() == UIPageKind.Page_Npc_CheckCondition)
+            mClient.Tap("PageNpcCheckCondition/ConfirmListener");
 
         // A level 2 hero gives FEED_EXP_G1 100 at 150% for the same attribute: a level (REQUIRE_EXP_G1
         // 100 at level 1), shown by the class-up cut scene.

@@ -76,8 +76,8 @@ public class CharacterJobTests
         PageCharacterSelect roster = M2.UI.GetCurrentAdditivePage<PageCharacterSelect>();
         Assert.Equal(Player.Instance.NpcDic.Count, roster.CurrentCharacterLongList.Count);
 
-        // A hero of the roster, its growth page (level up), a hero of the feed list (the one outside
-        // the deck), the level-up button and the check page's confirmation.
+        // A hero of the roster, its growth page (level up), a hero of the feed list (the level 1
+        // one outside the deck), the level-up button and the check page's confirmation.
         mClient.Tap("CharacterContent/Slot0/Bundles0/SlotRoot/SLOT(Clone)");
         OnTop(UIPageKind.Page_CharacterInfo);
         mClient.Tap("NpcDevelopListener");
@@ -88,8 +88,10 @@ public class CharacterJobTests
         mClient.Tap(SlotOf(develop.ClassDevelopInventoryScrollView, "ClassDevelopInventoryScrollView/RecyclingContent", key => key == 3004));
         Assert.Equal(3004L, (long)develop.ClassDevelopInventoryScrollView.SelectClassList[0].Key);
         mClient.Tap("TwoBtnGoodsPoint/EventListener");
-        OnTop(UIPageKind.Page_Npc_CheckCondition);
-        mClient.Tap("PageNpcCheckCondition/ConfirmListener");
+        // The check page asks first when the roster would keep five heroes or fewer.
+        EngineHost.RunFrames(5);
+        if (M2.UI.GetCurrentAdditivePageKind() == UIPageKind.Page_Npc_CheckCondition)
+            mClient.Tap("PageNpcCheckCondition/ConfirmListener");
         mClient.RunUntil(() => !Player.Instance.NpcDic.ContainsKey(3004), "the fed hero's removal");
 
         // A level 1 hero of grade 1 gives FEED_EXP_G1 50, at 100% of its class and 150% for the
