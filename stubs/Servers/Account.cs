@@ -181,6 +181,8 @@ namespace M2Servers
             NpcClassDataList.Add(new NpcClassData { Id = 3004, ClassId = 1, Grade = 1, Level = 1, SkillDataList = new List<BaseSkillData>() });
             // One of no attribute, a dealer (the collection book's "all" filter shows these).
             NpcClassDataList.Add(new NpcClassData { Id = 3005, ClassId = 600, Grade = 1, Level = 1, SkillDataList = new List<BaseSkillData>() });
+            // one of level 2, whose exp gives another a level.
+            NpcClassDataList.Add(new NpcClassData { Id = 7300, ClassId = 1, Grade = 1, Level = 2, SkillDataList = new List<BaseSkillData>() });
             // The dealer out on the first dispatch land with the first team, back since a minute.
             PlayerDispatchData.DispatchProgressInfoList.Add(new DispatchProgressInfo { DispatchId = 1, Index = 0, UtcEndTime = DateTime.UtcNow.AddMinutes(-1), NpcDbIdList = new List<long> { 3005 } });
             // A land in the first slot, its batch ready since a minute.
@@ -193,6 +195,10 @@ namespace M2Servers
             PlayerAssetMap[450] = 30;
             // A grade-up stone (ITEM_PC_GRADEUP_653), which the character's promotion takes.
             PlayerAssetMap[653] = 1;
+            // Skill stones (ITEM_SKILL_STONE_650), which the skill's level-ups past the first take,
+            // and a rename ticket (ITEM_RENAME_TICKET_7300), a use item of the bag.
+            PlayerAssetMap[650] = 3;
+            PlayerAssetMap[7300] = 1;
 
             Guild = new GuildInfo { GuildId = 5001, GuildName = "Stand-in Guild", MasterPcId = PcId, MasterCharacterName = Name, GuildLevel = 1, CurrentMemberCount = 1, Emblem = new GuildEmblem() };
             MemberList.Add(new GuildMemberInfo { Id = PcId, Name = Name, GuildId = Guild.GuildId, GuildName = Guild.GuildName, Position = GuildPosition.MASTER });

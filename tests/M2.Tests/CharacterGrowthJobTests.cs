@@ -50,7 +50,7 @@ public class CharacterGrowthJobTests
     }
 
     [Fact]
-    public void Job26_CharacterSkillRaisedALevel()
+    public void Job26_CharacterSkillRaisedFreeThenForAStone()
     {
         mClient.ToTown();
         int exceptions = EngineHost.Exceptions.Count;
@@ -71,6 +71,23 @@ public class CharacterGrowthJobTests
 
         // Its first level costs no stone and no gold (Skill_Level_Up_Cost COST_LV1, RUBIT_LV1).
         Assert.Equal(2, mClient.Servers.Account.PcClass.SkillDataList.Single(k => k.SkillId == 650).SkillLevel);
+
+        // The level-up's cut scene closed once it has played, the next level: one skill stone
+        // (ITEM_SKILL_STONE_650, COST_LV2) and 100 gold (RUBIT_LV2).
+        int stones = Player.Instance.GetAsset(ItemCategory.SKILL_STONE);
+        int gold = mClient.Servers.Account.PlayerAssetMap[800];
+        Assert.Equal(mClient.Servers.Account.PlayerAssetMap[650], stones);
+        mClient.TapWhenShown("CutSceneSkillLevelUp/ConfirmListener");
+        mClient.Tap("SkillLevelUp/SkillLevelUpClickListener");
+        mClient.RunUntil(() => pc.SkillDatas.Single(k => k.SkillId == 650).SkillLevel == 3, "the skill's second level up");
+
+        Assert.Equal(stones - 1, Player.Instance.GetAsset(ItemCategory.SKILL_STONE));
+        lock (mClient.Servers.Account)
+        {
+            Assert.Equal(3, mClient.Servers.Account.PcClass.SkillDataList.Single(k => k.SkillId == 650).SkillLevel);
+            Assert.Equal(stones - 1, mClient.Servers.Account.PlayerAssetMap[650]);
+            Assert.Equal(gold - 100, mClient.Servers.Account.PlayerAssetMap[800]);
+        }
         NoNewExceptions(exceptions);
 
         mClient.ToWorldMap();
@@ -99,6 +116,90 @@ public class CharacterGrowthJobTests
         Assert.Equal(2, mClient.Servers.Account.PcClass.Grade);
         Assert.Equal(0, mClient.Servers.Account.PlayerAssetMap[653]);
         Assert.Equal(0, Player.Instance.GetAsset(653));
+        NoNewExceptions(exceptions);
+
+        mClient.ToWorldMap();
+    }
+
+    [Fact]
+    public void Job30_CharacterRenamedWithATicket()
+    {
+        mClient.ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+        string before = Player.Instance.Name;
+
+        // The bag's normal items, the rename ticket (a use item), use, the new name, change, the
+        // success dialog.
+        mClient.Tap("ExpendableListener");
+        OnTop(UIPageKind.Page_ItemInventory);
+        mClient.Tap("NormalItemTab/EventListener");
+        mClient.Tap("ItemRecyclingContent/Slot0/SLOT(Clone)");
+        OnTop(UIPageKind.Page_Item_Info);
+        mClient.Tap("PageItemInfo/itemInfo/UseListener");
+        OnTop(UIPageKind.Page_ChangeInfo);
+        mClient.Type("PageChangeInfo/NewNameInput", "Renamed");
+        mClient.Tap("PageChangeInfo/ChangeNameListener");
+        mClient.TapWhenShown("SystemDialog/PositiveListener");
+        mClient.RunUntil(() => M2.UI.GetCurrentAdditivePageKind() != UIPageKind.Page_ChangeInfo, "the change page's close");
+
+        Assert.Equal("Renamed", Player.Instance.Name);
+        lock (mClient.Servers.Account)
+        {
+            Assert.Equal("Renamed", mClient.Servers.Account.Name);
+            Assert.Equal("Renamed", mClient.Servers.Account.UserData.PcData.Name);
+            // The name as it was, for the other tests.
+            mClient.Servers.Account.Name = before;
+            mClient.Servers.Account.UserData.PcData.Name = before;
+        }
+        Player.Instance.SetName(before);
+        NoNewExceptions(exceptions);
+
+        mClient.ToWorldMap();
+    }
+
+    [Fact]
+    public void Job25_HeroFedToALevelUpShowsIt()
+    {
+        mClient.ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+
+        // A hero of the roster, its growth page, the level 2 hero of the feed list, level up.
+        mClient.Tap("CharacterListener");
+        OnTop(UIPageKind.Page_CharacterSelect);
+        mClient.Tap("CharacterContent/Slot0/Bundles0/SlotRoot/SLOT(Clone)");
+        OnTop(UIPageKind.Page_CharacterInfo);
+        mClient.Tap("NpcDevelopListener");
+        OnTop(UIPageKind.Page_Class_Develop);
+        PageClassDevelop develop = M2.UI.GetCurrentAdditivePage<PageClassDevelop>();
+        long target = (long)develop.DevelopInfo.TargetSlot.Key;
+        M2Client.NpcClassData hero = Player.Instance.GetNpcClassData(target);
+        int level = hero.Level, exp = hero.Exp;
+        UISlot feed = develop.ClassDevelopInventoryScrollView.GetComponentsInChildren<UISlot>().First(s => (long)s.Key == 7300);
+        mClient.Tap("ClassDevelopInventoryScrollView/RecyclingContent/" + feed.transform.parent.name + "/SLOT(Clone)");
+        mClient.Tap("TwoBtnGoodsPoint/EventListener");
+        // The check page asks first when the roster would keep five heroes or fewer.
+        EngineHost.RunFrames(5);
+        if (M2.UI.GetCurrentAdditivePageKind() == UIPageKind.Page_Npc_CheckCondition)
+            mClient.Tap("PageNpcCheckCondition/ConfirmListener");
+
+        // A level 2 hero gives FEED_EXP_G1 100 at 150% for the same attribute: a level (REQUIRE_EXP_G1
+        // 100 at level 1), shown by the class-up cut scene.
+        OnTop(UIPageKind.CutScene_ClassUp);
+        Assert.Equal(level + 1, (int)hero.Level);
+        Assert.False(Player.Instance.NpcDic.ContainsKey(7300));
+        lock (mClient.Servers.Account)
+        {
+            SytaVia.NpcClassData kept = mClient.Servers.Account.NpcClassDataList.Single(n => n.Id == target);
+            Assert.Equal(level + 1, kept.Level);
+            Assert.Equal((int)hero.Exp, kept.Exp);
+            Assert.DoesNotContain(mClient.Servers.Account.NpcClassDataList, n => n.Id == 7300);
+            // The hero as it was, for the other tests.
+            kept.Level = (short)level;
+            kept.Exp = exp;
+        }
+        hero.Level = level;
+        hero.Exp = exp;
+        mClient.TapWhenShown("CutSceneClassUp/ConfiremListener");
         NoNewExceptions(exceptions);
 
         mClient.ToWorldMap();
