@@ -103,6 +103,9 @@ namespace M2Servers
         // The lands (LandIndex the world map's land slot, TableId the Land row, CurrProduce what it
         // still holds, ProduceFinishTime when its next batch is ready).
         public List<LandData> LandDataList = new List<LandData>();
+        // The event on one of the lands (LandId the land's, Type its Land_Event_Type row, Sequence
+        // the id its stage's entry names), sent at login; none while null.
+        public LandEventStageCln LandEvent;
         public GuildInfo Guild;
         public List<GuildMemberInfo> MemberList = new List<GuildMemberInfo>();
         /// <summary>The other guilds of the server (each with its members), and those the character asked to join.</summary>

@@ -177,7 +177,7 @@ namespace UnityEngine
         public Component GetComponentInChildren(Type type, bool includeInactive)
         {
             List<Component> l = EngineCore.Collect(this, type, includeInactive, true, 1);
-            return l.Count > 0 ? l[0] : EngineCore.BlankComponent(this, type);
+            return l.Count > 0 ? l[0] : EngineCore.BlankComponentInChild(this, type);
         }
         public T GetComponentInChildren<T>() => (T)(object)GetComponentInChildren(typeof(T), false);
         public T GetComponentInChildren<T>(bool includeInactive) => (T)(object)GetComponentInChildren(typeof(T), includeInactive);

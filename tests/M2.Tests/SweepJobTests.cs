@@ -1,0 +1,157 @@
+using System;
+using System.Linq;
+using M2Android;
+using M2Share.Packet.CGPacket;
+using M2UnityHost;
+using SytaVia;
+using UnityEngine;
+using Xunit;
+
+// Job 15 from the world map by a player's taps: a stage cleared at three stars run by the auto
+// battle (a continuous battle with its stop conditions), stopped by the player; the sweep and the
+// offline battle are offered only on RAID stages, whose party setting the client has no controller
+// for. Job 18's land event: a land's event (the account's, pushed at login) opens its stage's party
+// setting.
+[Collection("Client")]
+public class SweepJobTests
+{
+    readonly ClientFixture mClient;
+
+    public SweepJobTests(ClientFixture client)
+    {
+        mClient = client;
+    }
+
+    /// <summary>
+    /// The player logs in again (the sign-in SDK's account menu, the title's tap): the client
+    /// takes the account's state at login (its stage history, its class, its lands' event).
+    /// </summary>
+    void LogInAgain()
+    {
+        RalleTixSDK.getInstance().SignOut();
+        mClient.RunUntil(() => M2.UI.GetCurrentPageKind() == UIPageKind.Main_Title && M2.UI.GetCurrentPage<UITitle>().LoginFSM.GetCurrentState() == (int)LoginState.READY, "the title");
+        mClient.Tap("UITitle/BackgroundListener");
+        mClient.RunUntil(() => User.Instance.HasServerData && M2.UI.GetCurrentPageKind() == UIPageKind.Page_WorldMap_Main, "the world map after login", 30 * 60);
+        mClient.RunUntil(() => !WorldMapController.Instance.IsCameraMoving, "the world map's camera still");
+    }
+
+    // Job 15: with the stage isle's first stage cleared at three stars (the auto battle's
+    // condition) and the character's skill tree chosen (the start's check), its party setting's
+    // auto battle: the stop conditions, then the stage entered as a continuous battle, which the
+    // player stops.
+    [Fact]
+    public void AutoBattleRunsAClearedStageUntilThePlayerStopsIt()
+    {
+        var account = mClient.Servers.Account;
+        int stageId = (int)M2TableDB.Stage.GetDataByNAME(M2TableDB.Spot.GetDataByNAME("SPOT_1").STAGE_[0]).ID;
+        StageHistory history;
+        StageHistory before;
+        SkillTreeType tree;
+        lock (account)
+        {
+            history = account.StageHistoryList.FirstOrDefault(h => h.StageId == stageId);
+            before = history == null ? null : new StageHistory { StageId = stageId, StageClearCount = history.StageClearCount, HighestStageClearLevel = history.HighestStageClearLevel };
+            if (history == null)
+                account.StageHistoryList.Add(history = new StageHistory { StageId = stageId, StageClearCount = 1 });
+            history.HighestStageClearLevel = Math.Max(3, history.HighestStageClearLevel);
+            tree = account.PcClass.SkillTreeType;
+            if (tree == SkillTreeType.NONE)
+                account.PcClass.SkillTreeType = SkillTreeType.SKILL_TREE1;
+        }
+        LogInAgain();
+        int exceptions = EngineHost.Exceptions.Count;
+        int clears = history.StageClearCount;
+
+        mClient.Tap("PageWorldMap/SpotRootListener");
+        mClient.TapWhenShown("SkyIsle_SpotSkyIsle/NamePanelListener");
+        mClient.TapWhenShown("Stage0/BundleData/NormalRoot/EnterListener");
+        mClient.WaitForTop(UIPageKind.Page_PartySetting);
+        // A normal stage's party setting offers no sweep (nor offline battle): RAID stages only.
+        Assert.Null(ClientHost.Find("PagePartySetting/InstantClearListener"));
+        mClient.Tap("PagePartySetting/AutoStartListener");
+        mClient.WaitForTop(UIPageKind.Page_AutoBattleCondition);
+        // The stage's stop conditions, each checked: the defeat, the character's top level, the
+        // assets' and the inventory's limits.
+        var condition = M2.UI.GetCurrentAdditivePage<PageAutoBattleCondition>();
+        Assert.Equal(GBattleZoneHelper.AUTO_BATTLE_END_TYPE.BATTLE_DEFEAT, condition.EndTypeSlots[0].EndType);
+        Assert.All(condition.EndTypeSlots, s => Assert.True(s.AutoBattleEndTypeCheck));
+        mClient.Tap("PageAutoBattleCondition/Confirm");
+        mClient.WaitForPage(UIPageKind.Page_BattleZone_Battle);
+
+        Assert.Equal(stageId, Player.Instance.CurrentPartyStageId);
+        Assert.True(GBattleZoneHelper.IsContinuousBattle);
+        var entry = Assert.IsType<CGEnterStageReqPacket>(GBattleZoneHelper.AutoBattleSavedPacket);
+        Assert.Equal(stageId, entry.StageId);
+        Assert.True(entry.IsContinuousBattle);
+        Assert.Contains(GBattleZoneHelper.AUTO_BATTLE_END_TYPE.BATTLE_DEFEAT, GBattleZoneHelper.AutoBattleEndTypeList);
+
+        // The player stops the run (the system bar's stop button, confirmed); the stage's timer
+        // then ends the battle, back in the town, nothing more cleared.
+        mClient.Tap("PAGE_SYSTEM/StopContinuousBattleListener");
+        mClient.TapWhenShown("SystemDialog/PositiveListener");
+        Assert.False(GBattleZoneHelper.IsContinuousBattle);
+        Assert.Null(GBattleZoneHelper.AutoBattleSavedPacket);
+        mClient.RunUntil(() => M2.UI.GetCurrentPageKind() == UIPageKind.Page_Town_Main, "the battle ended by its timer", 30 * 60);
+        lock (account)
+            Assert.Equal(clears, history.StageClearCount);
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+        mClient.ToWorldMap();
+
+        // The account as the other tests know it, taken at a login.
+        lock (account)
+        {
+            account.StageHistoryList.Remove(history);
+            if (before != null)
+                account.StageHistoryList.Add(before);
+            account.PcClass.SkillTreeType = tree;
+        }
+        LogInAgain();
+    }
+
+    // Job 18 (land event): a land with an event (the account's, pushed at login: its Land row's
+    // stage, its Land_Event level) shows it on its isle; a tap opens the event's party setting,
+    // the land event's (its stage, its sequence). Its start is refused by the skill tree check.
+    [Fact]
+    public void LandEventOpensItsStagesPartySetting()
+    {
+        var account = mClient.Servers.Account;
+        var land = account.LandDataList.Single(l => l.LandIndex == 0);
+        var type = M2TableDB.Land_Event_Type.GetDataByTYPE(LandEventStageType.MONSTER.ToString());
+        var stage = M2TableDB.Stage.GetDataByNAME(M2TableDB.Land.GetDataByID(land.TableId).STAGE);
+        lock (account)
+            account.LandEvent = new LandEventStageCln
+            {
+                LandId = land.LandId, TableId = land.TableId, Type = LandEventStageType.MONSTER, Sequence = 7501,
+                CreateTime = DateTime.UtcNow, ExpiredTime = DateTime.UtcNow.AddMinutes(type.EVENT_TIME),
+                ClearCount = type.CLEAR_COUNT, LandEventLevel = (byte)account.PcClass.Level,
+            };
+        LogInAgain();
+        int exceptions = EngineHost.Exceptions.Count;
+        Assert.True(Player.Instance.GetLandData(land.LandIndex).HasLandEvent());
+
+        // The town map's way to the lands, as job 10 goes.
+        mClient.ToTown();
+        mClient.Tap("PageTown/TownMapListener");
+        mClient.WaitForPage(UIPageKind.Page_TownMap_Main);
+        mClient.RunUntil(() => !CutSceneMgr.Instance.IsShowCutScene, "the town map's camera at rest");
+        mClient.Tap("PageTownMap/LandListener");
+        mClient.WaitForPage(UIPageKind.Page_WorldMap_Main);
+        mClient.TapWhenShown("SkyIsle_LandSkyIsle/SubListener");
+        mClient.WaitForTop(UIPageKind.Page_PartySetting);
+
+        var page = M2.UI.GetCurrentAdditivePage<PagePartySetting>();
+        Assert.Equal(StageType.LANDEVENT, page.mStageType);
+        Assert.Equal((int)stage.ID, page.StageId);
+        Assert.True(page.GetComponent<PagePartySettingLandEventController>().enabled);
+        Assert.Equal(7501, (long)Player.Instance.GetLandData(land.LandIndex).GetLandEventData().LandEventSequence);
+        Assert.NotNull(ClientHost.Find("PagePartySetting/StartGoodsPointButton/EventListener"));
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+        mClient.ToWorldMap();
+
+        // The account as the other tests know it: no land event, taken at a login.
+        lock (account)
+            account.LandEvent = null;
+        LogInAgain();
+        Assert.False(Player.Instance.GetLandData(land.LandIndex).HasLandEvent());
+    }
+}
