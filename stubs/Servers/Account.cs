@@ -151,8 +151,10 @@ namespace M2Servers
             }
 
             // The character knows its class's skill at level 1 (to raise it); it is at its grade's
-            // top level and exp (MAX_LEVEL_GRADE1 10, PC_Class_Level_Up 1000), to be promoted.
-            PcClass = new PcClassData { Id = PcId, ClassId = 1, Grade = 1, Level = 10, Exp = 1000, SkillDataList = new List<BaseSkillData> { new BaseSkillData { SkillId = 650, SkillLevel = 1 } } };
+            // top level and exp (MAX_LEVEL_GRADE1 10, PC_Class_Level_Up 1000), to be promoted. At
+            // that level (PC_SKILL_TREE_REQUIRE_LEVEL 10) it has picked its skill tree, the first
+            // (its class's tree groups name no skills: its skills stay those of its SKILL_GROUP).
+            PcClass = new PcClassData { Id = PcId, ClassId = 1, Grade = 1, Level = 10, Exp = 1000, SkillTreeType = SkillTreeType.SKILL_TREE1, SkillDataList = new List<BaseSkillData> { new BaseSkillData { SkillId = 650, SkillLevel = 1 } } };
             TownData = new TownData { TownLevel = 1 };
             // The town's buildings by site (the Building rows): site 0 empty to build on, a temple
             // to dye, a market that a battle left to restore, a shop to search goods in, a
