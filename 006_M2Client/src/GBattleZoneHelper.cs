@@ -2182,14 +2182,14 @@ public static class GBattleZoneHelper
 	{
 		List<QuestType, int> equipList = new List<QuestType, int>();
 
-		if (Player.Instance.HasCompleteStoryQuest(QuestType.STORY_NORMAL))
+		if (Player.Instance.HasCompleteStoryQuest(QuestType.StoryMain))
         {
-			equipList.Add(QuestType.STORY_NORMAL, Player.Instance.GetCurrentStoryQuest(QuestType.STORY_NORMAL).Id);
+			equipList.Add(QuestType.StoryMain, Player.Instance.GetCurrentStoryQuest(QuestType.StoryMain).Id);
         }
 
-		if (Player.Instance.HasCompleteStoryQuest(QuestType.STORY_HARD))
+		if (Player.Instance.HasCompleteStoryQuest(QuestType.StorySub))
         {
-			equipList.Add(QuestType.STORY_HARD, Player.Instance.GetCurrentStoryQuest(QuestType.STORY_HARD).Id);
+			equipList.Add(QuestType.StorySub, Player.Instance.GetCurrentStoryQuest(QuestType.StorySub).Id);
         }
 
 		equipList.AddRange(Player.Instance.GetCompleteDailyQuestIdList(QuestType.DAILY));

@@ -110,7 +110,8 @@ namespace M2Servers
         /// <summary>
         /// A spot's star reward, taken once: the stars of the spot's stages (their highest clear
         /// levels) must reach the reward's count (SharedConfig SPOT_STAR_REWARD_COUNT, by the mask's
-        /// step); the account's reward info of the spot keeps the mask.
+        /// step); the account's reward info of the spot keeps the mask, and the reward (the Spot
+        /// row's STAR_REWARD and STAR_REWARD_COUNT of the step) comes as a mail.
         /// </summary>
         GCGetSpotStarRewardAnsPacket SpotStarReward(Account account, CGGetSpotStarRewardReqPacket request)
         {
@@ -132,6 +133,14 @@ namespace M2Servers
                 info.RewardMask |= request.SpotRewardMaskType;
                 if (!account.SpotRewardInfoList.Contains(info))
                     account.SpotRewardInfoList.Add(info);
+                var mail = new MailData
+                {
+                    MailId = account.MailList.Select(m => m.MailId).DefaultIfEmpty(6000).Max() + 1, Category = MailTabCategory.Normal, Purpose = MailPurpose.SpotStarReward,
+                    ReceiverPcId = account.PcId, Content = (string)spot["STRING"], ItemTableId = ItemId((string)spot["STAR_REWARD_0" + (step + 1)]), ItemAmount = (short)(int)spot["STAR_REWARD_COUNT_0" + (step + 1)],
+                    SendTime = System.DateTime.UtcNow, ExpireTime = System.DateTime.UtcNow.AddDays(7), OpenableTime = System.DateTime.UtcNow,
+                };
+                account.MailList.Add(mail);
+                answer.MailIdSet.Add(mail.MailId);
             }
             answer.SpotRewardInfo = info;
             return answer;
