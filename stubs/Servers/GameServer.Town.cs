@@ -40,7 +40,36 @@ namespace M2Servers
                 return new List<PacketBase> { new GCTraderQuotationAnsPacket { TradeRateId = TradeRateId(), RemainTrade = RemainTrade(account), ExpiredTime = NextQuotation() } };
             if (packet is CGSellProductReqPacket)
                 return SellProduct(account, (CGSellProductReqPacket)packet);
+            if (packet is CGMoveBuildingReqPacket)
+                return MoveBuilding(account, (CGMoveBuildingReqPacket)packet);
             return null;
+        }
+
+        /// <summary>
+        /// A building moved to another site of its kind (main sites below 128, sub sites from
+        /// 128): what stands there, if anything, takes its place; the town synced to the client.
+        /// </summary>
+        List<PacketBase> MoveBuilding(Account account, CGMoveBuildingReqPacket request)
+        {
+            var answer = new GCMoveBuildingAnsPacket();
+            var town = account.TownData.BuildingMap;
+            BuildingDataBase from, to;
+            town.TryGetValue(request.FromSiteIndex, out from);
+            town.TryGetValue(request.ToSiteIndex, out to);
+            if (from == null || request.FromSiteIndex == request.ToSiteIndex || (request.FromSiteIndex < 128) != (request.ToSiteIndex < 128))
+            {
+                answer.ErrorCode = ContentsErrorCode.INVALID_BUILDING_SITE_INDEX;
+                return new List<PacketBase> { answer };
+            }
+            town.Remove(request.FromSiteIndex);
+            if (to != null)
+            {
+                to.SiteIndex = request.FromSiteIndex;
+                town[request.FromSiteIndex] = to;
+            }
+            from.SiteIndex = request.ToSiteIndex;
+            town[request.ToSiteIndex] = from;
+            return new List<PacketBase> { new GCSyncTownNotifyPacket { TownData = account.TownData }, answer };
         }
 
         /// <summary>

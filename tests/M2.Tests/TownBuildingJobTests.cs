@@ -183,4 +183,40 @@ public class TownBuildingJobTests
 
         ToWorldMap();
     }
+
+    /// <summary>A building moved from its info page (its move button) to another site by a tap on that site.</summary>
+    void MoveBuilding(int from, int to)
+    {
+        TapSite(from);
+        mClient.WaitForTop(UIPageKind.Page_BuildingInfo);
+        mClient.Tap("PageBuildingInfo/MoveListener");
+        mClient.RunUntil(() => M2.UI.GetAdditivePageCount() == 0 && TownController.Instance.GetSiteSlots()[to].MovementArrow.activeSelf, "site " + to + " offered to move to");
+        TapSite(to);
+    }
+
+    // Job 6 (move): the temple moved from its info page to the first site (whatever stands there
+    // takes its place), on the map and in the account; then moved back.
+    [Fact]
+    public void BuildingIsMovedToAnotherSite()
+    {
+        var account = mClient.Servers.Account;
+        ToTownMap();
+        int exceptions = EngineHost.Exceptions.Count;
+        var before = Player.Instance.SiteDic[0].Building.Category;
+
+        MoveBuilding(1, 0);
+        mClient.RunUntil(() => Player.Instance.SiteDic[0].Building.Category == BuildingCategory.TEMPLE, "the temple moved");
+        Assert.Equal(before, Player.Instance.SiteDic[1].Building.Category);
+        Assert.Equal(BuildingCategory.TEMPLE, TownController.Instance.GetSiteSlots()[0].BuildingCategory);
+        Assert.Equal(BuildingCategory.TEMPLE, account.TownData.BuildingMap[0].Category);
+        Assert.Equal(0, account.TownData.BuildingMap[0].SiteIndex);
+
+        MoveBuilding(0, 1);
+        mClient.RunUntil(() => Player.Instance.SiteDic[1].Building.Category == BuildingCategory.TEMPLE, "the temple moved back");
+        Assert.Equal(before, Player.Instance.SiteDic[0].Building.Category);
+        Assert.Equal(BuildingCategory.TEMPLE, account.TownData.BuildingMap[1].Category);
+        Assert.Equal(exceptions, EngineHost.Exceptions.Count);
+
+        ToWorldMap();
+    }
 }
