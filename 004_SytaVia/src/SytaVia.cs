@@ -671,7 +671,7 @@ namespace SytaVia
 		REPAIR = 20,
 		DESTROY = 21,
 		CREATE = 22,
-		COMPLETE = 23,
+		COMPLETE = NORMAL,
 		RestoreComplete = 24,
 		construct = BUILDING,
 		destroyed = RESTORE,

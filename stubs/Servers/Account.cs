@@ -81,6 +81,8 @@ namespace M2Servers
         };
         /// <summary>The sales at the trader today.</summary>
         public int TradeCount;
+        /// <summary>When each producing building category's produce started piling up (GCGenerateNotifyPacket).</summary>
+        public Dictionary<BuildingCategory, DateTime> GenerateMap = new Dictionary<BuildingCategory, DateTime>();
         /// <summary>The goods that the last search of each building category found (GCSendGoodsListAnsPacket).</summary>
         public Dictionary<BuildingCategory, List<RewardObject>> SearchGoods = new Dictionary<BuildingCategory, List<RewardObject>>();
         public List<StageHistory> StageHistoryList = new List<StageHistory>();
@@ -161,6 +163,11 @@ namespace M2Servers
             TownData.BuildingMap[2] = new BuildingDataBase { Id = 3, SiteIndex = 2, BuildingTableId = 302, Category = BuildingCategory.MARKET, Level = 1, State = BuildingState.RESTORE };
             TownData.BuildingMap[3] = new BuildingDataBase { Id = 4, SiteIndex = 3, BuildingTableId = 303, Category = BuildingCategory.SHOP, Level = 1, State = BuildingState.NORMAL };
             TownData.BuildingMap[4] = new BuildingDataBase { Id = 5, SiteIndex = 4, BuildingTableId = 304, Category = BuildingCategory.TRADER, Level = 1, State = BuildingState.NORMAL };
+            // A mine whose ore (Building_Generate's reward) has piled up for an hour, and a storehouse
+            // (its depot for the bag's goods).
+            TownData.BuildingMap[5] = new BuildingDataBase { Id = 6, SiteIndex = 5, BuildingTableId = 7200, Category = BuildingCategory.GetOre, Level = 1, State = BuildingState.NORMAL };
+            TownData.BuildingMap[6] = new BuildingDataBase { Id = 7, SiteIndex = 6, BuildingTableId = 7201, Category = BuildingCategory.STORAGE, Level = 1, State = BuildingState.NORMAL };
+            GenerateMap[BuildingCategory.GetOre] = DateTime.UtcNow.AddHours(-1);
             // Food (FOOD_01) to sell at the trader.
             PlayerAssetMap[300] = 500;
             DeckId = new DeckId { PcDbIdMain = PcId, NpcIdList = new List<long>() };

@@ -42,7 +42,75 @@ namespace M2Servers
                 return SellProduct(account, (CGSellProductReqPacket)packet);
             if (packet is CGMoveBuildingReqPacket)
                 return MoveBuilding(account, (CGMoveBuildingReqPacket)packet);
+            if (packet is CGHarvestMineReqPacket)
+                return HarvestMine(account, (CGHarvestMineReqPacket)packet);
+            if (packet is CGMoveToDepotReqPacket)
+                return MoveToDepot(account, (CGMoveToDepotReqPacket)packet);
             return null;
+        }
+
+        /// <summary>The login's notice of when each producing building's produce started piling up.</summary>
+        public static GCGenerateNotifyPacket GenerateNotice(Account account)
+        {
+            return new GCGenerateNotifyPacket { GenerateMap = new Dictionary<BuildingCategory, DateTime>(account.GenerateMap) };
+        }
+
+        /// <summary>
+        /// A producing building's pile harvested: its Building_Generate row (of the building's
+        /// category and level) fills GENERATE_MAX_VALUE of GENERATE_REWARD in GENERATE_TIME seconds
+        /// since the pile started; what has piled up is given, and the pile starts again.
+        /// </summary>
+        List<PacketBase> HarvestMine(Account account, CGHarvestMineReqPacket request)
+        {
+            var answer = new GCHarvestMineAnsPacket { Category = request.Category };
+            var building = account.TownData.BuildingMap.Values.FirstOrDefault(b => b.Category == request.Category && b.State == BuildingState.NORMAL);
+            var generate = building == null ? null : DesignTables.Rows("Building_Generate").Where(r => (string)r["BUILDING_CATEGORY"] == request.Category.ToString() && (int)r["REQUIRE_LEVEL"] <= building.Level).LastOrDefault();
+            DateTime start;
+            if (generate == null || !account.GenerateMap.TryGetValue(request.Category, out start))
+            {
+                answer.ErrorCode = ContentsErrorCode.INVALID_BUILDING_STATE;
+                return new List<PacketBase> { answer };
+            }
+            var now = DateTime.UtcNow;
+            int amount = Util.GetRechargeAssetCountSec((int)generate["GENERATE_MAX_VALUE"], (int)generate["GENERATE_TIME"], start, now);
+            int item = ItemId((string)generate["GENERATE_REWARD"]);
+            if (amount <= 0 || item == 0)
+            {
+                answer.ErrorCode = ContentsErrorCode.INVALID_BUILDING_STATE;
+                return new List<PacketBase> { answer };
+            }
+            int have;
+            account.PlayerAssetMap.TryGetValue(item, out have);
+            account.PlayerAssetMap[item] = have + amount;
+            account.GenerateMap[request.Category] = now;
+            answer.RewardItemId = item;
+            answer.RewardAmount = amount;
+            answer.UtcTime = now;
+            return new List<PacketBase> { AssetNotice(account, AssetUpdateReason.Building_GenerateGoods, item), answer };
+        }
+
+        /// <summary>
+        /// Goods moved between the bag and the storehouse's depot (Dest the side they go to):
+        /// each item of the request on the other side moves, and is synced to the client.
+        /// </summary>
+        List<PacketBase> MoveToDepot(Account account, CGMoveToDepotReqPacket request)
+        {
+            var answer = new GCMoveToDepotAnsPacket();
+            var from = request.Dest == ItemInventoryType.DEPOT ? ItemInventoryType.INVENTORY : ItemInventoryType.DEPOT;
+            var moved = account.EquipItemList.Where(i => request.ItemIdList != null && request.ItemIdList.Contains(i.ItemId) && i.InvenType == (byte)from).ToList();
+            if (moved.Count == 0 || (request.Dest != ItemInventoryType.DEPOT && request.Dest != ItemInventoryType.INVENTORY))
+            {
+                answer.ErrorCode = ContentsErrorCode.NOT_ENOUGH_ITEM;
+                return new List<PacketBase> { answer };
+            }
+            var results = new List<PacketBase>();
+            foreach (var item in moved)
+            {
+                item.InvenType = (byte)request.Dest;
+                results.Add(new GCSyncEquipItemNotifyPacket { ItemData = item });
+            }
+            results.Add(answer);
+            return results;
         }
 
         /// <summary>

@@ -92,6 +92,7 @@ namespace M2Servers
             {
                 // One page answer carries a whole list of the account, so a list takes one page.
                 results.AddRange(TripLoginData(account));
+                results.Add(GenerateNotice(account));
                 results.Add(new GCLoginDataAnsPacket { TotalNpcPage = (ushort)Math.Min(1, account.NpcClassDataList.Count), TotalEquipItemPage = (ushort)Math.Min(1, account.EquipItemList.Count) });
             }
             else if (packet is CGLoadMailReqPacket)

@@ -219,4 +219,57 @@ public class TownBuildingJobTests
 
         ToWorldMap();
     }
+
+    // Job 6 (harvest): the mine's pile of ore (its harvest icon up) harvested by a tap on its site:
+    // the pile's goods given and its pile started again, in the account too.
+    [Fact]
+    public void MinesPileIsHarvested()
+    {
+        var account = mClient.Servers.Account;
+        int food = account.PlayerAssetMap[300];
+        ToTownMap();
+        int exceptions = EngineHost.Exceptions.Count;
+
+        mClient.RunUntil(() => TownController.Instance.GetSiteSlots()[5].IsHarvest(), "the mine's harvest icon");
+        var piled = Player.Instance.GetBuildingProduceTime(BuildingCategory.GetOre);
+        TapSite(5);
+        mClient.RunUntil(() => Player.Instance.GetBuildingProduceTime(BuildingCategory.GetOre) > piled, "the mine harvested");
+        Assert.Equal(account.GenerateMap[BuildingCategory.GetOre], Player.Instance.GetBuildingProduceTime(BuildingCategory.GetOre));
+        Assert.True(account.PlayerAssetMap[300] > food);
+        Assert.Equal(account.PlayerAssetMap[300], Player.Instance.GetAsset(300));
+        mClient.RunUntil(() => !TownController.Instance.GetSiteSlots()[5].IsHarvest(), "the harvest icon down");
+        Assert.Equal(exceptions, EngineHost.Exceptions.Count);
+
+        ToWorldMap();
+    }
+
+    // Job 8 (storehouse): an item of the bag moved to the storehouse's depot from its info page
+    // (the storage page), in the client and the account; then moved back to the bag.
+    [Fact]
+    public void GoodsAreMovedToTheDepot()
+    {
+        var account = mClient.Servers.Account;
+        ToTownMap();
+        int exceptions = EngineHost.Exceptions.Count;
+
+        TapSite(6);
+        mClient.WaitForTop(UIPageKind.Page_BuildingInfo);
+        mClient.Tap("PageBuildingInfo/StorageListener");
+        mClient.WaitForTop(UIPageKind.Page_Storage);
+        var page = M2.UI.GetCurrentAdditivePage<PageTownMapStorage>();
+        long item = page.CurrentShowInventoryList[0];
+        mClient.Tap("InventoryRecyclingContent/Slot0/SLOT(Clone)");
+        mClient.Tap("PageTownMapStorage/ToStorage");
+        mClient.RunUntil(() => Player.Instance.GetEquipDataByEquipItemDbId(item).InvenType == ItemInventoryType.DEPOT, "the item in the depot");
+        Assert.Equal((byte)ItemInventoryType.DEPOT, account.EquipItemList.First(i => i.ItemId == item).InvenType);
+        Assert.Contains(item, page.CurrentShowStorageList.Select(i => (long)i));
+
+        mClient.Tap("StorageRecyclingContent/Slot0/SLOT(Clone)");
+        mClient.Tap("PageTownMapStorage/ToInventory");
+        mClient.RunUntil(() => Player.Instance.GetEquipDataByEquipItemDbId(item).InvenType == ItemInventoryType.INVENTORY, "the item back in the bag");
+        Assert.Equal((byte)ItemInventoryType.INVENTORY, account.EquipItemList.First(i => i.ItemId == item).InvenType);
+        Assert.Equal(exceptions, EngineHost.Exceptions.Count);
+
+        ToWorldMap();
+    }
 }
