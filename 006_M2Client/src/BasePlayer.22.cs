@@ -446,8 +446,8 @@ public partial class BasePlayer
         {
             var dataItem = enumer.Current.Value;
             BuildSpotType buildSpot = M2EnumHelper.ToEnumFast<BuildSpotType>(dataItem.BUILD_SPOT, BuildSpotType.NORMAL);
-            if (buildSpot == BuildSpotType.NORMAL) continue;
-            // Returns false from the whole check at the first non-normal building that lacks an
+            if (buildSpot != BuildSpotType.SPOT_TYPE_02) continue;
+            // Returns false from the whole check at the first sub-spot building that lacks an
             // empty slot. The order of rowsByID decides which building that is.
             if (!IsConstructSubBuildingEnoughEmptySlot(dataItem)) return false;
             if (IsConstructSubBuildingEnoughPrice(dataItem)) return true;

@@ -653,7 +653,7 @@ public class PageBuildingInfo : PageView
             SetBattleInfo(0, curMonsterStatGroupData.MAX_HP, checkMonsterStatGroupData.MAX_HP, M2Util.OutputString(M2StrID.TOWNMAP_BUILDINGINFO_BATTLEINFO_DURABILITY, StringType.UI));
 
             // 방어 타입인 경우만
-            if (CurrentSpotType == SytaVia.BuildSpotType.DEFENCE)
+            if (CurrentSpotType == SytaVia.BuildSpotType.SPOT_TYPE_02)
             {
                 SetBattleInfo(1, curMonsterStatGroupData.ATK, checkMonsterStatGroupData.ATK, M2Util.OutputString(M2StrID.TOWNMAP_BUILDINGINFO_ATK, StringType.UI));
                 SetBattleAttackInfo(2);
@@ -668,7 +668,7 @@ public class PageBuildingInfo : PageView
             SetBattleInfo(0, monsterStatGroupData.MAX_HP, 0, M2Util.OutputString(M2StrID.TOWNMAP_BUILDINGINFO_BATTLEINFO_DURABILITY, StringType.UI));
 
             // 방어 타입인 경우만
-            if (CurrentSpotType == SytaVia.BuildSpotType.DEFENCE)
+            if (CurrentSpotType == SytaVia.BuildSpotType.SPOT_TYPE_02)
             {
                 SetBattleInfo(1, monsterStatGroupData.ATK, 0, M2Util.OutputString(M2StrID.TOWNMAP_BUILDINGINFO_ATK, StringType.UI));
                 SetBattleAttackInfo(2);
@@ -721,7 +721,7 @@ public class PageBuildingInfo : PageView
 
         // Defence spots already use slots 0 to 2 (durability, attack, description), so the buff
         // goes in slot 3. Other spots use only slot 0, so it goes in slot 1.
-        int index = (CurrentSpotType == SytaVia.BuildSpotType.DEFENCE) ? 3 : 1;
+        int index = (CurrentSpotType == SytaVia.BuildSpotType.SPOT_TYPE_02) ? 3 : 1;
         if (IsLevelUpType())
         {
             // 현재 정보
@@ -1380,14 +1380,14 @@ public class PageBuildingInfo : PageView
             bool isBuildingSite = Player.Instance.IsBuildingSite((int)mSiteIndex);
             // Selling is offered only for defence spots that the player reports as a building
             // site. The level-up button on defence spots follows the same test.
-            SellListener.gameObject.SetActive(CurrentSpotType == SytaVia.BuildSpotType.DEFENCE && isBuildingSite);
+            SellListener.gameObject.SetActive(CurrentSpotType == SytaVia.BuildSpotType.SPOT_TYPE_02 && isBuildingSite);
             // The level-up controls appear only below the maximum level. At max, the consume set
             // and label are hidden.
             if (GM2DefineValue.GetBuildingMaxLevel(mBuildingName) != (short)mBuildingData.Level)
             {
                 ConsumeLabel.gameObject.SetActive(true);
 
-                if (CurrentSpotType == SytaVia.BuildSpotType.DEFENCE)
+                if (CurrentSpotType == SytaVia.BuildSpotType.SPOT_TYPE_02)
                 {
                     LevelUpListener.gameObject.SetActive(isBuildingSite);
                 }

@@ -168,6 +168,8 @@ namespace M2Servers
             TownData.BuildingMap[5] = new BuildingDataBase { Id = 6, SiteIndex = 5, BuildingTableId = 7200, Category = BuildingCategory.GetOre, Level = 1, State = BuildingState.NORMAL };
             TownData.BuildingMap[6] = new BuildingDataBase { Id = 7, SiteIndex = 6, BuildingTableId = 7201, Category = BuildingCategory.STORAGE, Level = 1, State = BuildingState.NORMAL };
             GenerateMap[BuildingCategory.GetOre] = DateTime.UtcNow.AddHours(-1);
+            // A tower on the sub site (the defence site that a building may be sold off).
+            TownData.BuildingMap[128] = new BuildingDataBase { Id = 129, SiteIndex = 128, BuildingTableId = 7202, Category = BuildingCategory.TOWER, Level = 1, State = BuildingState.NORMAL };
             // Food (FOOD_01) to sell at the trader.
             PlayerAssetMap[300] = 500;
             DeckId = new DeckId { PcDbIdMain = PcId, NpcIdList = new List<long>() };

@@ -1,10 +1,12 @@
 // Stand-in for the game's game server: the hand-written answers of the town's buildings, which
 // change the account's town (TownData.BuildingMap, by site index) as the design tables rule it:
 // a building started on a site (Building_Level's costs and build time of the next level), ended
-// once its time is up (a level up), restored after a battle (its restore costs), dyed
-// (Building_Color's costs), searched (Building_Search: its cost and time, the goods it finds,
-// bought), and food or resources sold at the trader. The costs are paid from the account's
-// assets of the item categories they name.
+// once its time is up (a level up), moved to another site, sold off a defence site (its SELL_
+// gains), restored after a battle (its restore costs), dyed (Building_Color's costs), searched
+// (Building_Search: its cost and time, the goods it finds, bought), a producing building's pile
+// harvested (Building_Generate), goods moved between the bag and the storehouse's depot, and
+// food or resources sold at the trader. The costs are paid from the account's assets of the item
+// categories they name.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -24,6 +26,8 @@ namespace M2Servers
                 return StartBuilding(account, (CGStartBuildingReqPacket)packet);
             if (packet is CGEndBuildingReqPacket)
                 return EndBuilding(account, (CGEndBuildingReqPacket)packet);
+            if (packet is CGSellBuildingReqPacket)
+                return SellBuilding(account, (CGSellBuildingReqPacket)packet);
             if (packet is CGEndRestoreBuildingReqPacket)
                 return RestoreBuilding(account, (CGEndRestoreBuildingReqPacket)packet);
             if (packet is CGChangeBuildingColorReqPacket)
@@ -193,6 +197,32 @@ namespace M2Servers
             building.State = BuildingState.NORMAL;
             answer.BuildingData = building;
             return new List<PacketBase> { answer };
+        }
+
+        /// <summary>
+        /// A building sold off its site (its Building row's SELL_BUILDING): its level's SELL_RUBIT,
+        /// SELL_FOOD and SELL_RESOURCES given, the site empty.
+        /// </summary>
+        List<PacketBase> SellBuilding(Account account, CGSellBuildingReqPacket request)
+        {
+            var answer = new GCSellBuildingAnsPacket { SiteIndex = request.SiteIndex };
+            BuildingDataBase building;
+            account.TownData.BuildingMap.TryGetValue(request.SiteIndex, out building);
+            var row = building == null ? null : DesignTables.Rows("Building").FirstOrDefault(r => (int)r["ID"] == building.BuildingTableId);
+            if (row == null || building.State != BuildingState.NORMAL || (string)row["SELL_BUILDING"] != "TRUE")
+            {
+                answer.ErrorCode = ContentsErrorCode.INVALID_BUILDING_STATE;
+                return new List<PacketBase> { answer };
+            }
+            var gains = Costs(BuildingLevel((string)row["NAME"], building.Level), "SELL_RUBIT", "SELL_FOOD", "SELL_RESOURCES");
+            foreach (var gain in gains)
+            {
+                int have;
+                account.PlayerAssetMap.TryGetValue(gain.Key, out have);
+                account.PlayerAssetMap[gain.Key] = have + gain.Value;
+            }
+            account.TownData.BuildingMap.Remove(request.SiteIndex);
+            return new List<PacketBase> { AssetNotice(account, AssetUpdateReason.Building_Sell, gains.Keys.ToArray()), answer };
         }
 
         /// <summary>
@@ -428,7 +458,7 @@ namespace M2Servers
 
         /// <summary>
         /// The amounts of a row's cost columns, by the asset they are paid in: the item of the
-        /// category that the column names after its RESTORE_COST_ (RUBIT, FOOD, RESOURCES).
+        /// category that the column names after its SELL_ or RESTORE_COST_ (RUBIT, FOOD, RESOURCES).
         /// </summary>
         Dictionary<int, int> Costs(Dictionary<string, object> row, params string[] columns)
         {
@@ -437,7 +467,7 @@ namespace M2Servers
                 return costs;
             foreach (string column in columns)
             {
-                string category = column.Replace("RESTORE_COST_", "");
+                string category = column.Replace("SELL_", "").Replace("RESTORE_COST_", "");
                 var item = DesignTables.Rows("Item").FirstOrDefault(r => (string)r["CATEGORY"] == category);
                 if ((int)row[column] > 0 && item != null)
                     costs[(int)item["ID"]] = (int)row[column];

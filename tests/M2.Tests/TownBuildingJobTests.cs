@@ -272,4 +272,43 @@ public class TownBuildingJobTests
 
         ToWorldMap();
     }
+
+    // Job 6 (sell): the tower sold off its defence site from its info page (the sale's goods
+    // confirmed): the site empty and the sale's gold and food given, in the account too; then a
+    // tower built there again.
+    [Fact]
+    public void BuildingIsSoldOffItsSite()
+    {
+        var account = mClient.Servers.Account;
+        int gold = account.PlayerAssetMap[800], food = account.PlayerAssetMap[300];
+        ToTownMap();
+        int exceptions = EngineHost.Exceptions.Count;
+
+        TapSite(128);
+        mClient.WaitForTop(UIPageKind.Page_BuildingInfo);
+        mClient.Tap("PageBuildingInfo/SellListener");
+        mClient.WaitForTop(UIPageKind.Page_RewardList);
+        mClient.Tap("PageRewardList/ConfirmListener");
+        mClient.RunUntil(() => Player.Instance.SiteDic[128].Building.BuildingTableId == 0, "the tower sold");
+        Assert.False(account.TownData.BuildingMap.ContainsKey(128));
+        Assert.Equal(BuildingCategory.NONE, TownController.Instance.GetSiteSlots()[128].BuildingCategory);
+        Assert.Equal(gold + 50, account.PlayerAssetMap[800]);
+        Assert.Equal(food + 20, account.PlayerAssetMap[300]);
+        Assert.Equal(gold + 50, Player.Instance.GetAsset(800));
+
+        mClient.RunUntil(() => M2.UI.GetAdditivePageCount() == 0, "the pages closed");
+        TapSite(128);
+        mClient.WaitForTop(UIPageKind.Page_BuildingConstruct);
+        int tower = M2.UI.GetCurrentAdditivePage<PageBuildingConstruct>().BuildingTableIdList.FindIndex(b => b.ID == 7202);
+        mClient.Tap("Slot0/BuildingSlots" + tower);
+        mClient.WaitForTop(UIPageKind.Page_BuildingInfo);
+        mClient.Tap("PageBuildingInfo/ConstructListener");
+        mClient.RunUntil(() => Player.Instance.SiteDic[128].Building.BuildingTableId == 7202 && M2.UI.GetAdditivePageCount() == 0 && TimeUtil.GetDiffRemainTime(Player.Instance.SiteDic[128].Building.StateEndTime) <= System.TimeSpan.Zero, "the tower's build time up");
+        TapSite(128);
+        mClient.RunUntil(() => Player.Instance.SiteDic[128].Building.Level == 1, "the tower built");
+        Assert.Equal(1, account.TownData.BuildingMap[128].Level);
+        Assert.Equal(exceptions, EngineHost.Exceptions.Count);
+
+        ToWorldMap();
+    }
 }
