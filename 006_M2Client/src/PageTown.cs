@@ -170,7 +170,10 @@ public class PageTown : PageView
         {
             if (PostProcessAction != null)
             {
-                PostProcessAction();
+                // Once: the page shows again with this data when a page on it is popped.
+                System.Action action = PostProcessAction;
+                PostProcessAction = null;
+                action();
             }
         }
     }

@@ -246,7 +246,8 @@ namespace M2Servers
                     CustomizeData = new BaseCustomizeData { HairTableId = 1, FaceTableId = 1 },
                     TownSetId = 1,
                     PcClassData = new List<PcClassData> { PcClass },
-                    InvenTownSetInfoList = new List<InvenTownSetInfo>(),
+                    // The town decorations held (Town_Set rows, for good): the first, applied, and another.
+                    InvenTownSetInfoList = new List<InvenTownSetInfo> { new InvenTownSetInfo { TableId = 1, PeriodType = ItemPeriodType.ALWAYS }, new InvenTownSetInfo { TableId = 7200, PeriodType = ItemPeriodType.ALWAYS } },
                     MaxAp = 60,
                     MaxInventory = 100,
                     // The lobby tutorial's steps (Tutorial 200, 201) are behind this character.

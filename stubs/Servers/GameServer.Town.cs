@@ -50,7 +50,29 @@ namespace M2Servers
                 return HarvestMine(account, (CGHarvestMineReqPacket)packet);
             if (packet is CGMoveToDepotReqPacket)
                 return MoveToDepot(account, (CGMoveToDepotReqPacket)packet);
+            if (packet is CGChangeTownSetReqPacket)
+                return ChangeTownSet(account, (CGChangeTownSetReqPacket)packet);
             return null;
+        }
+
+        /// <summary>
+        /// A town decoration (a Town_Set row the account holds) applied to the town, if its sites
+        /// (BUILD_SPOT main, BUILD_SUB_SPOT sub) hold the town's buildings.
+        /// </summary>
+        List<PacketBase> ChangeTownSet(Account account, CGChangeTownSetReqPacket request)
+        {
+            var answer = new GCChangeTownSetAnsPacket { TownSetId = request.TownSetId };
+            var basic = account.UserData.BasicInfo;
+            var set = DesignTables.Rows("Town_Set").FirstOrDefault(r => (int)r["ID"] == request.TownSetId);
+            var sites = account.TownData.BuildingMap.Keys;
+            if (set == null || basic.InvenTownSetInfoList == null || !basic.InvenTownSetInfoList.Any(t => t.TableId == request.TownSetId)
+                || sites.Count(i => i < 128) > (int)set["BUILD_SPOT"] || sites.Count(i => i >= 128) > (int)set["BUILD_SUB_SPOT"])
+            {
+                answer.ErrorCode = ContentsErrorCode.INVALID_BUILDING_STATE;
+                return new List<PacketBase> { answer };
+            }
+            basic.TownSetId = request.TownSetId;
+            return new List<PacketBase> { answer };
         }
 
         /// <summary>The login's notice of when each producing building's produce started piling up.</summary>

@@ -311,4 +311,40 @@ public class TownBuildingJobTests
 
         ToWorldMap();
     }
+
+    /// <summary>
+    /// A town decoration applied from the town map's decoration list (its row at the index,
+    /// confirmed): the town comes up again with it, on the town map.
+    /// </summary>
+    void ApplyDecoration(int row, int townSetId)
+    {
+        mClient.Tap("PageTownMap/DecorationListener");
+        mClient.WaitForTop(UIPageKind.Page_Decoratoin);
+        Assert.Equal(townSetId, (int)M2.UI.GetCurrentAdditivePage<PageDecoration>().TownSetItemList[row].ID);
+        mClient.Tap("PageDecoration/RecyclingContent/Slot" + row + "/DecoItemListener");
+        mClient.TapWhenShown("SystemDialog/PositiveListener", 30);
+        mClient.RunUntil(() => Player.Instance.TownSetId == townSetId, "town set " + townSetId + " applied");
+        mClient.RunUntil(() => M2.UI.GetCurrentPageKind() == UIPageKind.Page_TownMap_Main && M2.UI.GetAdditivePageCount() == 0 && !CutSceneMgr.Instance.IsShowCutScene, "the town map again");
+    }
+
+    // Job 7 (decoration): another town decoration the account holds applied from the town map's
+    // decoration list: the town set in the client and the account, the town built again with it;
+    // then the first one applied again.
+    [Fact]
+    public void TownDecorationIsApplied()
+    {
+        var account = mClient.Servers.Account;
+        ToTownMap();
+        int exceptions = EngineHost.Exceptions.Count;
+
+        ApplyDecoration(1, 7200);
+        Assert.Equal(7200, account.UserData.BasicInfo.TownSetId);
+        Assert.Equal(BuildingCategory.TEMPLE, TownController.Instance.GetSiteSlots()[1].BuildingCategory);
+
+        ApplyDecoration(0, 1);
+        Assert.Equal(1, account.UserData.BasicInfo.TownSetId);
+        Assert.Equal(exceptions, EngineHost.Exceptions.Count);
+
+        ToWorldMap();
+    }
 }
