@@ -1,10 +1,12 @@
 // Stand-in for the game's game server: the hand-written answers of the town's buildings, which
 // change the account's town (TownData.BuildingMap, by site index) as the design tables rule it:
 // a building started on a site (Building_Level's costs and build time of the next level), ended
-// once its time is up (a level up), restored after a battle (its restore costs), dyed
-// (Building_Color's costs), searched (Building_Search: its cost and time, the goods it finds,
-// bought), and food or resources sold at the trader. The costs are paid from the account's
-// assets of the item categories they name.
+// once its time is up (a level up), moved to another site, sold off a defence site (its SELL_
+// gains), restored after a battle (its restore costs), dyed (Building_Color's costs), searched
+// (Building_Search: its cost and time, the goods it finds, bought), a producing building's pile
+// harvested (Building_Generate), goods moved between the bag and the storehouse's depot, and
+// food or resources sold at the trader. The costs are paid from the account's assets of the item
+// categories they name.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -24,6 +26,8 @@ namespace M2Servers
                 return StartBuilding(account, (CGStartBuildingReqPacket)packet);
             if (packet is CGEndBuildingReqPacket)
                 return EndBuilding(account, (CGEndBuildingReqPacket)packet);
+            if (packet is CGSellBuildingReqPacket)
+                return SellBuilding(account, (CGSellBuildingReqPacket)packet);
             if (packet is CGEndRestoreBuildingReqPacket)
                 return RestoreBuilding(account, (CGEndRestoreBuildingReqPacket)packet);
             if (packet is CGChangeBuildingColorReqPacket)
@@ -40,7 +44,126 @@ namespace M2Servers
                 return new List<PacketBase> { new GCTraderQuotationAnsPacket { TradeRateId = TradeRateId(), RemainTrade = RemainTrade(account), ExpiredTime = NextQuotation() } };
             if (packet is CGSellProductReqPacket)
                 return SellProduct(account, (CGSellProductReqPacket)packet);
+            if (packet is CGMoveBuildingReqPacket)
+                return MoveBuilding(account, (CGMoveBuildingReqPacket)packet);
+            if (packet is CGHarvestMineReqPacket)
+                return HarvestMine(account, (CGHarvestMineReqPacket)packet);
+            if (packet is CGMoveToDepotReqPacket)
+                return MoveToDepot(account, (CGMoveToDepotReqPacket)packet);
+            if (packet is CGChangeTownSetReqPacket)
+                return ChangeTownSet(account, (CGChangeTownSetReqPacket)packet);
             return null;
+        }
+
+        /// <summary>
+        /// A town decoration (a Town_Set row the account holds) applied to the town, if its sites
+        /// (BUILD_SPOT main, BUILD_SUB_SPOT sub) hold the town's buildings.
+        /// </summary>
+        List<PacketBase> ChangeTownSet(Account account, CGChangeTownSetReqPacket request)
+        {
+            var answer = new GCChangeTownSetAnsPacket { TownSetId = request.TownSetId };
+            var basic = account.UserData.BasicInfo;
+            var set = DesignTables.Rows("Town_Set").FirstOrDefault(r => (int)r["ID"] == request.TownSetId);
+            var sites = account.TownData.BuildingMap.Keys;
+            if (set == null || basic.InvenTownSetInfoList == null || !basic.InvenTownSetInfoList.Any(t => t.TableId == request.TownSetId)
+                || sites.Count(i => i < 128) > (int)set["BUILD_SPOT"] || sites.Count(i => i >= 128) > (int)set["BUILD_SUB_SPOT"])
+            {
+                answer.ErrorCode = ContentsErrorCode.INVALID_BUILDING_STATE;
+                return new List<PacketBase> { answer };
+            }
+            basic.TownSetId = request.TownSetId;
+            return new List<PacketBase> { answer };
+        }
+
+        /// <summary>The login's notice of when each producing building's produce started piling up.</summary>
+        public static GCGenerateNotifyPacket GenerateNotice(Account account)
+        {
+            return new GCGenerateNotifyPacket { GenerateMap = new Dictionary<BuildingCategory, DateTime>(account.GenerateMap) };
+        }
+
+        /// <summary>
+        /// A producing building's pile harvested: its Building_Generate row (of the building's
+        /// category and level) fills GENERATE_MAX_VALUE of GENERATE_REWARD in GENERATE_TIME seconds
+        /// since the pile started; what has piled up is given, and the pile starts again.
+        /// </summary>
+        List<PacketBase> HarvestMine(Account account, CGHarvestMineReqPacket request)
+        {
+            var answer = new GCHarvestMineAnsPacket { Category = request.Category };
+            var building = account.TownData.BuildingMap.Values.FirstOrDefault(b => b.Category == request.Category && b.State == BuildingState.NORMAL);
+            var generate = building == null ? null : DesignTables.Rows("Building_Generate").Where(r => (string)r["BUILDING_CATEGORY"] == request.Category.ToString() && (int)r["REQUIRE_LEVEL"] <= building.Level).LastOrDefault();
+            DateTime start;
+            if (generate == null || !account.GenerateMap.TryGetValue(request.Category, out start))
+            {
+                answer.ErrorCode = ContentsErrorCode.INVALID_BUILDING_STATE;
+                return new List<PacketBase> { answer };
+            }
+            var now = DateTime.UtcNow;
+            int amount = Util.GetRechargeAssetCountSec((int)generate["GENERATE_MAX_VALUE"], (int)generate["GENERATE_TIME"], start, now);
+            int item = ItemId((string)generate["GENERATE_REWARD"]);
+            if (amount <= 0 || item == 0)
+            {
+                answer.ErrorCode = ContentsErrorCode.INVALID_BUILDING_STATE;
+                return new List<PacketBase> { answer };
+            }
+            int have;
+            account.PlayerAssetMap.TryGetValue(item, out have);
+            account.PlayerAssetMap[item] = have + amount;
+            account.GenerateMap[request.Category] = now;
+            answer.RewardItemId = item;
+            answer.RewardAmount = amount;
+            answer.UtcTime = now;
+            return new List<PacketBase> { AssetNotice(account, AssetUpdateReason.Building_GenerateGoods, item), answer };
+        }
+
+        /// <summary>
+        /// Goods moved between the bag and the storehouse's depot (Dest the side they go to):
+        /// each item of the request on the other side moves, and is synced to the client.
+        /// </summary>
+        List<PacketBase> MoveToDepot(Account account, CGMoveToDepotReqPacket request)
+        {
+            var answer = new GCMoveToDepotAnsPacket();
+            var from = request.Dest == ItemInventoryType.DEPOT ? ItemInventoryType.INVENTORY : ItemInventoryType.DEPOT;
+            var moved = account.EquipItemList.Where(i => request.ItemIdList != null && request.ItemIdList.Contains(i.ItemId) && i.InvenType == (byte)from).ToList();
+            if (moved.Count == 0 || (request.Dest != ItemInventoryType.DEPOT && request.Dest != ItemInventoryType.INVENTORY))
+            {
+                answer.ErrorCode = ContentsErrorCode.NOT_ENOUGH_ITEM;
+                return new List<PacketBase> { answer };
+            }
+            var results = new List<PacketBase>();
+            foreach (var item in moved)
+            {
+                item.InvenType = (byte)request.Dest;
+                results.Add(new GCSyncEquipItemNotifyPacket { ItemData = item });
+            }
+            results.Add(answer);
+            return results;
+        }
+
+        /// <summary>
+        /// A building moved to another site of its kind (main sites below 128, sub sites from
+        /// 128): what stands there, if anything, takes its place; the town synced to the client.
+        /// </summary>
+        List<PacketBase> MoveBuilding(Account account, CGMoveBuildingReqPacket request)
+        {
+            var answer = new GCMoveBuildingAnsPacket();
+            var town = account.TownData.BuildingMap;
+            BuildingDataBase from, to;
+            town.TryGetValue(request.FromSiteIndex, out from);
+            town.TryGetValue(request.ToSiteIndex, out to);
+            if (from == null || request.FromSiteIndex == request.ToSiteIndex || (request.FromSiteIndex < 128) != (request.ToSiteIndex < 128))
+            {
+                answer.ErrorCode = ContentsErrorCode.INVALID_BUILDING_SITE_INDEX;
+                return new List<PacketBase> { answer };
+            }
+            town.Remove(request.FromSiteIndex);
+            if (to != null)
+            {
+                to.SiteIndex = request.FromSiteIndex;
+                town[request.FromSiteIndex] = to;
+            }
+            from.SiteIndex = request.ToSiteIndex;
+            town[request.ToSiteIndex] = from;
+            return new List<PacketBase> { new GCSyncTownNotifyPacket { TownData = account.TownData }, answer };
         }
 
         /// <summary>
@@ -96,6 +219,32 @@ namespace M2Servers
             building.State = BuildingState.NORMAL;
             answer.BuildingData = building;
             return new List<PacketBase> { answer };
+        }
+
+        /// <summary>
+        /// A building sold off its site (its Building row's SELL_BUILDING): its level's SELL_RUBIT,
+        /// SELL_FOOD and SELL_RESOURCES given, the site empty.
+        /// </summary>
+        List<PacketBase> SellBuilding(Account account, CGSellBuildingReqPacket request)
+        {
+            var answer = new GCSellBuildingAnsPacket { SiteIndex = request.SiteIndex };
+            BuildingDataBase building;
+            account.TownData.BuildingMap.TryGetValue(request.SiteIndex, out building);
+            var row = building == null ? null : DesignTables.Rows("Building").FirstOrDefault(r => (int)r["ID"] == building.BuildingTableId);
+            if (row == null || building.State != BuildingState.NORMAL || (string)row["SELL_BUILDING"] != "TRUE")
+            {
+                answer.ErrorCode = ContentsErrorCode.INVALID_BUILDING_STATE;
+                return new List<PacketBase> { answer };
+            }
+            var gains = Costs(BuildingLevel((string)row["NAME"], building.Level), "SELL_RUBIT", "SELL_FOOD", "SELL_RESOURCES");
+            foreach (var gain in gains)
+            {
+                int have;
+                account.PlayerAssetMap.TryGetValue(gain.Key, out have);
+                account.PlayerAssetMap[gain.Key] = have + gain.Value;
+            }
+            account.TownData.BuildingMap.Remove(request.SiteIndex);
+            return new List<PacketBase> { AssetNotice(account, AssetUpdateReason.Building_Sell, gains.Keys.ToArray()), answer };
         }
 
         /// <summary>
@@ -331,7 +480,7 @@ namespace M2Servers
 
         /// <summary>
         /// The amounts of a row's cost columns, by the asset they are paid in: the item of the
-        /// category that the column names after its RESTORE_COST_ (RUBIT, FOOD, RESOURCES).
+        /// category that the column names after its SELL_ or RESTORE_COST_ (RUBIT, FOOD, RESOURCES).
         /// </summary>
         Dictionary<int, int> Costs(Dictionary<string, object> row, params string[] columns)
         {
@@ -340,7 +489,7 @@ namespace M2Servers
                 return costs;
             foreach (string column in columns)
             {
-                string category = column.Replace("RESTORE_COST_", "");
+                string category = column.Replace("SELL_", "").Replace("RESTORE_COST_", "");
                 var item = DesignTables.Rows("Item").FirstOrDefault(r => (string)r["CATEGORY"] == category);
                 if ((int)row[column] > 0 && item != null)
                     costs[(int)item["ID"]] = (int)row[column];

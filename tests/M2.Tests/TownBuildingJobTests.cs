@@ -183,4 +183,168 @@ public class TownBuildingJobTests
 
         ToWorldMap();
     }
+
+    /// <summary>A building moved from its info page (its move button) to another site by a tap on that site.</summary>
+    void MoveBuilding(int from, int to)
+    {
+        TapSite(from);
+        mClient.WaitForTop(UIPageKind.Page_BuildingInfo);
+        mClient.Tap("PageBuildingInfo/MoveListener");
+        mClient.RunUntil(() => M2.UI.GetAdditivePageCount() == 0 && TownController.Instance.GetSiteSlots()[to].MovementArrow.activeSelf, "site " + to + " offered to move to");
+        TapSite(to);
+    }
+
+    // Job 6 (move): the temple moved from its info page to the first site (whatever stands there
+    // takes its place), on the map and in the account; then moved back.
+    [Fact]
+    public void BuildingIsMovedToAnotherSite()
+    {
+        var account = mClient.Servers.Account;
+        ToTownMap();
+        int exceptions = EngineHost.Exceptions.Count;
+        var before = Player.Instance.SiteDic[0].Building.Category;
+
+        MoveBuilding(1, 0);
+        mClient.RunUntil(() => Player.Instance.SiteDic[0].Building.Category == BuildingCategory.TEMPLE, "the temple moved");
+        Assert.Equal(before, Player.Instance.SiteDic[1].Building.Category);
+        Assert.Equal(BuildingCategory.TEMPLE, TownController.Instance.GetSiteSlots()[0].BuildingCategory);
+        Assert.Equal(BuildingCategory.TEMPLE, account.TownData.BuildingMap[0].Category);
+        Assert.Equal(0, account.TownData.BuildingMap[0].SiteIndex);
+
+        MoveBuilding(0, 1);
+        mClient.RunUntil(() => Player.Instance.SiteDic[1].Building.Category == BuildingCategory.TEMPLE, "the temple moved back");
+        Assert.Equal(before, Player.Instance.SiteDic[0].Building.Category);
+        Assert.Equal(BuildingCategory.TEMPLE, account.TownData.BuildingMap[1].Category);
+        Assert.Equal(exceptions, EngineHost.Exceptions.Count);
+
+        ToWorldMap();
+    }
+
+    // Job 6 (harvest): the mine's pile of ore (its harvest icon up) harvested by a tap on its site:
+    // the pile's goods given and its pile started again, in the account too.
+    [Fact]
+    public void MinesPileIsHarvested()
+    {
+        var account = mClient.Servers.Account;
+        int food = account.PlayerAssetMap[300];
+        ToTownMap();
+        int exceptions = EngineHost.Exceptions.Count;
+
+        mClient.RunUntil(() => TownController.Instance.GetSiteSlots()[5].IsHarvest(), "the mine's harvest icon");
+        var piled = Player.Instance.GetBuildingProduceTime(BuildingCategory.GetOre);
+        TapSite(5);
+        mClient.RunUntil(() => Player.Instance.GetBuildingProduceTime(BuildingCategory.GetOre) > piled, "the mine harvested");
+        Assert.Equal(account.GenerateMap[BuildingCategory.GetOre], Player.Instance.GetBuildingProduceTime(BuildingCategory.GetOre));
+        Assert.True(account.PlayerAssetMap[300] > food);
+        Assert.Equal(account.PlayerAssetMap[300], Player.Instance.GetAsset(300));
+        mClient.RunUntil(() => !TownController.Instance.GetSiteSlots()[5].IsHarvest(), "the harvest icon down");
+        Assert.Equal(exceptions, EngineHost.Exceptions.Count);
+
+        ToWorldMap();
+    }
+
+    // Job 8 (storehouse): an item of the bag moved to the storehouse's depot from its info page
+    // (the storage page), in the client and the account; then moved back to the bag.
+    [Fact]
+    public void GoodsAreMovedToTheDepot()
+    {
+        var account = mClient.Servers.Account;
+        ToTownMap();
+        int exceptions = EngineHost.Exceptions.Count;
+
+        TapSite(6);
+        mClient.WaitForTop(UIPageKind.Page_BuildingInfo);
+        mClient.Tap("PageBuildingInfo/StorageListener");
+        mClient.WaitForTop(UIPageKind.Page_Storage);
+        var page = M2.UI.GetCurrentAdditivePage<PageTownMapStorage>();
+        long item = page.CurrentShowInventoryList[0];
+        mClient.Tap("InventoryRecyclingContent/Slot0/SLOT(Clone)");
+        mClient.Tap("PageTownMapStorage/ToStorage");
+        mClient.RunUntil(() => Player.Instance.GetEquipDataByEquipItemDbId(item).InvenType == ItemInventoryType.DEPOT, "the item in the depot");
+        Assert.Equal((byte)ItemInventoryType.DEPOT, account.EquipItemList.First(i => i.ItemId == item).InvenType);
+        Assert.Contains(item, page.CurrentShowStorageList.Select(i => (long)i));
+
+        mClient.Tap("StorageRecyclingContent/Slot0/SLOT(Clone)");
+        mClient.Tap("PageTownMapStorage/ToInventory");
+        mClient.RunUntil(() => Player.Instance.GetEquipDataByEquipItemDbId(item).InvenType == ItemInventoryType.INVENTORY, "the item back in the bag");
+        Assert.Equal((byte)ItemInventoryType.INVENTORY, account.EquipItemList.First(i => i.ItemId == item).InvenType);
+        Assert.Equal(exceptions, EngineHost.Exceptions.Count);
+
+        ToWorldMap();
+    }
+
+    // Job 6 (sell): the tower sold off its defence site from its info page (the sale's goods
+    // confirmed): the site empty and the sale's gold and food given, in the account too; then a
+    // tower built there again.
+    [Fact]
+    public void BuildingIsSoldOffItsSite()
+    {
+        var account = mClient.Servers.Account;
+        int gold = account.PlayerAssetMap[800], food = account.PlayerAssetMap[300];
+        ToTownMap();
+        int exceptions = EngineHost.Exceptions.Count;
+
+        TapSite(128);
+        mClient.WaitForTop(UIPageKind.Page_BuildingInfo);
+        mClient.Tap("PageBuildingInfo/SellListener");
+        mClient.WaitForTop(UIPageKind.Page_RewardList);
+        mClient.Tap("PageRewardList/ConfirmListener");
+        mClient.RunUntil(() => Player.Instance.SiteDic[128].Building.BuildingTableId == 0, "the tower sold");
+        Assert.False(account.TownData.BuildingMap.ContainsKey(128));
+        Assert.Equal(BuildingCategory.NONE, TownController.Instance.GetSiteSlots()[128].BuildingCategory);
+        Assert.Equal(gold + 50, account.PlayerAssetMap[800]);
+        Assert.Equal(food + 20, account.PlayerAssetMap[300]);
+        Assert.Equal(gold + 50, Player.Instance.GetAsset(800));
+
+        mClient.RunUntil(() => M2.UI.GetAdditivePageCount() == 0, "the pages closed");
+        TapSite(128);
+        mClient.WaitForTop(UIPageKind.Page_BuildingConstruct);
+        int tower = M2.UI.GetCurrentAdditivePage<PageBuildingConstruct>().BuildingTableIdList.FindIndex(b => b.ID == 7202);
+        mClient.Tap("Slot0/BuildingSlots" + tower);
+        mClient.WaitForTop(UIPageKind.Page_BuildingInfo);
+        mClient.Tap("PageBuildingInfo/ConstructListener");
+        mClient.RunUntil(() => Player.Instance.SiteDic[128].Building.BuildingTableId == 7202 && M2.UI.GetAdditivePageCount() == 0 && TimeUtil.GetDiffRemainTime(Player.Instance.SiteDic[128].Building.StateEndTime) <= System.TimeSpan.Zero, "the tower's build time up");
+        TapSite(128);
+        mClient.RunUntil(() => Player.Instance.SiteDic[128].Building.Level == 1, "the tower built");
+        Assert.Equal(1, account.TownData.BuildingMap[128].Level);
+        Assert.Equal(exceptions, EngineHost.Exceptions.Count);
+
+        ToWorldMap();
+    }
+
+    /// <summary>
+    /// A town decoration applied from the town map's decoration list (its row at the index,
+    /// confirmed): the town comes up again with it, on the town map.
+    /// </summary>
+    void ApplyDecoration(int row, int townSetId)
+    {
+        mClient.Tap("PageTownMap/DecorationListener");
+        mClient.WaitForTop(UIPageKind.Page_Decoratoin);
+        Assert.Equal(townSetId, (int)M2.UI.GetCurrentAdditivePage<PageDecoration>().TownSetItemList[row].ID);
+        mClient.Tap("PageDecoration/RecyclingContent/Slot" + row + "/DecoItemListener");
+        mClient.TapWhenShown("SystemDialog/PositiveListener", 30);
+        mClient.RunUntil(() => Player.Instance.TownSetId == townSetId, "town set " + townSetId + " applied");
+        mClient.RunUntil(() => M2.UI.GetCurrentPageKind() == UIPageKind.Page_TownMap_Main && M2.UI.GetAdditivePageCount() == 0 && !CutSceneMgr.Instance.IsShowCutScene, "the town map again");
+    }
+
+    // Job 7 (decoration): another town decoration the account holds applied from the town map's
+    // decoration list: the town set in the client and the account, the town built again with it;
+    // then the first one applied again.
+    [Fact]
+    public void TownDecorationIsApplied()
+    {
+        var account = mClient.Servers.Account;
+        ToTownMap();
+        int exceptions = EngineHost.Exceptions.Count;
+
+        ApplyDecoration(1, 7200);
+        Assert.Equal(7200, account.UserData.BasicInfo.TownSetId);
+        Assert.Equal(BuildingCategory.TEMPLE, TownController.Instance.GetSiteSlots()[1].BuildingCategory);
+
+        ApplyDecoration(0, 1);
+        Assert.Equal(1, account.UserData.BasicInfo.TownSetId);
+        Assert.Equal(exceptions, EngineHost.Exceptions.Count);
+
+        ToWorldMap();
+    }
 }
