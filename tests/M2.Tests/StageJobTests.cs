@@ -42,9 +42,11 @@ public class StageJobTests
         Assert.Equal("STAGE_SPOT_1", WorldMgr.Instance.SpawnData.Name);
 
         // Once the stage's opening has played (the player's controls shown), the auto play button:
-        // the player walks the stage's path to its exit, which clears the stage.
+        // the player walks the stage's path to its exit, which clears the stage (the last battle's
+        // auto play, which the client keeps, has it on already).
         mClient.RunUntil(() => PageSystem.Instance.JoystickRoot.activeInHierarchy, "the battle's controls");
-        mClient.Tap("PageBattleZoneBattle/AutoPlayListener");
+        if (LevelController.Instance.AutoPlayLevel == AutoPlayLevel.MANUAL)
+            mClient.Tap("PageBattleZoneBattle/AutoPlayListener");
         Assert.Equal(AutoPlayLevel.SEMI_AUTO, LevelController.Instance.AutoPlayLevel);
         mClient.WaitForPage(UIPageKind.Page_BattleZone_Result);
         Assert.Equal(StageFinishReason.VICTORY, GBattleZoneHelper.BattleResultData.FinishReason);

@@ -37,8 +37,8 @@ public class SweepJobTests
 
     // Job 15: with the stage isle's first stage cleared at three stars (the auto battle's
     // condition) and the character's skill tree chosen (the start's check), its party setting's
-    // auto battle: the stop conditions, then the stage entered as a continuous battle, which the
-    // player stops.
+    // auto battle: the stop conditions, then the stage entered as a continuous battle on auto play,
+    // which the player stops: the run won, its result.
     [Fact]
     public void AutoBattleRunsAClearedStageUntilThePlayerStopsIt()
     {
@@ -85,15 +85,21 @@ public class SweepJobTests
         Assert.True(entry.IsContinuousBattle);
         Assert.Contains(GBattleZoneHelper.AUTO_BATTLE_END_TYPE.BATTLE_DEFEAT, GBattleZoneHelper.AutoBattleEndTypeList);
 
-        // The player stops the run (the system bar's stop button, confirmed); the stage's timer
-        // then ends the battle, back in the town, nothing more cleared.
+        // The player stops the run (the system bar's stop button, confirmed); the auto play walks
+        // on to the exit: the stage won once more, its result, and no next run.
         mClient.Tap("PAGE_SYSTEM/StopContinuousBattleListener");
         mClient.TapWhenShown("SystemDialog/PositiveListener");
         Assert.False(GBattleZoneHelper.IsContinuousBattle);
         Assert.Null(GBattleZoneHelper.AutoBattleSavedPacket);
-        mClient.RunUntil(() => M2.UI.GetCurrentPageKind() == UIPageKind.Page_Town_Main, "the battle ended by its timer", 30 * 60);
+        mClient.WaitForPage(UIPageKind.Page_BattleZone_Result, 30 * 60);
         lock (account)
-            Assert.Equal(clears, history.StageClearCount);
+            Assert.Equal(clears + 1, history.StageClearCount);
+        mClient.RunUntil(() => ClientHost.Find("ResultBottons/StageSelectListener") != null, "the result's buttons");
+        if (EngineHost.RunUntil(() => M2.UI.GetAdditivePageCount() > 0 && M2.UI.GetCurrentAdditivePageKind() == UIPageKind.Page_Quest_Complete, 60))
+            mClient.Back();
+        mClient.Tap("ResultBottons/StageSelectListener");
+        mClient.WaitForTop(UIPageKind.Page_WorldMap_StageInfo);
+        Assert.False(GBattleZoneHelper.IsContinuousBattle);
         Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
         mClient.ToWorldMap();
 
