@@ -21,7 +21,7 @@ namespace SytaVia {
 		PARTS_BODY = BODY,
 		Check = 8,
 		EquipWP_LEFT = WING,
-		Henir = 10,
+		Henir = WING,
 		CHEST = FACE,
 	}
 //</GENERATED>

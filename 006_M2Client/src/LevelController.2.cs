@@ -112,9 +112,9 @@ public partial class LevelController : IWorldController
 
         yield return null;
 
-        // The loop walks every damage layer from Friend_PVP through Enemy_PVP, and that relies on
-        // the two layers sitting at the ends of a contiguous enum range.
-        for (int damageLayer = (int)SceneLayer.Friend_PVP; damageLayer <= (int)SceneLayer.Enemy_PVP; ++damageLayer)
+        // The loop walks every damage layer from Friend through Enemy (the layers SetTeam gives the
+        // PvP characters), and that relies on the two layers sitting at the ends of a contiguous enum range.
+        for (int damageLayer = (int)SceneLayer.Friend; damageLayer <= (int)SceneLayer.Enemy; ++damageLayer)
         {
             SkillFx skillFx = null;
             float delay = 0f;

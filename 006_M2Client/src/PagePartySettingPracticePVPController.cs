@@ -140,12 +140,12 @@ public class PagePartySettingPracticePVPController : PagePartySettingPvpBaseCont
         }
 
         List<M2Client.BattlePlayerInfo> battlePlayerList = new List<M2Client.BattlePlayerInfo>();
-        battlePlayerList.Add(new M2Client.BattlePlayerInfo(Player.Instance, BattleTeamType.TEAM_LEFT));
+        battlePlayerList.Add(new M2Client.BattlePlayerInfo(Player.Instance, BattleTeamType.New));
         // The opponent is copied into a client player info and put on the right team under AI
         // control.
         M2Client.BattlePlayerInfo targetBattlePlayerInfo = new M2Client.BattlePlayerInfo(mTargetBattlePlayerInfo);
         targetBattlePlayerInfo.EnableAI = true;
-        targetBattlePlayerInfo.Team = BattleTeamType.TEAM_RIGHT;
+        targetBattlePlayerInfo.Team = BattleTeamType.Old;
         battlePlayerList.Add(targetBattlePlayerInfo);
 
         // Entry data is reset and the practice party stored before the battle room is reset and

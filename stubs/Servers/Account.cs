@@ -152,7 +152,7 @@ namespace M2Servers
 
             // The character knows its class's skill at level 1 (to raise it); it is at its grade's
             // top level and exp (MAX_LEVEL_GRADE1 10, PC_Class_Level_Up 1000), to be promoted.
-            PcClass = new PcClassData { Id = PcId, ClassId = 1, Grade = 1, Level = 10, Exp = 1000, SkillDataList = new List<BaseSkillData> { new BaseSkillData { SkillId = 650, SkillLevel = 1 } } };
+            PcClass = new PcClassData { Id = PcId, ClassId = 1, Grade = 1, Level = 10, Exp = 1000, SkillTreeType = SkillTreeType.SKILL_TREE1, SkillDataList = new List<BaseSkillData> { new BaseSkillData { SkillId = 650, SkillLevel = 1 } } };
             TownData = new TownData { TownLevel = 1 };
             // The town's buildings by site (the Building rows): site 0 empty to build on, a temple
             // to dye, a market that a battle left to restore, a shop to search goods in, a

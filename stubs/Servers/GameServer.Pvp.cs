@@ -129,22 +129,25 @@ namespace M2Servers
                 return new GCPracticePvPAnsPacket { ErrorCode = ContentsErrorCode.FRIEND_TARGET_NOT_FOUND, StageId = request.StageId };
             var pc = new SimplePcData();
             Packets.Fill(pc, friend);
+            // The friend's own character (its gender and look), as the server keeps it.
+            var other = account.OtherUserDataMap[friend.Id];
+            pc.Gender = other.PcData.Gender;
             return new GCPracticePvPAnsPacket
             {
                 ErrorCode = ContentsErrorCode.SUCCESS,
                 StageId = request.StageId,
-                TargetPcData = new BattlePlayerInfo { GroupName = account.GroupName, PcId = friend.Id, Name = friend.Name, Gender = friend.Gender, SimplePcData = pc, CustomizeData = DefaultCustomize(friend.Gender), GuildSkillLevelList = new List<byte>() },
+                TargetPcData = new BattlePlayerInfo { GroupName = account.GroupName, PcId = friend.Id, Name = friend.Name, Gender = pc.Gender, SimplePcData = pc, CustomizeData = other.BasicInfo.CustomizeData, GuildSkillLevelList = new List<byte>() },
                 BattleObjectInfoList = new List<BattleObjectInfo>
                 {
                     new BattleObjectInfo
                     {
-                        ObjectKey = new StageObjectKey { Kind = StageObjectKind.PC, Id = friend.Id, TableId = friend.RepresentClassId },
+                        ObjectKey = new StageObjectKey { Kind = StageObjectKind.PC_CLASS, Id = friend.Id, TableId = friend.RepresentClassId },
                         GroupName = account.GroupName,
                         PcId = friend.Id,
                         Level = friend.RepresentClassLevel,
                         Grade = friend.RepresentClassGrade,
                         EquipArray = new EquipItem[0],
-                        SkillList = new List<BaseSkillData>(),
+                        SkillList = ClassSkills("PC_Class", friend.RepresentClassId, friend.RepresentClassLevel, null),
                     },
                 },
             };
@@ -179,28 +182,36 @@ namespace M2Servers
             {
                 key.Amount -= cost;
                 key.UtcTime = DateTime.UtcNow;
-                var mine = new List<SimpleBattleObjInfo> { BattleObj(StageObjectKind.Pc_Class, account.PcClass.Id, account.PcClass.ClassId, account.PcClass.Level, account.PcClass.Grade) };
-                mine.AddRange(account.NpcClassDataList.Where(n => account.DeckId.NpcIdList.Contains(n.Id)).Select(n => BattleObj(StageObjectKind.NPC, n.Id, n.ClassId, n.Level, n.Grade)));
+                var mine = new List<SimpleBattleObjInfo> { BattleObj(StageObjectKind.Pc_Class, account.PcClass.Id, account.PcClass.ClassId, account.PcClass.Level, account.PcClass.Grade, account.PcClass.SkillDataList) };
+                mine.AddRange(account.NpcClassDataList.Where(n => account.DeckId.NpcIdList.Contains(n.Id)).Select(n => BattleObj(StageObjectKind.NPC, n.Id, n.ClassId, n.Level, n.Grade, n.SkillDataList)));
                 var pc = account.SimplePc();
                 pc.Gender = account.UserData.PcData.Gender;
+                // The target's own character (its gender and look), as the server keeps it.
+                var other = account.OtherUserDataMap[target.PcData.Id];
+                target.PcData.Gender = other.PcData.Gender;
                 answer.ErrorCode = ContentsErrorCode.SUCCESS;
+                mRankRobTargetRank = target.Rank;
                 answer.AsyncBattlePlayerInfoList = new List<AsyncBattlePlayerInfo>
                 {
-                    new AsyncBattlePlayerInfo { BattlePlayerInfo = new BattlePlayerInfo { GroupName = account.GroupName, PcId = account.PcId, Name = account.Name, Gender = pc.Gender, SimplePcData = pc, CustomizeData = account.UserData.BasicInfo.CustomizeData, GuildSkillLevelList = new List<byte>(), Team = BattleTeamType.TEAM_A }, SimpleBattleObjInfoList = mine },
-                    new AsyncBattlePlayerInfo { BattlePlayerInfo = new BattlePlayerInfo { GroupName = account.GroupName, PcId = target.PcData.Id, Name = target.PcData.Name, Gender = target.PcData.Gender, SimplePcData = target.PcData, CustomizeData = DefaultCustomize(target.PcData.Gender), GuildSkillLevelList = new List<byte>(), Team = BattleTeamType.TEAM_B }, SimpleBattleObjInfoList = new List<SimpleBattleObjInfo> { BattleObj(StageObjectKind.Pc_Class, target.PcData.Id, target.PcData.RepresentClassId, target.PcData.RepresentClassLevel, target.PcData.RepresentClassGrade) } },
+                    new AsyncBattlePlayerInfo { BattlePlayerInfo = new BattlePlayerInfo { GroupName = account.GroupName, PcId = account.PcId, Name = account.Name, Gender = pc.Gender, SimplePcData = pc, CustomizeData = account.UserData.BasicInfo.CustomizeData, GuildSkillLevelList = new List<byte>(), Team = BattleTeamType.New }, SimpleBattleObjInfoList = mine },
+                    new AsyncBattlePlayerInfo { BattlePlayerInfo = new BattlePlayerInfo { GroupName = account.GroupName, PcId = target.PcData.Id, Name = target.PcData.Name, Gender = target.PcData.Gender, SimplePcData = target.PcData, CustomizeData = other.BasicInfo.CustomizeData, GuildSkillLevelList = new List<byte>(), Team = BattleTeamType.Old }, SimpleBattleObjInfoList = new List<SimpleBattleObjInfo> { BattleObj(StageObjectKind.Pc_Class, target.PcData.Id, target.PcData.RepresentClassId, target.PcData.RepresentClassLevel, target.PcData.RepresentClassGrade, null) } },
                 };
                 return new List<PacketBase> { new GCDungeonKeyNotifyPacket { KeyItemId = keyId, RechargeAsset = key }, answer };
             }
             return new List<PacketBase> { answer };
         }
 
-        static SimpleBattleObjInfo BattleObj(StageObjectKind kind, long id, int classId, int level, byte grade)
+        /// <summary>
+        /// A battle object of a class: its key, level and grade, and its skills by the design tables
+        /// at the levels learned (ClassSkills).
+        /// </summary>
+        static SimpleBattleObjInfo BattleObj(StageObjectKind kind, long id, int classId, int level, byte grade, List<BaseSkillData> learned)
         {
             return new SimpleBattleObjInfo
             {
                 StageObjectKey = new StageObjectKey { Kind = kind, Id = id, TableId = classId },
                 BaseStat = new SharedStat(),
-                BaseSkillDataList = new List<BaseSkillData>(),
+                BaseSkillDataList = ClassSkills(kind == StageObjectKind.NPC ? "NPC_Class" : "PC_Class", classId, level, learned),
                 SimpleBattleObjItemInfoList = new List<KeyValuePair<byte, SimpleBattleObjItemInfo>>(),
                 Level = level,
                 Grade = grade,

@@ -280,6 +280,10 @@ namespace M2Servers
             {
                 results.AddRange(town);
             }
+            else if (PvpMatchAnswers(account, packet) is List<PacketBase> match)
+            {
+                results.AddRange(match);
+            }
             else if (PvpAnswers(account, packet) is List<PacketBase> pvp)
             {
                 results.AddRange(pvp);

@@ -263,7 +263,7 @@ namespace M2Client
             //GroupName
             battleInfo.GroupName = serverGroupName;
             //Key
-            battleInfo.ObjectKey = new StageObjectKey(StageObjectKind.STAGEOBJECTKIND_PLAYER, ownerPcDbId, ClassId);
+            battleInfo.ObjectKey = new StageObjectKey(StageObjectKind.PC_CLASS, ownerPcDbId, ClassId);
             //SkillList
             battleInfo.SkillList = GetBaseSkillDataList();
             //EquipArray

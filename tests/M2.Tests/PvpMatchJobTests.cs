@@ -1,0 +1,99 @@
+using System.Linq;
+using M2UnityHost;
+using SytaVia;
+using UnityEngine;
+using Xunit;
+
+// The async PvP matches of jobs 20 and 24 from their party setting's start to their result: the
+// rank rob (started on the server, its key spent, fought against the target's class until the
+// stage's time is up, ended on the server) and the practice match against a friend (fought and
+// ended in the client).
+[Collection("Client")]
+public class PvpMatchJobTests
+{
+    readonly ClientFixture mClient;
+
+    public PvpMatchJobTests(ClientFixture client)
+    {
+        mClient = client;
+    }
+
+    /// <summary>
+    /// The battle of an async match: both players on its PvP spawn points, the opponent under AI,
+    /// until the stage's timer (Stage REWARD_TIMER) ends it: the result page.
+    /// </summary>
+    void FightUntilTheResult()
+    {
+        mClient.WaitForPage(UIPageKind.Page_BattleZone_Battle);
+        var players = GPvpBattleHelper.GetClientBattlePlayerList();
+        Assert.Equal(2, players.Count);
+        Assert.True(players.Single(p => !p.IsMine()).EnableAI);
+        mClient.RunUntil(() => M2.UI.GetCurrentPageKind() == UIPageKind.Page_BattleZone_RealTime_Result, "the result page", 30 * 60);
+    }
+
+    /// <summary>The result page's world map button: back on the world map.</summary>
+    void LeaveTheResult()
+    {
+        mClient.TapWhenShown("ResultBottons/WorldMapListener");
+        mClient.WaitForPage(UIPageKind.Page_WorldMap_Main);
+        mClient.ToWorldMap();
+    }
+
+    // Job 20: another player's rank rob: its start (the deck kept, a rank rob key spent), its
+    // battle, its end on the server: the result page with the server's ranks, the key spent in
+    // the account (given back after).
+    [Fact]
+    public void RankRobFoughtToItsResult()
+    {
+        int exceptions = EngineHost.Exceptions.Count;
+        var account = mClient.Servers.Account;
+        var stage = M2TableDB.Stage.GetDataByNAME(M2SharedConfig.Instance.ASYNC_RANK_ROB);
+        int keyId = (int)M2TableDB.Item.GetDataByNAME(stage.COST_NAME).ID;
+        int keys;
+        lock (account)
+            keys = account.RechargeAssetMap[keyId].Amount;
+
+        mClient.Tap("PAGE_SYSTEM/QuickPVP/QuickPVPListener");
+        mClient.TapWhenShown("PageQuickPVPSelect/RecyclingContent/Slot1/ShortcutListener");
+        mClient.WaitForTop(UIPageKind.Page_Rank);
+        var rank = M2.UI.GetCurrentAdditivePage<PageRank>();
+        mClient.RunUntil(() => rank.RankDic.Count > 0, "the rank rob list");
+        mClient.TapWhenShown("PageRank/RankContent/Rank1/BundleData/ButtonListener_1");
+        mClient.WaitForTop(UIPageKind.Page_PartySetting);
+        mClient.Tap("PagePartySetting/StartGoodsPointButton/EventListener");
+
+        FightUntilTheResult();
+        var result = GBattleZoneHelper.BattleResultData;
+        Assert.Equal(GBattleZoneHelper.GetCurrentBattleResult(), result.AsyncBattleResult);
+        Assert.Equal(1, result.RankRobBeforeRank);
+        Assert.Equal(1, result.RankRobAfterRank);
+        lock (account)
+        {
+            Assert.Equal(keys - (int)stage.COST_NUM, account.RechargeAssetMap[keyId].Amount);
+            account.RechargeAssetMap[keyId].Amount = keys;
+        }
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+        LeaveTheResult();
+    }
+
+    // Job 24: a practice match against a friend: its battle, fought in the client against the
+    // friend's class, and its result page (the client's own, nothing sent).
+    [Fact]
+    public void PracticeMatchFoughtToItsResult()
+    {
+        mClient.ToTown();
+        int town = EngineHost.Exceptions.Count;
+        mClient.TapWhenShown("PageTown/FriendListener");
+        mClient.WaitForTop(UIPageKind.Page_Friend_Main);
+        mClient.Tap("PageFriend/PracticeTab/EventListener");
+        mClient.TapWhenShown("PracticeRoot/RecyclingContent/Slot0/BundleData/PvPPracticeListener");
+        mClient.WaitForTop(UIPageKind.Page_PartySetting);
+        mClient.Tap("PagePartySetting/StartLabelListener");
+
+        FightUntilTheResult();
+        Assert.Equal(StageType.PRACTICE_PVP, GBattleZoneHelper.StageType);
+        Assert.Equal(GBattleZoneHelper.GetCurrentBattleWinTeam(), GBattleZoneHelper.BattleResultData.RealTimeBattleResult);
+        Assert.True(town == EngineHost.Exceptions.Count, ClientFixture.State());
+        LeaveTheResult();
+    }
+}
