@@ -182,20 +182,9 @@ namespace M2Servers
             {
                 key.Amount -= cost;
                 key.UtcTime = DateTime.UtcNow;
-                var mine = new List<SimpleBattleObjInfo> { BattleObj(StageObjectKind.Pc_Class, account.PcClass.Id, account.PcClass.ClassId, account.PcClass.Level, account.PcClass.Grade, account.PcClass.SkillDataList) };
-                mine.AddRange(account.NpcClassDataList.Where(n => account.DeckId.NpcIdList.Contains(n.Id)).Select(n => BattleObj(StageObjectKind.NPC, n.Id, n.ClassId, n.Level, n.Grade, n.SkillDataList)));
-                var pc = account.SimplePc();
-                pc.Gender = account.UserData.PcData.Gender;
-                // The target's own character (its gender and look), as the server keeps it.
-                var other = account.OtherUserDataMap[target.PcData.Id];
-                target.PcData.Gender = other.PcData.Gender;
                 answer.ErrorCode = ContentsErrorCode.SUCCESS;
                 mRankRobTargetRank = target.Rank;
-                answer.AsyncBattlePlayerInfoList = new List<AsyncBattlePlayerInfo>
-                {
-                    new AsyncBattlePlayerInfo { BattlePlayerInfo = new BattlePlayerInfo { GroupName = account.GroupName, PcId = account.PcId, Name = account.Name, Gender = pc.Gender, SimplePcData = pc, CustomizeData = account.UserData.BasicInfo.CustomizeData, GuildSkillLevelList = new List<byte>(), Team = BattleTeamType.New }, SimpleBattleObjInfoList = mine },
-                    new AsyncBattlePlayerInfo { BattlePlayerInfo = new BattlePlayerInfo { GroupName = account.GroupName, PcId = target.PcData.Id, Name = target.PcData.Name, Gender = target.PcData.Gender, SimplePcData = target.PcData, CustomizeData = other.BasicInfo.CustomizeData, GuildSkillLevelList = new List<byte>(), Team = BattleTeamType.Old }, SimpleBattleObjInfoList = new List<SimpleBattleObjInfo> { BattleObj(StageObjectKind.Pc_Class, target.PcData.Id, target.PcData.RepresentClassId, target.PcData.RepresentClassLevel, target.PcData.RepresentClassGrade, null) } },
-                };
+                answer.AsyncBattlePlayerInfoList = AsyncBattlePlayers(account, account.DeckId.NpcIdList, target.PcData);
                 return new List<PacketBase> { new GCDungeonKeyNotifyPacket { KeyItemId = keyId, RechargeAsset = key }, answer };
             }
             return new List<PacketBase> { answer };

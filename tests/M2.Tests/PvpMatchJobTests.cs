@@ -1,4 +1,5 @@
 using System.Linq;
+using M2Android;
 using M2UnityHost;
 using SytaVia;
 using UnityEngine;
@@ -31,12 +32,79 @@ public class PvpMatchJobTests
         mClient.RunUntil(() => M2.UI.GetCurrentPageKind() == UIPageKind.Page_BattleZone_RealTime_Result, "the result page", 30 * 60);
     }
 
+    /// <summary>
+    /// The player logs in again (the sign-in SDK's account menu, the title's tap): the client
+    /// takes the account's state at login (its stage history among it).
+    /// </summary>
+    void LogInAgain()
+    {
+        RalleTixSDK.getInstance().SignOut();
+        mClient.RunUntil(() => M2.UI.GetCurrentPageKind() == UIPageKind.Main_Title && M2.UI.GetCurrentPage<UITitle>().LoginFSM.GetCurrentState() == (int)LoginState.READY, "the title");
+        mClient.Tap("UITitle/BackgroundListener");
+        mClient.RunUntil(() => User.Instance.HasServerData && M2.UI.GetCurrentPageKind() == UIPageKind.Page_WorldMap_Main, "the world map after login", 30 * 60);
+        mClient.RunUntil(() => !WorldMapController.Instance.IsCameraMoving, "the world map's camera still");
+    }
+
     /// <summary>The result page's world map button: back on the world map.</summary>
     void LeaveTheResult()
     {
         mClient.TapWhenShown("ResultBottons/WorldMapListener");
         mClient.WaitForPage(UIPageKind.Page_WorldMap_Main);
         mClient.ToWorldMap();
+    }
+
+    // Job 19: the async arena's isle in the world view: its party setting, its start (the
+    // server's match: the party against the other player nearest in level), its battle, its end
+    // on the server (the client's result): the result page.
+    [Fact]
+    public void AsyncArenaFoughtToItsResult()
+    {
+        // The arena opens once the stage it asks for (its Stage row's REQUIRE_STAGE) is cleared.
+        var account = mClient.Servers.Account;
+        var stage = M2TableDB.Stage.GetDataByNAME(M2SharedConfig.Instance.ASYNC_1VS1_PVP);
+        int require = (int)M2TableDB.Stage.GetDataByNAME(stage.REQUIRE_STAGE).ID;
+        bool added;
+        lock (account)
+        {
+            added = !account.StageHistoryList.Any(h => h.StageId == require && h.HighestStageClearLevel > 0);
+            if (added)
+                account.StageHistoryList.Add(new StageHistory { StageId = require, StageClearCount = 1, HighestStageClearLevel = 3 });
+        }
+        if (!Player.Instance.IsClearStage(require))
+            LogInAgain();
+        int exceptions = EngineHost.Exceptions.Count;
+        int keyId = (int)M2TableDB.Item.GetDataByNAME(stage.COST_NAME).ID;
+        int keys;
+        lock (account)
+            keys = account.RechargeAssetMap[keyId].Amount;
+        mClient.RunUntil(() => !WorldMapController.Instance.IsCameraMoving, "the world map's camera still");
+        mClient.Tap("PageWorldMap/WorldListener");
+        mClient.RunUntil(() => WorldMapController.Instance.TargetType == WorldMapTargetType.Main && !WorldMapController.Instance.IsCameraMoving, "the world view");
+        mClient.TapWhenShown("SkyIsle_RealTimePvpRootSkyIsle/NamePanelListener");
+        mClient.RunUntil(() => WorldMapController.Instance.TargetType == WorldMapTargetType.RealTimePvpRoot && !WorldMapController.Instance.IsCameraMoving, "the PvP isles");
+        mClient.TapWhenShown("SkyIsle_AsyncPvpSkyIsle/NamePanelListener");
+        mClient.WaitForTop(UIPageKind.Page_PartySetting);
+        Assert.Equal((int)stage.ID, M2.UI.GetCurrentAdditivePage<PagePartySetting>().StageId);
+        mClient.Tap("PagePartySetting/StartPvPAsyncGoodsPoint/EventListener");
+
+        FightUntilTheResult();
+        Assert.Equal(GBattleZoneHelper.GetCurrentBattleResult(), GBattleZoneHelper.BattleResultData.AsyncBattleResult);
+        lock (account)
+        {
+            Assert.Equal(account.OtherPcList[0].Name, GPvpBattleHelper.GetEnemyPlayerInfoList().Single().SimplePcData.Name);
+            Assert.Equal(keys - (int)stage.COST_NUM, account.RechargeAssetMap[keyId].Amount);
+            account.RechargeAssetMap[keyId].Amount = keys;
+        }
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+        LeaveTheResult();
+
+        // The account as the other tests know it: the stage uncleared again, taken at a login.
+        if (added)
+        {
+            lock (account)
+                account.StageHistoryList.RemoveAll(h => h.StageId == require);
+            LogInAgain();
+        }
     }
 
     // Job 20: another player's rank rob: its start (the deck kept, a rank rob key spent), its
