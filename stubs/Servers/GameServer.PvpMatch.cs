@@ -99,7 +99,8 @@ namespace M2Servers
         /// <summary>
         /// A rank rob ended with the client's result: the account's rank in the rank rob list (the
         /// list puts it first) taken from the target's on a win when the target's is higher; the
-        /// target list holds until the day's reset.
+        /// next rank rob open at once (the design tables give it no wait), the target list to be
+        /// fetched again.
         /// </summary>
         GCEndRankRobAnsPacket EndRankRob(Account account, CGEndRankRobReqPacket request)
         {
@@ -115,7 +116,7 @@ namespace M2Servers
                 BeforeRank = before,
                 AfterRank = after,
                 RewardObjectDic = new Dictionary<StageFinishRewardType, List<StageRewardItem>>(),
-                EnterTime = RankRobListKeepTime(),
+                EnterTime = System.DateTime.UtcNow,
             };
         }
 

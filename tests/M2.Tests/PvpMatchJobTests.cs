@@ -5,10 +5,10 @@ using SytaVia;
 using UnityEngine;
 using Xunit;
 
-// The async PvP matches of jobs 20 and 24 from their party setting's start to their result: the
-// rank rob (started on the server, its key spent, fought against the target's class until the
-// stage's time is up, ended on the server) and the practice match against a friend (fought and
-// ended in the client).
+// The async PvP matches of jobs 19, 20 and 24 from their party setting's start to their result:
+// the async arena and the rank rob (started on the server, a key spent, fought against the other
+// player's class until the stage's time is up, ended on the server) and the practice match against
+// a friend (fought and ended in the client).
 [Collection("Client")]
 public class PvpMatchJobTests
 {
