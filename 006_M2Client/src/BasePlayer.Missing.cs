@@ -527,12 +527,13 @@ public partial class BasePlayer
 	}
 
 	/// <summary>
-	/// At least needCount of the event key item is held; otherwise, with showDialog, tells the
-	/// player that it is short.
+	/// At least needCount of the event key item is held (none is asked for where no item is named,
+	/// as a stage without an entry cost names none); otherwise, with showDialog, tells the player
+	/// that it is short.
 	/// </summary>
 	public bool CheckEventKey(string itemTableName, bool showDialog = true, int needCount = 1)
 	{
-		if (GetEventKeyCurrentCount(itemTableName) >= needCount)
+		if (StringExt.IsNullOrEmtpyOrZero(itemTableName) || GetEventKeyCurrentCount(itemTableName) >= needCount)
 			return true;
 
 		if (showDialog)

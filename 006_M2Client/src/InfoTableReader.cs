@@ -392,7 +392,9 @@ public abstract class InfoTableReader<T, K> : InfoTableReaderBase
 							switch(Type.GetTypeCode(kvpGenericArguments[hash]))
 							{
 							case TypeCode.Int32:
-								setValues[hash] = mine.Value.AsInt;
+								// An enum side (DayOfWeek, StageType) has this type code too; the binder takes
+								// it only as a value of the enum, not as the int.
+								setValues[hash] = kvpGenericArguments[hash].IsEnum ? Enum.ToObject(kvpGenericArguments[hash], mine.Value.AsInt) : mine.Value.AsInt;
 								break;
 							case TypeCode.Int64:
 							{

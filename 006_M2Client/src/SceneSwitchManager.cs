@@ -288,8 +288,12 @@ public class SceneSwitchManager : MonoBehaviour
         }
         CheckPageData(kind, pageData);
 
-        // Pushing a kind that is already open moves it to the top with the new data.
+        // Pushing a kind that is already open moves it to the top with the new data. The top page
+        // itself stays as it is (one answer that two handlers push it for, as the world map's and
+        // the quick-PvP select's real-time room answer: closing it would leave the room).
         int oldIndex = mAdditivePageList.FindIndex(x => x.PageKind == kind);
+        if (oldIndex >= 0 && oldIndex == mAdditivePageList.Count - 1 && IsShown(mAdditivePageList[oldIndex]))
+            return;
         if (oldIndex >= 0)
         {
             UIPageData old = mAdditivePageList[oldIndex];

@@ -1,7 +1,7 @@
 // Stand-in for the game's game server: the hand-written answers of PvP, which change the account
 // or build from it where the generic rule can't (the deck kept as the defence deck under the
 // account's deck names; a real-time match's party room, made of the request and the account's
-// character and deck; a practice match's opponent, a friend of the account; a rank rob started,
+// character and deck, and its registration, matched at once; a practice match's opponent, a friend of the account; a rank rob started,
 // its key spent and both players' parties; the town battle tutorial's target).
 using System;
 using System.Collections.Generic;
@@ -24,6 +24,8 @@ namespace M2Servers
                 return new List<PacketBase> { UpdateDeck(account, (CGUpdateDeckReqPacket)packet) };
             if (packet is CGRealtimeMatchCreatePartyRoomReqPacket)
                 return new List<PacketBase> { CreatePartyRoom(account, (CGRealtimeMatchCreatePartyRoomReqPacket)packet) };
+            if (packet is CGRealtimeMatchRegisterReqPacket)
+                return RealtimeMatchRegister(account, (CGRealtimeMatchRegisterReqPacket)packet);
             if (packet is CGPracticePvPReqPacket)
                 return new List<PacketBase> { PracticePvp(account, (CGPracticePvPReqPacket)packet) };
             if (packet is CGStartRankRobReqPacket)
@@ -89,7 +91,26 @@ namespace M2Servers
                 },
             };
         }
-    
+
+        /// <summary>
+        /// A real-time match registered with the account's own characters and heroes: the answer,
+        /// the matching's start for the request's match type, and at once the match made (the
+        /// battle server's room to enter, GCRealtimeMatchCompleteNotiPacket).
+        /// </summary>
+        List<PacketBase> RealtimeMatchRegister(Account account, CGRealtimeMatchRegisterReqPacket request)
+        {
+            var pcs = request.PcClassIdList ?? new List<long>();
+            var npcs = request.NpcIdList ?? new List<long>();
+            if (pcs.Count == 0 || pcs.Any(id => id != account.PcClass.Id) || npcs.Any(id => id != 0 && account.NpcClassDataList.All(n => n.Id != id)))
+                return new List<PacketBase> { new GCRealtimeMatchRegisterAnsPacket { ErrorCode = ContentsErrorCode.INVALID_NPC_ID, RealtimeMatchType = request.RealtimeMatchType } };
+            return new List<PacketBase>
+            {
+                new GCRealtimeMatchRegisterAnsPacket { ErrorCode = ContentsErrorCode.SUCCESS, RealtimeMatchType = request.RealtimeMatchType },
+                new GCRealtimeMatchStartMatchingNotiPacket { RealtimeMatchType = request.RealtimeMatchType },
+                MatchComplete(account),
+            };
+        }
+
         /// <summary>
         /// The rank rob's other players: the other characters that the server knows, ranked after
         /// the account's (which the rankings put first), in their order.

@@ -311,8 +311,6 @@ namespace M2Servers
                     results.Add(answer);
                 }
 
-                if (packet is CGRealtimeMatchRegisterReqPacket)
-                    notices.Add(MatchComplete(account));
             }
 
             var traceable = packet as TraceablePacketBase;

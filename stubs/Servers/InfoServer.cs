@@ -3,8 +3,9 @@
 // server is the lobby stand-in), the patch info, the character and user-role lists, the
 // inspect XML, the shop and event tables (the cash, coin and package shops, the connection
 // time bonus, the bingo, world boss and epic hero events: DataTable/GetSaleCash, GetSaleCoin,
-// GetSalePackage, GetConnectionTimeBonus, GetBingoEvent, GetWorldBossEvent, GetEpicHeroEvent, and in
-// DataTable/GetAllDataSequence beside the other info tables, empty), and a patch CDN under
+// GetSalePackage, GetConnectionTimeBonus, GetBingoEvent, GetWorldBossEvent, GetEpicHeroEvent, the
+// PvP schedules of DataTable/GetEventOpenTime, and in DataTable/GetAllDataSequence beside the other
+// info tables, empty), and a patch CDN under
 // /patch/ with either no patch (version 0) or the first patch (version 1: a zip of one asset
 // bundle per asset that the client ships under Resources/Patch and an empty one per name in
 // BlankBundles.txt, each listed with its size and MD5). A bundle is what the engine stand-in
@@ -208,6 +209,9 @@ namespace M2Servers
             case "/DataTable/GetAllDataSequence":
                 json = AllDataSequence();
                 break;
+            case "/DataTable/GetEventOpenTime":
+                json = PvpSchedule(context.Request.QueryString["type"]);
+                break;
             case "/app/ForceUpdate/live/InspectMessage.xml":
                 bytes = Encoding.UTF8.GetBytes("<InspectMessage><MinAOSVersion>0</MinAOSVersion><AOSInspectFlag>false</AOSInspectFlag><AOSInspectTitleFlag>false</AOSInspectTitleFlag><Update><AOSURL></AOSURL></Update><Message></Message></InspectMessage>");
                 break;
@@ -276,6 +280,7 @@ namespace M2Servers
                 all[section.Name] = section.Name == "CashData" ? SaleCash() : section.Name == "CoinData" ? SaleCoin()
                     : section.Name == "PackageData" ? SalePackage() : section.Name == "ConnectionTimeData" ? ConnectionTime()
                     : section.Name == "BingoEventData" ? BingoEvent()
+                    : section.Name == "PVP1TimeData" ? PvpSchedule("4") : section.Name == "PVP3TimeData" ? PvpSchedule("5")
                     : section.Name == "WorldBossEventData" ? WorldBossEventData() : section.Name == "EpicHeroEventData" ? EpicHeroEventData() : empty;
             }
             return all;
@@ -451,6 +456,28 @@ namespace M2Servers
         static Dictionary<string, object> BingoReward(string key, string item, int amount)
         {
             return new Dictionary<string, object> { { "Key", key }, { "Value", new Dictionary<string, object> { { "RewardItemId", item }, { "RewardAmount", amount } } } };
+        }
+
+        /// <summary>
+        /// The PvP schedule of a type (DataTable/GetEventOpenTime, as the PVP1/PVP3 time readers read
+        /// it: PVP1TimeDataSequence, PVP3TimeDataSequence): type 4 the 1vs1's (StageType.PVP1), 5 the
+        /// 3vs3's (PVP3), one row a day of the week (its Division the type), each open the whole day
+        /// (hours 0 to 24); null for another type.
+        /// </summary>
+        static object PvpSchedule(string type)
+        {
+            string list = type == "4" ? "PVP1TimeList" : type == "5" ? "PVP3TimeList" : null;
+            if (list == null)
+                return null;
+            int division = int.Parse(type);
+            var stage = division == 4 ? StageType.PVP1 : StageType.PVP3;
+            var days = Enum.GetValues<DayOfWeek>().Select(day => new Dictionary<string, object>
+            {
+                { "Id", division * 10 + (int)day }, { "Key", new Dictionary<string, object> { { "Key", (int)day }, { "Value", (int)stage } } },
+                { "Value", new Dictionary<string, object> { { "Key", new[] { 0 } }, { "Value", new[] { 24 } } } },
+                { "Division", division }, { "PeriodStart", "200001010000" }, { "PeriodEnd", "209912312359" },
+            }).ToArray();
+            return new Dictionary<string, object> { { "Sequence", 1 }, { list, days } };
         }
 
         /// <summary>The product of a shop table by its id; null when the table has none.</summary>

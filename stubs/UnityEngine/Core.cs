@@ -177,7 +177,11 @@ namespace UnityEngine
         public Component GetComponentInChildren(Type type, bool includeInactive)
         {
             List<Component> l = EngineCore.Collect(this, type, includeInactive, true, 1);
-            return l.Count > 0 ? l[0] : EngineCore.BlankComponent(this, type);
+            if (l.Count > 0 || !m_IsBlank || type.IsAbstract || type.IsInterface || !typeof(Component).IsAssignableFrom(type))
+                return l.Count > 0 ? l[0] : null;
+            // On a placeholder, one of its children has it: a blank child named as the type, not the
+            // placeholder itself (a pooled effect found so under a button is despawned on its own).
+            return EngineCore.BlankComponent(EngineCore.BlankChild(m_Transform, type.Name).m_GameObject, type);
         }
         public T GetComponentInChildren<T>() => (T)(object)GetComponentInChildren(typeof(T), false);
         public T GetComponentInChildren<T>(bool includeInactive) => (T)(object)GetComponentInChildren(typeof(T), includeInactive);

@@ -126,4 +126,41 @@ public class PvpJobTests
         Assert.True(town == EngineHost.Exceptions.Count, ClientFixture.State());
         mClient.ToWorldMap();
     }
+
+    // Job 22: the quick-PvP select's arena row, open by the info server's PvP schedule (the 1vs1's,
+    // StageType.PVP1): the party room made of the request and the account, its party setting; the
+    // start registers the match: the matching starts (the party setting closes), the match is made
+    // and the client logs in to the battle server for the match's room.
+    [Fact]
+    public void QuickPvpArenaRegistersARealtimeMatchAndJoinsItsBattleRoom()
+    {
+        int exceptions = EngineHost.Exceptions.Count;
+        mClient.Tap("PAGE_SYSTEM/QuickPVP/QuickPVPListener");
+        mClient.WaitForTop(UIPageKind.Page_QuickPVPSelect);
+        Assert.True(Player.Instance.CheckPvpEventOpenData(StageType.PVP1, false) && Player.Instance.IsPvpEventOpenTime(StageType.PVP1, false), ClientFixture.State());
+
+        mClient.TapWhenShown("PageQuickPVPSelect/RecyclingContent/Slot0/ShortcutListener");
+        mClient.WaitForTop(UIPageKind.Page_PartySetting);
+        var party = M2.UI.GetCurrentAdditivePage<PagePartySetting>();
+        var account = mClient.Servers.Account;
+        Assert.Equal(StageType.PVP1, party.mStageType);
+        Assert.Equal((int)M2TableDB.Stage.GetDataByNAME(M2SharedConfig.Instance.REALTIME_1VS1_PVP).ID, party.StageId);
+
+        // The start first asks for the character's skill tree (the account's PC has none picked):
+        // picked here for the match, as the account would hold it, and dropped again at the end.
+        var pc = Player.Instance.GetDeckMainPcClassData();
+        lock (account)
+            account.PcClass.SkillTreeType = SkillTreeType.SKILL_TREE1;
+        pc.SetSelectTree(SkillTreeType.SKILL_TREE1);
+        mClient.TapWhenShown("PagePartySetting/StartGoodsPointButton/EventListener");
+        mClient.RunUntil(() => M2Network.GBattleServer.Instance.Connected && mClient.Servers.Battle.Peers.Any(p => p.PcId == Player.Instance.PcDbId && p.RoomId == (long)GPvpBattleHelper.BattleRoomId), "the battle room joined");
+        Assert.False(M2.UI.IsExistsAdditivePageKind(UIPageKind.Page_PartySetting));
+        Assert.Equal(RealtimeMatchType.None, Player.Instance.GetMatchingType());
+
+        lock (account)
+            account.PcClass.SkillTreeType = SkillTreeType.NONE;
+        pc.SetSelectTree(SkillTreeType.NONE);
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+        mClient.ToWorldMap();
+    }
 }
