@@ -146,20 +146,11 @@ public class PvpJobTests
         Assert.Equal(StageType.PVP1, party.mStageType);
         Assert.Equal((int)M2TableDB.Stage.GetDataByNAME(M2SharedConfig.Instance.REALTIME_1VS1_PVP).ID, party.StageId);
 
-        // The start first asks for the character's skill tree (the account's PC has none picked):
-        // picked here for the match, as the account would hold it, and dropped again at the end.
-        var pc = Player.Instance.GetDeckMainPcClassData();
-        lock (account)
-            account.PcClass.SkillTreeType = SkillTreeType.SKILL_TREE1;
-        pc.SetSelectTree(SkillTreeType.SKILL_TREE1);
         mClient.TapWhenShown("PagePartySetting/StartGoodsPointButton/EventListener");
         mClient.RunUntil(() => M2Network.GBattleServer.Instance.Connected && mClient.Servers.Battle.Peers.Any(p => p.PcId == Player.Instance.PcDbId && p.RoomId == (long)GPvpBattleHelper.BattleRoomId), "the battle room joined");
         Assert.False(M2.UI.IsExistsAdditivePageKind(UIPageKind.Page_PartySetting));
         Assert.Equal(RealtimeMatchType.None, Player.Instance.GetMatchingType());
 
-        lock (account)
-            account.PcClass.SkillTreeType = SkillTreeType.NONE;
-        pc.SetSelectTree(SkillTreeType.NONE);
         Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
         mClient.ToWorldMap();
     }

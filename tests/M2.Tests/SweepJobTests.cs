@@ -46,7 +46,6 @@ public class SweepJobTests
         int stageId = (int)M2TableDB.Stage.GetDataByNAME(M2TableDB.Spot.GetDataByNAME("SPOT_1").STAGE_[0]).ID;
         StageHistory history;
         StageHistory before;
-        SkillTreeType tree;
         lock (account)
         {
             history = account.StageHistoryList.FirstOrDefault(h => h.StageId == stageId);
@@ -54,9 +53,6 @@ public class SweepJobTests
             if (history == null)
                 account.StageHistoryList.Add(history = new StageHistory { StageId = stageId, StageClearCount = 1 });
             history.HighestStageClearLevel = Math.Max(3, history.HighestStageClearLevel);
-            tree = account.PcClass.SkillTreeType;
-            if (tree == SkillTreeType.NONE)
-                account.PcClass.SkillTreeType = SkillTreeType.SKILL_TREE1;
         }
         LogInAgain();
         int exceptions = EngineHost.Exceptions.Count;
@@ -109,7 +105,6 @@ public class SweepJobTests
             account.StageHistoryList.Remove(history);
             if (before != null)
                 account.StageHistoryList.Add(before);
-            account.PcClass.SkillTreeType = tree;
         }
         LogInAgain();
     }
