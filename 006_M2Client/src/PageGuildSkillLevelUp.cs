@@ -215,7 +215,7 @@ public class PageGuildSkillLevelUp : PageViewWithPageWindow
         SkillIcon.SetGuildSkillData(mData);
         SkillName.text = mData.GetSkillName();
 
-        mRemainInvestCount = (M2Int)Player.Instance.GetAsset(ItemCategory.Item_Guild_Donation);
+        mRemainInvestCount = (M2Int)Player.Instance.GetAsset(ItemCategory.REMAIN_DONATE);
         mMaxInvestCount = 0;
         // The daily maximum is the largest COUNT in the donation table.
         foreach (var iter in M2TableDB.Guild_Donation.rowsByCOUNT)
@@ -226,7 +226,7 @@ public class PageGuildSkillLevelUp : PageViewWithPageWindow
             }
         }
 
-        mRemainInvestResetCount = (M2Int)Player.Instance.GetAsset(ItemCategory.Item_Guild_Donation_Count_Reset);
+        mRemainInvestResetCount = (M2Int)Player.Instance.GetAsset(ItemCategory.REMAIN_DONATE_RESET);
         mMaxInvestResetCount = 0;
         // The reset maximum is the largest RESET_COUNT in the reset table.
         foreach (var iter in M2TableDB.Guild_Donation_Reset.rowsByRESET_COUNT)
@@ -302,9 +302,9 @@ public class PageGuildSkillLevelUp : PageViewWithPageWindow
         InvestItemSlotList.Clear();
         InvestItemDataList.Clear();
 
-        SetInvestItemSlot(Rubit, ItemCategory.Item_Seed_Rebit, data.RUBIT, Player.Instance.CheckGoods(ItemCategory.Item_Seed_Rebit, data.RUBIT));
+        SetInvestItemSlot(Rubit, ItemCategory.RUBIT, data.RUBIT, Player.Instance.CheckGoods(ItemCategory.RUBIT, data.RUBIT));
         SetInvestItemSlot(Food, ItemCategory.FOOD, data.FOOD, Player.Instance.CheckGoods(ItemCategory.FOOD, data.FOOD));
-        SetInvestItemSlot(Resource, ItemCategory.Source, data.RESOURCE, Player.Instance.CheckGoods(ItemCategory.Source, data.RESOURCE));
+        SetInvestItemSlot(Resource, ItemCategory.RESOURCES, data.RESOURCE, Player.Instance.CheckGoods(ItemCategory.RESOURCES, data.RESOURCE));
     }
 
     private void SetInvestItemSlot(UISlot slot, ItemCategory type, int amount, bool enough)
@@ -456,12 +456,12 @@ public class PageGuildSkillLevelUp : PageViewWithPageWindow
 
                             // A category that does not parse is taken as the currency, so the
                             // request never goes out without a category.
-                            ItemCategory type = itemData.CATEGORY.ToEnumFast(ItemCategory.Item_Seed_Rebit);
+                            ItemCategory type = itemData.CATEGORY.ToEnumFast(ItemCategory.RUBIT);
                             Guild_Donation_Data data = M2TableDB.Guild_Donation.GetDataByCOUNT(doneCount + 1);
 
-                            if (ItemCategory.Item_Seed_Rebit == type)
+                            if (ItemCategory.RUBIT == type)
                             {
-                                if (false == Player.Instance.CheckGoods(ItemCategory.Item_Seed_Rebit, data.RUBIT, true))
+                                if (false == Player.Instance.CheckGoods(ItemCategory.RUBIT, data.RUBIT, true))
                                 {
                                     return;
                                 }
@@ -473,9 +473,9 @@ public class PageGuildSkillLevelUp : PageViewWithPageWindow
                                     return;
                                 }
                             }
-                            else if (ItemCategory.Source == type)
+                            else if (ItemCategory.RESOURCES == type)
                             {
-                                if (false == Player.Instance.CheckGoods(ItemCategory.Source, data.RESOURCE, true))
+                                if (false == Player.Instance.CheckGoods(ItemCategory.RESOURCES, data.RESOURCE, true))
                                 {
                                     return;
                                 }
@@ -521,8 +521,8 @@ public class PageGuildSkillLevelUp : PageViewWithPageWindow
         var packet = recvedPacket as GCGuildDonateRefillAnsPacket;
         if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
         {
-            mRemainInvestCount = (M2Int)Player.Instance.GetAsset(ItemCategory.Item_Guild_Donation);
-            mRemainInvestResetCount = (M2Int)Player.Instance.GetAsset(ItemCategory.Item_Guild_Donation_Count_Reset);
+            mRemainInvestCount = (M2Int)Player.Instance.GetAsset(ItemCategory.REMAIN_DONATE);
+            mRemainInvestResetCount = (M2Int)Player.Instance.GetAsset(ItemCategory.REMAIN_DONATE_RESET);
 
             UpdateUI();
         }
@@ -583,14 +583,14 @@ public class PageGuildSkillLevelUp : PageViewWithPageWindow
 
             // Currency, food or resource changes only recolor the cost labels. Donation count
             // changes only update the cached counts, and the labels refresh on the next UpdateUI.
-            if (data.ItemCategory == ItemCategory.Item_Seed_Rebit || data.ItemCategory == ItemCategory.FOOD || data.ItemCategory == ItemCategory.Source)
+            if (data.ItemCategory == ItemCategory.RUBIT || data.ItemCategory == ItemCategory.FOOD || data.ItemCategory == ItemCategory.RESOURCES)
             {
                 SetInvestItemSlotGrid();
             }
-            else if (data.ItemCategory == ItemCategory.Item_Guild_Donation || data.ItemCategory == ItemCategory.Item_Guild_Donation_Count_Reset)
+            else if (data.ItemCategory == ItemCategory.REMAIN_DONATE || data.ItemCategory == ItemCategory.REMAIN_DONATE_RESET)
             {
-                mRemainInvestCount = (M2Int)Player.Instance.GetAsset(ItemCategory.Item_Guild_Donation);
-                mRemainInvestResetCount = (M2Int)Player.Instance.GetAsset(ItemCategory.Item_Guild_Donation_Count_Reset);
+                mRemainInvestCount = (M2Int)Player.Instance.GetAsset(ItemCategory.REMAIN_DONATE);
+                mRemainInvestResetCount = (M2Int)Player.Instance.GetAsset(ItemCategory.REMAIN_DONATE_RESET);
             }
         }
     }
@@ -625,8 +625,8 @@ public class PageGuildSkillLevelUp : PageViewWithPageWindow
         GameObjectExt.SafeSetActive(ExpectSkillExp, false);
 
         // Counts are re-read after the animation so the grid and labels show the spent donation.
-        mRemainInvestCount = (M2Int)Player.Instance.GetAsset(ItemCategory.Item_Guild_Donation);
-        mRemainInvestResetCount = (M2Int)Player.Instance.GetAsset(ItemCategory.Item_Guild_Donation_Count_Reset);
+        mRemainInvestCount = (M2Int)Player.Instance.GetAsset(ItemCategory.REMAIN_DONATE);
+        mRemainInvestResetCount = (M2Int)Player.Instance.GetAsset(ItemCategory.REMAIN_DONATE_RESET);
 
         UpdateUI();
     }

@@ -55,6 +55,10 @@ public partial class SessionOwner : MonoBehaviour
                 case ItemCategory.LOVE_TOKEN:
                 case ItemCategory.GUILD_KARMA:
                 case ItemCategory.EPIC_HERO_EVENT_POINT:
+                case ItemCategory.BINGO_PICK:
+                case ItemCategory.BINGO_RANDOM:
+                case ItemCategory.REMAIN_DONATE:
+                case ItemCategory.REMAIN_DONATE_RESET:
                     // The sound call must come before SetAsset because it reads the old amount
                     // from GetAsset to compare with the new one.
                     SoundMgr.Instance.PlayGetPlayerAssetSound(assetInfo.ItemCategory, assetInfo.Amount, Player.Instance.GetAsset(assetInfo.ItemCategory), playSound);

@@ -5,8 +5,9 @@ using SytaVia;
 /// <summary>
 /// 스킬 트리 내 길드 Controller
 /// The player's own guild: the tree is built from the guild's skill values as
-/// UIGuildSkillInfoController builds it, but a click on a skill opens its level up (donation)
-/// page through UIGuildSkill.OnClickGuildSkillUp.
+/// UIGuildSkillInfoController builds it, and a click on a skill opens its detail page, whose growth
+/// button (PageGuildSkillDetailInfoController) opens its level up (donation) page; the level up's
+/// cut scene (CutSceneSkillLevelUp) draws behind that detail page.
 /// </summary>
 public class UIGuildSkillPlayerController : UIGuildSkillController
 {
@@ -89,6 +90,8 @@ public class UIGuildSkillPlayerController : UIGuildSkillController
         if (icon == null || !icon.gameObject.activeSelf)
             return;
 
-        mUISkillTree.OnClickGuildSkillUp(icon.GetSkillData());
+        M2.UI.PushAdditivePage(UIPageKind.Page_Skill_DetailInfo, new PageSkillDetailInfo.PageData(icon.GetSkillData(), PageSkillDetailInfo.InfoType.GUILD_SKILL, viewer: false));
+        mUISkillTree.SelectSkillId = (int)icon.GetSkillData().SkillId;
+        UpdateIcons();
     }
 }

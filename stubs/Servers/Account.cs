@@ -111,6 +111,8 @@ namespace M2Servers
         public List<long> GuildJoinRequests = new List<long>();
         /// <summary>The guild's members who ask the others for help with their land's produce.</summary>
         public List<long> GuildHelpRequests = new List<long>();
+        /// <summary>The guild's skills, by Guild_Skill row (ID - 1): their levels and the donations toward the next.</summary>
+        public GuildSkillValue GuildSkillValue = new GuildSkillValue { LvExpList = DesignTables.Rows("Guild_Skill").Select(row => new LvExp()).ToList() };
         /// <summary>The hero the character shares with its guild (0: none).</summary>
         public long MyShareNpcDbId;
         /// <summary>The coupon codes the account may register, and whether each is used.</summary>
@@ -193,6 +195,10 @@ namespace M2Servers
             PlayerAssetMap[450] = 30;
             // A grade-up stone (ITEM_PC_GRADEUP_653), which the character's promotion takes.
             PlayerAssetMap[653] = 1;
+            // The day's guild donations (REMAIN_DONATE, an asset of no item: all of Guild_Donation's counts left).
+            PlayerAssetMap[(int)ItemCategory.REMAIN_DONATE] = 3;
+            // Bingo pick tickets (BINGO_PICK_01), one pick's worth (BINGO_NUMBER_PICK_COUNT).
+            PlayerAssetMap[851] = 5;
 
             Guild = new GuildInfo { GuildId = 5001, GuildName = "Stand-in Guild", MasterPcId = PcId, MasterCharacterName = Name, GuildLevel = 1, CurrentMemberCount = 1, Emblem = new GuildEmblem() };
             MemberList.Add(new GuildMemberInfo { Id = PcId, Name = Name, GuildId = Guild.GuildId, GuildName = Guild.GuildName, Position = GuildPosition.MASTER });

@@ -1,8 +1,9 @@
 // Stand-in for the game's game server: the hand-written answers of the missions, the day's
-// quests and the bingo event's quests, which change the account where the generic rule can't
-// (a done mission's or quest's reward given once, as the client's Quest_Mission and Quest rows
-// name it), and the day's quests sent with the bingo event's. The bingo board and quest list
-// themselves are the account's, answered by the generic rule.
+// quests and the bingo event's quests and board, which change the account where the generic rule
+// can't (a done mission's or quest's reward given once, as the client's Quest_Mission and Quest
+// rows name it; a number of the board marked for pick tickets), and the day's quests sent with
+// the bingo event's. The bingo board and quest list themselves are the account's, its lines done
+// counted from its marks.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -22,6 +23,14 @@ namespace M2Servers
         {
             if (packet is CGReceiveQuestMissionRewardReqPacket)
                 return MissionReward(account, (CGReceiveQuestMissionRewardReqPacket)packet);
+            if (packet is CGUseBingoPickTicketReqPacket)
+                return BingoPick(account, (CGUseBingoPickTicketReqPacket)packet);
+            if (packet is CGBingoEventDataReqPacket)
+            {
+                var board = (GCBingoEventDataAnsPacket)Packets.Answer(typeof(GCBingoEventDataAnsPacket), account, packet);
+                board.CompleteBingoLineSet = BingoLines(account);
+                return new List<PacketBase> { board };
+            }
             if (packet is CGRequestDailyAndRandomQuestListReqPacket)
             {
                 // The day's quests; while a bingo event runs, its quests are the day's too (the
@@ -35,6 +44,62 @@ namespace M2Servers
                 return answers;
             }
             return null;
+        }
+
+        /// <summary>
+        /// A number of the board chosen for pick tickets (SharedConfig BINGO_NUMBER_PICK_COUNT of the
+        /// BINGO_PICK item): marked, the tickets spent and notified, the lines done sent back.
+        /// </summary>
+        List<PacketBase> BingoPick(Account account, CGUseBingoPickTicketReqPacket request)
+        {
+            var answer = new GCUseBingoPickTicketAnsPacket { Value = request.Value };
+            var bingo = InfoServer.BingoEvents.FirstOrDefault(e => (int)e["Id"] == request.EventId);
+            var cell = account.BinogDataList.FirstOrDefault(b => b.Value == request.Value);
+            int ticket = DesignTables.Rows("Item").Where(r => (string)r["CATEGORY"] == "BINGO_PICK").Select(r => (int)r["ID"]).First();
+            int cost = DesignTables.Int("SharedConfig", "NAME", "BINGO_NUMBER_PICK_COUNT", "INTVALUE"), have;
+            account.PlayerAssetMap.TryGetValue(ticket, out have);
+            if (bingo == null)
+                answer.ErrorCode = ContentsErrorCode.BINGO_EVENT_NOT_FOUND;
+            else if (!Runs(bingo))
+                answer.ErrorCode = ContentsErrorCode.BINGO_EVENT_ALREADY_ENDED;
+            else if (cell == null)
+                answer.ErrorCode = ContentsErrorCode.INVALID_ARGUMENT;
+            else if (cell.Check)
+                answer.ErrorCode = ContentsErrorCode.ALREADY_MARKED_BINGO_VALUE;
+            else if (have < cost)
+                answer.ErrorCode = ContentsErrorCode.NOT_ENOUGH_BINGO_PICK_TICKET;
+            if (answer.ErrorCode != ContentsErrorCode.SUCCESS)
+                return new List<PacketBase> { answer };
+
+            cell.Check = true;
+            account.PlayerAssetMap[ticket] = have - cost;
+            answer.CompleteBingoLineSet = BingoLines(account);
+            return new List<PacketBase> { AssetNotice(account, AssetUpdateReason.Bingo_Use_Pick_Ticket, ticket), answer };
+        }
+
+        /// <summary>
+        /// The lines of the account's board whose numbers are all marked, the board read row by row
+        /// (ROWn, COLUMNn from 1; DIAGONAL_RIGHT from the top left, DIAGONAL1 from the top right).
+        /// </summary>
+        static HashSet<BingoLineType> BingoLines(Account account)
+        {
+            var board = account.BinogDataList;
+            int length = (int)Math.Round(Math.Sqrt(board.Count));
+            Func<Func<int, int, bool>, bool> all = on => Enumerable.Range(0, board.Count).Where(i => on(i / length, i % length)).All(i => board[i].Check);
+            var lines = new HashSet<BingoLineType>();
+            for (int n = 0; n < length; n++)
+            {
+                int line = n;
+                if (all((row, column) => row == line))
+                    lines.Add((BingoLineType)(1 << line));
+                if (all((row, column) => column == line))
+                    lines.Add((BingoLineType)(1 << (6 + line)));
+            }
+            if (all((row, column) => row == column))
+                lines.Add(BingoLineType.DIAGONAL_RIGHT);
+            if (all((row, column) => row + column == length - 1))
+                lines.Add(BingoLineType.DIAGONAL1);
+            return lines;
         }
 
         /// <summary>An event of the info server's tables running now (its StartTime, EndTime).</summary>

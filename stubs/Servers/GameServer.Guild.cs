@@ -2,8 +2,8 @@
 // change the account where the generic rule can't: the character's own guild (none: not
 // joined), the server's other guilds found by name or recommended and looked at, a join asked
 // (kept until cancelled; their masters are not played, so none is accepted), a guild created
-// with the character as its master, a member's leave, the members' help requests helped, and
-// the hero the character shares with its guild.
+// with the character as its master, a member's leave, the members' help requests helped, the
+// hero the character shares with its guild, and the donations that raise the guild's skills.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -122,7 +122,70 @@ namespace M2Servers
                     account.MyShareNpcDbId = request.NpcId;
                 return new List<PacketBase> { answer };
             }
+            if (packet is CGGuildDonateSkillReqPacket)
+                return DonateSkill(account, (CGGuildDonateSkillReqPacket)packet);
             return null;
+        }
+
+        /// <summary>
+        /// One of the day's donations (the REMAIN_DONATE asset, which has no item: its id is its
+        /// category) to a guild skill: the Guild_Donation row of the donations made so far costs its
+        /// RUBIT, FOOD or RESOURCE of the item category asked; the skill's donations reach its
+        /// Guild_Skill_Level_Up LV_COUNT of the next level: a level up, up to the skill's top (its
+        /// Skill_Level_Up_Type LV_VALUEs before the first 0, and one).
+        /// </summary>
+        List<PacketBase> DonateSkill(Account account, CGGuildDonateSkillReqPacket request)
+        {
+            var answer = new GCGuildDonateSkillAnsPacket { GuildSkillValue = account.GuildSkillValue };
+            var skills = account.GuildSkillValue.LvExpList;
+            var guildSkill = DesignTables.Row("Guild_Skill", "ID", request.SkillNo + 1);
+            var donations = DesignTables.Rows("Guild_Donation");
+            int donation = (int)ItemCategory.REMAIN_DONATE, left, spent = ItemOf(request.ItemCategory);
+            account.PlayerAssetMap.TryGetValue(donation, out left);
+            var row = donations.FirstOrDefault(r => (int)r["COUNT"] == donations.Max(d => (int)d["COUNT"]) - left + 1);
+            string cost = request.ItemCategory == ItemCategory.RUBIT ? "RUBIT" : request.ItemCategory == ItemCategory.FOOD ? "FOOD" : "RESOURCE";
+            if (account.Guild == null)
+                answer.ErrorCode = ContentsErrorCode.GUILD_NOT_JOINED;
+            else if (guildSkill == null || request.SkillNo >= skills.Count || skills[request.SkillNo].Level >= MaxGuildSkillLevel((string)guildSkill["SKILL"]))
+                answer.ErrorCode = ContentsErrorCode.INVALID_ARGUMENT;
+            else if (left <= 0 || row == null)
+                answer.ErrorCode = ContentsErrorCode.NOT_ENOUGH_DONATE_COUNT;
+            else if (spent == 0 || !account.Spend(spent, (int)row[cost]))
+                answer.ErrorCode = ContentsErrorCode.NOT_ENOUGH_DONATION;
+            answer.GuildLevel = (byte)(account.Guild != null ? account.Guild.GuildLevel : 0);
+            answer.GuildExp = account.Guild != null ? account.Guild.Exp : 0;
+            if (answer.ErrorCode != ContentsErrorCode.SUCCESS)
+                return new List<PacketBase> { answer };
+
+            account.PlayerAssetMap[donation] = left - 1;
+            var skill = skills[request.SkillNo];
+            skill.Exp++;
+            if (skill.Exp >= DesignTables.Int("Guild_Skill_Level_Up", "NAME", guildSkill["SKILL_LEVEL_UP"], "LV_COUNT" + (skill.Level + 1)))
+            {
+                skill.Level++;
+                skill.Exp = 0;
+                skill.MaxLevel = skill.Level >= MaxGuildSkillLevel((string)guildSkill["SKILL"]);
+                answer.GuildSkillLevelUp = true;
+            }
+            var notice = AssetNotice(account, AssetUpdateReason.Guild_Donate, donation, spent);
+            notice.List[0].ItemCategory = ItemCategory.REMAIN_DONATE;
+            return new List<PacketBase> { notice, answer };
+        }
+
+        /// <summary>The top level of a guild skill: its Skill_Level_Up_Type's LV_VALUEs before the first 0, and one.</summary>
+        static int MaxGuildSkillLevel(string skill)
+        {
+            var levelUp = DesignTables.Row("Skill_Level_Up_Type", "NAME", DesignTables.Row("Skill", "NAME", skill)["SKILL_LEVEL_UP_TYPE"]);
+            int level = 1;
+            while (levelUp.ContainsKey("LV_VALUE" + level) && (int)levelUp["LV_VALUE" + level] != 0)
+                level++;
+            return level;
+        }
+
+        /// <summary>The first item of the category in the client's Item table.</summary>
+        static int ItemOf(ItemCategory category)
+        {
+            return DesignTables.Rows("Item").Where(r => (string)r["CATEGORY"] == category.ToString()).Select(r => (int)r["ID"]).FirstOrDefault();
         }
 
         static IEnumerable<GuildInfo> AllGuilds(Account account)

@@ -121,6 +121,47 @@ public class EventJobTests
         mClient.ToWorldMap();
     }
 
+    // Job 38, bingo marking: on the bingo page, the pick button (the account's pick tickets, one
+    // pick's worth) turns the board to picking, and the number tapped on it is marked, in the account
+    // and on the player, the tickets spent; the cell shows it taken.
+    [Fact]
+    public void BingoNumberPickedIsMarked()
+    {
+        const int PickTicket = 851;
+        int exceptions = EngineHost.Exceptions.Count;
+        mClient.ToTown();
+        var account = mClient.Servers.Account;
+
+        mClient.TapWhenShown("LobbyIconList/BingoEventIcon/Listener");
+        mClient.WaitForTop(UIPageKind.Page_BingoEvent);
+        mClient.RunUntil(() => Player.Instance.BingoDataList.Count == 9 && Player.Instance.GetAsset(PickTicket) == 5, "the board and the pick tickets");
+        var table = M2.UI.GetCurrentAdditivePage<PageBingoEvent>().BingoTable;
+        mClient.Tap("PageBingoEvent/BingoPickButton/EventListener");
+        Assert.Equal(UIBingoEventTable.TableMode.PICK, table.CurrentTableMode);
+        int value = table.Table[4].Value;
+        mClient.Tap("PageBingoEvent/BingoTable/Cell4/BingoPickListener");
+        mClient.RunUntil(() => table.Table[4].CurrentCellMode == UIBingoEventCellBundleData.Mode.GET, "the number marked");
+
+        lock (account)
+        {
+            Assert.True(account.BinogDataList.Single(b => b.Value == value).Check);
+            Assert.Equal(0, account.PlayerAssetMap[PickTicket]);
+        }
+        Assert.True(Player.Instance.BingoDataList.Single(b => b.Value == value).Check);
+        Assert.Equal(0, Player.Instance.GetAsset(PickTicket));
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+
+        // The board unmarked and the tickets back, as the other tests know the account.
+        lock (account)
+        {
+            account.BinogDataList.Single(b => b.Value == value).Check = false;
+            account.PlayerAssetMap[PickTicket] = 5;
+        }
+        Player.Instance.BingoDataList.Single(b => b.Value == value).Check = false;
+        Player.Instance.SetAsset(PickTicket, 5);
+        mClient.ToWorldMap();
+    }
+
     static int InfoServerBingoId()
     {
         return (int)M2Servers.InfoServer.BingoEvents[0]["Id"];

@@ -11,6 +11,8 @@ using Xunit;
 [Collection("Client")]
 public class GuildJobTests
 {
+    const int Gold = 800;
+
     readonly ClientFixture mClient;
 
     public GuildJobTests(ClientFixture client)
@@ -91,6 +93,53 @@ public class GuildJobTests
         Assert.Empty(account.GuildJoinRequests);
         Assert.Equal(exceptions, EngineHost.Exceptions.Count);
 
+        mClient.ToWorldMap();
+    }
+
+    // Job 34 (guild skills): the guild page's skill tab shows the guild's skills (the Guild_Skill
+    // rows); a skill's icon opens its level-up page, and one of the day's donations (gold, the first
+    // Guild_Donation row's) raises it a level (its LV_COUNT1 reached), in the account too.
+    [Fact]
+    public void AGuildSkillIsRaisedByADonation()
+    {
+        const int Donations = (int)ItemCategory.REMAIN_DONATE;
+        var account = mClient.Servers.Account;
+        int gold;
+        lock (account)
+            gold = account.PlayerAssetMap[Gold];
+        mClient.ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+
+        mClient.Tap("PageTown/GuildListener");
+        mClient.WaitForTop(UIPageKind.Page_Guild);
+        mClient.Tap("PageGuild/Skill/EventListener");
+        mClient.TapWhenShown("GuildSkill/GuildSkillTree/Type1Icons0");
+        mClient.WaitForTop(UIPageKind.Page_Skill_DetailInfo);
+        mClient.Tap("PageSkillDetailInfo/SkillDetailInfo/GrowthListener");
+        mClient.WaitForTop(UIPageKind.Page_Guild_SkillLevelUp);
+        mClient.Tap("PageGuildSkillLevelUp/SkillUpListener");
+        TapDialog("GUILD_SKILL_UP_INVEST_ASK");
+        mClient.RunUntil(() => Player.Instance.GuildSkillLv[0] == 1 && M2.UI.GetCurrentAdditivePageKind() == UIPageKind.CutScene_SkillLevelUp, "the skill raised");
+        lock (account)
+        {
+            Assert.Equal(1, account.GuildSkillValue.LvExpList[0].Level);
+            Assert.Equal(2, account.PlayerAssetMap[Donations]);
+            Assert.Equal(gold - 100, account.PlayerAssetMap[Gold]);
+        }
+        Assert.Equal(2, Player.Instance.GetAsset(ItemCategory.REMAIN_DONATE));
+        Assert.Equal(gold - 100, Player.Instance.GetAsset(Gold));
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+
+        // The skill, the donations and the gold as before, as the other tests know the account.
+        lock (account)
+        {
+            account.GuildSkillValue.LvExpList[0] = new LvExp();
+            account.PlayerAssetMap[Donations] = 3;
+            account.PlayerAssetMap[Gold] = gold;
+        }
+        Player.Instance.SetGuildSkillLevel(new GuildSkillValue { LvExpList = { new LvExp() } });
+        Player.Instance.SetAsset(ItemCategory.REMAIN_DONATE, 3);
+        Player.Instance.SetAsset(Gold, gold);
         mClient.ToWorldMap();
     }
 
