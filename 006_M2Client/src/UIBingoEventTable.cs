@@ -37,7 +37,7 @@ public class UIBingoEventTable : MonoBehaviour
     {
         DISPLAY,
         PICK,
-        NORMAL = 2,
+        NORMAL = DISPLAY,
     }
 
     List<UIBingoLineRewardBundleData>           mTotalRewardList = new List<UIBingoLineRewardBundleData>();
