@@ -3,7 +3,9 @@
 // joined), the server's other guilds found by name or recommended and looked at, a join asked
 // (kept until cancelled; their masters are not played, so none is accepted), a guild created
 // with the character as its master, a member's leave, the members' help requests helped, the
-// hero the character shares with its guild, and the donations that raise the guild's skills.
+// hero the character shares with its guild, the donations that raise the guild's skills, and
+// the guild war (its schedule is the client's Guild_War_Event row): the character's guild
+// against the server's other guild, on the Guild_War_Stage places.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -122,6 +124,44 @@ namespace M2Servers
                     account.MyShareNpcDbId = request.NpcId;
                 return new List<PacketBase> { answer };
             }
+            if (packet is CGGuildWarInfoDataReqPacket)
+            {
+                // The character's guild in the war (the lowest tier, no place taken: 100) and its match.
+                var answer = new GCGuildWarInfoDataAnsPacket();
+                var target = GuildWarTarget(account);
+                if (account.Guild == null)
+                    answer.ErrorCode = ContentsErrorCode.GUILD_NOT_JOINED;
+                else
+                {
+                    var guild = account.Guild;
+                    answer.MyGuildWarInfoData = new MyGuildWarInfoData { GuildId = guild.GuildId, GuildName = guild.GuildName, Emblem = guild.Emblem, MasterName = guild.MasterCharacterName, CurrentGuildMemberCount = guild.CurrentMemberCount, MaxGuildMemberCount = DesignTables.Int("SharedConfig", "NAME", "GUILD_MEMBER_COUNT", "INTVALUE"), Tier = 1, PlaceId = 100 };
+                    answer.GuildWarInfoDataList = new List<KeyValuePair<GuildWarInfoData, GuildWarInfoData>>();
+                    if (target != null)
+                        answer.GuildWarInfoDataList.Add(new KeyValuePair<GuildWarInfoData, GuildWarInfoData>(answer.MyGuildWarInfoData, new GuildWarInfoData { GuildId = target.GuildId, GuildName = target.GuildName, Emblem = target.Emblem }));
+                }
+                return new List<PacketBase> { answer };
+            }
+            if (packet is CGGuildWarGetTargetReqPacket)
+            {
+                // The opposing guild and the war's places (one a Guild_War_Stage row, none played
+                // yet); the character's place: none (100).
+                var answer = new GCGuildWarGetTargetAnsPacket { SelectedPlaceId = 100 };
+                var target = GuildWarTarget(account);
+                if (account.Guild == null)
+                    answer.ErrorCode = ContentsErrorCode.GUILD_NOT_JOINED;
+                else if (target == null)
+                    answer.ErrorCode = ContentsErrorCode.GuildWarNotParticipate;
+                else
+                {
+                    answer.TargetGuildId = target.GuildId;
+                    answer.TargetGuildName = target.GuildName;
+                    answer.TargetGuildEmblem = target.Emblem;
+                    answer.TargetGuildCombatPower = target.GuildTotalCombatPower;
+                    answer.MyGuildCombatPower = account.Guild.GuildTotalCombatPower;
+                    answer.PlaceList = DesignTables.Rows("Guild_War_Stage").Where(r => (string)r["TYPE"] == "GUILDWAR").Select((r, i) => new M2Share.GuildWarPlace { PlaceId = (byte)i, Result = BattleResult.YET }).ToList();
+                }
+                return new List<PacketBase> { answer };
+            }
             if (packet is CGGuildDonateSkillReqPacket)
                 return DonateSkill(account, (CGGuildDonateSkillReqPacket)packet);
             return null;
@@ -170,6 +210,12 @@ namespace M2Servers
             var notice = AssetNotice(account, AssetUpdateReason.Guild_Donate, donation, spent);
             notice.List[0].ItemCategory = ItemCategory.REMAIN_DONATE;
             return new List<PacketBase> { notice, answer };
+        }
+
+        /// <summary>The guild that the character's guild meets in the war: the server's first other guild.</summary>
+        static GuildInfo GuildWarTarget(Account account)
+        {
+            return account.Guild == null ? null : account.OtherGuildList.FirstOrDefault(g => g.GuildId != account.Guild.GuildId);
         }
 
         /// <summary>The top level of a guild skill: its Skill_Level_Up_Type's LV_VALUEs before the first 0, and one.</summary>

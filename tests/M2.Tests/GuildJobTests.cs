@@ -143,6 +143,33 @@ public class GuildJobTests
         mClient.ToWorldMap();
     }
 
+    // Job 35 (guild war): the PvP view's guild isle asks for the war's info (the character's guild,
+    // its match), and on a day of play (the Guild_War_Event schedule) the pick page's button asks
+    // for the target: the war's page, the server's other guild against the character's on the
+    // Guild_War_Stage places.
+    [Fact]
+    public void TheGuildWarIsEntered()
+    {
+        var account = mClient.Servers.Account;
+        int exceptions = EngineHost.Exceptions.Count;
+
+        mClient.Tap("PageWorldMap/WorldListener");
+        mClient.RunUntil(() => WorldMapController.Instance.TargetType == WorldMapTargetType.Main && !WorldMapController.Instance.IsCameraMoving, "the world view");
+        mClient.TapWhenShown("SkyIsle_PvpRootSkyIsle/NamePanelListener");
+        mClient.TapWhenShown("SkyIsle_GuildSkyIsle/NamePanelListener");
+        mClient.WaitForTop(UIPageKind.Page_Guild_War_Pick);
+        Assert.Equal(account.Guild.GuildId, M2.UI.GetCurrentAdditivePage<PageGuildWarPick>().MyGuildWarInfoData.GuildId);
+        mClient.Tap("PageGuildWarPick/SubmitButtonListener");
+        mClient.WaitForPage(UIPageKind.Page_Guild_War_Play);
+
+        var play = (PageGuildWarPlay)M2.UI.GetPage(UIPageKind.Page_Guild_War_Play);
+        Assert.Equal(account.OtherGuildList[0].GuildName, play.TargetGuildName.text);
+        Assert.Equal(2, play.GuildWarPlaceList.Count);
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+
+        mClient.ToWorldMap();
+    }
+
     // Job 36 (rankings): the town's ranking page's combat power tab lists the character, its guild
     // tab the character's guild, each as the server ranks the account.
     [Fact]
@@ -155,7 +182,8 @@ public class GuildJobTests
         mClient.Tap("PageTown/RankingListener");
         mClient.WaitForTop(UIPageKind.Page_Rank);
         PageRank rank = M2.UI.GetCurrentAdditivePage<PageRank>();
-        mClient.RunUntil(() => rank.RankTabTypeList.Count > 0, "the ranking tabs");
+        // The first tab's rows in before another tab is asked for, as a player sees the page load.
+        mClient.RunUntil(() => rank.RankTabTypeList.Count > 0 && rank.RankList.Count > 0, "the ranking tabs and the first tab's rows");
 
         mClient.Tap("RankTabTypeRecyclingContent/Tab" + rank.RankTabTypeList.IndexOf(RankTabType.COMBAT_POWER) + "/BundleData/EventListener");
         mClient.RunUntil(() => rank.RankTabType == RankTabType.COMBAT_POWER && rank.RankList.Count == 1 && rank.RankList[0] is M2Client.RankUser, "the combat power ranking");
