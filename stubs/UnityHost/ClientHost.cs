@@ -169,7 +169,7 @@ namespace M2UnityHost
                 foreach (UILabel label in components.OfType<UILabel>())
                     if (label.enabled && !string.IsNullOrEmpty(label.text))
                         text.AppendLine("  label " + PathOf(t) + ": " + label.text);
-                if (components.OfType<UIEventListener>().Any(l => l.onClick != null) || components.OfType<UIButton>().Any(b => b.onClick.Count > 0) || components.OfType<UIToggle>().Any())
+                if (components.OfType<UIEventListener>().Any(l => l.onClick != null) || components.OfType<UIButton>().Any(b => b.onClick.Count > 0) || components.OfType<UIButtonMessage>().Any() || components.OfType<UIToggle>().Any())
                     text.AppendLine("  tap   " + PathOf(t));
             }
             return text.ToString();
