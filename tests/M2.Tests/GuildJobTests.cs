@@ -11,6 +11,8 @@ using Xunit;
 [Collection("Client")]
 public class GuildJobTests
 {
+    const int Gold = 800;
+
     readonly ClientFixture mClient;
 
     public GuildJobTests(ClientFixture client)
@@ -94,6 +96,80 @@ public class GuildJobTests
         mClient.ToWorldMap();
     }
 
+    // Job 34 (guild skills): the guild page's skill tab shows the guild's skills (the Guild_Skill
+    // rows); a skill's icon opens its level-up page, and one of the day's donations (gold, the first
+    // Guild_Donation row's) raises it a level (its LV_COUNT1 reached), in the account too.
+    [Fact]
+    public void AGuildSkillIsRaisedByADonation()
+    {
+        const int Donations = (int)ItemCategory.REMAIN_DONATE;
+        var account = mClient.Servers.Account;
+        int gold;
+        lock (account)
+            gold = account.PlayerAssetMap[Gold];
+        mClient.ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+
+        mClient.Tap("PageTown/GuildListener");
+        mClient.WaitForTop(UIPageKind.Page_Guild);
+        mClient.Tap("PageGuild/Skill/EventListener");
+        mClient.TapWhenShown("GuildSkill/GuildSkillTree/Type1Icons0");
+        mClient.WaitForTop(UIPageKind.Page_Skill_DetailInfo);
+        mClient.Tap("PageSkillDetailInfo/SkillDetailInfo/GrowthListener");
+        mClient.WaitForTop(UIPageKind.Page_Guild_SkillLevelUp);
+        mClient.Tap("PageGuildSkillLevelUp/SkillUpListener");
+        TapDialog("GUILD_SKILL_UP_INVEST_ASK");
+        mClient.RunUntil(() => Player.Instance.GuildSkillLv[0] == 1 && M2.UI.GetCurrentAdditivePageKind() == UIPageKind.CutScene_SkillLevelUp, "the skill raised");
+        lock (account)
+        {
+            Assert.Equal(1, account.GuildSkillValue.LvExpList[0].Level);
+            Assert.Equal(2, account.PlayerAssetMap[Donations]);
+            Assert.Equal(gold - 100, account.PlayerAssetMap[Gold]);
+        }
+        Assert.Equal(2, Player.Instance.GetAsset(ItemCategory.REMAIN_DONATE));
+        Assert.Equal(gold - 100, Player.Instance.GetAsset(Gold));
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+
+        // The skill, the donations and the gold as before, as the other tests know the account.
+        lock (account)
+        {
+            account.GuildSkillValue.LvExpList[0] = new LvExp();
+            account.PlayerAssetMap[Donations] = 3;
+            account.PlayerAssetMap[Gold] = gold;
+        }
+        Player.Instance.SetGuildSkillLevel(new GuildSkillValue { LvExpList = { new LvExp() } });
+        Player.Instance.SetAsset(ItemCategory.REMAIN_DONATE, 3);
+        Player.Instance.SetAsset(Gold, gold);
+        mClient.ToWorldMap();
+    }
+
+    // Job 35 (guild war): the PvP view's guild isle asks for the war's info (the character's guild,
+    // its match), and on a day of play (the Guild_War_Event schedule) the pick page's button asks
+    // for the target: the war's page, the server's other guild against the character's on the
+    // Guild_War_Stage places.
+    [Fact]
+    public void TheGuildWarIsEntered()
+    {
+        var account = mClient.Servers.Account;
+        int exceptions = EngineHost.Exceptions.Count;
+
+        mClient.Tap("PageWorldMap/WorldListener");
+        mClient.RunUntil(() => WorldMapController.Instance.TargetType == WorldMapTargetType.Main && !WorldMapController.Instance.IsCameraMoving, "the world view");
+        mClient.TapWhenShown("SkyIsle_PvpRootSkyIsle/NamePanelListener");
+        mClient.TapWhenShown("SkyIsle_GuildSkyIsle/NamePanelListener");
+        mClient.WaitForTop(UIPageKind.Page_Guild_War_Pick);
+        Assert.Equal(account.Guild.GuildId, M2.UI.GetCurrentAdditivePage<PageGuildWarPick>().MyGuildWarInfoData.GuildId);
+        mClient.Tap("PageGuildWarPick/SubmitButtonListener");
+        mClient.WaitForPage(UIPageKind.Page_Guild_War_Play);
+
+        var play = (PageGuildWarPlay)M2.UI.GetPage(UIPageKind.Page_Guild_War_Play);
+        Assert.Equal(account.OtherGuildList[0].GuildName, play.TargetGuildName.text);
+        Assert.Equal(2, play.GuildWarPlaceList.Count);
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+
+        mClient.ToWorldMap();
+    }
+
     // Job 36 (rankings): the town's ranking page's combat power tab lists the character, its guild
     // tab the character's guild, each as the server ranks the account.
     [Fact]
@@ -106,7 +182,8 @@ public class GuildJobTests
         mClient.Tap("PageTown/RankingListener");
         mClient.WaitForTop(UIPageKind.Page_Rank);
         PageRank rank = M2.UI.GetCurrentAdditivePage<PageRank>();
-        mClient.RunUntil(() => rank.RankTabTypeList.Count > 0, "the ranking tabs");
+        // The first tab's rows in before another tab is asked for, as a player sees the page load.
+        mClient.RunUntil(() => rank.RankTabTypeList.Count > 0 && rank.RankList.Count > 0, "the ranking tabs and the first tab's rows");
 
         mClient.Tap("RankTabTypeRecyclingContent/Tab" + rank.RankTabTypeList.IndexOf(RankTabType.COMBAT_POWER) + "/BundleData/EventListener");
         mClient.RunUntil(() => rank.RankTabType == RankTabType.COMBAT_POWER && rank.RankList.Count == 1 && rank.RankList[0] is M2Client.RankUser, "the combat power ranking");
