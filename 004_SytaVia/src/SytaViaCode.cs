@@ -52,7 +52,7 @@ public enum StageFinishReason {
 	VICTORY = CLEAR,
 	DEFEAT = DEFEATED,
 	GIVEUP = GIVE_UP,
-	CANCEL = 5,
+	CANCEL = GIVE_UP,
 	WIN = CLEAR,
 	NONE = -1,
 	COMPLETE = 6,

@@ -9,7 +9,8 @@ using Xunit;
 // entered from its party setting (CGEnterStageReqPacket: the stage's spawn data), its battle won
 // by the battle page's auto play (the player walks the stage's path to its exit: the clear,
 // CGFinishStageReqPacket, the result notice sent with the answer), the result page, and the spot's
-// first star reward taken from the spot info (CGGetSpotStarRewardReqPacket).
+// first star reward taken from the spot info (CGGetSpotStarRewardReqPacket); job 38's power-up
+// guide, which the result page of a battle not won opens (a stage given up).
 [Collection("Client")]
 public class StageJobTests
 {
@@ -86,6 +87,52 @@ public class StageJobTests
         mClient.RunUntil(() => M2.UI.GetCurrentPageKind() == UIPageKind.Main_Title && M2.UI.GetCurrentPage<UITitle>().LoginFSM.GetCurrentState() == (int)LoginState.READY, "the title");
         mClient.Tap("UITitle/BackgroundListener");
         mClient.RunUntil(() => User.Instance.HasServerData && M2.UI.GetCurrentPageKind() == UIPageKind.Page_WorldMap_Main, "the world map after login", 30 * 60);
+        mClient.ToWorldMap();
+    }
+
+    // Job 38 (the power-up guide): the stage given up from the battle's pause menu (its quit,
+    // confirmed: CGFinishStageReqPacket with GIVEUP): the result page of a battle not won, nothing
+    // cleared, and on it the power-up guide.
+    [Fact]
+    public void StageGivenUpShowsThePowerUpGuide()
+    {
+        int exceptions = EngineHost.Exceptions.Count;
+        var account = mClient.Servers.Account;
+        int clears;
+        lock (account)
+            clears = account.StageHistoryList.Where(h => h.StageId == 1).Sum(h => h.StageClearCount);
+
+        mClient.RunUntil(() => !WorldMapController.Instance.IsCameraMoving, "the world map's camera still");
+        mClient.Tap("PageWorldMap/SpotRootListener");
+        mClient.TapWhenShown("SkyIsle_SpotSkyIsle/NamePanelListener");
+        mClient.TapWhenShown("PageWorldMapNormalSpotInfo/RecyclingGrid/Stage0/BundleData/NormalRoot/EnterListener");
+        mClient.WaitForTop(UIPageKind.Page_PartySetting);
+        mClient.TapWhenShown("PagePartySetting/StartGoodsPointButton/EventListener");
+        mClient.WaitForPage(UIPageKind.Page_BattleZone_Battle);
+        mClient.RunUntil(() => PageSystem.Instance.JoystickRoot.activeInHierarchy, "the battle's controls");
+        mClient.Tap("PageBattleZoneBattle/PauseListener");
+        mClient.WaitForTop(UIPageKind.Page_BattleZone_Option);
+        mClient.Tap("PageBattleZoneOption/QuitListener");
+        mClient.TapWhenShown("SystemDialog/PositiveListener");
+
+        mClient.WaitForPage(UIPageKind.Page_BattleZone_Result);
+        Assert.Equal(StageFinishReason.GIVEUP, GBattleZoneHelper.BattleResultData.FinishReason);
+        lock (account)
+            Assert.Equal(clears, account.StageHistoryList.Where(h => h.StageId == 1).Sum(h => h.StageClearCount));
+        // The quests that the battle finds done are listed first (closed), then the guide.
+        mClient.WaitForTop(UIPageKind.Page_Quest_Complete);
+        mClient.Back();
+        mClient.WaitForTop(UIPageKind.Page_CharPowerUpGuide);
+        // Its guides (the Defeat_Guide rows open to the character), the first: its way to the
+        // heroes' equipment.
+        var guide = M2.UI.GetCurrentAdditivePage<PageCharPowerUpGuide>();
+        Assert.Equal(new[] { true, true, false }, guide.GuideButtons.Take(3).Select(b => b.gameObject.activeSelf));
+        mClient.Tap("PageCharPowerUpGuide/GuideButtons0/ButtonListener");
+        mClient.WaitForTop(UIPageKind.Page_CharacterSelect);
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+        mClient.Back();
+        mClient.Back();
+        mClient.TapWhenShown("ResultBottons/WorldMapListener");
         mClient.ToWorldMap();
     }
 }
