@@ -248,7 +248,7 @@ public enum StageType {
 	GUILD_RAID = 74,
 	GUILD_RAID_2 = 75,
 	BATTLEFIELD = 76,
-	REALTIME_PVP = 77,
+	REALTIME_PVP = PVP1,
 	ASYNC_PVP_1VS1 = 78,
 	ASYNC_PVP_3VS3 = 79,
 	UnionRaidBattle = 80,

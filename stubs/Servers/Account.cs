@@ -94,6 +94,10 @@ namespace M2Servers
         public Dictionary<long, FriendData> ApprovalFriendDataMap = new Dictionary<long, FriendData>();
         public List<long> RequestFriendList = new List<long>();
         public List<FriendData> OtherPcList = new List<FriendData>();
+        // The real-time match made for the account (its registration: stage, characters, heroes) and
+        // its battle room; null when it is in none.
+        public CGRealtimeMatchRegisterReqPacket RealtimeMatch;
+        public long RealtimeMatchRoomId;
         // The other characters' own data, as a visit to their town shows it (by character id), and
         // the one whose town the character visits.
         public Dictionary<long, UserCommonData> OtherUserDataMap = new Dictionary<long, UserCommonData>();

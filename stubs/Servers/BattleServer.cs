@@ -34,6 +34,9 @@ namespace M2Servers
             { "CBBattleRoomPlayerStateUpdateNotiPacket", "BCBattleRoomStateUpdateResPacket" },
         };
 
+        /// <summary>The players (connections) ready in their battle rooms.</summary>
+        readonly HashSet<Peer> mReady = new HashSet<Peer>();
+
         public BattleServer(ServerHost host) : base(host, new CBPacketSerializer(), true)
         {
         }
@@ -55,8 +58,15 @@ namespace M2Servers
             }
             if (packet is CBBattleRoomEnterReqPacket)
             {
-                peer.Send(new BCBattleRoomEnterResPacket { ReturnCode = ContentsErrorCode.SUCCESS, RealtimeBattlePlayerInfoList = new List<RealtimeBattlePlayerInfo>() });
-                peer.Send(new BCLoadingDonePacket { StartTime = DateTime.UtcNow });
+                // The room of the account's match: its stage and players.
+                var enter = new BCBattleRoomEnterResPacket { ReturnCode = ContentsErrorCode.SUCCESS, RealtimeBattlePlayerInfoList = new List<RealtimeBattlePlayerInfo>() };
+                lock (Host.Account)
+                    if (Host.Account.RealtimeMatch != null && Host.Account.RealtimeMatchRoomId == peer.RoomId)
+                    {
+                        enter.StageId = Host.Account.RealtimeMatch.StageId;
+                        enter.RealtimeBattlePlayerInfoList = GameServer.RealtimeMatchPlayers(Host.Account);
+                    }
+                peer.Send(enter);
                 return;
             }
             if (packet is CBTerminateAppPacket)
@@ -76,11 +86,72 @@ namespace M2Servers
             foreach (var other in room)
                 other.Send(answer);
 
+            // A player ready (its loading done): the battle starts for the room's players once all
+            // of them are.
+            var state = packet as CBBattleRoomPlayerStateUpdateNotiPacket;
+            if (state != null && state.State == BattlePlayerState.READY)
+            {
+                lock (mReady)
+                    mReady.Add(peer);
+                if (room.All(p => { lock (mReady) return mReady.Contains(p); }))
+                {
+                    var start = DateTime.UtcNow;
+                    foreach (var other in room)
+                        other.Send(new BCLoadingDonePacket { StartTime = start });
+                    EndOnTimeout(peer.RoomId, start);
+                }
+            }
+
             if (packet is CBEndBattleReqPacket)
             {
                 var end = new BCEndBattleNotiPacket { ErrorCode = ContentsErrorCode.SUCCESS, WinTeam = (BattleTeamType)0, EndBattleResultDataList = new List<EndPvpBattleResultData>() };
                 foreach (var other in Peers.Where(p => p.RoomId == peer.RoomId))
                     other.Send(end);
+            }
+        }
+
+        /// <summary>
+        /// The end of the account's match in its room when the stage's time (Stage REWARD_TIMER,
+        /// from the battle's start) runs out: the battle server doesn't follow the fight, so the
+        /// match ends in a draw, each of its players in the result.
+        /// </summary>
+        void EndOnTimeout(long roomId, DateTime start)
+        {
+            BCEndBattleNotiPacket end;
+            lock (Host.Account)
+            {
+                if (Host.Account.RealtimeMatch == null || Host.Account.RealtimeMatchRoomId != roomId)
+                    return;
+                int seconds = DesignTables.Int("Stage", "ID", Host.Account.RealtimeMatch.StageId, "REWARD_TIMER");
+                if (seconds <= 0)
+                    return;
+                end = new BCEndBattleNotiPacket
+                {
+                    ErrorCode = ContentsErrorCode.SUCCESS,
+                    WinTeam = BattleTeamType.TEAM_DRAW,
+                    EndBattleResultDataList = GameServer.RealtimeMatchPlayers(Host.Account).Select(p => new EndPvpBattleResultData
+                    {
+                        PcId = p.BattlePlayerInfo.PcId,
+                        Name = p.BattlePlayerInfo.Name,
+                        GroupName = p.BattlePlayerInfo.GroupName,
+                        Result = BattleResult.DRAW,
+                        Connect = true,
+                        StartTime = start,
+                        EndTime = start.AddSeconds(seconds),
+                        OneVsOne = Host.Account.RealtimeMatch.RealtimeMatchType == RealtimeMatchType.REALTIME_1VS1,
+                    }).ToList(),
+                };
+                System.Threading.Tasks.Task.Delay(TimeSpan.FromSeconds(seconds)).ContinueWith(_ =>
+                {
+                    lock (Host.Account)
+                    {
+                        if (Host.Account.RealtimeMatchRoomId != roomId || Host.Account.RealtimeMatch == null)
+                            return;
+                        Host.Account.RealtimeMatch = null;
+                    }
+                    foreach (var other in Peers.Where(p => p.RoomId == roomId))
+                        other.Send(end);
+                });
             }
         }
     }

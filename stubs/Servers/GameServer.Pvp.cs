@@ -103,12 +103,52 @@ namespace M2Servers
             var npcs = request.NpcIdList ?? new List<long>();
             if (pcs.Count == 0 || pcs.Any(id => id != account.PcClass.Id) || npcs.Any(id => id != 0 && account.NpcClassDataList.All(n => n.Id != id)))
                 return new List<PacketBase> { new GCRealtimeMatchRegisterAnsPacket { ErrorCode = ContentsErrorCode.INVALID_NPC_ID, RealtimeMatchType = request.RealtimeMatchType } };
+            var complete = MatchComplete(account);
+            account.RealtimeMatch = request;
+            account.RealtimeMatchRoomId = complete.BattleRoomId;
             return new List<PacketBase>
             {
                 new GCRealtimeMatchRegisterAnsPacket { ErrorCode = ContentsErrorCode.SUCCESS, RealtimeMatchType = request.RealtimeMatchType },
                 new GCRealtimeMatchStartMatchingNotiPacket { RealtimeMatchType = request.RealtimeMatchType },
-                MatchComplete(account),
+                complete,
             };
+        }
+
+        /// <summary>
+        /// The players of the account's real-time match (its battle room's): the account's character
+        /// with the registered heroes (New, the first team), and the first other player that the
+        /// server knows with its representative class (Old), each object numbered in the room.
+        /// </summary>
+        internal static List<RealtimeBattlePlayerInfo> RealtimeMatchPlayers(Account account)
+        {
+            var npcIds = account.RealtimeMatch.NpcIdList ?? new List<long>();
+            var mine = new List<SimpleBattleObjInfo> { BattleObj(StageObjectKind.Pc_Class, account.PcClass.Id, account.PcClass.ClassId, account.PcClass.Level, account.PcClass.Grade, account.PcClass.SkillDataList) };
+            mine.AddRange(account.NpcClassDataList.Where(n => npcIds.Contains(n.Id)).Select(n => BattleObj(StageObjectKind.NPC, n.Id, n.ClassId, n.Level, n.Grade, n.SkillDataList)));
+            var pc = account.SimplePc();
+            pc.Gender = account.UserData.PcData.Gender;
+            var players = new List<RealtimeBattlePlayerInfo>
+            {
+                new RealtimeBattlePlayerInfo { BattlePlayerInfo = new BattlePlayerInfo { GroupName = account.GroupName, PcId = account.PcId, Name = account.Name, Gender = pc.Gender, SimplePcData = pc, CustomizeData = account.UserData.BasicInfo.CustomizeData, GuildSkillLevelList = new List<byte>(), Team = BattleTeamType.New }, SimpleBattleObjInfoList = mine.Select((o, at) => RealtimeObj(account.GroupName, at, o)).ToList() },
+            };
+            var target = RankRobOthers(account).Select(t => t.PcData).FirstOrDefault();
+            if (target != null)
+            {
+                var other = account.OtherUserDataMap[target.Id];
+                target.Gender = other.PcData.Gender;
+                players.Add(new RealtimeBattlePlayerInfo
+                {
+                    BattlePlayerInfo = new BattlePlayerInfo { GroupName = account.GroupName, PcId = target.Id, Name = target.Name, Gender = target.Gender, SimplePcData = target, CustomizeData = other.BasicInfo.CustomizeData, GuildSkillLevelList = new List<byte>(), Team = BattleTeamType.Old },
+                    SimpleBattleObjInfoList = new List<RealtimeSimpleBattleObjInfo> { RealtimeObj(account.GroupName, mine.Count, BattleObj(StageObjectKind.Pc_Class, target.Id, target.RepresentClassId, target.RepresentClassLevel, target.RepresentClassGrade, null)) },
+                });
+            }
+            return players;
+        }
+
+        static RealtimeSimpleBattleObjInfo RealtimeObj(string groupName, int roomObjId, SimpleBattleObjInfo obj)
+        {
+            var realtime = new RealtimeSimpleBattleObjInfo { GroupName = groupName, RoomObjId = (byte)roomObjId };
+            Packets.Fill(realtime, obj);
+            return realtime;
         }
 
         /// <summary>

@@ -130,9 +130,11 @@ public class PvpJobTests
     // Job 22: the quick-PvP select's arena row, open by the info server's PvP schedule (the 1vs1's,
     // StageType.PVP1): the party room made of the request and the account, its party setting; the
     // start registers the match: the matching starts (the party setting closes), the match is made
-    // and the client logs in to the battle server for the match's room.
+    // and the client logs in to the battle server for the match's room; the room's stage and
+    // players, the battle (synced) once the client is ready, and its end by the battle server when
+    // the stage's time runs out (a draw): the result page.
     [Fact]
-    public void QuickPvpArenaRegistersARealtimeMatchAndJoinsItsBattleRoom()
+    public void QuickPvpArenaMatchFoughtToItsResult()
     {
         int exceptions = EngineHost.Exceptions.Count;
         mClient.Tap("PAGE_SYSTEM/QuickPVP/QuickPVPListener");
@@ -151,7 +153,18 @@ public class PvpJobTests
         Assert.False(M2.UI.IsExistsAdditivePageKind(UIPageKind.Page_PartySetting));
         Assert.Equal(RealtimeMatchType.None, Player.Instance.GetMatchingType());
 
+        mClient.WaitForPage(UIPageKind.Page_BattleZone_Battle);
+        Assert.True(GBattleZoneHelper.IsSyncContents(), ClientFixture.State());
+        var players = GPvpBattleHelper.GetClientBattlePlayerList();
+        Assert.Equal(2, players.Count);
+        mClient.RunUntil(() => M2.UI.GetCurrentPageKind() == UIPageKind.Page_BattleZone_RealTime_Result, "the result page", 30 * 60);
+        Assert.Equal(BattleTeamType.TEAM_DRAW, GBattleZoneHelper.BattleResultData.RealTimeBattleResult);
+        Assert.Single(GBattleZoneHelper.BattleResultData.RealTimeBattleEnemyTeamResultDataList);
+        lock (account)
+            Assert.Null(account.RealtimeMatch);
         Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+        mClient.TapWhenShown("ResultBottons/WorldMapListener");
+        mClient.WaitForPage(UIPageKind.Page_WorldMap_Main);
         mClient.ToWorldMap();
     }
 }
