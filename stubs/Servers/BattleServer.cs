@@ -105,6 +105,9 @@ namespace M2Servers
             if (packet is CBEndBattleReqPacket)
             {
                 var end = new BCEndBattleNotiPacket { ErrorCode = ContentsErrorCode.SUCCESS, WinTeam = (BattleTeamType)0, EndBattleResultDataList = new List<EndPvpBattleResultData>() };
+                lock (Host.Account)
+                    if (Host.Account.RealtimeMatchRoomId == peer.RoomId)
+                        Host.Account.RealtimeMatch = null;
                 foreach (var other in Peers.Where(p => p.RoomId == peer.RoomId))
                     other.Send(end);
             }

@@ -1,4 +1,5 @@
 using System.Linq;
+using M2Share.Packet.CBPacket;
 using M2UnityHost;
 using SytaVia;
 using UnityEngine;
@@ -127,16 +128,15 @@ public class PvpJobTests
         mClient.ToWorldMap();
     }
 
-    // Job 22: the quick-PvP select's arena row, open by the info server's PvP schedule (the 1vs1's,
-    // StageType.PVP1): the party room made of the request and the account, its party setting; the
-    // start registers the match: the matching starts (the party setting closes), the match is made
-    // and the client logs in to the battle server for the match's room; the room's stage and
-    // players, the battle (synced) once the client is ready, and its end by the battle server when
-    // the stage's time runs out (a draw): the result page.
-    [Fact]
-    public void QuickPvpArenaMatchFoughtToItsResult()
+    /// <summary>
+    /// The quick-PvP select's arena row, open by the info server's PvP schedule (the 1vs1's,
+    /// StageType.PVP1): the party room made of the request and the account, its party setting; the
+    /// start registers the match: the matching starts (the party setting closes), the match is made
+    /// and the client logs in to the battle server for the match's room; the room's stage and
+    /// players, the battle (synced) once the client is ready.
+    /// </summary>
+    void StartRealtimeArenaMatch()
     {
-        int exceptions = EngineHost.Exceptions.Count;
         mClient.Tap("PAGE_SYSTEM/QuickPVP/QuickPVPListener");
         mClient.WaitForTop(UIPageKind.Page_QuickPVPSelect);
         Assert.True(Player.Instance.CheckPvpEventOpenData(StageType.PVP1, false) && Player.Instance.IsPvpEventOpenTime(StageType.PVP1, false), ClientFixture.State());
@@ -144,7 +144,6 @@ public class PvpJobTests
         mClient.TapWhenShown("PageQuickPVPSelect/RecyclingContent/Slot0/ShortcutListener");
         mClient.WaitForTop(UIPageKind.Page_PartySetting);
         var party = M2.UI.GetCurrentAdditivePage<PagePartySetting>();
-        var account = mClient.Servers.Account;
         Assert.Equal(StageType.PVP1, party.mStageType);
         Assert.Equal((int)M2TableDB.Stage.GetDataByNAME(M2SharedConfig.Instance.REALTIME_1VS1_PVP).ID, party.StageId);
 
@@ -155,13 +154,60 @@ public class PvpJobTests
 
         mClient.WaitForPage(UIPageKind.Page_BattleZone_Battle);
         Assert.True(GBattleZoneHelper.IsSyncContents(), ClientFixture.State());
-        var players = GPvpBattleHelper.GetClientBattlePlayerList();
-        Assert.Equal(2, players.Count);
+        Assert.Equal(2, GPvpBattleHelper.GetClientBattlePlayerList().Count);
+    }
+
+    /// <summary>
+    /// The battle server's end of the match when the stage's time runs out (a draw): the result
+    /// page, the account in no match.
+    /// </summary>
+    void FightUntilTheResult()
+    {
         mClient.RunUntil(() => M2.UI.GetCurrentPageKind() == UIPageKind.Page_BattleZone_RealTime_Result, "the result page", 30 * 60);
         Assert.Equal(BattleTeamType.TEAM_DRAW, GBattleZoneHelper.BattleResultData.RealTimeBattleResult);
         Assert.Single(GBattleZoneHelper.BattleResultData.RealTimeBattleEnemyTeamResultDataList);
-        lock (account)
-            Assert.Null(account.RealtimeMatch);
+        lock (mClient.Servers.Account)
+            Assert.Null(mClient.Servers.Account.RealtimeMatch);
+    }
+
+    // Job 22: a real-time arena match (StartRealtimeArenaMatch), fought until the battle server
+    // ends it: the result page.
+    [Fact]
+    public void QuickPvpArenaMatchFoughtToItsResult()
+    {
+        int exceptions = EngineHost.Exceptions.Count;
+        StartRealtimeArenaMatch();
+        FightUntilTheResult();
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+        mClient.TapWhenShown("ResultBottons/WorldMapListener");
+        mClient.WaitForPage(UIPageKind.Page_WorldMap_Main);
+        mClient.ToWorldMap();
+    }
+
+    // Job 23: in a real-time arena battle, once it has started, the battle page's emoticon button:
+    // the emoticon page (the Emoticon rows of the stage's type); an emoticon's tap sends it to the
+    // battle server, which relays it to the room's players (the player's own among them: the
+    // client shows it over its character).
+    [Fact]
+    public void RealtimeArenaEmoticonRelayedByTheBattleServer()
+    {
+        int exceptions = EngineHost.Exceptions.Count;
+        StartRealtimeArenaMatch();
+        mClient.RunUntil(() => GPvpBattleHelper.RealtimePVPMatchStart, "the match's start");
+        mClient.Tap("PageBattleZoneBattle/EmoticonListener");
+        mClient.WaitForTop(UIPageKind.Page_Emoticon);
+        var page = M2.UI.GetCurrentAdditivePage<PageEmoticon>();
+        Assert.Equal(M2TableDB.Emoticon.Rows.Count(r => r.TYPE.ToEnumFast<StageType>((StageType)(-1)) == StageType.PVP1), page.EmoticonDataList.Count);
+        var relayed = new System.Collections.Generic.List<BCEmoticonBroadCastAnsPacket>();
+        System.Action<PacketBase> observe = p => relayed.Add((BCEmoticonBroadCastAnsPacket)p);
+        M2Network.GBattleServer.Instance.AddPacketHandler(CBPacketId.BC_EmoticonBroadCastAnsPacketId, observe);
+        mClient.TapWhenShown("PageEmoticon/RecyclingContent/Slot0/Emoticon0");
+        mClient.RunUntil(() => relayed.Count > 0, "the emoticon relayed");
+        Assert.False(M2.UI.IsExistsAdditivePageKind(UIPageKind.Page_Emoticon));
+        M2Network.GBattleServer.Instance.RemovePacketHandler(CBPacketId.BC_EmoticonBroadCastAnsPacketId, observe);
+        Assert.Equal((int)page.EmoticonDataList[0].ID, (int)relayed[0].Index);
+        Assert.Equal((int)WorldMgr.Instance.PlayerInstance.RoomObjId, (int)relayed[0].RoomObjectId);
+        FightUntilTheResult();
         Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
         mClient.TapWhenShown("ResultBottons/WorldMapListener");
         mClient.WaitForPage(UIPageKind.Page_WorldMap_Main);
