@@ -25,7 +25,7 @@ namespace M2Servers
         List<PacketBase> StageAnswers(Account account, PacketBase packet)
         {
             if (packet is CGEnterStageReqPacket)
-                return new List<PacketBase> { EnterStage((CGEnterStageReqPacket)packet) };
+                return new List<PacketBase> { EnterStage(account, (CGEnterStageReqPacket)packet) };
             if (packet is CGFinishStageReqPacket)
                 return FinishStage(account, (CGFinishStageReqPacket)packet);
             if (packet is CGInstantClearReqPacket)
@@ -44,7 +44,7 @@ namespace M2Servers
         /// A stage entered: its spawn data (the Stage row's SPAWN); the spawn data's points bring
         /// what the stage holds, so the answer adds no spawn instances.
         /// </summary>
-        GCEnterStageAnsPacket EnterStage(CGEnterStageReqPacket request)
+        GCEnterStageAnsPacket EnterStage(Account account, CGEnterStageReqPacket request)
         {
             var stage = StageRow(request.StageId);
             var answer = new GCEnterStageAnsPacket { StageId = request.StageId, AutoPlay = request.AutoPlay, IsContinuousBattle = request.IsContinuousBattle, SpawnList = new List<SpawnPoint>() };
@@ -54,6 +54,8 @@ namespace M2Servers
                 return answer;
             }
             answer.SpawnName = (string)stage["SPAWN"];
+            if (request.LandEventSequence != 0 && !EnterLandEvent(account, request, answer))
+                return answer;
             mEnteredStageId = request.StageId;
             return answer;
         }
@@ -71,8 +73,10 @@ namespace M2Servers
             {
                 notice.ClearLevel = VictoryClearLevel;
                 Clear(account, mEnteredStageId, notice.ClearLevel, 1);
+                ClearLandEvent(account);
             }
             mEnteredStageId = 0;
+            mEnteredLandEventSequence = 0;
             return new List<PacketBase> { new GCFinishStageAnsPacket { ErrorCode = ContentsErrorCode.SUCCESS }, notice };
         }
 

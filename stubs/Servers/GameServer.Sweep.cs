@@ -1,6 +1,8 @@
 // Stand-in for the game's game server: the land event that the server pushes at login (a land's
-// monsters or draconians, the account's LandEvent), which the client never asks for.
+// monsters or draconians, the account's LandEvent), entered as its land's stage, cleared by its
+// victories (each one of its clears, the last one ends it) and loaded again by the result page.
 using System.Collections.Generic;
+using System.Linq;
 using M2Share.Packet.CGPacket;
 using SytaVia;
 
@@ -8,6 +10,9 @@ namespace M2Servers
 {
     public partial class GameServer
     {
+        /// <summary>The land event whose stage was entered last (0: none), which a victory clears.</summary>
+        long mEnteredLandEventSequence;
+
         /// <summary>
         /// What the server sends with the login data after the lands: the account's land event,
         /// where it has one.
@@ -16,6 +21,55 @@ namespace M2Servers
         {
             if (account.LandEvent != null)
                 yield return new GCLandEventNotifyPacket { LandEventStage = account.LandEvent };
+        }
+
+        /// <summary>
+        /// The answers of a land event request: the account's land event loaded (the result page
+        /// asks for it); null for any other request.
+        /// </summary>
+        List<PacketBase> LandEventAnswers(Account account, PacketBase packet)
+        {
+            if (packet is CGLoadMyLandEventReqPacket)
+                return new List<PacketBase> { new GCLandEventNotifyPacket { LandEventStage = account.LandEvent } };
+            return null;
+        }
+
+        /// <summary>
+        /// A land event's stage entered (the request's sequence): the account's event, open (not
+        /// cleared, not expired), on its land's stage (the Land row's STAGE) and its Land_Event row
+        /// of its level and type: the answer names its type, so the stage loads the event's spawn.
+        /// False (the answer's error set) where the request names no such event.
+        /// </summary>
+        bool EnterLandEvent(Account account, CGEnterStageReqPacket request, GCEnterStageAnsPacket answer)
+        {
+            var landEvent = account.LandEvent;
+            var land = landEvent == null ? null : DesignTables.Rows("Land").FirstOrDefault(r => (int)r["ID"] == landEvent.TableId);
+            var level = landEvent == null ? null : DesignTables.Rows("Land_Event").FirstOrDefault(r => (int)r["LEVEL"] == landEvent.LandEventLevel && (string)r["TYPE"] == landEvent.Type.ToString());
+            if (landEvent == null || landEvent.Sequence != request.LandEventSequence || landEvent.Clear || landEvent.ExpiredTime < System.DateTime.UtcNow)
+                answer.ErrorCode = ContentsErrorCode.NotFoundLandEvent;
+            else if (land == null || level == null || (string)StageRow(request.StageId)["NAME"] != (string)land["STAGE"])
+                answer.ErrorCode = ContentsErrorCode.INVALID_STAGE_ID;
+            else
+            {
+                answer.IsLandEvent = true;
+                answer.LandEventStageType = landEvent.Type;
+                mEnteredLandEventSequence = landEvent.Sequence;
+                return true;
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// A victory on the land event's stage entered last: one of its clears done; its last one
+        /// clears the event.
+        /// </summary>
+        void ClearLandEvent(Account account)
+        {
+            var landEvent = account.LandEvent;
+            if (mEnteredLandEventSequence == 0 || landEvent == null || landEvent.Sequence != mEnteredLandEventSequence)
+                return;
+            landEvent.ClearCount = System.Math.Max(0, landEvent.ClearCount - 1);
+            landEvent.Clear = landEvent.ClearCount == 0;
         }
     }
 }

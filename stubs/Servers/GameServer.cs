@@ -298,6 +298,10 @@ namespace M2Servers
             {
                 results.AddRange(trip);
             }
+            else if (LandEventAnswers(account, packet) is List<PacketBase> landEvent)
+            {
+                results.AddRange(landEvent);
+            }
             else if (StageAnswers(account, packet) is List<PacketBase> stage)
             {
                 results.AddRange(stage);

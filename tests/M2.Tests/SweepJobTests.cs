@@ -11,7 +11,7 @@ using Xunit;
 // battle (a continuous battle with its stop conditions), stopped by the player; the sweep and the
 // offline battle are offered only on RAID stages, whose party setting the client has no controller
 // for. Job 18's land event: a land's event (the account's, pushed at login) opens its stage's party
-// setting.
+// setting; its stage won is one of the event's clears.
 [Collection("Client")]
 public class SweepJobTests
 {
@@ -111,14 +111,17 @@ public class SweepJobTests
 
     // Job 18 (land event): a land with an event (the account's, pushed at login: its Land row's
     // stage, its Land_Event level) shows it on its isle; a tap opens the event's party setting,
-    // the land event's (its stage, its sequence). Its start is refused by the skill tree check.
+    // the land event's (its stage, its sequence); its start enters the land's stage as the event's
+    // (its type), the auto play walks to the exit: the victory is one of the event's clears, in the
+    // account too, and the result page loads the event again (its clears left, its retry).
     [Fact]
-    public void LandEventOpensItsStagesPartySetting()
+    public void LandEventStageWonCountsOneOfTheEventsClears()
     {
         var account = mClient.Servers.Account;
         var land = account.LandDataList.Single(l => l.LandIndex == 0);
         var type = M2TableDB.Land_Event_Type.GetDataByTYPE(LandEventStageType.MONSTER.ToString());
         var stage = M2TableDB.Stage.GetDataByNAME(M2TableDB.Land.GetDataByID(land.TableId).STAGE);
+        int stageId = (int)stage.ID;
         lock (account)
             account.LandEvent = new LandEventStageCln
             {
@@ -142,16 +145,44 @@ public class SweepJobTests
 
         var page = M2.UI.GetCurrentAdditivePage<PagePartySetting>();
         Assert.Equal(StageType.LANDEVENT, page.mStageType);
-        Assert.Equal((int)stage.ID, page.StageId);
+        Assert.Equal(stageId, page.StageId);
         Assert.True(page.GetComponent<PagePartySettingLandEventController>().enabled);
         Assert.Equal(7501, (long)Player.Instance.GetLandData(land.LandIndex).GetLandEventData().LandEventSequence);
-        Assert.NotNull(ClientHost.Find("PagePartySetting/StartGoodsPointButton/EventListener"));
+
+        // The start: the land's stage entered as the event's (its spawn event, the land event's).
+        mClient.Tap("PagePartySetting/StartGoodsPointButton/EventListener");
+        mClient.WaitForPage(UIPageKind.Page_BattleZone_Battle);
+        Assert.Equal(stageId, Player.Instance.CurrentPartyStageId);
+        Assert.Equal(StageType.LANDEVENT, Player.Instance.CurrentStageType);
+        Assert.Equal(7501, Player.Instance.CurrentPartyLandEventSequence);
+        Assert.Equal(SpawnEventType.LAND_EVENT_NORMAL, LevelController.Instance.GetCurrentSpawnEventType());
+
+        // The auto play (kept from the last battle, or tapped) walks to the exit: the victory.
+        mClient.RunUntil(() => PageSystem.Instance.JoystickRoot.activeInHierarchy, "the battle's controls");
+        if (LevelController.Instance.AutoPlayLevel == AutoPlayLevel.MANUAL)
+            mClient.Tap("PageBattleZoneBattle/AutoPlayListener");
+        mClient.WaitForPage(UIPageKind.Page_BattleZone_Result, 30 * 60);
+        Assert.Equal(StageFinishReason.VICTORY, GBattleZoneHelper.BattleResultData.FinishReason);
+        lock (account)
+        {
+            Assert.Equal(type.CLEAR_COUNT - 1, account.LandEvent.ClearCount);
+            Assert.False(account.LandEvent.Clear);
+        }
+
+        // The result page loads the event again: its clears left, its retry offered.
+        mClient.RunUntil(() => ClientHost.Find("ResultBottons/RetryListener") != null && ClientHost.Find("ResultBottons/RetryRemainRoot") != null, "the land event's retry and its clears left");
+        if (EngineHost.RunUntil(() => M2.UI.GetAdditivePageCount() > 0 && M2.UI.GetCurrentAdditivePageKind() == UIPageKind.Page_Quest_Complete, 60))
+            mClient.Back();
         Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
         mClient.ToWorldMap();
 
-        // The account as the other tests know it: no land event, taken at a login.
+        // The account as the other tests know it: no land event, no clear of its stage, taken at
+        // a login.
         lock (account)
+        {
             account.LandEvent = null;
+            account.StageHistoryList.RemoveAll(h => h.StageId == stageId);
+        }
         LogInAgain();
         Assert.False(Player.Instance.GetLandData(land.LandIndex).HasLandEvent());
     }
