@@ -88,6 +88,11 @@ namespace M2Servers
                 peer.PcId = account.PcId;
                 results.Add(new GCReconnectAnsPacket { ErrorCode = ContentsErrorCode.SUCCESS, NewReconnectOtp = ++account.ReconnectOtp, GroupName = account.GroupName, StandardTime = DateTime.UtcNow });
             }
+            else if (packet is CGUpdateServerTimeReqPacket || packet is CGUpdateServerTimeNontraceableReqPacket)
+            {
+                // The server's clock (a time sync, a keep-alive), as the login's answer gives it.
+                results.Add(new GCUpdateServerTimeAnsPacket { ServerTime = DateTime.UtcNow });
+            }
             else if (packet is CGLoginDataReqPacket)
             {
                 // One page answer carries a whole list of the account, so a list takes one page.
