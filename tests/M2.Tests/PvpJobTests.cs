@@ -5,9 +5,9 @@ using SytaVia;
 using UnityEngine;
 using Xunit;
 
-// Jobs 19, 20, 21 and 24 from the world map by a player's taps: the defence deck (kept in the
-// account), the quick-PvP select's way to the rank rob, the town battle's party setting, a
-// practice match against a friend.
+// Jobs 19, 22 and 23 from the world map by a player's taps: the defence deck (kept in the
+// account), the real-time arena match and its emoticon (the rank rob, the practice match and the
+// town battle: PvpMatchJobTests, TownBattleJobTests).
 [Collection("Client")]
 public class PvpJobTests
 {
@@ -45,85 +45,6 @@ public class PvpJobTests
         }
         Assert.Equal(pcs, Player.Instance.GetPcDbIdDeckList());
         Assert.Equal(npcs, Player.Instance.GetNpcDbIdDeckList());
-        Assert.True(town == EngineHost.Exceptions.Count, ClientFixture.State());
-        mClient.ToWorldMap();
-    }
-
-    // Job 20: the quick-PvP button, its list of the Quick_Matching rows, the revenge row: the
-    // ranking page on its rank rob tab, the rank rob list (the account's character, then the other
-    // players), another player's rank rob: its party setting.
-    [Fact]
-    public void QuickPvpRevengeLeadsToARankRobPartySetting()
-    {
-        int exceptions = EngineHost.Exceptions.Count;
-        mClient.Tap("PAGE_SYSTEM/QuickPVP/QuickPVPListener");
-        mClient.WaitForTop(UIPageKind.Page_QuickPVPSelect);
-        var select = M2.UI.GetCurrentAdditivePage<PageQuickPVPSelect>();
-        Assert.Equal(new[] { "STAGE_ARENA", "STAGE_REVENGE" }, select.MatchingDataList.Select(d => (string)d.STAGE_TYPE));
-
-        mClient.TapWhenShown("PageQuickPVPSelect/RecyclingContent/Slot1/ShortcutListener");
-        mClient.WaitForTop(UIPageKind.Page_Rank);
-        var rank = M2.UI.GetCurrentAdditivePage<PageRank>();
-        Assert.Equal(RankTabType.RANK_ROB, rank.RankTabType);
-        Assert.Equal(RankSubTabType.RANK_ROB_BATTLE, rank.RankSubTabType);
-        var account = mClient.Servers.Account;
-        mClient.RunUntil(() => rank.RankDic.Count > 0, "the rank rob list");
-        lock (account)
-            Assert.Equal(1 + account.OtherPcList.Count, rank.RankDic.Count);
-
-        // The second of the list (another player): its rank rob's party setting.
-        mClient.TapWhenShown("PageRank/RankContent/Rank1/BundleData/ButtonListener_1");
-        mClient.WaitForTop(UIPageKind.Page_PartySetting);
-        var party = M2.UI.GetCurrentAdditivePage<PagePartySetting>();
-        Assert.Equal(StageType.RANK_ROB, party.mStageType);
-        Assert.Equal((int)M2TableDB.Stage.GetDataByNAME(M2SharedConfig.Instance.ASYNC_RANK_ROB).ID, party.StageId);
-        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
-        mClient.ToWorldMap();
-    }
-
-    // Job 24: the town's friends, their practice tab, a friend's PvP practice: the server's
-    // answer (the request's stage, the friend as the opponent) opens the practice party setting.
-    [Fact]
-    public void PracticeMatchAgainstAFriendOpensItsPartySetting()
-    {
-        mClient.ToTown();
-        int town = EngineHost.Exceptions.Count;
-        mClient.TapWhenShown("PageTown/FriendListener");
-        mClient.WaitForTop(UIPageKind.Page_Friend_Main);
-        mClient.Tap("PageFriend/PracticeTab/EventListener");
-        var practice = ClientHost.Find("PageFriend/PracticeRoot").GetComponent<UIFriendPractice>();
-        lock (mClient.Servers.Account)
-            Assert.Equal(mClient.Servers.Account.FriendDataMap.Keys, practice.FriendList.Select(f => (long)f.Id));
-
-        mClient.TapWhenShown("PracticeRoot/RecyclingContent/Slot0/BundleData/PvPPracticeListener");
-        mClient.WaitForTop(UIPageKind.Page_PartySetting);
-        var party = M2.UI.GetCurrentAdditivePage<PagePartySetting>();
-        Assert.Equal(StageType.PRACTICE_PVP, party.mStageType);
-        Assert.Equal((int)M2TableDB.Stage.GetDataByNAME(M2SharedConfig.Instance.PRACTICE_PVP_STAGE).ID, party.StageId);
-        Assert.True(town == EngineHost.Exceptions.Count, ClientFixture.State());
-        mClient.ToWorldMap();
-    }
-
-    // Job 21: the town's rankings, their town battle tab, its way in: the town battle page, its
-    // ready button: the town battle's party setting (the tutorial's first, as the account hasn't
-    // cleared it).
-    [Fact]
-    public void TownBattleFromTheRankingsOpensItsPartySetting()
-    {
-        mClient.ToTown();
-        int town = EngineHost.Exceptions.Count;
-        mClient.TapWhenShown("PageTown/RankingListener");
-        mClient.WaitForTop(UIPageKind.Page_Rank);
-        mClient.TapWhenShown("RankTabTypeRecyclingContent/Tab2/BundleData/EventListener");
-        var rank = M2.UI.GetCurrentAdditivePage<PageRank>();
-        mClient.RunUntil(() => rank.RankTabType == RankTabType.TOWN_BATTLE, "the town battle tab");
-        mClient.TapWhenShown("PageRank/RankRewardSideListener_1");
-        mClient.WaitForTop(UIPageKind.Page_TownBattle);
-        mClient.TapWhenShown("PageTownBattle/TownBattleReady");
-        mClient.WaitForTop(UIPageKind.Page_PartySetting);
-        var party = M2.UI.GetCurrentAdditivePage<PagePartySetting>();
-        Assert.Equal(StageType.TOWNBATTLE, party.mStageType);
-        Assert.False(GameManager.Instance.TutorialSystem.IsClearTownBattleTutorial());
         Assert.True(town == EngineHost.Exceptions.Count, ClientFixture.State());
         mClient.ToWorldMap();
     }

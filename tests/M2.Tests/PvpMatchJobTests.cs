@@ -5,7 +5,7 @@ using SytaVia;
 using UnityEngine;
 using Xunit;
 
-// The async PvP matches of jobs 19, 20 and 24 from their party setting's start to their result:
+// The async PvP matches of jobs 19, 20 and 24 from the world map to their result:
 // the async arena and the rank rob (started on the server, a key spent, fought against the other
 // player's class until the stage's time is up, ended on the server) and the practice match against
 // a friend (fought and ended in the client).
@@ -121,13 +121,26 @@ public class PvpMatchJobTests
         lock (account)
             keys = account.RechargeAssetMap[keyId].Amount;
 
+        // The quick-PvP button, its list of the Quick_Matching rows, the revenge row: the ranking
+        // page on its rank rob tab, the rank rob list (the account's character, then the other
+        // players), the second of the list (another player): its rank rob's party setting.
         mClient.Tap("PAGE_SYSTEM/QuickPVP/QuickPVPListener");
+        mClient.WaitForTop(UIPageKind.Page_QuickPVPSelect);
+        var select = M2.UI.GetCurrentAdditivePage<PageQuickPVPSelect>();
+        Assert.Equal(new[] { "STAGE_ARENA", "STAGE_REVENGE" }, select.MatchingDataList.Select(d => (string)d.STAGE_TYPE));
         mClient.TapWhenShown("PageQuickPVPSelect/RecyclingContent/Slot1/ShortcutListener");
         mClient.WaitForTop(UIPageKind.Page_Rank);
         var rank = M2.UI.GetCurrentAdditivePage<PageRank>();
+        Assert.Equal(RankTabType.RANK_ROB, rank.RankTabType);
+        Assert.Equal(RankSubTabType.RANK_ROB_BATTLE, rank.RankSubTabType);
         mClient.RunUntil(() => rank.RankDic.Count > 0, "the rank rob list");
+        lock (account)
+            Assert.Equal(1 + account.OtherPcList.Count, rank.RankDic.Count);
         mClient.TapWhenShown("PageRank/RankContent/Rank1/BundleData/ButtonListener_1");
         mClient.WaitForTop(UIPageKind.Page_PartySetting);
+        var party = M2.UI.GetCurrentAdditivePage<PagePartySetting>();
+        Assert.Equal(StageType.RANK_ROB, party.mStageType);
+        Assert.Equal((int)stage.ID, party.StageId);
         mClient.Tap("PagePartySetting/StartGoodsPointButton/EventListener");
 
         FightUntilTheResult();
@@ -154,8 +167,16 @@ public class PvpMatchJobTests
         mClient.TapWhenShown("PageTown/FriendListener");
         mClient.WaitForTop(UIPageKind.Page_Friend_Main);
         mClient.Tap("PageFriend/PracticeTab/EventListener");
+        var practice = ClientHost.Find("PageFriend/PracticeRoot").GetComponent<UIFriendPractice>();
+        lock (mClient.Servers.Account)
+            Assert.Equal(mClient.Servers.Account.FriendDataMap.Keys, practice.FriendList.Select(f => (long)f.Id));
+        // A friend's PvP practice: the server's answer (the request's stage, the friend as the
+        // opponent) opens the practice party setting.
         mClient.TapWhenShown("PracticeRoot/RecyclingContent/Slot0/BundleData/PvPPracticeListener");
         mClient.WaitForTop(UIPageKind.Page_PartySetting);
+        var party = M2.UI.GetCurrentAdditivePage<PagePartySetting>();
+        Assert.Equal(StageType.PRACTICE_PVP, party.mStageType);
+        Assert.Equal((int)M2TableDB.Stage.GetDataByNAME(M2SharedConfig.Instance.PRACTICE_PVP_STAGE).ID, party.StageId);
         mClient.Tap("PagePartySetting/StartLabelListener");
 
         FightUntilTheResult();
