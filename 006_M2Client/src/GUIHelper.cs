@@ -3496,7 +3496,7 @@ public static class GUIHelper
             string strDesc = M2Util.OutputStringFormat(M2StrID.POPUP_ACQUIRE_CLASS_TEXT, tableData.BASE_GRADE, className).ReplaceJosa();
             string strObjectName = string.Format("{0}_{1:00}", tableData.CLASS, (int)tableData.BASE_GRADE);
             var tableRubitCost = M2TableDB.PC_Class_Acquire.GetDataByCLASS(tableData.CLASS).COST_RUBIT;
-            ValueInfo[] valueList = new ValueInfo[] { new ValueInfo(ItemCategory.GEM, tableRubitCost) };
+            ValueInfo[] valueList = new ValueInfo[] { new ValueInfo(ItemCategory.RUBIT, tableRubitCost) };
             PageBuyCustom.PageData pageData = new PageBuyCustom.BuyCharClassAcquireData(title: M2Util.OutputString(M2StrID.CHARACTER_ACQUIRE_LABEL_2),
                                                                                         desc: strDesc,
                                                                                         buyLabel: M2Util.OutputString(M2StrID.CHARACTER_ACQUIRE_LABEL_2),

@@ -219,6 +219,8 @@ namespace M2Servers
             PlayerAssetMap[(int)ItemCategory.REMAIN_DONATE] = 3;
             // Bingo pick tickets (BINGO_PICK_01), one pick's worth (BINGO_NUMBER_PICK_COUNT).
             PlayerAssetMap[851] = 5;
+            // A class book (ITEM_CLASS_BOOK_7900, an item of category PC), which the class manage page's acquisition of KNIGHT takes.
+            PlayerAssetMap[7900] = 1;
 
             Guild = new GuildInfo { GuildId = 5001, GuildName = "Stand-in Guild", MasterPcId = PcId, MasterCharacterName = Name, GuildLevel = 1, CurrentMemberCount = 1, Emblem = new GuildEmblem() };
             MemberList.Add(new GuildMemberInfo { Id = PcId, Name = Name, GuildId = Guild.GuildId, GuildName = Guild.GuildName, Position = GuildPosition.MASTER });

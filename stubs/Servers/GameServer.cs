@@ -294,6 +294,10 @@ namespace M2Servers
             {
                 results.AddRange(growth);
             }
+            else if (ClassManageAnswers(account, packet) is List<PacketBase> classManage)
+            {
+                results.AddRange(classManage);
+            }
             else if (TripAnswers(account, packet) is List<PacketBase> trip)
             {
                 results.AddRange(trip);

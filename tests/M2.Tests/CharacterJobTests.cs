@@ -131,6 +131,40 @@ public class CharacterJobTests
     }
 
     [Fact]
+    public void Job25_ClassManageAcquiresAClass()
+    {
+        ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+
+        // The roster's player-character tab, its class manage page, the second class's acquire
+        // button (its class book held, the character's class at its required grade), buy.
+        mClient.Tap("CharacterListener");
+        OnTop(UIPageKind.Page_CharacterSelect);
+        mClient.Tap("PcClassTab/EventListener");
+        mClient.Tap("ClassManagerListener");
+        OnTop(UIPageKind.Page_Class_Manage);
+        mClient.Tap("ClassContent/Slot1/AcquireListener");
+        OnTop(UIPageKind.Page_BuyCustom);
+        mClient.Tap("PageBuyCustom/ValueGoodsPointButton/EventListener");
+        mClient.RunUntil(() => Player.Instance.HasPcClassByClassId(7900), "the class acquired");
+        Assert.Equal(0, Player.Instance.GetAsset(7900));
+
+        var account = mClient.Servers.Account;
+        lock (account)
+        {
+            Assert.Contains(account.UserData.BasicInfo.PcClassData, c => c.ClassId == 7900);
+            Assert.Equal(0, account.PlayerAssetMap[7900]);
+            // Restored for the other tests: the class gone, the book and the rubits back.
+            account.UserData.BasicInfo.PcClassData.RemoveAll(c => c.ClassId == 7900);
+            account.PlayerAssetMap[7900] = 1;
+            account.PlayerAssetMap[800] += 100;
+        }
+        NoNewExceptions(exceptions);
+
+        mClient.ToWorldMap();
+    }
+
+    [Fact]
     public void Job27_InventoryExpandAddsSlots()
     {
         ToTown();
