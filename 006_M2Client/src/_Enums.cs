@@ -1181,7 +1181,7 @@ public enum TownBattleType
 	REVENGE, 
 	TUTORIAL, 
 	PRACTICE, 
-	TOWN_BATTLE = 4,
+	TOWN_BATTLE = NORMAL,
 }
 
 public enum TownBuildingSortType

@@ -30,11 +30,12 @@ namespace M2Servers
         public Dictionary<int, int> PlayerAssetMap = new Dictionary<int, int> { { 1, 100000 }, { 2, 500 }, { 3, 60 } };
         // The event keys held (item table id: the count since a time): the world boss's WORLD_BOSS_KEY_451,
         // the epic hero stage's EPIC_HERO_KEY_452, the event stage's EVENT_KEY_453, the rank rob's, the
-        // async arena's ARENA_KEY_7600, full (Event_Key MAX_COUNT).
+        // async arena's ARENA_KEY_7600, the town battle's TOWNBATTLE_KEY_7601, full (Event_Key MAX_COUNT).
         public Dictionary<int, RechargeAsset> RechargeAssetMap = new Dictionary<int, RechargeAsset>
         {
             { 451, new RechargeAsset { UtcTime = DateTime.UtcNow, Amount = 3 } }, { 452, new RechargeAsset { UtcTime = DateTime.UtcNow, Amount = 3 } }, { 453, new RechargeAsset { UtcTime = DateTime.UtcNow, Amount = 3 } },
-            { 500, new RechargeAsset { UtcTime = DateTime.UtcNow, Amount = 5 } }, { 7600, new RechargeAsset { UtcTime = DateTime.UtcNow, Amount = 5 } }
+            { 500, new RechargeAsset { UtcTime = DateTime.UtcNow, Amount = 5 } }, { 7600, new RechargeAsset { UtcTime = DateTime.UtcNow, Amount = 5 } },
+            { 7601, new RechargeAsset { UtcTime = DateTime.UtcNow, Amount = 5 } }
         };
         public List<NpcClassData> NpcClassDataList = new List<NpcClassData>();
         public List<EquipItem> EquipItemList = new List<EquipItem>();

@@ -2,7 +2,8 @@
 // or build from it where the generic rule can't (the deck kept as the defence deck under the
 // account's deck names; a real-time match's party room, made of the request and the account's
 // character and deck, and its registration, matched at once; a practice match's opponent, a friend of the account; a rank rob started,
-// its key spent and both players' parties; the town battle tutorial's target).
+// its key spent and both players' parties; the town battle's target,
+// its start and the tutorial's end).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -32,6 +33,12 @@ namespace M2Servers
                 return StartRankRob(account, (CGStartRankRobReqPacket)packet);
             if (packet is CGSearchTownBattleTutorialReqPacket)
                 return new List<PacketBase> { TownBattleTutorialTarget(account) };
+            if (packet is CGSearchTownBattleTargetReqPacket)
+                return new List<PacketBase> { SearchTownBattleTarget(account) };
+            if (packet is CGStartTownBattleReqPacket)
+                return StartTownBattle(account);
+            if (packet is CGEndTownBattleTutorialReqPacket)
+                return new List<PacketBase> { EndTownBattleTutorial(account, (CGEndTownBattleTutorialReqPacket)packet) };
             return null;
         }
 
@@ -287,6 +294,75 @@ namespace M2Servers
                 lowerPvpTierID = DesignTables.Int("Tier_TownBattle", "TIER", row["TIER"], "ID"),
                 CombatPowerAverage = (int)row["COMBAT_POWER"],
             };
+        }
+
+        long mTownBattleTargetId;
+
+        /// <summary>
+        /// A town battle's target: the first other player whose town the stand-in keeps, its
+        /// character and its town (town set and level, no buildings), rewarded at the lowest tier.
+        /// </summary>
+        GCSearchTownBattleTargetAnsPacket SearchTownBattleTarget(Account account)
+        {
+            var target = account.OtherPcList.First(p => account.OtherUserDataMap.ContainsKey(p.Id));
+            var town = account.OtherUserDataMap[target.Id];
+            var pc = new SimplePcData();
+            Packets.Fill(pc, target);
+            pc.Gender = town.PcData.Gender;
+            mTownBattleTargetId = target.Id;
+            return new GCSearchTownBattleTargetAnsPacket
+            {
+                ErrorCode = ContentsErrorCode.SUCCESS,
+                TargetPcData = pc,
+                SpawnInfoList = new List<TownBattleObjectBase>(),
+                TownSetId = (short)town.BasicInfo.TownSetId,
+                TargetTownLevel = (short)town.TownData.TownLevel,
+                lowerPvpTierID = (int)DesignTables.Rows("Tier_TownBattle")[0]["ID"],
+                BuildingSkillList = new List<BaseSkillData>(),
+            };
+        }
+
+        /// <summary>
+        /// The attack on the searched target's town: its cost (SharedConfig TOWNBATTLE_COST_TYPE,
+        /// TOWNBATTLE_COST_NUM: an event key of the account) spent, the target's character its
+        /// one battle object, in its own look.
+        /// </summary>
+        List<PacketBase> StartTownBattle(Account account)
+        {
+            int keyId = DesignTables.Int("Item", "NAME", DesignTables.Row("SharedConfig", "NAME", "TOWNBATTLE_COST_TYPE")["STRINGVALUE"], "ID");
+            int cost = (int)DesignTables.Row("SharedConfig", "NAME", "TOWNBATTLE_COST_NUM")["INTVALUE"];
+            RechargeAsset key;
+            if (!account.RechargeAssetMap.TryGetValue(keyId, out key) || key.Amount < cost)
+                return new List<PacketBase> { new GCStartTownBattleAnsPacket { ErrorCode = ContentsErrorCode.NOT_ENOUGH_ITEM } };
+            key.Amount -= cost;
+            key.UtcTime = DateTime.UtcNow;
+            var target = account.OtherPcList.First(p => p.Id == mTownBattleTargetId);
+            var town = account.OtherUserDataMap[target.Id];
+            return new List<PacketBase>
+            {
+                new GCDungeonKeyNotifyPacket { KeyItemId = keyId, RechargeAsset = key },
+                new GCStartTownBattleAnsPacket
+                {
+                    ErrorCode = ContentsErrorCode.SUCCESS,
+                    SimpleBattleObjInfoList = new List<SimpleBattleObjInfo> { BattleObj(StageObjectKind.TOWN_BATTLE_PC, target.Id, target.RepresentClassId, target.RepresentClassLevel, target.RepresentClassGrade, null) },
+                    CustomizeData = town.BasicInfo.CustomizeData,
+                    FriendSkillList = new List<BaseSkillData>(),
+                },
+            };
+        }
+
+        /// <summary>
+        /// The town battle tutorial's end, of the request's finish reason: won or lost, the
+        /// account holds the tutorial that the client checks (CHECK_CLEAR_TUTORIAL_01) as done.
+        /// </summary>
+        GCEndTownBattleAnsPacket EndTownBattleTutorial(Account account, CGEndTownBattleTutorialReqPacket request)
+        {
+            if (request.FinishReason != StageFinishReason.GIVE_UP)
+            {
+                var name = DesignTables.Row("SharedConfig", "NAME", "CHECK_CLEAR_TUTORIAL_01")["STRINGVALUE"];
+                account.UserData.BasicInfo.TutorialIdMap[DesignTables.Int("Tutorial", "NAME", name, "ID")] = true;
+            }
+            return new GCEndTownBattleAnsPacket { ErrorCode = ContentsErrorCode.SUCCESS, FinishReason = request.FinishReason, IsTutorial = true };
         }
     }
 }

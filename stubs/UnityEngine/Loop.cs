@@ -119,7 +119,8 @@ namespace UnityEngine
 
         /// <summary>Simulated seconds per frame (Time.deltaTime before timeScale).</summary>
         public static float FrameSeconds = 1f / 30f;
-        /// <summary>When true, a frame waits until the wall clock has caught up with the simulated time.</summary>
+        /// <summary>When true, a frame waits until the wall clock has caught up with the simulated time (the time
+        /// that frames ran ahead while it was false is not caught up).</summary>
         public static bool PaceToClock;
         /// <summary>Folder of the client's shipped resources, read by Resources.Load.</summary>
         public static string ResourcesRoot = Path.Combine(AppContext.BaseDirectory, "Resources");
@@ -192,6 +193,8 @@ namespace UnityEngine
     {
         static readonly List<Coroutine> s_Coroutines = new List<Coroutine>();
         static readonly Stopwatch s_Clock = Stopwatch.StartNew();
+        // How far the simulated time ran ahead of the wall clock while frames were not paced.
+        static double s_ClockLead;
 
         internal static void Broadcast(string message, object arg)
         {
@@ -208,9 +211,11 @@ namespace UnityEngine
             float dt = EngineHost.FrameSeconds;
             if (EngineHost.PaceToClock)
             {
-                double ahead = Time.s_Unscaled + dt - s_Clock.Elapsed.TotalSeconds;
+                double ahead = Time.s_Unscaled + dt - s_Clock.Elapsed.TotalSeconds - s_ClockLead;
                 if (ahead > 0) Thread.Sleep(TimeSpan.FromSeconds(ahead));
             }
+            else
+                s_ClockLead = Math.Max(s_ClockLead, Time.s_Unscaled + dt - s_Clock.Elapsed.TotalSeconds);
             Time.s_FrameCount++;
             Time.s_UnscaledDelta = dt;
             Time.s_Unscaled += dt;

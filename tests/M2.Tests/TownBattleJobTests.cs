@@ -5,9 +5,12 @@ using Xunit;
 
 // Job 21 from the world map by a player's taps: the town battle's tutorial (the account hasn't
 // cleared it) from the rankings' town battle page: its target search (the preview page of the
-// tutorial's town), its start: the battle in that town (its player start, its boss's goal point);
-// the player gives it up: the end request goes out, the client back on the world map's town
-// battle page, the tutorial still to clear.
+// tutorial's town), its start: the battle in that town (its player start, its boss on its goal
+// point); given up: the end request goes out, the client back on the world map's town battle
+// page, the tutorial still to clear. Started again and fought to its time: the result page, the
+// tutorial cleared (the client's and the account's). Then from that result (its search again): a
+// target searched (another player's town), attacked (the town battle's key spent), the battle in
+// its town with its character, fought to its time: the result page, left for the world map.
 [Collection("Client")]
 public class TownBattleJobTests
 {
@@ -19,8 +22,9 @@ public class TownBattleJobTests
     }
 
     [Fact]
-    public void TownBattleTutorialStartsItsBattleInTheTargetsTownAndIsGivenUp()
+    public void TownBattleTutorialThenATargetsTownFoughtToTheirResults()
     {
+        var account = mClient.Servers.Account;
         mClient.ToTown();
         int exceptions = EngineHost.Exceptions.Count;
         mClient.TapWhenShown("PageTown/RankingListener");
@@ -33,18 +37,7 @@ public class TownBattleJobTests
         mClient.RunUntil(() => rank.RankTabType == RankTabType.TOWN_BATTLE, "the town battle tab");
         mClient.TapWhenShown("PageRank/RankRewardSideListener_1");
         mClient.WaitForTop(UIPageKind.Page_TownBattle);
-        mClient.TapWhenShown("PageTownBattle/TownBattleReady");
-        mClient.WaitForTop(UIPageKind.Page_PartySetting);
-        mClient.TapWhenShown("PagePartySetting/StartGoodsPointButton/EventListener");
-        mClient.WaitForPage(UIPageKind.Page_TownBattle_Preview);
-        Assert.Equal(TownBattleType.TUTORIAL, GBattleZoneHelper.CurrentTownBattleType);
-
-        // The start: the battle in the tutorial's town, the player on its start point.
-        mClient.TapWhenShown("PageTownBattlePreview/BattleStartListener");
-        mClient.WaitForPage(UIPageKind.Page_BattleZone_Battle);
-        Assert.True(WorldMgr.Instance.IsTownBattle);
-        Assert.Equal(StageType.TOWN_BATTLE, Player.Instance.CurrentStageType);
-        mClient.RunUntil(() => PageSystem.Instance.JoystickRoot.activeInHierarchy, "the battle's controls");
+        StartTheTutorial();
 
         // Given up (the pause menu's quit, confirmed): back on the world map's town battle page.
         mClient.Tap("PageBattleZoneBattle/PauseListener");
@@ -53,7 +46,72 @@ public class TownBattleJobTests
         mClient.WaitForTop(UIPageKind.Page_TownBattle);
         Assert.Equal(UIPageKind.Page_WorldMap_Main, M2.UI.GetCurrentPageKind());
         Assert.False(GameManager.Instance.TutorialSystem.IsClearTownBattleTutorial());
+
+        // Again, fought to its time: lost, its result, the tutorial cleared.
+        StartTheTutorial();
+        FightToTheResult();
+        Assert.Equal(StageFinishReason.DEFEAT, GBattleZoneHelper.BattleResultData.FinishReason);
+        Assert.True(GameManager.Instance.TutorialSystem.IsClearTownBattleTutorial());
+        int tutorial = (int)M2TableDB.Tutorial.GetDataByNAME(M2SharedConfig.Instance.CHECK_CLEAR_TUTORIAL_01).ID;
+        lock (account)
+            Assert.True(account.UserData.BasicInfo.TutorialIdMap[tutorial]);
+
+        // A target's town from the result (its search again): searched, attacked, fought to its time.
+        int keyId = (int)M2TableDB.Item.GetDataByNAME(M2SharedConfig.Instance.TOWNBATTLE_COST_TYPE).ID;
+        int keys;
+        lock (account)
+            keys = account.RechargeAssetMap[keyId].Amount;
+        mClient.TapWhenShown("PageBattleZoneTownBattleResult/ResultBottons/ResearchListener", 30 * 30);
+        mClient.WaitForTop(UIPageKind.Page_PartySetting);
+        mClient.TapWhenShown("PagePartySetting/StartGoodsPointButton/EventListener");
+        mClient.WaitForPage(UIPageKind.Page_TownBattle_Preview);
+        Assert.Equal(TownBattleType.NORMAL, GBattleZoneHelper.CurrentTownBattleType);
+        lock (account)
+            Assert.Equal(account.OtherPcList[0].Name, GBattleZoneHelper.TownBattleTarget.Name);
+        mClient.TapWhenShown("PageTownBattlePreview/BattleStartListener");
+        mClient.WaitForPage(UIPageKind.Page_BattleZone_Battle);
+        mClient.RunUntil(() => Object.FindObjectsOfType<M2EnemyPlayer>().Length > 0, "the target's character", 30 * 60);
+        lock (account)
+            Assert.Equal(keys - (int)M2SharedConfig.Instance.TOWNBATTLE_COST_NUM, account.RechargeAssetMap[keyId].Amount);
+        FightToTheResult();
+        Assert.Equal(StageFinishReason.DEFEAT, GBattleZoneHelper.BattleResultData.FinishReason);
         Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+        mClient.TapWhenShown("PageBattleZoneTownBattleResult/ResultBottons/WorldMapListener", 30 * 30);
+        mClient.WaitForPage(UIPageKind.Page_WorldMap_Main);
         mClient.ToWorldMap();
+    }
+
+    /// <summary>From the town battle page: its search (the tutorial's town) and the battle there.</summary>
+    void StartTheTutorial()
+    {
+        mClient.TapWhenShown("PageTownBattle/TownBattleReady");
+        mClient.WaitForTop(UIPageKind.Page_PartySetting);
+        mClient.TapWhenShown("PagePartySetting/StartGoodsPointButton/EventListener");
+        mClient.WaitForPage(UIPageKind.Page_TownBattle_Preview);
+        Assert.Equal(TownBattleType.TUTORIAL, GBattleZoneHelper.CurrentTownBattleType);
+        mClient.TapWhenShown("PageTownBattlePreview/BattleStartListener");
+        mClient.WaitForPage(UIPageKind.Page_BattleZone_Battle);
+        Assert.True(WorldMgr.Instance.IsTownBattle);
+        Assert.Equal(StageType.TOWN_BATTLE, Player.Instance.CurrentStageType);
+        mClient.RunUntil(() => PageSystem.Instance.JoystickRoot.activeInHierarchy, "the battle's controls");
+        // Its boss (TownBattle_NPC's BOSS_MONSTER) on the goal point.
+        mClient.RunUntil(() => Object.FindObjectsOfType<M2Monster>().Length > 0, "the boss", 30 * 60);
+    }
+
+    /// <summary>
+    /// The battle runs to its time (TOWNBATTLE_TIME), the frames unpaced (no server is waited on
+    /// meanwhile): the end request, the result page.
+    /// </summary>
+    void FightToTheResult()
+    {
+        EngineHost.PaceToClock = false;
+        try
+        {
+            mClient.RunUntil(() => M2.UI.GetCurrentPageKind() == UIPageKind.Page_BattleZone_TownBattle_Result, "the result page", 30 * ((int)M2SharedConfig.Instance.TOWNBATTLE_TIME + 30));
+        }
+        finally
+        {
+            EngineHost.PaceToClock = true;
+        }
     }
 }
