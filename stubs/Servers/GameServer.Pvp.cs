@@ -330,7 +330,7 @@ namespace M2Servers
         List<PacketBase> StartTownBattle(Account account)
         {
             int keyId = DesignTables.Int("Item", "NAME", DesignTables.Row("SharedConfig", "NAME", "TOWNBATTLE_COST_TYPE")["STRINGVALUE"], "ID");
-            int cost = (int)DesignTables.Row("SharedConfig", "NAME", "TOWNBATTLE_COST_NUM")["INTVALUE"];
+            int cost = DesignTables.Int("SharedConfig", "NAME", "TOWNBATTLE_COST_NUM", "INTVALUE");
             RechargeAsset key;
             if (!account.RechargeAssetMap.TryGetValue(keyId, out key) || key.Amount < cost)
                 return new List<PacketBase> { new GCStartTownBattleAnsPacket { ErrorCode = ContentsErrorCode.NOT_ENOUGH_ITEM } };
