@@ -22,7 +22,7 @@ namespace M2Servers
                 if (packet is CFLoginReqPacket)
                 {
                     peer.Send(new FCLoginAnsPacket { ErrorCode = ContentsErrorCode.SUCCESS });
-                    peer.Send(new FCLoginAnsNotifyPacket { ErrorCode = ContentsErrorCode.SUCCESS, PublicChannel = 1, GuildChannel = account.Guild.GuildId });
+                    peer.Send(new FCLoginAnsNotifyPacket { ErrorCode = ContentsErrorCode.SUCCESS, PublicChannel = 1, GuildChannel = account.Guild != null ? account.Guild.GuildId : 0 });
                 }
                 else
                 {

@@ -1,3 +1,4 @@
+using System.Linq;
 using M2Android;
 using M2Servers;
 using M2UnityHost;
@@ -187,7 +188,19 @@ public class AccountJobTests
         // and finished on the server (CGStartTutorialReq, CGFinishTutorialReq).
         var done = mClient.Servers.Account.UserData.BasicInfo.TutorialIdMap;
         PlayTheLobbyTutorial(step => Assert.False(done[step]), step => Assert.True(done[step]));
+
+        // The new character, of no guild, chats: from the world map's mini chat a message on the
+        // normal tab goes to the chat server and back (job 31).
+        mClient.Tap("MiniChat/DefaultIconRoot/ChatMiniListener");
+        mClient.WaitForTop(UIPageKind.Page_NewChatting);
+        mClient.Tap("PageNewChatting/NormalTab/EventListener");
+        int before = ChattingMgr.Instance.GetChatHistory(ChatChannelType.NORMAL).Count;
+        mClient.Type("PageNewChatting/ChatInput", "HELLO");
+        mClient.Tap("PageNewChatting/ChatInputListener");
+        mClient.RunUntil(() => ChattingMgr.Instance.GetChatHistory(ChatChannelType.NORMAL).Count == before + 1, "the message back from the chat server");
+        Assert.Equal(Account.CreatedPcId, ((ChatUserData)ChattingMgr.Instance.GetChatHistory(ChatChannelType.NORMAL).Last()).PcDbId);
         Assert.Equal(exceptions, EngineHost.Exceptions.Count);
+        mClient.ToWorldMap();
 
         BackToTheStandardAccount(standard);
     }
