@@ -148,10 +148,13 @@ namespace M2Servers
         /// <summary>
         /// The standard account, or (withCharacter false) one that has no character yet: the game
         /// server's login answers Account_not_found and the lobby lists no character until
-        /// CGCreatePcReq creates one.
+        /// CGCreatePcReq creates one. Both have the server's world (AddWorld).
         /// </summary>
         public Account(bool withCharacter)
         {
+            AddWorld();
+            // Points (TOWN_POINT_800, the POINT item), which a guild's creation costs (GUILD_CREATE_COST).
+            PlayerAssetMap[804] = 500;
             if (!withCharacter)
             {
                 PcId = 0;
@@ -227,31 +230,17 @@ namespace M2Servers
             // A class book (ITEM_CLASS_BOOK_7900, an item of category PC), which the class manage page's acquisition of KNIGHT takes.
             PlayerAssetMap[7900] = 1;
 
-            Guild = new GuildInfo { GuildId = 5001, GuildName = "Stand-in Guild", MasterPcId = PcId, MasterCharacterName = Name, GuildLevel = 1, CurrentMemberCount = 1, Emblem = new GuildEmblem() };
-            MemberList.Add(new GuildMemberInfo { Id = PcId, Name = Name, GuildId = Guild.GuildId, GuildName = Guild.GuildName, Position = GuildPosition.MASTER });
+            Guild = new GuildInfo { GuildId = 5001, GuildName = "Stand-in Guild", Faction = Faction.CELESTIAL, MasterPcId = PcId, MasterCharacterName = Name, GuildLevel = 1, CurrentMemberCount = 2, Emblem = FirstEmblem() };
+            MemberList.Add(new GuildMemberInfo { Id = PcId, Name = Name, Faction = Faction.CELESTIAL, RepresentClassId = PcClass.ClassId, RepresentClassLevel = PcClass.Level, GuildId = Guild.GuildId, GuildName = Guild.GuildName, Position = GuildPosition.MASTER });
             GuildMessage.Add(new PrevChatPacketMessage { Sender = Name, SenderPcId = PcId, Faction = Faction.CELESTIAL, ClassId = PcClass.ClassId, Level = 1, Message = "Welcome", Type = ChattingType.NORMAL, LastChatUtcTime = DateTime.UtcNow });
 
-            var friend = new FriendData { Id = 2002, Name = "Stand-in Friend", RepresentClassId = 1, RepresentClassLevel = 1, LastLoginTime = DateTime.UtcNow };
+            var friend = OtherPcList[0];
             FriendDataMap.Add(friend.Id, friend);
-            // The other characters that the server knows: the friend, one who asks to be a friend,
-            // one to find by name.
-            var asking = new FriendData { Id = 2701, Name = "StandinGuest", RepresentClassId = 1, RepresentClassLevel = 1, LastLoginTime = DateTime.UtcNow };
-            var other = new FriendData { Id = 2702, Name = "StandinRival", RepresentClassId = 1, RepresentClassLevel = 1, LastLoginTime = DateTime.UtcNow };
-            OtherPcList.AddRange(new[] { friend, asking, other });
-            // Their towns to visit (each at level 1, its character of the first class).
-            foreach (var pc in OtherPcList)
-                OtherUserDataMap.Add(pc.Id, new UserCommonData
-                {
-                    PcData = new PcData { Id = pc.Id, Name = pc.Name, Gender = Gender.MALE, Faction = Faction.CELESTIAL, LastLoginUtcTime = pc.LastLoginTime, LastLogoutUtcTime = pc.LastLoginTime },
-                    DeckId = new DeckId { PcDbIdMain = pc.Id, NpcIdList = new List<long>() },
-                    TownData = new TownData { TownLevel = 1 },
-                    BasicInfo = new BasicInfo { TownName = pc.Name, CustomizeData = new BaseCustomizeData { HairTableId = 1, FaceTableId = 1 }, TownSetId = 1, PcClassData = new List<PcClassData> { new PcClassData { Id = pc.Id, ClassId = pc.RepresentClassId, Grade = 1, Level = pc.RepresentClassLevel, SkillDataList = new List<BaseSkillData>() } } },
-                });
+            // The friend is a member of the guild too, who asks it for help with its land's produce.
+            MemberList.Add(new GuildMemberInfo { Id = friend.Id, Name = friend.Name, Faction = Faction.CELESTIAL, RepresentClassId = friend.RepresentClassId, RepresentClassLevel = friend.RepresentClassLevel, GuildId = Guild.GuildId, GuildName = Guild.GuildName, Position = GuildPosition.NORMAL });
+            GuildHelpRequests.Add(friend.Id);
+            var asking = OtherPcList[1];
             ApprovalFriendDataMap.Add(asking.Id, asking);
-            // Another guild, of the rival (to find, look at and ask to join).
-            var rivalGuild = new GuildInfo { GuildId = 5702, GuildName = "Rival Guild", Faction = Faction.CELESTIAL, MasterPcId = other.Id, MasterCharacterName = other.Name, GuildLevel = 1, CurrentMemberCount = 1, Emblem = new GuildEmblem() };
-            OtherGuildList.Add(rivalGuild);
-            OtherGuilds.Add(rivalGuild.GuildId, new List<GuildMemberInfo> { new GuildMemberInfo { Id = other.Id, Name = other.Name, Faction = Faction.CELESTIAL, RepresentClassId = 1, RepresentClassLevel = 1, GuildId = rivalGuild.GuildId, GuildName = rivalGuild.GuildName, Position = GuildPosition.MASTER } });
 
             MailList.Add(new MailData { MailId = 6001, Category = (MailTabCategory)0, ReceiverPcId = PcId, SenderPcId = friend.Id, SenderName = friend.Name, Content = "Welcome", SendTime = DateTime.UtcNow, ExpireTime = DateTime.UtcNow.AddDays(7), OpenableTime = DateTime.UtcNow });
             // The mail box's first tab (MAIL): a message and a mail with an equipment reward.
@@ -281,6 +270,49 @@ namespace M2Servers
                     CreationTime = DateTime.UtcNow,
                     CurrentStoryPcQuest = StoryPcQuests[0],
                 },
+            };
+        }
+
+        /// <summary>
+        /// The server's world, the same for an account with or without a character: the other
+        /// characters (their towns to visit) and the rival's guild.
+        /// </summary>
+        void AddWorld()
+        {
+            var friend = new FriendData { Id = 2002, Name = "Stand-in Friend", RepresentClassId = 1, RepresentClassLevel = 1, LastLoginTime = DateTime.UtcNow };
+            // The other characters that the server knows: the friend (of the standard character), one
+            // who asks to be its friend, one to find by name.
+            var asking = new FriendData { Id = 2701, Name = "StandinGuest", RepresentClassId = 1, RepresentClassLevel = 1, LastLoginTime = DateTime.UtcNow };
+            var other = new FriendData { Id = 2702, Name = "StandinRival", RepresentClassId = 1, RepresentClassLevel = 1, LastLoginTime = DateTime.UtcNow };
+            OtherPcList.AddRange(new[] { friend, asking, other });
+            // Their towns to visit (each at level 1, its character of the first class).
+            foreach (var pc in OtherPcList)
+                OtherUserDataMap.Add(pc.Id, new UserCommonData
+                {
+                    PcData = new PcData { Id = pc.Id, Name = pc.Name, Gender = Gender.MALE, Faction = Faction.CELESTIAL, LastLoginUtcTime = pc.LastLoginTime, LastLogoutUtcTime = pc.LastLoginTime },
+                    DeckId = new DeckId { PcDbIdMain = pc.Id, NpcIdList = new List<long>() },
+                    TownData = new TownData { TownLevel = 1 },
+                    BasicInfo = new BasicInfo { TownName = pc.Name, CustomizeData = new BaseCustomizeData { HairTableId = 1, FaceTableId = 1 }, TownSetId = 1, PcClassData = new List<PcClassData> { new PcClassData { Id = pc.Id, ClassId = pc.RepresentClassId, Grade = 1, Level = pc.RepresentClassLevel, SkillDataList = new List<BaseSkillData>() } } },
+                });
+            // Another guild, of the rival (to find, look at and ask to join).
+            var rivalGuild = new GuildInfo { GuildId = 5702, GuildName = "Rival Guild", Faction = Faction.CELESTIAL, MasterPcId = other.Id, MasterCharacterName = other.Name, GuildLevel = 1, CurrentMemberCount = 1, Emblem = FirstEmblem() };
+            OtherGuildList.Add(rivalGuild);
+            OtherGuilds.Add(rivalGuild.GuildId, new List<GuildMemberInfo> { new GuildMemberInfo { Id = other.Id, Name = other.Name, Faction = Faction.CELESTIAL, RepresentClassId = 1, RepresentClassLevel = 1, GuildId = rivalGuild.GuildId, GuildName = rivalGuild.GuildName, Position = GuildPosition.MASTER } });
+        }
+
+        /// <summary>
+        /// A guild's emblem of the first Guild_Emblem rows: the first form in the first form colour,
+        /// the first symbol in the first symbol colour.
+        /// </summary>
+        static GuildEmblem FirstEmblem()
+        {
+            Func<string, Dictionary<string, object>> first = type => DesignTables.Rows("Guild_Emblem").First(row => (string)row["TYPE"] == type);
+            byte[] background = ((string)first("FORM_COLOR")["COLOR"]).Split(',').Select(byte.Parse).ToArray();
+            byte[] symbol = ((string)first("SYMBOL_COLOR")["COLOR"]).Split(',').Select(byte.Parse).ToArray();
+            return new GuildEmblem
+            {
+                FormId = (byte)(int)first("FORM")["ID"], BackgroundRed = background[0], BackgroundGreen = background[1], BackgroundBlue = background[2],
+                SymbolId = (byte)(int)first("SYMBOL")["ID"], SymbolRed = symbol[0], SymbolGreen = symbol[1], SymbolBlue = symbol[2],
             };
         }
 

@@ -1,11 +1,12 @@
 // Stand-in for the game's game server: the hand-written answers of guild membership, which
 // change the account where the generic rule can't: the character's own guild (none: not
 // joined), the server's other guilds found by name or recommended and looked at, a join asked
-// (kept until cancelled; their masters are not played, so none is accepted), a guild created
-// with the character as its master, a member's leave, the members' help requests helped, the
-// hero the character shares with its guild, the donations that raise the guild's skills, and
-// the guild war (its schedule is the client's Guild_War_Event row): the character's guild
-// against the server's other guild, on the Guild_War_Stage places.
+// (the guild's master, another character of the server, accepts it at once: the character is a
+// member), a guild created for its cost with the character as its master, a member's leave,
+// the members' help requests helped, the hero the character shares with its guild, the
+// donations that raise the guild's skills, and the guild war (its schedule is the client's
+// Guild_War_Event row): the character's guild against the server's other guild, on the
+// Guild_War_Stage places.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -66,9 +67,13 @@ namespace M2Servers
                     answer.ErrorCode = ContentsErrorCode.NOT_EXIST_GUILD;
                 else if (account.GuildJoinRequests.Contains(guild.GuildId))
                     answer.ErrorCode = ContentsErrorCode.ALREADY_GUILD_JOIN_REQUEST;
-                else
-                    account.GuildJoinRequests.Add(guild.GuildId);
-                return new List<PacketBase> { answer };
+                if (answer.ErrorCode != ContentsErrorCode.SUCCESS)
+                    return new List<PacketBase> { answer };
+                // The guild's master accepts the request: the character a member, its lands may
+                // ask the guild for help.
+                SetGuild(account, guild, GuildPosition.NORMAL);
+                var accepted = new GCGuildJoinAcceptedNotifyPacket { GuildId = guild.GuildId, GuildName = guild.GuildName, GuildLevel = guild.GuildLevel, HelpReqPossibleLandIndexList = account.LandDataList.Select(l => (int)l.LandIndex).ToList() };
+                return new List<PacketBase> { answer, accepted };
             }
             if (packet is CGGuildWantJoinReqPacket)
                 return new List<PacketBase> { new GCGuildWantJoinAnsPacket { JoinReqGuildList = account.OtherGuildList.Where(g => account.GuildJoinRequests.Contains(g.GuildId)).ToList() } };
@@ -82,7 +87,7 @@ namespace M2Servers
                 return new List<PacketBase> { answer };
             }
             if (packet is CGGuildCreateReqPacket)
-                return new List<PacketBase> { CreateGuild(account, (CGGuildCreateReqPacket)packet) };
+                return CreateGuild(account, (CGGuildCreateReqPacket)packet);
             if (packet is CGGuildLeaveReqPacket)
             {
                 var answer = new GCGuildLeaveAnsPacket();
@@ -236,20 +241,24 @@ namespace M2Servers
 
         static IEnumerable<GuildInfo> AllGuilds(Account account)
         {
-            return account.Guild != null ? new[] { account.Guild }.Concat(account.OtherGuildList) : account.OtherGuildList;
+            return account.Guild != null ? new[] { account.Guild }.Concat(account.OtherGuildList).Distinct() : account.OtherGuildList;
         }
 
         /// <summary>
         /// A new guild of the name and emblem asked, with the character as its master and only
-        /// member; its join requests are dropped.
+        /// member, for the points that a guild costs (GUILD_CREATE_COST of the first POINT item);
+        /// its join requests are dropped.
         /// </summary>
-        GCGuildCreateAnsPacket CreateGuild(Account account, CGGuildCreateReqPacket request)
+        List<PacketBase> CreateGuild(Account account, CGGuildCreateReqPacket request)
         {
             var answer = new GCGuildCreateAnsPacket { GuildName = request.GuildName };
+            int points = ItemOf(ItemCategory.POINT);
             if (account.Guild != null)
                 answer.ErrorCode = ContentsErrorCode.ALREADY_HAVE_GUILD;
             else if (AllGuilds(account).Any(g => g.GuildName == request.GuildName))
                 answer.ErrorCode = ContentsErrorCode.DUPLICATE_GUILD_NAME;
+            else if (points == 0 || !account.Spend(points, DesignTables.Int("SharedConfig", "NAME", "GUILD_CREATE_COST", "INTVALUE")))
+                answer.ErrorCode = ContentsErrorCode.NOT_ENOUGH_PLAYER_ASSET;
             else
             {
                 var pc = account.SimplePc();
@@ -258,15 +267,26 @@ namespace M2Servers
                 account.GuildIntro = request.Introduce ?? string.Empty;
                 account.GuildJoinRequests.Clear();
                 answer.GuildId = guild.GuildId;
+                return new List<PacketBase> { AssetNotice(account, AssetUpdateReason.Guild_Create, points), answer };
             }
-            return answer;
+            return new List<PacketBase> { answer };
         }
 
-        /// <summary>The character's guild (or none) and its position there, in the account's data.</summary>
+        /// <summary>
+        /// The character's guild (or none) and its position there, in the account's data: it leaves
+        /// the members of the guild before (the others stay), and joins those of the server's guild
+        /// (a new guild has none yet).
+        /// </summary>
         static void SetGuild(Account account, GuildInfo guild, GuildPosition position)
         {
+            if (account.Guild != null)
+            {
+                account.MemberList.RemoveAll(m => m.Id == account.PcId);
+                account.Guild.CurrentMemberCount = (short)account.MemberList.Count;
+            }
+            List<GuildMemberInfo> members;
             account.Guild = guild;
-            account.MemberList = new List<GuildMemberInfo>();
+            account.MemberList = guild != null && account.OtherGuilds.TryGetValue(guild.GuildId, out members) ? members : new List<GuildMemberInfo>();
             account.GuildMessage.Clear();
             account.UserData.PcData.GuildId = guild != null ? guild.GuildId : 0;
             account.UserData.PcData.GuildName = guild != null ? guild.GuildName : null;
@@ -276,6 +296,7 @@ namespace M2Servers
             var member = new GuildMemberInfo { Position = position };
             Packets.Fill(member, account.SimplePc());
             account.MemberList.Add(member);
+            guild.CurrentMemberCount = (short)account.MemberList.Count;
             // The guild's chat keeps the notice of the character's joining.
             account.GuildMessage.Add(new PrevChatPacketMessage { Sender = account.Name, SenderPcId = account.PcId, Faction = member.Faction, ClassId = account.PcClass.ClassId, Level = account.PcClass.Level, Message = account.Name, Type = ChattingType.SYSTEM, LastChatUtcTime = DateTime.UtcNow });
         }

@@ -542,6 +542,7 @@ namespace M2Servers
                 guild.Rank = 1;
                 guild.GuildMasterName = account.Guild.MasterCharacterName;
                 guild.CurrentGuildMemberCount = account.MemberList.Count;
+                guild.MaxGuildMemberCount = DesignTables.Int("SharedConfig", "NAME", "GUILD_MEMBER_COUNT", "INTVALUE");
             }
 
             if (answer is GCUserRankListAnsPacket)

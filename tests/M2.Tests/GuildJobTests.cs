@@ -1,5 +1,5 @@
-using System.Collections.Generic;
 using System.Linq;
+using M2Android;
 using M2Servers;
 using M2UnityHost;
 using SytaVia;
@@ -43,33 +43,21 @@ public class GuildJobTests
         mClient.Tap("SystemDialog/PositiveListener");
     }
 
-    // Job 33 (without a guild): a member of a guild that another character leads leaves it; the
-    // town's guild button then opens the search, another guild is found by name and asked to
-    // join (the request listed), and a guild of the character's own is created.
+    // Job 33 (without a guild): job 3's new character (an account without one, as the servers
+    // started with --no-character hold it) has no guild: the town's guild button opens the search,
+    // the rival's guild is found by name and asked to join, and its master accepts (the character a
+    // member); the character leaves it from the guild log page, and creates a guild of its own for
+    // GUILD_CREATE_COST points. Back to the standard account afterwards.
     [Fact]
-    public void WithoutAGuildSearchJoinAndCreate()
+    public void WithoutAGuildJoinLeaveAndCreate()
     {
+        const int Points = 804;
+        Account standard = mClient.Servers.Account;
+        ToANewCharacter("Joiner");
         var account = mClient.Servers.Account;
-        GuildInfo own = account.Guild;
-        // The stand-in's guild led by the friend, the character a member of it.
-        var friend = account.FriendDataMap[2002];
-        own.MasterPcId = friend.Id;
-        own.MasterCharacterName = friend.Name;
-        own.CurrentMemberCount = 2;
-        account.MemberList = new List<GuildMemberInfo> { new GuildMemberInfo { Id = friend.Id, Name = friend.Name, Faction = Faction.CELESTIAL, Position = GuildPosition.MASTER }, new GuildMemberInfo { Id = account.PcId, Name = account.Name, Faction = Faction.CELESTIAL, Position = GuildPosition.NORMAL } };
+        int points = account.PlayerAssetMap[Points];
         mClient.ToTown();
         int exceptions = EngineHost.Exceptions.Count;
-
-        mClient.Tap("PageTown/GuildListener");
-        mClient.WaitForTop(UIPageKind.Page_Guild);
-        mClient.RunUntil(() => Player.Instance.GuildPosition == GuildPosition.NORMAL && Label("PageGuild/GuildInfo/GuildMasterName") == friend.Name, "the guild's info for a member");
-        mClient.Tap("PageGuild/GuildInfo/GuildLogListener");
-        mClient.WaitForTop(UIPageKind.Page_Guild_Log);
-        mClient.Tap("PageGuildLog/LeaveGuildListener");
-        TapDialog("GUILD_TEXT_ASKLEAVE");
-        mClient.RunUntil(() => Player.Instance.GuildId == 0 && M2.UI.GetAdditivePageCount() == 0, "the guild left");
-        Assert.Null(account.Guild);
-        Assert.Equal(0, account.UserData.PcData.GuildId);
 
         mClient.Tap("PageTown/GuildListener");
         mClient.WaitForTop(UIPageKind.Page_Guild);
@@ -78,21 +66,78 @@ public class GuildJobTests
         mClient.Tap("PageGuild/GuildSearch/SearchListener");
         mClient.RunUntil(() => M2.UI.GetCurrentAdditivePage<PageGuild>().GuildSearch.SearchList.Count == 1, "the guild found by name");
         mClient.Tap("GuildSearch/SearchRecyclingContent/Guild0/BundleData/JoinListener");
-        mClient.RunUntil(() => account.GuildJoinRequests.Contains(5702), "the join asked");
-        mClient.Tap("PageGuild/AcceptWait/EventListener");
-        mClient.RunUntil(() => M2.UI.GetCurrentAdditivePage<PageGuild>().GuildAcceptWait.AccpetWaitList.Any(g => g.GuildId == 5702), "the request listed");
+        mClient.RunUntil(() => Player.Instance.GuildId == 5702 && Player.Instance.GuildPosition == GuildPosition.NORMAL && M2.UI.GetAdditivePageCount() == 0, "the join accepted");
+        Assert.Equal(5702, account.Guild.GuildId);
+        Assert.Equal(new[] { 2702L, account.PcId }, account.MemberList.Select(m => m.Id));
 
-        mClient.Tap("PageGuild/Create/EventListener");
+        mClient.Tap("PageTown/GuildListener");
+        mClient.WaitForTop(UIPageKind.Page_Guild);
+        mClient.RunUntil(() => Label("PageGuild/GuildInfo/GuildMasterName") == "StandinRival", "the guild's info for a member");
+        Assert.Null(ClientHost.Find("PageGuild/GuildInfo/NoticeEditListener"));
+        mClient.Tap("PageGuild/GuildInfo/GuildLogListener");
+        mClient.WaitForTop(UIPageKind.Page_Guild_Log);
+        mClient.Tap("PageGuildLog/LeaveGuildListener");
+        TapDialog("GUILD_TEXT_ASKLEAVE");
+        mClient.RunUntil(() => Player.Instance.GuildId == 0 && M2.UI.GetAdditivePageCount() == 0, "the guild left");
+        Assert.Null(account.Guild);
+        Assert.Equal(0, account.UserData.PcData.GuildId);
+        Assert.Equal(1, account.OtherGuildList[0].CurrentMemberCount);
+
+        mClient.Tap("PageTown/GuildListener");
+        mClient.WaitForTop(UIPageKind.Page_Guild);
+        mClient.TapWhenShown("PageGuild/Create/EventListener");
         mClient.Type("PageGuild/GuildCreate/GuildName", "NewGuild");
         mClient.Tap("PageGuild/GuildCreate/GoodsPoint/EventListener");
-        TapDialog("GUILD_EXIST_JOIN_GUILD");
         mClient.RunUntil(() => Player.Instance.GuildName == "NewGuild" && Player.Instance.GuildPosition == GuildPosition.MASTER, "the guild created");
         TapDialog("GUILD_CREATE_END_MSG");
         Assert.Equal("NewGuild", account.Guild.GuildName);
         Assert.Equal(account.PcId, account.Guild.MasterPcId);
-        Assert.Empty(account.GuildJoinRequests);
+        Assert.Equal(points - M2SharedConfig.Instance.GUILD_CREATE_COST, account.PlayerAssetMap[Points]);
         Assert.Equal(exceptions, EngineHost.Exceptions.Count);
 
+        mClient.ToWorldMap();
+        ToTheAccount(standard);
+    }
+
+    /// <summary>
+    /// Signed out in the sign-in SDK's menu, the servers' account becomes one without a character
+    /// (as --no-character starts them); the title's tap leads through the prologue to the creation
+    /// page, where the player creates a character of the name, and the lobby tutorial's two
+    /// narrator lines are tapped away.
+    /// </summary>
+    void ToANewCharacter(string name)
+    {
+        RalleTixSDK.getInstance().SignOut();
+        mClient.RunUntil(() => M2.UI.GetCurrentPageKind() == UIPageKind.Main_Title && M2.UI.GetCurrentPage<UITitle>().LoginFSM.GetCurrentState() == (int)LoginState.READY, "the title");
+        mClient.Servers.Account = new Account(false);
+        mClient.Tap("UITitle/BackgroundListener");
+        mClient.RunUntil(() => M2.UI.GetCurrentPageKind() == UIPageKind.Page_CreatePc_Main, "the prologue's creation page", 30 * 60);
+        mClient.Tap("PageCreatePc/FactionSelect_Celestial");
+        mClient.TapWhenShown("PageCreatePc/NextListener");
+        mClient.Tap("PageCreatePc/NextListener");
+        mClient.Tap("PageCreatePc/NextListener");
+        mClient.Type("PageCreatePc/NameInput", name);
+        mClient.Tap("PageCreatePc/CreatePcListener");
+        mClient.TapWhenShown("SystemDialog/PositiveListener");
+        mClient.RunUntil(() => User.Instance.HasServerData && Player.Instance.Name == name, "the new character's login", 30 * 60);
+        TutorialSystem tutorials = GameManager.Instance.TutorialSystem;
+        foreach (int step in new[] { 200, 201 })
+        {
+            mClient.RunUntil(() => tutorials.IsPlayingTutorial() && tutorials.GetCurrentTutorialInfo().Id == step && M2.UI.GetCurrentAdditivePageKind() == UIPageKind.Page_StoryDialog, "tutorial step " + step, 30 * 60);
+            mClient.Tap("PageStoryDialog/InputAreaListener");
+            mClient.RunUntil(() => tutorials.IsClearTutorial(step), "tutorial step " + step + " finished");
+        }
+        mClient.RunUntil(() => !tutorials.IsPlayingTutorial() && M2.UI.GetAdditivePageCount() == 0 && M2.UI.GetCurrentPageKind() == UIPageKind.Page_WorldMap_Main, "the world map after the tutorial");
+    }
+
+    /// <summary>Signed out, the servers' account the given one again, signed in to the world map.</summary>
+    void ToTheAccount(Account account)
+    {
+        RalleTixSDK.getInstance().SignOut();
+        mClient.RunUntil(() => M2.UI.GetCurrentPageKind() == UIPageKind.Main_Title && M2.UI.GetCurrentPage<UITitle>().LoginFSM.GetCurrentState() == (int)LoginState.READY, "the title");
+        mClient.Servers.Account = account;
+        mClient.Tap("UITitle/BackgroundListener");
+        mClient.RunUntil(() => User.Instance.HasServerData && Player.Instance.PcDbId == account.PcId && M2.UI.GetCurrentPageKind() == UIPageKind.Page_WorldMap_Main, "the world map after login", 30 * 60);
         mClient.ToWorldMap();
     }
 
@@ -203,27 +248,27 @@ public class GuildJobTests
     public void AGuildMembersHelpRequestIsHelped()
     {
         var account = mClient.Servers.Account;
-        var friend = account.FriendDataMap[2002];
-        account.MemberList.Add(new GuildMemberInfo { Id = friend.Id, Name = friend.Name, Faction = Faction.CELESTIAL, RepresentClassId = 1, RepresentClassLevel = 1, Position = GuildPosition.NORMAL });
-        account.GuildHelpRequests.Add(friend.Id);
+        var member = account.MemberList.First(m => account.GuildHelpRequests.Contains(m.Id));
         mClient.ToTown();
         int exceptions = EngineHost.Exceptions.Count;
 
         mClient.Tap("PageTown/GuildListener");
         mClient.WaitForTop(UIPageKind.Page_Guild);
         mClient.Tap("PageGuild/Community/EventListener");
-        mClient.RunUntil(() => Player.Instance.HelpGuildRequestList.Count == 1 && Label("HelpRecyclingContent/Help0/BundleData/UserInfo/NameOnly") == friend.Name, "the help request listed");
+        mClient.RunUntil(() => Player.Instance.HelpGuildRequestList.Count == 1 && Label("HelpRecyclingContent/Help0/BundleData/UserInfo/Name") == member.Name, "the help request listed");
         mClient.Tap("HelpRecyclingContent/Help0/BundleData/SupportListener");
         mClient.RunUntil(() => M2.UI.GetCurrentAdditivePage<PageGuild>().GuildSubTab.GuildHelp.HelpRequestList.Count == 0, "the request helped");
         Assert.Empty(account.GuildHelpRequests);
         Assert.Equal(exceptions, EngineHost.Exceptions.Count);
 
-        account.MemberList.RemoveAll(m => m.Id == friend.Id);
+        // The member's request again, as the other tests know the account.
+        account.GuildHelpRequests.Add(member.Id);
         mClient.ToWorldMap();
     }
 
-    // Job 34 (shared heroes): from the community tab's shared heroes, the share page shares the
-    // character's first hero with the guild (the character's shared hero, on the server too).
+    // Job 34 (shared heroes): from the community tab's shared heroes, the share page (the first
+    // hero chosen) lists the character's heroes; another is picked and shared with the guild (the
+    // character's shared hero, on the server too).
     [Fact]
     public void AHeroIsSharedWithTheGuild()
     {
@@ -237,8 +282,11 @@ public class GuildJobTests
         mClient.TapWhenShown("GuildSubTab/Tab1/EventListener");
         mClient.Tap("GuildNpcShare/MyNpcShareBundle/NpcShareListener");
         mClient.WaitForTop(UIPageKind.Page_Guild_Npc_Share);
-        long hero = M2.UI.GetCurrentAdditivePage<PageGuildNpcShare>().SelectNpcDbId;
-        Assert.NotEqual(0, hero);
+        PageGuildNpcShare share = M2.UI.GetCurrentAdditivePage<PageGuildNpcShare>();
+        Assert.Equal(share.mShowNpcList[0], (long)share.SelectNpcDbId);
+        mClient.Tap("PageGuildNpcShare/NpcContent/Slot1/SLOT(Clone)");
+        long hero = share.mShowNpcList[1];
+        Assert.Equal(hero, (long)share.SelectNpcDbId);
         mClient.Tap("PageGuildNpcShare/ConfrimListener");
         mClient.RunUntil(() => (long)Player.Instance.GetMyGuildShareNpcDbId() == hero && M2.UI.GetCurrentAdditivePageKind() == UIPageKind.Page_Guild, "the hero shared");
         Assert.Equal(hero, account.MyShareNpcDbId);

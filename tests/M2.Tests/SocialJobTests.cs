@@ -112,7 +112,8 @@ public class SocialJobTests
     }
 
     // Job 33 (with a guild): the town's guild button asks for the player's guild and opens its
-    // info as the account holds it.
+    // info as the account holds it, with its master's buttons (the introduction and notice, the
+    // log) for the character, its master.
     [Fact]
     public void GuildButtonShowsTheGuildsInfo()
     {
@@ -125,6 +126,8 @@ public class SocialJobTests
         mClient.RunUntil(() => Label("PageGuild/GuildInfo/GuildName") == account.Guild.GuildName, "the guild's info");
         Assert.Equal(account.Guild.MasterCharacterName, Label("PageGuild/GuildInfo/GuildMasterName"));
         Assert.True(ClientHost.Find("PageGuild/Waitjoin/EventListener") != null, "the master's join requests tab");
+        foreach (string button in new[] { "IntroduceEditListener", "NoticeEditListener", "GuildLogListener" })
+            Assert.True(ClientHost.Find("PageGuild/GuildInfo/" + button) != null, "the master's " + button);
         Assert.Equal(exceptions, EngineHost.Exceptions.Count);
 
         mClient.ToWorldMap();
