@@ -721,7 +721,10 @@ public class GameManager : MonoBehaviour
 
     public void ReturnToTitleLogic()
     {
+        // Both play flags, as ConfirmReturnToTitleWithReason clears them: the game session made
+        // again below has no user data, so what a page sends on its way out is not queued on it.
         User.Instance.IsPlay = false;
+        User.Instance.HasServerData = false;
 
         if (TutorialSystem != null)
         {

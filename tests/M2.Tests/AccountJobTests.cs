@@ -135,6 +135,9 @@ public class AccountJobTests
         int exceptions = EngineHost.Exceptions.Count;
         Account account = mClient.Servers.Account;
 
+        // Signed out while the character's titles page is open, which asks the server once more
+        // as it closes.
+        OpenTitles();
         SignOutToTitle();
         Assert.False(RalleTixSDK.getInstance().IsLogin());
         TapTitle();
@@ -145,8 +148,31 @@ public class AccountJobTests
         Assert.Equal(account.PcId, Player.Instance.PcDbId);
         Assert.Equal(account.Name, Player.Instance.Name);
         Assert.True(RalleTixSDK.getInstance().IsLogin());
+
+        // A page's request reaches the server after the new login: the title (600) put on or off,
+        // in the account too, and back as it was.
+        OpenTitles();
+        int title = account.UserData.PcData.SelectHonorTitle;
+        foreach (int next in new[] { title == 0 ? 600 : 0, title })
+        {
+            mClient.Tap(next == 0 ? "PageHonorTitle/HonorTitleNotUse" : "PageHonorTitle/HonorTitleUse");
+            mClient.RunUntil(() => account.UserData.PcData.SelectHonorTitle == next && Player.Instance.IsUseHonorTitleItemTableId(600) == (next != 0), "the title " + next);
+        }
         Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
         mClient.ToWorldMap();
+    }
+
+    /// <summary>The town's roster, its player-character tab, the character's info page, its titles.</summary>
+    void OpenTitles()
+    {
+        mClient.ToTown();
+        mClient.Tap("CharacterListener");
+        mClient.WaitForTop(UIPageKind.Page_CharacterSelect);
+        mClient.Tap("PcClassTab/EventListener");
+        mClient.Tap("CharacterContent/Slot0/Bundles0/SlotRoot/SLOT(Clone)");
+        mClient.WaitForTop(UIPageKind.Page_CharacterInfo);
+        mClient.Tap("HonorTitleListener");
+        mClient.WaitForTop(UIPageKind.Page_HonorTitle);
     }
 
     [Fact]
