@@ -1,7 +1,8 @@
 // Stand-in for the game's game server: the hand-written answers of the characters' growth and
 // profile, which change the account where the generic rule can't (a skill raised at the design
 // tables' cost, a class promoted at its grade-up cost, the profile picture and frame kept in the
-// character's data, a new name kept as the account's).
+// character's data, a new name kept as the account's for a rename ticket), and of their worn
+// items (all taken off, a list put on and taken off).
 using System.Collections.Generic;
 using System.Linq;
 using M2Share.Packet.CGPacket;
@@ -24,7 +25,11 @@ namespace M2Servers
             if (packet is CGUpdateVIPProfileReqPacket)
                 return new List<PacketBase> { UpdateProfile(account, (CGUpdateVIPProfileReqPacket)packet) };
             if (packet is CGUseItemReqPacket)
-                return new List<PacketBase> { UseItem(account, (CGUseItemReqPacket)packet) };
+                return UseItem(account, (CGUseItemReqPacket)packet);
+            if (packet is CGUnequipItemAllReqPacket)
+                return new List<PacketBase> { UnequipItemAll(account, (CGUnequipItemAllReqPacket)packet) };
+            if (packet is CGEquipItemListReqPacket)
+                return EquipItemList(account, (CGEquipItemListReqPacket)packet);
             return null;
         }
 
@@ -105,21 +110,97 @@ namespace M2Servers
 
         /// <summary>
         /// An item's use: the rename (an item of category CHANGE_NAME, which the request names by
-        /// its table id) gives the character the name in Arg0, kept as the account's, and answers
-        /// it with the town's name (Result0, Result1); any other item, NOT_ENOUGH_ITEM.
+        /// its table id) uses up a rename ticket (the first item of category USEITEM the account
+        /// holds, which the item info page opens the name change page with), gives the character
+        /// the name in Arg0, kept as the account's, and answers it with the town's name (Result0,
+        /// Result1); any other item, or no ticket held, NOT_ENOUGH_ITEM.
         /// </summary>
-        PacketBase UseItem(Account account, CGUseItemReqPacket request)
+        List<PacketBase> UseItem(Account account, CGUseItemReqPacket request)
         {
             var answer = new GCUseItemAnsPacket { ItemId = request.ItemId, ErrorCode = ContentsErrorCode.NOT_ENOUGH_ITEM };
             var item = DesignTables.Rows("Item").FirstOrDefault(r => (int)r["ID"] == request.ItemId);
-            if (item == null || (string)item["CATEGORY"] != "CHANGE_NAME" || string.IsNullOrEmpty(request.Arg0))
-                return answer;
+            int ticket = DesignTables.Rows("Item").Where(r => (string)r["CATEGORY"] == "USEITEM").Select(r => (int)r["ID"]).FirstOrDefault(id => account.PlayerAssetMap.ContainsKey(id) && account.PlayerAssetMap[id] > 0);
+            if (item == null || (string)item["CATEGORY"] != "CHANGE_NAME" || string.IsNullOrEmpty(request.Arg0) || !account.Spend(ticket, 1))
+                return new List<PacketBase> { answer };
             account.Name = request.Arg0;
             account.UserData.PcData.Name = request.Arg0;
             answer.Result0 = account.Name;
             answer.Result1 = account.UserData.BasicInfo.TownName;
             answer.ErrorCode = ContentsErrorCode.SUCCESS;
-            return answer;
+            return new List<PacketBase> { AssetNotice(account, AssetUpdateReason.Item_Use, ticket), answer };
+        }
+
+        /// <summary>
+        /// Every item that the owner the request names wears, back in the bag (the client moves
+        /// them itself when the answer, which names the owner, comes).
+        /// </summary>
+        PacketBase UnequipItemAll(Account account, CGUnequipItemAllReqPacket request)
+        {
+            foreach (var item in account.EquipItemList.Where(i => i.EquipOwner == request.EquipOwner && i.OwnerType == (byte)request.EquipType))
+                Unequip(item);
+            return Packets.Answer(typeof(GCUnequipItemAllAnsPacket), account, request);
+        }
+
+        /// <summary>
+        /// The items of UnEquipList back in the bag, then those of EquipList worn by the owner that
+        /// the request names, each in its slot, each synced to the client; NOT_ENOUGH_ITEM at the
+        /// first item the account doesn't hold (its list's error code and index; nothing changed).
+        /// </summary>
+        List<PacketBase> EquipItemList(Account account, CGEquipItemListReqPacket request)
+        {
+            var answer = (GCEquipItemListAnsPacket)Packets.Answer(typeof(GCEquipItemListAnsPacket), account, request);
+            var off = request.UnEquipList ?? new List<KeyValuePair<long, byte>>();
+            var on = request.EquipList ?? new List<KeyValuePair<long, byte>>();
+            int missingOff = off.FindIndex(p => account.EquipItemList.All(i => i.ItemId != p.Key));
+            int missingOn = on.FindIndex(p => account.EquipItemList.All(i => i.ItemId != p.Key));
+            if (missingOff >= 0 || missingOn >= 0)
+            {
+                answer.ErrorCode = ContentsErrorCode.NOT_ENOUGH_ITEM;
+                if (missingOff >= 0)
+                {
+                    answer.UnEquipErrorCode = ContentsErrorCode.NOT_ENOUGH_ITEM;
+                    answer.UnEquipErrorIndex = answer.ErrorIndex = missingOff;
+                }
+                else
+                {
+                    answer.EquipErrorCode = ContentsErrorCode.NOT_ENOUGH_ITEM;
+                    answer.EquipErrorIndex = answer.ErrorIndex = missingOn;
+                }
+                return new List<PacketBase> { answer };
+            }
+            var results = new List<PacketBase>();
+            foreach (var pair in off)
+            {
+                var item = account.EquipItemList.First(i => i.ItemId == pair.Key);
+                Unequip(item);
+                results.Add(new GCSyncEquipItemNotifyPacket { ItemData = item });
+            }
+            foreach (var pair in on)
+            {
+                var item = account.EquipItemList.First(i => i.ItemId == pair.Key);
+                Wear(item, request.EquipOwner, request.Type);
+                item.EquipSlot = pair.Value;
+                results.Add(new GCSyncEquipItemNotifyPacket { ItemData = item });
+            }
+            results.Add(answer);
+            return results;
+        }
+
+        /// <summary>An item worn by an owner (a character or, for the type NPC, a hero).</summary>
+        static void Wear(EquipItem item, long owner, EquipOwnerType type)
+        {
+            item.EquipOwner = owner;
+            item.OwnerType = (byte)type;
+            item.InvenType = (byte)(type == EquipOwnerType.NPC ? ItemInventoryType.NPC_EQUIPED : ItemInventoryType.PC_EQUIPED);
+        }
+
+        /// <summary>An item taken off, back in the bag.</summary>
+        static void Unequip(EquipItem item)
+        {
+            item.EquipOwner = 0;
+            item.OwnerType = (byte)EquipOwnerType.NONE;
+            item.EquipSlot = 0;
+            item.InvenType = (byte)ItemInventoryType.INVENTORY;
         }
 
         /// <summary>

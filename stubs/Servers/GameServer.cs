@@ -149,18 +149,33 @@ namespace M2Servers
             else if (packet is CGExtendInventoryReqPacket)
             {
                 // The new extended size of the storage that the request names, kept in the account's
-                // basic info (which the login answer carries) and answered with all four sizes.
+                // basic info (which the login answer carries) and answered with all four sizes, at
+                // the cost its page sums (PageInventoryExpand): the MAGICSTONE of the storage's
+                // Storage_Cost rows (category INVENTORY, STORAGE, NPC_STORAGE or NPC_INVENTORY) past
+                // its current size up to the new one, in magic stones (the client's CASH: the first
+                // item of that category); NOT_ENOUGH_ITEM (nothing changed) when the account holds less.
                 var request = (CGExtendInventoryReqPacket)packet;
                 var info = account.UserData.BasicInfo;
-                if (request.StorageType == StorageType.ITEM_INVENTORY)
-                    info.InventoryExtendSize = request.Size;
-                else if (request.StorageType == StorageType.ITEM_STORAGE)
-                    info.DepotExtendSize = request.Size;
-                else if (request.StorageType == StorageType.NPC_STORAGE)
-                    info.NpcStorageExtendSize = request.Size;
-                else if (request.StorageType == StorageType.NPC_INVENTORY)
-                    info.NpcInvenExtendSize = request.Size;
+                short current = request.StorageType == StorageType.ITEM_INVENTORY ? info.InventoryExtendSize : request.StorageType == StorageType.ITEM_STORAGE ? info.DepotExtendSize
+                    : request.StorageType == StorageType.NPC_STORAGE ? info.NpcStorageExtendSize : info.NpcInvenExtendSize;
+                string category = request.StorageType.ToString().Replace("ITEM_", "");
+                int cost = DesignTables.Rows("Storage_Cost").Where(r => (string)r["CATEGORY"] == category && (int)r["ADD_SLOT"] > current && (int)r["ADD_SLOT"] <= request.Size).Sum(r => (int)r["MAGICSTONE"]);
+                int stone = DesignTables.Rows("Item").Where(r => (string)r["CATEGORY"] == "CASH").Select(r => (int)r["ID"]).FirstOrDefault();
                 var answer = Packets.Answer(typeof(GCExtendInventoryAnsPacket), account, request);
+                if (!account.Spend(stone, cost))
+                    Packets.Set(answer, "ErrorCode", ContentsErrorCode.NOT_ENOUGH_ITEM);
+                else
+                {
+                    if (request.StorageType == StorageType.ITEM_INVENTORY)
+                        info.InventoryExtendSize = request.Size;
+                    else if (request.StorageType == StorageType.ITEM_STORAGE)
+                        info.DepotExtendSize = request.Size;
+                    else if (request.StorageType == StorageType.NPC_STORAGE)
+                        info.NpcStorageExtendSize = request.Size;
+                    else if (request.StorageType == StorageType.NPC_INVENTORY)
+                        info.NpcInvenExtendSize = request.Size;
+                    results.Add(AssetNotice(account, AssetUpdateReason.Item_ExtendInventory, stone));
+                }
                 Packets.Fill(answer, info);
                 results.Add(answer);
             }
@@ -248,21 +263,32 @@ namespace M2Servers
                     Packets.Set(answer, "ErrorCode", ContentsErrorCode.NOT_ENOUGH_ITEM);
                 else
                 {
-                    item.EquipOwner = request.EquipOwner;
-                    item.OwnerType = (byte)request.Type;
-                    item.InvenType = (byte)(request.Type == EquipOwnerType.NPC ? ItemInventoryType.NPC_EQUIPED : ItemInventoryType.PC_EQUIPED);
+                    Wear(item, request.EquipOwner, request.Type);
                     results.Add(new GCSyncEquipItemNotifyPacket { ItemData = item });
                 }
                 results.Add(answer);
             }
             else if (packet is CGSellItemListReqPacket)
             {
-                // The items of the bag that the request names leave the account.
+                // The items of the bag that the request names leave the account for their price in
+                // gold, as the sale's page shows it (GItemHelper.GetEquipSellPrice): Price EQUIPMENT's
+                // SELL_PRICE_G of the item's grade, at its set's Item_Set SELL_RATE and at its
+                // rarity's SELL_RATE_ITEM_RARITY_ percent.
                 var request = (CGSellItemListReqPacket)packet;
                 var sold = account.EquipItemList.Where(i => request.ItemIdList != null && request.ItemIdList.Contains(i.ItemId) && i.InvenType == (byte)ItemInventoryType.INVENTORY).ToList();
                 account.EquipItemList.RemoveAll(sold.Contains);
+                int gold;
+                account.PlayerAssetMap.TryGetValue(Gold(), out gold);
+                foreach (var item in sold)
+                {
+                    float price = DesignTables.Int("Price", "NAME", "EQUIPMENT", "SELL_PRICE_G" + item.Grade);
+                    price = price * (item.ItemSetTableId > 0 ? DesignTables.Int("Item_Set", "ID", item.ItemSetTableId, "SELL_RATE") : 100) / 100f;
+                    gold += (int)(price * DesignTables.Int("SharedConfig", "NAME", "SELL_RATE_ITEM_RARITY_" + (int)item.Rarity, "INTVALUE") / 100f);
+                }
+                account.PlayerAssetMap[Gold()] = gold;
                 var answer = (GCSellItemListAnsPacket)Packets.Answer(typeof(GCSellItemListAnsPacket), account, request);
                 answer.SellItemList = sold.Select(i => i.ItemId).ToList();
+                results.Add(AssetNotice(account, AssetUpdateReason.Item_SellPrice, Gold()));
                 results.Add(answer);
             }
             else if (IsBilling(name))

@@ -143,13 +143,17 @@ public class CharacterGrowthJobTests
         mClient.RunUntil(() => M2.UI.GetCurrentAdditivePageKind() != UIPageKind.Page_ChangeInfo, "the change page's close");
 
         Assert.Equal("Renamed", Player.Instance.Name);
+        // The rename ticket (ITEM_RENAME_TICKET_7300) used up.
+        Assert.Equal(0, Player.Instance.GetAsset(7300));
         lock (mClient.Servers.Account)
         {
             Assert.Equal("Renamed", mClient.Servers.Account.Name);
             Assert.Equal("Renamed", mClient.Servers.Account.UserData.PcData.Name);
-            // The name as it was, for the other tests.
+            Assert.Equal(0, mClient.Servers.Account.PlayerAssetMap[7300]);
+            // The name and the ticket as they were, for the other tests.
             mClient.Servers.Account.Name = before;
             mClient.Servers.Account.UserData.PcData.Name = before;
+            mClient.Servers.Account.PlayerAssetMap[7300] = 1;
         }
         Player.Instance.SetName(before);
         NoNewExceptions(exceptions);

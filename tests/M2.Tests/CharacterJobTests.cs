@@ -170,6 +170,8 @@ public class CharacterJobTests
         ToTown();
         int exceptions = EngineHost.Exceptions.Count;
         int before = Player.Instance.GetInventoryTotalSize();
+        int stones = Player.Instance.GetAsset(ItemCategory.CASH);
+        int kept = mClient.Servers.Account.PlayerAssetMap[7270];
 
         mClient.Tap("ExpendableListener");
         OnTop(UIPageKind.Page_ItemInventory);
@@ -181,15 +183,33 @@ public class CharacterJobTests
 
         Assert.Equal(10, (int)Player.Instance.GetPcData().InventoryExtendSize);
         Assert.Equal(10, mClient.Servers.Account.UserData.BasicInfo.InventoryExtendSize);
+        // The step's cost (Storage_Cost INVENTORY_600): 10 magic stones (of category CASH).
+        Assert.Equal(stones - 10, Player.Instance.GetAsset(ItemCategory.CASH));
+        Assert.Equal(kept - 10, mClient.Servers.Account.PlayerAssetMap[7270]);
         NoNewExceptions(exceptions);
 
         mClient.ToWorldMap();
     }
+    // From the town to the info page of the roster's player character.
+    void OpenCharacterInfo()
+    {
+        mClient.Tap("CharacterListener");
+        OnTop(UIPageKind.Page_CharacterSelect);
+        mClient.Tap("PcClassTab/EventListener");
+        mClient.Tap("CharacterContent/Slot0/Bundles0/SlotRoot/SLOT(Clone)");
+        OnTop(UIPageKind.Page_CharacterInfo);
+    }
+
     [Fact]
     public void Job27_LeveledItemIsEquippedFromItsResult()
     {
         ToTown();
         int exceptions = EngineHost.Exceptions.Count;
+
+        // The character's info page seen first keeps its preset of the items worn then.
+        OpenCharacterInfo();
+        mClient.ToWorldMap();
+        ToTown();
 
         // The level-up's result page offers the item to the deck's character: equip.
         long item = LevelUpAnItem(out _, out _);
@@ -202,6 +222,16 @@ public class CharacterJobTests
         SytaVia.EquipItem kept = mClient.Servers.Account.EquipItemList.Single(i => i.ItemId == item);
         Assert.Equal(mClient.Servers.Account.PcId, kept.EquipOwner);
         Assert.Equal((byte)ItemInventoryType.PC_EQUIPED, kept.InvenType);
+
+        // The info page again: the item worn isn't in its preset, so it takes off all the
+        // character wears (CGUnequipItemAllReq), the item back in the bag, in the account too.
+        mClient.ToWorldMap();
+        ToTown();
+        OpenCharacterInfo();
+        mClient.RunUntil(() => Player.Instance.GetEquipDataByEquipItemDbId(item).InvenType == ItemInventoryType.BAG, "the item taken off");
+        mClient.RunUntil(() => kept.InvenType == (byte)ItemInventoryType.INVENTORY, "the item taken off in the account");
+        Assert.Equal(0L, kept.EquipOwner);
+        Assert.DoesNotContain(mClient.Servers.Account.EquipItemList, i => i.EquipOwner != 0);
         NoNewExceptions(exceptions);
 
         mClient.ToWorldMap();
@@ -219,12 +249,17 @@ public class CharacterJobTests
         mClient.Tap("EquipItemTab/EventListener");
         mClient.Tap("ItemRecyclingContent/Slot0/SLOT(Clone)");
         long item = (long)M2.UI.GetCurrentAdditivePage<PageItemInventory>().EquipArrowInfo.EquipInfo.EquipItemDbId;
+        int gold = Player.Instance.GetAsset(800), kept = mClient.Servers.Account.PlayerAssetMap[800];
         mClient.Tap("EquipInfo/SellListener");
         OnTop(UIPageKind.Page_RewardList);
         mClient.Tap("PageRewardList/ConfirmListener");
         mClient.RunUntil(() => Player.Instance.GetEquipDataByEquipItemDbId(item) == null, "the item's sale");
 
         Assert.DoesNotContain(mClient.Servers.Account.EquipItemList, i => i.ItemId == item);
+        // Its price, as the sale's page shows it: a grade 1 item of common rarity, Price EQUIPMENT's
+        // SELL_PRICE_G1 (100 gold) at SELL_RATE_ITEM_RARITY_0 (100%).
+        Assert.Equal(gold + 100, Player.Instance.GetAsset(800));
+        Assert.Equal(kept + 100, mClient.Servers.Account.PlayerAssetMap[800]);
         NoNewExceptions(exceptions);
 
         mClient.ToWorldMap();
