@@ -99,6 +99,9 @@ namespace M2Servers
         // its battle room; null when it is in none.
         public CGRealtimeMatchRegisterReqPacket RealtimeMatch;
         public long RealtimeMatchRoomId;
+        // The rank that the character took in the rank rob by a win (0: none taken, it ranks by its
+        // combat power).
+        public int RankRobRank;
         // The other characters' own data, as a visit to their town shows it (by character id), and
         // the one whose town the character visits.
         public Dictionary<long, UserCommonData> OtherUserDataMap = new Dictionary<long, UserCommonData>();
@@ -231,12 +234,13 @@ namespace M2Servers
             MemberList.Add(new GuildMemberInfo { Id = PcId, Name = Name, GuildId = Guild.GuildId, GuildName = Guild.GuildName, Position = GuildPosition.MASTER });
             GuildMessage.Add(new PrevChatPacketMessage { Sender = Name, SenderPcId = PcId, Faction = Faction.CELESTIAL, ClassId = PcClass.ClassId, Level = 1, Message = "Welcome", Type = ChattingType.NORMAL, LastChatUtcTime = DateTime.UtcNow });
 
-            var friend = new FriendData { Id = 2002, Name = "Stand-in Friend", RepresentClassId = 1, RepresentClassLevel = 1, LastLoginTime = DateTime.UtcNow };
+            var friend = new FriendData { Id = 2002, Name = "Stand-in Friend", RepresentClassId = 1, RepresentClassGrade = 2, RepresentClassLevel = 15, LastLoginTime = DateTime.UtcNow };
             FriendDataMap.Add(friend.Id, friend);
             // The other characters that the server knows: the friend, one who asks to be a friend,
-            // one to find by name.
-            var asking = new FriendData { Id = 2701, Name = "StandinGuest", RepresentClassId = 1, RepresentClassLevel = 1, LastLoginTime = DateTime.UtcNow };
-            var other = new FriendData { Id = 2702, Name = "StandinRival", RepresentClassId = 1, RepresentClassLevel = 1, LastLoginTime = DateTime.UtcNow };
+            // one to find by name; each of its class's grade at a level of that grade (MAX_LEVEL_GRADEn):
+            // the friend and the rival promoted past the character, the guest behind it.
+            var asking = new FriendData { Id = 2701, Name = "StandinGuest", RepresentClassId = 1, RepresentClassGrade = 1, RepresentClassLevel = 5, LastLoginTime = DateTime.UtcNow };
+            var other = new FriendData { Id = 2702, Name = "StandinRival", RepresentClassId = 1, RepresentClassGrade = 2, RepresentClassLevel = 20, LastLoginTime = DateTime.UtcNow };
             OtherPcList.AddRange(new[] { friend, asking, other });
             // Their towns to visit (each at level 1, its character of the first class).
             foreach (var pc in OtherPcList)
@@ -245,7 +249,7 @@ namespace M2Servers
                     PcData = new PcData { Id = pc.Id, Name = pc.Name, Gender = Gender.MALE, Faction = Faction.CELESTIAL, LastLoginUtcTime = pc.LastLoginTime, LastLogoutUtcTime = pc.LastLoginTime },
                     DeckId = new DeckId { PcDbIdMain = pc.Id, NpcIdList = new List<long>() },
                     TownData = new TownData { TownLevel = 1 },
-                    BasicInfo = new BasicInfo { TownName = pc.Name, CustomizeData = new BaseCustomizeData { HairTableId = 1, FaceTableId = 1 }, TownSetId = 1, PcClassData = new List<PcClassData> { new PcClassData { Id = pc.Id, ClassId = pc.RepresentClassId, Grade = 1, Level = pc.RepresentClassLevel, SkillDataList = new List<BaseSkillData>() } } },
+                    BasicInfo = new BasicInfo { TownName = pc.Name, CustomizeData = new BaseCustomizeData { HairTableId = 1, FaceTableId = 1 }, TownSetId = 1, PcClassData = new List<PcClassData> { new PcClassData { Id = pc.Id, ClassId = pc.RepresentClassId, Grade = pc.RepresentClassGrade, Level = pc.RepresentClassLevel, SkillDataList = new List<BaseSkillData>() } } },
                 });
             ApprovalFriendDataMap.Add(asking.Id, asking);
             // Another guild, of the rival (to find, look at and ask to join).

@@ -137,9 +137,9 @@ namespace M2Servers
             {
                 new RealtimeBattlePlayerInfo { BattlePlayerInfo = new BattlePlayerInfo { GroupName = account.GroupName, PcId = account.PcId, Name = account.Name, Gender = pc.Gender, SimplePcData = pc, CustomizeData = account.UserData.BasicInfo.CustomizeData, GuildSkillLevelList = new List<byte>(), Team = BattleTeamType.New }, SimpleBattleObjInfoList = mine.Select((o, at) => RealtimeObj(account.GroupName, at, o)).ToList() },
             };
-            var target = RankRobOthers(account).Select(t => t.PcData).FirstOrDefault();
-            if (target != null)
+            if (account.OtherPcList.Count > 0)
             {
+                var target = RankedPc(account, account.OtherPcList[0].Id);
                 var other = account.OtherUserDataMap[target.Id];
                 target.Gender = other.PcData.Gender;
                 players.Add(new RealtimeBattlePlayerInfo
@@ -156,20 +156,6 @@ namespace M2Servers
             var realtime = new RealtimeSimpleBattleObjInfo { GroupName = groupName, RoomObjId = (byte)roomObjId };
             Packets.Fill(realtime, obj);
             return realtime;
-        }
-
-        /// <summary>
-        /// The rank rob's other players: the other characters that the server knows, ranked after
-        /// the account's (which the rankings put first), in their order.
-        /// </summary>
-        static IEnumerable<RankRobTarget> RankRobOthers(Account account)
-        {
-            return account.OtherPcList.Select((other, at) =>
-            {
-                var pc = new SimplePcData();
-                Packets.Fill(pc, other);
-                return new RankRobTarget { Rank = at + 2, IsUser = true, PcData = pc };
-            });
         }
 
         /// <summary>
@@ -240,7 +226,7 @@ namespace M2Servers
             var stage = DesignTables.Row("Stage", "ID", request.StageId);
             int keyId = stage != null ? DesignTables.Int("Item", "NAME", stage["COST_NAME"], "ID") : 0;
             int cost = stage != null ? (int)stage["COST_NUM"] : 0;
-            var target = RankRobOthers(account).FirstOrDefault(t => t.Rank == request.TargetRank);
+            var target = RankRobList(account).FirstOrDefault(t => t.Rank == request.TargetRank && t.PcData.Id != account.PcId);
             RechargeAsset key;
             if (stage == null || target == null)
                 answer.ErrorCode = ContentsErrorCode.INVALID_NPC_ID;
@@ -259,19 +245,22 @@ namespace M2Servers
         }
 
         /// <summary>
-        /// A battle object of a class: its key, level and grade, and its skills by the design tables
-        /// at the levels learned (ClassSkills).
+        /// A battle object of a class: its key, level and grade, its stats and combat power by the
+        /// design tables at its level (ClassStat, CombatPower), and its skills at the levels learned
+        /// (ClassSkills).
         /// </summary>
         static SimpleBattleObjInfo BattleObj(StageObjectKind kind, long id, int classId, int level, byte grade, List<BaseSkillData> learned)
         {
+            string table = kind == StageObjectKind.NPC ? "NPC_Class" : "PC_Class";
             return new SimpleBattleObjInfo
             {
                 StageObjectKey = new StageObjectKey { Kind = kind, Id = id, TableId = classId },
-                BaseStat = new SharedStat(),
-                BaseSkillDataList = ClassSkills(kind == StageObjectKind.NPC ? "NPC_Class" : "PC_Class", classId, level, learned),
+                BaseStat = ClassStat(table, classId, level),
+                BaseSkillDataList = ClassSkills(table, classId, level, learned),
                 SimpleBattleObjItemInfoList = new List<KeyValuePair<byte, SimpleBattleObjItemInfo>>(),
                 Level = level,
                 Grade = grade,
+                CombatPower = CombatPower(table, classId, level, learned),
             };
         }
     
@@ -306,8 +295,7 @@ namespace M2Servers
         {
             var target = account.OtherPcList.First(p => account.OtherUserDataMap.ContainsKey(p.Id));
             var town = account.OtherUserDataMap[target.Id];
-            var pc = new SimplePcData();
-            Packets.Fill(pc, target);
+            var pc = RankedPc(account, target.Id);
             pc.Gender = town.PcData.Gender;
             mTownBattleTargetId = target.Id;
             return new GCSearchTownBattleTargetAnsPacket

@@ -1,6 +1,7 @@
 // Stand-in for the game's game server: the hand-written answers of the async PvP matches (the async
 // arena, the rank rob, the town battle, the practice match) past their start: the battle objects'
-// skills by the design tables, and the matches' finish, which keeps the result in the account.
+// skills, stats and combat power by the design tables (the combat power that the rankings rank
+// by), and the matches' finish, which keeps the result in the account.
 using System.Collections.Generic;
 using System.Linq;
 using M2Share.Packet.CGPacket;
@@ -70,8 +71,7 @@ namespace M2Servers
             {
                 key.Amount -= cost;
                 key.UtcTime = System.DateTime.UtcNow;
-                var pc = new SimplePcData();
-                Packets.Fill(pc, target);
+                var pc = RankedPc(account, target.Id);
                 mAsyncPvpStageId = request.StageId;
                 answer.ErrorCode = ContentsErrorCode.SUCCESS;
                 answer.AsyncBattlePlayerInfoList = AsyncBattlePlayers(account, request.NpcIdList ?? new List<long>(), pc);
@@ -97,17 +97,19 @@ namespace M2Servers
         int mRankRobTargetRank;
 
         /// <summary>
-        /// A rank rob ended with the client's result: the account's rank in the rank rob list (the
-        /// list puts it first) taken from the target's on a win when the target's is higher; the
-        /// next rank rob open at once (the design tables give it no wait), the target list to be
-        /// fetched again.
+        /// A rank rob ended with the client's result: the account's rank in the rank rob list
+        /// before, and after it: on a win the target's when that is higher, kept in the account
+        /// (Account.RankRobRank); the next rank rob open at once (the design tables give it no
+        /// wait), the target list to be fetched again.
         /// </summary>
         GCEndRankRobAnsPacket EndRankRob(Account account, CGEndRankRobReqPacket request)
         {
             if (mRankRobTargetRank == 0)
                 return new GCEndRankRobAnsPacket { ErrorCode = ContentsErrorCode.INVALID_STAGE_ID };
-            const int before = 1;
+            int before = RankRobList(account).First(t => t.PcData.Id == account.PcId).Rank;
             int after = request.BattleResult == BattleResult.WIN ? System.Math.Min(before, mRankRobTargetRank) : before;
+            if (after < before)
+                account.RankRobRank = after;
             mRankRobTargetRank = 0;
             return new GCEndRankRobAnsPacket
             {
@@ -118,6 +120,91 @@ namespace M2Servers
                 RewardObjectDic = new Dictionary<StageFinishRewardType, List<StageRewardItem>>(),
                 EnterTime = System.DateTime.UtcNow,
             };
+        }
+
+        /// <summary>
+        /// A class's stat row at a level, as the client finds it (M2StatConfig): of PC_Class_Stat
+        /// the first of the PC_Class's CLASS, of NPC_Class_Stat the first of the NPC_Class's STAT,
+        /// whose LEVEL_MIN to LEVEL_MAX holds the level; null when none does.
+        /// </summary>
+        static Dictionary<string, object> ClassStatRow(string classTable, int classId, int level)
+        {
+            bool pc = classTable == "PC_Class";
+            var cls = DesignTables.Row(classTable, "ID", classId);
+            return cls == null ? null : DesignTables.Rows(pc ? "PC_Class_Stat" : "NPC_Class_Stat").FirstOrDefault(row =>
+                Equals(row[pc ? "CLASS" : "NAME"], cls[pc ? "CLASS" : "STAT"]) && (int)row["LEVEL_MIN"] <= level && level <= (int)row["LEVEL_MAX"]);
+        }
+
+        /// <summary>
+        /// A class's stats at a level, as the client builds its own characters' from the tables
+        /// (SharedStatCalculator.GetCharacterTableStat): each stat of its stat row, grown by the
+        /// row's _LV column for each level past LEVEL_MIN (the speeds as they are), its HP full.
+        /// </summary>
+        static SharedStat ClassStat(string classTable, int classId, int level)
+        {
+            var stat = new SharedStat();
+            var row = ClassStatRow(classTable, classId, level);
+            foreach (var field in typeof(SharedStat).GetFields().Where(f => row != null && f.FieldType == typeof(int) && row.ContainsKey(f.Name)))
+            {
+                object perLevel;
+                int grown = row.TryGetValue(field.Name + "_LV", out perLevel) ? (int)perLevel * (level - (int)row["LEVEL_MIN"]) : 0;
+                field.SetValue(stat, (int)row[field.Name] + grown);
+            }
+            stat.CUR_HP = stat.MAX_HP;
+            return stat;
+        }
+
+        /// <summary>
+        /// A class's combat power at a level, as the client computes it (GStatHelper's class combat
+        /// power, CombatPowerFunction): its stat row's POWER and POWER_LV for each level past
+        /// LEVEL_MIN, and its skills' (ClassSkills) Skill_Power POWER_LVn at their levels, raised
+        /// by the per mille of its POWER_LEVEL's Power_Level at its level (LV1 to LV10). Worn items,
+        /// their sets, the guild's skills and the honor title's are left out (the tables that
+        /// price them, Item_Stat, Item_Set and those skills' SKILL_POWER, ship none).
+        /// </summary>
+        static int CombatPower(string classTable, int classId, int level, List<BaseSkillData> learned)
+        {
+            var row = ClassStatRow(classTable, classId, level);
+            if (row == null)
+                return 0;
+            int classPower = CombatPowerFunction.GetClassPower(level, (int)row["LEVEL_MIN"], (int)row["POWER"], (int)row["POWER_LV"]);
+            int skillPower = ClassSkills(classTable, classId, level, learned).Sum(skill => DesignTables.Int("Skill_Power", "NAME", DesignTables.Row("Skill", "ID", skill.SkillId)["SKILL_POWER"], "POWER_LV" + skill.SkillLevel));
+            int levelPower = DesignTables.Int("Power_Level", "NAME", DesignTables.Row(classTable, "ID", classId)["POWER_LEVEL"], "LV" + System.Math.Min(System.Math.Max(level, 1), 10));
+            return CombatPowerFunction.GetTotalCombatPower(classPower, skillPower, 0, 0, 0, levelPower);
+        }
+
+        /// <summary>
+        /// The characters that the server knows (the account's and the other players'), each with
+        /// its class's combat power (CombatPower), as the rankings rank them: the highest first,
+        /// the account's after the others of the same; in the rank rob's (rankRob), the account's
+        /// at the rank it took by a win (Account.RankRobRank) once it took one.
+        /// </summary>
+        static List<SimplePcData> RankedPcs(Account account, bool rankRob)
+        {
+            var mine = account.SimplePc();
+            mine.CombatPower = CombatPower("PC_Class", account.PcClass.ClassId, account.PcClass.Level, account.PcClass.SkillDataList);
+            var ranked = account.OtherPcList.Select(other =>
+            {
+                var pc = new SimplePcData();
+                Packets.Fill(pc, other);
+                pc.CombatPower = CombatPower("PC_Class", pc.RepresentClassId, pc.RepresentClassLevel, null);
+                return pc;
+            }).OrderByDescending(pc => pc.CombatPower).ToList();
+            int at = rankRob && account.RankRobRank > 0 ? account.RankRobRank - 1 : ranked.Count(pc => pc.CombatPower >= mine.CombatPower);
+            ranked.Insert(System.Math.Min(at, ranked.Count), mine);
+            return ranked;
+        }
+
+        /// <summary>A character that the server knows, as the rankings show it (RankedPcs).</summary>
+        static SimplePcData RankedPc(Account account, long pcId)
+        {
+            return RankedPcs(account, false).First(pc => pc.Id == pcId);
+        }
+
+        /// <summary>The rank rob's list: the characters as RankedPcs ranks them for it, ranked from 1.</summary>
+        static List<RankRobTarget> RankRobList(Account account)
+        {
+            return RankedPcs(account, true).Select((pc, at) => new RankRobTarget { Rank = at + 1, IsUser = true, PcData = pc }).ToList();
         }
 
         /// <summary>

@@ -516,54 +516,72 @@ namespace M2Servers
         }
 
         /// <summary>
-        /// The rankings of the one account: its character first in each user ranking (and the rank
-        /// rob list), its guild first in each guild ranking; a later page holds no more.
+        /// The rankings: every user ranking the characters that the server knows by their combat
+        /// power (RankedPcs, its point), the rank rob's as RankRobList ranks them, every guild
+        /// ranking the account's guild and the other guilds by their members' total combat power;
+        /// a later page holds no more.
         /// </summary>
         PacketBase Ranking(Account account, PacketBase request)
         {
             var answer = Packets.Answer(AnswerTypes(request).First(), account, request);
             bool first = (int)(Packets.Get(request, "Page") ?? 0) == 0;
-            var pc = account.SimplePc();
-            var user = new RankUser { PcData = pc, Rank = 1, Point = pc.CombatPower };
-            var target = new RankRobTarget { Rank = 1, IsUser = true, PcData = pc };
-            BaseGuildRankData guild = null;
+            var pcs = RankedPcs(account, false);
+            var users = pcs.Select((pc, at) => new RankUser { PcData = pc, Rank = at + 1, Point = pc.CombatPower }).ToList();
+            var user = users.First(u => u.PcData.Id == account.PcId);
+            var targets = RankRobList(account);
+            var target = targets.First(t => t.PcData.Id == account.PcId);
             var guildType = Packets.Get(request, "Type") as GuildRankType?;
-            if (account.Guild != null && guildType != null)
+            var guilds = new List<BaseGuildRankData>();
+            if (guildType != null)
             {
-                switch (guildType.Value)
+                var infos = new List<KeyValuePair<GuildInfo, List<GuildMemberInfo>>>();
+                if (account.Guild != null)
+                    infos.Add(new KeyValuePair<GuildInfo, List<GuildMemberInfo>>(account.Guild, account.MemberList));
+                infos.AddRange(account.OtherGuildList.Where(g => account.Guild == null || g.GuildId != account.Guild.GuildId)
+                    .Select(g => new KeyValuePair<GuildInfo, List<GuildMemberInfo>>(g, account.OtherGuilds[g.GuildId])));
+                // A member's combat power as the user rankings give it, else its class's at its level.
+                var powers = pcs.ToDictionary(pc => pc.Id, pc => (long)pc.CombatPower);
+                Func<GuildMemberInfo, long> power = m => powers.ContainsKey(m.Id) ? powers[m.Id] : CombatPower("PC_Class", m.RepresentClassId, m.RepresentClassLevel, null);
+                foreach (var info in infos.OrderByDescending(i => i.Value.Sum(power)))
                 {
-                    case GuildRankType.WORLD_BOSS: guild = new GuildWorldBossRankData(); break;
-                    case GuildRankType.BATTLE_FIELD: guild = new GuildBattleFieldRankData(); break;
-                    case GuildRankType.CELESTIAL:
-                    case GuildRankType.DEMONIC: guild = new GuildWarRankData(); break;
-                    default: guild = new GuildCombatPowerRankData { TotalCombatPower = account.Guild.GuildTotalCombatPower }; break;
+                    BaseGuildRankData guild;
+                    switch (guildType.Value)
+                    {
+                        case GuildRankType.WORLD_BOSS: guild = new GuildWorldBossRankData(); break;
+                        case GuildRankType.BATTLE_FIELD: guild = new GuildBattleFieldRankData(); break;
+                        case GuildRankType.CELESTIAL:
+                        case GuildRankType.DEMONIC: guild = new GuildWarRankData(); break;
+                        default: guild = new GuildCombatPowerRankData { TotalCombatPower = info.Value.Sum(power) }; break;
+                    }
+                    Packets.Fill(guild, info.Key);
+                    guild.Rank = guilds.Count + 1;
+                    guild.GuildMasterName = info.Key.MasterCharacterName;
+                    guild.CurrentGuildMemberCount = info.Value.Count;
+                    guilds.Add(guild);
                 }
-                Packets.Fill(guild, account.Guild);
-                guild.Rank = 1;
-                guild.GuildMasterName = account.Guild.MasterCharacterName;
-                guild.CurrentGuildMemberCount = account.MemberList.Count;
             }
+            var mine = guilds.FirstOrDefault(g => account.Guild != null && g.GuildId == account.Guild.GuildId);
 
             if (answer is GCUserRankListAnsPacket)
-                ((GCUserRankListAnsPacket)answer).UserRankList = first ? new List<RankUser> { user } : new List<RankUser>();
+                ((GCUserRankListAnsPacket)answer).UserRankList = first ? users : new List<RankUser>();
             else if (answer is GCMyRankAnsPacket)
                 ((GCMyRankAnsPacket)answer).MyRank = user;
             else if (answer is GCRankRobRankListAnsPacket)
-                ((GCRankRobRankListAnsPacket)answer).UserRankList = first ? new[] { target }.Concat(RankRobOthers(account)).ToList() : new List<RankRobTarget>();
+                ((GCRankRobRankListAnsPacket)answer).UserRankList = first ? targets : new List<RankRobTarget>();
             else if (answer is GCRankRobMyRankAnsPacket)
                 ((GCRankRobMyRankAnsPacket)answer).MyRank = target;
             else if (answer is GCGetTargetListRankRobAnsPacket)
             {
                 var list = (GCGetTargetListRankRobAnsPacket)answer;
-                list.List = new[] { target }.Concat(RankRobOthers(account)).ToList();
+                list.List = targets;
                 list.MyRank = list.MyBestRank = target.Rank;
                 list.EnterTime = DateTime.UtcNow;
                 list.RefreshTime = RankRobListKeepTime();
             }
             else if (answer is GCGuildRankAnsPacket)
-                ((GCGuildRankAnsPacket)answer).GuildRankList = first && guild != null ? new List<BaseGuildRankData> { guild } : new List<BaseGuildRankData>();
+                ((GCGuildRankAnsPacket)answer).GuildRankList = first ? guilds : new List<BaseGuildRankData>();
             else if (answer is GCMyGuildRankAnsPacket)
-                ((GCMyGuildRankAnsPacket)answer).MyGuildRankData = guild;
+                ((GCMyGuildRankAnsPacket)answer).MyGuildRankData = mine;
             return answer;
         }
 

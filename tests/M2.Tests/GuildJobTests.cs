@@ -170,8 +170,9 @@ public class GuildJobTests
         mClient.ToWorldMap();
     }
 
-    // Job 36 (rankings): the town's ranking page's combat power tab lists the character, its guild
-    // tab the character's guild, each as the server ranks the account.
+    // Job 36 (rankings): the town's ranking page's combat power tab lists the characters by their
+    // combat power (the character's the client's own, some other players' above it), its guild tab
+    // the guilds by their members' total.
     [Fact]
     public void RankingTabsListTheAccountsRanks()
     {
@@ -186,12 +187,19 @@ public class GuildJobTests
         mClient.RunUntil(() => rank.RankTabTypeList.Count > 0 && rank.RankList.Count > 0, "the ranking tabs and the first tab's rows");
 
         mClient.Tap("RankTabTypeRecyclingContent/Tab" + rank.RankTabTypeList.IndexOf(RankTabType.COMBAT_POWER) + "/BundleData/EventListener");
-        mClient.RunUntil(() => rank.RankTabType == RankTabType.COMBAT_POWER && rank.RankList.Count == 1 && rank.RankList[0] is M2Client.RankUser, "the combat power ranking");
-        Assert.Equal(account.PcId, (long)((M2Client.RankUser)rank.RankList[0]).PcData.Id);
+        mClient.RunUntil(() => rank.RankTabType == RankTabType.COMBAT_POWER && rank.RankList.Count == 1 + account.OtherPcList.Count && rank.RankList.All(r => r is M2Client.RankUser), "the combat power ranking");
+        var users = rank.RankList.Cast<M2Client.RankUser>().ToList();
+        Assert.Equal(users.Select(u => (int)u.PcData.CombatPower).OrderByDescending(p => p), users.Select(u => (int)u.PcData.CombatPower));
+        var mine = users.Single(u => u.PcData.Id == account.PcId);
+        Assert.Equal(Player.Instance.GetPcClassDataByDbId(account.PcClass.Id).GetCombatPower(), (int)mine.PcData.CombatPower);
+        Assert.True(users.IndexOf(mine) > 0);
 
         mClient.Tap("RankTabTypeRecyclingContent/Tab" + rank.RankTabTypeList.IndexOf(RankTabType.GUILD) + "/BundleData/EventListener");
-        mClient.RunUntil(() => rank.RankTabType == RankTabType.GUILD && rank.RankList.Count == 1 && rank.RankList[0] is M2Client.BaseGuildRankData, "the guild ranking");
-        Assert.Equal(account.Guild.GuildId, ((M2Client.BaseGuildRankData)rank.RankList[0]).GuildId);
+        mClient.RunUntil(() => rank.RankTabType == RankTabType.GUILD && rank.RankList.Count == 1 + account.OtherGuildList.Count && rank.RankList.All(r => r is M2Client.GuildCombatPowerRankData), "the guild ranking");
+        var guilds = rank.RankList.Cast<M2Client.GuildCombatPowerRankData>().ToList();
+        Assert.Equal(guilds.Select(g => g.TotalCombatPower).OrderByDescending(p => p), guilds.Select(g => g.TotalCombatPower));
+        var guild = guilds.Single(g => g.GuildId == account.Guild.GuildId);
+        Assert.Equal(users.Where(u => account.MemberList.Any(m => m.Id == u.PcData.Id)).Sum(u => (long)(int)u.PcData.CombatPower), guild.TotalCombatPower);
         Assert.Equal(exceptions, EngineHost.Exceptions.Count);
 
         mClient.ToWorldMap();

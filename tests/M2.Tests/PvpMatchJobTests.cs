@@ -21,7 +21,9 @@ public class PvpMatchJobTests
 
     /// <summary>
     /// The battle of an async match: both players on its PvP spawn points, the opponent under AI,
-    /// until the stage's timer (Stage REWARD_TIMER) ends it: the result page.
+    /// each character with its class's stats at its level as the client builds its own from the
+    /// tables (PC_Class_Stat), its HP full; until the stage's timer (Stage REWARD_TIMER) ends it:
+    /// the result page.
     /// </summary>
     void FightUntilTheResult()
     {
@@ -29,6 +31,15 @@ public class PvpMatchJobTests
         var players = GPvpBattleHelper.GetClientBattlePlayerList();
         Assert.Equal(2, players.Count);
         Assert.True(players.Single(p => !p.IsMine()).EnableAI);
+        mClient.RunUntil(() => Object.FindObjectsOfType<M2RemotePlayer>().Length > 0, "the opponent's character");
+        var opponent = players.Single(p => !p.IsMine()).SimplePcData;
+        int level = opponent.RepresentClassLevel;
+        var row = M2TableDB.PC_Class_Stat.SelectByCLASS(M2TableDB.PC_Class.GetDataByID(opponent.RepresentClassId).CLASS).Find(r => r.LEVEL_MIN <= level && level <= r.LEVEL_MAX);
+        var enemy = Object.FindObjectsOfType<M2RemotePlayer>().Single();
+        Assert.Equal(row.MAX_HP + row.MAX_HP_LV * (level - row.LEVEL_MIN), (int)enemy.Stat.MAX_HP);
+        Assert.Equal((int)enemy.Stat.MAX_HP, (int)enemy.Stat.CUR_HP);
+        var player = WorldMgr.Instance.PlayerInstance;
+        Assert.Equal((int)new PcClassStatCharacter(Player.Instance.GetDeckMainPcClassData().DbId).GetCharacterBaseStat().MAX_HP, (int)player.Stat.MAX_HP);
         mClient.RunUntil(() => M2.UI.GetCurrentPageKind() == UIPageKind.Page_BattleZone_RealTime_Result, "the result page", 30 * 60);
     }
 
@@ -107,9 +118,10 @@ public class PvpMatchJobTests
         }
     }
 
-    // Job 20: another player's rank rob: its start (the deck kept, a rank rob key spent), its
-    // battle, its end on the server: the result page with the server's ranks, the key spent in
-    // the account (given back after).
+    // Job 20: another player's rank rob: the list ranks the account among the other players by
+    // combat power, a row above it robbed: its start (the deck kept, a rank rob key spent), its
+    // battle, its end on the server: the result page with the server's ranks (the target's taken on
+    // a win, kept in the account), the key spent in the account (both given back after).
     [Fact]
     public void RankRobFoughtToItsResult()
     {
@@ -117,13 +129,17 @@ public class PvpMatchJobTests
         var account = mClient.Servers.Account;
         var stage = M2TableDB.Stage.GetDataByNAME(M2SharedConfig.Instance.ASYNC_RANK_ROB);
         int keyId = (int)M2TableDB.Item.GetDataByNAME(stage.COST_NAME).ID;
-        int keys;
+        int keys, taken;
         lock (account)
+        {
             keys = account.RechargeAssetMap[keyId].Amount;
+            taken = account.RankRobRank;
+        }
 
         // The quick-PvP button, its list of the Quick_Matching rows, the revenge row: the ranking
-        // page on its rank rob tab, the rank rob list (the account's character, then the other
-        // players), the second of the list (another player): its rank rob's party setting.
+        // page on its rank rob tab, the rank rob list (the account's character among the other
+        // players), the second of the list (another player, ranked above the account): its rank
+        // rob's party setting.
         mClient.Tap("PAGE_SYSTEM/QuickPVP/QuickPVPListener");
         mClient.WaitForTop(UIPageKind.Page_QuickPVPSelect);
         var select = M2.UI.GetCurrentAdditivePage<PageQuickPVPSelect>();
@@ -136,6 +152,15 @@ public class PvpMatchJobTests
         mClient.RunUntil(() => rank.RankDic.Count > 0, "the rank rob list");
         lock (account)
             Assert.Equal(1 + account.OtherPcList.Count, rank.RankDic.Count);
+        int before = rank.MyRankCount;
+        var mine = (M2Client.RankRobTarget)rank.RankDic[before];
+        Assert.Equal(Player.Instance.PcDbId, (long)mine.PcData.Id);
+        Assert.Equal(Player.Instance.GetDeckMainPcClassData().GetCombatPower(), (int)mine.PcData.CombatPower);
+        // UIRankBundleData enables the rank rob only on the rows ranked above the account's.
+        var row = ClientHost.Find("PageRank/RankContent/Rank1/BundleData").GetComponent<UIRankBundleData>();
+        Assert.True(row.Rank < before, ClientFixture.State());
+        Assert.True(ClientHost.Find("PageRank/RankContent/Rank1/BundleData/ButtonListener_1").GetComponent<BoxCollider>().enabled);
+        int target = row.Rank;
         mClient.TapWhenShown("PageRank/RankContent/Rank1/BundleData/ButtonListener_1");
         mClient.WaitForTop(UIPageKind.Page_PartySetting);
         var party = M2.UI.GetCurrentAdditivePage<PagePartySetting>();
@@ -146,12 +171,15 @@ public class PvpMatchJobTests
         FightUntilTheResult();
         var result = GBattleZoneHelper.BattleResultData;
         Assert.Equal(GBattleZoneHelper.GetCurrentBattleResult(), result.AsyncBattleResult);
-        Assert.Equal(1, result.RankRobBeforeRank);
-        Assert.Equal(1, result.RankRobAfterRank);
+        int after = result.AsyncBattleResult == BattleResult.WIN ? target : before;
+        Assert.Equal(before, result.RankRobBeforeRank);
+        Assert.Equal(after, result.RankRobAfterRank);
         lock (account)
         {
+            Assert.Equal(after < before ? after : taken, account.RankRobRank);
             Assert.Equal(keys - (int)stage.COST_NUM, account.RechargeAssetMap[keyId].Amount);
             account.RechargeAssetMap[keyId].Amount = keys;
+            account.RankRobRank = taken;
         }
         Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
         LeaveTheResult();
