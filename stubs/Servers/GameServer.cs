@@ -561,6 +561,9 @@ namespace M2Servers
                 }
             }
             var mine = guilds.FirstOrDefault(g => account.Guild != null && g.GuildId == account.Guild.GuildId);
+            // The combat power ranking answers as its kind, the one whose point the client takes (RankUser).
+            if (Packets.Get(request, "Type") as UserRankType? == UserRankType.COMBAT_POWER)
+                Packets.Set(answer, "Type", UserRankType.RANK_TOTAL_COMBAT_POWER);
 
             if (answer is GCUserRankListAnsPacket)
                 ((GCUserRankListAnsPacket)answer).UserRankList = first ? users : new List<RankUser>();

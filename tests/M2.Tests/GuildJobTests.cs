@@ -190,6 +190,7 @@ public class GuildJobTests
         mClient.RunUntil(() => rank.RankTabType == RankTabType.COMBAT_POWER && rank.RankList.Count == 1 + account.OtherPcList.Count && rank.RankList.All(r => r is M2Client.RankUser), "the combat power ranking");
         var users = rank.RankList.Cast<M2Client.RankUser>().ToList();
         Assert.Equal(users.Select(u => (int)u.PcData.CombatPower).OrderByDescending(p => p), users.Select(u => (int)u.PcData.CombatPower));
+        Assert.All(users, u => Assert.Equal((int)u.PcData.CombatPower, (int)u.Point));
         var mine = users.Single(u => u.PcData.Id == account.PcId);
         Assert.Equal(Player.Instance.GetPcClassDataByDbId(account.PcClass.Id).GetCombatPower(), (int)mine.PcData.CombatPower);
         Assert.True(users.IndexOf(mine) > 0);
