@@ -119,7 +119,7 @@ public class PvpMatchJobTests
     }
 
     // Job 20: another player's rank rob: the list ranks the account among the other players by
-    // combat power, a row above it robbed: its start (the deck kept, a rank rob key spent), its
+    // combat power, a row above it robbed: its start (the party kept as the deck, a rank rob key spent), its
     // battle, its end on the server: the result page with the server's ranks (the target's taken on
     // a win, kept in the account), the key spent in the account (both given back after).
     [Fact]
