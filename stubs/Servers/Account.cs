@@ -99,6 +99,9 @@ namespace M2Servers
         // its battle room; null when it is in none.
         public CGRealtimeMatchRegisterReqPacket RealtimeMatch;
         public long RealtimeMatchRoomId;
+        // The rank that the character took in the rank rob by a win (0: none taken, it ranks by its
+        // combat power).
+        public int RankRobRank;
         // The other characters' own data, as a visit to their town shows it (by character id), and
         // the one whose town the character visits.
         public Dictionary<long, UserCommonData> OtherUserDataMap = new Dictionary<long, UserCommonData>();
@@ -282,11 +285,12 @@ namespace M2Servers
         /// </summary>
         void AddWorld()
         {
-            var friend = new FriendData { Id = 2002, Name = "Stand-in Friend", RepresentClassId = 1, RepresentClassLevel = 1, LastLoginTime = DateTime.UtcNow };
+            var friend = new FriendData { Id = 2002, Name = "Stand-in Friend", RepresentClassId = 1, RepresentClassGrade = 2, RepresentClassLevel = 15, LastLoginTime = DateTime.UtcNow };
             // The other characters that the server knows: the friend (of the standard character), one
-            // who asks to be its friend, one to find by name.
-            var asking = new FriendData { Id = 2701, Name = "StandinGuest", RepresentClassId = 1, RepresentClassLevel = 1, LastLoginTime = DateTime.UtcNow };
-            var other = new FriendData { Id = 2702, Name = "StandinRival", RepresentClassId = 1, RepresentClassLevel = 1, LastLoginTime = DateTime.UtcNow };
+            // who asks to be its friend, one to find by name; each of its class's grade at a level of that
+            // grade (MAX_LEVEL_GRADEn): the friend and the rival promoted past the character, the guest behind it.
+            var asking = new FriendData { Id = 2701, Name = "StandinGuest", RepresentClassId = 1, RepresentClassGrade = 1, RepresentClassLevel = 5, LastLoginTime = DateTime.UtcNow };
+            var other = new FriendData { Id = 2702, Name = "StandinRival", RepresentClassId = 1, RepresentClassGrade = 2, RepresentClassLevel = 20, LastLoginTime = DateTime.UtcNow };
             OtherPcList.AddRange(new[] { friend, asking, other });
             // Their towns to visit (each at level 1, its character of the first class).
             foreach (var pc in OtherPcList)
@@ -295,12 +299,12 @@ namespace M2Servers
                     PcData = new PcData { Id = pc.Id, Name = pc.Name, Gender = Gender.MALE, Faction = Faction.CELESTIAL, LastLoginUtcTime = pc.LastLoginTime, LastLogoutUtcTime = pc.LastLoginTime },
                     DeckId = new DeckId { PcDbIdMain = pc.Id, NpcIdList = new List<long>() },
                     TownData = new TownData { TownLevel = 1 },
-                    BasicInfo = new BasicInfo { TownName = pc.Name, CustomizeData = new BaseCustomizeData { HairTableId = 1, FaceTableId = 1 }, TownSetId = 1, PcClassData = new List<PcClassData> { new PcClassData { Id = pc.Id, ClassId = pc.RepresentClassId, Grade = 1, Level = pc.RepresentClassLevel, SkillDataList = new List<BaseSkillData>() } } },
+                    BasicInfo = new BasicInfo { TownName = pc.Name, CustomizeData = new BaseCustomizeData { HairTableId = 1, FaceTableId = 1 }, TownSetId = 1, PcClassData = new List<PcClassData> { new PcClassData { Id = pc.Id, ClassId = pc.RepresentClassId, Grade = pc.RepresentClassGrade, Level = pc.RepresentClassLevel, SkillDataList = new List<BaseSkillData>() } } },
                 });
             // Another guild, of the rival (to find, look at and ask to join).
             var rivalGuild = new GuildInfo { GuildId = 5702, GuildName = "Rival Guild", Faction = Faction.CELESTIAL, MasterPcId = other.Id, MasterCharacterName = other.Name, GuildLevel = 1, CurrentMemberCount = 1, Emblem = FirstEmblem() };
             OtherGuildList.Add(rivalGuild);
-            OtherGuilds.Add(rivalGuild.GuildId, new List<GuildMemberInfo> { new GuildMemberInfo { Id = other.Id, Name = other.Name, Faction = Faction.CELESTIAL, RepresentClassId = 1, RepresentClassLevel = 1, GuildId = rivalGuild.GuildId, GuildName = rivalGuild.GuildName, Position = GuildPosition.MASTER } });
+            OtherGuilds.Add(rivalGuild.GuildId, new List<GuildMemberInfo> { new GuildMemberInfo { Id = other.Id, Name = other.Name, Faction = Faction.CELESTIAL, RepresentClassId = other.RepresentClassId, RepresentClassLevel = other.RepresentClassLevel, GuildId = rivalGuild.GuildId, GuildName = rivalGuild.GuildName, Position = GuildPosition.MASTER } });
         }
 
         /// <summary>
