@@ -2,7 +2,7 @@
 // built from the request and the account: another player's town visited (the visit answer from
 // that player's data, then its characters' cache pages and the mark that all of it is sent), the
 // outpost's login and logout (the channel the character stands in), and the dispatch teams (a
-// team's end: its reward by the client's Dispatch row, its heroes' exp, the team free again; a
+// team sent out, a team's end: its reward by the client's Dispatch row, its heroes' exp, the team free again; a
 // cancel), a land's product harvested. At login the server also sends the account's dispatch
 // teams and lands, as the client never asks for them.
 using System;
@@ -43,6 +43,8 @@ namespace M2Servers
             }
             if (packet is CGTakeLandProductReqPacket)
                 return TakeLandProduct(account, (CGTakeLandProductReqPacket)packet);
+            if (packet is CGStartDispatchReqPacket)
+                return StartDispatch(account, (CGStartDispatchReqPacket)packet);
             if (packet is CGEndDispatchReqPacket)
                 return EndDispatch(account, (CGEndDispatchReqPacket)packet);
             if (packet is CGCancelDispatchReqPacket)
@@ -149,6 +151,43 @@ namespace M2Servers
         {
             var teams = account.PlayerDispatchData.DispatchProgressInfoList;
             return teams == null ? null : teams.FirstOrDefault(t => t.Index == index);
+        }
+
+        /// <summary>
+        /// A team sent to a land: its Dispatch row open at the town's level (REQUIRE_TOWN_LEVEL), the
+        /// team one that the town's level opens (Town_Level MAX_DISPATCH_COUNT) and not out, no other
+        /// team on the land, the heroes the account's own (one at least; the stand-in keeps no other
+        /// member's shared heroes, so a guild member's isn't found) and none out with a team; the
+        /// team out until the row's DISPATCH_TIME minutes from now.
+        /// </summary>
+        List<PacketBase> StartDispatch(Account account, CGStartDispatchReqPacket request)
+        {
+            var answer = new GCStartDispatchAnsPacket();
+            var row = DesignTables.Row("Dispatch", "ID", request.DispatchId);
+            var teams = account.PlayerDispatchData.DispatchProgressInfoList;
+            var heroes = request.NpcDbIdList ?? new List<long>();
+            int town = account.TownData.TownLevel;
+            if (row == null || (int)row["REQUIRE_TOWN_LEVEL"] > town)
+                answer.ErrorCode = ContentsErrorCode.NOT_YET_COMPLETE_TO_DISPATCH_STAGE;
+            else if (request.Index >= DesignTables.Int("Town_Level", "LEVEL", town, "MAX_DISPATCH_COUNT"))
+                answer.ErrorCode = ContentsErrorCode.OVERFLOW_DISPATCH_COUNT;
+            else if (DispatchTeam(account, request.Index) != null)
+                answer.ErrorCode = ContentsErrorCode.ALREADY_DISPATCHED_INDEX;
+            else if (teams.Any(t => t.DispatchId == request.DispatchId))
+                answer.ErrorCode = ContentsErrorCode.ALREADY_DISPATCHED_STAGE;
+            else if (heroes.Count == 0 || (request.GuildMemberDbIdList != null && request.GuildMemberDbIdList.Count > 0)
+                     || heroes.Any(id => account.NpcClassDataList.All(n => n.Id != id)))
+                answer.ErrorCode = ContentsErrorCode.NOT_FOUND_DISPATCH_OWN_NPC;
+            else if (heroes.Distinct().Count() != heroes.Count)
+                answer.ErrorCode = ContentsErrorCode.DUPLICATED_DISPATCH_UNIT;
+            else if (teams.Any(t => t.NpcDbIdList.Intersect(heroes).Any()))
+                answer.ErrorCode = ContentsErrorCode.ALREADY_DISPATCHED_NPC;
+            if (answer.ErrorCode != ContentsErrorCode.SUCCESS)
+                return new List<PacketBase> { answer };
+
+            answer.DispatchProgressInfo = new DispatchProgressInfo { DispatchId = request.DispatchId, Index = request.Index, UtcEndTime = DateTime.UtcNow.AddMinutes((int)row["DISPATCH_TIME"]), NpcDbIdList = new List<long>(heroes) };
+            teams.Add(answer.DispatchProgressInfo);
+            return new List<PacketBase> { answer };
         }
 
         /// <summary>
