@@ -84,6 +84,8 @@ namespace M2Servers
         public int TradeCount;
         /// <summary>When each producing building category's produce started piling up (GCGenerateNotifyPacket).</summary>
         public Dictionary<BuildingCategory, DateTime> GenerateMap = new Dictionary<BuildingCategory, DateTime>();
+        /// <summary>The highest level each building (Building row id) has reached: a level above it gives town exp.</summary>
+        public Dictionary<int, short> MaxBuildingLevels = new Dictionary<int, short>();
         /// <summary>The goods that the last search of each building category found (GCSendGoodsListAnsPacket).</summary>
         public Dictionary<BuildingCategory, List<RewardObject>> SearchGoods = new Dictionary<BuildingCategory, List<RewardObject>>();
         public List<StageHistory> StageHistoryList = new List<StageHistory>();
@@ -182,6 +184,9 @@ namespace M2Servers
             GenerateMap[BuildingCategory.GetOre] = DateTime.UtcNow.AddHours(-1);
             // A tower on the sub site (the defence site that a building may be sold off).
             TownData.BuildingMap[128] = new BuildingDataBase { Id = 129, SiteIndex = 128, BuildingTableId = 7202, Category = BuildingCategory.TOWER, Level = 1, State = BuildingState.NORMAL };
+            // Each of them has reached its level (its town exp given).
+            foreach (var building in TownData.BuildingMap.Values)
+                MaxBuildingLevels[building.BuildingTableId] = building.Level;
             // Food (FOOD_01) to sell at the trader.
             PlayerAssetMap[300] = 500;
             DeckId = new DeckId { PcDbIdMain = PcId, NpcIdList = new List<long>() };

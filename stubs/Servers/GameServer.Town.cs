@@ -1,7 +1,7 @@
 // Stand-in for the game's game server: the hand-written answers of the town's buildings, which
 // change the account's town (TownData.BuildingMap, by site index) as the design tables rule it:
 // a building started on a site (Building_Level's costs and build time of the next level), ended
-// once its time is up (a level up), moved to another site, sold off a defence site (its SELL_
+// once its time is up (a level up; a level first reached gives the town its exp), moved to another site, sold off a defence site (its SELL_
 // gains), restored after a battle (its restore costs), dyed (Building_Color's costs), searched
 // (Building_Search: its cost and time, the goods it finds, bought), a producing building's pile
 // harvested (Building_Generate), goods moved between the bag and the storehouse's depot, and
@@ -203,7 +203,10 @@ namespace M2Servers
         }
 
         /// <summary>
-        /// A building's construction ended once its time is up: a level up, the state NORMAL.
+        /// A building's construction ended once its time is up: a level up, the state NORMAL. A
+        /// level that the building (its Building row) reaches for the first time gives the town its
+        /// Building_Level row's TOWN_EXP_ACQUIRE (the town a level up past each Town_Level
+        /// REQUIRE_EXP while a next level stands), as the client's message of it shows.
         /// </summary>
         List<PacketBase> EndBuilding(Account account, CGEndBuildingReqPacket request)
         {
@@ -218,7 +221,31 @@ namespace M2Servers
             building.LastState = building.State;
             building.State = BuildingState.NORMAL;
             answer.BuildingData = building;
-            return new List<PacketBase> { answer };
+            short reached;
+            if (account.MaxBuildingLevels.TryGetValue(building.BuildingTableId, out reached) && reached >= building.Level)
+                return new List<PacketBase> { answer };
+
+            account.MaxBuildingLevels[building.BuildingTableId] = building.Level;
+            var row = DesignTables.Row("Building", "ID", building.BuildingTableId);
+            var town = account.TownData;
+            var notice = new GCTownLevelInfoNotifyPacket();
+            town.TownExp += (int)BuildingLevel((string)row["NAME"], building.Level)["TOWN_EXP_ACQUIRE"];
+            int require;
+            while (DesignTables.Row("Town_Level", "LEVEL", town.TownLevel + 1) != null && town.TownExp >= (require = DesignTables.Int("Town_Level", "LEVEL", (int)town.TownLevel, "REQUIRE_EXP")))
+            {
+                town.TownExp -= require;
+                town.TownLevel++;
+                notice.LevelUp = true;
+            }
+            notice.Level = town.TownLevel;
+            notice.Exp = town.TownExp;
+            return new List<PacketBase> { answer, notice };
+        }
+
+        /// <summary>The login's notice of the highest level each building has reached (its town exp given).</summary>
+        public static GCMaxBuildingLevelNotifyPacket MaxBuildingLevelNotice(Account account)
+        {
+            return new GCMaxBuildingLevelNotifyPacket { MaxBuildingLevelList = account.MaxBuildingLevels.ToList() };
         }
 
         /// <summary>

@@ -1,10 +1,11 @@
 // Stand-in for the game's game server: the hand-written answers of the trips out of the town,
 // built from the request and the account: another player's town visited (the visit answer from
 // that player's data, then its characters' cache pages and the mark that all of it is sent), the
-// outpost's login and logout (the channel the character stands in), and the dispatch teams (a
-// team sent out, a team's end: its reward by the client's Dispatch row, its heroes' exp, the team free again; a
-// cancel), a land's product harvested. At login the server also sends the account's dispatch
-// teams and lands, as the client never asks for them.
+// outpost's login, channel change and logout (the channel the character stands in, of those the
+// stand-in runs), and the dispatch teams (a team sent out, a team's end: its reward by the
+// client's Dispatch row, its heroes' exp, the team free again; a cancel), a land's product
+// harvested. At login the server also sends the account's dispatch teams and lands, as the client
+// never asks for them.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -31,10 +32,29 @@ namespace M2Servers
             }
             if (packet is CGOutpostLoginReqPacket)
             {
-                // The channel asked for, or (0) the first one; the character enters at the
-                // outpost's start (the client's spawn data places it).
-                account.OutpostChannel = Math.Max(1, ((CGOutpostLoginReqPacket)packet).Channel);
-                return new List<PacketBase> { new GCOutpostLoginAnsPacket { OutpostChannel = account.OutpostChannel, Position = new SharedVector3(), MaxChannel = OutpostChannels } };
+                // The channel asked for, or (0) the first one, if the stand-in runs it; the
+                // character enters at the outpost's start (the client's spawn data places it).
+                int channel = Math.Max(1, ((CGOutpostLoginReqPacket)packet).Channel);
+                var answer = new GCOutpostLoginAnsPacket { Position = new SharedVector3(), MaxChannel = OutpostChannels };
+                if (channel > OutpostChannels)
+                    answer.ErrorCode = ContentsErrorCode.OUTPOST_IMPOSSIBILITY_CHANNEL;
+                else
+                    answer.OutpostChannel = account.OutpostChannel = channel;
+                return new List<PacketBase> { answer };
+            }
+            if (packet is CGChangeOutpostChannelReqPacket)
+            {
+                // Another channel of the outpost that the character stands in, if the stand-in
+                // runs it: the character enters it at the outpost's start.
+                int channel = ((CGChangeOutpostChannelReqPacket)packet).Channel;
+                var answer = new GCChangeOutpostChannelAnsPacket { Position = new SharedVector3(), MaxChannel = OutpostChannels };
+                if (account.OutpostChannel == 0 || channel == account.OutpostChannel)
+                    answer.ErrorCode = ContentsErrorCode.OUTPOST_IMPOSSIBLE_CHANNEL_MOVE;
+                else if (channel < 1 || channel > OutpostChannels)
+                    answer.ErrorCode = ContentsErrorCode.OUTPOST_IMPOSSIBILITY_CHANNEL;
+                else
+                    answer.Channel = (int)(account.OutpostChannel = channel);
+                return new List<PacketBase> { answer };
             }
             if (packet is CGOutpostLogoutReqPacket)
             {

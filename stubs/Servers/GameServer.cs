@@ -99,6 +99,7 @@ namespace M2Servers
                 results.AddRange(TripLoginData(account));
                 results.AddRange(SweepLoginData(account));
                 results.Add(GenerateNotice(account));
+                results.Add(MaxBuildingLevelNotice(account));
                 results.Add(new GCLoginDataAnsPacket { TotalNpcPage = (ushort)Math.Min(1, account.NpcClassDataList.Count), TotalEquipItemPage = (ushort)Math.Min(1, account.EquipItemList.Count) });
             }
             else if (packet is CGLoadMailReqPacket)

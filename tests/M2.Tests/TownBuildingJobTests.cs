@@ -58,11 +58,14 @@ public class TownBuildingJobTests
     }
 
     // Job 6: an inn built on the empty site (started and, its build time up, ended by a tap on the
-    // site: level 1 on the map and in the account), the market that a battle left restored.
+    // site: level 1 on the map and in the account; its first level's town exp given, on the town
+    // map's exp bar too), its info page's search (job 9: the inn's searches), the market that a
+    // battle left restored.
     [Fact]
     public void BuildingIsBuiltOnItsSiteAndRestored()
     {
         var account = mClient.Servers.Account;
+        int townExp = account.TownData.TownExp;
         ToTownMap();
         int exceptions = EngineHost.Exceptions.Count;
 
@@ -82,6 +85,18 @@ public class TownBuildingJobTests
         Assert.Equal(1, account.TownData.BuildingMap[0].Level);
         Assert.Equal(BuildingState.NORMAL, account.TownData.BuildingMap[0].State);
         Assert.Equal(BuildingCategory.INN, TownController.Instance.GetSiteSlots()[0].BuildingCategory);
+        Assert.Equal(townExp + (int)GBuildingHelper.GetBuildingLevelTableData("BUILDING_INN", 1).TOWN_EXP_ACQUIRE, account.TownData.TownExp);
+        mClient.RunUntil(() => (int)Player.Instance.TownExp == account.TownData.TownExp, "the town's exp");
+        var townLevel = M2TableDB.Town_Level.GetDataByLEVEL(account.TownData.TownLevel);
+        Assert.Equal((float)account.TownData.TownExp / (int)townLevel.REQUIRE_EXP, M2.UI.GetCurrentPage<PageTownMap>().MyTownExpBar.value);
+
+        // The inn's info page, which opens once its level-up has played: its searches.
+        mClient.WaitForTop(UIPageKind.Page_BuildingInfo);
+        mClient.Tap("PageBuildingInfo/SearchListener");
+        mClient.WaitForTop(UIPageKind.Page_Search);
+        Assert.Equal(new[] { BuildingCategory.INN.ToString() }, M2.UI.GetCurrentAdditivePage<PageSearch>().SearchList.Select(r => r.BUILDING_CATEGORY).Distinct());
+        CloseAdditivePages();
+        mClient.RunUntil(() => !CutSceneMgr.Instance.IsShowCutScene, "the town map's camera back");
 
         TapSite(2);
         mClient.WaitForTop(UIPageKind.Page_BuildingInfo);

@@ -3,9 +3,10 @@ using M2UnityHost;
 using UnityEngine;
 using Xunit;
 
-// The trips out of the town (issue 20, jobs 10-13), each by a player's taps from the world map:
-// a land's harvest, a dispatch team back with its reward, a visit to another player's town and
-// the way home. The outpost's (job 13) is HubTests' OutpostListenerOpensTheOutpostsTownPage.
+// The trips out of the town (issues 20 and 32, jobs 10-13), each by a player's taps from the world
+// map: a land's harvest, a dispatch team back with its reward (an empty party not sent out again),
+// a visit to another player's town and the way home, the outpost's channel change. The outpost's
+// way in (job 13) is HubTests' OutpostListenerOpensTheOutpostsTownPage.
 [Collection("Client")]
 public class TownTripJobTests
 {
@@ -55,7 +56,7 @@ public class TownTripJobTests
     }
 
     [Fact]
-    public void DispatchTeamBackBringsItsRewardAndItsHeroesExp()
+    public void DispatchTeamBackBringsItsRewardAndAnEmptyPartyStaysHome()
     {
         mClient.ToTown();
         int exceptions = EngineHost.Exceptions.Count;
@@ -79,6 +80,50 @@ public class TownTripJobTests
         Assert.Equal(hero.Exp, (int)Player.Instance.GetNpcClassData(hero.Id).Exp);
         Assert.Equal(gold + 1, account.PlayerAssetMap[800]);
         Assert.Equal(gold + 1, Player.Instance.GetAsset(800));
+
+        // The free team to be sent to the land again: its ready button, the party setting with the
+        // dispatch's info slots (its heroes, its guild members' heroes, its reward); an empty party
+        // is refused by the client's own check, nothing sent.
+        mClient.Tap("PageDispatchReward/OKListener");
+        mClient.WaitForTop(UIPageKind.Page_Dispatch_Main);
+        mClient.TapWhenShown("LandRecycling/Land0/DispatchLandBundleData/ReadyDispatchListenter");
+        mClient.WaitForTop(UIPageKind.Page_PartySetting);
+        var partySetting = M2.UI.GetCurrentAdditivePage<PagePartySetting>();
+        Assert.NotNull(partySetting.GetInfoSlot<UIPartySettingNpcDispatchInfoSlot>(PagePartySetting.INFO_SLOT_TYPE.NPC_DISPATCH));
+        Assert.NotNull(partySetting.GetInfoSlot<UIPartySettingGuildDispatchInfoSlot>(PagePartySetting.INFO_SLOT_TYPE.GUILD_NPC_DISPATCH));
+        Assert.Equal(2, partySetting.GetInfoSlot<UIPartySettingDispatchRewardSlot>(PagePartySetting.INFO_SLOT_TYPE.DISPATCH_REWARD).DispatchRewardItemList.Count);
+        mClient.Tap("PagePartySetting/DispatchStartListener");
+        mClient.TapWhenShown("SystemDialog/PositiveListener");
+        Assert.Equal(UIPageKind.Page_PartySetting, M2.UI.GetCurrentAdditivePageKind());
+        Assert.Empty(account.PlayerDispatchData.DispatchProgressInfoList);
+        Assert.Empty(Player.Instance.GetFindTeamDispatchNpcList(0));
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+
+        mClient.ToWorldMap();
+    }
+
+    // Job 13 (channels): in the outpost, its move page (the town page's outpost button) asks for a
+    // channel that the stand-in doesn't run: refused (the client's dialog of the channels there
+    // are), the character still online in its channel, in the account too.
+    [Fact]
+    public void OutpostChannelNotRunIsRefused()
+    {
+        int exceptions = EngineHost.Exceptions.Count;
+        var account = mClient.Servers.Account;
+        mClient.Tap("PageWorldMap/OutpostListener");
+        mClient.RunUntil(() => M2.UI.GetCurrentPageKind() == UIPageKind.Page_Town_Main && WorldMgr.Instance.CurrentTownType == TownType.Outpost
+                               && OutpostController.Instance.CurrentLoginState == OutpostController.LoginState.Online, "online in the outpost");
+        long channel = account.OutpostChannel;
+
+        mClient.Tap("PageTown/MoveOutpostListener");
+        mClient.WaitForTop(UIPageKind.Page_MoveOutpost);
+        mClient.Type("PageMoveOutpost/ChannelInput", (channel + 1).ToString());
+        mClient.Tap("PageMoveOutpost/ConfirmListener");
+        mClient.TapWhenShown("SystemDialog/PositiveListener");
+        Assert.Equal(channel, account.OutpostChannel);
+        Assert.Equal(channel, OutpostController.Instance.OutpostChannel);
+        Assert.Equal(OutpostController.LoginState.Online, OutpostController.Instance.CurrentLoginState);
+        Assert.Equal(TownType.Outpost, WorldMgr.Instance.CurrentTownType);
         Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
 
         mClient.ToWorldMap();
