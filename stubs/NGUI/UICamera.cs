@@ -1,6 +1,7 @@
 // Stand-in for NGUI's UICamera: the UI event camera. Keeps the touch state the code reads and
 // sends the UI events (OnPress, OnClick, ...) to an object, as NGUI's event path does; a run
-// taps a button through Tap.
+// taps a button through Tap, which reaches only what NGUI's touch reaches (Touchable).
+using System;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -84,11 +85,23 @@ public class UICamera : MonoBehaviour
     }
 
     /// <summary>
-    /// A tap at a screen point on an object: press, release and click, with the touch state set
-    /// as during a real touch.
+    /// Whether a touch reaches the object: NGUI's raycast hits only an enabled collider, so an
+    /// object whose colliders are all turned off (a disabled button) takes no touch; one without a
+    /// collider (as the engine stand-in's placeholders are) takes it.
     /// </summary>
-    public static void Tap(GameObject go, Vector2 screenPos)
+    public static bool Touchable(GameObject go)
     {
+        Collider[] colliders = go.GetComponents<Collider>();
+        return colliders.Length == 0 || Array.Exists(colliders, c => c.enabled);
+    }
+
+    /// <summary>
+    /// A tap at a screen point on an object: press, release and click, with the touch state set
+    /// as during a real touch; false (and nothing sent) when no touch reaches it (Touchable).
+    /// </summary>
+    public static bool Tap(GameObject go, Vector2 screenPos)
+    {
+        if (!Touchable(go)) return false;
         MouseOrTouch touch = new MouseOrTouch();
         touch.pos = screenPos;
         touch.pressed = go;
@@ -103,5 +116,6 @@ public class UICamera : MonoBehaviour
 
         activeTouches.Remove(touch);
         if (currentTouch == touch) currentTouch = null;
+        return true;
     }
 }

@@ -114,11 +114,16 @@ namespace M2UnityHost
         }
 
         /// <summary>
-        /// The active object whose hierarchy path ends with the given path (segments split by /),
-        /// the first in the scene's order; null when there is none.
+        /// The active object whose hierarchy path ends with the given path (segments split by /), in
+        /// the scene's order: "PATH #N" takes the N-th of them (from 0, as Display numbers the objects
+        /// that share a path), a path alone the first; null when there is none.
         /// </summary>
         public static GameObject Find(string path)
         {
+            int n = 0;
+            int hash = path.LastIndexOf(" #", StringComparison.Ordinal);
+            if (hash >= 0 && int.TryParse(path.Substring(hash + 2), out n))
+                path = path.Substring(0, hash);
             string[] want = path.Split('/', StringSplitOptions.RemoveEmptyEntries);
             foreach (Transform t in Object.FindObjectsOfType<Transform>())
             {
@@ -129,20 +134,20 @@ namespace M2UnityHost
                     at = at.parent;
                     i--;
                 }
-                if (i < 0)
+                if (i < 0 && n-- == 0)
                     return t.gameObject;
             }
             return null;
         }
 
-        /// <summary>A finger's tap on the object at the path (press, release, click); false when none is there.</summary>
+        /// <summary>
+        /// A finger's tap on the object at the path (press, release, click); false when none is there
+        /// or a touch doesn't reach it (its collider turned off, UICamera.Touchable).
+        /// </summary>
         public static bool Tap(string path)
         {
             GameObject go = Find(path);
-            if (go == null)
-                return false;
-            UICamera.Tap(go, new Vector2(UnityEngine.Screen.width / 2f, UnityEngine.Screen.height / 2f));
-            return true;
+            return go != null && UICamera.Tap(go, new Vector2(UnityEngine.Screen.width / 2f, UnityEngine.Screen.height / 2f));
         }
 
         /// <summary>The keyboard: sets the UIInput at the path to the text and submits it; false when none is there.</summary>
@@ -157,20 +162,30 @@ namespace M2UnityHost
             return true;
         }
 
-        /// <summary>The display: the page and the additive page on top, each active label and each object that a tap reaches.</summary>
+        /// <summary>
+        /// The display: the page and the additive page on top, each active label and each object that
+        /// a tap reaches (UICamera.Touchable); an object whose path an earlier one shares has its number
+        /// after the path (#1, #2, ...; the first has none), as Find takes it.
+        /// </summary>
         public static string Display()
         {
             var text = new System.Text.StringBuilder();
             text.AppendLine("page " + M2.UI.GetCurrentPageKind() + ", on top " + (M2.UI.GetAdditivePageCount() > 0 ? M2.UI.GetCurrentAdditivePageKind().ToString() : "nothing"));
+            var shared = new Dictionary<string, int>();
             // The components that each object holds (asking a placeholder for one would add it).
             foreach (Transform t in Object.FindObjectsOfType<Transform>())
             {
+                string path = PathOf(t);
+                shared[path] = shared.TryGetValue(path, out int n) ? n + 1 : 0;
+                if (shared[path] > 0)
+                    path += " #" + shared[path];
                 Component[] components = t.GetComponents<Component>();
                 foreach (UILabel label in components.OfType<UILabel>())
                     if (label.enabled && !string.IsNullOrEmpty(label.text))
-                        text.AppendLine("  label " + PathOf(t) + ": " + label.text);
-                if (components.OfType<UIEventListener>().Any(l => l.onClick != null) || components.OfType<UIButton>().Any(b => b.onClick.Count > 0) || components.OfType<UIButtonMessage>().Any() || components.OfType<UIToggle>().Any())
-                    text.AppendLine("  tap   " + PathOf(t));
+                        text.AppendLine("  label " + path + ": " + label.text);
+                if ((components.OfType<UIEventListener>().Any(l => l.onClick != null) || components.OfType<UIButton>().Any(b => b.onClick.Count > 0) || components.OfType<UIButtonMessage>().Any() || components.OfType<UIToggle>().Any())
+                    && UICamera.Touchable(t.gameObject))
+                    text.AppendLine("  tap   " + path);
             }
             return text.ToString();
         }

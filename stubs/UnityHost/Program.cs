@@ -4,12 +4,15 @@
 // start has reached a game page (or, for an account without a character, the character creation
 // page), the phone's screen takes the player's actions from standard input, one a line, between
 // frames:
-//   tap PATH         taps the active object whose hierarchy path ends with PATH (a/b/c)
+//   tap PATH [#N]    taps the active object whose hierarchy path ends with PATH (a/b/c); of the
+//                    objects that share the path, the N-th (from 0, as screen numbers them; no
+//                    number: the first); nothing when the object's collider is turned off
 //   type PATH TEXT   sets the UIInput at PATH to TEXT and submits it, as the keyboard does
 //   back             the phone's back key
 //   signout          signs out in the sign-in SDK's own account menu (the client returns to the title)
 //   wait N           runs N frames
-//   screen           prints the page, the page or dialog on top, the labels and what a tap reaches
+//   screen           prints the page, the page or dialog on top, the labels and what a tap reaches,
+//                    an object whose path an earlier one shares with its number (#1, #2, ...)
 // When input ends, the program runs out its --frames or --seconds (or quits when neither is given).
 // A line is printed whenever the current page changes.
 //   dotnet run --project stubs/UnityHost -- [--info-server URL] [--frames N | --seconds S]
@@ -83,7 +86,7 @@ namespace M2UnityHost
                     Console.Write(ClientHost.Display());
                     continue;
                 default:
-                    Console.WriteLine("host: tap PATH | type PATH TEXT | back | signout | wait N | screen");
+                    Console.WriteLine("host: tap PATH [#N] | type PATH TEXT | back | signout | wait N | screen");
                     continue;
                 }
                 // A tap is followed by a frame, as the next touch comes after it.

@@ -68,17 +68,17 @@ public class ClientFixture : IDisposable
         Assert.True(EngineHost.RunUntil(condition, maxFrames), what + " did not happen; " + State());
     }
 
-    /// <summary>A player's tap on the active object at the path (ClientHost.Tap), then a frame.</summary>
+    /// <summary>A player's tap on the active object at the path ("PATH #N" among those that share it; ClientHost.Tap), then a frame.</summary>
     public void Tap(string path)
     {
         Assert.True(ClientHost.Tap(path), "nothing to tap at " + path + "; " + State());
         EngineHost.RunFrames(1);
     }
 
-    /// <summary>Taps the object at the path once it is there.</summary>
+    /// <summary>Taps the object at the path once it is there and a touch reaches it (its button on).</summary>
     public void TapWhenShown(string path, int maxFrames = 30 * 30)
     {
-        RunUntil(() => ClientHost.Find(path) != null, path + " shown", maxFrames);
+        RunUntil(() => ClientHost.Find(path) is GameObject go && UICamera.Touchable(go), path + " shown", maxFrames);
         Tap(path);
     }
 

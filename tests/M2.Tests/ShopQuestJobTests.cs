@@ -231,7 +231,7 @@ public class ShopQuestJobTests
 
     // Job 38, events paid for: the town's first payment icon shows the first purchase's rewards
     // and leads to the cash shop; the slide menu's 7-day cash charge shows the account's charges
-    // (none: billing never pays), and a day's reward asked for is refused, nothing given.
+    // (none: billing never pays), its day's reward button off: nothing given.
     [Fact]
     public void PaymentEventsShowTheirStateAndGiveNothingUnpaid()
     {
@@ -257,9 +257,10 @@ public class ShopQuestJobTests
         mClient.TapWhenShown("SlideMenu/EventOpenListener");
         mClient.TapWhenShown("SlideMenu/Event7DayCashChargeListener");
         mClient.WaitForTop(UIPageKind.Page_Event7DayCashCharge);
-        mClient.TapWhenShown("PageEvent7DayCashCharge/RewardContent/Slot0/BundleDatas0/ReceiveListener");
-        mClient.RunUntil(() => ClientHost.Find("SystemDialog/PositiveListener") != null, "the refusal's dialog");
-        mClient.Tap("SystemDialog/PositiveListener");
+        // Nothing charged: the day's receive button is off, a tap reaches nothing.
+        mClient.RunUntil(() => ClientHost.Find("PageEvent7DayCashCharge/RewardContent/Slot0/BundleDatas0/ReceiveListener") != null, "the day's reward");
+        Assert.False(ClientHost.Tap("PageEvent7DayCashCharge/RewardContent/Slot0/BundleDatas0/ReceiveListener"));
+        EngineHost.RunFrames(1);
 
         Assert.Equal(UIPageKind.Page_Event7DayCashCharge, M2.UI.GetCurrentAdditivePageKind());
         lock (account)

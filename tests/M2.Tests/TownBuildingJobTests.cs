@@ -48,13 +48,18 @@ public class TownBuildingJobTests
         }, "the pages on top closed");
     }
 
-    /// <summary>A tap on a site of the town map (its slot's icon, once shown).</summary>
+    /// <summary>
+    /// A tap on a site of the town map (its slot's icon, once shown) as a player makes it: the slots
+    /// share a path, so by the slot's number, which screen shows (the town's sites in order: the
+    /// account's sites 0-6, then the defence site 128 as #7).
+    /// </summary>
     void TapSite(int site)
     {
         UISiteSlot slot = TownController.Instance.GetSiteSlots()[site];
         mClient.RunUntil(() => slot != null && slot.IconListener.gameObject.activeInHierarchy, "site " + site + "'s slot shown");
-        UICamera.Tap(slot.IconListener.gameObject, Vector2.zero);
-        EngineHost.RunFrames(1);
+        string path = "SiteSlot(Clone)/IconListener #" + (site < 128 ? site : 7);
+        Assert.Same(slot.IconListener.gameObject, ClientHost.Find(path));
+        mClient.Tap(path);
     }
 
     // Job 6: an inn built on the empty site (started and, its build time up, ended by a tap on the
