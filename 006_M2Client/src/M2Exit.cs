@@ -12,11 +12,13 @@ public class M2Exit : M2Object
 	}
 
 	/// <summary>
-	/// Once the result packet is sent, no more clear requests go out.
+	/// Once the result packet is sent, no more clear requests go out; nor once the stage's play has
+	/// stopped: the exit stands until the next level loads, while the next stage's start already
+	/// clears the result flag.
 	/// </summary>
 	void	Update()
 	{
-		if (GBattleZoneHelper.SentResultPacket == false)
+		if (GBattleZoneHelper.SentResultPacket == false && LevelController.Instance.EnableAI)
 		{
 			float sqrMagnitude = UnityEngine.Vector3.SqrMagnitude(M2.Player.Instance.Tm.position - Tm.position);
 			// Squared distance, so the clear radius is about 2.12 units.
