@@ -2,11 +2,13 @@
 // boss and the epic hero event (issue 21's jobs 16-18), from the account's record of each (its
 // Pve field) and the client's shipped design tables: the tower's state with its next daily reset,
 // its mop-up (the floors that Abyssal_Stage_Clear jumps to, their Abyssal_Clear_Reward rewards),
-// the world boss's damage and ranks, and the epic hero event's tiers (the info server's event)
-// taken one by one for the event's points.
+// the world boss's damage and ranks (its stage entered for its key, the damage dealt kept), and
+// the epic hero event's tiers (the info server's event) taken one by one for the event's points.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Xml.Linq;
 using M2Share.Packet.CGPacket;
 using SytaVia;
 
@@ -49,6 +51,10 @@ namespace M2Servers
                 return AbyssalMopUp(account, (CGAbyssalMopUpReqPacket)packet);
             if (packet is CGWorldBossInfoReqPacket)
                 return new List<PacketBase> { WorldBossInfo(account) };
+            if (packet is CGEnterWorldBossReqPacket)
+                return EnterWorldBoss(account, (CGEnterWorldBossReqPacket)packet);
+            if (packet is CGFinishWorldBossReqPacket)
+                return FinishWorldBoss(account, (CGFinishWorldBossReqPacket)packet);
             if (packet is CGEpicHeroEventDataReqPacket)
                 return new List<PacketBase> { new GCEpicHeroEventDataAnsPacket { EventId = ((CGEpicHeroEventDataReqPacket)packet).EventId, Progress = account.Pve.EpicHeroProgress } };
             if (packet is CGEpicHeroRewardReqPacket)
@@ -143,6 +149,82 @@ namespace M2Servers
                 WorldBossDemDamage = celestial ? 0 : damage,
                 WorldBossLoseCount = account.Pve.WorldBossLoseCount,
             };
+        }
+
+        /// <summary>
+        /// The open world boss's stage entered (the info server's event: its World_Boss row's
+        /// RAID_STAGE, that Stage row's SPAWN): its cost (the stage's key) spent, its notice sent
+        /// before the answer; refused where the account holds less.
+        /// </summary>
+        List<PacketBase> EnterWorldBoss(Account account, CGEnterWorldBossReqPacket request)
+        {
+            var boss = DesignTables.Row("World_Boss", "ID", (int)InfoServer.WorldBossEvent["WorldBossId"]);
+            var stage = boss == null ? null : DesignTables.Row("Stage", "NAME", boss["RAID_STAGE"]);
+            var answer = new GCEnterWorldBossAnsPacket { AutoPlay = request.AutoPlay, SpawnList = new List<SpawnPoint>() };
+            var results = new List<PacketBase>();
+            if (stage == null)
+                answer.ErrorCode = ContentsErrorCode.INVALID_STAGE_ID;
+            else if ((answer.ErrorCode = SpendStageCost(account, stage, results)) == ContentsErrorCode.SUCCESS)
+            {
+                answer.StageId = (int)stage["ID"];
+                answer.SpawnName = (string)stage["SPAWN"];
+                answer.SpawnList = SpawnMonsters(answer.SpawnName, SpawnEventType.NONE_EVENT);
+            }
+            results.Add(answer);
+            return results;
+        }
+
+        /// <summary>
+        /// The monsters of a stage's spawn data for an event type (the client's
+        /// Resources/Patch/SpawnData/NAME.xml, design data that the server shares): each monster
+        /// point's first instance of the event, the stage's goal where the event says so.
+        /// </summary>
+        static List<SpawnPoint> SpawnMonsters(string spawnName, SpawnEventType type)
+        {
+            var list = new List<SpawnPoint>();
+            string file = Path.Combine(DesignTables.Resources, "Patch", "SpawnData", spawnName + ".xml");
+            if (!File.Exists(file))
+                return list;
+            foreach (var point in XDocument.Load(file).Root.Elements("SpawnPointData").Where(p => (string)p.Attribute("Kind") == "MONSTER"))
+            {
+                var spawnEvent = point.Elements("SpawnEventData").FirstOrDefault(e => (string)e.Attribute("Type") == type.ToString());
+                var instance = spawnEvent == null ? null : spawnEvent.Element("SpawnInstanceData");
+                if (instance == null)
+                    continue;
+                list.Add(new SpawnPoint
+                {
+                    PointIndex = (int)point.Attribute("Index"), X = (float)point.Attribute("X"), Y = (float)point.Attribute("Y"), Z = (float)point.Attribute("Z"),
+                    SpawnInstance = new SpawnInstance
+                    {
+                        ObjectKey = new StageObjectKey(StageObjectKind.MONSTER, list.Count), InstanceName = (string)instance.Attribute("Name"),
+                        StageGoal = (bool?)spawnEvent.Attribute("StageGoal") ?? false, SpawnEventKind = (SpawnEventKind)Enum.Parse(typeof(SpawnEventKind), (string)spawnEvent.Attribute("Kind")),
+                    },
+                });
+            }
+            return list;
+        }
+
+        /// <summary>
+        /// The world boss's battle finished: the damage the character dealt (the request's total)
+        /// added to its damage on the board; the stage's finish notice (the battle's result, which
+        /// the result page reads) and the answer with the board as it stands after it.
+        /// </summary>
+        List<PacketBase> FinishWorldBoss(Account account, CGFinishWorldBossReqPacket request)
+        {
+            account.Pve.WorldBossDamage += Math.Max(0, request.TotalDamage);
+            var board = WorldBossInfo(account);
+            var boss = DesignTables.Row("World_Boss", "ID", (int)InfoServer.WorldBossEvent["WorldBossId"]);
+            var notice = new GCFinishStageNotifyPacket
+            {
+                StageId = DesignTables.Int("Stage", "NAME", boss["RAID_STAGE"], "ID"), FinishReason = request.Reason,
+                FailedStageRewardItemIdList = new List<KeyValuePair<StageFinishRewardType, int>>(), RewardObjectDic = new Dictionary<StageFinishRewardType, List<StageRewardItem>>(),
+            };
+            return new List<PacketBase> { notice, new GCFinishWorldBossAnsPacket
+            {
+                Reason = request.Reason, TotalDamage = request.TotalDamage, DeadNpcIdList = board.DeadNpcIdList,
+                WorldBossIndivisualTotalDamage = board.WorldBossPrimaryDamage, WorldBossIndivisualRank = board.WorldBossPrimaryRank, WorldBossGuildRank = board.WorldBossGuildRank,
+                WorldBossCelDamage = board.WorldBossCelDamage, WorldBossDemDamage = board.WorldBossDemDamage,
+            } };
         }
 
         /// <summary>
