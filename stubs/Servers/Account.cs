@@ -28,6 +28,9 @@ namespace M2Servers
         public DeckId DeckId;
         public PcClassData PcClass;
         public Dictionary<int, int> PlayerAssetMap = new Dictionary<int, int> { { 1, 100000 }, { 2, 500 }, { 3, 60 } };
+        // The AP's standard time: the AP counts one up every AP_REGEN_TIME minutes since it, up to
+        // MaxAp (DateTime.MinValue: full), as the client counts it (GCUpdateApPacket).
+        public DateTime ApStandardTime = DateTime.MinValue;
         // The event keys held (item table id: the count since a time): the world boss's WORLD_BOSS_KEY_451,
         // the epic hero stage's EPIC_HERO_KEY_452, the event stage's EVENT_KEY_453, the rank rob's, the
         // async arena's ARENA_KEY_7600, the town battle's TOWNBATTLE_KEY_7601, full (Event_Key MAX_COUNT).
@@ -208,6 +211,10 @@ namespace M2Servers
             PlayerDispatchData.DispatchProgressInfoList.Add(new DispatchProgressInfo { DispatchId = 1, Index = 0, UtcEndTime = DateTime.UtcNow.AddMinutes(-1), NpcDbIdList = new List<long> { 3005 } });
             // A land in the first slot, its batch ready since a minute.
             LandDataList.Add(new LandData { LandId = 7350, LandIndex = 0, TableId = 350, CurrProduce = 500, ProduceFinishTime = DateTime.UtcNow.AddMinutes(-1) });
+            // An event of monsters on that land (its Land row's stage), at the character's level (a
+            // Land_Event row's LEVEL), its clears and its time by its Land_Event_Type row.
+            var landEvent = DesignTables.Row("Land_Event_Type", "TYPE", "MONSTER");
+            LandEvent = new LandEventStageCln { LandId = 7350, TableId = 350, Type = LandEventStageType.MONSTER, Sequence = 7501, CreateTime = DateTime.UtcNow, ExpiredTime = DateTime.UtcNow.AddMinutes((int)landEvent["EVENT_TIME"]), ClearCount = (int)landEvent["CLEAR_COUNT"], LandEventLevel = (byte)PcClass.Level };
             // The first mission done, its reward not taken yet.
             QuestMissionDataMap.Add(1, new QuestMissionData { Id = 1, ObjectiveId = 1, Complete = true });
             // Gold (RUBIT_01), which the coin shop's products cost.
@@ -322,6 +329,24 @@ namespace M2Servers
         public SimplePcData SimplePc()
         {
             return new SimplePcData { Id = PcId, Name = Name, Faction = UserData.PcData.Faction, RepresentClassId = PcClass.ClassId, RepresentClassGrade = PcClass.Grade, RepresentClassLevel = PcClass.Level, GuildId = Guild != null ? Guild.GuildId : 0, GuildName = Guild != null ? Guild.GuildName : null, LastLoginTime = UserData.PcData.LastLoginUtcTime };
+        }
+
+        /// <summary>
+        /// Spends an amount of AP (regenMinutes a point); false (nothing spent) when the account
+        /// holds less. A full AP counts as half way to its next point, so the client, whose clock
+        /// may lag the server's by a moment, counts the same.
+        /// </summary>
+        public bool SpendAp(int amount, int regenMinutes)
+        {
+            DateTime now = DateTime.UtcNow;
+            int maxAp = UserData.BasicInfo.MaxAp;
+            int ap = (int)Math.Min(maxAp, (now - ApStandardTime).TotalMinutes / regenMinutes);
+            if (ap < amount)
+                return false;
+            if (ap >= maxAp)
+                ApStandardTime = now.AddMinutes(-(maxAp + 0.5) * regenMinutes);
+            ApStandardTime = ApStandardTime.AddMinutes(amount * regenMinutes);
+            return true;
         }
 
         /// <summary>

@@ -119,13 +119,7 @@ namespace M2Servers
 
             for (int i = account.ConnectRewardIndex; i < end; i++)
             {
-                var mail = new MailData
-                {
-                    MailId = account.MailList.Select(m => m.MailId).DefaultIfEmpty(6000).Max() + 1, Category = MailTabCategory.Normal, Purpose = MailPurpose.QusetConnectTimeReward,
-                    ReceiverPcId = account.PcId, Content = (string)bonus["Title"], ItemTableId = ItemId((string)rewards[i]["Reward"]), ItemAmount = (short)(int)rewards[i]["RewardAmount"],
-                    SendTime = DateTime.UtcNow, ExpireTime = DateTime.UtcNow.AddDays(7), OpenableTime = DateTime.UtcNow,
-                };
-                account.MailList.Add(mail);
+                var mail = RewardMail(account, MailPurpose.QusetConnectTimeReward, (string)bonus["Title"], (string)rewards[i]["Reward"], (int)rewards[i]["RewardAmount"]);
                 answer.MailIdSet.Add(mail.MailId);
             }
             answer.EndIndex = account.ConnectRewardIndex = (byte)end;

@@ -25,7 +25,7 @@ namespace M2Servers
         List<PacketBase> StageAnswers(Account account, PacketBase packet)
         {
             if (packet is CGEnterStageReqPacket)
-                return new List<PacketBase> { EnterStage(account, (CGEnterStageReqPacket)packet) };
+                return EnterStage(account, (CGEnterStageReqPacket)packet);
             if (packet is CGFinishStageReqPacket)
                 return FinishStage(account, (CGFinishStageReqPacket)packet);
             if (packet is CGInstantClearReqPacket)
@@ -35,6 +35,16 @@ namespace M2Servers
             return null;
         }
 
+        /// <summary>
+        /// What the server sends with the login data: the account's AP and the spots' star
+        /// rewards taken.
+        /// </summary>
+        IEnumerable<PacketBase> StageLoginData(Account account)
+        {
+            yield return new GCUpdateApPacket { StandardTime = account.ApStandardTime };
+            yield return new GCLoadSpotStarRewardAnsPacket { SpotRewardInfoList = account.SpotRewardInfoList };
+        }
+
         Dictionary<string, object> StageRow(int stageId)
         {
             return DesignTables.Rows("Stage").FirstOrDefault(r => (int)r["ID"] == stageId);
@@ -42,42 +52,91 @@ namespace M2Servers
 
         /// <summary>
         /// A stage entered: its spawn data (the Stage row's SPAWN); the spawn data's points bring
-        /// what the stage holds, so the answer adds no spawn instances.
+        /// what the stage holds, so the answer adds no spawn instances. Its cost (the Stage row's
+        /// COST_NAME and COST_NUM) is spent, its notice sent before the answer; refused where the
+        /// account holds less. A land event's stage costs nothing.
         /// </summary>
-        GCEnterStageAnsPacket EnterStage(Account account, CGEnterStageReqPacket request)
+        List<PacketBase> EnterStage(Account account, CGEnterStageReqPacket request)
         {
             var stage = StageRow(request.StageId);
             var answer = new GCEnterStageAnsPacket { StageId = request.StageId, AutoPlay = request.AutoPlay, IsContinuousBattle = request.IsContinuousBattle, SpawnList = new List<SpawnPoint>() };
+            var results = new List<PacketBase>();
             if (stage == null)
-            {
                 answer.ErrorCode = ContentsErrorCode.INVALID_STAGE_ID;
-                return answer;
+            else if (request.LandEventSequence != 0)
+                EnterLandEvent(account, request, answer);
+            else
+                answer.ErrorCode = SpendStageCost(account, stage, results);
+            if (answer.ErrorCode == ContentsErrorCode.SUCCESS)
+            {
+                answer.SpawnName = (string)stage["SPAWN"];
+                mEnteredStageId = request.StageId;
             }
-            answer.SpawnName = (string)stage["SPAWN"];
-            if (request.LandEventSequence != 0 && !EnterLandEvent(account, request, answer))
-                return answer;
-            mEnteredStageId = request.StageId;
-            return answer;
+            results.Add(answer);
+            return results;
+        }
+
+        /// <summary>
+        /// A stage's cost spent: AP_01 the account's AP (GCUpdateApPacket), any other name an event
+        /// key of the account (GCDungeonKeyNotifyPacket), its notice added to the results; nothing
+        /// for a stage of no cost. The error where the account holds less.
+        /// </summary>
+        ContentsErrorCode SpendStageCost(Account account, Dictionary<string, object> stage, List<PacketBase> results)
+        {
+            string cost = (string)stage["COST_NAME"];
+            int amount = (int)stage["COST_NUM"];
+            if (string.IsNullOrEmpty(cost) || cost == "0" || amount <= 0)
+                return ContentsErrorCode.SUCCESS;
+            if (cost == "AP_01")
+            {
+                if (!account.SpendAp(amount, DesignTables.Int("SharedConfig", "NAME", "AP_REGEN_TIME", "INTVALUE")))
+                    return ContentsErrorCode.NOT_ENOUGH_AP;
+                results.Add(new GCUpdateApPacket { StandardTime = account.ApStandardTime });
+                return ContentsErrorCode.SUCCESS;
+            }
+            int keyId = ItemId(cost);
+            RechargeAsset key;
+            if (!account.RechargeAssetMap.TryGetValue(keyId, out key) || key.Amount < amount)
+                return ContentsErrorCode.NOT_ENOUGH_ITEM;
+            key.Amount -= amount;
+            key.UtcTime = System.DateTime.UtcNow;
+            results.Add(new GCDungeonKeyNotifyPacket { KeyItemId = keyId, RechargeAsset = key });
+            return ContentsErrorCode.SUCCESS;
         }
 
         /// <summary>
         /// The stage entered last, finished: a victory clears it (its history's clear count and
-        /// highest clear level); the answer and the result notice go back together.
+        /// highest clear level) and gives the Stage row's three-star rewards, as the sweep does:
+        /// its exp (EXP_STAR3) and its gold (RUBIT_STAR3, in the account, shown in the result's
+        /// reward box); the asset notice, the answer and the result notice go back together.
         /// </summary>
         List<PacketBase> FinishStage(Account account, CGFinishStageReqPacket request)
         {
             var notice = new GCFinishStageNotifyPacket { StageId = mEnteredStageId, FinishReason = request.FinishReason, FailedStageRewardItemIdList = new List<KeyValuePair<StageFinishRewardType, int>>(), RewardObjectDic = new Dictionary<StageFinishRewardType, List<StageRewardItem>>() };
             if (mEnteredStageId == 0)
                 return new List<PacketBase> { new GCFinishStageAnsPacket { ErrorCode = ContentsErrorCode.INVALID_STAGE_ID } };
+            var results = new List<PacketBase>();
             if (request.FinishReason == StageFinishReason.VICTORY)
             {
+                var stage = StageRow(mEnteredStageId);
                 notice.ClearLevel = VictoryClearLevel;
                 Clear(account, mEnteredStageId, notice.ClearLevel, 1);
                 ClearLandEvent(account);
+                notice.GainExp = (int)stage["EXP_STAR3"];
+                int gold = (int)stage["RUBIT_STAR3"], goldId = ItemIdOf(ItemCategory.RUBIT), have;
+                if (gold > 0)
+                {
+                    account.PlayerAssetMap.TryGetValue(goldId, out have);
+                    account.PlayerAssetMap[goldId] = have + gold;
+                    notice.RewardObjectDic[StageFinishRewardType.CLEAR_ITEM] = new List<StageRewardItem> { new StageRewardItem { ItemCategory = ItemCategory.RUBIT, RewardId = goldId, RewardAmount = gold } };
+                    results.Add(AssetNotice(account, AssetUpdateReason.STAGE_WIN, goldId));
+                }
             }
             mEnteredStageId = 0;
             mEnteredLandEventSequence = 0;
-            return new List<PacketBase> { new GCFinishStageAnsPacket { ErrorCode = ContentsErrorCode.SUCCESS }, notice };
+            results.Add(new GCFinishStageAnsPacket { ErrorCode = ContentsErrorCode.SUCCESS });
+            results.Add(notice);
+            return results;
         }
 
         static void Clear(Account account, int stageId, int clearLevel, int count)
@@ -115,7 +174,7 @@ namespace M2Servers
         /// A spot's star reward, taken once: the stars of the spot's stages (their highest clear
         /// levels) must reach the reward's count (SharedConfig SPOT_STAR_REWARD_COUNT, by the mask's
         /// step); the account's reward info of the spot keeps the mask, and the reward (the Spot
-        /// row's STAR_REWARD and STAR_REWARD_COUNT of the step) comes as a mail.
+        /// row's STAR_REWARD and STAR_REWARD_COUNT of the step) comes as a reward mail.
         /// </summary>
         GCGetSpotStarRewardAnsPacket SpotStarReward(Account account, CGGetSpotStarRewardReqPacket request)
         {
@@ -137,13 +196,7 @@ namespace M2Servers
                 info.RewardMask |= request.SpotRewardMaskType;
                 if (!account.SpotRewardInfoList.Contains(info))
                     account.SpotRewardInfoList.Add(info);
-                var mail = new MailData
-                {
-                    MailId = account.MailList.Select(m => m.MailId).DefaultIfEmpty(6000).Max() + 1, Category = MailTabCategory.Normal, Purpose = MailPurpose.SpotStarReward,
-                    ReceiverPcId = account.PcId, Content = (string)spot["STRING"], ItemTableId = ItemId((string)spot["STAR_REWARD_0" + (step + 1)]), ItemAmount = (short)(int)spot["STAR_REWARD_COUNT_0" + (step + 1)],
-                    SendTime = System.DateTime.UtcNow, ExpireTime = System.DateTime.UtcNow.AddDays(7), OpenableTime = System.DateTime.UtcNow,
-                };
-                account.MailList.Add(mail);
+                var mail = RewardMail(account, MailPurpose.SpotStarReward, (string)spot["STRING"], (string)spot["STAR_REWARD_0" + (step + 1)], (int)spot["STAR_REWARD_COUNT_0" + (step + 1)]);
                 answer.MailIdSet.Add(mail.MailId);
             }
             answer.SpotRewardInfo = info;

@@ -37,10 +37,10 @@ namespace M2Servers
         /// <summary>
         /// A land event's stage entered (the request's sequence): the account's event, open (not
         /// cleared, not expired), on its land's stage (the Land row's STAGE) and its Land_Event row
-        /// of its level and type: the answer names its type, so the stage loads the event's spawn.
-        /// False (the answer's error set) where the request names no such event.
+        /// of its level and type: the answer names its type, so the stage loads the event's spawn;
+        /// the answer's error set where the request names no such event.
         /// </summary>
-        bool EnterLandEvent(Account account, CGEnterStageReqPacket request, GCEnterStageAnsPacket answer)
+        void EnterLandEvent(Account account, CGEnterStageReqPacket request, GCEnterStageAnsPacket answer)
         {
             var landEvent = account.LandEvent;
             var land = landEvent == null ? null : DesignTables.Rows("Land").FirstOrDefault(r => (int)r["ID"] == landEvent.TableId);
@@ -54,9 +54,7 @@ namespace M2Servers
                 answer.IsLandEvent = true;
                 answer.LandEventStageType = landEvent.Type;
                 mEnteredLandEventSequence = landEvent.Sequence;
-                return true;
             }
-            return false;
         }
 
         /// <summary>

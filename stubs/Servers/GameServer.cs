@@ -98,6 +98,7 @@ namespace M2Servers
                 // One page answer carries a whole list of the account, so a list takes one page.
                 results.AddRange(TripLoginData(account));
                 results.AddRange(SweepLoginData(account));
+                results.AddRange(StageLoginData(account));
                 results.Add(GenerateNotice(account));
                 results.Add(new GCLoginDataAnsPacket { TotalNpcPage = (ushort)Math.Min(1, account.NpcClassDataList.Count), TotalEquipItemPage = (ushort)Math.Min(1, account.EquipItemList.Count) });
             }
@@ -105,7 +106,7 @@ namespace M2Servers
             {
                 var request = (CGLoadMailReqPacket)packet;
                 var answer = (GCLoadMailAnsPacket)Packets.Answer(typeof(GCLoadMailAnsPacket), account, request);
-                answer.MailList = account.MailList.Where(m => m.Category == request.Category).ToList();
+                answer.MailList = account.MailList.Where(m => InMailTab(m, request.Category)).ToList();
                 results.Add(answer);
             }
             else if (packet is CGAchievementObjectiveCountReqPacket)
@@ -135,6 +136,10 @@ namespace M2Servers
             else if (packet is CGReadMailReqPacket)
             {
                 results.AddRange(ReadMail(account, (CGReadMailReqPacket)packet));
+            }
+            else if (packet is CGReadMailTabAllReqPacket)
+            {
+                results.AddRange(ReadMailTab(account, (CGReadMailTabAllReqPacket)packet));
             }
             else if (packet is CGUserRankListReqPacket || packet is CGMyRankReqPacket || packet is CGGuildRankReqPacket || packet is CGMyGuildRankReqPacket
                      || packet is CGRankRobRankListReqPacket || packet is CGRankRobMyRankReqPacket || packet is CGGetTargetListRankRobReqPacket)
@@ -422,8 +427,8 @@ namespace M2Servers
         }
 
         /// <summary>
-        /// A mail read: marked read, or taken out of the box when the request says Delete; an
-        /// equipment reward becomes a new item of the account, synced to the client.
+        /// A mail read: marked read, or taken out of the box when the request says Delete (its
+        /// reward given, see TakeMailReward).
         /// </summary>
         IEnumerable<PacketBase> ReadMail(Account account, CGReadMailReqPacket request)
         {
@@ -435,17 +440,88 @@ namespace M2Servers
                 return new PacketBase[] { answer };
             }
             mail.MailRead = true;
-            if (request.Delete)
-                account.MailList.Remove(mail);
             var results = new List<PacketBase> { answer };
+            if (request.Delete)
+            {
+                account.MailList.Remove(mail);
+                results.AddRange(TakeMailReward(account, mail, new List<ReadAllMailResultInfo>()));
+            }
+            return results;
+        }
+
+        /// <summary>
+        /// A tab's mails read at once (the ones the request names, or all of the tab): each one
+        /// that carries a reward taken out of the box, its reward given, as one mail's read with
+        /// Delete; the answer lists them and what they gave.
+        /// </summary>
+        IEnumerable<PacketBase> ReadMailTab(Account account, CGReadMailTabAllReqPacket request)
+        {
+            var answer = new GCReadMailTabAllAnsPacket { MailIdList = new List<long>(), ReadAllMailResultInfoList = new List<ReadAllMailResultInfo>() };
+            var results = new List<PacketBase>();
+            foreach (var mail in account.MailList.Where(m => InMailTab(m, request.MailCategory) && m.RewardObj != null && (request.MailIdSet == null || request.MailIdSet.Contains(m.MailId))).ToList())
+            {
+                account.MailList.Remove(mail);
+                results.AddRange(TakeMailReward(account, mail, answer.ReadAllMailResultInfoList));
+                answer.MailIdList.Add(mail.MailId);
+            }
+            if (answer.MailIdList.Count == 0)
+                answer.ErrorCode = ContentsErrorCode.ApllyZeroReadAll;
+            results.Add(answer);
+            return results;
+        }
+
+        /// <summary>
+        /// A mail's reward given: an item's amount added to the account's assets (their notice),
+        /// an equipment a new item of the account (synced to the client); what it gave added to
+        /// the list.
+        /// </summary>
+        List<PacketBase> TakeMailReward(Account account, MailData mail, List<ReadAllMailResultInfo> given)
+        {
+            var results = new List<PacketBase>();
             var equipment = mail.RewardObj as RewardEquipment;
+            var reward = mail.RewardObj as RewardItem;
             if (equipment != null)
             {
                 var item = new EquipItem { ItemId = account.EquipItemList.Select(e => e.ItemId).DefaultIfEmpty(0).Max() + 1, ItemTableId = equipment.ItemTableId, Grade = equipment.ItemGrade, Level = 1, ItemSubStatInfoList = new List<ItemSubStatInfo>() };
                 account.EquipItemList.Add(item);
                 results.Add(new GCSyncEquipItemNotifyPacket { ItemData = item, Reason = equipment.Reason });
+                given.Add(new ReadAllMailResultInfo { Category = ItemCategory.EQUIPMENT, Id = item.ItemId, Amount = 1 });
+            }
+            else if (reward != null)
+            {
+                int have;
+                account.PlayerAssetMap.TryGetValue(reward.ItemTableId, out have);
+                account.PlayerAssetMap[reward.ItemTableId] = have + reward.ItemAmount;
+                results.Add(AssetNotice(account, AssetUpdateReason.Etc_SystemMail, reward.ItemTableId));
+                given.Add(new ReadAllMailResultInfo { Category = CategoryOf(reward.ItemTableId), Id = reward.ItemTableId, Amount = reward.ItemAmount });
             }
             return results;
+        }
+
+        /// <summary>
+        /// Whether a mail shows in a tab: the tab of its category; the reward list's tab OFFICE
+        /// (the mails the game sends a reward with) holds the REWARD tab's mails, ALL every mail.
+        /// </summary>
+        static bool InMailTab(MailData mail, MailTabCategory tab)
+        {
+            return mail.Category == tab || tab == MailTabCategory.ALL || tab == MailTabCategory.OFFICE && mail.Category == MailTabCategory.REWARD;
+        }
+
+        /// <summary>
+        /// A reward the game sends by mail (the mailbox's REWARD tab): an item of the Item table by
+        /// its name and its amount, a new mail of the account.
+        /// </summary>
+        MailData RewardMail(Account account, MailPurpose purpose, string content, string itemName, int amount)
+        {
+            int item = ItemId(itemName);
+            var mail = new MailData
+            {
+                MailId = account.MailList.Select(m => m.MailId).DefaultIfEmpty(6000).Max() + 1, Category = MailTabCategory.REWARD, Purpose = purpose,
+                ReceiverPcId = account.PcId, Content = content, ItemTableId = item, ItemAmount = (short)amount, RewardObj = new RewardItem { Type = RewardType.ITEM, ItemTableId = item, ItemAmount = amount },
+                SendTime = DateTime.UtcNow, ExpireTime = DateTime.UtcNow.AddDays(7), OpenableTime = DateTime.UtcNow,
+            };
+            account.MailList.Add(mail);
+            return mail;
         }
 
         /// <summary>
@@ -543,6 +619,17 @@ namespace M2Servers
                 guild.GuildMasterName = account.Guild.MasterCharacterName;
                 guild.CurrentGuildMemberCount = account.MemberList.Count;
             }
+
+            // The world boss's ranks: the damage on the account's board, ranked where it dealt any.
+            long damage = account.Pve.WorldBossDamage;
+            if (Equals(Packets.Get(request, "Type"), UserRankType.WORLD_BOSS))
+            {
+                user.Point = damage;
+                user.Rank = damage > 0 ? 1 : 0;
+                first &= damage > 0;
+            }
+            if (guild is GuildWorldBossRankData)
+                ((GuildWorldBossRankData)guild).TotalDamage = damage;
 
             if (answer is GCUserRankListAnsPacket)
                 ((GCUserRankListAnsPacket)answer).UserRankList = first ? new List<RankUser> { user } : new List<RankUser>();
