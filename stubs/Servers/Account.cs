@@ -211,10 +211,6 @@ namespace M2Servers
             PlayerDispatchData.DispatchProgressInfoList.Add(new DispatchProgressInfo { DispatchId = 1, Index = 0, UtcEndTime = DateTime.UtcNow.AddMinutes(-1), NpcDbIdList = new List<long> { 3005 } });
             // A land in the first slot, its batch ready since a minute.
             LandDataList.Add(new LandData { LandId = 7350, LandIndex = 0, TableId = 350, CurrProduce = 500, ProduceFinishTime = DateTime.UtcNow.AddMinutes(-1) });
-            // An event of monsters on that land (its Land row's stage), at the character's level (a
-            // Land_Event row's LEVEL), its clears and its time by its Land_Event_Type row.
-            var landEvent = DesignTables.Row("Land_Event_Type", "TYPE", "MONSTER");
-            LandEvent = new LandEventStageCln { LandId = 7350, TableId = 350, Type = LandEventStageType.MONSTER, Sequence = 7501, CreateTime = DateTime.UtcNow, ExpiredTime = DateTime.UtcNow.AddMinutes((int)landEvent["EVENT_TIME"]), ClearCount = (int)landEvent["CLEAR_COUNT"], LandEventLevel = (byte)PcClass.Level };
             // The first mission done, its reward not taken yet.
             QuestMissionDataMap.Add(1, new QuestMissionData { Id = 1, ObjectiveId = 1, Complete = true });
             // Gold (RUBIT_01), which the coin shop's products cost.

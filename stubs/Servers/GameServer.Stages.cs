@@ -106,7 +106,8 @@ namespace M2Servers
 
         /// <summary>
         /// The stage entered last, finished: a victory clears it (its history's clear count and
-        /// highest clear level) and gives the Stage row's three-star rewards, as the sweep does:
+        /// highest clear level) and gives the Stage row's three-star rewards (a land event's, its
+        /// Land_Event row's), as the sweep does:
         /// its exp (EXP_STAR3) and its gold (RUBIT_STAR3, in the account, shown in the result's
         /// reward box); the asset notice, the answer and the result notice go back together.
         /// </summary>
@@ -118,7 +119,8 @@ namespace M2Servers
             var results = new List<PacketBase>();
             if (request.FinishReason == StageFinishReason.VICTORY)
             {
-                var stage = StageRow(mEnteredStageId);
+                // A land event's stage gives its Land_Event row's rewards.
+                var stage = (mEnteredLandEventSequence != 0 ? LandEventRow(account.LandEvent) : null) ?? StageRow(mEnteredStageId);
                 notice.ClearLevel = VictoryClearLevel;
                 Clear(account, mEnteredStageId, notice.ClearLevel, 1);
                 ClearLandEvent(account);

@@ -1,6 +1,7 @@
 // Stand-in for the game's game server: the land event that the server pushes at login (a land's
-// monsters or draconians, the account's LandEvent), entered as its land's stage, cleared by its
-// victories (each one of its clears, the last one ends it) and loaded again by the result page.
+// monsters, the account's LandEvent, on a land whose next batch is growing), entered as its land's
+// stage, cleared by its victories (each one of its clears, the last one ends it) and loaded again
+// by the result page.
 using System.Collections.Generic;
 using System.Linq;
 using M2Share.Packet.CGPacket;
@@ -14,11 +15,24 @@ namespace M2Servers
         long mEnteredLandEventSequence;
 
         /// <summary>
-        /// What the server sends with the login data after the lands: the account's land event,
-        /// where it has one.
+        /// What the server sends with the login data after the lands: the account's land event.
+        /// Where it has none open (none, cleared or expired), one comes on its first land whose
+        /// next batch is growing (an event takes the land's harvest until it ends): the monsters
+        /// of the Land_Event_Type row MONSTER, at the character's level (a Land_Event row's
+        /// LEVEL), its clears and its time by that row.
         /// </summary>
         IEnumerable<PacketBase> SweepLoginData(Account account)
         {
+            var now = System.DateTime.UtcNow;
+            var landEvent = account.LandEvent;
+            var land = account.LandDataList.FirstOrDefault(l => l.ProduceFinishTime > now);
+            var type = DesignTables.Row("Land_Event_Type", "TYPE", LandEventStageType.MONSTER.ToString());
+            if ((landEvent == null || landEvent.Clear || landEvent.ExpiredTime < now) && land != null && type != null)
+                account.LandEvent = new LandEventStageCln
+                {
+                    LandId = land.LandId, TableId = land.TableId, Type = LandEventStageType.MONSTER, Sequence = landEvent == null ? 7501 : landEvent.Sequence + 1,
+                    CreateTime = now, ExpiredTime = now.AddMinutes((int)type["EVENT_TIME"]), ClearCount = (int)type["CLEAR_COUNT"], LandEventLevel = (byte)account.PcClass.Level,
+                };
             if (account.LandEvent != null)
                 yield return new GCLandEventNotifyPacket { LandEventStage = account.LandEvent };
         }
@@ -44,7 +58,7 @@ namespace M2Servers
         {
             var landEvent = account.LandEvent;
             var land = landEvent == null ? null : DesignTables.Rows("Land").FirstOrDefault(r => (int)r["ID"] == landEvent.TableId);
-            var level = landEvent == null ? null : DesignTables.Rows("Land_Event").FirstOrDefault(r => (int)r["LEVEL"] == landEvent.LandEventLevel && (string)r["TYPE"] == landEvent.Type.ToString());
+            var level = LandEventRow(landEvent);
             if (landEvent == null || landEvent.Sequence != request.LandEventSequence || landEvent.Clear || landEvent.ExpiredTime < System.DateTime.UtcNow)
                 answer.ErrorCode = ContentsErrorCode.NotFoundLandEvent;
             else if (land == null || level == null || (string)StageRow(request.StageId)["NAME"] != (string)land["STAGE"])
@@ -55,6 +69,12 @@ namespace M2Servers
                 answer.LandEventStageType = landEvent.Type;
                 mEnteredLandEventSequence = landEvent.Sequence;
             }
+        }
+
+        /// <summary>The Land_Event row of a land event (its level and type; its rewards), or null.</summary>
+        static Dictionary<string, object> LandEventRow(LandEventStageCln landEvent)
+        {
+            return landEvent == null ? null : DesignTables.Rows("Land_Event").FirstOrDefault(r => (int)r["LEVEL"] == landEvent.LandEventLevel && (string)r["TYPE"] == landEvent.Type.ToString());
         }
 
         /// <summary>

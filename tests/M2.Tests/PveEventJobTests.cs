@@ -108,7 +108,9 @@ public class PveEventJobTests
     }
 
     // Job 17: with the info server's world boss event open, the world boss button: the boss's info
-    // (the event's World_Boss row's stage, the account's damage board), open to enter with its key.
+    // (the event's World_Boss row's stage, the account's damage board), open to enter with its key;
+    // its stage entered for the key and fought to its time, the damage kept on the board and shown
+    // in the ranking tab.
     [Fact]
     public void WorldBossInfoShowsTheOpenEventsStage()
     {
@@ -123,11 +125,68 @@ public class PveEventJobTests
         var boss = M2TableDB.World_Boss.GetDataByID((int)InfoServer.WorldBossEvent["WorldBossId"]);
         Assert.Equal((int)M2TableDB.Stage.GetDataByNAME(boss.RAID_STAGE).ID, page.StageId);
 
-        Assert.Equal(GUIHelper.GetLabelByNumberFormat(mClient.Servers.Account.Pve.WorldBossDamage), page.IndivisualDescDamage.text);
+        var account = mClient.Servers.Account;
+        Assert.Equal(GUIHelper.GetLabelByNumberFormat(account.Pve.WorldBossDamage), page.IndivisualDescDamage.text);
         // The boss's key (the stage's COST_NAME, an event key) is held: the boss is open to enter.
         Assert.True(Player.Instance.IsWorldBossOpen(false));
+        var stage = M2TableDB.Stage.GetDataByID(page.StageId);
+        var key = account.RechargeAssetMap[(int)M2TableDB.Item.GetDataByNAME(stage.COST_NAME).ID];
+        int keys = Player.Instance.GetEventKeyCurrentCount(stage.COST_NAME), keyAmount;
+        DateTime keyTime;
+        long damage;
+        lock (account)
+        {
+            keyAmount = key.Amount;
+            keyTime = key.UtcTime;
+            damage = account.Pve.WorldBossDamage;
+        }
+
+        // Its party setting, started for its key (spent, in the account too): the boss's stage on
+        // its spawn data (the boss at its point), fought to the stage's time; the finish keeps the
+        // damage that the battle counted on the account's board: the world boss's result page.
+        mClient.Tap("PageWorldMapWorldBossInfo/OpenPartySettingListener");
+        mClient.WaitForTop(UIPageKind.Page_PartySetting);
+        mClient.TapWhenShown("PagePartySetting/StartGoodsPointButton/EventListener");
+        mClient.WaitForPage(UIPageKind.Page_BattleZone_Battle);
+        Assert.Equal(page.StageId, Player.Instance.CurrentPartyStageId);
+        Assert.Equal(stage.SPAWN, WorldMgr.Instance.SpawnData.Name);
+        Assert.Equal(keys - (int)stage.COST_NUM, Player.Instance.GetEventKeyCurrentCount(stage.COST_NAME));
+        lock (account)
+            Assert.Equal(keyAmount - (int)stage.COST_NUM, key.Amount);
+        mClient.WaitForPage(UIPageKind.Page_BattleZone_World_Boss_Result, 30 * 60);
+        lock (account)
+        {
+            Assert.Equal(damage + GBattleZoneHelper.WorldBossTotalDamage, account.Pve.WorldBossDamage);
+            Assert.Equal(account.Pve.WorldBossDamage, GBattleZoneHelper.WorldBossIndivisualTotalDamage);
+            damage = account.Pve.WorldBossDamage;
+        }
+        mClient.RunUntil(() => ClientHost.Find("PageBattleZoneWorldBossResult/ResultBottons/WorldMapListener") != null, "the result's buttons");
+        if (EngineHost.RunUntil(() => M2.UI.GetAdditivePageCount() > 0 && M2.UI.GetCurrentAdditivePageKind() == UIPageKind.Page_Quest_Complete, 60))
+            mClient.Back();
+        mClient.Tap("PageBattleZoneWorldBossResult/ResultBottons/WorldMapListener");
+        mClient.WaitForPage(UIPageKind.Page_WorldMap_Main);
+
+        // The board shows the account's damage, and so does the ranking tab (ranked where it dealt any).
+        mClient.RunUntil(() => !WorldMapController.Instance.IsCameraMoving, "the world map's camera still");
+        mClient.TapWhenShown("PageWorldMap/WorldBossListener");
+        mClient.WaitForTop(UIPageKind.Page_WorldMap_StageInfo);
+        page = (PageWorldMapWorldBossInfo)M2.UI.GetAdditivePage(UIPageKind.Page_WorldMap_WorldBossStageInfo);
+        Assert.Equal(GUIHelper.GetLabelByNumberFormat(damage), page.IndivisualDescDamage.text);
+        mClient.Tap("PageWorldMapWorldBossInfo/RankingListener");
+        mClient.WaitForTop(UIPageKind.Page_Rank);
+        var rank = M2.UI.GetCurrentAdditivePage<PageRank>();
+        mClient.RunUntil(() => rank.RankList.Count > 0 || rank.NoRankInfo.gameObject.activeInHierarchy, "the world boss's ranks");
+        Assert.Equal(damage > 0 ? 1 : 0, rank.RankList.Count);
+        Assert.Equal(damage == 0, rank.NoRankInfo.gameObject.activeInHierarchy);
         Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
         mClient.ToWorldMap();
+
+        // The account as the other tests know it: the key full again.
+        lock (account)
+        {
+            key.Amount = keyAmount;
+            key.UtcTime = keyTime;
+        }
     }
 
     // Job 18 (epic hero): with the info server's epic hero event open, the town's event icon: the
@@ -170,7 +229,7 @@ public class PveEventJobTests
     }
 
     // Job 18 (event stages): the event isle: the open event spot's info (the Event row's spot, open
-    // today), its stage's party setting, started with the stage's event key (held).
+    // today), its stage's party setting, started with the stage's event key (held, then spent).
     [Fact]
     public void EventIsleOpensItsStagesPartySetting()
     {
@@ -188,7 +247,44 @@ public class PveEventJobTests
         mClient.TapWhenShown("PageWorldMapEventSpotInfo/RecyclingGrid/Stage0/BundleData/NormalRoot/EnterListener");
         mClient.WaitForTop(UIPageKind.Page_PartySetting);
         Assert.True(Player.Instance.CheckEventKey(stage.COST_NAME, false));
+
+        // Its start spends the key (in the account too): the battle page, whose battle is job 14's
+        // (won by the auto play, which the last battle keeps, or tapped).
+        var account = mClient.Servers.Account;
+        var key = account.RechargeAssetMap[(int)M2TableDB.Item.GetDataByNAME(stage.COST_NAME).ID];
+        int keys = Player.Instance.GetEventKeyCurrentCount(stage.COST_NAME), keyAmount;
+        DateTime keyTime;
+        lock (account)
+        {
+            keyAmount = key.Amount;
+            keyTime = key.UtcTime;
+        }
+        mClient.Tap("PagePartySetting/StartGoodsPointButton/EventListener");
+        mClient.WaitForPage(UIPageKind.Page_BattleZone_Battle);
+        Assert.Equal((int)stage.ID, Player.Instance.CurrentPartyStageId);
+        Assert.Equal(keys - (int)stage.COST_NUM, Player.Instance.GetEventKeyCurrentCount(stage.COST_NAME));
+        lock (account)
+            Assert.Equal(keyAmount - (int)stage.COST_NUM, key.Amount);
+        mClient.RunUntil(() => PageSystem.Instance.JoystickRoot.activeInHierarchy, "the battle's controls");
+        if (LevelController.Instance.AutoPlayLevel == AutoPlayLevel.MANUAL)
+            mClient.Tap("PageBattleZoneBattle/AutoPlayListener");
+        mClient.WaitForPage(UIPageKind.Page_BattleZone_Result, 30 * 60);
+        Assert.Equal(StageFinishReason.VICTORY, GBattleZoneHelper.BattleResultData.FinishReason);
+        mClient.RunUntil(() => ClientHost.Find("ResultBottons/WorldMapListener") != null, "the result's buttons");
+        if (EngineHost.RunUntil(() => M2.UI.GetAdditivePageCount() > 0 && M2.UI.GetCurrentAdditivePageKind() == UIPageKind.Page_Quest_Complete, 60))
+            mClient.Back();
         Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+        mClient.Tap("ResultBottons/WorldMapListener");
+        mClient.WaitForPage(UIPageKind.Page_WorldMap_Main);
         mClient.ToWorldMap();
+
+        // The account as the other tests know it: the key full again, the stage uncleared, at a login.
+        lock (account)
+        {
+            key.Amount = keyAmount;
+            key.UtcTime = keyTime;
+            account.StageHistoryList.RemoveAll(h => h.StageId == (int)stage.ID);
+        }
+        LogInAgain();
     }
 }

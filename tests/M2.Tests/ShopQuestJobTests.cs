@@ -198,7 +198,8 @@ public class ShopQuestJobTests
 
     // Job 38, events: the slide menu's connection time reward, open from the info server's
     // connection time table; the reward the minutes connected reach taken, sent as the account's
-    // mail, and the page shows it taken.
+    // reward mail, and the page shows it taken; the reward list closed, the mail is taken in the
+    // mailbox's reward tab.
     [Fact]
     public void ConnectionTimeRewardTakenByMail()
     {
@@ -215,17 +216,35 @@ public class ShopQuestJobTests
         mClient.TapWhenShown("PageDailyTimeReward/RecyclingContent/Slot0/RewardBundleData/SlotPos/SLOT(Clone)");
         mClient.WaitForTop(UIPageKind.Page_RewardList);
 
+        MailData mail;
         lock (account)
         {
             Assert.Equal(1, account.ConnectRewardIndex);
-            var mail = account.MailList.Skip(mails).Single();
+            mail = account.MailList.Skip(mails).Single();
             Assert.Equal(MailPurpose.QusetConnectTimeReward, mail.Purpose);
+            Assert.Equal(MailTabCategory.REWARD, mail.Category);
             Assert.Equal("ITEM_SOMETOOLS_800", M2TableDB.Item.GetDataByID(mail.ItemTableId).NAME);
         }
         Assert.Equal(1, (int)Player.Instance.TotalConnectLastRewardIndex);
-        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
 
-        mClient.Tap("PageRewardList/ConfirmListener");
+        // The reward list closed unconfirmed: the mail waits in the mailbox's reward tab, where
+        // its receive button takes it (its item given, in the account too; the mail out).
+        int items = Player.Instance.GetAsset(mail.ItemTableId);
+        mClient.Tap("PageRewardList/PAGE_WINDOW(Clone)/CloseListener");
+        mClient.TapWhenShown("TopBar/MailListener");
+        mClient.WaitForTop(UIPageKind.Page_MailBox_Main);
+        mClient.TapWhenShown("PageMailBox/RewardTab/EventListener");
+        mClient.RunUntil(() => Player.Instance.GetMailCategoryList(MailTabCategory.REWARD).Contains(mail.MailId), "the reward mail loaded");
+        mClient.RunUntil(() => ClientHost.Find("Mail0/BundleData/ReceiveListener") != null, "the reward mail listed");
+        mClient.Tap("Mail0/BundleData/ReceiveListener");
+        mClient.RunUntil(() => Player.Instance.GetMailData(mail.MailId) == null, "the reward mail taken");
+        Assert.Equal(items + mail.ItemAmount, Player.Instance.GetAsset(mail.ItemTableId));
+        lock (account)
+        {
+            Assert.DoesNotContain(account.MailList, m => m.MailId == mail.MailId);
+            Assert.Equal(items + mail.ItemAmount, account.PlayerAssetMap[mail.ItemTableId]);
+        }
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
         mClient.ToWorldMap();
     }
 

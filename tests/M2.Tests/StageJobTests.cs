@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using M2Android;
 using M2UnityHost;
@@ -6,11 +7,13 @@ using UnityEngine;
 using Xunit;
 
 // Job 14 from the world map by a player's taps: a campaign stage of the stage isle's spot info
-// entered from its party setting (CGEnterStageReqPacket: the stage's spawn data), its battle won
-// by the battle page's auto play (the player walks the stage's path to its exit: the clear,
-// CGFinishStageReqPacket, the result notice sent with the answer), the result page, and the spot's
-// first star reward taken from the spot info (CGGetSpotStarRewardReqPacket); job 38's power-up
-// guide, which the result page of a battle not won opens (a stage given up).
+// entered from its party setting (CGEnterStageReqPacket: the stage's spawn data, its AP spent),
+// its battle won by the battle page's auto play (the player walks the stage's path to its exit:
+// the clear, CGFinishStageReqPacket, the result notice sent with the answer, the stage's rewards),
+// the result page, the next stages played from it, and the spot's first star reward taken from
+// the spot info (CGGetSpotStarRewardReqPacket: a reward mail, read by the reward list's
+// confirmation); job 38's power-up guide, which the result page of a battle not won opens (a
+// stage given up).
 [Collection("Client")]
 public class StageJobTests
 {
@@ -28,61 +31,126 @@ public class StageJobTests
         var account = mClient.Servers.Account;
         var spot = M2TableDB.Spot.GetDataByNAME("SPOT_1");
         int spotId = (int)spot.ID;
+        var stages = spot.STAGE_.Take(3).Select(name => M2TableDB.Stage.GetDataByNAME(name)).ToList();
+        int goldId = (int)M2TableDB.Item.GetDataByNAME("RUBIT_01").ID;
+        int gold;
+        DateTime apTime;
         long lastMail;
         lock (account)
+        {
             lastMail = account.MailList.Max(m => m.MailId);
+            apTime = account.ApStandardTime;
+            gold = account.PlayerAssetMap[goldId];
+        }
 
         mClient.RunUntil(() => !WorldMapController.Instance.IsCameraMoving, "the world map's camera still");
         mClient.Tap("PageWorldMap/SpotRootListener");
         mClient.TapWhenShown("SkyIsle_SpotSkyIsle/NamePanelListener");
         mClient.TapWhenShown("PageWorldMapNormalSpotInfo/RecyclingGrid/Stage0/BundleData/NormalRoot/EnterListener");
+        WinStage(stages[0]);
+        Assert.Equal("STAGE_SPOT_1", WorldMgr.Instance.SpawnData.Name);
+
+        // The next stages from the result page, one after the other (the same map: the first's
+        // exit still stands until the next level is loaded).
+        mClient.TapWhenShown("ResultBottons/NextStageListener");
+        WinStage(stages[1]);
+        mClient.TapWhenShown("ResultBottons/NextStageListener");
+        WinStage(stages[2]);
+        lock (account)
+            Assert.Equal(gold + stages.Sum(stage => (int)stage.RUBIT_STAR3), account.PlayerAssetMap[goldId]);
+
+        // Back to the spot's stages: its first star reward (three stars) is there to take.
+        int clientGold = Player.Instance.GetAsset(ItemCategory.RUBIT);
+        mClient.TapWhenShown("ResultBottons/StageSelectListener");
+        mClient.TapWhenShown("SpotAccumulateRewardInfo/QuestAccumulateRewards0/SlotPanel/SLOT(Clone)");
+        mClient.WaitForTop(UIPageKind.Page_RewardList);
+        Assert.True(Player.Instance.GetSpotStarRewardData(spotId).IsRecvRewardByMaskType((byte)SpotRewardMaskType.FIRST_REWARD));
+        MailData mail;
+        lock (account)
+        {
+            Assert.Contains(account.SpotRewardInfoList, i => i.SpotId == spotId && i.IsRecvRewardByMaskType((byte)SpotRewardMaskType.FIRST_REWARD));
+            // The reward (the spot's first star reward) sent as a reward mail.
+            mail = account.MailList.Single(m => m.MailId > lastMail);
+            Assert.Equal(MailTabCategory.REWARD, mail.Category);
+            Assert.Equal((int)M2TableDB.Item.GetDataByNAME(spot.STAR_REWARD_[0]).ID, mail.ItemTableId);
+            Assert.Equal((int)spot.STAR_REWARD_COUNT_[0], (int)mail.ItemAmount);
+        }
+        // Its confirmation reads the mail (the reward list's tab): the reward taken, the mail out.
+        mClient.Tap("PageRewardList/ConfirmListener");
+        mClient.RunUntil(() => Player.Instance.GetAsset(ItemCategory.RUBIT) == clientGold + mail.ItemAmount, "the star reward taken");
+        lock (account)
+        {
+            Assert.DoesNotContain(account.MailList, m => m.MailId == mail.MailId);
+            Assert.Equal(gold + stages.Sum(stage => (int)stage.RUBIT_STAR3) + mail.ItemAmount, account.PlayerAssetMap[goldId]);
+        }
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+        mClient.ToWorldMap();
+
+        // At a new login the client knows the star reward taken.
+        LogInAgain();
+        Assert.True(Player.Instance.GetSpotStarRewardData(spotId).IsRecvRewardByMaskType((byte)SpotRewardMaskType.FIRST_REWARD));
+
+        // The account as the other tests know it: the stages uncleared, the reward not taken, the
+        // gold and the AP as they were, at a login.
+        lock (account)
+        {
+            account.StageHistoryList.RemoveAll(h => stages.Any(stage => h.StageId == (int)stage.ID));
+            account.SpotRewardInfoList.RemoveAll(i => i.SpotId == spotId);
+            account.PlayerAssetMap[goldId] = gold;
+            account.ApStandardTime = apTime;
+        }
+        LogInAgain();
+    }
+
+    /// <summary>
+    /// A stage's party setting started: its cost spent (the Stage row's AP, in the account too),
+    /// the battle on its spawn data won by the battle page's auto play (the player walks the
+    /// stage's path to its exit, which clears the stage; the last battle's auto play, which the
+    /// client keeps, has it on already): three stars and the row's rewards (its exp, its gold in
+    /// the result's reward box, in the account too); the result's buttons, the quests the battle
+    /// finds done closed.
+    /// </summary>
+    void WinStage(Stage_Data stage)
+    {
+        var account = mClient.Servers.Account;
+        int stageId = (int)stage.ID;
+        int ap = Player.Instance.CurrentAp;
+        int gold = Player.Instance.GetAsset(ItemCategory.RUBIT);
         mClient.WaitForTop(UIPageKind.Page_PartySetting);
         mClient.TapWhenShown("PagePartySetting/StartGoodsPointButton/EventListener");
         mClient.WaitForPage(UIPageKind.Page_BattleZone_Battle);
-        Assert.Equal(1, Player.Instance.CurrentPartyStageId);
-        Assert.Equal("STAGE_SPOT_1", WorldMgr.Instance.SpawnData.Name);
+        Assert.Equal(stageId, Player.Instance.CurrentPartyStageId);
+        Assert.Equal("AP_01", stage.COST_NAME);
+        Assert.Equal(ap - (int)stage.COST_NUM, Player.Instance.CurrentAp);
+        lock (account)
+            Assert.Equal(ap - (int)stage.COST_NUM, Math.Min(Player.Instance.MaxAp, (int)((DateTime.UtcNow - account.ApStandardTime).TotalMinutes / (int)M2SharedConfig.Instance.AP_REGEN_TIME)));
 
-        // Once the stage's opening has played (the player's controls shown), the auto play button:
-        // the player walks the stage's path to its exit, which clears the stage (the last battle's
-        // auto play, which the client keeps, has it on already).
         mClient.RunUntil(() => PageSystem.Instance.JoystickRoot.activeInHierarchy, "the battle's controls");
         if (LevelController.Instance.AutoPlayLevel == AutoPlayLevel.MANUAL)
             mClient.Tap("PageBattleZoneBattle/AutoPlayListener");
         Assert.Equal(AutoPlayLevel.SEMI_AUTO, LevelController.Instance.AutoPlayLevel);
         mClient.WaitForPage(UIPageKind.Page_BattleZone_Result);
-        Assert.Equal(StageFinishReason.VICTORY, GBattleZoneHelper.BattleResultData.FinishReason);
-        Assert.Equal(3, Player.Instance.GetStageClearLevel(1));
+        var result = GBattleZoneHelper.BattleResultData;
+        Assert.Equal(StageFinishReason.VICTORY, result.FinishReason);
+        Assert.Equal(3, Player.Instance.GetStageClearLevel(stageId));
+        Assert.Equal((int)stage.EXP_STAR3, result.ClearExp);
+        Assert.Equal((int)stage.RUBIT_STAR3, result.RewardObjectListDic[StageFinishRewardType.CLEAR_ITEM].Single(r => r.ItemCategory == ItemCategory.RUBIT).RewardAmount);
+        mClient.RunUntil(() => Player.Instance.GetAsset(ItemCategory.RUBIT) == gold + (int)stage.RUBIT_STAR3, "the stage's gold");
         lock (account)
-            Assert.Contains(account.StageHistoryList, h => h.StageId == 1 && h.HighestStageClearLevel == 3);
+            Assert.Contains(account.StageHistoryList, h => h.StageId == stageId && h.HighestStageClearLevel == 3);
 
         // The result's buttons; the quests that the battle finds done are listed on top of them.
         mClient.RunUntil(() => ClientHost.Find("ResultBottons/StageSelectListener") != null, "the result's buttons");
         if (EngineHost.RunUntil(() => M2.UI.GetAdditivePageCount() > 0 && M2.UI.GetCurrentAdditivePageKind() == UIPageKind.Page_Quest_Complete, 60))
             mClient.Back();
+    }
 
-        // Back to the spot's stages: its first star reward (three stars) is there to take.
-        mClient.TapWhenShown("ResultBottons/StageSelectListener");
-        mClient.TapWhenShown("SpotAccumulateRewardInfo/QuestAccumulateRewards0/SlotPanel/SLOT(Clone)");
-        mClient.WaitForTop(UIPageKind.Page_RewardList);
-        Assert.True(Player.Instance.GetSpotStarRewardData(spotId).IsRecvRewardByMaskType((byte)SpotRewardMaskType.FIRST_REWARD));
-        lock (account)
-        {
-            Assert.Contains(account.SpotRewardInfoList, i => i.SpotId == spotId && i.IsRecvRewardByMaskType((byte)SpotRewardMaskType.FIRST_REWARD));
-            // The reward (the spot's first star reward) sent as a mail.
-            var mail = account.MailList.Single(m => m.MailId > lastMail);
-            Assert.Equal((int)M2TableDB.Item.GetDataByNAME(spot.STAR_REWARD_[0]).ID, mail.ItemTableId);
-            Assert.Equal((int)spot.STAR_REWARD_COUNT_[0], (int)mail.ItemAmount);
-        }
-        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
-        mClient.ToWorldMap();
-
-        // The account as the other tests know it: the stage uncleared, the reward not taken, at a login.
-        lock (account)
-        {
-            account.MailList.RemoveAll(m => m.MailId > lastMail);
-            account.StageHistoryList.RemoveAll(h => h.StageId == 1);
-            account.SpotRewardInfoList.RemoveAll(i => i.SpotId == spotId);
-        }
+    /// <summary>
+    /// The player logs in again (the sign-in SDK's account menu, the title's tap): the client
+    /// takes the account's state at login.
+    /// </summary>
+    void LogInAgain()
+    {
         RalleTixSDK.getInstance().SignOut();
         mClient.RunUntil(() => M2.UI.GetCurrentPageKind() == UIPageKind.Main_Title && M2.UI.GetCurrentPage<UITitle>().LoginFSM.GetCurrentState() == (int)LoginState.READY, "the title");
         mClient.Tap("UITitle/BackgroundListener");
@@ -99,8 +167,12 @@ public class StageJobTests
         int exceptions = EngineHost.Exceptions.Count;
         var account = mClient.Servers.Account;
         int clears;
+        DateTime apTime;
         lock (account)
+        {
             clears = account.StageHistoryList.Where(h => h.StageId == 1).Sum(h => h.StageClearCount);
+            apTime = account.ApStandardTime;
+        }
 
         mClient.RunUntil(() => !WorldMapController.Instance.IsCameraMoving, "the world map's camera still");
         mClient.Tap("PageWorldMap/SpotRootListener");
@@ -134,5 +206,8 @@ public class StageJobTests
         mClient.Back();
         mClient.TapWhenShown("ResultBottons/WorldMapListener");
         mClient.ToWorldMap();
+        // The account's AP as the other tests know it.
+        lock (account)
+            account.ApStandardTime = apTime;
     }
 }

@@ -37,8 +37,9 @@ public class SweepJobTests
 
     // Job 15: with the stage isle's first stage cleared at three stars (the auto battle's
     // condition) and the character's skill tree chosen (the start's check), its party setting's
-    // auto battle: the stop conditions, then the stage entered as a continuous battle on auto play,
-    // which the player stops: the run won, its result.
+    // auto battle: the stop conditions (the character's top level unticked), then the stage entered
+    // as a continuous battle on auto play: its first run won, the next run entered by itself, which
+    // the player stops: that run won, its result.
     [Fact]
     public void AutoBattleRunsAClearedStageUntilThePlayerStopsIt()
     {
@@ -57,6 +58,10 @@ public class SweepJobTests
         LogInAgain();
         int exceptions = EngineHost.Exceptions.Count;
         int clears = history.StageClearCount;
+        int ap = Player.Instance.CurrentAp;
+        DateTime apTime;
+        lock (account)
+            apTime = account.ApStandardTime;
 
         mClient.Tap("PageWorldMap/SpotRootListener");
         mClient.TapWhenShown("SkyIsle_SpotSkyIsle/NamePanelListener");
@@ -71,6 +76,10 @@ public class SweepJobTests
         var condition = M2.UI.GetCurrentAdditivePage<PageAutoBattleCondition>();
         Assert.Equal(GBattleZoneHelper.AUTO_BATTLE_END_TYPE.BATTLE_DEFEAT, condition.EndTypeSlots[0].EndType);
         Assert.All(condition.EndTypeSlots, s => Assert.True(s.AutoBattleEndTypeCheck));
+        // The character's top level (which it has reached) unticked, so the run goes on.
+        Assert.Equal(GBattleZoneHelper.AUTO_BATTLE_END_TYPE.CHARACTER_MAX_LEVEL, condition.EndTypeSlots[1].EndType);
+        mClient.Tap("PageAutoBattleCondition/EndTypeSlots1/Listener");
+        Assert.False(condition.EndTypeSlots[1].AutoBattleEndTypeCheck);
         mClient.Tap("PageAutoBattleCondition/Confirm");
         mClient.WaitForPage(UIPageKind.Page_BattleZone_Battle);
 
@@ -81,6 +90,16 @@ public class SweepJobTests
         Assert.True(entry.IsContinuousBattle);
         Assert.Contains(GBattleZoneHelper.AUTO_BATTLE_END_TYPE.BATTLE_DEFEAT, GBattleZoneHelper.AutoBattleEndTypeList);
 
+        // The first run won, its result, and the next run of the stage entered by itself (its AP
+        // spent again).
+        mClient.WaitForPage(UIPageKind.Page_BattleZone_Result, 30 * 60);
+        lock (account)
+            Assert.Equal(clears + 1, history.StageClearCount);
+        mClient.WaitForPage(UIPageKind.Page_BattleZone_Battle, 30 * 60);
+        Assert.True(GBattleZoneHelper.IsContinuousBattle);
+        Assert.Equal(ap - 2 * (int)M2TableDB.Stage.GetDataByID(stageId).COST_NUM, Player.Instance.CurrentAp);
+        mClient.RunUntil(() => PageSystem.Instance.JoystickRoot.activeInHierarchy, "the second run's controls");
+
         // The player stops the run (the system bar's stop button, confirmed); the auto play walks
         // on to the exit: the stage won once more, its result, and no next run.
         mClient.Tap("PAGE_SYSTEM/StopContinuousBattleListener");
@@ -89,7 +108,7 @@ public class SweepJobTests
         Assert.Null(GBattleZoneHelper.AutoBattleSavedPacket);
         mClient.WaitForPage(UIPageKind.Page_BattleZone_Result, 30 * 60);
         lock (account)
-            Assert.Equal(clears + 1, history.StageClearCount);
+            Assert.Equal(clears + 2, history.StageClearCount);
         mClient.RunUntil(() => ClientHost.Find("ResultBottons/StageSelectListener") != null, "the result's buttons");
         if (EngineHost.RunUntil(() => M2.UI.GetAdditivePageCount() > 0 && M2.UI.GetCurrentAdditivePageKind() == UIPageKind.Page_Quest_Complete, 60))
             mClient.Back();
@@ -99,18 +118,20 @@ public class SweepJobTests
         Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
         mClient.ToWorldMap();
 
-        // The account as the other tests know it, taken at a login.
+        // The account as the other tests know it (its AP too), taken at a login.
         lock (account)
         {
             account.StageHistoryList.Remove(history);
             if (before != null)
                 account.StageHistoryList.Add(before);
+            account.ApStandardTime = apTime;
         }
         LogInAgain();
     }
 
-    // Job 18 (land event): a land with an event (the account's, pushed at login: its Land row's
-    // stage, its Land_Event level) shows it on its isle; a tap opens the event's party setting,
+    // Job 18 (land event): a land with an event (the account's, pushed at login on a land whose
+    // next batch grows, after its harvest: its Land row's stage, its Land_Event level) shows it on
+    // its isle; a tap opens the event's party setting,
     // the land event's (its stage, its sequence); its start enters the land's stage as the event's
     // (its type), the auto play walks to the exit: the victory is one of the event's clears, in the
     // account too, and the result page loads the event again (its clears left, its retry).
@@ -119,27 +140,45 @@ public class SweepJobTests
     {
         var account = mClient.Servers.Account;
         var land = account.LandDataList.Single(l => l.LandIndex == 0);
-        var type = M2TableDB.Land_Event_Type.GetDataByTYPE(LandEventStageType.MONSTER.ToString());
-        var stage = M2TableDB.Stage.GetDataByNAME(M2TableDB.Land.GetDataByID(land.TableId).STAGE);
-        int stageId = (int)stage.ID;
+        var row = M2TableDB.Land.GetDataByID(land.TableId);
+        var stage = M2TableDB.Stage.GetDataByNAME(row.STAGE);
+        int stageId = (int)stage.ID, item = (int)M2TableDB.Item.GetDataByNAME(row.PRODUCE_ITEM1).ID;
+        LandEventStageCln before;
+        int beforeClears, produce, have;
+        DateTime finish;
         lock (account)
-            account.LandEvent = new LandEventStageCln
-            {
-                LandId = land.LandId, TableId = land.TableId, Type = LandEventStageType.MONSTER, Sequence = 7501,
-                CreateTime = DateTime.UtcNow, ExpiredTime = DateTime.UtcNow.AddMinutes(type.EVENT_TIME),
-                ClearCount = type.CLEAR_COUNT, LandEventLevel = (byte)account.PcClass.Level,
-            };
-        LogInAgain();
+        {
+            before = account.LandEvent;
+            beforeClears = before == null ? 0 : before.ClearCount;
+            produce = land.CurrProduce;
+            finish = land.ProduceFinishTime;
+            have = account.PlayerAssetMap[item];
+        }
         int exceptions = EngineHost.Exceptions.Count;
+
+        // Where the land's batch is ready, its harvest (job 10's taps): its next batch grows; the
+        // next login brings the event that the server pushes on such a land.
+        if (finish <= DateTime.UtcNow)
+        {
+            ToLands();
+            mClient.TapWhenShown("SkyIsle_LandSkyIsle/SubListener");
+            mClient.RunUntil(() => Player.Instance.GetLandData(land.LandIndex).RemainProduce != produce, "the harvest");
+            mClient.ToWorldMap();
+        }
+        LogInAgain();
+        LandEventStageCln landEvent;
+        int clearCount;
+        lock (account)
+        {
+            landEvent = account.LandEvent;
+            clearCount = landEvent.ClearCount;
+            Assert.Equal(land.LandId, landEvent.LandId);
+            Assert.Equal(LandEventStageType.MONSTER, landEvent.Type);
+        }
         Assert.True(Player.Instance.GetLandData(land.LandIndex).HasLandEvent());
 
-        // The town map's way to the lands, as job 10 goes.
-        mClient.ToTown();
-        mClient.Tap("PageTown/TownMapListener");
-        mClient.WaitForPage(UIPageKind.Page_TownMap_Main);
-        mClient.RunUntil(() => !CutSceneMgr.Instance.IsShowCutScene, "the town map's camera at rest");
-        mClient.Tap("PageTownMap/LandListener");
-        mClient.WaitForPage(UIPageKind.Page_WorldMap_Main);
+        // The lands again: the land's event opens its party setting.
+        ToLands();
         mClient.TapWhenShown("SkyIsle_LandSkyIsle/SubListener");
         mClient.WaitForTop(UIPageKind.Page_PartySetting);
 
@@ -147,14 +186,14 @@ public class SweepJobTests
         Assert.Equal(StageType.LANDEVENT, page.mStageType);
         Assert.Equal(stageId, page.StageId);
         Assert.True(page.GetComponent<PagePartySettingLandEventController>().enabled);
-        Assert.Equal(7501, (long)Player.Instance.GetLandData(land.LandIndex).GetLandEventData().LandEventSequence);
+        Assert.Equal(landEvent.Sequence, (long)Player.Instance.GetLandData(land.LandIndex).GetLandEventData().LandEventSequence);
 
         // The start: the land's stage entered as the event's (its spawn event, the land event's).
         mClient.Tap("PagePartySetting/StartGoodsPointButton/EventListener");
         mClient.WaitForPage(UIPageKind.Page_BattleZone_Battle);
         Assert.Equal(stageId, Player.Instance.CurrentPartyStageId);
         Assert.Equal(StageType.LANDEVENT, Player.Instance.CurrentStageType);
-        Assert.Equal(7501, Player.Instance.CurrentPartyLandEventSequence);
+        Assert.Equal(landEvent.Sequence, Player.Instance.CurrentPartyLandEventSequence);
         Assert.Equal(SpawnEventType.LAND_EVENT_NORMAL, LevelController.Instance.GetCurrentSpawnEventType());
 
         // The auto play (kept from the last battle, or tapped) walks to the exit: the victory.
@@ -165,8 +204,8 @@ public class SweepJobTests
         Assert.Equal(StageFinishReason.VICTORY, GBattleZoneHelper.BattleResultData.FinishReason);
         lock (account)
         {
-            Assert.Equal(type.CLEAR_COUNT - 1, account.LandEvent.ClearCount);
-            Assert.False(account.LandEvent.Clear);
+            Assert.Equal(clearCount - 1, landEvent.ClearCount);
+            Assert.False(landEvent.Clear);
         }
 
         // The result page loads the event again: its clears left, its retry offered.
@@ -176,14 +215,29 @@ public class SweepJobTests
         Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
         mClient.ToWorldMap();
 
-        // The account as the other tests know it: no land event, no clear of its stage, taken at
-        // a login.
+        // The account as the other tests know it: its land's batch and its event as they were, no
+        // clear of its stage, taken at a login.
         lock (account)
         {
-            account.LandEvent = null;
+            land.CurrProduce = produce;
+            land.ProduceFinishTime = finish;
+            account.PlayerAssetMap[item] = have;
+            account.LandEvent = before;
+            if (before != null)
+                before.ClearCount = beforeClears;
             account.StageHistoryList.RemoveAll(h => h.StageId == stageId);
         }
         LogInAgain();
-        Assert.False(Player.Instance.GetLandData(land.LandIndex).HasLandEvent());
+    }
+
+    /// <summary>The town map's way to the lands (the world map's land isles), as job 10 goes.</summary>
+    void ToLands()
+    {
+        mClient.ToTown();
+        mClient.Tap("PageTown/TownMapListener");
+        mClient.WaitForPage(UIPageKind.Page_TownMap_Main);
+        mClient.RunUntil(() => !CutSceneMgr.Instance.IsShowCutScene, "the town map's camera at rest");
+        mClient.Tap("PageTownMap/LandListener");
+        mClient.WaitForPage(UIPageKind.Page_WorldMap_Main);
     }
 }
