@@ -1,9 +1,10 @@
 // Stand-in for the game's game server: the hand-written answers of the stages, which change the
 // account where the generic rule can't: a stage entered (its spawn data named by the client's Stage
-// row), finished (the clear kept in the account's stage history, the result notice sent with the
-// answer), swept (a stage cleared at three stars, its rewards by the Stage row) and a spot's star
-// reward taken (once, with the stars of the spot's stages counted). Stages and spots come from the
-// client's shipped tables, the design data that the server shares with the client.
+// row, its cost spent), finished (the clear kept in the account's stage history, a victory's
+// rewards given, the result notice sent with the answer), swept (a stage cleared at three stars,
+// its rewards by the Stage row) and a spot's star reward taken (once, with the stars of the spot's
+// stages counted; a reward mail); the account's AP and star rewards sent at login. Stages and spots
+// come from the client's shipped tables, the design data that the server shares with the client.
 using System.Collections.Generic;
 using System.Linq;
 using M2Share.Packet.CGPacket;
