@@ -28,6 +28,9 @@ namespace M2Servers
         public DeckId DeckId;
         public PcClassData PcClass;
         public Dictionary<int, int> PlayerAssetMap = new Dictionary<int, int> { { 1, 100000 }, { 2, 500 }, { 3, 60 } };
+        // The AP's standard time: the AP counts one up every AP_REGEN_TIME minutes since it, up to
+        // MaxAp (DateTime.MinValue: full), as the client counts it (GCUpdateApPacket).
+        public DateTime ApStandardTime = DateTime.MinValue;
         // The event keys held (item table id: the count since a time): the world boss's WORLD_BOSS_KEY_451,
         // the epic hero stage's EPIC_HERO_KEY_452, the event stage's EVENT_KEY_453, the rank rob's, the
         // async arena's ARENA_KEY_7600, the town battle's TOWNBATTLE_KEY_7601, full (Event_Key MAX_COUNT).
@@ -366,6 +369,24 @@ namespace M2Servers
         public SimplePcData SimplePc()
         {
             return new SimplePcData { Id = PcId, Name = Name, Faction = UserData.PcData.Faction, RepresentClassId = PcClass.ClassId, RepresentClassGrade = PcClass.Grade, RepresentClassLevel = PcClass.Level, GuildId = Guild != null ? Guild.GuildId : 0, GuildName = Guild != null ? Guild.GuildName : null, LastLoginTime = UserData.PcData.LastLoginUtcTime };
+        }
+
+        /// <summary>
+        /// Spends an amount of AP (regenMinutes a point); false (nothing spent) when the account
+        /// holds less. A full AP counts as half way to its next point, so the client, whose clock
+        /// may lag the server's by a moment, counts the same.
+        /// </summary>
+        public bool SpendAp(int amount, int regenMinutes)
+        {
+            DateTime now = DateTime.UtcNow;
+            int maxAp = UserData.BasicInfo.MaxAp;
+            int ap = (int)Math.Min(maxAp, (now - ApStandardTime).TotalMinutes / regenMinutes);
+            if (ap < amount)
+                return false;
+            if (ap >= maxAp)
+                ApStandardTime = now.AddMinutes(-(maxAp + 0.5) * regenMinutes);
+            ApStandardTime = ApStandardTime.AddMinutes(amount * regenMinutes);
+            return true;
         }
 
         /// <summary>
