@@ -620,9 +620,10 @@ namespace M2Servers
 
         /// <summary>
         /// The rankings: every user ranking the characters that the server knows by their combat
-        /// power (RankedPcs, its point), the rank rob's as RankRobList ranks them, every guild
-        /// ranking the account's guild and the other guilds by their members' total combat power;
-        /// a later page holds no more.
+        /// power (RankedPcs, its point), the world boss's only the account by its board's damage where
+        /// it dealt any, the rank rob's as RankRobList ranks them, every guild ranking the account's
+        /// guild and the other guilds by their members' total combat power (the world boss's with the
+        /// account's damage on the account's guild); a later page holds no more.
         /// </summary>
         PacketBase Ranking(Account account, PacketBase request)
         {
@@ -675,10 +676,10 @@ namespace M2Servers
             {
                 user.Point = damage;
                 user.Rank = damage > 0 ? 1 : 0;
-                first &= damage > 0;
+                users = damage > 0 ? new List<RankUser> { user } : new List<RankUser>();
             }
-            if (guild is GuildWorldBossRankData)
-                ((GuildWorldBossRankData)guild).TotalDamage = damage;
+            if (mine is GuildWorldBossRankData)
+                ((GuildWorldBossRankData)mine).TotalDamage = damage;
 
             if (answer is GCUserRankListAnsPacket)
                 ((GCUserRankListAnsPacket)answer).UserRankList = first ? users : new List<RankUser>();
