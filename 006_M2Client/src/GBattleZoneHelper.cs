@@ -718,7 +718,7 @@ public static class GBattleZoneHelper
 			packet5.StageFinishReason = StageFinishReason.VICTORY;
 			GGameServer.Instance.Send(packet5, null, null, null, -1, true);
 		}
-		else if (StageType == StageType.WORLDBOSS)
+		else if (StageType == StageType.WORLD_BOSS_REBORN)
 		{
 			CGPacket.CGFinishWorldBossReqPacket packet6 = new CGPacket.CGFinishWorldBossReqPacket();
 			packet6.SpotId = Player.Instance.WorldBossOpenSpotIndex;
@@ -823,7 +823,7 @@ public static class GBattleZoneHelper
 				packet5.StageFinishReason = StageFinishReason.DEFEAT;
 				GGameServer.Instance.Send(packet5, null, null, null, -1, true);
 			}
-			else if (StageType == StageType.WORLDBOSS)
+			else if (StageType == StageType.WORLD_BOSS_REBORN)
 			{
 				CGPacket.CGFinishWorldBossReqPacket packet6 = new CGPacket.CGFinishWorldBossReqPacket();
 				packet6.SpotId = Player.Instance.WorldBossOpenSpotIndex;
@@ -2105,7 +2105,7 @@ public static class GBattleZoneHelper
 				GGameServer.Instance.Send(cgendTownBattleReqPacket, null, null, null, -1, true);
 			}
 			break;
-		case StageType.WORLDBOSS:
+		case StageType.WORLD_BOSS_REBORN:
 		{
 			CGPacket.CGFinishWorldBossReqPacket cgfinishWorldBossReqPacket = new CGPacket.CGFinishWorldBossReqPacket();
 			cgfinishWorldBossReqPacket.SpotId = Player.Instance.WorldBossOpenSpotIndex;
@@ -2282,7 +2282,7 @@ public static class GBattleZoneHelper
 			WorldMgr.Instance.LoadTownByTownType(Player.Instance.LastTownType, data4);
 			break;
 		}
-		case StageType.WORLDBOSS:
+		case StageType.WORLD_BOSS_REBORN:
 	    {
             WorldMgr.Instance.LoadWorldMap(new PageWorldMap.PageWorldMapPlayerData(WorldMapTargetType.SpotRoot));
             break;
