@@ -37,9 +37,13 @@ public class StageJobTests
         mClient.TapWhenShown("SkyIsle_SpotSkyIsle/NamePanelListener");
         mClient.TapWhenShown("PageWorldMapNormalSpotInfo/RecyclingGrid/Stage0/BundleData/NormalRoot/EnterListener");
         mClient.WaitForTop(UIPageKind.Page_PartySetting);
+        // The party as the phone keeps it (a new install's: the character alone), its hero slots
+        // filled by the auto party (the account's heroes, one of each group), then the start.
+        mClient.TapWhenShown("PagePartySetting/AutoPartySetListener");
         mClient.TapWhenShown("PagePartySetting/StartGoodsPointButton/EventListener");
         mClient.WaitForPage(UIPageKind.Page_BattleZone_Battle);
         Assert.Equal(1, Player.Instance.CurrentPartyStageId);
+        Assert.Equal((int)M2TableDB.Stage.GetDataByID(1).PARTY_NPC_NUM, GBattleZoneHelper.BattleEnterNpcIdList.Count(id => id > 0));
         Assert.Equal("STAGE_SPOT_1", WorldMgr.Instance.SpawnData.Name);
 
         // Once the stage's opening has played (the player's controls shown), the auto play button:
@@ -107,6 +111,7 @@ public class StageJobTests
         mClient.TapWhenShown("SkyIsle_SpotSkyIsle/NamePanelListener");
         mClient.TapWhenShown("PageWorldMapNormalSpotInfo/RecyclingGrid/Stage0/BundleData/NormalRoot/EnterListener");
         mClient.WaitForTop(UIPageKind.Page_PartySetting);
+        mClient.TapWhenShown("PagePartySetting/AutoPartySetListener");
         mClient.TapWhenShown("PagePartySetting/StartGoodsPointButton/EventListener");
         mClient.WaitForPage(UIPageKind.Page_BattleZone_Battle);
         mClient.RunUntil(() => PageSystem.Instance.JoystickRoot.activeInHierarchy, "the battle's controls");

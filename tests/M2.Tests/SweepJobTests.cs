@@ -64,6 +64,7 @@ public class SweepJobTests
         mClient.WaitForTop(UIPageKind.Page_PartySetting);
         // A normal stage's party setting offers no sweep (nor offline battle): RAID stages only.
         Assert.Null(ClientHost.Find("PagePartySetting/InstantClearListener"));
+        mClient.Tap("PagePartySetting/AutoPartySetListener");
         mClient.Tap("PagePartySetting/AutoStartListener");
         mClient.WaitForTop(UIPageKind.Page_AutoBattleCondition);
         // The stage's stop conditions, each checked: the defeat, the character's top level, the
@@ -149,7 +150,9 @@ public class SweepJobTests
         Assert.True(page.GetComponent<PagePartySettingLandEventController>().enabled);
         Assert.Equal(7501, (long)Player.Instance.GetLandData(land.LandIndex).GetLandEventData().LandEventSequence);
 
-        // The start: the land's stage entered as the event's (its spawn event, the land event's).
+        // The start, the account's heroes in the party (the auto party): the land's stage entered
+        // as the event's (its spawn event, the land event's).
+        mClient.Tap("PagePartySetting/AutoPartySetListener");
         mClient.Tap("PagePartySetting/StartGoodsPointButton/EventListener");
         mClient.WaitForPage(UIPageKind.Page_BattleZone_Battle);
         Assert.Equal(stageId, Player.Instance.CurrentPartyStageId);
