@@ -4,9 +4,9 @@ using UnityEngine;
 using Xunit;
 
 // The trips out of the town (issues 20 and 32, jobs 10-13), each by a player's taps from the world
-// map: a land's harvest, a dispatch team back with its reward (an empty party not sent out again),
-// a visit to another player's town and the way home, the outpost's channel change. The outpost's
-// way in (job 13) is HubTests' OutpostListenerOpensTheOutpostsTownPage.
+// map: a land's harvest, a dispatch team back with its reward (an empty party refused, a team of
+// heroes sent out and called back), a visit to another player's town and the way home, the
+// outpost's channel change. The outpost's way in (job 13) is HubTests' OutpostListenerOpensTheOutpostsTownPage.
 [Collection("Client")]
 public class TownTripJobTests
 {
@@ -56,7 +56,7 @@ public class TownTripJobTests
     }
 
     [Fact]
-    public void DispatchTeamBackBringsItsRewardAndAnEmptyPartyStaysHome()
+    public void DispatchTeamBackBringsItsRewardAndATeamOfHeroesIsSentOut()
     {
         mClient.ToTown();
         int exceptions = EngineHost.Exceptions.Count;
@@ -97,6 +97,33 @@ public class TownTripJobTests
         Assert.Equal(UIPageKind.Page_PartySetting, M2.UI.GetCurrentAdditivePageKind());
         Assert.Empty(account.PlayerDispatchData.DispatchProgressInfoList);
         Assert.Empty(Player.Instance.GetFindTeamDispatchNpcList(0));
+
+        // The auto party (the account's heroes, one of each hero group), then the start: the team
+        // out on the land until the Dispatch row's DISPATCH_TIME from now, in the account too; the
+        // land's row shows it out (its cancel and instant completion).
+        mClient.Tap("PagePartySetting/AutoPartySetListener");
+        var heroes = partySetting.GetInfoSlot<UIPartySettingNpcDispatchInfoSlot>(PagePartySetting.INFO_SLOT_TYPE.NPC_DISPATCH).InfoSelectList.Where(id => id > 0).ToList();
+        Assert.NotEmpty(heroes);
+        Assert.Equal(heroes.Count, heroes.Select(id => M2TableDB.NPC_Class.GetDataByID(account.NpcClassDataList.Single(n => n.Id == id).ClassId).BREAK_LIMIT_GROUP).Distinct().Count());
+        var sent = System.DateTime.UtcNow;
+        mClient.Tap("PagePartySetting/DispatchStartListener");
+        mClient.WaitForTop(UIPageKind.Page_Dispatch_Main);
+        var sentTeam = account.PlayerDispatchData.DispatchProgressInfoList.Single();
+        Assert.Equal(0, sentTeam.Index);
+        Assert.Equal(team.DispatchId, sentTeam.DispatchId);
+        Assert.Equal(heroes, sentTeam.NpcDbIdList);
+        var time = System.TimeSpan.FromMinutes((int)M2TableDB.Dispatch.GetDataByID(team.DispatchId).DISPATCH_TIME);
+        Assert.InRange(sentTeam.UtcEndTime, sent + time, System.DateTime.UtcNow + time);
+        Assert.Equal(heroes.OrderBy(id => id), Player.Instance.GetFindTeamDispatchNpcList(0).OrderBy(id => id));
+        mClient.TapWhenShown("LandRecycling/Land0/DispatchLandBundleData/CancelDispatchListenter");
+        Assert.Null(ClientHost.Find("LandRecycling/Land0/DispatchLandBundleData/ReadyDispatchListenter"));
+
+        // Called back (the land's cancel, confirmed): the team free, in the account too.
+        mClient.TapWhenShown("SystemDialog/PositiveListener");
+        mClient.RunUntil(() => Player.Instance.GetFindTeamDispatchNpcList(0).Count == 0, "the team called back");
+        Assert.Empty(account.PlayerDispatchData.DispatchProgressInfoList);
+        mClient.TapWhenShown("LandRecycling/Land0/DispatchLandBundleData/ReadyDispatchListenter");
+        mClient.WaitForTop(UIPageKind.Page_PartySetting);
         Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
 
         mClient.ToWorldMap();
