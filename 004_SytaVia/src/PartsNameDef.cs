@@ -19,7 +19,7 @@ namespace SytaVia {
 		Wing = WING,
 		PARTS_WING = WING,
 		PARTS_BODY = BODY,
-		Check = 8,
+		Check = WING,
 		EquipWP_LEFT = WING,
 		Henir = WING,
 		CHEST = FACE,

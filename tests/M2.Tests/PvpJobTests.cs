@@ -33,6 +33,8 @@ public class PvpJobTests
         var pcs = page.DefenceClassDbIdList.ToList();
         var npcs = page.DefenceNpcDbIdList.Where(id => id > 0).ToList();
         Assert.Equal(Player.Instance.GetDeckMainPcDbId(), pcs[0]);
+        // The deck's heroes (which a rank rob's deck, job 20's, keeps).
+        Assert.NotEmpty(npcs);
 
         mClient.Tap("PagePvpDefenceParty/SaveListener");
         mClient.TapWhenShown("SystemDialog/PositiveListener");

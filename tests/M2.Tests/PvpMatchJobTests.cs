@@ -119,9 +119,10 @@ public class PvpMatchJobTests
     }
 
     // Job 20: another player's rank rob: the list ranks the account among the other players by
-    // combat power, a row above it robbed: its start (the party kept as the deck, a rank rob key spent), its
-    // battle, its end on the server: the result page with the server's ranks (the target's taken on
-    // a win, kept in the account), the key spent in the account (both given back after).
+    // combat power, a row above it robbed: its start (the party, the deck's heroes too, kept as the
+    // deck, a rank rob key spent), its battle, its end on the server: the result page with the
+    // server's ranks (the target's taken on a win, kept in the account), the key spent in the
+    // account (both given back after).
     [Fact]
     public void RankRobFoughtToItsResult()
     {
@@ -130,11 +131,14 @@ public class PvpMatchJobTests
         var stage = M2TableDB.Stage.GetDataByNAME(M2SharedConfig.Instance.ASYNC_RANK_ROB);
         int keyId = (int)M2TableDB.Item.GetDataByNAME(stage.COST_NAME).ID;
         int keys, taken;
+        System.Collections.Generic.List<long> deck;
         lock (account)
         {
             keys = account.RechargeAssetMap[keyId].Amount;
             taken = account.RankRobRank;
+            deck = account.DeckId.NpcIdList.ToList();
         }
+        Assert.NotEmpty(deck);
 
         // The quick-PvP button, its list of the Quick_Matching rows, the revenge row: the ranking
         // page on its rank rob tab, the rank rob list (the account's character among the other
@@ -166,6 +170,8 @@ public class PvpMatchJobTests
         var party = M2.UI.GetCurrentAdditivePage<PagePartySetting>();
         Assert.Equal(StageType.RANK_ROB, party.mStageType);
         Assert.Equal((int)stage.ID, party.StageId);
+        // The party is the deck: its heroes in the stage's hero slots.
+        Assert.Equal(deck, party.GetInfoSlot<UIPartySettingNpcInfoSlot>(PagePartySetting.INFO_SLOT_TYPE.NPC).InfoSelectList.Where(id => id > 0));
         mClient.Tap("PagePartySetting/StartGoodsPointButton/EventListener");
 
         FightUntilTheResult();
@@ -178,6 +184,9 @@ public class PvpMatchJobTests
         {
             Assert.Equal(after < before ? after : taken, account.RankRobRank);
             Assert.Equal(keys - (int)stage.COST_NUM, account.RechargeAssetMap[keyId].Amount);
+            // The deck sent with the party kept its heroes (the defence deck's, job 19's).
+            Assert.Equal(deck, account.DeckId.NpcIdList);
+            Assert.Equal(deck, Player.Instance.GetNpcDbIdDeckList());
             account.RechargeAssetMap[keyId].Amount = keys;
             account.RankRobRank = taken;
         }
