@@ -117,9 +117,13 @@ public class StageJobTests
         int ap = Player.Instance.CurrentAp;
         int gold = Player.Instance.GetAsset(ItemCategory.RUBIT);
         mClient.WaitForTop(UIPageKind.Page_PartySetting);
+        // The party as the phone keeps it (a new install's: the character alone), its hero slots
+        // filled by the auto party (the account's heroes, one of each group), then the start.
+        mClient.TapWhenShown("PagePartySetting/AutoPartySetListener");
         mClient.TapWhenShown("PagePartySetting/StartGoodsPointButton/EventListener");
         mClient.WaitForPage(UIPageKind.Page_BattleZone_Battle);
         Assert.Equal(stageId, Player.Instance.CurrentPartyStageId);
+        Assert.Equal((int)stage.PARTY_NPC_NUM, GBattleZoneHelper.BattleEnterNpcIdList.Count(id => id > 0));
         Assert.Equal("AP_01", stage.COST_NAME);
         Assert.Equal(ap - (int)stage.COST_NUM, Player.Instance.CurrentAp);
         lock (account)
@@ -179,6 +183,7 @@ public class StageJobTests
         mClient.TapWhenShown("SkyIsle_SpotSkyIsle/NamePanelListener");
         mClient.TapWhenShown("PageWorldMapNormalSpotInfo/RecyclingGrid/Stage0/BundleData/NormalRoot/EnterListener");
         mClient.WaitForTop(UIPageKind.Page_PartySetting);
+        mClient.TapWhenShown("PagePartySetting/AutoPartySetListener");
         mClient.TapWhenShown("PagePartySetting/StartGoodsPointButton/EventListener");
         mClient.WaitForPage(UIPageKind.Page_BattleZone_Battle);
         mClient.RunUntil(() => PageSystem.Instance.JoystickRoot.activeInHierarchy, "the battle's controls");
