@@ -146,6 +146,7 @@ public class PveEventJobTests
         // damage that the battle counted on the account's board: the world boss's result page.
         mClient.Tap("PageWorldMapWorldBossInfo/OpenPartySettingListener");
         mClient.WaitForTop(UIPageKind.Page_PartySetting);
+        mClient.TapWhenShown("PagePartySetting/AutoPartySetListener");
         mClient.TapWhenShown("PagePartySetting/StartGoodsPointButton/EventListener");
         mClient.WaitForPage(UIPageKind.Page_BattleZone_Battle);
         Assert.Equal(page.StageId, Player.Instance.CurrentPartyStageId);
@@ -259,6 +260,7 @@ public class PveEventJobTests
             keyAmount = key.Amount;
             keyTime = key.UtcTime;
         }
+        mClient.Tap("PagePartySetting/AutoPartySetListener");
         mClient.Tap("PagePartySetting/StartGoodsPointButton/EventListener");
         mClient.WaitForPage(UIPageKind.Page_BattleZone_Battle);
         Assert.Equal((int)stage.ID, Player.Instance.CurrentPartyStageId);
