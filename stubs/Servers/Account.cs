@@ -222,6 +222,16 @@ namespace M2Servers
             PlayerDispatchData.DispatchProgressInfoList.Add(new DispatchProgressInfo { DispatchId = 1, Index = 0, UtcEndTime = DateTime.UtcNow.AddMinutes(-1), NpcDbIdList = new List<long> { 3005 } });
             // A land in the first slot, its batch ready since a minute.
             LandDataList.Add(new LandData { LandId = 7350, LandIndex = 0, TableId = 350, CurrProduce = 500, ProduceFinishTime = DateTime.UtcNow.AddMinutes(-1) });
+            // A land in the second slot, its next batch growing, and on it an event (the one the
+            // login pushes): the monsters of the Land_Event_Type row MONSTER, at the character's
+            // level (a Land_Event row's LEVEL), its clears and its time by that row.
+            LandDataList.Add(new LandData { LandId = 7351, LandIndex = 1, TableId = 351, CurrProduce = 500, ProduceFinishTime = DateTime.UtcNow.AddMinutes((int)DesignTables.Row("Land", "ID", 351)["COOL_TIME"]) });
+            var eventType = DesignTables.Row("Land_Event_Type", "TYPE", LandEventStageType.MONSTER.ToString());
+            LandEvent = new LandEventStageCln
+            {
+                LandId = 7351, TableId = 351, Type = LandEventStageType.MONSTER, Sequence = 7501, CreateTime = DateTime.UtcNow,
+                ExpiredTime = DateTime.UtcNow.AddMinutes((int)eventType["EVENT_TIME"]), ClearCount = (int)eventType["CLEAR_COUNT"], LandEventLevel = (byte)PcClass.Level,
+            };
             // The first mission done, its reward not taken yet.
             QuestMissionDataMap.Add(1, new QuestMissionData { Id = 1, ObjectiveId = 1, Complete = true });
             // Gold (RUBIT_01), which the coin shop's products cost.

@@ -14,25 +14,9 @@ namespace M2Servers
         /// <summary>The land event whose stage was entered last (0: none), which a victory clears.</summary>
         long mEnteredLandEventSequence;
 
-        /// <summary>
-        /// What the server sends with the login data after the lands: the account's land event.
-        /// Where it has none open (none, cleared or expired), one comes on its first land whose
-        /// next batch is growing (an event takes the land's harvest until it ends): the monsters
-        /// of the Land_Event_Type row MONSTER, at the character's level (a Land_Event row's
-        /// LEVEL), its clears and its time by that row.
-        /// </summary>
+        /// <summary>What the server sends with the login data after the lands: the account's land event, where it has one.</summary>
         IEnumerable<PacketBase> SweepLoginData(Account account)
         {
-            var now = System.DateTime.UtcNow;
-            var landEvent = account.LandEvent;
-            var land = account.LandDataList.FirstOrDefault(l => l.ProduceFinishTime > now);
-            var type = DesignTables.Row("Land_Event_Type", "TYPE", LandEventStageType.MONSTER.ToString());
-            if ((landEvent == null || landEvent.Clear || landEvent.ExpiredTime < now) && land != null && type != null)
-                account.LandEvent = new LandEventStageCln
-                {
-                    LandId = land.LandId, TableId = land.TableId, Type = LandEventStageType.MONSTER, Sequence = landEvent == null ? 7501 : landEvent.Sequence + 1,
-                    CreateTime = now, ExpiredTime = now.AddMinutes((int)type["EVENT_TIME"]), ClearCount = (int)type["CLEAR_COUNT"], LandEventLevel = (byte)account.PcClass.Level,
-                };
             if (account.LandEvent != null)
                 yield return new GCLandEventNotifyPacket { LandEventStage = account.LandEvent };
         }

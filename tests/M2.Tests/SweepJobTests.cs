@@ -130,57 +130,38 @@ public class SweepJobTests
         LogInAgain();
     }
 
-    // Job 18 (land event): a land with an event (the account's, pushed at login on a land whose
-    // next batch grows, after its harvest: its Land row's stage, its Land_Event level) shows it on
-    // its isle; a tap opens the event's party setting,
+    // Job 18 (land event): the account's second land holds an event from the start (pushed at
+    // login: its Land row's stage, its Land_Event level), shown on its isle (the world map's second
+    // land isle, #1); a tap opens the event's party setting,
     // the land event's (its stage, its sequence); its start enters the land's stage as the event's
-    // (its type), the auto play walks to the exit: the victory is one of the event's clears, in the
-    // account too, and the result page loads the event again (its clears left, its retry).
+    // (its type), the auto play walks to the exit: the victory is one of the event's clears and
+    // gives its Land_Event row's gold, in the account too, and the result page loads the event
+    // again (its clears left, its retry).
     [Fact]
     public void LandEventStageWonCountsOneOfTheEventsClears()
     {
         var account = mClient.Servers.Account;
-        var land = account.LandDataList.Single(l => l.LandIndex == 0);
+        var land = account.LandDataList.Single(l => l.LandIndex == 1);
         var row = M2TableDB.Land.GetDataByID(land.TableId);
         var stage = M2TableDB.Stage.GetDataByNAME(row.STAGE);
-        int stageId = (int)stage.ID, item = (int)M2TableDB.Item.GetDataByNAME(row.PRODUCE_ITEM1).ID;
-        LandEventStageCln before;
-        int beforeClears, produce, have;
-        DateTime finish;
-        lock (account)
-        {
-            before = account.LandEvent;
-            beforeClears = before == null ? 0 : before.ClearCount;
-            produce = land.CurrProduce;
-            finish = land.ProduceFinishTime;
-            have = account.PlayerAssetMap[item];
-        }
-        int exceptions = EngineHost.Exceptions.Count;
-
-        // Where the land's batch is ready, its harvest (job 10's taps): its next batch grows; the
-        // next login brings the event that the server pushes on such a land.
-        if (finish <= DateTime.UtcNow)
-        {
-            ToLands();
-            mClient.TapWhenShown("SkyIsle_LandSkyIsle/SubListener");
-            mClient.RunUntil(() => Player.Instance.GetLandData(land.LandIndex).RemainProduce != produce, "the harvest");
-            mClient.ToWorldMap();
-        }
-        LogInAgain();
+        int stageId = (int)stage.ID, gold = (int)M2TableDB.Item.GetDataByNAME("RUBIT_01").ID;
         LandEventStageCln landEvent;
-        int clearCount;
+        int clearCount, have;
         lock (account)
         {
             landEvent = account.LandEvent;
             clearCount = landEvent.ClearCount;
+            have = account.PlayerAssetMap[gold];
             Assert.Equal(land.LandId, landEvent.LandId);
             Assert.Equal(LandEventStageType.MONSTER, landEvent.Type);
+            Assert.False(landEvent.Clear);
         }
         Assert.True(Player.Instance.GetLandData(land.LandIndex).HasLandEvent());
+        int exceptions = EngineHost.Exceptions.Count;
 
-        // The lands again: the land's event opens its party setting.
+        // The lands: the land's event opens its party setting.
         ToLands();
-        mClient.TapWhenShown("SkyIsle_LandSkyIsle/SubListener");
+        mClient.TapWhenShown("SkyIsle_LandSkyIsle/SubListener #1");
         mClient.WaitForTop(UIPageKind.Page_PartySetting);
 
         var page = M2.UI.GetCurrentAdditivePage<PagePartySetting>();
@@ -209,6 +190,7 @@ public class SweepJobTests
         {
             Assert.Equal(clearCount - 1, landEvent.ClearCount);
             Assert.False(landEvent.Clear);
+            Assert.Equal(have + M2TableDB.Land_Event.GetDataByLEVELTYPEPair(landEvent.LandEventLevel, landEvent.Type.ToString()).RUBIT_STAR3, account.PlayerAssetMap[gold]);
         }
 
         // The result page loads the event again: its clears left, its retry offered.
@@ -218,16 +200,12 @@ public class SweepJobTests
         Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
         mClient.ToWorldMap();
 
-        // The account as the other tests know it: its land's batch and its event as they were, no
-        // clear of its stage, taken at a login.
+        // The account as the other tests know it: the event's clears and the gold as they were,
+        // no clear of its stage, taken at a login.
         lock (account)
         {
-            land.CurrProduce = produce;
-            land.ProduceFinishTime = finish;
-            account.PlayerAssetMap[item] = have;
-            account.LandEvent = before;
-            if (before != null)
-                before.ClearCount = beforeClears;
+            landEvent.ClearCount = clearCount;
+            account.PlayerAssetMap[gold] = have;
             account.StageHistoryList.RemoveAll(h => h.StageId == stageId);
         }
         LogInAgain();
