@@ -154,6 +154,10 @@ public class PveEventJobTests
         Assert.Equal(keys - (int)stage.COST_NUM, Player.Instance.GetEventKeyCurrentCount(stage.COST_NAME));
         lock (account)
             Assert.Equal(keyAmount - (int)stage.COST_NUM, key.Amount);
+        // The boss stands on its spawn data's monster point from the start, the stage's goal.
+        var bossEvent = WorldMgr.Instance.SpawnData.SpawnPoints.Where(p => p.Kind == SpawnPointKind.MONSTER)
+            .SelectMany(p => p.SpawnEvents).First(e => e.Type == SpawnEventType.NONE_EVENT);
+        mClient.RunUntil(() => LevelController.Instance.GetActiveEnemyList().Any(e => e.IsBoss && ((M2Monster)e).TableName == bossEvent.SpawnInstances[0].Name), "the boss in the battle");
         mClient.WaitForPage(UIPageKind.Page_BattleZone_World_Boss_Result, 30 * 60);
         lock (account)
         {
