@@ -61,20 +61,6 @@ public class AccountJobTests
         return standard;
     }
 
-    /// <summary>The creation page's taps: the celestial faction, the looks, the class, the name, create and yes.</summary>
-    void CreateCharacter(string name)
-    {
-        mClient.WaitForPage(UIPageKind.Page_CreatePc_Main);
-        mClient.Tap("PageCreatePc/FactionSelect_Celestial");
-        mClient.TapWhenShown("PageCreatePc/NextListener");
-        mClient.Tap("PageCreatePc/NextListener");
-        mClient.Tap("PageCreatePc/NextListener");
-        mClient.Type("PageCreatePc/NameInput", name);
-        mClient.Tap("PageCreatePc/CreatePcListener");
-        mClient.TapWhenShown("SystemDialog/PositiveListener");
-        mClient.RunUntil(() => User.Instance.HasServerData && Player.Instance.Name == name, "the new character's login");
-    }
-
     /// <summary>
     /// A new character's lobby tutorial (Tutorial 200, 201): each step's narrator line, tapped away.
     /// </summary>
@@ -183,7 +169,7 @@ public class AccountJobTests
         int exceptions = EngineHost.Exceptions.Count;
 
         Account standard = ToANewAccount();
-        CreateCharacter("Newcomer");
+        mClient.CreateCharacter("Newcomer");
 
         Account account = mClient.Servers.Account;
         Assert.Equal("Newcomer", Player.Instance.Name);
@@ -207,7 +193,7 @@ public class AccountJobTests
         // creation page, which marks the prologue done.
         Account standard = ToANewAccount();
         Assert.True(User.Instance.IsClearTutorialStage);
-        CreateCharacter("Learner");
+        mClient.CreateCharacter("Learner");
         WaitForWorldMap();
 
         // The lobby tutorial's steps, each a narrator's line the player taps away, each started
@@ -272,7 +258,7 @@ public class AccountJobTests
         // A character that is no guild master deletes the account: the code typed, delete, yes
         // (CGDeleteUserReq), and back to the title; the stand-in's account has no character left.
         Account standard = ToANewAccount();
-        CreateCharacter("Leaver");
+        mClient.CreateCharacter("Leaver");
         WaitForWorldMap();
         PlayTheLobbyTutorial();
         exceptions = EngineHost.Exceptions.Count;

@@ -118,6 +118,20 @@ public class ClientFixture : IDisposable
         }
     }
 
+    /// <summary>The creation page's taps: the celestial faction, the looks, the class, the name, create and yes.</summary>
+    public void CreateCharacter(string name)
+    {
+        WaitForPage(UIPageKind.Page_CreatePc_Main);
+        Tap("PageCreatePc/FactionSelect_Celestial");
+        TapWhenShown("PageCreatePc/NextListener");
+        Tap("PageCreatePc/NextListener");
+        Tap("PageCreatePc/NextListener");
+        Type("PageCreatePc/NameInput", name);
+        Tap("PageCreatePc/CreatePcListener");
+        TapWhenShown("SystemDialog/PositiveListener");
+        RunUntil(() => User.Instance.HasServerData && Player.Instance.Name == name, "the new character's login", 30 * 60);
+    }
+
     /// <summary>The phone's back key, then a frame.</summary>
     public void Back()
     {

@@ -112,14 +112,7 @@ public class GuildJobTests
         mClient.Servers.Account = new Account(false);
         mClient.Tap("UITitle/BackgroundListener");
         mClient.RunUntil(() => M2.UI.GetCurrentPageKind() == UIPageKind.Page_CreatePc_Main, "the prologue's creation page", 30 * 60);
-        mClient.Tap("PageCreatePc/FactionSelect_Celestial");
-        mClient.TapWhenShown("PageCreatePc/NextListener");
-        mClient.Tap("PageCreatePc/NextListener");
-        mClient.Tap("PageCreatePc/NextListener");
-        mClient.Type("PageCreatePc/NameInput", name);
-        mClient.Tap("PageCreatePc/CreatePcListener");
-        mClient.TapWhenShown("SystemDialog/PositiveListener");
-        mClient.RunUntil(() => User.Instance.HasServerData && Player.Instance.Name == name, "the new character's login", 30 * 60);
+        mClient.CreateCharacter(name);
         TutorialSystem tutorials = GameManager.Instance.TutorialSystem;
         foreach (int step in new[] { 200, 201 })
         {
