@@ -224,24 +224,17 @@ namespace M2Servers
         {
             var answer = new GCStartRankRobAnsPacket { StageId = request.StageId };
             var stage = DesignTables.Row("Stage", "ID", request.StageId);
-            int keyId = stage != null ? DesignTables.Int("Item", "NAME", stage["COST_NAME"], "ID") : 0;
-            int cost = stage != null ? (int)stage["COST_NUM"] : 0;
             var target = RankRobList(account).FirstOrDefault(t => t.Rank == request.TargetRank && t.PcData.Id != account.PcId);
-            RechargeAsset key;
+            var results = new List<PacketBase>();
             if (stage == null || target == null)
                 answer.ErrorCode = ContentsErrorCode.INVALID_NPC_ID;
-            else if (!account.RechargeAssetMap.TryGetValue(keyId, out key) || key.Amount < cost)
-                answer.ErrorCode = ContentsErrorCode.NOT_ENOUGH_ITEM;
-            else
+            else if ((answer.ErrorCode = SpendStageCost(account, stage, results)) == ContentsErrorCode.SUCCESS)
             {
-                key.Amount -= cost;
-                key.UtcTime = DateTime.UtcNow;
-                answer.ErrorCode = ContentsErrorCode.SUCCESS;
                 mRankRobTargetRank = target.Rank;
                 answer.AsyncBattlePlayerInfoList = AsyncBattlePlayers(account, account.DeckId.NpcIdList, target.PcData);
-                return new List<PacketBase> { new GCDungeonKeyNotifyPacket { KeyItemId = keyId, RechargeAsset = key }, answer };
             }
-            return new List<PacketBase> { answer };
+            results.Add(answer);
+            return results;
         }
 
         /// <summary>

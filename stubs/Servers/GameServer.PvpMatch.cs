@@ -59,25 +59,17 @@ namespace M2Servers
         {
             var answer = new GCStartAsyncPvpAnsPacket { StageId = request.StageId };
             var stage = DesignTables.Row("Stage", "ID", request.StageId);
-            int keyId = stage != null ? DesignTables.Int("Item", "NAME", stage["COST_NAME"], "ID") : 0;
-            int cost = stage != null ? (int)stage["COST_NUM"] : 0;
             var target = account.OtherPcList.OrderBy(o => System.Math.Abs(o.RepresentClassLevel - account.PcClass.Level)).FirstOrDefault();
-            RechargeAsset key;
+            var results = new List<PacketBase>();
             if (stage == null || target == null)
                 answer.ErrorCode = ContentsErrorCode.INVALID_STAGE_ID;
-            else if (!account.RechargeAssetMap.TryGetValue(keyId, out key) || key.Amount < cost)
-                answer.ErrorCode = ContentsErrorCode.NOT_ENOUGH_ITEM;
-            else
+            else if ((answer.ErrorCode = SpendStageCost(account, stage, results)) == ContentsErrorCode.SUCCESS)
             {
-                key.Amount -= cost;
-                key.UtcTime = System.DateTime.UtcNow;
-                var pc = RankedPc(account, target.Id);
                 mAsyncPvpStageId = request.StageId;
-                answer.ErrorCode = ContentsErrorCode.SUCCESS;
-                answer.AsyncBattlePlayerInfoList = AsyncBattlePlayers(account, request.NpcIdList ?? new List<long>(), pc);
-                return new List<PacketBase> { new GCDungeonKeyNotifyPacket { KeyItemId = keyId, RechargeAsset = key }, answer };
+                answer.AsyncBattlePlayerInfoList = AsyncBattlePlayers(account, request.NpcIdList ?? new List<long>(), RankedPc(account, target.Id));
             }
-            return new List<PacketBase> { answer };
+            results.Add(answer);
+            return results;
         }
 
         /// <summary>
