@@ -148,7 +148,8 @@ namespace M2Servers
                 results.Add(Ranking(account, packet));
             }
             else if (packet is CGSearchFriendReqPacket || packet is CGFriendRecommendListReqPacket || packet is CGRequestFriendReqPacket
-                     || packet is CGApprovalFriendReqPacket || packet is CGRefuseFriendReqPacket || packet is CGSearchWhisperUserReqPacket)
+                     || packet is CGApprovalFriendReqPacket || packet is CGRefuseFriendReqPacket || packet is CGSearchWhisperUserReqPacket
+                     || packet is CGGiveFriendShipPointReqPacket || packet is CGGiveAllFriendShipPointReqPacket)
             {
                 results.AddRange(Friends(account, packet));
             }
@@ -554,7 +555,10 @@ namespace M2Servers
         /// <summary>
         /// Friends among the other characters of the server: found by name (ten a page; a whisper
         /// partner by the whole name) or recommended (those not yet friends), asked (kept as a
-        /// request), and the requests of others approved (a friend then) or refused.
+        /// request), the requests of others approved (a friend then) or refused, and friendship
+        /// points given to a friend, or to all (each friend given to answered with its time): once
+        /// a day, the gift's time kept with the friend (a gift before the day's reset after it is
+        /// refused).
         /// </summary>
         IEnumerable<PacketBase> Friends(Account account, PacketBase request)
         {
@@ -588,6 +592,25 @@ namespace M2Servers
                 foreach (var answer in answers.OfType<GCFriendRecommendListAnsPacket>())
                     answer.RecommendList = recommended;
             }
+            else if (request is CGGiveFriendShipPointReqPacket)
+            {
+                FriendData friend;
+                long id = ((CGGiveFriendShipPointReqPacket)request).FriendId;
+                if (!account.FriendDataMap.TryGetValue(id, out friend))
+                    error = ContentsErrorCode.FRIEND_TARGET_NOT_FOUND;
+                else if (!GiveFriendShipPoint(friend))
+                    error = ContentsErrorCode.INVALID_GIFT_COOL_TIME;
+                foreach (var answer in answers.OfType<GCGiveFriendShipPointAnsPacket>())
+                    answer.LastUpdateFriendShipPointTime = friend != null ? friend.LastUpdateFriendShipPointTime : DateTime.MinValue;
+            }
+            else if (request is CGGiveAllFriendShipPointReqPacket)
+            {
+                var given = account.FriendDataMap.Values.Where(GiveFriendShipPoint).Select(f => new KeyValuePair<long, DateTime>(f.Id, f.LastUpdateFriendShipPointTime)).ToList();
+                if (given.Count == 0)
+                    error = ContentsErrorCode.INVALID_GIFT_COOL_TIME;
+                foreach (var answer in answers.OfType<GCGiveAllFriendShipPointAnsPacket>())
+                    answer.ReceiveList = given;
+            }
             else if (request is CGRequestFriendReqPacket)
             {
                 if (account.FriendDataMap.ContainsKey(target))
@@ -616,6 +639,23 @@ namespace M2Servers
             foreach (var answer in answers)
                 Packets.Set(answer, "ErrorCode", error);
             return answers;
+        }
+
+        /// <summary>
+        /// Friendship points given to a friend now, its time kept; false (nothing given) before the
+        /// day's reset after its last gift: the next 03:00 of the server's day (UTC, as the login's
+        /// UtcGapHour 0 tells the client's TimeUtil).
+        /// </summary>
+        static bool GiveFriendShipPoint(FriendData friend)
+        {
+            DateTime now = DateTime.UtcNow, last = friend.LastUpdateFriendShipPointTime;
+            DateTime reset = last.Date.AddHours(3);
+            if (reset < last)
+                reset = reset.AddDays(1);
+            if (now < reset)
+                return false;
+            friend.LastUpdateFriendShipPointTime = now;
+            return true;
         }
 
         /// <summary>

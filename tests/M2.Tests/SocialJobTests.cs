@@ -60,7 +60,8 @@ public class SocialJobTests
     }
 
     // Job 32: the friend list, a request of another approved, a character found by name and asked,
-    // a friend deleted.
+    // friendship points given to the friend (timed now, in the account too) and to all (the new
+    // friend only: the friend's second gift before the day's reset refused), a friend deleted.
     [Fact]
     public void FriendsAreListedApprovedRequestedAndDeleted()
     {
@@ -88,6 +89,19 @@ public class SocialJobTests
         Assert.Contains(2702L, account.RequestFriendList);
 
         mClient.Tap("PageFriend/FriendListTab/EventListener");
+        var friend = Player.Instance.GetFriendDataByDbId(2002);
+        mClient.RunUntil(() => Label("Friend" + FriendRow("Stand-in Friend") + "/BundleData/UserInfo/NameOnly") != null, "the friend's row");
+        mClient.TapWhenShown("Friend" + FriendRow("Stand-in Friend") + "/BundleData/GiveFriendPointListener");
+        mClient.RunUntil(() => friend.LastUpdateFriendShipPointTime > System.DateTime.MinValue, "the friend's gift");
+        System.DateTime given = account.FriendDataMap[2002].LastUpdateFriendShipPointTime;
+        Assert.Equal(given, friend.LastUpdateFriendShipPointTime);
+        Assert.True(given > System.DateTime.UtcNow.AddMinutes(-1));
+        mClient.Tap("PageFriend/AllGiveFriendPointListener");
+        mClient.RunUntil(() => Player.Instance.GetFriendDataByDbId(2701).LastUpdateFriendShipPointTime > System.DateTime.MinValue, "the new friend's gift");
+        Assert.Equal(account.FriendDataMap[2701].LastUpdateFriendShipPointTime, Player.Instance.GetFriendDataByDbId(2701).LastUpdateFriendShipPointTime);
+        Assert.Equal(given, account.FriendDataMap[2002].LastUpdateFriendShipPointTime);
+        Assert.Equal(given, friend.LastUpdateFriendShipPointTime);
+
         mClient.Tap("PageFriend/DeleteListener");
         mClient.RunUntil(() => Label("Friend0/BundleData/UserInfo/NameOnly") == "StandinGuest", "the new friend listed first");
         mClient.Tap("Friend0/BundleData/DeleteListener");
@@ -108,7 +122,19 @@ public class SocialJobTests
         // The account as the other tests know it.
         account.RequestFriendList.Remove(2702);
         account.ApprovalFriendDataMap.Add(2701, account.OtherPcList.First(p => p.Id == 2701));
+        account.ApprovalFriendDataMap[2701].LastUpdateFriendShipPointTime = System.DateTime.MinValue;
         mClient.ToWorldMap();
+    }
+
+    /// <summary>The friend list's row that shows the name (-1: none).</summary>
+    static int FriendRow(string name)
+    {
+        for (int row = 0; ClientHost.Find("Friend" + row) != null; row++)
+        {
+            if (Label("Friend" + row + "/BundleData/UserInfo/NameOnly") == name)
+                return row;
+        }
+        return -1;
     }
 
     // Job 33 (with a guild): the town's guild button asks for the player's guild and opens its
