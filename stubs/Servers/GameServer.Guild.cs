@@ -3,10 +3,12 @@
 // joined), the server's other guilds found by name or recommended and looked at, a join asked
 // (the guild's master, another character of the server, accepts it at once: the character is a
 // member), a guild created for its cost with the character as its master, a member's leave,
-// the members' help requests helped, the hero the character shares with its guild, the
-// donations that raise the guild's skills, and the guild war (its schedule is the client's
-// Guild_War_Event row): the character's guild against the server's other guild, on the
-// Guild_War_Stage places.
+// a member kicked by the master, the guild of one dismissed by its master, its introduction and
+// notice kept, the members' help requests helped (the master's badge while one is open), the
+// guilds' and members' combat power as the rankings count it, the hero the character shares
+// with its guild, the donations that raise the guild's skills (and the donor's contribution),
+// and the guild war (its schedule is the client's Guild_War_Event row): the character's guild
+// against the server's other guild, on the Guild_War_Stage places.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -25,6 +27,9 @@ namespace M2Servers
         /// </summary>
         List<PacketBase> GuildAnswers(Account account, PacketBase packet)
         {
+            // The guild's answers carry the guilds' and members' combat power as the rankings count it.
+            if (packet.GetType().Name.StartsWith("CGGuild") || packet is CGMyGuildGetInfoReqPacket || packet is CGGetHelpLandListReqPacket)
+                CountGuildPowers(account);
             if (packet is CGMyGuildGetInfoReqPacket)
             {
                 var answer = (GCMyGuildGetInfoAnsPacket)Packets.Answer(typeof(GCMyGuildGetInfoAnsPacket), account, packet);
@@ -98,6 +103,61 @@ namespace M2Servers
                 else
                     SetGuild(account, null, GuildPosition.NONE);
                 return new List<PacketBase> { answer };
+            }
+            if (packet is CGGuildKickReqPacket)
+            {
+                // A member put out of the guild by its master (its help request with it).
+                var request = (CGGuildKickReqPacket)packet;
+                var answer = new GCGuildKickAnsPacket();
+                var member = account.MemberList.FirstOrDefault(m => m.Id == request.KickPcId && m.Id != account.PcId);
+                if (account.Guild == null)
+                    answer.ErrorCode = ContentsErrorCode.GUILD_NOT_JOINED;
+                else if (account.Guild.MasterPcId != account.PcId)
+                    answer.ErrorCode = ContentsErrorCode.NO_AUTHORITY_KICK_MEMBER;
+                else if (member == null)
+                    answer.ErrorCode = ContentsErrorCode.INVALID_ARGUMENT;
+                else
+                {
+                    account.MemberList.Remove(member);
+                    account.GuildHelpRequests.Remove(member.Id);
+                    account.Guild.CurrentMemberCount = (short)account.MemberList.Count;
+                }
+                return new List<PacketBase> { answer };
+            }
+            if (packet is CGGuildDismissReqPacket)
+            {
+                // The master's guild of one is no more: the character in no guild (the guild's
+                // texts gone with it).
+                var answer = new GCGuildDismissAnsPacket();
+                var guild = account.Guild;
+                if (guild == null)
+                    answer.ErrorCode = ContentsErrorCode.GUILD_NOT_JOINED;
+                else if (guild.MasterPcId != account.PcId || account.MemberList.Count > 1)
+                    answer.ErrorCode = ContentsErrorCode.NO_AUTHORITY_DISMISS_GUILD;
+                else
+                {
+                    SetGuild(account, null, GuildPosition.NONE);
+                    account.GuildIntro = account.GuildNotice = string.Empty;
+                }
+                return new List<PacketBase> { answer };
+            }
+            if (packet is CGGuildUpdateIntroReqPacket || packet is CGGuildUpdateNoticeReqPacket)
+            {
+                // The guild's introduction or notice, by its master, kept (the guild's info carries them).
+                var answer = Packets.Answer(AnswerTypes(packet).First(), account, packet);
+                if (account.Guild == null || account.Guild.MasterPcId != account.PcId)
+                    Packets.Set(answer, "ErrorCode", ContentsErrorCode.NO_AUTHORITY_UPDATE_GUILD_INTRO);
+                else if (packet is CGGuildUpdateIntroReqPacket)
+                    account.GuildIntro = ((CGGuildUpdateIntroReqPacket)packet).Introduce ?? string.Empty;
+                else
+                    account.GuildNotice = ((CGGuildUpdateNoticeReqPacket)packet).NoticeMessage ?? string.Empty;
+                return new List<PacketBase> { answer };
+            }
+            if (packet is CGGuildNewMarkReqPacket)
+            {
+                // The master's badges: a member's help request open; no one asks to join (the
+                // account keeps no such request).
+                return new List<PacketBase> { new GCGuildNewMarkAnsPacket { Help = account.MemberList.Any(m => m.Id != account.PcId && account.GuildHelpRequests.Contains(m.Id)) } };
             }
             if (packet is CGGetHelpLandListReqPacket)
                 return new List<PacketBase> { new GCGetHelpLandListAnsPacket { TargetList = account.MemberList.Where(m => account.GuildHelpRequests.Contains(m.Id)).ToList() } };
@@ -177,7 +237,8 @@ namespace M2Servers
         /// category) to a guild skill: the Guild_Donation row of the donations made so far costs its
         /// RUBIT, FOOD or RESOURCE of the item category asked; the skill's donations reach its
         /// Guild_Skill_Level_Up LV_COUNT of the next level: a level up, up to the skill's top (its
-        /// Skill_Level_Up_Type LV_VALUEs before the first 0, and one).
+        /// Skill_Level_Up_Type LV_VALUEs before the first 0, and one); the donor gains the row's
+        /// CONTRIBUTION_POINT in the guild.
         /// </summary>
         List<PacketBase> DonateSkill(Account account, CGGuildDonateSkillReqPacket request)
         {
@@ -203,6 +264,7 @@ namespace M2Servers
                 return new List<PacketBase> { answer };
 
             account.PlayerAssetMap[donation] = left - 1;
+            account.MemberList.First(m => m.Id == account.PcId).ContributionPoint += (int)row["CONTRIBUTION_POINT"];
             var skill = skills[request.SkillNo];
             skill.Exp++;
             if (skill.Exp >= DesignTables.Int("Guild_Skill_Level_Up", "NAME", guildSkill["SKILL_LEVEL_UP"], "LV_COUNT" + (skill.Level + 1)))
@@ -237,6 +299,23 @@ namespace M2Servers
         static int ItemOf(ItemCategory category)
         {
             return DesignTables.Rows("Item").Where(r => (string)r["CATEGORY"] == category.ToString()).Select(r => (int)r["ID"]).FirstOrDefault();
+        }
+
+        /// <summary>
+        /// The combat power of the guilds' members and of the guilds, as the rankings count it: a
+        /// member's as the user rankings give it (RankedPcs), else its class's at its level; a
+        /// guild's the sum of its members'.
+        /// </summary>
+        static void CountGuildPowers(Account account)
+        {
+            var powers = RankedPcs(account, false).ToDictionary(pc => pc.Id, pc => pc.CombatPower);
+            foreach (var guild in AllGuilds(account))
+            {
+                var members = guild == account.Guild ? account.MemberList : account.OtherGuilds[guild.GuildId];
+                foreach (var member in members)
+                    member.CombatPower = powers.ContainsKey(member.Id) ? powers[member.Id] : CombatPower("PC_Class", member.RepresentClassId, member.RepresentClassLevel, null);
+                guild.GuildTotalCombatPower = members.Sum(m => (long)m.CombatPower);
+            }
         }
 
         static IEnumerable<GuildInfo> AllGuilds(Account account)

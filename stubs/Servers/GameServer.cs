@@ -678,15 +678,8 @@ namespace M2Servers
             var guilds = new List<BaseGuildRankData>();
             if (guildType != null)
             {
-                var infos = new List<KeyValuePair<GuildInfo, List<GuildMemberInfo>>>();
-                if (account.Guild != null)
-                    infos.Add(new KeyValuePair<GuildInfo, List<GuildMemberInfo>>(account.Guild, account.MemberList));
-                infos.AddRange(account.OtherGuildList.Where(g => account.Guild == null || g.GuildId != account.Guild.GuildId)
-                    .Select(g => new KeyValuePair<GuildInfo, List<GuildMemberInfo>>(g, account.OtherGuilds[g.GuildId])));
-                // A member's combat power as the user rankings give it, else its class's at its level.
-                var powers = pcs.ToDictionary(pc => pc.Id, pc => (long)pc.CombatPower);
-                Func<GuildMemberInfo, long> power = m => powers.ContainsKey(m.Id) ? powers[m.Id] : CombatPower("PC_Class", m.RepresentClassId, m.RepresentClassLevel, null);
-                foreach (var info in infos.OrderByDescending(i => i.Value.Sum(power)))
+                CountGuildPowers(account);
+                foreach (var info in AllGuilds(account).OrderByDescending(g => g.GuildTotalCombatPower))
                 {
                     BaseGuildRankData guild;
                     switch (guildType.Value)
@@ -695,12 +688,12 @@ namespace M2Servers
                         case GuildRankType.BATTLE_FIELD: guild = new GuildBattleFieldRankData(); break;
                         case GuildRankType.CELESTIAL:
                         case GuildRankType.DEMONIC: guild = new GuildWarRankData(); break;
-                        default: guild = new GuildCombatPowerRankData { TotalCombatPower = info.Value.Sum(power) }; break;
+                        default: guild = new GuildCombatPowerRankData { TotalCombatPower = info.GuildTotalCombatPower }; break;
                     }
-                    Packets.Fill(guild, info.Key);
+                    Packets.Fill(guild, info);
                     guild.Rank = guilds.Count + 1;
-                    guild.GuildMasterName = info.Key.MasterCharacterName;
-                    guild.CurrentGuildMemberCount = info.Value.Count;
+                    guild.GuildMasterName = info.MasterCharacterName;
+                    guild.CurrentGuildMemberCount = info.CurrentMemberCount;
                     guild.MaxGuildMemberCount = DesignTables.Int("SharedConfig", "NAME", "GUILD_MEMBER_COUNT", "INTVALUE");
                     guilds.Add(guild);
                 }

@@ -47,7 +47,9 @@ public class GuildJobTests
     // started with --no-character hold it) has no guild: the town's guild button opens the search,
     // the rival's guild is found by name and asked to join, and its master accepts (the character a
     // member); the character leaves it from the guild log page, and creates a guild of its own for
-    // GUILD_CREATE_COST points. Back to the standard account afterwards.
+    // GUILD_CREATE_COST points, which it dismisses, its only member, from the guild log page (no
+    // guild in the account either: the next guild tap opens the search). Back to the standard
+    // account afterwards.
     [Fact]
     public void WithoutAGuildJoinLeaveAndCreate()
     {
@@ -93,6 +95,20 @@ public class GuildJobTests
         Assert.Equal("NewGuild", account.Guild.GuildName);
         Assert.Equal(account.PcId, account.Guild.MasterPcId);
         Assert.Equal(points - M2SharedConfig.Instance.GUILD_CREATE_COST, account.PlayerAssetMap[Points]);
+
+        mClient.Tap("PageTown/GuildListener");
+        mClient.WaitForTop(UIPageKind.Page_Guild);
+        mClient.RunUntil(() => Label("PageGuild/GuildInfo/GuildName") == "NewGuild", "the new guild's info");
+        mClient.Tap("PageGuild/GuildInfo/GuildLogListener");
+        mClient.WaitForTop(UIPageKind.Page_Guild_Log);
+        mClient.Tap("PageGuildLog/DissmissGuildListener");
+        TapDialog("GUILD_TEXT_ASKDISMISS");
+        mClient.RunUntil(() => Player.Instance.GuildId == 0 && M2.UI.GetAdditivePageCount() == 0, "the guild dismissed");
+        Assert.Null(account.Guild);
+        Assert.Equal(0, account.UserData.PcData.GuildId);
+        mClient.Tap("PageTown/GuildListener");
+        mClient.WaitForTop(UIPageKind.Page_Guild);
+        mClient.RunUntil(() => ClientHost.Find("PageGuild/GuildSearch") != null, "the search, without a guild");
         Assert.Equal(exceptions, EngineHost.Exceptions.Count);
 
         mClient.ToWorldMap();
@@ -136,15 +152,20 @@ public class GuildJobTests
 
     // Job 34 (guild skills): the guild page's skill tab shows the guild's skills (the Guild_Skill
     // rows); a skill's icon opens its level-up page, and one of the day's donations (gold, the first
-    // Guild_Donation row's) raises it a level (its LV_COUNT1 reached), in the account too.
+    // Guild_Donation row's) raises it a level (its LV_COUNT1 reached) and gives the character the
+    // row's CONTRIBUTION_POINT in the guild, in the account too.
     [Fact]
     public void AGuildSkillIsRaisedByADonation()
     {
         const int Donations = (int)ItemCategory.REMAIN_DONATE;
         var account = mClient.Servers.Account;
-        int gold;
+        int gold, contribution;
+        var me = account.MemberList.First(m => m.Id == account.PcId);
         lock (account)
+        {
             gold = account.PlayerAssetMap[Gold];
+            contribution = me.ContributionPoint;
+        }
         mClient.ToTown();
         int exceptions = EngineHost.Exceptions.Count;
 
@@ -163,6 +184,7 @@ public class GuildJobTests
             Assert.Equal(1, account.GuildSkillValue.LvExpList[0].Level);
             Assert.Equal(2, account.PlayerAssetMap[Donations]);
             Assert.Equal(gold - 100, account.PlayerAssetMap[Gold]);
+            Assert.Equal(contribution + M2TableDB.Guild_Donation.GetDataByCOUNT(1).CONTRIBUTION_POINT, me.ContributionPoint);
         }
         Assert.Equal(2, Player.Instance.GetAsset(ItemCategory.REMAIN_DONATE));
         Assert.Equal(gold - 100, Player.Instance.GetAsset(Gold));
@@ -174,6 +196,7 @@ public class GuildJobTests
             account.GuildSkillValue.LvExpList[0] = new LvExp();
             account.PlayerAssetMap[Donations] = 3;
             account.PlayerAssetMap[Gold] = gold;
+            me.ContributionPoint = contribution;
         }
         Player.Instance.SetGuildSkillLevel(new GuildSkillValue { LvExpList = { new LvExp() } });
         Player.Instance.SetAsset(ItemCategory.REMAIN_DONATE, 3);
@@ -245,7 +268,8 @@ public class GuildJobTests
     }
 
     // Job 34 (the guild help): in the guild's community tab, a member's request for help is listed
-    // and helped (gone from the list, on the server too).
+    // (the member's combat power as the rankings count it) and helped (gone from the list, on the
+    // server too); a member's open request shows on the town's guild badge (the master's).
     [Fact]
     public void AGuildMembersHelpRequestIsHelped()
     {
@@ -258,13 +282,83 @@ public class GuildJobTests
         mClient.WaitForTop(UIPageKind.Page_Guild);
         mClient.Tap("PageGuild/Community/EventListener");
         mClient.RunUntil(() => Player.Instance.HelpGuildRequestList.Count == 1 && Label("HelpRecyclingContent/Help0/BundleData/UserInfo/Name") == member.Name, "the help request listed");
+        Assert.True(member.CombatPower > 0);
+        Assert.Equal(member.CombatPower, (int)Player.Instance.HelpGuildRequestList[0].CombatPower);
         mClient.Tap("HelpRecyclingContent/Help0/BundleData/SupportListener");
         mClient.RunUntil(() => M2.UI.GetCurrentAdditivePage<PageGuild>().GuildSubTab.GuildHelp.HelpRequestList.Count == 0, "the request helped");
         Assert.Empty(account.GuildHelpRequests);
-        Assert.Equal(exceptions, EngineHost.Exceptions.Count);
+        Assert.False(IndicatorMgr.Instance.HasNotHelpedMember);
 
-        // The member's request again, as the other tests know the account.
-        account.GuildHelpRequests.Add(member.Id);
+        // The member's request again, as the other tests know the account: the town's guild badge
+        // shows it at the next visit.
+        lock (account)
+            account.GuildHelpRequests.Add(member.Id);
+        mClient.ToWorldMap();
+        mClient.ToTown();
+        mClient.RunUntil(() => IndicatorMgr.Instance.HasNotHelpedMember, "the guild's help badge");
+        Assert.Equal(exceptions, EngineHost.Exceptions.Count);
+        mClient.ToWorldMap();
+    }
+
+    // Job 33 (the master's guild info): the info page lists the guild's members, each with its
+    // combat power as the rankings count it, the guild's total their sum; the master's edit
+    // buttons change the introduction and the notice (PageInput), kept in the account (the page
+    // asked anew shows them); a member kicked from its row leaves the account's guild. The
+    // member back afterwards, as the other tests know the guild.
+    [Fact]
+    public void TheMasterKeepsTheGuildsTextsAndKicksAMember()
+    {
+        var account = mClient.Servers.Account;
+        var member = account.MemberList.First(m => m.Id != account.PcId);
+        bool asked = account.GuildHelpRequests.Contains(member.Id);
+        mClient.ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+
+        mClient.Tap("PageTown/GuildListener");
+        mClient.WaitForTop(UIPageKind.Page_Guild);
+        UIGuildInfo info = M2.UI.GetCurrentAdditivePage<PageGuild>().GuildInfo;
+        mClient.RunUntil(() => info.GuildRoot.activeSelf && info.MemberList.Count == 2
+                               && Label("MemberRecyclingContent/Member" + info.MemberList.FindIndex(m => m.Id == member.Id) + "/BundleData/Member/Name") == member.Name, "the guild's members listed");
+        var mine = info.MemberList.Single(m => m.Id == account.PcId);
+        Assert.Equal(Player.Instance.GetPcClassDataByDbId(account.PcClass.Id).GetCombatPower(), (int)mine.CombatPower);
+        Assert.Equal(info.MemberList.Sum(m => (long)(int)m.CombatPower), (long)info.GetGuildInfo.GuildTotalCombatPower);
+        Assert.Equal(account.Guild.GuildTotalCombatPower, (long)info.GetGuildInfo.GuildTotalCombatPower);
+
+        mClient.Tap("PageGuild/GuildInfo/IntroduceEditListener");
+        mClient.WaitForTop(UIPageKind.Page_Input);
+        mClient.Type("PageInput/MessageInput", "OUR INTRO");
+        mClient.Tap("PageInput/SendListener");
+        mClient.RunUntil(() => M2.UI.GetCurrentAdditivePageKind() == UIPageKind.Page_Guild && Label("PageGuild/GuildInfo/GuildIntoduceLabel") == "OUR INTRO", "the introduction changed");
+        mClient.Tap("PageGuild/GuildInfo/NoticeEditListener");
+        mClient.WaitForTop(UIPageKind.Page_Input);
+        mClient.Type("PageInput/MessageInput", "OUR NOTICE");
+        mClient.Tap("PageInput/SendListener");
+        mClient.RunUntil(() => M2.UI.GetCurrentAdditivePageKind() == UIPageKind.Page_Guild && Label("PageGuild/GuildInfo/GuildNoticeLabel") == "OUR NOTICE", "the notice changed");
+        Assert.Equal("OUR INTRO", account.GuildIntro);
+        Assert.Equal("OUR NOTICE", account.GuildNotice);
+        mClient.Back();
+        mClient.RunUntil(() => M2.UI.GetAdditivePageCount() == 0, "the guild page closed");
+        mClient.Tap("PageTown/GuildListener");
+        mClient.WaitForTop(UIPageKind.Page_Guild);
+        info = M2.UI.GetCurrentAdditivePage<PageGuild>().GuildInfo;
+        mClient.RunUntil(() => info.GuildRoot.activeSelf && Label("PageGuild/GuildInfo/GuildIntoduceLabel") == "OUR INTRO" && Label("PageGuild/GuildInfo/GuildNoticeLabel") == "OUR NOTICE", "the texts asked anew");
+
+        mClient.Tap("MemberRecyclingContent/Member" + info.MemberList.FindIndex(m => m.Id == member.Id) + "/BundleData/KickListener");
+        TapDialog("GUILD_TEXT_ASKKICK");
+        mClient.RunUntil(() => info.MemberList.Count == 1 && info.GetGuildInfo.CurrentMemberCount == 1, "the member kicked");
+        Assert.DoesNotContain(account.MemberList, m => m.Id == member.Id);
+        Assert.DoesNotContain(member.Id, account.GuildHelpRequests);
+        Assert.Equal(1, account.Guild.CurrentMemberCount);
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+
+        // The member (and its help request) back in the guild, as the other tests know it.
+        lock (account)
+        {
+            account.MemberList.Add(member);
+            account.Guild.CurrentMemberCount = 2;
+            if (asked)
+                account.GuildHelpRequests.Add(member.Id);
+        }
         mClient.ToWorldMap();
     }
 
