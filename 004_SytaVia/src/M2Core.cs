@@ -290,9 +290,9 @@ namespace SytaVia
         FriendShipPoint,    //메일 - 우정포인트
         SeasonReward,      //메일 - 시즌 보상
         Message,            // 메일 - 메시지
-        MAIL = 4,
-        FRIENDSHIP = 5,
-        REWARD = 6,
+        MAIL = 1,
+        FRIENDSHIP = 2,
+        REWARD = 3,
         ALL = 7,
         OFFICE = 8,
         POST = 9,

@@ -270,6 +270,9 @@ namespace M2Servers
             // The mail box's first tab (MAIL): a message and a mail with an equipment reward.
             MailList.Add(new MailData { MailId = 6701, Category = MailTabCategory.MAIL, ReceiverPcId = PcId, SenderPcId = friend.Id, SenderName = friend.Name, Content = "MAIL_TEXT_WELCOME", SendTime = DateTime.UtcNow, ExpireTime = DateTime.UtcNow.AddDays(7), OpenableTime = DateTime.UtcNow });
             MailList.Add(new MailData { MailId = 6702, Category = MailTabCategory.MAIL, ReceiverPcId = PcId, Content = "MAIL_TEXT_REWARD", RewardObj = new RewardEquipment { Type = RewardType.EQUIPMENT, ItemTableId = 700, ItemGrade = 1 }, SendTime = DateTime.UtcNow, ExpireTime = DateTime.UtcNow.AddDays(7), OpenableTime = DateTime.UtcNow.AddSeconds(-1) });
+            // The reward tab (REWARD): two rewards the game sent, gold (RUBIT_01) each.
+            foreach (var reward in new[] { new { Id = 9701L, Amount = 100 }, new { Id = 9702L, Amount = 50 } })
+                MailList.Add(new MailData { MailId = reward.Id, Category = MailTabCategory.REWARD, Purpose = MailPurpose.SystemMail, ReceiverPcId = PcId, Content = "MAIL_TEXT_REWARD", ItemTableId = 800, ItemAmount = (short)reward.Amount, RewardObj = new RewardItem { Type = RewardType.ITEM, ItemTableId = 800, ItemAmount = reward.Amount }, SendTime = DateTime.UtcNow, ExpireTime = DateTime.UtcNow.AddDays(7), OpenableTime = DateTime.UtcNow.AddSeconds(-2) });
 
             UserData = new UserCommonData
             {

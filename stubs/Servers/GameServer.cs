@@ -108,6 +108,9 @@ namespace M2Servers
                 var request = (CGLoadMailReqPacket)packet;
                 var answer = (GCLoadMailAnsPacket)Packets.Answer(typeof(GCLoadMailAnsPacket), account, request);
                 answer.MailList = account.MailList.Where(m => InMailTab(m, request.Category)).ToList();
+                // The mailbox tabs' counts (their badges, their receive-all buttons): the mails each holds.
+                answer.CountInfo = new[] { MailTabCategory.MAIL, MailTabCategory.FRIENDSHIP, MailTabCategory.REWARD }
+                    .Select(tab => new KeyValuePair<MailTabCategory, ushort>(tab, (ushort)account.MailList.Count(m => InMailTab(m, tab)))).ToList();
                 results.Add(answer);
             }
             else if (packet is CGAchievementObjectiveCountReqPacket)

@@ -133,19 +133,26 @@ public class SocialJobTests
         mClient.ToWorldMap();
     }
 
-    // Job 36: the mail box's list from the top bar, a message read (and taken out), a reward
-    // received as a new item.
+    // Job 36: the mail box's list from the top bar (the tabs' counts on their badges), a message
+    // read (and taken out), a reward received as a new item; the reward tab's mails all received at
+    // once (their gold given, the mails out).
     [Fact]
     public void MailIsReadAndItsRewardReceived()
     {
+        const int Gold = 800;
         var account = mClient.Servers.Account;
         Assert.True(mClient.Started, ClientFixture.State());
         int exceptions = EngineHost.Exceptions.Count;
         int items = account.EquipItemList.Count;
+        var rewards = account.MailList.Where(m => m.Category == SytaVia.MailTabCategory.REWARD).ToList();
+        int gold = account.PlayerAssetMap[Gold];
 
         mClient.Tap("TopBar/MailListener");
         mClient.WaitForTop(UIPageKind.Page_MailBox_Main);
         mClient.RunUntil(() => Player.Instance.GetMailCategoryList(SytaVia.MailTabCategory.MAIL).Count == 2, "the mail loaded");
+        PageMailBox box = M2.UI.GetCurrentAdditivePage<PageMailBox>();
+        mClient.RunUntil(() => box.MailCountLabel.text == "2" && box.RewardCountLabel.text == rewards.Count.ToString(), "the tabs' counts");
+        Assert.True(box.MailCountIcon.activeSelf && box.RewardCountIcon.activeSelf);
 
         mClient.Tap("Mail0/BundleData/ReceiveListener");
         mClient.WaitForTop(UIPageKind.Page_ReadMail);
@@ -161,8 +168,24 @@ public class SocialJobTests
         Assert.NotNull(Player.Instance.GetEquipDataByEquipItemDbId(account.EquipItemList.Last().ItemId));
         Assert.Null(Player.Instance.GetMailData(6702));
         Assert.DoesNotContain(account.MailList, m => m.MailId == 6702);
+
+        // The reward tab: its receive-all takes each of its mails' rewards.
+        mClient.Back();
+        mClient.WaitForTop(UIPageKind.Page_MailBox_Main);
+        mClient.Tap("PageMailBox/RewardTab/EventListener");
+        mClient.RunUntil(() => Player.Instance.GetMailCategoryList(SytaVia.MailTabCategory.REWARD).Count == rewards.Count, "the reward tab loaded");
+        mClient.TapWhenShown("PageMailBox/AllRecevie");
+        mClient.WaitForTop(UIPageKind.Page_RewardList);
+        Assert.Empty(Player.Instance.GetMailCategoryList(SytaVia.MailTabCategory.REWARD));
+        Assert.Equal(0, Player.Instance.GetMailCategoryCount(SytaVia.MailTabCategory.REWARD));
+        Assert.DoesNotContain(account.MailList, m => m.Category == SytaVia.MailTabCategory.REWARD);
+        Assert.Equal(gold + rewards.Sum(m => (int)m.ItemAmount), account.PlayerAssetMap[Gold]);
+        Assert.Equal(gold + rewards.Sum(m => (int)m.ItemAmount), Player.Instance.GetAsset(Gold));
         Assert.Equal(exceptions, EngineHost.Exceptions.Count);
 
+        // The gold as before, as the other tests know the account.
+        account.PlayerAssetMap[Gold] = gold;
+        Player.Instance.SetAsset(Gold, gold);
         mClient.ToWorldMap();
     }
 }
