@@ -1723,6 +1723,6 @@ namespace SytaVia
         Vote = 1,
         CommentRecomand = 1 << 2,
         VOTE = Vote,
-        NPC_COMMENT_RECOMMEND = 5,
+        NPC_COMMENT_RECOMMEND = CommentRecomand,
     }
 }

@@ -113,6 +113,8 @@ namespace M2Servers
         public long VisitPcId;
         // The outpost's channel the character stands in (0: not in the outpost).
         public long OutpostChannel;
+        // The chat's public channel the character talks in (one of those the chat stand-in runs).
+        public long PublicChannel = 1;
         // The dispatch teams out (Index the team, DispatchId the Dispatch row, the heroes sent).
         public PlayerDispatchData PlayerDispatchData = new PlayerDispatchData { DispatchProgressInfoList = new List<DispatchProgressInfo>() };
         // The lands (LandIndex the world map's land slot, TableId the Land row, CurrProduce what it
@@ -143,6 +145,9 @@ namespace M2Servers
         public string GuildNotice = "";
         public List<IllustratedNpcVotedInfo> IllustratedNpcVotedInfoList = new List<IllustratedNpcVotedInfo>();
         public List<IllustratedNpcAccessInfo> IllustratedNpcAccessInfoList = new List<IllustratedNpcAccessInfo>();
+        // The collection book's comments on the heroes (one a hero and writer: the character's own and
+        // the other players').
+        public List<IllustratedNpcCommentInfo> IllustratedNpcCommentInfoList = new List<IllustratedNpcCommentInfo>();
         // The honor titles the character holds (a permanent one: year 9999).
         public List<HonorTitleData> HonorList = new List<HonorTitleData> { new HonorTitleData { ItemDataTableId = 600, UtcExpireTime = new DateTime(9999, 12, 31) } };
 
@@ -326,6 +331,8 @@ namespace M2Servers
             var rivalGuild = new GuildInfo { GuildId = 5702, GuildName = "Rival Guild", Faction = Faction.CELESTIAL, MasterPcId = other.Id, MasterCharacterName = other.Name, GuildLevel = 1, CurrentMemberCount = 1, Emblem = FirstEmblem() };
             OtherGuildList.Add(rivalGuild);
             OtherGuilds.Add(rivalGuild.GuildId, new List<GuildMemberInfo> { new GuildMemberInfo { Id = other.Id, Name = other.Name, Faction = Faction.CELESTIAL, RepresentClassId = other.RepresentClassId, RepresentClassLevel = other.RepresentClassLevel, GuildId = rivalGuild.GuildId, GuildName = rivalGuild.GuildName, Position = GuildPosition.MASTER } });
+            // The rival's comment on the book's first hero (NPC_Class 600), recommended twice.
+            IllustratedNpcCommentInfoList.Add(new IllustratedNpcCommentInfo { NpcTableId = 600, PcId = other.Id, Name = other.Name, commnet = "A fine dealer", RecomendCount = 2, IssueUtcTime = DateTime.UtcNow.AddDays(-1) });
         }
 
         /// <summary>

@@ -1,6 +1,7 @@
-// Stand-in for the game's chat front server (CF/FC packets, CFPacketSerializer): login, then
-// channel messages relayed to every connected client and whispers to the client of the target
-// character (and back to the sender); the other requests get the answer class of their name.
+// Stand-in for the game's chat front server (CF/FC packets, CFPacketSerializer): login (in the
+// account's public channel, one of the PublicChannels it runs), then channel messages relayed to
+// every connected client and whispers to the client of the target character (and back to the
+// sender); the other requests get the answer class of their name.
 using System;
 using M2Share.Packet.CFPacket;
 using SytaVia;
@@ -9,6 +10,9 @@ namespace M2Servers
 {
     public class ChatServer : PacketServer
     {
+        /// <summary>The public channels it runs: 1 to PublicChannels.</summary>
+        public const int PublicChannels = 2;
+
         public ChatServer(ServerHost host) : base(host, new CFPacketSerializer(), false)
         {
         }
@@ -22,7 +26,7 @@ namespace M2Servers
                 if (packet is CFLoginReqPacket)
                 {
                     peer.Send(new FCLoginAnsPacket { ErrorCode = ContentsErrorCode.SUCCESS });
-                    peer.Send(new FCLoginAnsNotifyPacket { ErrorCode = ContentsErrorCode.SUCCESS, PublicChannel = 1, GuildChannel = account.Guild != null ? account.Guild.GuildId : 0 });
+                    peer.Send(new FCLoginAnsNotifyPacket { ErrorCode = ContentsErrorCode.SUCCESS, PublicChannel = account.PublicChannel, GuildChannel = account.Guild != null ? account.Guild.GuildId : 0 });
                 }
                 else
                 {

@@ -354,6 +354,10 @@ namespace M2Servers
             {
                 results.AddRange(pve);
             }
+            else if (SocialAnswers(account, packet) is List<PacketBase> social)
+            {
+                results.AddRange(social);
+            }
             else
             {
                 var error = Change(account, packet);
@@ -762,7 +766,7 @@ namespace M2Servers
                 Ip = Host.Address,
                 Port = Host.Chat.Port,
                 AuthKey = account.Key,
-                PublicChannel = 1,
+                PublicChannel = account.PublicChannel,
                 GuildChannel = account.Guild != null ? account.Guild.GuildId : 0,
             };
         }

@@ -320,8 +320,46 @@ public class CharacterJobTests
         IllustratedNpcVotedInfo votes = mClient.Servers.Account.IllustratedNpcVotedInfoList.Single(v => v.Id == 600);
         Assert.Equal(4, votes.TotalScore);
         Assert.Equal(1, votes.TotalCount);
+
+        // A comment on the hero (the comment button's input page), kept in the account.
+        var account = mClient.Servers.Account;
+        mClient.Tap("EvaluationCommentListener");
+        OnTop(UIPageKind.Page_Input);
+        mClient.Type("PageInput/MessageInput", "GOODHERO");
+        mClient.Tap("PageInput/SendListener");
+        OnTop(UIPageKind.Page_Illustrations);
+        mClient.TapWhenShown("SystemDialog/PositiveListener");
+        IllustratedNpcCommentInfo mine = account.IllustratedNpcCommentInfoList.Single(c => c.NpcTableId == 600 && c.PcId == account.PcId);
+        Assert.Equal("GOODHERO", mine.commnet);
+
+        // The book again a moment later (the page lists the comments written before the hero is
+        // shown): the hero's comments read back, most recommended first (the rival's, then the
+        // character's own), the character's own as its own; the rival's recommended.
+        mClient.RunUntil(() => TimeUtil.GetCurrentDateTime() > mine.IssueUtcTime.AddSeconds(1), "a moment later", 30 * 600);
+        mClient.Back();
+        OnTop(UIPageKind.Page_CharacterSelect);
+        mClient.Tap("BookListener");
+        OnTop(UIPageKind.Page_Illustrations);
+        book = M2.UI.GetCurrentAdditivePage<PageIllustrations>();
+        mClient.Tap("PageIllustrations/EvaluationTab/EventListener");
+        mClient.RunUntil(() => book.SelectNpcData.RecommendOrderCommentList.CommentList.Count == 2 && book.SelectNpcData.MyComment != null, "the comments read back");
+        var comments = book.SelectNpcData.RecommendOrderCommentList.CommentList;
+        Assert.Equal(new[] { 2702L, account.PcId }, comments.Select(c => c.PcId));
+        Assert.Equal("GOODHERO", book.SelectNpcData.MyComment.Comment);
+        Assert.Equal("StandinRival", book.EvaluationBundleData[0].PosterName.text);
+        Assert.Equal("GOODHERO", book.EvaluationBundleData[1].EvaluationComment.text);
+        mClient.Tap("EvaluationBundleData0/RecommendListener");
+        mClient.RunUntil(() => comments[0].RecomendCount == 3, "the rival's comment recommended");
+        mClient.TapWhenShown("SystemDialog/PositiveListener");
+        IllustratedNpcCommentInfo rivals = account.IllustratedNpcCommentInfoList.Single(c => c.NpcTableId == 600 && c.PcId == 2702);
+        Assert.Equal(3, rivals.RecomendCount);
+        Assert.True(hero.IsAccessed(IllustratedNpcAccessMask.NPC_COMMENT_RECOMMEND));
         NoNewExceptions(exceptions);
 
+        // The comments as before, as the other tests know the account.
+        account.IllustratedNpcCommentInfoList.Remove(mine);
+        rivals.RecomendCount = 2;
+        account.IllustratedNpcAccessInfoList.Single(a => a.NpcTableId == 600).AccessMask &= unchecked((byte)~IllustratedNpcAccessMask.NPC_COMMENT_RECOMMEND);
         mClient.ToWorldMap();
     }
 }

@@ -21,17 +21,30 @@ public class SocialJobTests
         return go != null ? go.GetComponent<UILabel>().text : null;
     }
 
-    // Job 31: from the town's mini chat, a message on the normal tab through the chat server, then
-    // a whisper partner found by name and a whisper to them.
+    // Job 31: from the town's mini chat, a message on the normal tab through the chat server, the
+    // normal tab's channel changed to another the chat server runs (one it doesn't run refused with
+    // the channels it runs), then a whisper partner found by name and a whisper to them.
     [Fact]
     public void ChatAndWhisperGoThroughTheChatServer()
     {
+        var account = mClient.Servers.Account;
         mClient.ToTown();
         int exceptions = EngineHost.Exceptions.Count;
 
         mClient.TapWhenShown("MiniChat/TownIconRoot/ChatMiniListener", 30);
         mClient.WaitForTop(UIPageKind.Page_NewChatting);
         mClient.Tap("PageNewChatting/NormalTab/EventListener");
+        mClient.Type("PageNewChatting/ChannelInput", "2");
+        mClient.RunUntil(() => ChattingMgr.Instance.NormalChannel == 2, "the channel changed");
+        Assert.Equal(2, account.PublicChannel);
+        mClient.Type("PageNewChatting/ChannelInput", "99999");
+        mClient.RunUntil(() => (Label("SystemDialog/FixedSizeContent") ?? "").Contains("COMMON_TEXT_CHAT_IMPOSSIBILITY_CHANNEL"), "the channel refused");
+        mClient.Tap("SystemDialog/PositiveListener");
+        Assert.Equal(2, ChattingMgr.Instance.NormalChannel);
+        Assert.Equal(2, account.PublicChannel);
+        // Back in the first channel, as the other tests know the account.
+        mClient.Type("PageNewChatting/ChannelInput", "1");
+        mClient.RunUntil(() => ChattingMgr.Instance.NormalChannel == 1 && account.PublicChannel == 1, "the first channel again");
         int before = ChattingMgr.Instance.GetChatHistory(SytaVia.ChatChannelType.NORMAL).Count;
         mClient.Type("PageNewChatting/ChatInput", "HELLO");
         mClient.Tap("PageNewChatting/ChatInputListener");
