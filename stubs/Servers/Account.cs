@@ -133,6 +133,8 @@ namespace M2Servers
         public List<long> GuildHelpRequests = new List<long>();
         /// <summary>The guild's skills, by Guild_Skill row (ID - 1): their levels and the donations toward the next.</summary>
         public GuildSkillValue GuildSkillValue = new GuildSkillValue { LvExpList = DesignTables.Rows("Guild_Skill").Select(row => new LvExp()).ToList() };
+        /// <summary>The guild war's places as the guild plays them, the one the character entered (GameServer.GuildWar.cs).</summary>
+        public GuildWarRecord GuildWar = new GuildWarRecord();
         /// <summary>The hero the character shares with its guild (0: none).</summary>
         public long MyShareNpcDbId;
         /// <summary>The coupon codes the account may register, and whether each is used.</summary>

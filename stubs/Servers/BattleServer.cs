@@ -1,7 +1,8 @@
 // Stand-in for the game's battle server (CB/BC packets, CBPacketSerializer): login, room enter
 // and loading, the skill/attack/move relays to every client in the same battle room, and the
-// end of a real-time battle. Requests get the answer class of their name (CBXxxReq ->
-// BCXxxRes/Ans/Notify/Bct), filled with the request's values.
+// end of a real-time battle (a guild war match's result kept for its place). Requests get the
+// answer class of their name (CBXxxReq -> BCXxxRes/Ans/Notify/Bct), filled with the request's
+// values.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -107,7 +108,10 @@ namespace M2Servers
                 var end = new BCEndBattleNotiPacket { ErrorCode = ContentsErrorCode.SUCCESS, WinTeam = (BattleTeamType)0, EndBattleResultDataList = new List<EndPvpBattleResultData>() };
                 lock (Host.Account)
                     if (Host.Account.RealtimeMatchRoomId == peer.RoomId)
+                    {
+                        GameServer.EndGuildWarMatch(Host.Account, BattleResult.LOSE);
                         Host.Account.RealtimeMatch = null;
+                    }
                 foreach (var other in Peers.Where(p => p.RoomId == peer.RoomId))
                     other.Send(end);
             }
@@ -150,6 +154,7 @@ namespace M2Servers
                     {
                         if (Host.Account.RealtimeMatchRoomId != roomId || Host.Account.RealtimeMatch == null)
                             return;
+                        GameServer.EndGuildWarMatch(Host.Account, BattleResult.DRAW);
                         Host.Account.RealtimeMatch = null;
                     }
                     foreach (var other in Peers.Where(p => p.RoomId == roomId))

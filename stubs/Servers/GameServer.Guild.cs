@@ -148,9 +148,9 @@ namespace M2Servers
             }
             if (packet is CGGuildWarGetTargetReqPacket)
             {
-                // The opposing guild and the war's places (one a Guild_War_Stage row, none played
-                // yet); the character's place: none (100).
-                var answer = new GCGuildWarGetTargetAnsPacket { SelectedPlaceId = 100 };
+                // The opposing guild and the war's places (one a Guild_War_Stage row), the place the
+                // character entered, as the account keeps them (GameServer.GuildWar.cs).
+                var answer = new GCGuildWarGetTargetAnsPacket { SelectedPlaceId = account.GuildWar.SelectedPlaceId };
                 var target = GuildWarTarget(account);
                 if (account.Guild == null)
                     answer.ErrorCode = ContentsErrorCode.GUILD_NOT_JOINED;
@@ -163,7 +163,7 @@ namespace M2Servers
                     answer.TargetGuildEmblem = target.Emblem;
                     answer.TargetGuildCombatPower = target.GuildTotalCombatPower;
                     answer.MyGuildCombatPower = account.Guild.GuildTotalCombatPower;
-                    answer.PlaceList = DesignTables.Rows("Guild_War_Stage").Where(r => (string)r["TYPE"] == "GUILDWAR").Select((r, i) => new M2Share.GuildWarPlace { PlaceId = (byte)i, Result = BattleResult.YET }).ToList();
+                    answer.PlaceList = account.GuildWar.Places;
                 }
                 return new List<PacketBase> { answer };
             }

@@ -124,7 +124,8 @@ namespace M2Servers
         /// <summary>
         /// The players of the account's real-time match (its battle room's): the account's character
         /// with the registered heroes (New, the first team), and the first other player that the
-        /// server knows with its representative class (Old), each object numbered in the room.
+        /// server knows (a guild war's: the opposing guild's master) with its representative class
+        /// (Old), each object numbered in the room.
         /// </summary>
         internal static List<RealtimeBattlePlayerInfo> RealtimeMatchPlayers(Account account)
         {
@@ -139,7 +140,7 @@ namespace M2Servers
             };
             if (account.OtherPcList.Count > 0)
             {
-                var target = RankedPc(account, account.OtherPcList[0].Id);
+                var target = RankedPc(account, account.RealtimeMatch.RealtimeMatchType == RealtimeMatchType.AGIT_ATTACK ? GuildWarTarget(account).MasterPcId : account.OtherPcList[0].Id);
                 var other = account.OtherUserDataMap[target.Id];
                 target.Gender = other.PcData.Gender;
                 players.Add(new RealtimeBattlePlayerInfo

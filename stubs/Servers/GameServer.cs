@@ -6,11 +6,13 @@
 // lead the client to the chat and battle stand-ins, billing (always unpaid), and the requests
 // that change the account beyond the name rule (feeding by the design tables, equipping,
 // selling, titles, the collection book's votes, inventory extension); those of quests, shops
-// and events in GameServer.QuestsShops.cs, of guilds in GameServer.Guild.cs, of character growth and profile in
+// and events in GameServer.QuestsShops.cs, of guilds in GameServer.Guild.cs (the war's stages in
+// GameServer.GuildWar.cs), of character growth and profile in
 // GameServer.Characters.cs, of the trips out of the town (visits, the outpost, dispatch, lands)
 // in GameServer.Trips.cs, those of stages in GameServer.Stages.cs; those of the abyssal tower,
 // the world boss and the epic hero event in GameServer.Pve.cs; those of PvP in GameServer.Pvp.cs;
-// those of the town's buildings in GameServer.Town.cs; every other request gets the answer class
+// those of the town's buildings in GameServer.Town.cs; those of the chat's public channel and the
+// collection book's comments in GameServer.Social.cs; every other request gets the answer class
 // of its name, filled by the generic rule (Packets.cs).
 using System;
 using System.Collections.Generic;
@@ -313,6 +315,10 @@ namespace M2Servers
             else if (GuildAnswers(account, packet) is List<PacketBase> guild)
             {
                 results.AddRange(guild);
+            }
+            else if (GuildWarAnswers(account, packet) is List<PacketBase> war)
+            {
+                results.AddRange(war);
             }
             else if (QuestAndShopAnswers(account, packet) is List<PacketBase> own)
             {

@@ -184,13 +184,63 @@ public class GuildJobTests
     // Job 35 (guild war): the PvP view's guild isle asks for the war's info (the character's guild,
     // its match), and on a day of play (the Guild_War_Event schedule) the pick page's button asks
     // for the target: the war's page, the server's other guild against the character's on the
-    // Guild_War_Stage places.
+    // Guild_War_Stage places. The first place's stage entered with the war's party (the auto
+    // party): the board shows the place entered, the opposing guild's invitation to its match; its
+    // accept, the match on the battle server fought to its time (a draw): the place's result, in the
+    // account and on the war's page again (each guild the place's DRAW points).
     [Fact]
     public void TheGuildWarIsEntered()
     {
         var account = mClient.Servers.Account;
         int exceptions = EngineHost.Exceptions.Count;
 
+        var play = ToTheGuildWar();
+        Assert.Equal(account.OtherGuildList[0].GuildName, play.TargetGuildName.text);
+        Assert.Equal(2, play.GuildWarPlaceList.Count);
+
+        mClient.TapWhenShown("PageGuildWarPlay/Spot0/ConfirmListener");
+        mClient.WaitForTop(UIPageKind.Page_PartySetting);
+        var party = M2.UI.GetCurrentAdditivePage<PagePartySetting>();
+        Assert.Equal(StageType.GUILDWAR, party.mStageType);
+        Assert.Equal((int)M2TableDB.Stage.GetDataByNAME(M2TableDB.Guild_War_Stage.SelectByTYPE("GUILDWAR")[0].STAGE_NAME).ID, party.StageId);
+        mClient.Tap("PagePartySetting/AutoPartySetListener");
+        mClient.Tap("PagePartySetting/StartGoodsPointButton/EventListener");
+        mClient.RunUntil(() => play.GuildWarSpotInfos[0].SelectSpot && M2.UI.GetCurrentAdditivePageKind() == UIPageKind.Page_RealTimePvpMatchConfirm, "the place entered, its match's invitation");
+        lock (account)
+        {
+            Assert.Equal(0, account.GuildWar.SelectedPlaceId);
+            Assert.Equal(1, account.GuildWar.Places[0].PlayerCount);
+            Assert.Equal(new[] { account.PcClass.Id }, account.GuildWar.PcClassIdList);
+            Assert.NotEmpty(account.GuildWar.NpcIdList);
+        }
+
+        mClient.Tap("PageRealtimePvpMatchConfirm/Confirm");
+        mClient.WaitForPage(UIPageKind.Page_BattleZone_Battle);
+        Assert.True(GBattleZoneHelper.IsSyncContents(), ClientFixture.State());
+        Assert.Equal(2, GPvpBattleHelper.GetClientBattlePlayerList().Count);
+        mClient.RunUntil(() => M2.UI.GetCurrentPageKind() == UIPageKind.Page_BattleZone_RealTime_Result, "the result page", 30 * 60);
+        lock (account)
+            Assert.Equal(BattleResult.DRAW, account.GuildWar.Places[0].Result);
+        mClient.TapWhenShown("ResultBottons/WorldMapListener");
+        mClient.WaitForPage(UIPageKind.Page_WorldMap_Main);
+
+        play = ToTheGuildWar();
+        Assert.Equal(BattleResult.DRAW, play.GuildWarPlaceList[0].Result);
+        string draw = M2TableDB.Guild_War_Stage.SelectByTYPE("GUILDWAR")[0].DRAW_REWARD_GUILDWAR_POINT.ToString();
+        Assert.Equal(draw, play.MyGuildBattlePoint.text);
+        Assert.Equal(draw, play.TargetGuildBattlePoint.text);
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+
+        // No place entered, as the other tests know the account.
+        lock (account)
+            account.GuildWar = new GuildWarRecord();
+        mClient.ToWorldMap();
+    }
+
+    /// <summary>From the world map to the guild war's page: the PvP view's guild isle, the pick page's target.</summary>
+    PageGuildWarPlay ToTheGuildWar()
+    {
+        var account = mClient.Servers.Account;
         mClient.Tap("PageWorldMap/WorldListener");
         mClient.RunUntil(() => WorldMapController.Instance.TargetType == WorldMapTargetType.Main && !WorldMapController.Instance.IsCameraMoving, "the world view");
         mClient.TapWhenShown("SkyIsle_PvpRootSkyIsle/NamePanelListener");
@@ -199,13 +249,7 @@ public class GuildJobTests
         Assert.Equal(account.Guild.GuildId, M2.UI.GetCurrentAdditivePage<PageGuildWarPick>().MyGuildWarInfoData.GuildId);
         mClient.Tap("PageGuildWarPick/SubmitButtonListener");
         mClient.WaitForPage(UIPageKind.Page_Guild_War_Play);
-
-        var play = (PageGuildWarPlay)M2.UI.GetPage(UIPageKind.Page_Guild_War_Play);
-        Assert.Equal(account.OtherGuildList[0].GuildName, play.TargetGuildName.text);
-        Assert.Equal(2, play.GuildWarPlaceList.Count);
-        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
-
-        mClient.ToWorldMap();
+        return (PageGuildWarPlay)M2.UI.GetPage(UIPageKind.Page_Guild_War_Play);
     }
 
     // Job 36 (rankings): the town's ranking page's combat power tab lists the characters by their
