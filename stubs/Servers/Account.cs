@@ -113,6 +113,8 @@ namespace M2Servers
         public long VisitPcId;
         // The outpost's channel the character stands in (0: not in the outpost).
         public long OutpostChannel;
+        // The chat's public channel the character talks in (one of those the chat stand-in runs).
+        public long PublicChannel = 1;
         // The dispatch teams out (Index the team, DispatchId the Dispatch row, the heroes sent).
         public PlayerDispatchData PlayerDispatchData = new PlayerDispatchData { DispatchProgressInfoList = new List<DispatchProgressInfo>() };
         // The lands (LandIndex the world map's land slot, TableId the Land row, CurrProduce what it
@@ -131,6 +133,8 @@ namespace M2Servers
         public List<long> GuildHelpRequests = new List<long>();
         /// <summary>The guild's skills, by Guild_Skill row (ID - 1): their levels and the donations toward the next.</summary>
         public GuildSkillValue GuildSkillValue = new GuildSkillValue { LvExpList = DesignTables.Rows("Guild_Skill").Select(row => new LvExp()).ToList() };
+        /// <summary>The guild war's places as the guild plays them, the one the character entered (GameServer.GuildWar.cs).</summary>
+        public GuildWarRecord GuildWar = new GuildWarRecord();
         /// <summary>The hero the character shares with its guild (0: none).</summary>
         public long MyShareNpcDbId;
         /// <summary>The coupon codes the account may register, and whether each is used.</summary>
@@ -143,6 +147,9 @@ namespace M2Servers
         public string GuildNotice = "";
         public List<IllustratedNpcVotedInfo> IllustratedNpcVotedInfoList = new List<IllustratedNpcVotedInfo>();
         public List<IllustratedNpcAccessInfo> IllustratedNpcAccessInfoList = new List<IllustratedNpcAccessInfo>();
+        // The collection book's comments on the heroes (one a hero and writer: the character's own and
+        // the other players').
+        public List<IllustratedNpcCommentInfo> IllustratedNpcCommentInfoList = new List<IllustratedNpcCommentInfo>();
         // The honor titles the character holds (a permanent one: year 9999).
         public List<HonorTitleData> HonorList = new List<HonorTitleData> { new HonorTitleData { ItemDataTableId = 600, UtcExpireTime = new DateTime(9999, 12, 31) } };
 
@@ -270,6 +277,9 @@ namespace M2Servers
             // The mail box's first tab (MAIL): a message and a mail with an equipment reward.
             MailList.Add(new MailData { MailId = 6701, Category = MailTabCategory.MAIL, ReceiverPcId = PcId, SenderPcId = friend.Id, SenderName = friend.Name, Content = "MAIL_TEXT_WELCOME", SendTime = DateTime.UtcNow, ExpireTime = DateTime.UtcNow.AddDays(7), OpenableTime = DateTime.UtcNow });
             MailList.Add(new MailData { MailId = 6702, Category = MailTabCategory.MAIL, ReceiverPcId = PcId, Content = "MAIL_TEXT_REWARD", RewardObj = new RewardEquipment { Type = RewardType.EQUIPMENT, ItemTableId = 700, ItemGrade = 1 }, SendTime = DateTime.UtcNow, ExpireTime = DateTime.UtcNow.AddDays(7), OpenableTime = DateTime.UtcNow.AddSeconds(-1) });
+            // The reward tab (REWARD): two rewards the game sent, gold (RUBIT_01) each.
+            foreach (var reward in new[] { new { Id = 9701L, Amount = 100 }, new { Id = 9702L, Amount = 50 } })
+                MailList.Add(new MailData { MailId = reward.Id, Category = MailTabCategory.REWARD, Purpose = MailPurpose.SystemMail, ReceiverPcId = PcId, Content = "MAIL_TEXT_REWARD", ItemTableId = 800, ItemAmount = (short)reward.Amount, RewardObj = new RewardItem { Type = RewardType.ITEM, ItemTableId = 800, ItemAmount = reward.Amount }, SendTime = DateTime.UtcNow, ExpireTime = DateTime.UtcNow.AddDays(7), OpenableTime = DateTime.UtcNow.AddSeconds(-2) });
 
             UserData = new UserCommonData
             {
@@ -323,6 +333,8 @@ namespace M2Servers
             var rivalGuild = new GuildInfo { GuildId = 5702, GuildName = "Rival Guild", Faction = Faction.CELESTIAL, MasterPcId = other.Id, MasterCharacterName = other.Name, GuildLevel = 1, CurrentMemberCount = 1, Emblem = FirstEmblem() };
             OtherGuildList.Add(rivalGuild);
             OtherGuilds.Add(rivalGuild.GuildId, new List<GuildMemberInfo> { new GuildMemberInfo { Id = other.Id, Name = other.Name, Faction = Faction.CELESTIAL, RepresentClassId = other.RepresentClassId, RepresentClassLevel = other.RepresentClassLevel, GuildId = rivalGuild.GuildId, GuildName = rivalGuild.GuildName, Position = GuildPosition.MASTER } });
+            // The rival's comment on the book's first hero (NPC_Class 600), recommended twice.
+            IllustratedNpcCommentInfoList.Add(new IllustratedNpcCommentInfo { NpcTableId = 600, PcId = other.Id, Name = other.Name, commnet = "A fine dealer", RecomendCount = 2, IssueUtcTime = DateTime.UtcNow.AddDays(-1) });
         }
 
         /// <summary>

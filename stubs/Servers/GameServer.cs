@@ -6,11 +6,13 @@
 // lead the client to the chat and battle stand-ins, billing (always unpaid), and the requests
 // that change the account beyond the name rule (feeding by the design tables, equipping,
 // selling, titles, the collection book's votes, inventory extension); those of quests, shops
-// and events in GameServer.QuestsShops.cs, of guilds in GameServer.Guild.cs, of character growth and profile in
+// and events in GameServer.QuestsShops.cs, of guilds in GameServer.Guild.cs (the war's stages in
+// GameServer.GuildWar.cs), of character growth and profile in
 // GameServer.Characters.cs, of the trips out of the town (visits, the outpost, dispatch, lands)
 // in GameServer.Trips.cs, those of stages in GameServer.Stages.cs; those of the abyssal tower,
 // the world boss and the epic hero event in GameServer.Pve.cs; those of PvP in GameServer.Pvp.cs;
-// those of the town's buildings in GameServer.Town.cs; every other request gets the answer class
+// those of the town's buildings in GameServer.Town.cs; those of the chat's public channel and the
+// collection book's comments in GameServer.Social.cs; every other request gets the answer class
 // of its name, filled by the generic rule (Packets.cs).
 using System;
 using System.Collections.Generic;
@@ -108,6 +110,9 @@ namespace M2Servers
                 var request = (CGLoadMailReqPacket)packet;
                 var answer = (GCLoadMailAnsPacket)Packets.Answer(typeof(GCLoadMailAnsPacket), account, request);
                 answer.MailList = account.MailList.Where(m => InMailTab(m, request.Category)).ToList();
+                // The mailbox tabs' counts (their badges, their receive-all buttons): the mails each holds.
+                answer.CountInfo = new[] { MailTabCategory.MAIL, MailTabCategory.FRIENDSHIP, MailTabCategory.REWARD }
+                    .Select(tab => new KeyValuePair<MailTabCategory, ushort>(tab, (ushort)account.MailList.Count(m => InMailTab(m, tab)))).ToList();
                 results.Add(answer);
             }
             else if (packet is CGAchievementObjectiveCountReqPacket)
@@ -312,6 +317,10 @@ namespace M2Servers
             {
                 results.AddRange(guild);
             }
+            else if (GuildWarAnswers(account, packet) is List<PacketBase> war)
+            {
+                results.AddRange(war);
+            }
             else if (QuestAndShopAnswers(account, packet) is List<PacketBase> own)
             {
                 results.AddRange(own);
@@ -351,6 +360,10 @@ namespace M2Servers
             else if (PveAnswers(account, packet) is List<PacketBase> pve)
             {
                 results.AddRange(pve);
+            }
+            else if (SocialAnswers(account, packet) is List<PacketBase> social)
+            {
+                results.AddRange(social);
             }
             else
             {
@@ -792,7 +805,7 @@ namespace M2Servers
                 Ip = Host.Address,
                 Port = Host.Chat.Port,
                 AuthKey = account.Key,
-                PublicChannel = 1,
+                PublicChannel = account.PublicChannel,
                 GuildChannel = account.Guild != null ? account.Guild.GuildId : 0,
             };
         }

@@ -21,17 +21,30 @@ public class SocialJobTests
         return go != null ? go.GetComponent<UILabel>().text : null;
     }
 
-    // Job 31: from the town's mini chat, a message on the normal tab through the chat server, then
-    // a whisper partner found by name and a whisper to them.
+    // Job 31: from the town's mini chat, a message on the normal tab through the chat server, the
+    // normal tab's channel changed to another the chat server runs (one it doesn't run refused with
+    // the channels it runs), then a whisper partner found by name and a whisper to them.
     [Fact]
     public void ChatAndWhisperGoThroughTheChatServer()
     {
+        var account = mClient.Servers.Account;
         mClient.ToTown();
         int exceptions = EngineHost.Exceptions.Count;
 
         mClient.TapWhenShown("MiniChat/TownIconRoot/ChatMiniListener", 30);
         mClient.WaitForTop(UIPageKind.Page_NewChatting);
         mClient.Tap("PageNewChatting/NormalTab/EventListener");
+        mClient.Type("PageNewChatting/ChannelInput", "2");
+        mClient.RunUntil(() => ChattingMgr.Instance.NormalChannel == 2, "the channel changed");
+        Assert.Equal(2, account.PublicChannel);
+        mClient.Type("PageNewChatting/ChannelInput", "99999");
+        mClient.RunUntil(() => (Label("SystemDialog/FixedSizeContent") ?? "").Contains("COMMON_TEXT_CHAT_IMPOSSIBILITY_CHANNEL"), "the channel refused");
+        mClient.Tap("SystemDialog/PositiveListener");
+        Assert.Equal(2, ChattingMgr.Instance.NormalChannel);
+        Assert.Equal(2, account.PublicChannel);
+        // Back in the first channel, as the other tests know the account.
+        mClient.Type("PageNewChatting/ChannelInput", "1");
+        mClient.RunUntil(() => ChattingMgr.Instance.NormalChannel == 1 && account.PublicChannel == 1, "the first channel again");
         int before = ChattingMgr.Instance.GetChatHistory(SytaVia.ChatChannelType.NORMAL).Count;
         mClient.Type("PageNewChatting/ChatInput", "HELLO");
         mClient.Tap("PageNewChatting/ChatInputListener");
@@ -159,19 +172,26 @@ public class SocialJobTests
         mClient.ToWorldMap();
     }
 
-    // Job 36: the mail box's list from the top bar, a message read (and taken out), a reward
-    // received as a new item.
+    // Job 36: the mail box's list from the top bar (the tabs' counts on their badges), a message
+    // read (and taken out), a reward received as a new item; the reward tab's mails all received at
+    // once (their gold given, the mails out).
     [Fact]
     public void MailIsReadAndItsRewardReceived()
     {
+        const int Gold = 800;
         var account = mClient.Servers.Account;
         Assert.True(mClient.Started, ClientFixture.State());
         int exceptions = EngineHost.Exceptions.Count;
         int items = account.EquipItemList.Count;
+        var rewards = account.MailList.Where(m => m.Category == SytaVia.MailTabCategory.REWARD).ToList();
+        int gold = account.PlayerAssetMap[Gold];
 
         mClient.Tap("TopBar/MailListener");
         mClient.WaitForTop(UIPageKind.Page_MailBox_Main);
         mClient.RunUntil(() => Player.Instance.GetMailCategoryList(SytaVia.MailTabCategory.MAIL).Count == 2, "the mail loaded");
+        PageMailBox box = M2.UI.GetCurrentAdditivePage<PageMailBox>();
+        mClient.RunUntil(() => box.MailCountLabel.text == "2" && box.RewardCountLabel.text == rewards.Count.ToString(), "the tabs' counts");
+        Assert.True(box.MailCountIcon.activeSelf && box.RewardCountIcon.activeSelf);
 
         mClient.Tap("Mail0/BundleData/ReceiveListener");
         mClient.WaitForTop(UIPageKind.Page_ReadMail);
@@ -187,8 +207,24 @@ public class SocialJobTests
         Assert.NotNull(Player.Instance.GetEquipDataByEquipItemDbId(account.EquipItemList.Last().ItemId));
         Assert.Null(Player.Instance.GetMailData(6702));
         Assert.DoesNotContain(account.MailList, m => m.MailId == 6702);
+
+        // The reward tab: its receive-all takes each of its mails' rewards.
+        mClient.Back();
+        mClient.WaitForTop(UIPageKind.Page_MailBox_Main);
+        mClient.Tap("PageMailBox/RewardTab/EventListener");
+        mClient.RunUntil(() => Player.Instance.GetMailCategoryList(SytaVia.MailTabCategory.REWARD).Count == rewards.Count, "the reward tab loaded");
+        mClient.TapWhenShown("PageMailBox/AllRecevie");
+        mClient.WaitForTop(UIPageKind.Page_RewardList);
+        Assert.Empty(Player.Instance.GetMailCategoryList(SytaVia.MailTabCategory.REWARD));
+        Assert.Equal(0, Player.Instance.GetMailCategoryCount(SytaVia.MailTabCategory.REWARD));
+        Assert.DoesNotContain(account.MailList, m => m.Category == SytaVia.MailTabCategory.REWARD);
+        Assert.Equal(gold + rewards.Sum(m => (int)m.ItemAmount), account.PlayerAssetMap[Gold]);
+        Assert.Equal(gold + rewards.Sum(m => (int)m.ItemAmount), Player.Instance.GetAsset(Gold));
         Assert.Equal(exceptions, EngineHost.Exceptions.Count);
 
+        // The gold as before, as the other tests know the account.
+        account.PlayerAssetMap[Gold] = gold;
+        Player.Instance.SetAsset(Gold, gold);
         mClient.ToWorldMap();
     }
 }
