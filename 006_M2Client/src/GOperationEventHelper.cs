@@ -378,6 +378,7 @@ public static class GOperationEventHelper {
 		OperationEventType.CONSUME_SHOP2_CHANGE_TICKET,//416 / 재화 소비 이벤트 / 상점 변경 티켓
 		OperationEventType.CONSUME_BINGO_REROLL_TICKET,//417 / 재화 소비 이벤트 / 운명의 수배에서 빙고 보드 새로고침 티켓 갯수
 		OperationEventType.CONSUME_FATE_HOURGLASS,              //420 / 재화 소비 이벤트 / 운명왜곡 시리즈에서 운명회수 소비
+		OperationEventType.BUILD_BUY_BUILDING,	// 830 / the magic stones of a building's instant completion
 	};
 
 	public static OperationEventType[] ShopGoodsEventTypes = new OperationEventType[] {

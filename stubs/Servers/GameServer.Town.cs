@@ -1,7 +1,8 @@
 // Stand-in for the game's game server: the hand-written answers of the town's buildings, which
 // change the account's town (TownData.BuildingMap, by site index) as the design tables rule it:
 // a building started on a site (Building_Level's costs and build time of the next level), ended
-// once its time is up (a level up; a level first reached gives the town its exp), moved to another site, sold off a defence site (its SELL_
+// once its time is up or at once for magic stones (a level up; a level first reached gives the
+// town its exp), moved to another site, sold off a defence site (its SELL_
 // gains), restored after a battle (its restore costs), dyed (Building_Color's costs), searched
 // (Building_Search: its cost and time, the goods it finds, bought), a producing building's pile
 // harvested (Building_Generate), goods moved between the bag and the storehouse's depot, and
@@ -203,7 +204,9 @@ namespace M2Servers
         }
 
         /// <summary>
-        /// A building's construction ended once its time is up: a level up, the state NORMAL. A
+        /// A building's construction ended once its time is up, or (IsInstant) before, for the
+        /// magic stones its info page asks (its time left at BUILDING_TIME_COST minutes a stone,
+        /// SharedCalculator.GetInstantCompletePrice): a level up, the state NORMAL. A
         /// level that the building (its Building row) reaches for the first time gives the town its
         /// Building_Level row's TOWN_EXP_ACQUIRE (the town a level up past each Town_Level
         /// REQUIRE_EXP while a next level stands), as the client's message of it shows.
@@ -212,18 +215,30 @@ namespace M2Servers
         {
             var answer = new GCEndBuildingAnsPacket();
             BuildingDataBase building;
-            if (!account.TownData.BuildingMap.TryGetValue(request.SiteIndex, out building) || building.State != BuildingState.BUILDING || building.StateEndTime > DateTime.UtcNow)
+            bool found = account.TownData.BuildingMap.TryGetValue(request.SiteIndex, out building);
+            int price = found ? SharedCalculator.GetInstantCompletePrice(Math.Max(0, (building.StateEndTime - DateTime.UtcNow).TotalSeconds), DesignTables.Int("SharedConfig", "NAME", "BUILDING_TIME_COST", "INTVALUE")) : 0;
+            int stone = ItemIdOf(ItemCategory.CASH);
+            if (!found || building.State != BuildingState.BUILDING || (price > 0 && !request.IsInstant))
             {
                 answer.ErrorCode = ContentsErrorCode.INVALID_BUILDING_STATE;
                 return new List<PacketBase> { answer };
             }
+            if (!account.Spend(stone, price))
+            {
+                answer.ErrorCode = ContentsErrorCode.NOT_ENOUGH_MAGICSTONE;
+                return new List<PacketBase> { answer };
+            }
+            var results = new List<PacketBase>();
+            if (price > 0)
+                results.Add(AssetNotice(account, AssetUpdateReason.Building_LevelUp, stone));
             building.Level++;
             building.LastState = building.State;
             building.State = BuildingState.NORMAL;
             answer.BuildingData = building;
+            results.Add(answer);
             short reached;
             if (account.MaxBuildingLevels.TryGetValue(building.BuildingTableId, out reached) && reached >= building.Level)
-                return new List<PacketBase> { answer };
+                return results;
 
             account.MaxBuildingLevels[building.BuildingTableId] = building.Level;
             var row = DesignTables.Row("Building", "ID", building.BuildingTableId);
@@ -239,7 +254,8 @@ namespace M2Servers
             }
             notice.Level = town.TownLevel;
             notice.Exp = town.TownExp;
-            return new List<PacketBase> { answer, notice };
+            results.Add(notice);
+            return results;
         }
 
         /// <summary>The login's notice of the highest level each building has reached (its town exp given).</summary>
