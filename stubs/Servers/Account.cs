@@ -118,6 +118,9 @@ namespace M2Servers
         // The lands (LandIndex the world map's land slot, TableId the Land row, CurrProduce what it
         // still holds, ProduceFinishTime when its next batch is ready).
         public List<LandData> LandDataList = new List<LandData>();
+        // When each land (by LandIndex) last asked the guild for help with its produce; a land asks
+        // once a day (the client's day starts at 03:00 server time).
+        public Dictionary<int, DateTime> LandHelpAskTimes = new Dictionary<int, DateTime>();
         // The event on one of the lands (LandId the land's, Type its Land_Event_Type row, Sequence
         // the id its stage's entry names), sent at login; none while null.
         public LandEventStageCln LandEvent;
@@ -226,6 +229,10 @@ namespace M2Servers
             // login pushes): the monsters of the Land_Event_Type row MONSTER, at the character's
             // level (a Land_Event row's LEVEL), its clears and its time by that row.
             LandDataList.Add(new LandData { LandId = 7351, LandIndex = 1, TableId = 351, CurrProduce = 500, ProduceFinishTime = DateTime.UtcNow.AddMinutes((int)DesignTables.Row("Land", "ID", 351)["COOL_TIME"]) });
+            // A land in the third slot harvested down to its last batch, which is ready (after it,
+            // the land is empty, to dismantle), and one in the fourth slot, its next batch growing.
+            LandDataList.Add(new LandData { LandId = 7352, LandIndex = 2, TableId = 350, CurrProduce = (int)DesignTables.Row("Land", "ID", 350)["PRODUCE_AMOUNT1"], ProduceFinishTime = DateTime.UtcNow.AddMinutes(-1) });
+            LandDataList.Add(new LandData { LandId = 7353, LandIndex = 3, TableId = 350, CurrProduce = 500, ProduceFinishTime = DateTime.UtcNow.AddMinutes((int)DesignTables.Row("Land", "ID", 350)["COOL_TIME"]) });
             var eventType = DesignTables.Row("Land_Event_Type", "TYPE", LandEventStageType.MONSTER.ToString());
             LandEvent = new LandEventStageCln
             {

@@ -2,10 +2,13 @@
 // built from the request and the account: another player's town visited (the visit answer from
 // that player's data, then its characters' cache pages and the mark that all of it is sent), the
 // outpost's login, channel change and logout (the channel the character stands in, of those the
-// stand-in runs), and the dispatch teams (a team sent out, a team's end: its reward by the
-// client's Dispatch row, its heroes' exp, the team free again; a cancel), a land's product
-// harvested. At login the server also sends the account's dispatch teams and lands, as the client
-// never asks for them.
+// stand-in runs), and the dispatch teams (a team sent out, a team's end, at once for magic stones
+// too: its reward by the client's Dispatch row, its heroes' exp, the team free again; a cancel),
+// and the lands (a land's product harvested, at once for magic stones too; an emptied land
+// dismantled for its reward; a land given up; a land's ask for its guild's help with its produce;
+// the account's land event loaded from the friends' help list). At login the server also sends
+// the account's dispatch teams and lands (those that may ask for help today), as the client never
+// asks for them.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -63,6 +66,22 @@ namespace M2Servers
             }
             if (packet is CGTakeLandProductReqPacket)
                 return TakeLandProduct(account, (CGTakeLandProductReqPacket)packet);
+            if (packet is CGDisassmbleLandReqPacket)
+                return DisassembleLand(account, ((CGDisassmbleLandReqPacket)packet).LandIndex);
+            if (packet is CGDeleteLandReqPacket)
+            {
+                // A land given up: it leaves the account, with the event on it if there is one.
+                int index = ((CGDeleteLandReqPacket)packet).Index;
+                var land = account.LandDataList.FirstOrDefault(l => l.LandIndex == index);
+                if (land == null)
+                    return new List<PacketBase> { new GCDeleteLandPacket { Index = index, ErrorCode = ContentsErrorCode.NOT_FOUND_LAND_DATA_BY_INDEX } };
+                RemoveLand(account, land);
+                return new List<PacketBase> { new GCDeleteLandPacket { Index = index } };
+            }
+            if (packet is CGAskHelpLandProduceReqPacket)
+                return new List<PacketBase> { AskHelpLandProduce(account, ((CGAskHelpLandProduceReqPacket)packet).LandIndex) };
+            if (packet is CGLoadLandEventShareOneReqPacket)
+                return new List<PacketBase> { LandEventShareOne(account, (CGLoadLandEventShareOneReqPacket)packet) };
             if (packet is CGStartDispatchReqPacket)
                 return StartDispatch(account, (CGStartDispatchReqPacket)packet);
             if (packet is CGEndDispatchReqPacket)
@@ -88,28 +107,125 @@ namespace M2Servers
         IEnumerable<PacketBase> TripLoginData(Account account)
         {
             yield return new GCLoadDispatchAnsPacket { PlayerDispatchData = account.PlayerDispatchData };
-            yield return new GCLoadLandDataAnsPacket { LandDataList = account.LandDataList };
+            yield return new GCLoadLandDataAnsPacket { LandDataList = account.LandDataList, HelpReqPossibleLandIndexList = account.LandDataList.Where(l => CanAskHelp(account, l.LandIndex)).Select(l => l.LandIndex).ToList() };
         }
 
         /// <summary>
-        /// A land's product harvested once its time is over (the stand-in takes no instant price):
-        /// one batch of its Land row (PRODUCE_AMOUNT1 of PRODUCE_ITEM1, at most what the land still
-        /// holds) given, the land's next batch COOL_TIME minutes away.
+        /// Whether a land may ask its guild for help today: not since the last 03:00 of the
+        /// server's day (the hour at which the client lets every land ask again).
+        /// </summary>
+        static bool CanAskHelp(Account account, int landIndex)
+        {
+            DateTime asked;
+            if (!account.LandHelpAskTimes.TryGetValue(landIndex, out asked))
+                return true;
+            var local = DateTime.UtcNow.AddHours(ServerGmt);
+            var reset = local.Date.AddHours(3);
+            if (reset > local)
+                reset = reset.AddDays(-1);
+            return asked.AddHours(ServerGmt) < reset;
+        }
+
+        /// <summary>
+        /// A land's ask for its guild's help with its produce (once a day a land; in a guild with
+        /// another member to help): kept, so the land asks no more today.
+        /// </summary>
+        GCAskHelpLandProduceAnsPacket AskHelpLandProduce(Account account, int landIndex)
+        {
+            var answer = new GCAskHelpLandProduceAnsPacket { LandIndex = landIndex };
+            if (account.LandDataList.All(l => l.LandIndex != landIndex))
+                answer.ErrorCode = ContentsErrorCode.NOT_FOUND_LAND_DATA_BY_INDEX;
+            else if (account.Guild == null || account.MemberList.All(m => m.Id == account.PcId))
+                answer.ErrorCode = ContentsErrorCode.CANNOT_ASK_HELP_IN_ONE_MEMBER_GUILD;
+            else if (!CanAskHelp(account, landIndex))
+                answer.ErrorCode = ContentsErrorCode.NO_LAND_HELP_REQ_COUNT;
+            else
+                account.LandHelpAskTimes[landIndex] = DateTime.UtcNow;
+            answer.IsCanAskHelp = CanAskHelp(account, landIndex);
+            return answer;
+        }
+
+        /// <summary>
+        /// A land event of the friends' help list loaded to be fought: the account's own (the
+        /// stand-in keeps no other player's event), with its owner, the character.
+        /// </summary>
+        GCLoadLandEventShareOneAnsPacket LandEventShareOne(Account account, CGLoadLandEventShareOneReqPacket request)
+        {
+            var answer = new GCLoadLandEventShareOneAnsPacket { OwnerId = request.OwnerId, LandEventSequence = request.LandEventSequence };
+            var own = account.LandEvent;
+            if (request.OwnerId != account.PcId || own == null || own.Sequence != request.LandEventSequence)
+            {
+                answer.ErrorCode = ContentsErrorCode.NotFoundLandEvent;
+                return answer;
+            }
+            answer.LandEventStage = new LandEventStageCln
+            {
+                LandId = own.LandId, TableId = own.TableId, Type = own.Type, CreateTime = own.CreateTime, ExpiredTime = own.ExpiredTime,
+                Sequence = own.Sequence, Clear = own.Clear, ClearCount = own.ClearCount, LandEventLevel = own.LandEventLevel, SimplePcData = account.SimplePc(),
+            };
+            return answer;
+        }
+
+        /// <summary>A land out of the account, with the event on it and its help asks.</summary>
+        static void RemoveLand(Account account, LandData land)
+        {
+            account.LandDataList.Remove(land);
+            account.LandHelpAskTimes.Remove(land.LandIndex);
+            if (account.LandEvent != null && account.LandEvent.LandId == land.LandId)
+                account.LandEvent = null;
+        }
+
+        /// <summary>
+        /// A land emptied by its harvests dismantled: its reward, the item whose icon its Land row's
+        /// DISASSEMBLE_REWARD_ICON shows (one of it), given; the land out of the account.
+        /// </summary>
+        List<PacketBase> DisassembleLand(Account account, int landIndex)
+        {
+            var answer = new GCDisassmbleLandAnsPacket { LandIndex = landIndex, SimpleRewardItem = new SimpleRewardItem() };
+            var land = account.LandDataList.FirstOrDefault(l => l.LandIndex == landIndex);
+            if (land == null)
+                answer.ErrorCode = ContentsErrorCode.NOT_FOUND_LAND_DATA_BY_INDEX;
+            else if (land.CurrProduce > 0)
+                answer.ErrorCode = ContentsErrorCode.NOT_FINISH_LAND_PRODUCE;
+            if (answer.ErrorCode != ContentsErrorCode.SUCCESS)
+                return new List<PacketBase> { answer };
+
+            string icon = (string)DesignTables.Row("Land", "ID", land.TableId)["DISASSEMBLE_REWARD_ICON"];
+            int reward = DesignTables.Rows("Item").Where(r => (string)r["ICON"] == icon).Select(r => (int)r["ID"]).FirstOrDefault(), have;
+            RemoveLand(account, land);
+            if (reward == 0)
+                return new List<PacketBase> { answer };
+            account.PlayerAssetMap.TryGetValue(reward, out have);
+            account.PlayerAssetMap[reward] = have + 1;
+            answer.SimpleRewardItem = new SimpleRewardItem { RewardType = RewardType.ITEM, RewardId = reward, RewardAmount = 1 };
+            return new List<PacketBase> { AssetNotice(account, AssetUpdateReason.Land_Restoration, reward), answer };
+        }
+
+        /// <summary>
+        /// A land's product harvested once its time is over, or (Instant) before, for the magic
+        /// stones the land's info asks: its Land row's MAGICSTONE_COST by the part of its COOL_TIME
+        /// left, rounded up; one batch of its Land row (PRODUCE_AMOUNT1 of PRODUCE_ITEM1, at most
+        /// what the land still holds) given, the land's next batch COOL_TIME minutes away.
         /// </summary>
         List<PacketBase> TakeLandProduct(Account account, CGTakeLandProductReqPacket request)
         {
             var answer = new GCTakeLandProductAnsPacket { Index = request.Index, GainProduce = new List<KeyValuePair<ItemCategory, int>>() };
             var land = account.LandDataList.FirstOrDefault(l => l.LandIndex == request.Index);
+            var row = land == null ? null : DesignTables.Row("Land", "ID", land.TableId);
+            var left = land == null ? TimeSpan.Zero : land.ProduceFinishTime - DateTime.UtcNow;
+            int price = left > TimeSpan.Zero ? Math.Min((int)row["MAGICSTONE_COST"], (int)Math.Ceiling((int)row["MAGICSTONE_COST"] * left.TotalMinutes / (int)row["COOL_TIME"])) : 0;
+            int stone = ItemIdOf(ItemCategory.CASH);
             if (land == null)
                 answer.ErrorCode = ContentsErrorCode.NOT_FOUND_LAND_DATA_BY_INDEX;
             else if (land.CurrProduce <= 0)
                 answer.ErrorCode = ContentsErrorCode.FAIL_TAKE_LAND_PRODUCT_BY_NO_PRODUCE;
-            else if (land.ProduceFinishTime > DateTime.UtcNow)
+            else if (left > TimeSpan.Zero && !request.Instant)
                 answer.ErrorCode = ContentsErrorCode.FAIL_TAKE_LAND_PRODUCT_BY_INVALID_TIME;
+            else if (!account.Spend(stone, price))
+                answer.ErrorCode = ContentsErrorCode.FAIL_INSTANT_TAKE_LAND_PRODUCT_BY_DIAMOND_REMOVE;
             if (answer.ErrorCode != ContentsErrorCode.SUCCESS)
                 return new List<PacketBase> { answer };
 
-            var row = DesignTables.Row("Land", "ID", land.TableId);
             int item = ItemId((string)row["PRODUCE_ITEM1"]), gain = Math.Min(land.CurrProduce, (int)row["PRODUCE_AMOUNT1"]), have;
             land.CurrProduce -= gain;
             land.ProduceFinishTime = DateTime.UtcNow.AddMinutes((int)row["COOL_TIME"]);
@@ -118,7 +234,7 @@ namespace M2Servers
             answer.CurrProduce = land.CurrProduce;
             answer.ProduceCompleteTime = land.ProduceFinishTime;
             answer.GainProduce.Add(new KeyValuePair<ItemCategory, int>(CategoryOf(item), gain));
-            return new List<PacketBase> { AssetNotice(account, AssetUpdateReason.Land_Product, item), answer };
+            return new List<PacketBase> { price > 0 ? AssetNotice(account, AssetUpdateReason.Land_Product, item, stone) : AssetNotice(account, AssetUpdateReason.Land_Product, item), answer };
         }
 
         /// <summary>
@@ -211,19 +327,24 @@ namespace M2Servers
         }
 
         /// <summary>
-        /// A team's dispatch ended once its time is over (the stand-in takes no instant price, so a
-        /// team still out stays out even when the request says Instant): the first item of its Dispatch
-        /// row's REWARD_INFO_LIST given, its heroes given the row's first EXP band (the stand-in
-        /// counts every team in the first power band), the team free again.
+        /// A team's dispatch ended once its time is over, or (IsInstant) before, for the magic
+        /// stones its row on the dispatch page asks (its time left at BUILDING_TIME_COST minutes a
+        /// stone, SharedCalculator.GetInstantCompletePrice): the first item of its Dispatch row's
+        /// REWARD_INFO_LIST given, its heroes given the row's first EXP band (the stand-in counts
+        /// every team in the first power band), the team free again.
         /// </summary>
         List<PacketBase> EndDispatch(Account account, CGEndDispatchReqPacket request)
         {
             var answer = new GCEndDispatchAnsPacket { Index = request.Index };
             var team = DispatchTeam(account, request.Index);
+            int price = team == null ? 0 : SharedCalculator.GetInstantCompletePrice(Math.Max(0, (team.UtcEndTime - DateTime.UtcNow).TotalSeconds), DesignTables.Int("SharedConfig", "NAME", "BUILDING_TIME_COST", "INTVALUE"));
+            int stone = ItemIdOf(ItemCategory.CASH);
             if (team == null)
                 answer.ErrorCode = ContentsErrorCode.DISPATCH_NOT_FOUND_OWN_NPC;
-            else if (team.UtcEndTime > DateTime.UtcNow)
+            else if (price > 0 && !request.IsInstant)
                 answer.ErrorCode = ContentsErrorCode.FAIL_DISPATCHING_NPC;
+            else if (!account.Spend(stone, price))
+                answer.ErrorCode = ContentsErrorCode.NOT_ENOUGH_DISPATCH_INSTANT;
             if (answer.ErrorCode != ContentsErrorCode.SUCCESS)
                 return new List<PacketBase> { answer };
 
@@ -231,6 +352,8 @@ namespace M2Servers
             int reward = ItemId(((string)row["REWARD_INFO_LIST"]).Split(',')[0].Trim()), have;
             account.PlayerDispatchData.DispatchProgressInfoList.Remove(team);
             var results = new List<PacketBase>();
+            if (price > 0)
+                results.Add(AssetNotice(account, AssetUpdateReason.Etc_Dispatch, stone));
             answer.NpcExp = (int)row["EXP_01"];
             foreach (var npc in account.NpcClassDataList.Where(n => team.NpcDbIdList.Contains(n.Id)))
             {
