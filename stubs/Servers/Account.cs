@@ -252,8 +252,9 @@ namespace M2Servers
             PlayerAssetMap[650] = 3;
             PlayerAssetMap[7300] = 1;
             // Magic stones (MAGICSTONE_7270, of category CASH), which the inventory's extension
-            // costs (Storage_Cost MAGICSTONE): both of its steps' worth.
-            PlayerAssetMap[7270] = 20;
+            // costs (Storage_Cost MAGICSTONE): both of its steps' worth, and a few more for instant
+            // completions (a building's, a land's harvest, a dispatch team's).
+            PlayerAssetMap[7270] = 25;
             // The day's guild donations (REMAIN_DONATE, an asset of no item: all of Guild_Donation's counts left).
             PlayerAssetMap[(int)ItemCategory.REMAIN_DONATE] = 3;
             // Bingo pick tickets (BINGO_PICK_01), one pick's worth (BINGO_NUMBER_PICK_COUNT).

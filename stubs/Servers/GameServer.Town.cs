@@ -205,8 +205,9 @@ namespace M2Servers
 
         /// <summary>
         /// A building's construction ended once its time is up, or (IsInstant) before, for the
-        /// magic stones its info page asks (its time left at BUILDING_TIME_COST minutes a stone,
-        /// SharedCalculator.GetInstantCompletePrice): a level up, the state NORMAL. A
+        /// magic stones its info page asks (the time left that the request names, LeftSec, at
+        /// BUILDING_TIME_COST minutes a stone, SharedCalculator.GetInstantCompletePrice): a level
+        /// up, the state NORMAL. A
         /// level that the building (its Building row) reaches for the first time gives the town its
         /// Building_Level row's TOWN_EXP_ACQUIRE (the town a level up past each Town_Level
         /// REQUIRE_EXP while a next level stands), as the client's message of it shows.
@@ -215,10 +216,9 @@ namespace M2Servers
         {
             var answer = new GCEndBuildingAnsPacket();
             BuildingDataBase building;
-            bool found = account.TownData.BuildingMap.TryGetValue(request.SiteIndex, out building);
-            int price = found ? SharedCalculator.GetInstantCompletePrice(Math.Max(0, (building.StateEndTime - DateTime.UtcNow).TotalSeconds), DesignTables.Int("SharedConfig", "NAME", "BUILDING_TIME_COST", "INTVALUE")) : 0;
+            int price = request.IsInstant ? SharedCalculator.GetInstantCompletePrice(Math.Max(0, request.LeftSec), DesignTables.Int("SharedConfig", "NAME", "BUILDING_TIME_COST", "INTVALUE")) : 0;
             int stone = ItemIdOf(ItemCategory.CASH);
-            if (!found || building.State != BuildingState.BUILDING || (price > 0 && !request.IsInstant))
+            if (!account.TownData.BuildingMap.TryGetValue(request.SiteIndex, out building) || building.State != BuildingState.BUILDING || (!request.IsInstant && building.StateEndTime > DateTime.UtcNow))
             {
                 answer.ErrorCode = ContentsErrorCode.INVALID_BUILDING_STATE;
                 return new List<PacketBase> { answer };

@@ -181,7 +181,7 @@ namespace M2Servers
         /// </summary>
         List<PacketBase> DisassembleLand(Account account, int landIndex)
         {
-            var answer = new GCDisassmbleLandAnsPacket { LandIndex = landIndex, SimpleRewardItem = new SimpleRewardItem() };
+            var answer = new GCDisassmbleLandAnsPacket { LandIndex = landIndex };
             var land = account.LandDataList.FirstOrDefault(l => l.LandIndex == landIndex);
             if (land == null)
                 answer.ErrorCode = ContentsErrorCode.NOT_FOUND_LAND_DATA_BY_INDEX;
@@ -193,8 +193,6 @@ namespace M2Servers
             string icon = (string)DesignTables.Row("Land", "ID", land.TableId)["DISASSEMBLE_REWARD_ICON"];
             int reward = DesignTables.Rows("Item").Where(r => (string)r["ICON"] == icon).Select(r => (int)r["ID"]).FirstOrDefault(), have;
             RemoveLand(account, land);
-            if (reward == 0)
-                return new List<PacketBase> { answer };
             account.PlayerAssetMap.TryGetValue(reward, out have);
             account.PlayerAssetMap[reward] = have + 1;
             answer.SimpleRewardItem = new SimpleRewardItem { RewardType = RewardType.ITEM, RewardId = reward, RewardAmount = 1 };

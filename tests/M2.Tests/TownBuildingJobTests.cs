@@ -62,15 +62,15 @@ public class TownBuildingJobTests
         mClient.Tap(path);
     }
 
-    // Job 6: an inn built on the empty site (started and, its build time up, ended by a tap on the
-    // site: level 1 on the map and in the account; its first level's town exp given, on the town
-    // map's exp bar too), its info page's search (job 9: the inn's searches), the market that a
-    // battle left restored.
+    // Job 6: an inn built on the empty site (started, then ended at once from its info page, a tap
+    // on the site while it builds, for the magic stones its time left costs: level 1 on the map and
+    // in the account; its first level's town exp given, on the town map's exp bar too), its info
+    // page's search (job 9: the inn's searches), the market that a battle left restored.
     [Fact]
     public void BuildingIsBuiltOnItsSiteAndRestored()
     {
         var account = mClient.Servers.Account;
-        int townExp = account.TownData.TownExp;
+        int townExp = account.TownData.TownExp, stones = account.PlayerAssetMap[7270], shown = Player.Instance.GetAsset(ItemCategory.CASH);
         ToTownMap();
         int exceptions = EngineHost.Exceptions.Count;
 
@@ -84,9 +84,18 @@ public class TownBuildingJobTests
         mClient.RunUntil(() => Player.Instance.SiteDic[0].Building.BuildingTableId == 300, "the inn started");
         Assert.Equal(BuildingState.BUILDING, account.TownData.BuildingMap[0].State);
 
-        mClient.RunUntil(() => M2.UI.GetAdditivePageCount() == 0 && TimeUtil.GetDiffRemainTime(Player.Instance.SiteDic[0].Building.StateEndTime) <= System.TimeSpan.Zero, "the build time up");
+        // Its build time left (Building_Level TIME) at BUILDING_TIME_COST minutes a magic stone.
+        mClient.RunUntil(() => M2.UI.GetAdditivePageCount() == 0, "the inn's info closed");
         TapSite(0);
+        mClient.WaitForTop(UIPageKind.Page_BuildingInfo);
+        int price = (int)M2.UI.GetCurrentAdditivePage<PageBuildingInfo>().InstantGoodsPointButton.Point.GetValueAmount();
+        Assert.Equal((int)System.Math.Ceiling((double)GBuildingHelper.GetBuildingLevelTableData("BUILDING_INN", 1).TIME / (int)M2SharedConfig.Instance.BUILDING_TIME_COST), price);
+        mClient.Tap("PageBuildingInfo/InstantGoodsPointButton/EventListener");
+        mClient.WaitForTop(UIPageKind.Page_BuyCustom);
+        mClient.Tap("PageBuyCustom/ValueButtonOneGoodsPointButton/EventListener");
         mClient.RunUntil(() => Player.Instance.SiteDic[0].Building.Level == 1, "the inn built");
+        Assert.Equal(stones - price, account.PlayerAssetMap[7270]);
+        Assert.Equal(shown - price, Player.Instance.GetAsset(ItemCategory.CASH));
         Assert.Equal(1, account.TownData.BuildingMap[0].Level);
         Assert.Equal(BuildingState.NORMAL, account.TownData.BuildingMap[0].State);
         Assert.Equal(BuildingCategory.INN, TownController.Instance.GetSiteSlots()[0].BuildingCategory);

@@ -1,12 +1,16 @@
 using System.Linq;
 using M2UnityHost;
+using SytaVia;
 using UnityEngine;
 using Xunit;
 
-// The trips out of the town (issues 20 and 32, jobs 10-13), each by a player's taps from the world
-// map: a land's harvest, a dispatch team back with its reward (an empty party refused, a team of
-// heroes sent out and called back), a visit to another player's town and the way home, the
-// outpost's channel change. The outpost's way in (job 13) is HubTests' OutpostListenerOpensTheOutpostsTownPage.
+// The trips out of the town (issues 20, 32 and 40, jobs 10-13), each by a player's taps from the
+// world map: a land's harvest (and at once for magic stones), an emptied land dismantled, a land's
+// ask for its guild's help and a land given up, the account's land event from the friends' help
+// list, a dispatch team back with its reward (an empty party refused, a team of heroes sent out,
+// called back, sent again and back at once for magic stones), a visit to another player's town and
+// the way home, the outpost's channel change. The outpost's way in (job 13) is HubTests'
+// OutpostListenerOpensTheOutpostsTownPage.
 [Collection("Client")]
 public class TownTripJobTests
 {
@@ -17,22 +21,60 @@ public class TownTripJobTests
         mClient = client;
     }
 
-    [Fact]
-    public void LandHarvestGivesOneBatchOfItsProduct()
+    /// <summary>The town map's way to the lands (job 10): the world map's land isles.</summary>
+    void ToLands()
     {
         mClient.ToTown();
-        int exceptions = EngineHost.Exceptions.Count;
-        var account = mClient.Servers.Account;
-        var land = account.LandDataList.Single(l => l.LandIndex == 0);
-        var row = M2TableDB.Land.GetDataByID(land.TableId);
-        int item = M2TableDB.Item.GetDataByNAME(row.PRODUCE_ITEM1).ID, have = account.PlayerAssetMap[item], produce = land.CurrProduce;
-
-        // The town map's way to the lands: the world map's land isles.
         mClient.Tap("PageTown/TownMapListener");
         mClient.WaitForPage(UIPageKind.Page_TownMap_Main);
         mClient.RunUntil(() => !CutSceneMgr.Instance.IsShowCutScene, "the town map's camera at rest");
         mClient.Tap("PageTownMap/LandListener");
         mClient.WaitForPage(UIPageKind.Page_WorldMap_Main);
+    }
+
+    /// <summary>Back from the lands, what is on top closed: the town's map, then the world map.</summary>
+    void FromLands()
+    {
+        mClient.RunUntil(() =>
+        {
+            if (M2.UI.GetAdditivePageCount() > 0)
+                mClient.Back();
+            return M2.UI.GetAdditivePageCount() == 0 && WorldMapController.Instance.TargetType == WorldMapTargetType.LandRoot
+                   && !WorldMapController.Instance.IsCameraMoving && !CutSceneMgr.Instance.IsShowCutScene;
+        }, "the lands' view");
+        mClient.Back();
+        mClient.WaitForPage(UIPageKind.Page_TownMap_Main);
+        mClient.ToWorldMap();
+    }
+
+    /// <summary>
+    /// A tap on a land's isle as a player makes it: the isles share a path, so by the number that
+    /// screen gives its isle (in the order the isles stand in the world map).
+    /// </summary>
+    void TapLand(int landIndex)
+    {
+        GameObject listener = null;
+        mClient.RunUntil(() => WorldMapController.Instance.LandDic.ContainsKey(landIndex)
+                               && (listener = WorldMapController.Instance.LandDic[landIndex].SkyIsleInfo.SubListener.gameObject).activeInHierarchy
+                               && UICamera.Touchable(listener), "land " + landIndex + "'s isle");
+        string path = Enumerable.Range(0, 8).Select(n => "SkyIsle_LandSkyIsle/SubListener #" + n).First(p => ClientHost.Find(p) == listener);
+        mClient.Tap(path);
+    }
+
+    // Job 10: the first land's ready batch harvested by a tap on its isle; its next batch, not
+    // ready, harvested at once from the land's info for the magic stones it asks (the Land row's
+    // MAGICSTONE_COST by the part of its COOL_TIME left), in the account too.
+    [Fact]
+    public void LandHarvestGivesOneBatchOfItsProduct()
+    {
+        ToLands();
+        int exceptions = EngineHost.Exceptions.Count;
+        var account = mClient.Servers.Account;
+        var land = account.LandDataList.Single(l => l.LandIndex == 0);
+        var row = M2TableDB.Land.GetDataByID(land.TableId);
+        int item = M2TableDB.Item.GetDataByNAME(row.PRODUCE_ITEM1).ID, have = account.PlayerAssetMap[item], produce = land.CurrProduce;
+        int stones = account.PlayerAssetMap[7270], shown = Player.Instance.GetAsset(ItemCategory.CASH);
+
         // The land's batch is ready: a tap harvests it.
         mClient.TapWhenShown("SkyIsle_LandSkyIsle/SubListener");
         mClient.RunUntil(() => Player.Instance.GetLandData(land.LandIndex).RemainProduce != produce, "the harvest");
@@ -41,17 +83,110 @@ public class TownTripJobTests
         Assert.Equal(land.CurrProduce, Player.Instance.GetLandData(land.LandIndex).RemainProduce);
         Assert.Equal(have + row.PRODUCE_AMOUNT1, account.PlayerAssetMap[item]);
         Assert.Equal(have + row.PRODUCE_AMOUNT1, Player.Instance.GetAsset(item));
-        // The next batch isn't ready: a tap shows the land's info.
+        // The next batch isn't ready: a tap shows the land's info, its instant harvest's price the
+        // whole MAGICSTONE_COST (the batch's COOL_TIME just begun).
         mClient.Tap("SkyIsle_LandSkyIsle/SubListener");
         mClient.WaitForTop(UIPageKind.Page_LandInfo);
+        mClient.RunUntil(() => ClientHost.Find("PageLandInfo/GoodsPointButton/EventListener") is GameObject button && UICamera.Touchable(button), "the instant harvest offered");
+        Assert.Equal((int)row.MAGICSTONE_COST, (int)M2.UI.GetCurrentAdditivePage<PageLandInfo>().GoodsPointButton.Point.GetValueAmount());
+        mClient.Tap("PageLandInfo/GoodsPointButton/EventListener");
+        mClient.WaitForTop(UIPageKind.Page_BuyCustom);
+        mClient.Tap("PageBuyCustom/ValueButtonOneGoodsPointButton/EventListener");
+        mClient.WaitForTop(UIPageKind.Page_RewardList);
+        Assert.Equal(produce - 2 * row.PRODUCE_AMOUNT1, land.CurrProduce);
+        Assert.Equal(land.CurrProduce, Player.Instance.GetLandData(land.LandIndex).RemainProduce);
+        Assert.Equal(have + 2 * row.PRODUCE_AMOUNT1, account.PlayerAssetMap[item]);
+        Assert.Equal(stones - (int)row.MAGICSTONE_COST, account.PlayerAssetMap[7270]);
+        Assert.Equal(shown - (int)row.MAGICSTONE_COST, Player.Instance.GetAsset(ItemCategory.CASH));
+        Assert.True(land.ProduceFinishTime > System.DateTime.UtcNow);
+        mClient.Tap("PageRewardList/ConfirmListener");
         Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
 
-        // Back from the lands: the town's map, then the town.
-        mClient.Back();
-        mClient.RunUntil(() => M2.UI.GetAdditivePageCount() == 0 && WorldMapController.Instance.TargetType == WorldMapTargetType.LandRoot
-                               && !WorldMapController.Instance.IsCameraMoving && !CutSceneMgr.Instance.IsShowCutScene, "the land's info closed");
-        mClient.Back();
-        mClient.WaitForPage(UIPageKind.Page_TownMap_Main);
+        FromLands();
+    }
+
+    // Job 10 (dismantle): the third land's last batch harvested by a tap on its isle: the land is
+    // empty, and the dialog that offers to dismantle it, confirmed, dismantles it: its reward (the
+    // item its Land row's DISASSEMBLE_REWARD_ICON shows) given, the land gone, in the account too;
+    // its slot drawn empty.
+    [Fact]
+    public void EmptiedLandIsDismantledForItsReward()
+    {
+        ToLands();
+        int exceptions = EngineHost.Exceptions.Count;
+        var account = mClient.Servers.Account;
+        var land = account.LandDataList.Single(l => l.LandIndex == 2);
+        var row = M2TableDB.Land.GetDataByID(land.TableId);
+        int reward = M2TableDB.Item.GetDataByNAME("MAGICSTONE_7270").ID, stones = account.PlayerAssetMap[reward], shown = Player.Instance.GetAsset(ItemCategory.CASH);
+        Assert.Equal(row.DISASSEMBLE_REWARD_ICON, M2TableDB.Item.GetDataByID(reward).ICON);
+
+        TapLand(2);
+        mClient.RunUntil(() => Player.Instance.GetLandData(2).RemainProduce == 0, "the last batch harvested");
+        Assert.Equal(0, land.CurrProduce);
+        mClient.TapWhenShown("SystemDialog/PositiveListener");
+        mClient.WaitForTop(UIPageKind.Page_Reward);
+        Assert.DoesNotContain(land, account.LandDataList);
+        Assert.False(Player.Instance.HasLand(2));
+        Assert.Equal(stones + 1, account.PlayerAssetMap[reward]);
+        Assert.Equal(shown + 1, Player.Instance.GetAsset(ItemCategory.CASH));
+        Assert.False(WorldMapController.Instance.LandDic[2].HasData());
+        mClient.Tap("PageReward/ItemInfo/ConfirmListener");
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+
+        FromLands();
+    }
+
+    // Job 10 (help, give up): the fourth land's info (its batch growing): its ask for the guild's
+    // help, which the login offers for today, sent and kept (the land asks no more today); then the
+    // land given up (confirmed): gone, in the account too, its slot drawn empty.
+    [Fact]
+    public void LandAsksForHelpAndIsGivenUp()
+    {
+        ToLands();
+        int exceptions = EngineHost.Exceptions.Count;
+        var account = mClient.Servers.Account;
+        var land = account.LandDataList.Single(l => l.LandIndex == 3);
+
+        TapLand(3);
+        mClient.WaitForTop(UIPageKind.Page_LandInfo);
+        Assert.True(Player.Instance.GetLandData(3).IsCanAskHelp);
+        mClient.Tap("PageLandInfo/HelpRequestListener");
+        mClient.RunUntil(() => !Player.Instance.GetLandData(3).IsCanAskHelp, "the help asked");
+        Assert.True(account.LandHelpAskTimes.ContainsKey(3));
+
+        mClient.Tap("PageLandInfo/GiveUpListener");
+        mClient.TapWhenShown("SystemDialog/PositiveListener");
+        mClient.RunUntil(() => !Player.Instance.HasLand(3), "the land given up");
+        Assert.DoesNotContain(land, account.LandDataList);
+        mClient.RunUntil(() => WorldMapController.Instance.LandDic.ContainsKey(3) && !WorldMapController.Instance.LandDic[3].HasData(), "the empty slot");
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+
+        FromLands();
+    }
+
+    // Job 10 (the friends' help list): the friend page's help tab lists the account's own land
+    // event; its row's button loads it (with its owner, the character) to its party setting.
+    [Fact]
+    public void OwnLandEventIsFoughtFromTheFriendsHelpList()
+    {
+        mClient.ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+        var account = mClient.Servers.Account;
+        var landEvent = account.LandEvent;
+
+        mClient.Tap("PageTown/FriendListener");
+        mClient.WaitForTop(UIPageKind.Page_Friend_Main);
+        mClient.Tap("PageFriend/HelpTab/EventListener");
+        mClient.TapWhenShown("HelpContent/Help0/BundleData/GoodsPoint/EventListener");
+        var row = ClientHost.Find("HelpContent/Help0/BundleData").GetComponent<UILandEventHelpBundleData>();
+        Assert.Equal(account.PcId, row.LandOwnerId);
+        Assert.Equal(landEvent.Sequence, row.LandEventSequence);
+        mClient.WaitForTop(UIPageKind.Page_PartySetting);
+        var page = M2.UI.GetCurrentAdditivePage<PagePartySetting>();
+        Assert.Equal(StageType.LANDEVENT, page.mStageType);
+        Assert.Equal((int)M2TableDB.Stage.GetDataByNAME(M2TableDB.Land.GetDataByID(landEvent.TableId).STAGE).ID, (int)page.StageId);
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+
         mClient.ToWorldMap();
     }
 
@@ -122,8 +257,27 @@ public class TownTripJobTests
         mClient.TapWhenShown("SystemDialog/PositiveListener");
         mClient.RunUntil(() => Player.Instance.GetFindTeamDispatchNpcList(0).Count == 0, "the team called back");
         Assert.Empty(account.PlayerDispatchData.DispatchProgressInfoList);
+
+        // Sent again and back at once (the land's complete button, confirmed) for the magic
+        // stones its time left asks (BUILDING_TIME_COST minutes a stone): its reward page, the team
+        // free, in the account too.
+        int stones = account.PlayerAssetMap[7270], shown = Player.Instance.GetAsset(ItemCategory.CASH);
         mClient.TapWhenShown("LandRecycling/Land0/DispatchLandBundleData/ReadyDispatchListenter");
         mClient.WaitForTop(UIPageKind.Page_PartySetting);
+        mClient.Tap("PagePartySetting/AutoPartySetListener");
+        mClient.Tap("PagePartySetting/DispatchStartListener");
+        mClient.WaitForTop(UIPageKind.Page_Dispatch_Main);
+        Assert.Single(account.PlayerDispatchData.DispatchProgressInfoList);
+        int price = (int)System.Math.Ceiling(time.TotalMinutes / (int)M2SharedConfig.Instance.BUILDING_TIME_COST);
+        mClient.TapWhenShown("LandRecycling/Land0/DispatchLandBundleData/CompleteDispatchListenter");
+        mClient.WaitForTop(UIPageKind.Page_BuyCustom);
+        mClient.Tap("PageBuyCustom/ValueGoodsPointButton/EventListener");
+        mClient.WaitForTop(UIPageKind.Page_Dispatch_Reward);
+        Assert.Empty(account.PlayerDispatchData.DispatchProgressInfoList);
+        Assert.Empty(Player.Instance.GetFindTeamDispatchNpcList(0));
+        Assert.Equal(stones - price, account.PlayerAssetMap[7270]);
+        Assert.Equal(shown - price, Player.Instance.GetAsset(ItemCategory.CASH));
+        mClient.Tap("PageDispatchReward/OKListener");
         Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
 
         mClient.ToWorldMap();
