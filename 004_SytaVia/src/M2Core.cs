@@ -1114,7 +1114,7 @@ namespace SytaVia
         TOWNBATTLE_START_COST = 255,
         CURRENCY = 256,
         Point = 257,
-        EVENTITEM = 258,
+        EVENTITEM = EVENTKEY,
         MAX_ITEMCATEGORY = 259,
         RewardGuildPoint = 260,
         TOKEN_BRONZE = 261,

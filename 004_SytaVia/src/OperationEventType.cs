@@ -235,7 +235,7 @@ namespace SytaVia
          EVENT_STAT = 724,
          SKILL_SK_RELIC_LEVEL_COST = 725,
          INCREASE_ITEM_FEED_EXP = 726,
-         EVT36 = 727,
+         EVT36 = EVENTKEY,
          NoUse = 728,
          SMART_DEALS_NEED_REWARD_DT = 729,
          USE_ITEM = 730,

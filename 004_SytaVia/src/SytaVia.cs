@@ -479,12 +479,12 @@ namespace SytaVia
 	public enum BingoRewardType
 	{
 		LINE,
-		BINGO,
-		CALCULATE,
+		BINGO = LINE,
+		CALCULATE = 2,
 		ARITHMETIC = 3,
 		ACCUMULATE = 4,
 		BINGO_LINE = LINE,
-		ACCUMULATE_BINGO = 5,
+		ACCUMULATE_BINGO = ACCUMULATE,
 		ALL_CLEAR = 6,
 	}
 
