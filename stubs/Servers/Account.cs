@@ -33,13 +33,17 @@ namespace M2Servers
         public DateTime ApStandardTime = DateTime.MinValue;
         // The event keys held (item table id: the count since a time): the world boss's WORLD_BOSS_KEY_451,
         // the epic hero stage's EPIC_HERO_KEY_452, the event stage's EVENT_KEY_453, the rank rob's, the
-        // async arena's ARENA_KEY_7600, the town battle's TOWNBATTLE_KEY_7601, full (Event_Key MAX_COUNT).
+        // async arena's ARENA_KEY_7600, the town battle's TOWNBATTLE_KEY_7601, full (Event_Key
+        // MAX_COUNT; but the epic hero's, see the constructor).
         public Dictionary<int, RechargeAsset> RechargeAssetMap = new Dictionary<int, RechargeAsset>
         {
             { 451, new RechargeAsset { UtcTime = DateTime.UtcNow, Amount = 3 } }, { 452, new RechargeAsset { UtcTime = DateTime.UtcNow, Amount = 3 } }, { 453, new RechargeAsset { UtcTime = DateTime.UtcNow, Amount = 3 } },
             { 500, new RechargeAsset { UtcTime = DateTime.UtcNow, Amount = 5 } }, { 7600, new RechargeAsset { UtcTime = DateTime.UtcNow, Amount = 5 } },
             { 7601, new RechargeAsset { UtcTime = DateTime.UtcNow, Amount = 5 } }
         };
+        // The next reset time of each ResetTimeCountType (GameServer.Events.cs), sent at login; a
+        // reset whose time has passed refills the event keys that wait for it.
+        public Dictionary<ResetTimeCountType, DateTime> ResetTimeMap = GameServer.NewResetTimes(DateTime.UtcNow);
         public List<NpcClassData> NpcClassDataList = new List<NpcClassData>();
         public List<EquipItem> EquipItemList = new List<EquipItem>();
         public List<SimpleQuestData> DailyQuestList = new List<SimpleQuestData>();
@@ -55,19 +59,31 @@ namespace M2Servers
         // count of each coin shop product bought.
         public List<string> CashOrders = new List<string>();
         public Dictionary<int, int> Purchases = new Dictionary<int, int>();
+        // The random shop's goods (drawn by GameServer.DrawRandomGoods) until their end time.
+        public List<RandomGoods> RandomGoodsList = new List<RandomGoods>();
+        public DateTime RandomGoodsEndUtcTime;
+        // The 7-day event: its sale tab's goods (one a day, sold out once bought) and its days'
+        // quests by Quest id (Value1 the objective count, Value2 the count reached): day 1's done,
+        // its reward not taken yet.
+        public List<Event7DaysShopItem> ShopItemList = GameServer.Event7DayShopItems();
+        public Dictionary<int, QuestData> EventQuestMap = new Dictionary<int, QuestData> { { 9800, new QuestData { Id = 9800, Type = QuestType.EventAchievement, Value1 = 1, Value2 = 1 } } };
         // The connection time bonus: the index of the first reward not taken yet.
         public byte ConnectRewardIndex;
         // The 7-day cash charge event: the charges by day (none: billing never pays) and the straight
         // days' reward taken.
         public Dictionary<int, Event7DayCashCharge> Event7DayCashChargeMap = new Dictionary<int, Event7DayCashCharge>();
         public bool IsReceiveStraightReward;
-        // The monthly login bonus (the Login_Bonus row, the days stamped): its first day, stamped at
-        // an earlier login today (First false: nothing new to show at this login).
-        public LoginBonusData LoginBonusData = new LoginBonusData { Id = 800, RewardId = 1 };
-        // The bingo event's board (the info server's event: 3 x 3 numbers, none marked yet, so no
-        // line done) and its quests (Value1 the objective count, Value2 the count reached): the
-        // first one's objective met, its reward not taken yet.
-        public List<BingoData> BinogDataList = Enumerable.Range(1, 9).Select(value => new BingoData { Value = value }).ToList();
+        // The monthly login bonus (the Login_Bonus row, the days stamped: none yet) and the day
+        // (its reset time) of the last stamp; the first login of a day stamps the next day
+        // (GameServer.NewDay).
+        public LoginBonusData LoginBonusData = new LoginBonusData { Id = 800 };
+        public DateTime LoginBonusDay;
+        // The bingo event's board (the info server's event: 3 x 3 numbers, the first row's first two
+        // marked, so no line done yet), the rewards taken (of a line by its BingoLineType, of the
+        // lines counted by their count), and its quests (Value1 the objective count, Value2 the
+        // count reached): the first one's objective met, its reward not taken yet.
+        public List<BingoData> BinogDataList = Enumerable.Range(1, 9).Select(value => new BingoData { Value = value, Check = value <= 2 }).ToList();
+        public HashSet<KeyValuePair<BingoRewardType, int>> CompleteBingoRewardSet = new HashSet<KeyValuePair<BingoRewardType, int>>();
         public List<SimpleQuestData> BingoQuestList = new List<SimpleQuestData> { new SimpleQuestData { Id = 850, Value1 = 1, Value2 = 1 } };
         // The contents guide's rewards taken, by the content's id.
         public Dictionary<int, ContentsGuide> ContentsGuide = new Dictionary<int, ContentsGuide>();
@@ -236,8 +252,12 @@ namespace M2Servers
             QuestMissionDataMap.Add(1, new QuestMissionData { Id = 1, ObjectiveId = 1, Complete = true });
             // Gold (RUBIT_01), which the coin shop's products cost.
             PlayerAssetMap[800] = 10000;
-            // The epic hero event's points (EPIC_HERO_POINT_450), enough for its first tiers.
+            // The epic hero event's points (EPIC_HERO_POINT_450), enough for its first tiers; of its
+            // keys one left since last week, whose reset (EVENT_KEY_WEEK_REFILL, which the keys of
+            // Event_Key REFILL_TYPE MIN wait for) has passed: they come back at the next reset request.
             PlayerAssetMap[450] = 30;
+            RechargeAssetMap[452].Amount = 1;
+            ResetTimeMap[ResetTimeCountType.EVENT_KEY_WEEK_REFILL] = ResetTimeMap[ResetTimeCountType.EVENT_KEY_WEEK_REFILL].AddDays(-7);
             // A grade-up stone (ITEM_PC_GRADEUP_653), which the character's promotion takes.
             PlayerAssetMap[653] = 1;
             // Skill stones (ITEM_SKILL_STONE_650), which the skill's level-ups past the first take,
@@ -245,12 +265,15 @@ namespace M2Servers
             PlayerAssetMap[650] = 3;
             PlayerAssetMap[7300] = 1;
             // Magic stones (MAGICSTONE_7270, of category CASH), which the inventory's extension
-            // costs (Storage_Cost MAGICSTONE): both of its steps' worth.
-            PlayerAssetMap[7270] = 20;
+            // costs (Storage_Cost MAGICSTONE): both of its steps' worth, a random shop reset's
+            // (RANDOM_SHOP_RESET_COST) and the 7-day event's sale's.
+            PlayerAssetMap[7270] = 50;
             // The day's guild donations (REMAIN_DONATE, an asset of no item: all of Guild_Donation's counts left).
             PlayerAssetMap[(int)ItemCategory.REMAIN_DONATE] = 3;
-            // Bingo pick tickets (BINGO_PICK_01), one pick's worth (BINGO_NUMBER_PICK_COUNT).
+            // Bingo pick tickets (BINGO_PICK_01), one pick's worth (BINGO_NUMBER_PICK_COUNT), and a
+            // random ticket (BINGO_RANDOM_01).
             PlayerAssetMap[851] = 5;
+            PlayerAssetMap[850] = 1;
             // A class book (ITEM_CLASS_BOOK_7900, an item of category PC), which the class manage page's acquisition of KNIGHT takes.
             PlayerAssetMap[7900] = 1;
 

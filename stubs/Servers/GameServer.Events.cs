@@ -1,9 +1,11 @@
 // Stand-in for the game's game server: the hand-written answers of the missions, the day's
-// quests and the bingo event's quests and board, which change the account where the generic rule
-// can't (a done mission's or quest's reward given once, as the client's Quest_Mission and Quest
-// rows name it; a number of the board marked for pick tickets), and the day's quests sent with
-// the bingo event's. The bingo board and quest list themselves are the account's, its lines done
-// counted from its marks.
+// quests, the bingo event's quests, board and rewards, the day and the resets, which change the
+// account where the generic rule can't (a done mission's or quest's reward given once, as the
+// client's Quest_Mission and Quest rows name it; a number of the board marked for a pick or a
+// random ticket; a line's, the lines' or the settlement's reward of the info server's event; the
+// login bonus stamped at the day's first login or reset; the resets' times kept and the event keys
+// refilled past them), and the day's quests sent with the bingo event's. The bingo board and quest
+// list themselves are the account's, its lines done counted from its marks.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -16,8 +18,9 @@ namespace M2Servers
     public partial class GameServer
     {
         /// <summary>
-        /// The answers of a mission's reward request (the account changed) or of the day's quests
-        /// request; null for any other request.
+        /// The answers of a mission's reward request, of the bingo event's, of the day's update or
+        /// a reset time's (the account changed) or of the day's quests request; null for any other
+        /// request.
         /// </summary>
         List<PacketBase> EventAnswers(Account account, PacketBase packet)
         {
@@ -25,6 +28,19 @@ namespace M2Servers
                 return MissionReward(account, (CGReceiveQuestMissionRewardReqPacket)packet);
             if (packet is CGUseBingoPickTicketReqPacket)
                 return BingoPick(account, (CGUseBingoPickTicketReqPacket)packet);
+            if (packet is CGUseBingoRandomTicketReqPacket)
+                return BingoRandom(account, (CGUseBingoRandomTicketReqPacket)packet);
+            if (packet is CGBingoRewardReqPacket)
+                return BingoReward(account, (CGBingoRewardReqPacket)packet);
+            if (packet is CGDailyUpdateReqPacket)
+            {
+                // The day's reset, for a player still online: as the day's first login.
+                var day = new List<PacketBase>(NewDay(account));
+                day.Add(new GCDailyUpdateAnsPacket { LoginBonusData = account.LoginBonusData, LoginBonusWeekData = new LoginBonusWeekData(), AdditionalLoginBonusWeekData = new LoginBonusWeekData() });
+                return day;
+            }
+            if (packet is CGResetTimeCountDataReqPacket)
+                return ResetTime(account, ((CGResetTimeCountDataReqPacket)packet).Type);
             if (packet is CGBingoEventDataReqPacket)
             {
                 var board = (GCBingoEventDataAnsPacket)Packets.Answer(typeof(GCBingoEventDataAnsPacket), account, packet);
@@ -78,6 +94,89 @@ namespace M2Servers
         }
 
         /// <summary>
+        /// A random ticket (the BINGO_RANDOM item) used: one of the board's numbers not marked yet,
+        /// drawn at random, marked; the ticket spent and notified, the lines done sent back.
+        /// </summary>
+        List<PacketBase> BingoRandom(Account account, CGUseBingoRandomTicketReqPacket request)
+        {
+            var answer = new GCUseBingoRandomTicketAnsPacket();
+            var bingo = InfoServer.BingoEvents.FirstOrDefault(e => (int)e["Id"] == request.EventId);
+            var open = account.BinogDataList.Where(b => !b.Check).ToList();
+            int ticket = ItemIdOf(ItemCategory.BINGO_RANDOM);
+            if (bingo == null)
+                answer.ErrorCode = ContentsErrorCode.BINGO_EVENT_NOT_FOUND;
+            else if (!Runs(bingo))
+                answer.ErrorCode = ContentsErrorCode.BINGO_EVENT_ALREADY_ENDED;
+            else if (open.Count == 0)
+                answer.ErrorCode = ContentsErrorCode.ALREADY_COMPLETE_BINGO_EVENT;
+            else if (!account.Spend(ticket, 1))
+                answer.ErrorCode = ContentsErrorCode.NOT_ENOUGH_BINGO_RANDOM_TICKET;
+            if (answer.ErrorCode != ContentsErrorCode.SUCCESS)
+                return new List<PacketBase> { answer };
+
+            var cell = open[Random.Shared.Next(open.Count)];
+            cell.Check = true;
+            answer.Value = cell.Value;
+            answer.CompleteBingoLineSet = BingoLines(account);
+            return new List<PacketBase> { AssetNotice(account, AssetUpdateReason.Bingo_Use_Random_Ticket, ticket), answer };
+        }
+
+        /// <summary>
+        /// A reward of the bingo event (the info server's event): of a line done (LineRewardItem by
+        /// the line's name), of the lines done counted (BingoRewardItem by the count), each taken
+        /// once and kept (CompleteBingoRewardSet); or the board all marked, its TicketCount random
+        /// tickets traded for its CalculateRewardItem. The reward given and notified.
+        /// </summary>
+        List<PacketBase> BingoReward(Account account, CGBingoRewardReqPacket request)
+        {
+            var answer = new GCBingoRewardAnsPacket { RewardType = request.RewardType, LineType = request.LineType, BingoAccumulateCount = request.BingoAccumulateCount };
+            var bingo = InfoServer.BingoEvents.FirstOrDefault(e => (int)e["Id"] == request.EventId);
+            var lines = BingoLines(account);
+            int ticket = ItemIdOf(ItemCategory.BINGO_RANDOM);
+            Func<string, string, Dictionary<string, object>> named = (list, key) => ((Dictionary<string, object>[])bingo[list]).Where(r => (string)r["Key"] == key).Select(r => (Dictionary<string, object>)r["Value"]).FirstOrDefault();
+            Dictionary<string, object> reward = null;
+            var taken = new KeyValuePair<BingoRewardType, int>(request.RewardType, request.RewardType == BingoRewardType.LINE ? (int)request.LineType : request.BingoAccumulateCount);
+            bool done = false;
+            if (bingo != null && request.RewardType == BingoRewardType.LINE)
+            {
+                reward = named("LineRewardItem", request.LineType.ToString());
+                done = lines.Contains(request.LineType);
+            }
+            else if (bingo != null && request.RewardType == BingoRewardType.ACCUMULATE)
+            {
+                reward = named("BingoRewardItem", request.BingoAccumulateCount.ToString());
+                done = lines.Count >= request.BingoAccumulateCount;
+            }
+            else if (bingo != null && request.RewardType == BingoRewardType.ARITHMETIC)
+            {
+                reward = (Dictionary<string, object>)bingo["CalculateRewardItem"];
+                done = account.BinogDataList.All(b => b.Check);
+            }
+
+            if (bingo == null)
+                answer.ErrorCode = ContentsErrorCode.BINGO_EVENT_NOT_FOUND;
+            else if (!Runs(bingo))
+                answer.ErrorCode = ContentsErrorCode.BINGO_EVENT_ALREADY_ENDED;
+            else if (reward == null)
+                answer.ErrorCode = ContentsErrorCode.NOT_EXIST_BINGO_REWARD;
+            else if (!done)
+                answer.ErrorCode = request.RewardType == BingoRewardType.LINE ? ContentsErrorCode.NOT_COMPLETE_BINGO_LINE
+                    : request.RewardType == BingoRewardType.ACCUMULATE ? ContentsErrorCode.NOT_COMPLETE_BINGO_ACCUMULATE : ContentsErrorCode.NOT_COMPLETE_BINGO_EVENT;
+            else if (account.CompleteBingoRewardSet.Contains(taken))
+                answer.ErrorCode = ContentsErrorCode.ALREADY_RECEIVE_QUEST_REWARD;
+            else if (request.RewardType == BingoRewardType.ARITHMETIC && !account.Spend(ticket, (int)bingo["TicketCount"]))
+                answer.ErrorCode = ContentsErrorCode.NOT_ENOUGH_BINGO_RANDOM_TICKET;
+            if (answer.ErrorCode != ContentsErrorCode.SUCCESS)
+                return new List<PacketBase> { answer };
+
+            if (request.RewardType != BingoRewardType.ARITHMETIC)
+                account.CompleteBingoRewardSet.Add(taken);
+            answer.RewardData = new RewardItemData { RewardItemId = (string)reward["RewardItemId"], RewardAmount = (int)reward["RewardAmount"] };
+            int given = Give(account, answer.RewardData.RewardItemId, answer.RewardData.RewardAmount);
+            return new List<PacketBase> { AssetNotice(account, AssetUpdateReason.Bingo_Calculate_Reward, given, ticket), answer };
+        }
+
+        /// <summary>
         /// The lines of the account's board whose numbers are all marked, the board read row by row
         /// (ROWn, COLUMNn from 1; DIAGONAL_RIGHT from the top left, DIAGONAL1 from the top right).
         /// </summary>
@@ -100,6 +199,110 @@ namespace M2Servers
             if (all((row, column) => row + column == length - 1))
                 lines.Add(BingoLineType.DIAGONAL1);
             return lines;
+        }
+
+        /// <summary>
+        /// The start of the day a time is in: the day's reset, 03:00 of the server's time (GMT+0,
+        /// the login's UtcGapHour; TimeUtil's reset hour).
+        /// </summary>
+        static DateTime DayStart(DateTime utc)
+        {
+            var reset = utc.Date.AddHours(3);
+            return reset <= utc ? reset : reset.AddDays(-1);
+        }
+
+        /// <summary>
+        /// A new day of the account, at its first login of the day or at the day's reset while
+        /// online: the monthly login bonus's next day stamped (its Login_Bonus row's REWARD_ and
+        /// REWARD_VALUE_ of the day given; past the row's last day its NEXT_ID row's first), First
+        /// true until a later login of the day; the random quests' free refreshes back. Nothing on a
+        /// day already begun (First false). The new amounts' notices, if any.
+        /// </summary>
+        List<PacketBase> NewDay(Account account)
+        {
+            var today = DayStart(DateTime.UtcNow);
+            var bonus = account.LoginBonusData;
+            if (account.LoginBonusDay == today)
+            {
+                account.LoginBonusData = new LoginBonusData { Id = bonus.Id, RewardId = bonus.RewardId };
+                return new List<PacketBase>();
+            }
+
+            var row = DesignTables.Row("Login_Bonus", "ID", bonus.Id);
+            int day = bonus.RewardId + 1;
+            if (!row.ContainsKey(string.Format("REWARD_{0:00}", day)))
+            {
+                row = DesignTables.Row("Login_Bonus", "ID", row["NEXT_ID"]);
+                day = 1;
+            }
+            account.LoginBonusData = new LoginBonusData { Id = (int)row["ID"], RewardId = day, First = true };
+            account.LoginBonusDay = today;
+            account.UserData.BasicInfo.RandomQuestRefreshCount = 0;
+            int given = Give(account, (string)row[string.Format("REWARD_{0:00}", day)], (int)row[string.Format("REWARD_VALUE_{0:00}", day)]);
+            return new List<PacketBase>
+            {
+                AssetNotice(account, AssetUpdateReason.Etc_LoginBonus, given),
+                new GCUpdateRandomQuestInfoAnsPacket { RefreshCount = 0, ClearCount = account.UserData.BasicInfo.RandomQuestClearCount },
+            };
+        }
+
+        /// <summary>
+        /// The next reset time of every ResetTimeCountType after a time, as the server keeps its
+        /// resets (see NextReset).
+        /// </summary>
+        public static Dictionary<ResetTimeCountType, DateTime> NewResetTimes(DateTime now)
+        {
+            return Enum.GetValues<ResetTimeCountType>().Distinct().ToDictionary(type => type, type => NextReset(type, now));
+        }
+
+        /// <summary>
+        /// The first reset of a type after a time: the day's reset (DayStart) of the next day, the
+        /// midnight ones' (MIDNIGHT, MIDNIGHT_HOUR, DUNGEONKEY_MIDNIGHT) at 00:00; the week's
+        /// (DUNGEONKEY_WEEKLY, EVENT_KEY_WEEK_REFILL, FACTION_QUEST, OUTPOST_ACCUMULATE_REWARD_RESET)
+        /// on SharedConfig QUEST_OUTPOST_GROUP_RESET_DAY, the 3-day refill's two days after.
+        /// </summary>
+        static DateTime NextReset(ResetTimeCountType type, DateTime after)
+        {
+            bool midnight = type == ResetTimeCountType.MIDNIGHT || type == ResetTimeCountType.MIDNIGHT_HOUR || type == ResetTimeCountType.DUNGEONKEY_MIDNIGHT;
+            bool weekly = type == ResetTimeCountType.DUNGEONKEY_WEEKLY || type == ResetTimeCountType.EVENT_KEY_WEEK_REFILL
+                || type == ResetTimeCountType.FACTION_QUEST || type == ResetTimeCountType.OUTPOST_ACCUMULATE_REWARD_RESET;
+            var next = midnight ? after.Date.AddDays(1) : DayStart(after).AddDays(1);
+            var weekDay = Enum.Parse<DayOfWeek>((string)DesignTables.Row("SharedConfig", "NAME", "QUEST_OUTPOST_GROUP_RESET_DAY")["STRINGVALUE"]);
+            while (weekly && next.DayOfWeek != weekDay)
+                next = next.AddDays(1);
+            return type == ResetTimeCountType.EVENT_KEY_3DAY_REFILL ? next.AddDays(2) : next;
+        }
+
+        /// <summary>
+        /// A type's reset time asked for: the resets whose time has passed are run first, each
+        /// kept at its next time (all sent, GCResetTimeCountDataNotifyPacket) and the event keys
+        /// that wait for it refilled to their Event_Key row's MAX_COUNT (GCDungeonKeyNotifyPacket);
+        /// a key waits for the reset its REFILL_TYPE names as the client reads it
+        /// (EventKeyData.GetNextRegenTime: ADVANCE_DAY the day's refill, NEW_3DAY the 3 days', the
+        /// others but the real-time ones the week's). Answered with the type's next reset time.
+        /// </summary>
+        List<PacketBase> ResetTime(Account account, ResetTimeCountType type)
+        {
+            var now = DateTime.UtcNow;
+            var results = new List<PacketBase>();
+            var passed = account.ResetTimeMap.Where(r => r.Value <= now).Select(r => r.Key).ToList();
+            foreach (var reset in passed)
+                account.ResetTimeMap[reset] = NextReset(reset, now);
+            foreach (var key in DesignTables.Rows("Event_Key"))
+            {
+                string refill = (string)key["REFILL_TYPE"];
+                var waits = refill == "ADVANCE_DAY" ? ResetTimeCountType.EVENT_KEY_DAY_REFILL : refill == "NEW_3DAY" ? ResetTimeCountType.EVENT_KEY_3DAY_REFILL : ResetTimeCountType.EVENT_KEY_WEEK_REFILL;
+                RechargeAsset held;
+                if (refill.StartsWith("REALTIME_") || !passed.Contains(waits) || !account.RechargeAssetMap.TryGetValue(ItemId((string)key["KEY_ITEM"]), out held) || held.Amount >= (int)key["MAX_COUNT"])
+                    continue;
+                held.Amount = (int)key["MAX_COUNT"];
+                held.UtcTime = now;
+                results.Add(new GCDungeonKeyNotifyPacket { KeyItemId = ItemId((string)key["KEY_ITEM"]), RechargeAsset = held });
+            }
+            if (passed.Count > 0)
+                results.Add(new GCResetTimeCountDataNotifyPacket { ResetTimeMap = account.ResetTimeMap });
+            results.Add(new GCResetTimeCountDataAnsPacket { Type = type, NextResetTime = account.ResetTimeMap[type] });
+            return results;
         }
 
         /// <summary>An event of the info server's tables running now (its StartTime, EndTime).</summary>
@@ -134,13 +337,15 @@ namespace M2Servers
         }
 
         /// <summary>
-        /// A done quest of the day's (the account's DailyQuestList) or of the bingo event's (its
-        /// BingoQuestList), its reward not taken: taken (the REWARD_ items of its Quest row given),
-        /// the new amounts notified; null when the quest isn't one that can be rewarded.
+        /// A done quest of the day's (the account's DailyQuestList), of the bingo event's (its
+        /// BingoQuestList) or of the 7-day event's (its EventQuestMap), its reward not taken: taken
+        /// (the REWARD_ items of its Quest row given), the new amounts notified; null when the quest
+        /// isn't one that can be rewarded.
         /// </summary>
         GCPlayerAssetNotifyPacket DailyQuestReward(Account account, QuestType type, int questId)
         {
-            var quest = (type == QuestType.BINGO ? account.BingoQuestList : account.DailyQuestList).FirstOrDefault(q => q.Id == questId);
+            var quests = type == QuestType.BINGO ? account.BingoQuestList : type == QuestType.EventQuests ? account.EventQuestMap.Values : (IEnumerable<SimpleQuestData>)account.DailyQuestList;
+            var quest = quests.FirstOrDefault(q => q.Id == questId);
             var row = DesignTables.Rows("Quest").FirstOrDefault(r => (int)r["ID"] == questId);
             if (quest == null || row == null || quest.ReceiveReward || quest.Value2 < quest.Value1)
                 return null;

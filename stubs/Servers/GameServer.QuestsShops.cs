@@ -1,8 +1,10 @@
 // Stand-in for the game's game server: the hand-written answers of quests, shops and events,
 // which change the account where the generic rule can't (a reward taken and the story moved on,
 // an order made for the billing SDK, a coin shop product paid for and given, a connection time
-// or contents guide reward given). Items and contents come from the client's shipped tables, the
-// design data that the server shares with the client.
+// or contents guide reward given, the random shop's goods drawn, bought and reset, the 7-day
+// event's sale good bought, the random quests' refreshes counted). Items and contents come from
+// the client's shipped tables, the design data that the server shares with the client; the random
+// shop's and the 7-day sale's goods from the server's own lists here.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -42,6 +44,16 @@ namespace M2Servers
             }
             if (packet is CGContentsGuideRewardReqPacket)
                 return ContentsGuideReward(account, (CGContentsGuideRewardReqPacket)packet);
+            if (packet is CGRandomShopItemListReqPacket)
+                return new List<PacketBase> { RandomShopList(account) };
+            if (packet is CGBuyRandomShopItemReqPacket)
+                return BuyRandomGoods(account, (CGBuyRandomShopItemReqPacket)packet);
+            if (packet is CGResetRandomShopReqPacket)
+                return ResetRandomShop(account);
+            if (packet is CGEventShop7DayBuyReqPacket)
+                return BuyEvent7DayGoods(account, (CGEventShop7DayBuyReqPacket)packet);
+            if (packet is CGRefreshRandomQuestReqPacket)
+                return RefreshRandomQuests(account, (CGRefreshRandomQuestReqPacket)packet);
             if (packet is CGQuestConnectTimeRewardReqPacket)
                 return new List<PacketBase> { ConnectTimeReward(account, (CGQuestConnectTimeRewardReqPacket)packet), new GCUpdateQuestConnectRewardAnsPacket { ConnectMinutes = ConnectMinutes(account), LastRewardIndex = account.ConnectRewardIndex } };
             return null;
@@ -68,6 +80,156 @@ namespace M2Servers
             account.PlayerAssetMap.TryGetValue(reward, out have);
             account.PlayerAssetMap[reward] = have + (int)content["UNLOCK_REWARD_VALUE"];
             return new List<PacketBase> { AssetNotice(account, AssetUpdateReason.Item_BuyCoinItem, reward), answer };
+        }
+
+        /// <summary>
+        /// The random shop's goods that a draw picks from, as the server's own list names them (items
+        /// of the client's Item table, their amount, their price in gold): three of the first ones
+        /// are the shop's goods (slot 1), the last one its special (slot 2), at half its price.
+        /// </summary>
+        static readonly (string Item, int Amount, int Price)[] RandomShopGoods =
+        {
+            ("ITEM_SOMETOOLS_800", 5, 100), ("ITEM_SKILL_STONE_650", 1, 300), ("FOOD_01", 100, 50),
+            ("RESOURCES_7400", 100, 100), ("ITEM_PC_GRADEUP_653", 1, 1000),
+        };
+
+        /// <summary>
+        /// The account's random shop goods, drawn anew once their end time has passed (the next
+        /// multiple of SharedConfig RANDOM_SHOP_CYCLE hours since the day's start).
+        /// </summary>
+        GCRandomShopItemListAnsPacket RandomShopList(Account account)
+        {
+            if (account.RandomGoodsEndUtcTime <= DateTime.UtcNow)
+            {
+                DrawRandomGoods(account);
+                var end = DayStart(DateTime.UtcNow);
+                while (end <= DateTime.UtcNow)
+                    end = end.AddHours(DesignTables.Int("SharedConfig", "NAME", "RANDOM_SHOP_CYCLE", "INTVALUE"));
+                account.RandomGoodsEndUtcTime = end;
+            }
+            return new GCRandomShopItemListAnsPacket { GoodsList = account.RandomGoodsList, RandomGoodsEndUtcTime = account.RandomGoodsEndUtcTime };
+        }
+
+        /// <summary>New goods of the random shop (new ids), three drawn at random and the special.</summary>
+        void DrawRandomGoods(Account account)
+        {
+            int id = account.RandomGoodsList.Select(g => g.Id).DefaultIfEmpty(0).Max();
+            int gold = ItemId("RUBIT_01");
+            var drawn = RandomShopGoods.Take(RandomShopGoods.Length - 1).OrderBy(g => Random.Shared.Next()).Take(3).Concat(RandomShopGoods.Skip(RandomShopGoods.Length - 1));
+            account.RandomGoodsList = drawn.Select((g, at) =>
+            {
+                bool special = at == 3;
+                var reward = new RewardItem { Type = RewardType.ITEM, ItemTableId = ItemId(g.Item), ItemAmount = g.Amount, PriceType = CategoryOf(gold), Price = special ? g.Price / 2 : g.Price, SaleRate = (short)(special ? 50 : 0) };
+                return new RandomGoods
+                {
+                    Id = id + at + 1, SlotNumber = special ? 2 : 1, Category = special ? RandomShopCategory.SPECIAL : RandomShopCategory.NORMAL,
+                    RequireLevel = 1, Reward = reward, RewardCount = 1, CostItemName = "RUBIT_01", OriginalCostCount = g.Price,
+                };
+            }).ToList();
+        }
+
+        /// <summary>
+        /// A good of the random shop bought: its price spent (its CostItemName's item), its item
+        /// given, the good sold out; the new amounts notified.
+        /// </summary>
+        List<PacketBase> BuyRandomGoods(Account account, CGBuyRandomShopItemReqPacket request)
+        {
+            var answer = new GCBuyRandomShopItemAnsPacket { Id = request.ItemId };
+            var goods = account.RandomGoodsList.FirstOrDefault(g => g.Id == request.ItemId);
+            if (goods == null)
+                answer.errorCode = ContentsErrorCode.SALEDATA_CHANGED;
+            else if (goods.Reward.SoldOut)
+                answer.errorCode = ContentsErrorCode.ALREADY_SOLD_OUT;
+            else if (!account.Spend(ItemId(goods.CostItemName), goods.Reward.Price))
+                answer.errorCode = ContentsErrorCode.NOT_ENOUGH_ITEM;
+            if (answer.errorCode != ContentsErrorCode.SUCCESS)
+                return new List<PacketBase> { answer };
+
+            var item = (RewardItem)goods.Reward;
+            goods.Reward.SoldOut = true;
+            Give(account, (string)DesignTables.Row("Item", "ID", item.ItemTableId)["NAME"], item.ItemAmount * goods.RewardCount);
+            return new List<PacketBase> { AssetNotice(account, AssetUpdateReason.Shop_Random, ItemId(goods.CostItemName), item.ItemTableId), answer };
+        }
+
+        /// <summary>
+        /// The random shop reset: SharedConfig RANDOM_SHOP_RESET_COST magic stones (the client's
+        /// CASH, the first item of that category) spent, new goods drawn until the same end time.
+        /// </summary>
+        List<PacketBase> ResetRandomShop(Account account)
+        {
+            int stone = ItemIdOf(ItemCategory.CASH);
+            if (!account.Spend(stone, DesignTables.Int("SharedConfig", "NAME", "RANDOM_SHOP_RESET_COST", "INTVALUE")))
+                return new List<PacketBase> { new GCResetRandomShopAnsPacket { errorCode = ContentsErrorCode.NOT_ENOUGH_ITEM } };
+            DrawRandomGoods(account);
+            return new List<PacketBase> { AssetNotice(account, AssetUpdateReason.Item_Refill_RandomShop, stone), new GCResetRandomShopAnsPacket(), RandomShopList(account) };
+        }
+
+        /// <summary>
+        /// The 7-day event's sale goods, as the server's own list names them: day 1's, skill stones
+        /// for magic stones (the client's CASH, the magic stones it holds and checks; the sale tab
+        /// shows the price with the MAGICSTONE icon).
+        /// </summary>
+        public static List<Event7DaysShopItem> Event7DayShopItems()
+        {
+            int skillStone = DesignTables.Int("Item", "NAME", "ITEM_SKILL_STONE_650", "ID");
+            return new List<Event7DaysShopItem>
+            {
+                new Event7DaysShopItem { Day = 1, RewardCount = 1, Reward = new RewardItem { Type = RewardType.ITEM, ItemTableId = skillStone, ItemAmount = 5, PriceType = ItemCategory.CASH, Price = 10 } },
+            };
+        }
+
+        /// <summary>
+        /// A day's sale good of the 7-day event bought, once the event has reached the day (days
+        /// counted from the character's creation day, as the client counts them): its price spent,
+        /// its item given, sold out; the new amounts notified.
+        /// </summary>
+        List<PacketBase> BuyEvent7DayGoods(Account account, CGEventShop7DayBuyReqPacket request)
+        {
+            var answer = new GCEventShop7DayBuyAnsPacket { Day = request.Day };
+            var goods = account.ShopItemList.FirstOrDefault(g => g.Day == request.Day);
+            int stone = goods == null ? 0 : ItemIdOf(goods.Reward.PriceType);
+            int day = (int)(DateTime.UtcNow - DayStart(account.UserData.BasicInfo.CreationTime)).TotalDays + 1;
+            if (goods == null || request.Day > day)
+                answer.ErrorCode = ContentsErrorCode.SALEDATA_CHANGED;
+            else if (goods.Reward.SoldOut)
+                answer.ErrorCode = ContentsErrorCode.ALREADY_SOLD_OUT;
+            else if (!account.Spend(stone, goods.Reward.Price))
+                answer.ErrorCode = ContentsErrorCode.NOT_ENOUGH_ITEM;
+            if (answer.ErrorCode != ContentsErrorCode.SUCCESS)
+                return new List<PacketBase> { answer };
+
+            var item = (RewardItem)goods.Reward;
+            goods.Reward.SoldOut = true;
+            Give(account, (string)DesignTables.Row("Item", "ID", item.ItemTableId)["NAME"], item.ItemAmount * goods.RewardCount);
+            answer.RewardId = item.ItemTableId;
+            return new List<PacketBase> { AssetNotice(account, AssetUpdateReason.Shop_Event7Days, stone, item.ItemTableId), answer };
+        }
+
+        /// <summary>
+        /// The random quests refreshed: free up to SharedConfig QUEST_RANDOM_RENEW times a day (the
+        /// count kept in the account's basic info, back at a new day), else for
+        /// QUEST_RANDOM_MAX_RANK_COST magic stones (the client's CASH). The quests the account holds
+        /// (none) and the count used sent back.
+        /// </summary>
+        List<PacketBase> RefreshRandomQuests(Account account, CGRefreshRandomQuestReqPacket request)
+        {
+            var info = account.UserData.BasicInfo;
+            var answer = new GCRefreshRandomQuestAnsPacket { Refresh = true, RandomQuestList = new List<SimpleRandomQuestData>() };
+            int stone = ItemIdOf(ItemCategory.CASH);
+            if (request.Free && info.RandomQuestRefreshCount >= DesignTables.Int("SharedConfig", "NAME", "QUEST_RANDOM_RENEW", "INTVALUE"))
+                answer.ErrorCode = ContentsErrorCode.NOT_ENOUGH_ITEM;
+            else if (!request.Free && !account.Spend(stone, DesignTables.Int("SharedConfig", "NAME", "QUEST_RANDOM_MAX_RANK_COST", "INTVALUE")))
+                answer.ErrorCode = ContentsErrorCode.NOT_ENOUGH_ITEM;
+            if (answer.ErrorCode != ContentsErrorCode.SUCCESS)
+                return new List<PacketBase> { answer };
+
+            if (request.Free)
+                info.RandomQuestRefreshCount++;
+            return new List<PacketBase>
+            {
+                AssetNotice(account, AssetUpdateReason.Quest_RefreshRandomQuest, stone), answer,
+                new GCUpdateRandomQuestInfoAnsPacket { RefreshCount = info.RandomQuestRefreshCount, ClearCount = info.RandomQuestClearCount },
+            };
         }
 
         /// <summary>
@@ -129,7 +291,8 @@ namespace M2Servers
         /// <summary>
         /// The rewards of the quests asked for: a quest of the story is the account's current one,
         /// its objective met and its reward not taken; taking it moves the story to the next quest.
-        /// A quest of the day's or of the bingo event's gives its items (GameServer.Events.cs).
+        /// A quest of the day's, of the bingo event's or of the 7-day event's gives its items
+        /// (GameServer.Events.cs).
         /// </summary>
         List<PacketBase> ReceiveRewards(Account account, CGReceiveManyRewardReqPacket request)
         {
@@ -137,7 +300,7 @@ namespace M2Servers
             var results = new List<PacketBase> { answer };
             foreach (var quest in request.QuestInfoList ?? new List<KeyValuePair<QuestType, int>>())
             {
-                if (quest.Key == QuestType.BINGO || quest.Key == QuestType.DAILY_PC)
+                if (quest.Key == QuestType.BINGO || quest.Key == QuestType.DAILY_PC || quest.Key == QuestType.EventQuests)
                 {
                     var given = DailyQuestReward(account, quest.Key, quest.Value);
                     if (given == null)

@@ -33,7 +33,7 @@ namespace M2Servers
             { "CGApprovalFriendReqPacket", new[] { "GCApprovalFriendAnsPacket", "GCApprovalFriendDataAnsPacket" } },
             { "CGRefuseFriendReqPacket", new[] { "GCRefuseFriendAnsPacket", "GCRefuseFriendDataAnsPacket" } },
             { "CGLoginAssetDataReqPacket", new[] { "GCSendPlayerAssetPacket" } },
-            { "CGLoginQuestDataReqPacket", new[] { "GCSendQuestMissionDataPacket", "GCSendQuestAccumulateDataPacket", "GCAchievementMapNotifyPacket" } },
+            { "CGLoginQuestDataReqPacket", new[] { "GCSendQuestMissionDataPacket", "GCSendQuestAccumulateDataPacket", "GCAchievementMapNotifyPacket", "GCSendEventQuestDataAnsPacket" } },
             { "CGTownPcDataListReqPacket", new[] { "GCTownPcDataListNotifyPacket" } },
             { "CGUpdateServerTimeNontraceableReqPacket", new[] { "GCUpdateServerTimeAnsPacket" } },
             { "CGEnterTownPacket", new[] { "GCTownDataPacket" } },
@@ -72,6 +72,8 @@ namespace M2Servers
                 answer.StandardTime = DateTime.UtcNow;
                 answer.EndReturnPlayerCheckTime = DateTime.UtcNow;
                 answer.NewPlayerCheckTime = DateTime.UtcNow;
+                if (answer.ErrorCode == ContentsErrorCode.SUCCESS)
+                    NewDay(account);
                 answer.LoginBonusData = account.LoginBonusData;
                 answer.LoginBonusWeekData = new LoginBonusWeekData();
                 answer.AdditionalLoginBonusWeekData = new LoginBonusWeekData();
@@ -101,6 +103,7 @@ namespace M2Servers
                 results.AddRange(StageLoginData(account));
                 results.Add(GenerateNotice(account));
                 results.Add(MaxBuildingLevelNotice(account));
+                results.Add(new GCResetTimeCountDataNotifyPacket { ResetTimeMap = account.ResetTimeMap });
                 results.Add(new GCLoginDataAnsPacket { TotalNpcPage = (ushort)Math.Min(1, account.NpcClassDataList.Count), TotalEquipItemPage = (ushort)Math.Min(1, account.EquipItemList.Count) });
             }
             else if (packet is CGLoadMailReqPacket)

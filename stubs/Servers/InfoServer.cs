@@ -434,8 +434,8 @@ namespace M2Servers
 
         /// <summary>
         /// The bingo event table (BingoEventSequence, as InfoBingoEventInfoReader reads it): one event
-        /// running, its reward for a first bingo and its settlement, items named as the
-        /// client's Item table names them.
+        /// running (a 3 x 3 board), the rewards of its lines (by the BingoLineType's name), of a
+        /// first bingo and of its settlement, items named as the client's Item table names them.
         /// </summary>
         static object BingoEvent()
         {
@@ -448,6 +448,7 @@ namespace M2Servers
             {
                 { "Id", 1 }, { "Title", "standin_bingo" }, { "ImageURL", string.Empty }, { "StartTime", "200001010000" }, { "EndTime", "209912312359" },
                 { "TicketCount", 5 }, { "MainRewardKey", "1" },
+                { "LineRewardItem", new[] { "ROW1", "ROW2", "ROW3", "COLUMN1", "COLUMN2", "COLUMN3", "DIAGONAL1", "DIAGONAL_RIGHT" }.Select(line => BingoReward(line, "RUBIT_01", 100)).ToArray() },
                 { "BingoRewardItem", new[] { BingoReward("1", "ITEM_SOMETOOLS_800", 1) } },
                 { "CalculateRewardItem", new Dictionary<string, object> { { "RewardItemId", "RUBIT_01" }, { "RewardAmount", 100 } } },
             },
