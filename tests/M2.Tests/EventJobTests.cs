@@ -1,11 +1,13 @@
+using System.Collections.Generic;
 using System.Linq;
 using M2UnityHost;
 using SytaVia;
 using UnityEngine;
 using Xunit;
 
-// Jobs 37 and 38 from the world map by a player's taps, the rest of issue 25: a mission's and a
-// day's quest's rewards, and the bingo event's board and quest reward.
+// Jobs 37 and 38 from the world map by a player's taps, the rest of issues 25 and 43: a mission's
+// and a day's quest's rewards, the random quests' refresh, the bingo event's board, quest, lines and
+// rewards, the 7-day event's quests and sale, the event keys' refill.
 [Collection("Client")]
 public class EventJobTests
 {
@@ -77,9 +79,21 @@ public class EventJobTests
         }
         Assert.Equal(gold + 100, Player.Instance.GetAsset(Gold));
         Assert.True(Player.Instance.GetDailyQuestData(QuestType.DAILY_PC, 851).ReceiveReward);
+        mClient.Tap("PageRewardList/ConfirmListener");
+
+        // The random tab: a free refresh of the random quests counts one of the day's
+        // (QUEST_RANDOM_RENEW), in the account and on the player.
+        int renew = M2SharedConfig.Instance.QUEST_RANDOM_RENEW, refreshed;
+        lock (account)
+            refreshed = account.UserData.BasicInfo.RandomQuestRefreshCount;
+        mClient.TapWhenShown("PageQuestMain/RandomTab/EventListener");
+        mClient.TapWhenShown("PageQuestMain/RandomContent/FreeEventListener");
+        mClient.RunUntil(() => Player.Instance.RandomQuestRefreshCount == refreshed + 1, "the free refresh counted");
+        lock (account)
+            Assert.Equal(refreshed + 1, account.UserData.BasicInfo.RandomQuestRefreshCount);
+        Assert.Equal(string.Format("{0}/{1}", renew - refreshed - 1, renew), M2.UI.GetCurrentAdditivePage<PageQuestMain>().RandomContent.FreeRefresh.text);
         Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
 
-        mClient.Tap("PageRewardList/ConfirmListener");
         mClient.ToWorldMap();
     }
 
@@ -122,15 +136,18 @@ public class EventJobTests
     }
 
     // Job 38, bingo marking: on the bingo page, the pick button (the account's pick tickets, one
-    // pick's worth) turns the board to picking, and the number tapped on it is marked, in the account
-    // and on the player, the tickets spent; the cell shows it taken.
+    // pick's worth) turns the board to picking, and the number tapped on it, the last of the first
+    // row, is marked, the tickets spent, in the account and on the player: the row is a line done.
+    // Its line reward (the event's LineRewardItem ROW1) and the accumulated reward of one line (its
+    // BingoRewardItem 1) are taken, kept; a random ticket marks a number of those left.
     [Fact]
-    public void BingoNumberPickedIsMarked()
+    public void BingoNumberPickedCompletesALineAndItsRewards()
     {
-        const int PickTicket = 851;
+        const int PickTicket = 851, RandomTicket = 850;
         int exceptions = EngineHost.Exceptions.Count;
         mClient.ToTown();
         var account = mClient.Servers.Account;
+        var bingo = M2Servers.InfoServer.BingoEvents[0];
 
         mClient.TapWhenShown("LobbyIconList/BingoEventIcon/Listener");
         mClient.WaitForTop(UIPageKind.Page_BingoEvent);
@@ -138,9 +155,9 @@ public class EventJobTests
         var table = M2.UI.GetCurrentAdditivePage<PageBingoEvent>().BingoTable;
         mClient.Tap("PageBingoEvent/BingoPickButton/EventListener");
         Assert.Equal(UIBingoEventTable.TableMode.PICK, table.CurrentTableMode);
-        int value = table.Table[4].Value;
-        mClient.Tap("PageBingoEvent/BingoTable/Cell4/BingoPickListener");
-        mClient.RunUntil(() => table.Table[4].CurrentCellMode == UIBingoEventCellBundleData.Mode.GET, "the number marked");
+        int value = table.Table[2].Value;
+        mClient.Tap("PageBingoEvent/BingoTable/Cell2/BingoPickListener");
+        mClient.RunUntil(() => table.Table[2].CurrentCellMode == UIBingoEventCellBundleData.Mode.LINE && !NotifyMgr.Instance.IsShow(NotifyType.CUTSCENE), "the number marked, its line done");
 
         lock (account)
         {
@@ -149,16 +166,141 @@ public class EventJobTests
         }
         Assert.True(Player.Instance.BingoDataList.Single(b => b.Value == value).Check);
         Assert.Equal(0, Player.Instance.GetAsset(PickTicket));
-        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+        Assert.Equal(new[] { BingoLineType.ROW1 }, Player.Instance.CompleteBingoLineSet);
 
-        // The board unmarked and the tickets back, as the other tests know the account.
+        // The line's reward, then the accumulated one: each given (gold, tools) and kept taken.
+        int gold = Player.Instance.GetAsset(Gold), tools = Player.Instance.GetAsset(801);
+        mClient.TapWhenShown("PageBingoEvent/BingoTable/RowRewards0/EventListener");
+        mClient.WaitForTop(UIPageKind.Page_RewardList);
+        mClient.Tap("PageRewardList/ConfirmListener");
+        mClient.TapWhenShown("PageBingoEvent/BingoAccReward/SlotLayout/SLOT(Clone)");
+        mClient.WaitForTop(UIPageKind.Page_RewardList);
+        mClient.Tap("PageRewardList/ConfirmListener");
+        Assert.Contains(BingoLineType.ROW1, Player.Instance.BingoLineRewardCompleteSet);
+        Assert.Contains(1, Player.Instance.BingoAccumulateRewardCompleteSet);
+        Assert.Equal(gold + 100, Player.Instance.GetAsset(Gold));
+        Assert.Equal(tools + 1, Player.Instance.GetAsset(801));
         lock (account)
         {
-            account.BinogDataList.Single(b => b.Value == value).Check = false;
-            account.PlayerAssetMap[PickTicket] = 5;
+            Assert.Contains(new KeyValuePair<BingoRewardType, int>(BingoRewardType.LINE, (int)BingoLineType.ROW1), account.CompleteBingoRewardSet);
+            Assert.Contains(new KeyValuePair<BingoRewardType, int>(BingoRewardType.ACCUMULATE, 1), account.CompleteBingoRewardSet);
+            Assert.Equal(gold + 100, account.PlayerAssetMap[Gold]);
+            Assert.Equal(tools + 1, account.PlayerAssetMap[801]);
         }
-        Player.Instance.BingoDataList.Single(b => b.Value == value).Check = false;
+
+        // The random ticket: a number not marked yet marked, the ticket spent.
+        var open = Player.Instance.BingoDataList.Where(b => !b.Check).Select(b => b.Value).ToList();
+        mClient.TapWhenShown("PageBingoEvent/BingoRandomButton/EventListener");
+        mClient.RunUntil(() => Player.Instance.BingoDataList.Count(b => b.Check) == 4 && !NotifyMgr.Instance.IsShow(NotifyType.CUTSCENE), "a random number marked");
+        int random = Player.Instance.BingoDataList.Single(b => b.Check && open.Contains(b.Value)).Value;
+        lock (account)
+        {
+            Assert.True(account.BinogDataList.Single(b => b.Value == random).Check);
+            Assert.Equal(0, account.PlayerAssetMap[RandomTicket]);
+        }
+        Assert.Equal(0, Player.Instance.GetAsset(RandomTicket));
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+
+        // The board marked and the tickets as the account starts, for the other tests.
+        foreach (int marked in new[] { value, random })
+        {
+            lock (account)
+                account.BinogDataList.Single(b => b.Value == marked).Check = false;
+            Player.Instance.BingoDataList.Single(b => b.Value == marked).Check = false;
+        }
+        lock (account)
+        {
+            account.PlayerAssetMap[PickTicket] = 5;
+            account.PlayerAssetMap[RandomTicket] = 1;
+        }
         Player.Instance.SetAsset(PickTicket, 5);
+        Player.Instance.SetAsset(RandomTicket, 1);
+        Player.Instance.SetBingoLineCompleteList(new HashSet<BingoLineType>());
+        mClient.ToWorldMap();
+    }
+
+    // Job 38, the 7-day event (its town icon): day 1's quest done, its reward taken (its Quest
+    // row's gold) and kept; the day's sale tab (the account's goods of the day), its good bought
+    // for its magic stones (CASH): the item given, sold out, in the account and on the player.
+    [Fact]
+    public void Event7DayQuestRewardAndSaleBought()
+    {
+        const int Stone = 7270, SkillStone = 650;
+        int exceptions = EngineHost.Exceptions.Count;
+        mClient.ToTown();
+        var account = mClient.Servers.Account;
+        int gold, stones, skillStones;
+        lock (account)
+        {
+            gold = account.PlayerAssetMap[Gold];
+            stones = account.PlayerAssetMap[Stone];
+            skillStones = account.PlayerAssetMap[SkillStone];
+        }
+
+        mClient.TapWhenShown("LobbyIconList/Quest7DayEventIcon/Listener");
+        mClient.WaitForTop(UIPageKind.Page_Quest7DayEvent);
+        mClient.TapWhenShown("PageQuest7DayEvent/QuestInfo/QuestContent/Slot0/BundleData/ReceiveListener");
+        mClient.WaitForTop(UIPageKind.Page_RewardList);
+        lock (account)
+        {
+            Assert.True(account.EventQuestMap[9800].ReceiveReward);
+            Assert.Equal(gold + 100, account.PlayerAssetMap[Gold]);
+        }
+        Assert.True(Player.Instance.GetQuestEventData(9800).ReceiveReward);
+        Assert.Equal(gold + 100, Player.Instance.GetAsset(Gold));
+        mClient.Tap("PageRewardList/ConfirmListener");
+
+        mClient.TapWhenShown("PageQuest7DayEvent/SaleItemTab/EventListener");
+        mClient.TapWhenShown("PageQuest7DayEvent/SaleItemInfo/BuyListener");
+        mClient.WaitForTop(UIPageKind.Page_Reward);
+        mClient.Tap("PageReward/ItemInfo/BuyListener");
+        mClient.WaitForTop(UIPageKind.Page_RewardList);
+        Event7DaysShopItem goods;
+        lock (account)
+        {
+            goods = account.ShopItemList.Single(g => g.Day == 1);
+            Assert.True(goods.Reward.SoldOut);
+            Assert.Equal(stones - goods.Reward.Price, account.PlayerAssetMap[Stone]);
+            Assert.Equal(skillStones + ((RewardItem)goods.Reward).ItemAmount, account.PlayerAssetMap[SkillStone]);
+        }
+        Assert.True(Player.Instance.Quest7DayEventShopItemList.Single(g => g.Day == 1).Reward.SoldOut);
+        Assert.Equal(stones - goods.Reward.Price, Player.Instance.GetAsset(Stone));
+        Assert.Equal(skillStones + ((RewardItem)goods.Reward).ItemAmount, Player.Instance.GetAsset(SkillStone));
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+
+        mClient.Tap("PageRewardList/ConfirmListener");
+        mClient.ToWorldMap();
+    }
+
+    // Job 38 (keys): the epic hero stage's party setting shows its key on the top bar (one left
+    // since last week, of Event_Key MAX_COUNT 3); past the week's refill (EVENT_KEY_WEEK_REFILL) its
+    // regen label asks for the reset time: the keys refilled and the next week's reset time kept, in
+    // the account and on the player.
+    [Fact]
+    public void EventKeysRefilledPastTheirReset()
+    {
+        const int Key = 452;
+        int exceptions = EngineHost.Exceptions.Count;
+        mClient.ToTown();
+        var account = mClient.Servers.Account;
+
+        mClient.TapWhenShown("LobbyIconList/EpicHeroEventIcon/Listener");
+        mClient.WaitForTop(UIPageKind.Page_EpicHeroEvent);
+        mClient.TapWhenShown("PageEpicHeroEvent/EnterStageListener");
+        mClient.RunUntil(() => M2.UI.IsExistsAdditivePageKind(UIPageKind.Page_WorldMap_EpicHeroSpotInfo), "the epic hero spot's info");
+        mClient.TapWhenShown("PageWorldMapEpicHeroSpotInfo/RecyclingGrid/Stage0/BundleData/NormalRoot/EnterListener");
+        mClient.WaitForTop(UIPageKind.Page_PartySetting);
+        mClient.RunUntil(() => Player.Instance.GetEventKeyData(Key).CurrentCount == 3, "the keys refilled");
+        lock (account)
+        {
+            Assert.Equal(3, account.RechargeAssetMap[Key].Amount);
+            var next = account.ResetTimeMap[ResetTimeCountType.EVENT_KEY_WEEK_REFILL];
+            Assert.True(next > System.DateTime.UtcNow && next <= System.DateTime.UtcNow.AddDays(7));
+            Assert.Equal(next, Player.Instance.GetResetTimeCount(ResetTimeCountType.EVENT_KEY_WEEK_REFILL));
+        }
+        Assert.Equal(3, Player.Instance.GetEventKeyData(Key).CurrentMaxCount);
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+
         mClient.ToWorldMap();
     }
 

@@ -293,19 +293,86 @@ public class ShopQuestJobTests
         mClient.ToWorldMap();
     }
 
-    // Job 38, events: the slide menu's monthly login bonus shows the days of the account's login
-    // bonus stamped (the day taken at login).
+    // Job 38, random shop: the town's random shop icon (the account's goods until their end time,
+    // the next RANDOM_SHOP_CYCLE hours), the page showing them; a good bought (its price in gold
+    // spent, its item given, sold out after, in the account and on the player), then the shop reset
+    // for its magic stones (RANDOM_SHOP_RESET_COST): new goods drawn.
     [Fact]
-    public void LoginBonusShowsTheAccountsStampedDays()
+    public void RandomShopGoodBoughtThenReset()
     {
         int exceptions = EngineHost.Exceptions.Count;
         mClient.ToTown();
         var account = mClient.Servers.Account;
 
+        mClient.TapWhenShown("LobbyIconList/RandomShopIcon/Listener");
+        mClient.WaitForTop(UIPageKind.Page_RandomShop);
+        var page = M2.UI.GetCurrentAdditivePage<PageRandomShop>();
+        RandomGoods goods;
+        int gold, have, stones;
+        lock (account)
+        {
+            Assert.Equal(account.RandomGoodsList.Select(g => g.Id), Player.Instance.RandomGoodsList.Select(g => g.Id));
+            Assert.Equal(account.RandomGoodsEndUtcTime, Player.Instance.RandomGoodsEndTime);
+            Assert.True(account.RandomGoodsEndUtcTime > System.DateTime.UtcNow);
+            goods = account.RandomGoodsList.Single(g => g.Id == page.NormalGoodsList[0].Id);
+            gold = account.PlayerAssetMap[800];
+            account.PlayerAssetMap.TryGetValue(((RewardItem)goods.Reward).ItemTableId, out have);
+            stones = account.PlayerAssetMap[7270];
+        }
+        var item = (RewardItem)goods.Reward;
+
+        mClient.TapWhenShown("PageRandomShop/RecyclingContent/Slot0/BundleDatas0/BuyListener");
+        mClient.WaitForTop(UIPageKind.Page_Reward);
+        mClient.Tap("PageReward/ItemInfo/BuyListener");
+        mClient.RunUntil(() => Player.Instance.RandomGoodsList.Single(g => g.Id == goods.Id).Reward.SoldOut, "the good sold out");
+        lock (account)
+        {
+            Assert.True(goods.Reward.SoldOut);
+            Assert.Equal(gold - item.Price, account.PlayerAssetMap[800]);
+            Assert.Equal(have + item.ItemAmount, account.PlayerAssetMap[item.ItemTableId]);
+        }
+        Assert.Equal(gold - item.Price, Player.Instance.GetAsset(800));
+        Assert.Equal(have + item.ItemAmount, Player.Instance.GetAsset(item.ItemTableId));
+
+        mClient.Tap("PageRandomShop/ResetListener");
+        mClient.WaitForTop(UIPageKind.Page_BuyCustom);
+        mClient.Tap("PageBuyCustom/ValueGoodsPointButton/EventListener");
+        mClient.RunUntil(() => Player.Instance.RandomGoodsList.All(g => g.Id > goods.Id), "the new goods");
+        lock (account)
+        {
+            Assert.Equal(account.RandomGoodsList.Select(g => g.Id), Player.Instance.RandomGoodsList.Select(g => g.Id));
+            Assert.Equal(stones - (int)M2SharedConfig.Instance.RANDOM_SHOP_RESET_COST, account.PlayerAssetMap[7270]);
+        }
+        Assert.Equal(stones - (int)M2SharedConfig.Instance.RANDOM_SHOP_RESET_COST, Player.Instance.GetAsset(7270));
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+
+        mClient.ToWorldMap();
+    }
+
+    // Job 38, events: the first login of the day stamped the next day of the account's login bonus
+    // (Login_Bonus row 800's first day, its reward given; the page opened on arrival in the town,
+    // closed); the slide menu's monthly login bonus shows the days stamped; a later login of the day
+    // stamps nothing (First false: nothing to open).
+    [Fact]
+    public void LoginBonusStampedOnceADay()
+    {
+        int exceptions = EngineHost.Exceptions.Count;
+        mClient.ToTown();
+        var account = mClient.Servers.Account;
+        System.DateTime day;
+        int items;
+        lock (account)
+        {
+            Assert.Equal(1, account.LoginBonusData.RewardId);
+            Assert.True(account.LoginBonusDay > System.DateTime.UtcNow.AddDays(-1) && account.LoginBonusDay <= System.DateTime.UtcNow);
+            day = account.LoginBonusDay;
+            items = account.PlayerAssetMap[801];
+        }
+        Assert.Null(Player.Instance.LoginBonusData);
+
         mClient.TapWhenShown("SlideMenu/EventOpenListener");
         mClient.TapWhenShown("SlideMenu/LoginMonthlyListener");
         mClient.WaitForTop(UIPageKind.Page_LoginBonus);
-
         var page = M2.UI.GetCurrentAdditivePage<PageLoginBonus>();
         lock (account)
         {
@@ -313,8 +380,24 @@ public class ShopQuestJobTests
             Assert.Equal(account.LoginBonusData.RewardId - 1, (int)page.LastRewardIndex);
         }
         Assert.True(ClientHost.Find("PageLoginBonus/RecyclingContent/Slot0/BundleDatas0/ReceivedRoot") != null);
+        mClient.ToWorldMap();
+
+        RalleTixSDK.getInstance().SignOut();
+        mClient.RunUntil(() => M2.UI.GetCurrentPageKind() == UIPageKind.Main_Title && M2.UI.GetCurrentPage<UITitle>().LoginFSM.GetCurrentState() == (int)LoginState.READY, "the title");
+        mClient.Tap("UITitle/BackgroundListener");
+        mClient.RunUntil(() => User.Instance.HasServerData && M2.UI.GetCurrentPageKind() == UIPageKind.Page_WorldMap_Main, "the world map after login", 30 * 60);
+        lock (account)
+        {
+            Assert.Equal(1, account.LoginBonusData.RewardId);
+            Assert.False(account.LoginBonusData.First);
+            Assert.Equal(day, account.LoginBonusDay);
+            Assert.Equal(items, account.PlayerAssetMap[801]);
+        }
+        Assert.Null(Player.Instance.LoginBonusData);
+        Assert.Equal(1, Player.Instance.LastLoginBonusData.RewardId);
         Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
 
+        mClient.RunUntil(() => !WorldMapController.Instance.IsCameraMoving, "the world map's camera still");
         mClient.ToWorldMap();
     }
 
