@@ -2,6 +2,8 @@
 // boss and the epic hero event (issue 21's jobs 16-18), from the account's record of each (its
 // Pve field) and the client's shipped design tables: the tower's state with its next daily reset,
 // its mop-up (the floors that Abyssal_Stage_Clear jumps to, their Abyssal_Clear_Reward rewards),
+// its floors entered (the daily set's Spot row's stage of the next floor) and finished (a victory
+// the floor cleared, its Abyssal_Clear_Reward rewards given),
 // the world boss's damage and ranks (its stage entered for its key, the damage dealt kept), and
 // the epic hero event's tiers (the info server's event) taken one by one for the event's points.
 using System;
@@ -49,6 +51,10 @@ namespace M2Servers
                 return new List<PacketBase> { AbyssalInfo(account) };
             if (packet is CGAbyssalMopUpReqPacket)
                 return AbyssalMopUp(account, (CGAbyssalMopUpReqPacket)packet);
+            if (packet is CGAbyssalEnterStageReqPacket)
+                return new List<PacketBase> { AbyssalEnter(account, (CGAbyssalEnterStageReqPacket)packet) };
+            if (packet is CGAbyssalFinishStageReqPacket)
+                return AbyssalFinish(account, (CGAbyssalFinishStageReqPacket)packet);
             if (packet is CGWorldBossInfoReqPacket)
                 return new List<PacketBase> { WorldBossInfo(account) };
             if (packet is CGEnterWorldBossReqPacket)
@@ -128,6 +134,92 @@ namespace M2Servers
                 };
             }
             return new List<PacketBase> { answer };
+        }
+
+        /// <summary>The tower's floor entered last (its level), which a finish request ends; 0 when none is.</summary>
+        int mAbyssalFloor;
+
+        /// <summary>
+        /// The Stage row of a floor of the daily set (the Spot of SPOT_TYPE ABYSSAL_TOWER whose
+        /// ABYSSAL_SET is the set's, as the client's set id counts from 1): its STAGE_ of the level.
+        /// </summary>
+        static Dictionary<string, object> AbyssalFloorStage(Account account, int level)
+        {
+            var spot = DesignTables.Rows("Spot").FirstOrDefault(r => (string)r["SPOT_TYPE"] == "ABYSSAL_TOWER" && (int)r["ABYSSAL_SET"] == account.Pve.AbyssalSetId + 1);
+            object name;
+            return spot == null || !spot.TryGetValue("STAGE_" + level.ToString("00"), out name) ? null : DesignTables.Row("Stage", "NAME", name);
+        }
+
+        /// <summary>
+        /// A floor entered from its card: the floor next to the one cleared now (the request's
+        /// challenge level), its Stage row's spawn data; refused for another floor.
+        /// </summary>
+        GCAbyssalEnterStageAnsPacket AbyssalEnter(Account account, CGAbyssalEnterStageReqPacket request)
+        {
+            var stage = AbyssalFloorStage(account, request.ChallengeLevel);
+            var answer = new GCAbyssalEnterStageAnsPacket { AutoPlay = request.AutoPlay, SpawnList = new List<SpawnPoint>() };
+            if (request.ChallengeLevel != account.Pve.AbyssalCurLevel + 1 || stage == null)
+                answer.ErrorCode = ContentsErrorCode.INVALID_STAGE_ID;
+            else
+            {
+                answer.StageId = (int)stage["ID"];
+                answer.SpawnName = (string)stage["SPAWN"];
+                mAbyssalFloor = request.ChallengeLevel;
+            }
+            return answer;
+        }
+
+        /// <summary>
+        /// The floor entered, finished: a victory clears it (the tower's level and its most, in the
+        /// account) and gives its Abyssal_Clear_Reward row's rewards (its first clear reward too,
+        /// the first time the floor is cleared), shown on the result page; any other reason leaves
+        /// the tower as it is. The asset notice goes before the answer.
+        /// </summary>
+        List<PacketBase> AbyssalFinish(Account account, CGAbyssalFinishStageReqPacket request)
+        {
+            var pve = account.Pve;
+            var answer = new GCAbyssalFinishStageAnsPacket
+            {
+                FinishReason = request.StageFinishReason, DailyId = AbyssalInfo(account).DailyId,
+                RewardObjectDic = new Dictionary<StageFinishRewardType, List<StageRewardItem>>(),
+            };
+            var results = new List<PacketBase>();
+            if (mAbyssalFloor == 0)
+                answer.ErrorCode = ContentsErrorCode.INVALID_STAGE_ID;
+            else if (request.StageFinishReason == StageFinishReason.VICTORY)
+            {
+                var floor = DesignTables.Row("Abyssal_Clear_Reward", "STAGE", mAbyssalFloor);
+                answer.FirstReward = mAbyssalFloor > pve.AbyssalMaxLevel;
+                var given = new List<int>();
+                for (int i = 1; floor != null && floor.ContainsKey("REWARD" + i); i++)
+                    GiveFloorReward(account, answer, StageFinishRewardType.CLEAR_ITEM, (string)floor["REWARD" + i], (int)floor["REWARD_COUNT" + i], given);
+                if (answer.FirstReward && floor != null)
+                    GiveFloorReward(account, answer, StageFinishRewardType.FirstReward, (string)floor["FIRST_CLEAR_REWARD"], (int)floor["FIRST_CLEAR_REWARD_COUNT"], given);
+                pve.AbyssalCurLevel = mAbyssalFloor;
+                pve.AbyssalMaxLevel = Math.Max(pve.AbyssalMaxLevel, mAbyssalFloor);
+                if (given.Count > 0)
+                    results.Add(AssetNotice(account, AssetUpdateReason.Abyssal_Finish, given.Distinct().ToArray()));
+            }
+            answer.CurLevel = pve.AbyssalCurLevel;
+            answer.MaxLevel = pve.AbyssalMaxLevel;
+            mAbyssalFloor = 0;
+            results.Add(answer);
+            return results;
+        }
+
+        /// <summary>A floor's reward (an item of the Item table by its name) given, listed in the answer's rewards of its type.</summary>
+        void GiveFloorReward(Account account, GCAbyssalFinishStageAnsPacket answer, StageFinishRewardType type, string name, int count, List<int> given)
+        {
+            int id = ItemId(name), have;
+            if (id == 0 || count <= 0)
+                return;
+            account.PlayerAssetMap.TryGetValue(id, out have);
+            account.PlayerAssetMap[id] = have + count;
+            given.Add(id);
+            List<StageRewardItem> items;
+            if (!answer.RewardObjectDic.TryGetValue(type, out items))
+                answer.RewardObjectDic[type] = items = new List<StageRewardItem>();
+            items.Add(new StageRewardItem { ItemCategory = CategoryOf(id), RewardId = id, RewardAmount = count });
         }
 
         /// <summary>
