@@ -1,6 +1,6 @@
 // Stand-in for the game's battle server (CB/BC packets, CBPacketSerializer): login, room enter
-// and loading, the skill/attack/move relays to every client in the same battle room, and the
-// end of a real-time battle. Requests get the answer class of their name (CBXxxReq ->
+// and loading, the skill/attack/move relays to every client in the same battle room, the stat
+// check against the match's battle objects, and the end of a real-time battle. Requests get the answer class of their name (CBXxxReq ->
 // BCXxxRes/Ans/Notify/Bct), filled with the request's values.
 using System;
 using System.Collections.Generic;
@@ -71,6 +71,26 @@ namespace M2Servers
             }
             if (packet is CBTerminateAppPacket)
                 return;
+            if (packet is CBVerifyBattleCheckStatReqPacket)
+            {
+                // The stat check: the room's battle objects (by their room ids) against the stats
+                // the match gave them.
+                var check = new BCVerifyBattleCheckStatAnsPacket { StateSnapshotMap = new Dictionary<byte, StateSnapshot>() };
+                lock (Host.Account)
+                    if (Host.Account.RealtimeMatch != null && Host.Account.RealtimeMatchRoomId == peer.RoomId)
+                    {
+                        var objects = GameServer.RealtimeMatchPlayers(Host.Account).SelectMany(p => p.SimpleBattleObjInfoList).ToList();
+                        foreach (var pair in ((CBVerifyBattleCheckStatReqPacket)packet).StateSnapshotMap ?? new Dictionary<byte, StateSnapshot>())
+                        {
+                            var obj = objects.FirstOrDefault(o => o.RoomObjId == pair.Key);
+                            var difference = obj != null ? GameServer.StatDifference(pair.Value, obj) : null;
+                            if (difference != null)
+                                check.StateSnapshotMap[pair.Key] = difference;
+                        }
+                    }
+                peer.Send(check);
+                return;
+            }
 
             string answerName;
             var type = Answers.TryGetValue(name, out answerName) ? Packets.Find(answerName) : Packets.AnswerTypeOf(packet.GetType(), "BC");

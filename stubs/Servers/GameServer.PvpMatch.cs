@@ -1,7 +1,8 @@
 // Stand-in for the game's game server: the hand-written answers of the async PvP matches (the async
 // arena, the rank rob, the town battle, the practice match) past their start: the battle objects'
 // skills, stats and combat power by the design tables (the combat power that the rankings rank
-// by), and the matches' finish, which keeps the result in the account.
+// by), and the matches' finish, which keeps the result in the account; the stat check of a
+// battle's start against the stats that the stand-in computes (for every battle of the account).
 using System.Collections.Generic;
 using System.Linq;
 using M2Share.Packet.CGPacket;
@@ -23,6 +24,8 @@ namespace M2Servers
                 return new List<PacketBase> { EndAsyncPvp(account, (CGEndAsyncPvpReqPacket)packet) };
             if (packet is CGEndRankRobReqPacket)
                 return new List<PacketBase> { EndRankRob(account, (CGEndRankRobReqPacket)packet) };
+            if (packet is CGVerifyBattleCheckStatReqPacket)
+                return new List<PacketBase> { VerifyStats(account, (CGVerifyBattleCheckStatReqPacket)packet) };
             return null;
         }
 
@@ -112,6 +115,65 @@ namespace M2Servers
                 RewardObjectDic = new Dictionary<StageFinishRewardType, List<StageRewardItem>>(),
                 EnterTime = System.DateTime.UtcNow,
             };
+        }
+
+        /// <summary>
+        /// The stat check of a battle's start: each of the account's characters that the client
+        /// reports (a class of its character, a hero) against the stats that the stand-in computes
+        /// for it (StatDifference); the others (monsters) the stand-in doesn't keep.
+        /// </summary>
+        GCVerifyBattleCheckStatAnsPacket VerifyStats(Account account, CGVerifyBattleCheckStatReqPacket request)
+        {
+            var answer = new GCVerifyBattleCheckStatAnsPacket { StateSnapshotMap = new Dictionary<StageObjectKey, StateSnapshot>() };
+            foreach (var pair in request.StateSnapshotMap ?? new Dictionary<StageObjectKey, StateSnapshot>())
+            {
+                var pc = pair.Key.Kind == StageObjectKind.PC ? account.UserData.BasicInfo.PcClassData.FirstOrDefault(c => c.ClassId == pair.Key.TableId) : null;
+                var npc = pair.Key.Kind == StageObjectKind.NPC ? account.NpcClassDataList.FirstOrDefault(n => n.Id == pair.Key.Id) : null;
+                StateSnapshot difference = null;
+                if (pc != null)
+                    difference = StatDifference(pair.Value, ClassStat("PC_Class", pc.ClassId, pc.Level), DesignTables.Int("PC_Class", "ID", pc.ClassId, "ATK_RND"), ShieldWorn(account, pc.Id));
+                else if (npc != null)
+                    difference = StatDifference(pair.Value, ClassStat("NPC_Class", npc.ClassId, npc.Level), DesignTables.Int("NPC_Class", "ID", npc.ClassId, "ATK_RND"), ShieldWorn(account, npc.Id));
+                if (difference != null)
+                    answer.StateSnapshotMap[pair.Key] = difference;
+            }
+            return answer;
+        }
+
+        /// <summary>Whether the owner wears a shield (an Item of EQUIP_TYPE SHIELD) in its SUB slot, as the client's characters tell.</summary>
+        static bool ShieldWorn(Account account, long owner)
+        {
+            return account.EquipItemList.Any(i => i.EquipOwner == owner && i.InvenType != (byte)ItemInventoryType.INVENTORY && i.EquipSlot == (int)ClassEquipSlot.SUB
+                && Equals(DesignTables.Row("Item", "ID", i.ItemTableId)["EQUIP_TYPE"], "SHIELD"));
+        }
+
+        /// <summary>
+        /// A character's stats as the client reports them against the stand-in's (its stats by the
+        /// design tables, the battle objects' rule; its ATK_RND; its shield): each stat's
+        /// difference, the stand-in's less the client's (0 where they agree), and IsShiledEquipped
+        /// where both agree on the shield, which is how the client reads a mismatch; null where
+        /// everything agrees.
+        /// </summary>
+        internal static StateSnapshot StatDifference(StateSnapshot client, SharedStat server, int atkRnd, bool shield)
+        {
+            var difference = new StateSnapshot { IsShiledEquipped = client.IsShiledEquipped == shield, ATK_RND = atkRnd - client.ATK_RND };
+            bool differs = !difference.IsShiledEquipped || difference.ATK_RND != 0;
+            foreach (var field in typeof(StateSnapshot).GetFields().Where(f => f.FieldType == typeof(int) && f.Name != "ATK_RND"))
+            {
+                int value = (int)typeof(SharedStat).GetField(field.Name).GetValue(server) - (int)field.GetValue(client);
+                field.SetValue(difference, value);
+                differs |= value != 0;
+            }
+            return differs ? difference : null;
+        }
+
+        /// <summary>A battle object of a real-time match as the client reports it against the stand-in's (its stats, its class's ATK_RND, a shield in its SUB slot; StatDifference).</summary>
+        internal static StateSnapshot StatDifference(StateSnapshot client, SimpleBattleObjInfo obj)
+        {
+            string table = obj.StageObjectKey.Kind == StageObjectKind.NPC ? "NPC_Class" : "PC_Class";
+            var sub = obj.SimpleBattleObjItemInfoList.FirstOrDefault(i => i.Key == (int)ClassEquipSlot.SUB).Value;
+            bool shield = sub != null && Equals(DesignTables.Row("Item", "ID", sub.TableId)["EQUIP_TYPE"], "SHIELD");
+            return StatDifference(client, obj.BaseStat, DesignTables.Int(table, "ID", obj.StageObjectKey.TableId, "ATK_RND"), shield);
         }
 
         /// <summary>
