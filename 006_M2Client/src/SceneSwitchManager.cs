@@ -533,8 +533,7 @@ public class SceneSwitchManager : MonoBehaviour
     void EnablePage(UIPageData data)
     {
         IPageView page = data.PageObj;
-        if (data.PageData != null)
-            page.SetPageData(data.PageData);
+        page.SetPageData(data.PageData);
         page.OnPreEnable();
         page.GetGameObject().SetActive(true);
         page.OnPostEnable();
