@@ -8,7 +8,7 @@ using SytaVia;
 using UnityEngine;
 using Xunit;
 
-// Jobs 16-18 from the world map by a player's taps: the abyssal tower's info and mop-up, the
+// Jobs 16-18 from the world map by a player's taps: the abyssal tower's info, mop-up and floors, the
 // world boss's info, the epic hero event's rewards.
 [Collection("Client")]
 public class PveEventJobTests
@@ -49,9 +49,10 @@ public class PveEventJobTests
     // Job 16: a player who has cleared the stage that the tower asks for (ABYSSAL_TOWER_REQUIRE_STAGE)
     // taps the tower isle: the tower's info (its floors, the one cleared now, the next daily reset);
     // its auto clear mops up to the floor that the floor cleared now jumps to, for a mop-up and with
-    // the floors' rewards (at the free revision), in the client and in the account.
+    // the floors' rewards (at the free revision), in the client and in the account; then the next
+    // floor entered from its card and fought: cleared, its reward, in the account too.
     [Fact]
-    public void AbyssalTowerMopUpJumpsToItsFloorWithItsRewards()
+    public void AbyssalTowerMopUpJumpsToItsFloorAndTheNextFloorIsFought()
     {
         var account = mClient.Servers.Account;
         int require = (int)M2TableDB.Stage.GetDataByNAME(M2SharedConfig.Instance.ABYSSAL_TOWER_REQUIRE_STAGE).ID;
@@ -95,6 +96,51 @@ public class PveEventJobTests
             Assert.Equal(to, pve.AbyssalCurLevel);
             Assert.Equal(mopUps - 1, pve.AbyssalMopUpCount);
         }
+        mClient.ToWorldMap();
+
+        // The next floor fought from its card (the floor after the one cleared now, its entry on):
+        // its party setting (the tower's), the battle on the floor's spawn data won by auto play
+        // (the walk to its exit): the floor cleared in the client and in the account, its
+        // Abyssal_Clear_Reward gold in the result and the account; then the card of the floor after.
+        int floor = to + 1;
+        var floorStage = M2TableDB.Stage.GetDataByNAME(M2TableDB.Spot.GetDataByNAME("SPOT_ABYSSAL_1").STAGE_[floor - 1]);
+        int floorGold = (int)M2TableDB.Abyssal_Clear_Reward.GetDataBySTAGE(floor).REWARD_COUNT[0];
+        int goldId = (int)M2TableDB.Item.GetDataByNAME("RUBIT_01").ID, gold;
+        lock (account)
+            gold = account.PlayerAssetMap[goldId];
+        ToWorldView();
+        mClient.TapWhenShown("SkyIsle_AbyssalTowerSkyIsle/NamePanelListener");
+        mClient.WaitForTop(UIPageKind.Page_WorldMap_AbyssalSpotInfo);
+        mClient.TapWhenShown("PageWorldMapAbyssalSpotInfo/FloorInfo/OnClickEnterListener");
+        mClient.WaitForTop(UIPageKind.Page_PartySetting);
+        Assert.Equal(StageType.ABYSSAL_TOWER, M2.UI.GetCurrentAdditivePage<PagePartySetting>().mStageType);
+        mClient.TapWhenShown("PagePartySetting/AutoPartySetListener");
+        mClient.TapWhenShown("PagePartySetting/StartGoodsPointButton/EventListener");
+        mClient.WaitForPage(UIPageKind.Page_BattleZone_Battle);
+        Assert.Equal((int)floorStage.ID, Player.Instance.CurrentPartyStageId);
+        Assert.Equal(floorStage.SPAWN, WorldMgr.Instance.SpawnData.Name);
+        mClient.RunUntil(() => PageSystem.Instance.JoystickRoot.activeInHierarchy, "the battle's controls");
+        if (LevelController.Instance.AutoPlayLevel == AutoPlayLevel.MANUAL)
+            mClient.Tap("PageBattleZoneBattle/AutoPlayListener");
+        mClient.WaitForPage(UIPageKind.Page_BattleZone_Result);
+        Assert.Equal(StageFinishReason.VICTORY, GBattleZoneHelper.BattleResultData.FinishReason);
+        Assert.Equal(floorGold, GBattleZoneHelper.BattleResultData.RewardObjectListDic[StageFinishRewardType.CLEAR_ITEM].Single().RewardAmount);
+        Assert.Equal(floor, (int)tower.CurClearLevel);
+        Assert.Equal(floor, (int)tower.MaxClearLevel);
+        lock (account)
+        {
+            Assert.Equal(floor, pve.AbyssalCurLevel);
+            Assert.Equal(floor, pve.AbyssalMaxLevel);
+            Assert.Equal(gold + floorGold, account.PlayerAssetMap[goldId]);
+        }
+        mClient.TapWhenShown("ResultBottons/WorldMapListener");
+        mClient.WaitForPage(UIPageKind.Page_WorldMap_Main);
+        mClient.ToWorldMap();
+        ToWorldView();
+        mClient.TapWhenShown("SkyIsle_AbyssalTowerSkyIsle/NamePanelListener");
+        mClient.WaitForTop(UIPageKind.Page_WorldMap_AbyssalSpotInfo);
+        Assert.Equal(floor + 1, tower.GetChallengeLevel());
+        mClient.RunUntil(() => ClientHost.Find("PageWorldMapAbyssalSpotInfo/FloorInfo/OnClickEnterListener") is GameObject enter && UICamera.Touchable(enter), "the next floor's entry");
         Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
         mClient.ToWorldMap();
 
