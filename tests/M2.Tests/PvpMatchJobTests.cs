@@ -121,8 +121,8 @@ public class PvpMatchJobTests
     // Job 20: another player's rank rob: the list ranks the account among the other players by
     // combat power, a row above it robbed: its start (the party, the deck's heroes too, kept as the
     // deck, a rank rob key spent), its battle, its end on the server: the result page with the
-    // server's ranks (the target's taken on a win, kept in the account), the key spent in the
-    // account (both given back after).
+    // server's ranks (the target's taken on a win, kept in the account) and their change shown,
+    // the key spent in the account (both given back after).
     [Fact]
     public void RankRobFoughtToItsResult()
     {
@@ -180,6 +180,15 @@ public class PvpMatchJobTests
         int after = result.AsyncBattleResult == BattleResult.WIN ? target : before;
         Assert.Equal(before, result.RankRobBeforeRank);
         Assert.Equal(after, result.RankRobAfterRank);
+        // The result page takes the rank rob's stage type as it opens: on a win its rank change
+        // plays, the character at its rank before, then at the target's.
+        var page = M2.UI.GetCurrentPage<PageBattleZoneRealTimeResult>();
+        Assert.Equal(StageType.RANK_ROB, page.ResultStageType);
+        Assert.Equal(BattleResult.WIN, result.AsyncBattleResult);
+        mClient.RunUntil(() => page.ResultRankChange.gameObject.activeSelf, "the rank change");
+        Assert.Contains(before.ToString(), page.ResultRankChange.MyRank.MyRankCount.text);
+        mClient.RunUntil(() => !page.ResultRankChange.gameObject.activeSelf, "the ranks changed");
+        Assert.Contains(after.ToString(), page.ResultRankChange.MyRank.MyRankCount.text);
         lock (account)
         {
             Assert.Equal(after < before ? after : taken, account.RankRobRank);
@@ -207,6 +216,8 @@ public class PvpMatchJobTests
         var practice = ClientHost.Find("PageFriend/PracticeRoot").GetComponent<UIFriendPractice>();
         lock (mClient.Servers.Account)
             Assert.Equal(mClient.Servers.Account.FriendDataMap.Keys, practice.FriendList.Select(f => (long)f.Id));
+        // Each friend with its combat power, as the rankings give it.
+        Assert.All(practice.FriendList, f => Assert.True(f.CombatPower > 0));
         // A friend's PvP practice: the server's answer (the request's stage, the friend as the
         // opponent) opens the practice party setting.
         mClient.TapWhenShown("PracticeRoot/RecyclingContent/Slot0/BundleData/PvPPracticeListener");
