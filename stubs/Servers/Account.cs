@@ -107,6 +107,8 @@ namespace M2Servers
         // The rank that the character took in the rank rob by a win (0: none taken, it ranks by its
         // combat power).
         public int RankRobRank;
+        // The town battle's points, which the battles' ends give (Tier_TownBattle POINT_STARn).
+        public int TownBattlePoint;
         // The other characters' own data, as a visit to their town shows it (by character id), and
         // the one whose town the character visits.
         public Dictionary<long, UserCommonData> OtherUserDataMap = new Dictionary<long, UserCommonData>();

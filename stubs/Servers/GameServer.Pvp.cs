@@ -3,7 +3,8 @@
 // account's deck names; a real-time match's party room, made of the request and the account's
 // character and deck, and its registration, matched at once; a practice match's opponent, a friend of the account; a rank rob started,
 // its key spent and both players' parties; the town battle's target,
-// its start and the tutorial's end).
+// its start and the end; the tutorial's end; a practice's target, the account's own town or a
+// friend's, and its start).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -39,6 +40,12 @@ namespace M2Servers
                 return StartTownBattle(account);
             if (packet is CGEndTownBattleTutorialReqPacket)
                 return new List<PacketBase> { EndTownBattleTutorial(account, (CGEndTownBattleTutorialReqPacket)packet) };
+            if (packet is CGEndTownBattleReqPacket)
+                return EndTownBattle(account, (CGEndTownBattleReqPacket)packet);
+            if (packet is CGSearchTownBattlePracticeReqPacket)
+                return new List<PacketBase> { SearchTownBattlePractice(account, ((CGSearchTownBattlePracticeReqPacket)packet).TargetId) };
+            if (packet is CGStartTownBattlePracticeReqPacket)
+                return new List<PacketBase> { StartTownBattlePractice(account, ((CGStartTownBattlePracticeReqPacket)packet).TargetId) };
             return null;
         }
 
@@ -280,17 +287,22 @@ namespace M2Servers
 
         long mTownBattleTargetId;
 
-        /// <summary>
-        /// A town battle's target: the first other player whose town the stand-in keeps, its
-        /// character and its town (town set and level, no buildings), rewarded at the lowest tier.
-        /// </summary>
-        GCSearchTownBattleTargetAnsPacket SearchTownBattleTarget(Account account)
+        /// <summary>The character whose town a search found, as the town battle's search answers it (TownBattleTown).</summary>
+        UserCommonData TownOf(Account account, long pcId)
         {
-            var target = account.OtherPcList.First(p => account.OtherUserDataMap.ContainsKey(p.Id));
-            var town = account.OtherUserDataMap[target.Id];
-            var pc = RankedPc(account, target.Id);
+            return pcId == account.PcId ? account.UserData : account.OtherUserDataMap[pcId];
+        }
+
+        /// <summary>
+        /// A town as a town battle's search shows it: its character as the rankings rank it (its
+        /// combat power, the enemies' average as it is their one battle object), its town (town
+        /// set and level, no buildings), rewarded at the lowest tier.
+        /// </summary>
+        GCSearchTownBattleTargetAnsPacket TownBattleTown(Account account, long pcId)
+        {
+            var town = TownOf(account, pcId);
+            var pc = RankedPc(account, pcId);
             pc.Gender = town.PcData.Gender;
-            mTownBattleTargetId = target.Id;
             return new GCSearchTownBattleTargetAnsPacket
             {
                 ErrorCode = ContentsErrorCode.SUCCESS,
@@ -299,8 +311,27 @@ namespace M2Servers
                 TownSetId = (short)town.BasicInfo.TownSetId,
                 TargetTownLevel = (short)town.TownData.TownLevel,
                 lowerPvpTierID = (int)DesignTables.Rows("Tier_TownBattle")[0]["ID"],
+                CombatPowerAverage = pc.CombatPower,
                 BuildingSkillList = new List<BaseSkillData>(),
             };
+        }
+
+        /// <summary>The battle objects of a town's character (its one, in its own look), as a town battle's start gives them.</summary>
+        List<SimpleBattleObjInfo> TownBattleObjects(Account account, long pcId)
+        {
+            var pc = RankedPc(account, pcId);
+            return new List<SimpleBattleObjInfo> { BattleObj(StageObjectKind.TOWN_BATTLE_PC, pc.Id, pc.RepresentClassId, pc.RepresentClassLevel, pc.RepresentClassGrade, pcId == account.PcId ? account.PcClass.SkillDataList : null) };
+        }
+
+        /// <summary>
+        /// A town battle's target: the first other player whose town the stand-in keeps
+        /// (TownBattleTown).
+        /// </summary>
+        GCSearchTownBattleTargetAnsPacket SearchTownBattleTarget(Account account)
+        {
+            var target = account.OtherPcList.First(p => account.OtherUserDataMap.ContainsKey(p.Id));
+            mTownBattleTargetId = target.Id;
+            return TownBattleTown(account, target.Id);
         }
 
         /// <summary>
@@ -317,19 +348,75 @@ namespace M2Servers
                 return new List<PacketBase> { new GCStartTownBattleAnsPacket { ErrorCode = ContentsErrorCode.NOT_ENOUGH_ITEM } };
             key.Amount -= cost;
             key.UtcTime = DateTime.UtcNow;
-            var target = account.OtherPcList.First(p => p.Id == mTownBattleTargetId);
-            var town = account.OtherUserDataMap[target.Id];
             return new List<PacketBase>
             {
                 new GCDungeonKeyNotifyPacket { KeyItemId = keyId, RechargeAsset = key },
                 new GCStartTownBattleAnsPacket
                 {
                     ErrorCode = ContentsErrorCode.SUCCESS,
-                    SimpleBattleObjInfoList = new List<SimpleBattleObjInfo> { BattleObj(StageObjectKind.TOWN_BATTLE_PC, target.Id, target.RepresentClassId, target.RepresentClassLevel, target.RepresentClassGrade, null) },
-                    CustomizeData = town.BasicInfo.CustomizeData,
+                    SimpleBattleObjInfoList = TownBattleObjects(account, mTownBattleTargetId),
+                    CustomizeData = TownOf(account, mTownBattleTargetId).BasicInfo.CustomizeData,
                     FriendSkillList = new List<BaseSkillData>(),
                 },
             };
+        }
+
+        /// <summary>
+        /// A town battle practice's target (the request's): the account's own town (the defence
+        /// deck page's practice) or a friend's, shown as a search shows a town (TownBattleTown).
+        /// </summary>
+        GCSearchTownBattlePracticeAnsPacket SearchTownBattlePractice(Account account, long targetId)
+        {
+            var answer = new GCSearchTownBattlePracticeAnsPacket { ErrorCode = ContentsErrorCode.FRIEND_TARGET_NOT_FOUND };
+            if (targetId != account.PcId && !account.FriendDataMap.ContainsKey(targetId))
+                return answer;
+            Packets.Fill(answer, TownBattleTown(account, targetId));
+            answer.EnemySkillList = new List<KeyValuePair<InstageBuffTarget, BaseSkillData>>();
+            return answer;
+        }
+
+        /// <summary>A town battle practice started on its target's town, as the attack starts it, for no cost.</summary>
+        GCStartTownBattlePracticeAnsPacket StartTownBattlePractice(Account account, long targetId)
+        {
+            if (targetId != account.PcId && !account.FriendDataMap.ContainsKey(targetId))
+                return new GCStartTownBattlePracticeAnsPacket { ErrorCode = ContentsErrorCode.FRIEND_TARGET_NOT_FOUND };
+            return new GCStartTownBattlePracticeAnsPacket
+            {
+                ErrorCode = ContentsErrorCode.SUCCESS,
+                SimpleBattleObjInfoList = TownBattleObjects(account, targetId),
+                CustomizeData = TownOf(account, targetId).BasicInfo.CustomizeData,
+                FriendSkillList = new List<BaseSkillData>(),
+            };
+        }
+
+        /// <summary>
+        /// A town battle's end, of the request's finish reason: its stars by the town's share
+        /// destroyed (SharedConfig TOWNBATTLE_CLEARPOINT_STARn: a victory takes the town whole; the
+        /// stand-in's towns hold no buildings to destroy otherwise, so they give no destroy reward
+        /// nor plunder), the points of those stars at the target's tier (Tier_TownBattle
+        /// POINT_STARn) added to the account's, and its tier by them (TIER_RESET_POINT).
+        /// </summary>
+        List<PacketBase> EndTownBattle(Account account, CGEndTownBattleReqPacket request)
+        {
+            if (mTownBattleTargetId == 0)
+                return new List<PacketBase> { new GCEndTownBattleAnsPacket { ErrorCode = ContentsErrorCode.INVALID_STAGE_ID } };
+            int destroyed = request.FinishReason == StageFinishReason.VICTORY ? 100 : 0;
+            var stars = DesignTables.Rows("SharedConfig").Where(r => ((string)r["NAME"]).StartsWith("TOWNBATTLE_CLEARPOINT_STAR")).OrderBy(r => (string)r["NAME"]).Select(r => (int)r["INTVALUE"]).ToList();
+            int clear = stars.Count(point => point <= destroyed);
+            var tier = DesignTables.Rows("Tier_TownBattle")[0];
+            int gain = clear > 0 ? (int)tier["POINT_STAR" + clear] : 0;
+            account.TownBattlePoint += gain;
+            mTownBattleTargetId = 0;
+            return new List<PacketBase> { new GCEndTownBattleAnsPacket
+            {
+                ErrorCode = ContentsErrorCode.SUCCESS,
+                FinishReason = request.FinishReason,
+                ClearLevel = (byte)clear,
+                CurrTownBattlePoint = account.TownBattlePoint,
+                TownBattlePointDiff = gain,
+                CurrTier = (byte)DesignTables.Rows("Tier_TownBattle").Where(r => (int)r["TIER_RESET_POINT"] <= account.TownBattlePoint).Max(r => (int)r["TIER"]),
+                PlunderInfoList = new List<PlunderInfo>(),
+            } };
         }
 
         /// <summary>

@@ -148,7 +148,7 @@ namespace M2Servers
                 results.Add(Ranking(account, packet));
             }
             else if (packet is CGSearchFriendReqPacket || packet is CGFriendRecommendListReqPacket || packet is CGRequestFriendReqPacket
-                     || packet is CGApprovalFriendReqPacket || packet is CGRefuseFriendReqPacket || packet is CGSearchWhisperUserReqPacket)
+                     || packet is CGApprovalFriendReqPacket || packet is CGRefuseFriendReqPacket || packet is CGSearchWhisperUserReqPacket || packet is CGSendFriendListReqPacket)
             {
                 results.AddRange(Friends(account, packet));
             }
@@ -552,9 +552,10 @@ namespace M2Servers
         }
 
         /// <summary>
-        /// Friends among the other characters of the server: found by name (ten a page; a whisper
-        /// partner by the whole name) or recommended (those not yet friends), asked (kept as a
-        /// request), and the requests of others approved (a friend then) or refused.
+        /// Friends among the other characters of the server: listed (with their combat power),
+        /// found by name (ten a page; a whisper partner by the whole name) or recommended (those
+        /// not yet friends), asked (kept as a request), and the requests of others approved (a
+        /// friend then) or refused.
         /// </summary>
         IEnumerable<PacketBase> Friends(Account account, PacketBase request)
         {
@@ -587,6 +588,12 @@ namespace M2Servers
                 }).ToList();
                 foreach (var answer in answers.OfType<GCFriendRecommendListAnsPacket>())
                     answer.RecommendList = recommended;
+            }
+            else if (request is CGSendFriendListReqPacket)
+            {
+                // The friends, each with its combat power as the rankings give it (the practice tab's).
+                foreach (var friend in account.FriendDataMap.Values)
+                    friend.CombatPower = CombatPower("PC_Class", friend.RepresentClassId, friend.RepresentClassLevel, null);
             }
             else if (request is CGRequestFriendReqPacket)
             {

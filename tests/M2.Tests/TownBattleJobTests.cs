@@ -9,8 +9,10 @@ using Xunit;
 // point); given up: the end request goes out, the client back on the world map's town battle
 // page, the tutorial still to clear. Started again and fought to its time: the result page, the
 // tutorial cleared (the client's and the account's). Then from that result (its search again): a
-// target searched (another player's town), attacked (the town battle's key spent), the battle in
-// its town with its character, fought to its time: the result page, left for the world map.
+// target searched (another player's town, its combat power), attacked (the town battle's key
+// spent), the battle in its town with its character, fought to its time: the result page (the
+// server's points and stars), left for the world map. Then the practice on the account's own
+// town, from the defence deck page, fought to its time: the client's own result page.
 [Collection("Client")]
 public class TownBattleJobTests
 {
@@ -22,7 +24,7 @@ public class TownBattleJobTests
     }
 
     [Fact]
-    public void TownBattleTutorialThenATargetsTownFoughtToTheirResults()
+    public void TownBattleTutorialATargetsTownAndThePracticeFoughtToTheirResults()
     {
         var account = mClient.Servers.Account;
         mClient.ToTown();
@@ -68,6 +70,8 @@ public class TownBattleJobTests
         Assert.Equal(TownBattleType.NORMAL, GBattleZoneHelper.CurrentTownBattleType);
         lock (account)
             Assert.Equal(account.OtherPcList[0].Name, GBattleZoneHelper.TownBattleTarget.Name);
+        Assert.Equal((int)GBattleZoneHelper.TownBattleTarget.CombatPower, GBattleZoneHelper.TownBattleTargetAverageCombatPower);
+        Assert.True(GBattleZoneHelper.TownBattleTargetAverageCombatPower > 0);
         mClient.TapWhenShown("PageTownBattlePreview/BattleStartListener");
         mClient.WaitForPage(UIPageKind.Page_BattleZone_Battle);
         mClient.RunUntil(() => Object.FindObjectsOfType<M2EnemyPlayer>().Length > 0, "the target's character", 30 * 60);
@@ -75,9 +79,43 @@ public class TownBattleJobTests
             Assert.Equal(keys - (int)M2SharedConfig.Instance.TOWNBATTLE_COST_NUM, account.RechargeAssetMap[keyId].Amount);
         FightToTheResult();
         Assert.Equal(StageFinishReason.DEFEAT, GBattleZoneHelper.BattleResultData.FinishReason);
+        lock (account)
+            Assert.Equal(account.TownBattlePoint, GBattleZoneHelper.BattleResultData.MyTownBattlePoint);
         Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
         mClient.TapWhenShown("PageBattleZoneTownBattleResult/ResultBottons/WorldMapListener", 30 * 30);
         mClient.WaitForPage(UIPageKind.Page_WorldMap_Main);
+        mClient.ToWorldMap();
+
+        // The practice (the tutorial cleared): the town battle tab's defence deck page, its
+        // practice: the account's own town searched (the preview: its character, the enemies'
+        // combat power as the rankings give it), started for no key, fought to its time: the
+        // client's own result page.
+        mClient.ToTown();
+        mClient.TapWhenShown("PageTown/RankingListener");
+        mClient.WaitForTop(UIPageKind.Page_Rank);
+        mClient.RunUntil(() => ClientHost.Find("PageRank/RankContent/Rank0") != null, "the rank rob list");
+        mClient.TapWhenShown("RankTabTypeRecyclingContent/Tab2/BundleData/EventListener");
+        rank = M2.UI.GetCurrentAdditivePage<PageRank>();
+        mClient.RunUntil(() => rank.RankTabType == RankTabType.TOWN_BATTLE, "the town battle tab");
+        mClient.TapWhenShown("PageRank/RankRewardSideListener_2");
+        mClient.WaitForTop(UIPageKind.Page_TownBattleDefenseDeck);
+        mClient.TapWhenShown("PageDefenseDeck/TownBattlePracticeListener");
+        mClient.WaitForTop(UIPageKind.Page_PartySetting);
+        mClient.TapWhenShown("PagePartySetting/StartLabelListener");
+        mClient.WaitForPage(UIPageKind.Page_TownBattle_Preview);
+        Assert.Equal(TownBattleType.PRACTICE, GBattleZoneHelper.CurrentTownBattleType);
+        Assert.Equal(Player.Instance.PcDbId, (long)GBattleZoneHelper.TownBattleTarget.Id);
+        Assert.Equal(Player.Instance.GetDeckMainPcClassData().GetCombatPower(), GBattleZoneHelper.TownBattleTargetAverageCombatPower);
+        lock (account)
+            keys = account.RechargeAssetMap[keyId].Amount;
+        mClient.TapWhenShown("PageTownBattlePreview/BattleStartListener");
+        mClient.WaitForPage(UIPageKind.Page_BattleZone_Battle);
+        mClient.RunUntil(() => Object.FindObjectsOfType<M2EnemyPlayer>().Length > 0, "the town's character", 30 * 60);
+        lock (account)
+            Assert.Equal(keys, account.RechargeAssetMap[keyId].Amount);
+        FightToTheResult();
+        Assert.Equal(StageFinishReason.DEFEAT, GBattleZoneHelper.BattleResultData.FinishReason);
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
         mClient.ToWorldMap();
     }
 
