@@ -43,7 +43,7 @@ namespace SytaVia
          MATCH_1VS1_1 = 26,
          MATCH_3VS3_1 = 27,
          PVP = Pvp1VS1,
-         TEAM_PVP = 29,
+         TEAM_PVP = BattleField,
          TEAM_PVP_3VS3 = 30,
          TEAM_RAID = 31,
          AGIT_ATTACK = 32,

@@ -1,6 +1,7 @@
 // Stand-in for the game's battle server (CB/BC packets, CBPacketSerializer): login, room enter
 // and loading, the skill/attack/move relays to every client in the same battle room, the stat
-// check against the match's battle objects, and the end of a real-time battle. Requests get the answer class of their name (CBXxxReq ->
+// check against the match's battle objects, and the end of a real-time battle (a battle field's
+// its own). Requests get the answer class of their name (CBXxxReq ->
 // BCXxxRes/Ans/Notify/Bct), filled with the request's values.
 using System;
 using System.Collections.Generic;
@@ -134,48 +135,67 @@ namespace M2Servers
         }
 
         /// <summary>
-        /// The end of the account's match in its room when the stage's time (Stage REWARD_TIMER,
-        /// from the battle's start) runs out: the battle server doesn't follow the fight, so the
-        /// match ends in a draw, each of its players in the result.
+        /// The end of the account's match in its room when its time runs out (a battle field's,
+        /// its Battle_Field_Stage TIME; any other match's, its Stage REWARD_TIMER; from the
+        /// battle's start): the battle server doesn't follow the fight, so the match ends in a
+        /// draw, each of its players in the result (a battle field's, BCEndBattleFieldNotiPacket:
+        /// with its guild, no points, WIN_POINT being a win's, and its spot's SPOT_REWARD, none of it).
         /// </summary>
         void EndOnTimeout(long roomId, DateTime start)
         {
-            BCEndBattleNotiPacket end;
+            PacketBase end;
+            int seconds;
             lock (Host.Account)
             {
-                if (Host.Account.RealtimeMatch == null || Host.Account.RealtimeMatchRoomId != roomId)
+                var match = Host.Account.RealtimeMatch;
+                if (match == null || Host.Account.RealtimeMatchRoomId != roomId)
                     return;
-                int seconds = DesignTables.Int("Stage", "ID", Host.Account.RealtimeMatch.StageId, "REWARD_TIMER");
+                var stage = DesignTables.Row("Stage", "ID", match.StageId);
+                var field = match.RealtimeMatchType == RealtimeMatchType.BATTLE_FIELD ? DesignTables.Row("Battle_Field_Stage", "STAGE_NAME", stage["NAME"]) : null;
+                seconds = field != null ? (int)field["TIME"] : (int)stage["REWARD_TIMER"];
                 if (seconds <= 0)
                     return;
-                end = new BCEndBattleNotiPacket
+                var players = GameServer.RealtimeMatchPlayers(Host.Account);
+                Func<EndBattleResultData, RealtimeBattlePlayerInfo, EndBattleResultData> result = (data, p) =>
                 {
-                    ErrorCode = ContentsErrorCode.SUCCESS,
-                    WinTeam = BattleTeamType.TEAM_DRAW,
-                    EndBattleResultDataList = GameServer.RealtimeMatchPlayers(Host.Account).Select(p => new EndPvpBattleResultData
-                    {
-                        PcId = p.BattlePlayerInfo.PcId,
-                        Name = p.BattlePlayerInfo.Name,
-                        GroupName = p.BattlePlayerInfo.GroupName,
-                        Result = BattleResult.DRAW,
-                        Connect = true,
-                        StartTime = start,
-                        EndTime = start.AddSeconds(seconds),
-                        OneVsOne = Host.Account.RealtimeMatch.RealtimeMatchType == RealtimeMatchType.REALTIME_1VS1,
-                    }).ToList(),
+                    data.PcId = p.BattlePlayerInfo.PcId;
+                    data.Name = p.BattlePlayerInfo.Name;
+                    data.GroupName = p.BattlePlayerInfo.GroupName;
+                    data.Result = BattleResult.DRAW;
+                    data.Connect = true;
+                    data.StartTime = start;
+                    data.EndTime = start.AddSeconds(seconds);
+                    return data;
                 };
-                System.Threading.Tasks.Task.Delay(TimeSpan.FromSeconds(seconds)).ContinueWith(_ =>
+                if (field != null)
                 {
-                    lock (Host.Account)
+                    var spot = DesignTables.Row("Battle_Field_Spot", "SPOT_INDEX", Host.Account.Guild != null ? (int)Host.Account.Guild.SelectedBattleField : 0);
+                    end = new BCEndBattleFieldNotiPacket
                     {
-                        if (Host.Account.RealtimeMatchRoomId != roomId || Host.Account.RealtimeMatch == null)
-                            return;
-                        Host.Account.RealtimeMatch = null;
-                    }
-                    foreach (var other in Peers.Where(p => p.RoomId == roomId))
-                        other.Send(end);
-                });
+                        ErrorCode = ContentsErrorCode.SUCCESS,
+                        WinTeam = BattleTeamType.TEAM_DRAW,
+                        EndBattleResultDataList = players.Select(p => (EndBattleFieldResultData)result(new EndBattleFieldResultData { GuildId = p.BattlePlayerInfo.SimplePcData.GuildId, ClearReward = spot != null ? (string)spot["SPOT_REWARD"] : null }, p)).ToList(),
+                    };
+                }
+                else
+                    end = new BCEndBattleNotiPacket
+                    {
+                        ErrorCode = ContentsErrorCode.SUCCESS,
+                        WinTeam = BattleTeamType.TEAM_DRAW,
+                        EndBattleResultDataList = players.Select(p => (EndPvpBattleResultData)result(new EndPvpBattleResultData { OneVsOne = match.RealtimeMatchType == RealtimeMatchType.REALTIME_1VS1 }, p)).ToList(),
+                    };
             }
+            System.Threading.Tasks.Task.Delay(TimeSpan.FromSeconds(seconds)).ContinueWith(_ =>
+            {
+                lock (Host.Account)
+                {
+                    if (Host.Account.RealtimeMatchRoomId != roomId || Host.Account.RealtimeMatch == null)
+                        return;
+                    Host.Account.RealtimeMatch = null;
+                }
+                foreach (var other in Peers.Where(p => p.RoomId == roomId))
+                    other.Send(end);
+            });
         }
     }
 }

@@ -4,7 +4,8 @@
 // character and deck, and its registration, matched at once; a practice match's opponent, a friend of the account; a rank rob started,
 // its key spent and both players' parties; the town battle's target,
 // its start and the end; the tutorial's end; a practice's target, the account's own town or a
-// friend's, and its start).
+// friend's, and its start; the battle field's spot of the account's guild, picked or taken at
+// random among the Battle_Field_Spot rows open today).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -42,6 +43,10 @@ namespace M2Servers
                 return new List<PacketBase> { EndTownBattleTutorial(account, (CGEndTownBattleTutorialReqPacket)packet) };
             if (packet is CGEndTownBattleReqPacket)
                 return EndTownBattle(account, (CGEndTownBattleReqPacket)packet);
+            if (packet is CGSelectBattleFieldReqPacket)
+                return new List<PacketBase> { SelectBattleField(account, ((CGSelectBattleFieldReqPacket)packet).SpotIndex) };
+            if (packet is CGSelectRandomBattleFieldReqPacket)
+                return new List<PacketBase> { SelectRandomBattleField(account) };
             if (packet is CGSearchTownBattlePracticeReqPacket)
                 return new List<PacketBase> { SearchTownBattlePractice(account, ((CGSearchTownBattlePracticeReqPacket)packet).TargetId) };
             if (packet is CGStartTownBattlePracticeReqPacket)
@@ -417,6 +422,42 @@ namespace M2Servers
                 CurrTier = (byte)DesignTables.Rows("Tier_TownBattle").Where(r => (int)r["TIER_RESET_POINT"] <= account.TownBattlePoint).Max(r => (int)r["TIER"]),
                 PlunderInfoList = new List<PlunderInfo>(),
             } };
+        }
+
+        /// <summary>
+        /// The battle field's spots open today (Battle_Field_Spot rows whose OPEN_ of the server's
+        /// day is PLAY or PICK).
+        /// </summary>
+        static List<Dictionary<string, object>> OpenBattleFieldSpots()
+        {
+            string day = "OPEN_" + DateTime.UtcNow.AddHours(ServerGmt).DayOfWeek.ToString().Substring(0, 3).ToUpperInvariant();
+            return DesignTables.Rows("Battle_Field_Spot").Where(r => (string)r[day] == "PLAY" || (string)r[day] == "PICK").ToList();
+        }
+
+        /// <summary>
+        /// The battle field spot the account's guild fights on: the request's, where a spot of
+        /// that index is open today, kept as the guild's (its SelectedBattleField).
+        /// </summary>
+        GCSelectBattleFieldAnsPacket SelectBattleField(Account account, byte spotIndex)
+        {
+            if (account.Guild == null || OpenBattleFieldSpots().All(r => (int)r["SPOT_INDEX"] != spotIndex))
+                return new GCSelectBattleFieldAnsPacket { ErrorCode = ContentsErrorCode.FAIL_CHANGE_BATTLE_FIELD, SpotIndex = account.Guild != null ? account.Guild.SelectedBattleField : (byte)0 };
+            account.Guild.SelectedBattleField = spotIndex;
+            return new GCSelectBattleFieldAnsPacket { ErrorCode = ContentsErrorCode.SUCCESS, SpotIndex = spotIndex };
+        }
+
+        /// <summary>
+        /// A battle field spot for a guild that picked none: one of the spots open today, taken at
+        /// random and kept as the guild's; the one it holds where it holds one.
+        /// </summary>
+        GCSelectRandomBattleFieldAnsPacket SelectRandomBattleField(Account account)
+        {
+            var spots = OpenBattleFieldSpots();
+            if (account.Guild == null || spots.Count == 0)
+                return new GCSelectRandomBattleFieldAnsPacket { ErrorCode = ContentsErrorCode.BATTLE_FIELD_NOT_FIND_OPEN_DATA };
+            if (account.Guild.SelectedBattleField == 0)
+                account.Guild.SelectedBattleField = (byte)(int)spots[new Random().Next(spots.Count)]["SPOT_INDEX"];
+            return new GCSelectRandomBattleFieldAnsPacket { ErrorCode = ContentsErrorCode.SUCCESS, SpotIndex = account.Guild.SelectedBattleField };
         }
 
         /// <summary>

@@ -659,7 +659,8 @@ namespace M2Servers
                     switch (guildType.Value)
                     {
                         case GuildRankType.WORLD_BOSS: guild = new GuildWorldBossRankData(); break;
-                        case GuildRankType.BATTLE_FIELD: guild = new GuildBattleFieldRankData(); break;
+                        case GuildRankType.BATTLE_FIELD:
+                        case GuildRankType.BATTLE_FIELD_STAGE: guild = new GuildBattleFieldRankData(); break;
                         case GuildRankType.CELESTIAL:
                         case GuildRankType.DEMONIC: guild = new GuildWarRankData(); break;
                         default: guild = new GuildCombatPowerRankData { TotalCombatPower = info.Value.Sum(power) }; break;

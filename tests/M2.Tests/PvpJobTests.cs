@@ -6,8 +6,8 @@ using UnityEngine;
 using Xunit;
 
 // Jobs 19, 22 and 23 from the world map by a player's taps: the defence deck (kept in the
-// account), the real-time arena match and its emoticon (the rank rob, the practice match and the
-// town battle: PvpMatchJobTests, TownBattleJobTests).
+// account), the real-time arena match and its emoticon, the battle field (the rank rob, the
+// practice match and the town battle: PvpMatchJobTests, TownBattleJobTests).
 [Collection("Client")]
 public class PvpJobTests
 {
@@ -101,6 +101,55 @@ public class PvpJobTests
         int exceptions = EngineHost.Exceptions.Count;
         StartRealtimeArenaMatch();
         FightUntilTheResult();
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+        mClient.TapWhenShown("ResultBottons/WorldMapListener");
+        mClient.WaitForPage(UIPageKind.Page_WorldMap_Main);
+        mClient.ToWorldMap();
+    }
+
+    // Job 22 (the battle field): the world map's battle field isle, open every day (its
+    // Battle_Field_Spot row): the guild's spot, none picked yet, taken at random (kept as the
+    // guild's), its info page and its stages (Battle_Field_Stage); a stage's party room, the team
+    // party setting, its match (the battle server's room, as the arena's): the battle field's
+    // battle until its time (TIME) runs out, the battle server's battle field end (a draw, the
+    // spot's reward): the real-time result page.
+    [Fact]
+    public void BattleFieldFoughtToItsResult()
+    {
+        int exceptions = EngineHost.Exceptions.Count;
+        var account = mClient.Servers.Account;
+        byte picked;
+        lock (account)
+            picked = account.Guild.SelectedBattleField;
+        var stage = M2TableDB.Stage.GetDataByNAME(M2TableDB.Battle_Field_Stage.Rows.First().STAGE_NAME);
+        mClient.RunUntil(() => !WorldMapController.Instance.IsCameraMoving, "the world map's camera still");
+        mClient.TapWhenShown("SkyIsle_BattleFieldSkyIsle/NamePanelListener");
+        mClient.WaitForTop(UIPageKind.Page_BattleFieldSpotInfo);
+        lock (account)
+        {
+            Assert.Contains(M2TableDB.Battle_Field_Spot.Rows, r => (int)r.SPOT_INDEX == account.Guild.SelectedBattleField);
+            Assert.Equal((int)account.Guild.SelectedBattleField, Player.Instance.GetBattleFieldSelectSpotIndex());
+        }
+
+        mClient.TapWhenShown("PageBattleFieldSpotInfo/RecyclingGrid/Stage0/BundleData/NormalRoot/EnterListener");
+        mClient.WaitForTop(UIPageKind.Page_PartySetting);
+        var party = M2.UI.GetCurrentAdditivePage<PagePartySetting>();
+        Assert.Equal(StageType.TEAM_PVP, party.mStageType);
+        Assert.Equal((int)stage.ID, party.StageId);
+        mClient.TapWhenShown("PagePartySetting/AutoMatchGoodsPoint/EventListener");
+        mClient.RunUntil(() => M2Network.GBattleServer.Instance.Connected && mClient.Servers.Battle.Peers.Any(p => p.PcId == Player.Instance.PcDbId && p.RoomId == (long)GPvpBattleHelper.BattleRoomId), "the battle room joined");
+        mClient.WaitForPage(UIPageKind.Page_BattleZone_Battle);
+        Assert.Equal(StageType.BATTLE_FIELD_1, GBattleZoneHelper.StageType);
+        Assert.True(GBattleZoneHelper.IsSyncContents(), ClientFixture.State());
+
+        mClient.RunUntil(() => M2.UI.GetCurrentPageKind() == UIPageKind.Page_BattleZone_RealTime_Result, "the result page", 30 * 60);
+        Assert.Equal(BattleTeamType.TEAM_DRAW, GBattleZoneHelper.BattleResultData.RealTimeBattleResult);
+        Assert.Equal(ItemCategory.RUBIT, GBattleZoneHelper.BattleResultData.RealtimeBattleClearRewardCategory);
+        lock (account)
+        {
+            Assert.Null(account.RealtimeMatch);
+            account.Guild.SelectedBattleField = picked;
+        }
         Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
         mClient.TapWhenShown("ResultBottons/WorldMapListener");
         mClient.WaitForPage(UIPageKind.Page_WorldMap_Main);
