@@ -156,7 +156,7 @@ namespace M2Servers
                 results.Add(Ranking(account, packet));
             }
             else if (packet is CGSearchFriendReqPacket || packet is CGFriendRecommendListReqPacket || packet is CGRequestFriendReqPacket
-                     || packet is CGApprovalFriendReqPacket || packet is CGRefuseFriendReqPacket || packet is CGSearchWhisperUserReqPacket
+                     || packet is CGApprovalFriendReqPacket || packet is CGRefuseFriendReqPacket || packet is CGSearchWhisperUserReqPacket || packet is CGSendFriendListReqPacket
                      || packet is CGGiveFriendShipPointReqPacket || packet is CGGiveAllFriendShipPointReqPacket)
             {
                 results.AddRange(Friends(account, packet));
@@ -569,12 +569,12 @@ namespace M2Servers
         }
 
         /// <summary>
-        /// Friends among the other characters of the server: found by name (ten a page; a whisper
-        /// partner by the whole name) or recommended (those not yet friends), asked (kept as a
-        /// request), the requests of others approved (a friend then) or refused, and friendship
-        /// points given to a friend, or to all (each friend given to answered with its time): once
-        /// a day, the gift's time kept with the friend (a gift before the day's reset after it is
-        /// refused).
+        /// Friends among the other characters of the server: listed (with their combat power),
+        /// found by name (ten a page; a whisper partner by the whole name) or recommended (those
+        /// not yet friends), asked (kept as a request), the requests of others approved (a friend
+        /// then) or refused, and friendship points given to a friend, or to all (each friend given
+        /// to answered with its time): once a day, the gift's time kept with the friend (a gift
+        /// before the day's reset after it is refused).
         /// </summary>
         IEnumerable<PacketBase> Friends(Account account, PacketBase request)
         {
@@ -626,6 +626,12 @@ namespace M2Servers
                     error = ContentsErrorCode.INVALID_GIFT_COOL_TIME;
                 foreach (var answer in answers.OfType<GCGiveAllFriendShipPointAnsPacket>())
                     answer.ReceiveList = given;
+            }
+            else if (request is CGSendFriendListReqPacket)
+            {
+                // The friends, each with its combat power as the rankings give it (the practice tab's).
+                foreach (var friend in account.FriendDataMap.Values)
+                    friend.CombatPower = CombatPower("PC_Class", friend.RepresentClassId, friend.RepresentClassLevel, null);
             }
             else if (request is CGRequestFriendReqPacket)
             {
@@ -701,7 +707,8 @@ namespace M2Servers
                     switch (guildType.Value)
                     {
                         case GuildRankType.WORLD_BOSS: guild = new GuildWorldBossRankData(); break;
-                        case GuildRankType.BATTLE_FIELD: guild = new GuildBattleFieldRankData(); break;
+                        case GuildRankType.BATTLE_FIELD:
+                        case GuildRankType.BATTLE_FIELD_STAGE: guild = new GuildBattleFieldRankData(); break;
                         case GuildRankType.CELESTIAL:
                         case GuildRankType.DEMONIC: guild = new GuildWarRankData(); break;
                         default: guild = new GuildCombatPowerRankData { TotalCombatPower = info.GuildTotalCombatPower }; break;
