@@ -60,6 +60,7 @@ public partial class SessionOwner : MonoBehaviour
                 case ItemCategory.BINGO_RANDOM:
                 case ItemCategory.REMAIN_DONATE:
                 case ItemCategory.REMAIN_DONATE_RESET:
+                case ItemCategory.POINT:
                     // The sound call must come before SetAsset because it reads the old amount
                     // from GetAsset to compare with the new one.
                     SoundMgr.Instance.PlayGetPlayerAssetSound(assetInfo.ItemCategory, assetInfo.Amount, Player.Instance.GetAsset(assetInfo.ItemCategory), playSound);
@@ -86,6 +87,11 @@ public partial class SessionOwner : MonoBehaviour
                 case ItemCategory.PC_SHOES_ITEM:
                 case ItemCategory.SERVANT_CONTINUOUS_QUEST:
                 case ItemCategory.USE_ITEM:
+                case ItemCategory.CHANGE_RARITY:
+                case ItemCategory.CHANGE_SET:
+                case ItemCategory.LEVELUP_STONE:
+                case ItemCategory.POWERSTONE:
+                case ItemCategory.ITEM_CATEGORY_ITEM_UPGRADE_EXP:
                     Player.Instance.SetAsset(assetInfo.TableId, assetInfo.Amount, initialize);
                         break;
 
