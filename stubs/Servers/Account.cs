@@ -42,6 +42,9 @@ namespace M2Servers
         };
         public List<NpcClassData> NpcClassDataList = new List<NpcClassData>();
         public List<EquipItem> EquipItemList = new List<EquipItem>();
+        // The item development results that wait for the player's confirm (a rarity or set change,
+        // a power-up), by the GUID their answer carried: the item as it would become.
+        public Dictionary<string, EquipItem> ItemResults = new Dictionary<string, EquipItem>();
         public List<SimpleQuestData> DailyQuestList = new List<SimpleQuestData>();
         public Dictionary<int, QuestMissionData> QuestMissionDataMap = new Dictionary<int, QuestMissionData>();
         // The character's story in order (Value1 the objective count, Value2 the count reached): the
@@ -212,6 +215,23 @@ namespace M2Servers
             // Two more swords (to feed to another, to sell).
             for (int i = 4; i <= 5; i++)
                 EquipItemList.Add(new EquipItem { ItemId = 4000 + i, ItemTableId = 1, Grade = 1, Level = 1, ItemSubStatInfoList = new List<ItemSubStatInfo>() });
+            // What the item development page's other tabs take (GameServer.Items.cs): grade 3
+            // swords (ITEM_SWORD_9300, of break limit grade): one of MAGIC rarity with two of its
+            // sub stat group's stats and a set, to power up, lock, change; one to feed to its break
+            // limit; one at level 1 for the fixed-level stone, and one at its grade's MAX_LEVEL to
+            // compose it with.
+            EquipItemList.Add(new EquipItem { ItemId = 9301, ItemTableId = 9300, Grade = 3, Level = 1, Rarity = ItemRarity.MAGIC, ItemSetTableId = 9300, ItemSubStatInfoList = new List<ItemSubStatInfo> { new ItemSubStatInfo(9301, 0, 0), new ItemSubStatInfo(9302, 0, 0) } });
+            EquipItemList.Add(new EquipItem { ItemId = 9302, ItemTableId = 9300, Grade = 3, Level = 1, ItemSubStatInfoList = new List<ItemSubStatInfo>() });
+            EquipItemList.Add(new EquipItem { ItemId = 9303, ItemTableId = 9300, Grade = 3, Level = 1, ItemSubStatInfoList = new List<ItemSubStatInfo>() });
+            EquipItemList.Add(new EquipItem { ItemId = 9304, ItemTableId = 9300, Grade = 3, Level = 30, ItemSubStatInfoList = new List<ItemSubStatInfo>() });
+            // Their materials: rarity and set change tickets (CHANGE_RARITY_9310, CHANGE_SET_9311),
+            // power-up stones (LEVELUP_STONE_9312), sub stat lock stones (POWERSTONE_9313) and a
+            // fixed-level stone (ITEM_UPGRADE_EXP_9314, to level 30).
+            PlayerAssetMap[9310] = 2;
+            PlayerAssetMap[9311] = 2;
+            PlayerAssetMap[9312] = 5;
+            PlayerAssetMap[9313] = 5;
+            PlayerAssetMap[9314] = 1;
             // Heroes outside the deck: one to feed to another,
             NpcClassDataList.Add(new NpcClassData { Id = 3004, ClassId = 1, Grade = 1, Level = 1, SkillDataList = new List<BaseSkillData>() });
             // One of no attribute, a dealer (the collection book's "all" filter shows these).

@@ -5,7 +5,8 @@
 // sequence, the answers whose content the start path reads from the account, the notices that
 // lead the client to the chat and battle stand-ins, billing (always unpaid), and the requests
 // that change the account beyond the name rule (feeding by the design tables, equipping,
-// selling, titles, the collection book's votes, inventory extension); those of quests, shops
+// selling, titles, the collection book's votes, inventory extension); those of the item
+// development page's other tabs in GameServer.Items.cs; those of quests, shops
 // and events in GameServer.QuestsShops.cs, of guilds in GameServer.Guild.cs, of character growth and profile in
 // GameServer.Characters.cs, of the trips out of the town (visits, the outpost, dispatch, lands)
 // in GameServer.Trips.cs, those of stages in GameServer.Stages.cs; those of the abyssal tower,
@@ -306,6 +307,10 @@ namespace M2Servers
                     Packets.Set(answer, "ErrorCode", ContentsErrorCode.FAIL_VERIFY_CASHITEM);
                     results.Add(answer);
                 }
+            }
+            else if (ItemAnswers(account, packet) is List<PacketBase> items)
+            {
+                results.AddRange(items);
             }
             else if (GuildAnswers(account, packet) is List<PacketBase> guild)
             {
