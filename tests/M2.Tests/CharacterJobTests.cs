@@ -44,20 +44,18 @@ public class CharacterJobTests
     }
 
     // From the town to the level-up tab of the item develop page, for the inventory's first
-    // equipment item, and a level-up fed with another item in the bag; the result page on top.
+    // equipment item of grade 1, and a level-up fed with another of the bag; the result page on top.
     long LevelUpAnItem(out M2Client.EquipItem before, out long feed)
     {
-        mClient.Tap("ExpendableListener");
-        OnTop(UIPageKind.Page_ItemInventory);
-        mClient.Tap("EquipItemTab/EventListener");
-        mClient.Tap("ItemRecyclingContent/Slot0/SLOT(Clone)");
+        OpenBag();
+        mClient.Tap(BagSlotOf(item => (int)item.Grade == 1));
         mClient.Tap("EquipInfo/DevelopListener");
         OnTop(UIPageKind.Page_Item_Develop);
         PageItemDevelop develop = M2.UI.GetCurrentAdditivePage<PageItemDevelop>();
         long target = (long)develop.DevelopInfo.TargetSlot.Key;
         before = (M2Client.EquipItem)Player.Instance.GetEquipDataByEquipItemDbId(target).Clone();
         string feedPath = SlotOf(develop.ItemDevelopInventoryScrollView, "ItemDevelopInventoryScrollView/RecyclingContent",
-            key => Player.Instance.GetEquipDataByEquipItemDbId(key).InvenType == ItemInventoryType.INVENTORY);
+            key => Player.Instance.GetEquipDataByEquipItemDbId(key) is M2Client.EquipItem item && item.InvenType == ItemInventoryType.INVENTORY && (int)item.Grade == 1);
         mClient.Tap(feedPath);
         feed = (long)develop.ItemDevelopInventoryScrollView.SelectItemList[0].Key;
         mClient.Tap("PageItemDevelop/DevelopInfo/TwoBtnGoodsPoint/EventListener");
@@ -243,11 +241,9 @@ public class CharacterJobTests
         ToTown();
         int exceptions = EngineHost.Exceptions.Count;
 
-        // The bag's first equipment item, its info's sell button, the sale's confirmation.
-        mClient.Tap("ExpendableListener");
-        OnTop(UIPageKind.Page_ItemInventory);
-        mClient.Tap("EquipItemTab/EventListener");
-        mClient.Tap("ItemRecyclingContent/Slot0/SLOT(Clone)");
+        // The bag's first equipment item of grade 1, its info's sell button, the sale's confirmation.
+        OpenBag();
+        mClient.Tap(BagSlotOf(i => (int)i.Grade == 1));
         long item = (long)M2.UI.GetCurrentAdditivePage<PageItemInventory>().EquipArrowInfo.EquipInfo.EquipItemDbId;
         int gold = Player.Instance.GetAsset(800), kept = mClient.Servers.Account.PlayerAssetMap[800];
         mClient.Tap("EquipInfo/SellListener");
@@ -287,6 +283,225 @@ public class CharacterJobTests
         Assert.Equal((int)after.Level, kept.Level);
         Assert.Equal((int)after.Exp, kept.Exp);
         Assert.DoesNotContain(mClient.Servers.Account.EquipItemList, i => i.ItemId == feed);
+        NoNewExceptions(exceptions);
+
+        mClient.ToWorldMap();
+    }
+
+    // From the town to the bag's equipment tab.
+    void OpenBag()
+    {
+        mClient.Tap("ExpendableListener");
+        OnTop(UIPageKind.Page_ItemInventory);
+        mClient.Tap("EquipItemTab/EventListener");
+    }
+
+    // The tap path of the bag's first equipment item that the player picks (the bag's slots hold
+    // its list in order).
+    static string BagSlotOf(System.Func<M2Client.EquipItem, bool> pick)
+    {
+        var list = M2.UI.GetCurrentAdditivePage<PageItemInventory>().EquipItemDbIdList;
+        int at = list.FindIndex(id => pick(Player.Instance.GetEquipDataByEquipItemDbId(id)));
+        Assert.True(at >= 0, "no such item in the bag");
+        return "ItemRecyclingContent/Slot" + at + "/SLOT(Clone)";
+    }
+
+    // From the town to the item develop page of an item of the bag, on one of its tabs (null: the
+    // level-up it opens on).
+    PageItemDevelop DevelopItem(long item, string tab)
+    {
+        OpenBag();
+        mClient.Tap(BagSlotOf(i => (long)i.EquipItemDbId == item));
+        mClient.Tap("EquipInfo/DevelopListener");
+        OnTop(UIPageKind.Page_Item_Develop);
+        if (tab != null)
+            mClient.Tap("PageItemDevelop/" + tab + "/EventListener");
+        return M2.UI.GetCurrentAdditivePage<PageItemDevelop>();
+    }
+
+    // The develop page's list slot of an item (an equipment item's id or a material's table id).
+    static string DevelopSlotOf(PageItemDevelop develop, long key)
+    {
+        return SlotOf(develop.ItemDevelopInventoryScrollView, "ItemDevelopInventoryScrollView/RecyclingContent", k => k == key);
+    }
+
+    SytaVia.EquipItem Kept(long item)
+    {
+        return mClient.Servers.Account.EquipItemList.Single(i => i.ItemId == item);
+    }
+
+    [Fact]
+    public void Job28_BreakLimitRaisedForItsFeed()
+    {
+        ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+        int points = mClient.Servers.Account.PlayerAssetMap[804];
+
+        // The grade 3 sword of MAGIC rarity, its break limit tab, a sword of its break limit group
+        // to feed, break, the check page of a feed of that grade, the result.
+        PageItemDevelop develop = DevelopItem(9301, "BreakLimit");
+        int before = (int)Player.Instance.GetEquipDataByEquipItemDbId(9301).BreakLimitCount;
+        mClient.Tap(DevelopSlotOf(develop, 9302));
+        mClient.Tap("PageItemDevelop/DevelopInfo/OneBtnGoodsPoint/EventListener");
+        mClient.TapWhenShown("PageNpcCheckCondition/ConfirmListener");
+        OnTop(UIPageKind.CutScene_ItemDevelopResult);
+        mClient.Tap("CutSceneItemDevelopResult/Info/ConfirmListener");
+        OnTop(UIPageKind.Page_Item_Develop);
+
+        // Its limit one up, the feed gone, for its base grade's BREAK_LIMIT_COST (grade 3: 30 points).
+        Assert.Equal(before + 1, (int)Player.Instance.GetEquipDataByEquipItemDbId(9301).BreakLimitCount);
+        Assert.Null(Player.Instance.GetEquipDataByEquipItemDbId(9302));
+        Assert.Equal(before + 1, Kept(9301).BreakLimitCount);
+        Assert.DoesNotContain(mClient.Servers.Account.EquipItemList, i => i.ItemId == 9302);
+        Assert.Equal(points - 30, mClient.Servers.Account.PlayerAssetMap[804]);
+        NoNewExceptions(exceptions);
+
+        mClient.ToWorldMap();
+    }
+
+    [Fact]
+    public void Job28_RarityChangeKeptByTheConfirm()
+    {
+        ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+        int tickets = Player.Instance.GetAsset(9310);
+
+        // The sword's rarity change tab, the ticket (its Item_Rarity_Change row: a rarity up), change,
+        // the result page (the new rarity and sub stats), keep.
+        PageItemDevelop develop = DevelopItem(9301, "ChangeRarity");
+        ItemRarity before = Player.Instance.GetEquipDataByEquipItemDbId(9301).Rarity;
+        mClient.Tap(DevelopSlotOf(develop, 9310));
+        mClient.Tap("PageItemDevelop/DevelopInfo/OneBtnGoodsPoint/EventListener");
+        OnTop(UIPageKind.Page_Item_PowerUp_Result);
+        Assert.Equal(tickets - 1, Player.Instance.GetAsset(9310));
+        mClient.Tap("PageItemPowerUpResult/Confirm");
+        OnTop(UIPageKind.CutScene_ItemDevelopResult);
+        mClient.Tap("CutSceneItemDevelopResult/Info/ConfirmListener");
+
+        // One rarity step a sub stat, in the order of its Item_Stat_Group.
+        M2Client.EquipItem after = Player.Instance.GetEquipDataByEquipItemDbId(9301);
+        Assert.Equal(before + 1, after.Rarity);
+        Assert.Equal(new[] { 9301, 9302, 9303, 9304 }.Take((int)after.Rarity), after.ItemSubStatInfoList.Select(s => s.SubStatTableId));
+        Assert.Equal(after.Rarity, Kept(9301).Rarity);
+        Assert.Equal(after.ItemSubStatInfoList.Select(s => s.SubStatTableId), Kept(9301).ItemSubStatInfoList.Select(s => s.SubStatTableId));
+        Assert.Equal(tickets - 1, mClient.Servers.Account.PlayerAssetMap[9310]);
+        NoNewExceptions(exceptions);
+
+        mClient.ToWorldMap();
+    }
+
+    [Fact]
+    public void Job28_SetChangeGivenUpByTheCancel()
+    {
+        ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+        int tickets = Player.Instance.GetAsset(9311);
+
+        // The sword's set change tab, the ticket (RANDOM: the row's next set), change, the result
+        // page (its set and the new one), give up.
+        PageItemDevelop develop = DevelopItem(9301, "ChangeSetEffect");
+        int set = (int)Player.Instance.GetEquipDataByEquipItemDbId(9301).ItemSetTableId;
+        mClient.Tap(DevelopSlotOf(develop, 9311));
+        mClient.Tap("PageItemDevelop/DevelopInfo/OneBtnGoodsPoint/EventListener");
+        OnTop(UIPageKind.Page_Item_Change_SetEffect_Result);
+        PageItemChangeSetEffectResult result = M2.UI.GetCurrentAdditivePage<PageItemChangeSetEffectResult>();
+        Assert.Equal(set, (int)result.TargetSetEffect.SetDataTableId);
+        Assert.Equal(set == 9302 ? 9300 : set + 1, (int)result.ResultSetEffect.SetDataTableId);
+        mClient.Tap("PageItemChangeSetEffectResult/Cancel");
+        OnTop(UIPageKind.Page_Item_Develop);
+
+        // The set as it was, the ticket spent.
+        Assert.Equal(set, (int)Player.Instance.GetEquipDataByEquipItemDbId(9301).ItemSetTableId);
+        Assert.Equal(set, Kept(9301).ItemSetTableId);
+        Assert.Empty(mClient.Servers.Account.ItemResults);
+        Assert.Equal(tickets - 1, Player.Instance.GetAsset(9311));
+        Assert.Equal(tickets - 1, mClient.Servers.Account.PlayerAssetMap[9311]);
+        NoNewExceptions(exceptions);
+
+        mClient.ToWorldMap();
+    }
+
+    [Fact]
+    public void Job28_PowerUpSparesTheLockedSubStat()
+    {
+        ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+        int gold = mClient.Servers.Account.PlayerAssetMap[800];
+        int stones = mClient.Servers.Account.PlayerAssetMap[9312], lockStones = mClient.Servers.Account.PlayerAssetMap[9313];
+
+        // The sword's power-up tab, the sub stat lock page, its first sub stat locked for a lock
+        // stone; power up, the result page, keep.
+        DevelopItem(9301, "PowerUp");
+        var before = Player.Instance.GetEquipDataByEquipItemDbId(9301).ItemSubStatInfoList.Select(s => (ItemSubStatInfo)s.Clone()).ToList();
+        Assert.Equal(0, before[0].IsLock);
+        mClient.Tap("PageItemDevelop/DevelopInfo/StatLockBtn");
+        OnTop(UIPageKind.Page_Item_Sub_Stat_Lock);
+        mClient.Tap("PageItemSubStatLock/SubStatLock0");
+        mClient.Tap("PageItemSubStatLock/Confrim");
+        OnTop(UIPageKind.Page_Item_Develop);
+        Assert.Equal(1, Player.Instance.GetEquipDataByEquipItemDbId(9301).ItemSubStatInfoList[0].IsLock);
+        mClient.Tap("PageItemDevelop/DevelopInfo/OneBtnGoodsPoint/EventListener");
+        OnTop(UIPageKind.Page_Item_PowerUp_Result);
+        mClient.Tap("PageItemPowerUpResult/Confirm");
+        OnTop(UIPageKind.CutScene_ItemDevelopResult);
+        mClient.Tap("CutSceneItemDevelopResult/Info/ConfirmListener");
+
+        // The locked one as it was, each other a step of its Item_Stat_Up rows up (ITEM_STAT_n_1,
+        // then ITEM_STAT_n_2: 9321 and 9322 for the stat 9301, two ids a stat); grade 3's
+        // STAT_UP_COST (300 gold) and STAT_UP_COST_POWERSTONE (a stone) spent.
+        var after = Player.Instance.GetEquipDataByEquipItemDbId(9301).ItemSubStatInfoList;
+        Assert.Equal(before[0].PowerUpSubStatTableId, after[0].PowerUpSubStatTableId);
+        for (int i = 1; i < after.Count; i++)
+        {
+            int firstStep = 9321 + 2 * (after[i].SubStatTableId - 9301);
+            Assert.Equal(before[i].PowerUpSubStatTableId == 0 ? firstStep : firstStep + 1, after[i].PowerUpSubStatTableId);
+        }
+        SytaVia.EquipItem kept = Kept(9301);
+        Assert.Equal(1, kept.ItemSubStatInfoList[0].IsLock);
+        Assert.Equal(after.Select(s => s.PowerUpSubStatTableId), kept.ItemSubStatInfoList.Select(s => s.PowerUpSubStatTableId));
+        Assert.Equal(gold - 300, mClient.Servers.Account.PlayerAssetMap[800]);
+        Assert.Equal(stones - 1, mClient.Servers.Account.PlayerAssetMap[9312]);
+        Assert.Equal(lockStones - 1, mClient.Servers.Account.PlayerAssetMap[9313]);
+        NoNewExceptions(exceptions);
+
+        mClient.ToWorldMap();
+    }
+
+    [Fact]
+    public void Job28_FixedLevelStoneThenCompose()
+    {
+        ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+        int gold = mClient.Servers.Account.PlayerAssetMap[800];
+
+        // A grade 3 sword at level 1, its level-up tab, the fixed-level stone (to level 30), the
+        // fixed level's button, the result.
+        PageItemDevelop develop = DevelopItem(9303, null);
+        mClient.Tap(DevelopSlotOf(develop, 9314));
+        mClient.Tap("PageItemDevelop/DevelopInfo/TwoBtnGoodsPoint/EventListener");
+        OnTop(UIPageKind.CutScene_ItemDevelopResult);
+        Assert.Equal(30, (int)Player.Instance.GetEquipDataByEquipItemDbId(9303).Level);
+        Assert.Equal(30, Kept(9303).Level);
+        Assert.Equal(0, mClient.Servers.Account.PlayerAssetMap[9314]);
+        mClient.Tap("CutSceneItemDevelopResult/Info/ConfirmListener");
+        OnTop(UIPageKind.Page_Item_Develop);
+
+        // At its grade's MAX_LEVEL it composes: the compose tab, the other sword of its grade at
+        // that level, compose (its cut scene plays out to the result).
+        mClient.Tap("PageItemDevelop/Compose/EventListener");
+        mClient.Tap(DevelopSlotOf(develop, 9304));
+        mClient.Tap("PageItemDevelop/DevelopInfo/OneBtnGoodsPoint/EventListener");
+        OnTop(UIPageKind.CutScene_ItemDevelopResult);
+
+        // A grade up at level 1, the feed gone, for grade 3's COMPOSE_COST (300 gold).
+        M2Client.EquipItem composed = Player.Instance.GetEquipDataByEquipItemDbId(9303);
+        Assert.Equal(4, (int)composed.Grade);
+        Assert.Equal(1, (int)composed.Level);
+        Assert.Null(Player.Instance.GetEquipDataByEquipItemDbId(9304));
+        Assert.Equal(4, Kept(9303).Grade);
+        Assert.DoesNotContain(mClient.Servers.Account.EquipItemList, i => i.ItemId == 9304);
+        Assert.Equal(gold - 300, mClient.Servers.Account.PlayerAssetMap[800]);
+        mClient.Tap("CutSceneItemDevelopResult/Info/ConfirmListener");
         NoNewExceptions(exceptions);
 
         mClient.ToWorldMap();
