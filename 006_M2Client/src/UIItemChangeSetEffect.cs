@@ -274,7 +274,7 @@ public class UIItemChangeSetEffect : UIBaseDevelopItem
             PacketBase packet = requestAnsPacket.ResultList[i];
             switch (packet.PacketId)
             {
-                case (int)CGPacketId.CGPacketId_GIVE_ITEM_SET_ANS:
+                case (int)CGPacketId.GC_ReplaceItemSetAnsPacketId:
                     ReplaceItemSetAnsPacketHandler(packet);
                     break;
             }

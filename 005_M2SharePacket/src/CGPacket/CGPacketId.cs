@@ -1045,7 +1045,7 @@ namespace M2Share.Packet.CGPacket
         CG_CHAT_WHISPER_ANS = 4509,
         CG_CHAT_CHANNEL_NORMAL_ANS = 4510,
         CG_CHAT_DB_ANS = 4511,
-        CGPacketId_GIVE_ITEM_SET_ANS = GC_ReplaceItemSetAnsPacketId,
+        CGPacketId_GIVE_ITEM_SET_ANS = 4512,
         GCPCUSEITEMNOTIFY = 4513,
         GCPCRESETITEMANS = 4514,
         GCPCRESETITEMNOTIFY = 4515,
