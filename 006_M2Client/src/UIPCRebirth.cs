@@ -322,7 +322,7 @@ public class UIPCRebirth : MonoBehaviour
 
             switch (packetId)
             {
-                case (int)CGPacketId.LCREBIRTHCLASSINFOANS:
+                case (int)CGPacketId.GC_RebirthPcClassAnsPacketId:
                     RebirthPcClassAnsPacketHandler(recvedPacketBase);
                     break;
             }

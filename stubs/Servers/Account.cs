@@ -361,6 +361,21 @@ namespace M2Servers
         }
 
         /// <summary>
+        /// The standard account whose character has also brought the class KNIGHT (PC_Class 7900, its
+        /// class book held) to the top grade (MAX_GRADE 6) at its top level and exp (MAX_LEVEL_GRADE6
+        /// 60, PC_Class_Level_Up 6000), its skill tree not chosen yet: a class to rebirth (the servers'
+        /// --veteran). A fresh install's party takes the highest level class, so the standard account,
+        /// whose parties the other jobs take, holds none such.
+        /// </summary>
+        public static Account Veteran()
+        {
+            var account = new Account();
+            var skills = DesignTables.Rows("Skill").Where(s => s["SKILL_GROUP"].Equals(DesignTables.Row("PC_Class", "ID", 7900)["SKILL_GROUP"])).Select(s => new BaseSkillData { SkillId = (int)s["ID"], SkillLevel = 1 }).ToList();
+            account.UserData.BasicInfo.PcClassData.Add(new PcClassData { Id = 8060, ClassId = 7900, Grade = 6, Level = 60, Exp = 6000, SkillDataList = skills });
+            return account;
+        }
+
+        /// <summary>
         /// The server's world, the same for an account with or without a character: the other
         /// characters (their towns to visit) and the rival's guild.
         /// </summary>

@@ -353,6 +353,10 @@ namespace M2Servers
             {
                 results.AddRange(classManage);
             }
+            else if (RebirthAnswers(account, packet) is List<PacketBase> rebirth)
+            {
+                results.AddRange(rebirth);
+            }
             else if (TripAnswers(account, packet) is List<PacketBase> trip)
             {
                 results.AddRange(trip);

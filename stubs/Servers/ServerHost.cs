@@ -3,12 +3,13 @@
 // for tests (port 0 picks free ports); Main is the command line:
 //   dotnet run --project stubs/Servers -- [--host 127.0.0.1] [--http-port N] [--lobby-port N]
 //       [--game-port N] [--chat-port N] [--battle-port N] [--no-patch] [--resources DIR] [--quiet] [--web-host NAME]...
-//       [--no-character]
+//       [--no-character | --veteran]
 // The first patch (version 1) is offered unless --no-patch; it is built from DIR/Patch, DIR being
 // the client's Resources folder (default: InfoServer.DefaultResourcesFolder). A web host is a host
 // name that the client's code names (patch.example, of PatchConfig.InspectUrl): the hosts file
 // points it at this machine, and the info server answers on its port 80 too. With --no-character
-// the account has no character yet (the client plays the prologue and creates one).
+// the account has no character yet (the client plays the prologue and creates one); with --veteran
+// its character also holds a class to rebirth (Account.Veteran).
 using System;
 using System.Net;
 using System.Threading;
@@ -91,7 +92,7 @@ namespace M2Servers
         {
             string host = "127.0.0.1";
             int http = DefaultHttpPort, lobby = DefaultLobbyPort, game = DefaultGamePort, chat = DefaultChatPort, battle = DefaultBattlePort;
-            bool patch = true, quiet = false, character = true;
+            bool patch = true, quiet = false, character = true, veteran = false;
             string resources = null;
             var webHosts = new System.Collections.Generic.List<string>();
 
@@ -111,13 +112,16 @@ namespace M2Servers
                 case "--quiet": quiet = true; break;
                 case "--web-host": webHosts.Add(value); i++; break;
                 case "--no-character": character = false; break;
+                case "--veteran": veteran = true; break;
                 default:
-                    Console.Error.WriteLine("usage: [--host 127.0.0.1] [--http-port N] [--lobby-port N] [--game-port N] [--chat-port N] [--battle-port N] [--no-patch] [--resources DIR] [--quiet] [--web-host NAME]... [--no-character]");
+                    Console.Error.WriteLine("usage: [--host 127.0.0.1] [--http-port N] [--lobby-port N] [--game-port N] [--chat-port N] [--battle-port N] [--no-patch] [--resources DIR] [--quiet] [--web-host NAME]... [--no-character | --veteran]");
                     return 2;
                 }
             }
 
             var server = Start(host, http, lobby, game, chat, battle, patch, quiet, resources, webHosts.ToArray(), character);
+            if (veteran)
+                server.Account = Account.Veteran();
             Console.WriteLine("Stand-in servers on {0}: http {1}, lobby {2}, game {3}, chat {4}, battle {5}; patch {6}",
                 host, server.Info.Port, server.Lobby.Port, server.Game.Port, server.Chat.Port, server.Battle.Port, patch ? "version 1" : "none");
             Console.WriteLine("INFO_SERVER_URL={0}", server.InfoServerUrl);
