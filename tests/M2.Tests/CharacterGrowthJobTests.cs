@@ -1,4 +1,6 @@
 using System.Linq;
+using M2Android;
+using M2Servers;
 using M2UnityHost;
 using M2Client;
 using SytaVia;
@@ -118,6 +120,110 @@ public class CharacterGrowthJobTests
         Assert.Equal(0, Player.Instance.GetAsset(653));
         NoNewExceptions(exceptions);
 
+        mClient.ToWorldMap();
+    }
+
+    [Fact]
+    public void Job26_CharacterSkillTreeResetIsKept()
+    {
+        mClient.ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+
+        // The character's skill tab, its tree's reset (PC_SKILL_TREE_RESET_COST gold), buy.
+        mClient.Tap("CharacterListener");
+        OnTop(UIPageKind.Page_CharacterSelect);
+        mClient.Tap("PcClassTab/EventListener");
+        mClient.Tap("CharacterContent/Slot0/Bundles0/SlotRoot/SLOT(Clone)");
+        OnTop(UIPageKind.Page_CharacterInfo);
+        mClient.Tap("CharacterContentsInfo/SkillTab/EventListener");
+        mClient.Tap("CharacterSkillContent/InitListener");
+        OnTop(UIPageKind.Page_BuyCustom);
+        var account = mClient.Servers.Account;
+        int gold = account.PlayerAssetMap[800];
+        mClient.Tap("PageBuyCustom/ValueGoodsPointButton/EventListener");
+        M2Client.PcClassData pc = Player.Instance.GetPcClassDataByDbId(account.PcId);
+        mClient.RunUntil(() => pc.SkillTreeType == SkillTreeType.Normal, "the tree's reset");
+
+        // The tree the request names kept in the account (the next login keeps it), for the gold.
+        lock (account)
+        {
+            Assert.Equal(SkillTreeType.Normal, account.PcClass.SkillTreeType);
+            Assert.Equal(gold - 100, account.PlayerAssetMap[800]);
+            // The first tree as it was, for the other tests.
+            account.PcClass.SkillTreeType = SkillTreeType.SKILL_TREE1;
+        }
+        pc.SetSelectTree(SkillTreeType.SKILL_TREE1);
+        NoNewExceptions(exceptions);
+
+        mClient.ToWorldMap();
+    }
+
+    [Fact]
+    public void Job26_VeteranClassPicksItsTreeAndIsReborn()
+    {
+        // The servers' --veteran account: its character's KNIGHT at the top grade and level.
+        Account standard = mClient.Servers.Account;
+        Account veteran = Account.Veteran();
+        ToTheAccount(veteran);
+        mClient.ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+
+        // The roster's second class, its skill tab, the tree choice (its level past
+        // PC_SKILL_TREE_REQUIRE_LEVEL), the first tree, yes.
+        mClient.Tap("CharacterListener");
+        OnTop(UIPageKind.Page_CharacterSelect);
+        mClient.Tap("PcClassTab/EventListener");
+        mClient.Tap("CharacterContent/Slot1/Bundles0/SlotRoot/SLOT(Clone)");
+        OnTop(UIPageKind.Page_CharacterInfo);
+        mClient.Tap("CharacterContentsInfo/SkillTab/EventListener");
+        mClient.Tap("CharacterSkillContent/SelectTreeListener");
+        OnTop(UIPageKind.Page_Skill_SelectSkillTree);
+        mClient.Tap("PageSkillTreeSelect/SelectTree1");
+        mClient.TapWhenShown("SystemDialog/PositiveListener");
+        M2Client.PcClassData knight = Player.Instance.GetPcClassDataByClassId(7900);
+        mClient.RunUntil(() => knight.SkillTreeType == SkillTreeType.TYPE1, "the tree's choice");
+        OnTop(UIPageKind.Page_SelectedSkillTree);
+        lock (veteran)
+            Assert.Equal(SkillTreeType.TYPE1, veteran.UserData.BasicInfo.PcClassData.Single(c => c.ClassId == 7900).SkillTreeType);
+
+        // Its class develop page opens on the rebirth tab; reborn for its class book
+        // (ITEM_CLASS_BOOK_7900, BOOK_COST_01) and REBIRTH_RUBIT_COST gold: level 1 of its base
+        // grade, a rebirth more, its cut scene.
+        mClient.Tap("PageSelectedSkillTree/PAGE_WINDOW(Clone)/CloseListener");
+        OnTop(UIPageKind.Page_CharacterInfo);
+        mClient.Tap("CharacterContentsInfo/ClassDevelopListener");
+        OnTop(UIPageKind.Page_PC_Develop);
+        Assert.Equal(PagePCDevelop.TabType.PC_REBIRTH_TAB, M2.UI.GetCurrentAdditivePage<PagePCDevelop>().Type);
+        int gold = veteran.PlayerAssetMap[800];
+        mClient.Tap("OneBtnGoodsPoint/EventListener");
+        mClient.RunUntil(() => knight.GetRebirthCount() == 1, "the class's rebirth");
+        OnTop(UIPageKind.CutScene_ClassUp);
+
+        Assert.Equal(1, (int)knight.Level);
+        Assert.Equal(1, (int)knight.Grade);
+        Assert.Equal(0, Player.Instance.GetAsset(7900));
+        lock (veteran)
+        {
+            SytaVia.PcClassData kept = veteran.UserData.BasicInfo.PcClassData.Single(c => c.ClassId == 7900);
+            Assert.Equal(new[] { 1, 1, 0, 1 }, new[] { (int)kept.Level, (int)kept.Grade, kept.Exp, (int)kept.RebirthCount });
+            Assert.Equal(0, veteran.PlayerAssetMap[7900]);
+            Assert.Equal(gold - 100, veteran.PlayerAssetMap[800]);
+        }
+        mClient.TapWhenShown("CutSceneClassUp/ConfiremListener");
+        NoNewExceptions(exceptions);
+
+        mClient.ToWorldMap();
+        ToTheAccount(standard);
+    }
+
+    /// <summary>Signed out, the servers' account the given one, signed in to the world map.</summary>
+    void ToTheAccount(Account account)
+    {
+        RalleTixSDK.getInstance().SignOut();
+        mClient.RunUntil(() => M2.UI.GetCurrentPageKind() == UIPageKind.Main_Title && M2.UI.GetCurrentPage<UITitle>().LoginFSM.GetCurrentState() == (int)LoginState.READY, "the title");
+        mClient.Servers.Account = account;
+        mClient.Tap("UITitle/BackgroundListener");
+        mClient.RunUntil(() => User.Instance.HasServerData && Player.Instance.PcDbId == account.PcId && M2.UI.GetCurrentPageKind() == UIPageKind.Page_WorldMap_Main, "the world map after login", 30 * 60);
         mClient.ToWorldMap();
     }
 
