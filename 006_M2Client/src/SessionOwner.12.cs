@@ -92,6 +92,8 @@ public partial class SessionOwner : MonoBehaviour
                 case ItemCategory.LEVELUP_STONE:
                 case ItemCategory.POWERSTONE:
                 case ItemCategory.ITEM_CATEGORY_ITEM_UPGRADE_EXP:
+                case ItemCategory.SKILL_LEVEL_UP_ALL:
+                case ItemCategory.EXP_BOOK:
                     Player.Instance.SetAsset(assetInfo.TableId, assetInfo.Amount, initialize);
                         break;
 

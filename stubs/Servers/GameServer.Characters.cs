@@ -35,9 +35,8 @@ namespace M2Servers
 
         /// <summary>
         /// A skill of the character's class raised to the level the request names, at its cost in
-        /// the design tables (Skill SKILL_LEVEL_UP_COST: the Skill_Level_Up_Cost row, whose
-        /// COST_LV and RUBIT_LV of each level passed are spent in its COST_ITEM and in gold);
-        /// NOT_ENOUGH_ITEM (nothing spent) when the account holds less.
+        /// the design tables (SpendSkillLevels); NOT_ENOUGH_ITEM (nothing spent) when the account
+        /// holds less.
         /// </summary>
         List<PacketBase> DevelopSkillLevel(Account account, CGDevelopSkillLevelReqPacket request)
         {
@@ -46,15 +45,8 @@ namespace M2Servers
             if (skill == null)
                 pc.SkillDataList.Add(skill = new BaseSkillData { SkillId = request.SkillId });
             var answer = new GCPcDevelopSkillLevelAnsPacket { ClassDbId = pc.Id, SkillId = skill.SkillId, SkillLevel = skill.SkillLevel };
-            var cost = DesignTables.Rows("Skill_Level_Up_Cost").FirstOrDefault(r => r["NAME"].Equals(DesignTables.Rows("Skill").First(r2 => (int)r2["ID"] == request.SkillId)["SKILL_LEVEL_UP_COST"]));
-            int stones = 0, gold = 0;
-            for (int level = skill.SkillLevel; cost != null && level < request.TargetLevel; level++)
-            {
-                stones += (int)cost["COST_LV" + level];
-                gold += (int)cost["RUBIT_LV" + level];
-            }
-            int stone = cost != null ? ItemId((string)cost["COST_ITEM"]) : 0;
-            if (!SpendBoth(account, stone, stones, Gold(), gold))
+            int stone;
+            if (!SpendSkillLevels(account, skill, request.TargetLevel, out stone))
             {
                 answer.ErrorCode = ContentsErrorCode.NOT_ENOUGH_ITEM;
                 return new List<PacketBase> { answer };
@@ -63,6 +55,25 @@ namespace M2Servers
             answer.SkillLevel = skill.SkillLevel;
             answer.ErrorCode = ContentsErrorCode.SUCCESS;
             return new List<PacketBase> { AssetNotice(account, AssetUpdateReason.Skill_Develop, stone, Gold()), answer };
+        }
+
+        /// <summary>
+        /// A skill's levels from its own up to the target paid at its cost in the design tables (Skill
+        /// SKILL_LEVEL_UP_COST: the Skill_Level_Up_Cost row, whose COST_LV and RUBIT_LV of each level
+        /// passed are spent in its COST_ITEM, the stone, and in gold); false (nothing spent) when the
+        /// account holds less.
+        /// </summary>
+        bool SpendSkillLevels(Account account, BaseSkillData skill, int targetLevel, out int stone)
+        {
+            var cost = DesignTables.Rows("Skill_Level_Up_Cost").FirstOrDefault(r => r["NAME"].Equals(DesignTables.Rows("Skill").First(r2 => (int)r2["ID"] == skill.SkillId)["SKILL_LEVEL_UP_COST"]));
+            int stones = 0, gold = 0;
+            for (int level = skill.SkillLevel; cost != null && level < targetLevel; level++)
+            {
+                stones += (int)cost["COST_LV" + level];
+                gold += (int)cost["RUBIT_LV" + level];
+            }
+            stone = cost != null ? ItemId((string)cost["COST_ITEM"]) : 0;
+            return SpendBoth(account, stone, stones, Gold(), gold);
         }
 
         /// <summary>

@@ -349,6 +349,10 @@ namespace M2Servers
             {
                 results.AddRange(growth);
             }
+            else if (HeroSkillAnswers(account, packet) is List<PacketBase> heroSkills)
+            {
+                results.AddRange(heroSkills);
+            }
             else if (ClassManageAnswers(account, packet) is List<PacketBase> classManage)
             {
                 results.AddRange(classManage);

@@ -208,4 +208,128 @@ public class CharacterGrowthJobTests
 
         mClient.ToWorldMap();
     }
+
+    [Fact]
+    public void Job25_HeroSkillRaisedThenByTheAllLevelsItem()
+    {
+        mClient.ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+
+        // A hero of the roster (the first, its class's skill at level 1), its skill tab, the active
+        // skills, the skill (its level-up panel), level up.
+        mClient.Tap("CharacterListener");
+        OnTop(UIPageKind.Page_CharacterSelect);
+        mClient.Tap("CharacterContent/Slot0/Bundles0/SlotRoot/SLOT(Clone)");
+        OnTop(UIPageKind.Page_CharacterInfo);
+        mClient.Tap("CharacterContentsInfo/SkillTab/EventListener");
+        mClient.Tap("CharacterSkillContent/ActiveTab/EventListener");
+        mClient.Tap("SkillInfoRecycling/Slot0/SkillInfoData/SkillClickListener");
+        mClient.Tap("SkillLevelUp/SkillLevelUpClickListener");
+        M2Client.NpcClassData hero = Player.Instance.GetNpcClassData(3001);
+        mClient.RunUntil(() => hero.SkillDatas.Single(k => k.SkillId == 650).SkillLevel == 2, "the hero skill's level up");
+
+        // Its first level costs nothing, as the character's (Skill_Level_Up_Cost COST_LV1, RUBIT_LV1).
+        Assert.Equal(2, mClient.Servers.Account.NpcClassDataList.Single(n => n.Id == 3001).SkillDataList.Single(k => k.SkillId == 650).SkillLevel);
+
+        // Once its cut scene has played, the all-levels item (ITEM_SKILL_LEVEL_UP_ALL_651): to its
+        // POINT 3, under the grade's NPC_Grade_Current MAX_SKILL_LEVEL 5, the item used up.
+        mClient.TapWhenShown("CutSceneSkillLevelUp/ConfirmListener");
+        // The panel is set again once the cut scene has closed.
+        EngineHost.RunFrames(10);
+        mClient.Tap("SkillLevelUp/FeedItems1/Listener");
+        mClient.Tap("SkillLevelUp/SkillLevelUpClickListener");
+        mClient.RunUntil(() => hero.SkillDatas.Single(k => k.SkillId == 650).SkillLevel == 3 && Player.Instance.GetAsset(651) == 0, "the all-levels item's level");
+
+        lock (mClient.Servers.Account)
+        {
+            Assert.Equal(3, mClient.Servers.Account.NpcClassDataList.Single(n => n.Id == 3001).SkillDataList.Single(k => k.SkillId == 650).SkillLevel);
+            Assert.Equal(0, mClient.Servers.Account.PlayerAssetMap[651]);
+        }
+        mClient.TapWhenShown("CutSceneSkillLevelUp/ConfirmListener");
+        NoNewExceptions(exceptions);
+
+        mClient.ToWorldMap();
+    }
+
+    [Fact]
+    public void Job25_HeroSetToAnExpBooksLevel()
+    {
+        mClient.ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+
+        // A hero of the roster, its growth page, the exp book of the feed list, level up.
+        mClient.Tap("CharacterListener");
+        OnTop(UIPageKind.Page_CharacterSelect);
+        mClient.Tap("CharacterContent/Slot0/Bundles0/SlotRoot/SLOT(Clone)");
+        OnTop(UIPageKind.Page_CharacterInfo);
+        mClient.Tap("NpcDevelopListener");
+        OnTop(UIPageKind.Page_Class_Develop);
+        PageClassDevelop develop = M2.UI.GetCurrentAdditivePage<PageClassDevelop>();
+        long target = (long)develop.DevelopInfo.TargetSlot.Key;
+        M2Client.NpcClassData hero = Player.Instance.GetNpcClassData(target);
+        int level = hero.Level, exp = hero.Exp;
+        UISlot book = develop.ClassDevelopInventoryScrollView.GetComponentsInChildren<UISlot>().First(s => (long)s.Key == 9640);
+        mClient.Tap("ClassDevelopInventoryScrollView/RecyclingContent/" + book.transform.parent.name + "/SLOT(Clone)");
+        mClient.Tap("TwoBtnGoodsPoint/EventListener");
+
+        // The book (ITEM_EXP_BOOK_9640) sets its POINT, level 5, shown by the class-up cut scene;
+        // the book used up.
+        OnTop(UIPageKind.CutScene_ClassUp);
+        Assert.Equal(5, (int)hero.Level);
+        Assert.Equal(0, Player.Instance.GetAsset(9640));
+        lock (mClient.Servers.Account)
+        {
+            SytaVia.NpcClassData kept = mClient.Servers.Account.NpcClassDataList.Single(n => n.Id == target);
+            Assert.Equal(5, kept.Level);
+            Assert.Equal(0, mClient.Servers.Account.PlayerAssetMap[9640]);
+            // The hero as it was, for the other tests.
+            kept.Level = (short)level;
+            kept.Exp = exp;
+        }
+        hero.Level = level;
+        hero.Exp = exp;
+        mClient.TapWhenShown("CutSceneClassUp/ConfiremListener");
+        NoNewExceptions(exceptions);
+
+        mClient.ToWorldMap();
+    }
+
+    [Fact]
+    public void Job25_SoulStoneSummonsItsHero()
+    {
+        mClient.ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+
+        // The roster's soul stone tab, the stone (its hero's info), summon, yes.
+        mClient.Tap("CharacterListener");
+        OnTop(UIPageKind.Page_CharacterSelect);
+        mClient.Tap("NpcSoulStoneTab/EventListener");
+        mClient.Tap("CharacterContent/Slot0/Bundles0/SlotRoot/SLOT(Clone)");
+        OnTop(UIPageKind.Page_CharacterInfo);
+        mClient.Tap("CharacterContentsInfo/NpcSoulstoneSummonListener");
+        mClient.TapWhenShown("SystemDialog/PositiveListener");
+        mClient.RunUntil(() => Player.Instance.NpcDic.ContainsKey(8040), "the summoned hero");
+
+        // The stone (ITEM_SOULSTONE_9641, its Cube row's USE_COUNT 1) spent for a level 1 hero of its
+        // SOULSTONE_REWARD, KNIGHT_9140, in the account too.
+        Assert.Equal(9140, (int)Player.Instance.GetNpcClassData(8040).ClassId);
+        Assert.Null(Player.Instance.GetNpcSoulStoneData(9641));
+        lock (mClient.Servers.Account)
+        {
+            SytaVia.NpcClassData summoned = mClient.Servers.Account.NpcClassDataList.Single(n => n.Id == 8040);
+            Assert.Equal(9140, summoned.ClassId);
+            Assert.Equal(1, summoned.Level);
+            Assert.Equal(0, mClient.Servers.Account.PlayerAssetMap[9641]);
+            // The client put the new hero in the deck (its auto deck); the roster and the deck as
+            // they were, for the other tests.
+            Assert.Contains(8040L, mClient.Servers.Account.DeckId.NpcIdList);
+            mClient.Servers.Account.NpcClassDataList.Remove(summoned);
+            mClient.Servers.Account.DeckId.NpcIdList.Remove(8040);
+        }
+        Player.Instance.NpcDic.Remove(8040);
+        Player.Instance.DeckData.NpcDbIdList.Remove(8040);
+        NoNewExceptions(exceptions);
+
+        mClient.ToWorldMap();
+    }
 }
