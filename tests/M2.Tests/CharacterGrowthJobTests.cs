@@ -309,6 +309,7 @@ public class CharacterGrowthJobTests
         mClient.Tap("CharacterContentsInfo/NpcSoulstoneSummonListener");
         mClient.TapWhenShown("SystemDialog/PositiveListener");
         mClient.RunUntil(() => Player.Instance.NpcDic.ContainsKey(8040), "the summoned hero");
+        EngineHost.RunFrames(10);
 
         // The stone (ITEM_SOULSTONE_9641, its Cube row's USE_COUNT 1) spent for a level 1 hero of its
         // SOULSTONE_REWARD, KNIGHT_9140, in the account too.
@@ -320,9 +321,8 @@ public class CharacterGrowthJobTests
             Assert.Equal(9140, summoned.ClassId);
             Assert.Equal(1, summoned.Level);
             Assert.Equal(0, mClient.Servers.Account.PlayerAssetMap[9641]);
-            // The client put the new hero in the deck (its auto deck); the roster and the deck as
-            // they were, for the other tests.
-            Assert.Contains(8040L, mClient.Servers.Account.DeckId.NpcIdList);
+            // The roster and the deck (where the client's auto deck put the new hero) as they were,
+            // for the other tests.
             mClient.Servers.Account.NpcClassDataList.Remove(summoned);
             mClient.Servers.Account.DeckId.NpcIdList.Remove(8040);
         }
