@@ -45,6 +45,8 @@ namespace M2Servers
         // reset whose time has passed refills the event keys that wait for it.
         public Dictionary<ResetTimeCountType, DateTime> ResetTimeMap = GameServer.NewResetTimes(DateTime.UtcNow);
         public List<NpcClassData> NpcClassDataList = new List<NpcClassData>();
+        // The heroes in the storage (a break limit's undo and a compose give them).
+        public List<NpcStorageData> NpcStorageDataItemList = new List<NpcStorageData>();
         public List<EquipItem> EquipItemList = new List<EquipItem>();
         // The item development results that wait for the player's confirm (a rarity or set change,
         // a power-up), by the GUID their answer carried: the item as it would become.
@@ -266,6 +268,16 @@ namespace M2Servers
             NpcClassDataList.Add(new NpcClassData { Id = 3005, ClassId = 600, Grade = 1, Level = 1, SkillDataList = new List<BaseSkillData>() });
             // one of level 2, whose exp gives another a level.
             NpcClassDataList.Add(new NpcClassData { Id = 7300, ClassId = 1, Grade = 1, Level = 2, SkillDataList = new List<BaseSkillData>() });
+            // What the growth page's break limit and compose take (GameServer.HeroGrowth.cs): a hero
+            // to feed to a break limit of its group, three at grade 1's top level (MAX_LEVEL_GRADE1,
+            // its exp full) to compose; a compose stone, its fee, an undo stone and break limit gold.
+            NpcClassDataList.Add(new NpcClassData { Id = 8020, ClassId = 1, Grade = 1, Level = 1, SkillDataList = new List<BaseSkillData>() });
+            for (int i = 8021; i <= 8023; i++)
+                NpcClassDataList.Add(new NpcClassData { Id = i, ClassId = 2, Grade = 1, Level = 10, Exp = 1000, SkillDataList = new List<BaseSkillData>() });
+            PlayerAssetMap[9620] = 1;
+            PlayerAssetMap[9621] = 100;
+            PlayerAssetMap[9622] = 1;
+            PlayerAssetMap[9623] = 1000;
             // The dealer out on the first dispatch land with the first team, back since a minute.
             PlayerDispatchData.DispatchProgressInfoList.Add(new DispatchProgressInfo { DispatchId = 1, Index = 0, UtcEndTime = DateTime.UtcNow.AddMinutes(-1), NpcDbIdList = new List<long> { 3005 } });
             // A land in the first slot, its batch ready since a minute.

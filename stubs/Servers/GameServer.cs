@@ -107,7 +107,7 @@ namespace M2Servers
                 results.Add(GenerateNotice(account));
                 results.Add(MaxBuildingLevelNotice(account));
                 results.Add(new GCResetTimeCountDataNotifyPacket { ResetTimeMap = account.ResetTimeMap });
-                results.Add(new GCLoginDataAnsPacket { TotalNpcPage = (ushort)Math.Min(1, account.NpcClassDataList.Count), TotalEquipItemPage = (ushort)Math.Min(1, account.EquipItemList.Count) });
+                results.Add(new GCLoginDataAnsPacket { TotalNpcPage = (ushort)Math.Min(1, account.NpcClassDataList.Count), TotalNpcStoragePage = (ushort)Math.Min(1, account.NpcStorageDataItemList.Count), TotalEquipItemPage = (ushort)Math.Min(1, account.EquipItemList.Count) });
             }
             else if (packet is CGLoadMailReqPacket)
             {
@@ -348,6 +348,10 @@ namespace M2Servers
             else if (CharacterAnswers(account, packet) is List<PacketBase> growth)
             {
                 results.AddRange(growth);
+            }
+            else if (HeroGrowthAnswers(account, packet) is List<PacketBase> heroGrowth)
+            {
+                results.AddRange(heroGrowth);
             }
             else if (ClassManageAnswers(account, packet) is List<PacketBase> classManage)
             {

@@ -208,4 +208,104 @@ public class CharacterGrowthJobTests
 
         mClient.ToWorldMap();
     }
+    /// <summary>The roster's first hero's growth page, its tab (the tab bar's listener).</summary>
+    PageClassDevelop OpenGrowthTab(string tab)
+    {
+        mClient.ToTown();
+        mClient.Tap("CharacterListener");
+        OnTop(UIPageKind.Page_CharacterSelect);
+        mClient.Tap("CharacterContent/Slot0/Bundles0/SlotRoot/SLOT(Clone)");
+        OnTop(UIPageKind.Page_CharacterInfo);
+        mClient.Tap("NpcDevelopListener");
+        OnTop(UIPageKind.Page_Class_Develop);
+        mClient.Tap("PageClassDevelop/" + tab + "/EventListener");
+        return M2.UI.GetCurrentAdditivePage<PageClassDevelop>();
+    }
+
+    /// <summary>Taps the hero of the develop page's list by its id.</summary>
+    void TapListed(PageClassDevelop develop, long hero)
+    {
+        UISlot slot = develop.ClassDevelopInventoryScrollView.GetComponentsInChildren<UISlot>().First(s => (long)s.Key == hero);
+        mClient.Tap("ClassDevelopInventoryScrollView/RecyclingContent/" + slot.transform.parent.name + "/SLOT(Clone)");
+    }
+
+    [Fact]
+    public void Job25_HeroBreakLimitRaisedThenUndone()
+    {
+        // The growth page's break limit tab, the hero of its group outside the deck (8020) fed.
+        PageClassDevelop develop = OpenGrowthTab("BreakLimit");
+        int exceptions = EngineHost.Exceptions.Count;
+        long target = (long)develop.DevelopInfo.TargetSlot.Key;
+        M2Client.NpcClassData hero = Player.Instance.GetNpcClassData(target);
+        int stones = mClient.Servers.Account.PlayerAssetMap[7270];
+        TapListed(develop, 8020);
+        mClient.Tap("PageClassDevelop/DevelopInfo/OneBtnGoodsPoint/EventListener");
+        EngineHost.RunFrames(5);
+        if (M2.UI.GetCurrentAdditivePageKind() == UIPageKind.Page_Npc_CheckCondition)
+            mClient.Tap("PageNpcCheckCondition/ConfirmListener");
+        mClient.RunUntil(() => hero.GetBreakLimitLevel() == 1, "the break limit raised");
+
+        // One feed's BREAK_LIMIT_EXP 100 reaches grade 1's BREAK_LIMIT1 100, for its BREAK_LIMIT_COST
+        // 100 in ASSET_GOLD_9623; shown by the class-up cut scene.
+        mClient.TapWhenShown("CutSceneClassUp/ConfiremListener");
+        Assert.False(Player.Instance.NpcDic.ContainsKey(8020));
+        lock (mClient.Servers.Account)
+        {
+            Assert.Equal(1, mClient.Servers.Account.NpcClassDataList.Single(n => n.Id == target).BreakLimitLevel);
+            Assert.DoesNotContain(mClient.Servers.Account.NpcClassDataList, n => n.Id == 8020);
+            Assert.Equal(900, mClient.Servers.Account.PlayerAssetMap[9623]);
+        }
+
+        // Undone: NPC_Undo_Break_Limit 1, an undo stone and COST_RUBIT_G1 5 magic stones; a hero of
+        // its class back in the storage, its reward list after the cut scene.
+        mClient.Tap("PageClassDevelop/UndoBreakLimit/EventListener");
+        mClient.Tap("PageClassDevelop/DevelopInfo/OneBtnGoodsPoint/EventListener");
+        mClient.RunUntil(() => hero.GetBreakLimitLevel() == 0 && Player.Instance.GetNpcStorageData(8030) != null, "the break limit undone");
+        mClient.TapWhenShown("PageRewardList/ConfirmListener");
+        Assert.Equal(hero.ClassId, Player.Instance.GetNpcStorageData(8030).ClassId);
+        lock (mClient.Servers.Account)
+        {
+            Assert.Equal(0, mClient.Servers.Account.NpcClassDataList.Single(n => n.Id == target).BreakLimitLevel);
+            Assert.Contains(mClient.Servers.Account.NpcStorageDataItemList, n => n.Id == 8030 && n.ClassId == hero.ClassId);
+            Assert.Equal(0, mClient.Servers.Account.PlayerAssetMap[9622]);
+            Assert.Equal(stones - 5, mClient.Servers.Account.PlayerAssetMap[7270]);
+            // The magic stones as they were, for the other tests.
+            mClient.Servers.Account.PlayerAssetMap[7270] = stones;
+        }
+        Player.Instance.SetAsset(7270, stones);
+        NoNewExceptions(exceptions);
+
+        mClient.ToWorldMap();
+    }
+
+    [Fact]
+    public void Job25_ThreeTopLevelHeroesComposedIntoTheNextGrade()
+    {
+        // The growth page's compose tab, its hero put off (the heroes that compose), the three at
+        // grade 1's top level.
+        PageClassDevelop develop = OpenGrowthTab("Compose");
+        int exceptions = EngineHost.Exceptions.Count;
+        mClient.Tap("DevelopInfo/FeedSlotPos/SLOT(Clone)");
+        for (long hero = 8021; hero <= 8023; hero++)
+            TapListed(develop, hero);
+        mClient.Tap("PageClassDevelop/DevelopInfo/OneBtnGoodsPoint/EventListener");
+        mClient.RunUntil(() => !Player.Instance.NpcDic.ContainsKey(8021) && Player.Instance.NpcStorageDic.List.Any(n => n.ClassId == 9120), "the compose");
+        // The new hero's info after the cut scene.
+        OnTop(UIPageKind.Page_ClassInfo);
+        mClient.Back();
+
+        // The three gone for a hero of grade 2 (NPC_Class 9120) in the storage, for NPC_Grade_Current
+        // 1's COMPOSE_COST_NUM of its stone and COMPOSE_RUBIT_COST 100 of its fee.
+        Assert.False(Player.Instance.NpcDic.ContainsKey(8023));
+        lock (mClient.Servers.Account)
+        {
+            Assert.DoesNotContain(mClient.Servers.Account.NpcClassDataList, n => n.Id >= 8021 && n.Id <= 8023);
+            Assert.Contains(mClient.Servers.Account.NpcStorageDataItemList, n => n.ClassId == 9120);
+            Assert.Equal(0, mClient.Servers.Account.PlayerAssetMap[9620]);
+            Assert.Equal(0, mClient.Servers.Account.PlayerAssetMap[9621]);
+        }
+        NoNewExceptions(exceptions);
+
+        mClient.ToWorldMap();
+    }
 }

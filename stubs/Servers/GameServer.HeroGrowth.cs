@@ -1,0 +1,152 @@
+// Stand-in for the game's game server: the hand-written answers of the hero growth page's break
+// limit, its undo and the compose, which change the account's heroes, their storage and assets
+// as the design tables rule them (NPC_Grade_Base, NPC_Grade_Current, NPC_Undo_Break_Limit).
+using System.Collections.Generic;
+using System.Linq;
+using M2Share.Packet.CGPacket;
+using SytaVia;
+
+namespace M2Servers
+{
+    public partial class GameServer
+    {
+        /// <summary>
+        /// The answers of a hero's break limit, its undo or a compose, the account changed; null
+        /// for any other request.
+        /// </summary>
+        List<PacketBase> HeroGrowthAnswers(Account account, PacketBase packet)
+        {
+            if (packet is CGBreakLimitNpcReqPacket)
+                return BreakLimitNpc(account, (CGBreakLimitNpcReqPacket)packet);
+            if (packet is CGNpcUndoBreakLimitReqPacket)
+                return UndoBreakLimitNpc(account, (CGNpcUndoBreakLimitReqPacket)packet);
+            if (packet is CGNpcComposeReqPacket)
+                return ComposeNpc(account, (CGNpcComposeReqPacket)packet);
+            return null;
+        }
+
+        /// <summary>
+        /// A hero's break limit raised by the heroes of the bag fed to it (each of its class's
+        /// BREAK_LIMIT_GROUP or a universal one): each gives its base grade's NPC_Grade_Base
+        /// BREAK_LIMIT_EXP, a level passed at each BREAK_LIMIT of the level reached, up to its
+        /// grade's NPC_Grade_Current MAX_BREAK_LIMIT_COUNT; BREAK_LIMIT_COST a feed in the gold of
+        /// category ASSET_GOLD. The feeds leave the account; nothing changes on an error.
+        /// </summary>
+        List<PacketBase> BreakLimitNpc(Account account, CGBreakLimitNpcReqPacket request)
+        {
+            var answer = new GCBreakLimitNpcAnsPacket { ErrorCode = ContentsErrorCode.INVALID_NPC_ID };
+            var target = account.NpcClassDataList.FirstOrDefault(n => n.Id == request.NpcId);
+            var ids = request.FeedNpcIdListInInven ?? new HashSet<long>();
+            var feeds = account.NpcClassDataList.Where(n => n != target && ids.Contains(n.Id)).ToList();
+            if (target == null || feeds.Count == 0 || feeds.Count != ids.Count)
+                return new List<PacketBase> { answer };
+            var targetClass = DesignTables.Row("NPC_Class", "ID", target.ClassId);
+            var groups = new[] { targetClass["BREAK_LIMIT_GROUP"], "UNIVERSAL", "UNIVERSAL_ALL" };
+            var gradeBase = DesignTables.Row("NPC_Grade_Base", "GRADE", (int)targetClass["GRADE"]);
+            int max = DesignTables.Int("NPC_Grade_Current", "GRADE", (int)target.Grade, "MAX_BREAK_LIMIT_COUNT");
+            int gold = DesignTables.Rows("Item").Where(r => (string)r["CATEGORY"] == "ASSET_GOLD").Select(r => (int)r["ID"]).First();
+            if (feeds.Any(f => !groups.Contains(DesignTables.Row("NPC_Class", "ID", f.ClassId)["BREAK_LIMIT_GROUP"])))
+                answer.ErrorCode = ContentsErrorCode.NOT_EQUAL_BREAK_LIMIT_GROUP;
+            else if (target.BreakLimitLevel >= max)
+                answer.ErrorCode = ContentsErrorCode.OVER_MAX_BREAK_LIMIT_COUNT;
+            else if (!account.Spend(gold, (int)gradeBase["BREAK_LIMIT_COST"] * feeds.Count))
+                answer.ErrorCode = ContentsErrorCode.NOT_ENOUGH_ITEM;
+            else
+            {
+                target.BreakLimitExp += (int)gradeBase["BREAK_LIMIT_EXP"] * feeds.Count;
+                while (target.BreakLimitLevel < max && target.BreakLimitExp >= (int)gradeBase["BREAK_LIMIT" + (target.BreakLimitLevel + 1)])
+                {
+                    target.BreakLimitExp -= (int)gradeBase["BREAK_LIMIT" + (target.BreakLimitLevel + 1)];
+                    target.BreakLimitLevel++;
+                }
+                account.NpcClassDataList.RemoveAll(feeds.Contains);
+                answer.ErrorCode = ContentsErrorCode.SUCCESS;
+                answer.NpcClassData = target;
+                return new List<PacketBase> { AssetNotice(account, AssetUpdateReason.Npc_BreakLimit, gold), new GCDeleteNpcAnsPacket { NpcIdList = feeds.Select(n => n.Id).ToList() }, answer };
+            }
+            return new List<PacketBase> { answer };
+        }
+
+        /// <summary>
+        /// A hero's break limit undone: its NPC_Undo_Break_Limit row (by its break limit level)
+        /// takes REQUIRE_ITEM_NUM_G of its grade in REQUIRE_ITEM and COST_RUBIT_G in magic stones
+        /// (the first item of category CASH) and gives ACQUIRE_NPC_NUM_G heroes of its class back,
+        /// in the storage; its break limit level and exp back to 0. CANNOT_UNDO_BREAK_LIMIT_LEVEL
+        /// without a row, NOT_ENOUGH_ITEM (nothing spent) when the account holds less.
+        /// </summary>
+        List<PacketBase> UndoBreakLimitNpc(Account account, CGNpcUndoBreakLimitReqPacket request)
+        {
+            var target = account.NpcClassDataList.FirstOrDefault(n => n.Id == request.NpcId);
+            var answer = new GCNpcUndoBreakLimitAnsPacket { ErrorCode = ContentsErrorCode.INVALID_NPC_ID, NpcClassData = target ?? new NpcClassData { Id = request.NpcId } };
+            if (target == null)
+                return new List<PacketBase> { answer };
+            var row = DesignTables.Rows("NPC_Undo_Break_Limit").FirstOrDefault(r => (int)r["BREAK_LIMIT"] == target.BreakLimitLevel && target.BreakLimitLevel > 0);
+            if (row == null)
+            {
+                answer.ErrorCode = ContentsErrorCode.CANNOT_UNDO_BREAK_LIMIT_LEVEL;
+                return new List<PacketBase> { answer };
+            }
+            int stone = ItemId((string)row["REQUIRE_ITEM"]);
+            int cash = DesignTables.Rows("Item").Where(r => (string)r["CATEGORY"] == "CASH").Select(r => (int)r["ID"]).First();
+            if (!SpendBoth(account, stone, (int)row["REQUIRE_ITEM_NUM_G" + target.Grade], cash, (int)row["COST_RUBIT_G" + target.Grade]))
+            {
+                answer.ErrorCode = ContentsErrorCode.NOT_ENOUGH_ITEM;
+                return new List<PacketBase> { answer };
+            }
+            target.BreakLimitLevel = 0;
+            target.BreakLimitExp = 0;
+            var results = new List<PacketBase> { AssetNotice(account, AssetUpdateReason.Npc_Undo_BreakLimit, stone, cash) };
+            for (int i = 0; i < (int)row["ACQUIRE_NPC_NUM_G" + target.Grade]; i++)
+                results.Add(StoreNpc(account, target.ClassId, AssetUpdateReason.Npc_Undo_BreakLimit));
+            answer.ErrorCode = ContentsErrorCode.SUCCESS;
+            results.Add(answer);
+            return results;
+        }
+
+        /// <summary>
+        /// Three heroes of the bag of one grade, each at its top level (MAX_LEVEL_GRADE, its exp
+        /// full), composed into a hero of the next grade (the first NPC_Class row of it), in the
+        /// storage: their grade's NPC_Grade_Current COMPOSE_COST_NUM of COMPOSE_COST and
+        /// COMPOSE_RUBIT_COST of the fee (the first item of category NPC_COMPOSE_FEE) spent, the
+        /// three gone. NOT_NPC_COMPOSE_FEED_COUNT, NOT_EQUAL_NPC_GRADE, NOT_ENOUGH_ITEM: nothing
+        /// changes.
+        /// </summary>
+        List<PacketBase> ComposeNpc(Account account, CGNpcComposeReqPacket request)
+        {
+            var answer = new GCNpcComposeAnsPacket { ErrorCode = ContentsErrorCode.NOT_NPC_COMPOSE_FEED_COUNT };
+            var feeds = account.NpcClassDataList.Where(n => request.NpcFeedIdList.Contains(n.Id)).ToList();
+            if (feeds.Count != 3 || request.NpcFeedIdList.Count != 3)
+                return new List<PacketBase> { answer };
+            int grade = feeds[0].Grade;
+            int maxLevel = DesignTables.Int("SharedConfig", "NAME", "MAX_LEVEL_GRADE" + grade, "INTVALUE");
+            int full = DesignTables.Int("NPC_Class_Level_Up", "LEVEL", maxLevel, "REQUIRE_EXP_G" + grade);
+            var next = DesignTables.Rows("NPC_Class").FirstOrDefault(r => (int)r["GRADE"] == grade + 1 && (string)r["TYPE"] == "HERO");
+            var cost = DesignTables.Row("NPC_Grade_Current", "GRADE", grade);
+            int stone = ItemId((string)cost["COMPOSE_COST"]);
+            int fee = DesignTables.Rows("Item").Where(r => (string)r["CATEGORY"] == "NPC_COMPOSE_FEE").Select(r => (int)r["ID"]).First();
+            if (next == null || feeds.Any(f => f.Grade != grade || f.Level < maxLevel || f.Exp < full))
+                answer.ErrorCode = ContentsErrorCode.NOT_EQUAL_NPC_GRADE;
+            else if (!SpendBoth(account, stone, (int)cost["COMPOSE_COST_NUM"], fee, (int)cost["COMPOSE_RUBIT_COST"]))
+                answer.ErrorCode = ContentsErrorCode.NOT_ENOUGH_ITEM;
+            else
+            {
+                account.NpcClassDataList.RemoveAll(feeds.Contains);
+                answer.ErrorCode = ContentsErrorCode.SUCCESS;
+                return new List<PacketBase>
+                {
+                    AssetNotice(account, AssetUpdateReason.Npc_Compose, stone, fee), new GCDeleteNpcAnsPacket { NpcIdList = feeds.Select(n => n.Id).ToList() },
+                    StoreNpc(account, (int)next["ID"], AssetUpdateReason.Npc_Compose), answer,
+                };
+            }
+            return new List<PacketBase> { answer };
+        }
+
+        /// <summary>A new hero of a class in the account's storage (its id the next after 8029 and the storage's), its notice.</summary>
+        static GCInsertNpcStorageAnsPacket StoreNpc(Account account, int classId, AssetUpdateReason reason)
+        {
+            long id = System.Math.Max(8029, account.NpcStorageDataItemList.Select(n => n.Id).DefaultIfEmpty().Max()) + 1;
+            account.NpcStorageDataItemList.Add(new NpcStorageData { Id = id, PcId = account.PcId, ClassId = classId });
+            return new GCInsertNpcStorageAnsPacket { NpcStorageId = id, NpcClassId = classId, Reason = reason };
+        }
+    }
+}
