@@ -138,6 +138,8 @@ public class UIGoodsLabel : MonoBehaviour
 		case ItemCategory.BOSS_POINT:
 		case ItemCategory.TOWNBATTLE:
 		case ItemCategory.TOWNFAME:
+		case ItemCategory.ASSET_GOLD:
+		case ItemCategory.NPC_COMPOSE_FEE:
 			return Player.Instance.IsEnoughAsset(CurrentType, (int)value);
 		}
 
