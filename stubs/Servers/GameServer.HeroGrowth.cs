@@ -26,8 +26,8 @@ namespace M2Servers
         }
 
         /// <summary>
-        /// A hero's break limit raised by the heroes of the bag fed to it (each of its class's
-        /// BREAK_LIMIT_GROUP or a universal one): each gives its base grade's NPC_Grade_Base
+        /// A hero's break limit raised by the heroes of the bag and the storage fed to it (each of
+        /// its class's BREAK_LIMIT_GROUP or a universal one): each gives its base grade's NPC_Grade_Base
         /// BREAK_LIMIT_EXP, a level passed at each BREAK_LIMIT of the level reached, up to its
         /// grade's NPC_Grade_Current MAX_BREAK_LIMIT_COUNT; BREAK_LIMIT_COST a feed in the gold of
         /// category ASSET_GOLD. The feeds leave the account; nothing changes on an error.
@@ -37,32 +37,43 @@ namespace M2Servers
             var answer = new GCBreakLimitNpcAnsPacket { ErrorCode = ContentsErrorCode.INVALID_NPC_ID };
             var target = account.NpcClassDataList.FirstOrDefault(n => n.Id == request.NpcId);
             var ids = request.FeedNpcIdListInInven ?? new HashSet<long>();
+            var storedIds = request.FeedNpcIdListInStorage ?? new HashSet<long>();
             var feeds = account.NpcClassDataList.Where(n => n != target && ids.Contains(n.Id)).ToList();
-            if (target == null || feeds.Count == 0 || feeds.Count != ids.Count)
+            var stored = account.NpcStorageDataItemList.Where(n => storedIds.Contains(n.Id)).ToList();
+            int count = feeds.Count + stored.Count;
+            if (target == null || count == 0 || count != ids.Count + storedIds.Count)
                 return new List<PacketBase> { answer };
             var targetClass = DesignTables.Row("NPC_Class", "ID", target.ClassId);
             var groups = new[] { targetClass["BREAK_LIMIT_GROUP"], "UNIVERSAL", "UNIVERSAL_ALL" };
             var gradeBase = DesignTables.Row("NPC_Grade_Base", "GRADE", (int)targetClass["GRADE"]);
             int max = DesignTables.Int("NPC_Grade_Current", "GRADE", (int)target.Grade, "MAX_BREAK_LIMIT_COUNT");
             int gold = DesignTables.Rows("Item").Where(r => (string)r["CATEGORY"] == "ASSET_GOLD").Select(r => (int)r["ID"]).First();
-            if (feeds.Any(f => !groups.Contains(DesignTables.Row("NPC_Class", "ID", f.ClassId)["BREAK_LIMIT_GROUP"])))
+            if (feeds.Select(f => f.ClassId).Concat(stored.Select(f => f.ClassId)).Any(id => !groups.Contains(DesignTables.Row("NPC_Class", "ID", id)["BREAK_LIMIT_GROUP"])))
                 answer.ErrorCode = ContentsErrorCode.NOT_EQUAL_BREAK_LIMIT_GROUP;
             else if (target.BreakLimitLevel >= max)
                 answer.ErrorCode = ContentsErrorCode.OVER_MAX_BREAK_LIMIT_COUNT;
-            else if (!account.Spend(gold, (int)gradeBase["BREAK_LIMIT_COST"] * feeds.Count))
+            else if (!account.Spend(gold, (int)gradeBase["BREAK_LIMIT_COST"] * count))
                 answer.ErrorCode = ContentsErrorCode.NOT_ENOUGH_ITEM;
             else
             {
-                target.BreakLimitExp += (int)gradeBase["BREAK_LIMIT_EXP"] * feeds.Count;
+                target.BreakLimitExp += (int)gradeBase["BREAK_LIMIT_EXP"] * count;
                 while (target.BreakLimitLevel < max && target.BreakLimitExp >= (int)gradeBase["BREAK_LIMIT" + (target.BreakLimitLevel + 1)])
                 {
                     target.BreakLimitExp -= (int)gradeBase["BREAK_LIMIT" + (target.BreakLimitLevel + 1)];
                     target.BreakLimitLevel++;
                 }
                 account.NpcClassDataList.RemoveAll(feeds.Contains);
+                account.NpcStorageDataItemList.RemoveAll(stored.Contains);
                 answer.ErrorCode = ContentsErrorCode.SUCCESS;
                 answer.NpcClassData = target;
-                return new List<PacketBase> { AssetNotice(account, AssetUpdateReason.Npc_BreakLimit, gold), new GCDeleteNpcAnsPacket { NpcIdList = feeds.Select(n => n.Id).ToList() }, answer };
+                // An empty list comes as none, which the delete handlers don't take.
+                var results = new List<PacketBase> { AssetNotice(account, AssetUpdateReason.Npc_BreakLimit, gold) };
+                if (feeds.Count > 0)
+                    results.Add(new GCDeleteNpcAnsPacket { NpcIdList = feeds.Select(n => n.Id).ToList() });
+                if (stored.Count > 0)
+                    results.Add(new GCDeleteNpcStorageAnsPacket { DeleteNpcStorageIdList = stored.Select(n => n.Id).ToList() });
+                results.Add(answer);
+                return results;
             }
             return new List<PacketBase> { answer };
         }
