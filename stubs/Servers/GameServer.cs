@@ -107,7 +107,7 @@ namespace M2Servers
                 results.Add(GenerateNotice(account));
                 results.Add(MaxBuildingLevelNotice(account));
                 results.Add(new GCResetTimeCountDataNotifyPacket { ResetTimeMap = account.ResetTimeMap });
-                results.Add(new GCLoginDataAnsPacket { TotalNpcPage = (ushort)Math.Min(1, account.NpcClassDataList.Count), TotalEquipItemPage = (ushort)Math.Min(1, account.EquipItemList.Count) });
+                results.Add(new GCLoginDataAnsPacket { TotalNpcPage = (ushort)Math.Min(1, account.NpcClassDataList.Count), TotalNpcStoragePage = (ushort)Math.Min(1, account.NpcStorageDataItemList.Count), TotalEquipItemPage = (ushort)Math.Min(1, account.EquipItemList.Count) });
             }
             else if (packet is CGLoadMailReqPacket)
             {
@@ -352,6 +352,10 @@ namespace M2Servers
             else if (HeroSkillAnswers(account, packet) is List<PacketBase> heroSkills)
             {
                 results.AddRange(heroSkills);
+            }
+            else if (HeroGrowthAnswers(account, packet) is List<PacketBase> heroGrowth)
+            {
+                results.AddRange(heroGrowth);
             }
             else if (ClassManageAnswers(account, packet) is List<PacketBase> classManage)
             {
