@@ -266,6 +266,9 @@ namespace M2Servers
             NpcClassDataList.Add(new NpcClassData { Id = 3005, ClassId = 600, Grade = 1, Level = 1, SkillDataList = new List<BaseSkillData>() });
             // one of level 2, whose exp gives another a level.
             NpcClassDataList.Add(new NpcClassData { Id = 7300, ClassId = 1, Grade = 1, Level = 2, SkillDataList = new List<BaseSkillData>() });
+            // Two spare ones, last in the roster, to sell and to retire (GameServer.Heroes.cs).
+            for (int i = 0; i < 2; i++)
+                NpcClassDataList.Add(new NpcClassData { Id = 8000 + i, ClassId = 1, Grade = 1, Level = 1, SkillDataList = new List<BaseSkillData>() });
             // The dealer out on the first dispatch land with the first team, back since a minute.
             PlayerDispatchData.DispatchProgressInfoList.Add(new DispatchProgressInfo { DispatchId = 1, Index = 0, UtcEndTime = DateTime.UtcNow.AddMinutes(-1), NpcDbIdList = new List<long> { 3005 } });
             // A land in the first slot, its batch ready since a minute.

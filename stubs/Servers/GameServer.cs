@@ -353,6 +353,10 @@ namespace M2Servers
             {
                 results.AddRange(classManage);
             }
+            else if (HeroAnswers(account, packet) is List<PacketBase> heroes)
+            {
+                results.AddRange(heroes);
+            }
             else if (TripAnswers(account, packet) is List<PacketBase> trip)
             {
                 results.AddRange(trip);

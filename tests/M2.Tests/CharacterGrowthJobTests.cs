@@ -208,4 +208,90 @@ public class CharacterGrowthJobTests
 
         mClient.ToWorldMap();
     }
+
+    [Fact]
+    public void Job25_HeroSoldLeavesTheAccountForItsPrice()
+    {
+        mClient.ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+        var account = mClient.Servers.Account;
+        int gold = account.PlayerAssetMap[800];
+
+        // The roster's spare hero (8000), its info tab, sell, the price list's confirm.
+        mClient.Tap("CharacterListener");
+        OnTop(UIPageKind.Page_CharacterSelect);
+        int slot = M2.UI.GetCurrentAdditivePage<PageCharacterSelect>().CurrentCharacterLongList.IndexOf(8000);
+        mClient.Tap("CharacterContent/Slot" + slot + "/Bundles0/SlotRoot/SLOT(Clone)");
+        OnTop(UIPageKind.Page_CharacterInfo);
+        mClient.Tap("CharacterContentsInfo/InfoTab/EventListener");
+        mClient.Tap("CharacterStatInfo/SellListener");
+        OnTop(UIPageKind.Page_RewardList);
+        mClient.Tap("PageRewardList/ConfirmListener");
+        mClient.RunUntil(() => !Player.Instance.NpcDic.ContainsKey(8000), "the hero's sale");
+
+        // Sold for its grade's NPC_Grade_Current SELL_PRICE (100) in gold (RUBIT_01; the sale's
+        // result shows it as GOLD_9600, of category Gold); the result's confirm closes the info page.
+        OnTop(UIPageKind.Page_RewardList);
+        mClient.Tap("PageRewardList/ConfirmListener");
+        OnTop(UIPageKind.Page_CharacterSelect);
+        Assert.DoesNotContain(8000L, M2.UI.GetCurrentAdditivePage<PageCharacterSelect>().CurrentCharacterLongList);
+        Assert.Equal(gold + 100, Player.Instance.GetAsset(ItemCategory.RUBIT));
+        lock (account)
+        {
+            Assert.DoesNotContain(account.NpcClassDataList, n => n.Id == 8000);
+            Assert.Equal(gold + 100, account.PlayerAssetMap[800]);
+        }
+        NoNewExceptions(exceptions);
+
+        mClient.ToWorldMap();
+    }
+
+    [Fact]
+    public void Job25_HeroRetiredForItsGradesItems()
+    {
+        mClient.ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+        var account = mClient.Servers.Account;
+        int first, second;
+        account.PlayerAssetMap.TryGetValue(9601, out first);
+        account.PlayerAssetMap.TryGetValue(9602, out second);
+
+        // The roster's spare hero (8001), its info tab, retire: the list of its retire items opens
+        // (closed again, as the player may).
+        mClient.Tap("CharacterListener");
+        OnTop(UIPageKind.Page_CharacterSelect);
+        int slot = M2.UI.GetCurrentAdditivePage<PageCharacterSelect>().CurrentCharacterLongList.IndexOf(8001);
+        mClient.Tap("CharacterContent/Slot" + slot + "/Bundles0/SlotRoot/SLOT(Clone)");
+        OnTop(UIPageKind.Page_CharacterInfo);
+        mClient.Tap("CharacterContentsInfo/InfoTab/EventListener");
+        mClient.Tap("CharacterStatInfo/RetireListener");
+        OnTop(UIPageKind.Page_RewardList);
+        mClient.Back();
+        mClient.Back();
+        OnTop(UIPageKind.Page_CharacterSelect);
+
+        // The roster's clear page (its retire tab), the hero picked from its list, retire.
+        mClient.Tap("PageCharacterSelect/ClearListener");
+        OnTop(UIPageKind.Page_Class_Clear);
+        PageClassClear clear = M2.UI.GetCurrentAdditivePage<PageClassClear>();
+        UISlot hero = clear.ClassInventory.GetComponentsInChildren<UISlot>().First(s => s.NpcDbId == 8001);
+        mClient.Tap("ClassInventory/RecyclingContent/" + hero.transform.parent.name + "/SLOT(Clone)");
+        mClient.Tap("PageClassClear/RetireListener");
+        mClient.RunUntil(() => !Player.Instance.NpcDic.ContainsKey(8001), "the hero's retirement");
+
+        // Its grade's NPC_Grade_Current retire items, on the result's list: two FAVOR_MATERIAL_9601,
+        // one SECRET_MATERIAL_9602.
+        OnTop(UIPageKind.Page_RewardList);
+        mClient.Tap("PageRewardList/ConfirmListener");
+        OnTop(UIPageKind.Page_Class_Clear);
+        lock (account)
+        {
+            Assert.DoesNotContain(account.NpcClassDataList, n => n.Id == 8001);
+            Assert.Equal(first + 2, account.PlayerAssetMap[9601]);
+            Assert.Equal(second + 1, account.PlayerAssetMap[9602]);
+        }
+        NoNewExceptions(exceptions);
+
+        mClient.ToWorldMap();
+    }
 }
