@@ -22,6 +22,14 @@ public class CharacterGrowthJobTests
         mClient.RunUntil(() => M2.UI.GetCurrentAdditivePageKind() == kind, kind.ToString());
     }
 
+    // The check page asks first when the roster would keep four heroes or fewer.
+    void ConfirmCheckCondition()
+    {
+        EngineHost.RunFrames(5);
+        if (M2.UI.GetCurrentAdditivePageKind() == UIPageKind.Page_Npc_CheckCondition)
+            mClient.Tap("PageNpcCheckCondition/ConfirmListener");
+    }
+
     static void NoNewExceptions(int before)
     {
         Assert.True(EngineHost.Exceptions.Count == before, "exceptions on the job's path; " + string.Join(" | ", EngineHost.Exceptions.Skip(before).Select(e => e.GetType().Name + ": " + e.Message + " " + e.StackTrace)));
@@ -225,6 +233,7 @@ public class CharacterGrowthJobTests
         OnTop(UIPageKind.Page_CharacterInfo);
         mClient.Tap("CharacterContentsInfo/InfoTab/EventListener");
         mClient.Tap("CharacterStatInfo/SellListener");
+        ConfirmCheckCondition();
         OnTop(UIPageKind.Page_RewardList);
         mClient.Tap("PageRewardList/ConfirmListener");
         mClient.RunUntil(() => !Player.Instance.NpcDic.ContainsKey(8000), "the hero's sale");
@@ -265,6 +274,7 @@ public class CharacterGrowthJobTests
         OnTop(UIPageKind.Page_CharacterInfo);
         mClient.Tap("CharacterContentsInfo/InfoTab/EventListener");
         mClient.Tap("CharacterStatInfo/RetireListener");
+        ConfirmCheckCondition();
         OnTop(UIPageKind.Page_RewardList);
         mClient.Back();
         mClient.Back();
@@ -277,6 +287,7 @@ public class CharacterGrowthJobTests
         UISlot hero = clear.ClassInventory.GetComponentsInChildren<UISlot>().First(s => s.NpcDbId == 8001);
         mClient.Tap("ClassInventory/RecyclingContent/" + hero.transform.parent.name + "/SLOT(Clone)");
         mClient.Tap("PageClassClear/RetireListener");
+        ConfirmCheckCondition();
         mClient.RunUntil(() => !Player.Instance.NpcDic.ContainsKey(8001), "the hero's retirement");
 
         // Its grade's NPC_Grade_Current retire items, on the result's list: two FAVOR_MATERIAL_9601,
