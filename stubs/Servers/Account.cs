@@ -268,6 +268,9 @@ namespace M2Servers
             NpcClassDataList.Add(new NpcClassData { Id = 3005, ClassId = 600, Grade = 1, Level = 1, SkillDataList = new List<BaseSkillData>() });
             // one of level 2, whose exp gives another a level.
             NpcClassDataList.Add(new NpcClassData { Id = 7300, ClassId = 1, Grade = 1, Level = 2, SkillDataList = new List<BaseSkillData>() });
+            // Two spare ones, last in the roster, to sell and to retire (GameServer.Heroes.cs).
+            for (int i = 0; i < 2; i++)
+                NpcClassDataList.Add(new NpcClassData { Id = 8000 + i, ClassId = 1, Grade = 1, Level = 1, SkillDataList = new List<BaseSkillData>() });
             // What the growth page's break limit and compose take (GameServer.HeroGrowth.cs): a hero
             // to feed to a break limit of its group, three at grade 1's top level (MAX_LEVEL_GRADE1,
             // its exp full) to compose; a compose stone, its fee, an undo stone and break limit gold.
