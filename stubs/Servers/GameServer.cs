@@ -9,7 +9,9 @@
 // development page's other tabs in GameServer.Items.cs; those of quests, shops
 // and events in GameServer.QuestsShops.cs, of guilds in GameServer.Guild.cs (the war's stages in
 // GameServer.GuildWar.cs), of character growth and profile in
-// GameServer.Characters.cs, of the trips out of the town (visits, the outpost, dispatch, lands)
+// GameServer.Characters.cs (the heroes' sale and retirement in GameServer.Heroes.cs, their break limit
+// and compose in GameServer.HeroGrowth.cs, their skills and growth items in GameServer.HeroSkills.cs,
+// a class's rebirth and skill tree in GameServer.Rebirth.cs), of the trips out of the town (visits, the outpost, dispatch, lands)
 // in GameServer.Trips.cs, those of stages in GameServer.Stages.cs; those of the abyssal tower,
 // the world boss and the epic hero event in GameServer.Pve.cs; those of PvP in GameServer.Pvp.cs;
 // those of the town's buildings in GameServer.Town.cs; those of the chat's public channel and the
