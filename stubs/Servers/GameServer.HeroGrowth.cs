@@ -47,7 +47,7 @@ namespace M2Servers
             var groups = new[] { targetClass["BREAK_LIMIT_GROUP"], "UNIVERSAL", "UNIVERSAL_ALL" };
             var gradeBase = DesignTables.Row("NPC_Grade_Base", "GRADE", (int)targetClass["GRADE"]);
             int max = DesignTables.Int("NPC_Grade_Current", "GRADE", (int)target.Grade, "MAX_BREAK_LIMIT_COUNT");
-            int gold = DesignTables.Rows("Item").Where(r => (string)r["CATEGORY"] == "ASSET_GOLD").Select(r => (int)r["ID"]).First();
+            int gold = ItemOf(ItemCategory.ASSET_GOLD);
             if (feeds.Select(f => f.ClassId).Concat(stored.Select(f => f.ClassId)).Any(id => !groups.Contains(DesignTables.Row("NPC_Class", "ID", id)["BREAK_LIMIT_GROUP"])))
                 answer.ErrorCode = ContentsErrorCode.NOT_EQUAL_BREAK_LIMIT_GROUP;
             else if (target.BreakLimitLevel >= max)
@@ -98,7 +98,7 @@ namespace M2Servers
                 return new List<PacketBase> { answer };
             }
             int stone = ItemId((string)row["REQUIRE_ITEM"]);
-            int cash = DesignTables.Rows("Item").Where(r => (string)r["CATEGORY"] == "CASH").Select(r => (int)r["ID"]).First();
+            int cash = ItemOf(ItemCategory.CASH);
             if (!SpendBoth(account, stone, (int)row["REQUIRE_ITEM_NUM_G" + target.Grade], cash, (int)row["COST_RUBIT_G" + target.Grade]))
             {
                 answer.ErrorCode = ContentsErrorCode.NOT_ENOUGH_ITEM;
@@ -134,7 +134,7 @@ namespace M2Servers
             var next = DesignTables.Rows("NPC_Class").FirstOrDefault(r => (int)r["GRADE"] == grade + 1 && (string)r["TYPE"] == "HERO");
             var cost = DesignTables.Row("NPC_Grade_Current", "GRADE", grade);
             int stone = ItemId((string)cost["COMPOSE_COST"]);
-            int fee = DesignTables.Rows("Item").Where(r => (string)r["CATEGORY"] == "NPC_COMPOSE_FEE").Select(r => (int)r["ID"]).First();
+            int fee = ItemOf(ItemCategory.NPC_COMPOSE_FEE);
             if (next == null || feeds.Any(f => f.Grade != grade || f.Level < maxLevel || f.Exp < full))
                 answer.ErrorCode = ContentsErrorCode.NOT_EQUAL_NPC_GRADE;
             else if (!SpendBoth(account, stone, (int)cost["COMPOSE_COST_NUM"], fee, (int)cost["COMPOSE_RUBIT_COST"]))

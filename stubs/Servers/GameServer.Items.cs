@@ -62,7 +62,7 @@ namespace M2Servers
             var group = DesignTables.Row("Item", "ID", target.ItemTableId)["BREAK_LIMIT_GROUP"];
             var feeds = account.EquipItemList.Where(i => i != target && request.FeedItems != null && request.FeedItems.Contains(i.ItemId) && i.InvenType == (byte)ItemInventoryType.INVENTORY).ToList();
             int baseGrade = DesignTables.Int("Item", "ID", target.ItemTableId, "GRADE");
-            int points = DesignTables.Rows("Item").Where(r => (string)r["CATEGORY"] == "POINT").Select(r => (int)r["ID"]).First();
+            int points = ItemOf(ItemCategory.POINT);
             if (feeds.Count == 0 && request.UseEquipBreadkLimitItemCount <= 0)
                 return Refused(answer, ContentsErrorCode.NOT_ENOUGH_ITEM);
             if (feeds.Any(i => !Equals(DesignTables.Row("Item", "ID", i.ItemTableId)["BREAK_LIMIT_GROUP"], group)))
@@ -154,7 +154,7 @@ namespace M2Servers
             var target = account.EquipItemList.FirstOrDefault(i => i.ItemId == request.TargetItemId);
             if (target == null || !target.ItemSubStatInfoList.Any(s => s.IsLock == 0))
                 return Refused(answer, ContentsErrorCode.INVALID_ITEM_STAT_DATA);
-            int stone = DesignTables.Rows("Item").Where(r => (string)r["CATEGORY"] == "LEVELUP_STONE").Select(r => (int)r["ID"]).First();
+            int stone = ItemOf(ItemCategory.LEVELUP_STONE);
             if (!SpendBoth(account, stone, DesignTables.Int("Item_Grade_Current", "GRADE", (int)target.Grade, "STAT_UP_COST_POWERSTONE"), Gold(), DesignTables.Int("Item_Grade_Current", "GRADE", (int)target.Grade, "STAT_UP_COST")))
                 return Refused(answer, ContentsErrorCode.NOT_ENOUGH_POWER_UP_STONE);
 

@@ -172,7 +172,7 @@ public class CharacterGrowthJobTests
         // The servers' --veteran account: its character's KNIGHT at the top grade and level.
         Account standard = mClient.Servers.Account;
         Account veteran = Account.Veteran();
-        ToTheAccount(veteran);
+        mClient.ToTheAccount(veteran);
         mClient.ToTown();
         int exceptions = EngineHost.Exceptions.Count;
 
@@ -221,18 +221,7 @@ public class CharacterGrowthJobTests
         NoNewExceptions(exceptions);
 
         mClient.ToWorldMap();
-        ToTheAccount(standard);
-    }
-
-    /// <summary>Signed out, the servers' account the given one, signed in to the world map.</summary>
-    void ToTheAccount(Account account)
-    {
-        RalleTixSDK.getInstance().SignOut();
-        mClient.RunUntil(() => M2.UI.GetCurrentPageKind() == UIPageKind.Main_Title && M2.UI.GetCurrentPage<UITitle>().LoginFSM.GetCurrentState() == (int)LoginState.READY, "the title");
-        mClient.Servers.Account = account;
-        mClient.Tap("UITitle/BackgroundListener");
-        mClient.RunUntil(() => User.Instance.HasServerData && Player.Instance.PcDbId == account.PcId && M2.UI.GetCurrentPageKind() == UIPageKind.Page_WorldMap_Main, "the world map after login", 30 * 60);
-        mClient.ToWorldMap();
+        mClient.ToTheAccount(standard);
     }
 
     [Fact]
@@ -282,23 +271,13 @@ public class CharacterGrowthJobTests
         int exceptions = EngineHost.Exceptions.Count;
 
         // A hero of the roster, its growth page, the level 2 hero of the feed list, level up.
-        mClient.Tap("CharacterListener");
-        OnTop(UIPageKind.Page_CharacterSelect);
-        mClient.Tap("CharacterContent/Slot0/Bundles0/SlotRoot/SLOT(Clone)");
-        OnTop(UIPageKind.Page_CharacterInfo);
-        mClient.Tap("NpcDevelopListener");
-        OnTop(UIPageKind.Page_Class_Develop);
-        PageClassDevelop develop = M2.UI.GetCurrentAdditivePage<PageClassDevelop>();
+        PageClassDevelop develop = OpenGrowthPage();
         long target = (long)develop.DevelopInfo.TargetSlot.Key;
         M2Client.NpcClassData hero = Player.Instance.GetNpcClassData(target);
         int level = hero.Level, exp = hero.Exp;
-        UISlot feed = develop.ClassDevelopInventoryScrollView.GetComponentsInChildren<UISlot>().First(s => (long)s.Key == 7300);
-        mClient.Tap("ClassDevelopInventoryScrollView/RecyclingContent/" + feed.transform.parent.name + "/SLOT(Clone)");
+        TapListed(develop, 7300);
         mClient.Tap("TwoBtnGoodsPoint/EventListener");
-        // The check page asks first when the roster would keep five heroes or fewer.
-        EngineHost.RunFrames(5);
-        if (M2.UI.GetCurrentAdditivePageKind() == UIPageKind.Page_Npc_CheckCondition)
-            mClient.Tap("PageNpcCheckCondition/ConfirmListener");
+        ConfirmCheckCondition();
 
         // A level 2 hero gives FEED_EXP_G1 100 at 150% for the same attribute: a level (REQUIRE_EXP_G1
         // 100 at level 1), shown by the class-up cut scene.
@@ -372,18 +351,11 @@ public class CharacterGrowthJobTests
         int exceptions = EngineHost.Exceptions.Count;
 
         // A hero of the roster, its growth page, the exp book of the feed list, level up.
-        mClient.Tap("CharacterListener");
-        OnTop(UIPageKind.Page_CharacterSelect);
-        mClient.Tap("CharacterContent/Slot0/Bundles0/SlotRoot/SLOT(Clone)");
-        OnTop(UIPageKind.Page_CharacterInfo);
-        mClient.Tap("NpcDevelopListener");
-        OnTop(UIPageKind.Page_Class_Develop);
-        PageClassDevelop develop = M2.UI.GetCurrentAdditivePage<PageClassDevelop>();
+        PageClassDevelop develop = OpenGrowthPage();
         long target = (long)develop.DevelopInfo.TargetSlot.Key;
         M2Client.NpcClassData hero = Player.Instance.GetNpcClassData(target);
         int level = hero.Level, exp = hero.Exp;
-        UISlot book = develop.ClassDevelopInventoryScrollView.GetComponentsInChildren<UISlot>().First(s => (long)s.Key == 9640);
-        mClient.Tap("ClassDevelopInventoryScrollView/RecyclingContent/" + book.transform.parent.name + "/SLOT(Clone)");
+        TapListed(develop, 9640);
         mClient.Tap("TwoBtnGoodsPoint/EventListener");
 
         // The book (ITEM_EXP_BOOK_9640) sets its POINT, level 5, shown by the class-up cut scene;
@@ -447,18 +419,25 @@ public class CharacterGrowthJobTests
         mClient.ToWorldMap();
     }
 
-    /// <summary>The roster's first hero's growth page, its tab (the tab bar's listener).</summary>
-    PageClassDevelop OpenGrowthTab(string tab)
+    /// <summary>The roster's first hero's growth page (from the town), on its level-up tab.</summary>
+    PageClassDevelop OpenGrowthPage()
     {
-        mClient.ToTown();
         mClient.Tap("CharacterListener");
         OnTop(UIPageKind.Page_CharacterSelect);
         mClient.Tap("CharacterContent/Slot0/Bundles0/SlotRoot/SLOT(Clone)");
         OnTop(UIPageKind.Page_CharacterInfo);
         mClient.Tap("NpcDevelopListener");
         OnTop(UIPageKind.Page_Class_Develop);
-        mClient.Tap("PageClassDevelop/" + tab + "/EventListener");
         return M2.UI.GetCurrentAdditivePage<PageClassDevelop>();
+    }
+
+    /// <summary>The roster's first hero's growth page, its tab (the tab bar's listener).</summary>
+    PageClassDevelop OpenGrowthTab(string tab)
+    {
+        mClient.ToTown();
+        PageClassDevelop develop = OpenGrowthPage();
+        mClient.Tap("PageClassDevelop/" + tab + "/EventListener");
+        return develop;
     }
 
     /// <summary>Taps the hero of the develop page's list by its id.</summary>
@@ -479,9 +458,7 @@ public class CharacterGrowthJobTests
         int stones = mClient.Servers.Account.PlayerAssetMap[7270];
         TapListed(develop, 8020);
         mClient.Tap("PageClassDevelop/DevelopInfo/OneBtnGoodsPoint/EventListener");
-        EngineHost.RunFrames(5);
-        if (M2.UI.GetCurrentAdditivePageKind() == UIPageKind.Page_Npc_CheckCondition)
-            mClient.Tap("PageNpcCheckCondition/ConfirmListener");
+        ConfirmCheckCondition();
         mClient.RunUntil(() => hero.GetBreakLimitLevel() == 1, "the break limit raised");
 
         // One feed's BREAK_LIMIT_EXP 100 reaches grade 1's BREAK_LIMIT1 100, for its BREAK_LIMIT_COST

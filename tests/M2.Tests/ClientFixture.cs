@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using M2Android;
 using M2Servers;
 using M2UnityHost;
 using UnityEngine;
@@ -116,6 +117,28 @@ public class ClientFixture : IDisposable
             Back();
             EngineHost.RunFrames(10);
         }
+    }
+
+    /// <summary>The town map's way to the lands (the world map's land isles), as job 10 goes.</summary>
+    public void ToLands()
+    {
+        ToTown();
+        Tap("PageTown/TownMapListener");
+        WaitForPage(UIPageKind.Page_TownMap_Main);
+        RunUntil(() => !CutSceneMgr.Instance.IsShowCutScene, "the town map's camera at rest");
+        Tap("PageTownMap/LandListener");
+        WaitForPage(UIPageKind.Page_WorldMap_Main);
+    }
+
+    /// <summary>Signed out, the servers' account the given one, signed in to the world map.</summary>
+    public void ToTheAccount(Account account)
+    {
+        RalleTixSDK.getInstance().SignOut();
+        RunUntil(() => M2.UI.GetCurrentPageKind() == UIPageKind.Main_Title && M2.UI.GetCurrentPage<UITitle>().LoginFSM.GetCurrentState() == (int)LoginState.READY, "the title");
+        Servers.Account = account;
+        Tap("UITitle/BackgroundListener");
+        RunUntil(() => User.Instance.HasServerData && Player.Instance.PcDbId == account.PcId && M2.UI.GetCurrentPageKind() == UIPageKind.Page_WorldMap_Main, "the world map after login", 30 * 60);
+        ToWorldMap();
     }
 
     /// <summary>The creation page's taps: the celestial faction, the looks, the class, the name, create and yes.</summary>

@@ -112,7 +112,7 @@ public class GuildJobTests
         Assert.Equal(exceptions, EngineHost.Exceptions.Count);
 
         mClient.ToWorldMap();
-        ToTheAccount(standard);
+        mClient.ToTheAccount(standard);
     }
 
     /// <summary>
@@ -137,17 +137,6 @@ public class GuildJobTests
             mClient.RunUntil(() => tutorials.IsClearTutorial(step), "tutorial step " + step + " finished");
         }
         mClient.RunUntil(() => !tutorials.IsPlayingTutorial() && M2.UI.GetAdditivePageCount() == 0 && M2.UI.GetCurrentPageKind() == UIPageKind.Page_WorldMap_Main, "the world map after the tutorial");
-    }
-
-    /// <summary>Signed out, the servers' account the given one again, signed in to the world map.</summary>
-    void ToTheAccount(Account account)
-    {
-        RalleTixSDK.getInstance().SignOut();
-        mClient.RunUntil(() => M2.UI.GetCurrentPageKind() == UIPageKind.Main_Title && M2.UI.GetCurrentPage<UITitle>().LoginFSM.GetCurrentState() == (int)LoginState.READY, "the title");
-        mClient.Servers.Account = account;
-        mClient.Tap("UITitle/BackgroundListener");
-        mClient.RunUntil(() => User.Instance.HasServerData && Player.Instance.PcDbId == account.PcId && M2.UI.GetCurrentPageKind() == UIPageKind.Page_WorldMap_Main, "the world map after login", 30 * 60);
-        mClient.ToWorldMap();
     }
 
     // Job 34 (guild skills): the guild page's skill tab shows the guild's skills (the Guild_Skill

@@ -160,7 +160,7 @@ public class SweepJobTests
         int exceptions = EngineHost.Exceptions.Count;
 
         // The lands: the land's event opens its party setting.
-        ToLands();
+        mClient.ToLands();
         mClient.TapWhenShown("SkyIsle_LandSkyIsle/SubListener #1");
         mClient.WaitForTop(UIPageKind.Page_PartySetting);
 
@@ -209,16 +209,5 @@ public class SweepJobTests
             account.StageHistoryList.RemoveAll(h => h.StageId == stageId);
         }
         LogInAgain();
-    }
-
-    /// <summary>The town map's way to the lands (the world map's land isles), as job 10 goes.</summary>
-    void ToLands()
-    {
-        mClient.ToTown();
-        mClient.Tap("PageTown/TownMapListener");
-        mClient.WaitForPage(UIPageKind.Page_TownMap_Main);
-        mClient.RunUntil(() => !CutSceneMgr.Instance.IsShowCutScene, "the town map's camera at rest");
-        mClient.Tap("PageTownMap/LandListener");
-        mClient.WaitForPage(UIPageKind.Page_WorldMap_Main);
     }
 }

@@ -21,17 +21,6 @@ public class TownTripJobTests
         mClient = client;
     }
 
-    /// <summary>The town map's way to the lands (job 10): the world map's land isles.</summary>
-    void ToLands()
-    {
-        mClient.ToTown();
-        mClient.Tap("PageTown/TownMapListener");
-        mClient.WaitForPage(UIPageKind.Page_TownMap_Main);
-        mClient.RunUntil(() => !CutSceneMgr.Instance.IsShowCutScene, "the town map's camera at rest");
-        mClient.Tap("PageTownMap/LandListener");
-        mClient.WaitForPage(UIPageKind.Page_WorldMap_Main);
-    }
-
     /// <summary>Back from the lands, what is on top closed: the town's map, then the world map.</summary>
     void FromLands()
     {
@@ -67,7 +56,7 @@ public class TownTripJobTests
     [Fact]
     public void LandHarvestGivesOneBatchOfItsProduct()
     {
-        ToLands();
+        mClient.ToLands();
         int exceptions = EngineHost.Exceptions.Count;
         var account = mClient.Servers.Account;
         var land = account.LandDataList.Single(l => l.LandIndex == 0);
@@ -112,7 +101,7 @@ public class TownTripJobTests
     [Fact]
     public void EmptiedLandIsDismantledForItsReward()
     {
-        ToLands();
+        mClient.ToLands();
         int exceptions = EngineHost.Exceptions.Count;
         var account = mClient.Servers.Account;
         var land = account.LandDataList.Single(l => l.LandIndex == 2);
@@ -142,7 +131,7 @@ public class TownTripJobTests
     [Fact]
     public void LandAsksForHelpAndIsGivenUp()
     {
-        ToLands();
+        mClient.ToLands();
         int exceptions = EngineHost.Exceptions.Count;
         var account = mClient.Servers.Account;
         var land = account.LandDataList.Single(l => l.LandIndex == 3);
