@@ -189,17 +189,25 @@ namespace M2Servers
             foreach (var pair in on)
             {
                 var item = account.EquipItemList.First(i => i.ItemId == pair.Key);
-                Wear(item, request.EquipOwner, request.Type);
-                item.EquipSlot = pair.Value;
+                Wear(account, item, request.EquipOwner, request.Type, pair.Value, results);
                 results.Add(new GCSyncEquipItemNotifyPacket { ItemData = item });
             }
             results.Add(answer);
             return results;
         }
 
-        /// <summary>An item worn by an owner (a character or, for the type NPC, a hero).</summary>
-        static void Wear(EquipItem item, long owner, EquipOwnerType type)
+        /// <summary>
+        /// An item worn by an owner (a character or, for the type NPC, a hero) in a slot; what the
+        /// owner wore there taken off, back in the bag (its sync notice added to the results).
+        /// </summary>
+        static void Wear(Account account, EquipItem item, long owner, EquipOwnerType type, byte slot, List<PacketBase> results)
         {
+            foreach (var worn in account.EquipItemList.Where(i => i != item && i.EquipOwner == owner && i.OwnerType == (byte)type && i.EquipSlot == slot).ToList())
+            {
+                Unequip(worn);
+                results.Add(new GCSyncEquipItemNotifyPacket { ItemData = worn });
+            }
+            item.EquipSlot = slot;
             item.EquipOwner = owner;
             item.OwnerType = (byte)type;
             item.InvenType = (byte)(type == EquipOwnerType.NPC ? ItemInventoryType.NPC_EQUIPED : ItemInventoryType.PC_EQUIPED);

@@ -273,7 +273,8 @@ namespace M2Servers
             }
             else if (packet is CGEquipItemReqPacket)
             {
-                // The item worn by the owner that the request names, in the slot it names.
+                // The item worn by the owner that the request names, in the slot it names; what the
+                // owner wore there back in the bag (Wear).
                 var request = (CGEquipItemReqPacket)packet;
                 var item = account.EquipItemList.FirstOrDefault(i => i.ItemId == request.ItemId);
                 var answer = Packets.Answer(typeof(GCEquipItemAnsPacket), account, request);
@@ -281,7 +282,7 @@ namespace M2Servers
                     Packets.Set(answer, "ErrorCode", ContentsErrorCode.NOT_ENOUGH_ITEM);
                 else
                 {
-                    Wear(item, request.EquipOwner, request.Type);
+                    Wear(account, item, request.EquipOwner, request.Type, request.EquipSlot, results);
                     results.Add(new GCSyncEquipItemNotifyPacket { ItemData = item });
                 }
                 results.Add(answer);
