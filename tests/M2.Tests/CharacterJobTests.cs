@@ -44,11 +44,12 @@ public class CharacterJobTests
     }
 
     // From the town to the level-up tab of the item develop page, for the inventory's first
-    // equipment item of grade 1, and a level-up fed with another of the bag; the result page on top.
-    long LevelUpAnItem(out M2Client.EquipItem before, out long feed)
+    // equipment item of grade 1 (or the one picked), and a level-up fed with another of grade 1 of
+    // the bag; the result page on top.
+    long LevelUpAnItem(out M2Client.EquipItem before, out long feed, System.Func<M2Client.EquipItem, bool> pick = null)
     {
         OpenBag();
-        mClient.Tap(BagSlotOf(item => (int)item.Grade == 1));
+        mClient.Tap(BagSlotOf(pick ?? (item => (int)item.Grade == 1)));
         mClient.Tap("EquipInfo/DevelopListener");
         OnTop(UIPageKind.Page_Item_Develop);
         PageItemDevelop develop = M2.UI.GetCurrentAdditivePage<PageItemDevelop>();
@@ -221,12 +222,26 @@ public class CharacterJobTests
         Assert.Equal(mClient.Servers.Account.PcId, kept.EquipOwner);
         Assert.Equal((byte)ItemInventoryType.PC_EQUIPED, kept.InvenType);
 
+        // A second sword, stronger (the grade 3 one of MAGIC rarity, its sub stats' power), equipped
+        // the same way: worn in the first's slot, the first back in the bag, in the account too.
+        mClient.ToWorldMap();
+        ToTown();
+        long second = LevelUpAnItem(out _, out _, i => (long)i.EquipItemDbId == 9301);
+        mClient.Tap("CutSceneItemDevelopResult/Info/EquipListener");
+        OnTop(UIPageKind.Page_Item_Develop);
+        Assert.Equal(mClient.Servers.Account.PcId, (long)Player.Instance.GetEquipDataByEquipItemDbId(second).EquipOwner);
+        Assert.Equal(ItemInventoryType.BAG, Player.Instance.GetEquipDataByEquipItemDbId(item).InvenType);
+        Assert.Equal((byte)ItemInventoryType.INVENTORY, kept.InvenType);
+        Assert.Equal(0L, kept.EquipOwner);
+        kept = mClient.Servers.Account.EquipItemList.Single(i => i.ItemId == second);
+        Assert.Equal((byte)ItemInventoryType.PC_EQUIPED, kept.InvenType);
+
         // The info page again: the item worn isn't in its preset, so it takes off all the
         // character wears (CGUnequipItemAllReq), the item back in the bag, in the account too.
         mClient.ToWorldMap();
         ToTown();
         OpenCharacterInfo();
-        mClient.RunUntil(() => Player.Instance.GetEquipDataByEquipItemDbId(item).InvenType == ItemInventoryType.BAG, "the item taken off");
+        mClient.RunUntil(() => Player.Instance.GetEquipDataByEquipItemDbId(second).InvenType == ItemInventoryType.BAG, "the item taken off");
         mClient.RunUntil(() => kept.InvenType == (byte)ItemInventoryType.INVENTORY, "the item taken off in the account");
         Assert.Equal(0L, kept.EquipOwner);
         Assert.DoesNotContain(mClient.Servers.Account.EquipItemList, i => i.EquipOwner != 0);
