@@ -245,6 +245,8 @@ namespace M2Servers
             // Two more swords (to feed to another, to sell).
             for (int i = 4; i <= 5; i++)
                 EquipItemList.Add(new EquipItem { ItemId = 4000 + i, ItemTableId = 1, Grade = 1, Level = 1, ItemSubStatInfoList = new List<ItemSubStatInfo>() });
+            // A stronger sword (ITEM_SWORD_700 with a sub stat, its power), to wear over another.
+            EquipItemList.Add(new EquipItem { ItemId = 4006, ItemTableId = 700, Grade = 1, Level = 1, ItemSubStatInfoList = new List<ItemSubStatInfo> { new ItemSubStatInfo(9301, 0, 0) } });
             // What the item development page's other tabs take (GameServer.Items.cs): grade 3
             // swords (ITEM_SWORD_9300, of break limit grade): one of MAGIC rarity with two of its
             // sub stat group's stats and a set, to power up, lock, change; one to feed to its break

@@ -222,11 +222,11 @@ public class CharacterJobTests
         Assert.Equal(mClient.Servers.Account.PcId, kept.EquipOwner);
         Assert.Equal((byte)ItemInventoryType.PC_EQUIPED, kept.InvenType);
 
-        // A second sword, stronger (the grade 3 one of MAGIC rarity, its sub stats' power), equipped
+        // A second sword, stronger (ITEM_SWORD_700 with a sub stat, its power), equipped
         // the same way: worn in the first's slot, the first back in the bag, in the account too.
         mClient.ToWorldMap();
         ToTown();
-        long second = LevelUpAnItem(out _, out _, i => (long)i.EquipItemDbId == 9301);
+        long second = LevelUpAnItem(out _, out _, i => (long)i.EquipItemDbId == 4006);
         mClient.Tap("CutSceneItemDevelopResult/Info/EquipListener");
         OnTop(UIPageKind.Page_Item_Develop);
         Assert.Equal(mClient.Servers.Account.PcId, (long)Player.Instance.GetEquipDataByEquipItemDbId(second).EquipOwner);
