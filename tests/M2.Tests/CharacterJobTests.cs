@@ -235,6 +235,7 @@ public class CharacterJobTests
         Assert.Equal(0L, kept.EquipOwner);
         kept = mClient.Servers.Account.EquipItemList.Single(i => i.ItemId == second);
         Assert.Equal((byte)ItemInventoryType.PC_EQUIPED, kept.InvenType);
+        Assert.Equal((byte)ClassEquipSlot.MAIN, kept.EquipSlot);
 
         // The info page again: the item worn isn't in its preset, so it takes off all the
         // character wears (CGUnequipItemAllReq), the item back in the bag, in the account too.
