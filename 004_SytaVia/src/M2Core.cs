@@ -1488,7 +1488,7 @@ namespace SytaVia
         VICECAPTAIN = 21,
         Normal = NORMAL,
         Master = MASTER,
-        Vice = 22,
+        Vice = NORMAL,
         DEPUTY_MASTER = 23,
         SUBMASTER = 24,
         POSITION_NONE = NONE,

@@ -106,9 +106,9 @@ public class PageTownPlayerController : PageTownController
 			IndicatorMgr.Instance.HasWantJoin = false;
 			break;
 		case GuildPosition.Master:
-		case GuildPosition.Vice:
+		case GuildPosition.VICEMASTER:
 		{
-			// Only master and vice ask the server for new guild marks; the answer comes back
+			// Only master and vice master ask the server for new guild marks; the answer comes back
 			// through HandlePacket as packet id 1703.
 			CGGuildNewMarkReqPacket packet = new CGGuildNewMarkReqPacket();
 			GGameServer.Instance.Send(packet, new Action<RecvedPacketMessage>(HandlePacket));
@@ -211,7 +211,7 @@ public class PageTownPlayerController : PageTownController
 		case GuildPosition.NONE:
 		case GuildPosition.Normal:
 		case GuildPosition.Master:
-		case GuildPosition.Vice:
+		case GuildPosition.VICEMASTER:
 		{
 			CGMyGuildGetInfoReqPacket packet = new CGMyGuildGetInfoReqPacket();
 			GGameServer.Instance.Send(packet, new Action<RecvedPacketMessage>(HandlePacket));

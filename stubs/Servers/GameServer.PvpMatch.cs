@@ -33,15 +33,15 @@ namespace M2Servers
         int mAsyncPvpStageId;
 
         /// <summary>
-        /// The two sides of an async match: the account's character and the heroes of the party
-        /// (New, the first team), the target player's representative class (Old), each as the
-        /// server keeps it (the target's gender and look from its user data).
+        /// The two sides of an async match: the account's character (as the rankings show it) and
+        /// the heroes of the party (New, the first team), the target player's representative class
+        /// (Old), each as the server keeps it (the target's gender and look from its user data).
         /// </summary>
         static List<AsyncBattlePlayerInfo> AsyncBattlePlayers(Account account, IEnumerable<long> npcIds, SimplePcData target)
         {
             var mine = new List<SimpleBattleObjInfo> { BattleObj(StageObjectKind.Pc_Class, account.PcClass.Id, account.PcClass.ClassId, account.PcClass.Level, account.PcClass.Grade, account.PcClass.SkillDataList) };
             mine.AddRange(account.NpcClassDataList.Where(n => npcIds.Contains(n.Id)).Select(n => BattleObj(StageObjectKind.NPC, n.Id, n.ClassId, n.Level, n.Grade, n.SkillDataList)));
-            var pc = account.SimplePc();
+            var pc = RankedPc(account, account.PcId);
             pc.Gender = account.UserData.PcData.Gender;
             var other = account.OtherUserDataMap[target.Id];
             target.Gender = other.PcData.Gender;
@@ -118,16 +118,17 @@ namespace M2Servers
         }
 
         /// <summary>
-        /// The stat check of a battle's start: each of the account's characters that the client
-        /// reports (a class of its character, a hero) against the stats that the stand-in computes
-        /// for it (StatDifference); the others (monsters) the stand-in doesn't keep.
+        /// The stat check of a battle's start: each of the account's own characters that the client
+        /// reports (by their Id: a class of its character, a hero) against the stats that the
+        /// stand-in computes for it (StatDifference); the others (monsters, another player's
+        /// character) the stand-in doesn't check.
         /// </summary>
         GCVerifyBattleCheckStatAnsPacket VerifyStats(Account account, CGVerifyBattleCheckStatReqPacket request)
         {
             var answer = new GCVerifyBattleCheckStatAnsPacket { StateSnapshotMap = new Dictionary<StageObjectKey, StateSnapshot>() };
             foreach (var pair in request.StateSnapshotMap ?? new Dictionary<StageObjectKey, StateSnapshot>())
             {
-                var pc = pair.Key.Kind == StageObjectKind.PC ? account.UserData.BasicInfo.PcClassData.FirstOrDefault(c => c.ClassId == pair.Key.TableId) : null;
+                var pc = pair.Key.Kind == StageObjectKind.PC && pair.Key.Id == account.PcId ? account.UserData.BasicInfo.PcClassData.FirstOrDefault(c => c.ClassId == pair.Key.TableId) : null;
                 var npc = pair.Key.Kind == StageObjectKind.NPC ? account.NpcClassDataList.FirstOrDefault(n => n.Id == pair.Key.Id) : null;
                 StateSnapshot difference = null;
                 if (pc != null)

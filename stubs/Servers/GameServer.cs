@@ -705,7 +705,7 @@ namespace M2Servers
 
         /// <summary>
         /// The rankings: every user ranking the characters that the server knows by their combat
-        /// power (RankedPcs, its point), the world boss's only the account by its board's damage where
+        /// power (RankedPcs, its point), the town battle's by their points, the world boss's only the account by its board's damage where
         /// it dealt any, the rank rob's as RankRobList ranks them, every guild ranking the account's
         /// guild and the other guilds by their members' total combat power (the world boss's with the
         /// account's damage on the account's guild); a later page holds no more.
@@ -748,6 +748,15 @@ namespace M2Servers
             // The combat power ranking answers as its kind, the one whose point the client takes (RankUser).
             if (Packets.Get(request, "Type") as UserRankType? == UserRankType.COMBAT_POWER)
                 Packets.Set(answer, "Type", UserRankType.RANK_TOTAL_COMBAT_POWER);
+
+            // The town battle's ranks: the characters by their town battle points (the account's;
+            // the others have won none), each at its tier by them (Tier_TownBattle TIER_RESET_POINT).
+            if (Equals(Packets.Get(request, "Type"), UserRankType.TOWN_BATTLE_POINT))
+            {
+                users.ForEach(u => u.Point = u == user ? account.TownBattlePoint : 0);
+                users = users.OrderByDescending(u => u.Point).ToList();
+                users.ForEach(u => { u.Rank = users.IndexOf(u) + 1; u.Tier = (byte)DesignTables.Rows("Tier_TownBattle").Where(r => (int)r["TIER_RESET_POINT"] <= u.Point).Max(r => (int)r["TIER"]); });
+            }
 
             // The world boss's ranks: the damage on the account's board, ranked where it dealt any.
             long damage = account.Pve.WorldBossDamage;
