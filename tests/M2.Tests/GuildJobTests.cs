@@ -76,6 +76,16 @@ public class GuildJobTests
         mClient.WaitForTop(UIPageKind.Page_Guild);
         mClient.RunUntil(() => Label("PageGuild/GuildInfo/GuildMasterName") == "StandinRival", "the guild's info for a member");
         Assert.Null(ClientHost.Find("PageGuild/GuildInfo/NoticeEditListener"));
+        // The member's tabs (no search nor create): its guild's skills and help requests as the master's.
+        Assert.Null(ClientHost.Find("PageGuild/Create/EventListener"));
+        mClient.Tap("PageGuild/Skill/EventListener");
+        mClient.TapWhenShown("GuildSkill/GuildSkillTree/Type1Icons0");
+        mClient.WaitForTop(UIPageKind.Page_Skill_DetailInfo);
+        mClient.Back();
+        mClient.WaitForTop(UIPageKind.Page_Guild);
+        mClient.Tap("PageGuild/Community/EventListener");
+        mClient.RunUntil(() => ClientHost.Find("PageGuild/GuildSubTab/GuildHelp") != null, "the help requests");
+        mClient.Tap("PageGuild/Info/EventListener");
         mClient.Tap("PageGuild/GuildInfo/GuildLogListener");
         mClient.WaitForTop(UIPageKind.Page_Guild_Log);
         mClient.Tap("PageGuildLog/LeaveGuildListener");
@@ -295,6 +305,15 @@ public class GuildJobTests
         Assert.Equal(guilds.Select(g => g.TotalCombatPower).OrderByDescending(p => p), guilds.Select(g => g.TotalCombatPower));
         var guild = guilds.Single(g => g.GuildId == account.Guild.GuildId);
         Assert.Equal(users.Where(u => account.MemberList.Any(m => m.Id == u.PcData.Id)).Sum(u => (long)(int)u.PcData.CombatPower), guild.TotalCombatPower);
+
+        // The town battle tab: the characters by their town battle points (the account's; the
+        // others have won none), each at a Tier_TownBattle tier.
+        mClient.Tap("RankTabTypeRecyclingContent/Tab" + rank.RankTabTypeList.IndexOf(RankTabType.TOWN_BATTLE) + "/BundleData/EventListener");
+        mClient.RunUntil(() => rank.RankTabType == RankTabType.TOWN_BATTLE && rank.RankList.Count == 1 + account.OtherPcList.Count && rank.RankList.All(r => r is M2Client.RankUser), "the town battle ranking");
+        var towns = rank.RankList.Cast<M2Client.RankUser>().ToList();
+        Assert.All(towns, u => Assert.Equal(u.PcData.Id == account.PcId ? account.TownBattlePoint : 0, (int)u.Point));
+        Assert.All(towns, u => Assert.True(M2TableDB.Tier_TownBattle.GetDataByTIER(u.Tier).ID > 0));
+        Assert.Equal(towns.Select(u => u.Point).OrderByDescending(p => p), towns.Select(u => u.Point));
         Assert.Equal(exceptions, EngineHost.Exceptions.Count);
 
         mClient.ToWorldMap();
