@@ -147,7 +147,7 @@ public class PvpMatchJobTests
         mClient.Tap("PAGE_SYSTEM/QuickPVP/QuickPVPListener");
         mClient.WaitForTop(UIPageKind.Page_QuickPVPSelect);
         var select = M2.UI.GetCurrentAdditivePage<PageQuickPVPSelect>();
-        Assert.Equal(new[] { "STAGE_ARENA", "STAGE_REVENGE" }, select.MatchingDataList.Select(d => (string)d.STAGE_TYPE));
+        Assert.Equal(new[] { "STAGE_ARENA", "STAGE_REVENGE", "STAGE_BATTLEFIELD" }, select.MatchingDataList.Select(d => (string)d.STAGE_TYPE));
         mClient.TapWhenShown("PageQuickPVPSelect/RecyclingContent/Slot1/ShortcutListener");
         mClient.WaitForTop(UIPageKind.Page_Rank);
         var rank = M2.UI.GetCurrentAdditivePage<PageRank>();
