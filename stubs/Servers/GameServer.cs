@@ -706,9 +706,10 @@ namespace M2Servers
         /// <summary>
         /// The rankings: every user ranking the characters that the server knows by their combat
         /// power (RankedPcs, its point), the town battle's by their points, the world boss's only
-        /// the account by its board's damage where it dealt any, the rank rob's as RankRobList ranks them, every guild ranking the account's
-        /// guild and the other guilds by their members' total combat power (the world boss's with the
-        /// account's damage on the account's guild); a later page holds no more.
+        /// the account by its board's damage where it dealt any, the rank rob's as RankRobList ranks
+        /// them, every guild ranking the account's guild and the other guilds by their members' total
+        /// combat power (the world boss's with the account's damage on the account's guild); a later
+        /// page holds no more.
         /// </summary>
         PacketBase Ranking(Account account, PacketBase request)
         {
