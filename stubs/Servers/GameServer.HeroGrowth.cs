@@ -30,7 +30,7 @@ namespace M2Servers
         /// its class's BREAK_LIMIT_GROUP or a universal one): each gives its base grade's NPC_Grade_Base
         /// BREAK_LIMIT_EXP, a level passed at each BREAK_LIMIT of the level reached, up to its
         /// grade's NPC_Grade_Current MAX_BREAK_LIMIT_COUNT; BREAK_LIMIT_COST a feed in the gold of
-        /// category ASSET_GOLD. The feeds leave the account; nothing changes on an error.
+        /// category ASSET_GOLD. The feeds leave the account (and its deck); nothing changes on an error.
         /// </summary>
         List<PacketBase> BreakLimitNpc(Account account, CGBreakLimitNpcReqPacket request)
         {
@@ -62,16 +62,10 @@ namespace M2Servers
                     target.BreakLimitExp -= (int)gradeBase["BREAK_LIMIT" + (target.BreakLimitLevel + 1)];
                     target.BreakLimitLevel++;
                 }
-                account.NpcClassDataList.RemoveAll(feeds.Contains);
-                account.NpcStorageDataItemList.RemoveAll(stored.Contains);
                 answer.ErrorCode = ContentsErrorCode.SUCCESS;
                 answer.NpcClassData = target;
-                // An empty list comes as none, which the delete handlers don't take.
                 var results = new List<PacketBase> { AssetNotice(account, AssetUpdateReason.Npc_BreakLimit, gold) };
-                if (feeds.Count > 0)
-                    results.Add(new GCDeleteNpcAnsPacket { NpcIdList = feeds.Select(n => n.Id).ToList() });
-                if (stored.Count > 0)
-                    results.Add(new GCDeleteNpcStorageAnsPacket { DeleteNpcStorageIdList = stored.Select(n => n.Id).ToList() });
+                TakeNpcs(account, ids, storedIds, results);
                 results.Add(answer);
                 return results;
             }
@@ -120,7 +114,7 @@ namespace M2Servers
         /// storage: their grade's NPC_Grade_Current COMPOSE_COST_NUM of COMPOSE_COST and
         /// COMPOSE_RUBIT_COST of the fee (the first item of category NPC_COMPOSE_FEE) spent, the
         /// three gone. NOT_NPC_COMPOSE_FEED_COUNT, NOT_EQUAL_NPC_GRADE, NOT_ENOUGH_ITEM: nothing
-        /// changes.
+        /// changes. The three leave the deck too.
         /// </summary>
         List<PacketBase> ComposeNpc(Account account, CGNpcComposeReqPacket request)
         {
@@ -141,7 +135,7 @@ namespace M2Servers
                 answer.ErrorCode = ContentsErrorCode.NOT_ENOUGH_ITEM;
             else
             {
-                account.NpcClassDataList.RemoveAll(feeds.Contains);
+                RemoveNpcs(account, feeds);
                 answer.ErrorCode = ContentsErrorCode.SUCCESS;
                 return new List<PacketBase>
                 {

@@ -1,6 +1,6 @@
 // Stand-in for the game's game server: the hand-written answers of the heroes' sale and retirement,
-// which take the heroes the request names out of the account (and its deck) and give their grade's
-// NPC_Grade_Current price or retire items.
+// which take the heroes the request names (of the bag and the storage) out of the account (and its
+// deck) and give their grade's NPC_Grade_Current price or retire items.
 using System.Collections.Generic;
 using System.Linq;
 using M2Share.Packet.CGPacket;
@@ -21,32 +21,37 @@ namespace M2Servers
         }
 
         /// <summary>
-        /// The account's heroes that the request names sold: gone, for the SELL_PRICE of their
-        /// grades in gold (the client keeps RUBIT; the pages show the price as their first item of
-        /// category Gold, COIN_NPC or GOODS); INVALID_NPC_ID (nothing sold) when it names none of them.
+        /// The account's heroes that the request names sold, of the bag and of the storage: gone,
+        /// for the SELL_PRICE of their grades in gold (the client keeps RUBIT; the pages show the
+        /// price as their first item of category Gold, COIN_NPC or GOODS); INVALID_NPC_ID (nothing
+        /// sold) when it names none of them.
         /// </summary>
         List<PacketBase> SellNpcs(Account account, CGSellNpcReqPacket request)
         {
-            var sold = TakeNpcs(account, request.NpcIdListInInven);
-            if (sold.Count == 0)
+            var results = new List<PacketBase>();
+            var grades = TakeNpcs(account, request.NpcIdListInInven, request.NpcIdListInStorage, results);
+            if (grades.Count == 0)
                 return new List<PacketBase> { new GCSellNpcAnsPacket { ErrorCode = ContentsErrorCode.INVALID_NPC_ID } };
-            int price = sold.Sum(n => DesignTables.Int("NPC_Grade_Current", "GRADE", (int)n.Grade, "SELL_PRICE"));
+            int price = grades.Sum(g => DesignTables.Int("NPC_Grade_Current", "GRADE", g, "SELL_PRICE"));
             int gold = Gold(), have;
             account.PlayerAssetMap.TryGetValue(gold, out have);
             account.PlayerAssetMap[gold] = have + price;
-            return new List<PacketBase> { AssetNotice(account, AssetUpdateReason.Npc_Sell, gold), new GCDeleteNpcAnsPacket { NpcIdList = sold.Select(n => n.Id).ToList() }, new GCSellNpcAnsPacket { ErrorCode = ContentsErrorCode.SUCCESS, SellPrice = price } };
+            results.Insert(0, AssetNotice(account, AssetUpdateReason.Npc_Sell, gold));
+            results.Add(new GCSellNpcAnsPacket { ErrorCode = ContentsErrorCode.SUCCESS, SellPrice = price });
+            return results;
         }
 
         /// <summary>
-        /// The account's heroes that the request names retired: gone, for the RETIRE_ITEM_01 and
-        /// RETIRE_ITEM_02 of their grades (RETIRE_ITEM_NUM_01, _02 each); INVALID_NPC_ID (nothing
-        /// retired) when it names none of them.
+        /// The account's heroes that the request names retired, of the bag and of the storage:
+        /// gone, for the RETIRE_ITEM_01 and RETIRE_ITEM_02 of their grades (RETIRE_ITEM_NUM_01,
+        /// _02 each); INVALID_NPC_ID (nothing retired) when it names none of them.
         /// </summary>
         List<PacketBase> RetireNpcs(Account account, CGRetireNpcReqPacket request)
         {
-            var retired = TakeNpcs(account, request.NpcIdListInInven);
-            var answer = new GCRetireNpcAnsPacket { ErrorCode = retired.Count == 0 ? ContentsErrorCode.INVALID_NPC_ID : ContentsErrorCode.SUCCESS };
-            foreach (var row in retired.Select(n => DesignTables.Row("NPC_Grade_Current", "GRADE", (int)n.Grade)).Where(r => r != null))
+            var results = new List<PacketBase>();
+            var grades = TakeNpcs(account, request.NpcIdListInInven, request.NpcIdListInStorage, results);
+            var answer = new GCRetireNpcAnsPacket { ErrorCode = grades.Count == 0 ? ContentsErrorCode.INVALID_NPC_ID : ContentsErrorCode.SUCCESS };
+            foreach (var row in grades.Select(g => DesignTables.Row("NPC_Grade_Current", "GRADE", g)).Where(r => r != null))
                 for (int i = 1; i <= 2; i++)
                 {
                     int count = (int)row["RETIRE_ITEM_NUM_0" + i], have;
@@ -56,18 +61,37 @@ namespace M2Servers
                     answer.RetireItemMap.TryGetValue(item, out have);
                     answer.RetireItemMap[item] = have + count;
                 }
-            if (retired.Count == 0)
+            if (grades.Count == 0)
                 return new List<PacketBase> { answer };
-            return new List<PacketBase> { AssetNotice(account, AssetUpdateReason.Npc_Retire, answer.RetireItemMap.Keys.ToArray()), new GCDeleteNpcAnsPacket { NpcIdList = retired.Select(n => n.Id).ToList() }, answer };
+            results.Insert(0, AssetNotice(account, AssetUpdateReason.Npc_Retire, answer.RetireItemMap.Keys.ToArray()));
+            results.Add(answer);
+            return results;
         }
 
-        /// <summary>The account's heroes of the ids, taken out of it and of its deck.</summary>
-        static List<NpcClassData> TakeNpcs(Account account, HashSet<long> ids)
+        /// <summary>
+        /// The account's heroes of the ids (of the bag) and of the stored ids (of the storage),
+        /// taken out of it and of its deck; their delete notices added to the results (each only
+        /// for a list that isn't empty: an empty list comes as none, which the delete handlers
+        /// don't take). Their grades (a stored hero's its class's GRADE).
+        /// </summary>
+        static List<int> TakeNpcs(Account account, HashSet<long> ids, HashSet<long> storedIds, List<PacketBase> results)
         {
             var taken = account.NpcClassDataList.Where(n => ids != null && ids.Contains(n.Id)).ToList();
-            account.NpcClassDataList.RemoveAll(taken.Contains);
-            account.DeckId.NpcIdList.RemoveAll(id => taken.Any(n => n.Id == id));
-            return taken;
+            var stored = account.NpcStorageDataItemList.Where(n => storedIds != null && storedIds.Contains(n.Id)).ToList();
+            RemoveNpcs(account, taken);
+            account.NpcStorageDataItemList.RemoveAll(stored.Contains);
+            if (taken.Count > 0)
+                results.Add(new GCDeleteNpcAnsPacket { NpcIdList = taken.Select(n => n.Id).ToList() });
+            if (stored.Count > 0)
+                results.Add(new GCDeleteNpcStorageAnsPacket { DeleteNpcStorageIdList = stored.Select(n => n.Id).ToList() });
+            return taken.Select(n => (int)n.Grade).Concat(stored.Select(n => DesignTables.Int("NPC_Class", "ID", n.ClassId, "GRADE"))).ToList();
+        }
+
+        /// <summary>The account's heroes that leave it (sold, retired, fed), out of it and of its deck.</summary>
+        static void RemoveNpcs(Account account, List<NpcClassData> npcs)
+        {
+            account.NpcClassDataList.RemoveAll(npcs.Contains);
+            account.DeckId.NpcIdList.RemoveAll(id => npcs.Any(n => n.Id == id));
         }
     }
 }

@@ -57,14 +57,14 @@ namespace M2Servers
         /// <summary>
         /// The deck (the defence deck too): three character slots and the heroes, kept in the
         /// account's DeckId (main, sub 0, sub 1) and answered as kept. Only the account's own
-        /// characters and heroes are taken.
+        /// classes (any it holds) and heroes are taken.
         /// </summary>
         GCUpdateDeckAnsPacket UpdateDeck(Account account, CGUpdateDeckReqPacket request)
         {
             var npcs = request.NpcIdList ?? new List<long>();
             var pcs = new[] { request.PcDbId0, request.PcDbId1, request.PcDbId2 };
             var answer = new GCUpdateDeckAnsPacket();
-            if (pcs.Any(id => id != 0 && id != account.PcClass.Id) || npcs.Any(id => account.NpcClassDataList.All(n => n.Id != id)))
+            if (pcs.Any(id => id != 0 && account.UserData.BasicInfo.PcClassData.All(c => c.Id != id)) || npcs.Any(id => account.NpcClassDataList.All(n => n.Id != id)))
             {
                 answer.ErrorCode = ContentsErrorCode.INVALID_NPC_ID;
                 return answer;

@@ -209,10 +209,10 @@ namespace M2Servers
                     Packets.Set(answer, "ErrorCode", ContentsErrorCode.INVALID_NPC_ID);
                 else
                 {
-                    // The fed heroes leave the account and their exp goes to the target (see FeedNpc).
+                    // The fed heroes leave the account (and its deck) and their exp goes to the target (see FeedNpc).
                     foreach (var feed in feeds)
                         FeedNpc(target, feed);
-                    account.NpcClassDataList.RemoveAll(feeds.Contains);
+                    RemoveNpcs(account, feeds);
                     results.Add(new GCNpcLevelUpAnsPacket { NpcId = target.Id, Level = target.Level, Exp = target.Exp });
                     results.Add(new GCDeleteNpcAnsPacket { NpcIdList = feeds.Select(n => n.Id).ToList() });
                 }
