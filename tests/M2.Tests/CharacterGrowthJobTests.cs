@@ -303,6 +303,48 @@ public class CharacterGrowthJobTests
     }
 
     [Fact]
+    public void Job25_HeroOfTheDeckFedLeavesTheDeck()
+    {
+        mClient.ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+        var account = mClient.Servers.Account;
+
+        // A hero of the roster, its growth page, a hero of the deck (3003) fed to it.
+        PageClassDevelop develop = OpenGrowthPage();
+        M2Client.NpcClassData hero = Player.Instance.GetNpcClassData((long)develop.DevelopInfo.TargetSlot.Key), fed = Player.Instance.GetNpcClassData(3003);
+        int level = hero.Level, exp = hero.Exp;
+        SytaVia.NpcClassData kept = account.NpcClassDataList.Single(n => n.Id == hero.DbId), gone = account.NpcClassDataList.Single(n => n.Id == 3003);
+        int at = account.NpcClassDataList.IndexOf(gone), inDeck = account.DeckId.NpcIdList.IndexOf(3003);
+        Assert.True(inDeck >= 0);
+        TapListed(develop, 3003);
+        mClient.Tap("TwoBtnGoodsPoint/EventListener");
+        ConfirmCheckCondition();
+        mClient.RunUntil(() => !Player.Instance.NpcDic.ContainsKey(3003), "the fed hero's removal");
+
+        // Out of the account and its deck (the next login's deck).
+        lock (account)
+        {
+            Assert.DoesNotContain(account.NpcClassDataList, n => n.Id == 3003);
+            Assert.DoesNotContain(3003L, account.DeckId.NpcIdList);
+            // The heroes and the deck as they were, for the other tests.
+            account.NpcClassDataList.Insert(at, gone);
+            account.DeckId.NpcIdList.Insert(inDeck, 3003);
+            kept.Level = (short)level;
+            kept.Exp = exp;
+        }
+        Player.Instance.NpcDic.Add(3003, fed);
+        hero.Level = level;
+        hero.Exp = exp;
+        // Its exp may give a level, shown by the class-up cut scene.
+        EngineHost.RunFrames(30);
+        if (M2.UI.GetCurrentAdditivePageKind() == UIPageKind.CutScene_ClassUp)
+            mClient.Tap("CutSceneClassUp/ConfiremListener");
+        NoNewExceptions(exceptions);
+
+        mClient.ToWorldMap();
+    }
+
+    [Fact]
     public void Job25_HeroSkillRaisedThenByTheAllLevelsItem()
     {
         mClient.ToTown();
@@ -489,6 +531,29 @@ public class CharacterGrowthJobTests
             mClient.Servers.Account.PlayerAssetMap[7270] = stones;
         }
         Player.Instance.SetAsset(7270, stones);
+
+        // The stored hero sold from its info page (the roster's storage tab): out of the storage,
+        // for its grade's SELL_PRICE 100 in gold.
+        int gold = mClient.Servers.Account.PlayerAssetMap[800];
+        mClient.ToWorldMap();
+        mClient.ToTown();
+        mClient.Tap("CharacterListener");
+        OnTop(UIPageKind.Page_CharacterSelect);
+        mClient.Tap("NpcStorageTab/EventListener");
+        int slot = M2.UI.GetCurrentAdditivePage<PageCharacterSelect>().CurrentCharacterLongList.IndexOf(8030);
+        mClient.Tap("CharacterContent/Slot" + slot + "/Bundles0/SlotRoot/SLOT(Clone)");
+        OnTop(UIPageKind.Page_CharacterInfo);
+        mClient.Tap("CharacterContentsInfo/InfoTab/EventListener");
+        mClient.Tap("CharacterStatInfo/SellListener");
+        ConfirmCheckCondition();
+        OnTop(UIPageKind.Page_RewardList);
+        mClient.Tap("PageRewardList/ConfirmListener");
+        mClient.RunUntil(() => Player.Instance.GetNpcStorageData(8030) == null, "the stored hero's sale");
+        lock (mClient.Servers.Account)
+        {
+            Assert.DoesNotContain(mClient.Servers.Account.NpcStorageDataItemList, n => n.Id == 8030);
+            Assert.Equal(gold + 100, mClient.Servers.Account.PlayerAssetMap[800]);
+        }
         NoNewExceptions(exceptions);
 
         mClient.ToWorldMap();

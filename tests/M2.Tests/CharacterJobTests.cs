@@ -148,12 +148,16 @@ public class CharacterJobTests
         Assert.Equal(0, Player.Instance.GetAsset(7900));
 
         var account = mClient.Servers.Account;
+        // The client's auto deck puts the new class in the deck's free character slot: kept.
+        long acquired = Player.Instance.GetPcClassDataByClassId(7900).DbId;
+        mClient.RunUntil(() => account.DeckId.PcDbIdSub0 == acquired, "the deck with the new class");
         lock (account)
         {
             Assert.Contains(account.UserData.BasicInfo.PcClassData, c => c.ClassId == 7900);
             Assert.Equal(0, account.PlayerAssetMap[7900]);
-            // Restored for the other tests: the class gone, the book and the rubits back.
+            // Restored for the other tests: the class gone (out of the deck too), the book and the rubits back.
             account.UserData.BasicInfo.PcClassData.RemoveAll(c => c.ClassId == 7900);
+            account.DeckId.PcDbIdSub0 = 0;
             account.PlayerAssetMap[7900] = 1;
             account.PlayerAssetMap[800] += 100;
         }
