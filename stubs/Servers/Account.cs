@@ -149,6 +149,8 @@ namespace M2Servers
         // The event on one of the lands (LandId the land's, Type its Land_Event_Type row, Sequence
         // the id its stage's entry names), sent at login; none while null.
         public LandEventStageCln LandEvent;
+        /// <summary>The land events that the world's other characters share with their friends (each with its owner).</summary>
+        public List<LandEventStageCln> SharedLandEvents = new List<LandEventStageCln>();
         public GuildInfo Guild;
         public List<GuildMemberInfo> MemberList = new List<GuildMemberInfo>();
         /// <summary>The other guilds of the server (each with its members), and those the character asked to join.</summary>
@@ -165,6 +167,8 @@ namespace M2Servers
         public long MyShareNpcDbId;
         /// <summary>The coupon codes the account may register, and whether each is used.</summary>
         public Dictionary<string, bool> Coupons = new Dictionary<string, bool> { { "STANDINCOUPON01", false } };
+        /// <summary>What each coupon gives (an Item row's NAME and its amount), sent as a reward mail.</summary>
+        public Dictionary<string, KeyValuePair<string, int>> CouponRewards = new Dictionary<string, KeyValuePair<string, int>> { { "STANDINCOUPON01", new KeyValuePair<string, int>("RUBIT_01", 1000) } };
         /// <summary>The guild chat's kept messages (GCGuildChatMessageAnsPacket).</summary>
         public List<PrevChatPacketMessage> GuildMessage = new List<PrevChatPacketMessage>();
         /// <summary>The achievements' objective counts by type (GCAchievementObjectiveCountAnsPacket).</summary>
@@ -419,6 +423,15 @@ namespace M2Servers
                     TownData = new TownData { TownLevel = 1 },
                     BasicInfo = new BasicInfo { TownName = pc.Name, CustomizeData = new BaseCustomizeData { HairTableId = 1, FaceTableId = 1 }, TownSetId = 1, PcClassData = new List<PcClassData> { new PcClassData { Id = pc.Id, ClassId = pc.RepresentClassId, Grade = pc.RepresentClassGrade, Level = pc.RepresentClassLevel, SkillDataList = new List<BaseSkillData>() } } },
                 });
+            // The friend's land event, shared with its friends: the monsters of the Land_Event_Type row
+            // MONSTER on a land of its own, at the highest Land_Event row's LEVEL of its level.
+            var eventType = DesignTables.Row("Land_Event_Type", "TYPE", LandEventStageType.MONSTER.ToString());
+            SharedLandEvents.Add(new LandEventStageCln
+            {
+                LandId = 7450, TableId = 350, Type = LandEventStageType.MONSTER, Sequence = 7502, CreateTime = DateTime.UtcNow, ExpiredTime = DateTime.UtcNow.AddMinutes((int)eventType["EVENT_TIME"]), ClearCount = (int)eventType["CLEAR_COUNT"],
+                LandEventLevel = (byte)DesignTables.Rows("Land_Event").Where(r => (string)r["TYPE"] == "MONSTER" && (int)r["LEVEL"] <= friend.RepresentClassLevel).Max(r => (int)r["LEVEL"]),
+                SimplePcData = new SimplePcData { Id = friend.Id, Name = friend.Name, Faction = Faction.CELESTIAL, RepresentClassId = friend.RepresentClassId, RepresentClassGrade = friend.RepresentClassGrade, RepresentClassLevel = friend.RepresentClassLevel, LastLoginTime = friend.LastLoginTime },
+            });
             // Another guild, of the rival (to find, look at and ask to join).
             var rivalGuild = new GuildInfo { GuildId = 5702, GuildName = "Rival Guild", Faction = Faction.CELESTIAL, MasterPcId = other.Id, MasterCharacterName = other.Name, GuildLevel = 1, CurrentMemberCount = 1, Emblem = FirstEmblem() };
             OtherGuildList.Add(rivalGuild);

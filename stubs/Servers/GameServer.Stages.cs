@@ -121,7 +121,7 @@ namespace M2Servers
             if (request.FinishReason == StageFinishReason.VICTORY)
             {
                 // A land event's stage gives its Land_Event row's rewards.
-                var stage = (mEnteredLandEventSequence != 0 ? LandEventRow(account.LandEvent) : null) ?? StageRow(mEnteredStageId);
+                var stage = LandEventRow(mEnteredLandEvent) ?? StageRow(mEnteredStageId);
                 notice.ClearLevel = VictoryClearLevel;
                 Clear(account, mEnteredStageId, notice.ClearLevel, 1);
                 ClearLandEvent(account);
@@ -136,7 +136,7 @@ namespace M2Servers
                 }
             }
             mEnteredStageId = 0;
-            mEnteredLandEventSequence = 0;
+            mEnteredLandEvent = null;
             results.Add(new GCFinishStageAnsPacket { ErrorCode = ContentsErrorCode.SUCCESS });
             results.Add(notice);
             return results;

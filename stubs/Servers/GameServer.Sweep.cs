@@ -1,6 +1,6 @@
 // Stand-in for the game's game server: the land event that the server pushes at login (a land's
 // monsters, the account's LandEvent, on a land whose next batch is growing), entered as its land's
-// stage, cleared by its victories (each one of its clears, the last one ends it) and loaded again
+// stage (so too a friend's shared event, GameServer.Trips.cs), cleared by its victories (each one of its clears, the last one ends it) and loaded again
 // by the result page.
 using System.Collections.Generic;
 using System.Linq;
@@ -11,8 +11,8 @@ namespace M2Servers
 {
     public partial class GameServer
     {
-        /// <summary>The land event whose stage was entered last (0: none), which a victory clears.</summary>
-        long mEnteredLandEventSequence;
+        /// <summary>The land event whose stage was entered last (null: none), which a victory clears.</summary>
+        LandEventStageCln mEnteredLandEvent;
 
         /// <summary>What the server sends with the login data after the lands: the account's land event, where it has one.</summary>
         IEnumerable<PacketBase> SweepLoginData(Account account)
@@ -33,17 +33,18 @@ namespace M2Servers
         }
 
         /// <summary>
-        /// A land event's stage entered (the request's sequence): the account's event, open (not
-        /// cleared, not expired), on its land's stage (the Land row's STAGE) and its Land_Event row
-        /// of its level and type: the answer names its type, so the stage loads the event's spawn;
-        /// the answer's error set where the request names no such event.
+        /// A land event's stage entered (the request's owner and sequence): the account's event or a
+        /// friend's shared one (LandEventOf), open (not cleared, not expired), on its land's stage
+        /// (the Land row's STAGE) and its Land_Event row of its level and type: the answer names its
+        /// type, so the stage loads the event's spawn; the answer's error set where the request names
+        /// no such event.
         /// </summary>
         void EnterLandEvent(Account account, CGEnterStageReqPacket request, GCEnterStageAnsPacket answer)
         {
-            var landEvent = account.LandEvent;
+            var landEvent = LandEventOf(account, request.LandOwnerId, request.LandEventSequence);
             var land = landEvent == null ? null : DesignTables.Rows("Land").FirstOrDefault(r => (int)r["ID"] == landEvent.TableId);
             var level = LandEventRow(landEvent);
-            if (landEvent == null || landEvent.Sequence != request.LandEventSequence || landEvent.Clear || landEvent.ExpiredTime < System.DateTime.UtcNow)
+            if (landEvent == null || landEvent.Clear || landEvent.ExpiredTime < System.DateTime.UtcNow)
                 answer.ErrorCode = ContentsErrorCode.NotFoundLandEvent;
             else if (land == null || level == null || (string)StageRow(request.StageId)["NAME"] != (string)land["STAGE"])
                 answer.ErrorCode = ContentsErrorCode.INVALID_STAGE_ID;
@@ -51,7 +52,7 @@ namespace M2Servers
             {
                 answer.IsLandEvent = true;
                 answer.LandEventStageType = landEvent.Type;
-                mEnteredLandEventSequence = landEvent.Sequence;
+                mEnteredLandEvent = landEvent;
             }
         }
 
@@ -67,8 +68,8 @@ namespace M2Servers
         /// </summary>
         void ClearLandEvent(Account account)
         {
-            var landEvent = account.LandEvent;
-            if (mEnteredLandEventSequence == 0 || landEvent == null || landEvent.Sequence != mEnteredLandEventSequence)
+            var landEvent = mEnteredLandEvent;
+            if (landEvent == null)
                 return;
             landEvent.ClearCount = System.Math.Max(0, landEvent.ClearCount - 1);
             landEvent.Clear = landEvent.ClearCount == 0;

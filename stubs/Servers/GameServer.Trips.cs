@@ -6,7 +6,8 @@
 // too: its reward by the client's Dispatch row, its heroes' exp, the team free again; a cancel),
 // and the lands (a land's product harvested, at once for magic stones too; an emptied land
 // dismantled for its reward; a land given up; a land's ask for its guild's help with its produce;
-// the account's land event loaded from the friends' help list). At login the server also sends
+// the friends' help list: the land events the account's friends share, and one of them or the
+// account's own loaded to be fought). At login the server also sends
 // the account's dispatch teams and lands (those that may ask for help today), as the client never
 // asks for them.
 using System;
@@ -80,6 +81,8 @@ namespace M2Servers
             }
             if (packet is CGAskHelpLandProduceReqPacket)
                 return new List<PacketBase> { AskHelpLandProduce(account, ((CGAskHelpLandProduceReqPacket)packet).LandIndex) };
+            if (packet is CGLoadLandEventShareReqPacket)
+                return new List<PacketBase> { new GCLoadLandEventShareAnsPacket { LandEventStageList = FriendsLandEvents(account).Where(e => !e.Clear).ToList() } };
             if (packet is CGLoadLandEventShareOneReqPacket)
                 return new List<PacketBase> { LandEventShareOne(account, (CGLoadLandEventShareOneReqPacket)packet) };
             if (packet is CGStartDispatchReqPacket)
@@ -146,24 +149,37 @@ namespace M2Servers
         }
 
         /// <summary>
-        /// A land event of the friends' help list loaded to be fought: the account's own (the
-        /// stand-in keeps no other player's event), with its owner, the character.
+        /// A land event of the friends' help list loaded to be fought: the account's own (its owner
+        /// the character) or one that a friend shares, with its owner.
         /// </summary>
         GCLoadLandEventShareOneAnsPacket LandEventShareOne(Account account, CGLoadLandEventShareOneReqPacket request)
         {
             var answer = new GCLoadLandEventShareOneAnsPacket { OwnerId = request.OwnerId, LandEventSequence = request.LandEventSequence };
-            var own = account.LandEvent;
-            if (request.OwnerId != account.PcId || own == null || own.Sequence != request.LandEventSequence)
+            var found = LandEventOf(account, request.OwnerId, request.LandEventSequence);
+            if (found == null)
             {
                 answer.ErrorCode = ContentsErrorCode.NotFoundLandEvent;
                 return answer;
             }
             answer.LandEventStage = new LandEventStageCln
             {
-                LandId = own.LandId, TableId = own.TableId, Type = own.Type, CreateTime = own.CreateTime, ExpiredTime = own.ExpiredTime,
-                Sequence = own.Sequence, Clear = own.Clear, ClearCount = own.ClearCount, LandEventLevel = own.LandEventLevel, SimplePcData = account.SimplePc(),
+                LandId = found.LandId, TableId = found.TableId, Type = found.Type, CreateTime = found.CreateTime, ExpiredTime = found.ExpiredTime,
+                Sequence = found.Sequence, Clear = found.Clear, ClearCount = found.ClearCount, LandEventLevel = found.LandEventLevel, SimplePcData = found.SimplePcData ?? account.SimplePc(),
             };
             return answer;
+        }
+
+        /// <summary>The land events that the account's friends share (the world's).</summary>
+        static IEnumerable<LandEventStageCln> FriendsLandEvents(Account account)
+        {
+            return account.SharedLandEvents.Where(e => account.FriendDataMap.ContainsKey(e.SimplePcData.Id));
+        }
+
+        /// <summary>A land event by its owner and sequence: the account's own, or a friend's shared one; null where none is.</summary>
+        static LandEventStageCln LandEventOf(Account account, long ownerId, long sequence)
+        {
+            var events = ownerId == account.PcId ? new[] { account.LandEvent } : FriendsLandEvents(account);
+            return events.FirstOrDefault(e => e != null && e.Sequence == sequence);
         }
 
         /// <summary>A land out of the account, with the event on it and its help asks.</summary>

@@ -442,7 +442,7 @@ namespace M2Servers
         /// <summary>
         /// The account changes that the requests ask for: the request's values kept under the same
         /// name, a created character, the account deleted, tutorials started and finished, a coupon
-        /// registered, mail read or deleted, a friend deleted, an asset
+        /// registered (its reward mailed), mail read or deleted, a friend deleted, an asset
         /// spent (ItemTableId with Count or SellCount; NOT_ENOUGH_ITEM when the account holds less).
         /// </summary>
         ContentsErrorCode Change(Account account, PacketBase packet)
@@ -476,7 +476,7 @@ namespace M2Servers
                     mail.MailRead = true;
             }
 
-            // A coupon is registered once, if the account has it.
+            // A coupon is registered once, if the account has it: its reward sent as a reward mail.
             if (packet is CGUseCouponReqPacket)
             {
                 bool used;
@@ -486,6 +486,7 @@ namespace M2Servers
                 if (used)
                     return ContentsErrorCode.ALREADY_USED_COUPON;
                 account.Coupons[code] = true;
+                RewardMail(account, MailPurpose.Coupon, code, account.CouponRewards[code].Key, account.CouponRewards[code].Value);
             }
 
             if (packet is CGDeleteFriendReqPacket)

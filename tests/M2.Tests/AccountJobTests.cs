@@ -252,6 +252,23 @@ public class AccountJobTests
         mClient.Tap("PageConfig/LeaveAccountListener");
         Assert.NotEqual(UIPageKind.Page_ConfigLeaveAccount, M2.UI.GetCurrentAdditivePageKind());
         TapDialog(M2Util.OuputShareErrorString((ContentsErrorCode)64));
+        mClient.ToWorldMap();
+
+        // The coupon's reward, a reward mail (job 36): the mailbox's reward tab, its newest mail
+        // taken (the coupon's gold given, in the account too; put back after).
+        var account = mClient.Servers.Account;
+        var mail = account.MailList.Single(m => m.Purpose == MailPurpose.Coupon);
+        int gold = account.PlayerAssetMap[mail.ItemTableId];
+        mClient.Tap("TopBar/MailListener");
+        mClient.WaitForTop(UIPageKind.Page_MailBox_Main);
+        mClient.TapWhenShown("PageMailBox/RewardTab/EventListener");
+        mClient.RunUntil(() => Player.Instance.GetMailCategoryList(MailTabCategory.REWARD).Contains(mail.MailId), "the coupon's mail loaded");
+        mClient.TapWhenShown("Mail0/BundleData/ReceiveListener");
+        mClient.RunUntil(() => Player.Instance.GetMailData(mail.MailId) == null, "the coupon's reward taken");
+        Assert.Equal(gold + account.CouponRewards["STANDINCOUPON01"].Value, account.PlayerAssetMap[mail.ItemTableId]);
+        Assert.Equal(account.PlayerAssetMap[mail.ItemTableId], Player.Instance.GetAsset(mail.ItemTableId));
+        account.PlayerAssetMap[mail.ItemTableId] = gold;
+        Player.Instance.SetAsset(mail.ItemTableId, gold);
         Assert.Equal(exceptions, EngineHost.Exceptions.Count);
         mClient.ToWorldMap();
 

@@ -3,8 +3,8 @@ using M2UnityHost;
 using UnityEngine;
 using Xunit;
 
-// Jobs 31-36 (social): each from the world map by a player's taps, to its result in the client and
-// the server stand-in's account.
+// Jobs 31-36 (social) and job 10's friends' help list: each from the world map by a player's taps,
+// to its result in the client and the server stand-in's account.
 [Collection("Client")]
 public class SocialJobTests
 {
@@ -136,6 +136,47 @@ public class SocialJobTests
         account.RequestFriendList.Remove(2702);
         account.ApprovalFriendDataMap.Add(2701, account.OtherPcList.First(p => p.Id == 2701));
         account.ApprovalFriendDataMap[2701].LastUpdateFriendShipPointTime = System.DateTime.MinValue;
+        mClient.ToWorldMap();
+    }
+
+    // Job 10 (the friends' help list): the friend's land event, shared with the character, listed
+    // after the account's own; its row's button loads it (its owner the friend) to its party
+    // setting, whose start enters the event's stage as the player's own (job 18's land event);
+    // given up, nothing cleared.
+    [Fact]
+    public void FriendsSharedLandEventIsListedAndEntered()
+    {
+        var account = mClient.Servers.Account;
+        var shared = account.SharedLandEvents.Single(e => e.SimplePcData.Id == 2002);
+        int clears = shared.ClearCount;
+        int stageId = (int)M2TableDB.Stage.GetDataByNAME(M2TableDB.Land.GetDataByID(shared.TableId).STAGE).ID;
+        mClient.ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+
+        mClient.Tap("PageTown/FriendListener");
+        mClient.WaitForTop(UIPageKind.Page_Friend_Main);
+        mClient.Tap("PageFriend/HelpTab/EventListener");
+        mClient.TapWhenShown("HelpContent/Help1/BundleData/GoodsPoint/EventListener");
+        Assert.Equal(account.PcId, ClientHost.Find("HelpContent/Help0/BundleData").GetComponent<UILandEventHelpBundleData>().LandOwnerId);
+        var row = ClientHost.Find("HelpContent/Help1/BundleData").GetComponent<UILandEventHelpBundleData>();
+        Assert.Equal(2002L, row.LandOwnerId);
+        Assert.Equal(shared.Sequence, row.LandEventSequence);
+        mClient.WaitForTop(UIPageKind.Page_PartySetting);
+        Assert.Equal(stageId, M2.UI.GetCurrentAdditivePage<PagePartySetting>().StageId);
+
+        mClient.Tap("PagePartySetting/AutoPartySetListener");
+        mClient.Tap("PagePartySetting/StartGoodsPointButton/EventListener");
+        mClient.WaitForPage(UIPageKind.Page_BattleZone_Battle);
+        Assert.Equal(SytaVia.StageType.LANDEVENT, Player.Instance.CurrentStageType);
+        Assert.Equal(2002L, (long)Player.Instance.CurrentPartyLandOwnerId);
+        Assert.Equal(SytaVia.SpawnEventType.LAND_EVENT_NORMAL, LevelController.Instance.GetCurrentSpawnEventType());
+        mClient.RunUntil(() => PageSystem.Instance.JoystickRoot.activeInHierarchy, "the battle's controls");
+        mClient.Tap("PageBattleZoneBattle/PauseListener");
+        mClient.TapWhenShown("PageBattleZoneOption/QuitListener");
+        mClient.TapWhenShown("SystemDialog/PositiveListener");
+        mClient.WaitForPage(UIPageKind.Page_BattleZone_Result);
+        Assert.Equal(clears, shared.ClearCount);
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
         mClient.ToWorldMap();
     }
 
