@@ -1,7 +1,7 @@
 // Stand-in for the game's game server: the land event that the server pushes at login (a land's
 // monsters, the account's LandEvent, on a land whose next batch is growing), entered as its land's
-// stage (so too a friend's shared event, GameServer.Trips.cs), cleared by its victories (each one of its clears, the last one ends it) and loaded again
-// by the result page.
+// stage (so too a friend's shared event, GameServer.Trips.cs), cleared by its victories (each one
+// of its clears, the last one ends it) and loaded again by the result page.
 using System.Collections.Generic;
 using System.Linq;
 using M2Share.Packet.CGPacket;

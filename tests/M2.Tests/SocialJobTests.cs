@@ -176,6 +176,20 @@ public class SocialJobTests
         mClient.TapWhenShown("SystemDialog/PositiveListener");
         mClient.WaitForPage(UIPageKind.Page_BattleZone_Result);
         Assert.Equal(clears, shared.ClearCount);
+        // The quests found done (closed), the give-up's guide (closed), the result's way out: the
+        // lands' view, and through the town map the world map.
+        mClient.RunUntil(() =>
+        {
+            if (M2.UI.GetAdditivePageCount() > 0 && M2.UI.GetCurrentAdditivePageKind() == UIPageKind.Page_Quest_Complete)
+                mClient.Back();
+            return M2.UI.GetAdditivePageCount() > 0 && M2.UI.GetCurrentAdditivePageKind() == UIPageKind.Page_CharPowerUpGuide;
+        }, "the give-up's guide");
+        mClient.Back();
+        mClient.TapWhenShown("ResultBottons/WorldMapListener");
+        mClient.RunUntil(() => M2.UI.GetCurrentPageKind() == UIPageKind.Page_WorldMap_Main && WorldMapController.Instance.TargetType == WorldMapTargetType.LandRoot
+                               && !WorldMapController.Instance.IsCameraMoving && !CutSceneMgr.Instance.IsShowCutScene, "the lands' view");
+        mClient.Back();
+        mClient.WaitForPage(UIPageKind.Page_TownMap_Main);
         Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
         mClient.ToWorldMap();
     }
