@@ -359,6 +359,10 @@ public static class GOperationEventHelper {
 		OperationEventType.GET_GOLD,			// 102 / 재화 획득 이벤트 / 골드
 		OperationEventType.GET_ARENAPOINT,		// 418 / 재화 획득 이벤트 / 공명점수
 		OperationEventType.GET_PVERANKPOINT,	// 419 / 재화 획득 이벤트 / 연무장 포인트
+		OperationEventType.INCREASE_ITEM_FEED_EXP,	// 726 / the exp an item fed to another gives
+		OperationEventType.BUFF_NPC_RETIRE_ADD_VALUE,	// 832 / the items a hero's retire gives (the roster's clear page)
+		OperationEventType.TOWNBATTLE_DESTROYED_BUILDINGS_POINT,	// 837 / the town battle's points of the buildings destroyed
+		OperationEventType.INCREASE_RETIRE_ITEM_COUNT,	// 843 / the items a hero's retire gives (its info page)
 	};
 
 	public static OperationEventType[] CommonDecreaseEventTypes = new OperationEventType[] {
@@ -379,6 +383,20 @@ public static class GOperationEventHelper {
 		OperationEventType.CONSUME_BINGO_REROLL_TICKET,//417 / 재화 소비 이벤트 / 운명의 수배에서 빙고 보드 새로고침 티켓 갯수
 		OperationEventType.CONSUME_FATE_HOURGLASS,              //420 / 재화 소비 이벤트 / 운명왜곡 시리즈에서 운명회수 소비
 		OperationEventType.BUILD_BUY_BUILDING,	// 830 / the magic stones of a building's instant completion
+		OperationEventType.AP_ALL,	// 621 / the AP a stage's entry needs
+		OperationEventType.BUILD_TIME_DECREASE,	// 829 / a building's build time (its info page)
+		OperationEventType.SLOW_COST__TOWNBATTLE_DEFEAT_COUNT,	// 834 / the town battle's search cost (its party setting)
+		OperationEventType.TOWN_SEARCH_COST,	// 835 / a building search's cost
+		OperationEventType.TOWNBATTLE_SEARCH_COST,	// 839 / the town battle's search again (its preview page)
+		OperationEventType.BUILDING_CONSTRUCT,	// 841 / a building's build time (the construct list)
+		OperationEventType.PC_SKILL_TREE_RESET_COST,	// 842 / the gold of the character's skill tree reset
+		OperationEventType.NPC_BREAK_LIMIT_COST_DISCOUNT,	// 844 / the gold of a hero's break limit
+		OperationEventType.CLASS_ADD_EXP,	// 846 / the gold of a hero's level up by feeds
+		OperationEventType.ITEM_BREAK_IMIT_REDUCING,	// 848 / the points of an item's break limit
+		OperationEventType.OPERATION_EVENT_TYPE_ITEM_COMPOSE_COST_DISCOUNT,	// 849 / the gold of an item's compose
+		OperationEventType.EQUIP_LEVEL_UP,	// 850 / the gold of an item's level up by feeds
+		OperationEventType.ITEM_UPGRAD_COST_CHANGE,	// 851 / the gold of an item's power-up
+		OperationEventType.TOWNBATTLE_PAY_RATE,	// 857 / the town battle's entry cost (its start button)
 	};
 
 	public static OperationEventType[] ShopGoodsEventTypes = new OperationEventType[] {
@@ -393,6 +411,8 @@ public static class GOperationEventHelper {
 
 	public static OperationEventType[] CharacterEventTypes = new OperationEventType[] {
 		OperationEventType.GET_ITEM_MUST,		// 410 / 성물 획득 대상 캐릭터
+		OperationEventType.SKILL_SK_RELIC_LEVEL_COST,	// 725 / the rubits of a skill's level up (the check of its red dot)
+		OperationEventType.CONSUME_RUBY_ABRAD_SHOP_SKILL_LEVEL,	// 865 / the rubits of a skill's level up (its level-up panel)
 		OperationEventType.CHARACTER_EMBLEM		// 412 / 문장 분석 대상 캐릭터
 	};
 
@@ -418,6 +438,8 @@ public static class GOperationEventHelper {
 		OperationEventType.RESOURCE_ACQUISITION,// 216 / 스테이지 파밍 클리어 이벤트
 		OperationEventType.LOCATION_STAGE_CLEAR,	// 108 / 스팟 스테이지 클리어
 		OperationEventType.PROOF_ORIGIN_KILL,	// 247 / 심연의 탑 원정 스테이지 정지 명령 사용
+		OperationEventType.TOWNBATTLE_REWARD_BONUS,	// 838 / the town battle's points of a win (its preview page)
+		OperationEventType.PAY_RATE,	// 859 / the AP a stage's start button shows
 		OperationEventType.PROOF_ORIGIN_CLEAR	// 248 / 심연의 탑 원정 스테이지 클리어
 	};
 

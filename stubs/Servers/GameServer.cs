@@ -254,15 +254,19 @@ namespace M2Servers
             else if (packet is CGUpgradeEquipLevelReqPacket)
             {
                 // An item's level up: the items of the bag fed to it (the item synced, the fed ones
-                // deleted).
+                // deleted), for its grade's Item_Grade_Current LEVEL_UP_COST in gold a feed, as the
+                // develop page shows it.
                 var request = (CGUpgradeEquipLevelReqPacket)packet;
                 var target = account.EquipItemList.FirstOrDefault(i => i.ItemId == request.ItemId);
                 var feeds = account.EquipItemList.Where(i => i != target && request.FeedItemList != null && request.FeedItemList.Contains(i.ItemId)).ToList();
                 var answer = Packets.Answer(typeof(GCUpgradeEquipLevelAnsPacket), account, request);
                 if (target == null || feeds.Count == 0)
                     Packets.Set(answer, "ErrorCode", ContentsErrorCode.NOT_ENOUGH_ITEM);
+                else if (!account.Spend(Gold(), DesignTables.Int("Item_Grade_Current", "GRADE", (int)target.Grade, "LEVEL_UP_COST") * feeds.Count))
+                    Packets.Set(answer, "ErrorCode", ContentsErrorCode.NOT_ENOUGH_RUBIT);
                 else
                 {
+                    results.Add(AssetNotice(account, AssetUpdateReason.Item_LevelUp, Gold()));
                     // The fed items leave the account and their exp goes to the target (see FeedEquipItem).
                     FeedEquipItem(target, feeds);
                     account.EquipItemList.RemoveAll(feeds.Contains);
