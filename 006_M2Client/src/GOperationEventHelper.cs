@@ -412,6 +412,7 @@ public static class GOperationEventHelper {
 	public static OperationEventType[] CharacterEventTypes = new OperationEventType[] {
 		OperationEventType.GET_ITEM_MUST,		// 410 / 성물 획득 대상 캐릭터
 		OperationEventType.SKILL_SK_RELIC_LEVEL_COST,	// 725 / the rubits of a skill's level up (the check of its red dot)
+		OperationEventType.CostGradeUp,	// 856 / the gold of the character's grade up (its class develop page)
 		OperationEventType.CONSUME_RUBY_ABRAD_SHOP_SKILL_LEVEL,	// 865 / the rubits of a skill's level up (its level-up panel)
 		OperationEventType.CHARACTER_EMBLEM		// 412 / 문장 분석 대상 캐릭터
 	};

@@ -91,14 +91,33 @@ public class StageJobTests
         Assert.True(Player.Instance.GetSpotStarRewardData(spotId).IsRecvRewardByMaskType((byte)SpotRewardMaskType.FIRST_REWARD));
 
         // The account as the other tests know it: the stages uncleared, the reward not taken, the
-        // gold and the AP as they were, at a login.
+        // gold as it was; its AP spent down to less than a stage's cost (a player's who played on),
+        // at a login: the start refused by the client itself (its dialog), nothing sent.
+        DateTime spent = DateTime.UtcNow.AddMinutes(-((int)stages[0].COST_NUM - 0.5) * (int)M2SharedConfig.Instance.AP_REGEN_TIME);
         lock (account)
         {
             account.StageHistoryList.RemoveAll(h => stages.Any(stage => h.StageId == (int)stage.ID));
             account.SpotRewardInfoList.RemoveAll(i => i.SpotId == spotId);
             account.PlayerAssetMap[goldId] = gold;
-            account.ApStandardTime = apTime;
+            account.ApStandardTime = spent;
         }
+        LogInAgain();
+        Assert.Equal((int)stages[0].COST_NUM - 1, Player.Instance.CurrentAp);
+        mClient.RunUntil(() => !WorldMapController.Instance.IsCameraMoving, "the world map's camera still");
+        mClient.Tap("PageWorldMap/SpotRootListener");
+        mClient.TapWhenShown("SkyIsle_SpotSkyIsle/NamePanelListener");
+        mClient.TapWhenShown("PageWorldMapNormalSpotInfo/RecyclingGrid/Stage0/BundleData/NormalRoot/EnterListener");
+        mClient.WaitForTop(UIPageKind.Page_PartySetting);
+        mClient.TapWhenShown("PagePartySetting/StartGoodsPointButton/EventListener");
+        mClient.RunUntil(() => (ClientHost.Find("SystemDialog/FixedSizeContent")?.GetComponent<UILabel>().text ?? "").Contains("MESSAGE_NOT_ENOUGH_GOODS"), "the client's dialog of too little AP");
+        mClient.Tap("SystemDialog/PositiveListener");
+        Assert.Equal(UIPageKind.Page_PartySetting, M2.UI.GetCurrentAdditivePageKind());
+        lock (account)
+            Assert.Equal(spent, account.ApStandardTime);
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+        mClient.ToWorldMap();
+        lock (account)
+            account.ApStandardTime = apTime;
         LogInAgain();
     }
 
@@ -120,6 +139,8 @@ public class StageJobTests
         // The party as the phone keeps it (a new install's: the character alone), its hero slots
         // filled by the auto party (the account's heroes, one of each group), then the start.
         mClient.TapWhenShown("PagePartySetting/AutoPartySetListener");
+        // Its start button shows the stage's cost.
+        Assert.Equal((long)stage.COST_NUM, M2.UI.GetCurrentAdditivePage<PagePartySetting>().StartGoodsPointButton.Point.GetValueAmount());
         mClient.TapWhenShown("PagePartySetting/StartGoodsPointButton/EventListener");
         mClient.WaitForPage(UIPageKind.Page_BattleZone_Battle);
         Assert.Equal(stageId, Player.Instance.CurrentPartyStageId);
