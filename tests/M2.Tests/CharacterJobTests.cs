@@ -269,9 +269,12 @@ public class CharacterJobTests
 
         M2Client.EquipItem before;
         long feed;
+        int gold = mClient.Servers.Account.PlayerAssetMap[800];
         long item = LevelUpAnItem(out before, out feed);
         mClient.Tap("CutSceneItemDevelopResult/Info/ConfirmListener");
         OnTop(UIPageKind.Page_Item_Develop);
+        // Its price, as the develop page showed it: its grade's LEVEL_UP_COST in gold for the feed.
+        Assert.Equal(gold - (int)M2TableDB.Item_Grade_Current.GetDataByGRADE((int)before.Grade).LEVEL_UP_COST, mClient.Servers.Account.PlayerAssetMap[800]);
 
         // A level 1 item of grade 1 gives FEED_EXP 10 and its level's REQUIRE_EXP 100 at 100%:
         // one level (100) and 10 exp.
