@@ -51,9 +51,9 @@ namespace M2Servers
             {
                 // The day's quests; while a bingo event runs, its quests are the day's too (the
                 // client takes the day's quests in place of all it holds, the bingo's among them).
-                // They last until the next midnight (UTC), when the client asks again.
+                // They last until the next midnight of the server's day, when the client asks again.
                 var day = (GCRequestDailyAndRandomQuestListAnsPacket)Packets.Answer(typeof(GCRequestDailyAndRandomQuestListAnsPacket), account, packet);
-                day.NextResetTime = DateTime.UtcNow.Date.AddDays(1);
+                day.NextResetTime = ServerMidnight(DateTime.UtcNow).AddDays(1);
                 var answers = new List<PacketBase> { day };
                 if (InfoServer.BingoEvents.Any(Runs))
                     answers.Add(new GCRequestBingoQuestListAnsPacket { BingoQuestList = account.BingoQuestList });
@@ -202,12 +202,12 @@ namespace M2Servers
         }
 
         /// <summary>
-        /// The start of the day a time is in: the day's reset, 03:00 of the server's time (GMT+0,
+        /// The start of the day a time is in: the day's reset, 03:00 of the server's day (ServerGmt,
         /// the login's UtcGapHour; TimeUtil's reset hour).
         /// </summary>
         static DateTime DayStart(DateTime utc)
         {
-            var reset = utc.Date.AddHours(3);
+            var reset = ServerMidnight(utc).AddHours(3);
             return reset <= utc ? reset : reset.AddDays(-1);
         }
 
@@ -259,16 +259,17 @@ namespace M2Servers
         /// The first reset of a type after a time: the day's reset (DayStart) of the next day, the
         /// midnight ones' (MIDNIGHT, MIDNIGHT_HOUR, DUNGEONKEY_MIDNIGHT) at 00:00; the week's
         /// (DUNGEONKEY_WEEKLY, EVENT_KEY_WEEK_REFILL, FACTION_QUEST, OUTPOST_ACCUMULATE_REWARD_RESET)
-        /// on SharedConfig QUEST_OUTPOST_GROUP_RESET_DAY, the 3-day refill's two days after.
+        /// on SharedConfig QUEST_OUTPOST_GROUP_RESET_DAY, the 3-day refill's two days after; all
+        /// in the server's day (ServerGmt).
         /// </summary>
         static DateTime NextReset(ResetTimeCountType type, DateTime after)
         {
             bool midnight = type == ResetTimeCountType.MIDNIGHT || type == ResetTimeCountType.MIDNIGHT_HOUR || type == ResetTimeCountType.DUNGEONKEY_MIDNIGHT;
             bool weekly = type == ResetTimeCountType.DUNGEONKEY_WEEKLY || type == ResetTimeCountType.EVENT_KEY_WEEK_REFILL
                 || type == ResetTimeCountType.FACTION_QUEST || type == ResetTimeCountType.OUTPOST_ACCUMULATE_REWARD_RESET;
-            var next = midnight ? after.Date.AddDays(1) : DayStart(after).AddDays(1);
+            var next = midnight ? ServerMidnight(after).AddDays(1) : DayStart(after).AddDays(1);
             var weekDay = Enum.Parse<DayOfWeek>((string)DesignTables.Row("SharedConfig", "NAME", "QUEST_OUTPOST_GROUP_RESET_DAY")["STRINGVALUE"]);
-            while (weekly && next.DayOfWeek != weekDay)
+            while (weekly && next.AddHours(ServerGmt).DayOfWeek != weekDay)
                 next = next.AddDays(1);
             return type == ResetTimeCountType.EVENT_KEY_3DAY_REFILL ? next.AddDays(2) : next;
         }

@@ -38,8 +38,17 @@ namespace M2Servers
 
     public partial class GameServer
     {
-        /// <summary>The client's TimeUtil keeps the server's day in GMT+9 (its default mGMT).</summary>
+        /// <summary>
+        /// The server's day: UTC plus these hours (GMT+9, the client TimeUtil's default mGMT), which
+        /// the login's UtcGapHour tells the client; every reset of the stand-in counts in it.
+        /// </summary>
         const int ServerGmt = 9;
+
+        /// <summary>The start (00:00) of the server's day that a time is in, in UTC.</summary>
+        static DateTime ServerMidnight(DateTime utc)
+        {
+            return utc.AddHours(ServerGmt).Date.AddHours(-ServerGmt);
+        }
 
         /// <summary>
         /// The answers of an abyssal tower, world boss or epic hero request, the account changed;

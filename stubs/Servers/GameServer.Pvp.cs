@@ -221,11 +221,12 @@ namespace M2Servers
         }
     
         /// <summary>
-        /// Until when a rank rob's target list holds: the day's reset (the next midnight, UTC).
+        /// Until when a rank rob's target list holds: the day's reset (the next midnight of the
+        /// server's day).
         /// </summary>
         static DateTime RankRobListKeepTime()
         {
-            return DateTime.UtcNow.Date.AddDays(1);
+            return ServerMidnight(DateTime.UtcNow).AddDays(1);
         }
 
         /// <summary>

@@ -119,11 +119,7 @@ namespace M2Servers
             DateTime asked;
             if (!account.LandHelpAskTimes.TryGetValue(landIndex, out asked))
                 return true;
-            var local = DateTime.UtcNow.AddHours(ServerGmt);
-            var reset = local.Date.AddHours(3);
-            if (reset > local)
-                reset = reset.AddDays(-1);
-            return asked.AddHours(ServerGmt) < reset;
+            return asked < DayStart(DateTime.UtcNow);
         }
 
         /// <summary>

@@ -75,6 +75,7 @@ namespace M2Servers
                 answer.ErrorCode = login != null && login.Uuid != account.Uuid ? ContentsErrorCode.NO_UUID_PCINFO
                     : account.PcId == 0 ? ContentsErrorCode.Account_not_found : ContentsErrorCode.SUCCESS;
                 answer.StandardTime = DateTime.UtcNow;
+                answer.UtcGapHour = ServerGmt;
                 answer.EndReturnPlayerCheckTime = DateTime.UtcNow;
                 answer.NewPlayerCheckTime = DateTime.UtcNow;
                 if (answer.ErrorCode == ContentsErrorCode.SUCCESS)
@@ -688,13 +689,13 @@ namespace M2Servers
 
         /// <summary>
         /// Friendship points given to a friend now, its time kept; false (nothing given) before the
-        /// day's reset after its last gift: the next 03:00 of the server's day (UTC, as the login's
-        /// UtcGapHour 0 tells the client's TimeUtil).
+        /// day's reset after its last gift: the next 03:00 of the server's day (ServerGmt, as the
+        /// login's UtcGapHour tells the client's TimeUtil).
         /// </summary>
         static bool GiveFriendShipPoint(FriendData friend)
         {
             DateTime now = DateTime.UtcNow, last = friend.LastUpdateFriendShipPointTime;
-            DateTime reset = last.Date.AddHours(3);
+            DateTime reset = ServerMidnight(last).AddHours(3);
             if (reset < last)
                 reset = reset.AddDays(1);
             if (now < reset)
