@@ -277,8 +277,10 @@ public class GuildJobTests
         mClient.Tap("PageTown/RankingListener");
         mClient.WaitForTop(UIPageKind.Page_Rank);
         PageRank rank = M2.UI.GetCurrentAdditivePage<PageRank>();
-        // The first tab's rows in before another tab is asked for, as a player sees the page load.
-        mClient.RunUntil(() => rank.RankTabTypeList.Count > 0 && rank.RankList.Count > 0, "the ranking tabs and the first tab's rows");
+        // The first tab's rows in (the rank rob's, none in its settlement hour) before another tab
+        // is asked for, as a player sees the page load.
+        mClient.RunUntil(() => rank.RankTabTypeList.Count > 0, "the ranking tabs");
+        mClient.RankRobListOpen(rank);
 
         mClient.Tap("RankTabTypeRecyclingContent/Tab" + rank.RankTabTypeList.IndexOf(RankTabType.COMBAT_POWER) + "/BundleData/EventListener");
         mClient.RunUntil(() => rank.RankTabType == RankTabType.COMBAT_POWER && rank.RankList.Count == 1 + account.OtherPcList.Count && rank.RankList.All(r => r is M2Client.RankUser), "the combat power ranking");

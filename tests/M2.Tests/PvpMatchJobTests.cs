@@ -153,6 +153,15 @@ public class PvpMatchJobTests
         var rank = M2.UI.GetCurrentAdditivePage<PageRank>();
         Assert.Equal(RankTabType.RANK_ROB, rank.RankTabType);
         Assert.Equal(RankSubTabType.RANK_ROB_BATTLE, rank.RankSubTabType);
+        // In the settlement hour no list and no rob: nothing spent, the page left.
+        if (!mClient.RankRobListOpen(rank))
+        {
+            lock (account)
+                Assert.Equal(keys, account.RechargeAssetMap[keyId].Amount);
+            Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+            mClient.ToWorldMap();
+            return;
+        }
         mClient.RunUntil(() => rank.RankDic.Count > 0, "the rank rob list");
         lock (account)
             Assert.Equal(1 + account.OtherPcList.Count, rank.RankDic.Count);

@@ -32,10 +32,10 @@ public class TownBattleJobTests
         mClient.TapWhenShown("PageTown/RankingListener");
         mClient.WaitForTop(UIPageKind.Page_Rank);
         // The page opens on the rank rob tab: its list first (its answer, come after the tab
-        // change, would fill the town battle tab with its rows).
-        mClient.RunUntil(() => ClientHost.Find("PageRank/RankContent/Rank0") != null, "the rank rob list");
-        mClient.TapWhenShown("RankTabTypeRecyclingContent/Tab2/BundleData/EventListener");
+        // change, would fill the town battle tab with its rows), none in its settlement hour.
         var rank = M2.UI.GetCurrentAdditivePage<PageRank>();
+        mClient.RankRobListOpen(rank);
+        mClient.TapWhenShown("RankTabTypeRecyclingContent/Tab2/BundleData/EventListener");
         mClient.RunUntil(() => rank.RankTabType == RankTabType.TOWN_BATTLE, "the town battle tab");
         mClient.TapWhenShown("PageRank/RankRewardSideListener_1");
         mClient.WaitForTop(UIPageKind.Page_TownBattle);
@@ -93,9 +93,9 @@ public class TownBattleJobTests
         mClient.ToTown();
         mClient.TapWhenShown("PageTown/RankingListener");
         mClient.WaitForTop(UIPageKind.Page_Rank);
-        mClient.RunUntil(() => ClientHost.Find("PageRank/RankContent/Rank0") != null, "the rank rob list");
-        mClient.TapWhenShown("RankTabTypeRecyclingContent/Tab2/BundleData/EventListener");
         rank = M2.UI.GetCurrentAdditivePage<PageRank>();
+        mClient.RankRobListOpen(rank);
+        mClient.TapWhenShown("RankTabTypeRecyclingContent/Tab2/BundleData/EventListener");
         mClient.RunUntil(() => rank.RankTabType == RankTabType.TOWN_BATTLE, "the town battle tab");
         mClient.TapWhenShown("PageRank/RankRewardSideListener_2");
         mClient.WaitForTop(UIPageKind.Page_TownBattleDefenseDeck);
