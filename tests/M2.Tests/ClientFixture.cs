@@ -158,21 +158,20 @@ public class ClientFixture : IDisposable
     /// <summary>
     /// The rank rob tab as it opens, true where its list is in (its rows). In the hour of its
     /// settlement, 23:00-24:00 of the server's day (the day that the login's UtcGapHour gives the
-    /// client), none is: no list asked for, no row (no rob offered), and Monday to Saturday the
-    /// page's settlement note shown and its refresh off.
+    /// client), none is: no list asked for, no row (no rob offered), its note shown instead and
+    /// its refresh off.
     /// </summary>
     public bool RankRobListOpen(PageRank rank)
     {
-        var now = TimeUtil.GetCurrentServerLocalDateTime();
-        if (now.Hour != 23)
+        if (TimeUtil.GetCurrentServerLocalDateTime().Hour != 23)
         {
             RunUntil(() => ClientHost.Find("PageRank/RankContent/Rank0") != null, "the rank rob list");
             return true;
         }
         EngineHost.RunFrames(60);
-        Assert.True(rank.RankDic.Count == 0 && ClientHost.Find("PageRank/RankContent/Rank0") == null, "a rank rob list in its settlement; " + State());
-        if (now.DayOfWeek != DayOfWeek.Sunday)
-            Assert.True(rank.NoRankInfo.gameObject.activeInHierarchy && !rank.ListRefreshListener.GetComponent<BoxCollider>().enabled, State());
+        var refresh = rank.ListRefreshListener.gameObject;
+        Assert.True(rank.RankDic.Count == 0 && ClientHost.Find("PageRank/RankContent/Rank0") == null && rank.NoRankInfo.gameObject.activeInHierarchy
+            && !(refresh.activeInHierarchy && UICamera.Touchable(refresh)), "the rank rob list open in its settlement; " + State());
         return false;
     }
 
