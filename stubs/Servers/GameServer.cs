@@ -688,17 +688,14 @@ namespace M2Servers
         }
 
         /// <summary>
-        /// Friendship points given to a friend now, its time kept; false (nothing given) before the
-        /// day's reset after its last gift: the next 03:00 of the server's day (ServerGmt, as the
-        /// login's UtcGapHour tells the client's TimeUtil).
+        /// Friendship points given to a friend now, its time kept; false (nothing given) where its
+        /// last gift came since the day's reset (DayStart: 03:00 of the server's day, ServerGmt, as
+        /// the login's UtcGapHour tells the client's TimeUtil).
         /// </summary>
         static bool GiveFriendShipPoint(FriendData friend)
         {
-            DateTime now = DateTime.UtcNow, last = friend.LastUpdateFriendShipPointTime;
-            DateTime reset = ServerMidnight(last).AddHours(3);
-            if (reset < last)
-                reset = reset.AddDays(1);
-            if (now < reset)
+            DateTime now = DateTime.UtcNow;
+            if (friend.LastUpdateFriendShipPointTime >= DayStart(now))
                 return false;
             friend.LastUpdateFriendShipPointTime = now;
             return true;
