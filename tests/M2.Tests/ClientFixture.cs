@@ -103,6 +103,17 @@ public class ClientFixture : IDisposable
     }
 
     /// <summary>
+    /// The system bar's quick PvP page, once an invite that shows has run out (the login's land
+    /// event invite, 10 s): while one shows, the bar's button opens nothing.
+    /// </summary>
+    public void OpenQuickPvp()
+    {
+        RunUntil(() => !EventInviteMgr.Instance.IsShow(), "the invite's end");
+        Tap("PAGE_SYSTEM/QuickPVP/QuickPVPListener");
+        WaitForTop(UIPageKind.Page_QuickPVPSelect);
+    }
+
+    /// <summary>
     /// From the world map into the town (its TownListener), as a player goes there: what pops up on
     /// arrival (the 7-day event) is closed by the back key once the town's arrival has played out.
     /// </summary>

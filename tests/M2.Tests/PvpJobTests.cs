@@ -60,8 +60,7 @@ public class PvpJobTests
     /// </summary>
     void StartRealtimeArenaMatch()
     {
-        mClient.Tap("PAGE_SYSTEM/QuickPVP/QuickPVPListener");
-        mClient.WaitForTop(UIPageKind.Page_QuickPVPSelect);
+        mClient.OpenQuickPvp();
         Assert.True(Player.Instance.CheckPvpEventOpenData(StageType.PVP1, false) && Player.Instance.IsPvpEventOpenTime(StageType.PVP1, false), ClientFixture.State());
 
         mClient.TapWhenShown("PageQuickPVPSelect/RecyclingContent/Slot0/ShortcutListener");

@@ -144,8 +144,7 @@ public class PvpMatchJobTests
         // page on its rank rob tab, the rank rob list (the account's character among the other
         // players), the second of the list (another player, ranked above the account): its rank
         // rob's party setting.
-        mClient.Tap("PAGE_SYSTEM/QuickPVP/QuickPVPListener");
-        mClient.WaitForTop(UIPageKind.Page_QuickPVPSelect);
+        mClient.OpenQuickPvp();
         var select = M2.UI.GetCurrentAdditivePage<PageQuickPVPSelect>();
         Assert.Equal(new[] { "STAGE_ARENA", "STAGE_REVENGE", "STAGE_BATTLEFIELD" }, select.MatchingDataList.Select(d => (string)d.STAGE_TYPE));
         mClient.TapWhenShown("PageQuickPVPSelect/RecyclingContent/Slot1/ShortcutListener");
