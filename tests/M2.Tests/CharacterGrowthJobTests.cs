@@ -32,6 +32,22 @@ public class CharacterGrowthJobTests
             mClient.Tap("PageNpcCheckCondition/ConfirmListener");
     }
 
+    /// <summary>
+    /// A hero of the roster's list sold from its info page (its info tab's sell, the check page,
+    /// the price list's confirm).
+    /// </summary>
+    void SellFromItsInfoPage(long hero)
+    {
+        int slot = M2.UI.GetCurrentAdditivePage<PageCharacterSelect>().CurrentCharacterLongList.IndexOf(hero);
+        mClient.Tap("CharacterContent/Slot" + slot + "/Bundles0/SlotRoot/SLOT(Clone)");
+        OnTop(UIPageKind.Page_CharacterInfo);
+        mClient.Tap("CharacterContentsInfo/InfoTab/EventListener");
+        mClient.Tap("CharacterStatInfo/SellListener");
+        ConfirmCheckCondition();
+        OnTop(UIPageKind.Page_RewardList);
+        mClient.Tap("PageRewardList/ConfirmListener");
+    }
+
     static void NoNewExceptions(int before)
     {
         Assert.True(EngineHost.Exceptions.Count == before, "exceptions on the job's path; " + string.Join(" | ", EngineHost.Exceptions.Skip(before).Select(e => e.GetType().Name + ": " + e.Message + " " + e.StackTrace)));
@@ -540,14 +556,7 @@ public class CharacterGrowthJobTests
         mClient.Tap("CharacterListener");
         OnTop(UIPageKind.Page_CharacterSelect);
         mClient.Tap("NpcStorageTab/EventListener");
-        int slot = M2.UI.GetCurrentAdditivePage<PageCharacterSelect>().CurrentCharacterLongList.IndexOf(8030);
-        mClient.Tap("CharacterContent/Slot" + slot + "/Bundles0/SlotRoot/SLOT(Clone)");
-        OnTop(UIPageKind.Page_CharacterInfo);
-        mClient.Tap("CharacterContentsInfo/InfoTab/EventListener");
-        mClient.Tap("CharacterStatInfo/SellListener");
-        ConfirmCheckCondition();
-        OnTop(UIPageKind.Page_RewardList);
-        mClient.Tap("PageRewardList/ConfirmListener");
+        SellFromItsInfoPage(8030);
         mClient.RunUntil(() => Player.Instance.GetNpcStorageData(8030) == null, "the stored hero's sale");
         lock (mClient.Servers.Account)
         {
@@ -601,14 +610,7 @@ public class CharacterGrowthJobTests
         // The roster's spare hero (8000), its info tab, sell, the price list's confirm.
         mClient.Tap("CharacterListener");
         OnTop(UIPageKind.Page_CharacterSelect);
-        int slot = M2.UI.GetCurrentAdditivePage<PageCharacterSelect>().CurrentCharacterLongList.IndexOf(8000);
-        mClient.Tap("CharacterContent/Slot" + slot + "/Bundles0/SlotRoot/SLOT(Clone)");
-        OnTop(UIPageKind.Page_CharacterInfo);
-        mClient.Tap("CharacterContentsInfo/InfoTab/EventListener");
-        mClient.Tap("CharacterStatInfo/SellListener");
-        ConfirmCheckCondition();
-        OnTop(UIPageKind.Page_RewardList);
-        mClient.Tap("PageRewardList/ConfirmListener");
+        SellFromItsInfoPage(8000);
         mClient.RunUntil(() => !Player.Instance.NpcDic.ContainsKey(8000), "the hero's sale");
 
         // Sold for its grade's NPC_Grade_Current SELL_PRICE (100) in gold (RUBIT_01; the sale's

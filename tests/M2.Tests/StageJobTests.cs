@@ -43,10 +43,7 @@ public class StageJobTests
             gold = account.PlayerAssetMap[goldId];
         }
 
-        mClient.RunUntil(() => !WorldMapController.Instance.IsCameraMoving, "the world map's camera still");
-        mClient.Tap("PageWorldMap/SpotRootListener");
-        mClient.TapWhenShown("SkyIsle_SpotSkyIsle/NamePanelListener");
-        mClient.TapWhenShown("PageWorldMapNormalSpotInfo/RecyclingGrid/Stage0/BundleData/NormalRoot/EnterListener");
+        EnterFirstStage();
         WinStage(stages[0]);
         Assert.Equal("STAGE_SPOT_1", WorldMgr.Instance.SpawnData.Name);
 
@@ -103,10 +100,7 @@ public class StageJobTests
         }
         LogInAgain();
         Assert.Equal((int)stages[0].COST_NUM - 1, Player.Instance.CurrentAp);
-        mClient.RunUntil(() => !WorldMapController.Instance.IsCameraMoving, "the world map's camera still");
-        mClient.Tap("PageWorldMap/SpotRootListener");
-        mClient.TapWhenShown("SkyIsle_SpotSkyIsle/NamePanelListener");
-        mClient.TapWhenShown("PageWorldMapNormalSpotInfo/RecyclingGrid/Stage0/BundleData/NormalRoot/EnterListener");
+        EnterFirstStage();
         mClient.WaitForTop(UIPageKind.Page_PartySetting);
         mClient.TapWhenShown("PagePartySetting/StartGoodsPointButton/EventListener");
         mClient.RunUntil(() => (ClientHost.Find("SystemDialog/FixedSizeContent")?.GetComponent<UILabel>().text ?? "").Contains("MESSAGE_NOT_ENOUGH_GOODS"), "the client's dialog of too little AP");
@@ -170,6 +164,15 @@ public class StageJobTests
             mClient.Back();
     }
 
+    /// <summary>From the world map (its camera at rest), the stage isle's spot and its first stage's entry.</summary>
+    void EnterFirstStage()
+    {
+        mClient.RunUntil(() => !WorldMapController.Instance.IsCameraMoving, "the world map's camera still");
+        mClient.Tap("PageWorldMap/SpotRootListener");
+        mClient.TapWhenShown("SkyIsle_SpotSkyIsle/NamePanelListener");
+        mClient.TapWhenShown("PageWorldMapNormalSpotInfo/RecyclingGrid/Stage0/BundleData/NormalRoot/EnterListener");
+    }
+
     /// <summary>
     /// The player logs in again (the sign-in SDK's account menu, the title's tap): the client
     /// takes the account's state at login.
@@ -199,10 +202,7 @@ public class StageJobTests
             apTime = account.ApStandardTime;
         }
 
-        mClient.RunUntil(() => !WorldMapController.Instance.IsCameraMoving, "the world map's camera still");
-        mClient.Tap("PageWorldMap/SpotRootListener");
-        mClient.TapWhenShown("SkyIsle_SpotSkyIsle/NamePanelListener");
-        mClient.TapWhenShown("PageWorldMapNormalSpotInfo/RecyclingGrid/Stage0/BundleData/NormalRoot/EnterListener");
+        EnterFirstStage();
         mClient.WaitForTop(UIPageKind.Page_PartySetting);
         mClient.TapWhenShown("PagePartySetting/AutoPartySetListener");
         mClient.TapWhenShown("PagePartySetting/StartGoodsPointButton/EventListener");
