@@ -186,6 +186,31 @@ public class ClientFixture : IDisposable
         return false;
     }
 
+    /// <summary>
+    /// The tap on a ranked match's entry (the quick PvP's arena and revenge rows, the battle field
+    /// isle, the town battle's ready), true where it goes on. In the weekly ranking's settlement,
+    /// Monday SERVER_CALCULATE_RANK_BEGIN_HOUR-END_HOUR (00:00-01:00) of the server's day, the
+    /// client refuses it (BasePlayer.IsCalculateRankTime): its dialog, the page under it still on
+    /// top, nothing sent; the dialog closed, back on the world map: false.
+    /// </summary>
+    public bool TapRankedEntry(string path)
+    {
+        var now = TimeUtil.GetCurrentServerLocalDateTime();
+        if (now.DayOfWeek != DayOfWeek.Monday || now.Hour < (int)M2SharedConfig.Instance.SERVER_CALCULATE_RANK_BEGIN_HOUR || now.Hour >= (int)M2SharedConfig.Instance.SERVER_CALCULATE_RANK_END_HOUR)
+        {
+            TapWhenShown(path);
+            return true;
+        }
+        int exceptions = EngineHost.Exceptions.Count;
+        var top = M2.UI.GetCurrentAdditivePageKind();
+        TapWhenShown(path);
+        RunUntil(() => (ClientHost.Find("SystemDialog/FixedSizeContent")?.GetComponent<UILabel>().text ?? "").Contains("FAILED_ENTER_PVP_STAGE_BY_CALCUL_TIME"), "the client's dialog of the ranking's settlement");
+        Tap("SystemDialog/PositiveListener");
+        Assert.True(top == M2.UI.GetCurrentAdditivePageKind() && exceptions == EngineHost.Exceptions.Count, State());
+        ToWorldMap();
+        return false;
+    }
+
     /// <summary>The phone's back key, then a frame.</summary>
     public void Back()
     {

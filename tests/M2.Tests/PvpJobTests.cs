@@ -56,14 +56,16 @@ public class PvpJobTests
     /// StageType.PVP1): the party room made of the request and the account, its party setting; the
     /// start registers the match: the matching starts (the party setting closes), the match is made
     /// and the client logs in to the battle server for the match's room; the room's stage and
-    /// players, the battle (synced) once the client is ready.
+    /// players, the battle (synced) once the client is ready. False where the ranking's
+    /// settlement hour refuses the row (TapRankedEntry).
     /// </summary>
-    void StartRealtimeArenaMatch()
+    bool StartRealtimeArenaMatch()
     {
         mClient.OpenQuickPvp();
         Assert.True(Player.Instance.CheckPvpEventOpenData(StageType.PVP1, false) && Player.Instance.IsPvpEventOpenTime(StageType.PVP1, false), ClientFixture.State());
 
-        mClient.TapWhenShown("PageQuickPVPSelect/RecyclingContent/Slot0/ShortcutListener");
+        if (!mClient.TapRankedEntry("PageQuickPVPSelect/RecyclingContent/Slot0/ShortcutListener"))
+            return false;
         mClient.WaitForTop(UIPageKind.Page_PartySetting);
         var party = M2.UI.GetCurrentAdditivePage<PagePartySetting>();
         Assert.Equal(StageType.PVP1, party.mStageType);
@@ -77,6 +79,7 @@ public class PvpJobTests
         mClient.WaitForPage(UIPageKind.Page_BattleZone_Battle);
         Assert.True(GBattleZoneHelper.IsSyncContents(), ClientFixture.State());
         Assert.Equal(2, GPvpBattleHelper.GetClientBattlePlayerList().Count);
+        return true;
     }
 
     /// <summary>
@@ -98,7 +101,8 @@ public class PvpJobTests
     public void QuickPvpArenaMatchFoughtToItsResult()
     {
         int exceptions = EngineHost.Exceptions.Count;
-        StartRealtimeArenaMatch();
+        if (!StartRealtimeArenaMatch())
+            return;
         FightUntilTheResult();
         Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
         mClient.TapWhenShown("ResultBottons/WorldMapListener");
@@ -122,7 +126,8 @@ public class PvpJobTests
             picked = account.Guild.SelectedBattleField;
         var stage = M2TableDB.Stage.GetDataByNAME(M2TableDB.Battle_Field_Stage.Rows.First().STAGE_NAME);
         mClient.RunUntil(() => !WorldMapController.Instance.IsCameraMoving, "the world map's camera still");
-        mClient.TapWhenShown("SkyIsle_BattleFieldSkyIsle/NamePanelListener");
+        if (!mClient.TapRankedEntry("SkyIsle_BattleFieldSkyIsle/NamePanelListener"))
+            return;
         mClient.WaitForTop(UIPageKind.Page_BattleFieldSpotInfo);
         lock (account)
         {
@@ -163,7 +168,8 @@ public class PvpJobTests
     public void RealtimeArenaEmoticonRelayedByTheBattleServer()
     {
         int exceptions = EngineHost.Exceptions.Count;
-        StartRealtimeArenaMatch();
+        if (!StartRealtimeArenaMatch())
+            return;
         mClient.RunUntil(() => GPvpBattleHelper.RealtimePVPMatchStart, "the match's start");
         mClient.Tap("PageBattleZoneBattle/EmoticonListener");
         mClient.WaitForTop(UIPageKind.Page_Emoticon);

@@ -147,7 +147,8 @@ public class PvpMatchJobTests
         mClient.OpenQuickPvp();
         var select = M2.UI.GetCurrentAdditivePage<PageQuickPVPSelect>();
         Assert.Equal(new[] { "STAGE_ARENA", "STAGE_REVENGE", "STAGE_BATTLEFIELD" }, select.MatchingDataList.Select(d => (string)d.STAGE_TYPE));
-        mClient.TapWhenShown("PageQuickPVPSelect/RecyclingContent/Slot1/ShortcutListener");
+        if (!mClient.TapRankedEntry("PageQuickPVPSelect/RecyclingContent/Slot1/ShortcutListener"))
+            return;
         mClient.WaitForTop(UIPageKind.Page_Rank);
         var rank = M2.UI.GetCurrentAdditivePage<PageRank>();
         Assert.Equal(RankTabType.RANK_ROB, rank.RankTabType);

@@ -39,7 +39,8 @@ public class TownBattleJobTests
         mClient.RunUntil(() => rank.RankTabType == RankTabType.TOWN_BATTLE, "the town battle tab");
         mClient.TapWhenShown("PageRank/RankRewardSideListener_1");
         mClient.WaitForTop(UIPageKind.Page_TownBattle);
-        StartTheTutorial();
+        if (!StartTheTutorial())
+            return;
 
         // Given up (the pause menu's quit, confirmed): back on the world map's town battle page.
         mClient.Tap("PageBattleZoneBattle/PauseListener");
@@ -50,7 +51,7 @@ public class TownBattleJobTests
         Assert.False(GameManager.Instance.TutorialSystem.IsClearTownBattleTutorial());
 
         // Again, fought to its time: lost, its result, the tutorial cleared.
-        StartTheTutorial();
+        Assert.True(StartTheTutorial());
         FightToTheResult();
         Assert.Equal(StageFinishReason.DEFEAT, GBattleZoneHelper.BattleResultData.FinishReason);
         Assert.True(GameManager.Instance.TutorialSystem.IsClearTownBattleTutorial());
@@ -119,10 +120,14 @@ public class TownBattleJobTests
         mClient.ToWorldMap();
     }
 
-    /// <summary>From the town battle page: its search (the tutorial's town) and the battle there.</summary>
-    void StartTheTutorial()
+    /// <summary>
+    /// From the town battle page: its search (the tutorial's town) and the battle there; false
+    /// where the ranking's settlement hour refuses its ready (TapRankedEntry).
+    /// </summary>
+    bool StartTheTutorial()
     {
-        mClient.TapWhenShown("PageTownBattle/TownBattleReady");
+        if (!mClient.TapRankedEntry("PageTownBattle/TownBattleReady"))
+            return false;
         mClient.WaitForTop(UIPageKind.Page_PartySetting);
         mClient.TapWhenShown("PagePartySetting/StartGoodsPointButton/EventListener");
         mClient.WaitForPage(UIPageKind.Page_TownBattle_Preview);
@@ -134,6 +139,7 @@ public class TownBattleJobTests
         mClient.RunUntil(() => PageSystem.Instance.JoystickRoot.activeInHierarchy, "the battle's controls");
         // Its boss (TownBattle_NPC's BOSS_MONSTER) on the goal point.
         mClient.RunUntil(() => Object.FindObjectsOfType<M2Monster>().Length > 0, "the boss", 30 * 60);
+        return true;
     }
 
     /// <summary>
