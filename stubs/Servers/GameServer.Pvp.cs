@@ -396,6 +396,12 @@ namespace M2Servers
             };
         }
 
+        /// <summary>The town battle's tier of points: the highest Tier_TownBattle TIER whose TIER_RESET_POINT they reach.</summary>
+        static byte TownBattleTier(int points)
+        {
+            return (byte)DesignTables.Rows("Tier_TownBattle").Where(r => (int)r["TIER_RESET_POINT"] <= points).Max(r => (int)r["TIER"]);
+        }
+
         /// <summary>
         /// A town battle's end, of the request's finish reason: its stars by the town's share
         /// destroyed (SharedConfig TOWNBATTLE_CLEARPOINT_STARn: a victory takes the town whole; the
@@ -421,7 +427,7 @@ namespace M2Servers
                 ClearLevel = (byte)clear,
                 CurrTownBattlePoint = account.TownBattlePoint,
                 TownBattlePointDiff = gain,
-                CurrTier = (byte)DesignTables.Rows("Tier_TownBattle").Where(r => (int)r["TIER_RESET_POINT"] <= account.TownBattlePoint).Max(r => (int)r["TIER"]),
+                CurrTier = TownBattleTier(account.TownBattlePoint),
                 PlunderInfoList = new List<PlunderInfo>(),
             } };
         }

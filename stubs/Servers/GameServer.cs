@@ -760,7 +760,7 @@ namespace M2Servers
             {
                 users.ForEach(u => u.Point = u == user ? account.TownBattlePoint : 0);
                 users = users.OrderByDescending(u => u.Point).ToList();
-                users.ForEach(u => { u.Rank = users.IndexOf(u) + 1; u.Tier = (byte)DesignTables.Rows("Tier_TownBattle").Where(r => (int)r["TIER_RESET_POINT"] <= u.Point).Max(r => (int)r["TIER"]); });
+                users.ForEach(u => { u.Rank = users.IndexOf(u) + 1; u.Tier = TownBattleTier((int)u.Point); });
             }
 
             // The world boss's ranks: the damage on the account's board, ranked where it dealt any.
