@@ -383,6 +383,7 @@ public static class GOperationEventHelper {
 		OperationEventType.CONSUME_BINGO_REROLL_TICKET,//417 / 재화 소비 이벤트 / 운명의 수배에서 빙고 보드 새로고침 티켓 갯수
 		OperationEventType.CONSUME_FATE_HOURGLASS,              //420 / 재화 소비 이벤트 / 운명왜곡 시리즈에서 운명회수 소비
 		OperationEventType.BUILD_BUY_BUILDING,	// 830 / the magic stones of a building's instant completion
+		OperationEventType.AbyssalMopUp,	// 827 / the magic stones of the abyssal tower's paid mop-up
 		OperationEventType.AP_ALL,	// 621 / the AP a stage's entry needs
 		OperationEventType.BUILD_TIME_DECREASE,	// 829 / a building's build time (its info page)
 		OperationEventType.SLOW_COST__TOWNBATTLE_DEFEAT_COUNT,	// 834 / the town battle's search cost (its party setting)

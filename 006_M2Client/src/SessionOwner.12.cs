@@ -61,9 +61,7 @@ public partial class SessionOwner : MonoBehaviour
                 case ItemCategory.REMAIN_DONATE:
                 case ItemCategory.REMAIN_DONATE_RESET:
                 case ItemCategory.POINT:
-                case ItemCategory.ASSET_GOLD:
                 case ItemCategory.NPC_COMPOSE_MATERIAL:
-                case ItemCategory.NPC_COMPOSE_FEE:
                 case ItemCategory.CLASS_UNDO_BREAK_LIMIT_STONE:
                     // The sound call must come before SetAsset because it reads the old amount
                     // from GetAsset to compare with the new one.

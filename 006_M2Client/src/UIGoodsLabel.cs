@@ -128,6 +128,7 @@ public class UIGoodsLabel : MonoBehaviour
 		case ItemCategory.AP:
 			return Player.Instance.IsEnoughAp((int)value);
 		case ItemCategory.RUBIT:
+		case ItemCategory.CASH:
 		case ItemCategory.GOODS:
 		case ItemCategory.RESOURCES:
 		case ItemCategory.GLORY_POINT:
@@ -138,8 +139,6 @@ public class UIGoodsLabel : MonoBehaviour
 		case ItemCategory.BOSS_POINT:
 		case ItemCategory.TOWNBATTLE:
 		case ItemCategory.TOWNFAME:
-		case ItemCategory.ASSET_GOLD:
-		case ItemCategory.NPC_COMPOSE_FEE:
 			return Player.Instance.IsEnoughAsset(CurrentType, (int)value);
 		}
 

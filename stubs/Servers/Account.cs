@@ -279,14 +279,12 @@ namespace M2Servers
                 NpcClassDataList.Add(new NpcClassData { Id = 8000 + i, ClassId = 1, Grade = 1, Level = 1, SkillDataList = new List<BaseSkillData>() });
             // What the growth page's break limit and compose take (GameServer.HeroGrowth.cs): a hero
             // to feed to a break limit of its group, three at grade 1's top level (MAX_LEVEL_GRADE1,
-            // its exp full) to compose; a compose stone, its fee, an undo stone and break limit gold.
+            // its exp full) to compose; a compose stone and an undo stone (the gold they cost: RUBIT_01 below).
             NpcClassDataList.Add(new NpcClassData { Id = 8020, ClassId = 1, Grade = 1, Level = 1, SkillDataList = new List<BaseSkillData>() });
             for (int i = 8021; i <= 8023; i++)
                 NpcClassDataList.Add(new NpcClassData { Id = i, ClassId = 2, Grade = 1, Level = 10, Exp = 1000, SkillDataList = new List<BaseSkillData>() });
             PlayerAssetMap[9620] = 1;
-            PlayerAssetMap[9621] = 100;
             PlayerAssetMap[9622] = 1;
-            PlayerAssetMap[9623] = 1000;
             // The dealer out on the first dispatch land with the first team, back since a minute.
             PlayerDispatchData.DispatchProgressInfoList.Add(new DispatchProgressInfo { DispatchId = 1, Index = 0, UtcEndTime = DateTime.UtcNow.AddMinutes(-1), NpcDbIdList = new List<long> { 3005 } });
             // A land in the first slot, its batch ready since a minute.
@@ -324,8 +322,9 @@ namespace M2Servers
             // Magic stones (MAGICSTONE_7270, of category CASH), which the inventory's extension
             // costs (Storage_Cost MAGICSTONE): both of its steps' worth, a few more for instant
             // completions (a building's, a land's harvest, a dispatch team's), a random shop reset's
-            // (RANDOM_SHOP_RESET_COST) and the 7-day event's sale's.
-            PlayerAssetMap[7270] = 55;
+            // (RANDOM_SHOP_RESET_COST), the 7-day event's sale's and the abyssal tower's paid mop-up's
+            // (Abyssal_Stage_Clear COST_MAGICSTONE, 100).
+            PlayerAssetMap[7270] = 155;
             // The day's guild donations (REMAIN_DONATE, an asset of no item: all of Guild_Donation's counts left).
             PlayerAssetMap[(int)ItemCategory.REMAIN_DONATE] = 3;
             // Bingo pick tickets (BINGO_PICK_01), one pick's worth (BINGO_NUMBER_PICK_COUNT), and a

@@ -29,8 +29,8 @@ namespace M2Servers
         /// A hero's break limit raised by the heroes of the bag and the storage fed to it (each of
         /// its class's BREAK_LIMIT_GROUP or a universal one): each gives its base grade's NPC_Grade_Base
         /// BREAK_LIMIT_EXP, a level passed at each BREAK_LIMIT of the level reached, up to its
-        /// grade's NPC_Grade_Current MAX_BREAK_LIMIT_COUNT; BREAK_LIMIT_COST a feed in the gold of
-        /// category ASSET_GOLD. The feeds leave the account (and its deck); nothing changes on an error.
+        /// grade's NPC_Grade_Current MAX_BREAK_LIMIT_COUNT; BREAK_LIMIT_COST a feed in gold
+        /// (RUBIT: the client's ASSET_GOLD). The feeds leave the account (and its deck); nothing changes on an error.
         /// </summary>
         List<PacketBase> BreakLimitNpc(Account account, CGBreakLimitNpcReqPacket request)
         {
@@ -47,7 +47,7 @@ namespace M2Servers
             var groups = new[] { targetClass["BREAK_LIMIT_GROUP"], "UNIVERSAL", "UNIVERSAL_ALL" };
             var gradeBase = DesignTables.Row("NPC_Grade_Base", "GRADE", (int)targetClass["GRADE"]);
             int max = DesignTables.Int("NPC_Grade_Current", "GRADE", (int)target.Grade, "MAX_BREAK_LIMIT_COUNT");
-            int gold = ItemOf(ItemCategory.ASSET_GOLD);
+            int gold = ItemIdOf(ItemCategory.RUBIT);
             if (feeds.Select(f => f.ClassId).Concat(stored.Select(f => f.ClassId)).Any(id => !groups.Contains(DesignTables.Row("NPC_Class", "ID", id)["BREAK_LIMIT_GROUP"])))
                 answer.ErrorCode = ContentsErrorCode.NOT_EQUAL_BREAK_LIMIT_GROUP;
             else if (target.BreakLimitLevel >= max)
@@ -112,7 +112,7 @@ namespace M2Servers
         /// Three heroes of the bag of one grade, each at its top level (MAX_LEVEL_GRADE, its exp
         /// full), composed into a hero of the next grade (the first NPC_Class row of it), in the
         /// storage: their grade's NPC_Grade_Current COMPOSE_COST_NUM of COMPOSE_COST and
-        /// COMPOSE_RUBIT_COST of the fee (the first item of category NPC_COMPOSE_FEE) spent, the
+        /// COMPOSE_RUBIT_COST of gold (RUBIT: the client's NPC_COMPOSE_FEE) spent, the
         /// three gone. NOT_NPC_COMPOSE_FEED_COUNT, NOT_EQUAL_NPC_GRADE, NOT_ENOUGH_ITEM: nothing
         /// changes. The three leave the deck too.
         /// </summary>
@@ -128,7 +128,7 @@ namespace M2Servers
             var next = DesignTables.Rows("NPC_Class").FirstOrDefault(r => (int)r["GRADE"] == grade + 1 && (string)r["TYPE"] == "HERO");
             var cost = DesignTables.Row("NPC_Grade_Current", "GRADE", grade);
             int stone = ItemId((string)cost["COMPOSE_COST"]);
-            int fee = ItemOf(ItemCategory.NPC_COMPOSE_FEE);
+            int fee = ItemIdOf(ItemCategory.RUBIT);
             if (next == null || feeds.Any(f => f.Grade != grade || f.Level < maxLevel || f.Exp < full))
                 answer.ErrorCode = ContentsErrorCode.NOT_EQUAL_NPC_GRADE;
             else if (!SpendBoth(account, stone, (int)cost["COMPOSE_COST_NUM"], fee, (int)cost["COMPOSE_RUBIT_COST"]))

@@ -98,7 +98,7 @@ namespace M2Servers
         /// A mop-up: from the floor cleared now to the floor that its Abyssal_Stage_Clear row names
         /// (CLEAR_STAGE), one mop-up spent; the rewards of the floors up to there (Abyssal_Clear_Reward),
         /// a free one's at ABYSSAL_TOWER_FREEAUTOCLEAR_REVISION percent, a paid one for its
-        /// COST_MAGICSTONE of magic stones.
+        /// COST_MAGICSTONE of magic stones (CASH: the client's ITEM_CATEGORY_ED).
         /// </summary>
         List<PacketBase> AbyssalMopUp(Account account, CGAbyssalMopUpReqPacket request)
         {
@@ -110,7 +110,7 @@ namespace M2Servers
                 answer.ErrorCode = ContentsErrorCode.NOT_ENOUGH_MOPUP_COUNT;
             else if (clear == null || !int.TryParse((string)clear["CLEAR_STAGE"], out to) || to <= 0)
                 answer.ErrorCode = ContentsErrorCode.MAX_ABYSSAL_TOWER_LEVEL;
-            else if (!request.Free && !account.Spend(ItemIdOf(ItemCategory.ITEM_CATEGORY_ED), (int)clear["COST_MAGICSTONE"]))
+            else if (!request.Free && !account.Spend(ItemIdOf(ItemCategory.CASH), (int)clear["COST_MAGICSTONE"]))
                 answer.ErrorCode = ContentsErrorCode.NOT_ENOUGH_ITEM;
             else
             {
@@ -137,7 +137,7 @@ namespace M2Servers
                 answer.MopUpCount = --pve.AbyssalMopUpCount;
                 return new List<PacketBase>
                 {
-                    AssetNotice(account, AssetUpdateReason.Abyssal_MobUp, rewards.Keys.ToArray()),
+                    AssetNotice(account, AssetUpdateReason.Abyssal_MobUp, rewards.Keys.Concat(request.Free ? new int[0] : new[] { ItemIdOf(ItemCategory.CASH) }).ToArray()),
                     new GCAbyssalMoveLevelNotifyPacket { CurLevel = pve.AbyssalCurLevel, MaxLevel = pve.AbyssalMaxLevel },
                     answer,
                 };

@@ -513,22 +513,23 @@ public class CharacterGrowthJobTests
         int exceptions = EngineHost.Exceptions.Count;
         long target = (long)develop.DevelopInfo.TargetSlot.Key;
         M2Client.NpcClassData hero = Player.Instance.GetNpcClassData(target);
-        int stones = mClient.Servers.Account.PlayerAssetMap[7270];
+        int stones = mClient.Servers.Account.PlayerAssetMap[7270], gold = mClient.Servers.Account.PlayerAssetMap[800], shown = Player.Instance.GetAsset(ItemCategory.RUBIT);
         TapListed(develop, 8020);
         mClient.Tap("PageClassDevelop/DevelopInfo/OneBtnGoodsPoint/EventListener");
         ConfirmCheckCondition();
         mClient.RunUntil(() => hero.GetBreakLimitLevel() == 1, "the break limit raised");
 
         // One feed's BREAK_LIMIT_EXP 100 reaches grade 1's BREAK_LIMIT1 100, for its BREAK_LIMIT_COST
-        // 100 in ASSET_GOLD_9623; shown by the class-up cut scene.
+        // 100 in gold (the client's ASSET_GOLD: the top bar's); shown by the class-up cut scene.
         mClient.TapWhenShown("CutSceneClassUp/ConfiremListener");
         Assert.False(Player.Instance.NpcDic.ContainsKey(8020));
         lock (mClient.Servers.Account)
         {
             Assert.Equal(1, mClient.Servers.Account.NpcClassDataList.Single(n => n.Id == target).BreakLimitLevel);
             Assert.DoesNotContain(mClient.Servers.Account.NpcClassDataList, n => n.Id == 8020);
-            Assert.Equal(900, mClient.Servers.Account.PlayerAssetMap[9623]);
+            Assert.Equal(gold - 100, mClient.Servers.Account.PlayerAssetMap[800]);
         }
+        Assert.Equal(shown - 100, Player.Instance.GetAsset(ItemCategory.RUBIT));
 
         // Undone: NPC_Undo_Break_Limit 1, an undo stone and COST_RUBIT_G1 5 magic stones; a hero of
         // its class back in the storage, its reward list after the cut scene.
@@ -550,7 +551,7 @@ public class CharacterGrowthJobTests
 
         // The stored hero sold from its info page (the roster's storage tab): out of the storage,
         // for its grade's SELL_PRICE 100 in gold.
-        int gold = mClient.Servers.Account.PlayerAssetMap[800];
+        gold = mClient.Servers.Account.PlayerAssetMap[800];
         mClient.ToWorldMap();
         mClient.ToTown();
         mClient.Tap("CharacterListener");
@@ -574,7 +575,7 @@ public class CharacterGrowthJobTests
         // The growth page's compose tab, its hero put off (the heroes that compose), the three at
         // grade 1's top level.
         PageClassDevelop develop = OpenGrowthTab("Compose");
-        int exceptions = EngineHost.Exceptions.Count;
+        int exceptions = EngineHost.Exceptions.Count, gold = mClient.Servers.Account.PlayerAssetMap[800];
         mClient.Tap("DevelopInfo/FeedSlotPos/SLOT(Clone)");
         for (long hero = 8021; hero <= 8023; hero++)
             TapListed(develop, hero);
@@ -585,14 +586,14 @@ public class CharacterGrowthJobTests
         mClient.Back();
 
         // The three gone for a hero of grade 2 (NPC_Class 9120) in the storage, for NPC_Grade_Current
-        // 1's COMPOSE_COST_NUM of its stone and COMPOSE_RUBIT_COST 100 of its fee.
+        // 1's COMPOSE_COST_NUM of its stone and COMPOSE_RUBIT_COST 100 in gold (its fee).
         Assert.False(Player.Instance.NpcDic.ContainsKey(8023));
         lock (mClient.Servers.Account)
         {
             Assert.DoesNotContain(mClient.Servers.Account.NpcClassDataList, n => n.Id >= 8021 && n.Id <= 8023);
             Assert.Contains(mClient.Servers.Account.NpcStorageDataItemList, n => n.ClassId == 9120);
             Assert.Equal(0, mClient.Servers.Account.PlayerAssetMap[9620]);
-            Assert.Equal(0, mClient.Servers.Account.PlayerAssetMap[9621]);
+            Assert.Equal(gold - 100, mClient.Servers.Account.PlayerAssetMap[800]);
         }
         NoNewExceptions(exceptions);
 

@@ -45,8 +45,8 @@ public class CharacterJobTests
 
     // From the town to the level-up tab of the item develop page, for the inventory's first
     // equipment item of grade 1 (or the one picked), and a level-up fed with another of grade 1 of
-    // the bag; the result page on top.
-    long LevelUpAnItem(out M2Client.EquipItem before, out long feed, System.Func<M2Client.EquipItem, bool> pick = null)
+    // the bag; the result page on top (where paid).
+    long LevelUpAnItem(out M2Client.EquipItem before, out long feed, System.Func<M2Client.EquipItem, bool> pick = null, bool paid = true)
     {
         OpenBag();
         mClient.Tap(BagSlotOf(pick ?? (item => (int)item.Grade == 1)));
@@ -60,7 +60,8 @@ public class CharacterJobTests
         mClient.Tap(feedPath);
         feed = (long)develop.ItemDevelopInventoryScrollView.SelectItemList[0].Key;
         mClient.Tap("PageItemDevelop/DevelopInfo/TwoBtnGoodsPoint/EventListener");
-        OnTop(UIPageKind.CutScene_ItemDevelopResult);
+        if (paid)
+            OnTop(UIPageKind.CutScene_ItemDevelopResult);
         return target;
     }
 
@@ -306,6 +307,26 @@ public class CharacterJobTests
         Assert.Equal((int)after.Level, kept.Level);
         Assert.Equal((int)after.Exp, kept.Exp);
         Assert.DoesNotContain(mClient.Servers.Account.EquipItemList, i => i.ItemId == feed);
+
+        // The gold spent down to less than the price (a player's who spent it), at a login: the
+        // level-up refused by the client itself (its dialog of the gold), nothing sent.
+        var account = mClient.Servers.Account;
+        lock (account)
+            account.PlayerAssetMap[800] = (int)M2TableDB.Item_Grade_Current.GetDataByGRADE(1).LEVEL_UP_COST - 1;
+        mClient.ToWorldMap();
+        mClient.ToTheAccount(account);
+        ToTown();
+        item = LevelUpAnItem(out before, out feed, paid: false);
+        mClient.RunUntil(() => (ClientHost.Find("SystemDialog/FixedSizeContent")?.GetComponent<UILabel>().text ?? "").Contains("MESSAGE_NOT_ENOUGH_GOODS"), "the client's dialog of too little gold");
+        mClient.Tap("SystemDialog/NegativeListener");
+        Assert.Equal(UIPageKind.Page_Item_Develop, M2.UI.GetCurrentAdditivePageKind());
+        Assert.Equal((int)before.Level, Kept(item).Level);
+        Assert.Contains(account.EquipItemList, i => i.ItemId == feed);
+        // The gold as it was, at a login.
+        lock (account)
+            account.PlayerAssetMap[800] = gold;
+        mClient.ToWorldMap();
+        mClient.ToTheAccount(account);
         NoNewExceptions(exceptions);
 
         mClient.ToWorldMap();

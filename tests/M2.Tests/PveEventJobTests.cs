@@ -49,8 +49,9 @@ public class PveEventJobTests
     // Job 16: a player who has cleared the stage that the tower asks for (ABYSSAL_TOWER_REQUIRE_STAGE)
     // taps the tower isle: the tower's info (its floors, the one cleared now, the next daily reset);
     // its auto clear mops up to the floor that the floor cleared now jumps to, for a mop-up and with
-    // the floors' rewards (at the free revision), in the client and in the account; then the next
-    // floor entered from its card and fought: cleared, its reward, in the account too.
+    // the floors' rewards (paid in magic stones: whole; free: at the free revision), in the client
+    // and in the account; then the next floor entered from its card and fought: cleared, its
+    // reward, in the account too.
     [Fact]
     public void AbyssalTowerMopUpJumpsToItsFloorAndTheNextFloorIsFought()
     {
@@ -82,9 +83,47 @@ public class PveEventJobTests
 
         mClient.Tap("PageWorldMapAbyssalSpotInfo/FloorInfo/OnClickAutoClearListener");
         mClient.WaitForTop(UIPageKind.Page_AbyssalAutoClear);
-        int to = int.Parse(M2TableDB.Abyssal_Stage_Clear.GetDataBySTAGE(pve.AbyssalCurLevel).CLEAR_STAGE);
-        int reward = M2TableDB.Abyssal_Clear_Reward.rowsBySTAGE.Values.Where(r => r.STAGE <= to).Sum(r => (int)r.REWARD_COUNT[0])
-            * (int)M2SharedConfig.Instance.ABYSSAL_TOWER_FREEAUTOCLEAR_REVISION / 100;
+        int start = pve.AbyssalCurLevel, to = int.Parse(M2TableDB.Abyssal_Stage_Clear.GetDataBySTAGE(start).CLEAR_STAGE);
+        int whole = M2TableDB.Abyssal_Clear_Reward.rowsBySTAGE.Values.Where(r => r.STAGE <= to).Sum(r => (int)r.REWARD_COUNT[0]);
+        int reward = whole * (int)M2SharedConfig.Instance.ABYSSAL_TOWER_FREEAUTOCLEAR_REVISION / 100;
+
+        // Paid: its button shows the Abyssal_Stage_Clear row's COST_MAGICSTONE (100) in magic stones
+        // (CASH), its confirm page's buy spends them for the whole rewards.
+        int cost = (int)M2TableDB.Abyssal_Stage_Clear.GetDataBySTAGE(start).COST_MAGICSTONE, stones = Player.Instance.GetAsset(ItemCategory.CASH);
+        Assert.Equal((long)cost, M2.UI.GetCurrentAdditivePage<PageAbyssalAutoClear>().VipConfirmListener.Point.GetValueAmount());
+        mClient.Tap("PageAbyssalAutoClear/VipConfirmListener/EventListener");
+        mClient.WaitForTop(UIPageKind.Page_BuyCustom);
+        mClient.Tap("PageBuyCustom/ValueButtonOneGoodsPointButton/EventListener");
+        mClient.WaitForTop(UIPageKind.Page_RewardList);
+        Assert.Equal(to, (int)tower.CurClearLevel);
+        Assert.Equal(stones - cost, Player.Instance.GetAsset(ItemCategory.CASH));
+        Assert.Equal(rubit + whole, Player.Instance.GetAsset(ItemCategory.RUBIT));
+        lock (account)
+        {
+            Assert.Equal(to, pve.AbyssalCurLevel);
+            Assert.Equal(stones - cost, account.PlayerAssetMap[7270]);
+            // The tower as it was (its floor, its mop-ups), at a login: the stones left fewer than
+            // the price, the paid mop-up refused by the client itself (its dialog), nothing sent.
+            pve.AbyssalCurLevel = start;
+            pve.AbyssalMopUpCount = mopUps;
+        }
+        mClient.ToWorldMap();
+        LogInAgain();
+        tower = Player.Instance.AbyssalTowerData;
+        rubit = Player.Instance.GetAsset(ItemCategory.RUBIT);
+        ToWorldView();
+        mClient.TapWhenShown("SkyIsle_AbyssalTowerSkyIsle/NamePanelListener");
+        mClient.WaitForTop(UIPageKind.Page_WorldMap_AbyssalSpotInfo);
+        mClient.Tap("PageWorldMapAbyssalSpotInfo/FloorInfo/OnClickAutoClearListener");
+        mClient.WaitForTop(UIPageKind.Page_AbyssalAutoClear);
+        mClient.Tap("PageAbyssalAutoClear/VipConfirmListener/EventListener");
+        mClient.RunUntil(() => (ClientHost.Find("SystemDialog/FixedSizeContent")?.GetComponent<UILabel>().text ?? "").Contains("MESSAGE_NOT_ENOUGH_GOODS"), "the client's dialog of too few magic stones");
+        mClient.Tap("SystemDialog/NegativeListener");
+        Assert.Equal(UIPageKind.Page_AbyssalAutoClear, M2.UI.GetCurrentAdditivePageKind());
+        lock (account)
+            Assert.Equal(start, pve.AbyssalCurLevel);
+
+        // Free.
         mClient.Tap("PageAbyssalAutoClear/FreeConfirmListener");
         mClient.WaitForTop(UIPageKind.Page_RewardList);
 
@@ -144,7 +183,11 @@ public class PveEventJobTests
         Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
         mClient.ToWorldMap();
 
-        // The account as the other tests know it: the stage uncleared again, taken at a login.
+        // The account as the other tests know it: the magic stones back; the stage uncleared again,
+        // taken at a login.
+        lock (account)
+            account.PlayerAssetMap[7270] = stones;
+        Player.Instance.SetAsset(7270, stones);
         if (added)
         {
             lock (account)
