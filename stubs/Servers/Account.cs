@@ -274,6 +274,9 @@ namespace M2Servers
             NpcClassDataList.Add(new NpcClassData { Id = 3005, ClassId = 600, Grade = 1, Level = 1, SkillDataList = new List<BaseSkillData>() });
             // one of level 2, whose exp gives another a level.
             NpcClassDataList.Add(new NpcClassData { Id = 7300, ClassId = 1, Grade = 1, Level = 2, SkillDataList = new List<BaseSkillData>() });
+            // One in the storage (a hero of a class the roster holds, as a second one goes there),
+            // to feed to another from the growth page's list.
+            NpcStorageDataItemList.Add(new NpcStorageData { Id = 8025, PcId = PcId, ClassId = 3 });
             // Two spare ones, last in the roster, to sell and to retire (GameServer.Heroes.cs).
             for (int i = 0; i < 2; i++)
                 NpcClassDataList.Add(new NpcClassData { Id = 8000 + i, ClassId = 1, Grade = 1, Level = 1, SkillDataList = new List<BaseSkillData>() });

@@ -57,22 +57,18 @@ namespace M2Servers
         /// <summary>
         /// The deck (the defence deck too): three character slots and the heroes, kept in the
         /// account's DeckId (main, sub 0, sub 1) and answered as kept. Only the account's own
-        /// classes (any it holds) and heroes are taken.
+        /// classes (any it holds) and heroes are kept: an id it doesn't hold (a hero fed, sold or
+        /// retired, which the client's deck still names) is dropped, a class's slot left empty.
         /// </summary>
         GCUpdateDeckAnsPacket UpdateDeck(Account account, CGUpdateDeckReqPacket request)
         {
             var npcs = request.NpcIdList ?? new List<long>();
-            var pcs = new[] { request.PcDbId0, request.PcDbId1, request.PcDbId2 };
+            var pcs = new[] { request.PcDbId0, request.PcDbId1, request.PcDbId2 }.Select(id => account.UserData.BasicInfo.PcClassData.Any(c => c.Id == id) ? id : 0).ToArray();
             var answer = new GCUpdateDeckAnsPacket();
-            if (pcs.Any(id => id != 0 && account.UserData.BasicInfo.PcClassData.All(c => c.Id != id)) || npcs.Any(id => account.NpcClassDataList.All(n => n.Id != id)))
-            {
-                answer.ErrorCode = ContentsErrorCode.INVALID_NPC_ID;
-                return answer;
-            }
-            account.DeckId.PcDbIdMain = request.PcDbId0;
-            account.DeckId.PcDbIdSub0 = request.PcDbId1;
-            account.DeckId.PcDbIdSub1 = request.PcDbId2;
-            account.DeckId.NpcIdList = npcs.ToList();
+            account.DeckId.PcDbIdMain = pcs[0];
+            account.DeckId.PcDbIdSub0 = pcs[1];
+            account.DeckId.PcDbIdSub1 = pcs[2];
+            account.DeckId.NpcIdList = npcs.Where(id => account.NpcClassDataList.Any(n => n.Id == id)).ToList();
             answer.ErrorCode = ContentsErrorCode.SUCCESS;
             answer.PcDbId0 = account.DeckId.PcDbIdMain;
             answer.PcDbId1 = account.DeckId.PcDbIdSub0;

@@ -200,22 +200,31 @@ namespace M2Servers
             }
             else if (packet is CGDevelopNpcReqPacket)
             {
-                // A hero's level up: the heroes of the bag fed to it (its new level and exp, the fed
-                // heroes gone).
+                // A hero's level up: the heroes of the bag and the storage (each of level 1) fed to
+                // it (its new level and exp, the fed heroes gone), for the price the growth page
+                // shows (UIClassLevelUp): each feed's NPC_Class_Level_Up FEED_EXP_COST_G of its
+                // level and base grade at its class's FEED_EXP_COST_ADJ percent, in gold.
                 var request = (CGDevelopNpcReqPacket)packet;
                 var target = account.NpcClassDataList.FirstOrDefault(n => n.Id == request.NpcId);
-                var feeds = account.NpcClassDataList.Where(n => n != target && request.FeedNpcIdListInInven != null && request.FeedNpcIdListInInven.Contains(n.Id)).ToList();
+                var ids = request.FeedNpcIdListInInven ?? new HashSet<long>();
+                var storedIds = request.FeedNpcIdListInStorage ?? new HashSet<long>();
+                var feeds = account.NpcClassDataList.Where(n => n != target && ids.Contains(n.Id))
+                    .Concat(account.NpcStorageDataItemList.Where(n => storedIds.Contains(n.Id)).Select(n => new NpcClassData { ClassId = n.ClassId, Level = 1 })).ToList();
+                int price = feeds.Sum(f => (int)(DesignTables.Int("NPC_Class_Level_Up", "LEVEL", (int)f.Level, "FEED_EXP_COST_G" + DesignTables.Int("NPC_Class", "ID", f.ClassId, "GRADE"))
+                    * (DesignTables.Int("NPC_Class", "ID", f.ClassId, "FEED_EXP_COST_ADJ") / 100f)));
                 var answer = Packets.Answer(typeof(GCDevelopNpcAnsPacket), account, request);
-                if (target == null || feeds.Count == 0)
+                if (target == null || feeds.Count == 0 || feeds.Count != ids.Count + storedIds.Count)
                     Packets.Set(answer, "ErrorCode", ContentsErrorCode.INVALID_NPC_ID);
+                else if (!account.Spend(Gold(), price))
+                    Packets.Set(answer, "ErrorCode", ContentsErrorCode.NOT_ENOUGH_RUBIT);
                 else
                 {
+                    results.Add(AssetNotice(account, AssetUpdateReason.Npc_Develop, Gold()));
                     // The fed heroes leave the account (and its deck) and their exp goes to the target (see FeedNpc).
                     foreach (var feed in feeds)
                         FeedNpc(target, feed);
-                    RemoveNpcs(account, feeds);
                     results.Add(new GCNpcLevelUpAnsPacket { NpcId = target.Id, Level = target.Level, Exp = target.Exp });
-                    results.Add(new GCDeleteNpcAnsPacket { NpcIdList = feeds.Select(n => n.Id).ToList() });
+                    TakeNpcs(account, ids, storedIds, results);
                 }
                 results.Add(answer);
             }

@@ -286,26 +286,36 @@ public class CharacterGrowthJobTests
         mClient.ToTown();
         int exceptions = EngineHost.Exceptions.Count;
 
-        // A hero of the roster, its growth page, the level 2 hero of the feed list, level up.
+        // A hero of the roster, its growth page, the level 2 hero and the storage's hero (8025) of
+        // the feed list, level up.
         PageClassDevelop develop = OpenGrowthPage();
         long target = (long)develop.DevelopInfo.TargetSlot.Key;
         M2Client.NpcClassData hero = Player.Instance.GetNpcClassData(target);
-        int level = hero.Level, exp = hero.Exp;
+        int level = hero.Level, exp = hero.Exp, gold = mClient.Servers.Account.PlayerAssetMap[800];
         TapListed(develop, 7300);
+        TapListed(develop, 8025);
+        // The page's price: each feed's FEED_EXP_COST_G1 of its level (20 at 2, 10 at 1) at its
+        // class's FEED_EXP_COST_ADJ 100%.
+        Assert.Equal(30, develop.DevelopInfo.TwoBtnGoodsPoint.Point.GetValueAmount());
         mClient.Tap("TwoBtnGoodsPoint/EventListener");
         ConfirmCheckCondition();
 
-        // A level 2 hero gives FEED_EXP_G1 100 at 150% for the same attribute: a level (REQUIRE_EXP_G1
-        // 100 at level 1), shown by the class-up cut scene.
+        // The level 2 hero gives FEED_EXP_G1 100 and the stored one 50, at 150% for the same
+        // attribute: a level (REQUIRE_EXP_G1 100 at level 1), shown by the class-up cut scene; the
+        // price paid in gold, the stored hero out of the storage.
         OnTop(UIPageKind.CutScene_ClassUp);
         Assert.Equal(level + 1, (int)hero.Level);
         Assert.False(Player.Instance.NpcDic.ContainsKey(7300));
+        Assert.Null(Player.Instance.GetNpcStorageData(8025));
+        Assert.Equal(gold - 30, Player.Instance.GetAsset(ItemCategory.RUBIT));
         lock (mClient.Servers.Account)
         {
             SytaVia.NpcClassData kept = mClient.Servers.Account.NpcClassDataList.Single(n => n.Id == target);
             Assert.Equal(level + 1, kept.Level);
             Assert.Equal((int)hero.Exp, kept.Exp);
             Assert.DoesNotContain(mClient.Servers.Account.NpcClassDataList, n => n.Id == 7300);
+            Assert.DoesNotContain(mClient.Servers.Account.NpcStorageDataItemList, n => n.Id == 8025);
+            Assert.Equal(gold - 30, mClient.Servers.Account.PlayerAssetMap[800]);
             // The hero as it was, for the other tests.
             kept.Level = (short)level;
             kept.Exp = exp;
@@ -319,7 +329,7 @@ public class CharacterGrowthJobTests
     }
 
     [Fact]
-    public void Job25_HeroOfTheDeckFedLeavesTheDeck()
+    public void Job25_HeroOfTheDeckFedLeavesTheDeckThenASummonJoinsIt()
     {
         mClient.ToTown();
         int exceptions = EngineHost.Exceptions.Count;
@@ -342,19 +352,52 @@ public class CharacterGrowthJobTests
         {
             Assert.DoesNotContain(account.NpcClassDataList, n => n.Id == 3003);
             Assert.DoesNotContain(3003L, account.DeckId.NpcIdList);
+        }
+        // Its exp may give a level, shown by the class-up cut scene.
+        EngineHost.RunFrames(30);
+        if (M2.UI.GetCurrentAdditivePageKind() == UIPageKind.CutScene_ClassUp)
+            mClient.Tap("CutSceneClassUp/ConfiremListener");
+        mClient.ToWorldMap();
+        mClient.ToTown();
+
+        // Then the roster's soul stone tab, the stone (its hero's info), summon, yes.
+        mClient.Tap("CharacterListener");
+        OnTop(UIPageKind.Page_CharacterSelect);
+        mClient.Tap("NpcSoulStoneTab/EventListener");
+        mClient.Tap("CharacterContent/Slot0/Bundles0/SlotRoot/SLOT(Clone)");
+        OnTop(UIPageKind.Page_CharacterInfo);
+        mClient.Tap("CharacterContentsInfo/NpcSoulstoneSummonListener");
+        mClient.TapWhenShown("SystemDialog/PositiveListener");
+        mClient.RunUntil(() => Player.Instance.NpcDic.ContainsKey(8040), "the summoned hero");
+        EngineHost.RunFrames(10);
+
+        // The stone (ITEM_SOULSTONE_9641, its Cube row's USE_COUNT 1) spent for a level 1 hero of its
+        // SOULSTONE_REWARD, KNIGHT_9140, in the account too; the client's auto deck saves the deck
+        // with it (and the fed hero, which the client's deck still names): kept with the heroes
+        // the account holds.
+        Assert.Equal(9140, (int)Player.Instance.GetNpcClassData(8040).ClassId);
+        Assert.Null(Player.Instance.GetNpcSoulStoneData(9641));
+        lock (account)
+        {
+            SytaVia.NpcClassData summoned = account.NpcClassDataList.Single(n => n.Id == 8040);
+            Assert.Equal(9140, summoned.ClassId);
+            Assert.Equal(1, summoned.Level);
+            Assert.Equal(0, account.PlayerAssetMap[9641]);
+            Assert.Equal(Player.Instance.DeckData.NpcDbIdList.Where(id => id != 3003), account.DeckId.NpcIdList);
+            Assert.Contains(8040L, account.DeckId.NpcIdList);
             // The heroes and the deck as they were, for the other tests.
+            account.NpcClassDataList.Remove(summoned);
+            account.DeckId.NpcIdList.Remove(8040);
             account.NpcClassDataList.Insert(at, gone);
             account.DeckId.NpcIdList.Insert(inDeck, 3003);
             kept.Level = (short)level;
             kept.Exp = exp;
         }
+        Player.Instance.NpcDic.Remove(8040);
+        Player.Instance.DeckData.NpcDbIdList.Remove(8040);
         Player.Instance.NpcDic.Add(3003, fed);
         hero.Level = level;
         hero.Exp = exp;
-        // Its exp may give a level, shown by the class-up cut scene.
-        EngineHost.RunFrames(30);
-        if (M2.UI.GetCurrentAdditivePageKind() == UIPageKind.CutScene_ClassUp)
-            mClient.Tap("CutSceneClassUp/ConfiremListener");
         NoNewExceptions(exceptions);
 
         mClient.ToWorldMap();
@@ -433,45 +476,6 @@ public class CharacterGrowthJobTests
         hero.Level = level;
         hero.Exp = exp;
         mClient.TapWhenShown("CutSceneClassUp/ConfiremListener");
-        NoNewExceptions(exceptions);
-
-        mClient.ToWorldMap();
-    }
-
-    [Fact]
-    public void Job25_SoulStoneSummonsItsHero()
-    {
-        mClient.ToTown();
-        int exceptions = EngineHost.Exceptions.Count;
-
-        // The roster's soul stone tab, the stone (its hero's info), summon, yes.
-        mClient.Tap("CharacterListener");
-        OnTop(UIPageKind.Page_CharacterSelect);
-        mClient.Tap("NpcSoulStoneTab/EventListener");
-        mClient.Tap("CharacterContent/Slot0/Bundles0/SlotRoot/SLOT(Clone)");
-        OnTop(UIPageKind.Page_CharacterInfo);
-        mClient.Tap("CharacterContentsInfo/NpcSoulstoneSummonListener");
-        mClient.TapWhenShown("SystemDialog/PositiveListener");
-        mClient.RunUntil(() => Player.Instance.NpcDic.ContainsKey(8040), "the summoned hero");
-        EngineHost.RunFrames(10);
-
-        // The stone (ITEM_SOULSTONE_9641, its Cube row's USE_COUNT 1) spent for a level 1 hero of its
-        // SOULSTONE_REWARD, KNIGHT_9140, in the account too.
-        Assert.Equal(9140, (int)Player.Instance.GetNpcClassData(8040).ClassId);
-        Assert.Null(Player.Instance.GetNpcSoulStoneData(9641));
-        lock (mClient.Servers.Account)
-        {
-            SytaVia.NpcClassData summoned = mClient.Servers.Account.NpcClassDataList.Single(n => n.Id == 8040);
-            Assert.Equal(9140, summoned.ClassId);
-            Assert.Equal(1, summoned.Level);
-            Assert.Equal(0, mClient.Servers.Account.PlayerAssetMap[9641]);
-            // The roster and the deck (where the client's auto deck put the new hero) as they were,
-            // for the other tests.
-            mClient.Servers.Account.NpcClassDataList.Remove(summoned);
-            mClient.Servers.Account.DeckId.NpcIdList.Remove(8040);
-        }
-        Player.Instance.NpcDic.Remove(8040);
-        Player.Instance.DeckData.NpcDbIdList.Remove(8040);
         NoNewExceptions(exceptions);
 
         mClient.ToWorldMap();
