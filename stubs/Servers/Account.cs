@@ -130,6 +130,8 @@ namespace M2Servers
         public int RankRobRank;
         // The town battle's points, which the battles' ends give (Tier_TownBattle POINT_STARn).
         public int TownBattlePoint;
+        // The town's defence deck (the heroes that defend it in the town battle), sent at login.
+        public List<long> TownBattleDefenseDeck = new List<long>();
         // The other characters' own data, as a visit to their town shows it (by character id), and
         // the one whose town the character visits.
         public Dictionary<long, UserCommonData> OtherUserDataMap = new Dictionary<long, UserCommonData>();
@@ -326,8 +328,6 @@ namespace M2Servers
             // completions (a building's, a land's harvest, a dispatch team's), a random shop reset's
             // (RANDOM_SHOP_RESET_COST) and the 7-day event's sale's.
             PlayerAssetMap[7270] = 55;
-            // The day's guild donations (REMAIN_DONATE, an asset of no item: all of Guild_Donation's counts left).
-            PlayerAssetMap[(int)ItemCategory.REMAIN_DONATE] = 3;
             // Bingo pick tickets (BINGO_PICK_01), one pick's worth (BINGO_NUMBER_PICK_COUNT), and a
             // random ticket (BINGO_RANDOM_01).
             PlayerAssetMap[851] = 5;

@@ -215,8 +215,10 @@ namespace M2Servers
         /// A new day of the account, at its first login of the day or at the day's reset while
         /// online: the monthly login bonus's next day stamped (its Login_Bonus row's REWARD_ and
         /// REWARD_VALUE_ of the day given; past the row's last day its NEXT_ID row's first), First
-        /// true until a later login of the day; the random quests' free refreshes back. Nothing on a
-        /// day already begun (First false). The new amounts' notices, if any.
+        /// true until a later login of the day; the random quests' free refreshes back; the day's
+        /// guild donations (REMAIN_DONATE, an asset of no item: its id is its category) all back,
+        /// Guild_Donation's counts. Nothing on a day already begun (First false). The new amounts'
+        /// notices, if any.
         /// </summary>
         List<PacketBase> NewDay(Account account)
         {
@@ -238,10 +240,15 @@ namespace M2Servers
             account.LoginBonusData = new LoginBonusData { Id = (int)row["ID"], RewardId = day, First = true };
             account.LoginBonusDay = today;
             account.UserData.BasicInfo.RandomQuestRefreshCount = 0;
+            int donations = (int)ItemCategory.REMAIN_DONATE;
+            account.PlayerAssetMap[donations] = DesignTables.Rows("Guild_Donation").Max(r => (int)r["COUNT"]);
+            var refill = AssetNotice(account, AssetUpdateReason.Guild_DonateCountRefill, donations);
+            refill.List[0].ItemCategory = ItemCategory.REMAIN_DONATE;
             int given = Give(account, (string)row[string.Format("REWARD_{0:00}", day)], (int)row[string.Format("REWARD_VALUE_{0:00}", day)]);
             return new List<PacketBase>
             {
                 AssetNotice(account, AssetUpdateReason.Etc_LoginBonus, given),
+                refill,
                 new GCUpdateRandomQuestInfoAnsPacket { RefreshCount = 0, ClearCount = account.UserData.BasicInfo.RandomQuestClearCount },
             };
         }

@@ -4,8 +4,8 @@
 // character and deck, and its registration, matched at once; a practice match's opponent, a friend of the account; a rank rob started,
 // its key spent and both players' parties; the town battle's target,
 // its start and the end; the tutorial's end; a practice's target, the account's own town or a
-// friend's, and its start; the battle field's spot of the account's guild, picked or taken at
-// random among the Battle_Field_Spot rows open today).
+// friend's, and its start; the town's defence deck kept; the battle field's spot of the
+// account's guild, picked or taken at random among the Battle_Field_Spot rows open today).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -51,6 +51,8 @@ namespace M2Servers
                 return new List<PacketBase> { SearchTownBattlePractice(account, ((CGSearchTownBattlePracticeReqPacket)packet).TargetId) };
             if (packet is CGStartTownBattlePracticeReqPacket)
                 return new List<PacketBase> { StartTownBattlePractice(account, ((CGStartTownBattlePracticeReqPacket)packet).TargetId) };
+            if (packet is CGSaveTownBattleDefenseDeckReqPacket)
+                return SaveTownBattleDefenseDeck(account, (CGSaveTownBattleDefenseDeckReqPacket)packet);
             return null;
         }
 
@@ -394,6 +396,23 @@ namespace M2Servers
                 CustomizeData = TownOf(account, targetId).BasicInfo.CustomizeData,
                 FriendSkillList = new List<BaseSkillData>(),
             };
+        }
+
+        /// <summary>
+        /// The town's defence deck (PageDefenseDeck) kept in the account: the request's heroes that
+        /// the account holds, in its order. The client takes it from its notice (as at login,
+        /// TownBattleDefenseDeckNotice); the answer carries only the error code.
+        /// </summary>
+        List<PacketBase> SaveTownBattleDefenseDeck(Account account, CGSaveTownBattleDefenseDeckReqPacket request)
+        {
+            account.TownBattleDefenseDeck = (request.NpcIdList ?? new List<long>()).Where(id => account.NpcClassDataList.Any(n => n.Id == id)).Distinct().ToList();
+            return new List<PacketBase> { TownBattleDefenseDeckNotice(account), new GCSaveTownBattleDefenseDeckReqPacket { ErrorCode = ContentsErrorCode.SUCCESS } };
+        }
+
+        /// <summary>The town's defence deck as the account keeps it (sent at login too).</summary>
+        static GCTownBattleDefenseDeckNotifyPacket TownBattleDefenseDeckNotice(Account account)
+        {
+            return new GCTownBattleDefenseDeckNotifyPacket { NpcIdList = new List<long>(account.TownBattleDefenseDeck) };
         }
 
         /// <summary>The town battle's tier of points: the highest Tier_TownBattle TIER whose TIER_RESET_POINT they reach.</summary>

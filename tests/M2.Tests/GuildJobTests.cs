@@ -46,7 +46,7 @@ public class GuildJobTests
     // Job 33 (without a guild): job 3's new character (an account without one, as the servers
     // started with --no-character hold it) has no guild: the town's guild button opens the search,
     // the rival's guild is found by name and asked to join, and its master accepts (the character a
-    // member); the character leaves it from the guild log page, and creates a guild of its own for
+    // member, who donates to its skill, job 34); the character leaves it from the guild log page, and creates a guild of its own for
     // GUILD_CREATE_COST points, which it dismisses, its only member, from the guild log page (no
     // guild in the account either: the next guild tap opens the search). Back to the standard
     // account afterwards.
@@ -71,18 +71,38 @@ public class GuildJobTests
         mClient.RunUntil(() => Player.Instance.GuildId == 5702 && Player.Instance.GuildPosition == GuildPosition.NORMAL && M2.UI.GetAdditivePageCount() == 0, "the join accepted");
         Assert.Equal(5702, account.Guild.GuildId);
         Assert.Equal(new[] { 2702L, account.PcId }, account.MemberList.Select(m => m.Id));
+        // Gold of the bingo event's quest (job 38), the first donation's price.
+        mClient.TapWhenShown("LobbyIconList/BingoEventIcon/Listener");
+        mClient.WaitForTop(UIPageKind.Page_BingoEvent);
+        mClient.Tap("PageBingoEvent/Tabs1/EventListener");
+        mClient.TapWhenShown("PageBingoEvent/BingoQuest/RecyclingContent/Slot0/BundleData/RecieveListener");
+        mClient.WaitForTop(UIPageKind.Page_RewardList);
+        mClient.Tap("PageRewardList/ConfirmListener");
+        mClient.Back();
 
         mClient.Tap("PageTown/GuildListener");
         mClient.WaitForTop(UIPageKind.Page_Guild);
         mClient.RunUntil(() => Label("PageGuild/GuildInfo/GuildMasterName") == "StandinRival", "the guild's info for a member");
         Assert.Null(ClientHost.Find("PageGuild/GuildInfo/NoticeEditListener"));
-        // The member's tabs (no search nor create): its guild's skills and help requests as the master's.
+        // The member's tabs (no search nor create): its guild's skills and help requests as the
+        // master's; one of the day's donations (a character's, Guild_Donation's counts) raises the
+        // first skill, its level kept after a login.
         Assert.Null(ClientHost.Find("PageGuild/Create/EventListener"));
         mClient.Tap("PageGuild/Skill/EventListener");
         mClient.TapWhenShown("GuildSkill/GuildSkillTree/Type1Icons0");
         mClient.WaitForTop(UIPageKind.Page_Skill_DetailInfo);
-        mClient.Back();
+        mClient.Tap("PageSkillDetailInfo/SkillDetailInfo/GrowthListener");
+        mClient.WaitForTop(UIPageKind.Page_Guild_SkillLevelUp);
+        mClient.Tap("PageGuildSkillLevelUp/SkillUpListener");
+        TapDialog("GUILD_SKILL_UP_INVEST_ASK");
+        mClient.RunUntil(() => Player.Instance.GuildSkillLv[0] == 1 && M2.UI.GetCurrentAdditivePageKind() == UIPageKind.CutScene_SkillLevelUp, "the skill raised");
+        Assert.Equal(M2TableDB.Guild_Donation.rowsByCOUNT.Count - 1, account.PlayerAssetMap[(int)ItemCategory.REMAIN_DONATE]);
+        mClient.ToWorldMap();
+        mClient.ToTheAccount(account);
+        mClient.ToTown();
+        mClient.Tap("PageTown/GuildListener");
         mClient.WaitForTop(UIPageKind.Page_Guild);
+        mClient.RunUntil(() => Player.Instance.GuildSkillLv.FirstOrDefault() == 1 && Label("PageGuild/GuildInfo/GuildMasterName") == "StandinRival", "the skill's level after a login");
         mClient.Tap("PageGuild/Community/EventListener");
         mClient.RunUntil(() => ClientHost.Find("PageGuild/GuildSubTab/GuildHelp") != null, "the help requests");
         mClient.Tap("PageGuild/Info/EventListener");

@@ -1,3 +1,4 @@
+using System.Linq;
 using M2UnityHost;
 using SytaVia;
 using UnityEngine;
@@ -12,7 +13,8 @@ using Xunit;
 // target searched (another player's town, its combat power), attacked (the town battle's key
 // spent), the battle in its town with its character, fought to its time: the result page (the
 // server's points and stars), left for the world map. Then the practice on the account's own
-// town, from the defence deck page, fought to its time: the client's own result page.
+// town, from the defence deck page (two heroes placed, saved), fought to its time: the client's
+// own result page; the deck shown again after a login.
 [Collection("Client")]
 public class TownBattleJobTests
 {
@@ -87,19 +89,16 @@ public class TownBattleJobTests
         mClient.WaitForPage(UIPageKind.Page_WorldMap_Main);
         mClient.ToWorldMap();
 
-        // The practice (the tutorial cleared): the town battle tab's defence deck page, its
-        // practice: the account's own town searched (the preview: its character, the enemies'
-        // combat power as the rankings give it), started for no key, fought to its time: the
-        // client's own result page.
-        mClient.ToTown();
-        mClient.TapWhenShown("PageTown/RankingListener");
-        mClient.WaitForTop(UIPageKind.Page_Rank);
-        rank = M2.UI.GetCurrentAdditivePage<PageRank>();
-        mClient.RankRobListOpen(rank);
-        mClient.TapWhenShown("RankTabTypeRecyclingContent/Tab2/BundleData/EventListener");
-        mClient.RunUntil(() => rank.RankTabType == RankTabType.TOWN_BATTLE, "the town battle tab");
-        mClient.TapWhenShown("PageRank/RankRewardSideListener_2");
-        mClient.WaitForTop(UIPageKind.Page_TownBattleDefenseDeck);
+        // The practice (the tutorial cleared): the town battle tab's defence deck page, two
+        // heroes of two groups placed (the first listed and the first of another group), its
+        // practice (the deck saved): the account's own town searched (the preview: its character,
+        // the enemies' combat power as the rankings give it), started for no key, fought to its
+        // time: the client's own result page.
+        var deck = ToTheDefenceDeck();
+        mClient.TapWhenShown("PageDefenseDeck/RecyclingContent/Slot0/SLOT(Clone)");
+        int other = deck.NpcList.FindIndex(id => GClassHelper.GetNpcBreakGroupName(id) != GClassHelper.GetNpcBreakGroupName(deck.NpcList[0]));
+        mClient.Tap("PageDefenseDeck/RecyclingContent/Slot" + other / 4 + "/SLOT(Clone) #" + other % 4);
+        var defenders = new[] { deck.NpcList[0], deck.NpcList[other] };
         mClient.TapWhenShown("PageDefenseDeck/TownBattlePracticeListener");
         mClient.WaitForTop(UIPageKind.Page_PartySetting);
         mClient.TapWhenShown("PagePartySetting/StartLabelListener");
@@ -118,6 +117,35 @@ public class TownBattleJobTests
         Assert.Equal(StageFinishReason.DEFEAT, GBattleZoneHelper.BattleResultData.FinishReason);
         Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
         mClient.ToWorldMap();
+
+        // The deck after a login (GCTownBattleDefenseDeckNotify): the page's first slots hold the
+        // two heroes; no defence deck again after, as the other tests know the account.
+        mClient.ToTheAccount(account);
+        deck = ToTheDefenceDeck();
+        Assert.Equal(defenders, deck.Slots.Select(slot => slot.Key).Where(id => id > 0));
+        lock (account)
+        {
+            Assert.Equal(defenders, account.TownBattleDefenseDeck);
+            account.TownBattleDefenseDeck.Clear();
+        }
+        Player.Instance.TownBattleDefenseDeck.Clear();
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+        mClient.ToWorldMap();
+    }
+
+    /// <summary>From the world map to the town battle tab's defence deck page (the rankings' second side button).</summary>
+    PageDefenseDeck ToTheDefenceDeck()
+    {
+        mClient.ToTown();
+        mClient.TapWhenShown("PageTown/RankingListener");
+        mClient.WaitForTop(UIPageKind.Page_Rank);
+        var rank = M2.UI.GetCurrentAdditivePage<PageRank>();
+        mClient.RankRobListOpen(rank);
+        mClient.TapWhenShown("RankTabTypeRecyclingContent/Tab2/BundleData/EventListener");
+        mClient.RunUntil(() => rank.RankTabType == RankTabType.TOWN_BATTLE, "the town battle tab");
+        mClient.TapWhenShown("PageRank/RankRewardSideListener_2");
+        mClient.WaitForTop(UIPageKind.Page_TownBattleDefenseDeck);
+        return M2.UI.GetCurrentAdditivePage<PageDefenseDeck>();
     }
 
     /// <summary>
