@@ -502,7 +502,9 @@ namespace M2Servers
 
         /// <summary>
         /// A mail read: marked read, or taken out of the box when the request says Delete (its
-        /// reward given, see TakeMailReward).
+        /// reward given, see TakeMailReward; an item's named in the answer's SimpleRewardItem, which
+        /// the mailbox shows on its reward list, an equipment's shown from its sync by the mail's
+        /// bundle).
         /// </summary>
         IEnumerable<PacketBase> ReadMail(Account account, CGReadMailReqPacket request)
         {
@@ -519,6 +521,9 @@ namespace M2Servers
             {
                 account.MailList.Remove(mail);
                 results.AddRange(TakeMailReward(account, mail, new List<ReadAllMailResultInfo>()));
+                var item = mail.RewardObj as RewardItem;
+                if (item != null)
+                    answer.SimpleRewardItem = new SimpleRewardItem { RewardType = item.Type, RewardId = item.ItemTableId, RewardAmount = item.ItemAmount };
             }
             return results;
         }

@@ -255,7 +255,7 @@ public class AccountJobTests
         mClient.ToWorldMap();
 
         // The coupon's reward, a reward mail (job 36): the mailbox's reward tab, its newest mail
-        // taken (the coupon's gold given, in the account too; put back after).
+        // taken (the coupon's gold shown on the reward page, given, in the account too; put back after).
         var account = mClient.Servers.Account;
         var mail = account.MailList.Single(m => m.Purpose == MailPurpose.Coupon);
         int gold = account.PlayerAssetMap[mail.ItemTableId];
@@ -265,6 +265,10 @@ public class AccountJobTests
         mClient.RunUntil(() => Player.Instance.GetMailCategoryList(MailTabCategory.REWARD).Contains(mail.MailId), "the coupon's mail loaded");
         mClient.TapWhenShown("Mail0/BundleData/ReceiveListener");
         mClient.RunUntil(() => Player.Instance.GetMailData(mail.MailId) == null, "the coupon's reward taken");
+        mClient.WaitForTop(UIPageKind.Page_RewardList);
+        var shown = Assert.Single(M2.UI.GetCurrentAdditivePage<PageRewardList>().RewardList);
+        Assert.Equal("RUBIT_01", shown.GetItemTableData().NAME);
+        Assert.Equal(1000, shown.GetRewardAmount());
         Assert.Equal(gold + account.CouponRewards["STANDINCOUPON01"].Value, account.PlayerAssetMap[mail.ItemTableId]);
         Assert.Equal(account.PlayerAssetMap[mail.ItemTableId], Player.Instance.GetAsset(mail.ItemTableId));
         account.PlayerAssetMap[mail.ItemTableId] = gold;
