@@ -301,9 +301,27 @@ namespace M2Servers
                 results.Add(new GCDungeonKeyNotifyPacket { KeyItemId = ItemId((string)key["KEY_ITEM"]), RechargeAsset = held });
             }
             if (passed.Count > 0)
-                results.Add(new GCResetTimeCountDataNotifyPacket { ResetTimeMap = account.ResetTimeMap });
-            results.Add(new GCResetTimeCountDataAnsPacket { Type = type, NextResetTime = account.ResetTimeMap[type] });
+                results.Add(ResetTimesNotice(account));
+            results.Add(new GCResetTimeCountDataAnsPacket { Type = type, NextResetTime = ClientResetTime(type, account.ResetTimeMap[type]) });
             return results;
+        }
+
+        /// <summary>The account's reset times, all, as the client reads them (ClientResetTime).</summary>
+        static GCResetTimeCountDataNotifyPacket ResetTimesNotice(Account account)
+        {
+            return new GCResetTimeCountDataNotifyPacket { ResetTimeMap = account.ResetTimeMap.ToDictionary(r => r.Key, r => ClientResetTime(r.Key, r.Value)) };
+        }
+
+        /// <summary>
+        /// A reset time (kept in UTC) as the client reads it: the event keys' refills in the
+        /// server's local time (ServerGmt), as GUIHelper.UpdateEventKeyDisplay reads
+        /// EventKeyData.GetNextRegenTime against TimeUtil.GetCurrentServerLocalDateTime; the others
+        /// in UTC (UIOutpostReward reads its reset against GetCurrentDateTime).
+        /// </summary>
+        static DateTime ClientResetTime(ResetTimeCountType type, DateTime utc)
+        {
+            bool eventKey = type == ResetTimeCountType.EVENT_KEY_DAY_REFILL || type == ResetTimeCountType.EVENT_KEY_3DAY_REFILL || type == ResetTimeCountType.EVENT_KEY_WEEK_REFILL;
+            return eventKey ? utc.AddHours(ServerGmt) : utc;
         }
 
         /// <summary>An event of the info server's tables running now (its StartTime, EndTime).</summary>

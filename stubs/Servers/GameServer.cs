@@ -109,7 +109,7 @@ namespace M2Servers
                 results.AddRange(StageLoginData(account));
                 results.Add(GenerateNotice(account));
                 results.Add(MaxBuildingLevelNotice(account));
-                results.Add(new GCResetTimeCountDataNotifyPacket { ResetTimeMap = account.ResetTimeMap });
+                results.Add(ResetTimesNotice(account));
                 results.Add(new GCLoginDataAnsPacket { TotalNpcPage = (ushort)Math.Min(1, account.NpcClassDataList.Count), TotalNpcStoragePage = (ushort)Math.Min(1, account.NpcStorageDataItemList.Count), TotalEquipItemPage = (ushort)Math.Min(1, account.EquipItemList.Count) });
             }
             else if (packet is CGLoadMailReqPacket)

@@ -275,7 +275,8 @@ public class EventJobTests
     // Job 38 (keys): the epic hero stage's party setting shows its key on the top bar (one left
     // since last week, of Event_Key MAX_COUNT 3); past the week's refill (EVENT_KEY_WEEK_REFILL) its
     // regen label asks for the reset time: the keys refilled and the next week's reset time kept, in
-    // the account and on the player.
+    // the account (UTC) and on the player (the server's local time, GMT+9, as the label reads it):
+    // Monday 03:00 of the server's day. With one key left again, the label tells the time to it.
     [Fact]
     public void EventKeysRefilledPastTheirReset()
     {
@@ -291,14 +292,32 @@ public class EventJobTests
         mClient.TapWhenShown("PageWorldMapEpicHeroSpotInfo/RecyclingGrid/Stage0/BundleData/NormalRoot/EnterListener");
         mClient.WaitForTop(UIPageKind.Page_PartySetting);
         mClient.RunUntil(() => Player.Instance.GetEventKeyData(Key).CurrentCount == 3, "the keys refilled");
+        var local = System.DateTime.UtcNow.AddHours(9);
+        var refill = local.Date.AddHours(3);
+        while (refill <= local || refill.DayOfWeek != System.DayOfWeek.Monday)
+            refill = refill.AddDays(1);
         lock (account)
         {
             Assert.Equal(3, account.RechargeAssetMap[Key].Amount);
-            var next = account.ResetTimeMap[ResetTimeCountType.EVENT_KEY_WEEK_REFILL];
-            Assert.True(next > System.DateTime.UtcNow && next <= System.DateTime.UtcNow.AddDays(7));
-            Assert.Equal(next, Player.Instance.GetResetTimeCount(ResetTimeCountType.EVENT_KEY_WEEK_REFILL));
+            Assert.Equal(refill.AddHours(-9), account.ResetTimeMap[ResetTimeCountType.EVENT_KEY_WEEK_REFILL]);
+            Assert.Equal(refill, Player.Instance.GetResetTimeCount(ResetTimeCountType.EVENT_KEY_WEEK_REFILL));
         }
         Assert.Equal(3, Player.Instance.GetEventKeyData(Key).CurrentMaxCount);
+
+        // The keys put back as the account started (one left), the party setting again: its top
+        // bar's label counts down to the refill (no request for it before).
+        lock (account)
+            account.RechargeAssetMap[Key].Amount = 1;
+        Player.Instance.UpdateEventKeyInfo(Key, new RechargeAsset { Amount = 1, UtcTime = System.DateTime.UtcNow });
+        mClient.Back();
+        mClient.TapWhenShown("PageWorldMapEpicHeroSpotInfo/RecyclingGrid/Stage0/BundleData/NormalRoot/EnterListener");
+        mClient.WaitForTop(UIPageKind.Page_PartySetting);
+        mClient.RunUntil(() =>
+        {
+            var left = refill - System.DateTime.UtcNow.AddHours(9);
+            return PageSystem.Instance.TopBar.CostInfo.UserAPRegenLeftTimeLabel.text == (left.Days > 0 ? string.Format("[b]{0}:{1:00}:{2:00}[/b]", left.Days, left.Hours, left.Minutes)
+                : left.Hours > 0 ? string.Format("[b]{0}:{1:00}:{2:00}[/b]", left.Hours, left.Minutes, left.Seconds) : string.Format("[b]{0}:{1:00}[/b]", left.Minutes, left.Seconds));
+        }, "the time to the refill");
         Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
 
         mClient.ToWorldMap();
