@@ -52,6 +52,9 @@ namespace M2Servers
         // a power-up), by the GUID their answer carried: the item as it would become.
         public Dictionary<string, EquipItem> ItemResults = new Dictionary<string, EquipItem>();
         public List<SimpleQuestData> DailyQuestList = new List<SimpleQuestData>();
+        // The day's random quests (GameServer.RandomQuests: their Quest row, rank, slot and the
+        // character's level when drawn; Value1 the objective count, Value2 the count reached).
+        public List<SimpleRandomQuestData> RandomQuestList = new List<SimpleRandomQuestData>();
         public Dictionary<int, QuestMissionData> QuestMissionDataMap = new Dictionary<int, QuestMissionData>();
         // The character's story in order (Value1 the objective count, Value2 the count reached): the
         // first one's objective met, its reward not taken yet.
@@ -68,10 +71,11 @@ namespace M2Servers
         public List<RandomGoods> RandomGoodsList = new List<RandomGoods>();
         public DateTime RandomGoodsEndUtcTime;
         // The 7-day event: its sale tab's goods (one a day, sold out once bought) and its days'
-        // quests by Quest id (Value1 the objective count, Value2 the count reached): day 1's done,
-        // its reward not taken yet.
+        // quests by Quest id (each day's Quest_7day_Event's EVENT_QUEST1; Value1 the objective
+        // count, Value2 the count reached): day 1's done, its reward not taken yet.
         public List<Event7DaysShopItem> ShopItemList = GameServer.Event7DayShopItems();
-        public Dictionary<int, QuestData> EventQuestMap = new Dictionary<int, QuestData> { { 9800, new QuestData { Id = 9800, Type = QuestType.EventAchievement, Value1 = 1, Value2 = 1 } } };
+        public Dictionary<int, QuestData> EventQuestMap = DesignTables.Rows("Quest_7day_Event").Select(e => new { Day = (int)e["DAY"], Quest = DesignTables.Row("Quest", "NAME", e["EVENT_QUEST1"]) })
+            .ToDictionary(e => (int)e.Quest["ID"], e => new QuestData { Id = (int)e.Quest["ID"], Type = QuestType.EventAchievement, Value1 = (int)e.Quest["OBJECTIVE_COUNT"], Value2 = e.Day == 1 ? (int)e.Quest["OBJECTIVE_COUNT"] : 0 });
         // The connection time bonus: the index of the first reward not taken yet.
         public byte ConnectRewardIndex;
         // The 7-day cash charge event: the charges by day (none: billing never pays) and the straight
@@ -246,6 +250,10 @@ namespace M2Servers
             // The day's quests (Value1 the objective count, Value2 the count reached): one more, done,
             // its reward not taken yet.
             DailyQuestList.Add(new SimpleQuestData { Id = 851, Value1 = 1, Value2 = 1 });
+            // The day's random quests: the first ones of the list, the first one done, its reward
+            // not taken yet.
+            RandomQuestList = GameServer.RandomQuests.Take(GameServer.RandomQuestSlots).Select((q, at) => GameServer.RandomQuest(q, at, PcClass.Level)).ToList();
+            RandomQuestList[0].Value2 = RandomQuestList[0].Value1;
             // Two more swords (to feed to another, to sell).
             for (int i = 4; i <= 5; i++)
                 EquipItemList.Add(new EquipItem { ItemId = 4000 + i, ItemTableId = 1, Grade = 1, Level = 1, ItemSubStatInfoList = new List<ItemSubStatInfo>() });

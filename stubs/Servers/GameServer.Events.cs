@@ -338,20 +338,23 @@ namespace M2Servers
         }
 
         /// <summary>
-        /// A done quest of the day's (the account's DailyQuestList), of the bingo event's (its
-        /// BingoQuestList) or of the 7-day event's (its EventQuestMap), its reward not taken: taken
-        /// (the REWARD_ items of its Quest row given), the new amounts notified; null when the quest
-        /// isn't one that can be rewarded.
+        /// A done quest of the day's (the account's DailyQuestList), of the random ones (its
+        /// RandomQuestList, which it leaves), of the bingo event's (its BingoQuestList) or of the
+        /// 7-day event's (its EventQuestMap), its reward not taken: taken (the REWARD_ items of its
+        /// Quest row given), the new amounts notified; null when the quest isn't one that can be
+        /// rewarded.
         /// </summary>
         GCPlayerAssetNotifyPacket DailyQuestReward(Account account, QuestType type, int questId)
         {
-            var quests = type == QuestType.BINGO ? account.BingoQuestList : type == QuestType.EventQuests ? account.EventQuestMap.Values : (IEnumerable<SimpleQuestData>)account.DailyQuestList;
+            var quests = type == QuestType.BINGO ? account.BingoQuestList : type == QuestType.EventQuests ? account.EventQuestMap.Values
+                : type == QuestType.RANDOM ? account.RandomQuestList : (IEnumerable<SimpleQuestData>)account.DailyQuestList;
             var quest = quests.FirstOrDefault(q => q.Id == questId);
             var row = DesignTables.Rows("Quest").FirstOrDefault(r => (int)r["ID"] == questId);
             if (quest == null || row == null || quest.ReceiveReward || quest.Value2 < quest.Value1)
                 return null;
 
             quest.ReceiveReward = true;
+            account.RandomQuestList.RemoveAll(q => q == quest);
             var given = new List<int>();
             for (int i = 1; row.ContainsKey("REWARD_" + i); i++)
                 if ((string)row["REWARD_" + i] != string.Empty && (string)row["REWARD_" + i] != "0")

@@ -2,9 +2,10 @@
 // which change the account where the generic rule can't (a reward taken and the story moved on,
 // an order made for the billing SDK, a coin shop product paid for and given, a connection time
 // or contents guide reward given, the random shop's goods drawn, bought and reset, the 7-day
-// event's sale good bought, the random quests' refreshes counted). Items and contents come from
-// the client's shipped tables, the design data that the server shares with the client; the random
-// shop's and the 7-day sale's goods from the server's own lists here.
+// event's sale good bought, the random quests drawn anew at a refresh, which is counted). Items and
+// contents come from the client's shipped tables, the design data that the server shares with the
+// client; the random shop's and the 7-day sale's goods and the random quests' ranks from the
+// server's own lists here.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -165,17 +166,18 @@ namespace M2Servers
         }
 
         /// <summary>
-        /// The 7-day event's sale goods, as the server's own list names them: day 1's, skill stones
-        /// for magic stones (the client's CASH, the magic stones it holds and checks; the sale tab
-        /// shows the price with the MAGICSTONE icon).
+        /// The 7-day event's sale goods, as the server's own list names them: each day's (the days
+        /// of Quest_7day_Event_Group) as day 1's, skill stones for magic stones (the client's CASH,
+        /// the magic stones it holds and checks; the sale tab shows the price with the MAGICSTONE
+        /// icon).
         /// </summary>
         public static List<Event7DaysShopItem> Event7DayShopItems()
         {
             int skillStone = DesignTables.Int("Item", "NAME", "ITEM_SKILL_STONE_650", "ID");
-            return new List<Event7DaysShopItem>
+            return DesignTables.Rows("Quest_7day_Event_Group").Select(g => new Event7DaysShopItem
             {
-                new Event7DaysShopItem { Day = 1, RewardCount = 1, Reward = new RewardItem { Type = RewardType.ITEM, ItemTableId = skillStone, ItemAmount = 5, PriceType = ItemCategory.CASH, Price = 10 } },
-            };
+                Day = (int)g["DAY"], RewardCount = 1, Reward = new RewardItem { Type = RewardType.ITEM, ItemTableId = skillStone, ItemAmount = 5, PriceType = ItemCategory.CASH, Price = 10 },
+            }).ToList();
         }
 
         /// <summary>
@@ -206,15 +208,42 @@ namespace M2Servers
         }
 
         /// <summary>
+        /// The random quests that the account holds at a time, in its slots (their Index).
+        /// </summary>
+        public const int RandomQuestSlots = 3;
+
+        /// <summary>
+        /// The random quests that a draw picks from, as the server's own list names them: the Quest
+        /// rows of TYPE RANDOM, each of its rank. A quest's reward is its Quest row's (the quest
+        /// list shows it), which is its rank's of the Quest_Reward_Rank row of the level it was
+        /// drawn at (the client's reward page shows that).
+        /// </summary>
+        public static readonly (int Quest, RandomQuestRankType Rank)[] RandomQuests =
+        {
+            (55100, RandomQuestRankType.C), (55101, RandomQuestRankType.B), (55102, RandomQuestRankType.A),
+            (55103, RandomQuestRankType.C), (55104, RandomQuestRankType.B), (55105, RandomQuestRankType.A),
+        };
+
+        /// <summary>
+        /// A random quest of the list in a slot, drawn at the character's level: its Quest row's
+        /// objective count, none of it reached.
+        /// </summary>
+        public static SimpleRandomQuestData RandomQuest((int Quest, RandomQuestRankType Rank) quest, int slot, int level)
+        {
+            return new SimpleRandomQuestData { Id = quest.Quest, Rank = quest.Rank, Index = (byte)slot, FirstLevel = (short)level, Value1 = DesignTables.Int("Quest", "ID", quest.Quest, "OBJECTIVE_COUNT") };
+        }
+
+        /// <summary>
         /// The random quests refreshed: free up to SharedConfig QUEST_RANDOM_RENEW times a day (the
         /// count kept in the account's basic info, back at a new day), else for
-        /// QUEST_RANDOM_MAX_RANK_COST magic stones (the client's CASH). The quests the account holds
-        /// (none) and the count used sent back.
+        /// QUEST_RANDOM_MAX_RANK_COST magic stones (the client's CASH). The done quests stay (their
+        /// rewards not taken yet); the other slots get quests drawn at random from those of the list
+        /// that the account doesn't hold. The account's quests and the count used sent back.
         /// </summary>
         List<PacketBase> RefreshRandomQuests(Account account, CGRefreshRandomQuestReqPacket request)
         {
             var info = account.UserData.BasicInfo;
-            var answer = new GCRefreshRandomQuestAnsPacket { Refresh = true, RandomQuestList = new List<SimpleRandomQuestData>() };
+            var answer = new GCRefreshRandomQuestAnsPacket { Refresh = true };
             int stone = ItemIdOf(ItemCategory.CASH);
             if (request.Free && info.RandomQuestRefreshCount >= DesignTables.Int("SharedConfig", "NAME", "QUEST_RANDOM_RENEW", "INTVALUE"))
                 answer.ErrorCode = ContentsErrorCode.NOT_ENOUGH_ITEM;
@@ -225,6 +254,11 @@ namespace M2Servers
 
             if (request.Free)
                 info.RandomQuestRefreshCount++;
+            var quests = account.RandomQuestList.Where(q => q.Value2 >= q.Value1).ToList();
+            var slots = Enumerable.Range(0, RandomQuestSlots).Where(slot => quests.All(q => q.Index != slot)).ToList();
+            var drawn = RandomQuests.Where(r => account.RandomQuestList.All(q => q.Id != r.Quest)).OrderBy(r => Random.Shared.Next()).Take(slots.Count);
+            quests.AddRange(drawn.Zip(slots, (r, slot) => RandomQuest(r, slot, account.PcClass.Level)));
+            answer.RandomQuestList = account.RandomQuestList = quests;
             return new List<PacketBase>
             {
                 AssetNotice(account, AssetUpdateReason.Quest_RefreshRandomQuest, stone), answer,
@@ -291,8 +325,8 @@ namespace M2Servers
         /// <summary>
         /// The rewards of the quests asked for: a quest of the story is the account's current one,
         /// its objective met and its reward not taken; taking it moves the story to the next quest.
-        /// A quest of the day's, of the bingo event's or of the 7-day event's gives its items
-        /// (GameServer.Events.cs).
+        /// A quest of the day's, of the random ones, of the bingo event's or of the 7-day event's
+        /// gives its items (GameServer.Events.cs).
         /// </summary>
         List<PacketBase> ReceiveRewards(Account account, CGReceiveManyRewardReqPacket request)
         {
@@ -300,7 +334,7 @@ namespace M2Servers
             var results = new List<PacketBase> { answer };
             foreach (var quest in request.QuestInfoList ?? new List<KeyValuePair<QuestType, int>>())
             {
-                if (quest.Key == QuestType.BINGO || quest.Key == QuestType.DAILY_PC || quest.Key == QuestType.EventQuests)
+                if (quest.Key == QuestType.BINGO || quest.Key == QuestType.DAILY_PC || quest.Key == QuestType.RANDOM || quest.Key == QuestType.EventQuests)
                 {
                     var given = DailyQuestReward(account, quest.Key, quest.Value);
                     if (given == null)

@@ -81,17 +81,42 @@ public class EventJobTests
         Assert.True(Player.Instance.GetDailyQuestData(QuestType.DAILY_PC, 851).ReceiveReward);
         mClient.Tap("PageRewardList/ConfirmListener");
 
-        // The random tab: a free refresh of the random quests counts one of the day's
-        // (QUEST_RANDOM_RENEW), in the account and on the player.
+        // The random tab: the account's random quests listed; the done one's reward taken (its
+        // Quest row's gold), the quest gone, in the account and on the player; a free refresh
+        // counts one of the day's (QUEST_RANDOM_RENEW) and draws others in place of those not
+        // done, in the account and on the player.
         int renew = M2SharedConfig.Instance.QUEST_RANDOM_RENEW, refreshed;
+        List<int> held;
         lock (account)
+        {
             refreshed = account.UserData.BasicInfo.RandomQuestRefreshCount;
+            gold = account.PlayerAssetMap[Gold];
+            held = account.RandomQuestList.Select(q => q.Id).ToList();
+        }
         mClient.TapWhenShown("PageQuestMain/RandomTab/EventListener");
+        var random = M2.UI.GetCurrentAdditivePage<PageQuestMain>().RandomContent;
+        mClient.RunUntil(() => random.RandomQuestTableIdList.Count == held.Count, "the random quests listed");
+        Assert.Equal(held, random.RandomQuestTableIdList.Select(q => q.Id));
+        mClient.TapWhenShown("PageQuestMain/RandomContent/RecyclingContent/Slot0/BundleData/ReceiveListener");
+        mClient.WaitForTop(UIPageKind.Page_RewardList);
+        lock (account)
+        {
+            Assert.Equal(held.Skip(1), account.RandomQuestList.Select(q => q.Id));
+            Assert.Equal(gold + 100, account.PlayerAssetMap[Gold]);
+        }
+        Assert.Null(Player.Instance.GetRandomQuestData(held[0]));
+        Assert.Equal(gold + 100, Player.Instance.GetAsset(Gold));
+        mClient.Tap("PageRewardList/ConfirmListener");
+
         mClient.TapWhenShown("PageQuestMain/RandomContent/FreeEventListener");
         mClient.RunUntil(() => Player.Instance.RandomQuestRefreshCount == refreshed + 1, "the free refresh counted");
         lock (account)
+        {
             Assert.Equal(refreshed + 1, account.UserData.BasicInfo.RandomQuestRefreshCount);
-        Assert.Equal(string.Format("{0}/{1}", renew - refreshed - 1, renew), M2.UI.GetCurrentAdditivePage<PageQuestMain>().RandomContent.FreeRefresh.text);
+            Assert.Empty(account.RandomQuestList.Select(q => q.Id).Intersect(held.Skip(1)));
+            Assert.Equal(account.RandomQuestList.Select(q => q.Id), random.RandomQuestTableIdList.Select(q => q.Id));
+        }
+        Assert.Equal(string.Format("{0}/{1}", renew - refreshed - 1, renew), random.FreeRefresh.text);
         Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
 
         mClient.ToWorldMap();
@@ -219,13 +244,15 @@ public class EventJobTests
         mClient.ToWorldMap();
     }
 
-    // Job 38, the 7-day event (its town icon): day 1's quest done, its reward taken (its Quest
-    // row's gold) and kept; the day's sale tab (the account's goods of the day), its good bought
-    // for its magic stones (CASH): the item given, sold out, in the account and on the player.
+    // Job 38, the 7-day event (its town icon): day 1's tab (the page opens on the character's
+    // day), its quest done, its reward taken (its Quest row's gold) and kept; the day's sale tab
+    // (the account's goods of the day), its good bought for its magic stones (CASH): the item
+    // given, sold out, in the account and on the player; day 2's tab, its quest (the account's,
+    // not done).
     [Fact]
     public void Event7DayQuestRewardAndSaleBought()
     {
-        const int Stone = 7270, SkillStone = 650;
+        const int Stone = 7270, SkillStone = 650, DayTwoQuest = 55112;
         int exceptions = EngineHost.Exceptions.Count;
         mClient.ToTown();
         var account = mClient.Servers.Account;
@@ -239,6 +266,7 @@ public class EventJobTests
 
         mClient.TapWhenShown("LobbyIconList/Quest7DayEventIcon/Listener");
         mClient.WaitForTop(UIPageKind.Page_Quest7DayEvent);
+        mClient.TapWhenShown("PageQuest7DayEvent/DayTabs0/EventListener");
         mClient.TapWhenShown("PageQuest7DayEvent/QuestInfo/QuestContent/Slot0/BundleData/ReceiveListener");
         mClient.WaitForTop(UIPageKind.Page_RewardList);
         lock (account)
@@ -266,9 +294,15 @@ public class EventJobTests
         Assert.True(Player.Instance.Quest7DayEventShopItemList.Single(g => g.Day == 1).Reward.SoldOut);
         Assert.Equal(stones - goods.Reward.Price, Player.Instance.GetAsset(Stone));
         Assert.Equal(skillStones + ((RewardItem)goods.Reward).ItemAmount, Player.Instance.GetAsset(SkillStone));
+        mClient.Tap("PageRewardList/ConfirmListener");
+
+        mClient.TapWhenShown("PageQuest7DayEvent/DayTabs1/EventListener");
+        mClient.TapWhenShown("PageQuest7DayEvent/QuestTab1/EventListener");
+        var quest = ClientHost.Find("PageQuest7DayEvent/QuestInfo/QuestContent/Slot0/BundleData").GetComponent<UIQuest7DayEventBundleData>();
+        mClient.RunUntil(() => quest.QuestData.Id == DayTwoQuest, "day 2's quest");
+        Assert.False(quest.QuestData.Complete);
         Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
 
-        mClient.Tap("PageRewardList/ConfirmListener");
         mClient.ToWorldMap();
     }
 
