@@ -545,19 +545,24 @@ namespace SytaVia
 		RANK_PROUD = 12,
 	}
 
+	/// <summary>
+	/// The regular sites (MAIN) and the defence site (SUB) under the client's other names; the
+	/// Building table's BUILD_SPOT names come first, as a value's ToString is its first name.
+	/// </summary>
 	public enum BuildSpotType
 	{
-		MAIN,
-		SUB,
+		SPOT_TYPE_01,
+		SPOT_TYPE_02,
+		MAIN = SPOT_TYPE_01,
+		SUB = SPOT_TYPE_02,
 		NORMAL = 2,
-		SPOT_TYPE_01 = 3,
-		SPOT_TYPE_02 = 4,
 		None = -1,
-		DEFENCE = 5,
+		DEFENCE = SUB,
 		TOWN = SPOT_TYPE_01,
+		// Not SUB: the town map hides a BuildTower site while no GREAT_HALL allows a guard tower.
 		BuildTower = 7,
-		BASIC = 8,
-		CENTER = 9,
+		BASIC = MAIN,
+		CENTER = MAIN,
 	}
 
 	/// <summary>

@@ -62,7 +62,22 @@ public class TownBuildingJobTests
         mClient.Tap(path);
     }
 
-    // Job 6: an inn built on the empty site (started, then ended at once from its info page, a tap
+    /// <summary>
+    /// The construct list's slot at the index as it shows the building's first level: its own cost
+    /// and build time, and no requirement unmet.
+    /// </summary>
+    void AssertSlotShowsFirstLevel(int index, string building)
+    {
+        var slot = ClientHost.Find("Slot0/BuildingSlots" + index).GetComponent<UIBuildingSlot>();
+        var level = GBuildingHelper.GetBuildingLevelTableData(building, 1);
+        Assert.Equal((int)level.RUBIT, slot.Point_Rubit.GetValueAmount());
+        Assert.Equal((int)level.FOOD, slot.Point_Food.GetValueAmount());
+        Assert.Equal(System.TimeSpan.FromMinutes(level.TIME).ToString(@"hh\:mm\:ss"), slot.Timer.text);
+        Assert.False(slot.RequireTownLevelRoot.activeSelf);
+    }
+
+    // Job 6: an inn built on the empty site (the construct list's slot of the inn shows its cost and
+    // time, the town level it asks met; started, then ended at once from its info page, a tap
     // on the site while it builds, for the magic stones its time left costs: level 1 on the map and
     // in the account; its first level's town exp given, on the town map's exp bar too), its info
     // page's search (job 9: the inn's searches), the market that a battle left restored.
@@ -78,6 +93,7 @@ public class TownBuildingJobTests
         mClient.WaitForTop(UIPageKind.Page_BuildingConstruct);
         var page = M2.UI.GetCurrentAdditivePage<PageBuildingConstruct>();
         int inn = page.BuildingTableIdList.FindIndex(b => b.ID == 300);
+        AssertSlotShowsFirstLevel(inn, "BUILDING_INN");
         mClient.Tap("Slot0/BuildingSlots" + inn);
         mClient.WaitForTop(UIPageKind.Page_BuildingInfo);
         mClient.Tap("PageBuildingInfo/ConstructListener");
@@ -303,8 +319,10 @@ public class TownBuildingJobTests
     }
 
     // Job 6 (sell): the tower sold off its defence site from its info page (the sale's goods
-    // confirmed): the site empty and the sale's gold and food given, in the account too; then a
-    // tower built there again.
+    // confirmed): the site empty and the sale's gold and food given, in the account too; with it
+    // empty, a regular site's construct list opens (site 0, empty until the inn's test, which runs
+    // after this one, builds there) and the defence site's list holds the tower alone (its cost and
+    // time, its storehouse met); then a tower built there again.
     [Fact]
     public void BuildingIsSoldOffItsSite()
     {
@@ -326,10 +344,15 @@ public class TownBuildingJobTests
         Assert.Equal(gold + 50, Player.Instance.GetAsset(800));
 
         mClient.RunUntil(() => M2.UI.GetAdditivePageCount() == 0, "the pages closed");
+        TapSite(0);
+        mClient.WaitForTop(UIPageKind.Page_BuildingConstruct);
+        AssertSlotShowsFirstLevel(M2.UI.GetCurrentAdditivePage<PageBuildingConstruct>().BuildingTableIdList.FindIndex(b => b.ID == 300), "BUILDING_INN");
+        CloseAdditivePages();
         TapSite(128);
         mClient.WaitForTop(UIPageKind.Page_BuildingConstruct);
-        int tower = M2.UI.GetCurrentAdditivePage<PageBuildingConstruct>().BuildingTableIdList.FindIndex(b => b.ID == 7202);
-        mClient.Tap("Slot0/BuildingSlots" + tower);
+        Assert.Equal(new[] { 7202 }, M2.UI.GetCurrentAdditivePage<PageBuildingConstruct>().BuildingTableIdList.Select(b => (int)b.ID));
+        AssertSlotShowsFirstLevel(0, "BUILDING_TOWER");
+        mClient.Tap("Slot0/BuildingSlots0");
         mClient.WaitForTop(UIPageKind.Page_BuildingInfo);
         mClient.Tap("PageBuildingInfo/ConstructListener");
         mClient.RunUntil(() => Player.Instance.SiteDic[128].Building.BuildingTableId == 7202 && M2.UI.GetAdditivePageCount() == 0 && TimeUtil.GetDiffRemainTime(Player.Instance.SiteDic[128].Building.StateEndTime) <= System.TimeSpan.Zero, "the tower's build time up");
