@@ -129,6 +129,7 @@ public class UIGoodsLabel : MonoBehaviour
 			return Player.Instance.IsEnoughAp((int)value);
 		case ItemCategory.RUBIT:
 		case ItemCategory.CASH:
+		case ItemCategory.FOOD:
 		case ItemCategory.GOODS:
 		case ItemCategory.RESOURCES:
 		case ItemCategory.GLORY_POINT:
