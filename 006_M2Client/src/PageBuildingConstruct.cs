@@ -89,9 +89,8 @@ public class PageBuildingConstruct : PageViewWithPageWindow
             }
         }
 
-        // Rows of three icons, rounded down; a non-empty list shorter than three still needs one
-        // row, e.g. 2 buildings give 2/3 = 0, raised to 1, while 7 give 2.
-        LineCount = BuildingTableIdList.Count / 3;
+        // Rows of three icons, rounded up: e.g. 2 buildings give one row, 7 give 3.
+        LineCount = (BuildingTableIdList.Count + 2) / 3;
         if ((LineCount == 0) && (BuildingTableIdList.Count != 0))
         {
             LineCount = 1;

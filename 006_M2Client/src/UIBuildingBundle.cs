@@ -24,9 +24,8 @@ public class UIBuildingBundle : UIRecyclingUpdater<PageBuildingConstruct> {
 
             int lastIndex = mPageView.BuildingTableIdList.Count;
             for (int i = 0; i < BuildingSlots.Length; ++i) {
-                // Each line takes Count / LineCount entries. The integer division drops a
-                // remainder, so those trailing entries are never reached.
-                int dataIndex = (lastIndex / mPageView.LineCount) * index + i;
+                // Each line takes as many entries as it has slots.
+                int dataIndex = BuildingSlots.Length * index + i;
 
                 // Focus ids are one-based.
                 UIFocusInfo.SetFocusInfo(BuildingSlots[i].Listener, UIFocusKind.BUILDINGTREE_ITEM_BUTTON, dataIndex + 1);
