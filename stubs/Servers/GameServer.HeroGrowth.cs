@@ -47,7 +47,7 @@ namespace M2Servers
             var groups = new[] { targetClass["BREAK_LIMIT_GROUP"], "UNIVERSAL", "UNIVERSAL_ALL" };
             var gradeBase = DesignTables.Row("NPC_Grade_Base", "GRADE", (int)targetClass["GRADE"]);
             int max = DesignTables.Int("NPC_Grade_Current", "GRADE", (int)target.Grade, "MAX_BREAK_LIMIT_COUNT");
-            int gold = ItemIdOf(ItemCategory.RUBIT);
+            int gold = Gold();
             if (feeds.Select(f => f.ClassId).Concat(stored.Select(f => f.ClassId)).Any(id => !groups.Contains(DesignTables.Row("NPC_Class", "ID", id)["BREAK_LIMIT_GROUP"])))
                 answer.ErrorCode = ContentsErrorCode.NOT_EQUAL_BREAK_LIMIT_GROUP;
             else if (target.BreakLimitLevel >= max)
@@ -128,7 +128,7 @@ namespace M2Servers
             var next = DesignTables.Rows("NPC_Class").FirstOrDefault(r => (int)r["GRADE"] == grade + 1 && (string)r["TYPE"] == "HERO");
             var cost = DesignTables.Row("NPC_Grade_Current", "GRADE", grade);
             int stone = ItemId((string)cost["COMPOSE_COST"]);
-            int fee = ItemIdOf(ItemCategory.RUBIT);
+            int fee = Gold();
             if (next == null || feeds.Any(f => f.Grade != grade || f.Level < maxLevel || f.Exp < full))
                 answer.ErrorCode = ContentsErrorCode.NOT_EQUAL_NPC_GRADE;
             else if (!SpendBoth(account, stone, (int)cost["COMPOSE_COST_NUM"], fee, (int)cost["COMPOSE_RUBIT_COST"]))

@@ -27,6 +27,22 @@ public class GuildJobTests
     }
 
     /// <summary>
+    /// From the guild's page: its skills tab, the first skill's level-up page, one of the day's
+    /// donations confirmed: the skill at level 1, its cut scene.
+    /// </summary>
+    void DonateToTheFirstSkill()
+    {
+        mClient.Tap("PageGuild/Skill/EventListener");
+        mClient.TapWhenShown("GuildSkill/GuildSkillTree/Type1Icons0");
+        mClient.WaitForTop(UIPageKind.Page_Skill_DetailInfo);
+        mClient.Tap("PageSkillDetailInfo/SkillDetailInfo/GrowthListener");
+        mClient.WaitForTop(UIPageKind.Page_Guild_SkillLevelUp);
+        mClient.Tap("PageGuildSkillLevelUp/SkillUpListener");
+        TapDialog("GUILD_SKILL_UP_INVEST_ASK");
+        mClient.RunUntil(() => Player.Instance.GuildSkillLv[0] == 1 && M2.UI.GetCurrentAdditivePageKind() == UIPageKind.CutScene_SkillLevelUp, "the skill raised");
+    }
+
+    /// <summary>
     /// A dialog that shows the text, its positive button tapped; a dialog left by an earlier job is
     /// tapped away first, as the player would.
     /// </summary>
@@ -88,14 +104,7 @@ public class GuildJobTests
         // master's; one of the day's donations (a character's, Guild_Donation's counts) raises the
         // first skill, its level kept after a login.
         Assert.Null(ClientHost.Find("PageGuild/Create/EventListener"));
-        mClient.Tap("PageGuild/Skill/EventListener");
-        mClient.TapWhenShown("GuildSkill/GuildSkillTree/Type1Icons0");
-        mClient.WaitForTop(UIPageKind.Page_Skill_DetailInfo);
-        mClient.Tap("PageSkillDetailInfo/SkillDetailInfo/GrowthListener");
-        mClient.WaitForTop(UIPageKind.Page_Guild_SkillLevelUp);
-        mClient.Tap("PageGuildSkillLevelUp/SkillUpListener");
-        TapDialog("GUILD_SKILL_UP_INVEST_ASK");
-        mClient.RunUntil(() => Player.Instance.GuildSkillLv[0] == 1 && M2.UI.GetCurrentAdditivePageKind() == UIPageKind.CutScene_SkillLevelUp, "the skill raised");
+        DonateToTheFirstSkill();
         Assert.Equal(M2TableDB.Guild_Donation.rowsByCOUNT.Count - 1, account.PlayerAssetMap[(int)ItemCategory.REMAIN_DONATE]);
         mClient.ToWorldMap();
         mClient.ToTheAccount(account);
@@ -190,14 +199,7 @@ public class GuildJobTests
 
         mClient.Tap("PageTown/GuildListener");
         mClient.WaitForTop(UIPageKind.Page_Guild);
-        mClient.Tap("PageGuild/Skill/EventListener");
-        mClient.TapWhenShown("GuildSkill/GuildSkillTree/Type1Icons0");
-        mClient.WaitForTop(UIPageKind.Page_Skill_DetailInfo);
-        mClient.Tap("PageSkillDetailInfo/SkillDetailInfo/GrowthListener");
-        mClient.WaitForTop(UIPageKind.Page_Guild_SkillLevelUp);
-        mClient.Tap("PageGuildSkillLevelUp/SkillUpListener");
-        TapDialog("GUILD_SKILL_UP_INVEST_ASK");
-        mClient.RunUntil(() => Player.Instance.GuildSkillLv[0] == 1 && M2.UI.GetCurrentAdditivePageKind() == UIPageKind.CutScene_SkillLevelUp, "the skill raised");
+        DonateToTheFirstSkill();
         lock (account)
         {
             Assert.Equal(1, account.GuildSkillValue.LvExpList[0].Level);

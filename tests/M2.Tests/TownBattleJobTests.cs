@@ -31,14 +31,7 @@ public class TownBattleJobTests
         var account = mClient.Servers.Account;
         mClient.ToTown();
         int exceptions = EngineHost.Exceptions.Count;
-        mClient.TapWhenShown("PageTown/RankingListener");
-        mClient.WaitForTop(UIPageKind.Page_Rank);
-        // The page opens on the rank rob tab: its list first (its answer, come after the tab
-        // change, would fill the town battle tab with its rows), none in its settlement hour.
-        var rank = M2.UI.GetCurrentAdditivePage<PageRank>();
-        mClient.RankRobListOpen(rank);
-        mClient.TapWhenShown("RankTabTypeRecyclingContent/Tab2/BundleData/EventListener");
-        mClient.RunUntil(() => rank.RankTabType == RankTabType.TOWN_BATTLE, "the town battle tab");
+        ToTheTownBattleTab();
         mClient.TapWhenShown("PageRank/RankRewardSideListener_1");
         mClient.WaitForTop(UIPageKind.Page_TownBattle);
         if (!StartTheTutorial())
@@ -133,16 +126,24 @@ public class TownBattleJobTests
         mClient.ToWorldMap();
     }
 
-    /// <summary>From the world map to the town battle tab's defence deck page (the rankings' second side button).</summary>
-    PageDefenseDeck ToTheDefenceDeck()
+    /// <summary>From the town to the rankings' town battle tab.</summary>
+    void ToTheTownBattleTab()
     {
-        mClient.ToTown();
         mClient.TapWhenShown("PageTown/RankingListener");
         mClient.WaitForTop(UIPageKind.Page_Rank);
+        // The page opens on the rank rob tab: its list first (its answer, come after the tab
+        // change, would fill the town battle tab with its rows), none in its settlement hour.
         var rank = M2.UI.GetCurrentAdditivePage<PageRank>();
         mClient.RankRobListOpen(rank);
         mClient.TapWhenShown("RankTabTypeRecyclingContent/Tab2/BundleData/EventListener");
         mClient.RunUntil(() => rank.RankTabType == RankTabType.TOWN_BATTLE, "the town battle tab");
+    }
+
+    /// <summary>From the world map to the town battle tab's defence deck page (the rankings' second side button).</summary>
+    PageDefenseDeck ToTheDefenceDeck()
+    {
+        mClient.ToTown();
+        ToTheTownBattleTab();
         mClient.TapWhenShown("PageRank/RankRewardSideListener_2");
         mClient.WaitForTop(UIPageKind.Page_TownBattleDefenseDeck);
         return M2.UI.GetCurrentAdditivePage<PageDefenseDeck>();
