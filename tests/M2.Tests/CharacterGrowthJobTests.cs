@@ -83,14 +83,18 @@ public class CharacterGrowthJobTests
 
         // The roster's player-character tab, the character, its skill tab, the active skills, the
         // class's skill (its level-up panel), level up.
-        mClient.Tap("CharacterListener");
-        OnTop(UIPageKind.Page_CharacterSelect);
-        mClient.Tap("PcClassTab/EventListener");
-        mClient.Tap("CharacterContent/Slot0/Bundles0/SlotRoot/SLOT(Clone)");
-        OnTop(UIPageKind.Page_CharacterInfo);
-        mClient.Tap("CharacterContentsInfo/SkillTab/EventListener");
-        mClient.Tap("CharacterSkillContent/ActiveTab/EventListener");
-        mClient.Tap("SkillInfoRecycling/Slot0/SkillInfoData/SkillClickListener");
+        void ToTheSkill()
+        {
+            mClient.Tap("CharacterListener");
+            OnTop(UIPageKind.Page_CharacterSelect);
+            mClient.Tap("PcClassTab/EventListener");
+            mClient.Tap("CharacterContent/Slot0/Bundles0/SlotRoot/SLOT(Clone)");
+            OnTop(UIPageKind.Page_CharacterInfo);
+            mClient.Tap("CharacterContentsInfo/SkillTab/EventListener");
+            mClient.Tap("CharacterSkillContent/ActiveTab/EventListener");
+            mClient.Tap("SkillInfoRecycling/Slot0/SkillInfoData/SkillClickListener");
+        }
+        ToTheSkill();
         mClient.Tap("SkillLevelUp/SkillLevelUpClickListener");
         M2Client.PcClassData pc = Player.Instance.GetPcClassDataByDbId(mClient.Servers.Account.PcId);
         mClient.RunUntil(() => pc.SkillDatas.Single(k => k.SkillId == 650).SkillLevel == 2, "the skill's level up");
@@ -114,6 +118,43 @@ public class CharacterGrowthJobTests
             Assert.Equal(stones - 1, mClient.Servers.Account.PlayerAssetMap[650]);
             Assert.Equal(gold - 100, mClient.Servers.Account.PlayerAssetMap[800]);
         }
+
+        // The next level's gold (RUBIT_LV3, the level-up button's price, of the gold's category)
+        // white while the gold held is enough.
+        mClient.TapWhenShown("CutSceneSkillLevelUp/ConfirmListener");
+        int price = (int)M2TableDB.Skill_Level_Up_Cost.GetDataByNAME("SKILL_COST_650").RUBIT_LV[2];
+        UIPoint shown = ClientHost.Find("SkillLevelUp").GetComponent<UISkillLevelUp>().GoodsSkillPoint.Point;
+        mClient.RunUntil(() => shown.GetValueAmount() == price, "the next level's price");
+        Assert.Equal(Color.white, shown.GetValueLabel().color);
+
+        // The gold spent down to less than the price (a player's who spent it), at a login: the
+        // price red, the level-up refused by the client itself (its dialog of the gold), nothing
+        // sent.
+        var account = mClient.Servers.Account;
+        lock (account)
+        {
+            gold = account.PlayerAssetMap[800];
+            account.PlayerAssetMap[800] = price - 1;
+        }
+        mClient.ToWorldMap();
+        mClient.ToTheAccount(account);
+        mClient.ToTown();
+        ToTheSkill();
+        shown = ClientHost.Find("SkillLevelUp").GetComponent<UISkillLevelUp>().GoodsSkillPoint.Point;
+        mClient.RunUntil(() => shown.GetValueAmount() == price, "the next level's price");
+        Assert.Equal(Color.red, shown.GetValueLabel().color);
+        mClient.Tap("SkillLevelUp/SkillLevelUpClickListener");
+        mClient.RunUntil(() => (ClientHost.Find("SystemDialog/FixedSizeContent")?.GetComponent<UILabel>().text ?? "").Contains("MESSAGE_NOT_ENOUGH_GOODS"), "the client's dialog of too little gold");
+        mClient.Tap("SystemDialog/NegativeListener");
+        lock (account)
+        {
+            Assert.Equal(3, account.PcClass.SkillDataList.Single(k => k.SkillId == 650).SkillLevel);
+            Assert.Equal(price - 1, account.PlayerAssetMap[800]);
+            // The gold as it was, at a login.
+            account.PlayerAssetMap[800] = gold;
+        }
+        mClient.ToWorldMap();
+        mClient.ToTheAccount(account);
         NoNewExceptions(exceptions);
 
         mClient.ToWorldMap();
