@@ -117,6 +117,42 @@ public class EventJobTests
             Assert.Equal(account.RandomQuestList.Select(q => q.Id), random.RandomQuestTableIdList.Select(q => q.Id));
         }
         Assert.Equal(string.Format("{0}/{1}", renew - refreshed - 1, renew), random.FreeRefresh.text);
+
+        // The paid refresh's price: QUEST_RANDOM_MAX_RANK_COST magic stones (CASH), white where the
+        // stones held are enough. Spent down to fewer (a player's who spent them), at a login: the
+        // price red, the paid refresh refused by the client itself (no price page), nothing sent.
+        const int Stone = 7270;
+        int price = (int)M2SharedConfig.Instance.QUEST_RANDOM_MAX_RANK_COST, stones;
+        Assert.Equal(price, (int)random.CostRefresh.GetValueAmount());
+        Assert.Equal(Player.Instance.GetAsset(ItemCategory.CASH) >= price ? Color.white : Color.red, random.CostRefresh.GetValueLabel().color);
+        lock (account)
+        {
+            stones = account.PlayerAssetMap[Stone];
+            account.PlayerAssetMap[Stone] = price - 1;
+            held = account.RandomQuestList.Select(q => q.Id).ToList();
+        }
+        mClient.ToWorldMap();
+        mClient.ToTheAccount(account);
+        mClient.ToTown();
+        mClient.TapWhenShown("SlideMenu/QuestOpenListener");
+        mClient.TapWhenShown("SlideMenu/QuestListener");
+        mClient.WaitForTop(UIPageKind.Page_Quest_Main);
+        mClient.TapWhenShown("PageQuestMain/RandomTab/EventListener");
+        random = M2.UI.GetCurrentAdditivePage<PageQuestMain>().RandomContent;
+        mClient.RunUntil(() => random.RandomQuestTableIdList.Count == held.Count, "the random quests listed");
+        Assert.Equal(Color.red, random.CostRefresh.GetValueLabel().color);
+        mClient.Tap("PageQuestMain/RandomContent/CostEventListener");
+        EngineHost.RunFrames(30);
+        Assert.Equal(UIPageKind.Page_Quest_Main, M2.UI.GetCurrentAdditivePageKind());
+        lock (account)
+        {
+            Assert.Equal(held, account.RandomQuestList.Select(q => q.Id));
+            Assert.Equal(price - 1, account.PlayerAssetMap[Stone]);
+            // The stones as they were, at a login.
+            account.PlayerAssetMap[Stone] = stones;
+        }
+        mClient.ToWorldMap();
+        mClient.ToTheAccount(account);
         Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
 
         mClient.ToWorldMap();
