@@ -336,7 +336,7 @@ public class ShopQuestJobTests
 
         mClient.Tap("PageRandomShop/ResetListener");
         mClient.WaitForTop(UIPageKind.Page_BuyCustom);
-        mClient.Tap("PageBuyCustom/ValueGoodsPointButton/EventListener");
+        mClient.Tap("PageBuyCustom/ValueButtonOneGoodsPointButton/EventListener");
         mClient.RunUntil(() => Player.Instance.RandomGoodsList.All(g => g.Id > goods.Id), "the new goods");
         lock (account)
         {
