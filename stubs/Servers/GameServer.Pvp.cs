@@ -2,7 +2,7 @@
 // or build from it where the generic rule can't (the deck kept as the defence deck under the
 // account's deck names; a real-time match's party room, made of the request and the account's
 // character and deck, and its registration, matched at once; a practice match's opponent, a friend of the account; a rank rob started,
-// its key spent and both players' parties; the town battle's target,
+// its key spent and both players' parties; the town battle's target (its search's stones spent),
 // its start and the end; the tutorial's end; a practice's target, the account's own town or a
 // friend's, and its start; the town's defence deck kept; the battle field's spot of the
 // account's guild, picked or taken at random among the Battle_Field_Spot rows open today).
@@ -36,7 +36,7 @@ namespace M2Servers
             if (packet is CGSearchTownBattleTutorialReqPacket)
                 return new List<PacketBase> { TownBattleTutorialTarget(account) };
             if (packet is CGSearchTownBattleTargetReqPacket)
-                return new List<PacketBase> { SearchTownBattleTarget(account) };
+                return SearchTownBattleTarget(account, (CGSearchTownBattleTargetReqPacket)packet);
             if (packet is CGStartTownBattleReqPacket)
                 return StartTownBattle(account);
             if (packet is CGEndTownBattleTutorialReqPacket)
@@ -330,13 +330,18 @@ namespace M2Servers
 
         /// <summary>
         /// A town battle's target: the first other player whose town the stand-in keeps
-        /// (TownBattleTown).
+        /// (TownBattleTown). A search but a revenge's (the party setting's and the preview's
+        /// research; the tutorial's and the practice's are their own requests, free) costs
+        /// SharedConfig TOWNBATTLE_SEARCH_COST magic stones, refused with too few.
         /// </summary>
-        GCSearchTownBattleTargetAnsPacket SearchTownBattleTarget(Account account)
+        List<PacketBase> SearchTownBattleTarget(Account account, CGSearchTownBattleTargetReqPacket request)
         {
+            int stone = ItemIdOf(ItemCategory.CASH);
+            if (request.RevengeTargetID == 0 && !account.Spend(stone, DesignTables.Int("SharedConfig", "NAME", "TOWNBATTLE_SEARCH_COST", "INTVALUE")))
+                return new List<PacketBase> { new GCSearchTownBattleTargetAnsPacket { ErrorCode = ContentsErrorCode.NOT_ENOUGH_MAGICSTONE } };
             var target = account.OtherPcList.First(p => account.OtherUserDataMap.ContainsKey(p.Id));
             mTownBattleTargetId = target.Id;
-            return TownBattleTown(account, target.Id);
+            return new List<PacketBase> { AssetNotice(account, AssetUpdateReason.TownBattle_Search, stone), TownBattleTown(account, target.Id) };
         }
 
         /// <summary>

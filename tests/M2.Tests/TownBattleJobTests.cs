@@ -10,11 +10,12 @@ using Xunit;
 // point); given up: the end request goes out, the client back on the world map's town battle
 // page, the tutorial still to clear. Started again and fought to its time: the result page, the
 // tutorial cleared (the client's and the account's). Then from that result (its search again): a
-// target searched (another player's town, its combat power), attacked (the town battle's key
-// spent), the battle in its town with its character, fought to its time: the result page (the
-// server's points and stars), left for the world map. Then the practice on the account's own
-// town, from the defence deck page (two heroes placed, saved), fought to its time: the client's
-// own result page; the deck shown again after a login.
+// target searched (another player's town, its combat power; the search's magic stones paid, and
+// the preview's research's), attacked (the town battle's key spent), the battle in its town with
+// its character, fought to its time: the result page (the server's points and stars), left for
+// the world map. Then the practice on the account's own town, from the defence deck page (two
+// heroes placed, saved), fought to its time: the client's own result page; the deck and the
+// stones left shown again after a login.
 [Collection("Client")]
 public class TownBattleJobTests
 {
@@ -30,7 +31,9 @@ public class TownBattleJobTests
     {
         var account = mClient.Servers.Account;
         mClient.ToTown();
-        int exceptions = EngineHost.Exceptions.Count;
+        int exceptions = EngineHost.Exceptions.Count, stones, cost = (int)M2SharedConfig.Instance.TOWNBATTLE_SEARCH_COST;
+        lock (account)
+            stones = account.PlayerAssetMap[7270];
         ToTheTownBattleTab();
         mClient.TapWhenShown("PageRank/RankRewardSideListener_1");
         mClient.WaitForTop(UIPageKind.Page_TownBattle);
@@ -68,6 +71,16 @@ public class TownBattleJobTests
             Assert.Equal(account.OtherPcList[0].Name, GBattleZoneHelper.TownBattleTarget.Name);
         Assert.Equal((int)GBattleZoneHelper.TownBattleTarget.CombatPower, GBattleZoneHelper.TownBattleTargetAverageCombatPower);
         Assert.True(GBattleZoneHelper.TownBattleTargetAverageCombatPower > 0);
+        // The search's price, TOWNBATTLE_SEARCH_COST magic stones (the tutorial's were free), and
+        // the preview's research's, shown and in the account.
+        Assert.Equal(stones - cost, Player.Instance.GetAsset(ItemCategory.CASH));
+        mClient.TapWhenShown("PageTownBattlePreview/ResearchListener");
+        mClient.TapWhenShown("SystemDialog/PositiveListener");
+        mClient.RunUntil(() => M2.UI.GetCurrentPageKind() == UIPageKind.Page_Loading_Default, "the research's loading");
+        mClient.WaitForPage(UIPageKind.Page_TownBattle_Preview);
+        Assert.Equal(stones - 2 * cost, Player.Instance.GetAsset(ItemCategory.CASH));
+        lock (account)
+            Assert.Equal(stones - 2 * cost, account.PlayerAssetMap[7270]);
         mClient.TapWhenShown("PageTownBattlePreview/BattleStartListener");
         mClient.WaitForPage(UIPageKind.Page_BattleZone_Battle);
         mClient.RunUntil(() => Object.FindObjectsOfType<M2EnemyPlayer>().Length > 0, "the target's character", 30 * 60);
@@ -105,23 +118,30 @@ public class TownBattleJobTests
         mClient.WaitForPage(UIPageKind.Page_BattleZone_Battle);
         mClient.RunUntil(() => Object.FindObjectsOfType<M2EnemyPlayer>().Length > 0, "the town's character", 30 * 60);
         lock (account)
+        {
             Assert.Equal(keys, account.RechargeAssetMap[keyId].Amount);
+            Assert.Equal(stones - 2 * cost, account.PlayerAssetMap[7270]);
+        }
         FightToTheResult();
         Assert.Equal(StageFinishReason.DEFEAT, GBattleZoneHelper.BattleResultData.FinishReason);
         Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
         mClient.ToWorldMap();
 
         // The deck after a login (GCTownBattleDefenseDeckNotify): the page's first slots hold the
-        // two heroes; no defence deck again after, as the other tests know the account.
+        // two heroes, the stones as the searches left them; no defence deck again after and the
+        // stones as they were, as the other tests know the account.
         mClient.ToTheAccount(account);
+        Assert.Equal(stones - 2 * cost, Player.Instance.GetAsset(ItemCategory.CASH));
         deck = ToTheDefenceDeck();
         Assert.Equal(defenders, deck.Slots.Select(slot => slot.Key).Where(id => id > 0));
         lock (account)
         {
             Assert.Equal(defenders, account.TownBattleDefenseDeck);
             account.TownBattleDefenseDeck.Clear();
+            account.PlayerAssetMap[7270] = stones;
         }
         Player.Instance.TownBattleDefenseDeck.Clear();
+        Player.Instance.SetAsset(7270, stones);
         Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
         mClient.ToWorldMap();
     }
