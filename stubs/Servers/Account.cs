@@ -426,13 +426,25 @@ namespace M2Servers
             var asking = new FriendData { Id = 2701, Name = "StandinGuest", RepresentClassId = 1, RepresentClassGrade = 1, RepresentClassLevel = 5, LastLoginTime = DateTime.UtcNow };
             var other = new FriendData { Id = 2702, Name = "StandinRival", RepresentClassId = 1, RepresentClassGrade = 2, RepresentClassLevel = 20, LastLoginTime = DateTime.UtcNow };
             OtherPcList.AddRange(new[] { friend, asking, other });
-            // Their towns to visit (each at level 1, its character of the first class).
+            // Their towns to visit (each at level 1, its character of the first class), each site of
+            // the town set (Town_Set BUILD_SPOT regular sites from 0, BUILD_SUB_SPOT defence sites
+            // from 128) holding a building of its type at level 1: the Building rows of its BUILD_SPOT
+            // in order (the regular buildings; on the defence site the tower).
+            var townSet = DesignTables.Row("Town_Set", "ID", 1);
+            var sites = new[] { new { Spot = "SPOT_TYPE_01", First = 0, Count = (int)townSet["BUILD_SPOT"] }, new { Spot = "SPOT_TYPE_02", First = 128, Count = (int)townSet["BUILD_SUB_SPOT"] } };
             foreach (var pc in OtherPcList)
                 OtherUserDataMap.Add(pc.Id, new UserCommonData
                 {
                     PcData = new PcData { Id = pc.Id, Name = pc.Name, Gender = Gender.MALE, Faction = Faction.CELESTIAL, LastLoginUtcTime = pc.LastLoginTime, LastLogoutUtcTime = pc.LastLoginTime },
                     DeckId = new DeckId { PcDbIdMain = pc.Id, NpcIdList = new List<long>() },
-                    TownData = new TownData { TownLevel = 1 },
+                    TownData = new TownData
+                    {
+                        TownLevel = 1,
+                        BuildingMap = sites.SelectMany(site => DesignTables.Rows("Building").Where(r => (string)r["BUILD_SPOT"] == site.Spot).Take(site.Count).Select((r, at) => new BuildingDataBase
+                        {
+                            Id = site.First + at + 1, SiteIndex = site.First + at, BuildingTableId = (int)r["ID"], Category = (BuildingCategory)Enum.Parse(typeof(BuildingCategory), (string)r["CATEGORY"]), Level = 1, State = BuildingState.NORMAL,
+                        })).ToDictionary(b => b.SiteIndex),
+                    },
                     BasicInfo = new BasicInfo { TownName = pc.Name, CustomizeData = new BaseCustomizeData { HairTableId = 1, FaceTableId = 1 }, TownSetId = 1, PcClassData = new List<PcClassData> { new PcClassData { Id = pc.Id, ClassId = pc.RepresentClassId, Grade = pc.RepresentClassGrade, Level = pc.RepresentClassLevel, SkillDataList = new List<BaseSkillData>() } } },
                 });
             // The friend's land event, shared with its friends: the monsters of the Land_Event_Type row

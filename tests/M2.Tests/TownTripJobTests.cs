@@ -8,8 +8,8 @@ using Xunit;
 // world map: a land's harvest (and at once for magic stones), an emptied land dismantled, a land's
 // ask for its guild's help and a land given up, the account's land event from the friends' help
 // list, a dispatch team back with its reward (an empty party refused, a team of heroes sent out,
-// called back, sent again and back at once for magic stones), a visit to another player's town and
-// the way home, the outpost's channel change. The outpost's way in (job 13) is HubTests'
+// called back, sent again and back at once for magic stones), a visit to another player's town (its
+// buildings) and the way home, the outpost's channel change. The outpost's way in (job 13) is HubTests'
 // OutpostListenerOpensTheOutpostsTownPage.
 [Collection("Client")]
 public class TownTripJobTests
@@ -320,6 +320,15 @@ public class TownTripJobTests
         Assert.Equal(friend.BasicInfo.TownName, host.GetPcData().TownName);
         Assert.Equal(friendId, mClient.Servers.Account.VisitPcId);
         mClient.RunUntil(() => host.GetPcClassDataByDbId(friend.DeckId.PcDbIdMain) != null, "the friend's character");
+        // Its buildings (the regular sites' and the defence site's), each on its site.
+        Assert.Contains(friend.TownData.BuildingMap.Keys, site => site < 128);
+        Assert.Contains(friend.TownData.BuildingMap.Keys, site => site >= 128);
+        mClient.RunUntil(() => TownController.Instance.GetSiteSlots().List.TrueForAll(slot => slot != null), "the friend's town's sites");
+        foreach (var building in friend.TownData.BuildingMap.Values)
+        {
+            Assert.Equal(building.BuildingTableId, (int)host.SiteDic[building.SiteIndex].Building.BuildingTableId);
+            Assert.Equal(building.Category, TownController.Instance.GetSiteSlots()[building.SiteIndex].BuildingCategory);
+        }
 
         // Home: the back key asks, the player confirms, the own town comes back.
         mClient.Back();
