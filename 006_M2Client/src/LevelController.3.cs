@@ -142,7 +142,7 @@ public partial class LevelController : IWorldController
 
 				ObjectLightmap.Setup(spawnedObject.gameObject, mapLightRotY);
 
-				ActiveCharacterList[(int)M2ObjectType.CombatTownBuilding].Add(spawnedObject);
+				ActiveCharacterList[spawnedObject.IntLayer].Add(spawnedObject);
 			}
 		}
 		
@@ -177,7 +177,7 @@ public partial class LevelController : IWorldController
 
 						ObjectLightmap.Setup(spawnedObject.gameObject, mapLightRotY);
 
-						ActiveCharacterList[(int)M2ObjectType.CombatTownBuilding].Add(spawnedObject);
+						ActiveCharacterList[spawnedObject.IntLayer].Add(spawnedObject);
 						break;
 					}
 				}
@@ -207,7 +207,7 @@ public partial class LevelController : IWorldController
 			return;
 		}
 
-		List<M2CombatCharacterBase> buildingList = ActiveCharacterList[(int)M2ObjectType.CombatTownBuilding];
+		List<M2CombatCharacterBase> buildingList = ActiveCharacterList[(int)SceneLayer.Enemy];
 		for (int i = 0; i < buildingList.Count; ++i)
 		{
 			M2CombatCharacterBase building = buildingList[i];

@@ -301,7 +301,8 @@ namespace M2Servers
         /// <summary>
         /// A town as a town battle's search shows it: its character as the rankings rank it (its
         /// combat power, the enemies' average as it is their one battle object), its town (town
-        /// set and level, no buildings), rewarded at the lowest tier.
+        /// set and level, its buildings built, each keyed as the town's building of its Building
+        /// row), rewarded at the lowest tier.
         /// </summary>
         GCSearchTownBattleTargetAnsPacket TownBattleTown(Account account, long pcId)
         {
@@ -312,7 +313,10 @@ namespace M2Servers
             {
                 ErrorCode = ContentsErrorCode.SUCCESS,
                 TargetPcData = pc,
-                SpawnInfoList = new List<TownBattleObjectBase>(),
+                SpawnInfoList = town.TownData.BuildingMap.Values.Where(b => b.Level > 0).Select(b => (TownBattleObjectBase)new TownBattleObjectBuilding
+                {
+                    ObjectType = TownBattleObjectType.Building, ObjectKey = new StageObjectKey(StageObjectKind.TOWN_BUILDING, b.Id, b.BuildingTableId), BuildingData = b,
+                }).ToList(),
                 TownSetId = (short)town.BasicInfo.TownSetId,
                 TargetTownLevel = (short)town.TownData.TownLevel,
                 lowerPvpTierID = (int)DesignTables.Rows("Tier_TownBattle")[0]["ID"],

@@ -68,6 +68,8 @@ public class TownBattleJobTests
             Assert.Equal(account.OtherPcList[0].Name, GBattleZoneHelper.TownBattleTarget.Name);
         Assert.Equal((int)GBattleZoneHelper.TownBattleTarget.CombatPower, GBattleZoneHelper.TownBattleTargetAverageCombatPower);
         Assert.True(GBattleZoneHelper.TownBattleTargetAverageCombatPower > 0);
+        lock (account)
+            Assert.Equal(account.OtherUserDataMap[account.OtherPcList[0].Id].TownData.BuildingMap.Count, GBattleZoneHelper.TownBattleMainBuildings.Count + GBattleZoneHelper.TownBattleSubBuildings.Count);
         mClient.TapWhenShown("PageTownBattlePreview/BattleStartListener");
         mClient.WaitForPage(UIPageKind.Page_BattleZone_Battle);
         mClient.RunUntil(() => Object.FindObjectsOfType<M2EnemyPlayer>().Length > 0, "the target's character", 30 * 60);
