@@ -81,6 +81,9 @@ public class TownBattleJobTests
         Assert.Equal(stones - 2 * cost, Player.Instance.GetAsset(ItemCategory.CASH));
         lock (account)
             Assert.Equal(stones - 2 * cost, account.PlayerAssetMap[7270]);
+        // The town's buildings in the preview's lists.
+        lock (account)
+            Assert.Equal(account.OtherUserDataMap[account.OtherPcList[0].Id].TownData.BuildingMap.Count, GBattleZoneHelper.TownBattleMainBuildings.Count + GBattleZoneHelper.TownBattleSubBuildings.Count);
         mClient.TapWhenShown("PageTownBattlePreview/BattleStartListener");
         mClient.WaitForPage(UIPageKind.Page_BattleZone_Battle);
         mClient.RunUntil(() => Object.FindObjectsOfType<M2EnemyPlayer>().Length > 0, "the target's character", 30 * 60);
