@@ -428,9 +428,9 @@ namespace M2Servers
 
         /// <summary>
         /// A town battle's end, of the request's finish reason: its stars by the town's share
-        /// destroyed (SharedConfig TOWNBATTLE_CLEARPOINT_STARn: a victory takes the town whole; the
-        /// stand-in's towns hold no buildings to destroy otherwise, so they give no destroy reward
-        /// nor plunder), the points of those stars at the target's tier (Tier_TownBattle
+        /// destroyed (SharedConfig TOWNBATTLE_CLEARPOINT_STARn: a victory takes the town whole;
+        /// otherwise the stand-in counts none of its buildings destroyed, so it gives no destroy
+        /// reward nor plunder), the points of those stars at the target's tier (Tier_TownBattle
         /// POINT_STARn) added to the account's, and its tier by them (TIER_RESET_POINT).
         /// </summary>
         List<PacketBase> EndTownBattle(Account account, CGEndTownBattleReqPacket request)
