@@ -633,7 +633,7 @@ public abstract class M2CharacterBase : M2Object
         // string if there is none.
         ModelName = basicForm.Substring(basicForm.IndexOf('@') + 1);
 
-        Gender = SytaVia.Gender.MALE;
+        Gender = SytaVia.Gender.Common;
         CombatType = SytaVia.CombatType.NONE;
         Personality = null;
         if (personality != null)

@@ -302,7 +302,8 @@ namespace M2Servers
         /// A town as a town battle's search shows it: its character as the rankings rank it (its
         /// combat power, the enemies' average as it is their one battle object), its town (town
         /// set and level, its buildings built, each keyed as the town's building of its Building
-        /// row), rewarded at the lowest tier.
+        /// row and named as its level's Building_Level MONSTER_NAME; its tower, a battle's guard
+        /// tower), rewarded at the lowest tier.
         /// </summary>
         GCSearchTownBattleTargetAnsPacket TownBattleTown(Account account, long pcId)
         {
@@ -315,7 +316,8 @@ namespace M2Servers
                 TargetPcData = pc,
                 SpawnInfoList = town.TownData.BuildingMap.Values.Where(b => b.Level > 0).Select(b => (TownBattleObjectBase)new TownBattleObjectBuilding
                 {
-                    ObjectType = TownBattleObjectType.Building, ObjectKey = new StageObjectKey(StageObjectKind.TOWN_BUILDING, b.Id, b.BuildingTableId), BuildingData = b,
+                    ObjectType = TownBattleObjectType.Building, ObjectKey = new StageObjectKey(StageObjectKind.TOWN_BUILDING, b.Id, b.BuildingTableId), BuildingData = b.Category == BuildingCategory.TOWER ? GuardTower(b) : b,
+                    InstanceName = (string)DesignTables.Rows("Building_Level").First(r => Equals(r["BUILDING"], DesignTables.Row("Building", "ID", b.BuildingTableId)["NAME"]) && (int)r["LEVEL"] == b.Level)["MONSTER_NAME"],
                 }).ToList(),
                 TownSetId = (short)town.BasicInfo.TownSetId,
                 TargetTownLevel = (short)town.TownData.TownLevel,
@@ -323,6 +325,14 @@ namespace M2Servers
                 CombatPowerAverage = pc.CombatPower,
                 BuildingSkillList = new List<BaseSkillData>(),
             };
+        }
+
+        /// <summary>A town's tower as its town battle fights it: a copy of its building, a guard tower.</summary>
+        BuildingDataBase GuardTower(BuildingDataBase tower)
+        {
+            var guard = (BuildingDataBase)Model.DeepClone(tower);
+            guard.Category = BuildingCategory.TOWN_BATTLE_GUARD_TOWER;
+            return guard;
         }
 
         /// <summary>The battle objects of a town's character (its one, in its own look), as a town battle's start gives them.</summary>

@@ -87,6 +87,8 @@ public class TownBattleJobTests
         mClient.TapWhenShown("PageTownBattlePreview/BattleStartListener");
         mClient.WaitForPage(UIPageKind.Page_BattleZone_Battle);
         mClient.RunUntil(() => Object.FindObjectsOfType<M2EnemyPlayer>().Length > 0, "the target's character", 30 * 60);
+        // The town's tower on its defence site: the battle's guard tower.
+        Assert.Single(Object.FindObjectsOfType<M2CombatGuardTower>());
         lock (account)
             Assert.Equal(keys - (int)M2SharedConfig.Instance.TOWNBATTLE_COST_NUM, account.RechargeAssetMap[keyId].Amount);
         FightToTheResult();
