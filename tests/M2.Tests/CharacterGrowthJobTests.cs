@@ -24,6 +24,17 @@ public class CharacterGrowthJobTests
         mClient.RunUntil(() => M2.UI.GetCurrentAdditivePageKind() == kind, kind.ToString());
     }
 
+    // The roster's player-character tab, the character, its skill tab.
+    void ToTheCharactersSkillTab()
+    {
+        mClient.Tap("CharacterListener");
+        OnTop(UIPageKind.Page_CharacterSelect);
+        mClient.Tap("PcClassTab/EventListener");
+        mClient.Tap("CharacterContent/Slot0/Bundles0/SlotRoot/SLOT(Clone)");
+        OnTop(UIPageKind.Page_CharacterInfo);
+        mClient.Tap("CharacterContentsInfo/SkillTab/EventListener");
+    }
+
     // The check page asks first when the roster would keep four heroes or fewer.
     void ConfirmCheckCondition()
     {
@@ -85,12 +96,7 @@ public class CharacterGrowthJobTests
         // class's skill (its level-up panel), level up.
         void ToTheSkill()
         {
-            mClient.Tap("CharacterListener");
-            OnTop(UIPageKind.Page_CharacterSelect);
-            mClient.Tap("PcClassTab/EventListener");
-            mClient.Tap("CharacterContent/Slot0/Bundles0/SlotRoot/SLOT(Clone)");
-            OnTop(UIPageKind.Page_CharacterInfo);
-            mClient.Tap("CharacterContentsInfo/SkillTab/EventListener");
+            ToTheCharactersSkillTab();
             mClient.Tap("CharacterSkillContent/ActiveTab/EventListener");
             mClient.Tap("SkillInfoRecycling/Slot0/SkillInfoData/SkillClickListener");
         }
@@ -195,12 +201,7 @@ public class CharacterGrowthJobTests
         int exceptions = EngineHost.Exceptions.Count;
 
         // The character's skill tab, its tree's reset (PC_SKILL_TREE_RESET_COST gold), buy.
-        mClient.Tap("CharacterListener");
-        OnTop(UIPageKind.Page_CharacterSelect);
-        mClient.Tap("PcClassTab/EventListener");
-        mClient.Tap("CharacterContent/Slot0/Bundles0/SlotRoot/SLOT(Clone)");
-        OnTop(UIPageKind.Page_CharacterInfo);
-        mClient.Tap("CharacterContentsInfo/SkillTab/EventListener");
+        ToTheCharactersSkillTab();
         mClient.Tap("CharacterSkillContent/InitListener");
         OnTop(UIPageKind.Page_BuyCustom);
         var account = mClient.Servers.Account;
