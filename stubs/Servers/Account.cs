@@ -249,9 +249,10 @@ namespace M2Servers
                 EquipItemList.Add(new EquipItem { ItemId = 4000 + i, ItemTableId = i, Grade = 1, Level = 1, ItemSubStatInfoList = new List<ItemSubStatInfo>() });
                 DailyQuestList.Add(new SimpleQuestData { Id = i, Value1 = 1 });
             }
-            // The day's quests (Value1 the objective count, Value2 the count reached): one more, done,
-            // its reward not taken yet.
+            // The day's quests (Value1 the objective count, Value2 the count reached): two more, done,
+            // their rewards not taken yet.
             DailyQuestList.Add(new SimpleQuestData { Id = 851, Value1 = 1, Value2 = 1 });
+            DailyQuestList.Add(new SimpleQuestData { Id = 71000, Value1 = 1, Value2 = 1 });
             // The day's random quests: the first ones of the list, the first one done, its reward
             // not taken yet.
             RandomQuestList = GameServer.RandomQuests.Take(GameServer.RandomQuestSlots).Select((q, at) => GameServer.RandomQuest(q, at, PcClass.Level)).ToList();

@@ -53,6 +53,39 @@ public class EventJobTests
         mClient.ToWorldMap();
     }
 
+    // Job 37, the day's quests: the second done quest of the day (Quest 71000, on its own row: the
+    // second while the first's reward waits) rewarded (its Quest row's gold), in the account and
+    // on the player.
+    [Fact]
+    public void SecondDailyQuestRewardTaken()
+    {
+        int exceptions = EngineHost.Exceptions.Count;
+        mClient.ToTown();
+        var account = mClient.Servers.Account;
+        int gold;
+        lock (account)
+            gold = account.PlayerAssetMap[Gold];
+
+        mClient.TapWhenShown("SlideMenu/QuestOpenListener");
+        mClient.TapWhenShown("SlideMenu/QuestListener");
+        mClient.WaitForTop(UIPageKind.Page_Quest_Main);
+        int row = M2.UI.GetCurrentAdditivePage<PageQuestMain>().DailyContent.DailyQuestList.FindIndex(q => q.Id == 71000);
+        mClient.TapWhenShown("PageQuestMain/DailyContent/RecyclingContent/Slot" + row + "/BundleData/ReceiveListener");
+        mClient.WaitForTop(UIPageKind.Page_RewardList);
+
+        lock (account)
+        {
+            Assert.True(account.DailyQuestList.Single(q => q.Id == 71000).ReceiveReward);
+            Assert.Equal(gold + 100, account.PlayerAssetMap[Gold]);
+        }
+        Assert.Equal(gold + 100, Player.Instance.GetAsset(Gold));
+        Assert.True(Player.Instance.GetDailyQuestData(QuestType.DAILY_PC, 71000).ReceiveReward);
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+
+        mClient.Tap("PageRewardList/ConfirmListener");
+        mClient.ToWorldMap();
+    }
+
     // Job 37, the day's quests: the town's slide menu, the quest page's daily tab (the day's quests
     // asked for), the reward of the day's quest whose objective is met taken (its Quest row's gold),
     // in the account and on the player; the quest shows it taken.

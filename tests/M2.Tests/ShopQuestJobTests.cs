@@ -349,6 +349,45 @@ public class ShopQuestJobTests
         mClient.ToWorldMap();
     }
 
+    // Job 38, random shop: the second good of the list, on its own row, bought (its price in gold
+    // spent, its item given, sold out, in the account and on the player).
+    [Fact]
+    public void RandomShopSecondGoodBought()
+    {
+        int exceptions = EngineHost.Exceptions.Count;
+        mClient.ToTown();
+        var account = mClient.Servers.Account;
+
+        mClient.TapWhenShown("LobbyIconList/RandomShopIcon/Listener");
+        mClient.WaitForTop(UIPageKind.Page_RandomShop);
+        var page = M2.UI.GetCurrentAdditivePage<PageRandomShop>();
+        RandomGoods goods;
+        int gold, have;
+        lock (account)
+        {
+            goods = account.RandomGoodsList.Single(g => g.Id == page.NormalGoodsList[1].Id);
+            gold = account.PlayerAssetMap[800];
+            account.PlayerAssetMap.TryGetValue(((RewardItem)goods.Reward).ItemTableId, out have);
+        }
+        var item = (RewardItem)goods.Reward;
+
+        mClient.TapWhenShown("PageRandomShop/RecyclingContent/Slot1/BundleDatas0/BuyListener");
+        mClient.WaitForTop(UIPageKind.Page_Reward);
+        mClient.Tap("PageReward/ItemInfo/BuyListener");
+        mClient.RunUntil(() => Player.Instance.RandomGoodsList.Single(g => g.Id == goods.Id).Reward.SoldOut, "the good sold out");
+        lock (account)
+        {
+            Assert.True(goods.Reward.SoldOut);
+            Assert.Equal(gold - item.Price, account.PlayerAssetMap[800]);
+            Assert.Equal(have + item.ItemAmount, account.PlayerAssetMap[item.ItemTableId]);
+        }
+        Assert.Equal(gold - item.Price, Player.Instance.GetAsset(800));
+        Assert.Equal(have + item.ItemAmount, Player.Instance.GetAsset(item.ItemTableId));
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+
+        mClient.ToWorldMap();
+    }
+
     // Job 38, events: the first login of the day stamped the next day of the account's login bonus
     // (Login_Bonus row 800's first day, its reward given; the page opened on arrival in the town,
     // closed); the slide menu's monthly login bonus shows the days stamped; a later login of the day
