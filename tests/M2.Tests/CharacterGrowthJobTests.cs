@@ -50,7 +50,7 @@ public class CharacterGrowthJobTests
     void SellFromItsInfoPage(long hero)
     {
         int slot = M2.UI.GetCurrentAdditivePage<PageCharacterSelect>().CurrentCharacterLongList.IndexOf(hero);
-        mClient.Tap("CharacterContent/Slot" + slot + "/Bundles0/SlotRoot/SLOT(Clone)");
+        mClient.Tap("CharacterContent/Slot" + slot / 4 + "/Bundles" + slot % 4 + "/SlotRoot/SLOT(Clone)");
         OnTop(UIPageKind.Page_CharacterInfo);
         mClient.Tap("CharacterContentsInfo/InfoTab/EventListener");
         mClient.Tap("CharacterStatInfo/SellListener");
@@ -239,7 +239,7 @@ public class CharacterGrowthJobTests
         mClient.Tap("CharacterListener");
         OnTop(UIPageKind.Page_CharacterSelect);
         mClient.Tap("PcClassTab/EventListener");
-        mClient.Tap("CharacterContent/Slot1/Bundles0/SlotRoot/SLOT(Clone)");
+        mClient.Tap("CharacterContent/Slot0/Bundles1/SlotRoot/SLOT(Clone)");
         OnTop(UIPageKind.Page_CharacterInfo);
         mClient.Tap("CharacterContentsInfo/SkillTab/EventListener");
         mClient.Tap("CharacterSkillContent/SelectTreeListener");
@@ -692,7 +692,7 @@ public class CharacterGrowthJobTests
         mClient.Tap("CharacterListener");
         OnTop(UIPageKind.Page_CharacterSelect);
         int slot = M2.UI.GetCurrentAdditivePage<PageCharacterSelect>().CurrentCharacterLongList.IndexOf(8001);
-        mClient.Tap("CharacterContent/Slot" + slot + "/Bundles0/SlotRoot/SLOT(Clone)");
+        mClient.Tap("CharacterContent/Slot" + slot / 4 + "/Bundles" + slot % 4 + "/SlotRoot/SLOT(Clone)");
         OnTop(UIPageKind.Page_CharacterInfo);
         mClient.Tap("CharacterContentsInfo/InfoTab/EventListener");
         mClient.Tap("CharacterStatInfo/RetireListener");

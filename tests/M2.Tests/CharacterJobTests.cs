@@ -40,7 +40,7 @@ public class CharacterJobTests
     static string SlotOf(Component list, string path, System.Func<long, bool> pick)
     {
         UISlot slot = list.GetComponentsInChildren<UISlot>().First(s => (long)s.Key != 0 && pick((long)s.Key));
-        return path + "/" + slot.transform.parent.name + "/SLOT(Clone)";
+        return path + "/" + slot.transform.parent.name + "/SLOT(Clone) #" + System.Array.IndexOf(slot.transform.parent.GetComponentsInChildren<UISlot>(), slot);
     }
 
     // From the town to the level-up tab of the item develop page, for the inventory's first
@@ -347,7 +347,7 @@ public class CharacterJobTests
         var list = M2.UI.GetCurrentAdditivePage<PageItemInventory>().EquipItemDbIdList;
         int at = list.FindIndex(id => pick(Player.Instance.GetEquipDataByEquipItemDbId(id)));
         Assert.True(at >= 0, "no such item in the bag");
-        return "ItemRecyclingContent/Slot" + at + "/SLOT(Clone)";
+        return "ItemRecyclingContent/Slot" + at / 4 + "/SLOT(Clone) #" + at % 4;
     }
 
     // From the town to the item develop page of an item of the bag, on one of its tabs (null: the

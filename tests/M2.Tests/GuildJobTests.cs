@@ -456,7 +456,7 @@ public class GuildJobTests
         mClient.WaitForTop(UIPageKind.Page_Guild_Npc_Share);
         PageGuildNpcShare share = M2.UI.GetCurrentAdditivePage<PageGuildNpcShare>();
         Assert.Equal(share.mShowNpcList[0], (long)share.SelectNpcDbId);
-        mClient.Tap("PageGuildNpcShare/NpcContent/Slot1/SLOT(Clone)");
+        mClient.Tap("PageGuildNpcShare/NpcContent/Slot0/SLOT(Clone) #1");
         long hero = share.mShowNpcList[1];
         Assert.Equal(hero, (long)share.SelectNpcDbId);
         mClient.Tap("PageGuildNpcShare/ConfrimListener");
