@@ -79,7 +79,8 @@ public class TownBuildingJobTests
     // Job 6: an inn built on the empty site (the construct list's slot of the inn shows its cost and
     // time, the town level it asks met; started, then ended at once from its info page, a tap
     // on the site while it builds, for the magic stones its time left costs: level 1 on the map and
-    // in the account; its first level's town exp given, on the town map's exp bar too), its info
+    // in the account; its first level's town exp given, which levels the town up, its cut scene, on
+    // the town map's exp bar too), its info
     // page's search (job 9: the inn's searches), the market that a battle left restored.
     [Fact]
     public void BuildingIsBuiltOnItsSiteAndRestored()
@@ -115,7 +116,13 @@ public class TownBuildingJobTests
         Assert.Equal(1, account.TownData.BuildingMap[0].Level);
         Assert.Equal(BuildingState.NORMAL, account.TownData.BuildingMap[0].State);
         Assert.Equal(BuildingCategory.INN, TownController.Instance.GetSiteSlots()[0].BuildingCategory);
-        Assert.Equal(townExp + (int)GBuildingHelper.GetBuildingLevelTableData("BUILDING_INN", 1).TOWN_EXP_ACQUIRE, account.TownData.TownExp);
+        // Its first level's town exp, which levels the town past level 1's REQUIRE_EXP (its
+        // level-up cut scene, the level 2 row's).
+        Assert.Equal(townExp + (int)GBuildingHelper.GetBuildingLevelTableData("BUILDING_INN", 1).TOWN_EXP_ACQUIRE - (int)M2TableDB.Town_Level.GetDataByLEVEL(1).REQUIRE_EXP, account.TownData.TownExp);
+        Assert.Equal(2, (int)account.TownData.TownLevel);
+        mClient.RunUntil(() => M2.UI.GetCurrentAdditivePageKind() == UIPageKind.CutScene_TownLevelUp && M2.UI.GetCurrentAdditivePage<CutSceneTownLevelUp>().CanSkip, "the town's level-up");
+        Assert.Equal(2, (int)Player.Instance.TownLevel);
+        mClient.Back();
         mClient.RunUntil(() => (int)Player.Instance.TownExp == account.TownData.TownExp, "the town's exp");
         var townLevel = M2TableDB.Town_Level.GetDataByLEVEL(account.TownData.TownLevel);
         Assert.Equal((float)account.TownData.TownExp / (int)townLevel.REQUIRE_EXP, M2.UI.GetCurrentPage<PageTownMap>().MyTownExpBar.value);
