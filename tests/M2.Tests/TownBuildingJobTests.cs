@@ -79,9 +79,9 @@ public class TownBuildingJobTests
     // Job 6: an inn built on the empty site (the construct list's slot of the inn shows its cost and
     // time, the town level it asks met; started, then ended at once from its info page, a tap
     // on the site while it builds, for the magic stones its time left costs: level 1 on the map and
-    // in the account; its first level's town exp given, which levels the town up, its cut scene, on
-    // the town map's exp bar too), its info
-    // page's search (job 9: the inn's searches), the market that a battle left restored.
+    // in the account; its first level's town exp given, which levels the town up, its cut scene
+    // closed, on the town map's exp bar too), its info page's search (job 9: the inn's searches),
+    // the market that a battle left restored.
     [Fact]
     public void BuildingIsBuiltOnItsSiteAndRestored()
     {
