@@ -121,9 +121,9 @@ public class StageJobTests
     /// stage's path to its exit, which clears the stage; the last battle's auto play, which the
     /// client keeps, has it on already): three stars and the row's rewards (its exp, its gold in
     /// the result's reward box, in the account too); the result's buttons, the quests the battle
-    /// finds done closed.
+    /// finds done closed, then the notice of what its first clear unlocks (its text returned).
     /// </summary>
-    void WinStage(Stage_Data stage)
+    string WinStage(Stage_Data stage)
     {
         var account = mClient.Servers.Account;
         int stageId = (int)stage.ID;
@@ -162,6 +162,49 @@ public class StageJobTests
         mClient.RunUntil(() => ClientHost.Find("ResultBottons/StageSelectListener") != null, "the result's buttons");
         if (EngineHost.RunUntil(() => M2.UI.GetAdditivePageCount() > 0 && M2.UI.GetCurrentAdditivePageKind() == UIPageKind.Page_Quest_Complete, 60))
             mClient.Back();
+        if (!EngineHost.RunUntil(() => M2.UI.GetAdditivePageCount() > 0 && M2.UI.GetCurrentAdditivePageKind() == UIPageKind.Page_ContentUnlock, 60))
+            return null;
+        string notice = M2.UI.GetCurrentAdditivePage<PageContentUnlock>().Desc.text;
+        mClient.Tap("PageContentUnlock/ConfrimListener");
+        return notice;
+    }
+
+    // Job 14 (a content unlocked): the stage isle's first stage cleared for the first time shows
+    // on its result what the clear unlocks (the Quest_Mission row whose QUEST_CONDITION_STAGE it
+    // is: its UNLOCK_NOTICE), confirmed; played again, the stage shows it no more.
+    [Fact]
+    public void FirstClearOfAStageShowsWhatItUnlocks()
+    {
+        int exceptions = EngineHost.Exceptions.Count;
+        var account = mClient.Servers.Account;
+        var stage = M2TableDB.Stage.GetDataByNAME("STAGE_1_1");
+        var mission = M2TableDB.Quest_Mission.Rows.First(m => m.QUEST_CONDITION_STAGE == stage.NAME);
+        int goldId = (int)M2TableDB.Item.GetDataByNAME("RUBIT_01").ID;
+        int gold;
+        DateTime apTime;
+        lock (account)
+        {
+            Assert.DoesNotContain(account.StageHistoryList, h => h.StageId == (int)stage.ID);
+            apTime = account.ApStandardTime;
+            gold = account.PlayerAssetMap[goldId];
+        }
+
+        EnterFirstStage();
+        Assert.Equal(M2Util.OutputString(mission.UNLOCK_NOTICE, StringType.NORMAL, true), WinStage(stage));
+        mClient.TapWhenShown("ResultBottons/RetryListener");
+        Assert.Null(WinStage(stage));
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+        mClient.TapWhenShown("ResultBottons/WorldMapListener");
+        mClient.ToWorldMap();
+
+        // The account as the other tests know it: the stage uncleared, its gold and AP as they were.
+        lock (account)
+        {
+            account.StageHistoryList.RemoveAll(h => h.StageId == (int)stage.ID);
+            account.PlayerAssetMap[goldId] = gold;
+            account.ApStandardTime = apTime;
+        }
+        LogInAgain();
     }
 
     /// <summary>From the world map (its camera at rest), the stage isle's spot and its first stage's entry.</summary>
