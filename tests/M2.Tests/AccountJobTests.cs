@@ -62,9 +62,10 @@ public class AccountJobTests
     }
 
     /// <summary>
-    /// A new character's lobby tutorial (Tutorial 200, 201): each step's narrator line, tapped away.
+    /// A new character's lobby tutorial (Tutorial 200, 201): each step's narrator line, tapped away,
+    /// and the tooltip of its trigger group (TUTORIAL_TOOLTIP), confirmed.
     /// </summary>
-    void PlayTheLobbyTutorial(System.Action<int> started = null, System.Action<int> finished = null)
+    void PlayTheLobbyTutorial(System.Action<int> started = null, System.Action<int> finished = null, System.Action<PageTutorialToolTip> tooltip = null)
     {
         TutorialSystem tutorials = GameManager.Instance.TutorialSystem;
         foreach (int step in new[] { 200, 201 })
@@ -73,6 +74,12 @@ public class AccountJobTests
                 && M2.UI.GetCurrentAdditivePageKind() == UIPageKind.Page_StoryDialog, "tutorial step " + step);
             started?.Invoke(step);
             mClient.Tap("PageStoryDialog/InputAreaListener");
+            mClient.RunUntil(() => tutorials.IsClearTutorial(step) || M2.UI.GetCurrentAdditivePageKind() == UIPageKind.Page_Tutorial_ToolTip, "tutorial step " + step + "'s next trigger");
+            if (!tutorials.IsClearTutorial(step))
+            {
+                tooltip?.Invoke(M2.UI.GetCurrentAdditivePage<PageTutorialToolTip>());
+                mClient.Tap("PageTutorialToolTip/Confirm");
+            }
             mClient.RunUntil(() => tutorials.IsClearTutorial(step), "tutorial step " + step + " finished");
             finished?.Invoke(step);
         }
@@ -211,6 +218,36 @@ public class AccountJobTests
         mClient.Tap("PageNewChatting/ChatInputListener");
         mClient.RunUntil(() => ChattingMgr.Instance.GetChatHistory(ChatChannelType.NORMAL).Count == before + 1, "the message back from the chat server");
         Assert.Equal(Account.CreatedPcId, ((ChatUserData)ChattingMgr.Instance.GetChatHistory(ChatChannelType.NORMAL).Last()).PcDbId);
+        Assert.Equal(exceptions, EngineHost.Exceptions.Count);
+        mClient.ToWorldMap();
+
+        BackToTheStandardAccount(standard);
+    }
+
+    // Job 4 (the tutorial's tooltip): the lobby tutorial's second step, its narrator line tapped
+    // away, shows its trigger group's tooltip (the Trigger row's STRINGVALUE title and STRINGVALUE2
+    // text), which pauses the step until confirmed; the step then finished on the server.
+    [Fact]
+    public void TheLobbyTutorialShowsItsTooltip()
+    {
+        int exceptions = EngineHost.Exceptions.Count;
+        Account standard = ToANewAccount();
+        mClient.CreateCharacter("Pupil");
+        WaitForWorldMap();
+
+        var row = M2TableDB.Trigger.Rows.Single(t => t.TRIGGERKIND == "TUTORIAL_TOOLTIP");
+        var done = mClient.Servers.Account.UserData.BasicInfo.TutorialIdMap;
+        int shown = 0;
+        PlayTheLobbyTutorial(tooltip: page =>
+        {
+            Assert.Equal(row.TRIGGERGROUPNAME, GameManager.Instance.TutorialSystem.GetCurrentTutorialInfo().StartTriggerName);
+            Assert.Equal(M2Util.OutputString(row.STRINGVALUE, StringType.NORMAL, true), page.Title.text);
+            Assert.Equal(M2Util.OutputString(row.STRINGVALUE2, StringType.NORMAL, true), page.Desc.text);
+            Assert.False(done[201]);
+            shown++;
+        });
+        Assert.Equal(1, shown);
+        Assert.True(done[201]);
         Assert.Equal(exceptions, EngineHost.Exceptions.Count);
         mClient.ToWorldMap();
 

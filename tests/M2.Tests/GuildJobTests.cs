@@ -158,7 +158,7 @@ public class GuildJobTests
     /// Signed out in the sign-in SDK's menu, the servers' account becomes one without a character
     /// (as --no-character starts them); the title's tap leads through the prologue to the creation
     /// page, where the player creates a character of the name, and the lobby tutorial's two
-    /// narrator lines are tapped away.
+    /// narrator lines are tapped away (the second step's tooltip confirmed).
     /// </summary>
     void ToANewCharacter(string name)
     {
@@ -173,6 +173,8 @@ public class GuildJobTests
         {
             mClient.RunUntil(() => tutorials.IsPlayingTutorial() && tutorials.GetCurrentTutorialInfo().Id == step && M2.UI.GetCurrentAdditivePageKind() == UIPageKind.Page_StoryDialog, "tutorial step " + step, 30 * 60);
             mClient.Tap("PageStoryDialog/InputAreaListener");
+            if (step == 201)
+                mClient.TapWhenShown("PageTutorialToolTip/Confirm");
             mClient.RunUntil(() => tutorials.IsClearTutorial(step), "tutorial step " + step + " finished");
         }
         mClient.RunUntil(() => !tutorials.IsPlayingTutorial() && M2.UI.GetAdditivePageCount() == 0 && M2.UI.GetCurrentPageKind() == UIPageKind.Page_WorldMap_Main, "the world map after the tutorial");
