@@ -2968,7 +2968,7 @@ public static class GItemHelper
         int pcClassTableId = !isPc ? 0 : (int)(long)id;
 
         // 슬롯별로 현재 장착할 수 있는 아이템 리스트를 넣을 그릇
-        List<EquipItem>[] equipableSlotItems = new List<EquipItem>[(int)ClassEquipSlot.ClassEquipSlot_MAX];
+        List<EquipItem>[] equipableSlotItems = new List<EquipItem>[(int)ClassEquipSlot.ARMOR2 + 1];
         for (int i = 0; i < equipableSlotItems.Length; ++i)
         {
             equipableSlotItems[i] = new List<EquipItem>();
@@ -2984,8 +2984,8 @@ public static class GItemHelper
             }
 
             ClassEquipSlot slot = GItemHelper.GetEquipableSlot((int)list[i].ItemTableId);
-            // The slot returned here indexes the array, so every item in the list must map to a
-            // slot below ClassEquipSlot_MAX.
+            // The slot returned here indexes the array, which reaches ARMOR2, the highest slot
+            // read below.
             equipableSlotItems[(int)slot].Add(list[i]);
 
             // 메인 장비는 서브 슬롯에도 이터레이션 돌려야함

@@ -110,7 +110,11 @@ namespace M2Servers
         /// highest clear level) and gives the Stage row's three-star rewards (a land event's, its
         /// Land_Event row's), as the sweep does:
         /// its exp (EXP_STAR3) and its gold (RUBIT_STAR3, in the account, shown in the result's
-        /// reward box); the asset notice, the answer and the result notice go back together.
+        /// reward box); the stage's first clear also its FIRST_CLEAR_REWARD, an equipment a new
+        /// item of the account (of its row's grade and rarity, a sub stat of its SUB_STAT_GROUP_U
+        /// for each step of rarity, as a rarity change gives; synced to the client, in the
+        /// result's first reward); the asset notice, the answer and the result notice go back
+        /// together.
         /// </summary>
         List<PacketBase> FinishStage(Account account, CGFinishStageReqPacket request)
         {
@@ -123,6 +127,18 @@ namespace M2Servers
                 // A land event's stage gives its Land_Event row's rewards.
                 var stage = LandEventRow(mEnteredLandEvent) ?? StageRow(mEnteredStageId);
                 notice.ClearLevel = VictoryClearLevel;
+                var first = account.StageHistoryList.Any(h => h.StageId == mEnteredStageId && h.HighestStageClearLevel > 0) ? null : DesignTables.Row("Item", "NAME", StageRow(mEnteredStageId)["FIRST_CLEAR_REWARD"]);
+                if (first != null && (string)first["CATEGORY"] == ItemCategory.EQUIPMENT.ToString())
+                {
+                    ItemRarity rarity;
+                    System.Enum.TryParse((string)first["RARITY"], out rarity);
+                    var group = DesignTables.Row("Item_Stat_Group", "NAME", first["SUB_STAT_GROUP_U"]);
+                    var stats = Enumerable.Range(1, 10).Select(i => group != null ? DesignTables.Row("Item_Stat", "NAME", group["STAT_" + i]) : null).Where(r => r != null);
+                    var item = new EquipItem { ItemId = account.EquipItemList.Select(e => e.ItemId).DefaultIfEmpty(0).Max() + 1, ItemTableId = (int)first["ID"], Grade = (byte)(int)first["GRADE"], Level = 1, Rarity = rarity, ItemSubStatInfoList = stats.Take((int)rarity).Select(r => new ItemSubStatInfo((int)r["ID"], 0, 0)).ToList() };
+                    account.EquipItemList.Add(item);
+                    results.Add(new GCSyncEquipItemNotifyPacket { ItemData = item, Reason = AssetUpdateReason.STAGE_WIN });
+                    notice.RewardObjectDic[StageFinishRewardType.FirstReward] = new List<StageRewardItem> { new StageRewardItem { ItemCategory = ItemCategory.EQUIPMENT, RewardId = item.ItemId, RewardAmount = 1 } };
+                }
                 Clear(account, mEnteredStageId, notice.ClearLevel, 1);
                 ClearLandEvent(account);
                 notice.GainExp = (int)stage["EXP_STAR3"];

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using M2Android;
 using M2UnityHost;
@@ -121,9 +122,10 @@ public class StageJobTests
     /// stage's path to its exit, which clears the stage; the last battle's auto play, which the
     /// client keeps, has it on already): three stars and the row's rewards (its exp, its gold in
     /// the result's reward box, in the account too); the result's buttons, the quests the battle
-    /// finds done closed, then the notice of what its first clear unlocks (its text returned).
+    /// finds done closed, then the notice of what its first clear unlocks (its text returned);
+    /// before them the offer of a better item won (closed).
     /// </summary>
-    string WinStage(Stage_Data stage)
+    string WinStage(Stage_Data stage, Action<PageHigherEquipItemList> higher = null)
     {
         var account = mClient.Servers.Account;
         int stageId = (int)stage.ID;
@@ -160,6 +162,11 @@ public class StageJobTests
 
         // The result's buttons; the quests that the battle finds done are listed on top of them.
         mClient.RunUntil(() => ClientHost.Find("ResultBottons/StageSelectListener") != null, "the result's buttons");
+        if (EngineHost.RunUntil(() => M2.UI.GetAdditivePageCount() > 0 && M2.UI.GetCurrentAdditivePageKind() == UIPageKind.Page_HigherEquipItemList, 60))
+        {
+            higher?.Invoke(M2.UI.GetCurrentAdditivePage<PageHigherEquipItemList>());
+            mClient.Tap("PageHigherEquipItemList/CancelListener");
+        }
         if (EngineHost.RunUntil(() => M2.UI.GetAdditivePageCount() > 0 && M2.UI.GetCurrentAdditivePageKind() == UIPageKind.Page_Quest_Complete, 60))
             mClient.Back();
         if (!EngineHost.RunUntil(() => M2.UI.GetAdditivePageCount() > 0 && M2.UI.GetCurrentAdditivePageKind() == UIPageKind.Page_ContentUnlock, 60))
@@ -169,11 +176,13 @@ public class StageJobTests
         return notice;
     }
 
-    // Job 14 (a content unlocked): the stage isle's first stage cleared for the first time shows
-    // on its result what the clear unlocks (the Quest_Mission row whose QUEST_CONDITION_STAGE it
-    // is: its UNLOCK_NOTICE), confirmed; played again, the stage shows it no more.
+    // Job 14 (a stage's first clear): the stage isle's first stage cleared for the first time
+    // gives its first clear reward (the Stage row's FIRST_CLEAR_REWARD, a sword stronger than the
+    // character's: a new item, in the account too), which the result offers to wear
+    // (Page_HigherEquipItemList, closed), and shows what the clear unlocks (the Quest_Mission row
+    // whose QUEST_CONDITION_STAGE it is: its UNLOCK_NOTICE), confirmed; played again, neither.
     [Fact]
-    public void FirstClearOfAStageShowsWhatItUnlocks()
+    public void FirstClearOfAStageGivesABetterItemAndShowsWhatItUnlocks()
     {
         int exceptions = EngineHost.Exceptions.Count;
         var account = mClient.Servers.Account;
@@ -181,26 +190,40 @@ public class StageJobTests
         var mission = M2TableDB.Quest_Mission.Rows.First(m => m.QUEST_CONDITION_STAGE == stage.NAME);
         int goldId = (int)M2TableDB.Item.GetDataByNAME("RUBIT_01").ID;
         int gold;
+        long lastItem;
         DateTime apTime;
         lock (account)
         {
             Assert.DoesNotContain(account.StageHistoryList, h => h.StageId == (int)stage.ID);
             apTime = account.ApStandardTime;
             gold = account.PlayerAssetMap[goldId];
+            lastItem = account.EquipItemList.Max(i => i.ItemId);
         }
 
         EnterFirstStage();
-        Assert.Equal(M2Util.OutputString(mission.UNLOCK_NOTICE, StringType.NORMAL, true), WinStage(stage));
+        var offered = new List<long>();
+        Assert.Equal(M2Util.OutputString(mission.UNLOCK_NOTICE, StringType.NORMAL, true), WinStage(stage, page => offered.AddRange(page.EquipList.Select(i => (long)i.EquipItemDbId))));
+        EquipItem won;
+        lock (account)
+            won = account.EquipItemList.Single(i => i.ItemId > lastItem);
+        Assert.Equal((int)M2TableDB.Item.GetDataByNAME(stage.FIRST_CLEAR_REWARD).ID, won.ItemTableId);
+        Assert.Equal(new[] { won.ItemId }, offered);
+        Assert.Equal(won.ItemTableId, (int)Player.Instance.GetEquipDataByEquipItemDbId(won.ItemId).ItemTableId);
         mClient.TapWhenShown("ResultBottons/RetryListener");
-        Assert.Null(WinStage(stage));
+        Assert.Null(WinStage(stage, page => offered.Add(0)));
+        Assert.Single(offered);
+        lock (account)
+            Assert.Equal(lastItem + 1, account.EquipItemList.Max(i => i.ItemId));
         Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
         mClient.TapWhenShown("ResultBottons/WorldMapListener");
         mClient.ToWorldMap();
 
-        // The account as the other tests know it: the stage uncleared, its gold and AP as they were.
+        // The account as the other tests know it: the stage uncleared, the sword not won, its gold
+        // and AP as they were.
         lock (account)
         {
             account.StageHistoryList.RemoveAll(h => h.StageId == (int)stage.ID);
+            account.EquipItemList.Remove(won);
             account.PlayerAssetMap[goldId] = gold;
             account.ApStandardTime = apTime;
         }
