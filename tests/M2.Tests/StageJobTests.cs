@@ -36,10 +36,11 @@ public class StageJobTests
         int goldId = (int)M2TableDB.Item.GetDataByNAME("RUBIT_01").ID;
         int gold;
         DateTime apTime;
-        long lastMail;
+        long lastMail, lastItem;
         lock (account)
         {
             lastMail = account.MailList.Max(m => m.MailId);
+            lastItem = account.EquipItemList.Max(i => i.ItemId);
             apTime = account.ApStandardTime;
             gold = account.PlayerAssetMap[goldId];
         }
@@ -89,13 +90,14 @@ public class StageJobTests
         Assert.True(Player.Instance.GetSpotStarRewardData(spotId).IsRecvRewardByMaskType((byte)SpotRewardMaskType.FIRST_REWARD));
 
         // The account as the other tests know it: the stages uncleared, the reward not taken, the
-        // gold as it was; its AP spent down to less than a stage's cost (a player's who played on),
+        // first clear's item not won, the gold as it was; its AP spent down to less than a stage's cost (a player's who played on),
         // at a login: the start refused by the client itself (its dialog), nothing sent.
         DateTime spent = DateTime.UtcNow.AddMinutes(-((int)stages[0].COST_NUM - 0.5) * (int)M2SharedConfig.Instance.AP_REGEN_TIME);
         lock (account)
         {
             account.StageHistoryList.RemoveAll(h => stages.Any(stage => h.StageId == (int)stage.ID));
             account.SpotRewardInfoList.RemoveAll(i => i.SpotId == spotId);
+            account.EquipItemList.RemoveAll(i => i.ItemId > lastItem);
             account.PlayerAssetMap[goldId] = gold;
             account.ApStandardTime = spent;
         }
