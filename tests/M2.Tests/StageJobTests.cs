@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using M2Android;
 using M2UnityHost;
@@ -35,10 +36,11 @@ public class StageJobTests
         int goldId = (int)M2TableDB.Item.GetDataByNAME("RUBIT_01").ID;
         int gold;
         DateTime apTime;
-        long lastMail;
+        long lastMail, lastItem;
         lock (account)
         {
             lastMail = account.MailList.Max(m => m.MailId);
+            lastItem = account.EquipItemList.Max(i => i.ItemId);
             apTime = account.ApStandardTime;
             gold = account.PlayerAssetMap[goldId];
         }
@@ -88,13 +90,14 @@ public class StageJobTests
         Assert.True(Player.Instance.GetSpotStarRewardData(spotId).IsRecvRewardByMaskType((byte)SpotRewardMaskType.FIRST_REWARD));
 
         // The account as the other tests know it: the stages uncleared, the reward not taken, the
-        // gold as it was; its AP spent down to less than a stage's cost (a player's who played on),
+        // first clear's item not won, the gold as it was; its AP spent down to less than a stage's cost (a player's who played on),
         // at a login: the start refused by the client itself (its dialog), nothing sent.
         DateTime spent = DateTime.UtcNow.AddMinutes(-((int)stages[0].COST_NUM - 0.5) * (int)M2SharedConfig.Instance.AP_REGEN_TIME);
         lock (account)
         {
             account.StageHistoryList.RemoveAll(h => stages.Any(stage => h.StageId == (int)stage.ID));
             account.SpotRewardInfoList.RemoveAll(i => i.SpotId == spotId);
+            account.EquipItemList.RemoveAll(i => i.ItemId > lastItem);
             account.PlayerAssetMap[goldId] = gold;
             account.ApStandardTime = spent;
         }
@@ -121,9 +124,10 @@ public class StageJobTests
     /// stage's path to its exit, which clears the stage; the last battle's auto play, which the
     /// client keeps, has it on already): three stars and the row's rewards (its exp, its gold in
     /// the result's reward box, in the account too); the result's buttons, the quests the battle
-    /// finds done closed.
+    /// finds done closed, then the notice of what its first clear unlocks (its text returned);
+    /// before them the offer of a better item won (closed).
     /// </summary>
-    void WinStage(Stage_Data stage)
+    string WinStage(Stage_Data stage, Action<PageHigherEquipItemList> higher = null)
     {
         var account = mClient.Servers.Account;
         int stageId = (int)stage.ID;
@@ -160,8 +164,72 @@ public class StageJobTests
 
         // The result's buttons; the quests that the battle finds done are listed on top of them.
         mClient.RunUntil(() => ClientHost.Find("ResultBottons/StageSelectListener") != null, "the result's buttons");
+        if (EngineHost.RunUntil(() => M2.UI.GetAdditivePageCount() > 0 && M2.UI.GetCurrentAdditivePageKind() == UIPageKind.Page_HigherEquipItemList, 60))
+        {
+            higher?.Invoke(M2.UI.GetCurrentAdditivePage<PageHigherEquipItemList>());
+            mClient.Tap("PageHigherEquipItemList/CancelListener");
+        }
         if (EngineHost.RunUntil(() => M2.UI.GetAdditivePageCount() > 0 && M2.UI.GetCurrentAdditivePageKind() == UIPageKind.Page_Quest_Complete, 60))
             mClient.Back();
+        if (!EngineHost.RunUntil(() => M2.UI.GetAdditivePageCount() > 0 && M2.UI.GetCurrentAdditivePageKind() == UIPageKind.Page_ContentUnlock, 60))
+            return null;
+        string notice = M2.UI.GetCurrentAdditivePage<PageContentUnlock>().Desc.text;
+        mClient.Tap("PageContentUnlock/ConfrimListener");
+        return notice;
+    }
+
+    // Job 14 (a stage's first clear): the stage isle's first stage cleared for the first time
+    // gives its first clear reward (the Stage row's FIRST_CLEAR_REWARD, a sword stronger than the
+    // character's: a new item, in the account too), which the result offers to wear
+    // (Page_HigherEquipItemList, closed), and shows what the clear unlocks (the Quest_Mission row
+    // whose QUEST_CONDITION_STAGE it is: its UNLOCK_NOTICE), confirmed; played again, neither.
+    [Fact]
+    public void FirstClearOfAStageGivesABetterItemAndShowsWhatItUnlocks()
+    {
+        int exceptions = EngineHost.Exceptions.Count;
+        var account = mClient.Servers.Account;
+        var stage = M2TableDB.Stage.GetDataByNAME("STAGE_1_1");
+        var mission = M2TableDB.Quest_Mission.Rows.First(m => m.QUEST_CONDITION_STAGE == stage.NAME);
+        int goldId = (int)M2TableDB.Item.GetDataByNAME("RUBIT_01").ID;
+        int gold;
+        long lastItem;
+        DateTime apTime;
+        lock (account)
+        {
+            Assert.DoesNotContain(account.StageHistoryList, h => h.StageId == (int)stage.ID);
+            apTime = account.ApStandardTime;
+            gold = account.PlayerAssetMap[goldId];
+            lastItem = account.EquipItemList.Max(i => i.ItemId);
+        }
+
+        EnterFirstStage();
+        var offered = new List<long>();
+        Assert.Equal(M2Util.OutputString(mission.UNLOCK_NOTICE, StringType.NORMAL, true), WinStage(stage, page => offered.AddRange(page.EquipList.Select(i => (long)i.EquipItemDbId))));
+        EquipItem won;
+        lock (account)
+            won = account.EquipItemList.Single(i => i.ItemId > lastItem);
+        Assert.Equal((int)M2TableDB.Item.GetDataByNAME(stage.FIRST_CLEAR_REWARD).ID, won.ItemTableId);
+        Assert.Equal(new[] { won.ItemId }, offered);
+        Assert.Equal(won.ItemTableId, (int)Player.Instance.GetEquipDataByEquipItemDbId(won.ItemId).ItemTableId);
+        mClient.TapWhenShown("ResultBottons/RetryListener");
+        Assert.Null(WinStage(stage, page => offered.Add(0)));
+        Assert.Single(offered);
+        lock (account)
+            Assert.Equal(lastItem + 1, account.EquipItemList.Max(i => i.ItemId));
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+        mClient.TapWhenShown("ResultBottons/WorldMapListener");
+        mClient.ToWorldMap();
+
+        // The account as the other tests know it: the stage uncleared, the sword not won, its gold
+        // and AP as they were.
+        lock (account)
+        {
+            account.StageHistoryList.RemoveAll(h => h.StageId == (int)stage.ID);
+            account.EquipItemList.Remove(won);
+            account.PlayerAssetMap[goldId] = gold;
+            account.ApStandardTime = apTime;
+        }
+        LogInAgain();
     }
 
     /// <summary>From the world map (its camera at rest), the stage isle's spot and its first stage's entry.</summary>
