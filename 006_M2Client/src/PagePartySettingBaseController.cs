@@ -405,6 +405,9 @@ public abstract class PagePartySettingBaseController : MonoBehaviour {
 				case PagePartySetting.CHECK_START_STAGE_ASK_TYPE.EMPTY_PC_CLASS :
 					CheckStartStageAsk_EmptyPcClass();
 					break;
+				case PagePartySetting.CHECK_START_STAGE_ASK_TYPE.NPC_DISADVENTAGE_ATTRIBUTE :
+					CheckStartStageAsk_NpcDisadventageAttribute();
+					break;
 				case PagePartySetting.CHECK_START_STAGE_ASK_TYPE.INVENTORY :
 					// The storage asks run only when the stage row asks for a storage check. With
 					// no stage row, they are skipped.

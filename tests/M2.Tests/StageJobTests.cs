@@ -53,8 +53,13 @@ public class StageJobTests
         // exit still stands until the next level is loaded).
         mClient.TapWhenShown("ResultBottons/NextStageListener");
         WinStage(stages[1]);
+        // The third stage's boss is of an attribute that has the edge over the party's (its spawn
+        // data's boss, FIRE, against NEUTRAL): the start warns of the heroes at a disadvantage first.
         mClient.TapWhenShown("ResultBottons/NextStageListener");
-        WinStage(stages[2]);
+        var warned = new List<long>();
+        WinStage(stages[2], warned: page => warned.AddRange(page.NpcClassList));
+        Assert.NotEmpty(warned);
+        Assert.Equal(GBattleZoneHelper.BattleEnterNpcIdList.Where(id => id > 0 && GUIHelper.GetAttributeBuffPercent(Player.Instance.GetNpcClassData(id).Attribute, ClassAttribute.FIRE) < 0), warned);
         lock (account)
             Assert.Equal(gold + stages.Sum(stage => (int)stage.RUBIT_STAR3), account.PlayerAssetMap[goldId]);
 
@@ -127,7 +132,7 @@ public class StageJobTests
     /// finds done closed, then the notice of what its first clear unlocks (its text returned);
     /// before them the offer of a better item won (closed).
     /// </summary>
-    string WinStage(Stage_Data stage, Action<PageHigherEquipItemList> higher = null)
+    string WinStage(Stage_Data stage, Action<PageHigherEquipItemList> higher = null, Action<PageDisadventageAttribute> warned = null)
     {
         var account = mClient.Servers.Account;
         int stageId = (int)stage.ID;
@@ -140,6 +145,12 @@ public class StageJobTests
         // Its start button shows the stage's cost.
         Assert.Equal((long)stage.COST_NUM, M2.UI.GetCurrentAdditivePage<PagePartySetting>().StartGoodsPointButton.Point.GetValueAmount());
         mClient.TapWhenShown("PagePartySetting/StartGoodsPointButton/EventListener");
+        if (warned != null)
+        {
+            mClient.WaitForTop(UIPageKind.Page_DisadventageAttribute);
+            warned(M2.UI.GetCurrentAdditivePage<PageDisadventageAttribute>());
+            mClient.Tap("PageDisadventageAttribute/ConfirmListener");
+        }
         mClient.WaitForPage(UIPageKind.Page_BattleZone_Battle);
         Assert.Equal(stageId, Player.Instance.CurrentPartyStageId);
         Assert.Equal((int)stage.PARTY_NPC_NUM, GBattleZoneHelper.BattleEnterNpcIdList.Count(id => id > 0));
