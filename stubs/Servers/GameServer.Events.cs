@@ -217,7 +217,8 @@ namespace M2Servers
         /// REWARD_VALUE_ of the day given; past the row's last day its NEXT_ID row's first), First
         /// true until a later login of the day; the random quests' free refreshes back; the day's
         /// guild donations (REMAIN_DONATE, an asset of no item: its id is its category) all back,
-        /// Guild_Donation's counts. Nothing on a day already begun (First false). The new amounts'
+        /// Guild_Donation's counts, and their resets (REMAIN_DONATE_RESET) Guild_Donation_Reset's
+        /// largest RESET_COUNT. Nothing on a day already begun (First false). The new amounts'
         /// notices, if any.
         /// </summary>
         List<PacketBase> NewDay(Account account)
@@ -240,10 +241,12 @@ namespace M2Servers
             account.LoginBonusData = new LoginBonusData { Id = (int)row["ID"], RewardId = day, First = true };
             account.LoginBonusDay = today;
             account.UserData.BasicInfo.RandomQuestRefreshCount = 0;
-            int donations = (int)ItemCategory.REMAIN_DONATE;
+            int donations = (int)ItemCategory.REMAIN_DONATE, resets = (int)ItemCategory.REMAIN_DONATE_RESET;
             account.PlayerAssetMap[donations] = DesignTables.Rows("Guild_Donation").Max(r => (int)r["COUNT"]);
-            var refill = AssetNotice(account, AssetUpdateReason.Guild_DonateCountRefill, donations);
+            account.PlayerAssetMap[resets] = DesignTables.Rows("Guild_Donation_Reset").Max(r => (int)r["RESET_COUNT"]);
+            var refill = AssetNotice(account, AssetUpdateReason.Guild_DonateCountRefill, donations, resets);
             refill.List[0].ItemCategory = ItemCategory.REMAIN_DONATE;
+            refill.List[1].ItemCategory = ItemCategory.REMAIN_DONATE_RESET;
             int given = Give(account, (string)row[string.Format("REWARD_{0:00}", day)], (int)row[string.Format("REWARD_VALUE_{0:00}", day)]);
             return new List<PacketBase>
             {

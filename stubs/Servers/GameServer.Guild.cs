@@ -229,6 +229,8 @@ namespace M2Servers
             }
             if (packet is CGGuildDonateSkillReqPacket)
                 return DonateSkill(account, (CGGuildDonateSkillReqPacket)packet);
+            if (packet is CGGuildDonateRefillReqPacket)
+                return RefillDonations(account);
             return null;
         }
 
@@ -238,7 +240,9 @@ namespace M2Servers
         /// RUBIT, FOOD or RESOURCE of the item category asked; the skill's donations reach its
         /// Guild_Skill_Level_Up LV_COUNT of the next level: a level up, up to the skill's top (its
         /// Skill_Level_Up_Type LV_VALUEs before the first 0, and one); the donor gains the row's
-        /// CONTRIBUTION_POINT in the guild.
+        /// CONTRIBUTION_POINT in the guild, the guild the GUILD_EXP of the level the donation works
+        /// towards: its exp reaching its Guild_Level row's REQUIRE_EXP, a level up (while a next
+        /// level's row exists), the exp over it kept.
         /// </summary>
         List<PacketBase> DonateSkill(Account account, CGGuildDonateSkillReqPacket request)
         {
@@ -258,14 +262,26 @@ namespace M2Servers
                 answer.ErrorCode = ContentsErrorCode.NOT_ENOUGH_DONATE_COUNT;
             else if (spent == 0 || !account.Spend(spent, (int)row[cost]))
                 answer.ErrorCode = ContentsErrorCode.NOT_ENOUGH_DONATION;
-            answer.GuildLevel = (byte)(account.Guild != null ? account.Guild.GuildLevel : 0);
-            answer.GuildExp = account.Guild != null ? account.Guild.Exp : 0;
             if (answer.ErrorCode != ContentsErrorCode.SUCCESS)
+            {
+                answer.GuildLevel = (byte)(account.Guild != null ? account.Guild.GuildLevel : 0);
+                answer.GuildExp = account.Guild != null ? account.Guild.Exp : 0;
                 return new List<PacketBase> { answer };
+            }
 
             account.PlayerAssetMap[donation] = left - 1;
             account.MemberList.First(m => m.Id == account.PcId).ContributionPoint += (int)row["CONTRIBUTION_POINT"];
             var skill = skills[request.SkillNo];
+            var guild = account.Guild;
+            guild.Exp += DesignTables.Int("Guild_Skill_Level_Up", "NAME", guildSkill["SKILL_LEVEL_UP"], "GUILD_EXP" + (skill.Level + 1));
+            while (DesignTables.Row("Guild_Level", "LEVEL", guild.GuildLevel + 1) != null && guild.Exp >= DesignTables.Int("Guild_Level", "LEVEL", (int)guild.GuildLevel, "REQUIRE_EXP"))
+            {
+                guild.Exp -= DesignTables.Int("Guild_Level", "LEVEL", (int)guild.GuildLevel, "REQUIRE_EXP");
+                guild.GuildLevel++;
+                answer.GuildLevelUp = true;
+            }
+            answer.GuildLevel = (byte)guild.GuildLevel;
+            answer.GuildExp = guild.Exp;
             skill.Exp++;
             if (skill.Exp >= DesignTables.Int("Guild_Skill_Level_Up", "NAME", guildSkill["SKILL_LEVEL_UP"], "LV_COUNT" + (skill.Level + 1)))
             {
@@ -276,6 +292,37 @@ namespace M2Servers
             }
             var notice = AssetNotice(account, AssetUpdateReason.Guild_Donate, donation, spent);
             notice.List[0].ItemCategory = ItemCategory.REMAIN_DONATE;
+            return new List<PacketBase> { notice, answer };
+        }
+
+        /// <summary>
+        /// The day's donations bought back once they are all made (REMAIN_DONATE at 0): the
+        /// Guild_Donation_Reset row of the resets used so far (its largest RESET_COUNT less the
+        /// REMAIN_DONATE_RESET left, and one) costs its RESET_COST magic stones; the donations back
+        /// to Guild_Donation's counts, one reset fewer left.
+        /// </summary>
+        List<PacketBase> RefillDonations(Account account)
+        {
+            var answer = new GCGuildDonateRefillAnsPacket();
+            var resets = DesignTables.Rows("Guild_Donation_Reset");
+            int donation = (int)ItemCategory.REMAIN_DONATE, reset = (int)ItemCategory.REMAIN_DONATE_RESET, left, resetsLeft, stone = ItemOf(ItemCategory.CASH);
+            account.PlayerAssetMap.TryGetValue(donation, out left);
+            account.PlayerAssetMap.TryGetValue(reset, out resetsLeft);
+            var row = resets.FirstOrDefault(r => (int)r["RESET_COUNT"] == resets.Max(d => (int)d["RESET_COUNT"]) - resetsLeft + 1);
+            if (account.Guild == null)
+                answer.ErrorCode = ContentsErrorCode.GUILD_NOT_JOINED;
+            else if (left > 0 || resetsLeft <= 0 || row == null)
+                answer.ErrorCode = ContentsErrorCode.NOT_ENOUGH_DONATE_COUNT;
+            else if (!account.Spend(stone, (int)row["RESET_COST"]))
+                answer.ErrorCode = ContentsErrorCode.NOT_ENOUGH_MAGICSTONE;
+            if (answer.ErrorCode != ContentsErrorCode.SUCCESS)
+                return new List<PacketBase> { answer };
+
+            account.PlayerAssetMap[donation] = DesignTables.Rows("Guild_Donation").Max(r => (int)r["COUNT"]);
+            account.PlayerAssetMap[reset] = resetsLeft - 1;
+            var notice = AssetNotice(account, AssetUpdateReason.Guild_DonateCountRefill, stone, donation, reset);
+            notice.List[1].ItemCategory = ItemCategory.REMAIN_DONATE;
+            notice.List[2].ItemCategory = ItemCategory.REMAIN_DONATE_RESET;
             return new List<PacketBase> { notice, answer };
         }
 
