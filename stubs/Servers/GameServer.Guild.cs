@@ -305,7 +305,7 @@ namespace M2Servers
         {
             var answer = new GCGuildDonateRefillAnsPacket();
             var resets = DesignTables.Rows("Guild_Donation_Reset");
-            int donation = (int)ItemCategory.REMAIN_DONATE, reset = (int)ItemCategory.REMAIN_DONATE_RESET, left, resetsLeft, stone = ItemOf(ItemCategory.CASH);
+            int donation = (int)ItemCategory.REMAIN_DONATE, reset = (int)ItemCategory.REMAIN_DONATE_RESET, left, resetsLeft, stone = ItemIdOf(ItemCategory.CASH);
             account.PlayerAssetMap.TryGetValue(donation, out left);
             account.PlayerAssetMap.TryGetValue(reset, out resetsLeft);
             var row = resets.FirstOrDefault(r => (int)r["RESET_COUNT"] == resets.Max(d => (int)d["RESET_COUNT"]) - resetsLeft + 1);

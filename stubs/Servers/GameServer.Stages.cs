@@ -55,12 +55,13 @@ namespace M2Servers
         /// A stage entered: its spawn data (the Stage row's SPAWN); the spawn data's points bring
         /// what the stage holds, so the answer adds no spawn instances. Its cost (the Stage row's
         /// COST_NAME and COST_NUM) is spent, its notice sent before the answer; refused where the
-        /// account holds less. A land event's stage costs nothing.
+        /// account holds less. A land event's stage costs nothing. The answer carries the levels of
+        /// the character's guild skills, which the client takes in place of those it holds.
         /// </summary>
         List<PacketBase> EnterStage(Account account, CGEnterStageReqPacket request)
         {
             var stage = StageRow(request.StageId);
-            var answer = new GCEnterStageAnsPacket { StageId = request.StageId, AutoPlay = request.AutoPlay, IsContinuousBattle = request.IsContinuousBattle, SpawnList = new List<SpawnPoint>() };
+            var answer = new GCEnterStageAnsPacket { StageId = request.StageId, AutoPlay = request.AutoPlay, IsContinuousBattle = request.IsContinuousBattle, SpawnList = new List<SpawnPoint>(), GuildSkillLv = account.GuildSkillValue.LvExpList.Select(s => account.Guild != null ? s.Level : (byte)0).ToArray() };
             var results = new List<PacketBase>();
             if (stage == null)
                 answer.ErrorCode = ContentsErrorCode.INVALID_STAGE_ID;

@@ -12,6 +12,7 @@ using Xunit;
 public class GuildJobTests
 {
     const int Gold = 800;
+    const int Stones = 7270;
 
     readonly ClientFixture mClient;
 
@@ -40,6 +41,68 @@ public class GuildJobTests
         mClient.Tap("PageGuildSkillLevelUp/SkillUpListener");
         TapDialog("GUILD_SKILL_UP_INVEST_ASK");
         mClient.RunUntil(() => Player.Instance.GuildSkillLv[0] == 1 && M2.UI.GetCurrentAdditivePageKind() == UIPageKind.CutScene_SkillLevelUp, "the skill raised");
+    }
+
+    /// <summary>
+    /// From the guild's page: the day's three donations to the first skill (its level 1 at the
+    /// first, 2 at the third), the skill's cut scenes confirmed and the guild's level-up cut scene
+    /// closed: true where that one showed.
+    /// </summary>
+    bool DonateTheDaysDonations()
+    {
+        DonateToTheFirstSkill();
+        mClient.Tap("CutSceneSkillLevelUp/ConfirmListener");
+        ToTheFirstSkillsLevelUp();
+        for (int left = 1; left >= 0; left--)
+        {
+            mClient.TapWhenShown("PageGuildSkillLevelUp/SkillUpListener");
+            TapDialog("GUILD_SKILL_UP_INVEST_ASK");
+            mClient.RunUntil(() => Player.Instance.GetAsset(ItemCategory.REMAIN_DONATE) == left, "a donation");
+        }
+        bool skillLevelUp = false, guildLevelUp = false;
+        mClient.RunUntil(() =>
+        {
+            var top = M2.UI.GetCurrentAdditivePageKind();
+            guildLevelUp |= top == UIPageKind.CutScene_GuildLevelUp;
+            skillLevelUp |= top == UIPageKind.CutScene_SkillLevelUp;
+            if (top == UIPageKind.CutScene_GuildLevelUp)
+                mClient.Back();
+            ClientHost.Tap("CutSceneSkillLevelUp/ConfirmListener");
+            return skillLevelUp && top == UIPageKind.Page_Guild && !EngineHost.RunUntil(() => M2.UI.GetCurrentAdditivePageKind() != UIPageKind.Page_Guild, 60);
+        }, "the skill's and the guild's cut scenes");
+        return guildLevelUp;
+    }
+
+    /// <summary>From the guild's skill tab: the first skill's detail page, its level-up page.</summary>
+    void ToTheFirstSkillsLevelUp()
+    {
+        mClient.TapWhenShown("GuildSkill/GuildSkillTree/Type1Icons0");
+        mClient.WaitForTop(UIPageKind.Page_Skill_DetailInfo);
+        mClient.TapWhenShown("PageSkillDetailInfo/SkillDetailInfo/GrowthListener");
+        mClient.WaitForTop(UIPageKind.Page_Guild_SkillLevelUp);
+    }
+
+    /// <summary>
+    /// The guild, its first skill, the day's donations and their resets, the gold, magic stones
+    /// and the character's contribution as before a test's donations, in the account, and the
+    /// client's at a login, as the other tests know them.
+    /// </summary>
+    void PutBackTheDonations(int gold, int stones, int contribution)
+    {
+        var account = mClient.Servers.Account;
+        lock (account)
+        {
+            account.GuildSkillValue.LvExpList[0] = new LvExp();
+            account.PlayerAssetMap[(int)ItemCategory.REMAIN_DONATE] = 3;
+            account.PlayerAssetMap[(int)ItemCategory.REMAIN_DONATE_RESET] = 1;
+            account.PlayerAssetMap[Gold] = gold;
+            account.PlayerAssetMap[Stones] = stones;
+            account.MemberList.First(m => m.Id == account.PcId).ContributionPoint = contribution;
+            account.Guild.GuildLevel = 1;
+            account.Guild.Exp = 0;
+        }
+        mClient.ToWorldMap();
+        mClient.ToTheAccount(account);
     }
 
     /// <summary>
@@ -181,7 +244,7 @@ public class GuildJobTests
     // Job 34 (guild skills): the guild page's skill tab shows the guild's skills (the Guild_Skill
     // rows); a skill's icon opens its level-up page, and one of the day's donations (gold, the first
     // Guild_Donation row's) raises it a level (its LV_COUNT1 reached) and gives the character the
-    // row's CONTRIBUTION_POINT in the guild, in the account too.
+    // row's CONTRIBUTION_POINT in the guild and the guild its GUILD_EXP1, in the account too.
     [Fact]
     public void AGuildSkillIsRaisedByADonation()
     {
@@ -206,6 +269,7 @@ public class GuildJobTests
             Assert.Equal(2, account.PlayerAssetMap[Donations]);
             Assert.Equal(gold - 100, account.PlayerAssetMap[Gold]);
             Assert.Equal(contribution + M2TableDB.Guild_Donation.GetDataByCOUNT(1).CONTRIBUTION_POINT, me.ContributionPoint);
+            Assert.Equal((int)M2TableDB.Guild_Skill_Level_Up.GetDataByID(7400).GUILD_EXP[0], account.Guild.Exp);
         }
         Assert.Equal(2, Player.Instance.GetAsset(ItemCategory.REMAIN_DONATE));
         Assert.Equal(gold - 100, Player.Instance.GetAsset(Gold));
@@ -218,11 +282,98 @@ public class GuildJobTests
             account.PlayerAssetMap[Donations] = 3;
             account.PlayerAssetMap[Gold] = gold;
             me.ContributionPoint = contribution;
+            account.Guild.Exp = 0;
         }
         Player.Instance.SetGuildSkillLevel(new GuildSkillValue { LvExpList = { new LvExp() } });
         Player.Instance.SetAsset(ItemCategory.REMAIN_DONATE, 3);
         Player.Instance.SetAsset(Gold, gold);
         mClient.ToWorldMap();
+    }
+
+    // Job 34 (the guild's level-up): the day's three donations give the guild the GUILD_EXP of
+    // the levels they work towards (10, 20, 20), Guild_Level 1's REQUIRE_EXP (50): the guild a
+    // level up, its cut scene; in the account too, kept after a login.
+    [Fact]
+    public void TheGuildLevelsUpByTheDaysDonations()
+    {
+        var account = mClient.Servers.Account;
+        int gold, stones, contribution;
+        lock (account)
+        {
+            gold = account.PlayerAssetMap[Gold];
+            stones = account.PlayerAssetMap[Stones];
+            contribution = account.MemberList.First(m => m.Id == account.PcId).ContributionPoint;
+            Assert.Equal(1, account.Guild.GuildLevel);
+            Assert.Equal(0, account.Guild.Exp);
+        }
+        mClient.ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+
+        mClient.Tap("PageTown/GuildListener");
+        mClient.WaitForTop(UIPageKind.Page_Guild);
+        Assert.True(DonateTheDaysDonations(), "the guild's level-up cut scene; " + ClientFixture.State());
+        lock (account)
+        {
+            Assert.Equal(2, account.Guild.GuildLevel);
+            Assert.Equal(0, account.Guild.Exp);
+        }
+        mClient.ToWorldMap();
+        mClient.ToTheAccount(account);
+        mClient.ToTown();
+        mClient.Tap("PageTown/GuildListener");
+        mClient.WaitForTop(UIPageKind.Page_Guild);
+        UIGuildInfo info = M2.UI.GetCurrentAdditivePage<PageGuild>().GuildInfo;
+        mClient.RunUntil(() => info.GetGuildInfo != null && info.GetGuildInfo.GuildLevel == 2, "the guild's level after a login");
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+
+        PutBackTheDonations(gold, stones, contribution);
+    }
+
+    // Job 34 (the donations' reset): the day's three donations made, the skill's level-up page
+    // shows the reset's price (Guild_Donation_Reset's first row's RESET_COST magic stones), bought
+    // in its price page: the donations back, no reset left (its button off), the stones spent; in
+    // the account too, kept after a login.
+    [Fact]
+    public void TheDaysDonationsAreBoughtBack()
+    {
+        var account = mClient.Servers.Account;
+        int cost = M2TableDB.Guild_Donation_Reset.GetDataByRESET_COUNT(1).RESET_COST;
+        int gold, stones, contribution;
+        lock (account)
+        {
+            gold = account.PlayerAssetMap[Gold];
+            stones = account.PlayerAssetMap[Stones];
+            contribution = account.MemberList.First(m => m.Id == account.PcId).ContributionPoint;
+        }
+        Assert.Equal(1, Player.Instance.GetAsset(ItemCategory.REMAIN_DONATE_RESET));
+        mClient.ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+
+        mClient.Tap("PageTown/GuildListener");
+        mClient.WaitForTop(UIPageKind.Page_Guild);
+        DonateTheDaysDonations();
+        ToTheFirstSkillsLevelUp();
+        var page = M2.UI.GetCurrentAdditivePage<PageGuildSkillLevelUp>();
+        Assert.Equal((long)cost, page.GoodsPoint.Point.GetValueAmount());
+        mClient.TapWhenShown("PageGuildSkillLevelUp/GoodsPoint/EventListener");
+        mClient.WaitForTop(UIPageKind.Page_BuyCustom);
+        mClient.Tap("PageBuyCustom/ValueButtonOneGoodsPointButton/EventListener");
+        mClient.RunUntil(() => Player.Instance.GetAsset(ItemCategory.REMAIN_DONATE) == 3 && Player.Instance.GetAsset(ItemCategory.REMAIN_DONATE_RESET) == 0, "the donations bought back");
+        mClient.RunUntil(() => M2.UI.GetCurrentAdditivePageKind() == UIPageKind.Page_Guild_SkillLevelUp && !UICamera.Touchable(page.GoodsPoint.EventListener.gameObject), "the reset's button off");
+        Assert.Equal(stones - cost, Player.Instance.GetAsset(Stones));
+        lock (account)
+        {
+            Assert.Equal(3, account.PlayerAssetMap[(int)ItemCategory.REMAIN_DONATE]);
+            Assert.Equal(0, account.PlayerAssetMap[(int)ItemCategory.REMAIN_DONATE_RESET]);
+            Assert.Equal(stones - cost, account.PlayerAssetMap[Stones]);
+        }
+        mClient.ToWorldMap();
+        mClient.ToTheAccount(account);
+        Assert.Equal(3, Player.Instance.GetAsset(ItemCategory.REMAIN_DONATE));
+        Assert.Equal(0, Player.Instance.GetAsset(ItemCategory.REMAIN_DONATE_RESET));
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+
+        PutBackTheDonations(gold, stones, contribution);
     }
 
     // Job 35 (guild war): the PvP view's guild isle asks for the war's info (the character's guild,
