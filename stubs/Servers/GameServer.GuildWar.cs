@@ -1,5 +1,6 @@
-// Stand-in for the game's game server: the hand-written answers of the guild war's stages (its
-// schedule is the client's Guild_War_Event row, its places the Guild_War_Stage rows of GUILDWAR),
+// Stand-in for the game's game server: the hand-written answers of the guild war's pick (on the
+// schedule's pick day, the master's) and stages (its schedule is the client's Guild_War_Event row,
+// its places the Guild_War_Stage rows of GUILDWAR),
 // kept in the account's GuildWarRecord: a place's stage info (its Stage row by STAGE_NAME, the
 // character's guild attacking: AGIT_ATTACK; the decks entered there), a place entered with the
 // war's party (the character's class and heroes; a place a character, up to its PLAYER_NUM) or
@@ -26,6 +27,8 @@ namespace M2Servers
 
         public List<M2Share.GuildWarPlace> Places = GameServer.GuildWarStages().Select((row, at) => new M2Share.GuildWarPlace { PlaceId = (byte)at, Result = BattleResult.YET }).ToList();
         public byte SelectedPlaceId = NoPlace;
+        /// <summary>Whether the guild's master entered the guild in the war on the pick day.</summary>
+        public bool Picked;
         public List<long> PcClassIdList = new List<long>();
         public List<long> NpcIdList = new List<long>();
     }
@@ -53,6 +56,18 @@ namespace M2Servers
                 return GuildWarAccept(account);
             if (packet is CGGuildWarInvitationRefuseReqPacket)
                 return new List<PacketBase> { new GCGuildWarInvitationRefuseAnsPacket() };
+            if (packet is CGPickGuildWarReqPacket)
+            {
+                // On the schedule's pick day the guild's master enters the guild in the war, kept.
+                var answer = new GCPickGuildWarAnsPacket();
+                if (account.Guild == null)
+                    answer.ErrorCode = ContentsErrorCode.GUILD_NOT_JOINED;
+                else if (account.Guild.MasterPcId != account.PcId)
+                    answer.ErrorCode = ContentsErrorCode.PickGuildWarNotMaster;
+                else
+                    account.GuildWar.Picked = true;
+                return new List<PacketBase> { answer };
+            }
             return null;
         }
 

@@ -54,6 +54,12 @@ namespace M2Servers
 
         long mNextRoomId = 1;
 
+        /// <summary>
+        /// How far the server's clock, as the login and the time syncs tell it to the client, runs
+        /// ahead of the machine's (none: the machine's).
+        /// </summary>
+        public TimeSpan ClockAhead;
+
         public GameServer(ServerHost host) : base(host, new CGPacketSerializer(), true)
         {
         }
@@ -74,7 +80,7 @@ namespace M2Servers
                 var login = packet as CGLoginReqPacket;
                 answer.ErrorCode = login != null && login.Uuid != account.Uuid ? ContentsErrorCode.NO_UUID_PCINFO
                     : account.PcId == 0 ? ContentsErrorCode.Account_not_found : ContentsErrorCode.SUCCESS;
-                answer.StandardTime = DateTime.UtcNow;
+                answer.StandardTime = DateTime.UtcNow + ClockAhead;
                 answer.UtcGapHour = ServerGmt;
                 answer.EndReturnPlayerCheckTime = DateTime.UtcNow;
                 answer.NewPlayerCheckTime = DateTime.UtcNow;
@@ -94,12 +100,12 @@ namespace M2Servers
             else if (packet is CGReconnectPacket)
             {
                 peer.PcId = account.PcId;
-                results.Add(new GCReconnectAnsPacket { ErrorCode = ContentsErrorCode.SUCCESS, NewReconnectOtp = ++account.ReconnectOtp, GroupName = account.GroupName, StandardTime = DateTime.UtcNow });
+                results.Add(new GCReconnectAnsPacket { ErrorCode = ContentsErrorCode.SUCCESS, NewReconnectOtp = ++account.ReconnectOtp, GroupName = account.GroupName, StandardTime = DateTime.UtcNow + ClockAhead });
             }
             else if (packet is CGUpdateServerTimeReqPacket || packet is CGUpdateServerTimeNontraceableReqPacket)
             {
                 // The server's clock (a time sync, a keep-alive), as the login's answer gives it.
-                results.Add(new GCUpdateServerTimeAnsPacket { ServerTime = DateTime.UtcNow });
+                results.Add(new GCUpdateServerTimeAnsPacket { ServerTime = DateTime.UtcNow + ClockAhead });
             }
             else if (packet is CGLoginDataReqPacket)
             {

@@ -388,6 +388,10 @@ public class GuildJobTests
     {
         var account = mClient.Servers.Account;
         int exceptions = EngineHost.Exceptions.Count;
+        // On the schedule's pick day, the next day's play.
+        bool pickDay = GBattleZoneHelper.GetTodayGuildWarState() == GuildWarState.PICK;
+        if (pickDay)
+            ToTheServersDay(TimeUtil.GetCurrentServerLocalDateTime().AddDays(1).DayOfWeek);
 
         var play = ToTheGuildWar();
         Assert.Equal(account.OtherGuildList[0].GuildName, play.TargetGuildName.text);
@@ -426,14 +430,28 @@ public class GuildJobTests
         Assert.Equal(draw, play.TargetGuildBattlePoint.text);
         Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
 
-        // No place entered, as the other tests know the account.
+        // No place entered, the clock the machine's, as the other tests know them.
         lock (account)
             account.GuildWar = new GuildWarRecord();
         mClient.ToWorldMap();
+        if (pickDay)
+        {
+            mClient.Servers.Game.ClockAhead = System.TimeSpan.Zero;
+            mClient.ToTheAccount(account);
+        }
     }
 
     /// <summary>From the world map to the guild war's page: the PvP view's guild isle, the pick page's target.</summary>
     PageGuildWarPlay ToTheGuildWar()
+    {
+        ToTheGuildWarsPickPage();
+        mClient.Tap("PageGuildWarPick/SubmitButtonListener");
+        mClient.WaitForPage(UIPageKind.Page_Guild_War_Play);
+        return (PageGuildWarPlay)M2.UI.GetPage(UIPageKind.Page_Guild_War_Play);
+    }
+
+    /// <summary>From the world map to the guild war's info, the pick page: the PvP view's guild isle.</summary>
+    void ToTheGuildWarsPickPage()
     {
         var account = mClient.Servers.Account;
         mClient.Tap("PageWorldMap/WorldListener");
@@ -442,9 +460,45 @@ public class GuildJobTests
         mClient.TapWhenShown("SkyIsle_GuildSkyIsle/NamePanelListener");
         mClient.WaitForTop(UIPageKind.Page_Guild_War_Pick);
         Assert.Equal(account.Guild.GuildId, M2.UI.GetCurrentAdditivePage<PageGuildWarPick>().MyGuildWarInfoData.GuildId);
+    }
+
+    /// <summary>
+    /// The server's clock whole days ahead, to the next day of the week (of the server's day) from
+    /// today (today: none), logged in again: the client takes its time from the login.
+    /// </summary>
+    void ToTheServersDay(System.DayOfWeek day)
+    {
+        var today = TimeUtil.GetCurrentServerLocalDateTime().DayOfWeek;
+        mClient.Servers.Game.ClockAhead += System.TimeSpan.FromDays(((int)day - (int)today + 7) % 7);
+        mClient.ToTheAccount(mClient.Servers.Account);
+    }
+
+    // Job 35 (the guild war's pick): on the schedule's pick day (its Guild_War_Event OPEN_ day of
+    // PICK, the stand-in's clock moved there), the pick page's button is the master's pick of its
+    // guild into the war: its dialog, the pick kept in the account. The clock back afterwards.
+    [Fact]
+    public void TheGuildWarIsPickedOnItsPickDay()
+    {
+        var account = mClient.Servers.Account;
+        Assert.Equal("PICK", M2TableDB.Guild_War_Event.GetDataByTYPE("GUILDWAR").OPEN_SUN);
+        Assert.False(account.GuildWar.Picked);
+        int exceptions = EngineHost.Exceptions.Count;
+
+        ToTheServersDay(System.DayOfWeek.Sunday);
+        ToTheGuildWarsPickPage();
+        Assert.Equal(GuildWarState.PICK, GBattleZoneHelper.GetCurrentGuildWarState(TimeUtil.GetCurrentServerLocalDateTime(), out _));
         mClient.Tap("PageGuildWarPick/SubmitButtonListener");
-        mClient.WaitForPage(UIPageKind.Page_Guild_War_Play);
-        return (PageGuildWarPlay)M2.UI.GetPage(UIPageKind.Page_Guild_War_Play);
+        TapDialog("GUILD_WAR_PICK_SUCCESS");
+        lock (account)
+            Assert.True(account.GuildWar.Picked);
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+
+        // Not picked, the clock the machine's, as the other tests know them.
+        lock (account)
+            account.GuildWar.Picked = false;
+        mClient.Servers.Game.ClockAhead = System.TimeSpan.Zero;
+        mClient.ToWorldMap();
+        mClient.ToTheAccount(account);
     }
 
     // Job 36 (rankings): the town's ranking page's combat power tab lists the characters by their
