@@ -163,6 +163,8 @@ namespace M2Servers
         public Dictionary<long, List<GuildMemberInfo>> OtherGuilds = new Dictionary<long, List<GuildMemberInfo>>();
         public List<GuildInfo> OtherGuildList = new List<GuildInfo>();
         public List<long> GuildJoinRequests = new List<long>();
+        /// <summary>The world's other characters who ask to join the character's guild (its master decides).</summary>
+        public List<long> GuildWantJoins = new List<long>();
         /// <summary>The guild's members who ask the others for help with their land's produce.</summary>
         public List<long> GuildHelpRequests = new List<long>();
         /// <summary>The guild's skills, by Guild_Skill row (ID - 1): their levels and the donations toward the next.</summary>
@@ -363,6 +365,8 @@ namespace M2Servers
             GuildHelpRequests.Add(friend.Id);
             var asking = OtherPcList[1];
             ApprovalFriendDataMap.Add(asking.Id, asking);
+            // The guest, of no guild, asks to join the character's.
+            GuildWantJoins.Add(asking.Id);
 
             MailList.Add(new MailData { MailId = 6001, Category = (MailTabCategory)0, ReceiverPcId = PcId, SenderPcId = friend.Id, SenderName = friend.Name, Content = "Welcome", SendTime = DateTime.UtcNow, ExpireTime = DateTime.UtcNow.AddDays(7), OpenableTime = DateTime.UtcNow });
             // The mail box's first tab (MAIL): a message and a mail with an equipment reward.

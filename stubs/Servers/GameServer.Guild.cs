@@ -3,7 +3,8 @@
 // joined), the server's other guilds found by name or recommended and looked at, a join asked
 // (the guild's master, another character of the server, accepts it at once: the character is a
 // member), a guild created for its cost with the character as its master, a member's leave,
-// a member kicked by the master, the guild of one dismissed by its master, its introduction and
+// a member kicked by the master, the world's other characters' requests to join the master's guild
+// accepted or refused, the guild of one dismissed by its master, its introduction and
 // notice kept, the members' help requests helped (the master's badge while one is open), the
 // guilds' and members' combat power as the rankings count it, the hero the character shares
 // with its guild, the donations that raise the guild's skills (and the donor's contribution),
@@ -155,9 +156,9 @@ namespace M2Servers
             }
             if (packet is CGGuildNewMarkReqPacket)
             {
-                // The master's badges: a member's help request open; no one asks to join (the
-                // account keeps no such request).
-                return new List<PacketBase> { new GCGuildNewMarkAnsPacket { Help = account.MemberList.Any(m => m.Id != account.PcId && account.GuildHelpRequests.Contains(m.Id)) } };
+                // The master's badges: a member's help request open, a character asking to join.
+                bool master = account.Guild != null && account.Guild.MasterPcId == account.PcId;
+                return new List<PacketBase> { new GCGuildNewMarkAnsPacket { Help = account.MemberList.Any(m => m.Id != account.PcId && account.GuildHelpRequests.Contains(m.Id)), Join = master && account.GuildWantJoins.Count > 0 } };
             }
             if (packet is CGGetHelpLandListReqPacket)
                 return new List<PacketBase> { new GCGetHelpLandListAnsPacket { TargetList = account.MemberList.Where(m => account.GuildHelpRequests.Contains(m.Id)).ToList() } };
@@ -231,6 +232,8 @@ namespace M2Servers
                 return DonateSkill(account, (CGGuildDonateSkillReqPacket)packet);
             if (packet is CGGuildDonateRefillReqPacket)
                 return RefillDonations(account);
+            if (packet is CGGuildJoinRequestListReqPacket || packet is CGGuildJoinDecisionReqPacket)
+                return WantJoinAnswers(account, packet);
             return null;
         }
 
@@ -324,6 +327,43 @@ namespace M2Servers
             notice.List[1].ItemCategory = ItemCategory.REMAIN_DONATE;
             notice.List[2].ItemCategory = ItemCategory.REMAIN_DONATE_RESET;
             return new List<PacketBase> { notice, answer };
+        }
+
+        /// <summary>
+        /// The master's answers to the world's other characters who ask to join its guild: their
+        /// list (each with its combat power as the rankings count it), and its decision on one, who
+        /// leaves the list, accepted into the members (up to SharedConfig GUILD_MEMBER_COUNT) or
+        /// refused.
+        /// </summary>
+        List<PacketBase> WantJoinAnswers(Account account, PacketBase packet)
+        {
+            var asking = account.OtherPcList.Where(pc => account.GuildWantJoins.Contains(pc.Id)).ToList();
+            ContentsErrorCode error = account.Guild == null ? ContentsErrorCode.GUILD_NOT_JOINED : ContentsErrorCode.SUCCESS;
+            if (packet is CGGuildJoinRequestListReqPacket)
+            {
+                if (error == ContentsErrorCode.SUCCESS && account.Guild.MasterPcId != account.PcId)
+                    error = ContentsErrorCode.NO_AUTHORITY_GET_LIST_JOIN_REQUEST;
+                var list = asking.Select(pc => RankedPc(account, pc.Id)).ToList();
+                return new List<PacketBase> { new GCGuildJoinRequestListAnsPacket { ErrorCode = error, RequestList = error == ContentsErrorCode.SUCCESS ? list : null } };
+            }
+            var request = (CGGuildJoinDecisionReqPacket)packet;
+            var pcAsking = asking.FirstOrDefault(pc => pc.Id == request.RequestPcId);
+            if (error == ContentsErrorCode.SUCCESS && account.Guild.MasterPcId != account.PcId)
+                error = ContentsErrorCode.NO_AUTHORITY_DECIDE_MEMBER_JOIN;
+            else if (error == ContentsErrorCode.SUCCESS && pcAsking == null)
+                error = ContentsErrorCode.CANNOT_GUILD_MEMBER_DECISION_DATA_IS_NONE;
+            else if (error == ContentsErrorCode.SUCCESS && request.Accept && account.MemberList.Count >= DesignTables.Int("SharedConfig", "NAME", "GUILD_MEMBER_COUNT", "INTVALUE"))
+                error = ContentsErrorCode.GUILD_MEMBER_IS_FULL;
+            if (error == ContentsErrorCode.SUCCESS)
+            {
+                account.GuildWantJoins.Remove(pcAsking.Id);
+                if (request.Accept)
+                {
+                    account.MemberList.Add(new GuildMemberInfo { Id = pcAsking.Id, Name = pcAsking.Name, Faction = Faction.CELESTIAL, RepresentClassId = pcAsking.RepresentClassId, RepresentClassLevel = pcAsking.RepresentClassLevel, GuildId = account.Guild.GuildId, GuildName = account.Guild.GuildName, Position = GuildPosition.NORMAL });
+                    account.Guild.CurrentMemberCount = (short)account.MemberList.Count;
+                }
+            }
+            return new List<PacketBase> { new GCGuildJoinDecisionAnsPacket { ErrorCode = error } };
         }
 
         /// <summary>The guild that the character's guild meets in the war: the server's first other guild.</summary>

@@ -643,6 +643,74 @@ public class GuildJobTests
         mClient.ToWorldMap();
     }
 
+    // Job 33 (the master's join requests): the guild page's join tab lists the world's other
+    // player who asks to join the guild (the guest, its combat power as the rankings count it);
+    // accepted, a member of the guild (its info's members), no request left, kept after a login.
+    // Asked again (as the other tests know the account), refused: no request left, no member.
+    [Fact]
+    public void TheMasterAcceptsOrRefusesAJoinRequest()
+    {
+        var account = mClient.Servers.Account;
+        var guest = account.OtherPcList.Single(pc => account.GuildWantJoins.Contains(pc.Id));
+        mClient.ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+
+        UIGuildWantJoin wantJoin = ToTheJoinRequests(guest.Name);
+        Assert.True(wantJoin.WantJoinList[0].CombatPower > 0);
+        mClient.Tap("WantJoinRecyclingContent/WantJoin0/BundleData/AcceptListener");
+        mClient.RunUntil(() => wantJoin.WantJoinList.Count == 0 && wantJoin.NoWantJoin.activeSelf, "the request accepted");
+        lock (account)
+        {
+            Assert.Empty(account.GuildWantJoins);
+            Assert.Contains(account.MemberList, m => m.Id == guest.Id && m.Position == GuildPosition.NORMAL);
+            Assert.Equal(3, account.Guild.CurrentMemberCount);
+        }
+        mClient.ToWorldMap();
+        mClient.ToTheAccount(account);
+        mClient.ToTown();
+        mClient.Tap("PageTown/GuildListener");
+        mClient.WaitForTop(UIPageKind.Page_Guild);
+        UIGuildInfo info = M2.UI.GetCurrentAdditivePage<PageGuild>().GuildInfo;
+        mClient.RunUntil(() => info.GuildRoot.activeSelf && info.MemberList.Any(m => m.Id == guest.Id) && info.MemberList.Count == 3, "the member after a login");
+        mClient.Tap("PageGuild/Waitjoin/EventListener");
+        mClient.RunUntil(() => wantJoin.NoWantJoin.activeSelf && Player.Instance.GuildWantJoinList.Count == 0, "no request after a login");
+
+        // The guest out of the guild and asking again, as the other tests know the account; refused.
+        lock (account)
+        {
+            account.MemberList.RemoveAll(m => m.Id == guest.Id);
+            account.Guild.CurrentMemberCount = 2;
+            account.GuildWantJoins.Add(guest.Id);
+        }
+        mClient.Back();
+        mClient.RunUntil(() => M2.UI.GetAdditivePageCount() == 0, "the guild page closed");
+        ToTheJoinRequests(guest.Name);
+        mClient.Tap("WantJoinRecyclingContent/WantJoin0/BundleData/RefuseListener");
+        mClient.RunUntil(() => wantJoin.WantJoinList.Count == 0 && wantJoin.NoWantJoin.activeSelf, "the request refused");
+        lock (account)
+        {
+            Assert.Empty(account.GuildWantJoins);
+            Assert.DoesNotContain(account.MemberList, m => m.Id == guest.Id);
+            Assert.Equal(2, account.Guild.CurrentMemberCount);
+        }
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+
+        lock (account)
+            account.GuildWantJoins.Add(guest.Id);
+        mClient.ToWorldMap();
+    }
+
+    /// <summary>From the town: the guild's page, its join tab, the request of the character of the name listed.</summary>
+    UIGuildWantJoin ToTheJoinRequests(string name)
+    {
+        mClient.Tap("PageTown/GuildListener");
+        mClient.WaitForTop(UIPageKind.Page_Guild);
+        mClient.TapWhenShown("PageGuild/Waitjoin/EventListener");
+        UIGuildWantJoin wantJoin = M2.UI.GetCurrentAdditivePage<PageGuild>().GuildWantJoin;
+        mClient.RunUntil(() => wantJoin.WantJoinList.Count == 1 && Label("WantJoinRecyclingContent/WantJoin0/BundleData/UserInfo/NameOnly") == name, "the join request listed");
+        return wantJoin;
+    }
+
     // Job 34 (shared heroes): from the community tab's shared heroes, the share page (the first
     // hero chosen) lists the character's heroes; another is picked and shared with the guild (the
     // character's shared hero, on the server too).
