@@ -3,7 +3,8 @@
 // joined), the server's other guilds found by name or recommended and looked at, a join asked
 // (the guild's master, another character of the server, accepts it at once: the character is a
 // member), a guild created for its cost with the character as its master, a member's leave,
-// a member kicked by the master, the guild of one dismissed by its master, its introduction and
+// a member kicked by the master, the world's other characters' requests to join the master's guild
+// accepted or refused, the guild of one dismissed by its master, its introduction and
 // notice kept, the members' help requests helped (the master's badge while one is open), the
 // guilds' and members' combat power as the rankings count it, the hero the character shares
 // with its guild, the donations that raise the guild's skills (and the donor's contribution),
@@ -155,9 +156,9 @@ namespace M2Servers
             }
             if (packet is CGGuildNewMarkReqPacket)
             {
-                // The master's badges: a member's help request open; no one asks to join (the
-                // account keeps no such request).
-                return new List<PacketBase> { new GCGuildNewMarkAnsPacket { Help = account.MemberList.Any(m => m.Id != account.PcId && account.GuildHelpRequests.Contains(m.Id)) } };
+                // The master's badges: a member's help request open, a character asking to join.
+                bool master = account.Guild != null && account.Guild.MasterPcId == account.PcId;
+                return new List<PacketBase> { new GCGuildNewMarkAnsPacket { Help = account.MemberList.Any(m => m.Id != account.PcId && account.GuildHelpRequests.Contains(m.Id)), Join = master && account.GuildWantJoins.Count > 0 } };
             }
             if (packet is CGGetHelpLandListReqPacket)
                 return new List<PacketBase> { new GCGetHelpLandListAnsPacket { TargetList = account.MemberList.Where(m => account.GuildHelpRequests.Contains(m.Id)).ToList() } };
@@ -229,6 +230,10 @@ namespace M2Servers
             }
             if (packet is CGGuildDonateSkillReqPacket)
                 return DonateSkill(account, (CGGuildDonateSkillReqPacket)packet);
+            if (packet is CGGuildDonateRefillReqPacket)
+                return RefillDonations(account);
+            if (packet is CGGuildJoinRequestListReqPacket || packet is CGGuildJoinDecisionReqPacket)
+                return WantJoinAnswers(account, packet);
             return null;
         }
 
@@ -238,7 +243,9 @@ namespace M2Servers
         /// RUBIT, FOOD or RESOURCE of the item category asked; the skill's donations reach its
         /// Guild_Skill_Level_Up LV_COUNT of the next level: a level up, up to the skill's top (its
         /// Skill_Level_Up_Type LV_VALUEs before the first 0, and one); the donor gains the row's
-        /// CONTRIBUTION_POINT in the guild.
+        /// CONTRIBUTION_POINT in the guild, the guild the GUILD_EXP of the level the donation works
+        /// towards: its exp reaching its Guild_Level row's REQUIRE_EXP, a level up (while a next
+        /// level's row exists), the exp over it kept.
         /// </summary>
         List<PacketBase> DonateSkill(Account account, CGGuildDonateSkillReqPacket request)
         {
@@ -258,14 +265,26 @@ namespace M2Servers
                 answer.ErrorCode = ContentsErrorCode.NOT_ENOUGH_DONATE_COUNT;
             else if (spent == 0 || !account.Spend(spent, (int)row[cost]))
                 answer.ErrorCode = ContentsErrorCode.NOT_ENOUGH_DONATION;
-            answer.GuildLevel = (byte)(account.Guild != null ? account.Guild.GuildLevel : 0);
-            answer.GuildExp = account.Guild != null ? account.Guild.Exp : 0;
             if (answer.ErrorCode != ContentsErrorCode.SUCCESS)
+            {
+                answer.GuildLevel = (byte)(account.Guild != null ? account.Guild.GuildLevel : 0);
+                answer.GuildExp = account.Guild != null ? account.Guild.Exp : 0;
                 return new List<PacketBase> { answer };
+            }
 
             account.PlayerAssetMap[donation] = left - 1;
             account.MemberList.First(m => m.Id == account.PcId).ContributionPoint += (int)row["CONTRIBUTION_POINT"];
             var skill = skills[request.SkillNo];
+            var guild = account.Guild;
+            guild.Exp += DesignTables.Int("Guild_Skill_Level_Up", "NAME", guildSkill["SKILL_LEVEL_UP"], "GUILD_EXP" + (skill.Level + 1));
+            while (DesignTables.Row("Guild_Level", "LEVEL", guild.GuildLevel + 1) != null && guild.Exp >= DesignTables.Int("Guild_Level", "LEVEL", (int)guild.GuildLevel, "REQUIRE_EXP"))
+            {
+                guild.Exp -= DesignTables.Int("Guild_Level", "LEVEL", (int)guild.GuildLevel, "REQUIRE_EXP");
+                guild.GuildLevel++;
+                answer.GuildLevelUp = true;
+            }
+            answer.GuildLevel = (byte)guild.GuildLevel;
+            answer.GuildExp = guild.Exp;
             skill.Exp++;
             if (skill.Exp >= DesignTables.Int("Guild_Skill_Level_Up", "NAME", guildSkill["SKILL_LEVEL_UP"], "LV_COUNT" + (skill.Level + 1)))
             {
@@ -277,6 +296,74 @@ namespace M2Servers
             var notice = AssetNotice(account, AssetUpdateReason.Guild_Donate, donation, spent);
             notice.List[0].ItemCategory = ItemCategory.REMAIN_DONATE;
             return new List<PacketBase> { notice, answer };
+        }
+
+        /// <summary>
+        /// The day's donations bought back once they are all made (REMAIN_DONATE at 0): the
+        /// Guild_Donation_Reset row of the resets used so far (its largest RESET_COUNT less the
+        /// REMAIN_DONATE_RESET left, and one) costs its RESET_COST magic stones; the donations back
+        /// to Guild_Donation's counts, one reset fewer left.
+        /// </summary>
+        List<PacketBase> RefillDonations(Account account)
+        {
+            var answer = new GCGuildDonateRefillAnsPacket();
+            var resets = DesignTables.Rows("Guild_Donation_Reset");
+            int donation = (int)ItemCategory.REMAIN_DONATE, reset = (int)ItemCategory.REMAIN_DONATE_RESET, left, resetsLeft, stone = ItemIdOf(ItemCategory.CASH);
+            account.PlayerAssetMap.TryGetValue(donation, out left);
+            account.PlayerAssetMap.TryGetValue(reset, out resetsLeft);
+            var row = resets.FirstOrDefault(r => (int)r["RESET_COUNT"] == resets.Max(d => (int)d["RESET_COUNT"]) - resetsLeft + 1);
+            if (account.Guild == null)
+                answer.ErrorCode = ContentsErrorCode.GUILD_NOT_JOINED;
+            else if (left > 0 || resetsLeft <= 0 || row == null)
+                answer.ErrorCode = ContentsErrorCode.NOT_ENOUGH_DONATE_COUNT;
+            else if (!account.Spend(stone, (int)row["RESET_COST"]))
+                answer.ErrorCode = ContentsErrorCode.NOT_ENOUGH_MAGICSTONE;
+            if (answer.ErrorCode != ContentsErrorCode.SUCCESS)
+                return new List<PacketBase> { answer };
+
+            account.PlayerAssetMap[donation] = DesignTables.Rows("Guild_Donation").Max(r => (int)r["COUNT"]);
+            account.PlayerAssetMap[reset] = resetsLeft - 1;
+            var notice = AssetNotice(account, AssetUpdateReason.Guild_DonateCountRefill, stone, donation, reset);
+            notice.List[1].ItemCategory = ItemCategory.REMAIN_DONATE;
+            notice.List[2].ItemCategory = ItemCategory.REMAIN_DONATE_RESET;
+            return new List<PacketBase> { notice, answer };
+        }
+
+        /// <summary>
+        /// The master's answers to the world's other characters who ask to join its guild: their
+        /// list (each with its combat power as the rankings count it), and its decision on one, who
+        /// leaves the list, accepted into the members (up to SharedConfig GUILD_MEMBER_COUNT) or
+        /// refused.
+        /// </summary>
+        List<PacketBase> WantJoinAnswers(Account account, PacketBase packet)
+        {
+            var asking = account.OtherPcList.Where(pc => account.GuildWantJoins.Contains(pc.Id)).ToList();
+            ContentsErrorCode error = account.Guild == null ? ContentsErrorCode.GUILD_NOT_JOINED : ContentsErrorCode.SUCCESS;
+            if (packet is CGGuildJoinRequestListReqPacket)
+            {
+                if (error == ContentsErrorCode.SUCCESS && account.Guild.MasterPcId != account.PcId)
+                    error = ContentsErrorCode.NO_AUTHORITY_GET_LIST_JOIN_REQUEST;
+                var list = asking.Select(pc => RankedPc(account, pc.Id)).ToList();
+                return new List<PacketBase> { new GCGuildJoinRequestListAnsPacket { ErrorCode = error, RequestList = error == ContentsErrorCode.SUCCESS ? list : null } };
+            }
+            var request = (CGGuildJoinDecisionReqPacket)packet;
+            var pcAsking = asking.FirstOrDefault(pc => pc.Id == request.RequestPcId);
+            if (error == ContentsErrorCode.SUCCESS && account.Guild.MasterPcId != account.PcId)
+                error = ContentsErrorCode.NO_AUTHORITY_DECIDE_MEMBER_JOIN;
+            else if (error == ContentsErrorCode.SUCCESS && pcAsking == null)
+                error = ContentsErrorCode.CANNOT_GUILD_MEMBER_DECISION_DATA_IS_NONE;
+            else if (error == ContentsErrorCode.SUCCESS && request.Accept && account.MemberList.Count >= DesignTables.Int("SharedConfig", "NAME", "GUILD_MEMBER_COUNT", "INTVALUE"))
+                error = ContentsErrorCode.GUILD_MEMBER_IS_FULL;
+            if (error == ContentsErrorCode.SUCCESS)
+            {
+                account.GuildWantJoins.Remove(pcAsking.Id);
+                if (request.Accept)
+                {
+                    account.MemberList.Add(new GuildMemberInfo { Id = pcAsking.Id, Name = pcAsking.Name, Faction = Faction.CELESTIAL, RepresentClassId = pcAsking.RepresentClassId, RepresentClassLevel = pcAsking.RepresentClassLevel, GuildId = account.Guild.GuildId, GuildName = account.Guild.GuildName, Position = GuildPosition.NORMAL });
+                    account.Guild.CurrentMemberCount = (short)account.MemberList.Count;
+                }
+            }
+            return new List<PacketBase> { new GCGuildJoinDecisionAnsPacket { ErrorCode = error } };
         }
 
         /// <summary>The guild that the character's guild meets in the war: the server's first other guild.</summary>

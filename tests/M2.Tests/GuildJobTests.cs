@@ -12,6 +12,7 @@ using Xunit;
 public class GuildJobTests
 {
     const int Gold = 800;
+    const int Stones = 7270;
 
     readonly ClientFixture mClient;
 
@@ -40,6 +41,68 @@ public class GuildJobTests
         mClient.Tap("PageGuildSkillLevelUp/SkillUpListener");
         TapDialog("GUILD_SKILL_UP_INVEST_ASK");
         mClient.RunUntil(() => Player.Instance.GuildSkillLv[0] == 1 && M2.UI.GetCurrentAdditivePageKind() == UIPageKind.CutScene_SkillLevelUp, "the skill raised");
+    }
+
+    /// <summary>
+    /// From the guild's page: the day's three donations to the first skill (its level 1 at the
+    /// first, 2 at the third), the skill's cut scenes confirmed and the guild's level-up cut scene
+    /// closed: true where that one showed.
+    /// </summary>
+    bool DonateTheDaysDonations()
+    {
+        DonateToTheFirstSkill();
+        mClient.Tap("CutSceneSkillLevelUp/ConfirmListener");
+        ToTheFirstSkillsLevelUp();
+        for (int left = 1; left >= 0; left--)
+        {
+            mClient.TapWhenShown("PageGuildSkillLevelUp/SkillUpListener");
+            TapDialog("GUILD_SKILL_UP_INVEST_ASK");
+            mClient.RunUntil(() => Player.Instance.GetAsset(ItemCategory.REMAIN_DONATE) == left, "a donation");
+        }
+        bool skillLevelUp = false, guildLevelUp = false;
+        mClient.RunUntil(() =>
+        {
+            var top = M2.UI.GetCurrentAdditivePageKind();
+            guildLevelUp |= top == UIPageKind.CutScene_GuildLevelUp;
+            skillLevelUp |= top == UIPageKind.CutScene_SkillLevelUp;
+            if (top == UIPageKind.CutScene_GuildLevelUp)
+                mClient.Back();
+            ClientHost.Tap("CutSceneSkillLevelUp/ConfirmListener");
+            return skillLevelUp && top == UIPageKind.Page_Guild && !EngineHost.RunUntil(() => M2.UI.GetCurrentAdditivePageKind() != UIPageKind.Page_Guild, 60);
+        }, "the skill's and the guild's cut scenes");
+        return guildLevelUp;
+    }
+
+    /// <summary>From the guild's skill tab: the first skill's detail page, its level-up page.</summary>
+    void ToTheFirstSkillsLevelUp()
+    {
+        mClient.TapWhenShown("GuildSkill/GuildSkillTree/Type1Icons0");
+        mClient.WaitForTop(UIPageKind.Page_Skill_DetailInfo);
+        mClient.TapWhenShown("PageSkillDetailInfo/SkillDetailInfo/GrowthListener");
+        mClient.WaitForTop(UIPageKind.Page_Guild_SkillLevelUp);
+    }
+
+    /// <summary>
+    /// The guild, its first skill, the day's donations and their resets, the gold, magic stones
+    /// and the character's contribution as before a test's donations, in the account, and the
+    /// client's at a login, as the other tests know them.
+    /// </summary>
+    void PutBackTheDonations(int gold, int stones, int contribution)
+    {
+        var account = mClient.Servers.Account;
+        lock (account)
+        {
+            account.GuildSkillValue.LvExpList[0] = new LvExp();
+            account.PlayerAssetMap[(int)ItemCategory.REMAIN_DONATE] = 3;
+            account.PlayerAssetMap[(int)ItemCategory.REMAIN_DONATE_RESET] = 1;
+            account.PlayerAssetMap[Gold] = gold;
+            account.PlayerAssetMap[Stones] = stones;
+            account.MemberList.First(m => m.Id == account.PcId).ContributionPoint = contribution;
+            account.Guild.GuildLevel = 1;
+            account.Guild.Exp = 0;
+        }
+        mClient.ToWorldMap();
+        mClient.ToTheAccount(account);
     }
 
     /// <summary>
@@ -183,7 +246,7 @@ public class GuildJobTests
     // Job 34 (guild skills): the guild page's skill tab shows the guild's skills (the Guild_Skill
     // rows); a skill's icon opens its level-up page, and one of the day's donations (gold, the first
     // Guild_Donation row's) raises it a level (its LV_COUNT1 reached) and gives the character the
-    // row's CONTRIBUTION_POINT in the guild, in the account too.
+    // row's CONTRIBUTION_POINT in the guild and the guild its GUILD_EXP1, in the account too.
     [Fact]
     public void AGuildSkillIsRaisedByADonation()
     {
@@ -208,6 +271,7 @@ public class GuildJobTests
             Assert.Equal(2, account.PlayerAssetMap[Donations]);
             Assert.Equal(gold - 100, account.PlayerAssetMap[Gold]);
             Assert.Equal(contribution + M2TableDB.Guild_Donation.GetDataByCOUNT(1).CONTRIBUTION_POINT, me.ContributionPoint);
+            Assert.Equal((int)M2TableDB.Guild_Skill_Level_Up.GetDataByID(7400).GUILD_EXP[0], account.Guild.Exp);
         }
         Assert.Equal(2, Player.Instance.GetAsset(ItemCategory.REMAIN_DONATE));
         Assert.Equal(gold - 100, Player.Instance.GetAsset(Gold));
@@ -220,11 +284,98 @@ public class GuildJobTests
             account.PlayerAssetMap[Donations] = 3;
             account.PlayerAssetMap[Gold] = gold;
             me.ContributionPoint = contribution;
+            account.Guild.Exp = 0;
         }
         Player.Instance.SetGuildSkillLevel(new GuildSkillValue { LvExpList = { new LvExp() } });
         Player.Instance.SetAsset(ItemCategory.REMAIN_DONATE, 3);
         Player.Instance.SetAsset(Gold, gold);
         mClient.ToWorldMap();
+    }
+
+    // Job 34 (the guild's level-up): the day's three donations give the guild the GUILD_EXP of
+    // the levels they work towards (10, 20, 20), Guild_Level 1's REQUIRE_EXP (50): the guild a
+    // level up, its cut scene; in the account too, kept after a login.
+    [Fact]
+    public void TheGuildLevelsUpByTheDaysDonations()
+    {
+        var account = mClient.Servers.Account;
+        int gold, stones, contribution;
+        lock (account)
+        {
+            gold = account.PlayerAssetMap[Gold];
+            stones = account.PlayerAssetMap[Stones];
+            contribution = account.MemberList.First(m => m.Id == account.PcId).ContributionPoint;
+            Assert.Equal(1, account.Guild.GuildLevel);
+            Assert.Equal(0, account.Guild.Exp);
+        }
+        mClient.ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+
+        mClient.Tap("PageTown/GuildListener");
+        mClient.WaitForTop(UIPageKind.Page_Guild);
+        Assert.True(DonateTheDaysDonations(), "the guild's level-up cut scene; " + ClientFixture.State());
+        lock (account)
+        {
+            Assert.Equal(2, account.Guild.GuildLevel);
+            Assert.Equal(0, account.Guild.Exp);
+        }
+        mClient.ToWorldMap();
+        mClient.ToTheAccount(account);
+        mClient.ToTown();
+        mClient.Tap("PageTown/GuildListener");
+        mClient.WaitForTop(UIPageKind.Page_Guild);
+        UIGuildInfo info = M2.UI.GetCurrentAdditivePage<PageGuild>().GuildInfo;
+        mClient.RunUntil(() => info.GetGuildInfo != null && info.GetGuildInfo.GuildLevel == 2, "the guild's level after a login");
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+
+        PutBackTheDonations(gold, stones, contribution);
+    }
+
+    // Job 34 (the donations' reset): the day's three donations made, the skill's level-up page
+    // shows the reset's price (Guild_Donation_Reset's first row's RESET_COST magic stones), bought
+    // in its price page: the donations back, no reset left (its button off), the stones spent; in
+    // the account too, kept after a login.
+    [Fact]
+    public void TheDaysDonationsAreBoughtBack()
+    {
+        var account = mClient.Servers.Account;
+        int cost = M2TableDB.Guild_Donation_Reset.GetDataByRESET_COUNT(1).RESET_COST;
+        int gold, stones, contribution;
+        lock (account)
+        {
+            gold = account.PlayerAssetMap[Gold];
+            stones = account.PlayerAssetMap[Stones];
+            contribution = account.MemberList.First(m => m.Id == account.PcId).ContributionPoint;
+        }
+        Assert.Equal(1, Player.Instance.GetAsset(ItemCategory.REMAIN_DONATE_RESET));
+        mClient.ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+
+        mClient.Tap("PageTown/GuildListener");
+        mClient.WaitForTop(UIPageKind.Page_Guild);
+        DonateTheDaysDonations();
+        ToTheFirstSkillsLevelUp();
+        var page = M2.UI.GetCurrentAdditivePage<PageGuildSkillLevelUp>();
+        Assert.Equal((long)cost, page.GoodsPoint.Point.GetValueAmount());
+        mClient.TapWhenShown("PageGuildSkillLevelUp/GoodsPoint/EventListener");
+        mClient.WaitForTop(UIPageKind.Page_BuyCustom);
+        mClient.Tap("PageBuyCustom/ValueButtonOneGoodsPointButton/EventListener");
+        mClient.RunUntil(() => Player.Instance.GetAsset(ItemCategory.REMAIN_DONATE) == 3 && Player.Instance.GetAsset(ItemCategory.REMAIN_DONATE_RESET) == 0, "the donations bought back");
+        mClient.RunUntil(() => M2.UI.GetCurrentAdditivePageKind() == UIPageKind.Page_Guild_SkillLevelUp && !UICamera.Touchable(page.GoodsPoint.EventListener.gameObject), "the reset's button off");
+        Assert.Equal(stones - cost, Player.Instance.GetAsset(Stones));
+        lock (account)
+        {
+            Assert.Equal(3, account.PlayerAssetMap[(int)ItemCategory.REMAIN_DONATE]);
+            Assert.Equal(0, account.PlayerAssetMap[(int)ItemCategory.REMAIN_DONATE_RESET]);
+            Assert.Equal(stones - cost, account.PlayerAssetMap[Stones]);
+        }
+        mClient.ToWorldMap();
+        mClient.ToTheAccount(account);
+        Assert.Equal(3, Player.Instance.GetAsset(ItemCategory.REMAIN_DONATE));
+        Assert.Equal(0, Player.Instance.GetAsset(ItemCategory.REMAIN_DONATE_RESET));
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+
+        PutBackTheDonations(gold, stones, contribution);
     }
 
     // Job 35 (guild war): the PvP view's guild isle asks for the war's info (the character's guild,
@@ -239,6 +390,10 @@ public class GuildJobTests
     {
         var account = mClient.Servers.Account;
         int exceptions = EngineHost.Exceptions.Count;
+        // On the schedule's pick day, the next day's play.
+        bool pickDay = GBattleZoneHelper.GetTodayGuildWarState() == GuildWarState.PICK;
+        if (pickDay)
+            ToTheServersDay(TimeUtil.GetCurrentServerLocalDateTime().AddDays(1).DayOfWeek);
 
         var play = ToTheGuildWar();
         Assert.Equal(account.OtherGuildList[0].GuildName, play.TargetGuildName.text);
@@ -277,14 +432,28 @@ public class GuildJobTests
         Assert.Equal(draw, play.TargetGuildBattlePoint.text);
         Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
 
-        // No place entered, as the other tests know the account.
+        // No place entered, the clock the machine's, as the other tests know them.
         lock (account)
             account.GuildWar = new GuildWarRecord();
         mClient.ToWorldMap();
+        if (pickDay)
+        {
+            mClient.Servers.Game.ClockAhead = System.TimeSpan.Zero;
+            mClient.ToTheAccount(account);
+        }
     }
 
     /// <summary>From the world map to the guild war's page: the PvP view's guild isle, the pick page's target.</summary>
     PageGuildWarPlay ToTheGuildWar()
+    {
+        ToTheGuildWarsPickPage();
+        mClient.Tap("PageGuildWarPick/SubmitButtonListener");
+        mClient.WaitForPage(UIPageKind.Page_Guild_War_Play);
+        return (PageGuildWarPlay)M2.UI.GetPage(UIPageKind.Page_Guild_War_Play);
+    }
+
+    /// <summary>From the world map to the guild war's info, the pick page: the PvP view's guild isle.</summary>
+    void ToTheGuildWarsPickPage()
     {
         var account = mClient.Servers.Account;
         mClient.Tap("PageWorldMap/WorldListener");
@@ -293,9 +462,45 @@ public class GuildJobTests
         mClient.TapWhenShown("SkyIsle_GuildSkyIsle/NamePanelListener");
         mClient.WaitForTop(UIPageKind.Page_Guild_War_Pick);
         Assert.Equal(account.Guild.GuildId, M2.UI.GetCurrentAdditivePage<PageGuildWarPick>().MyGuildWarInfoData.GuildId);
+    }
+
+    /// <summary>
+    /// The server's clock whole days ahead, to the next day of the week (of the server's day) from
+    /// today (today: none), logged in again: the client takes its time from the login.
+    /// </summary>
+    void ToTheServersDay(System.DayOfWeek day)
+    {
+        var today = TimeUtil.GetCurrentServerLocalDateTime().DayOfWeek;
+        mClient.Servers.Game.ClockAhead += System.TimeSpan.FromDays(((int)day - (int)today + 7) % 7);
+        mClient.ToTheAccount(mClient.Servers.Account);
+    }
+
+    // Job 35 (the guild war's pick): on the schedule's pick day (its Guild_War_Event OPEN_ day of
+    // PICK, the stand-in's clock moved there), the pick page's button is the master's pick of its
+    // guild into the war: its dialog, the pick kept in the account. The clock back afterwards.
+    [Fact]
+    public void TheGuildWarIsPickedOnItsPickDay()
+    {
+        var account = mClient.Servers.Account;
+        Assert.Equal("PICK", M2TableDB.Guild_War_Event.GetDataByTYPE("GUILDWAR").OPEN_SUN);
+        Assert.False(account.GuildWar.Picked);
+        int exceptions = EngineHost.Exceptions.Count;
+
+        ToTheServersDay(System.DayOfWeek.Sunday);
+        ToTheGuildWarsPickPage();
+        Assert.Equal(GuildWarState.PICK, GBattleZoneHelper.GetCurrentGuildWarState(TimeUtil.GetCurrentServerLocalDateTime(), out _));
         mClient.Tap("PageGuildWarPick/SubmitButtonListener");
-        mClient.WaitForPage(UIPageKind.Page_Guild_War_Play);
-        return (PageGuildWarPlay)M2.UI.GetPage(UIPageKind.Page_Guild_War_Play);
+        TapDialog("GUILD_WAR_PICK_SUCCESS");
+        lock (account)
+            Assert.True(account.GuildWar.Picked);
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+
+        // Not picked, the clock the machine's, as the other tests know them.
+        lock (account)
+            account.GuildWar.Picked = false;
+        mClient.Servers.Game.ClockAhead = System.TimeSpan.Zero;
+        mClient.ToWorldMap();
+        mClient.ToTheAccount(account);
     }
 
     // Job 36 (rankings): the town's ranking page's combat power tab lists the characters by their
@@ -438,6 +643,74 @@ public class GuildJobTests
                 account.GuildHelpRequests.Add(member.Id);
         }
         mClient.ToWorldMap();
+    }
+
+    // Job 33 (the master's join requests): the guild page's join tab lists the world's other
+    // player who asks to join the guild (the guest, its combat power as the rankings count it);
+    // accepted, a member of the guild (its info's members), no request left, kept after a login.
+    // Asked again (as the other tests know the account), refused: no request left, no member.
+    [Fact]
+    public void TheMasterAcceptsOrRefusesAJoinRequest()
+    {
+        var account = mClient.Servers.Account;
+        var guest = account.OtherPcList.Single(pc => account.GuildWantJoins.Contains(pc.Id));
+        mClient.ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+
+        UIGuildWantJoin wantJoin = ToTheJoinRequests(guest.Name);
+        Assert.True(wantJoin.WantJoinList[0].CombatPower > 0);
+        mClient.Tap("WantJoinRecyclingContent/WantJoin0/BundleData/AcceptListener");
+        mClient.RunUntil(() => wantJoin.WantJoinList.Count == 0 && wantJoin.NoWantJoin.activeSelf, "the request accepted");
+        lock (account)
+        {
+            Assert.Empty(account.GuildWantJoins);
+            Assert.Contains(account.MemberList, m => m.Id == guest.Id && m.Position == GuildPosition.NORMAL);
+            Assert.Equal(3, account.Guild.CurrentMemberCount);
+        }
+        mClient.ToWorldMap();
+        mClient.ToTheAccount(account);
+        mClient.ToTown();
+        mClient.Tap("PageTown/GuildListener");
+        mClient.WaitForTop(UIPageKind.Page_Guild);
+        UIGuildInfo info = M2.UI.GetCurrentAdditivePage<PageGuild>().GuildInfo;
+        mClient.RunUntil(() => info.GuildRoot.activeSelf && info.MemberList.Any(m => m.Id == guest.Id) && info.MemberList.Count == 3, "the member after a login");
+        mClient.Tap("PageGuild/Waitjoin/EventListener");
+        mClient.RunUntil(() => wantJoin.NoWantJoin.activeSelf && Player.Instance.GuildWantJoinList.Count == 0, "no request after a login");
+
+        // The guest out of the guild and asking again, as the other tests know the account; refused.
+        lock (account)
+        {
+            account.MemberList.RemoveAll(m => m.Id == guest.Id);
+            account.Guild.CurrentMemberCount = 2;
+            account.GuildWantJoins.Add(guest.Id);
+        }
+        mClient.Back();
+        mClient.RunUntil(() => M2.UI.GetAdditivePageCount() == 0, "the guild page closed");
+        ToTheJoinRequests(guest.Name);
+        mClient.Tap("WantJoinRecyclingContent/WantJoin0/BundleData/RefuseListener");
+        mClient.RunUntil(() => wantJoin.WantJoinList.Count == 0 && wantJoin.NoWantJoin.activeSelf, "the request refused");
+        lock (account)
+        {
+            Assert.Empty(account.GuildWantJoins);
+            Assert.DoesNotContain(account.MemberList, m => m.Id == guest.Id);
+            Assert.Equal(2, account.Guild.CurrentMemberCount);
+        }
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+
+        lock (account)
+            account.GuildWantJoins.Add(guest.Id);
+        mClient.ToWorldMap();
+    }
+
+    /// <summary>From the town: the guild's page, its join tab, the request of the character of the name listed.</summary>
+    UIGuildWantJoin ToTheJoinRequests(string name)
+    {
+        mClient.Tap("PageTown/GuildListener");
+        mClient.WaitForTop(UIPageKind.Page_Guild);
+        mClient.TapWhenShown("PageGuild/Waitjoin/EventListener");
+        UIGuildWantJoin wantJoin = M2.UI.GetCurrentAdditivePage<PageGuild>().GuildWantJoin;
+        mClient.RunUntil(() => wantJoin.WantJoinList.Count == 1 && Label("WantJoinRecyclingContent/WantJoin0/BundleData/UserInfo/NameOnly") == name, "the join request listed");
+        return wantJoin;
     }
 
     // Job 34 (shared heroes): from the community tab's shared heroes, the share page (the first
