@@ -87,6 +87,9 @@ namespace M2Servers
         // (GameServer.NewDay).
         public LoginBonusData LoginBonusData = new LoginBonusData { Id = 800 };
         public DateTime LoginBonusDay;
+        // The week's login bonus (the info server's bonus of Login_Bonus_Week row 78000, the days
+        // stamped: none yet), stamped with the monthly one.
+        public LoginBonusWeekData LoginBonusWeekData = new LoginBonusWeekData { Id = 78000 };
         // The bingo event's board (the info server's event: 3 x 3 numbers, the first row's first two
         // marked, so no line done yet), the rewards taken (of a line by its BingoLineType, of the
         // lines counted by their count), and its quests (Value1 the objective count, Value2 the

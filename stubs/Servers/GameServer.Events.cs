@@ -36,7 +36,7 @@ namespace M2Servers
             {
                 // The day's reset, for a player still online: as the day's first login.
                 var day = new List<PacketBase>(NewDay(account));
-                day.Add(new GCDailyUpdateAnsPacket { LoginBonusData = account.LoginBonusData, LoginBonusWeekData = new LoginBonusWeekData(), AdditionalLoginBonusWeekData = new LoginBonusWeekData() });
+                day.Add(new GCDailyUpdateAnsPacket { LoginBonusData = account.LoginBonusData, LoginBonusWeekData = account.LoginBonusWeekData, AdditionalLoginBonusWeekData = new LoginBonusWeekData() });
                 return day;
             }
             if (packet is CGResetTimeCountDataReqPacket)
@@ -214,7 +214,8 @@ namespace M2Servers
         /// <summary>
         /// A new day of the account, at its first login of the day or at the day's reset while
         /// online: the monthly login bonus's next day stamped (its Login_Bonus row's REWARD_ and
-        /// REWARD_VALUE_ of the day given; past the row's last day its NEXT_ID row's first), First
+        /// REWARD_VALUE_ of the day given; past the row's last day its NEXT_ID row's first), and the
+        /// week's (its Login_Bonus_Week row's day, past its seventh the first again), First
         /// true until a later login of the day; the random quests' free refreshes back; the day's
         /// guild donations (REMAIN_DONATE, an asset of no item: its id is its category) all back,
         /// Guild_Donation's counts. Nothing on a day already begun (First false). The new amounts'
@@ -227,6 +228,7 @@ namespace M2Servers
             if (account.LoginBonusDay == today)
             {
                 account.LoginBonusData = new LoginBonusData { Id = bonus.Id, RewardId = bonus.RewardId };
+                account.LoginBonusWeekData = new LoginBonusWeekData { Id = account.LoginBonusWeekData.Id, RewardId = account.LoginBonusWeekData.RewardId };
                 return new List<PacketBase>();
             }
 
@@ -245,9 +247,13 @@ namespace M2Servers
             var refill = AssetNotice(account, AssetUpdateReason.Guild_DonateCountRefill, donations);
             refill.List[0].ItemCategory = ItemCategory.REMAIN_DONATE;
             int given = Give(account, (string)row[string.Format("REWARD_{0:00}", day)], (int)row[string.Format("REWARD_VALUE_{0:00}", day)]);
+            var week = DesignTables.Row("Login_Bonus_Week", "ID", account.LoginBonusWeekData.Id);
+            int weekDay = account.LoginBonusWeekData.RewardId % 7 + 1;
+            account.LoginBonusWeekData = new LoginBonusWeekData { Id = (int)week["ID"], RewardId = weekDay, First = true };
+            int weekGiven = Give(account, (string)week[string.Format("REWARD_{0:00}", weekDay)], (int)week[string.Format("REWARD_VALUE_{0:00}", weekDay)]);
             return new List<PacketBase>
             {
-                AssetNotice(account, AssetUpdateReason.Etc_LoginBonus, given),
+                AssetNotice(account, AssetUpdateReason.Etc_LoginBonus, given, weekGiven),
                 refill,
                 new GCUpdateRandomQuestInfoAnsPacket { RefreshCount = 0, ClearCount = account.UserData.BasicInfo.RandomQuestClearCount },
             };

@@ -81,7 +81,7 @@ namespace M2Servers
                 if (answer.ErrorCode == ContentsErrorCode.SUCCESS)
                     NewDay(account);
                 answer.LoginBonusData = account.LoginBonusData;
-                answer.LoginBonusWeekData = new LoginBonusWeekData();
+                answer.LoginBonusWeekData = account.LoginBonusWeekData;
                 answer.AdditionalLoginBonusWeekData = new LoginBonusWeekData();
                 results.Add(answer);
                 if (answer.ErrorCode == ContentsErrorCode.SUCCESS)

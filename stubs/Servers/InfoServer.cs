@@ -2,9 +2,10 @@
 // PatchSub* states, InfoServerHelper): the maintenance list (the server groups, whose one
 // server is the lobby stand-in), the patch info, the character and user-role lists, the
 // inspect XML, the shop and event tables (the cash, coin and package shops, the connection
-// time bonus, the bingo, world boss and epic hero events: DataTable/GetSaleCash, GetSaleCoin,
-// GetSalePackage, GetConnectionTimeBonus, GetBingoEvent, GetWorldBossEvent, GetEpicHeroEvent, the
-// PvP schedules of DataTable/GetEventOpenTime, and in DataTable/GetAllDataSequence beside the other
+// time bonus, the week's login bonus, the bingo, world boss and epic hero events:
+// DataTable/GetSaleCash, GetSaleCoin, GetSalePackage, GetConnectionTimeBonus, GetLoginBonus,
+// GetBingoEvent, GetWorldBossEvent, GetEpicHeroEvent, the PvP schedules of
+// DataTable/GetEventOpenTime, and in DataTable/GetAllDataSequence beside the other
 // info tables, empty), and a patch CDN under
 // /patch/ with either no patch (version 0) or the first patch (version 1: a zip of one asset
 // bundle per asset that the client ships under Resources/Patch and an empty one per name in
@@ -197,6 +198,9 @@ namespace M2Servers
             case "/DataTable/GetConnectionTimeBonus":
                 json = ConnectionTime();
                 break;
+            case "/DataTable/GetLoginBonus":
+                json = LoginBonusWeek();
+                break;
             case "/DataTable/GetBingoEvent":
                 json = BingoEvent();
                 break;
@@ -261,7 +265,7 @@ namespace M2Servers
 
         /// <summary>
         /// The info tables in one answer, as InfoAllDataTableReader reads it (ICNotifySequenceData's
-        /// sections by field name): the shop and connection time tables, and each other section empty
+        /// sections by field name): the shop, connection time and week's login bonus tables, the events, and each other section empty
         /// (its lists and maps without entries).
         /// </summary>
         static object AllDataSequence()
@@ -279,7 +283,7 @@ namespace M2Servers
                 }
                 all[section.Name] = section.Name == "CashData" ? SaleCash() : section.Name == "CoinData" ? SaleCoin()
                     : section.Name == "PackageData" ? SalePackage() : section.Name == "ConnectionTimeData" ? ConnectionTime()
-                    : section.Name == "BingoEventData" ? BingoEvent()
+                    : section.Name == "BingoEventData" ? BingoEvent() : section.Name == "LoginBonusData" ? LoginBonusWeek()
                     : section.Name == "PVP1TimeData" ? PvpSchedule("4") : section.Name == "PVP3TimeData" ? PvpSchedule("5")
                     : section.Name == "WorldBossEventData" ? WorldBossEventData() : section.Name == "EpicHeroEventData" ? EpicHeroEventData() : empty;
             }
@@ -388,6 +392,21 @@ namespace M2Servers
         static Dictionary<string, object> TimeReward(string item, int amount, int minutes)
         {
             return new Dictionary<string, object> { { "Reward", item }, { "RewardAmount", amount }, { "ConnectionTimeMin", minutes } };
+        }
+
+        /// <summary>
+        /// The week's login bonus (LoginBonusDataSequence): one bonus a Login_Bonus_Week row, open now,
+        /// titled by its STRING, its days' rewards its REWARD_ and REWARD_VALUE_ columns.
+        /// </summary>
+        static object LoginBonusWeek()
+        {
+            var weeks = DesignTables.Rows("Login_Bonus_Week").Select(row => new Dictionary<string, object>
+            {
+                { "Id", row["ID"] }, { "Title", row["STRING"] }, { "StartTime", "200001010000" }, { "EndTime", "209912312359" }, { "Enabled", true },
+                { "LoginType", (int)UserLoginType.NORMAL }, { "ReturnDays", 0 },
+                { "Reward", Enumerable.Range(1, 7).Select(day => new Dictionary<string, object> { { "Reward", row[string.Format("REWARD_{0:00}", day)] }, { "RewardAmount", row[string.Format("REWARD_VALUE_{0:00}", day)] }, { "VipLevel", 0 }, { "BonusValue", 0 } }).ToArray() },
+            }).ToArray();
+            return new Dictionary<string, object> { { "Sequence", 1 }, { "LoginBonusData", weeks } };
         }
 
         /// <summary>

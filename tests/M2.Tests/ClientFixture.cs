@@ -115,7 +115,9 @@ public class ClientFixture : IDisposable
 
     /// <summary>
     /// From the world map into the town (its TownListener), as a player goes there: what pops up on
-    /// arrival (the 7-day event) is closed by the back key once the town's arrival has played out.
+    /// arrival (the 7-day event; at the day's first login the login bonuses, the month's and the
+    /// week's, each with its reward's list) is closed by the back key once the town's arrival has
+    /// played out, each closed page given the time the next one takes to open.
     /// </summary>
     public void ToTown()
     {
@@ -123,10 +125,10 @@ public class ClientFixture : IDisposable
         Tap("PageWorldMap/TownListener");
         WaitForPage(UIPageKind.Page_Town_Main);
         EngineHost.RunFrames(30);
-        for (int i = 0; i < 5 && M2.UI.GetAdditivePageCount() > 0; i++)
+        for (int i = 0; i < 8 && M2.UI.GetAdditivePageCount() > 0; i++)
         {
             Back();
-            EngineHost.RunFrames(10);
+            EngineHost.RunFrames(40);
         }
     }
 

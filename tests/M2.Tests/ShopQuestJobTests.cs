@@ -401,6 +401,35 @@ public class ShopQuestJobTests
         mClient.ToWorldMap();
     }
 
+    // Job 38, events: the first login of the day stamped the next day of the account's week login
+    // bonus too (the info server's bonus of Login_Bonus_Week row 78000, day 1's reward given; its
+    // page opened on arrival in the town, closed); the slide menu's weekly login bonus shows it.
+    [Fact]
+    public void LoginWeekBonusStampedWithTheDay()
+    {
+        int exceptions = EngineHost.Exceptions.Count;
+        mClient.ToTown();
+        var account = mClient.Servers.Account;
+        lock (account)
+        {
+            Assert.Equal(78000, account.LoginBonusWeekData.Id);
+            Assert.Equal(1, account.LoginBonusWeekData.RewardId);
+            Assert.Equal(account.PlayerAssetMap[801], Player.Instance.GetAsset(801));
+        }
+        Assert.Null(Player.Instance.LoginBonusWeekData);
+        Assert.Equal(1, Player.Instance.LastLoginBonusWeekData.RewardId);
+
+        mClient.TapWhenShown("SlideMenu/EventOpenListener");
+        mClient.TapWhenShown("SlideMenu/LoginWeeklyListener");
+        mClient.WaitForTop(UIPageKind.Page_LoginWeekBonus);
+        Assert.Equal("LOGIN_BONUS_WEEK_78000", ClientHost.Find("PageLoginWeekBonus/SubTitle").GetComponent<UILabel>().text);
+        Assert.NotNull(ClientHost.Find("PageLoginWeekBonus/BonusBundles0/ReceivedRoot"));
+        Assert.Null(ClientHost.Find("PageLoginWeekBonus/BonusBundles1/ReceivedRoot"));
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+
+        mClient.ToWorldMap();
+    }
+
     // Job 38, guides: the town's contents guide, an open content's reward taken (gold, in the
     // account and on the player), and its button leads where the content is, the coin shop.
     [Fact]
