@@ -160,6 +160,52 @@ public class PvpJobTests
         mClient.ToWorldMap();
     }
 
+    // Job 22 (the battle field's team radio): in the battle field's battle, once it has started,
+    // the battle page's team radio button: the radio page (the Team_Radio rows of the stage's type);
+    // a radio's tap sends it to the battle server, which relays it to the room's players (the
+    // player's own among them: the client shows it as a system message).
+    [Fact]
+    public void BattleFieldTeamRadioRelayedByTheBattleServer()
+    {
+        int exceptions = EngineHost.Exceptions.Count;
+        var account = mClient.Servers.Account;
+        byte picked;
+        lock (account)
+            picked = account.Guild.SelectedBattleField;
+        mClient.RunUntil(() => !WorldMapController.Instance.IsCameraMoving, "the world map's camera still");
+        if (!mClient.TapRankedEntry("SkyIsle_BattleFieldSkyIsle/NamePanelListener"))
+            return;
+        mClient.TapWhenShown("PageBattleFieldSpotInfo/RecyclingGrid/Stage0/BundleData/NormalRoot/EnterListener");
+        mClient.WaitForTop(UIPageKind.Page_PartySetting);
+        mClient.TapWhenShown("PagePartySetting/AutoMatchGoodsPoint/EventListener");
+        mClient.WaitForPage(UIPageKind.Page_BattleZone_Battle);
+        mClient.RunUntil(() => GPvpBattleHelper.RealtimePVPMatchStart, "the match's start");
+
+        mClient.Tap("PageBattleZoneBattle/TeamRadioListener");
+        mClient.WaitForTop(UIPageKind.Page_TeamRadio);
+        var page = M2.UI.GetCurrentAdditivePage<PageTeamRadio>();
+        Assert.Equal(M2TableDB.Team_Radio.Rows.Where(r => r.TYPE.ToEnumFast<StageType>((StageType)(-1)) == StageType.BATTLE_FIELD_1).Select(r => (int)r.ID), page.TeamRadioDataList.Select(r => (int)r.ID));
+        var relayed = new System.Collections.Generic.List<BCTeamRadioBroadCastAnsPacket>();
+        System.Action<PacketBase> observe = p => relayed.Add((BCTeamRadioBroadCastAnsPacket)p);
+        M2Network.GBattleServer.Instance.AddPacketHandler(CBPacketId.BC_TeamRadioBroadCastAnsPacketId, observe);
+        int shown = PageSystem.Instance.SystemMessage.GetComponentsInChildren<NGUIHTML>().Length;
+        mClient.TapWhenShown("PageTeamRadio/RecyclingContent/Slot0/TeamRadio");
+        mClient.RunUntil(() => relayed.Count > 0, "the radio relayed");
+        M2Network.GBattleServer.Instance.RemovePacketHandler(CBPacketId.BC_TeamRadioBroadCastAnsPacketId, observe);
+        Assert.False(M2.UI.IsExistsAdditivePageKind(UIPageKind.Page_TeamRadio));
+        Assert.Equal((int)page.TeamRadioDataList[0].ID, (int)relayed[0].Index);
+        Assert.Equal((int)WorldMgr.Instance.PlayerInstance.RoomObjId, (int)relayed[0].RoomObjectId);
+        mClient.RunUntil(() => PageSystem.Instance.SystemMessage.GetComponentsInChildren<NGUIHTML>().Length > shown, "the radio's message shown");
+
+        mClient.RunUntil(() => M2.UI.GetCurrentPageKind() == UIPageKind.Page_BattleZone_RealTime_Result, "the result page", 30 * 60);
+        lock (account)
+            account.Guild.SelectedBattleField = picked;
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+        mClient.TapWhenShown("ResultBottons/WorldMapListener");
+        mClient.WaitForPage(UIPageKind.Page_WorldMap_Main);
+        mClient.ToWorldMap();
+    }
+
     // Job 23: in a real-time arena battle, once it has started, the battle page's emoticon button:
     // the emoticon page (the Emoticon rows of the stage's type); an emoticon's tap sends it to the
     // battle server, which relays it to the room's players (the player's own among them: the
