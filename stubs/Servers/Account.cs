@@ -56,6 +56,9 @@ namespace M2Servers
         // character's level when drawn; Value1 the objective count, Value2 the count reached).
         public List<SimpleRandomQuestData> RandomQuestList = new List<SimpleRandomQuestData>();
         public Dictionary<int, QuestMissionData> QuestMissionDataMap = new Dictionary<int, QuestMissionData>();
+        // The quests' accumulate boxes (a Quest_Accumulate row each; ObjectiveCount the quests of
+        // its type done, LastReceivedCount its boxes received).
+        public Dictionary<int, QuestAccumulateData> QuestAccumulateDataMap = new Dictionary<int, QuestAccumulateData>();
         // The character's story in order (Value1 the objective count, Value2 the count reached): the
         // first one's objective met, its reward not taken yet.
         public QuestData[] StoryPcQuests =
@@ -259,6 +262,9 @@ namespace M2Servers
             // not taken yet.
             RandomQuestList = GameServer.RandomQuests.Take(GameServer.RandomQuestSlots).Select((q, at) => GameServer.RandomQuest(q, at, PcClass.Level)).ToList();
             RandomQuestList[0].Value2 = RandomQuestList[0].Value1;
+            // The random quests' accumulate box counts them done.
+            foreach (var row in DesignTables.Rows("Quest_Accumulate").Where(r => (string)r["TYPE"] == QuestType.RANDOM.ToString()))
+                QuestAccumulateDataMap[(int)row["ID"]] = new QuestAccumulateData { Id = (int)row["ID"], ObjectiveCount = RandomQuestList.Count(q => q.Value2 >= q.Value1) };
             // Two more swords (to feed to another, to sell).
             for (int i = 4; i <= 5; i++)
                 EquipItemList.Add(new EquipItem { ItemId = 4000 + i, ItemTableId = 1, Grade = 1, Level = 1, ItemSubStatInfoList = new List<ItemSubStatInfo>() });

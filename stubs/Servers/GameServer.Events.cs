@@ -1,7 +1,8 @@
-// Stand-in for the game's game server: the hand-written answers of the missions, the day's
-// quests, the bingo event's quests, board and rewards, the day and the resets, which change the
-// account where the generic rule can't (a done mission's or quest's reward given once, as the
-// client's Quest_Mission and Quest rows name it; a number of the board marked for a pick or a
+// Stand-in for the game's game server: the hand-written answers of the missions, the quests'
+// accumulate boxes, the day's quests, the bingo event's quests, board and rewards, the day and the
+// resets, which change the account where the generic rule can't (a done mission's or quest's
+// reward given once, as the client's Quest_Mission and Quest rows name it; an accumulate box's by
+// mail, as its Quest_Accumulate row names it; a number of the board marked for a pick or a
 // random ticket; a line's, the lines' or the settlement's reward of the info server's event; the
 // login bonus stamped at the day's first login or reset; the resets' times kept and the event keys
 // refilled past them), and the day's quests sent with the bingo event's. The bingo board and quest
@@ -26,6 +27,8 @@ namespace M2Servers
         {
             if (packet is CGReceiveQuestMissionRewardReqPacket)
                 return MissionReward(account, (CGReceiveQuestMissionRewardReqPacket)packet);
+            if (packet is CGReceiveQuestAccumulateRewardReqPacket)
+                return AccumulateReward(account, (CGReceiveQuestAccumulateRewardReqPacket)packet);
             if (packet is CGUseBingoPickTicketReqPacket)
                 return BingoPick(account, (CGUseBingoPickTicketReqPacket)packet);
             if (packet is CGUseBingoRandomTicketReqPacket)
@@ -343,6 +346,31 @@ namespace M2Servers
             var now = DateTime.UtcNow;
             return DateTime.ParseExact((string)info["StartTime"], "yyyyMMddHHmm", CultureInfo.InvariantCulture) <= now
                 && now < DateTime.ParseExact((string)info["EndTime"], "yyyyMMddHHmm", CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>
+        /// A quest accumulate box received: the next of its Quest_Accumulate row's boxes (REWARD_ and
+        /// REWARD_VALUE_ of the account's LastReceivedCount + 1), once the quests counted reach its
+        /// OBJECTIVE_COUNT_; sent as a reward mail, the box kept as received.
+        /// </summary>
+        List<PacketBase> AccumulateReward(Account account, CGReceiveQuestAccumulateRewardReqPacket request)
+        {
+            var answer = new GCReceiveQuestAccumulateRewardAnsPacket { QuestAccumulateId = request.QuestAccumulateId, MailIdSet = new HashSet<long>() };
+            var row = DesignTables.Rows("Quest_Accumulate").FirstOrDefault(r => (int)r["ID"] == request.QuestAccumulateId);
+            QuestAccumulateData box;
+            if (row == null || !account.QuestAccumulateDataMap.TryGetValue(request.QuestAccumulateId, out box))
+                return new List<PacketBase> { new GCReceiveQuestAccumulateRewardAnsPacket { ErrorCode = ContentsErrorCode.NOT_EXIST_QUEST, QuestAccumulateId = request.QuestAccumulateId } };
+            int next = box.LastReceivedCount + 1;
+            if (!row.ContainsKey("REWARD_" + next) || string.IsNullOrEmpty((string)row["REWARD_" + next]))
+                answer.ErrorCode = ContentsErrorCode.NOT_EXIST_QUEST_ACCUMULATE_REWARD;
+            else if (box.ObjectiveCount < (int)row["OBJECTIVE_COUNT_" + next])
+                answer.ErrorCode = ContentsErrorCode.NOT_COMPLETE_QUEST_ACCUMULATE_COUNT;
+            else
+            {
+                box.LastReceivedCount = next;
+                answer.MailIdSet.Add(RewardMail(account, MailPurpose.QusetAccumulateReward, (string)row["NAME"], (string)row["REWARD_" + next], (int)row["REWARD_VALUE_" + next]).MailId);
+            }
+            return new List<PacketBase> { answer, new GCUpdateQuestAccumulateAnsPacket { QuestAccumulateData = box } };
         }
 
         /// <summary>

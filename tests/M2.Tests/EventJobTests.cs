@@ -158,6 +158,51 @@ public class EventJobTests
         mClient.ToWorldMap();
     }
 
+    // Job 37 (the accumulate box): the random tab's bar counts the random quests done (the
+    // account's box of Quest_Accumulate row 78000, RANDOM; its first box at one); the box received:
+    // its reward sent as a reward mail, the box kept as received, in the account and on the player;
+    // the reward list's confirmation reads the mail.
+    [Fact]
+    public void QuestAccumulateBoxReceivedByMail()
+    {
+        const int Box = 78000;
+        int exceptions = EngineHost.Exceptions.Count;
+        mClient.ToTown();
+        var account = mClient.Servers.Account;
+        long lastMail;
+        lock (account)
+        {
+            Assert.Equal(1, account.QuestAccumulateDataMap[Box].ObjectiveCount);
+            Assert.Equal(0, account.QuestAccumulateDataMap[Box].LastReceivedCount);
+            lastMail = account.MailList.Max(m => m.MailId);
+        }
+
+        mClient.TapWhenShown("SlideMenu/QuestOpenListener");
+        mClient.TapWhenShown("SlideMenu/QuestListener");
+        mClient.WaitForTop(UIPageKind.Page_Quest_Main);
+        mClient.TapWhenShown("PageQuestMain/RandomTab/EventListener");
+        mClient.TapWhenShown("PageQuestMain/RandomContent/QuestAccumulateInfo/QuestAccumulateRewards0/SlotPanel/SLOT(Clone)");
+        mClient.WaitForTop(UIPageKind.Page_RewardList);
+        MailData mail;
+        lock (account)
+        {
+            Assert.Equal(1, account.QuestAccumulateDataMap[Box].LastReceivedCount);
+            mail = account.MailList.Single(m => m.MailId > lastMail);
+            Assert.Equal(MailTabCategory.REWARD, mail.Category);
+            Assert.Equal(Gold, mail.ItemTableId);
+            Assert.Equal(100, (int)mail.ItemAmount);
+        }
+        Assert.Equal(1, (int)Player.Instance.GetQuestAccumulateData(QuestType.RANDOM, QuestSubType.NONE).LastReceivedIndex);
+        mClient.Tap("PageRewardList/ConfirmListener");
+        mClient.RunUntil(() => { lock (account) return !account.MailList.Contains(mail); }, "the reward mail read");
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+
+        // The box not received, as the account started.
+        lock (account)
+            account.QuestAccumulateDataMap[Box].LastReceivedCount = 0;
+        mClient.ToWorldMap();
+    }
+
     // Job 38, bingo event: the town's bingo icon (the info server's bingo table runs an event), the
     // page showing the account's board and the event's period; its quest tab, the reward of the
     // quest whose objective is met taken (gold, in the account and on the player).
