@@ -116,7 +116,7 @@ namespace M2Servers
                     mReady.Add(peer);
                 if (room.All(p => { lock (mReady) return mReady.Contains(p); }))
                 {
-                    var start = DateTime.UtcNow;
+                    var start = Host.Game.Now;
                     foreach (var other in room)
                         other.Send(new BCLoadingDonePacket { StartTime = start });
                     EndOnTimeout(peer.RoomId, start);

@@ -468,11 +468,11 @@ namespace M2Servers
 
         /// <summary>
         /// The battle field's spots open today (Battle_Field_Spot rows whose OPEN_ of the server's
-        /// day is PLAY or PICK).
+        /// day, by the stand-in's clock, is PLAY or PICK).
         /// </summary>
-        static List<Dictionary<string, object>> OpenBattleFieldSpots()
+        List<Dictionary<string, object>> OpenBattleFieldSpots()
         {
-            string day = "OPEN_" + DateTime.UtcNow.AddHours(ServerGmt).DayOfWeek.ToString().Substring(0, 3).ToUpperInvariant();
+            string day = "OPEN_" + Now.AddHours(ServerGmt).DayOfWeek.ToString().Substring(0, 3).ToUpperInvariant();
             return DesignTables.Rows("Battle_Field_Spot").Where(r => (string)r[day] == "PLAY" || (string)r[day] == "PICK").ToList();
         }
 

@@ -54,6 +54,18 @@ namespace M2Servers
 
         long mNextRoomId = 1;
 
+        /// <summary>
+        /// How far the stand-in's clock is ahead of the machine's (a test's way to another day of
+        /// the week): the time the login, the reconnect and the time syncs give the client, the day
+        /// the battle field's schedule is read on, and the battle server's start of a battle.
+        /// </summary>
+        public TimeSpan ClockAhead;
+
+        public DateTime Now
+        {
+            get { return DateTime.UtcNow + ClockAhead; }
+        }
+
         public GameServer(ServerHost host) : base(host, new CGPacketSerializer(), true)
         {
         }
@@ -74,7 +86,7 @@ namespace M2Servers
                 var login = packet as CGLoginReqPacket;
                 answer.ErrorCode = login != null && login.Uuid != account.Uuid ? ContentsErrorCode.NO_UUID_PCINFO
                     : account.PcId == 0 ? ContentsErrorCode.Account_not_found : ContentsErrorCode.SUCCESS;
-                answer.StandardTime = DateTime.UtcNow;
+                answer.StandardTime = Now;
                 answer.UtcGapHour = ServerGmt;
                 answer.EndReturnPlayerCheckTime = DateTime.UtcNow;
                 answer.NewPlayerCheckTime = DateTime.UtcNow;
@@ -94,12 +106,12 @@ namespace M2Servers
             else if (packet is CGReconnectPacket)
             {
                 peer.PcId = account.PcId;
-                results.Add(new GCReconnectAnsPacket { ErrorCode = ContentsErrorCode.SUCCESS, NewReconnectOtp = ++account.ReconnectOtp, GroupName = account.GroupName, StandardTime = DateTime.UtcNow });
+                results.Add(new GCReconnectAnsPacket { ErrorCode = ContentsErrorCode.SUCCESS, NewReconnectOtp = ++account.ReconnectOtp, GroupName = account.GroupName, StandardTime = Now });
             }
             else if (packet is CGUpdateServerTimeReqPacket || packet is CGUpdateServerTimeNontraceableReqPacket)
             {
                 // The server's clock (a time sync, a keep-alive), as the login's answer gives it.
-                results.Add(new GCUpdateServerTimeAnsPacket { ServerTime = DateTime.UtcNow });
+                results.Add(new GCUpdateServerTimeAnsPacket { ServerTime = Now });
             }
             else if (packet is CGLoginDataReqPacket)
             {

@@ -154,6 +154,16 @@ public class ClientFixture : IDisposable
         ToWorldMap();
     }
 
+    /// <summary>
+    /// The stand-in's clock that far ahead of the machine's (another day of the week, as a content's
+    /// schedule reads it), then a login, which gives the client its time.
+    /// </summary>
+    public void ToTheClock(TimeSpan ahead)
+    {
+        Servers.Game.ClockAhead = ahead;
+        ToTheAccount(Servers.Account);
+    }
+
     /// <summary>The creation page's taps: the celestial faction, the looks, the class, the name, create and yes.</summary>
     public void CreateCharacter(string name)
     {

@@ -110,9 +110,10 @@ public class PvpJobTests
         mClient.ToWorldMap();
     }
 
-    // Job 22 (the battle field): the world map's battle field isle, open every day (its
-    // Battle_Field_Spot row): the guild's spot, none picked yet, taken at random (kept as the
-    // guild's), its info page and its stages (Battle_Field_Stage); a stage's party room, the team
+    // Job 22 (the battle field): the world map's battle field isle, open on a day of play (its
+    // Battle_Field_Spot row; on its pick day, the day before by the stand-in's clock): the guild's
+    // spot, none picked yet, taken at random (kept as the guild's), its info page and its stages
+    // (Battle_Field_Stage); a stage's party room, the team
     // party setting, its match (the battle server's room, as the arena's): the battle field's
     // battle until its time (TIME) runs out, the battle server's battle field end (a draw, the
     // spot's reward): the real-time result page.
@@ -121,6 +122,7 @@ public class PvpJobTests
     {
         int exceptions = EngineHost.Exceptions.Count;
         var account = mClient.Servers.Account;
+        bool pickDay = ToTheDayBeforeThePick();
         byte picked;
         lock (account)
             picked = account.Guild.SelectedBattleField;
@@ -154,10 +156,64 @@ public class PvpJobTests
             Assert.Null(account.RealtimeMatch);
             account.Guild.SelectedBattleField = picked;
         }
+        Player.Instance.SetBattleFieldSelectSpotIndex(picked);
         Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
         mClient.TapWhenShown("ResultBottons/WorldMapListener");
         mClient.WaitForPage(UIPageKind.Page_WorldMap_Main);
         mClient.ToWorldMap();
+        if (pickDay)
+            mClient.ToTheClock(System.TimeSpan.Zero);
+    }
+
+    /// <summary>
+    /// On the battle field's pick day (Battle_Field_Spot's OPEN_SUN: PICK) the day before, a day
+    /// of play, by the stand-in's clock and a login: true where it moved.
+    /// </summary>
+    bool ToTheDayBeforeThePick()
+    {
+        if (!M2TablesExt.IsBattleFieldSelectTime())
+            return false;
+        mClient.ToTheClock(System.TimeSpan.FromDays(-1));
+        return true;
+    }
+
+    // Job 22 (the battle field's pick): its pick day (Battle_Field_Spot's OPEN_SUN: PICK), reached
+    // by the stand-in's clock and a login: the battle field isle opens the pick page (the
+    // Battle_Field_Spot rows); the master's pick of a spot asked and answered: kept as the guild's,
+    // in the account and on the player.
+    [Fact]
+    public void BattleFieldSpotPickedOnItsPickDay()
+    {
+        int exceptions = EngineHost.Exceptions.Count;
+        var account = mClient.Servers.Account;
+        byte picked;
+        lock (account)
+            picked = account.Guild.SelectedBattleField;
+        var now = TimeUtil.GetCurrentServerLocalDateTime();
+        mClient.ToTheClock(System.TimeSpan.FromDays(((int)System.DayOfWeek.Sunday - (int)now.DayOfWeek + 7) % 7));
+        Assert.True(M2TablesExt.IsBattleFieldSelectTime());
+
+        mClient.RunUntil(() => !WorldMapController.Instance.IsCameraMoving, "the world map's camera still");
+        mClient.TapWhenShown("SkyIsle_BattleFieldSkyIsle/NamePanelListener");
+        mClient.WaitForTop(UIPageKind.Page_BattleFieldSelect);
+        var page = M2.UI.GetCurrentAdditivePage<PageBattleFieldSelect>();
+        Assert.Equal(M2TableDB.Battle_Field_Spot.Rows.Select(r => (int)r.SPOT_INDEX), page.BattleFieldSpotDataList.Select(r => (int)r.SPOT_INDEX));
+        int spot = (int)page.BattleFieldSpotDataList[0].SPOT_INDEX;
+        Assert.NotEqual(spot, (int)picked);
+        mClient.TapWhenShown("PageBattleFieldSelect/RecyclingContent/Slot0/BundleDatas0/Listener");
+        Assert.Equal(spot, page.SelectSpotIndex);
+        mClient.Tap("PageBattleFieldSelect/ConfirmListener");
+        mClient.TapWhenShown("SystemDialog/PositiveListener");
+        mClient.RunUntil(() => Player.Instance.GetBattleFieldSelectSpotIndex() == spot && !M2.UI.IsExistsAdditivePageKind(UIPageKind.Page_BattleFieldSelect), "the spot picked");
+        lock (account)
+        {
+            Assert.Equal(spot, (int)account.Guild.SelectedBattleField);
+            account.Guild.SelectedBattleField = picked;
+        }
+        Player.Instance.SetBattleFieldSelectSpotIndex(picked);
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+
+        mClient.ToTheClock(System.TimeSpan.Zero);
     }
 
     // Job 22 (the battle field's team radio): in the battle field's battle, once it has started,
@@ -169,6 +225,7 @@ public class PvpJobTests
     {
         int exceptions = EngineHost.Exceptions.Count;
         var account = mClient.Servers.Account;
+        bool pickDay = ToTheDayBeforeThePick();
         byte picked;
         lock (account)
             picked = account.Guild.SelectedBattleField;
@@ -200,10 +257,13 @@ public class PvpJobTests
         mClient.RunUntil(() => M2.UI.GetCurrentPageKind() == UIPageKind.Page_BattleZone_RealTime_Result, "the result page", 30 * 60);
         lock (account)
             account.Guild.SelectedBattleField = picked;
+        Player.Instance.SetBattleFieldSelectSpotIndex(picked);
         Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
         mClient.TapWhenShown("ResultBottons/WorldMapListener");
         mClient.WaitForPage(UIPageKind.Page_WorldMap_Main);
         mClient.ToWorldMap();
+        if (pickDay)
+            mClient.ToTheClock(System.TimeSpan.Zero);
     }
 
     // Job 23: in a real-time arena battle, once it has started, the battle page's emoticon button:
