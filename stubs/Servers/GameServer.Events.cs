@@ -359,7 +359,10 @@ namespace M2Servers
             var row = DesignTables.Rows("Quest_Accumulate").FirstOrDefault(r => (int)r["ID"] == request.QuestAccumulateId);
             QuestAccumulateData box;
             if (row == null || !account.QuestAccumulateDataMap.TryGetValue(request.QuestAccumulateId, out box))
-                return new List<PacketBase> { new GCReceiveQuestAccumulateRewardAnsPacket { ErrorCode = ContentsErrorCode.NOT_EXIST_QUEST, QuestAccumulateId = request.QuestAccumulateId } };
+            {
+                answer.ErrorCode = ContentsErrorCode.NOT_EXIST_QUEST;
+                return new List<PacketBase> { answer };
+            }
             int next = box.LastReceivedCount + 1;
             if (!row.ContainsKey("REWARD_" + next) || string.IsNullOrEmpty((string)row["REWARD_" + next]))
                 answer.ErrorCode = ContentsErrorCode.NOT_EXIST_QUEST_ACCUMULATE_REWARD;

@@ -265,8 +265,8 @@ namespace M2Servers
 
         /// <summary>
         /// The info tables in one answer, as InfoAllDataTableReader reads it (ICNotifySequenceData's
-        /// sections by field name): the shop, connection time and week's login bonus tables, the events, and each other section empty
-        /// (its lists and maps without entries).
+        /// sections by field name): the shop, connection time and week's login bonus tables, the
+        /// events, and each other section empty (its lists and maps without entries).
         /// </summary>
         static object AllDataSequence()
         {

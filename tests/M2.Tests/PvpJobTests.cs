@@ -113,10 +113,9 @@ public class PvpJobTests
     // Job 22 (the battle field): the world map's battle field isle, open on a day of play (its
     // Battle_Field_Spot row; on its pick day, the day before by the stand-in's clock): the guild's
     // spot, none picked yet, taken at random (kept as the guild's), its info page and its stages
-    // (Battle_Field_Stage); a stage's party room, the team
-    // party setting, its match (the battle server's room, as the arena's): the battle field's
-    // battle until its time (TIME) runs out, the battle server's battle field end (a draw, the
-    // spot's reward): the real-time result page.
+    // (Battle_Field_Stage); a stage's party room, the team party setting, its match (the battle
+    // server's room, as the arena's): the battle field's battle until its time (TIME) runs out, the
+    // battle server's battle field end (a draw, the spot's reward): the real-time result page.
     [Fact]
     public void BattleFieldFoughtToItsResult()
     {
