@@ -56,6 +56,9 @@ namespace M2Servers
         // character's level when drawn; Value1 the objective count, Value2 the count reached).
         public List<SimpleRandomQuestData> RandomQuestList = new List<SimpleRandomQuestData>();
         public Dictionary<int, QuestMissionData> QuestMissionDataMap = new Dictionary<int, QuestMissionData>();
+        // The quests' accumulate boxes (a Quest_Accumulate row each; ObjectiveCount the quests of
+        // its type done, LastReceivedCount its boxes received).
+        public Dictionary<int, QuestAccumulateData> QuestAccumulateDataMap = new Dictionary<int, QuestAccumulateData>();
         // The character's story in order (Value1 the objective count, Value2 the count reached): the
         // first one's objective met, its reward not taken yet.
         public QuestData[] StoryPcQuests =
@@ -87,6 +90,9 @@ namespace M2Servers
         // (GameServer.NewDay).
         public LoginBonusData LoginBonusData = new LoginBonusData { Id = 800 };
         public DateTime LoginBonusDay;
+        // The week's login bonus (the info server's bonus of Login_Bonus_Week row 78000, the days
+        // stamped: none yet), stamped with the monthly one.
+        public LoginBonusWeekData LoginBonusWeekData = new LoginBonusWeekData { Id = 78000 };
         // The bingo event's board (the info server's event: 3 x 3 numbers, the first row's first two
         // marked, so no line done yet), the rewards taken (of a line by its BingoLineType, of the
         // lines counted by their count), and its quests (Value1 the objective count, Value2 the
@@ -259,6 +265,9 @@ namespace M2Servers
             // not taken yet.
             RandomQuestList = GameServer.RandomQuests.Take(GameServer.RandomQuestSlots).Select((q, at) => GameServer.RandomQuest(q, at, PcClass.Level)).ToList();
             RandomQuestList[0].Value2 = RandomQuestList[0].Value1;
+            // The random quests' accumulate box counts them done.
+            foreach (var row in DesignTables.Rows("Quest_Accumulate").Where(r => (string)r["TYPE"] == QuestType.RANDOM.ToString()))
+                QuestAccumulateDataMap[(int)row["ID"]] = new QuestAccumulateData { Id = (int)row["ID"], ObjectiveCount = RandomQuestList.Count(q => q.Value2 >= q.Value1) };
             // Two more swords (to feed to another, to sell).
             for (int i = 4; i <= 5; i++)
                 EquipItemList.Add(new EquipItem { ItemId = 4000 + i, ItemTableId = 1, Grade = 1, Level = 1, ItemSubStatInfoList = new List<ItemSubStatInfo>() });

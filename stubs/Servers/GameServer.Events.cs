@@ -1,7 +1,8 @@
-// Stand-in for the game's game server: the hand-written answers of the missions, the day's
-// quests, the bingo event's quests, board and rewards, the day and the resets, which change the
-// account where the generic rule can't (a done mission's or quest's reward given once, as the
-// client's Quest_Mission and Quest rows name it; a number of the board marked for a pick or a
+// Stand-in for the game's game server: the hand-written answers of the missions, the quests'
+// accumulate boxes, the day's quests, the bingo event's quests, board and rewards, the day and the
+// resets, which change the account where the generic rule can't (a done mission's or quest's
+// reward given once, as the client's Quest_Mission and Quest rows name it; an accumulate box's by
+// mail, as its Quest_Accumulate row names it; a number of the board marked for a pick or a
 // random ticket; a line's, the lines' or the settlement's reward of the info server's event; the
 // login bonus stamped at the day's first login or reset; the resets' times kept and the event keys
 // refilled past them), and the day's quests sent with the bingo event's. The bingo board and quest
@@ -26,6 +27,8 @@ namespace M2Servers
         {
             if (packet is CGReceiveQuestMissionRewardReqPacket)
                 return MissionReward(account, (CGReceiveQuestMissionRewardReqPacket)packet);
+            if (packet is CGReceiveQuestAccumulateRewardReqPacket)
+                return AccumulateReward(account, (CGReceiveQuestAccumulateRewardReqPacket)packet);
             if (packet is CGUseBingoPickTicketReqPacket)
                 return BingoPick(account, (CGUseBingoPickTicketReqPacket)packet);
             if (packet is CGUseBingoRandomTicketReqPacket)
@@ -36,7 +39,7 @@ namespace M2Servers
             {
                 // The day's reset, for a player still online: as the day's first login.
                 var day = new List<PacketBase>(NewDay(account));
-                day.Add(new GCDailyUpdateAnsPacket { LoginBonusData = account.LoginBonusData, LoginBonusWeekData = new LoginBonusWeekData(), AdditionalLoginBonusWeekData = new LoginBonusWeekData() });
+                day.Add(new GCDailyUpdateAnsPacket { LoginBonusData = account.LoginBonusData, LoginBonusWeekData = account.LoginBonusWeekData, AdditionalLoginBonusWeekData = new LoginBonusWeekData() });
                 return day;
             }
             if (packet is CGResetTimeCountDataReqPacket)
@@ -214,7 +217,8 @@ namespace M2Servers
         /// <summary>
         /// A new day of the account, at its first login of the day or at the day's reset while
         /// online: the monthly login bonus's next day stamped (its Login_Bonus row's REWARD_ and
-        /// REWARD_VALUE_ of the day given; past the row's last day its NEXT_ID row's first), First
+        /// REWARD_VALUE_ of the day given; past the row's last day its NEXT_ID row's first), and the
+        /// week's (its Login_Bonus_Week row's day, past its seventh the first again), First
         /// true until a later login of the day; the random quests' free refreshes back; the day's
         /// guild donations (REMAIN_DONATE, an asset of no item: its id is its category) all back,
         /// Guild_Donation's counts, and their resets (REMAIN_DONATE_RESET) Guild_Donation_Reset's
@@ -228,6 +232,7 @@ namespace M2Servers
             if (account.LoginBonusDay == today)
             {
                 account.LoginBonusData = new LoginBonusData { Id = bonus.Id, RewardId = bonus.RewardId };
+                account.LoginBonusWeekData = new LoginBonusWeekData { Id = account.LoginBonusWeekData.Id, RewardId = account.LoginBonusWeekData.RewardId };
                 return new List<PacketBase>();
             }
 
@@ -248,9 +253,13 @@ namespace M2Servers
             refill.List[0].ItemCategory = ItemCategory.REMAIN_DONATE;
             refill.List[1].ItemCategory = ItemCategory.REMAIN_DONATE_RESET;
             int given = Give(account, (string)row[string.Format("REWARD_{0:00}", day)], (int)row[string.Format("REWARD_VALUE_{0:00}", day)]);
+            var week = DesignTables.Row("Login_Bonus_Week", "ID", account.LoginBonusWeekData.Id);
+            int weekDay = account.LoginBonusWeekData.RewardId % 7 + 1;
+            account.LoginBonusWeekData = new LoginBonusWeekData { Id = (int)week["ID"], RewardId = weekDay, First = true };
+            int weekGiven = Give(account, (string)week[string.Format("REWARD_{0:00}", weekDay)], (int)week[string.Format("REWARD_VALUE_{0:00}", weekDay)]);
             return new List<PacketBase>
             {
-                AssetNotice(account, AssetUpdateReason.Etc_LoginBonus, given),
+                AssetNotice(account, AssetUpdateReason.Etc_LoginBonus, given, weekGiven),
                 refill,
                 new GCUpdateRandomQuestInfoAnsPacket { RefreshCount = 0, ClearCount = account.UserData.BasicInfo.RandomQuestClearCount },
             };
@@ -340,6 +349,34 @@ namespace M2Servers
             var now = DateTime.UtcNow;
             return DateTime.ParseExact((string)info["StartTime"], "yyyyMMddHHmm", CultureInfo.InvariantCulture) <= now
                 && now < DateTime.ParseExact((string)info["EndTime"], "yyyyMMddHHmm", CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>
+        /// A quest accumulate box received: the next of its Quest_Accumulate row's boxes (REWARD_ and
+        /// REWARD_VALUE_ of the account's LastReceivedCount + 1), once the quests counted reach its
+        /// OBJECTIVE_COUNT_; sent as a reward mail, the box kept as received.
+        /// </summary>
+        List<PacketBase> AccumulateReward(Account account, CGReceiveQuestAccumulateRewardReqPacket request)
+        {
+            var answer = new GCReceiveQuestAccumulateRewardAnsPacket { QuestAccumulateId = request.QuestAccumulateId, MailIdSet = new HashSet<long>() };
+            var row = DesignTables.Rows("Quest_Accumulate").FirstOrDefault(r => (int)r["ID"] == request.QuestAccumulateId);
+            QuestAccumulateData box;
+            if (row == null || !account.QuestAccumulateDataMap.TryGetValue(request.QuestAccumulateId, out box))
+            {
+                answer.ErrorCode = ContentsErrorCode.NOT_EXIST_QUEST;
+                return new List<PacketBase> { answer };
+            }
+            int next = box.LastReceivedCount + 1;
+            if (!row.ContainsKey("REWARD_" + next) || string.IsNullOrEmpty((string)row["REWARD_" + next]))
+                answer.ErrorCode = ContentsErrorCode.NOT_EXIST_QUEST_ACCUMULATE_REWARD;
+            else if (box.ObjectiveCount < (int)row["OBJECTIVE_COUNT_" + next])
+                answer.ErrorCode = ContentsErrorCode.NOT_COMPLETE_QUEST_ACCUMULATE_COUNT;
+            else
+            {
+                box.LastReceivedCount = next;
+                answer.MailIdSet.Add(RewardMail(account, MailPurpose.QusetAccumulateReward, (string)row["NAME"], (string)row["REWARD_" + next], (int)row["REWARD_VALUE_" + next]).MailId);
+            }
+            return new List<PacketBase> { answer, new GCUpdateQuestAccumulateAnsPacket { QuestAccumulateData = box } };
         }
 
         /// <summary>

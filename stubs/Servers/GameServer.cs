@@ -55,10 +55,16 @@ namespace M2Servers
         long mNextRoomId = 1;
 
         /// <summary>
-        /// How far the server's clock, as the login and the time syncs tell it to the client, runs
-        /// ahead of the machine's (none: the machine's).
+        /// How far the stand-in's clock is ahead of the machine's (a test's way to another day of
+        /// the week): the time the login, the reconnect and the time syncs give the client, the day
+        /// the battle field's schedule is read on, and the battle server's start of a battle.
         /// </summary>
         public TimeSpan ClockAhead;
+
+        public DateTime Now
+        {
+            get { return DateTime.UtcNow + ClockAhead; }
+        }
 
         public GameServer(ServerHost host) : base(host, new CGPacketSerializer(), true)
         {
@@ -80,14 +86,14 @@ namespace M2Servers
                 var login = packet as CGLoginReqPacket;
                 answer.ErrorCode = login != null && login.Uuid != account.Uuid ? ContentsErrorCode.NO_UUID_PCINFO
                     : account.PcId == 0 ? ContentsErrorCode.Account_not_found : ContentsErrorCode.SUCCESS;
-                answer.StandardTime = DateTime.UtcNow + ClockAhead;
+                answer.StandardTime = Now;
                 answer.UtcGapHour = ServerGmt;
                 answer.EndReturnPlayerCheckTime = DateTime.UtcNow;
                 answer.NewPlayerCheckTime = DateTime.UtcNow;
                 if (answer.ErrorCode == ContentsErrorCode.SUCCESS)
                     NewDay(account);
                 answer.LoginBonusData = account.LoginBonusData;
-                answer.LoginBonusWeekData = new LoginBonusWeekData();
+                answer.LoginBonusWeekData = account.LoginBonusWeekData;
                 answer.AdditionalLoginBonusWeekData = new LoginBonusWeekData();
                 results.Add(answer);
                 if (answer.ErrorCode == ContentsErrorCode.SUCCESS)
@@ -100,12 +106,12 @@ namespace M2Servers
             else if (packet is CGReconnectPacket)
             {
                 peer.PcId = account.PcId;
-                results.Add(new GCReconnectAnsPacket { ErrorCode = ContentsErrorCode.SUCCESS, NewReconnectOtp = ++account.ReconnectOtp, GroupName = account.GroupName, StandardTime = DateTime.UtcNow + ClockAhead });
+                results.Add(new GCReconnectAnsPacket { ErrorCode = ContentsErrorCode.SUCCESS, NewReconnectOtp = ++account.ReconnectOtp, GroupName = account.GroupName, StandardTime = Now });
             }
             else if (packet is CGUpdateServerTimeReqPacket || packet is CGUpdateServerTimeNontraceableReqPacket)
             {
                 // The server's clock (a time sync, a keep-alive), as the login's answer gives it.
-                results.Add(new GCUpdateServerTimeAnsPacket { ServerTime = DateTime.UtcNow + ClockAhead });
+                results.Add(new GCUpdateServerTimeAnsPacket { ServerTime = Now });
             }
             else if (packet is CGLoginDataReqPacket)
             {

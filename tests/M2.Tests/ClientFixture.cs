@@ -115,7 +115,9 @@ public class ClientFixture : IDisposable
 
     /// <summary>
     /// From the world map into the town (its TownListener), as a player goes there: what pops up on
-    /// arrival (the 7-day event) is closed by the back key once the town's arrival has played out.
+    /// arrival (the 7-day event; at the day's first login the login bonuses, the month's and the
+    /// week's, each with its reward's list) is closed by the back key once the town's arrival has
+    /// played out, each closed page given the time the next one takes to open.
     /// </summary>
     public void ToTown()
     {
@@ -123,10 +125,10 @@ public class ClientFixture : IDisposable
         Tap("PageWorldMap/TownListener");
         WaitForPage(UIPageKind.Page_Town_Main);
         EngineHost.RunFrames(30);
-        for (int i = 0; i < 5 && M2.UI.GetAdditivePageCount() > 0; i++)
+        for (int i = 0; i < 8 && M2.UI.GetAdditivePageCount() > 0; i++)
         {
             Back();
-            EngineHost.RunFrames(10);
+            EngineHost.RunFrames(40);
         }
     }
 
@@ -150,6 +152,16 @@ public class ClientFixture : IDisposable
         Tap("UITitle/BackgroundListener");
         RunUntil(() => User.Instance.HasServerData && Player.Instance.PcDbId == account.PcId && M2.UI.GetCurrentPageKind() == UIPageKind.Page_WorldMap_Main, "the world map after login", 30 * 60);
         ToWorldMap();
+    }
+
+    /// <summary>
+    /// The stand-in's clock that far ahead of the machine's (another day of the week, as a content's
+    /// schedule reads it), then a login, which gives the client its time.
+    /// </summary>
+    public void ToTheClock(TimeSpan ahead)
+    {
+        Servers.Game.ClockAhead = ahead;
+        ToTheAccount(Servers.Account);
     }
 
     /// <summary>The creation page's taps: the celestial faction, the looks, the class, the name, create and yes.</summary>
@@ -225,7 +237,7 @@ public class ClientFixture : IDisposable
     /// </summary>
     public void ToWorldMap()
     {
-        for (int i = 0; i < 10 && !(M2.UI.GetCurrentPageKind() == UIPageKind.Page_WorldMap_Main && M2.UI.GetAdditivePageCount() == 0); i++)
+        for (int i = 0; i < 20 && !(M2.UI.GetCurrentPageKind() == UIPageKind.Page_WorldMap_Main && M2.UI.GetAdditivePageCount() == 0); i++)
         {
             if (M2.UI.GetAdditivePageCount() == 0 && M2.UI.GetCurrentPageKind() == UIPageKind.Page_Town_Main && ClientHost.Tap("PageTown/WorldListener"))
                 EngineHost.RunUntil(() => M2.UI.GetCurrentPageKind() == UIPageKind.Page_WorldMap_Main, 30 * 10);

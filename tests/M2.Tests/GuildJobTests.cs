@@ -437,10 +437,7 @@ public class GuildJobTests
             account.GuildWar = new GuildWarRecord();
         mClient.ToWorldMap();
         if (pickDay)
-        {
-            mClient.Servers.Game.ClockAhead = System.TimeSpan.Zero;
-            mClient.ToTheAccount(account);
-        }
+            mClient.ToTheClock(System.TimeSpan.Zero);
     }
 
     /// <summary>From the world map to the guild war's page: the PvP view's guild isle, the pick page's target.</summary>
@@ -471,8 +468,7 @@ public class GuildJobTests
     void ToTheServersDay(System.DayOfWeek day)
     {
         var today = TimeUtil.GetCurrentServerLocalDateTime().DayOfWeek;
-        mClient.Servers.Game.ClockAhead += System.TimeSpan.FromDays(((int)day - (int)today + 7) % 7);
-        mClient.ToTheAccount(mClient.Servers.Account);
+        mClient.ToTheClock(mClient.Servers.Game.ClockAhead + System.TimeSpan.FromDays(((int)day - (int)today + 7) % 7));
     }
 
     // Job 35 (the guild war's pick): on the schedule's pick day (its Guild_War_Event OPEN_ day of
@@ -498,9 +494,8 @@ public class GuildJobTests
         // Not picked, the clock the machine's, as the other tests know them.
         lock (account)
             account.GuildWar.Picked = false;
-        mClient.Servers.Game.ClockAhead = System.TimeSpan.Zero;
         mClient.ToWorldMap();
-        mClient.ToTheAccount(account);
+        mClient.ToTheClock(System.TimeSpan.Zero);
     }
 
     // Job 36 (rankings): the town's ranking page's combat power tab lists the characters by their

@@ -110,17 +110,18 @@ public class PvpJobTests
         mClient.ToWorldMap();
     }
 
-    // Job 22 (the battle field): the world map's battle field isle, open every day (its
-    // Battle_Field_Spot row): the guild's spot, none picked yet, taken at random (kept as the
-    // guild's), its info page and its stages (Battle_Field_Stage); a stage's party room, the team
-    // party setting, its match (the battle server's room, as the arena's): the battle field's
-    // battle until its time (TIME) runs out, the battle server's battle field end (a draw, the
-    // spot's reward): the real-time result page.
+    // Job 22 (the battle field): the world map's battle field isle, open on a day of play (its
+    // Battle_Field_Spot row; on its pick day, the day before by the stand-in's clock): the guild's
+    // spot, none picked yet, taken at random (kept as the guild's), its info page and its stages
+    // (Battle_Field_Stage); a stage's party room, the team party setting, its match (the battle
+    // server's room, as the arena's): the battle field's battle until its time (TIME) runs out, the
+    // battle server's battle field end (a draw, the spot's reward): the real-time result page.
     [Fact]
     public void BattleFieldFoughtToItsResult()
     {
         int exceptions = EngineHost.Exceptions.Count;
         var account = mClient.Servers.Account;
+        bool pickDay = ToTheDayBeforeThePick();
         byte picked;
         lock (account)
             picked = account.Guild.SelectedBattleField;
@@ -154,10 +155,114 @@ public class PvpJobTests
             Assert.Null(account.RealtimeMatch);
             account.Guild.SelectedBattleField = picked;
         }
+        Player.Instance.SetBattleFieldSelectSpotIndex(picked);
         Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
         mClient.TapWhenShown("ResultBottons/WorldMapListener");
         mClient.WaitForPage(UIPageKind.Page_WorldMap_Main);
         mClient.ToWorldMap();
+        if (pickDay)
+            mClient.ToTheClock(System.TimeSpan.Zero);
+    }
+
+    /// <summary>
+    /// On the battle field's pick day (Battle_Field_Spot's OPEN_SUN: PICK) the day before, a day
+    /// of play, by the stand-in's clock and a login: true where it moved.
+    /// </summary>
+    bool ToTheDayBeforeThePick()
+    {
+        if (!M2TablesExt.IsBattleFieldSelectTime())
+            return false;
+        mClient.ToTheClock(System.TimeSpan.FromDays(-1));
+        return true;
+    }
+
+    // Job 22 (the battle field's pick): its pick day (Battle_Field_Spot's OPEN_SUN: PICK), reached
+    // by the stand-in's clock and a login: the battle field isle opens the pick page (the
+    // Battle_Field_Spot rows); the master's pick of a spot asked and answered: kept as the guild's,
+    // in the account and on the player.
+    [Fact]
+    public void BattleFieldSpotPickedOnItsPickDay()
+    {
+        int exceptions = EngineHost.Exceptions.Count;
+        var account = mClient.Servers.Account;
+        byte picked;
+        lock (account)
+            picked = account.Guild.SelectedBattleField;
+        var now = TimeUtil.GetCurrentServerLocalDateTime();
+        mClient.ToTheClock(System.TimeSpan.FromDays(((int)System.DayOfWeek.Sunday - (int)now.DayOfWeek + 7) % 7));
+        Assert.True(M2TablesExt.IsBattleFieldSelectTime());
+
+        mClient.RunUntil(() => !WorldMapController.Instance.IsCameraMoving, "the world map's camera still");
+        mClient.TapWhenShown("SkyIsle_BattleFieldSkyIsle/NamePanelListener");
+        mClient.WaitForTop(UIPageKind.Page_BattleFieldSelect);
+        var page = M2.UI.GetCurrentAdditivePage<PageBattleFieldSelect>();
+        Assert.Equal(M2TableDB.Battle_Field_Spot.Rows.Select(r => (int)r.SPOT_INDEX), page.BattleFieldSpotDataList.Select(r => (int)r.SPOT_INDEX));
+        int spot = (int)page.BattleFieldSpotDataList[0].SPOT_INDEX;
+        Assert.NotEqual(spot, (int)picked);
+        mClient.TapWhenShown("PageBattleFieldSelect/RecyclingContent/Slot0/BundleDatas0/Listener");
+        Assert.Equal(spot, page.SelectSpotIndex);
+        mClient.Tap("PageBattleFieldSelect/ConfirmListener");
+        mClient.TapWhenShown("SystemDialog/PositiveListener");
+        mClient.RunUntil(() => Player.Instance.GetBattleFieldSelectSpotIndex() == spot && !M2.UI.IsExistsAdditivePageKind(UIPageKind.Page_BattleFieldSelect), "the spot picked");
+        lock (account)
+        {
+            Assert.Equal(spot, (int)account.Guild.SelectedBattleField);
+            account.Guild.SelectedBattleField = picked;
+        }
+        Player.Instance.SetBattleFieldSelectSpotIndex(picked);
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+
+        mClient.ToTheClock(System.TimeSpan.Zero);
+    }
+
+    // Job 22 (the battle field's team radio): in the battle field's battle, once it has started,
+    // the battle page's team radio button: the radio page (the Team_Radio rows of the stage's type);
+    // a radio's tap sends it to the battle server, which relays it to the room's players (the
+    // player's own among them: the client shows it as a system message).
+    [Fact]
+    public void BattleFieldTeamRadioRelayedByTheBattleServer()
+    {
+        int exceptions = EngineHost.Exceptions.Count;
+        var account = mClient.Servers.Account;
+        bool pickDay = ToTheDayBeforeThePick();
+        byte picked;
+        lock (account)
+            picked = account.Guild.SelectedBattleField;
+        mClient.RunUntil(() => !WorldMapController.Instance.IsCameraMoving, "the world map's camera still");
+        if (!mClient.TapRankedEntry("SkyIsle_BattleFieldSkyIsle/NamePanelListener"))
+            return;
+        mClient.TapWhenShown("PageBattleFieldSpotInfo/RecyclingGrid/Stage0/BundleData/NormalRoot/EnterListener");
+        mClient.WaitForTop(UIPageKind.Page_PartySetting);
+        mClient.TapWhenShown("PagePartySetting/AutoMatchGoodsPoint/EventListener");
+        mClient.WaitForPage(UIPageKind.Page_BattleZone_Battle);
+        mClient.RunUntil(() => GPvpBattleHelper.RealtimePVPMatchStart, "the match's start");
+
+        mClient.Tap("PageBattleZoneBattle/TeamRadioListener");
+        mClient.WaitForTop(UIPageKind.Page_TeamRadio);
+        var page = M2.UI.GetCurrentAdditivePage<PageTeamRadio>();
+        Assert.Equal(M2TableDB.Team_Radio.Rows.Where(r => r.TYPE.ToEnumFast<StageType>((StageType)(-1)) == StageType.BATTLE_FIELD_1).Select(r => (int)r.ID), page.TeamRadioDataList.Select(r => (int)r.ID));
+        var relayed = new System.Collections.Generic.List<BCTeamRadioBroadCastAnsPacket>();
+        System.Action<PacketBase> observe = p => relayed.Add((BCTeamRadioBroadCastAnsPacket)p);
+        M2Network.GBattleServer.Instance.AddPacketHandler(CBPacketId.BC_TeamRadioBroadCastAnsPacketId, observe);
+        int shown = PageSystem.Instance.SystemMessage.GetComponentsInChildren<NGUIHTML>().Length;
+        mClient.TapWhenShown("PageTeamRadio/RecyclingContent/Slot0/TeamRadio");
+        mClient.RunUntil(() => relayed.Count > 0, "the radio relayed");
+        M2Network.GBattleServer.Instance.RemovePacketHandler(CBPacketId.BC_TeamRadioBroadCastAnsPacketId, observe);
+        Assert.False(M2.UI.IsExistsAdditivePageKind(UIPageKind.Page_TeamRadio));
+        Assert.Equal((int)page.TeamRadioDataList[0].ID, (int)relayed[0].Index);
+        Assert.Equal((int)WorldMgr.Instance.PlayerInstance.RoomObjId, (int)relayed[0].RoomObjectId);
+        mClient.RunUntil(() => PageSystem.Instance.SystemMessage.GetComponentsInChildren<NGUIHTML>().Length > shown, "the radio's message shown");
+
+        mClient.RunUntil(() => M2.UI.GetCurrentPageKind() == UIPageKind.Page_BattleZone_RealTime_Result, "the result page", 30 * 60);
+        lock (account)
+            account.Guild.SelectedBattleField = picked;
+        Player.Instance.SetBattleFieldSelectSpotIndex(picked);
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+        mClient.TapWhenShown("ResultBottons/WorldMapListener");
+        mClient.WaitForPage(UIPageKind.Page_WorldMap_Main);
+        mClient.ToWorldMap();
+        if (pickDay)
+            mClient.ToTheClock(System.TimeSpan.Zero);
     }
 
     // Job 23: in a real-time arena battle, once it has started, the battle page's emoticon button:
