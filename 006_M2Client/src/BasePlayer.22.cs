@@ -979,7 +979,7 @@ public partial class BasePlayer
             return false;
 
         // 클리어 조건 체크
-        if (!Player.Instance.CheckEventKey(stageData.COST_NAME))
+        if (!Player.Instance.CheckEventKey(stageData.COST_NAME, false))
             return false;
 
         return true;

@@ -1,8 +1,8 @@
 // Stand-in for the game's game server: the hand-written answers of the characters' growth and
 // profile, which change the account where the generic rule can't (a skill raised at the design
-// tables' cost, a class promoted at its grade-up cost, the profile picture and frame kept in the
-// character's data, a new name kept as the account's for a rename ticket), and of their worn
-// items (all taken off, a list put on and taken off).
+// tables' cost or to the all-levels item's level, a class promoted at its grade-up cost, the
+// profile picture and frame kept in the character's data, a new name kept as the account's for a
+// rename ticket), and of their worn items (all taken off, a list put on and taken off).
 using System.Collections.Generic;
 using System.Linq;
 using M2Share.Packet.CGPacket;
@@ -20,6 +20,8 @@ namespace M2Servers
         {
             if (packet is CGDevelopSkillLevelReqPacket)
                 return DevelopSkillLevel(account, (CGDevelopSkillLevelReqPacket)packet);
+            if (packet is CGDetermineSkillLevelReqPacket)
+                return DetermineSkillLevel(account, (CGDetermineSkillLevelReqPacket)packet);
             if (packet is CGPromotionPcClassReqPacket)
                 return PromotePcClass(account, (CGPromotionPcClassReqPacket)packet);
             if (packet is CGUpdateVIPProfileReqPacket)
@@ -55,6 +57,35 @@ namespace M2Servers
             answer.SkillLevel = skill.SkillLevel;
             answer.ErrorCode = ContentsErrorCode.SUCCESS;
             return new List<PacketBase> { AssetNotice(account, AssetUpdateReason.Skill_Develop, stone, Gold()), answer };
+        }
+
+        /// <summary>
+        /// A skill of the character's class raised by the all-levels item the request names (an item
+        /// of category SKILL_LEVEL_UP_ALL, one used up) to the item's POINT or its grade's
+        /// PC_Class_Grade MAX_SKILL_LEVEL, the lower, as a hero's is (NpcDetermineSkillLevel);
+        /// ENOUGH_SKILL_LEVEL_UP where the skill is there already, NOT_ENOUGH_ITEM where the account
+        /// holds no such item.
+        /// </summary>
+        List<PacketBase> DetermineSkillLevel(Account account, CGDetermineSkillLevelReqPacket request)
+        {
+            var pc = account.UserData.BasicInfo.PcClassData.First(c => c.ClassId == request.ClassId);
+            var skill = pc.SkillDataList.FirstOrDefault(k => k.SkillId == request.SkillId);
+            if (skill == null)
+                pc.SkillDataList.Add(skill = new BaseSkillData { SkillId = request.SkillId });
+            var answer = new GCDetermineSkillLevelAnsPacket { ClassDbId = pc.Id, SkillId = skill.SkillId, SkillLevel = skill.SkillLevel, ErrorCode = ContentsErrorCode.NOT_ENOUGH_ITEM };
+            var item = DesignTables.Rows("Item").FirstOrDefault(r => (int)r["ID"] == request.DetermineItemId && (string)r["CATEGORY"] == "SKILL_LEVEL_UP_ALL");
+            if (item == null)
+                return new List<PacketBase> { answer };
+            int level = System.Math.Min((int)item["POINT"], DesignTables.Int("PC_Class_Grade", "GRADE", (int)pc.Grade, "MAX_SKILL_LEVEL"));
+            if (skill.SkillLevel >= level)
+                answer.ErrorCode = ContentsErrorCode.ENOUGH_SKILL_LEVEL_UP;
+            else if (account.Spend(request.DetermineItemId, 1))
+            {
+                answer.SkillLevel = skill.SkillLevel = (byte)level;
+                answer.ErrorCode = ContentsErrorCode.SUCCESS;
+                return new List<PacketBase> { AssetNotice(account, AssetUpdateReason.Skill_DetermineLevel, request.DetermineItemId), answer };
+            }
+            return new List<PacketBase> { answer };
         }
 
         /// <summary>

@@ -1,6 +1,7 @@
 // Stand-in for the game's game server: the hand-written answers of the heroes' sale and retirement,
 // which take the heroes the request names (of the bag and the storage) out of the account (and its
-// deck) and give their grade's NPC_Grade_Current price or retire items.
+// deck) and give their grade's NPC_Grade_Current price or retire items, and of the stored heroes'
+// move to the roster.
 using System.Collections.Generic;
 using System.Linq;
 using M2Share.Packet.CGPacket;
@@ -10,14 +11,54 @@ namespace M2Servers
 {
     public partial class GameServer
     {
-        /// <summary>The answers of a hero sale or retirement, the account changed; null for any other request.</summary>
+        /// <summary>The answers of a hero sale, retirement or move out of the storage, the account changed; null for any other request.</summary>
         List<PacketBase> HeroAnswers(Account account, PacketBase packet)
         {
             if (packet is CGSellNpcReqPacket)
                 return SellNpcs(account, (CGSellNpcReqPacket)packet);
             if (packet is CGRetireNpcReqPacket)
                 return RetireNpcs(account, (CGRetireNpcReqPacket)packet);
+            if (packet is CGMoveNpcStorageToInvenReqPacket)
+            {
+                var results = new List<PacketBase>();
+                var answer = new GCMoveNpcStorageToInvenAnsPacket();
+                answer.ErrorCode = MoveStoredNpcs(account, new HashSet<long> { ((CGMoveNpcStorageToInvenReqPacket)packet).NpcStorageId }, results);
+                answer.NpcId = results.OfType<GCUpdateNpcAnsPacket>().Select(n => n.NpcClassData.Id).FirstOrDefault();
+                results.Add(answer);
+                return results;
+            }
+            if (packet is CGManyMoveNpcStorageToInvenReqPacket)
+            {
+                var results = new List<PacketBase>();
+                results.Add(new GCManyMoveNpcStorageToInvenAnsPacket { ErrorCode = MoveStoredNpcs(account, ((CGManyMoveNpcStorageToInvenReqPacket)packet).NpcIdListInStorage, results) });
+                return results;
+            }
             return null;
+        }
+
+        /// <summary>
+        /// The account's stored heroes of the ids moved into the roster: out of the storage, each a
+        /// level 1 hero of its class at the NPC_Class row's GRADE under the first free id from 8040
+        /// (as a soul stone's hero), their notices added to the results; NPC_FULL (nothing moved)
+        /// where the roster would hold more than its size (SharedConfig NPC_INVENTORY_DEFAULT and
+        /// the account's extension), INVALID_NPC_ID where the ids name none of them.
+        /// </summary>
+        static ContentsErrorCode MoveStoredNpcs(Account account, HashSet<long> storedIds, List<PacketBase> results)
+        {
+            var stored = account.NpcStorageDataItemList.Where(n => storedIds != null && storedIds.Contains(n.Id)).ToList();
+            if (stored.Count == 0)
+                return ContentsErrorCode.INVALID_NPC_ID;
+            if (account.NpcClassDataList.Count + stored.Count > DesignTables.Int("SharedConfig", "NAME", "NPC_INVENTORY_DEFAULT", "INTVALUE") + account.UserData.BasicInfo.NpcInvenExtendSize)
+                return ContentsErrorCode.NPC_FULL;
+            account.NpcStorageDataItemList.RemoveAll(stored.Contains);
+            results.Add(new GCDeleteNpcStorageAnsPacket { DeleteNpcStorageIdList = stored.Select(n => n.Id).ToList() });
+            foreach (var npc in stored)
+            {
+                var hero = new NpcClassData { Id = Enumerable.Range(8040, 100).First(id => account.NpcClassDataList.All(n => n.Id != id)), ClassId = npc.ClassId, Grade = (byte)DesignTables.Int("NPC_Class", "ID", npc.ClassId, "GRADE"), Level = 1, SkillDataList = new List<BaseSkillData>() };
+                account.NpcClassDataList.Add(hero);
+                results.Add(new GCUpdateNpcAnsPacket { NpcClassData = hero });
+            }
+            return ContentsErrorCode.SUCCESS;
         }
 
         /// <summary>

@@ -1,6 +1,7 @@
 // Stand-in for the game's game server: the hand-written answers of quests, shops and events,
 // which change the account where the generic rule can't (a reward taken and the story moved on,
-// an order made for the billing SDK, a coin shop product paid for and given, a connection time
+// an order made for the billing SDK, a coin shop product paid for and given (a gacha draw's
+// bonus points too, and its bonus boxes exchanged for their rewards), a connection time
 // or contents guide reward given, the random shop's goods drawn, bought and reset, the 7-day
 // event's sale good bought, the random quests drawn anew at a refresh, which is counted). Items and
 // contents come from the client's shipped tables, the design data that the server shares with the
@@ -33,6 +34,8 @@ namespace M2Servers
                 return new List<PacketBase> { CashOrder(account, (CGCheckCashItemCountReqPacket)packet) };
             if (packet is CGBuyCoinItemReqPacket)
                 return BuyCoinItem(account, (CGBuyCoinItemReqPacket)packet);
+            if (packet is CGExchangeShopBonusPointReqPacket)
+                return ExchangeShopBonusPoints(account, (CGExchangeShopBonusPointReqPacket)packet);
             if (packet is CGUpdateQuestConnectRewardReqPacket)
                 return new List<PacketBase> { new GCUpdateQuestConnectRewardAnsPacket { ConnectMinutes = ConnectMinutes(account), LastRewardIndex = account.ConnectRewardIndex } };
             if (packet is CGEvent7DayCashChargeCompleteReqPacket)
@@ -423,7 +426,9 @@ namespace M2Servers
 
         /// <summary>
         /// A coin shop product bought Count times: its cost spent from the account's assets and its
-        /// reward given, the new amounts notified.
+        /// reward given, the new amounts notified. A product of a shop category that a Shop_Bonus
+        /// row names (the gacha's) adds that row's OBJECT_BONUS_POINT, one a draw (each of its
+        /// RewardAmount bought; neither the client nor the tables name another amount).
         /// </summary>
         List<PacketBase> BuyCoinItem(Account account, CGBuyCoinItemReqPacket request)
         {
@@ -444,11 +449,39 @@ namespace M2Servers
             int have;
             account.PlayerAssetMap.TryGetValue(rewardId, out have);
             account.PlayerAssetMap[rewardId] = have + (int)product["RewardAmount"] * answer.Count;
+            var bonus = DesignTables.Row("Shop_Bonus", "SHOP_CATEGORY", ((ShopCategoryType)(int)product["UICategory"]).ToString());
+            int points = bonus != null ? ItemId((string)bonus["OBJECT_BONUS_POINT"]) : 0;
+            if (points != 0)
+            {
+                account.PlayerAssetMap.TryGetValue(points, out have);
+                account.PlayerAssetMap[points] = have + (int)product["RewardAmount"] * answer.Count;
+            }
 
             int bought;
             account.Purchases.TryGetValue(request.ProductId, out bought);
             answer.PurchaseCount = account.Purchases[request.ProductId] = bought + answer.Count;
-            return new List<PacketBase> { AssetNotice(account, AssetUpdateReason.Item_BuyCoinItem, costId, rewardId), answer };
+            return new List<PacketBase> { AssetNotice(account, AssetUpdateReason.Item_BuyCoinItem, points != 0 ? new[] { costId, rewardId, points } : new[] { costId, rewardId }), answer };
+        }
+
+        /// <summary>
+        /// A bonus box of the gacha exchanged: the Shop_Bonus row of the request's Id, its step's
+        /// OBJECT_BONUS_POINT_VALUE_ of its OBJECT_BONUS_POINT spent, the step's OBJECT_BONUS_REWARD_
+        /// given (OBJECT_BONUS_REWARD_VALUE_ of it), the new amounts notified; NOT_ENOUGH_ITEM
+        /// (nothing spent) where the account holds fewer points or the row has no such step.
+        /// </summary>
+        List<PacketBase> ExchangeShopBonusPoints(Account account, CGExchangeShopBonusPointReqPacket request)
+        {
+            var answer = new GCExchangeShopBonusPointAnsPacket { ErrorCode = ContentsErrorCode.NOT_ENOUGH_ITEM };
+            var bonus = DesignTables.Row("Shop_Bonus", "ID", request.Id);
+            string step = "_" + (request.Step + 1);
+            if (bonus == null || !bonus.ContainsKey("OBJECT_BONUS_POINT_VALUE" + step))
+                return new List<PacketBase> { answer };
+            int points = ItemId((string)bonus["OBJECT_BONUS_POINT"]);
+            if (!account.Spend(points, (int)bonus["OBJECT_BONUS_POINT_VALUE" + step]))
+                return new List<PacketBase> { answer };
+            int reward = Give(account, (string)bonus["OBJECT_BONUS_REWARD" + step], (int)bonus["OBJECT_BONUS_REWARD_VALUE" + step]);
+            answer.ErrorCode = ContentsErrorCode.SUCCESS;
+            return new List<PacketBase> { AssetNotice(account, AssetUpdateReason.Item_ShopBonusExchange, points, reward), answer };
         }
 
         /// <summary>The account's amounts of the given assets, as the client applies them.</summary>
