@@ -96,6 +96,7 @@ public partial class SessionOwner : MonoBehaviour
                 case ItemCategory.ITEM_CATEGORY_ITEM_UPGRADE_EXP:
                 case ItemCategory.SKILL_LEVEL_UP_ALL:
                 case ItemCategory.EXP_BOOK:
+                case ItemCategory.SHOP_BONUS_POINT:
                     Player.Instance.SetAsset(assetInfo.TableId, assetInfo.Amount, initialize);
                         break;
 

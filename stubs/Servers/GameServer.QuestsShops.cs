@@ -449,7 +449,8 @@ namespace M2Servers
             int have;
             account.PlayerAssetMap.TryGetValue(rewardId, out have);
             account.PlayerAssetMap[rewardId] = have + (int)product["RewardAmount"] * answer.Count;
-            var bonus = DesignTables.Row("Shop_Bonus", "SHOP_CATEGORY", ((ShopCategoryType)(int)product["UICategory"]).ToString());
+            ShopCategoryType category;
+            var bonus = DesignTables.Rows("Shop_Bonus").FirstOrDefault(r => Enum.TryParse((string)r["SHOP_CATEGORY"], out category) && (int)category == (int)product["UICategory"]);
             int points = bonus != null ? ItemId((string)bonus["OBJECT_BONUS_POINT"]) : 0;
             if (points != 0)
             {
