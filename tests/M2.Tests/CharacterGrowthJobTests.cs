@@ -166,6 +166,44 @@ public class CharacterGrowthJobTests
         mClient.ToWorldMap();
     }
 
+    // Job 26, the all-levels item: a new account's character (its class's skill at level 1, the
+    // item held), its skill's panel, the item (ITEM_SKILL_LEVEL_UP_ALL_651), level up: the skill
+    // at the item's POINT 3 (under PC_Class_Grade MAX_SKILL_LEVEL 5), the item used up, in the
+    // account too, kept after a login.
+    [Fact]
+    public void Job26_CharacterSkillRaisedByTheAllLevelsItem()
+    {
+        var standard = mClient.Servers.Account;
+        var account = new Account();
+        mClient.ToWorldMap();
+        mClient.ToTheAccount(account);
+        mClient.ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+        M2Client.PcClassData pc = Player.Instance.GetPcClassDataByDbId(account.PcId);
+        Assert.Equal(1, (int)pc.SkillDatas.Single(k => k.SkillId == 650).SkillLevel);
+        Assert.Equal(1, Player.Instance.GetAsset(651));
+
+        ToTheCharactersSkillTab();
+        mClient.Tap("CharacterSkillContent/ActiveTab/EventListener");
+        mClient.Tap("SkillInfoRecycling/Slot0/SkillInfoData/SkillClickListener");
+        mClient.Tap("SkillLevelUp/FeedItems1/Listener");
+        mClient.Tap("SkillLevelUp/SkillLevelUpClickListener");
+        mClient.RunUntil(() => pc.SkillDatas.Single(k => k.SkillId == 650).SkillLevel == 3 && Player.Instance.GetAsset(651) == 0, "the all-levels item's level");
+        lock (account)
+        {
+            Assert.Equal(3, account.PcClass.SkillDataList.Single(k => k.SkillId == 650).SkillLevel);
+            Assert.Equal(0, account.PlayerAssetMap[651]);
+        }
+        mClient.TapWhenShown("CutSceneSkillLevelUp/ConfirmListener");
+        NoNewExceptions(exceptions);
+
+        mClient.ToWorldMap();
+        mClient.ToTheAccount(account);
+        Assert.Equal(3, (int)Player.Instance.GetPcClassDataByDbId(account.PcId).SkillDatas.Single(k => k.SkillId == 650).SkillLevel);
+        Assert.Equal(0, Player.Instance.GetAsset(651));
+        mClient.ToTheAccount(standard);
+    }
+
     [Fact]
     public void Job26_CharacterPromotedAGrade()
     {
@@ -485,6 +523,67 @@ public class CharacterGrowthJobTests
         NoNewExceptions(exceptions);
 
         mClient.ToWorldMap();
+    }
+
+    // Job 25, stored heroes back to the roster: a new account's stored hero (8025) contracted on
+    // the clear page's contract tab, and on another new account moved from its own info page: out
+    // of the storage, a level 1 hero of its class in the roster, in the account too, kept after a
+    // login.
+    [Fact]
+    public void Job25_StoredHeroesMovedBackToTheRoster()
+    {
+        var standard = mClient.Servers.Account;
+        void MovedToTheRoster(Account account, System.Action taps)
+        {
+            mClient.ToWorldMap();
+            mClient.ToTheAccount(account);
+            mClient.ToTown();
+            int exceptions = EngineHost.Exceptions.Count;
+            var stored = account.NpcStorageDataItemList.Single();
+            int heroes = account.NpcClassDataList.Count;
+            Assert.True(Player.Instance.NpcStorageDic.ContainsKey(stored.Id));
+            mClient.Tap("CharacterListener");
+            OnTop(UIPageKind.Page_CharacterSelect);
+            taps();
+            mClient.RunUntil(() => !Player.Instance.NpcStorageDic.ContainsKey(stored.Id) && Player.Instance.NpcDic.Count == heroes + 1, "the stored hero in the roster");
+            long hero;
+            lock (account)
+            {
+                Assert.Empty(account.NpcStorageDataItemList);
+                var moved = account.NpcClassDataList.Last();
+                Assert.Equal(heroes + 1, account.NpcClassDataList.Count);
+                Assert.Equal(stored.ClassId, moved.ClassId);
+                Assert.Equal(1, moved.Level);
+                hero = moved.Id;
+            }
+            Assert.Equal(stored.ClassId, (int)Player.Instance.NpcDic[hero].ClassId);
+            NoNewExceptions(exceptions);
+            mClient.ToWorldMap();
+            mClient.ToTheAccount(account);
+            Assert.True(Player.Instance.NpcDic.ContainsKey(hero) && Player.Instance.NpcStorageDic.Count == 0, ClientFixture.State());
+        }
+
+        // The clear page's contract tab (the storage's heroes, one a class), the hero, contract.
+        MovedToTheRoster(new Account(), () =>
+        {
+            mClient.Tap("PageCharacterSelect/ClearListener");
+            OnTop(UIPageKind.Page_Class_Clear);
+            mClient.Tap("PageClassClear/Contract/EventListener");
+            mClient.Tap("ClassInventory/RecyclingContent/Slot0/SLOT(Clone)");
+            mClient.Tap("PageClassClear/ContractListener");
+            mClient.RunUntil(() => (ClientHost.Find("SystemDialog/FixedSizeContent")?.GetComponent<UILabel>().text ?? "").Contains("CLASS_CONTRACT_COMPLETE"), "the contract's dialog");
+            mClient.Tap("SystemDialog/PositiveListener");
+        });
+        // The roster's storage tab, the hero's info page, its move to the roster, yes.
+        MovedToTheRoster(new Account(), () =>
+        {
+            mClient.Tap("NpcStorageTab/EventListener");
+            mClient.Tap("CharacterContent/Slot0/Bundles0/SlotRoot/SLOT(Clone)");
+            OnTop(UIPageKind.Page_CharacterInfo);
+            mClient.Tap("CharacterContentsInfo/NpcStorageSummonListener");
+            mClient.TapWhenShown("SystemDialog/PositiveListener");
+        });
+        mClient.ToTheAccount(standard);
     }
 
     [Fact]

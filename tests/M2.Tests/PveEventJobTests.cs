@@ -283,6 +283,79 @@ public class PveEventJobTests
         }
     }
 
+    // Job 17, the keys spent: each of the world boss's keys spent on an entry given up (the
+    // battle's pause, quit, yes: its result page); on the world map, whose world boss check runs
+    // once a second, no dialog of the keys; its Start at 0 keys tells the player (the client's
+    // dialog of the key, nothing spent).
+    [Fact]
+    public void WorldBossKeysSpentLeaveTheWorldMapFreeOfTheirDialog()
+    {
+        int exceptions = EngineHost.Exceptions.Count;
+        var account = mClient.Servers.Account;
+        var boss = M2TableDB.World_Boss.GetDataByID((int)InfoServer.WorldBossEvent["WorldBossId"]);
+        var stage = M2TableDB.Stage.GetDataByNAME(boss.RAID_STAGE);
+        var key = account.RechargeAssetMap[(int)M2TableDB.Item.GetDataByNAME(stage.COST_NAME).ID];
+        int keyAmount;
+        DateTime keyTime;
+        lock (account)
+        {
+            keyAmount = key.Amount;
+            keyTime = key.UtcTime;
+        }
+        Func<bool> keysDialog = () => (ClientHost.Find("SystemDialog/FixedSizeContent")?.GetComponent<UILabel>().text ?? "").Contains("MESSAGE_NOT_ENOUGH_GOODS");
+        void ToItsPartySetting()
+        {
+            mClient.RunUntil(() => !WorldMapController.Instance.IsCameraMoving, "the world map's camera still");
+            mClient.TapWhenShown("PageWorldMap/WorldBossListener");
+            mClient.WaitForTop(UIPageKind.Page_WorldMap_StageInfo);
+            mClient.TapWhenShown("PageWorldMapWorldBossInfo/OpenPartySettingListener");
+            mClient.WaitForTop(UIPageKind.Page_PartySetting);
+            mClient.TapWhenShown("PagePartySetting/AutoPartySetListener");
+            mClient.TapWhenShown("PagePartySetting/StartGoodsPointButton/EventListener");
+        }
+        // (A week's refill that the party setting's key label asks for may fill them up on the way.)
+        for (int entries = 0; entries < 10 && Player.Instance.GetEventKeyCurrentCount(stage.COST_NAME) > 0; entries++)
+        {
+            ToItsPartySetting();
+            mClient.WaitForPage(UIPageKind.Page_BattleZone_Battle);
+            mClient.TapWhenShown("PageBattleZoneBattle/PauseListener");
+            mClient.TapWhenShown("PageBattleZoneOption/QuitListener");
+            mClient.TapWhenShown("SystemDialog/PositiveListener");
+            mClient.WaitForPage(UIPageKind.Page_BattleZone_World_Boss_Result);
+            mClient.RunUntil(() => ClientHost.Find("PageBattleZoneWorldBossResult/ResultBottons/WorldMapListener") != null, "the result's buttons");
+            if (EngineHost.RunUntil(() => M2.UI.GetAdditivePageCount() > 0 && M2.UI.GetCurrentAdditivePageKind() == UIPageKind.Page_Quest_Complete, 60))
+                mClient.Back();
+            mClient.Tap("PageBattleZoneWorldBossResult/ResultBottons/WorldMapListener");
+            mClient.WaitForPage(UIPageKind.Page_WorldMap_Main);
+        }
+        Assert.Equal(0, Player.Instance.GetEventKeyCurrentCount(stage.COST_NAME));
+        lock (account)
+            Assert.Equal(0, key.Amount);
+
+        // Three seconds of the world map's check: no dialog, nothing on top.
+        Assert.False(EngineHost.RunUntil(keysDialog, 90), ClientFixture.State());
+        Assert.Equal(0, M2.UI.GetAdditivePageCount());
+
+        // Its Start at 0 keys: the client's dialog of the key, no entry.
+        ToItsPartySetting();
+        mClient.RunUntil(keysDialog, "the client's dialog of the keys");
+        mClient.Tap("SystemDialog/PositiveListener");
+        Assert.Equal(UIPageKind.Page_WorldMap_Main, M2.UI.GetCurrentPageKind());
+        lock (account)
+            Assert.Equal(0, key.Amount);
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+        mClient.ToWorldMap();
+
+        // The account as the other tests know it: the keys full again, at a login.
+        lock (account)
+        {
+            key.Amount = keyAmount;
+            key.UtcTime = keyTime;
+        }
+        LogInAgain();
+        mClient.ToWorldMap();
+    }
+
     // Job 18 (epic hero): with the info server's epic hero event open, the town's event icon: the
     // event's page, its first tier taken for its cost in the event's points (the progress moves on,
     // the reward given, in the client and in the account); then its stage's party setting.

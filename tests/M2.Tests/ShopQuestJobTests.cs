@@ -160,6 +160,52 @@ public class ShopQuestJobTests
         mClient.ToWorldMap();
     }
 
+    // Job 38, the gacha's bonus boxes: a draw of its hero tab adds the points of its Shop_Bonus row
+    // (SHOP_BONUS_POINT_HERO, one a hero drawn): the bar moves; the first box, open with its
+    // points, gives its reward (OBJECT_BONUS_REWARD_1) for them, in the account too, kept after a
+    // login.
+    [Fact]
+    public void GachaDrawsFillTheBonusBarAndItsBoxGivesItsReward()
+    {
+        int exceptions = EngineHost.Exceptions.Count;
+        var account = mClient.Servers.Account;
+        var bonus = M2TableDB.Shop_Bonus.GetDataByID(2);
+        int points = (int)M2TableDB.Item.GetDataByNAME(bonus.OBJECT_BONUS_POINT).ID;
+        int reward = (int)M2TableDB.Item.GetDataByNAME(bonus.OBJECT_BONUS_REWARD_[0]).ID;
+        int had = Player.Instance.GetAsset(points), items = Player.Instance.GetAsset(reward);
+        mClient.ToTown();
+        mClient.Tap("PageTown/GachaShopListener");
+        mClient.WaitForTop(UIPageKind.Page_GachaShop);
+        var page = M2.UI.GetCurrentAdditivePage<PageGachaShop>();
+        mClient.TapWhenShown("PageGachaShop/RubitGachaBundleData/BuyListener");
+        mClient.WaitForTop(UIPageKind.Page_BuyShopItem);
+        int drawn = (int)AssertBought(() => mClient.Tap("PageBuyShopItem/BuyButton/EventListener"))["RewardAmount"];
+        mClient.RunUntil(() => Player.Instance.GetAsset(points) == had + drawn, "the draw's bonus points");
+        lock (account)
+            Assert.Equal(had + drawn, account.PlayerAssetMap[points]);
+        Assert.Equal((float)(had + drawn) / (int)bonus.OBJECT_BONUS_POINT_VALUE_[1], page.LuckyPointSlider.value, 3);
+
+        // The first box (its points held: open), its reward's confirm: the points spent, the reward given.
+        Assert.True(had + drawn >= (int)bonus.OBJECT_BONUS_POINT_VALUE_[0], "the first box closed");
+        mClient.Tap("PageGachaShop/AccumulateRewards0/SlotPanel/SLOT(Clone)");
+        mClient.WaitForTop(UIPageKind.Page_RewardList);
+        mClient.Tap("PageRewardList/ConfirmListener");
+        int left = had + drawn - (int)bonus.OBJECT_BONUS_POINT_VALUE_[0], given = items + (int)bonus.OBJECT_BONUS_REWARD_VALUE_[0];
+        mClient.RunUntil(() => Player.Instance.GetAsset(points) == left && Player.Instance.GetAsset(reward) == given, "the box's reward");
+        lock (account)
+        {
+            Assert.Equal(left, account.PlayerAssetMap[points]);
+            Assert.Equal(given, account.PlayerAssetMap[reward]);
+        }
+        mClient.RunUntil(() => System.Math.Abs(page.LuckyPointSlider.value - (float)left / (int)bonus.OBJECT_BONUS_POINT_VALUE_[1]) < 0.001f, "the bar after the box");
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+
+        mClient.ToWorldMap();
+        mClient.ToTheAccount(account);
+        Assert.Equal(left, Player.Instance.GetAsset(points));
+        Assert.Equal(given, Player.Instance.GetAsset(reward));
+    }
+
     // Job 38, membership: the town's goddess membership icon, the page showing the account's
     // membership time and the cards of the info server's package table; a card's purchase stays
     // unpaid and the membership unchanged.
