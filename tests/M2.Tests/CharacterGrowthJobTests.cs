@@ -557,6 +557,12 @@ public class CharacterGrowthJobTests
                 hero = moved.Id;
             }
             Assert.Equal(stored.ClassId, (int)Player.Instance.NpcDic[hero].ClassId);
+            // The roster's hero tab lists it.
+            if (M2.UI.GetCurrentAdditivePageKind() != UIPageKind.Page_CharacterSelect)
+                mClient.Back();
+            OnTop(UIPageKind.Page_CharacterSelect);
+            mClient.Tap("NpcTab/EventListener");
+            Assert.Contains(hero, M2.UI.GetCurrentAdditivePage<PageCharacterSelect>().CurrentCharacterLongList);
             NoNewExceptions(exceptions);
             mClient.ToWorldMap();
             mClient.ToTheAccount(account);
