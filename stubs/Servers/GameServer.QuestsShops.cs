@@ -449,6 +449,7 @@ namespace M2Servers
             int have;
             account.PlayerAssetMap.TryGetValue(rewardId, out have);
             account.PlayerAssetMap[rewardId] = have + (int)product["RewardAmount"] * answer.Count;
+            // The row's category by its value (GachaHero shares it with another name).
             ShopCategoryType category;
             var bonus = DesignTables.Rows("Shop_Bonus").FirstOrDefault(r => Enum.TryParse((string)r["SHOP_CATEGORY"], out category) && (int)category == (int)product["UICategory"]);
             int points = bonus != null ? ItemId((string)bonus["OBJECT_BONUS_POINT"]) : 0;
