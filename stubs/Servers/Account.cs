@@ -278,6 +278,8 @@ namespace M2Servers
             PlayerAssetMap[9312] = 5;
             PlayerAssetMap[9313] = 5;
             PlayerAssetMap[9314] = 1;
+            // A set change ticket of the player's pick (CHANGE_SET_74001, its Item_Set_Change row not RANDOM).
+            PlayerAssetMap[74001] = 1;
             // Heroes outside the deck: one to feed to another,
             NpcClassDataList.Add(new NpcClassData { Id = 3004, ClassId = 1, Grade = 1, Level = 1, SkillDataList = new List<BaseSkillData>() });
             // One of no attribute, a dealer (the collection book's "all" filter shows these).

@@ -466,6 +466,44 @@ public class CharacterJobTests
     }
 
     [Fact]
+    public void Job28_SetPickedKeptByTheConfirm()
+    {
+        ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+        int tickets = Player.Instance.GetAsset(74001);
+
+        // The sword's set change tab, the pick ticket (its Item_Set_Change row not RANDOM): the set
+        // page, a set other than the sword's picked; change, the result page, keep.
+        PageItemDevelop develop = DevelopItem(9301, "ChangeSetEffect");
+        int set = (int)Player.Instance.GetEquipDataByEquipItemDbId(9301).ItemSetTableId;
+        mClient.Tap(DevelopSlotOf(develop, 74001));
+        OnTop(UIPageKind.Page_Item_Select_Change_Set);
+        var picked = M2.UI.GetCurrentAdditivePage<PageItemSelectChangeSetEffect>().GetComponentsInChildren<UIItemSelectChangeSetEffectBundleData>().First(b => (int)b.SetDataTableId > 0 && (int)b.SetDataTableId != set);
+        int pick = (int)picked.SetDataTableId;
+        string path = "";
+        for (Transform t = picked.EventListener.transform; t.name != "PageItemSelectChangeSetEffect"; t = t.parent)
+            path = "/" + t.name + path;
+        mClient.Tap("PageItemSelectChangeSetEffect" + path);
+        mClient.Tap("PageItemSelectChangeSetEffect/Confrim");
+        OnTop(UIPageKind.Page_Item_Develop);
+        mClient.Tap("PageItemDevelop/DevelopInfo/OneBtnGoodsPoint/EventListener");
+        OnTop(UIPageKind.Page_Item_Change_SetEffect_Result);
+        Assert.Equal(pick, (int)M2.UI.GetCurrentAdditivePage<PageItemChangeSetEffectResult>().ResultSetEffect.SetDataTableId);
+        mClient.Tap("PageItemChangeSetEffectResult/Confirm");
+        OnTop(UIPageKind.CutScene_ItemDevelopResult);
+        mClient.Tap("CutSceneItemDevelopResult/Info/ConfirmListener");
+
+        // The picked set, the ticket spent.
+        Assert.Equal(pick, (int)Player.Instance.GetEquipDataByEquipItemDbId(9301).ItemSetTableId);
+        Assert.Equal(pick, Kept(9301).ItemSetTableId);
+        Assert.Equal(tickets - 1, Player.Instance.GetAsset(74001));
+        Assert.Equal(tickets - 1, mClient.Servers.Account.PlayerAssetMap[74001]);
+        NoNewExceptions(exceptions);
+
+        mClient.ToWorldMap();
+    }
+
+    [Fact]
     public void Job28_PowerUpSparesTheLockedSubStat()
     {
         ToTown();
