@@ -63,6 +63,7 @@ public partial class SessionOwner : MonoBehaviour
                 case ItemCategory.POINT:
                 case ItemCategory.NPC_COMPOSE_MATERIAL:
                 case ItemCategory.CLASS_UNDO_BREAK_LIMIT_STONE:
+                case ItemCategory.NPC_EXCHANGE_STONE:
                     // The sound call must come before SetAsset because it reads the old amount
                     // from GetAsset to compare with the new one.
                     SoundMgr.Instance.PlayGetPlayerAssetSound(assetInfo.ItemCategory, assetInfo.Amount, Player.Instance.GetAsset(assetInfo.ItemCategory), playSound);
@@ -96,6 +97,7 @@ public partial class SessionOwner : MonoBehaviour
                 case ItemCategory.ITEM_CATEGORY_ITEM_UPGRADE_EXP:
                 case ItemCategory.SKILL_LEVEL_UP_ALL:
                 case ItemCategory.EXP_BOOK:
+                case ItemCategory.GRADE_UP_STONE:
                     Player.Instance.SetAsset(assetInfo.TableId, assetInfo.Amount, initialize);
                         break;
 

@@ -340,6 +340,18 @@ namespace M2Servers
             // (RANDOM_SHOP_RESET_COST), the 7-day event's sale's and the abyssal tower's paid mop-up's
             // (Abyssal_Stage_Clear COST_MAGICSTONE, 100).
             PlayerAssetMap[7270] = 155;
+            // What the growth page's grade-up and exchange take (GameServer.HeroGrowth.cs): a hero at
+            // grade 1's top level for each, its stone (ITEM_NPC_GRADEUP_9624, the exchange stone
+            // ITEM_NPC_EXCHANGE_STONE_74002) and its magic stones (NPC_Grade_Up GRADE_UP_COST_G1 100,
+            // NPC_Exchange EXCHANGE_RUBIT_COST 10); the item development's grade-up (GameServer.Items.cs):
+            // a grade 3 sword at its MAX_LEVEL and its stone (ITEM_GRADE_UP_STONE_9702).
+            for (int i = 74010; i <= 74011; i++)
+                NpcClassDataList.Add(new NpcClassData { Id = i, ClassId = 1, Grade = 1, Level = 10, Exp = 1000, SkillDataList = new List<BaseSkillData>() });
+            PlayerAssetMap[9624] = 1;
+            PlayerAssetMap[74002] = 1;
+            PlayerAssetMap[7270] += 110;
+            EquipItemList.Add(new EquipItem { ItemId = 74020, ItemTableId = 9300, Grade = 3, Level = 30, ItemSubStatInfoList = new List<ItemSubStatInfo>() });
+            PlayerAssetMap[9702] = 1;
             // Bingo pick tickets (BINGO_PICK_01), one pick's worth (BINGO_NUMBER_PICK_COUNT), and a
             // random ticket (BINGO_RANDOM_01).
             PlayerAssetMap[851] = 5;

@@ -1,6 +1,7 @@
 // Stand-in for the game's game server: the hand-written answers of the hero growth page's break
-// limit, its undo and the compose, which change the account's heroes, their storage and assets
-// as the design tables rule them (NPC_Grade_Base, NPC_Grade_Current, NPC_Undo_Break_Limit).
+// limit, its undo, the compose, the grade-up and the exchange, which change the account's heroes,
+// their storage and assets as the design tables rule them (NPC_Grade_Base, NPC_Grade_Current,
+// NPC_Undo_Break_Limit, NPC_Grade_Up, NPC_Exchange).
 using System.Collections.Generic;
 using System.Linq;
 using M2Share.Packet.CGPacket;
@@ -11,8 +12,8 @@ namespace M2Servers
     public partial class GameServer
     {
         /// <summary>
-        /// The answers of a hero's break limit, its undo or a compose, the account changed; null
-        /// for any other request.
+        /// The answers of a hero's break limit, its undo, a compose, a grade-up or an exchange, the
+        /// account changed; null for any other request.
         /// </summary>
         List<PacketBase> HeroGrowthAnswers(Account account, PacketBase packet)
         {
@@ -22,6 +23,10 @@ namespace M2Servers
                 return UndoBreakLimitNpc(account, (CGNpcUndoBreakLimitReqPacket)packet);
             if (packet is CGNpcComposeReqPacket)
                 return ComposeNpc(account, (CGNpcComposeReqPacket)packet);
+            if (packet is CGPromotionNpcReqPacket)
+                return PromoteNpc(account, (CGPromotionNpcReqPacket)packet);
+            if (packet is CGNpcExchangeReqPacket)
+                return ExchangeNpc(account, (CGNpcExchangeReqPacket)packet);
             return null;
         }
 
@@ -142,6 +147,73 @@ namespace M2Servers
                     AssetNotice(account, AssetUpdateReason.Npc_Compose, stone, fee), new GCDeleteNpcAnsPacket { NpcIdList = feeds.Select(n => n.Id).ToList() },
                     StoreNpc(account, (int)next["ID"], AssetUpdateReason.Npc_Compose), answer,
                 };
+            }
+            return new List<PacketBase> { answer };
+        }
+
+        /// <summary>
+        /// A hero at its grade's top level (MAX_LEVEL_GRADE) a grade up, up to MAX_GRADE: its class
+        /// type's NPC_Grade_Up row takes GRADE_UP_STONE_COUNT_G of its grade in GRADE_UP_STONE_G and
+        /// GRADE_UP_COST_G in magic stones (the first item of category CASH). The answer carries the
+        /// hero. NOT_MAX_NPC_GARDE_AND_LEVEL, ALREADY_MAX_GRADE, NOT_ENOUGH_NPC_GRADE_UP_STONE:
+        /// nothing changes.
+        /// </summary>
+        List<PacketBase> PromoteNpc(Account account, CGPromotionNpcReqPacket request)
+        {
+            var target = account.NpcClassDataList.FirstOrDefault(n => n.Id == request.NpcId);
+            var answer = new GCPromotionNpcAnsPacket { ErrorCode = ContentsErrorCode.INVALID_NPC_ID, NpcClassData = target ?? new NpcClassData { Id = request.NpcId } };
+            if (target == null)
+                return new List<PacketBase> { answer };
+            var cost = DesignTables.Row("NPC_Grade_Up", "CLASS_TYPE", DesignTables.Row("NPC_Class", "ID", target.ClassId)["CLASS_TYPE"]);
+            int stone = cost != null && cost.ContainsKey("GRADE_UP_STONE_G" + target.Grade) ? ItemId((string)cost["GRADE_UP_STONE_G" + target.Grade]) : 0;
+            int cash = ItemOf(ItemCategory.CASH);
+            if (target.Level < DesignTables.Int("SharedConfig", "NAME", "MAX_LEVEL_GRADE" + target.Grade, "INTVALUE"))
+                answer.ErrorCode = ContentsErrorCode.NOT_MAX_NPC_GARDE_AND_LEVEL;
+            else if (stone == 0 || target.Grade >= DesignTables.Int("SharedConfig", "NAME", "MAX_GRADE", "INTVALUE"))
+                answer.ErrorCode = ContentsErrorCode.ALREADY_MAX_GRADE;
+            else if (!SpendBoth(account, stone, (int)cost["GRADE_UP_STONE_COUNT_G" + target.Grade], cash, (int)cost["GRADE_UP_COST_G" + target.Grade]))
+                answer.ErrorCode = ContentsErrorCode.NOT_ENOUGH_NPC_GRADE_UP_STONE;
+            else
+            {
+                target.Grade++;
+                answer.ErrorCode = ContentsErrorCode.SUCCESS;
+                return new List<PacketBase> { AssetNotice(account, AssetUpdateReason.Npc_Promotion, stone, cash), answer };
+            }
+            return new List<PacketBase> { answer };
+        }
+
+        /// <summary>
+        /// A hero at its grade's top level (MAX_LEVEL_GRADE, its exp full) exchanged: its grade's
+        /// NPC_Exchange row (EXCHANGEENABLE TRUE) takes EXCHANGE_COST_NUM of EXCHANGE_COST and
+        /// EXCHANGE_RUBIT_COST magic stones (the first item of category CASH); the hero gone (and
+        /// from the deck), EXCHANGE_REWARD_COUNT heroes of the NPC_Class whose CLASS is EXCHANGE_REWARD
+        /// in the storage. NOT_MAX_NPC_GARDE_AND_LEVEL, NOT_ENOUGH_ITEM: nothing changes.
+        /// </summary>
+        List<PacketBase> ExchangeNpc(Account account, CGNpcExchangeReqPacket request)
+        {
+            var target = account.NpcClassDataList.FirstOrDefault(n => n.Id == request.TargetNpcId);
+            var answer = new GCNpcExchangeAnsPacket { ErrorCode = ContentsErrorCode.INVALID_NPC_ID, NpcId = request.TargetNpcId };
+            if (target == null)
+                return new List<PacketBase> { answer };
+            var row = DesignTables.Row("NPC_Exchange", "GRADE", (int)target.Grade);
+            int maxLevel = DesignTables.Int("SharedConfig", "NAME", "MAX_LEVEL_GRADE" + target.Grade, "INTVALUE");
+            int baseGrade = DesignTables.Int("NPC_Class", "ID", target.ClassId, "GRADE");
+            var reward = row != null ? DesignTables.Row("NPC_Class", "CLASS", row["EXCHANGE_REWARD"]) : null;
+            int stone = row != null ? ItemId((string)row["EXCHANGE_COST"]) : 0;
+            int cash = ItemOf(ItemCategory.CASH);
+            if (reward == null || (string)row["EXCHANGEENABLE"] != "TRUE" || target.Level < maxLevel || target.Exp < DesignTables.Int("NPC_Class_Level_Up", "LEVEL", maxLevel, "REQUIRE_EXP_G" + baseGrade))
+                answer.ErrorCode = ContentsErrorCode.NOT_MAX_NPC_GARDE_AND_LEVEL;
+            else if (!SpendBoth(account, stone, (int)row["EXCHANGE_COST_NUM"], cash, (int)row["EXCHANGE_RUBIT_COST"]))
+                answer.ErrorCode = ContentsErrorCode.NOT_ENOUGH_ITEM;
+            else
+            {
+                RemoveNpcs(account, new List<NpcClassData> { target });
+                answer.ErrorCode = ContentsErrorCode.SUCCESS;
+                var results = new List<PacketBase> { AssetNotice(account, AssetUpdateReason.Npc_Exchange, stone, cash), new GCDeleteNpcAnsPacket { NpcIdList = new List<long> { target.Id } } };
+                for (int i = 0; i < (int)row["EXCHANGE_REWARD_COUNT"]; i++)
+                    results.Add(StoreNpc(account, (int)reward["ID"], AssetUpdateReason.Npc_Exchange));
+                results.Add(answer);
+                return results;
             }
             return new List<PacketBase> { answer };
         }

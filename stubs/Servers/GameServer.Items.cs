@@ -2,7 +2,7 @@
 // tabs past the level-up (GameServer.cs), each from the request, the account's item and the design
 // tables, the item kept in the account and synced to the client: the break limit raised for its
 // feed, a rarity or set change and a power-up (their result kept until the player keeps or gives
-// it up by the confirm), the sub stat lock, the compose and the fixed-level stone.
+// it up by the confirm), the sub stat lock, the compose, the grade-up and the fixed-level stone.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -41,6 +41,8 @@ namespace M2Servers
                 return LockSubStats(account, (CGUseLockSubStatItemReqPacket)packet);
             if (packet is CGItemComposeReqPacket)
                 return Compose(account, (CGItemComposeReqPacket)packet);
+            if (packet is CGUpgradeEquipGradeReqPacket)
+                return UpgradeGrade(account, (CGUpgradeEquipGradeReqPacket)packet);
             if (packet is CGDetermineLevelItemReqPacket)
                 return DetermineLevel(account, (CGDetermineLevelItemReqPacket)packet);
             return null;
@@ -241,6 +243,32 @@ namespace M2Servers
             results.Add(AssetNotice(account, AssetUpdateReason.Item_Compose, Gold()));
             results.Add(answer);
             return results;
+        }
+
+        /// <summary>
+        /// An item at its grade's Item_Grade_Current MAX_LEVEL a grade up (up to SharedConfig
+        /// MAX_GRADE_ITEM), at level 1: its Item EQUIP_TYPE's Item_Grade_Up row takes
+        /// GRADE_UP_STONE_COUNT_G of its grade in GRADE_UP_STONE_G and GRADE_UP_COST_G in gold.
+        /// </summary>
+        List<PacketBase> UpgradeGrade(Account account, CGUpgradeEquipGradeReqPacket request)
+        {
+            var answer = new GCUpgradeEquipGradeAnsPacket { ItemId = request.ItemId };
+            var target = account.EquipItemList.FirstOrDefault(i => i.ItemId == request.ItemId);
+            var row = target != null ? DesignTables.Row("Item_Grade_Up", "EQUIP_TYPE", DesignTables.Row("Item", "ID", target.ItemTableId)["EQUIP_TYPE"]) : null;
+            if (row == null)
+                return Refused(answer, ContentsErrorCode.INVALID_ITEM_ID);
+            if (target.Level < DesignTables.Int("Item_Grade_Current", "GRADE", (int)target.Grade, "MAX_LEVEL"))
+                return Refused(answer, ContentsErrorCode.INVALID_ITEM_LEVEL);
+            if (target.Grade >= DesignTables.Int("SharedConfig", "NAME", "MAX_GRADE_ITEM", "INTVALUE"))
+                return Refused(answer, ContentsErrorCode.ALREADY_MAX_GRADE);
+            int stone = ItemId((string)row["GRADE_UP_STONE_G" + target.Grade]);
+            if (!SpendBoth(account, stone, (int)row["GRADE_UP_STONE_COUNT_G" + target.Grade], Gold(), (int)row["GRADE_UP_COST_G" + target.Grade]))
+                return Refused(answer, ContentsErrorCode.NOT_ENOUGH_ITEM);
+
+            target.Grade++;
+            target.Level = 1;
+            target.Exp = 0;
+            return new List<PacketBase> { new GCSyncEquipItemNotifyPacket { ItemData = target, Reason = AssetUpdateReason.Item_GradeUpStone }, AssetNotice(account, AssetUpdateReason.Item_GradeUpStone, stone, Gold()), answer };
         }
 
         /// <summary>

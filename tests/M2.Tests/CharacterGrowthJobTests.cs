@@ -647,6 +647,62 @@ public class CharacterGrowthJobTests
     }
 
     [Fact]
+    public void Job25_TopLevelHeroGradedUpForItsStone()
+    {
+        // The growth page's grade-up tab, its hero put off, the one at grade 1's top level (74010)
+        // picked.
+        PageClassDevelop develop = OpenGrowthTab("GradeUp");
+        int exceptions = EngineHost.Exceptions.Count, stones = mClient.Servers.Account.PlayerAssetMap[7270];
+        mClient.Tap("DevelopInfo/TargetSlotPos/SLOT(Clone)");
+        TapListed(develop, 74010);
+        mClient.Tap("PageClassDevelop/DevelopInfo/OneBtnGoodsPoint/EventListener");
+        mClient.RunUntil(() => (int)Player.Instance.GetNpcClassData(74010).Grade == 2, "the grade-up");
+        mClient.TapWhenShown("CutSceneClassUp/ConfiremListener");
+
+        // Grade 2, for NPC_Grade_Up TANK's GRADE_UP_STONE_COUNT_G1 (a stone) and GRADE_UP_COST_G1
+        // (100 magic stones).
+        lock (mClient.Servers.Account)
+        {
+            Assert.Equal(2, mClient.Servers.Account.NpcClassDataList.Single(n => n.Id == 74010).Grade);
+            Assert.Equal(0, mClient.Servers.Account.PlayerAssetMap[9624]);
+            Assert.Equal(stones - 100, mClient.Servers.Account.PlayerAssetMap[7270]);
+        }
+        NoNewExceptions(exceptions);
+
+        mClient.ToWorldMap();
+    }
+
+    [Fact]
+    public void Job25_TopLevelHeroExchangedForAStoredHero()
+    {
+        // The growth page's exchange tab, its hero put off (the heroes at their grade's top level
+        // lit), the one at grade 1's top level (74011) picked.
+        PageClassDevelop develop = OpenGrowthTab("Exchange");
+        int exceptions = EngineHost.Exceptions.Count, stones = mClient.Servers.Account.PlayerAssetMap[7270];
+        int stored = Player.Instance.NpcStorageDic.List.Count(n => n.ClassId == 9140);
+        mClient.Tap("DevelopInfo/FeedSlotPos/SLOT(Clone)");
+        TapListed(develop, 74011);
+        mClient.Tap("PageClassDevelop/DevelopInfo/OneBtnGoodsPoint/EventListener");
+        mClient.RunUntil(() => !Player.Instance.NpcDic.ContainsKey(74011) && Player.Instance.NpcStorageDic.List.Count(n => n.ClassId == 9140) == stored + 1, "the exchange");
+        // The new hero's info after the cut scene.
+        OnTop(UIPageKind.Page_ClassInfo);
+        mClient.Back();
+
+        // The hero gone for NPC_Exchange 1's EXCHANGE_REWARD (KNIGHT_9140) in the storage, for its
+        // EXCHANGE_COST_NUM exchange stone and EXCHANGE_RUBIT_COST (10 magic stones).
+        lock (mClient.Servers.Account)
+        {
+            Assert.DoesNotContain(mClient.Servers.Account.NpcClassDataList, n => n.Id == 74011);
+            Assert.Equal(stored + 1, mClient.Servers.Account.NpcStorageDataItemList.Count(n => n.ClassId == 9140));
+            Assert.Equal(0, mClient.Servers.Account.PlayerAssetMap[74002]);
+            Assert.Equal(stones - 10, mClient.Servers.Account.PlayerAssetMap[7270]);
+        }
+        NoNewExceptions(exceptions);
+
+        mClient.ToWorldMap();
+    }
+
+    [Fact]
     public void Job25_HeroSoldLeavesTheAccountForItsPrice()
     {
         mClient.ToTown();

@@ -550,6 +550,32 @@ public class CharacterJobTests
     }
 
     [Fact]
+    public void Job28_TopLevelItemGradedUpForItsStone()
+    {
+        ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+        int gold = mClient.Servers.Account.PlayerAssetMap[800], stones = mClient.Servers.Account.PlayerAssetMap[9702];
+
+        // The grade 3 sword at its MAX_LEVEL, its grade-up tab (its Item_Grade_Up stone held), the
+        // grade-up, its cut scene to the result.
+        DevelopItem(74020, "GradeUp");
+        mClient.Tap("PageItemDevelop/DevelopInfo/OneBtnGoodsPoint/EventListener");
+        OnTop(UIPageKind.CutScene_ItemDevelopResult);
+
+        // A grade up at level 1, for WEAPON_SWORD's GRADE_UP_STONE_COUNT_G3 (a stone) and
+        // GRADE_UP_COST_G3 (300 gold).
+        Assert.Equal(4, (int)Player.Instance.GetEquipDataByEquipItemDbId(74020).Grade);
+        Assert.Equal(4, Kept(74020).Grade);
+        Assert.Equal(1, Kept(74020).Level);
+        Assert.Equal(stones - 1, mClient.Servers.Account.PlayerAssetMap[9702]);
+        Assert.Equal(gold - 300, mClient.Servers.Account.PlayerAssetMap[800]);
+        mClient.Tap("CutSceneItemDevelopResult/Info/ConfirmListener");
+        NoNewExceptions(exceptions);
+
+        mClient.ToWorldMap();
+    }
+
+    [Fact]
     public void Job28_FixedLevelStoneThenCompose()
     {
         ToTown();
