@@ -98,6 +98,7 @@ public partial class SessionOwner : MonoBehaviour
                 case ItemCategory.SKILL_LEVEL_UP_ALL:
                 case ItemCategory.EXP_BOOK:
                 case ItemCategory.GRADE_UP_STONE:
+                case ItemCategory.CUBE:
                     Player.Instance.SetAsset(assetInfo.TableId, assetInfo.Amount, initialize);
                         break;
 

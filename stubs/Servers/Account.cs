@@ -280,6 +280,8 @@ namespace M2Servers
             PlayerAssetMap[9314] = 1;
             // A set change ticket of the player's pick (CHANGE_SET_74001, its Item_Set_Change row not RANDOM).
             PlayerAssetMap[74001] = 1;
+            // A cube of the player's pick (CUBE_74004, its Cube row SELECT_ONLY_ITEM: a sword of its TYPE_).
+            PlayerAssetMap[74004] = 1;
             // Heroes outside the deck: one to feed to another,
             NpcClassDataList.Add(new NpcClassData { Id = 3004, ClassId = 1, Grade = 1, Level = 1, SkillDataList = new List<BaseSkillData>() });
             // One of no attribute, a dealer (the collection book's "all" filter shows these).

@@ -2,7 +2,8 @@
 // tabs past the level-up (GameServer.cs), each from the request, the account's item and the design
 // tables, the item kept in the account and synced to the client: the break limit raised for its
 // feed, a rarity or set change and a power-up (their result kept until the player keeps or gives
-// it up by the confirm), the sub stat lock, the compose, the grade-up and the fixed-level stone.
+// it up by the confirm), the sub stat lock, the compose, the grade-up and the fixed-level stone;
+// and the bag's cubes opened.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -43,6 +44,8 @@ namespace M2Servers
                 return Compose(account, (CGItemComposeReqPacket)packet);
             if (packet is CGUpgradeEquipGradeReqPacket)
                 return UpgradeGrade(account, (CGUpgradeEquipGradeReqPacket)packet);
+            if (packet is CGUseManyCubeItemReqPacket)
+                return UseCubes(account, (CGUseManyCubeItemReqPacket)packet);
             if (packet is CGDetermineLevelItemReqPacket)
                 return DetermineLevel(account, (CGDetermineLevelItemReqPacket)packet);
             return null;
@@ -288,6 +291,35 @@ namespace M2Servers
             target.Level = (short)level;
             target.Exp = 0;
             return new List<PacketBase> { new GCSyncEquipItemNotifyPacket { ItemData = target, Reason = AssetUpdateReason.Item_DetermineLevel }, AssetNotice(account, AssetUpdateReason.Item_DetermineLevel, request.UseTableId), answer };
+        }
+
+        /// <summary>
+        /// Cubes of the bag opened, the request's count, each for its Cube row's USE_COUNT: a pick
+        /// cube's (SELECT SELECT_ONLY_ITEM) the equipment its TYPE_ of the request's SelectIndex
+        /// names, each a new item of the account at its Item row's GRADE, level 1.
+        /// </summary>
+        List<PacketBase> UseCubes(Account account, CGUseManyCubeItemReqPacket request)
+        {
+            var answer = new GCUseManyCubeItemAnsPacket { ResultList = new List<GCCubeResultAnsPacket>() };
+            var item = DesignTables.Row("Item", "ID", request.ItemTableId);
+            var cube = item != null ? DesignTables.Row("Cube", "NAME", item["NAME"]) : null;
+            var reward = cube != null && (string)cube["SELECT"] == "SELECT_ONLY_ITEM" && cube.ContainsKey("TYPE_" + request.SelectIndex) ? DesignTables.Row("Item", "NAME", cube["TYPE_" + request.SelectIndex]) : null;
+            if (reward == null || (string)reward["CATEGORY"] != "EQUIPMENT" || request.Count < 1)
+                return Refused(answer, ContentsErrorCode.INVALID_ITEM_ID);
+            if (!account.Spend(request.ItemTableId, (int)cube["USE_COUNT"] * request.Count))
+                return Refused(answer, ContentsErrorCode.NOT_ENOUGH_ITEM);
+
+            var results = new List<PacketBase>();
+            for (int i = 0; i < request.Count; i++)
+            {
+                var given = new EquipItem { ItemId = account.EquipItemList.Select(e => e.ItemId).DefaultIfEmpty(0).Max() + 1, ItemTableId = (int)reward["ID"], Grade = (byte)(int)reward["GRADE"], Level = 1, ItemSubStatInfoList = new List<ItemSubStatInfo>() };
+                account.EquipItemList.Add(given);
+                results.Add(new GCSyncEquipItemNotifyPacket { ItemData = given, Reason = AssetUpdateReason.Item_CubeGet });
+                answer.ResultList.Add(new GCCubeResultAnsPacket { RewardType = RewardType.Equip, RewardId = given.ItemId, RewardTableId = given.ItemTableId, RewardAmount = 1 });
+            }
+            results.Add(AssetNotice(account, AssetUpdateReason.Item_CubeGet, request.ItemTableId));
+            results.Add(answer);
+            return results;
         }
 
         /// <summary>A result kept in the account until its confirm, under a new GUID.</summary>

@@ -283,6 +283,37 @@ public class CharacterJobTests
     }
 
     [Fact]
+    public void Job27_CubeOpenedForThePickedSword()
+    {
+        ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+        int cubes = mClient.Servers.Account.PlayerAssetMap[74004];
+
+        // The bag's normal items, the cube (its Cube row SELECT_ONLY_ITEM): its pick page, the
+        // second sword of its TYPE_ picked, summon; the sword's reward page.
+        mClient.Tap("ExpendableListener");
+        OnTop(UIPageKind.Page_ItemInventory);
+        mClient.Tap("NormalItemTab/EventListener");
+        int at = M2.UI.GetCurrentAdditivePage<PageItemInventory>().NormalItemTableIdList.FindIndex(p => (int)p.Key == 74004);
+        mClient.Tap("ItemRecyclingContent/Slot" + at + "/SLOT(Clone)");
+        OnTop(UIPageKind.Page_SelectArtifactInfo);
+        mClient.Tap("PageSelectArtifactInfo/RecyclingContent/Slot1/BundleData");
+        mClient.Tap("PageSelectArtifactInfo/SummonListener");
+        OnTop(UIPageKind.Page_Reward);
+
+        // A new ITEM_SWORD_700 at level 1, in the bag and the account; the cube spent.
+        SytaVia.EquipItem given = mClient.Servers.Account.EquipItemList.Last();
+        Assert.Equal(700, given.ItemTableId);
+        Assert.Equal(1, given.Level);
+        Assert.NotNull(Player.Instance.GetEquipDataByEquipItemDbId(given.ItemId));
+        Assert.Equal(cubes - 1, mClient.Servers.Account.PlayerAssetMap[74004]);
+        Assert.Equal(cubes - 1, Player.Instance.GetAsset(74004));
+        NoNewExceptions(exceptions);
+
+        mClient.ToWorldMap();
+    }
+
+    [Fact]
     public void Job28_ItemFedToAnotherLevelsUp()
     {
         ToTown();
