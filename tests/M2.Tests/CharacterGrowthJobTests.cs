@@ -289,12 +289,13 @@ public class CharacterGrowthJobTests
         int exceptions = EngineHost.Exceptions.Count;
         string before = Player.Instance.Name;
 
-        // The bag's normal items, the rename ticket (a use item), use, the new name, change, the
-        // success dialog.
+        // The bag's normal items, the rename ticket (a use item; the cubes held list first), use,
+        // the new name, change, the success dialog.
         mClient.Tap("ExpendableListener");
         OnTop(UIPageKind.Page_ItemInventory);
         mClient.Tap("NormalItemTab/EventListener");
-        mClient.Tap("ItemRecyclingContent/Slot0/SLOT(Clone)");
+        int at = M2.UI.GetCurrentAdditivePage<PageItemInventory>().NormalItemTableIdList.FindIndex(p => (int)p.Key == 7300);
+        mClient.Tap("ItemRecyclingContent/Slot" + at + "/SLOT(Clone)");
         OnTop(UIPageKind.Page_Item_Info);
         mClient.Tap("PageItemInfo/itemInfo/UseListener");
         OnTop(UIPageKind.Page_ChangeInfo);
