@@ -63,6 +63,7 @@ public partial class SessionOwner : MonoBehaviour
                 case ItemCategory.POINT:
                 case ItemCategory.NPC_COMPOSE_MATERIAL:
                 case ItemCategory.CLASS_UNDO_BREAK_LIMIT_STONE:
+                case ItemCategory.NPC_EXCHANGE_STONE:
                     // The sound call must come before SetAsset because it reads the old amount
                     // from GetAsset to compare with the new one.
                     SoundMgr.Instance.PlayGetPlayerAssetSound(assetInfo.ItemCategory, assetInfo.Amount, Player.Instance.GetAsset(assetInfo.ItemCategory), playSound);
@@ -97,6 +98,8 @@ public partial class SessionOwner : MonoBehaviour
                 case ItemCategory.SKILL_LEVEL_UP_ALL:
                 case ItemCategory.EXP_BOOK:
                 case ItemCategory.SHOP_BONUS_POINT:
+                case ItemCategory.GRADE_UP_STONE:
+                case ItemCategory.CUBE:
                     Player.Instance.SetAsset(assetInfo.TableId, assetInfo.Amount, initialize);
                         break;
 

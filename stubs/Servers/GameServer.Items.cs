@@ -2,7 +2,8 @@
 // tabs past the level-up (GameServer.cs), each from the request, the account's item and the design
 // tables, the item kept in the account and synced to the client: the break limit raised for its
 // feed, a rarity or set change and a power-up (their result kept until the player keeps or gives
-// it up by the confirm), the sub stat lock, the compose and the fixed-level stone.
+// it up by the confirm), the sub stat lock, the compose, the grade-up and the fixed-level stone;
+// and the bag's cubes opened.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -41,6 +42,10 @@ namespace M2Servers
                 return LockSubStats(account, (CGUseLockSubStatItemReqPacket)packet);
             if (packet is CGItemComposeReqPacket)
                 return Compose(account, (CGItemComposeReqPacket)packet);
+            if (packet is CGUpgradeEquipGradeReqPacket)
+                return UpgradeGrade(account, (CGUpgradeEquipGradeReqPacket)packet);
+            if (packet is CGUseManyCubeItemReqPacket)
+                return UseCubes(account, (CGUseManyCubeItemReqPacket)packet);
             if (packet is CGDetermineLevelItemReqPacket)
                 return DetermineLevel(account, (CGDetermineLevelItemReqPacket)packet);
             return null;
@@ -244,6 +249,32 @@ namespace M2Servers
         }
 
         /// <summary>
+        /// An item at its grade's Item_Grade_Current MAX_LEVEL a grade up (up to SharedConfig
+        /// MAX_GRADE_ITEM), at level 1: its Item EQUIP_TYPE's Item_Grade_Up row takes
+        /// GRADE_UP_STONE_COUNT_G of its grade in GRADE_UP_STONE_G and GRADE_UP_COST_G in gold.
+        /// </summary>
+        List<PacketBase> UpgradeGrade(Account account, CGUpgradeEquipGradeReqPacket request)
+        {
+            var answer = new GCUpgradeEquipGradeAnsPacket { ItemId = request.ItemId };
+            var target = account.EquipItemList.FirstOrDefault(i => i.ItemId == request.ItemId);
+            var row = target != null ? DesignTables.Row("Item_Grade_Up", "EQUIP_TYPE", DesignTables.Row("Item", "ID", target.ItemTableId)["EQUIP_TYPE"]) : null;
+            if (row == null)
+                return Refused(answer, ContentsErrorCode.INVALID_ITEM_ID);
+            if (target.Level < DesignTables.Int("Item_Grade_Current", "GRADE", (int)target.Grade, "MAX_LEVEL"))
+                return Refused(answer, ContentsErrorCode.INVALID_ITEM_LEVEL);
+            if (target.Grade >= DesignTables.Int("SharedConfig", "NAME", "MAX_GRADE_ITEM", "INTVALUE"))
+                return Refused(answer, ContentsErrorCode.ALREADY_MAX_GRADE);
+            int stone = ItemId((string)row["GRADE_UP_STONE_G" + target.Grade]);
+            if (!SpendBoth(account, stone, (int)row["GRADE_UP_STONE_COUNT_G" + target.Grade], Gold(), (int)row["GRADE_UP_COST_G" + target.Grade]))
+                return Refused(answer, ContentsErrorCode.NOT_ENOUGH_ITEM);
+
+            target.Grade++;
+            target.Level = 1;
+            target.Exp = 0;
+            return new List<PacketBase> { new GCSyncEquipItemNotifyPacket { ItemData = target, Reason = AssetUpdateReason.Item_GradeUpStone }, AssetNotice(account, AssetUpdateReason.Item_GradeUpStone, stone, Gold()), answer };
+        }
+
+        /// <summary>
         /// An item taken to the level of a fixed-level stone of the bag (its Item row's POINT,
         /// above the item's level and up to its grade's MAX_LEVEL), the stone spent.
         /// </summary>
@@ -260,6 +291,35 @@ namespace M2Servers
             target.Level = (short)level;
             target.Exp = 0;
             return new List<PacketBase> { new GCSyncEquipItemNotifyPacket { ItemData = target, Reason = AssetUpdateReason.Item_DetermineLevel }, AssetNotice(account, AssetUpdateReason.Item_DetermineLevel, request.UseTableId), answer };
+        }
+
+        /// <summary>
+        /// Cubes of the bag opened, the request's count, each for its Cube row's USE_COUNT: a pick
+        /// cube's (SELECT SELECT_ONLY_ITEM) the equipment its TYPE_ of the request's SelectIndex
+        /// names, each a new item of the account at its Item row's GRADE, level 1.
+        /// </summary>
+        List<PacketBase> UseCubes(Account account, CGUseManyCubeItemReqPacket request)
+        {
+            var answer = new GCUseManyCubeItemAnsPacket { ResultList = new List<GCCubeResultAnsPacket>() };
+            var item = DesignTables.Row("Item", "ID", request.ItemTableId);
+            var cube = item != null ? DesignTables.Row("Cube", "NAME", item["NAME"]) : null;
+            var reward = cube != null && (string)cube["SELECT"] == "SELECT_ONLY_ITEM" && cube.ContainsKey("TYPE_" + request.SelectIndex) ? DesignTables.Row("Item", "NAME", cube["TYPE_" + request.SelectIndex]) : null;
+            if (reward == null || (string)reward["CATEGORY"] != "EQUIPMENT" || request.Count < 1)
+                return Refused(answer, ContentsErrorCode.INVALID_ITEM_ID);
+            if (!account.Spend(request.ItemTableId, (int)cube["USE_COUNT"] * request.Count))
+                return Refused(answer, ContentsErrorCode.NOT_ENOUGH_ITEM);
+
+            var results = new List<PacketBase>();
+            for (int i = 0; i < request.Count; i++)
+            {
+                var given = new EquipItem { ItemId = account.EquipItemList.Select(e => e.ItemId).DefaultIfEmpty(0).Max() + 1, ItemTableId = (int)reward["ID"], Grade = (byte)(int)reward["GRADE"], Level = 1, ItemSubStatInfoList = new List<ItemSubStatInfo>() };
+                account.EquipItemList.Add(given);
+                results.Add(new GCSyncEquipItemNotifyPacket { ItemData = given, Reason = AssetUpdateReason.Item_CubeGet });
+                answer.ResultList.Add(new GCCubeResultAnsPacket { RewardType = RewardType.Equip, RewardId = given.ItemId, RewardTableId = given.ItemTableId, RewardAmount = 1 });
+            }
+            results.Add(AssetNotice(account, AssetUpdateReason.Item_CubeGet, request.ItemTableId));
+            results.Add(answer);
+            return results;
         }
 
         /// <summary>A result kept in the account until its confirm, under a new GUID.</summary>

@@ -327,12 +327,13 @@ public class CharacterGrowthJobTests
         int exceptions = EngineHost.Exceptions.Count;
         string before = Player.Instance.Name;
 
-        // The bag's normal items, the rename ticket (a use item), use, the new name, change, the
-        // success dialog.
+        // The bag's normal items, the rename ticket (a use item; the cubes held list first), use,
+        // the new name, change, the success dialog.
         mClient.Tap("ExpendableListener");
         OnTop(UIPageKind.Page_ItemInventory);
         mClient.Tap("NormalItemTab/EventListener");
-        mClient.Tap("ItemRecyclingContent/Slot0/SLOT(Clone)");
+        int at = M2.UI.GetCurrentAdditivePage<PageItemInventory>().NormalItemTableIdList.FindIndex(p => (int)p.Key == 7300);
+        mClient.Tap("ItemRecyclingContent/Slot" + at + "/SLOT(Clone)");
         OnTop(UIPageKind.Page_Item_Info);
         mClient.Tap("PageItemInfo/itemInfo/UseListener");
         OnTop(UIPageKind.Page_ChangeInfo);
@@ -745,6 +746,62 @@ public class CharacterGrowthJobTests
             Assert.Contains(mClient.Servers.Account.NpcStorageDataItemList, n => n.ClassId == 9120);
             Assert.Equal(0, mClient.Servers.Account.PlayerAssetMap[9620]);
             Assert.Equal(gold - 100, mClient.Servers.Account.PlayerAssetMap[800]);
+        }
+        NoNewExceptions(exceptions);
+
+        mClient.ToWorldMap();
+    }
+
+    [Fact]
+    public void Job25_TopLevelHeroGradedUpForItsStone()
+    {
+        // The growth page's grade-up tab, its hero put off, the one at grade 1's top level (74010)
+        // picked.
+        PageClassDevelop develop = OpenGrowthTab("GradeUp");
+        int exceptions = EngineHost.Exceptions.Count, stones = mClient.Servers.Account.PlayerAssetMap[7270];
+        mClient.Tap("DevelopInfo/TargetSlotPos/SLOT(Clone)");
+        TapListed(develop, 74010);
+        mClient.Tap("PageClassDevelop/DevelopInfo/OneBtnGoodsPoint/EventListener");
+        mClient.RunUntil(() => (int)Player.Instance.GetNpcClassData(74010).Grade == 2, "the grade-up");
+        mClient.TapWhenShown("CutSceneClassUp/ConfiremListener");
+
+        // Grade 2, for NPC_Grade_Up TANK's GRADE_UP_STONE_COUNT_G1 (a stone) and GRADE_UP_COST_G1
+        // (100 magic stones).
+        lock (mClient.Servers.Account)
+        {
+            Assert.Equal(2, mClient.Servers.Account.NpcClassDataList.Single(n => n.Id == 74010).Grade);
+            Assert.Equal(0, mClient.Servers.Account.PlayerAssetMap[9624]);
+            Assert.Equal(stones - 100, mClient.Servers.Account.PlayerAssetMap[7270]);
+        }
+        NoNewExceptions(exceptions);
+
+        mClient.ToWorldMap();
+    }
+
+    [Fact]
+    public void Job25_TopLevelHeroExchangedForAStoredHero()
+    {
+        // The growth page's exchange tab, its hero put off (the heroes at their grade's top level
+        // lit), the one at grade 1's top level (74011) picked.
+        PageClassDevelop develop = OpenGrowthTab("Exchange");
+        int exceptions = EngineHost.Exceptions.Count, stones = mClient.Servers.Account.PlayerAssetMap[7270];
+        int stored = Player.Instance.NpcStorageDic.List.Count(n => n.ClassId == 9140);
+        mClient.Tap("DevelopInfo/FeedSlotPos/SLOT(Clone)");
+        TapListed(develop, 74011);
+        mClient.Tap("PageClassDevelop/DevelopInfo/OneBtnGoodsPoint/EventListener");
+        mClient.RunUntil(() => !Player.Instance.NpcDic.ContainsKey(74011) && Player.Instance.NpcStorageDic.List.Count(n => n.ClassId == 9140) == stored + 1, "the exchange");
+        // The new hero's info after the cut scene.
+        OnTop(UIPageKind.Page_ClassInfo);
+        mClient.Back();
+
+        // The hero gone for NPC_Exchange 1's EXCHANGE_REWARD (KNIGHT_9140) in the storage, for its
+        // EXCHANGE_COST_NUM exchange stone and EXCHANGE_RUBIT_COST (10 magic stones).
+        lock (mClient.Servers.Account)
+        {
+            Assert.DoesNotContain(mClient.Servers.Account.NpcClassDataList, n => n.Id == 74011);
+            Assert.Equal(stored + 1, mClient.Servers.Account.NpcStorageDataItemList.Count(n => n.ClassId == 9140));
+            Assert.Equal(0, mClient.Servers.Account.PlayerAssetMap[74002]);
+            Assert.Equal(stones - 10, mClient.Servers.Account.PlayerAssetMap[7270]);
         }
         NoNewExceptions(exceptions);
 

@@ -283,6 +283,37 @@ public class CharacterJobTests
     }
 
     [Fact]
+    public void Job27_CubeOpenedForThePickedSword()
+    {
+        ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+        int cubes = mClient.Servers.Account.PlayerAssetMap[74004];
+
+        // The bag's normal items, the cube (its Cube row SELECT_ONLY_ITEM): its pick page, the
+        // second sword of its TYPE_ picked, summon; the sword's reward page.
+        mClient.Tap("ExpendableListener");
+        OnTop(UIPageKind.Page_ItemInventory);
+        mClient.Tap("NormalItemTab/EventListener");
+        int at = M2.UI.GetCurrentAdditivePage<PageItemInventory>().NormalItemTableIdList.FindIndex(p => (int)p.Key == 74004);
+        mClient.Tap("ItemRecyclingContent/Slot" + at + "/SLOT(Clone)");
+        OnTop(UIPageKind.Page_SelectArtifactInfo);
+        mClient.Tap("PageSelectArtifactInfo/RecyclingContent/Slot1/BundleData");
+        mClient.Tap("PageSelectArtifactInfo/SummonListener");
+        OnTop(UIPageKind.Page_Reward);
+
+        // A new ITEM_SWORD_700 at level 1, in the bag and the account; the cube spent.
+        SytaVia.EquipItem given = mClient.Servers.Account.EquipItemList.Last();
+        Assert.Equal(700, given.ItemTableId);
+        Assert.Equal(1, given.Level);
+        Assert.NotNull(Player.Instance.GetEquipDataByEquipItemDbId(given.ItemId));
+        Assert.Equal(cubes - 1, mClient.Servers.Account.PlayerAssetMap[74004]);
+        Assert.Equal(cubes - 1, Player.Instance.GetAsset(74004));
+        NoNewExceptions(exceptions);
+
+        mClient.ToWorldMap();
+    }
+
+    [Fact]
     public void Job28_ItemFedToAnotherLevelsUp()
     {
         ToTown();
@@ -466,6 +497,44 @@ public class CharacterJobTests
     }
 
     [Fact]
+    public void Job28_SetPickedKeptByTheConfirm()
+    {
+        ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+        int tickets = Player.Instance.GetAsset(74001);
+
+        // The sword's set change tab, the pick ticket (its Item_Set_Change row not RANDOM): the set
+        // page, a set other than the sword's picked; change, the result page, keep.
+        PageItemDevelop develop = DevelopItem(9301, "ChangeSetEffect");
+        int set = (int)Player.Instance.GetEquipDataByEquipItemDbId(9301).ItemSetTableId;
+        mClient.Tap(DevelopSlotOf(develop, 74001));
+        OnTop(UIPageKind.Page_Item_Select_Change_Set);
+        var picked = M2.UI.GetCurrentAdditivePage<PageItemSelectChangeSetEffect>().GetComponentsInChildren<UIItemSelectChangeSetEffectBundleData>().First(b => (int)b.SetDataTableId > 0 && (int)b.SetDataTableId != set);
+        int pick = (int)picked.SetDataTableId;
+        string path = "";
+        for (Transform t = picked.EventListener.transform; t.name != "PageItemSelectChangeSetEffect"; t = t.parent)
+            path = "/" + t.name + path;
+        mClient.Tap("PageItemSelectChangeSetEffect" + path);
+        mClient.Tap("PageItemSelectChangeSetEffect/Confrim");
+        OnTop(UIPageKind.Page_Item_Develop);
+        mClient.Tap("PageItemDevelop/DevelopInfo/OneBtnGoodsPoint/EventListener");
+        OnTop(UIPageKind.Page_Item_Change_SetEffect_Result);
+        Assert.Equal(pick, (int)M2.UI.GetCurrentAdditivePage<PageItemChangeSetEffectResult>().ResultSetEffect.SetDataTableId);
+        mClient.Tap("PageItemChangeSetEffectResult/Confirm");
+        OnTop(UIPageKind.CutScene_ItemDevelopResult);
+        mClient.Tap("CutSceneItemDevelopResult/Info/ConfirmListener");
+
+        // The picked set, the ticket spent.
+        Assert.Equal(pick, (int)Player.Instance.GetEquipDataByEquipItemDbId(9301).ItemSetTableId);
+        Assert.Equal(pick, Kept(9301).ItemSetTableId);
+        Assert.Equal(tickets - 1, Player.Instance.GetAsset(74001));
+        Assert.Equal(tickets - 1, mClient.Servers.Account.PlayerAssetMap[74001]);
+        NoNewExceptions(exceptions);
+
+        mClient.ToWorldMap();
+    }
+
+    [Fact]
     public void Job28_PowerUpSparesTheLockedSubStat()
     {
         ToTown();
@@ -506,6 +575,32 @@ public class CharacterJobTests
         Assert.Equal(gold - 300, mClient.Servers.Account.PlayerAssetMap[800]);
         Assert.Equal(stones - 1, mClient.Servers.Account.PlayerAssetMap[9312]);
         Assert.Equal(lockStones - 1, mClient.Servers.Account.PlayerAssetMap[9313]);
+        NoNewExceptions(exceptions);
+
+        mClient.ToWorldMap();
+    }
+
+    [Fact]
+    public void Job28_TopLevelItemGradedUpForItsStone()
+    {
+        ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+        int gold = mClient.Servers.Account.PlayerAssetMap[800], stones = mClient.Servers.Account.PlayerAssetMap[9702];
+
+        // The grade 3 sword at its MAX_LEVEL, its grade-up tab (its Item_Grade_Up stone held), the
+        // grade-up, its cut scene to the result.
+        DevelopItem(74020, "GradeUp");
+        mClient.Tap("PageItemDevelop/DevelopInfo/OneBtnGoodsPoint/EventListener");
+        OnTop(UIPageKind.CutScene_ItemDevelopResult);
+
+        // A grade up at level 1, for WEAPON_SWORD's GRADE_UP_STONE_COUNT_G3 (a stone) and
+        // GRADE_UP_COST_G3 (300 gold).
+        Assert.Equal(4, (int)Player.Instance.GetEquipDataByEquipItemDbId(74020).Grade);
+        Assert.Equal(4, Kept(74020).Grade);
+        Assert.Equal(1, Kept(74020).Level);
+        Assert.Equal(stones - 1, mClient.Servers.Account.PlayerAssetMap[9702]);
+        Assert.Equal(gold - 300, mClient.Servers.Account.PlayerAssetMap[800]);
+        mClient.Tap("CutSceneItemDevelopResult/Info/ConfirmListener");
         NoNewExceptions(exceptions);
 
         mClient.ToWorldMap();
