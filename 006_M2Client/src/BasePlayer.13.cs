@@ -781,6 +781,7 @@ public partial class BasePlayer
 			case QuestType.CONDITION_COUNT:
 			case QuestType.CONDITION_TIME:
 			case QuestType.RANDOM_DAILY:
+			case QuestType.OUTPOST:
 				return GetDailyQuestData(questType, questId);
 			case QuestType.ADVENTURE:
 			case QuestType.STORY:

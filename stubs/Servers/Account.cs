@@ -52,6 +52,9 @@ namespace M2Servers
         // a power-up), by the GUID their answer carried: the item as it would become.
         public Dictionary<string, EquipItem> ItemResults = new Dictionary<string, EquipItem>();
         public List<SimpleQuestData> DailyQuestList = new List<SimpleQuestData>();
+        // The outpost's quests of the day (its quest NPC's page; Value1 the objective count, Value2
+        // the count reached): the Quest rows of OUT_POST_QUEST, done, their rewards not taken yet.
+        public List<SimpleQuestData> OutpostQuestList = GameServer.OutpostQuests(true);
         // The day's random quests (GameServer.RandomQuests: their Quest row, rank, slot and the
         // character's level when drawn; Value1 the objective count, Value2 the count reached).
         public List<SimpleRandomQuestData> RandomQuestList = new List<SimpleRandomQuestData>();

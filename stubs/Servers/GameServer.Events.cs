@@ -364,14 +364,15 @@ namespace M2Servers
 
         /// <summary>
         /// A done quest of the day's (the account's DailyQuestList), of the random ones (its
-        /// RandomQuestList, which it leaves), of the bingo event's (its BingoQuestList) or of the
-        /// 7-day event's (its EventQuestMap), its reward not taken: taken (the REWARD_ items of its
-        /// Quest row given), the new amounts notified; null when the quest isn't one that can be
-        /// rewarded.
+        /// RandomQuestList, which it leaves), of the bingo event's (its BingoQuestList), of the
+        /// 7-day event's (its EventQuestMap) or of the outpost's (its OutpostQuestList), its reward
+        /// not taken: taken (the REWARD_ items of its Quest row given), the new amounts notified;
+        /// null when the quest isn't one that can be rewarded.
         /// </summary>
         GCPlayerAssetNotifyPacket DailyQuestReward(Account account, QuestType type, int questId)
         {
             var quests = type == QuestType.BINGO ? account.BingoQuestList : type == QuestType.EventQuests ? account.EventQuestMap.Values
+                : type == QuestType.OUTPOST ? account.OutpostQuestList
                 : type == QuestType.RANDOM ? account.RandomQuestList : (IEnumerable<SimpleQuestData>)account.DailyQuestList;
             var quest = quests.FirstOrDefault(q => q.Id == questId);
             var row = DesignTables.Rows("Quest").FirstOrDefault(r => (int)r["ID"] == questId);

@@ -51,6 +51,8 @@ namespace M2Servers
                 return BuyRandomGoods(account, (CGBuyRandomShopItemReqPacket)packet);
             if (packet is CGResetRandomShopReqPacket)
                 return ResetRandomShop(account);
+            if (packet is CGResetOutPostQuestReqPacket)
+                return ResetOutpostQuests(account);
             if (packet is CGEventShop7DayBuyReqPacket)
                 return BuyEvent7DayGoods(account, (CGEventShop7DayBuyReqPacket)packet);
             if (packet is CGRefreshRandomQuestReqPacket)
@@ -163,6 +165,34 @@ namespace M2Servers
                 return new List<PacketBase> { new GCResetRandomShopAnsPacket { errorCode = ContentsErrorCode.NOT_ENOUGH_ITEM } };
             DrawRandomGoods(account);
             return new List<PacketBase> { AssetNotice(account, AssetUpdateReason.Item_Refill_RandomShop, stone), new GCResetRandomShopAnsPacket(), RandomShopList(account) };
+        }
+
+        /// <summary>
+        /// The outpost's quests (the Quest rows of OUT_POST_QUEST, the type its page lists), done
+        /// (their objective's count reached) or new.
+        /// </summary>
+        public static List<SimpleQuestData> OutpostQuests(bool done)
+        {
+            return DesignTables.Rows("Quest").Where(r => (string)r["TYPE"] == QuestType.OUT_POST_QUEST.ToString())
+                .Select(r => new SimpleQuestData { Id = (int)r["ID"], Value1 = (int)r["OBJECTIVE_COUNT"], Value2 = done ? (int)r["OBJECTIVE_COUNT"] : 0 }).ToList();
+        }
+
+        /// <summary>
+        /// The outpost's quests reset, one of the day's SharedConfig MAX_OUTPOST_QUEST_RESET_COUNT
+        /// resets (the account's ResetOutPostQuestCount), for OUTPOST_QUEST_RESET_VALUE magic stones
+        /// (the client's CASH; NOT_ENOUGH_MAGICSTONE with fewer): the quests given anew, none done.
+        /// </summary>
+        List<PacketBase> ResetOutpostQuests(Account account)
+        {
+            var basic = account.UserData.BasicInfo;
+            int stone = ItemIdOf(ItemCategory.CASH);
+            if (basic.ResetOutPostQuestCount >= DesignTables.Int("SharedConfig", "NAME", "MAX_OUTPOST_QUEST_RESET_COUNT", "INTVALUE"))
+                return new List<PacketBase> { new GCResetOutPostQuestAnsPacket { ErrorCode = ContentsErrorCode.OVER_MAX_OUTPOST_QUEST_RESET_COUNT } };
+            if (!account.Spend(stone, DesignTables.Int("SharedConfig", "NAME", "OUTPOST_QUEST_RESET_VALUE", "INTVALUE")))
+                return new List<PacketBase> { new GCResetOutPostQuestAnsPacket { ErrorCode = ContentsErrorCode.NOT_ENOUGH_MAGICSTONE } };
+            basic.ResetOutPostQuestCount++;
+            account.OutpostQuestList = OutpostQuests(false);
+            return new List<PacketBase> { AssetNotice(account, AssetUpdateReason.Quest_ResetOutPost, stone), new GCResetOutPostQuestAnsPacket { OutpostQuestList = account.OutpostQuestList } };
         }
 
         /// <summary>
@@ -325,8 +355,8 @@ namespace M2Servers
         /// <summary>
         /// The rewards of the quests asked for: a quest of the story is the account's current one,
         /// its objective met and its reward not taken; taking it moves the story to the next quest.
-        /// A quest of the day's, of the random ones, of the bingo event's or of the 7-day event's
-        /// gives its items (GameServer.Events.cs).
+        /// A quest of the day's, of the random ones, of the bingo event's, of the 7-day event's or of
+        /// the outpost's gives its items (GameServer.Events.cs).
         /// </summary>
         List<PacketBase> ReceiveRewards(Account account, CGReceiveManyRewardReqPacket request)
         {
@@ -334,7 +364,7 @@ namespace M2Servers
             var results = new List<PacketBase> { answer };
             foreach (var quest in request.QuestInfoList ?? new List<KeyValuePair<QuestType, int>>())
             {
-                if (quest.Key == QuestType.BINGO || quest.Key == QuestType.DAILY_PC || quest.Key == QuestType.RANDOM || quest.Key == QuestType.EventQuests)
+                if (quest.Key == QuestType.BINGO || quest.Key == QuestType.DAILY_PC || quest.Key == QuestType.RANDOM || quest.Key == QuestType.EventQuests || quest.Key == QuestType.OUTPOST)
                 {
                     var given = DailyQuestReward(account, quest.Key, quest.Value);
                     if (given == null)
