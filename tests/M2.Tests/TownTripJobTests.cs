@@ -299,6 +299,47 @@ public class TownTripJobTests
         mClient.ToWorldMap();
     }
 
+    // Job 13 (the quest NPC): in the outpost, beside its start, the outpost's quest NPC (NPC_Spawn's
+    // QUEST_OUTPOST row) offers its quests: the page's quest tab lists the account's done outpost
+    // quest, whose reward is taken (its Quest row's gold); the paid reset gives the quests anew, none
+    // done, for OUTPOST_QUEST_RESET_VALUE magic stones, one of the day's resets used; in the account too.
+    [Fact]
+    public void OutpostQuestNpcsQuestRewardedAndReset()
+    {
+        int exceptions = EngineHost.Exceptions.Count;
+        var account = mClient.Servers.Account;
+        var quest = account.OutpostQuestList.Single();
+        var row = M2TableDB.Quest.GetDataByID(quest.Id);
+        int gold = account.PlayerAssetMap[800], stones = account.PlayerAssetMap[7270], resets = account.UserData.BasicInfo.ResetOutPostQuestCount;
+        mClient.Tap("PageWorldMap/OutpostListener");
+        mClient.RunUntil(() => M2.UI.GetCurrentPageKind() == UIPageKind.Page_Town_Main && WorldMgr.Instance.CurrentTownType == TownType.Outpost
+                               && OutpostController.Instance.CurrentLoginState == OutpostController.LoginState.Online, "online in the outpost");
+
+        mClient.TapWhenShown("Interaction/InteractionRoot/Button0");
+        mClient.WaitForPage(UIPageKind.Page_Outpost_Quest);
+        mClient.Tap("PageOutpostReward/QuestTab/EventListener");
+        mClient.TapWhenShown("QuestRecyclingContent/Slot0/BundleData/QuestReward");
+        mClient.WaitForTop(UIPageKind.Page_RewardList);
+        Assert.True(quest.ReceiveReward);
+        Assert.Equal(gold + (int)row.REWARD_VALUE_[0], account.PlayerAssetMap[800]);
+        Assert.True(Player.Instance.GetQuestDataByQuestType(QuestType.OUT_POST_QUEST, quest.Id).ReceiveReward);
+        mClient.Tap("PageRewardList/ConfirmListener");
+
+        mClient.TapWhenShown("PageOutpostReward/Quest/QuestReset/EventListener");
+        mClient.WaitForTop(UIPageKind.Page_BuyCustom);
+        mClient.Tap("PageBuyCustom/ValueButtonOneGoodsPointButton/EventListener");
+        mClient.RunUntil(() => ClientHost.Find("QuestRecyclingContent/Slot0/BundleData/QuestQuickMove") != null, "the quest anew");
+        Assert.Equal(0, account.OutpostQuestList.Single().Value2);
+        Assert.Equal(stones - (int)M2SharedConfig.Instance.OUTPOST_QUEST_RESET_VALUE, account.PlayerAssetMap[7270]);
+        Assert.Equal(resets + 1, account.UserData.BasicInfo.ResetOutPostQuestCount);
+        Assert.False(Player.Instance.GetQuestDataByQuestType(QuestType.OUT_POST_QUEST, quest.Id).Complete);
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+
+        account.OutpostQuestList = M2Servers.GameServer.OutpostQuests(true);
+        account.UserData.BasicInfo.ResetOutPostQuestCount = resets;
+        mClient.ToWorldMap();
+    }
+
     [Fact]
     public void VisitAFriendsTownAndReturnHome()
     {
