@@ -55,6 +55,10 @@ namespace M2Servers
         // The outpost's quests of the day (its quest NPC's page; Value1 the objective count, Value2
         // the count reached): the Quest rows of OUT_POST_QUEST, done, their rewards not taken yet.
         public List<SimpleQuestData> OutpostQuestList = GameServer.OutpostQuests(true);
+        // The faction's board of the outpost's quests (its quest NPC's page): the outpost quests'
+        // rewards taken, and the board's rewards taken (their Quest_Outpost_Group indexes).
+        public long OutpostQuestAccumulate;
+        public List<int> OutpostRewardRecvList = new List<int>();
         // The day's random quests (GameServer.RandomQuests: their Quest row, rank, slot and the
         // character's level when drawn; Value1 the objective count, Value2 the count reached).
         public List<SimpleRandomQuestData> RandomQuestList = new List<SimpleRandomQuestData>();

@@ -365,9 +365,9 @@ namespace M2Servers
         /// <summary>
         /// A done quest of the day's (the account's DailyQuestList), of the random ones (its
         /// RandomQuestList, which it leaves), of the bingo event's (its BingoQuestList), of the
-        /// 7-day event's (its EventQuestMap) or of the outpost's (its OutpostQuestList), its reward
-        /// not taken: taken (the REWARD_ items of its Quest row given), the new amounts notified;
-        /// null when the quest isn't one that can be rewarded.
+        /// 7-day event's (its EventQuestMap) or of the outpost's (its OutpostQuestList, counted on
+        /// the faction's board), its reward not taken: taken (the REWARD_ items of its Quest row
+        /// given), the new amounts notified; null when the quest isn't one that can be rewarded.
         /// </summary>
         GCPlayerAssetNotifyPacket DailyQuestReward(Account account, QuestType type, int questId)
         {
@@ -381,6 +381,8 @@ namespace M2Servers
 
             quest.ReceiveReward = true;
             account.RandomQuestList.RemoveAll(q => q == quest);
+            if (type == QuestType.OUTPOST)
+                account.OutpostQuestAccumulate++;
             var given = new List<int>();
             for (int i = 1; row.ContainsKey("REWARD_" + i); i++)
                 if ((string)row["REWARD_" + i] != string.Empty && (string)row["REWARD_" + i] != "0")

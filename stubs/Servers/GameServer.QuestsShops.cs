@@ -53,6 +53,10 @@ namespace M2Servers
                 return ResetRandomShop(account);
             if (packet is CGResetOutPostQuestReqPacket)
                 return ResetOutpostQuests(account);
+            if (packet is CGFactionQuestGetBoardReqPacket)
+                return new List<PacketBase> { new GCFactionQuestGetBoardAnsPacket { Count = account.OutpostQuestAccumulate } };
+            if (packet is CGFactionQuestGetRewardReqPacket)
+                return OutpostBoardReward(account, ((CGFactionQuestGetRewardReqPacket)packet).AccumulateId);
             if (packet is CGEventShop7DayBuyReqPacket)
                 return BuyEvent7DayGoods(account, (CGEventShop7DayBuyReqPacket)packet);
             if (packet is CGRefreshRandomQuestReqPacket)
@@ -193,6 +197,29 @@ namespace M2Servers
             basic.ResetOutPostQuestCount++;
             account.OutpostQuestList = OutpostQuests(false);
             return new List<PacketBase> { AssetNotice(account, AssetUpdateReason.Quest_ResetOutPost, stone), new GCResetOutPostQuestAnsPacket { OutpostQuestList = account.OutpostQuestList } };
+        }
+
+        /// <summary>
+        /// A reward of the faction's board (the Quest_Outpost_Group row of the account's faction,
+        /// its index-th OBJECTIVE_COUNT_ and ACCUMULATE_REWARD_), once the outpost quests' rewards
+        /// taken reach its count, taken once: its item given, kept as taken.
+        /// </summary>
+        List<PacketBase> OutpostBoardReward(Account account, int index)
+        {
+            var row = DesignTables.Row("Quest_Outpost_Group", "TYPE", account.UserData.PcData.Faction.ToString());
+            var answer = new GCFactionQuestGetRewardAnsPacket { AccumulateId = index };
+            object count;
+            if (row == null || !row.TryGetValue("OBJECTIVE_COUNT_" + (index + 1), out count) || (int)count <= 0)
+                answer.ErrorCode = ContentsErrorCode.NOT_EXIST_QUEST;
+            else if (account.OutpostRewardRecvList.Contains(index))
+                answer.ErrorCode = ContentsErrorCode.ALREADY_RECEIVE_QUEST_REWARD;
+            else if (account.OutpostQuestAccumulate < (int)count)
+                answer.ErrorCode = ContentsErrorCode.NOT_COMPLETE_QUEST;
+            if (answer.ErrorCode != ContentsErrorCode.SUCCESS)
+                return new List<PacketBase> { answer };
+            account.OutpostRewardRecvList.Add(index);
+            int item = Give(account, (string)row["ACCUMULATE_REWARD_" + (index + 1)], (int)row["ACCUMULATE_REWARD_VALUE_" + (index + 1)]);
+            return new List<PacketBase> { AssetNotice(account, AssetUpdateReason.FactionQuest_Reward, item), answer };
         }
 
         /// <summary>

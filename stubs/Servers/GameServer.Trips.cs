@@ -8,8 +8,8 @@
 // dismantled for its reward; a land given up; a land's ask for its guild's help with its produce;
 // the friends' help list: the land events the account's friends share, and one of them or the
 // account's own loaded to be fought). At login the server also sends
-// the account's dispatch teams and lands (those that may ask for help today), as the client never
-// asks for them.
+// the account's dispatch teams and lands (those that may ask for help today) and the rewards taken
+// of the outpost's faction board, as the client never asks for them.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -111,6 +111,7 @@ namespace M2Servers
         {
             yield return new GCLoadDispatchAnsPacket { PlayerDispatchData = account.PlayerDispatchData };
             yield return new GCLoadLandDataAnsPacket { LandDataList = account.LandDataList, HelpReqPossibleLandIndexList = account.LandDataList.Where(l => CanAskHelp(account, l.LandIndex)).Select(l => l.LandIndex).ToList() };
+            yield return new GCFactionQuestRewardRecvNotifyPacket { RewardRecvList = account.OutpostRewardRecvList };
         }
 
         /// <summary>

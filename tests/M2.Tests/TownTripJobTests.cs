@@ -301,7 +301,8 @@ public class TownTripJobTests
 
     // Job 13 (the quest NPC): in the outpost, beside its start, the outpost's quest NPC (NPC_Spawn's
     // QUEST_OUTPOST row) offers its quests: the page's quest tab lists the account's done outpost
-    // quest, whose reward is taken (its Quest row's gold); the paid reset gives the quests anew, none
+    // quest, whose reward is taken (its Quest row's gold), counted on the faction's board, whose
+    // first reward it reaches (Quest_Outpost_Group's); the paid reset gives the quests anew, none
     // done, for OUTPOST_QUEST_RESET_VALUE magic stones, one of the day's resets used; in the account too.
     [Fact]
     public void OutpostQuestNpcsQuestRewardedAndReset()
@@ -325,6 +326,17 @@ public class TownTripJobTests
         Assert.True(Player.Instance.GetQuestDataByQuestType(QuestType.OUT_POST_QUEST, quest.Id).ReceiveReward);
         mClient.Tap("PageRewardList/ConfirmListener");
 
+        var board = M2TableDB.Quest_Outpost_Group.GetDataByTYPE(Player.Instance.Faction.ToString());
+        mClient.Tap("PageOutpostReward/RewardTab/EventListener");
+        mClient.TapWhenShown("PageOutpostReward/Reward/RewardSlots0/RewardListener");
+        mClient.WaitForTop(UIPageKind.Page_Reward);
+        Assert.Equal(1, account.OutpostQuestAccumulate);
+        Assert.Equal(new[] { 0 }, account.OutpostRewardRecvList);
+        Assert.True(Player.Instance.IsAlreadyRewardOutpostQuest(0));
+        Assert.Equal(gold + (int)row.REWARD_VALUE_[0] + (int)board.ACCUMULATE_REWARD_VALUE_[0], account.PlayerAssetMap[800]);
+        mClient.Tap("PageReward/ItemInfo/ConfirmListener");
+        mClient.Tap("PageOutpostReward/QuestTab/EventListener");
+
         mClient.TapWhenShown("PageOutpostReward/Quest/QuestReset/EventListener");
         mClient.WaitForTop(UIPageKind.Page_BuyCustom);
         mClient.Tap("PageBuyCustom/ValueButtonOneGoodsPointButton/EventListener");
@@ -336,6 +348,8 @@ public class TownTripJobTests
         Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
 
         account.OutpostQuestList = M2Servers.GameServer.OutpostQuests(true);
+        account.OutpostQuestAccumulate = 0;
+        account.OutpostRewardRecvList.Clear();
         account.UserData.BasicInfo.ResetOutPostQuestCount = resets;
         mClient.ToWorldMap();
     }
