@@ -196,6 +196,29 @@ public class PveEventJobTests
         }
     }
 
+    // Job 16 (the raids): the world view's raid isle lists the raid bosses (the Raid_Boss rows); a
+    // boss's row leads to its spot's info (its Spot row, of SPOT_TYPE RAID), its RAID stage listed.
+    [Fact]
+    public void RaidIsleListsItsBossOnItsSpot()
+    {
+        int exceptions = EngineHost.Exceptions.Count;
+        var boss = M2TableDB.Raid_Boss.rowsByID.Values.Single();
+        var spot = M2TableDB.Spot.GetDataByNAME(boss.SPOT);
+
+        ToWorldView();
+        mClient.TapWhenShown("SkyIsle_RaidRootSkyIsle/NamePanelListener");
+        mClient.WaitForTop(UIPageKind.Page_RaidSelect);
+        Assert.Equal(new[] { boss }, M2.UI.GetCurrentAdditivePage<PageRaidSelect>().RaidBossDataList);
+        mClient.TapWhenShown("PageRaidSelect/RecyclingContent/Slot0/BundleData/ShortCutListener");
+        mClient.RunUntil(() => M2.UI.IsExistsAdditivePageKind(UIPageKind.Page_RaidSpotInfo), "the raid spot's info");
+        var info = (PageRaidSpotInfo)M2.UI.GetAdditivePage(UIPageKind.Page_RaidSpotInfo);
+        Assert.Equal((int)spot.ID, info.SelectedSpotId);
+        Assert.Equal(spot.STAGE_[0], info.StageList.Single().Key.NAME);
+        Assert.Equal(StageType.RAID, GStageHelper.GetStageTypeByStageId((int)info.StageList.Single().Key.ID));
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+        mClient.ToWorldMap();
+    }
+
     // Job 17: with the info server's world boss event open, the world boss button: the boss's info
     // (the event's World_Boss row's stage, the account's damage board), open to enter with its key;
     // its stage entered for the key and fought to its time, the damage kept on the board and shown
