@@ -9,7 +9,7 @@ using UnityEngine;
 using Xunit;
 
 // Jobs 16-18 from the world map by a player's taps: the abyssal tower's info, mop-up and floors, the
-// world boss's info, the epic hero event's rewards.
+// raid isle's boss and its spot, the world boss's info, the epic hero event's rewards.
 [Collection("Client")]
 public class PveEventJobTests
 {

@@ -9,7 +9,8 @@ using Xunit;
 // ask for its guild's help and a land given up, the account's land event from the friends' help
 // list, a dispatch team back with its reward (an empty party refused, a team of heroes sent out,
 // called back, sent again and back at once for magic stones), a visit to another player's town (its
-// buildings) and the way home, the outpost's channel change. The outpost's way in (job 13) is HubTests'
+// buildings) and the way home, the outpost's channel change and its quest NPC's page (the quest's
+// reward, the faction board's, the paid reset). The outpost's way in (job 13) is HubTests'
 // OutpostListenerOpensTheOutpostsTownPage.
 [Collection("Client")]
 public class TownTripJobTests
