@@ -182,8 +182,8 @@ namespace M2Servers
         }
 
         /// <summary>
-        /// The outpost's quests reset, one of the day's SharedConfig MAX_OUTPOST_QUEST_RESET_COUNT
-        /// resets (the account's ResetOutPostQuestCount), for OUTPOST_QUEST_RESET_VALUE magic stones
+        /// The outpost's quests reset, one of the SharedConfig MAX_OUTPOST_QUEST_RESET_COUNT resets
+        /// (the account's ResetOutPostQuestCount counts them), for OUTPOST_QUEST_RESET_VALUE magic stones
         /// (the client's CASH; NOT_ENOUGH_MAGICSTONE with fewer): the quests given anew, none done.
         /// </summary>
         List<PacketBase> ResetOutpostQuests(Account account)

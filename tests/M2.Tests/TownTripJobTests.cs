@@ -304,7 +304,7 @@ public class TownTripJobTests
     // QUEST_OUTPOST row) offers its quests: the page's quest tab lists the account's done outpost
     // quest, whose reward is taken (its Quest row's gold), counted on the faction's board, whose
     // first reward it reaches (Quest_Outpost_Group's); the paid reset gives the quests anew, none
-    // done, for OUTPOST_QUEST_RESET_VALUE magic stones, one of the day's resets used; in the account too.
+    // done, for OUTPOST_QUEST_RESET_VALUE magic stones, one of its resets used; in the account too.
     [Fact]
     public void OutpostQuestNpcsQuestRewardedAndReset()
     {
