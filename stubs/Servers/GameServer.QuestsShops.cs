@@ -54,6 +54,12 @@ namespace M2Servers
                 return BuyRandomGoods(account, (CGBuyRandomShopItemReqPacket)packet);
             if (packet is CGResetRandomShopReqPacket)
                 return ResetRandomShop(account);
+            if (packet is CGResetOutPostQuestReqPacket)
+                return ResetOutpostQuests(account);
+            if (packet is CGFactionQuestGetBoardReqPacket)
+                return new List<PacketBase> { new GCFactionQuestGetBoardAnsPacket { Count = account.OutpostQuestAccumulate } };
+            if (packet is CGFactionQuestGetRewardReqPacket)
+                return OutpostBoardReward(account, ((CGFactionQuestGetRewardReqPacket)packet).AccumulateId);
             if (packet is CGEventShop7DayBuyReqPacket)
                 return BuyEvent7DayGoods(account, (CGEventShop7DayBuyReqPacket)packet);
             if (packet is CGRefreshRandomQuestReqPacket)
@@ -166,6 +172,57 @@ namespace M2Servers
                 return new List<PacketBase> { new GCResetRandomShopAnsPacket { errorCode = ContentsErrorCode.NOT_ENOUGH_ITEM } };
             DrawRandomGoods(account);
             return new List<PacketBase> { AssetNotice(account, AssetUpdateReason.Item_Refill_RandomShop, stone), new GCResetRandomShopAnsPacket(), RandomShopList(account) };
+        }
+
+        /// <summary>
+        /// The outpost's quests (the Quest rows of OUT_POST_QUEST, the type its page lists), done
+        /// (their objective's count reached) or new.
+        /// </summary>
+        public static List<SimpleQuestData> OutpostQuests(bool done)
+        {
+            return DesignTables.Rows("Quest").Where(r => (string)r["TYPE"] == QuestType.OUT_POST_QUEST.ToString())
+                .Select(r => new SimpleQuestData { Id = (int)r["ID"], Value1 = (int)r["OBJECTIVE_COUNT"], Value2 = done ? (int)r["OBJECTIVE_COUNT"] : 0 }).ToList();
+        }
+
+        /// <summary>
+        /// The outpost's quests reset, one of the SharedConfig MAX_OUTPOST_QUEST_RESET_COUNT resets
+        /// (the account's ResetOutPostQuestCount counts them), for OUTPOST_QUEST_RESET_VALUE magic stones
+        /// (the client's CASH; NOT_ENOUGH_MAGICSTONE with fewer): the quests given anew, none done.
+        /// </summary>
+        List<PacketBase> ResetOutpostQuests(Account account)
+        {
+            var basic = account.UserData.BasicInfo;
+            int stone = ItemIdOf(ItemCategory.CASH);
+            if (basic.ResetOutPostQuestCount >= DesignTables.Int("SharedConfig", "NAME", "MAX_OUTPOST_QUEST_RESET_COUNT", "INTVALUE"))
+                return new List<PacketBase> { new GCResetOutPostQuestAnsPacket { ErrorCode = ContentsErrorCode.OVER_MAX_OUTPOST_QUEST_RESET_COUNT } };
+            if (!account.Spend(stone, DesignTables.Int("SharedConfig", "NAME", "OUTPOST_QUEST_RESET_VALUE", "INTVALUE")))
+                return new List<PacketBase> { new GCResetOutPostQuestAnsPacket { ErrorCode = ContentsErrorCode.NOT_ENOUGH_MAGICSTONE } };
+            basic.ResetOutPostQuestCount++;
+            account.OutpostQuestList = OutpostQuests(false);
+            return new List<PacketBase> { AssetNotice(account, AssetUpdateReason.Quest_ResetOutPost, stone), new GCResetOutPostQuestAnsPacket { OutpostQuestList = account.OutpostQuestList } };
+        }
+
+        /// <summary>
+        /// A reward of the faction's board (the Quest_Outpost_Group row of the account's faction,
+        /// its index-th OBJECTIVE_COUNT_ and ACCUMULATE_REWARD_), once the outpost quests' rewards
+        /// taken reach its count, taken once: its item given, kept as taken.
+        /// </summary>
+        List<PacketBase> OutpostBoardReward(Account account, int index)
+        {
+            var row = DesignTables.Row("Quest_Outpost_Group", "TYPE", account.UserData.PcData.Faction.ToString());
+            var answer = new GCFactionQuestGetRewardAnsPacket { AccumulateId = index };
+            object count;
+            if (row == null || !row.TryGetValue("OBJECTIVE_COUNT_" + (index + 1), out count) || (int)count <= 0)
+                answer.ErrorCode = ContentsErrorCode.NOT_EXIST_QUEST;
+            else if (account.OutpostRewardRecvList.Contains(index))
+                answer.ErrorCode = ContentsErrorCode.ALREADY_RECEIVE_QUEST_REWARD;
+            else if (account.OutpostQuestAccumulate < (int)count)
+                answer.ErrorCode = ContentsErrorCode.NOT_COMPLETE_QUEST;
+            if (answer.ErrorCode != ContentsErrorCode.SUCCESS)
+                return new List<PacketBase> { answer };
+            account.OutpostRewardRecvList.Add(index);
+            int item = Give(account, (string)row["ACCUMULATE_REWARD_" + (index + 1)], (int)row["ACCUMULATE_REWARD_VALUE_" + (index + 1)]);
+            return new List<PacketBase> { AssetNotice(account, AssetUpdateReason.FactionQuest_Reward, item), answer };
         }
 
         /// <summary>
@@ -328,8 +385,8 @@ namespace M2Servers
         /// <summary>
         /// The rewards of the quests asked for: a quest of the story is the account's current one,
         /// its objective met and its reward not taken; taking it moves the story to the next quest.
-        /// A quest of the day's, of the random ones, of the bingo event's or of the 7-day event's
-        /// gives its items (GameServer.Events.cs).
+        /// A quest of the day's, of the random ones, of the bingo event's, of the 7-day event's or of
+        /// the outpost's gives its items (GameServer.Events.cs).
         /// </summary>
         List<PacketBase> ReceiveRewards(Account account, CGReceiveManyRewardReqPacket request)
         {
@@ -337,7 +394,7 @@ namespace M2Servers
             var results = new List<PacketBase> { answer };
             foreach (var quest in request.QuestInfoList ?? new List<KeyValuePair<QuestType, int>>())
             {
-                if (quest.Key == QuestType.BINGO || quest.Key == QuestType.DAILY_PC || quest.Key == QuestType.RANDOM || quest.Key == QuestType.EventQuests)
+                if (quest.Key == QuestType.BINGO || quest.Key == QuestType.DAILY_PC || quest.Key == QuestType.RANDOM || quest.Key == QuestType.EventQuests || quest.Key == QuestType.OUTPOST)
                 {
                     var given = DailyQuestReward(account, quest.Key, quest.Value);
                     if (given == null)

@@ -9,7 +9,7 @@ using UnityEngine;
 using Xunit;
 
 // Jobs 16-18 from the world map by a player's taps: the abyssal tower's info, mop-up and floors, the
-// world boss's info, the epic hero event's rewards.
+// raid isle's boss and its spot, the world boss's info, the epic hero event's rewards.
 [Collection("Client")]
 public class PveEventJobTests
 {
@@ -194,6 +194,29 @@ public class PveEventJobTests
                 account.StageHistoryList.RemoveAll(h => h.StageId == require);
             LogInAgain();
         }
+    }
+
+    // Job 16 (the raids): the world view's raid isle lists the raid bosses (the Raid_Boss rows); a
+    // boss's row leads to its spot's info (its Spot row, of SPOT_TYPE RAID), its RAID stage listed.
+    [Fact]
+    public void RaidIsleListsItsBossOnItsSpot()
+    {
+        int exceptions = EngineHost.Exceptions.Count;
+        var boss = M2TableDB.Raid_Boss.rowsByID.Values.Single();
+        var spot = M2TableDB.Spot.GetDataByNAME(boss.SPOT);
+
+        ToWorldView();
+        mClient.TapWhenShown("SkyIsle_RaidRootSkyIsle/NamePanelListener");
+        mClient.WaitForTop(UIPageKind.Page_RaidSelect);
+        Assert.Equal(new[] { boss }, M2.UI.GetCurrentAdditivePage<PageRaidSelect>().RaidBossDataList);
+        mClient.TapWhenShown("PageRaidSelect/RecyclingContent/Slot0/BundleData/ShortCutListener");
+        mClient.RunUntil(() => M2.UI.IsExistsAdditivePageKind(UIPageKind.Page_RaidSpotInfo), "the raid spot's info");
+        var info = (PageRaidSpotInfo)M2.UI.GetAdditivePage(UIPageKind.Page_RaidSpotInfo);
+        Assert.Equal((int)spot.ID, info.SelectedSpotId);
+        Assert.Equal(spot.STAGE_[0], info.StageList.Single().Key.NAME);
+        Assert.Equal(StageType.RAID, GStageHelper.GetStageTypeByStageId((int)info.StageList.Single().Key.ID));
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+        mClient.ToWorldMap();
     }
 
     // Job 17: with the info server's world boss event open, the world boss button: the boss's info

@@ -9,7 +9,8 @@ using Xunit;
 // ask for its guild's help and a land given up, the account's land event from the friends' help
 // list, a dispatch team back with its reward (an empty party refused, a team of heroes sent out,
 // called back, sent again and back at once for magic stones), a visit to another player's town (its
-// buildings) and the way home, the outpost's channel change. The outpost's way in (job 13) is HubTests'
+// buildings) and the way home, the outpost's channel change and its quest NPC's page (the quest's
+// reward, the faction board's, the paid reset). The outpost's way in (job 13) is HubTests'
 // OutpostListenerOpensTheOutpostsTownPage.
 [Collection("Client")]
 public class TownTripJobTests
@@ -296,6 +297,61 @@ public class TownTripJobTests
         Assert.Equal(TownType.Outpost, WorldMgr.Instance.CurrentTownType);
         Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
 
+        mClient.ToWorldMap();
+    }
+
+    // Job 13 (the quest NPC): in the outpost, beside its start, the outpost's quest NPC (NPC_Spawn's
+    // QUEST_OUTPOST row) offers its quests: the page's quest tab lists the account's done outpost
+    // quest, whose reward is taken (its Quest row's gold), counted on the faction's board, whose
+    // first reward it reaches (Quest_Outpost_Group's); the paid reset gives the quests anew, none
+    // done, for OUTPOST_QUEST_RESET_VALUE magic stones, one of its resets used; in the account too.
+    [Fact]
+    public void OutpostQuestNpcsQuestRewardedAndReset()
+    {
+        int exceptions = EngineHost.Exceptions.Count;
+        var account = mClient.Servers.Account;
+        var quest = account.OutpostQuestList.Single();
+        var row = M2TableDB.Quest.GetDataByID(quest.Id);
+        int gold = account.PlayerAssetMap[800], stones = account.PlayerAssetMap[7270], resets = account.UserData.BasicInfo.ResetOutPostQuestCount;
+        mClient.Tap("PageWorldMap/OutpostListener");
+        mClient.RunUntil(() => M2.UI.GetCurrentPageKind() == UIPageKind.Page_Town_Main && WorldMgr.Instance.CurrentTownType == TownType.Outpost
+                               && OutpostController.Instance.CurrentLoginState == OutpostController.LoginState.Online, "online in the outpost");
+
+        mClient.TapWhenShown("Interaction/InteractionRoot/Button0");
+        mClient.WaitForPage(UIPageKind.Page_Outpost_Quest);
+        mClient.Tap("PageOutpostReward/QuestTab/EventListener");
+        mClient.TapWhenShown("QuestRecyclingContent/Slot0/BundleData/QuestReward");
+        mClient.WaitForTop(UIPageKind.Page_RewardList);
+        Assert.True(quest.ReceiveReward);
+        Assert.Equal(gold + (int)row.REWARD_VALUE_[0], account.PlayerAssetMap[800]);
+        Assert.True(Player.Instance.GetQuestDataByQuestType(QuestType.OUT_POST_QUEST, quest.Id).ReceiveReward);
+        mClient.Tap("PageRewardList/ConfirmListener");
+
+        var board = M2TableDB.Quest_Outpost_Group.GetDataByTYPE(Player.Instance.Faction.ToString());
+        mClient.Tap("PageOutpostReward/RewardTab/EventListener");
+        mClient.TapWhenShown("PageOutpostReward/Reward/RewardSlots0/RewardListener");
+        mClient.WaitForTop(UIPageKind.Page_Reward);
+        Assert.Equal(1, account.OutpostQuestAccumulate);
+        Assert.Equal(new[] { 0 }, account.OutpostRewardRecvList);
+        Assert.True(Player.Instance.IsAlreadyRewardOutpostQuest(0));
+        Assert.Equal(gold + (int)row.REWARD_VALUE_[0] + (int)board.ACCUMULATE_REWARD_VALUE_[0], account.PlayerAssetMap[800]);
+        mClient.Tap("PageReward/ItemInfo/ConfirmListener");
+        mClient.Tap("PageOutpostReward/QuestTab/EventListener");
+
+        mClient.TapWhenShown("PageOutpostReward/Quest/QuestReset/EventListener");
+        mClient.WaitForTop(UIPageKind.Page_BuyCustom);
+        mClient.Tap("PageBuyCustom/ValueButtonOneGoodsPointButton/EventListener");
+        mClient.RunUntil(() => ClientHost.Find("QuestRecyclingContent/Slot0/BundleData/QuestQuickMove") != null, "the quest anew");
+        Assert.Equal(0, account.OutpostQuestList.Single().Value2);
+        Assert.Equal(stones - (int)M2SharedConfig.Instance.OUTPOST_QUEST_RESET_VALUE, account.PlayerAssetMap[7270]);
+        Assert.Equal(resets + 1, account.UserData.BasicInfo.ResetOutPostQuestCount);
+        Assert.False(Player.Instance.GetQuestDataByQuestType(QuestType.OUT_POST_QUEST, quest.Id).Complete);
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+
+        account.OutpostQuestList = M2Servers.GameServer.OutpostQuests(true);
+        account.OutpostQuestAccumulate = 0;
+        account.OutpostRewardRecvList.Clear();
+        account.UserData.BasicInfo.ResetOutPostQuestCount = resets;
         mClient.ToWorldMap();
     }
 
