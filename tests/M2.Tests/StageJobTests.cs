@@ -164,6 +164,55 @@ public class StageJobTests
             mClient.Back();
     }
 
+    // A hero placed in the party by hand: the party's first hero slot tapped (the list of the
+    // account's heroes, four a row), a hero of the list not in the party tapped: in that slot, the
+    // stage entered with it (its AP spent, in the account too); then given up.
+    [Fact]
+    public void HeroPlacedInThePartyByHandEntersTheStage()
+    {
+        int exceptions = EngineHost.Exceptions.Count;
+        var account = mClient.Servers.Account;
+        DateTime apTime;
+        lock (account)
+            apTime = account.ApStandardTime;
+        int ap = Player.Instance.CurrentAp;
+        var stage = M2TableDB.Stage.GetDataByNAME(M2TableDB.Spot.GetDataByNAME("SPOT_1").STAGE_[0]);
+
+        EnterFirstStage();
+        mClient.WaitForTop(UIPageKind.Page_PartySetting);
+        mClient.TapWhenShown("PagePartySetting/AutoPartySetListener");
+        mClient.Tap("PARTY_SETTING_NPC(Clone)/SlotList0/SLOT(Clone)");
+        var list = M2.UI.GetCurrentAdditivePage<PagePartySetting>().PartySettingCharList;
+        Assert.Equal(Player.Instance.NpcDic.Count, list.PartySettingCharList.Count);
+        int at = list.PartySettingCharList.FindIndex(id => !list.SelectCharList.Contains(id) && list.SelectPartySettingInfoSlot.IsSettingEnableId(0, id));
+        long hero = list.PartySettingCharList[at];
+        int perRow = list.CharRecyclingContent.ItemCountPerLine;
+        mClient.Tap($"CharRecyclingContent/Slot{at / perRow}/SLOT(Clone) #{at % perRow}");
+        Assert.Equal(hero, list.SelectCharList[0]);
+
+        mClient.TapWhenShown("PagePartySetting/StartGoodsPointButton/EventListener");
+        mClient.WaitForPage(UIPageKind.Page_BattleZone_Battle);
+        Assert.Contains(hero, GBattleZoneHelper.BattleEnterNpcIdList);
+        lock (account)
+            Assert.True(account.ApStandardTime > apTime);
+        Assert.Equal(ap - (int)stage.COST_NUM, Player.Instance.CurrentAp);
+
+        mClient.RunUntil(() => PageSystem.Instance.JoystickRoot.activeInHierarchy, "the battle's controls");
+        mClient.Tap("PageBattleZoneBattle/PauseListener");
+        mClient.WaitForTop(UIPageKind.Page_BattleZone_Option);
+        mClient.Tap("PageBattleZoneOption/QuitListener");
+        mClient.TapWhenShown("SystemDialog/PositiveListener");
+        mClient.WaitForPage(UIPageKind.Page_BattleZone_Result);
+        mClient.RunUntil(() => ClientHost.Find("ResultBottons/WorldMapListener") != null, "the result's buttons");
+        for (int i = 0; i < 2 && EngineHost.RunUntil(() => M2.UI.GetAdditivePageCount() > 0, 60); i++)
+            mClient.Back();
+        mClient.TapWhenShown("ResultBottons/WorldMapListener");
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+        mClient.ToWorldMap();
+        lock (account)
+            account.ApStandardTime = apTime;
+    }
+
     /// <summary>From the world map (its camera at rest), the stage isle's spot and its first stage's entry.</summary>
     void EnterFirstStage()
     {
