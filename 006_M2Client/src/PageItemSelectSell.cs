@@ -260,7 +260,7 @@ public class PageItemSelectSell : PageViewWithPageWindow
         foreach (var item in mPlayerData.Equips)
         {
             M2Client.EquipItem equipItem = item.Value;
-            if(equipItem.InvenType == ItemInventoryType.EQUIP)
+            if(equipItem.InvenType == ItemInventoryType.INVENTORY)
             {
                 // Items used in a preset loadout are never offered for sale.
                 if(mPlayerData.IsPresetEquipmentPcClassData(equipItem.EquipItemDbId))

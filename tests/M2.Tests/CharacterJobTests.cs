@@ -1,4 +1,5 @@
 using System.Linq;
+using M2Android;
 using M2UnityHost;
 using M2Client;
 using SytaVia;
@@ -279,6 +280,51 @@ public class CharacterJobTests
         Assert.Equal(kept + 100, mClient.Servers.Account.PlayerAssetMap[800]);
         NoNewExceptions(exceptions);
 
+        mClient.ToWorldMap();
+    }
+
+    [Fact]
+    public void Job27_ItemsSoldByTheBulkSell()
+    {
+        ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+        var account = mClient.Servers.Account;
+
+        // The bag's bulk sell, its grade 3 and common rarity tabs: the bag's items of both, their
+        // price; the sale asks first (items of CHECK_SELL_EQUIPMENT_MIN_GRADE), then its list.
+        OpenBag();
+        mClient.Tap("EquipItemClearListener");
+        OnTop(UIPageKind.Page_Item_Select_Sell);
+        mClient.Tap("PageItemSelectSell/GradeTabList2");
+        mClient.Tap("PageItemSelectSell/RairityTabList0");
+        var items = Player.Instance.Equips.Values.Where(i => i.InvenType == ItemInventoryType.INVENTORY && (int)i.Grade == 3 && i.Rarity == ItemRarity.COMMON
+            && !Player.Instance.IsPresetEquipmentPcClassData(i.EquipItemDbId)).ToList();
+        Assert.True(items.Count >= 2);
+        int price = items.Sum(i => GItemHelper.GetEquipSellPrice(i));
+        Assert.Equal(price, M2.UI.GetCurrentAdditivePage<PageItemSelectSell>().SellPrice.GetValueAmount());
+        int gold = Player.Instance.GetAsset(800), kept = account.PlayerAssetMap[800];
+        var sold = account.EquipItemList.Where(i => items.Any(item => (long)item.EquipItemDbId == i.ItemId)).ToList();
+        var at = sold.Select(i => account.EquipItemList.IndexOf(i)).ToList();
+        mClient.Tap("PageItemSelectSell/SellListener");
+        OnTop(UIPageKind.Page_Item_CheckCondition);
+        mClient.Tap("PageItemCheckCondition/ConfirmListener");
+        OnTop(UIPageKind.Page_RewardList);
+        mClient.Tap("PageRewardList/ConfirmListener");
+        mClient.RunUntil(() => items.All(i => Player.Instance.GetEquipDataByEquipItemDbId(i.EquipItemDbId) == null), "the items' sale");
+        Assert.DoesNotContain(account.EquipItemList, i => sold.Contains(i));
+        Assert.Equal(gold + price, Player.Instance.GetAsset(800));
+        Assert.Equal(kept + price, account.PlayerAssetMap[800]);
+        NoNewExceptions(exceptions);
+        mClient.ToWorldMap();
+
+        // The items and the gold back in the account, which the client takes at a new login.
+        for (int i = 0; i < sold.Count; i++)
+            account.EquipItemList.Insert(at[i], sold[i]);
+        account.PlayerAssetMap[800] = kept;
+        RalleTixSDK.getInstance().SignOut();
+        mClient.RunUntil(() => M2.UI.GetCurrentPageKind() == UIPageKind.Main_Title && M2.UI.GetCurrentPage<UITitle>().LoginFSM.GetCurrentState() == (int)LoginState.READY, "the title");
+        mClient.Tap("UITitle/BackgroundListener");
+        mClient.RunUntil(() => User.Instance.HasServerData && M2.UI.GetCurrentPageKind() == UIPageKind.Page_WorldMap_Main, "the world map after login", 30 * 60);
         mClient.ToWorldMap();
     }
 
