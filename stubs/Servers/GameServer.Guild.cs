@@ -124,6 +124,29 @@ namespace M2Servers
                 }
                 return new List<PacketBase> { answer };
             }
+            if (packet is CGGuildChangeMasterReqPacket)
+            {
+                // The master passes its guild on to a member: that member its master, the
+                // character a member.
+                var request = (CGGuildChangeMasterReqPacket)packet;
+                var answer = new GCGuildChangeMasterAnsPacket();
+                var member = account.MemberList.FirstOrDefault(m => m.Id == request.NewMasterPcId && m.Id != account.PcId);
+                if (account.Guild == null)
+                    answer.ErrorCode = ContentsErrorCode.GUILD_NOT_JOINED;
+                else if (account.Guild.MasterPcId != account.PcId)
+                    answer.ErrorCode = ContentsErrorCode.NO_AUTHORITY_CHANGE_GUILD_MASTER;
+                else if (member == null)
+                    answer.ErrorCode = ContentsErrorCode.INVALID_ARGUMENT;
+                else
+                {
+                    account.MemberList.First(m => m.Id == account.PcId).Position = GuildPosition.MEMBER;
+                    member.Position = GuildPosition.MASTER;
+                    account.Guild.MasterPcId = member.Id;
+                    account.Guild.MasterCharacterName = member.Name;
+                    account.UserData.BasicInfo.GuildPosition = GuildPosition.MEMBER;
+                }
+                return new List<PacketBase> { answer };
+            }
             if (packet is CGGuildDismissReqPacket)
             {
                 // The master's guild of one is no more: the character in no guild (the guild's
