@@ -290,24 +290,29 @@ public class CharacterJobTests
         int exceptions = EngineHost.Exceptions.Count;
         var account = mClient.Servers.Account;
 
-        // The bag's bulk sell, its grade 3 and common rarity tabs: the bag's items of both, their
-        // price; the sale asks first (items of CHECK_SELL_EQUIPMENT_MIN_GRADE), then its list.
+        // The bag's bulk sell, the tabs of the grade and rarity of most of the bag's items (not
+        // worn, of no preset): those items, their price; a sale of an item of
+        // CHECK_SELL_EQUIPMENT_MIN_GRADE or _MIN_LEVEL, or powered up, asks first; then its list.
         OpenBag();
         mClient.Tap("EquipItemClearListener");
         OnTop(UIPageKind.Page_Item_Select_Sell);
-        mClient.Tap("PageItemSelectSell/GradeTabList2");
-        mClient.Tap("PageItemSelectSell/RairityTabList0");
-        var items = Player.Instance.Equips.Values.Where(i => i.InvenType == ItemInventoryType.INVENTORY && (int)i.Grade == 3 && i.Rarity == ItemRarity.COMMON
-            && !Player.Instance.IsPresetEquipmentPcClassData(i.EquipItemDbId)).ToList();
+        var items = Player.Instance.Equips.Values.Where(i => i.InvenType == ItemInventoryType.INVENTORY && !i.Lock && !Player.Instance.IsPresetEquipmentPcClassData(i.EquipItemDbId))
+            .GroupBy(i => new { i.Grade, i.Rarity }).OrderByDescending(g => g.Count()).First().ToList();
         Assert.True(items.Count >= 2);
+        mClient.Tap("PageItemSelectSell/GradeTabList" + ((int)items[0].Grade - 1));
+        mClient.Tap("PageItemSelectSell/RairityTabList" + (int)items[0].Rarity);
         int price = items.Sum(i => GItemHelper.GetEquipSellPrice(i));
         Assert.Equal(price, M2.UI.GetCurrentAdditivePage<PageItemSelectSell>().SellPrice.GetValueAmount());
         int gold = Player.Instance.GetAsset(800), kept = account.PlayerAssetMap[800];
         var sold = account.EquipItemList.Where(i => items.Any(item => (long)item.EquipItemDbId == i.ItemId)).ToList();
         var at = sold.Select(i => account.EquipItemList.IndexOf(i)).ToList();
         mClient.Tap("PageItemSelectSell/SellListener");
-        OnTop(UIPageKind.Page_Item_CheckCondition);
-        mClient.Tap("PageItemCheckCondition/ConfirmListener");
+        if (items.Any(i => (int)i.Grade >= M2SharedConfig.Instance.CHECK_SELL_EQUIPMENT_MIN_GRADE || (int)i.Level >= M2SharedConfig.Instance.CHECK_SELL_EQUIPMENT_MIN_LEVEL
+            || i.ItemSubStatInfoList.Exists(s => s.PowerUpSubStatTableId > 0)))
+        {
+            OnTop(UIPageKind.Page_Item_CheckCondition);
+            mClient.Tap("PageItemCheckCondition/ConfirmListener");
+        }
         OnTop(UIPageKind.Page_RewardList);
         mClient.Tap("PageRewardList/ConfirmListener");
         mClient.RunUntil(() => items.All(i => Player.Instance.GetEquipDataByEquipItemDbId(i.EquipItemDbId) == null), "the items' sale");
