@@ -333,7 +333,7 @@ public class CharacterGrowthJobTests
         OnTop(UIPageKind.Page_ItemInventory);
         mClient.Tap("NormalItemTab/EventListener");
         int at = M2.UI.GetCurrentAdditivePage<PageItemInventory>().NormalItemTableIdList.FindIndex(p => (int)p.Key == 7300);
-        mClient.Tap("ItemRecyclingContent/Slot" + at + "/SLOT(Clone)");
+        mClient.Tap("ItemRecyclingContent/Slot" + at / 4 + "/SLOT(Clone) #" + at % 4);
         OnTop(UIPageKind.Page_Item_Info);
         mClient.Tap("PageItemInfo/itemInfo/UseListener");
         OnTop(UIPageKind.Page_ChangeInfo);

@@ -1,4 +1,5 @@
 using System.Linq;
+using M2Android;
 using M2UnityHost;
 using M2Client;
 using SytaVia;
@@ -295,7 +296,7 @@ public class CharacterJobTests
         OnTop(UIPageKind.Page_ItemInventory);
         mClient.Tap("NormalItemTab/EventListener");
         int at = M2.UI.GetCurrentAdditivePage<PageItemInventory>().NormalItemTableIdList.FindIndex(p => (int)p.Key == 74004);
-        mClient.Tap("ItemRecyclingContent/Slot" + at + "/SLOT(Clone)");
+        mClient.Tap("ItemRecyclingContent/Slot" + at / 4 + "/SLOT(Clone) #" + at % 4);
         OnTop(UIPageKind.Page_SelectArtifactInfo);
         mClient.Tap("PageSelectArtifactInfo/RecyclingContent/Slot1/BundleData");
         mClient.Tap("PageSelectArtifactInfo/SummonListener");
@@ -310,6 +311,56 @@ public class CharacterJobTests
         Assert.Equal(cubes - 1, Player.Instance.GetAsset(74004));
         NoNewExceptions(exceptions);
 
+        mClient.ToWorldMap();
+    }
+
+    [Fact]
+    public void Job27_ItemsSoldByTheBulkSell()
+    {
+        ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+        var account = mClient.Servers.Account;
+
+        // The bag's bulk sell, the tabs of the grade and rarity of most of the bag's items (not
+        // worn, of no preset): those items, their price; a sale of an item of
+        // CHECK_SELL_EQUIPMENT_MIN_GRADE or _MIN_LEVEL, or powered up, asks first; then its list.
+        OpenBag();
+        mClient.Tap("EquipItemClearListener");
+        OnTop(UIPageKind.Page_Item_Select_Sell);
+        var items = Player.Instance.Equips.Values.Where(i => i.InvenType == ItemInventoryType.INVENTORY && !i.Lock && !Player.Instance.IsPresetEquipmentPcClassData(i.EquipItemDbId))
+            .GroupBy(i => new { i.Grade, i.Rarity }).OrderByDescending(g => g.Count()).First().ToList();
+        Assert.True(items.Count >= 2);
+        mClient.Tap("PageItemSelectSell/GradeTabList" + ((int)items[0].Grade - 1));
+        mClient.Tap("PageItemSelectSell/RairityTabList" + (int)items[0].Rarity);
+        int price = items.Sum(i => GItemHelper.GetEquipSellPrice(i));
+        Assert.Equal(price, M2.UI.GetCurrentAdditivePage<PageItemSelectSell>().SellPrice.GetValueAmount());
+        int gold = Player.Instance.GetAsset(800), kept = account.PlayerAssetMap[800];
+        var sold = account.EquipItemList.Where(i => items.Any(item => (long)item.EquipItemDbId == i.ItemId)).ToList();
+        var at = sold.Select(i => account.EquipItemList.IndexOf(i)).ToList();
+        mClient.Tap("PageItemSelectSell/SellListener");
+        if (items.Any(i => (int)i.Grade >= M2SharedConfig.Instance.CHECK_SELL_EQUIPMENT_MIN_GRADE || (int)i.Level >= M2SharedConfig.Instance.CHECK_SELL_EQUIPMENT_MIN_LEVEL
+            || i.ItemSubStatInfoList.Exists(s => s.PowerUpSubStatTableId > 0)))
+        {
+            OnTop(UIPageKind.Page_Item_CheckCondition);
+            mClient.Tap("PageItemCheckCondition/ConfirmListener");
+        }
+        OnTop(UIPageKind.Page_RewardList);
+        mClient.Tap("PageRewardList/ConfirmListener");
+        mClient.RunUntil(() => items.All(i => Player.Instance.GetEquipDataByEquipItemDbId(i.EquipItemDbId) == null), "the items' sale");
+        Assert.DoesNotContain(account.EquipItemList, i => sold.Contains(i));
+        Assert.Equal(gold + price, Player.Instance.GetAsset(800));
+        Assert.Equal(kept + price, account.PlayerAssetMap[800]);
+        NoNewExceptions(exceptions);
+        mClient.ToWorldMap();
+
+        // The items and the gold back in the account, which the client takes at a new login.
+        for (int i = 0; i < sold.Count; i++)
+            account.EquipItemList.Insert(at[i], sold[i]);
+        account.PlayerAssetMap[800] = kept;
+        RalleTixSDK.getInstance().SignOut();
+        mClient.RunUntil(() => M2.UI.GetCurrentPageKind() == UIPageKind.Main_Title && M2.UI.GetCurrentPage<UITitle>().LoginFSM.GetCurrentState() == (int)LoginState.READY, "the title");
+        mClient.Tap("UITitle/BackgroundListener");
+        mClient.RunUntil(() => User.Instance.HasServerData && M2.UI.GetCurrentPageKind() == UIPageKind.Page_WorldMap_Main, "the world map after login", 30 * 60);
         mClient.ToWorldMap();
     }
 
