@@ -330,6 +330,9 @@ namespace M2Servers
             };
             // The first mission done, its reward not taken yet.
             QuestMissionDataMap.Add(1, new QuestMissionData { Id = 1, ObjectiveId = 1, Complete = true });
+            // The scenario mission (its objective the Quest_Scenario row of its OBJECTIVE_SCENARIO),
+            // not played yet.
+            QuestMissionDataMap.Add(79000, new QuestMissionData { Id = 79000, ObjectiveId = 79000 });
             // Gold (RUBIT_01), which the coin shop's products cost.
             PlayerAssetMap[800] = 10000;
             // The epic hero event's points (EPIC_HERO_POINT_450), enough for its first tiers; of its

@@ -1,7 +1,8 @@
 // Stand-in for the game's game server: the hand-written answers of the missions, the quests'
 // accumulate boxes, the day's quests, the bingo event's quests, board and rewards, the day and the
-// resets, which change the account where the generic rule can't (a done mission's or quest's
-// reward given once, as the client's Quest_Mission and Quest rows name it; an accumulate box's by
+// resets, which change the account where the generic rule can't (a scenario mission started and
+// played to its end, done; a done mission's or quest's reward given once, as the client's
+// Quest_Mission and Quest rows name it; an accumulate box's by
 // mail, as its Quest_Accumulate row names it; a number of the board marked for a pick or a
 // random ticket; a line's, the lines' or the settlement's reward of the info server's event; the
 // login bonus stamped at the day's first login or reset; the resets' times kept and the event keys
@@ -19,14 +20,21 @@ namespace M2Servers
     public partial class GameServer
     {
         /// <summary>
-        /// The answers of a mission's reward request, of the bingo event's, of the day's update or
-        /// a reset time's (the account changed) or of the day's quests request; null for any other
-        /// request.
+        /// The answers of a mission's reward request or its scenario's, of the bingo event's, of the
+        /// day's update or a reset time's (the account changed) or of the day's quests request; null
+        /// for any other request.
         /// </summary>
         List<PacketBase> EventAnswers(Account account, PacketBase packet)
         {
             if (packet is CGReceiveQuestMissionRewardReqPacket)
                 return MissionReward(account, (CGReceiveQuestMissionRewardReqPacket)packet);
+            if (packet is CGStartScenarioQuestReqPacket)
+            {
+                var request = (CGStartScenarioQuestReqPacket)packet;
+                return new List<PacketBase> { new GCStartScenarioQuestAnsPacket { ScenarioId = request.ScenarioId, ErrorCode = ScenarioRefusal(ScenarioMission(account, request.ScenarioId)) } };
+            }
+            if (packet is CGCompleteScenarioQuestReqPacket)
+                return CompleteScenario(account, (CGCompleteScenarioQuestReqPacket)packet);
             if (packet is CGReceiveQuestAccumulateRewardReqPacket)
                 return AccumulateReward(account, (CGReceiveQuestAccumulateRewardReqPacket)packet);
             if (packet is CGUseBingoPickTicketReqPacket)
@@ -377,6 +385,40 @@ namespace M2Servers
                 answer.MailIdSet.Add(RewardMail(account, MailPurpose.QusetAccumulateReward, (string)row["NAME"], (string)row["REWARD_" + next], (int)row["REWARD_VALUE_" + next]).MailId);
             }
             return new List<PacketBase> { answer, new GCUpdateQuestAccumulateAnsPacket { QuestAccumulateData = box } };
+        }
+
+        /// <summary>
+        /// The account's mission whose Quest_Mission row's OBJECTIVE_SCENARIO is the Quest_Scenario
+        /// row of the id; null where there is none.
+        /// </summary>
+        QuestMissionData ScenarioMission(Account account, int scenarioId)
+        {
+            var scenario = DesignTables.Row("Quest_Scenario", "ID", scenarioId);
+            var row = scenario == null ? null : DesignTables.Row("Quest_Mission", "OBJECTIVE_SCENARIO", scenario["NAME"]);
+            QuestMissionData mission;
+            return row != null && account.QuestMissionDataMap.TryGetValue((int)row["ID"], out mission) ? mission : null;
+        }
+
+        /// <summary>Why a scenario mission can't be played: none of the account's, or done already.</summary>
+        static ContentsErrorCode ScenarioRefusal(QuestMissionData mission)
+        {
+            if (mission == null)
+                return ContentsErrorCode.NOT_EXIST_QUEST;
+            return mission.Complete ? ContentsErrorCode.ALREADY_ACTIVATE_SCENARIO_ERROR : ContentsErrorCode.SUCCESS;
+        }
+
+        /// <summary>
+        /// A scenario played to its end: its mission done, kept and sent back (which the scenario
+        /// page waits for to show its result).
+        /// </summary>
+        List<PacketBase> CompleteScenario(Account account, CGCompleteScenarioQuestReqPacket request)
+        {
+            var mission = ScenarioMission(account, request.ScenarioId);
+            var answer = new GCCompleteScenarioQuestAnsPacket { ScenarioId = request.ScenarioId, ErrorCode = ScenarioRefusal(mission) };
+            if (answer.ErrorCode != ContentsErrorCode.SUCCESS)
+                return new List<PacketBase> { answer };
+            mission.Complete = true;
+            return new List<PacketBase> { new GCUpdateQuestMissionPacket { QuestMissionData = mission }, answer };
         }
 
         /// <summary>

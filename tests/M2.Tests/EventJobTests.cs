@@ -53,6 +53,80 @@ public class EventJobTests
         mClient.ToWorldMap();
     }
 
+    // Job 37, the scenario mission (Quest_Mission 79000): its condition stage (STAGE_1_1) won from
+    // the stage isle, then on the missions' page the mission started (CGStartScenarioQuestReqPacket),
+    // its scenario played (Page_Scenario) to its end (CGCompleteScenarioQuestReqPacket: the mission
+    // done, in the account too; its result page, which leads back to the missions), its reward
+    // taken (its Quest_Mission row's gold), in the account and on the player.
+    [Fact]
+    public void ScenarioMissionPlayedAndRewarded()
+    {
+        const int mission = 79000;
+        int exceptions = EngineHost.Exceptions.Count;
+        var account = mClient.Servers.Account;
+        int stageId = (int)M2TableDB.Stage.GetDataByNAME("STAGE_1_1").ID;
+        int gold;
+        long lastItem;
+        System.DateTime apTime;
+        lock (account)
+        {
+            gold = account.PlayerAssetMap[Gold];
+            lastItem = account.EquipItemList.Max(i => i.ItemId);
+            apTime = account.ApStandardTime;
+        }
+
+        mClient.RunUntil(() => !WorldMapController.Instance.IsCameraMoving, "the world map's camera still");
+        mClient.Tap("PageWorldMap/SpotRootListener");
+        mClient.TapWhenShown("SkyIsle_SpotSkyIsle/NamePanelListener");
+        mClient.TapWhenShown("PageWorldMapNormalSpotInfo/RecyclingGrid/Stage0/BundleData/NormalRoot/EnterListener");
+        mClient.TapWhenShown("PagePartySetting/AutoPartySetListener");
+        mClient.TapWhenShown("PagePartySetting/StartGoodsPointButton/EventListener");
+        mClient.WaitForPage(UIPageKind.Page_BattleZone_Battle);
+        mClient.RunUntil(() => PageSystem.Instance.JoystickRoot.activeInHierarchy, "the battle's controls");
+        if (LevelController.Instance.AutoPlayLevel == AutoPlayLevel.MANUAL)
+            mClient.Tap("PageBattleZoneBattle/AutoPlayListener");
+        mClient.WaitForPage(UIPageKind.Page_BattleZone_Result);
+        mClient.RunUntil(() => ClientHost.Find("ResultBottons/StageSelectListener") != null, "the result's buttons");
+        mClient.ToWorldMap();
+        Assert.True(Player.Instance.IsClearStage(stageId));
+
+        mClient.ToTown();
+        int clientGold = Player.Instance.GetAsset(Gold);
+        mClient.TapWhenShown("SlideMenu/QuestOpenListener");
+        mClient.TapWhenShown("SlideMenu/ScenarioListener");
+        mClient.WaitForTop(UIPageKind.Page_Quest_Mission);
+        int row = M2.UI.GetCurrentAdditivePage<PageQuestMission>().List.FindIndex(m => m.Id == mission);
+        mClient.TapWhenShown("PageQuestMission/RecyclingContent/Slot" + row + "/BundleData/ProgressListener");
+        mClient.WaitForTop(UIPageKind.Page_Scenario);
+        mClient.WaitForTop(UIPageKind.Page_BattleZone_Scenario_Result);
+        lock (account)
+            Assert.True(account.QuestMissionDataMap[mission].Complete);
+        Assert.True(Player.Instance.GetQuestMissionData(mission).Complete);
+        mClient.WaitForTop(UIPageKind.Page_Quest_Mission);
+        row = M2.UI.GetCurrentAdditivePage<PageQuestMission>().List.FindIndex(m => m.Id == mission);
+        mClient.TapWhenShown("PageQuestMission/RecyclingContent/Slot" + row + "/BundleData/ReceiveListener");
+        mClient.WaitForTop(UIPageKind.Page_RewardList);
+        lock (account)
+            Assert.True(account.QuestMissionDataMap[mission].ReceiveReward);
+        Assert.True(Player.Instance.GetQuestMissionData(mission).ReceiveReward);
+        Assert.Equal(clientGold + 100, Player.Instance.GetAsset(Gold));
+        mClient.Tap("PageRewardList/ConfirmListener");
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+        mClient.ToWorldMap();
+
+        // The account as the other tests know it: the stage uncleared, its first clear's sword not
+        // won, the mission not played, the gold and AP as they were.
+        lock (account)
+        {
+            account.StageHistoryList.RemoveAll(h => h.StageId == stageId);
+            account.EquipItemList.RemoveAll(i => i.ItemId > lastItem);
+            account.QuestMissionDataMap[mission].Complete = account.QuestMissionDataMap[mission].ReceiveReward = false;
+            account.PlayerAssetMap[Gold] = gold;
+            account.ApStandardTime = apTime;
+        }
+        mClient.ToTheAccount(account);
+    }
+
     // Job 37, the day's quests: the second done quest of the day (Quest 71000, on its own row: the
     // second while the first's reward waits) rewarded (its Quest row's gold), in the account and
     // on the player.

@@ -58,12 +58,13 @@ public class ShopQuestJobTests
         mClient.Tap("PageRewardList/ConfirmListener");
         mClient.Back();
 
-        // The missions: the account's first, open once its condition stage is cleared.
+        // The missions: the account's first whose reward is not taken (the taken ones listed
+        // last), open once its condition stage is cleared.
         mClient.TapWhenShown("SlideMenu/ScenarioListener");
         mClient.WaitForTop(UIPageKind.Page_Quest_Mission);
         var mission = ClientHost.Find("PageQuestMission/RecyclingContent/Slot0/BundleData").GetComponent<UIQuestMissionBundleData>();
         lock (account)
-            Assert.Equal(account.QuestMissionDataMap.Keys.First(), mission.TableId);
+            Assert.Equal(account.QuestMissionDataMap.Values.First(m => !m.ReceiveReward).Id, mission.TableId);
         Assert.NotNull(ClientHost.Find("PageQuestMission/RecyclingContent/Slot0/BundleData/QuestConditionDescription"));
         mClient.Back();
 
