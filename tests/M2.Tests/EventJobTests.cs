@@ -6,7 +6,7 @@ using UnityEngine;
 using Xunit;
 
 // Jobs 37 and 38 from the world map by a player's taps, the rest of issues 25 and 43: a mission's
-// and a day's quest's rewards, the random quests' refresh, the bingo event's board, quest, lines and
+// and a day's quest's rewards, a scenario mission played, the random quests' refresh, the bingo event's board, quest, lines and
 // rewards, the 7-day event's quests and sale, the event keys' refill.
 [Collection("Client")]
 public class EventJobTests
@@ -47,7 +47,8 @@ public class EventJobTests
         Assert.Equal(gold + 100, Player.Instance.GetAsset(Gold));
         Assert.True(Player.Instance.GetQuestMissionData(1).ReceiveReward);
         mClient.Tap("PageRewardList/ConfirmListener");
-        mClient.RunUntil(() => ClientHost.Find("PageQuestMission/RecyclingContent/Slot0/BundleData/Complete") != null, "the mission shown taken");
+        // Taken, it is listed last.
+        mClient.RunUntil(() => ClientHost.Find("PageQuestMission/RecyclingContent/Slot" + M2.UI.GetCurrentAdditivePage<PageQuestMission>().List.FindIndex(m => m.Id == 1) + "/BundleData/Complete") != null, "the mission shown taken");
         Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
 
         mClient.ToWorldMap();
