@@ -50,7 +50,7 @@ namespace SytaVia
          AGIT_DEFENCE = 33,
          DUEL = Pvp1VS1,
          WORLD_BOSS = 35,
-         RAID_BOSS = 36,
+         RAID_BOSS = TEAM_RAID,
          ONEVSONE_PVP = 37,
          THREEVSTHREE_PVP = 38,
          Null = None,

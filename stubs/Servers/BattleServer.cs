@@ -1,8 +1,9 @@
 // Stand-in for the game's battle server (CB/BC packets, CBPacketSerializer): login, room enter
 // and loading, the skill/attack/move relays to every client in the same battle room, the stat
 // check against the match's battle objects, and the end of a real-time battle (a guild war
-// match's result kept for its place; a battle field's its own). Requests get the answer class of
-// their name (CBXxxReq -> BCXxxRes/Ans/Notify/Bct), filled with the request's values.
+// match's result kept for its place; a battle field's its own; a raid's stage cleared).
+// Requests get the answer class of their name (CBXxxReq -> BCXxxRes/Ans/Notify/Bct), filled
+// with the request's values.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -75,12 +76,12 @@ namespace M2Servers
             if (packet is CBVerifyBattleCheckStatReqPacket)
             {
                 // The stat check: the room's battle objects (by their room ids) against the stats
-                // the match gave them.
+                // the match gave them (a raid's monsters, the design tables' own, unchecked).
                 var check = new BCVerifyBattleCheckStatAnsPacket { StateSnapshotMap = new Dictionary<byte, StateSnapshot>() };
                 lock (Host.Account)
                     if (Host.Account.RealtimeMatch != null && Host.Account.RealtimeMatchRoomId == peer.RoomId)
                     {
-                        var objects = GameServer.RealtimeMatchPlayers(Host.Account).SelectMany(p => p.SimpleBattleObjInfoList).ToList();
+                        var objects = GameServer.RealtimeMatchPlayers(Host.Account).SelectMany(p => p.SimpleBattleObjInfoList).Where(o => o.StageObjectKey.Kind != StageObjectKind.MONSTER).ToList();
                         foreach (var pair in ((CBVerifyBattleCheckStatReqPacket)packet).StateSnapshotMap ?? new Dictionary<byte, StateSnapshot>())
                         {
                             var obj = objects.FirstOrDefault(o => o.RoomObjId == pair.Key);
@@ -142,7 +143,10 @@ namespace M2Servers
         /// its Battle_Field_Stage TIME; any other match's, its Stage REWARD_TIMER; from the
         /// battle's start): the battle server doesn't follow the fight, so the match ends in a
         /// draw, each of its players in the result (a battle field's, BCEndBattleFieldNotiPacket:
-        /// with its guild, no points, WIN_POINT being a win's, and its spot's SPOT_REWARD, none of it).
+        /// with its guild, no points, WIN_POINT being a win's, and its spot's SPOT_REWARD, none of it);
+        /// a raid's (TEAM_RAID, against its stage's monsters) as its players' victory
+        /// (BCEndPveBattleNotiPacket): its stage cleared at the stand-in's victory clear level, kept
+        /// in the account's stage history (the Stage row gives it no reward).
         /// </summary>
         void EndOnTimeout(long roomId, DateTime start)
         {
@@ -170,7 +174,9 @@ namespace M2Servers
                     data.EndTime = start.AddSeconds(seconds);
                     return data;
                 };
-                if (field != null)
+                if (match.RealtimeMatchType == RealtimeMatchType.TEAM_RAID)
+                    end = new BCEndPveBattleNotiPacket { ErrorCode = ContentsErrorCode.SUCCESS, WinTeam = BattleTeamType.WIN, ClearLevel = GameServer.VictoryClearLevel };
+                else if (field != null)
                 {
                     var spot = DesignTables.Row("Battle_Field_Spot", "SPOT_INDEX", Host.Account.Guild != null ? (int)Host.Account.Guild.SelectedBattleField : 0);
                     end = new BCEndBattleFieldNotiPacket
@@ -195,6 +201,8 @@ namespace M2Servers
                     if (Host.Account.RealtimeMatchRoomId != roomId || Host.Account.RealtimeMatch == null)
                         return;
                     GameServer.EndGuildWarMatch(Host.Account, BattleResult.DRAW);
+                    if (end is BCEndPveBattleNotiPacket)
+                        GameServer.Clear(Host.Account, Host.Account.RealtimeMatch.StageId, GameServer.VictoryClearLevel, 1);
                     Host.Account.RealtimeMatch = null;
                 }
                 foreach (var other in Peers.Where(p => p.RoomId == roomId))

@@ -135,7 +135,9 @@ namespace M2Servers
         /// The players of the account's real-time match (its battle room's): the account's character
         /// with the registered heroes (New, the first team), and the first other player that the
         /// server knows (a guild war's: the opposing guild's master) with its representative class
-        /// (Old), each object numbered in the room.
+        /// (Old); a raid's (TEAM_RAID) instead the monsters of its stage's spawn data (of its
+        /// CONTENTS_START event, each by its point's index), owned by no player; each object
+        /// numbered in the room.
         /// </summary>
         internal static List<RealtimeBattlePlayerInfo> RealtimeMatchPlayers(Account account)
         {
@@ -148,7 +150,16 @@ namespace M2Servers
             {
                 new RealtimeBattlePlayerInfo { BattlePlayerInfo = new BattlePlayerInfo { GroupName = account.GroupName, PcId = account.PcId, Name = account.Name, Gender = pc.Gender, SimplePcData = pc, CustomizeData = account.UserData.BasicInfo.CustomizeData, GuildSkillLevelList = new List<byte>(), Team = BattleTeamType.New }, SimpleBattleObjInfoList = mine.Select((o, at) => RealtimeObj(account.GroupName, at, o)).ToList() },
             };
-            if (account.OtherPcList.Count > 0)
+            if (account.RealtimeMatch.RealtimeMatchType == RealtimeMatchType.TEAM_RAID)
+                players.Add(new RealtimeBattlePlayerInfo
+                {
+                    SimpleBattleObjInfoList = SpawnMonsters(DesignTables.Row("Stage", "ID", account.RealtimeMatch.StageId)["SPAWN"] as string, SpawnEventType.CONTENTS_START).Select((point, at) => new RealtimeSimpleBattleObjInfo
+                    {
+                        GroupName = account.GroupName, RoomObjId = (byte)(mine.Count + at),
+                        StageObjectKey = new StageObjectKey(StageObjectKind.MONSTER, point.PointIndex, DesignTables.Int("Monster", "NAME", point.SpawnInstance.InstanceName, "ID")),
+                    }).ToList(),
+                });
+            else if (account.OtherPcList.Count > 0)
             {
                 var target = RankedPc(account, account.RealtimeMatch.RealtimeMatchType == RealtimeMatchType.AGIT_ATTACK ? GuildWarTarget(account).MasterPcId : account.OtherPcList[0].Id);
                 var other = account.OtherUserDataMap[target.Id];

@@ -15,7 +15,7 @@ namespace M2Servers
     public partial class GameServer
     {
         /// <summary>The clear level of a victory (the shipped stages name no star conditions).</summary>
-        const int VictoryClearLevel = 3;
+        internal const int VictoryClearLevel = 3;
 
         /// <summary>The stage entered last, which a finish request (without a stage id) ends.</summary>
         int mEnteredStageId;
@@ -159,7 +159,7 @@ namespace M2Servers
             return results;
         }
 
-        static void Clear(Account account, int stageId, int clearLevel, int count)
+        internal static void Clear(Account account, int stageId, int clearLevel, int count)
         {
             var history = account.StageHistoryList.FirstOrDefault(h => h.StageId == stageId);
             if (history == null)

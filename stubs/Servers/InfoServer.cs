@@ -4,7 +4,7 @@
 // inspect XML, the shop and event tables (the cash, coin and package shops, the connection
 // time bonus, the week's login bonus, the bingo, world boss and epic hero events:
 // DataTable/GetSaleCash, GetSaleCoin, GetSalePackage, GetConnectionTimeBonus, GetLoginBonus,
-// GetBingoEvent, GetWorldBossEvent, GetEpicHeroEvent, the PvP schedules of
+// GetBingoEvent, GetWorldBossEvent, GetEpicHeroEvent, the PvP and raid schedules of
 // DataTable/GetEventOpenTime, and in DataTable/GetAllDataSequence beside the other
 // info tables, empty), and a patch CDN under
 // /patch/ with either no patch (version 0) or the first patch (version 1: a zip of one asset
@@ -284,7 +284,7 @@ namespace M2Servers
                 all[section.Name] = section.Name == "CashData" ? SaleCash() : section.Name == "CoinData" ? SaleCoin()
                     : section.Name == "PackageData" ? SalePackage() : section.Name == "ConnectionTimeData" ? ConnectionTime()
                     : section.Name == "BingoEventData" ? BingoEvent() : section.Name == "LoginBonusData" ? LoginBonusWeek()
-                    : section.Name == "PVP1TimeData" ? PvpSchedule("4") : section.Name == "PVP3TimeData" ? PvpSchedule("5")
+                    : section.Name == "PVP1TimeData" ? PvpSchedule("4") : section.Name == "PVP3TimeData" ? PvpSchedule("5") : section.Name == "RaidTimeData" ? PvpSchedule("6")
                     : section.Name == "WorldBossEventData" ? WorldBossEventData() : section.Name == "EpicHeroEventData" ? EpicHeroEventData() : empty;
             }
             return all;
@@ -479,21 +479,22 @@ namespace M2Servers
         }
 
         /// <summary>
-        /// The PvP schedule of a type (DataTable/GetEventOpenTime, as the PVP1/PVP3 time readers read
-        /// it: PVP1TimeDataSequence, PVP3TimeDataSequence): type 4 the 1vs1's (StageType.PVP1), 5 the
-        /// 3vs3's (PVP3), one row a day of the week (its Division the type), each open the whole day
+        /// The PvP and raid schedule of a type (DataTable/GetEventOpenTime, as the PVP1/PVP3/raid time
+        /// readers read it: PVP1TimeDataSequence, PVP3TimeDataSequence, RaidTimeDataSequence): type 4
+        /// the 1vs1's (StageType.PVP1), 5 the 3vs3's (PVP3), 6 the raid's (the first Raid_Boss row's
+        /// Spot ID), one row a day of the week (its Division the type), each open the whole day
         /// (hours 0 to 24); null for another type.
         /// </summary>
         static object PvpSchedule(string type)
         {
-            string list = type == "4" ? "PVP1TimeList" : type == "5" ? "PVP3TimeList" : null;
+            string list = type == "4" ? "PVP1TimeList" : type == "5" ? "PVP3TimeList" : type == "6" ? "RaidTimeList" : null;
             if (list == null)
                 return null;
             int division = int.Parse(type);
-            var stage = division == 4 ? StageType.PVP1 : StageType.PVP3;
+            int key = division == 4 ? (int)StageType.PVP1 : division == 5 ? (int)StageType.PVP3 : DesignTables.Int("Spot", "NAME", DesignTables.Rows("Raid_Boss").First()["SPOT"], "ID");
             var days = Enum.GetValues<DayOfWeek>().Select(day => new Dictionary<string, object>
             {
-                { "Id", division * 10 + (int)day }, { "Key", new Dictionary<string, object> { { "Key", (int)day }, { "Value", (int)stage } } },
+                { "Id", division * 10 + (int)day }, { "Key", new Dictionary<string, object> { { "Key", (int)day }, { "Value", key } } },
                 { "Value", new Dictionary<string, object> { { "Key", new[] { 0 } }, { "Value", new[] { 24 } } } },
                 { "Division", division }, { "PeriodStart", "200001010000" }, { "PeriodEnd", "209912312359" },
             }).ToArray();

@@ -219,6 +219,61 @@ public class PveEventJobTests
         mClient.ToWorldMap();
     }
 
+    // Job 16 (the raid's battle): the raid spot's RAID stage (open once its REQUIRE_STAGE is
+    // cleared, in the info server's raid schedule) entered: its party room, the team party setting
+    // of a raid; auto-matched, the battle server's room: the boss of the stage's spawn data, fought
+    // until the stage's time (REWARD_TIMER): the battle server's raid end, the raid's result page,
+    // a victory; the stage cleared in the client and in the account.
+    [Fact]
+    public void RaidStageClearedByItsBattle()
+    {
+        var account = mClient.Servers.Account;
+        var stage = M2TableDB.Stage.GetDataByNAME(M2TableDB.Spot.GetDataByNAME(M2TableDB.Raid_Boss.rowsByID.Values.Single().SPOT).STAGE_[0]);
+        int require = (int)M2TableDB.Stage.GetDataByNAME(stage.REQUIRE_STAGE).ID;
+        bool added;
+        lock (account)
+        {
+            added = !account.StageHistoryList.Any(h => h.StageId == require && h.HighestStageClearLevel > 0);
+            if (added)
+                account.StageHistoryList.Add(new StageHistory { StageId = require, StageClearCount = 1, HighestStageClearLevel = 3 });
+        }
+        if (!Player.Instance.IsClearStage(require))
+            LogInAgain();
+        int exceptions = EngineHost.Exceptions.Count;
+
+        ToWorldView();
+        mClient.TapWhenShown("SkyIsle_RaidRootSkyIsle/NamePanelListener");
+        mClient.WaitForTop(UIPageKind.Page_RaidSelect);
+        mClient.TapWhenShown("PageRaidSelect/RecyclingContent/Slot0/BundleData/ShortCutListener");
+        mClient.TapWhenShown("PageRaidSpotInfo/RecyclingGrid/Stage0/BundleData/NormalRoot/EnterListener");
+        mClient.WaitForTop(UIPageKind.Page_PartySetting);
+        var party = M2.UI.GetCurrentAdditivePage<PagePartySetting>();
+        Assert.Equal(StageType.TEAM_RAID, party.mStageType);
+        Assert.Equal((int)stage.ID, party.StageId);
+        mClient.TapWhenShown("PagePartySetting/AutoMatchGoodsPoint/EventListener");
+        mClient.WaitForPage(UIPageKind.Page_BattleZone_Battle);
+        Assert.Equal(StageType.RAID, GBattleZoneHelper.StageType);
+        Assert.NotNull(LevelController.Instance.RaidBoss);
+        mClient.RunUntil(() => M2.UI.GetCurrentPageKind() == UIPageKind.Page_BattleZone_Raid_Result, "the raid's result page", 30 * 60);
+        Assert.Equal(StageFinishReason.VICTORY, GBattleZoneHelper.BattleResultData.FinishReason);
+        Assert.True(Player.Instance.IsClearStage((int)stage.ID, 3));
+        lock (account)
+        {
+            Assert.Null(account.RealtimeMatch);
+            Assert.Contains(account.StageHistoryList, h => h.StageId == (int)stage.ID && h.HighestStageClearLevel == 3);
+        }
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+        mClient.TapWhenShown("ResultBottons/WorldMapListener");
+        mClient.WaitForPage(UIPageKind.Page_WorldMap_Main);
+        mClient.ToWorldMap();
+
+        // The account as the other tests know it: the raid's stage (and the one it asks for, where
+        // the test gave it) uncleared again, taken at a login.
+        lock (account)
+            account.StageHistoryList.RemoveAll(h => h.StageId == (int)stage.ID || added && h.StageId == require);
+        LogInAgain();
+    }
+
     // Job 17: with the info server's world boss event open, the world boss button: the boss's info
     // (the event's World_Boss row's stage, the account's damage board), open to enter with its key;
     // its stage entered for the key and fought to its time, the damage kept on the board and shown
