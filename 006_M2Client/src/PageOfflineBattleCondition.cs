@@ -240,8 +240,9 @@ public class PageOfflineBattleCondition : PageViewWithPageWindow
 
     private void StartOfflineBattle()
     {
-        // Nothing starts unless the offline-battle lock is DISABLE.
-        if (GContentLockHelper.GetContentsLockType(ContentsLock.OFFLINE_BATTLE) != GContentLockHelper.CONTENTS_LOCK_STATE.LOCK)
+        // Nothing starts unless the offline-battle lock is off (UNLOCK), as the party page's button
+        // asks.
+        if (GContentLockHelper.GetContentsLockType(ContentsLock.OFFLINE_BATTLE) != GContentLockHelper.CONTENTS_LOCK_STATE.UNLOCK)
             return;
         SystemDialogData.Create(M2StrID.OFFLINE_BATTLE_CONFIRM_MSG, DialogButtonType.TWO_BUTTON)
             .SetPositiveListener(delegate (GameObject obj) { SendStartOfflineBattlePacket(); })
