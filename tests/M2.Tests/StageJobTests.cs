@@ -290,6 +290,7 @@ public class StageJobTests
         mClient.ToWorldMap();
         lock (account)
             account.ApStandardTime = apTime;
+        LogInAgain();
     }
 
     /// <summary>From the world map (its camera at rest), the stage isle's spot and its first stage's entry.</summary>
@@ -360,8 +361,9 @@ public class StageJobTests
         mClient.Back();
         mClient.TapWhenShown("ResultBottons/WorldMapListener");
         mClient.ToWorldMap();
-        // The account's AP as the other tests know it.
+        // The account's AP as the other tests know it (the client takes it at a new login).
         lock (account)
             account.ApStandardTime = apTime;
+        LogInAgain();
     }
 }
