@@ -102,10 +102,11 @@ public class PveEventJobTests
         {
             Assert.Equal(to, pve.AbyssalCurLevel);
             Assert.Equal(stones - cost, account.PlayerAssetMap[7270]);
-            // The tower as it was (its floor, its mop-ups), at a login: the stones left fewer than
-            // the price, the paid mop-up refused by the client itself (its dialog), nothing sent.
+            // The tower as it was (its floor, its mop-ups), at a login, with fewer stones than the
+            // price: the paid mop-up refused by the client itself (its dialog), nothing sent.
             pve.AbyssalCurLevel = start;
             pve.AbyssalMopUpCount = mopUps;
+            account.PlayerAssetMap[7270] = Math.Min(stones - cost, cost - 1);
         }
         mClient.ToWorldMap();
         LogInAgain();
