@@ -360,6 +360,7 @@ public static class GOperationEventHelper {
 		OperationEventType.GET_ARENAPOINT,		// 418 / 재화 획득 이벤트 / 공명점수
 		OperationEventType.GET_PVERANKPOINT,	// 419 / 재화 획득 이벤트 / 연무장 포인트
 		OperationEventType.INCREASE_ITEM_FEED_EXP,	// 726 / the exp an item fed to another gives
+		OperationEventType.EQUIP_EXP_INCREASE,	// 632 / the exp a feed gives (the item auto feed's stop at the top level)
 		OperationEventType.BUFF_NPC_RETIRE_ADD_VALUE,	// 832 / the items a hero's retire gives (the roster's clear page)
 		OperationEventType.TOWNBATTLE_DESTROYED_BUILDINGS_POINT,	// 837 / the town battle's points of the buildings destroyed
 		OperationEventType.INCREASE_RETIRE_ITEM_COUNT,	// 843 / the items a hero's retire gives (its info page)
@@ -385,6 +386,7 @@ public static class GOperationEventHelper {
 		OperationEventType.BUILD_BUY_BUILDING,	// 830 / the magic stones of a building's instant completion
 		OperationEventType.AbyssalMopUp,	// 827 / the magic stones of the abyssal tower's paid mop-up
 		OperationEventType.AP_ALL,	// 621 / the AP a stage's entry needs
+		OperationEventType.DECREASE_ITEM_GRADE_UP_COST,	// 411 / the gold of an item's grade up
 		OperationEventType.BUILD_TIME_DECREASE,	// 829 / a building's build time (its info page)
 		OperationEventType.SLOW_COST__TOWNBATTLE_DEFEAT_COUNT,	// 834 / the town battle's search cost (its party setting)
 		OperationEventType.TOWN_SEARCH_COST,	// 835 / a building search's cost
@@ -413,6 +415,7 @@ public static class GOperationEventHelper {
 	public static OperationEventType[] CharacterEventTypes = new OperationEventType[] {
 		OperationEventType.GET_ITEM_MUST,		// 410 / 성물 획득 대상 캐릭터
 		OperationEventType.SKILL_SK_RELIC_LEVEL_COST,	// 725 / the rubits of a skill's level up (the check of its red dot)
+		OperationEventType.ADD_CHARACTER_GRADEUP_CONSUMING_CURRENCY,	// 845 / the magic stones of a hero's grade up
 		OperationEventType.CostGradeUp,	// 856 / the gold of the character's grade up (its class develop page)
 		OperationEventType.CONSUME_RUBY_ABRAD_SHOP_SKILL_LEVEL,	// 865 / the rubits of a skill's level up (its level-up panel)
 		OperationEventType.CHARACTER_EMBLEM		// 412 / 문장 분석 대상 캐릭터

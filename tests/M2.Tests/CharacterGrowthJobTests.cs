@@ -761,6 +761,8 @@ public class CharacterGrowthJobTests
         int exceptions = EngineHost.Exceptions.Count, stones = mClient.Servers.Account.PlayerAssetMap[7270];
         mClient.Tap("DevelopInfo/TargetSlotPos/SLOT(Clone)");
         TapListed(develop, 74010);
+        // Its button shows the price the grade-up takes.
+        Assert.Equal(100, develop.DevelopInfo.OneBtnGoodsPoint.Point.GetValueAmount());
         mClient.Tap("PageClassDevelop/DevelopInfo/OneBtnGoodsPoint/EventListener");
         mClient.RunUntil(() => (int)Player.Instance.GetNpcClassData(74010).Grade == 2, "the grade-up");
         mClient.TapWhenShown("CutSceneClassUp/ConfiremListener");

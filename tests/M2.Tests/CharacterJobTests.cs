@@ -640,7 +640,9 @@ public class CharacterJobTests
 
         // The grade 3 sword at its MAX_LEVEL, its grade-up tab (its Item_Grade_Up stone held), the
         // grade-up, its cut scene to the result.
-        DevelopItem(74020, "GradeUp");
+        PageItemDevelop develop = DevelopItem(74020, "GradeUp");
+        // Its button shows the price the grade-up takes.
+        Assert.Equal(300, develop.DevelopInfo.OneBtnGoodsPoint.Point.GetValueAmount());
         mClient.Tap("PageItemDevelop/DevelopInfo/OneBtnGoodsPoint/EventListener");
         OnTop(UIPageKind.CutScene_ItemDevelopResult);
 
