@@ -968,7 +968,7 @@ public partial class BasePlayer
     {
         List<Spot_Data> spotdatas;
 
-        if (GStageHelper.TryGetOpenSpotDataList(OpenSpotSelectType.SPOT_TYPE, StageType.HARD.ToString(), out spotdatas))
+        if (GStageHelper.TryGetOpenSpotDataList(OpenSpotSelectType.SPOT_TYPE, StageType.EVENT.ToString(), out spotdatas))
         {
             // Items are removed while iterating backwards so that RemoveAt does not shift indexes
             // that are still to be visited.

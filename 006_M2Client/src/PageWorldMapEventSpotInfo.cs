@@ -182,7 +182,7 @@ public class PageWorldMapEventSpotInfo : BaseWorldMapSpotInfo
 
         // Builds EventSpotDic once per instance: locked spot indexes are dropped, then open event
         // spots are grouped by SPOT_INDEX.
-        if (GStageHelper.TryGetOpenSpotDataList(OpenSpotSelectType.SPOT_TYPE, StageType.EVENTSPOT.ToString(), out spotInfoList))
+        if (GStageHelper.TryGetOpenSpotDataList(OpenSpotSelectType.SPOT_TYPE, StageType.EVENT.ToString(), out spotInfoList))
         {
             // Removes from the end so RemoveAt does not shift entries still to be checked.
             for (int i = spotInfoList.Count - 1; i >= 0; --i)

@@ -478,7 +478,8 @@ public class PveEventJobTests
     }
 
     // Job 18 (event stages): the event isle: the open event spot's info (the Event row's spot, open
-    // today), its stage's party setting, started with the stage's event key (held, then spent).
+    // today), its spot list, its stage's party setting, started with the stage's event key (held,
+    // then spent).
     [Fact]
     public void EventIsleOpensItsStagesPartySetting()
     {
@@ -492,6 +493,17 @@ public class PveEventJobTests
         Assert.Equal((int)spot.ID, page.SelectedSpotId);
         var stage = M2TableDB.Stage.GetDataByNAME(spot.STAGE_[0]);
         Assert.Equal((int)stage.ID, (int)page.StageList[0].Key.ID);
+
+        // Its spot list: the spot's row, by its name; the row's tap goes to the spot (its info, the
+        // list closed).
+        mClient.Tap("PageWorldMapEventSpotInfo/SpotListListener");
+        mClient.WaitForTop(UIPageKind.Page_WorldMap_SpotList);
+        var row = ClientHost.Find("PageWorldMapSpotList/ListRoot/RecyclingGrid/Slot0/BundleData").GetComponent<UISpotListBundleData>();
+        Assert.Equal((int)spot.ID, row.SpotId);
+        Assert.Equal(GStageHelper.GetSpotName(spot), row.EventSpotName.text);
+        mClient.Tap("PageWorldMapSpotList/ListRoot/RecyclingGrid/Slot0/BundleData");
+        mClient.WaitForTop(UIPageKind.Page_WorldMap_EventSpotInfo);
+        Assert.Equal((int)spot.ID, page.SelectedSpotId);
 
         mClient.TapWhenShown("PageWorldMapEventSpotInfo/RecyclingGrid/Stage0/BundleData/NormalRoot/EnterListener");
         mClient.WaitForTop(UIPageKind.Page_PartySetting);
