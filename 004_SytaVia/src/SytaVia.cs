@@ -834,7 +834,7 @@ namespace SytaVia
 		CELEOS,
 		HADESIAN,
 		MAX,
-		Melee = 7,
+		Melee = NEUTRAL,
 		Ranged = 8,
 		LIGHT = 9,
 		DEMONIC = 10,

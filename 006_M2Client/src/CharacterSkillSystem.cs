@@ -1067,6 +1067,7 @@ public class ClassRoleFilter : Filter<SytaVia.ClassRole>
     public void SelectIllustrationAll()
     {
         Add(SytaVia.ClassRole.NONE);
+        Add(SytaVia.ClassRole.TANKER);
         Add(SytaVia.ClassRole.Dealer);
         Add(SytaVia.ClassRole.Supporter);
     }

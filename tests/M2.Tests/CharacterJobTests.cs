@@ -703,13 +703,20 @@ public class CharacterJobTests
         ToTown();
         int exceptions = EngineHost.Exceptions.Count;
 
-        // The roster's book, its first hero (the one the "all" filter shows: no attribute, a
-        // dealer), its evaluation tab, the rating page, four stars, confirm.
+        // The roster's book: its "all" filter lists every book hero (REGISTER_ALBUM), four a row;
+        // hero 600 (no attribute, a dealer), past the book's first, its evaluation tab, the rating
+        // page, four stars, confirm.
         mClient.Tap("CharacterListener");
         OnTop(UIPageKind.Page_CharacterSelect);
         mClient.Tap("BookListener");
         OnTop(UIPageKind.Page_Illustrations);
         PageIllustrations book = M2.UI.GetCurrentAdditivePage<PageIllustrations>();
+        var heroes = book.Inventory.IllustrationList;
+        Assert.Equal(M2TableDB.NPC_Class.SelectByREGISTER_ALBUM("TRUE").Select(n => (long)n.ID).OrderBy(id => id), heroes.OrderBy(id => id));
+        int at = heroes.IndexOf(600);
+        Assert.True(at > 0 && (int)book.SelectNpcData.ClassId != 600);
+        string heroSlot = "CheckerBoardRecyclingContent/Slot" + at / 4 + "/SLOT(Clone) #" + at % 4;
+        mClient.Tap(heroSlot);
         Assert.Equal(600, (int)book.SelectNpcData.ClassId);
         mClient.Tap("PageIllustrations/EvaluationTab/EventListener");
         mClient.Tap("EvaluationEvaluateListener");
@@ -746,6 +753,7 @@ public class CharacterJobTests
         mClient.Tap("BookListener");
         OnTop(UIPageKind.Page_Illustrations);
         book = M2.UI.GetCurrentAdditivePage<PageIllustrations>();
+        mClient.Tap(heroSlot);
         mClient.Tap("PageIllustrations/EvaluationTab/EventListener");
         mClient.RunUntil(() => book.SelectNpcData.RecommendOrderCommentList.CommentList.Count == 2 && book.SelectNpcData.MyComment != null, "the comments read back");
         var comments = book.SelectNpcData.RecommendOrderCommentList.CommentList;
