@@ -130,9 +130,9 @@ public class StageJobTests
     /// client keeps, has it on already): three stars and the row's rewards (its exp, its gold in
     /// the result's reward box, in the account too); the result's buttons, the quests the battle
     /// finds done closed, then the notice of what its first clear unlocks (its text returned);
-    /// before them the offer of a better item won (closed).
+    /// before them the offer of a better item won (closed, or worn: equip).
     /// </summary>
-    string WinStage(Stage_Data stage, Action<PageHigherEquipItemList> higher = null, Action<PageDisadventageAttribute> warned = null)
+    string WinStage(Stage_Data stage, Action<PageHigherEquipItemList> higher = null, Action<PageDisadventageAttribute> warned = null, bool equip = false)
     {
         var account = mClient.Servers.Account;
         int stageId = (int)stage.ID;
@@ -178,7 +178,8 @@ public class StageJobTests
         if (EngineHost.RunUntil(() => M2.UI.GetAdditivePageCount() > 0 && M2.UI.GetCurrentAdditivePageKind() == UIPageKind.Page_HigherEquipItemList, 60))
         {
             higher?.Invoke(M2.UI.GetCurrentAdditivePage<PageHigherEquipItemList>());
-            mClient.Tap("PageHigherEquipItemList/CancelListener");
+            mClient.Tap(equip ? "PageHigherEquipItemList/EquipListener" : "PageHigherEquipItemList/CancelListener");
+            mClient.RunUntil(() => M2.UI.GetAdditivePageCount() == 0 || M2.UI.GetCurrentAdditivePageKind() != UIPageKind.Page_HigherEquipItemList, "the offer closed");
         }
         if (EngineHost.RunUntil(() => M2.UI.GetAdditivePageCount() > 0 && M2.UI.GetCurrentAdditivePageKind() == UIPageKind.Page_Quest_Complete, 60))
             mClient.Back();
@@ -192,8 +193,9 @@ public class StageJobTests
     // Job 14 (a stage's first clear): the stage isle's first stage cleared for the first time
     // gives its first clear reward (the Stage row's FIRST_CLEAR_REWARD, a sword stronger than the
     // character's: a new item, in the account too), which the result offers to wear
-    // (Page_HigherEquipItemList, closed), and shows what the clear unlocks (the Quest_Mission row
-    // whose QUEST_CONDITION_STAGE it is: its UNLOCK_NOTICE), confirmed; played again, neither.
+    // (Page_HigherEquipItemList, its Equip: worn by the character, its combat power risen, in the
+    // account too), and shows what the clear unlocks (the Quest_Mission row whose
+    // QUEST_CONDITION_STAGE it is: its UNLOCK_NOTICE), confirmed; played again, neither.
     [Fact]
     public void FirstClearOfAStageGivesABetterItemAndShowsWhatItUnlocks()
     {
@@ -205,8 +207,11 @@ public class StageJobTests
         int gold;
         long lastItem;
         DateTime apTime;
+        Dictionary<long, (long, byte, byte, byte)> worn;
+        int power = Player.Instance.GetPcClassDataByDbId(account.PcClass.Id).GetCombatPower();
         lock (account)
         {
+            worn = account.EquipItemList.ToDictionary(i => i.ItemId, i => (i.EquipOwner, i.OwnerType, i.EquipSlot, i.InvenType));
             Assert.DoesNotContain(account.StageHistoryList, h => h.StageId == (int)stage.ID);
             apTime = account.ApStandardTime;
             gold = account.PlayerAssetMap[goldId];
@@ -215,13 +220,16 @@ public class StageJobTests
 
         EnterFirstStage();
         var offered = new List<long>();
-        Assert.Equal(M2Util.OutputString(mission.UNLOCK_NOTICE, StringType.NORMAL, true), WinStage(stage, page => offered.AddRange(page.EquipList.Select(i => (long)i.EquipItemDbId))));
+        Assert.Equal(M2Util.OutputString(mission.UNLOCK_NOTICE, StringType.NORMAL, true), WinStage(stage, page => offered.AddRange(page.EquipList.Select(i => (long)i.EquipItemDbId)), equip: true));
         EquipItem won;
         lock (account)
             won = account.EquipItemList.Single(i => i.ItemId > lastItem);
         Assert.Equal((int)M2TableDB.Item.GetDataByNAME(stage.FIRST_CLEAR_REWARD).ID, won.ItemTableId);
         Assert.Equal(new[] { won.ItemId }, offered);
         Assert.Equal(won.ItemTableId, (int)Player.Instance.GetEquipDataByEquipItemDbId(won.ItemId).ItemTableId);
+        Assert.Contains(Player.Instance.GetPcClassEquipDatas(account.PcClass.ClassId), i => i != null && i.EquipItemDbId == won.ItemId);
+        Assert.True(Player.Instance.GetPcClassDataByDbId(account.PcClass.Id).GetCombatPower() > power, ClientFixture.State());
+        Assert.Equal((account.PcClass.Id, (byte)EquipOwnerType.CHARACTER), (won.EquipOwner, won.OwnerType));
         mClient.TapWhenShown("ResultBottons/RetryListener");
         Assert.Null(WinStage(stage, page => offered.Add(0)));
         Assert.Single(offered);
@@ -231,12 +239,14 @@ public class StageJobTests
         mClient.TapWhenShown("ResultBottons/WorldMapListener");
         mClient.ToWorldMap();
 
-        // The account as the other tests know it: the stage uncleared, the sword not won, its gold
-        // and AP as they were.
+        // The account as the other tests know it: the stage uncleared, the sword not won (what was
+        // worn as it was), its gold and AP as they were.
         lock (account)
         {
             account.StageHistoryList.RemoveAll(h => h.StageId == (int)stage.ID);
             account.EquipItemList.Remove(won);
+            foreach (var i in account.EquipItemList)
+                (i.EquipOwner, i.OwnerType, i.EquipSlot, i.InvenType) = worn[i.ItemId];
             account.PlayerAssetMap[goldId] = gold;
             account.ApStandardTime = apTime;
         }
