@@ -391,6 +391,8 @@ namespace M2Servers
             PlayerAssetMap[9641] = 1;
 
             Guild = new GuildInfo { GuildId = 5001, GuildName = "Stand-in Guild", Faction = Faction.CELESTIAL, MasterPcId = PcId, MasterCharacterName = Name, GuildLevel = 1, CurrentMemberCount = 2, Emblem = FirstEmblem() };
+            // Its master picked the war on the pick day: the guild plays it.
+            GuildWar.Picked = true;
             MemberList.Add(new GuildMemberInfo { Id = PcId, Name = Name, Faction = Faction.CELESTIAL, RepresentClassId = PcClass.ClassId, RepresentClassLevel = PcClass.Level, GuildId = Guild.GuildId, GuildName = Guild.GuildName, Position = GuildPosition.MASTER });
             GuildMessage.Add(new PrevChatPacketMessage { Sender = Name, SenderPcId = PcId, Faction = Faction.CELESTIAL, ClassId = PcClass.ClassId, Level = 1, Message = "Welcome", Type = ChattingType.NORMAL, LastChatUtcTime = DateTime.UtcNow });
 

@@ -389,10 +389,10 @@ namespace M2Servers
             return new List<PacketBase> { new GCGuildJoinDecisionAnsPacket { ErrorCode = error } };
         }
 
-        /// <summary>The guild that the character's guild meets in the war: the server's first other guild.</summary>
+        /// <summary>The guild that the character's guild meets in the war: the server's first other guild (none where its master didn't pick the war).</summary>
         static GuildInfo GuildWarTarget(Account account)
         {
-            return account.Guild == null ? null : account.OtherGuildList.FirstOrDefault(g => g.GuildId != account.Guild.GuildId);
+            return account.Guild == null || !account.GuildWar.Picked ? null : account.OtherGuildList.FirstOrDefault(g => g.GuildId != account.Guild.GuildId);
         }
 
         /// <summary>The top level of a guild skill: its Skill_Level_Up_Type's LV_VALUEs before the first 0, and one.</summary>

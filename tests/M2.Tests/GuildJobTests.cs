@@ -126,7 +126,8 @@ public class GuildJobTests
     // started with --no-character hold it) has no guild: the town's guild button opens the search,
     // the rival's guild is found by name and asked to join, and its master accepts (the character a
     // member, who donates to its skill, job 34); the character leaves it from the guild log page, and creates a guild of its own for
-    // GUILD_CREATE_COST points, which it dismisses, its only member, from the guild log page (no
+    // GUILD_CREATE_COST points (its master never picked the war: on a day of play, job 35's war
+    // page refused, its dialog), which it dismisses, its only member, from the guild log page (no
     // guild in the account either: the next guild tap opens the search). Back to the standard
     // account afterwards.
     [Fact]
@@ -197,6 +198,21 @@ public class GuildJobTests
         Assert.Equal("NewGuild", account.Guild.GuildName);
         Assert.Equal(account.PcId, account.Guild.MasterPcId);
         Assert.Equal(points - M2SharedConfig.Instance.GUILD_CREATE_COST, account.PlayerAssetMap[Points]);
+        // Job 35 on a day of play: the new guild's master never picked the war, its dialog; back
+        // from the PvP view to the world view, the town.
+        mClient.ToWorldMap();
+        bool pickDay = GBattleZoneHelper.GetTodayGuildWarState() == GuildWarState.PICK;
+        if (pickDay)
+            ToTheServersDay(TimeUtil.GetCurrentServerLocalDateTime().AddDays(1).DayOfWeek);
+        ToTheGuildWarsPickPage();
+        mClient.Tap("PageGuildWarPick/SubmitButtonListener");
+        TapDialog("GUILD_WAR_MASTER_DID_NOT_PICK");
+        mClient.ToWorldMap();
+        mClient.Back();
+        mClient.RunUntil(() => WorldMapController.Instance.TargetType == WorldMapTargetType.Main && !WorldMapController.Instance.IsCameraMoving, "the world view");
+        if (pickDay)
+            mClient.ToTheClock(System.TimeSpan.Zero);
+        mClient.ToTown();
 
         mClient.Tap("PageTown/GuildListener");
         mClient.WaitForTop(UIPageKind.Page_Guild);
@@ -432,9 +448,9 @@ public class GuildJobTests
         Assert.Equal(draw, play.TargetGuildBattlePoint.text);
         Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
 
-        // No place entered, the clock the machine's, as the other tests know them.
+        // No place entered (the guild picked), the clock the machine's, as the other tests know them.
         lock (account)
-            account.GuildWar = new GuildWarRecord();
+            account.GuildWar = new GuildWarRecord { Picked = true };
         mClient.ToWorldMap();
         if (pickDay)
             mClient.ToTheClock(System.TimeSpan.Zero);
@@ -473,13 +489,13 @@ public class GuildJobTests
 
     // Job 35 (the guild war's pick): on the schedule's pick day (its Guild_War_Event OPEN_ day of
     // PICK, the stand-in's clock moved there), the pick page's button is the master's pick of its
-    // guild into the war: its dialog, the pick kept in the account. The clock back afterwards.
+    // guild into the war (the standard guild's, picked before): its dialog, the pick kept in the
+    // account. The clock back afterwards.
     [Fact]
     public void TheGuildWarIsPickedOnItsPickDay()
     {
         var account = mClient.Servers.Account;
         Assert.Equal("PICK", M2TableDB.Guild_War_Event.GetDataByTYPE("GUILDWAR").OPEN_SUN);
-        Assert.False(account.GuildWar.Picked);
         int exceptions = EngineHost.Exceptions.Count;
 
         ToTheServersDay(System.DayOfWeek.Sunday);
@@ -491,9 +507,7 @@ public class GuildJobTests
             Assert.True(account.GuildWar.Picked);
         Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
 
-        // Not picked, the clock the machine's, as the other tests know them.
-        lock (account)
-            account.GuildWar.Picked = false;
+        // The clock the machine's, as the other tests know it.
         mClient.ToWorldMap();
         mClient.ToTheClock(System.TimeSpan.Zero);
     }
