@@ -115,9 +115,9 @@ public class ClientFixture : IDisposable
 
     /// <summary>
     /// From the world map into the town (its TownListener), as a player goes there: what pops up on
-    /// arrival (the 7-day event; at the day's first login the login bonuses, the month's and the
-    /// week's, each with its reward's list) is closed by the back key once the town's arrival has
-    /// played out, each closed page given the time the next one takes to open.
+    /// arrival (the 7-day event; at the day's first login or past its reset the login bonuses, the
+    /// month's and the week's, each with its reward's list) is closed by the back key once the
+    /// town's arrival has played out, each closed page given the time the next one takes to open.
     /// </summary>
     public void ToTown()
     {
@@ -162,6 +162,20 @@ public class ClientFixture : IDisposable
     {
         Servers.Game.ClockAhead = ahead;
         ToTheAccount(Servers.Account);
+    }
+
+    /// <summary>
+    /// The start of the server's day, a minute of it left at least, its reset taken: the day's reset
+    /// (03:00 of the server's day, 18:00 UTC) due within the minute waited for; while online, the
+    /// client's daily update a few seconds past it stamps the account's login bonus for the day
+    /// (its pages open on the next arrival in the town).
+    /// </summary>
+    public DateTime ToTheDaysStamp()
+    {
+        RunUntil(() => TimeUtil.GetNextResetTime03HourUtc(DateTime.UtcNow) > DateTime.UtcNow.AddMinutes(1), "a minute before the day's reset", 30 * 90);
+        var day = TimeUtil.GetNextResetTime03HourUtc(DateTime.UtcNow).AddDays(-1);
+        RunUntil(() => { lock (Servers.Account) return Servers.Account.LoginBonusDay == day; }, "the day's stamp");
+        return day;
     }
 
     /// <summary>The creation page's taps: the celestial faction, the looks, the class, the name, create and yes.</summary>

@@ -437,24 +437,24 @@ public class ShopQuestJobTests
 
     // Job 38, events: the first login of the day stamped the next day of the account's login bonus
     // (Login_Bonus row 800's first day, its reward given; the page opened on arrival in the town,
-    // closed); the slide menu's monthly login bonus shows the days stamped; a later login of the day
-    // stamps nothing (First false: nothing to open).
+    // closed), and a day's reset since (a run across it) the next; the slide menu's monthly login
+    // bonus shows the days stamped; a later login of the day stamps nothing (First false: nothing
+    // to open).
     [Fact]
     public void LoginBonusStampedOnceADay()
     {
         int exceptions = EngineHost.Exceptions.Count;
+        var day = mClient.ToTheDaysStamp();
         mClient.ToTown();
         var account = mClient.Servers.Account;
-        System.DateTime day;
-        int items;
+        int stamp, items;
         lock (account)
         {
-            Assert.Equal(1, account.LoginBonusData.RewardId);
-            Assert.True(account.LoginBonusDay > System.DateTime.UtcNow.AddDays(-1) && account.LoginBonusDay <= System.DateTime.UtcNow);
-            day = account.LoginBonusDay;
+            stamp = account.LoginBonusData.RewardId;
             items = account.PlayerAssetMap[801];
         }
         Assert.Null(Player.Instance.LoginBonusData);
+        Assert.Equal(stamp, Player.Instance.LastLoginBonusData.RewardId);
 
         mClient.TapWhenShown("SlideMenu/EventOpenListener");
         mClient.TapWhenShown("SlideMenu/LoginMonthlyListener");
@@ -474,13 +474,13 @@ public class ShopQuestJobTests
         mClient.RunUntil(() => User.Instance.HasServerData && M2.UI.GetCurrentPageKind() == UIPageKind.Page_WorldMap_Main, "the world map after login", 30 * 60);
         lock (account)
         {
-            Assert.Equal(1, account.LoginBonusData.RewardId);
+            Assert.Equal(stamp, account.LoginBonusData.RewardId);
             Assert.False(account.LoginBonusData.First);
             Assert.Equal(day, account.LoginBonusDay);
             Assert.Equal(items, account.PlayerAssetMap[801]);
         }
         Assert.Null(Player.Instance.LoginBonusData);
-        Assert.Equal(1, Player.Instance.LastLoginBonusData.RewardId);
+        Assert.Equal(stamp, Player.Instance.LastLoginBonusData.RewardId);
         Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
 
         mClient.RunUntil(() => !WorldMapController.Instance.IsCameraMoving, "the world map's camera still");
@@ -489,28 +489,32 @@ public class ShopQuestJobTests
 
     // Job 38, events: the first login of the day stamped the next day of the account's week login
     // bonus too (the info server's bonus of Login_Bonus_Week row 78000, day 1's reward given; its
-    // page opened on arrival in the town, closed); the slide menu's weekly login bonus shows it.
+    // page opened on arrival in the town, closed), and a day's reset since the next, as the
+    // month's; the slide menu's weekly login bonus shows it.
     [Fact]
     public void LoginWeekBonusStampedWithTheDay()
     {
         int exceptions = EngineHost.Exceptions.Count;
+        mClient.ToTheDaysStamp();
         mClient.ToTown();
         var account = mClient.Servers.Account;
+        int stamp;
         lock (account)
         {
             Assert.Equal(78000, account.LoginBonusWeekData.Id);
-            Assert.Equal(1, account.LoginBonusWeekData.RewardId);
+            stamp = account.LoginBonusWeekData.RewardId;
+            Assert.Equal((account.LoginBonusData.RewardId - 1) % 7 + 1, stamp);
             Assert.Equal(account.PlayerAssetMap[801], Player.Instance.GetAsset(801));
         }
         Assert.Null(Player.Instance.LoginBonusWeekData);
-        Assert.Equal(1, Player.Instance.LastLoginBonusWeekData.RewardId);
+        Assert.Equal(stamp, Player.Instance.LastLoginBonusWeekData.RewardId);
 
         mClient.TapWhenShown("SlideMenu/EventOpenListener");
         mClient.TapWhenShown("SlideMenu/LoginWeeklyListener");
         mClient.WaitForTop(UIPageKind.Page_LoginWeekBonus);
         Assert.Equal("LOGIN_BONUS_WEEK_78000", ClientHost.Find("PageLoginWeekBonus/SubTitle").GetComponent<UILabel>().text);
-        Assert.NotNull(ClientHost.Find("PageLoginWeekBonus/BonusBundles0/ReceivedRoot"));
-        Assert.Null(ClientHost.Find("PageLoginWeekBonus/BonusBundles1/ReceivedRoot"));
+        Assert.NotNull(ClientHost.Find("PageLoginWeekBonus/BonusBundles" + (stamp - 1) + "/ReceivedRoot"));
+        Assert.Null(ClientHost.Find("PageLoginWeekBonus/BonusBundles" + stamp + "/ReceivedRoot"));
         Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
 
         mClient.ToWorldMap();
