@@ -168,7 +168,8 @@ public class ClientFixture : IDisposable
     /// The start of the server's day, a minute of it left at least, its reset taken: the day's reset
     /// (03:00 of the server's day, 18:00 UTC) due within the minute waited for; while online, the
     /// client's daily update a few seconds past it stamps the account's login bonus for the day
-    /// (its pages open on the next arrival in the town).
+    /// (its pages open on the next arrival in the town). For the tests that count what the reset
+    /// gives back (the login bonuses, the free refreshes, the donations, the friendship gifts).
     /// </summary>
     public DateTime ToTheDaysStamp()
     {

@@ -167,6 +167,7 @@ public class EventJobTests
     [Fact]
     public void DailyQuestRewardTaken()
     {
+        mClient.ToTheDaysStamp();
         int exceptions = EngineHost.Exceptions.Count;
         mClient.ToTown();
         var account = mClient.Servers.Account;

@@ -266,6 +266,7 @@ public class GuildJobTests
     [Fact]
     public void AGuildSkillIsRaisedByADonation()
     {
+        mClient.ToTheDaysStamp();
         const int Donations = (int)ItemCategory.REMAIN_DONATE;
         var account = mClient.Servers.Account;
         int gold, contribution;
@@ -314,6 +315,7 @@ public class GuildJobTests
     [Fact]
     public void TheGuildLevelsUpByTheDaysDonations()
     {
+        mClient.ToTheDaysStamp();
         var account = mClient.Servers.Account;
         int gold, stones, contribution;
         lock (account)
@@ -354,6 +356,7 @@ public class GuildJobTests
     [Fact]
     public void TheDaysDonationsAreBoughtBack()
     {
+        mClient.ToTheDaysStamp();
         var account = mClient.Servers.Account;
         int cost = M2TableDB.Guild_Donation_Reset.GetDataByRESET_COUNT(1).RESET_COST;
         int gold, stones, contribution;

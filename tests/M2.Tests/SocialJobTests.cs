@@ -78,6 +78,7 @@ public class SocialJobTests
     [Fact]
     public void FriendsAreListedApprovedRequestedAndDeleted()
     {
+        mClient.ToTheDaysStamp();
         var account = mClient.Servers.Account;
         mClient.ToTown();
         int exceptions = EngineHost.Exceptions.Count;
