@@ -4,6 +4,7 @@ using System.Linq;
 using M2Android;
 using M2Servers;
 using M2UnityHost;
+using SytaVia;
 using UnityEngine;
 using Xunit;
 using Xunit.Abstractions;
@@ -152,6 +153,25 @@ public class ClientFixture : IDisposable
         Tap("UITitle/BackgroundListener");
         RunUntil(() => User.Instance.HasServerData && Player.Instance.PcDbId == account.PcId && M2.UI.GetCurrentPageKind() == UIPageKind.Page_WorldMap_Main, "the world map after login", 30 * 60);
         ToWorldMap();
+    }
+
+    /// <summary>
+    /// The account given the stage's clear (three stars) where it lacks it, taken at a login where
+    /// the client doesn't know it: whether it was given (the test takes it back).
+    /// </summary>
+    public bool GiveTheClearOf(int stageId)
+    {
+        var account = Servers.Account;
+        bool added;
+        lock (account)
+        {
+            added = !account.StageHistoryList.Any(h => h.StageId == stageId && h.HighestStageClearLevel > 0);
+            if (added)
+                account.StageHistoryList.Add(new StageHistory { StageId = stageId, StageClearCount = 1, HighestStageClearLevel = 3 });
+        }
+        if (!Player.Instance.IsClearStage(stageId))
+            ToTheAccount(account);
+        return added;
     }
 
     /// <summary>

@@ -34,25 +34,6 @@ public class PveEventJobTests
     }
 
     /// <summary>
-    /// The account given the stage's clear (three stars) where it lacks it, taken at a login where
-    /// the client doesn't know it: whether it was given (the test takes it back).
-    /// </summary>
-    bool GiveTheClearOf(int stageId)
-    {
-        var account = mClient.Servers.Account;
-        bool added;
-        lock (account)
-        {
-            added = !account.StageHistoryList.Any(h => h.StageId == stageId && h.HighestStageClearLevel > 0);
-            if (added)
-                account.StageHistoryList.Add(new StageHistory { StageId = stageId, StageClearCount = 1, HighestStageClearLevel = 3 });
-        }
-        if (!Player.Instance.IsClearStage(stageId))
-            LogInAgain();
-        return added;
-    }
-
-    /// <summary>
     /// The world map opens on its spots; its world view (WorldListener) shows the contents' isles.
     /// </summary>
     void ToWorldView()
@@ -76,7 +57,7 @@ public class PveEventJobTests
     {
         var account = mClient.Servers.Account;
         int require = (int)M2TableDB.Stage.GetDataByNAME(M2SharedConfig.Instance.ABYSSAL_TOWER_REQUIRE_STAGE).ID;
-        bool added = GiveTheClearOf(require);
+        bool added = mClient.GiveTheClearOf(require);
         int exceptions = EngineHost.Exceptions.Count;
         var pve = account.Pve;
         int rubit = Player.Instance.GetAsset(ItemCategory.RUBIT);
@@ -242,7 +223,7 @@ public class PveEventJobTests
         var account = mClient.Servers.Account;
         var stage = M2TableDB.Stage.GetDataByNAME(M2TableDB.Spot.GetDataByNAME(M2TableDB.Raid_Boss.rowsByID.Values.Single().SPOT).STAGE_[0]);
         int require = (int)M2TableDB.Stage.GetDataByNAME(stage.REQUIRE_STAGE).ID;
-        bool added = GiveTheClearOf(require);
+        bool added = mClient.GiveTheClearOf(require);
         int exceptions = EngineHost.Exceptions.Count;
 
         ToWorldView();

@@ -74,15 +74,7 @@ public class PvpMatchJobTests
         var account = mClient.Servers.Account;
         var stage = M2TableDB.Stage.GetDataByNAME(M2SharedConfig.Instance.ASYNC_1VS1_PVP);
         int require = (int)M2TableDB.Stage.GetDataByNAME(stage.REQUIRE_STAGE).ID;
-        bool added;
-        lock (account)
-        {
-            added = !account.StageHistoryList.Any(h => h.StageId == require && h.HighestStageClearLevel > 0);
-            if (added)
-                account.StageHistoryList.Add(new StageHistory { StageId = require, StageClearCount = 1, HighestStageClearLevel = 3 });
-        }
-        if (!Player.Instance.IsClearStage(require))
-            LogInAgain();
+        bool added = mClient.GiveTheClearOf(require);
         int exceptions = EngineHost.Exceptions.Count;
         int keyId = (int)M2TableDB.Item.GetDataByNAME(stage.COST_NAME).ID;
         int keys;
