@@ -191,11 +191,20 @@ public class GuildJobTests
         mClient.Tap("PageTown/GuildListener");
         mClient.WaitForTop(UIPageKind.Page_Guild);
         mClient.TapWhenShown("PageGuild/Create/EventListener");
+        // The emblem: the second symbol colour (the symbol tab's), the form tab's second form and
+        // second background colour, kept as the new guild's.
+        mClient.Tap("PageGuild/GuildCreate/ColorBundleDatas1");
+        mClient.Tap("PageGuild/GuildCreate/Form/EventListener");
+        mClient.TapWhenShown("FormRecyclingContent/Slot0/BundleDataList1");
+        mClient.Tap("PageGuild/GuildCreate/ColorBundleDatas1");
         mClient.Type("PageGuild/GuildCreate/GuildName", "NewGuild");
         mClient.Tap("PageGuild/GuildCreate/GoodsPoint/EventListener");
         mClient.RunUntil(() => Player.Instance.GuildName == "NewGuild" && Player.Instance.GuildPosition == GuildPosition.MASTER, "the guild created");
         TapDialog("GUILD_CREATE_END_MSG");
         Assert.Equal("NewGuild", account.Guild.GuildName);
+        Color32 symbolColor = GGuildHelper.SymbolColorDatas[1].COLOR.RgbToColor(), backgroundColor = GGuildHelper.BackGroundColorDatas[1].COLOR.RgbToColor();
+        Assert.Equal(((int)GGuildHelper.FormDatas[1].ID, backgroundColor.r, backgroundColor.g, backgroundColor.b), ((int)account.Guild.Emblem.FormId, account.Guild.Emblem.BackgroundRed, account.Guild.Emblem.BackgroundGreen, account.Guild.Emblem.BackgroundBlue));
+        Assert.Equal((symbolColor.r, symbolColor.g, symbolColor.b), (account.Guild.Emblem.SymbolRed, account.Guild.Emblem.SymbolGreen, account.Guild.Emblem.SymbolBlue));
         Assert.Equal(account.PcId, account.Guild.MasterPcId);
         Assert.Equal(points - M2SharedConfig.Instance.GUILD_CREATE_COST, account.PlayerAssetMap[Points]);
         // Job 35 on a day of play: the new guild's master never picked the war, its dialog; back
