@@ -282,11 +282,20 @@ public class CharacterGrowthJobTests
         mClient.Tap("CharacterContentsInfo/SkillTab/EventListener");
         mClient.Tap("CharacterSkillContent/SelectTreeListener");
         OnTop(UIPageKind.Page_Skill_SelectSkillTree);
+        // Each tree lists its skill (the class's SKILL_GROUP_TREE1/2 groups), the picked one its title.
+        PC_Class_Data knightRow = M2TableDB.PC_Class.GetDataByID(7900);
+        System.Func<int, int> treeSkill = i => (int)M2TableDB.Skill.GetDataByNAME(M2TableDB.Skill_Group.GetDataByNAME(knightRow.SKILL_GROUP_TREE[i]).SKILL[0]).ID;
+        var trees = M2.UI.GetCurrentAdditivePage<PageSkillTreeSelect>();
+        Assert.Equal(treeSkill(0), (int)trees.SkillTree1Bundle.BundleDatas[0].SkillIcon.GetSkillData().SkillId);
+        Assert.Equal(treeSkill(1), (int)trees.SkillTree2Bundle.BundleDatas[0].SkillIcon.GetSkillData().SkillId);
         mClient.Tap("PageSkillTreeSelect/SelectTree1");
         mClient.TapWhenShown("SystemDialog/PositiveListener");
         M2Client.PcClassData knight = Player.Instance.GetPcClassDataByClassId(7900);
         mClient.RunUntil(() => knight.SkillTreeType == SkillTreeType.TYPE1, "the tree's choice");
         OnTop(UIPageKind.Page_SelectedSkillTree);
+        var picked = M2.UI.GetCurrentAdditivePage<PageSelectedSkillTree>();
+        Assert.Equal(M2Util.OutputString(M2StrID.COMMON_TEXT_PC_SKILL_TREE1, StringType.UI), picked.TreeName.text);
+        Assert.Equal(treeSkill(0), (int)picked.SkillTreeBundle.BundleDatas[0].SkillIcon.GetSkillData().SkillId);
         lock (veteran)
             Assert.Equal(SkillTreeType.TYPE1, veteran.UserData.BasicInfo.PcClassData.Single(c => c.ClassId == 7900).SkillTreeType);
 

@@ -165,6 +165,11 @@ public class PveEventJobTests
             Assert.Equal(floor, pve.AbyssalMaxLevel);
             Assert.Equal(gold + floorGold, account.PlayerAssetMap[goldId]);
         }
+        // The result offers the floor after: its retry opens that floor's party setting, closed again.
+        mClient.TapWhenShown("ResultBottons/RetryListener");
+        mClient.WaitForTop(UIPageKind.Page_PartySetting);
+        Assert.Equal((int)M2TableDB.Stage.GetDataByNAME(M2TableDB.Spot.GetDataByNAME("SPOT_ABYSSAL_1").STAGE_[floor]).ID, M2.UI.GetCurrentAdditivePage<PagePartySetting>().StageId);
+        mClient.Back();
         mClient.TapWhenShown("ResultBottons/WorldMapListener");
         mClient.WaitForPage(UIPageKind.Page_WorldMap_Main);
         mClient.ToWorldMap();

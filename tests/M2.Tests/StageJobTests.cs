@@ -225,6 +225,8 @@ public class StageJobTests
         lock (account)
             won = account.EquipItemList.Single(i => i.ItemId > lastItem);
         Assert.Equal((int)M2TableDB.Item.GetDataByNAME(stage.FIRST_CLEAR_REWARD).ID, won.ItemTableId);
+        // The item among the result's rewards, the first clear's.
+        Assert.Contains(M2.UI.GetCurrentPage<PageBattleZoneResult>().ResultRewardSlot.RewardList, r => !r.Empty && r.RewardType == StageFinishRewardType.PERSONAL_FIRST_ITEM && r.RewardId == won.ItemId);
         Assert.Equal(new[] { won.ItemId }, offered);
         Assert.Equal(won.ItemTableId, (int)Player.Instance.GetEquipDataByEquipItemDbId(won.ItemId).ItemTableId);
         Assert.Contains(Player.Instance.GetPcClassEquipDatas(account.PcClass.ClassId), i => i != null && i.EquipItemDbId == won.ItemId);
