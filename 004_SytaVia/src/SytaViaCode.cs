@@ -528,7 +528,7 @@ public enum StorageType {
 	NPCSTORE = 9,
 	NPC = 10,
 	Equip = 11,
-	Depot = 12,
+	Depot = STORAGE,
 	NPCSOULSTONE_RENT = 13,
 	NPCSTORAGE_RENT = 14,
 	MATERIAL_STORAGE_POINT = 15,

@@ -94,7 +94,7 @@ public class TownBuildingJobTests
         mClient.WaitForTop(UIPageKind.Page_BuildingConstruct);
         var page = M2.UI.GetCurrentAdditivePage<PageBuildingConstruct>();
         int inn = page.BuildingTableIdList.FindIndex(b => b.ID == 300);
-        AssertSlotShowsFirstLevel(inn, "BUILDING_INN");
+        AssertSlotShowsFirstLevel(inn, "INN");
         mClient.Tap("Slot0/BuildingSlots" + inn);
         mClient.WaitForTop(UIPageKind.Page_BuildingInfo);
         mClient.Tap("PageBuildingInfo/ConstructListener");
@@ -106,7 +106,7 @@ public class TownBuildingJobTests
         TapSite(0);
         mClient.WaitForTop(UIPageKind.Page_BuildingInfo);
         int price = (int)M2.UI.GetCurrentAdditivePage<PageBuildingInfo>().InstantGoodsPointButton.Point.GetValueAmount();
-        Assert.Equal((int)System.Math.Ceiling((double)GBuildingHelper.GetBuildingLevelTableData("BUILDING_INN", 1).TIME / (int)M2SharedConfig.Instance.BUILDING_TIME_COST), price);
+        Assert.Equal((int)System.Math.Ceiling((double)GBuildingHelper.GetBuildingLevelTableData("INN", 1).TIME / (int)M2SharedConfig.Instance.BUILDING_TIME_COST), price);
         mClient.Tap("PageBuildingInfo/InstantGoodsPointButton/EventListener");
         mClient.WaitForTop(UIPageKind.Page_BuyCustom);
         mClient.Tap("PageBuyCustom/ValueButtonOneGoodsPointButton/EventListener");
@@ -118,7 +118,7 @@ public class TownBuildingJobTests
         Assert.Equal(BuildingCategory.INN, TownController.Instance.GetSiteSlots()[0].BuildingCategory);
         // Its first level's town exp, which levels the town past level 1's REQUIRE_EXP (its
         // level-up cut scene, the level 2 row's).
-        Assert.Equal(townExp + (int)GBuildingHelper.GetBuildingLevelTableData("BUILDING_INN", 1).TOWN_EXP_ACQUIRE - (int)M2TableDB.Town_Level.GetDataByLEVEL(1).REQUIRE_EXP, account.TownData.TownExp);
+        Assert.Equal(townExp + (int)GBuildingHelper.GetBuildingLevelTableData("INN", 1).TOWN_EXP_ACQUIRE - (int)M2TableDB.Town_Level.GetDataByLEVEL(1).REQUIRE_EXP, account.TownData.TownExp);
         Assert.Equal(2, (int)account.TownData.TownLevel);
         mClient.RunUntil(() => M2.UI.GetCurrentAdditivePageKind() == UIPageKind.CutScene_TownLevelUp && M2.UI.GetCurrentAdditivePage<CutSceneTownLevelUp>().CanSkip, "the town's level-up");
         Assert.Equal(2, (int)Player.Instance.TownLevel);
@@ -134,6 +134,31 @@ public class TownBuildingJobTests
         Assert.Equal(new[] { BuildingCategory.INN.ToString() }, M2.UI.GetCurrentAdditivePage<PageSearch>().SearchList.Select(r => r.BUILDING_CATEGORY).Distinct());
         CloseAdditivePages();
         mClient.RunUntil(() => !CutSceneMgr.Instance.IsShowCutScene, "the town map's camera back");
+
+        // Its level-up, at town level 2: the level 2 row's gold paid and its build time started,
+        // ended at once for the magic stones of that time; level 2 on the map and in the account.
+        var second = GBuildingHelper.GetBuildingLevelTableData("INN", 2);
+        int gold = account.PlayerAssetMap[800];
+        TapSite(0);
+        mClient.WaitForTop(UIPageKind.Page_BuildingInfo);
+        mClient.Tap("PageBuildingInfo/LevelUpListener");
+        mClient.RunUntil(() => Player.Instance.SiteDic[0].Building.State == BuildingState.BUILDING, "the inn's level-up started");
+        Assert.Equal(gold - (int)second.RUBIT, account.PlayerAssetMap[800]);
+        Assert.Equal(gold - (int)second.RUBIT, Player.Instance.GetAsset(800));
+        Assert.Equal(BuildingState.BUILDING, account.TownData.BuildingMap[0].State);
+        Assert.InRange((account.TownData.BuildingMap[0].StateEndTime - System.DateTime.UtcNow).TotalMinutes, second.TIME - 1, second.TIME);
+        CloseAdditivePages();
+        TapSite(0);
+        mClient.WaitForTop(UIPageKind.Page_BuildingInfo);
+        Assert.Equal((int)System.Math.Ceiling((double)second.TIME / (int)M2SharedConfig.Instance.BUILDING_TIME_COST), (int)M2.UI.GetCurrentAdditivePage<PageBuildingInfo>().InstantGoodsPointButton.Point.GetValueAmount());
+        mClient.Tap("PageBuildingInfo/InstantGoodsPointButton/EventListener");
+        mClient.WaitForTop(UIPageKind.Page_BuyCustom);
+        mClient.Tap("PageBuyCustom/ValueButtonOneGoodsPointButton/EventListener");
+        mClient.RunUntil(() => Player.Instance.SiteDic[0].Building.Level == 2, "the inn at level 2");
+        Assert.Equal(2, account.TownData.BuildingMap[0].Level);
+        Assert.Equal(BuildingState.NORMAL, account.TownData.BuildingMap[0].State);
+        mClient.RunUntil(() => !CutSceneMgr.Instance.IsShowCutScene && M2.UI.GetCurrentAdditivePageKind() == UIPageKind.Page_BuildingInfo, "the inn's level-up played", 30 * 60);
+        CloseAdditivePages();
 
         TapSite(2);
         mClient.WaitForTop(UIPageKind.Page_BuildingInfo);
@@ -353,12 +378,12 @@ public class TownBuildingJobTests
         mClient.RunUntil(() => M2.UI.GetAdditivePageCount() == 0, "the pages closed");
         TapSite(0);
         mClient.WaitForTop(UIPageKind.Page_BuildingConstruct);
-        AssertSlotShowsFirstLevel(M2.UI.GetCurrentAdditivePage<PageBuildingConstruct>().BuildingTableIdList.FindIndex(b => b.ID == 300), "BUILDING_INN");
+        AssertSlotShowsFirstLevel(M2.UI.GetCurrentAdditivePage<PageBuildingConstruct>().BuildingTableIdList.FindIndex(b => b.ID == 300), "INN");
         CloseAdditivePages();
         TapSite(128);
         mClient.WaitForTop(UIPageKind.Page_BuildingConstruct);
         Assert.Equal(new[] { 7202 }, M2.UI.GetCurrentAdditivePage<PageBuildingConstruct>().BuildingTableIdList.Select(b => (int)b.ID));
-        AssertSlotShowsFirstLevel(0, "BUILDING_TOWER");
+        AssertSlotShowsFirstLevel(0, "TOWER");
         mClient.Tap("Slot0/BuildingSlots0");
         mClient.WaitForTop(UIPageKind.Page_BuildingInfo);
         mClient.Tap("PageBuildingInfo/ConstructListener");
