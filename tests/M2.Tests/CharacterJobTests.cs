@@ -77,6 +77,26 @@ public class CharacterJobTests
         PageCharacterSelect roster = M2.UI.GetCurrentAdditivePage<PageCharacterSelect>();
         Assert.Equal(Player.Instance.NpcDic.Count, roster.CurrentCharacterLongList.Count);
 
+        // The roster's extension on the heroes' tab, then the heroes' storage's on the storage's
+        // tab: each its first step (Storage_Cost NPC_INVENTORY_600, NPC_STORAGE_600: 10 slots for
+        // 10 magic stones), in the account too.
+        var info = mClient.Servers.Account.UserData.BasicInfo;
+        int roster0 = Player.Instance.GetNpcInventoryTotalSize(), storage0 = Player.Instance.GetNpcStorageTotalSize(), stones = Player.Instance.GetAsset(ItemCategory.CASH);
+        short rosterExtended = info.NpcInvenExtendSize, storageExtended = info.NpcStorageExtendSize;
+        mClient.Tap("PageCharacterSelect/StorageExpandListener");
+        OnTop(UIPageKind.Page_InventoryExpand);
+        mClient.Tap("ExpandListener");
+        mClient.RunUntil(() => Player.Instance.GetNpcInventoryTotalSize() == roster0 + 10, "the roster's extension");
+        Assert.Equal(rosterExtended + 10, info.NpcInvenExtendSize);
+        mClient.Tap("NpcStorageTab/EventListener");
+        mClient.Tap("PageCharacterSelect/StorageExpandListener");
+        OnTop(UIPageKind.Page_InventoryExpand);
+        mClient.Tap("ExpandListener");
+        mClient.RunUntil(() => Player.Instance.GetNpcStorageTotalSize() == storage0 + 10, "the heroes' storage's extension");
+        Assert.Equal(storageExtended + 10, info.NpcStorageExtendSize);
+        mClient.RunUntil(() => Player.Instance.GetAsset(ItemCategory.CASH) == stones - 20, "the magic stones spent");
+        mClient.Tap("NpcTab/EventListener");
+
         // A hero of the roster, its growth page (level up), a hero of the feed list (the level 1
         // one outside the deck), the level-up button and the check page's confirmation.
         mClient.Tap("CharacterContent/Slot0/Bundles0/SlotRoot/SLOT(Clone)");

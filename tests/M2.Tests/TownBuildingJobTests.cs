@@ -345,6 +345,17 @@ public class TownBuildingJobTests
         mClient.Tap("PageTownMapStorage/ToInventory");
         mClient.RunUntil(() => Player.Instance.GetEquipDataByEquipItemDbId(item).InvenType == ItemInventoryType.INVENTORY, "the item back in the bag");
         Assert.Equal((byte)ItemInventoryType.INVENTORY, account.EquipItemList.First(i => i.ItemId == item).InvenType);
+
+        // The depot's extension: its first step (Storage_Cost STORAGE_600: 10 slots for 10 magic
+        // stones), in the account too.
+        int size = Player.Instance.GetStorageTotalSize(), stones = account.PlayerAssetMap[7270];
+        short extended = account.UserData.BasicInfo.DepotExtendSize;
+        mClient.Tap("PageTownMapStorage/StorageExtendListener");
+        mClient.WaitForTop(UIPageKind.Page_InventoryExpand);
+        mClient.Tap("ExpandListener");
+        mClient.RunUntil(() => Player.Instance.GetStorageTotalSize() == size + 10, "the depot's extension");
+        Assert.Equal(extended + 10, account.UserData.BasicInfo.DepotExtendSize);
+        Assert.Equal(stones - 10, account.PlayerAssetMap[7270]);
         Assert.Equal(exceptions, EngineHost.Exceptions.Count);
 
         ToWorldMap();
