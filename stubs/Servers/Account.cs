@@ -358,12 +358,12 @@ namespace M2Servers
             // and a rename ticket (ITEM_RENAME_TICKET_7300), a use item of the bag.
             PlayerAssetMap[650] = 3;
             PlayerAssetMap[7300] = 1;
-            // Magic stones (MAGICSTONE_7270, of category CASH), which the inventory's extension
-            // costs (Storage_Cost MAGICSTONE): both of its steps' worth, a few more for instant
-            // completions (a building's, a land's harvest, a dispatch team's), a random shop reset's
-            // (RANDOM_SHOP_RESET_COST), the 7-day event's sale's and the abyssal tower's paid mop-up's
-            // (Abyssal_Stage_Clear COST_MAGICSTONE, 100).
-            PlayerAssetMap[7270] = 155;
+            // Magic stones (MAGICSTONE_7270, of category CASH), which the storages' extensions
+            // cost (Storage_Cost MAGICSTONE): both steps' worth of each of the four, a few more for
+            // instant completions (a building's and its level-up's, a land's harvest, a dispatch
+            // team's), a random shop reset's (RANDOM_SHOP_RESET_COST), the 7-day event's sale's and
+            // the abyssal tower's paid mop-up's (Abyssal_Stage_Clear COST_MAGICSTONE, 100).
+            PlayerAssetMap[7270] = 218;
             // What the growth page's grade-up and exchange take (GameServer.HeroGrowth.cs): a hero at
             // grade 1's top level for each, its stone (ITEM_NPC_GRADEUP_9624, the exchange stone
             // ITEM_NPC_EXCHANGE_STONE_74002) and its magic stones (NPC_Grade_Up GRADE_UP_COST_G1 100,
