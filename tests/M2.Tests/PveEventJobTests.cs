@@ -474,6 +474,9 @@ public class PveEventJobTests
         Assert.Equal((int)spot.ID, page.SelectedSpotId);
         var stage = M2TableDB.Stage.GetDataByNAME(spot.STAGE_[0]);
         Assert.Equal((int)stage.ID, (int)page.StageList[0].Key.ID);
+        // Its reward slot: the stage's Special_Display_Reward_Info row, the gold its win gives.
+        Assert.Equal((int)stage.RUBIT_STAR3, (int)M2TableDB.Special_Display_Reward_Info.GetDataBySTAGE_NAME(stage.NAME).REWARD_VALUE_[0]);
+        mClient.RunUntil(() => ClientHost.Find("PageWorldMapEventSpotInfo/RecyclingGrid/Stage0/BundleData/RewardSlotGrid/SLOT(Clone)") != null, "the stage's reward slot");
 
         // Its spot list: the spot's row, by its name; the row's tap goes to the spot (its info, the
         // list closed).
@@ -501,6 +504,7 @@ public class PveEventJobTests
             keyAmount = key.Amount;
             keyTime = key.UtcTime;
         }
+        int gold = Player.Instance.GetAsset(ItemCategory.RUBIT);
         mClient.Tap("PagePartySetting/AutoPartySetListener");
         mClient.Tap("PagePartySetting/StartGoodsPointButton/EventListener");
         mClient.WaitForPage(UIPageKind.Page_BattleZone_Battle);
@@ -513,6 +517,7 @@ public class PveEventJobTests
             mClient.Tap("PageBattleZoneBattle/AutoPlayListener");
         mClient.WaitForPage(UIPageKind.Page_BattleZone_Result, 30 * 60);
         Assert.Equal(StageFinishReason.VICTORY, GBattleZoneHelper.BattleResultData.FinishReason);
+        mClient.RunUntil(() => Player.Instance.GetAsset(ItemCategory.RUBIT) == gold + (int)stage.RUBIT_STAR3, "the stage's gold");
         mClient.RunUntil(() => ClientHost.Find("ResultBottons/WorldMapListener") != null, "the result's buttons");
         if (EngineHost.RunUntil(() => M2.UI.GetAdditivePageCount() > 0 && M2.UI.GetCurrentAdditivePageKind() == UIPageKind.Page_Quest_Complete, 60))
             mClient.Back();
