@@ -414,7 +414,15 @@ public class GuildJobTests
         if (pickDay)
             ToTheServersDay(TimeUtil.GetCurrentServerLocalDateTime().AddDays(1).DayOfWeek);
 
-        var play = ToTheGuildWar();
+        // The pick page's match list: the war's match a row, its opposing guild's button that guild's info.
+        var play = ToTheGuildWar(() =>
+        {
+            mClient.Tap("MatchingInfoRecyclingContents/Slot0/BundleData/InfoButtons1");
+            mClient.WaitForTop(UIPageKind.Page_Guild);
+            Assert.Equal(account.OtherGuildList[0].GuildName, M2.UI.GetCurrentAdditivePage<PageGuild>().GuildInfo.GuildName.text);
+            mClient.TapWhenShown("PageGuild/PAGE_WINDOW(Clone)/CloseListener");
+            mClient.WaitForTop(UIPageKind.Page_Guild_War_Pick);
+        });
         Assert.Equal(account.OtherGuildList[0].GuildName, play.TargetGuildName.text);
         Assert.Equal(2, play.GuildWarPlaceList.Count);
 
@@ -459,10 +467,11 @@ public class GuildJobTests
             mClient.ToTheClock(System.TimeSpan.Zero);
     }
 
-    /// <summary>From the world map to the guild war's page: the PvP view's guild isle, the pick page's target.</summary>
-    PageGuildWarPlay ToTheGuildWar()
+    /// <summary>From the world map to the guild war's page: the PvP view's guild isle, the pick page (the given taps there first), its target.</summary>
+    PageGuildWarPlay ToTheGuildWar(System.Action onThePickPage = null)
     {
         ToTheGuildWarsPickPage();
+        onThePickPage?.Invoke();
         mClient.Tap("PageGuildWarPick/SubmitButtonListener");
         mClient.WaitForPage(UIPageKind.Page_Guild_War_Play);
         return (PageGuildWarPlay)M2.UI.GetPage(UIPageKind.Page_Guild_War_Play);
