@@ -166,6 +166,8 @@ public class StageJobTests
         mClient.WaitForPage(UIPageKind.Page_BattleZone_Result);
         var result = GBattleZoneHelper.BattleResultData;
         Assert.Equal(StageFinishReason.VICTORY, result.FinishReason);
+        // The party's heroes' exp, a row each.
+        Assert.Equal((int)stage.PARTY_NPC_NUM, ((PageBattleZoneResult)M2.UI.GetPage(UIPageKind.Page_BattleZone_Result)).ResultExpSlot.SlotBundleList.Count(row => row.gameObject.activeSelf));
         Assert.Equal(3, Player.Instance.GetStageClearLevel(stageId));
         Assert.Equal((int)stage.EXP_STAR3, result.ClearExp);
         Assert.Equal((int)stage.RUBIT_STAR3, result.RewardObjectListDic[StageFinishRewardType.CLEAR_ITEM].Single(r => r.ItemCategory == ItemCategory.RUBIT).RewardAmount);
