@@ -243,18 +243,23 @@ public class CharacterJobTests
         Assert.Equal((byte)ItemInventoryType.PC_EQUIPED, kept.InvenType);
         Assert.Equal((byte)ClassEquipSlot.MAIN, kept.EquipSlot);
 
-        // The info page again: the item worn isn't in its preset, so it takes off all the
-        // character wears (CGUnequipItemAllReq), the item back in the bag, in the account too.
+        // The info page again: its preset learnt the item worn (a worn item under the first
+        // commit's PC_EQUIPED), so the item stays worn, in the account too.
         mClient.ToWorldMap();
         ToTown();
         OpenCharacterInfo();
-        mClient.RunUntil(() => Player.Instance.GetEquipDataByEquipItemDbId(second).InvenType == ItemInventoryType.BAG, "the item taken off");
-        mClient.RunUntil(() => kept.InvenType == (byte)ItemInventoryType.INVENTORY, "the item taken off in the account");
-        Assert.Equal(0L, kept.EquipOwner);
-        Assert.DoesNotContain(mClient.Servers.Account.EquipItemList, i => i.EquipOwner != 0);
+        EngineHost.RunFrames(30);
+        Assert.Equal(ItemInventoryType.PC_EQUIPED, Player.Instance.GetEquipDataByEquipItemDbId(second).InvenType);
+        Assert.Contains(Player.Instance.GetPcClassEquipDbIds(mClient.Servers.Account.PcId), id => (long)id == second);
+        Assert.Equal((byte)ItemInventoryType.PC_EQUIPED, kept.InvenType);
+        Assert.Equal(mClient.Servers.Account.PcId, kept.EquipOwner);
         NoNewExceptions(exceptions);
 
-        mClient.ToWorldMap();
+        // The account as the other tests know it: nothing worn, the preset without the item, at a login.
+        lock (mClient.Servers.Account)
+            (kept.EquipOwner, kept.OwnerType, kept.EquipSlot, kept.InvenType) = (0L, (byte)EquipOwnerType.NONE, (byte)0, (byte)ItemInventoryType.INVENTORY);
+        Player.Instance.RemovePcClassPresetEquipmentByDbId(mClient.Servers.Account.PcId, false, second);
+        mClient.ToTheAccount(mClient.Servers.Account);
     }
 
     [Fact]
@@ -769,6 +774,23 @@ public class CharacterJobTests
         IllustratedNpcCommentInfo rivals = account.IllustratedNpcCommentInfoList.Single(c => c.NpcTableId == 600 && c.PcId == 2702);
         Assert.Equal(3, rivals.RecomendCount);
         Assert.True(hero.IsAccessed(IllustratedNpcAccessMask.NPC_COMMENT_RECOMMEND));
+
+        // The book's equipment side: the selected class's registered items (Item REGISTER_ALBUM,
+        // by ALBUM_INDEX), the first's info; the filter page's grade 1 tab off, confirmed: the
+        // list narrowed to the items of the other grades.
+        mClient.Tap("PageIllustrations/ToggleButton");
+        var registered = M2TableDB.Item.SelectByREGISTER_ALBUM("TRUE").OrderBy(i => (int)i.ALBUM_INDEX).ToList();
+        Assert.Equal(registered.Select(i => (long)i.ID), book.Inventory.IllustrationList);
+        Assert.All(book.Inventory.IllustrationList, id => Assert.True(GIllustratedHelper.IsClassEquipable((int)book.IconList.GetFirstSelectedKey(), (int)id)));
+        mClient.Tap("CheckerBoardRecyclingContent/Slot0/SLOT(Clone)");
+        Assert.True(book.ItemInfo.gameObject.activeSelf);
+        Assert.Equal((long)registered[0].ID, book.ItemInfo.Slot.Key);
+        mClient.Tap("PageIllustrations/FilterListener");
+        OnTop(UIPageKind.Page_Illustrations_Filter);
+        mClient.Tap("PageIllustrationsFilter/GradeTabList0");
+        mClient.Tap("PageIllustrationsFilter/ConfirmListener");
+        OnTop(UIPageKind.Page_Illustrations);
+        Assert.Equal(registered.Where(i => (int)i.GRADE != 1).Select(i => (long)i.ID), book.Inventory.IllustrationList);
         NoNewExceptions(exceptions);
 
         // The comments as before, as the other tests know the account.
