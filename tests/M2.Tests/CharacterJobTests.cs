@@ -776,15 +776,15 @@ public class CharacterJobTests
         Assert.True(hero.IsAccessed(IllustratedNpcAccessMask.NPC_COMMENT_RECOMMEND));
 
         // The book's equipment side: the selected class's registered items (Item REGISTER_ALBUM,
-        // by ALBUM_INDEX), the first's info; the filter page's grade 1 tab off, confirmed: the
-        // list narrowed to the items of the other grades.
+        // by ALBUM_INDEX, four a row), the fifth's info; the filter page's grade 1 tab off,
+        // confirmed: the list narrowed to the items of the other grades.
         mClient.Tap("PageIllustrations/ToggleButton");
         var registered = M2TableDB.Item.SelectByREGISTER_ALBUM("TRUE").OrderBy(i => (int)i.ALBUM_INDEX).ToList();
         Assert.Equal(registered.Select(i => (long)i.ID), book.Inventory.IllustrationList);
         Assert.All(book.Inventory.IllustrationList, id => Assert.True(GIllustratedHelper.IsClassEquipable((int)book.IconList.GetFirstSelectedKey(), (int)id)));
-        mClient.Tap("CheckerBoardRecyclingContent/Slot0/SLOT(Clone)");
+        mClient.Tap("CheckerBoardRecyclingContent/Slot1/SLOT(Clone)");
         Assert.True(book.ItemInfo.gameObject.activeSelf);
-        Assert.Equal((long)registered[0].ID, book.ItemInfo.Slot.Key);
+        Assert.Equal((long)registered[4].ID, book.ItemInfo.Slot.Key);
         mClient.Tap("PageIllustrations/FilterListener");
         OnTop(UIPageKind.Page_Illustrations_Filter);
         mClient.Tap("PageIllustrationsFilter/GradeTabList0");
