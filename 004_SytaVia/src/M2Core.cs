@@ -1340,7 +1340,7 @@ namespace SytaVia
         BAND_PLATE             = 22,
         BAND_LEATHER           = 23,
         BAND_CLOTH             = 24,
-        WEAPON = 25,
+        WEAPON = WEAPON_SWORD,
         CHEST = 26,
         HAND = 27,
         SHOULDER = 28,
