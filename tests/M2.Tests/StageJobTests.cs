@@ -227,8 +227,10 @@ public class StageJobTests
         lock (account)
             won = account.EquipItemList.Single(i => i.ItemId > lastItem);
         Assert.Equal((int)M2TableDB.Item.GetDataByNAME(stage.FIRST_CLEAR_REWARD).ID, won.ItemTableId);
-        // The item among the result's rewards, the first clear's.
-        Assert.Contains(M2.UI.GetCurrentPage<PageBattleZoneResult>().ResultRewardSlot.RewardList, r => !r.Empty && r.RewardType == StageFinishRewardType.PERSONAL_FIRST_ITEM && r.RewardId == won.ItemId);
+        // The item among the result's rewards, the first clear's, each reward in a cell of its own.
+        UIBattleZoneResultRewardSlot rewards = M2.UI.GetCurrentPage<PageBattleZoneResult>().ResultRewardSlot;
+        Assert.Contains(rewards.RewardList, r => !r.Empty && r.RewardType == StageFinishRewardType.PERSONAL_FIRST_ITEM && r.RewardId == won.ItemId);
+        Assert.Equal(rewards.RewardList.Count(r => !r.Empty), rewards.GetComponentsInChildren<UIBattleZoneResultRewardSlotBundleData>().Count(c => c.gameObject.activeInHierarchy));
         Assert.Equal(new[] { won.ItemId }, offered);
         Assert.Equal(won.ItemTableId, (int)Player.Instance.GetEquipDataByEquipItemDbId(won.ItemId).ItemTableId);
         Assert.Contains(Player.Instance.GetPcClassEquipDatas(account.PcClass.ClassId), i => i != null && i.EquipItemDbId == won.ItemId);
