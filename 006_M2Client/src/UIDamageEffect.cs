@@ -248,9 +248,6 @@ public partial class UIDamageEffect : UIObject
             case AttackResult.BLOCK:
                 SetNoDefResultString(result.NoDefType, ref color);
                 break;
-            case AttackResult.EVASION:
-                SetSprite(Strings[0], UIDamageEffectMgr.Instance.AttackResultFileNames[(int)AttackResult.EVASION], ref color);
-                break;
             case AttackResult.DO_NOT:
                 SetSprite(Strings[0], UIDamageEffectMgr.Instance.AttackResultFileNames[(int)AttackResult.DO_NOT], ref color);
                 break;
