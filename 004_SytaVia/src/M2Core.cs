@@ -827,7 +827,9 @@ namespace SytaVia
         AP                      = 3,
         // The gold's other names stand here, the magic stones' around CASH: Enum.ToString picks one of
         // equal values by a binary search, not the first declared; so placed, it prints RUBIT and CASH
-        // (the Item rows' CATEGORY), which a change of this enum must keep.
+        // (the Item rows' CATEGORY), and with the soul and exp stones' names CHAR_SOUL_STONE and
+        // ITEM_CATEGORY_ITEM_UPGRADE_EXP, which a change of this enum must keep.
+        Gold = RUBIT,
         DIA = RUBIT,
         COST_GOODS_ZEIN = RUBIT,
         ITEM_CATEGORY_GOLD = RUBIT,
@@ -858,14 +860,15 @@ namespace SytaVia
         CHANGE_CHAR_NAME        = 22,
         NOT_USE                 = 23,
         GRADE_UP_STONE          = 24,
-        MAGICSTONE = CASH,
         CHANGE = CASH,
         CASH                    = 26,
+        MAGICSTONE = CASH,
         CASH_GOODS_POINT = CASH,
         TOWNBATTLE_REMATCH_COST = CASH,
         ITEM_CATEGORY_ED = CASH,
         GEM                     = 27,
         CONTRIBUTION_POINT      = 28,
+        ITEM_CATEGORY_ITEM_UPGRADE_EXP = EXP_STONE,
         EXP_STONE               = 29,
         CHANGE_ITEM_RARITY      = 30,
         SKILL_STONE             = 31,
@@ -1071,7 +1074,6 @@ namespace SytaVia
         GOODS_REPUTATION_POINT = 203,
         GOODS_ACTION_POINT = 204,
         GOODS_PVP_POINT = 205,
-        Gold = 206,
         GOODS = 207,
         EPIC_HERO_EVENT_POINT = 208,
         BONUS_DROP_ITEM_PERCENT = 209,
@@ -1171,7 +1173,7 @@ namespace SytaVia
         SPECIAL_INSTANT_SEARCH = 306,
         RAID_INSTANT_SEARCH = 307,
         EVENT_KEY = EVENTKEY,
-        CHAR_SOUL_STONE = 309,
+        CHAR_SOUL_STONE = SOULSTONE,
         Name = 310,
         Diamond = 311,
         Stamina = 312,
@@ -1228,7 +1230,6 @@ namespace SytaVia
         NPC_SOWL_STONE = 364,
         ARTIFACT_SUMMON_STONE = 365,
         ITEM_CATEGORY_ITEM_REMAIN_EN_EXP = 366,
-        ITEM_CATEGORY_ITEM_UPGRADE_EXP = 367,
         LEVELUP_STONE = 369,
         UPGRADE_STONE = 370,
         PCSLOT = 371,

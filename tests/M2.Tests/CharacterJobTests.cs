@@ -669,6 +669,12 @@ public class CharacterJobTests
         // A grade 3 sword at level 1, its level-up tab, the fixed-level stone (to level 30), the
         // fixed level's button, the result.
         PageItemDevelop develop = DevelopItem(9303, null);
+        // The auto pick of grade 1 (its exp stone tab starts ticked) takes the stone, of the
+        // client's EXP_STONE (its Item CATEGORY ITEM_CATEGORY_ITEM_UPGRADE_EXP), as the feed.
+        mClient.Tap("PageItemDevelop/DevelopInfo/AutoSelect");
+        mClient.Tap("PageItemSelectAuto/GradeTabList0");
+        mClient.Tap("PageItemSelectAuto/AutoListener");
+        Assert.Equal(new[] { 9314L }, develop.ItemDevelopInventoryScrollView.SelectItemList.Select(i => (long)i.Key));
         mClient.Tap(DevelopSlotOf(develop, 9314));
         mClient.Tap("PageItemDevelop/DevelopInfo/TwoBtnGoodsPoint/EventListener");
         OnTop(UIPageKind.CutScene_ItemDevelopResult);
