@@ -825,7 +825,7 @@ public class CharacterGrowthJobTests
         mClient.RunUntil(() => !Player.Instance.NpcDic.ContainsKey(8000), "the hero's sale");
 
         // Sold for its grade's NPC_Grade_Current SELL_PRICE (100) in gold (RUBIT_01; the sale's
-        // result shows it as GOLD_9600, of category Gold); the result's confirm closes the info page.
+        // result shows it too, Gold being RUBIT); the result's confirm closes the info page.
         OnTop(UIPageKind.Page_RewardList);
         mClient.Tap("PageRewardList/ConfirmListener");
         OnTop(UIPageKind.Page_CharacterSelect);
