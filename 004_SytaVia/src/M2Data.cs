@@ -28,9 +28,9 @@ namespace SytaVia
         /// Failure marks a result that did not apply; EffectFailureType gives the reason.
         /// </summary>
         Failure,
-        FAILED = 4,
-        INSTANCE = 5,
-        INSTANCE_BUFF = 6,
+        FAILED = Failure,
+        INSTANCE = Instant,
+        INSTANCE_BUFF = InstantBuff,
     }
 
     public enum EffectCategory
@@ -68,7 +68,7 @@ namespace SytaVia
         MAX,
         NONE = -1,
         NOT_EFFECTED_SKILL = 3,
-        RESISTANCED = 4,
+        RESISTANCED = Resisted,
     }
 
     public enum EffectFormulaType
