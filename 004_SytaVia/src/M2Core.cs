@@ -200,8 +200,8 @@ namespace SytaVia
         UNKNOWN                = 0,
         MALE,
         FEMALE,
-        Man = 3,
-        PLAYER_FEMALE = 4,
+        Man = MALE,
+        PLAYER_FEMALE = FEMALE,
         Common = 5,
         MONSTER = 6,
     }

@@ -13,7 +13,7 @@ namespace SytaVia
         ,TeamRadio          = 1 // 팀 지시
         ,Wing               = 2, // 날개짓
          EMOTICON = 3,
-         RADIO = 4,
+         RADIO = TeamRadio,
          OUTPOST_ITEM = 5,
     }
 //<GENERATED>

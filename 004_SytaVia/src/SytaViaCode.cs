@@ -48,7 +48,7 @@ public enum StageFinishReason {
 	DEFEATED = 1,
 	CLEAR = 2,
 	SYSTEM_FAULT = 3,
-	LOSE = 4,
+	LOSE = DEFEATED,
 	VICTORY = CLEAR,
 	DEFEAT = DEFEATED,
 	GIVEUP = GIVE_UP,
