@@ -287,6 +287,12 @@ public class StageJobTests
         Assert.Equal(ap - (int)stage.COST_NUM, Player.Instance.CurrentAp);
 
         mClient.RunUntil(() => PageSystem.Instance.JoystickRoot.activeInHierarchy, "the battle's controls");
+        // The battle's buttons: the character's class, and a skill button for each hero of the
+        // party, in its order (the hand-placed hero's among them), the others hidden; its tap.
+        var battle = M2.UI.GetCurrentPage<PageBattleZoneBattle>();
+        Assert.Equal(GBattleZoneHelper.PcClassResultDataList.Count, battle.PlayerClassIcons.Count(b => b.gameObject.activeSelf));
+        Assert.Equal(GBattleZoneHelper.NpcResultDataList, battle.SummonClassIcons.Where(b => b.gameObject.activeSelf).Select(b => b.Slot.NpcDbId));
+        mClient.Tap($"SummonClassGrid/SummonClassIcons{GBattleZoneHelper.NpcResultDataList.IndexOf(hero)}/Listener");
         mClient.Tap("PageBattleZoneBattle/PauseListener");
         mClient.WaitForTop(UIPageKind.Page_BattleZone_Option);
         mClient.Tap("PageBattleZoneOption/QuitListener");
