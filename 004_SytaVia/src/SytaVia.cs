@@ -1066,7 +1066,7 @@ namespace SytaVia
 		NUMBER_OF_COMBAT_TYPE = 22,
 		UNKNOWN_TYPE = 23,
 		Common = 24,
-		Sword = 25,
+		Sword = ONEHAND,
 		ERROR = 26,
 		RANGED = 27,
 		MEDIC = 28,

@@ -382,10 +382,12 @@ namespace M2Servers
             PlayerAssetMap[850] = 1;
             // A class book (ITEM_CLASS_BOOK_7900, an item of category PC), which the class manage page's acquisition of KNIGHT takes.
             PlayerAssetMap[7900] = 1;
-            // The first hero knows its class's skill at level 1 (to raise it); the all-levels item
+            // The first hero knows its class's skill at level 1 (to raise it), the third its
+            // signature skill (its class's SIG_SKILL: Skill_Switch's SKILL1, from level 1); the all-levels item
             // (ITEM_SKILL_LEVEL_UP_ALL_651, to its POINT 3), an exp book (ITEM_EXP_BOOK_9640, to level
             // 5) and a soul stone (ITEM_SOULSTONE_9641, its Cube row's hero KNIGHT_9140).
             NpcClassDataList[0].SkillDataList.Add(new BaseSkillData { SkillId = 650, SkillLevel = 1 });
+            NpcClassDataList[2].SkillDataList.Add(new BaseSkillData { SkillId = 660, SkillLevel = 1 });
             PlayerAssetMap[651] = 1;
             PlayerAssetMap[9640] = 1;
             PlayerAssetMap[9641] = 1;

@@ -288,11 +288,18 @@ public class StageJobTests
 
         mClient.RunUntil(() => PageSystem.Instance.JoystickRoot.activeInHierarchy, "the battle's controls");
         // The battle's buttons: the character's class, and a skill button for each hero of the
-        // party, in its order (the hand-placed hero's among them), the others hidden; its tap.
+        // party, in its order (the hand-placed hero's among them), the others hidden. The hand-placed
+        // hero's, once its signature skill (its class's SIG_SKILL) is ready, casts it: its cooldown starts.
         var battle = M2.UI.GetCurrentPage<PageBattleZoneBattle>();
         Assert.Equal(GBattleZoneHelper.PcClassResultDataList.Count, battle.PlayerClassIcons.Count(b => b.gameObject.activeSelf));
         Assert.Equal(GBattleZoneHelper.NpcResultDataList, battle.SummonClassIcons.Where(b => b.gameObject.activeSelf).Select(b => b.Slot.NpcDbId));
+        var placed = LevelController.Instance.SummonManager.GetSummonData(new StageObjectKey(StageObjectKind.NPC, hero, Player.Instance.GetNpcClassData(hero).ClassId)).Character;
+        var skill = placed.SkillSystem.GetSignatureSkill();
+        Assert.Equal(M2TableDB.Skill_Switch.GetDataByNAME(M2TableDB.NPC_Class.GetDataByID(placed.ObjectKey.TableId).SIG_SKILL).SKILL[0], skill.SkillData.SkillTableData.NAME);
+        mClient.RunUntil(() => placed.CanAvailableSkill(skill), "the hero's skill ready");
         mClient.Tap($"SummonClassGrid/SummonClassIcons{GBattleZoneHelper.NpcResultDataList.IndexOf(hero)}/Listener");
+        Assert.Same(skill, placed.SkillSystem.LastActivateSkillSlotInfo);
+        Assert.True(skill.GetCooltimeRatio() > 0f);
         mClient.Tap("PageBattleZoneBattle/PauseListener");
         mClient.WaitForTop(UIPageKind.Page_BattleZone_Option);
         mClient.Tap("PageBattleZoneOption/QuitListener");
