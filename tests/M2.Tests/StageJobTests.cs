@@ -289,7 +289,12 @@ public class StageJobTests
         mClient.RunUntil(() => PageSystem.Instance.JoystickRoot.activeInHierarchy, "the battle's controls");
         // The battle's buttons: the character's class, and a skill button for each hero of the
         // party, in its order (the hand-placed hero's among them), the others hidden. The hand-placed
-        // hero's, once its signature skill (its class's SIG_SKILL) is ready, casts it: its cooldown starts.
+        // hero's, once its signature skill (its class's SIG_SKILL) is ready, casts it: its cooldown
+        // starts. The player plays by hand for it (auto play, where an earlier battle left it on,
+        // put back in the pause).
+        bool auto = LevelController.Instance.AutoPlayLevel != AutoPlayLevel.MANUAL;
+        while (LevelController.Instance.AutoPlayLevel != AutoPlayLevel.MANUAL)
+            mClient.Tap("PageBattleZoneBattle/AutoPlayListener");
         var battle = M2.UI.GetCurrentPage<PageBattleZoneBattle>();
         Assert.Equal(GBattleZoneHelper.PcClassResultDataList.Count, battle.PlayerClassIcons.Count(b => b.gameObject.activeSelf));
         Assert.Equal(GBattleZoneHelper.NpcResultDataList, battle.SummonClassIcons.Where(b => b.gameObject.activeSelf).Select(b => b.Slot.NpcDbId));
@@ -302,6 +307,9 @@ public class StageJobTests
         Assert.True(skill.GetCooltimeRatio() > 0f);
         mClient.Tap("PageBattleZoneBattle/PauseListener");
         mClient.WaitForTop(UIPageKind.Page_BattleZone_Option);
+        if (auto)
+            mClient.Tap("PageBattleZoneBattle/AutoPlayListener");
+        Assert.Equal(auto, LevelController.Instance.AutoPlayLevel != AutoPlayLevel.MANUAL);
         mClient.Tap("PageBattleZoneOption/QuitListener");
         mClient.TapWhenShown("SystemDialog/PositiveListener");
         mClient.WaitForPage(UIPageKind.Page_BattleZone_Result);
