@@ -238,7 +238,7 @@ public class CharacterJobTests
 
         // The level-up's result page offers the item to the deck's character: equip.
         long item = LevelUpAnItem(out _, out _);
-        mClient.Tap("CutSceneItemDevelopResult/Info/EquipListener");
+        mClient.TapWhenShown("CutSceneItemDevelopResult/Info/EquipListener");
         OnTop(UIPageKind.Page_Item_Develop);
 
         M2Client.EquipItem worn = Player.Instance.GetEquipDataByEquipItemDbId(item);
@@ -253,7 +253,7 @@ public class CharacterJobTests
         mClient.ToWorldMap();
         ToTown();
         long second = LevelUpAnItem(out _, out _, i => (long)i.EquipItemDbId == 4006);
-        mClient.Tap("CutSceneItemDevelopResult/Info/EquipListener");
+        mClient.TapWhenShown("CutSceneItemDevelopResult/Info/EquipListener");
         OnTop(UIPageKind.Page_Item_Develop);
         Assert.Equal(mClient.Servers.Account.PcId, (long)Player.Instance.GetEquipDataByEquipItemDbId(second).EquipOwner);
         Assert.Equal(ItemInventoryType.BAG, Player.Instance.GetEquipDataByEquipItemDbId(item).InvenType);
