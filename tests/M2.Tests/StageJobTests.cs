@@ -256,6 +256,8 @@ public class StageJobTests
             account.PlayerAssetMap[goldId] = gold;
             account.ApStandardTime = apTime;
         }
+        // The phone's preset without the sword, whose id the account's next item takes.
+        Player.Instance.RemovePcClassPresetEquipmentByDbId(account.PcClass.Id, false, won.ItemId);
         LogInAgain();
     }
 
