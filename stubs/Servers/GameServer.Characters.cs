@@ -229,13 +229,10 @@ namespace M2Servers
 
         /// <summary>
         /// An item worn by an owner (a character or, for the type NPC, a hero) in a slot; what the
-        /// owner wore there taken off, back in the bag (its sync notice added to the results). The
-        /// character's class (PC_CLASS, the better items' page) is the character.
+        /// owner wore there taken off, back in the bag (its sync notice added to the results).
         /// </summary>
         static void Wear(Account account, EquipItem item, long owner, EquipOwnerType type, byte slot, List<PacketBase> results)
         {
-            if (type == EquipOwnerType.PC_CLASS)
-                type = EquipOwnerType.CHARACTER;
             foreach (var worn in account.EquipItemList.Where(i => i != item && i.EquipOwner == owner && i.OwnerType == (byte)type && i.EquipSlot == slot).ToList())
             {
                 Unequip(worn);
