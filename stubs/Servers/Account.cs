@@ -192,6 +192,8 @@ namespace M2Servers
         public Dictionary<string, KeyValuePair<string, int>> CouponRewards = new Dictionary<string, KeyValuePair<string, int>> { { "STANDINCOUPON01", new KeyValuePair<string, int>("RUBIT_01", 1000) } };
         /// <summary>The guild chat's kept messages (GCGuildChatMessageAnsPacket).</summary>
         public List<PrevChatPacketMessage> GuildMessage = new List<PrevChatPacketMessage>();
+        /// <summary>The guilds' logs (GCGuildLogAnsPacket), by guild: what each guild did, oldest first (LogGuild).</summary>
+        public Dictionary<long, List<GuildEventLog>> GuildLogs = new Dictionary<long, List<GuildEventLog>>();
         /// <summary>The achievements' objective counts by type (GCAchievementObjectiveCountAnsPacket).</summary>
         public Dictionary<QuestObjectiveType, int> AchievementObjectiveCounts = new Dictionary<QuestObjectiveType, int>();
         public string GuildIntro = "";
@@ -396,12 +398,14 @@ namespace M2Servers
             // Its master picked the war on the pick day: the guild plays it.
             GuildWar.Picked = true;
             MemberList.Add(new GuildMemberInfo { Id = PcId, Name = Name, Faction = Faction.CELESTIAL, RepresentClassId = PcClass.ClassId, RepresentClassLevel = PcClass.Level, GuildId = Guild.GuildId, GuildName = Guild.GuildName, Position = GuildPosition.MASTER });
+            LogGuild(Guild, GuildLogType.CREATE);
             GuildMessage.Add(new PrevChatPacketMessage { Sender = Name, SenderPcId = PcId, Faction = Faction.CELESTIAL, ClassId = PcClass.ClassId, Level = 1, Message = "Welcome", Type = ChattingType.NORMAL, LastChatUtcTime = DateTime.UtcNow });
 
             var friend = OtherPcList[0];
             FriendDataMap.Add(friend.Id, friend);
             // The friend is a member of the guild too, who asks it for help with its land's produce.
             MemberList.Add(new GuildMemberInfo { Id = friend.Id, Name = friend.Name, Faction = Faction.CELESTIAL, RepresentClassId = friend.RepresentClassId, RepresentClassLevel = friend.RepresentClassLevel, GuildId = Guild.GuildId, GuildName = Guild.GuildName, Position = GuildPosition.NORMAL });
+            LogGuild(Guild, GuildLogType.GUILD_JOIN, friend.Name);
             GuildHelpRequests.Add(friend.Id);
             var asking = OtherPcList[1];
             ApprovalFriendDataMap.Add(asking.Id, asking);
@@ -503,6 +507,7 @@ namespace M2Servers
             // Another guild, of the rival (to find, look at and ask to join).
             var rivalGuild = new GuildInfo { GuildId = 5702, GuildName = "Rival Guild", Faction = Faction.CELESTIAL, MasterPcId = other.Id, MasterCharacterName = other.Name, GuildLevel = 1, CurrentMemberCount = 1, Emblem = FirstEmblem() };
             OtherGuildList.Add(rivalGuild);
+            LogGuild(rivalGuild, GuildLogType.CREATE);
             OtherGuilds.Add(rivalGuild.GuildId, new List<GuildMemberInfo> { new GuildMemberInfo { Id = other.Id, Name = other.Name, Faction = Faction.CELESTIAL, RepresentClassId = other.RepresentClassId, RepresentClassLevel = other.RepresentClassLevel, GuildId = rivalGuild.GuildId, GuildName = rivalGuild.GuildName, Position = GuildPosition.MASTER } });
             // The rival's comment on the book's first hero (NPC_Class 600), recommended twice.
             IllustratedNpcCommentInfoList.Add(new IllustratedNpcCommentInfo { NpcTableId = 600, PcId = other.Id, Name = other.Name, commnet = "A fine dealer", RecomendCount = 2, IssueUtcTime = DateTime.UtcNow.AddDays(-1) });
@@ -522,6 +527,18 @@ namespace M2Servers
                 FormId = (byte)(int)first("FORM")["ID"], BackgroundRed = background[0], BackgroundGreen = background[1], BackgroundBlue = background[2],
                 SymbolId = (byte)(int)first("SYMBOL")["ID"], SymbolRed = symbol[0], SymbolGreen = symbol[1], SymbolBlue = symbol[2],
             };
+        }
+
+        /// <summary>
+        /// An entry of the guild's log, now: its type and what its row reads, a name as (-1, the
+        /// name), a number as (the number, "").
+        /// </summary>
+        public void LogGuild(GuildInfo guild, GuildLogType type, params object[] data)
+        {
+            List<GuildEventLog> log;
+            if (!GuildLogs.TryGetValue(guild.GuildId, out log))
+                GuildLogs[guild.GuildId] = log = new List<GuildEventLog>();
+            log.Add(new GuildEventLog { GuildId = guild.GuildId, Type = type, RegistTime = DateTime.UtcNow, LogActor = data.Select(d => d is string ? new KeyValuePair<long, string>(-1, (string)d) : new KeyValuePair<long, string>(Convert.ToInt64(d), string.Empty)).ToList() });
         }
 
         public UserRoleListInfo RoleInfo()

@@ -8,8 +8,9 @@
 // notice kept, the members' help requests helped (the master's badge while one is open), the
 // guilds' and members' combat power as the rankings count it, the hero the character shares
 // with its guild, the donations that raise the guild's skills (and the donor's contribution),
-// and the guild war (its schedule is the client's Guild_War_Event row): the character's guild
-// against the server's other guild, on the Guild_War_Stage places.
+// the guild war (its schedule is the client's Guild_War_Event row): the character's guild
+// against the server's other guild, on the Guild_War_Stage places; and the guild's log of what
+// these did (created, joined, left, kicked, its master changed, its skills and level raised).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -78,6 +79,7 @@ namespace M2Servers
                 // The guild's master accepts the request: the character a member, its lands may
                 // ask the guild for help.
                 SetGuild(account, guild, GuildPosition.NORMAL);
+                account.LogGuild(guild, GuildLogType.GUILD_JOIN, account.Name);
                 var accepted = new GCGuildJoinAcceptedNotifyPacket { GuildId = guild.GuildId, GuildName = guild.GuildName, GuildLevel = guild.GuildLevel, HelpReqPossibleLandIndexList = account.LandDataList.Select(l => (int)l.LandIndex).ToList() };
                 return new List<PacketBase> { answer, accepted };
             }
@@ -102,7 +104,10 @@ namespace M2Servers
                 else if (account.Guild.MasterPcId == account.PcId)
                     answer.ErrorCode = ContentsErrorCode.CANNOT_LEAVE_GUILD_U_ARE_GUILD_MASTER;
                 else
+                {
+                    account.LogGuild(account.Guild, GuildLogType.WITHDRAWAL, account.Name);
                     SetGuild(account, null, GuildPosition.NONE);
+                }
                 return new List<PacketBase> { answer };
             }
             if (packet is CGGuildKickReqPacket)
@@ -122,6 +127,7 @@ namespace M2Servers
                     account.MemberList.Remove(member);
                     account.GuildHelpRequests.Remove(member.Id);
                     account.Guild.CurrentMemberCount = (short)account.MemberList.Count;
+                    account.LogGuild(account.Guild, GuildLogType.KICK, member.Name);
                 }
                 return new List<PacketBase> { answer };
             }
@@ -145,6 +151,7 @@ namespace M2Servers
                     account.Guild.MasterPcId = member.Id;
                     account.Guild.MasterCharacterName = member.Name;
                     account.UserData.BasicInfo.GuildPosition = GuildPosition.MEMBER;
+                    account.LogGuild(account.Guild, GuildLogType.CHANGE_MASTER, member.Name);
                 }
                 return new List<PacketBase> { answer };
             }
@@ -251,6 +258,14 @@ namespace M2Servers
                 }
                 return new List<PacketBase> { answer };
             }
+            if (packet is CGGuildLogReqPacket)
+            {
+                // The log of the character's guild, oldest first (the page shows it the other way round).
+                List<GuildEventLog> log = null;
+                if (account.Guild != null)
+                    account.GuildLogs.TryGetValue(account.Guild.GuildId, out log);
+                return new List<PacketBase> { new GCGuildLogAnsPacket { ErrorCode = account.Guild == null ? ContentsErrorCode.GUILD_NOT_JOINED : ContentsErrorCode.SUCCESS, GuildLog = log ?? new List<GuildEventLog>() } };
+            }
             if (packet is CGGuildDonateSkillReqPacket)
                 return DonateSkill(account, (CGGuildDonateSkillReqPacket)packet);
             if (packet is CGGuildDonateRefillReqPacket)
@@ -305,6 +320,7 @@ namespace M2Servers
                 guild.Exp -= DesignTables.Int("Guild_Level", "LEVEL", (int)guild.GuildLevel, "REQUIRE_EXP");
                 guild.GuildLevel++;
                 answer.GuildLevelUp = true;
+                account.LogGuild(guild, GuildLogType.LEVELUP, guild.GuildLevel);
             }
             answer.GuildLevel = (byte)guild.GuildLevel;
             answer.GuildExp = guild.Exp;
@@ -315,6 +331,7 @@ namespace M2Servers
                 skill.Exp = 0;
                 skill.MaxLevel = skill.Level >= MaxGuildSkillLevel((string)guildSkill["SKILL"]);
                 answer.GuildSkillLevelUp = true;
+                account.LogGuild(guild, skill.Level == 1 ? GuildLogType.GUILD_SKILL : GuildLogType.GUILD_SKILL_LEVELUP, request.SkillNo, skill.Level);
             }
             var notice = AssetNotice(account, AssetUpdateReason.Guild_Donate, donation, spent);
             notice.List[0].ItemCategory = ItemCategory.REMAIN_DONATE;
@@ -384,6 +401,7 @@ namespace M2Servers
                 {
                     account.MemberList.Add(new GuildMemberInfo { Id = pcAsking.Id, Name = pcAsking.Name, Faction = Faction.CELESTIAL, RepresentClassId = pcAsking.RepresentClassId, RepresentClassLevel = pcAsking.RepresentClassLevel, GuildId = account.Guild.GuildId, GuildName = account.Guild.GuildName, Position = GuildPosition.NORMAL });
                     account.Guild.CurrentMemberCount = (short)account.MemberList.Count;
+                    account.LogGuild(account.Guild, GuildLogType.GUILD_JOIN, pcAsking.Name);
                 }
             }
             return new List<PacketBase> { new GCGuildJoinDecisionAnsPacket { ErrorCode = error } };
@@ -453,6 +471,7 @@ namespace M2Servers
                 var pc = account.SimplePc();
                 var guild = new GuildInfo { GuildId = mNextGuildId++, GuildName = request.GuildName, Faction = pc.Faction, MasterPcId = account.PcId, MasterCharacterName = account.Name, GuildLevel = 1, CurrentMemberCount = 1, Emblem = request.Symbol ?? new GuildEmblem() };
                 SetGuild(account, guild, GuildPosition.MASTER);
+                account.LogGuild(guild, GuildLogType.CREATE);
                 account.GuildIntro = request.Introduce ?? string.Empty;
                 account.GuildJoinRequests.Clear();
                 answer.GuildId = guild.GuildId;

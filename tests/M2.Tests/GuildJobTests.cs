@@ -181,6 +181,11 @@ public class GuildJobTests
         mClient.Tap("PageGuild/Info/EventListener");
         mClient.Tap("PageGuild/GuildInfo/GuildLogListener");
         mClient.WaitForTop(UIPageKind.Page_Guild_Log);
+        // The guild's log, newest first, a row each: the first skill raised by the donation, the
+        // character's joining, the guild's creation.
+        var log = M2.UI.GetCurrentAdditivePage<PageGuildLog>();
+        mClient.RunUntil(() => log.GuildLogList.Select(e => e.Type).SequenceEqual(new[] { GuildLogType.GUILD_SKILL, GuildLogType.GUILD_JOIN, GuildLogType.CREATE }), "the guild's log");
+        Assert.All(new[] { 0, 1, 2 }, i => Assert.False(string.IsNullOrEmpty(Label("LogRecyclingContent/Log" + i + "/BundleData/Content"))));
         mClient.Tap("PageGuildLog/LeaveGuildListener");
         TapDialog("GUILD_TEXT_ASKLEAVE");
         mClient.RunUntil(() => Player.Instance.GuildId == 0 && M2.UI.GetAdditivePageCount() == 0, "the guild left");
