@@ -65,7 +65,10 @@ namespace M2Servers
                 else if (account.Guild.MasterPcId != account.PcId)
                     answer.ErrorCode = ContentsErrorCode.PickGuildWarNotMaster;
                 else
+                {
                     account.GuildWar.Picked = true;
+                    account.LogGuild(account.Guild, GuildLogType.GUILD_WAR_PICK);
+                }
                 return new List<PacketBase> { answer };
             }
             return null;

@@ -496,6 +496,7 @@ namespace M2Servers
             if (account.Guild == null || OpenBattleFieldSpots().All(r => (int)r["SPOT_INDEX"] != spotIndex))
                 return new GCSelectBattleFieldAnsPacket { ErrorCode = ContentsErrorCode.FAIL_CHANGE_BATTLE_FIELD, SpotIndex = account.Guild != null ? account.Guild.SelectedBattleField : (byte)0 };
             account.Guild.SelectedBattleField = spotIndex;
+            account.LogGuild(account.Guild, GuildLogType.BATTLEFIELD_PICK, spotIndex);
             return new GCSelectBattleFieldAnsPacket { ErrorCode = ContentsErrorCode.SUCCESS, SpotIndex = spotIndex };
         }
 
