@@ -205,7 +205,6 @@ public enum StageType {
 	ROB_ACCOUNT = 31,
 	HARD = 32,
 	VILLAGE = 33,
-	STAGE = 34,
 	PVP_PRETTY_1VS1 = 35,
 	PVP_PRETTY_INVASION = 36,
 	PVP_ADVENTURE_3VS3 = 37,
@@ -410,6 +409,12 @@ public enum StageType {
 	EPIC_BONUS_STAGE = 236,
 	CAKE_EVENT = 237,
 	BOSS_GAUNTLET = 238,
+	/// <summary>
+	/// NORMAL's other name (the goods bonus code's; the spot info passes NORMAL to the same code),
+	/// declared last: here the runtime's ToString of the value (a binary search once there are more
+	/// than 32 names) still gives NORMAL, which the Stage rows' TYPE holds.
+	/// </summary>
+	STAGE = NORMAL,
 }
 #endregion
 #region Enums

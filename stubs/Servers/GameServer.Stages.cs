@@ -110,8 +110,9 @@ namespace M2Servers
         /// The stage entered last, finished: a victory clears it (its history's clear count and
         /// highest clear level) and gives the Stage row's three-star rewards (a land event's, its
         /// Land_Event row's), as the sweep does:
-        /// its exp (EXP_STAR3) and its gold (RUBIT_STAR3, in the account, shown in the result's
-        /// reward box); the stage's first clear also its FIRST_CLEAR_REWARD, an equipment a new
+        /// its exp (EXP_STAR3) and its gold (RUBIT_STAR3 and the guild skills' bonus on it, in the
+        /// account, shown in the result's reward box); the stage's first clear also its
+        /// FIRST_CLEAR_REWARD, an equipment a new
         /// item of the account (of its row's grade and rarity, a sub stat of its SUB_STAT_GROUP_U
         /// for each step of rarity, as a rarity change gives; synced to the client, in the
         /// result's first reward); the asset notice, the answer and the result notice go back
@@ -144,6 +145,7 @@ namespace M2Servers
                 ClearLandEvent(account);
                 notice.GainExp = (int)stage["EXP_STAR3"];
                 int gold = (int)stage["RUBIT_STAR3"], goldId = ItemIdOf(ItemCategory.RUBIT), have;
+                gold += gold * GuildGoldBonus(account, StageRow(mEnteredStageId)) / 100;
                 if (gold > 0)
                 {
                     account.PlayerAssetMap.TryGetValue(goldId, out have);
@@ -157,6 +159,32 @@ namespace M2Servers
             results.Add(new GCFinishStageAnsPacket { ErrorCode = ContentsErrorCode.SUCCESS });
             results.Add(notice);
             return results;
+        }
+
+        /// <summary>
+        /// The percent that the account's guild skills add to a stage's gold, as the client counts
+        /// it in the result's goods bonus: only in a stage of type STAGE (the campaign's NORMAL),
+        /// VILLAGE or BATTLE_FIELD_1; of each Guild_Skill at a level above 0 (the account in a
+        /// guild), its Skill row's INCREASE_RUBIT effect (its EFFECT_BASE, which the level leaves as
+        /// it is), the last such skill's.
+        /// </summary>
+        static int GuildGoldBonus(Account account, Dictionary<string, object> stage)
+        {
+            StageType type;
+            System.Enum.TryParse((string)stage["TYPE"], out type);
+            var levels = account.GuildSkillValue.LvExpList;
+            int bonus = 0;
+            if (account.Guild == null || (type != StageType.STAGE && type != StageType.VILLAGE && type != StageType.BATTLE_FIELD_1))
+                return bonus;
+            foreach (var guildSkill in DesignTables.Rows("Guild_Skill"))
+            {
+                int i = (int)guildSkill["ID"] - 1;
+                var skill = DesignTables.Row("Skill", "NAME", guildSkill["SKILL"]);
+                for (int j = 1; i < levels.Count && levels[i].Level > 0 && skill.ContainsKey("EFFECT" + j); j++)
+                    if ((string)skill["EFFECT" + j] == "INCREASE_RUBIT")
+                        bonus = (int)skill["EFFECT_BASE" + j];
+            }
+            return bonus;
         }
 
         internal static void Clear(Account account, int stageId, int clearLevel, int count)

@@ -130,9 +130,10 @@ public class StageJobTests
     /// client keeps, has it on already): three stars and the row's rewards (its exp, its gold in
     /// the result's reward box, in the account too); the result's buttons, the quests the battle
     /// finds done closed, then the notice of what its first clear unlocks (its text returned);
-    /// before them the offer of a better item won (closed, or worn: equip).
+    /// before them the offer of a better item won (closed, or worn: equip). The result's goods
+    /// bonus rows list the gold's bonus (the guild's skills', in percent), paid on the stage's gold.
     /// </summary>
-    string WinStage(Stage_Data stage, Action<PageHigherEquipItemList> higher = null, Action<PageDisadventageAttribute> warned = null, bool equip = false)
+    string WinStage(Stage_Data stage, Action<PageHigherEquipItemList> higher = null, Action<PageDisadventageAttribute> warned = null, bool equip = false, int goldBonus = 0)
     {
         var account = mClient.Servers.Account;
         int stageId = (int)stage.ID;
@@ -170,8 +171,10 @@ public class StageJobTests
         Assert.Equal((int)stage.PARTY_NPC_NUM, ((PageBattleZoneResult)M2.UI.GetPage(UIPageKind.Page_BattleZone_Result)).ResultExpSlot.SlotBundleList.Count(row => row.gameObject.activeSelf));
         Assert.Equal(3, Player.Instance.GetStageClearLevel(stageId));
         Assert.Equal((int)stage.EXP_STAR3, result.ClearExp);
-        Assert.Equal((int)stage.RUBIT_STAR3, result.RewardObjectListDic[StageFinishRewardType.CLEAR_ITEM].Single(r => r.ItemCategory == ItemCategory.RUBIT).RewardAmount);
-        mClient.RunUntil(() => Player.Instance.GetAsset(ItemCategory.RUBIT) == gold + (int)stage.RUBIT_STAR3, "the stage's gold");
+        Assert.Equal(goldBonus, (int)M2.UI.GetCurrentPage<PageBattleZoneResult>().GoodsBonusList.BonusInfoList.OfType<GoodsBonusInfo>().Where(b => b.Category == ItemCategory.RUBIT).Sum(b => b.Bonus));
+        int stageGold = (int)stage.RUBIT_STAR3 + (int)stage.RUBIT_STAR3 * goldBonus / 100;
+        Assert.Equal(stageGold, result.RewardObjectListDic[StageFinishRewardType.CLEAR_ITEM].Single(r => r.ItemCategory == ItemCategory.RUBIT).RewardAmount);
+        mClient.RunUntil(() => Player.Instance.GetAsset(ItemCategory.RUBIT) == gold + stageGold, "the stage's gold");
         lock (account)
             Assert.Contains(account.StageHistoryList, h => h.StageId == stageId && h.HighestStageClearLevel == 3);
 
@@ -206,7 +209,7 @@ public class StageJobTests
         var stage = M2TableDB.Stage.GetDataByNAME("STAGE_1_1");
         var mission = M2TableDB.Quest_Mission.Rows.First(m => m.QUEST_CONDITION_STAGE == stage.NAME);
         int goldId = (int)M2TableDB.Item.GetDataByNAME("RUBIT_01").ID;
-        int gold;
+        int gold, donations, guildExp, contribution;
         long lastItem;
         DateTime apTime;
         Dictionary<long, (long, byte, byte, byte)> worn;
@@ -218,6 +221,7 @@ public class StageJobTests
             apTime = account.ApStandardTime;
             gold = account.PlayerAssetMap[goldId];
             lastItem = account.EquipItemList.Max(i => i.ItemId);
+            (donations, guildExp, contribution) = (account.PlayerAssetMap[(int)ItemCategory.REMAIN_DONATE], account.Guild.Exp, account.MemberList.First(m => m.Id == account.PcId).ContributionPoint);
         }
 
         EnterFirstStage();
@@ -241,14 +245,41 @@ public class StageJobTests
         Assert.Single(offered);
         lock (account)
             Assert.Equal(lastItem + 1, account.EquipItemList.Max(i => i.ItemId));
+        mClient.TapWhenShown("ResultBottons/WorldMapListener");
+        mClient.ToWorldMap();
+
+        // The guild's first skill raised by a donation (job 34's; GUILD_SKILL_7400: INCREASE_RUBIT
+        // 10%): the next clear's result lists the gold's bonus (a row of its goods bonus list), the
+        // gold paid with it, in the account too.
+        mClient.ToTown();
+        mClient.Tap("PageTown/GuildListener");
+        mClient.TapWhenShown("PageGuild/Skill/EventListener");
+        mClient.TapWhenShown("GuildSkill/GuildSkillTree/Type1Icons0");
+        mClient.TapWhenShown("PageSkillDetailInfo/SkillDetailInfo/GrowthListener");
+        mClient.TapWhenShown("PageGuildSkillLevelUp/SkillUpListener");
+        mClient.TapWhenShown("SystemDialog/PositiveListener");
+        mClient.TapWhenShown("CutSceneSkillLevelUp/ConfirmListener");
+        mClient.ToWorldMap();
+        int paid;
+        lock (account)
+            paid = account.PlayerAssetMap[goldId];
+        EnterFirstStage();
+        WinStage(stage, goldBonus: 10);
+        Assert.Equal("[b]+10%[/b]", ClientHost.Find("PageBattleZoneResult/GoodsBonusList/RecyclingContent/Slot0/BundleData/Label").GetComponent<UILabel>().text);
+        lock (account)
+            Assert.Equal(paid + (int)stage.RUBIT_STAR3 * 110 / 100, account.PlayerAssetMap[goldId]);
         Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
         mClient.TapWhenShown("ResultBottons/WorldMapListener");
         mClient.ToWorldMap();
 
         // The account as the other tests know it: the stage uncleared, the sword not won (what was
-        // worn as it was), its gold and AP as they were.
+        // worn as it was), its gold and AP as they were, the guild's skill and the day's donations.
         lock (account)
         {
+            account.GuildSkillValue.LvExpList[0] = new LvExp();
+            account.PlayerAssetMap[(int)ItemCategory.REMAIN_DONATE] = donations;
+            account.Guild.Exp = guildExp;
+            account.MemberList.First(m => m.Id == account.PcId).ContributionPoint = contribution;
             account.StageHistoryList.RemoveAll(h => h.StageId == (int)stage.ID);
             account.EquipItemList.Remove(won);
             foreach (var i in account.EquipItemList)
