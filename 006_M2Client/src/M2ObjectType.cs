@@ -81,7 +81,7 @@ public enum M2ObjectType
     Pc = PC,
     MyPlayer = 67,
     LocalPlayer = 68,
-    Local = 69,
+    Local = Player,
     MainCharacter = 70,
     BreakInPlayer = 71,
     Enemy = 72,

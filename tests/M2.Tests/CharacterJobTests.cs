@@ -174,11 +174,52 @@ public class CharacterJobTests
         // The client's auto deck puts the new class in the deck's free character slot: kept.
         long acquired = Player.Instance.GetPcClassDataByClassId(7900).DbId;
         mClient.RunUntil(() => account.DeckId.PcDbIdSub0 == acquired, "the deck with the new class");
+
+        // The world boss's party (three class slots, the second open at the character's level):
+        // the auto party puts both classes in (started once the map behind it is still); once its
+        // battle is under way, the second class's icon switches the controlled class to it (the
+        // first icon shows it). Left as the world boss tests leave it.
+        var stage = M2TableDB.Stage.GetDataByNAME(M2TableDB.World_Boss.GetDataByID((int)M2Servers.InfoServer.WorldBossEvent["WorldBossId"]).RAID_STAGE);
+        var key = account.RechargeAssetMap[(int)M2TableDB.Item.GetDataByNAME(stage.COST_NAME).ID];
+        int keyAmount;
+        System.DateTime keyTime;
+        lock (account)
+        {
+            keyAmount = key.Amount;
+            keyTime = key.UtcTime;
+        }
+        mClient.ToWorldMap();
+        mClient.RunUntil(() => !WorldMapController.Instance.IsCameraMoving, "the world map's camera still");
+        mClient.TapWhenShown("PageWorldMap/WorldBossListener");
+        mClient.WaitForTop(UIPageKind.Page_WorldMap_StageInfo);
+        mClient.TapWhenShown("PageWorldMapWorldBossInfo/OpenPartySettingListener");
+        mClient.WaitForTop(UIPageKind.Page_PartySetting);
+        mClient.TapWhenShown("PagePartySetting/AutoPartySetListener");
+        mClient.RunUntil(() => !WorldMapController.Instance.IsCameraMoving, "the world map's camera still");
+        mClient.TapWhenShown("PagePartySetting/StartGoodsPointButton/EventListener");
+        mClient.WaitForPage(UIPageKind.Page_BattleZone_Battle);
+        Assert.Equal(2, GBattleZoneHelper.PcClassResultDataList.Count);
+        Assert.Contains(7900, GBattleZoneHelper.PcClassResultDataList);
+        mClient.RunUntil(() => LevelController.Instance.ElapasedTime > 0f, "the battle under way");
+        mClient.Tap($"PageBattleZoneBattle/PlayerClassIcons{GBattleZoneHelper.PcClassResultDataList.IndexOf(7900)}");
+        Assert.Equal(7900, M2.Player.Instance.ObjectKey.TableId);
+        Assert.Equal(7900, (int)M2.UI.GetCurrentPage<PageBattleZoneBattle>().PlayerClassIcons[0].ClassId);
+        mClient.TapWhenShown("PageBattleZoneBattle/PauseListener");
+        mClient.TapWhenShown("PageBattleZoneOption/QuitListener");
+        mClient.TapWhenShown("SystemDialog/PositiveListener");
+        mClient.WaitForPage(UIPageKind.Page_BattleZone_World_Boss_Result);
+        mClient.RunUntil(() => ClientHost.Find("PageBattleZoneWorldBossResult/ResultBottons/WorldMapListener") != null, "the result's buttons");
+        if (EngineHost.RunUntil(() => M2.UI.GetAdditivePageCount() > 0 && M2.UI.GetCurrentAdditivePageKind() == UIPageKind.Page_Quest_Complete, 60))
+            mClient.Back();
+        mClient.Tap("PageBattleZoneWorldBossResult/ResultBottons/WorldMapListener");
+        mClient.WaitForPage(UIPageKind.Page_WorldMap_Main);
         lock (account)
         {
             Assert.Contains(account.UserData.BasicInfo.PcClassData, c => c.ClassId == 7900);
             Assert.Equal(0, account.PlayerAssetMap[7900]);
-            // Restored for the other tests: the class gone (out of the deck too), the book and the rubits back.
+            // Restored for the other tests: the class gone (out of the deck too), the book and the rubits back, the boss's key.
+            key.Amount = keyAmount;
+            key.UtcTime = keyTime;
             account.UserData.BasicInfo.PcClassData.RemoveAll(c => c.ClassId == 7900);
             account.DeckId.PcDbIdSub0 = 0;
             account.PlayerAssetMap[7900] = 1;
