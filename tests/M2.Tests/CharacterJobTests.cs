@@ -189,14 +189,7 @@ public class CharacterJobTests
             keyTime = key.UtcTime;
         }
         mClient.ToWorldMap();
-        mClient.RunUntil(() => !WorldMapController.Instance.IsCameraMoving, "the world map's camera still");
-        mClient.TapWhenShown("PageWorldMap/WorldBossListener");
-        mClient.WaitForTop(UIPageKind.Page_WorldMap_StageInfo);
-        mClient.TapWhenShown("PageWorldMapWorldBossInfo/OpenPartySettingListener");
-        mClient.WaitForTop(UIPageKind.Page_PartySetting);
-        mClient.TapWhenShown("PagePartySetting/AutoPartySetListener");
-        mClient.RunUntil(() => !WorldMapController.Instance.IsCameraMoving, "the world map's camera still");
-        mClient.TapWhenShown("PagePartySetting/StartGoodsPointButton/EventListener");
+        mClient.StartTheWorldBoss();
         mClient.WaitForPage(UIPageKind.Page_BattleZone_Battle);
         Assert.Equal(2, GBattleZoneHelper.PcClassResultDataList.Count);
         Assert.Contains(7900, GBattleZoneHelper.PcClassResultDataList);
@@ -204,15 +197,7 @@ public class CharacterJobTests
         mClient.Tap($"PageBattleZoneBattle/PlayerClassIcons{GBattleZoneHelper.PcClassResultDataList.IndexOf(7900)}");
         Assert.Equal(7900, M2.Player.Instance.ObjectKey.TableId);
         Assert.Equal(7900, (int)M2.UI.GetCurrentPage<PageBattleZoneBattle>().PlayerClassIcons[0].ClassId);
-        mClient.TapWhenShown("PageBattleZoneBattle/PauseListener");
-        mClient.TapWhenShown("PageBattleZoneOption/QuitListener");
-        mClient.TapWhenShown("SystemDialog/PositiveListener");
-        mClient.WaitForPage(UIPageKind.Page_BattleZone_World_Boss_Result);
-        mClient.RunUntil(() => ClientHost.Find("PageBattleZoneWorldBossResult/ResultBottons/WorldMapListener") != null, "the result's buttons");
-        if (EngineHost.RunUntil(() => M2.UI.GetAdditivePageCount() > 0 && M2.UI.GetCurrentAdditivePageKind() == UIPageKind.Page_Quest_Complete, 60))
-            mClient.Back();
-        mClient.Tap("PageBattleZoneWorldBossResult/ResultBottons/WorldMapListener");
-        mClient.WaitForPage(UIPageKind.Page_WorldMap_Main);
+        mClient.GiveUpTheWorldBoss();
         lock (account)
         {
             Assert.Contains(account.UserData.BasicInfo.PcClassData, c => c.ClassId == 7900);

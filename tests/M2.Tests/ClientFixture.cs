@@ -115,6 +115,40 @@ public class ClientFixture : IDisposable
     }
 
     /// <summary>
+    /// From the world map, the world boss's Start: its info, its party setting's auto party and
+    /// Start, once the map's camera is still (a real touch meets the client's input blocker while
+    /// it moves).
+    /// </summary>
+    public void StartTheWorldBoss()
+    {
+        RunUntil(() => !WorldMapController.Instance.IsCameraMoving, "the world map's camera still");
+        TapWhenShown("PageWorldMap/WorldBossListener");
+        WaitForTop(UIPageKind.Page_WorldMap_StageInfo);
+        TapWhenShown("PageWorldMapWorldBossInfo/OpenPartySettingListener");
+        WaitForTop(UIPageKind.Page_PartySetting);
+        TapWhenShown("PagePartySetting/AutoPartySetListener");
+        RunUntil(() => !WorldMapController.Instance.IsCameraMoving, "the world map's camera still");
+        TapWhenShown("PagePartySetting/StartGoodsPointButton/EventListener");
+    }
+
+    /// <summary>
+    /// The world boss's battle given up from its pause menu: its result (a quest it finds done
+    /// closed), then the world map.
+    /// </summary>
+    public void GiveUpTheWorldBoss()
+    {
+        TapWhenShown("PageBattleZoneBattle/PauseListener");
+        TapWhenShown("PageBattleZoneOption/QuitListener");
+        TapWhenShown("SystemDialog/PositiveListener");
+        WaitForPage(UIPageKind.Page_BattleZone_World_Boss_Result);
+        RunUntil(() => ClientHost.Find("PageBattleZoneWorldBossResult/ResultBottons/WorldMapListener") != null, "the result's buttons");
+        if (EngineHost.RunUntil(() => M2.UI.GetAdditivePageCount() > 0 && M2.UI.GetCurrentAdditivePageKind() == UIPageKind.Page_Quest_Complete, 60))
+            Back();
+        Tap("PageBattleZoneWorldBossResult/ResultBottons/WorldMapListener");
+        WaitForPage(UIPageKind.Page_WorldMap_Main);
+    }
+
+    /// <summary>
     /// From the world map into the town (its TownListener), as a player goes there: what pops up on
     /// arrival (the 7-day event; at the day's first login or past its reset the login bonuses, the
     /// month's and the week's, each with its reward's list) is closed by the back key once the

@@ -371,30 +371,12 @@ public class PveEventJobTests
             keyTime = key.UtcTime;
         }
         Func<bool> keysDialog = () => (ClientHost.Find("SystemDialog/FixedSizeContent")?.GetComponent<UILabel>().text ?? "").Contains("MESSAGE_NOT_ENOUGH_GOODS");
-        void ToItsPartySetting()
-        {
-            mClient.RunUntil(() => !WorldMapController.Instance.IsCameraMoving, "the world map's camera still");
-            mClient.TapWhenShown("PageWorldMap/WorldBossListener");
-            mClient.WaitForTop(UIPageKind.Page_WorldMap_StageInfo);
-            mClient.TapWhenShown("PageWorldMapWorldBossInfo/OpenPartySettingListener");
-            mClient.WaitForTop(UIPageKind.Page_PartySetting);
-            mClient.TapWhenShown("PagePartySetting/AutoPartySetListener");
-            mClient.TapWhenShown("PagePartySetting/StartGoodsPointButton/EventListener");
-        }
         // (A week's refill that the party setting's key label asks for may fill them up on the way.)
         for (int entries = 0; entries < 10 && Player.Instance.GetEventKeyCurrentCount(stage.COST_NAME) > 0; entries++)
         {
-            ToItsPartySetting();
+            mClient.StartTheWorldBoss();
             mClient.WaitForPage(UIPageKind.Page_BattleZone_Battle);
-            mClient.TapWhenShown("PageBattleZoneBattle/PauseListener");
-            mClient.TapWhenShown("PageBattleZoneOption/QuitListener");
-            mClient.TapWhenShown("SystemDialog/PositiveListener");
-            mClient.WaitForPage(UIPageKind.Page_BattleZone_World_Boss_Result);
-            mClient.RunUntil(() => ClientHost.Find("PageBattleZoneWorldBossResult/ResultBottons/WorldMapListener") != null, "the result's buttons");
-            if (EngineHost.RunUntil(() => M2.UI.GetAdditivePageCount() > 0 && M2.UI.GetCurrentAdditivePageKind() == UIPageKind.Page_Quest_Complete, 60))
-                mClient.Back();
-            mClient.Tap("PageBattleZoneWorldBossResult/ResultBottons/WorldMapListener");
-            mClient.WaitForPage(UIPageKind.Page_WorldMap_Main);
+            mClient.GiveUpTheWorldBoss();
         }
         Assert.Equal(0, Player.Instance.GetEventKeyCurrentCount(stage.COST_NAME));
         lock (account)
@@ -405,7 +387,7 @@ public class PveEventJobTests
         Assert.Equal(0, M2.UI.GetAdditivePageCount());
 
         // Its Start at 0 keys: the client's dialog of the key, no entry.
-        ToItsPartySetting();
+        mClient.StartTheWorldBoss();
         mClient.RunUntil(keysDialog, "the client's dialog of the keys");
         mClient.Tap("SystemDialog/PositiveListener");
         Assert.Equal(UIPageKind.Page_WorldMap_Main, M2.UI.GetCurrentPageKind());
