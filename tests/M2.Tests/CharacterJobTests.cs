@@ -164,6 +164,8 @@ public class CharacterJobTests
         mClient.Tap("PcClassTab/EventListener");
         mClient.Tap("ClassManagerListener");
         OnTop(UIPageKind.Page_Class_Manage);
+        // Its class books, by the acquire rows' GRADE: the second class's.
+        Assert.Equal(7900L, ClientHost.Find("PageClassManage/ItemInfo/MANAGE_ITEM_INFO_BUNDLE(Clone)/Grid/SLOT(Clone)").GetComponent<UISlot>().Key);
         mClient.Tap("ClassContent/Slot1/AcquireListener");
         OnTop(UIPageKind.Page_BuyCustom);
         mClient.Tap("PageBuyCustom/ValueGoodsPointButton/EventListener");
