@@ -464,6 +464,8 @@ public class PveEventJobTests
         // Its reward slot: the stage's Special_Display_Reward_Info row, the gold its win gives.
         Assert.Equal((int)stage.RUBIT_STAR3, (int)M2TableDB.Special_Display_Reward_Info.GetDataBySTAGE_NAME(stage.NAME).REWARD_VALUE_[0]);
         mClient.RunUntil(() => ClientHost.Find("PageWorldMapEventSpotInfo/RecyclingGrid/Stage0/BundleData/RewardSlotGrid/SLOT(Clone)") != null, "the stage's reward slot");
+        // The open event spots by isle on its side: the spot's row.
+        Assert.Equal((int)spot.ID, ClientHost.Find("EventSpotListInfo/EVENT_SPOT_LIST_INFO_BUNDLE(Clone)/Grid/SPOT_LIST_BUNDLE_DATA(Clone)").GetComponent<UISpotListBundleData>().SpotId);
 
         // Its spot list: the spot's row, by its name; the row's tap goes to the spot (its info, the
         // list closed).
