@@ -24,13 +24,13 @@ public class CharacterGrowthJobTests
         mClient.RunUntil(() => M2.UI.GetCurrentAdditivePageKind() == kind, kind.ToString());
     }
 
-    // The roster's player-character tab, the character, its skill tab.
-    void ToTheCharactersSkillTab()
+    // The roster's player-character tab, the character (or its class of that bundle), its skill tab.
+    void ToTheCharactersSkillTab(int bundle = 0)
     {
         mClient.Tap("CharacterListener");
         OnTop(UIPageKind.Page_CharacterSelect);
         mClient.Tap("PcClassTab/EventListener");
-        mClient.Tap("CharacterContent/Slot0/Bundles0/SlotRoot/SLOT(Clone)");
+        mClient.Tap("CharacterContent/Slot0/Bundles" + bundle + "/SlotRoot/SLOT(Clone)");
         OnTop(UIPageKind.Page_CharacterInfo);
         mClient.Tap("CharacterContentsInfo/SkillTab/EventListener");
     }
@@ -274,12 +274,7 @@ public class CharacterGrowthJobTests
 
         // The roster's second class, its skill tab, the tree choice (its level past
         // PC_SKILL_TREE_REQUIRE_LEVEL), the first tree, yes.
-        mClient.Tap("CharacterListener");
-        OnTop(UIPageKind.Page_CharacterSelect);
-        mClient.Tap("PcClassTab/EventListener");
-        mClient.Tap("CharacterContent/Slot0/Bundles1/SlotRoot/SLOT(Clone)");
-        OnTop(UIPageKind.Page_CharacterInfo);
-        mClient.Tap("CharacterContentsInfo/SkillTab/EventListener");
+        ToTheCharactersSkillTab(1);
         mClient.Tap("CharacterSkillContent/SelectTreeListener");
         OnTop(UIPageKind.Page_Skill_SelectSkillTree);
         // Each tree lists its skill (the class's SKILL_GROUP_TREE1/2 groups), the picked one its title.
@@ -299,11 +294,22 @@ public class CharacterGrowthJobTests
         lock (veteran)
             Assert.Equal(SkillTreeType.TYPE1, veteran.UserData.BasicInfo.PcClassData.Single(c => c.ClassId == 7900).SkillTreeType);
 
+        // Kept after a sign-out: its skill tab's tree tab lists the trees' skills, the first
+        // under its title as the tree picked.
+        mClient.ToTheAccount(veteran);
+        mClient.ToTown();
+        ToTheCharactersSkillTab(1);
+        mClient.Tap("CharacterSkillContent/TreeTab/EventListener");
+        knight = Player.Instance.GetPcClassDataByClassId(7900);
+        Assert.Equal(SkillTreeType.TYPE1, knight.SkillTreeType);
+        UICharacterSkillContent skills = M2.UI.GetCurrentAdditivePage<PageCharacterInfo>().CharacterContentsInfo.CharacterSkillContent;
+        Assert.Equal(M2Util.OutputStringFormat(M2StrID.PAGE_CHARACTER_INFO_SKILLTREE_INFO, M2Util.OutputString(M2StrID.SKILLTREE1_NAME, StringType.UI)), skills.SkillTree1Label.text);
+        Assert.Equal(treeSkill(0), (int)skills.SkillTree1Grid.GetComponentInChildren<SkillInfoBundleData>().SkillData.SkillId);
+        Assert.Equal(treeSkill(1), (int)skills.SkillTree2Grid.GetComponentInChildren<SkillInfoBundleData>().SkillData.SkillId);
+
         // Its class develop page opens on the rebirth tab; reborn for its class book
         // (ITEM_CLASS_BOOK_7900, BOOK_COST_01) and REBIRTH_RUBIT_COST gold: level 1 of its base
         // grade, a rebirth more, its cut scene.
-        mClient.Tap("PageSelectedSkillTree/PAGE_WINDOW(Clone)/CloseListener");
-        OnTop(UIPageKind.Page_CharacterInfo);
         mClient.Tap("CharacterContentsInfo/ClassDevelopListener");
         OnTop(UIPageKind.Page_PC_Develop);
         Assert.Equal(PagePCDevelop.TabType.PC_REBIRTH_TAB, M2.UI.GetCurrentAdditivePage<PagePCDevelop>().Type);
