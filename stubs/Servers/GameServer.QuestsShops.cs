@@ -483,9 +483,10 @@ namespace M2Servers
 
         /// <summary>
         /// A coin shop product bought Count times: its cost spent from the account's assets and its
-        /// reward given, the new amounts notified. A product of a shop category that a Shop_Bonus
-        /// row names (the gacha's) adds that row's OBJECT_BONUS_POINT, one a draw (each of its
-        /// RewardAmount bought; neither the client nor the tables name another amount).
+        /// reward given (an equipment, the gacha's equipment tab's, as new items of the account,
+        /// synced to the client), the new amounts notified. A product of a shop category that a
+        /// Shop_Bonus row names (the gacha's) adds that row's OBJECT_BONUS_POINT, one a draw (each
+        /// of its RewardAmount bought; neither the client nor the tables name another amount).
         /// </summary>
         List<PacketBase> BuyCoinItem(Account account, CGBuyCoinItemReqPacket request)
         {
@@ -504,8 +505,22 @@ namespace M2Servers
                 return new List<PacketBase> { answer };
             }
             int have;
-            account.PlayerAssetMap.TryGetValue(rewardId, out have);
-            account.PlayerAssetMap[rewardId] = have + (int)product["RewardAmount"] * answer.Count;
+            var results = new List<PacketBase>();
+            var notified = new List<int> { costId };
+            var equipment = CategoryOf(rewardId) == ItemCategory.EQUIPMENT ? DesignTables.Row("Item", "ID", rewardId) : null;
+            if (equipment != null)
+                for (int i = 0; i < (int)product["RewardAmount"] * answer.Count; i++)
+                {
+                    var item = new EquipItem { ItemId = account.EquipItemList.Select(e => e.ItemId).DefaultIfEmpty(0).Max() + 1, ItemTableId = rewardId, Grade = (byte)(int)equipment["GRADE"], Level = 1, ItemSubStatInfoList = new List<ItemSubStatInfo>() };
+                    account.EquipItemList.Add(item);
+                    results.Add(new GCSyncEquipItemNotifyPacket { ItemData = item, Reason = AssetUpdateReason.Item_BuyCoinItem });
+                }
+            else
+            {
+                account.PlayerAssetMap.TryGetValue(rewardId, out have);
+                account.PlayerAssetMap[rewardId] = have + (int)product["RewardAmount"] * answer.Count;
+                notified.Add(rewardId);
+            }
             // The row's category by its value (GachaHero shares it with another name).
             ShopCategoryType category;
             var bonus = DesignTables.Rows("Shop_Bonus").FirstOrDefault(r => Enum.TryParse((string)r["SHOP_CATEGORY"], out category) && (int)category == (int)product["UICategory"]);
@@ -514,12 +529,15 @@ namespace M2Servers
             {
                 account.PlayerAssetMap.TryGetValue(points, out have);
                 account.PlayerAssetMap[points] = have + (int)product["RewardAmount"] * answer.Count;
+                notified.Add(points);
             }
 
             int bought;
             account.Purchases.TryGetValue(request.ProductId, out bought);
             answer.PurchaseCount = account.Purchases[request.ProductId] = bought + answer.Count;
-            return new List<PacketBase> { AssetNotice(account, AssetUpdateReason.Item_BuyCoinItem, points != 0 ? new[] { costId, rewardId, points } : new[] { costId, rewardId }), answer };
+            results.Add(AssetNotice(account, AssetUpdateReason.Item_BuyCoinItem, notified.ToArray()));
+            results.Add(answer);
+            return results;
         }
 
         /// <summary>

@@ -328,6 +328,11 @@ namespace M2Servers
             CoinProduct(4, ShopCategoryType.GachaHero, 2, "RUBIT_01", 800, 900, "HERO_800", 802, 10),
             CoinProduct(5, ShopCategoryType.GachaHero, 3, "RUBIT_01", 800, 100, "HERO_800", 802, 1),
             CoinProduct(6, ShopCategoryType.GachaHero, 4, "RUBIT_01", 800, 900, "HERO_800", 802, 10),
+            // Its equipment tab: the same, of a sword.
+            CoinProduct(9, ShopCategoryType.GachaEquipment, 1, "RUBIT_01", 800, 100, "ITEM_SWORD_001", 1, 1),
+            CoinProduct(10, ShopCategoryType.GachaEquipment, 2, "RUBIT_01", 800, 900, "ITEM_SWORD_001", 1, 10),
+            CoinProduct(11, ShopCategoryType.GachaEquipment, 3, "RUBIT_01", 800, 100, "ITEM_SWORD_001", 1, 1),
+            CoinProduct(12, ShopCategoryType.GachaEquipment, 4, "RUBIT_01", 800, 900, "ITEM_SWORD_001", 1, 10),
         };
 
         static Dictionary<string, object> CoinProduct(int id, ShopCategoryType category, int sortIndex, string costItem, int costItemId, int costAmount, string rewardItem, int rewardId, int rewardAmount)
