@@ -163,7 +163,8 @@ public class ShopQuestJobTests
 
     // Job 38, the gacha's bonus boxes: a draw of its hero tab adds the points of its Shop_Bonus row
     // (SHOP_BONUS_POINT_HERO, one a hero drawn): the bar moves; the first box, open with its
-    // points, gives its reward (OBJECT_BONUS_REWARD_1) for them, in the account too, kept after a
+    // points, gives its reward (OBJECT_BONUS_REWARD_1) for them, in the account too; a draw of its
+    // equipment tab gives new equipment items and that tab's points (Shop_Bonus 1); kept after a
     // login.
     [Fact]
     public void GachaDrawsFillTheBonusBarAndItsBoxGivesItsReward()
@@ -199,12 +200,51 @@ public class ShopQuestJobTests
             Assert.Equal(given, account.PlayerAssetMap[reward]);
         }
         mClient.RunUntil(() => System.Math.Abs(page.LuckyPointSlider.value - (float)left / (int)bonus.OBJECT_BONUS_POINT_VALUE_[1]) < 0.001f, "the bar after the box");
+
+        // The equipment tab (Shop_Bonus 1): a draw gives its equipment, new items of the account,
+        // and adds the row's points, one an item drawn: its bar moves.
+        var equipmentBonus = M2TableDB.Shop_Bonus.GetDataByID(1);
+        int equipmentPoints = (int)M2TableDB.Item.GetDataByNAME(equipmentBonus.OBJECT_BONUS_POINT).ID;
+        int hadEquipment = Player.Instance.GetAsset(equipmentPoints);
+        long lastItem;
+        Dictionary<int, int> purchases;
+        lock (account)
+        {
+            lastItem = account.EquipItemList.Max(i => i.ItemId);
+            purchases = new Dictionary<int, int>(account.Purchases);
+        }
+        mClient.Tap("PageGachaShop/EquipmentTab/EventListener");
+        mClient.TapWhenShown("PageGachaShop/RubitGachaBundleData/BuyListener");
+        mClient.WaitForTop(UIPageKind.Page_BuyShopItem);
+        mClient.Tap("PageBuyShopItem/BuyButton/EventListener");
+        mClient.WaitForTop(UIPageKind.Page_RewardList);
+        mClient.Tap("PageRewardList/ConfirmListener");
+        List<SytaVia.EquipItem> swords;
+        lock (account)
+        {
+            var product = InfoServer.Product(ShopType.CoinShop, account.Purchases.Keys.Single(k => !purchases.ContainsKey(k) || purchases[k] != account.Purchases[k]));
+            Assert.Equal((int)ShopCategoryType.GachaEquipment, (int)product["UICategory"]);
+            swords = account.EquipItemList.Where(i => i.ItemId > lastItem).ToList();
+            Assert.Equal((int)product["RewardAmount"], swords.Count);
+            Assert.All(swords, i => Assert.Equal((int)product["RewardId"], i.ItemTableId));
+            Assert.Equal(hadEquipment + swords.Count, account.PlayerAssetMap[equipmentPoints]);
+        }
+        mClient.RunUntil(() => Player.Instance.GetAsset(equipmentPoints) == hadEquipment + swords.Count, "the equipment draw's bonus points");
+        Assert.All(swords, i => Assert.NotNull(Player.Instance.GetEquipDataByEquipItemDbId(i.ItemId)));
+        Assert.Equal((float)(hadEquipment + swords.Count) / (int)equipmentBonus.OBJECT_BONUS_POINT_VALUE_[1], page.LuckyPointSlider.value, 3);
         Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
 
         mClient.ToWorldMap();
         mClient.ToTheAccount(account);
         Assert.Equal(left, Player.Instance.GetAsset(points));
         Assert.Equal(given, Player.Instance.GetAsset(reward));
+        Assert.Equal(hadEquipment + swords.Count, Player.Instance.GetAsset(equipmentPoints));
+        Assert.All(swords, i => Assert.NotNull(Player.Instance.GetEquipDataByEquipItemDbId(i.ItemId)));
+
+        // The account as the other tests know it: the drawn swords not held.
+        lock (account)
+            account.EquipItemList.RemoveAll(i => i.ItemId > lastItem);
+        mClient.ToTheAccount(account);
     }
 
     // Job 38, membership: the town's goddess membership icon, the page showing the account's
