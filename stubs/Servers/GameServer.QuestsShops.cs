@@ -400,7 +400,7 @@ namespace M2Servers
                     if (given == null)
                         return new List<PacketBase> { new GCReceiveManyRewardAnsPacket { ErrorCode = ContentsErrorCode.NOT_COMPLETE_QUEST, SequenceId = request.SequenceId } };
                     answer.QuestInfoList.Add(quest);
-                    results.Insert(0, given);
+                    results.Insert(results.IndexOf(answer), given);
                     continue;
                 }
                 if (quest.Key == QuestType.ACHIEVEMENT)
