@@ -133,7 +133,7 @@ public class StageJobTests
     /// before them the offer of a better item won (closed, or worn: equip). The result's goods
     /// bonus rows list the gold's bonus (the guild's skills', in percent), paid on the stage's gold.
     /// </summary>
-    string WinStage(Stage_Data stage, Action<PageHigherEquipItemList> higher = null, Action<PageDisadventageAttribute> warned = null, bool equip = false, int goldBonus = 0)
+    string WinStage(Stage_Data stage, Action<PageHigherEquipItemList> higher = null, Action<PageDisadventageAttribute> warned = null, bool equip = false, int goldBonus = 0, Action quests = null)
     {
         var account = mClient.Servers.Account;
         int stageId = (int)stage.ID;
@@ -187,7 +187,7 @@ public class StageJobTests
             mClient.RunUntil(() => M2.UI.GetAdditivePageCount() == 0 || M2.UI.GetCurrentAdditivePageKind() != UIPageKind.Page_HigherEquipItemList, "the offer closed");
         }
         if (EngineHost.RunUntil(() => M2.UI.GetAdditivePageCount() > 0 && M2.UI.GetCurrentAdditivePageKind() == UIPageKind.Page_Quest_Complete, 60))
-            mClient.Back();
+            (quests ?? mClient.Back)();
         if (!EngineHost.RunUntil(() => M2.UI.GetAdditivePageCount() > 0 && M2.UI.GetCurrentAdditivePageKind() == UIPageKind.Page_ContentUnlock, 60))
             return null;
         string notice = M2.UI.GetCurrentAdditivePage<PageContentUnlock>().Desc.text;
@@ -199,8 +199,10 @@ public class StageJobTests
     // gives its first clear reward (the Stage row's FIRST_CLEAR_REWARD, a sword stronger than the
     // character's: a new item, in the account too), which the result offers to wear
     // (Page_HigherEquipItemList, its Equip: worn by the character, its combat power risen, in the
-    // account too), and shows what the clear unlocks (the Quest_Mission row whose
-    // QUEST_CONDITION_STAGE it is: its UNLOCK_NOTICE), confirmed; played again, neither.
+    // account too), the quests it finds done taken by the quest complete page's Receive (the
+    // 7-day event's among them: its gold, the top bar's the account's), and shows what the clear
+    // unlocks (the Quest_Mission row whose QUEST_CONDITION_STAGE it is: its UNLOCK_NOTICE),
+    // confirmed; played again, neither.
     [Fact]
     public void FirstClearOfAStageGivesABetterItemAndShowsWhatItUnlocks()
     {
@@ -213,6 +215,10 @@ public class StageJobTests
         long lastItem;
         DateTime apTime;
         Dictionary<long, (long, byte, byte, byte)> worn;
+        List<SimpleQuestData> done;
+        List<SimpleRandomQuestData> randoms;
+        QuestData story;
+        List<(AchievementData, int, int, bool)> achievements;
         int power = Player.Instance.GetPcClassDataByDbId(account.PcClass.Id).GetCombatPower();
         lock (account)
         {
@@ -221,12 +227,26 @@ public class StageJobTests
             apTime = account.ApStandardTime;
             gold = account.PlayerAssetMap[goldId];
             lastItem = account.EquipItemList.Max(i => i.ItemId);
+            done = account.DailyQuestList.Concat(account.RandomQuestList).Concat(account.EventQuestMap.Values).Concat(account.StoryPcQuests).Where(q => !q.ReceiveReward).ToList();
+            (randoms, story) = (account.RandomQuestList.ToList(), account.UserData.BasicInfo.CurrentStoryPcQuest);
+            achievements = account.AchievementDataList.Select(a => (a, a.Step, a.Value1, a.Achievement)).ToList();
             (donations, guildExp, contribution) = (account.PlayerAssetMap[(int)ItemCategory.REMAIN_DONATE], account.Guild.Exp, account.MemberList.First(m => m.Id == account.PcId).ContributionPoint);
         }
 
         EnterFirstStage();
         var offered = new List<long>();
-        Assert.Equal(M2Util.OutputString(mission.UNLOCK_NOTICE, StringType.NORMAL, true), WinStage(stage, page => offered.AddRange(page.EquipList.Select(i => (long)i.EquipItemDbId)), equip: true));
+        Assert.Equal(M2Util.OutputString(mission.UNLOCK_NOTICE, StringType.NORMAL, true), WinStage(stage, page => offered.AddRange(page.EquipList.Select(i => (long)i.EquipItemDbId)), equip: true, quests: () =>
+        {
+            mClient.Tap("PageQuestComplete/ReceiveListener");
+            mClient.WaitForTop(UIPageKind.Page_RewardList);
+            mClient.Tap("PageRewardList/ConfirmListener");
+        }));
+        lock (account)
+        {
+            Assert.True(account.EventQuestMap[9800].ReceiveReward);
+            Assert.Equal(account.PlayerAssetMap[goldId], PageSystem.Instance.TopBar.Goods.Points.Single(p => p.CurrentType == ItemCategory.RUBIT).GetValueAmount());
+        }
+        Assert.True(Player.Instance.GetQuestEventData(9800).ReceiveReward);
         EquipItem won;
         lock (account)
             won = account.EquipItemList.Single(i => i.ItemId > lastItem);
@@ -273,7 +293,8 @@ public class StageJobTests
         mClient.ToWorldMap();
 
         // The account as the other tests know it: the stage uncleared, the sword not won (what was
-        // worn as it was), its gold and AP as they were, the guild's skill and the day's donations.
+        // worn as it was), its gold and AP as they were, the guild's skill and the day's donations,
+        // the quests' rewards not taken (the story and the achievement where they were).
         lock (account)
         {
             account.GuildSkillValue.LvExpList[0] = new LvExp();
@@ -286,6 +307,11 @@ public class StageJobTests
                 (i.EquipOwner, i.OwnerType, i.EquipSlot, i.InvenType) = worn[i.ItemId];
             account.PlayerAssetMap[goldId] = gold;
             account.ApStandardTime = apTime;
+            foreach (var q in done)
+                q.ReceiveReward = false;
+            (account.RandomQuestList, account.UserData.BasicInfo.CurrentStoryPcQuest) = (randoms, story);
+            foreach (var (a, step, count, achieved) in achievements)
+                (a.Step, a.Value1, a.Achievement) = (step, count, achieved);
         }
         // The phone's preset without the sword, whose id the account's next item takes.
         Player.Instance.RemovePcClassPresetEquipmentByDbId(account.PcClass.Id, false, won.ItemId);
