@@ -20,6 +20,9 @@ namespace M2Servers
         /// <summary>The stage entered last, which a finish request (without a stage id) ends.</summary>
         int mEnteredStageId;
 
+        /// <summary>The heroes of the party that entered it (the request's), whom a victory gives its exp.</summary>
+        List<long> mEnteredNpcIds;
+
         /// <summary>
         /// The answers of a stage request, the account changed; null for any other request.
         /// </summary>
@@ -73,6 +76,7 @@ namespace M2Servers
             {
                 answer.SpawnName = (string)stage["SPAWN"];
                 mEnteredStageId = request.StageId;
+                mEnteredNpcIds = request.NpcIdList ?? new List<long>();
             }
             results.Add(answer);
             return results;
@@ -110,7 +114,8 @@ namespace M2Servers
         /// The stage entered last, finished: a victory clears it (its history's clear count and
         /// highest clear level) and gives the Stage row's three-star rewards (a land event's, its
         /// Land_Event row's), as the sweep does:
-        /// its exp (EXP_STAR3) and its gold (RUBIT_STAR3 and the guild skills' bonus on it, in the
+        /// its exp (EXP_STAR3; the party's heroes' too, their level and exp in the account, each's
+        /// notice first) and its gold (RUBIT_STAR3 and the guild skills' bonus on it, in the
         /// account, shown in the result's reward box); the stage's first clear also its
         /// FIRST_CLEAR_REWARD, an equipment a new
         /// item of the account (of its row's grade and rarity, a sub stat of its SUB_STAT_GROUP_U
@@ -143,7 +148,24 @@ namespace M2Servers
                 }
                 Clear(account, mEnteredStageId, notice.ClearLevel, 1);
                 ClearLandEvent(account);
-                notice.GainExp = (int)stage["EXP_STAR3"];
+                notice.GainExp = notice.GainNpcExp = (int)stage["EXP_STAR3"];
+                // The party's heroes gain it too, a level past each level's REQUIRE_EXP_G of their
+                // class's grade up to their grade's MAX_LEVEL_GRADE (its exp full there); each
+                // hero's notice goes before the result notice, which counts from it.
+                foreach (var npc in account.NpcClassDataList.Where(n => mEnteredNpcIds.Contains(n.Id)))
+                {
+                    string require = "REQUIRE_EXP_G" + DesignTables.Int("NPC_Class", "ID", npc.ClassId, "GRADE");
+                    int maxLevel = DesignTables.Int("SharedConfig", "NAME", "MAX_LEVEL_GRADE" + npc.Grade, "INTVALUE"), need;
+                    npc.Exp += notice.GainNpcExp;
+                    while (npc.Exp > (need = DesignTables.Int("NPC_Class_Level_Up", "LEVEL", (int)npc.Level, require)) && npc.Level < maxLevel)
+                    {
+                        npc.Exp -= need;
+                        npc.Level++;
+                    }
+                    if (npc.Level >= maxLevel)
+                        npc.Exp = System.Math.Min(npc.Exp, need);
+                    results.Add(new GCNpcLevelUpAnsPacket { NpcId = npc.Id, Level = npc.Level, Exp = npc.Exp });
+                }
                 int gold = (int)stage["RUBIT_STAR3"], goldId = ItemIdOf(ItemCategory.RUBIT), have;
                 gold += gold * GuildGoldBonus(account, StageRow(mEnteredStageId)) / 100;
                 if (gold > 0)
