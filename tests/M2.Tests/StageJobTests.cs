@@ -37,8 +37,10 @@ public class StageJobTests
         int gold;
         DateTime apTime;
         long lastMail, lastItem;
+        Dictionary<long, (int Level, int Exp)> heroes;
         lock (account)
         {
+            heroes = account.NpcClassDataList.ToDictionary(n => n.Id, n => ((int)n.Level, n.Exp));
             lastMail = account.MailList.Max(m => m.MailId);
             lastItem = account.EquipItemList.Max(i => i.ItemId);
             apTime = account.ApStandardTime;
@@ -90,12 +92,18 @@ public class StageJobTests
         Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
         mClient.ToWorldMap();
 
-        // At a new login the client knows the star reward taken.
+        // At a new login the client knows the star reward taken, and the exp that the stages gave
+        // the party's heroes, as the account keeps it.
+        var party = GBattleZoneHelper.BattleEnterNpcIdList.Where(id => id > 0).ToList();
         LogInAgain();
         Assert.True(Player.Instance.GetSpotStarRewardData(spotId).IsRecvRewardByMaskType((byte)SpotRewardMaskType.FIRST_REWARD));
+        var kept = party.Select(id => Player.Instance.GetNpcClassData(id)).Select(n => ((int)n.Level, (int)n.Exp)).ToList();
+        Assert.NotEqual(party.Select(id => heroes[id]), kept);
+        lock (account)
+            Assert.Equal(party.Select(id => account.NpcClassDataList.Single(n => n.Id == id)).Select(n => ((int)n.Level, n.Exp)), kept);
 
         // The account as the other tests know it: the stages uncleared, the reward not taken, the
-        // first clear's item not won, the gold as it was; its AP spent down to less than a stage's cost (a player's who played on),
+        // first clear's item not won, the gold and the heroes' exp as they were; its AP spent down to less than a stage's cost (a player's who played on),
         // at a login: the start refused by the client itself (its dialog), nothing sent.
         DateTime spent = DateTime.UtcNow.AddMinutes(-((int)stages[0].COST_NUM - 0.5) * (int)M2SharedConfig.Instance.AP_REGEN_TIME);
         lock (account)
@@ -103,6 +111,8 @@ public class StageJobTests
             account.StageHistoryList.RemoveAll(h => stages.Any(stage => h.StageId == (int)stage.ID));
             account.SpotRewardInfoList.RemoveAll(i => i.SpotId == spotId);
             account.EquipItemList.RemoveAll(i => i.ItemId > lastItem);
+            foreach (var n in account.NpcClassDataList)
+                (n.Level, n.Exp) = ((short)heroes[n.Id].Level, heroes[n.Id].Exp);
             account.PlayerAssetMap[goldId] = gold;
             account.ApStandardTime = spent;
         }
@@ -213,10 +223,12 @@ public class StageJobTests
         long lastItem;
         DateTime apTime;
         Dictionary<long, (long, byte, byte, byte)> worn;
+        Dictionary<long, (int Level, int Exp)> heroes;
         int power = Player.Instance.GetPcClassDataByDbId(account.PcClass.Id).GetCombatPower();
         lock (account)
         {
             worn = account.EquipItemList.ToDictionary(i => i.ItemId, i => (i.EquipOwner, i.OwnerType, i.EquipSlot, i.InvenType));
+            heroes = account.NpcClassDataList.ToDictionary(n => n.Id, n => ((int)n.Level, n.Exp));
             Assert.DoesNotContain(account.StageHistoryList, h => h.StageId == (int)stage.ID);
             apTime = account.ApStandardTime;
             gold = account.PlayerAssetMap[goldId];
@@ -240,6 +252,17 @@ public class StageJobTests
         Assert.Contains(Player.Instance.GetPcClassEquipDatas(account.PcClass.ClassId), i => i != null && i.EquipItemDbId == won.ItemId);
         Assert.True(Player.Instance.GetPcClassDataByDbId(account.PcClass.Id).GetCombatPower() > power, ClientFixture.State());
         Assert.Equal((account.PcClass.Id, (byte)EquipOwnerType.CHARACTER), (won.EquipOwner, won.OwnerType));
+        // The party's heroes gain the stage's EXP_STAR3 too (short of a level; one at its grade's
+        // top level, its exp full, none): the result's exp rows, in the account too.
+        var party = GBattleZoneHelper.BattleEnterNpcIdList.Where(id => id > 0).ToList();
+        var rows = M2.UI.GetCurrentPage<PageBattleZoneResult>().ResultExpSlot.ResultNpcClassLevelUpList;
+        Assert.Equal((int)stage.EXP_STAR3, GBattleZoneHelper.BattleResultData.ClearNpcExp);
+        Assert.Equal(party, rows.Select(r => r.Id));
+        Assert.Contains(rows, r => r.AfterExp > heroes[r.Id].Exp);
+        foreach (var r in rows)
+            Assert.Equal((heroes[r.Id].Level, heroes[r.Id].Exp + (r.AfterLevel < GM2DefineValue.GetMaxClassLevel(r.AfterGrade) ? (int)stage.EXP_STAR3 : 0)), (r.AfterLevel, r.AfterExp));
+        lock (account)
+            Assert.Equal(rows.Select(r => (r.AfterLevel, r.AfterExp)), rows.Select(r => account.NpcClassDataList.Single(n => n.Id == r.Id)).Select(n => ((int)n.Level, n.Exp)));
         mClient.TapWhenShown("ResultBottons/RetryListener");
         Assert.Null(WinStage(stage, page => offered.Add(0)));
         Assert.Single(offered);
@@ -273,9 +296,12 @@ public class StageJobTests
         mClient.ToWorldMap();
 
         // The account as the other tests know it: the stage uncleared, the sword not won (what was
-        // worn as it was), its gold and AP as they were, the guild's skill and the day's donations.
+        // worn as it was), its gold and AP as they were, the guild's skill and the day's donations,
+        // the heroes' levels and exp.
         lock (account)
         {
+            foreach (var n in account.NpcClassDataList)
+                (n.Level, n.Exp) = ((short)heroes[n.Id].Level, heroes[n.Id].Exp);
             account.GuildSkillValue.LvExpList[0] = new LvExp();
             account.PlayerAssetMap[(int)ItemCategory.REMAIN_DONATE] = donations;
             account.Guild.Exp = guildExp;
