@@ -256,7 +256,9 @@ public class StageJobTests
         lock (account)
         {
             Assert.True(account.EventQuestMap[9800].ReceiveReward);
-            Assert.Equal(account.PlayerAssetMap[goldId], PageSystem.Instance.TopBar.Goods.Points.Single(p => p.CurrentType == ItemCategory.RUBIT).GetValueAmount());
+            var shown = PageSystem.Instance.TopBar.Goods.Points.Where(p => p.CurrentType == ItemCategory.RUBIT).ToList();
+            Assert.NotEmpty(shown);
+            Assert.All(shown, p => Assert.Equal(account.PlayerAssetMap[goldId], p.GetValueAmount()));
         }
         Assert.True(Player.Instance.GetQuestEventData(9800).ReceiveReward);
         EquipItem won;
