@@ -149,21 +149,11 @@ namespace M2Servers
                 Clear(account, mEnteredStageId, notice.ClearLevel, 1);
                 ClearLandEvent(account);
                 notice.GainExp = notice.GainNpcExp = (int)stage["EXP_STAR3"];
-                // The party's heroes gain it too, a level past each level's REQUIRE_EXP_G of their
-                // class's grade up to their grade's MAX_LEVEL_GRADE (its exp full there); each
-                // hero's notice goes before the result notice, which counts from it.
+                // The party's heroes gain it too (GiveNpcExp); each hero's notice goes before the
+                // result notice, which counts from it.
                 foreach (var npc in account.NpcClassDataList.Where(n => mEnteredNpcIds.Contains(n.Id)))
                 {
-                    string require = "REQUIRE_EXP_G" + DesignTables.Int("NPC_Class", "ID", npc.ClassId, "GRADE");
-                    int maxLevel = DesignTables.Int("SharedConfig", "NAME", "MAX_LEVEL_GRADE" + npc.Grade, "INTVALUE"), need;
-                    npc.Exp += notice.GainNpcExp;
-                    while (npc.Exp > (need = DesignTables.Int("NPC_Class_Level_Up", "LEVEL", (int)npc.Level, require)) && npc.Level < maxLevel)
-                    {
-                        npc.Exp -= need;
-                        npc.Level++;
-                    }
-                    if (npc.Level >= maxLevel)
-                        npc.Exp = System.Math.Min(npc.Exp, need);
+                    GiveNpcExp(npc, notice.GainNpcExp);
                     results.Add(new GCNpcLevelUpAnsPacket { NpcId = npc.Id, Level = npc.Level, Exp = npc.Exp });
                 }
                 int gold = (int)stage["RUBIT_STAR3"], goldId = ItemIdOf(ItemCategory.RUBIT), have;

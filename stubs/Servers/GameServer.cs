@@ -837,14 +837,25 @@ namespace M2Servers
             float exp = DesignTables.Int("NPC_Class_Level_Up", "LEVEL", (int)feed.Level, "FEED_EXP_G" + feedClass["GRADE"]) * (int)feedClass["FEED_EXP_ADJ"] / 100f;
             if (Equals(feedClass["ATTRIBUTE"], targetClass["ATTRIBUTE"]))
                 exp *= DesignTables.Int("SharedConfig", "NAME", "NPC_SAME_ATTRIBUTE_EXP_ADJ", "INTVALUE") / 100f;
+            GiveNpcExp(target, (int)exp);
+        }
+
+        /// <summary>
+        /// Exp given to a hero (a feed's, a stage's): it levels up past each level's REQUIRE_EXP_G
+        /// of its class's grade up to its grade's MAX_LEVEL_GRADE, where its exp stops full.
+        /// </summary>
+        static void GiveNpcExp(NpcClassData target, int exp)
+        {
             int maxLevel = DesignTables.Int("SharedConfig", "NAME", "MAX_LEVEL_GRADE" + target.Grade, "INTVALUE");
-            string require = "REQUIRE_EXP_G" + targetClass["GRADE"];
-            target.Exp += (int)exp;
+            string require = "REQUIRE_EXP_G" + DesignTables.Int("NPC_Class", "ID", target.ClassId, "GRADE");
+            target.Exp += exp;
             while (target.Level < maxLevel && target.Exp > DesignTables.Int("NPC_Class_Level_Up", "LEVEL", (int)target.Level, require))
             {
                 target.Exp -= DesignTables.Int("NPC_Class_Level_Up", "LEVEL", (int)target.Level, require);
                 target.Level++;
             }
+            if (target.Level >= maxLevel)
+                target.Exp = System.Math.Min(target.Exp, DesignTables.Int("NPC_Class_Level_Up", "LEVEL", (int)target.Level, require));
         }
 
         /// <summary>
