@@ -1414,13 +1414,13 @@ namespace SytaVia
         /// MAX is 5, one past UNIQUE, and bounds rarity-indexed arrays.
         /// </summary>
         MAX,
-        Normal = 6,
-        Epic = 7,
-        Junk = 8,
-        SS = 9,
+        Normal = COMMON,
+        Epic = LEGEND,
+        Junk = COMMON,
+        SS = LEGEND,
         EPIC = Epic,
-        MERIT = 11,
-        Legendary = 12,
+        MERIT = LEGEND,
+        Legendary = UNIQUE,
     }
 
     public enum EquipStatType

@@ -837,6 +837,9 @@ public class CharacterJobTests
         mClient.Tap("CheckerBoardRecyclingContent/Slot1/SLOT(Clone)");
         Assert.True(book.ItemInfo.gameObject.activeSelf);
         Assert.Equal((long)registered[4].ID, book.ItemInfo.Slot.Key);
+        // A weapon counts toward the stats: its rarity the epic's, LEGEND, as its list slot shows it.
+        Assert.True(book.ItemInfo.RarityIcon.gameObject.activeSelf);
+        Assert.Equal("ICON_BG_LEGEND_01", book.ItemInfo.Slot.Background.spriteName);
         mClient.Tap("PageIllustrations/FilterListener");
         OnTop(UIPageKind.Page_Illustrations_Filter);
         mClient.Tap("PageIllustrationsFilter/GradeTabList0");

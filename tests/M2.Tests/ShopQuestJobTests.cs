@@ -367,6 +367,8 @@ public class ShopQuestJobTests
             stones = account.PlayerAssetMap[7270];
         }
         var item = (RewardItem)goods.Reward;
+        // The special good on sale: its sale mark the epic's (LEGEND's).
+        Assert.Equal("BG_STORE_LEGEND", page.SaleMark.spriteName);
 
         mClient.TapWhenShown("PageRandomShop/RecyclingContent/Slot0/BundleDatas0/BuyListener");
         mClient.WaitForTop(UIPageKind.Page_Reward);
