@@ -62,8 +62,8 @@ namespace SytaVia
          RMU_3VS3 = 44,
          RMU_ASYNC_1VS1 = 45,
          RMU_ASYNC_3VS3 = 46,
-         TEAM = 47,
-         TEAM_3VS3 = 48,
+         TEAM = REALTIME_1VS1,
+         TEAM_3VS3 = REALTIME_3VS3,
          RAID_REBATTLE = 49,
     }
 //<GENERATED>

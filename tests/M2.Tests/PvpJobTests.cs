@@ -96,7 +96,7 @@ public class PvpJobTests
     }
 
     // Job 22: a real-time arena match (StartRealtimeArenaMatch), fought until the battle server
-    // ends it: the result page.
+    // ends it: the result page; its Rematch opens the 1vs1's party room again (closed).
     [Fact]
     public void QuickPvpArenaMatchFoughtToItsResult()
     {
@@ -104,6 +104,12 @@ public class PvpJobTests
         if (!StartRealtimeArenaMatch())
             return;
         FightUntilTheResult();
+        mClient.TapWhenShown("ResultBottons/RematchListener");
+        mClient.WaitForTop(UIPageKind.Page_PartySetting);
+        var party = M2.UI.GetCurrentAdditivePage<PagePartySetting>();
+        Assert.Equal(StageType.PVP1, party.mStageType);
+        Assert.Equal((int)M2TableDB.Stage.GetDataByNAME(M2SharedConfig.Instance.REALTIME_1VS1_PVP).ID, party.StageId);
+        mClient.Tap("PagePartySetting/PAGE_WINDOW(Clone)/CloseListener");
         Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
         mClient.TapWhenShown("ResultBottons/WorldMapListener");
         mClient.WaitForPage(UIPageKind.Page_WorldMap_Main);
