@@ -20,6 +20,7 @@ namespace SytaVia
          PracticeMatch = 7,
          AdventIgnilith = 8,
          FIX_CHALLENGE = 9,
+         TEAM_3VS3 = REALTIME_3VS3,         // declared here: ToString of each value stays as before
          RAID_CHALLENGE = 10,
          GUILD_WAR = 11,
          NONE = None,
@@ -42,9 +43,10 @@ namespace SytaVia
          PVP_FRIENDLY = 25,
          MATCH_1VS1_1 = REALTIME_1VS1,
          MATCH_3VS3_1 = REALTIME_3VS3,
+         TEAM = REALTIME_1VS1,         // declared here: ToString of each value stays as before
          PVP = Pvp1VS1,
          TEAM_PVP = BattleField,
-         TEAM_PVP_3VS3 = 30,
+         TEAM_PVP_3VS3 = REALTIME_3VS3,
          TEAM_RAID = 31,
          AGIT_ATTACK = 32,
          AGIT_DEFENCE = 33,
@@ -62,8 +64,6 @@ namespace SytaVia
          RMU_3VS3 = 44,
          RMU_ASYNC_1VS1 = 45,
          RMU_ASYNC_3VS3 = 46,
-         TEAM = REALTIME_1VS1,
-         TEAM_3VS3 = REALTIME_3VS3,
          RAID_REBATTLE = 49,
     }
 //<GENERATED>

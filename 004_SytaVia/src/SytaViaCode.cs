@@ -234,6 +234,12 @@ public enum StageType {
 	NORMAL_STAGE = 61,
 	INVASION = 62,
 	STORY_STAGE = 63,
+	/// <summary>
+	/// PVP3's name on the real-time team party page (the 3vs3 room's stage), declared here: the
+	/// runtime's ToString of the other values stays as before (of PVP3's it gives REALTIME_3VS3_PVP,
+	/// the Stage rows' TYPE; no code reads it by name).
+	/// </summary>
+	REALTIME_MATCH = PVP3,
 	SCENARIO_STAGE = 64,
 	EVENT_LAND = 65,
 	PVP_3VS3 = Pvp3VS3,
@@ -310,7 +316,6 @@ public enum StageType {
 	STAGE_TEAM_PVP = 137,
 	TEAM_PVP_MATCH = BATTLE_FIELD_1,
 	GUILD_REALTIME_PVP = RAID,
-	REALTIME_MATCH = 140,
 	TOWN_BATTLE = TOWNBATTLE,
 	STAGE_RAIDBOSS = 142,
 	STAGE_ARENA = PVP1,

@@ -81,8 +81,8 @@ namespace M2Servers
 
         /// <summary>
         /// A real-time match's party room: of the request's match type and stage, the account's
-        /// character its master, in the first of the room's slots (one a member of the match type)
-        /// with its class and the heroes of its deck.
+        /// character its master, its one member so far (the client makes the match type's slots;
+        /// an empty slot can't go on the wire) with its class and the heroes of its deck.
         /// </summary>
         GCRealtimeMatchCreatePartyRoomAnsPacket CreatePartyRoom(Account account, CGRealtimeMatchCreatePartyRoomReqPacket request)
         {
@@ -93,8 +93,6 @@ namespace M2Servers
             foreach (var npc in account.NpcClassDataList.Where(n => account.DeckId.NpcIdList.Contains(n.Id)))
                 member.TinyPartyNpcClassInfoList.Add(new TinyPartyNpcClassInfo { ClassDbId = npc.Id, TableId = npc.ClassId, Grade = (byte)npc.Grade, Level = (byte)npc.Level });
 
-            var slots = new PartyRoomData[request.RealtimeMatchType == RealtimeMatchType.Pvp3VS3 ? 3 : 1];
-            slots[0] = member;
             return new GCRealtimeMatchCreatePartyRoomAnsPacket
             {
                 ErrorCode = ContentsErrorCode.SUCCESS,
@@ -104,7 +102,7 @@ namespace M2Servers
                     MasterId = account.PcId,
                     MatchingRoomId = mNextMatchingRoomId++,
                     StageId = request.StageId,
-                    PartyRoomData = slots,
+                    PartyRoomData = new[] { member },
                 },
             };
         }

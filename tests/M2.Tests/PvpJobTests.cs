@@ -96,13 +96,21 @@ public class PvpJobTests
     }
 
     // Job 22: a real-time arena match (StartRealtimeArenaMatch), fought until the battle server
-    // ends it: the result page; its Rematch opens the 1vs1's party room again (closed).
+    // ends it: the result page; its Rematch opens the 1vs1's party room again, its ReverseMatch
+    // the 3vs3's, its three slots (the 3vs3 stage's REQUIRE_STAGE cleared for it); each closed.
     [Fact]
     public void QuickPvpArenaMatchFoughtToItsResult()
     {
+        var account = mClient.Servers.Account;
+        var stage3 = M2TableDB.Stage.GetDataByNAME(M2SharedConfig.Instance.REALTIME_3VS3_PVP);
+        int require = (int)M2TableDB.Stage.GetDataByNAME(stage3.REQUIRE_STAGE).ID;
+        bool added = mClient.GiveTheClearOf(require);
         int exceptions = EngineHost.Exceptions.Count;
         if (!StartRealtimeArenaMatch())
+        {
+            Unclear();
             return;
+        }
         FightUntilTheResult();
         mClient.TapWhenShown("ResultBottons/RematchListener");
         mClient.WaitForTop(UIPageKind.Page_PartySetting);
@@ -110,10 +118,29 @@ public class PvpJobTests
         Assert.Equal(StageType.PVP1, party.mStageType);
         Assert.Equal((int)M2TableDB.Stage.GetDataByNAME(M2SharedConfig.Instance.REALTIME_1VS1_PVP).ID, party.StageId);
         mClient.Tap("PagePartySetting/PAGE_WINDOW(Clone)/CloseListener");
+        mClient.TapWhenShown("ResultBottons/ReverseMatchListener");
+        mClient.WaitForTop(UIPageKind.Page_PartySetting);
+        party = M2.UI.GetCurrentAdditivePage<PagePartySetting>();
+        Assert.Equal(StageType.TEAM_PVP_3VS3, party.mStageType);
+        Assert.Equal((int)stage3.ID, party.StageId);
+        Assert.NotNull(party.GetInfoSlot<UIPartySettingTeamPvPInfoSlot>(PagePartySetting.INFO_SLOT_TYPE.TEAM_PVP_3));
+        Assert.Null(party.GetInfoSlot<UIPartySettingTeamPvPInfoSlot>(PagePartySetting.INFO_SLOT_TYPE.TEAM_PVP_4));
+        mClient.Tap("PagePartySetting/PAGE_WINDOW(Clone)/CloseListener");
         Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
         mClient.TapWhenShown("ResultBottons/WorldMapListener");
         mClient.WaitForPage(UIPageKind.Page_WorldMap_Main);
         mClient.ToWorldMap();
+        Unclear();
+
+        // The account as the other tests know it: the stage uncleared again, taken at a login.
+        void Unclear()
+        {
+            if (!added)
+                return;
+            lock (account)
+                account.StageHistoryList.RemoveAll(h => h.StageId == require);
+            mClient.ToTheAccount(account);
+        }
     }
 
     // Job 22 (the battle field): the world map's battle field isle, open on a day of play (its
