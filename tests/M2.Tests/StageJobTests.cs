@@ -256,9 +256,7 @@ public class StageJobTests
         lock (account)
         {
             Assert.True(account.EventQuestMap[9800].ReceiveReward);
-            var shown = PageSystem.Instance.TopBar.Goods.Points.Where(p => p.CurrentType == ItemCategory.RUBIT).ToList();
-            Assert.NotEmpty(shown);
-            Assert.All(shown, p => Assert.Equal(account.PlayerAssetMap[goldId], p.GetValueAmount()));
+            Assert.Equal(account.PlayerAssetMap[goldId], PageSystem.Instance.TopBar.Goods.Points.Single(p => p.gameObject.activeSelf && p.CurrentType == ItemCategory.RUBIT).GetValueAmount());
         }
         Assert.True(Player.Instance.GetQuestEventData(9800).ReceiveReward);
         EquipItem won;
