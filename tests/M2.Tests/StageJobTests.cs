@@ -256,7 +256,7 @@ public class StageJobTests
         lock (account)
         {
             Assert.True(account.EventQuestMap[9800].ReceiveReward);
-            Assert.Equal(account.PlayerAssetMap[goldId], PageSystem.Instance.TopBar.Goods.Points.Single(p => p.gameObject.activeSelf && p.CurrentType == ItemCategory.RUBIT).GetValueAmount());
+            Assert.Equal(account.PlayerAssetMap[goldId], PageSystem.Instance.TopBar.Goods.GetPoint(ItemCategory.RUBIT).GetValueAmount());
         }
         Assert.True(Player.Instance.GetQuestEventData(9800).ReceiveReward);
         EquipItem won;
