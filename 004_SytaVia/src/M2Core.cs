@@ -1279,6 +1279,7 @@ namespace SytaVia
         MATERIAL_SEALSTONE = 416,
         PET = 417,
         ATTRIBUTE = 418,
+        ZENNY = 419,
     }
 
     public enum EquipOwnerType

@@ -1733,7 +1733,7 @@ public static class M2UIDefine
 					SytaVia.ItemCategory.CASH,
 					SytaVia.ItemCategory.RUBIT,
 					SytaVia.ItemCategory.ORB,
-					SytaVia.ItemCategory.RUBIT);
+					SytaVia.ItemCategory.ZENNY);
 
 			case UIPageKind.Page_WorldMap_AbyssalSpotInfo:
 
@@ -1781,7 +1781,7 @@ public static class M2UIDefine
 						return GetTopBarGoodsVisible(
 							SytaVia.ItemCategory.CASH,
 							SytaVia.ItemCategory.RUBIT,
-							SytaVia.ItemCategory.RUBIT,
+							SytaVia.ItemCategory.ZENNY,
 							SytaVia.ItemCategory.EVENT_POINT_00);
 
 					case SytaVia.ShopCategoryType.PC_PIECE://PC_PIECE
@@ -1902,7 +1902,7 @@ public static class M2UIDefine
 						SytaVia.ItemCategory.CASH,
 						SytaVia.ItemCategory.RUBIT,
 						SytaVia.ItemCategory.ORB,
-						SytaVia.ItemCategory.RUBIT);
+						SytaVia.ItemCategory.ZENNY);
 				}
 			}
 

@@ -86,6 +86,8 @@ public class SocialJobTests
         mClient.Tap("PageTown/FriendListener");
         mClient.WaitForTop(UIPageKind.Page_Friend_Main);
         mClient.RunUntil(() => Label("Friend0/BundleData/UserInfo/NameOnly") == "Stand-in Friend", "the friend listed");
+        // The top bar: gold once, beside the friend page's ZENNY.
+        Assert.Equal(new[] { SytaVia.ItemCategory.CASH, SytaVia.ItemCategory.RUBIT, SytaVia.ItemCategory.ORB, SytaVia.ItemCategory.ZENNY }, PageSystem.Instance.TopBar.Goods.CurrentTypeList);
 
         mClient.Tap("PageFriend/ApprovalWaitTab/EventListener");
         mClient.RunUntil(() => Label("Friend0/BundleData/UserInfo/NameOnly") == "StandinGuest", "the request listed");
