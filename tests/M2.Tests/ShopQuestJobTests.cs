@@ -142,7 +142,8 @@ public class ShopQuestJobTests
         mClient.ToWorldMap();
     }
 
-    // Job 38, gacha: the town's gacha shop, a draw of its hero tab bought with gold, the heroes
+    // Job 38, gacha: the town's gacha shop, the draws of its hero tab bought with gold, the
+    // multiple (the bundle's MultiBuy: 10 for 900) and the single (its Buy: 1 for 100), the heroes
     // drawn given in the account and on the player.
     [Fact]
     public void GachaDrawGivesItsHeroes()
@@ -151,11 +152,15 @@ public class ShopQuestJobTests
         mClient.ToTown();
         mClient.Tap("PageTown/GachaShopListener");
         mClient.WaitForTop(UIPageKind.Page_GachaShop);
-        mClient.TapWhenShown("PageGachaShop/RubitGachaBundleData/BuyListener");
-        mClient.WaitForTop(UIPageKind.Page_BuyShopItem);
+        foreach (var (listener, cost, amount) in new[] { ("BuyListener", 900, 10), ("Buy/BuyListener", 100, 1) })
+        {
+            mClient.TapWhenShown("PageGachaShop/RubitGachaBundleData/" + listener);
+            mClient.WaitForTop(UIPageKind.Page_BuyShopItem);
 
-        var product = AssertBought(() => mClient.Tap("PageBuyShopItem/BuyButton/EventListener"));
-        Assert.Equal((int)ShopCategoryType.GachaHero, (int)product["UICategory"]);
+            var product = AssertBought(() => mClient.Tap("PageBuyShopItem/BuyButton/EventListener"));
+            Assert.Equal((int)ShopCategoryType.GachaHero, (int)product["UICategory"]);
+            Assert.Equal(new[] { cost, amount }, new[] { (int)product["CostAmount"], (int)product["RewardAmount"] });
+        }
         Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
 
         mClient.ToWorldMap();
@@ -163,9 +168,9 @@ public class ShopQuestJobTests
 
     // Job 38, the gacha's bonus boxes: a draw of its hero tab adds the points of its Shop_Bonus row
     // (SHOP_BONUS_POINT_HERO, one a hero drawn): the bar moves; the first box, open with its
-    // points, gives its reward (OBJECT_BONUS_REWARD_1) for them, in the account too; a draw of its
-    // equipment tab gives new equipment items and that tab's points (Shop_Bonus 1); kept after a
-    // login.
+    // points, gives its reward (OBJECT_BONUS_REWARD_1) for them, in the account too; the draws of
+    // its equipment tab, multiple and single, give new equipment items and that tab's points
+    // (Shop_Bonus 1); kept after a login.
     [Fact]
     public void GachaDrawsFillTheBonusBarAndItsBoxGivesItsReward()
     {
@@ -201,37 +206,48 @@ public class ShopQuestJobTests
         }
         mClient.RunUntil(() => System.Math.Abs(page.LuckyPointSlider.value - (float)left / (int)bonus.OBJECT_BONUS_POINT_VALUE_[1]) < 0.001f, "the bar after the box");
 
-        // The equipment tab (Shop_Bonus 1): a draw gives its equipment, new items of the account,
-        // and adds the row's points, one an item drawn: its bar moves.
+        // The equipment tab (Shop_Bonus 1): each draw, the multiple (10 for 900) and the single (1
+        // for 100), gives its equipment for its price, new items of the account, and adds the row's
+        // points, one an item drawn: its bar moves.
         var equipmentBonus = M2TableDB.Shop_Bonus.GetDataByID(1);
         int equipmentPoints = (int)M2TableDB.Item.GetDataByNAME(equipmentBonus.OBJECT_BONUS_POINT).ID;
         int hadEquipment = Player.Instance.GetAsset(equipmentPoints);
         long lastItem;
-        Dictionary<int, int> purchases;
         lock (account)
-        {
             lastItem = account.EquipItemList.Max(i => i.ItemId);
-            purchases = new Dictionary<int, int>(account.Purchases);
-        }
+        List<SytaVia.EquipItem> swords = new List<SytaVia.EquipItem>();
         mClient.Tap("PageGachaShop/EquipmentTab/EventListener");
-        mClient.TapWhenShown("PageGachaShop/RubitGachaBundleData/BuyListener");
-        mClient.WaitForTop(UIPageKind.Page_BuyShopItem);
-        mClient.Tap("PageBuyShopItem/BuyButton/EventListener");
-        mClient.WaitForTop(UIPageKind.Page_RewardList);
-        mClient.Tap("PageRewardList/ConfirmListener");
-        List<SytaVia.EquipItem> swords;
-        lock (account)
+        foreach (var (listener, cost, amount) in new[] { ("BuyListener", 900, 10), ("Buy/BuyListener", 100, 1) })
         {
-            var product = InfoServer.Product(ShopType.CoinShop, account.Purchases.Keys.Single(k => !purchases.ContainsKey(k) || purchases[k] != account.Purchases[k]));
-            Assert.Equal((int)ShopCategoryType.GachaEquipment, (int)product["UICategory"]);
-            swords = account.EquipItemList.Where(i => i.ItemId > lastItem).ToList();
-            Assert.Equal((int)product["RewardAmount"], swords.Count);
-            Assert.All(swords, i => Assert.Equal((int)product["RewardId"], i.ItemTableId));
-            Assert.Equal(hadEquipment + swords.Count, account.PlayerAssetMap[equipmentPoints]);
+            Dictionary<int, int> purchases, assets;
+            lock (account)
+            {
+                purchases = new Dictionary<int, int>(account.Purchases);
+                assets = new Dictionary<int, int>(account.PlayerAssetMap);
+            }
+            int before = swords.Count, costId;
+            mClient.TapWhenShown("PageGachaShop/RubitGachaBundleData/" + listener);
+            mClient.WaitForTop(UIPageKind.Page_BuyShopItem);
+            mClient.Tap("PageBuyShopItem/BuyButton/EventListener");
+            mClient.WaitForTop(UIPageKind.Page_RewardList);
+            mClient.Tap("PageRewardList/ConfirmListener");
+            lock (account)
+            {
+                var product = InfoServer.Product(ShopType.CoinShop, account.Purchases.Keys.Single(k => !purchases.ContainsKey(k) || purchases[k] != account.Purchases[k]));
+                Assert.Equal((int)ShopCategoryType.GachaEquipment, (int)product["UICategory"]);
+                Assert.Equal(new[] { cost, amount }, new[] { (int)product["CostAmount"], (int)product["RewardAmount"] });
+                costId = (int)product["CostItemId"];
+                Assert.Equal(assets[costId] - cost, account.PlayerAssetMap[costId]);
+                swords = account.EquipItemList.Where(i => i.ItemId > lastItem).ToList();
+                Assert.Equal(before + amount, swords.Count);
+                Assert.All(swords, i => Assert.Equal((int)product["RewardId"], i.ItemTableId));
+                Assert.Equal(hadEquipment + swords.Count, account.PlayerAssetMap[equipmentPoints]);
+            }
+            mClient.RunUntil(() => Player.Instance.GetAsset(equipmentPoints) == hadEquipment + swords.Count, "the equipment draw's bonus points");
+            Assert.Equal(assets[costId] - cost, Player.Instance.GetAsset(costId));
+            Assert.All(swords, i => Assert.NotNull(Player.Instance.GetEquipDataByEquipItemDbId(i.ItemId)));
+            Assert.Equal((float)(hadEquipment + swords.Count) / (int)equipmentBonus.OBJECT_BONUS_POINT_VALUE_[1], page.LuckyPointSlider.value, 3);
         }
-        mClient.RunUntil(() => Player.Instance.GetAsset(equipmentPoints) == hadEquipment + swords.Count, "the equipment draw's bonus points");
-        Assert.All(swords, i => Assert.NotNull(Player.Instance.GetEquipDataByEquipItemDbId(i.ItemId)));
-        Assert.Equal((float)(hadEquipment + swords.Count) / (int)equipmentBonus.OBJECT_BONUS_POINT_VALUE_[1], page.LuckyPointSlider.value, 3);
         Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
 
         mClient.ToWorldMap();
