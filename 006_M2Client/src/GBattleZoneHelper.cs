@@ -1968,6 +1968,7 @@ public static class GBattleZoneHelper
 		switch (stageType)
 		{
 		case StageType.REALTIME_PVP:
+		case StageType.REALTIME_3VS3_PVP:
 		case StageType.RAID_ASYNC_PVP:
 		case StageType.RAID:
 		case StageType.BATTLE_FIELD_1:
@@ -2004,6 +2005,7 @@ public static class GBattleZoneHelper
 		switch (stageType)
 		{
 		case StageType.REALTIME_PVP:
+		case StageType.REALTIME_3VS3_PVP:
 		case StageType.RAID_ASYNC_PVP:
 		case StageType.PRACTICE_PVP:
 		case StageType.CHANNEL_ASYNC_PVP:

@@ -97,7 +97,8 @@ public class PvpJobTests
 
     // Job 22: a real-time arena match (StartRealtimeArenaMatch), fought until the battle server
     // ends it: the result page; its Rematch opens the 1vs1's party room again, its ReverseMatch
-    // the 3vs3's, its three slots (the 3vs3 stage's REQUIRE_STAGE cleared for it); each closed.
+    // the 3vs3's, its three slots (the 3vs3 stage's REQUIRE_STAGE cleared for it), whose AutoMatch
+    // plays the 3vs3's match to its result as the 1vs1's.
     [Fact]
     public void QuickPvpArenaMatchFoughtToItsResult()
     {
@@ -125,7 +126,12 @@ public class PvpJobTests
         Assert.Equal((int)stage3.ID, party.StageId);
         Assert.NotNull(party.GetInfoSlot<UIPartySettingTeamPvPInfoSlot>(PagePartySetting.INFO_SLOT_TYPE.TEAM_PVP_3));
         Assert.Null(party.GetInfoSlot<UIPartySettingTeamPvPInfoSlot>(PagePartySetting.INFO_SLOT_TYPE.TEAM_PVP_4));
-        mClient.Tap("PagePartySetting/PAGE_WINDOW(Clone)/CloseListener");
+        mClient.TapWhenShown("PagePartySetting/AutoMatchGoodsPoint/EventListener");
+        mClient.RunUntil(() => M2Network.GBattleServer.Instance.Connected && mClient.Servers.Battle.Peers.Any(p => p.PcId == Player.Instance.PcDbId && p.RoomId == (long)GPvpBattleHelper.BattleRoomId), "the battle room joined");
+        mClient.WaitForPage(UIPageKind.Page_BattleZone_Battle);
+        Assert.Equal(StageType.REALTIME_3VS3_PVP, GBattleZoneHelper.StageType);
+        Assert.True(GBattleZoneHelper.IsSyncContents(), ClientFixture.State());
+        FightUntilTheResult();
         Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
         mClient.TapWhenShown("ResultBottons/WorldMapListener");
         mClient.WaitForPage(UIPageKind.Page_WorldMap_Main);
