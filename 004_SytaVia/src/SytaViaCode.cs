@@ -235,6 +235,12 @@ public enum StageType {
 	INVASION = 62,
 	STORY_STAGE = 63,
 	/// <summary>
+	/// PVP1's name on the battle page (with STAGE_TYPE_MULTI_PVP, PVP3's), declared here: no place of
+	/// the two keeps every value's ToString, here those of 4, 6 and 10 change (to REALTIME_PVP, RAID
+	/// and GUILD_WAR_OFFENCE), and PVP3's stays REALTIME_3VS3_PVP; no code reads them by name.
+	/// </summary>
+	STAGE_TYPE_PVP = PVP1,
+	/// <summary>
 	/// PVP3's name on the real-time team party page (the 3vs3 room's stage), declared here: the
 	/// runtime's ToString of the other values stays as before (of PVP3's it gives REALTIME_3VS3_PVP,
 	/// the Stage rows' TYPE; no code reads it by name).
@@ -277,8 +283,7 @@ public enum StageType {
 	TRAINING = 98,
 	END = 99,
 	eABYSSAL_TOWER = 100,
-	STAGE_TYPE_PVP = 101,
-	STAGE_TYPE_MULTI_PVP = 102,
+	STAGE_TYPE_MULTI_PVP = PVP3,
 	STAGE_TYPE_ABYSSAL_TOWER = 103,
 	STAGE_TYPE_ABYSSAL_TOWER_DEV = 104,
 	STAGE_TYPE_ABYSSAL_ELITE = 105,

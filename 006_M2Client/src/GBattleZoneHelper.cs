@@ -2066,6 +2066,7 @@ public static class GBattleZoneHelper
 		switch (stageType)
 		{
 		case StageType.REALTIME_PVP:
+		case StageType.REALTIME_3VS3_PVP:
 		case StageType.RAID_ASYNC_PVP:
 		case StageType.RAID:
 		case StageType.GUILD_WAR_REBORN:
@@ -2237,6 +2238,7 @@ public static class GBattleZoneHelper
 			break;
         }
 		case StageType.REALTIME_PVP:
+		case StageType.REALTIME_3VS3_PVP:
 		case StageType.RAID_ASYNC_PVP:
 		case StageType.REALTIME_ASYNC_PVP_1:
 		case StageType.REALTIME_ASYNC_PVP_5:

@@ -98,7 +98,9 @@ public class PvpJobTests
     // Job 22: a real-time arena match (StartRealtimeArenaMatch), fought until the battle server
     // ends it: the result page; its Rematch opens the 1vs1's party room again, its ReverseMatch
     // the 3vs3's, its three slots (the 3vs3 stage's REQUIRE_STAGE cleared for it), whose AutoMatch
-    // plays the 3vs3's match to its result as the 1vs1's.
+    // plays the 3vs3's match to its result as the 1vs1's, an emoticon and a team radio sent in
+    // it (job 23); its Rematch, the 3vs3's room again: that match given up ends at once (the
+    // battle server's match ended), back on the world map.
     [Fact]
     public void QuickPvpArenaMatchFoughtToItsResult()
     {
@@ -131,10 +133,23 @@ public class PvpJobTests
         mClient.WaitForPage(UIPageKind.Page_BattleZone_Battle);
         Assert.Equal(StageType.REALTIME_3VS3_PVP, GBattleZoneHelper.StageType);
         Assert.True(GBattleZoneHelper.IsSyncContents(), ClientFixture.State());
+        mClient.RunUntil(() => GPvpBattleHelper.RealtimePVPMatchStart, "the match's start");
+        SendEmoticon(StageType.REALTIME_3VS3_PVP);
+        SendTeamRadio(StageType.REALTIME_3VS3_PVP);
         FightUntilTheResult();
         Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
-        mClient.TapWhenShown("ResultBottons/WorldMapListener");
+
+        mClient.TapWhenShown("ResultBottons/RematchListener");
+        mClient.TapWhenShown("PagePartySetting/AutoMatchGoodsPoint/EventListener");
+        mClient.WaitForPage(UIPageKind.Page_BattleZone_Battle);
+        mClient.RunUntil(() => GPvpBattleHelper.RealtimePVPMatchStart, "the match's start");
+        mClient.Tap("PageBattleZoneBattle/PauseListener");
+        mClient.TapWhenShown("PageBattleZoneOption/QuitListener");
+        mClient.TapWhenShown("SystemDialog/PositiveListener");
         mClient.WaitForPage(UIPageKind.Page_WorldMap_Main);
+        lock (account)
+            Assert.Null(account.RealtimeMatch);
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
         mClient.ToWorldMap();
         Unclear();
 
@@ -255,9 +270,7 @@ public class PvpJobTests
     }
 
     // Job 22 (the battle field's team radio): in the battle field's battle, once it has started,
-    // the battle page's team radio button: the radio page (the Team_Radio rows of the stage's type);
-    // a radio's tap sends it to the battle server, which relays it to the room's players (the
-    // player's own among them: the client shows it as a system message).
+    // its team radio and an emoticon (SendTeamRadio, SendEmoticon).
     [Fact]
     public void BattleFieldTeamRadioRelayedByTheBattleServer()
     {
@@ -275,22 +288,8 @@ public class PvpJobTests
         mClient.TapWhenShown("PagePartySetting/AutoMatchGoodsPoint/EventListener");
         mClient.WaitForPage(UIPageKind.Page_BattleZone_Battle);
         mClient.RunUntil(() => GPvpBattleHelper.RealtimePVPMatchStart, "the match's start");
-
-        mClient.Tap("PageBattleZoneBattle/TeamRadioListener");
-        mClient.WaitForTop(UIPageKind.Page_TeamRadio);
-        var page = M2.UI.GetCurrentAdditivePage<PageTeamRadio>();
-        Assert.Equal(M2TableDB.Team_Radio.Rows.Where(r => r.TYPE.ToEnumFast<StageType>((StageType)(-1)) == StageType.BATTLE_FIELD_1).Select(r => (int)r.ID), page.TeamRadioDataList.Select(r => (int)r.ID));
-        var relayed = new System.Collections.Generic.List<BCTeamRadioBroadCastAnsPacket>();
-        System.Action<PacketBase> observe = p => relayed.Add((BCTeamRadioBroadCastAnsPacket)p);
-        M2Network.GBattleServer.Instance.AddPacketHandler(CBPacketId.BC_TeamRadioBroadCastAnsPacketId, observe);
-        int shown = PageSystem.Instance.SystemMessage.GetComponentsInChildren<NGUIHTML>().Length;
-        mClient.TapWhenShown("PageTeamRadio/RecyclingContent/Slot0/TeamRadio");
-        mClient.RunUntil(() => relayed.Count > 0, "the radio relayed");
-        M2Network.GBattleServer.Instance.RemovePacketHandler(CBPacketId.BC_TeamRadioBroadCastAnsPacketId, observe);
-        Assert.False(M2.UI.IsExistsAdditivePageKind(UIPageKind.Page_TeamRadio));
-        Assert.Equal((int)page.TeamRadioDataList[0].ID, (int)relayed[0].Index);
-        Assert.Equal((int)WorldMgr.Instance.PlayerInstance.RoomObjId, (int)relayed[0].RoomObjectId);
-        mClient.RunUntil(() => PageSystem.Instance.SystemMessage.GetComponentsInChildren<NGUIHTML>().Length > shown, "the radio's message shown");
+        SendTeamRadio(StageType.BATTLE_FIELD_1);
+        SendEmoticon(StageType.BATTLE_FIELD_1);
 
         mClient.RunUntil(() => M2.UI.GetCurrentPageKind() == UIPageKind.Page_BattleZone_RealTime_Result, "the result page", 30 * 60);
         lock (account)
@@ -304,21 +303,18 @@ public class PvpJobTests
             mClient.ToTheClock(System.TimeSpan.Zero);
     }
 
-    // Job 23: in a real-time arena battle, once it has started, the battle page's emoticon button:
-    // the emoticon page (the Emoticon rows of the stage's type); an emoticon's tap sends it to the
-    // battle server, which relays it to the room's players (the player's own among them: the
-    // client shows it over its character).
-    [Fact]
-    public void RealtimeArenaEmoticonRelayedByTheBattleServer()
+    /// <summary>
+    /// In a real-time battle, once it has started, the battle page's emoticon button: the emoticon
+    /// page (the Emoticon rows of the stage's type); an emoticon's tap sends it to the battle
+    /// server, which relays it to the room's players (the player's own among them: the client
+    /// shows it over its character).
+    /// </summary>
+    void SendEmoticon(StageType stageType)
     {
-        int exceptions = EngineHost.Exceptions.Count;
-        if (!StartRealtimeArenaMatch())
-            return;
-        mClient.RunUntil(() => GPvpBattleHelper.RealtimePVPMatchStart, "the match's start");
         mClient.Tap("PageBattleZoneBattle/EmoticonListener");
         mClient.WaitForTop(UIPageKind.Page_Emoticon);
         var page = M2.UI.GetCurrentAdditivePage<PageEmoticon>();
-        Assert.Equal(M2TableDB.Emoticon.Rows.Count(r => r.TYPE.ToEnumFast<StageType>((StageType)(-1)) == StageType.PVP1), page.EmoticonDataList.Count);
+        Assert.Equal(M2TableDB.Emoticon.Rows.Where(r => r.TYPE.ToEnumFast<StageType>((StageType)(-1)) == stageType).Select(r => (int)r.ID), page.EmoticonDataList.Select(r => (int)r.ID));
         var relayed = new System.Collections.Generic.List<BCEmoticonBroadCastAnsPacket>();
         System.Action<PacketBase> observe = p => relayed.Add((BCEmoticonBroadCastAnsPacket)p);
         M2Network.GBattleServer.Instance.AddPacketHandler(CBPacketId.BC_EmoticonBroadCastAnsPacketId, observe);
@@ -328,6 +324,45 @@ public class PvpJobTests
         M2Network.GBattleServer.Instance.RemovePacketHandler(CBPacketId.BC_EmoticonBroadCastAnsPacketId, observe);
         Assert.Equal((int)page.EmoticonDataList[0].ID, (int)relayed[0].Index);
         Assert.Equal((int)WorldMgr.Instance.PlayerInstance.RoomObjId, (int)relayed[0].RoomObjectId);
+    }
+
+    /// <summary>
+    /// In a 3vs3 or battle field battle, once it has started, the battle page's team radio button:
+    /// the radio page (the Team_Radio rows of the stage's type); a radio's tap sends it to the
+    /// battle server, which relays it to the room's players (the player's own among them: the
+    /// client shows it as a system message).
+    /// </summary>
+    void SendTeamRadio(StageType stageType)
+    {
+        mClient.Tap("PageBattleZoneBattle/TeamRadioListener");
+        mClient.WaitForTop(UIPageKind.Page_TeamRadio);
+        var page = M2.UI.GetCurrentAdditivePage<PageTeamRadio>();
+        Assert.Equal(M2TableDB.Team_Radio.Rows.Where(r => r.TYPE.ToEnumFast<StageType>((StageType)(-1)) == stageType).Select(r => (int)r.ID), page.TeamRadioDataList.Select(r => (int)r.ID));
+        var relayed = new System.Collections.Generic.List<BCTeamRadioBroadCastAnsPacket>();
+        System.Action<PacketBase> observe = p => relayed.Add((BCTeamRadioBroadCastAnsPacket)p);
+        M2Network.GBattleServer.Instance.AddPacketHandler(CBPacketId.BC_TeamRadioBroadCastAnsPacketId, observe);
+        int shown = PageSystem.Instance.SystemMessage.GetComponentsInChildren<NGUIHTML>().Length;
+        mClient.TapWhenShown("PageTeamRadio/RecyclingContent/Slot0/TeamRadio");
+        mClient.RunUntil(() => relayed.Count > 0, "the radio relayed");
+        M2Network.GBattleServer.Instance.RemovePacketHandler(CBPacketId.BC_TeamRadioBroadCastAnsPacketId, observe);
+        Assert.False(M2.UI.IsExistsAdditivePageKind(UIPageKind.Page_TeamRadio));
+        Assert.Equal((int)page.TeamRadioDataList[0].ID, (int)relayed[0].Index);
+        Assert.Equal((int)WorldMgr.Instance.PlayerInstance.RoomObjId, (int)relayed[0].RoomObjectId);
+        mClient.RunUntil(() => PageSystem.Instance.SystemMessage.GetComponentsInChildren<NGUIHTML>().Length > shown, "the radio's message shown");
+    }
+
+    // Job 23: in a real-time arena battle, once it has started, an emoticon sent (SendEmoticon);
+    // the battle page as a PvP one: no stars, no team radio (3vs3 and battle field only).
+    [Fact]
+    public void RealtimeArenaEmoticonRelayedByTheBattleServer()
+    {
+        int exceptions = EngineHost.Exceptions.Count;
+        if (!StartRealtimeArenaMatch())
+            return;
+        mClient.RunUntil(() => GPvpBattleHelper.RealtimePVPMatchStart, "the match's start");
+        var battle = M2.UI.GetCurrentPage<PageBattleZoneBattle>();
+        Assert.False(battle.StarRoot.activeSelf || battle.TeamRadioListener.gameObject.activeSelf);
+        SendEmoticon(StageType.PVP1);
         FightUntilTheResult();
         Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
         mClient.TapWhenShown("ResultBottons/WorldMapListener");
