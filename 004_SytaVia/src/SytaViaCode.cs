@@ -236,8 +236,8 @@ public enum StageType {
 	STORY_STAGE = 63,
 	/// <summary>
 	/// PVP1's name on the battle page (with STAGE_TYPE_MULTI_PVP, PVP3's), declared here: no place of
-	/// the two keeps every value's ToString, here those of 4, 6 and 10 change (to REALTIME_PVP, RAID
-	/// and GUILD_WAR_OFFENCE), and PVP3's stays REALTIME_3VS3_PVP; no code reads them by name.
+	/// the two keeps every value's ToString, here those of 4 and 6 change (to REALTIME_PVP and RAID;
+	/// of 10, see STAGE_TYPE_ABYSSAL_TOWER), and PVP3's stays REALTIME_3VS3_PVP; no code reads them by name.
 	/// </summary>
 	STAGE_TYPE_PVP = PVP1,
 	/// <summary>
@@ -284,7 +284,13 @@ public enum StageType {
 	END = 99,
 	eABYSSAL_TOWER = 100,
 	STAGE_TYPE_MULTI_PVP = PVP3,
-	STAGE_TYPE_ABYSSAL_TOWER = 103,
+	/// <summary>
+	/// ABYSSAL_TOWER's (TOWER's) name on the battle page, as STAGE_TYPE_PVP is PVP1's: the tower's
+	/// Stage rows have that type. In place, the runtime's ToString of 7 gives ABYSSAL_TOWER (the rows'
+	/// TYPE), of 10, 17, 18 and 56 other aliases (GUILDWAR, TEAM_PVP_MATCH, REALTIME_ASYNC_PVP_1,
+	/// BATTLE_FIELD_PVP); no code reads them by name.
+	/// </summary>
+	STAGE_TYPE_ABYSSAL_TOWER = ABYSSAL_TOWER,
 	STAGE_TYPE_ABYSSAL_TOWER_DEV = 104,
 	STAGE_TYPE_ABYSSAL_ELITE = 105,
 	STAGE_TYPE_ABYSSAL_ELITE_DEV = 106,

@@ -146,7 +146,9 @@ namespace M2Servers
         /// with its guild, no points, WIN_POINT being a win's, and its spot's SPOT_REWARD, none of it);
         /// a raid's (TEAM_RAID, against its stage's monsters) as its players' victory
         /// (BCEndPveBattleNotiPacket): its stage cleared at the stand-in's victory clear level, kept
-        /// in the account's stage history (the Stage row gives it no reward).
+        /// in the account's stage history (the Stage row gives it no reward). Its players' links are
+        /// then let go (BCDisconnectUserPacket, FORCE_LODE_TOWN: no return to the title), as the
+        /// client lets go its own after a give-up's end, so that its next match connects anew.
         /// </summary>
         void EndOnTimeout(long roomId, DateTime start)
         {
@@ -206,7 +208,10 @@ namespace M2Servers
                     Host.Account.RealtimeMatch = null;
                 }
                 foreach (var other in Peers.Where(p => p.RoomId == roomId))
+                {
                     other.Send(end);
+                    other.Send(new BCDisconnectUserPacket { Reason = ReturnToMainReason.FORCE_LODE_TOWN });
+                }
             });
         }
     }

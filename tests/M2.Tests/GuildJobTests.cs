@@ -417,7 +417,8 @@ public class GuildJobTests
     // Guild_War_Stage places. The first place's stage entered with the war's party (the auto
     // party): the board shows the place entered, the opposing guild's invitation to its match; its
     // accept, the match on the battle server fought to its time (a draw): the place's result, in the
-    // account and on the war's page again (each guild the place's DRAW points).
+    // account and on the war's page again (each guild the place's DRAW points); then the second
+    // place's match in the same session, given up.
     [Fact]
     public void TheGuildWarIsEntered()
     {
@@ -471,6 +472,25 @@ public class GuildJobTests
         string draw = M2TableDB.Guild_War_Stage.SelectByTYPE("GUILDWAR")[0].DRAW_REWARD_GUILDWAR_POINT.ToString();
         Assert.Equal(draw, play.MyGuildBattlePoint.text);
         Assert.Equal(draw, play.TargetGuildBattlePoint.text);
+
+        // The second place in the same session: its match's room entered on a new battle link (the
+        // first's let go by the battle server at its end), its battle given up: the world map. A new
+        // match waits REALTIME_PVP_MATCHINGTIMER + 10 s from the last invitation (the client's rule).
+        mClient.RunUntil(() => Player.Instance.CanRegisterMatching(false), "the matching's pause", 60 * 30);
+        mClient.TapWhenShown("PageGuildWarPlay/Spot0/CancelListener");
+        mClient.RunUntil(() => play.GuildWarSpotInfos[1].CanEnterParty, "the first place let go");
+        mClient.Tap("PageGuildWarPlay/Spot1/ConfirmListener");
+        mClient.WaitForTop(UIPageKind.Page_PartySetting);
+        mClient.Tap("PagePartySetting/AutoPartySetListener");
+        mClient.Tap("PagePartySetting/StartGoodsPointButton/EventListener");
+        mClient.TapWhenShown("PageRealtimePvpMatchConfirm/Confirm");
+        mClient.RunUntil(() => M2Network.GBattleServer.Instance.Connected && mClient.Servers.Battle.Peers.Any(p => p.PcId == Player.Instance.PcDbId && p.RoomId == (long)GPvpBattleHelper.BattleRoomId), "the second place's battle room joined");
+        mClient.WaitForPage(UIPageKind.Page_BattleZone_Battle);
+        mClient.RunUntil(() => GPvpBattleHelper.RealtimePVPMatchStart, "the match's start");
+        mClient.Tap("PageBattleZoneBattle/PauseListener");
+        mClient.TapWhenShown("PageBattleZoneOption/QuitListener");
+        mClient.TapWhenShown("SystemDialog/PositiveListener");
+        mClient.WaitForPage(UIPageKind.Page_WorldMap_Main);
         Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
 
         // No place entered (the guild picked), the clock the machine's, as the other tests know them.

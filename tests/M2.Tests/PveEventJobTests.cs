@@ -152,6 +152,9 @@ public class PveEventJobTests
         Assert.Equal((int)floorStage.ID, Player.Instance.CurrentPartyStageId);
         Assert.Equal(floorStage.SPAWN, WorldMgr.Instance.SpawnData.Name);
         mClient.RunUntil(() => PageSystem.Instance.JoystickRoot.activeInHierarchy, "the battle's controls");
+        // The tower's battle page: no stars, no emoticon or team radio button (real-time battles' only).
+        var battle = M2.UI.GetCurrentPage<PageBattleZoneBattle>();
+        Assert.False(battle.StarRoot.activeSelf || battle.EmoticonListener.gameObject.activeInHierarchy || battle.TeamRadioListener.gameObject.activeInHierarchy);
         if (LevelController.Instance.AutoPlayLevel == AutoPlayLevel.MANUAL)
             mClient.Tap("PageBattleZoneBattle/AutoPlayListener");
         mClient.WaitForPage(UIPageKind.Page_BattleZone_Result);

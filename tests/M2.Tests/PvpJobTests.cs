@@ -311,7 +311,7 @@ public class PvpJobTests
     /// </summary>
     void SendEmoticon(StageType stageType)
     {
-        mClient.Tap("PageBattleZoneBattle/EmoticonListener");
+        mClient.Tap("PageBattleZoneBattle/PvpEmotionGrid/EmoticonListener");
         mClient.WaitForTop(UIPageKind.Page_Emoticon);
         var page = M2.UI.GetCurrentAdditivePage<PageEmoticon>();
         Assert.Equal(M2TableDB.Emoticon.Rows.Where(r => r.TYPE.ToEnumFast<StageType>((StageType)(-1)) == stageType).Select(r => (int)r.ID), page.EmoticonDataList.Select(r => (int)r.ID));
@@ -334,7 +334,7 @@ public class PvpJobTests
     /// </summary>
     void SendTeamRadio(StageType stageType)
     {
-        mClient.Tap("PageBattleZoneBattle/TeamRadioListener");
+        mClient.Tap("PageBattleZoneBattle/PvpEmotionGrid/TeamRadioListener");
         mClient.WaitForTop(UIPageKind.Page_TeamRadio);
         var page = M2.UI.GetCurrentAdditivePage<PageTeamRadio>();
         Assert.Equal(M2TableDB.Team_Radio.Rows.Where(r => r.TYPE.ToEnumFast<StageType>((StageType)(-1)) == stageType).Select(r => (int)r.ID), page.TeamRadioDataList.Select(r => (int)r.ID));
