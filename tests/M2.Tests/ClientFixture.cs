@@ -132,6 +132,19 @@ public class ClientFixture : IDisposable
     }
 
     /// <summary>
+    /// A real-time match's battle, once started, given up from its pause menu: the world map at once.
+    /// </summary>
+    public void GiveUpTheRealtimeMatch()
+    {
+        WaitForPage(UIPageKind.Page_BattleZone_Battle);
+        RunUntil(() => GPvpBattleHelper.RealtimePVPMatchStart, "the match's start");
+        Tap("PageBattleZoneBattle/PauseListener");
+        TapWhenShown("PageBattleZoneOption/QuitListener");
+        TapWhenShown("SystemDialog/PositiveListener");
+        WaitForPage(UIPageKind.Page_WorldMap_Main);
+    }
+
+    /// <summary>
     /// The world boss's battle given up from its pause menu: its result (a quest it finds done
     /// closed), then the world map.
     /// </summary>

@@ -485,12 +485,7 @@ public class GuildJobTests
         mClient.Tap("PagePartySetting/StartGoodsPointButton/EventListener");
         mClient.TapWhenShown("PageRealtimePvpMatchConfirm/Confirm");
         mClient.RunUntil(() => M2Network.GBattleServer.Instance.Connected && mClient.Servers.Battle.Peers.Any(p => p.PcId == Player.Instance.PcDbId && p.RoomId == (long)GPvpBattleHelper.BattleRoomId), "the second place's battle room joined");
-        mClient.WaitForPage(UIPageKind.Page_BattleZone_Battle);
-        mClient.RunUntil(() => GPvpBattleHelper.RealtimePVPMatchStart, "the match's start");
-        mClient.Tap("PageBattleZoneBattle/PauseListener");
-        mClient.TapWhenShown("PageBattleZoneOption/QuitListener");
-        mClient.TapWhenShown("SystemDialog/PositiveListener");
-        mClient.WaitForPage(UIPageKind.Page_WorldMap_Main);
+        mClient.GiveUpTheRealtimeMatch();
         Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
 
         // No place entered (the guild picked), the clock the machine's, as the other tests know them.

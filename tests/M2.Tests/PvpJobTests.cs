@@ -141,12 +141,7 @@ public class PvpJobTests
 
         mClient.TapWhenShown("ResultBottons/RematchListener");
         mClient.TapWhenShown("PagePartySetting/AutoMatchGoodsPoint/EventListener");
-        mClient.WaitForPage(UIPageKind.Page_BattleZone_Battle);
-        mClient.RunUntil(() => GPvpBattleHelper.RealtimePVPMatchStart, "the match's start");
-        mClient.Tap("PageBattleZoneBattle/PauseListener");
-        mClient.TapWhenShown("PageBattleZoneOption/QuitListener");
-        mClient.TapWhenShown("SystemDialog/PositiveListener");
-        mClient.WaitForPage(UIPageKind.Page_WorldMap_Main);
+        mClient.GiveUpTheRealtimeMatch();
         lock (account)
             Assert.Null(account.RealtimeMatch);
         Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
