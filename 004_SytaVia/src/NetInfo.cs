@@ -197,7 +197,7 @@ namespace SytaVia
                     if (baseApplyEffectSkillInfo != null)
                     {
                         // 강도가 낮은 이펙트다.
-                        if (amount < baseApplyEffectSkillInfo.Amount)
+                        if (effectCategory == EffectCategory.Debuff ? amount > baseApplyEffectSkillInfo.Amount : amount < baseApplyEffectSkillInfo.Amount)
                         {
                             return false;
                         }
