@@ -45,6 +45,9 @@ namespace SytaVia
             if (this.TinyPartyPcClassInfoList.Count > 0)
                 partyRoomData.TinyPartyPcClassInfoList.AddRange(this.TinyPartyPcClassInfoList);
 
+            if (this.TinyPartyNpcClassInfoList.Count > 0)
+                partyRoomData.TinyPartyNpcClassInfoList.AddRange(this.TinyPartyNpcClassInfoList);
+
             partyRoomData.Ready = this.Ready;
             partyRoomData.PvpPoint = this.PvpPoint;            
             partyRoomData.Tier = this.Tier;
