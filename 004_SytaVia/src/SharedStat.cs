@@ -66,11 +66,10 @@ namespace SytaVia
 
 		public static SharedStat operator +(SharedStat left, SharedStat right)
 		{
-			// A null left yields an all-zero stat set, even when right is not null, so right's
-			// values are dropped in that case.
+			// A null left is treated as an all-zero stat set, so right's values are kept.
 			if (left == null)
 			{
-				return new SharedStat();
+				return new SharedStat() + right;
 			}
 
 			// Working on a clone leaves both operands unchanged, including left's BonusStats,
