@@ -8,7 +8,7 @@ namespace SytaVia
 		public int Angle;
 
 		public TeleportEffectResult(ICombatInfo attacker, ISkillInfo skillInfo, int effectIndex, int amount, int angle, CombatDamageResultData result = default(CombatDamageResultData))
-			: base(attacker, skillInfo, effectIndex, amount, default(CombatDamageResultData))
+			: base(attacker, skillInfo, effectIndex, amount, result)
 		{
 			Angle = angle;
 		}
