@@ -3,8 +3,8 @@ using UnityEngine;
 public class AnimState_HideWeapon : StateMachineBehaviour
 {
     /// <summary>
-    /// Set on sub-state-machine entry so states inside it skip hiding again; only leaving through
-    /// the Exit node clears it.
+    /// Set on sub-state-machine entry so the first state entered inside it skips hiding again;
+    /// that state, or leaving through the Exit node, clears it.
     /// </summary>
     private bool mProcessedStateMachine;
     // OnStateMachineEnter is called before OnStateEnter is called on any state inside this state machine
@@ -22,6 +22,7 @@ public class AnimState_HideWeapon : StateMachineBehaviour
         // Already handled by OnStateMachineEnter for this machine entry.
         if(mProcessedStateMachine)
         {
+            mProcessedStateMachine = false;
             return;
         }
         var csp = animator.GetComponent<CharacterPartsSystem>();

@@ -2,8 +2,8 @@ using UnityEngine;
 using SytaVia;
 
 /// <summary>
-/// Shows weapons once on entry to the sub-state machine, or on plain state entry when no
-/// sub-machine entry happened.
+/// Shows weapons on entry to the sub-state machine, and on each state entry except the first one
+/// after that machine entry.
 /// </summary>
 public class AnimState_ShowWeapon : StateMachineBehaviour
 {
@@ -25,9 +25,10 @@ public class AnimState_ShowWeapon : StateMachineBehaviour
 	override public void OnStateEnter( Animator animator, AnimatorStateInfo stateInfo, int layerIndex )
 	{
 		// Skips the call that entering the sub-state machine already made, so weapons are not
-		// shown twice.
+		// shown twice; only that first state entry is skipped.
 		if ( mProcessedStateMachine )
 		{
+			mProcessedStateMachine = false;
 			return;
 		}
 
