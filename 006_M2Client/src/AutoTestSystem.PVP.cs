@@ -397,9 +397,9 @@ public partial class AutoTestSystem
             buttons = resultComp.ResultBottons;
         }
 
-        // The loop is tied to the realtime result page and ends once the notify queue is empty.
-        // For raids it exits as soon as the realtime page is absent.
-        while (IsPageExist(UIPageKind.Page_BattleZone_RealTime_Result) && NotifyMgr.Instance.IsEmptyNotify() == false)
+        // The loop is tied to the result page of the match type and ends once the notify queue is empty.
+        // It exits as soon as that result page is absent.
+        while (IsPageExist(type == StageType.RAID ? UIPageKind.Page_BattleZone_Raid_Result : UIPageKind.Page_BattleZone_RealTime_Result) && NotifyMgr.Instance.IsEmptyNotify() == false)
         {
             if (PageSystem.Instance.IsShowSystemDialog())
             {
