@@ -19,6 +19,8 @@ using Object = UnityEngine.Object;
 
 public partial class AutoTestSystem
 {
+    private Coroutine mPVPInviteControlCoroutine;
+
     /// <summary>
     /// Logs in, creates or reuses a character, clears all stages, then loops forever over stages
     /// 1-1 on difficulty 1 to 7-7 on difficulty 3.
@@ -89,7 +91,8 @@ public partial class AutoTestSystem
         }
 
         bool validInput = true;
-        if (difficulty < 1 || difficulty > 3 || spotIndex < 1 || spotIndex > 7 || stageIndex < 1 || stageIndex > 7 || loopCount < 1)
+        if (difficulty < 1 || difficulty > 3 || spotIndex < 1 || spotIndex > 7 || stageIndex < 1 || stageIndex > 7 || loopCount < 1
+            || destDifficulty < 1 || destDifficulty > 3 || destSpotIndex < 1 || destSpotIndex > 7 || destStageIndex < 1 || destStageIndex > 7)
         {
             validInput = false;
         }
@@ -327,8 +330,12 @@ public partial class AutoTestSystem
                     {
                         // Started on this component, not on mCurrentCoroutine, so it survives the
                         // StopAllCoroutines in match confirmation. Each queued match in a battle
-                        // starts another copy, and none of them ever ends.
-                        StartCoroutine(Co_AutoStage_PVPInviteControl(type, cancelChance, destDifficulty, destSpotIndex, destStageIndex, leftLoopCount, usePvp));
+                        // replaces the earlier copy, so only one watcher runs.
+                        if (mPVPInviteControlCoroutine != null)
+                        {
+                            StopCoroutine(mPVPInviteControlCoroutine);
+                        }
+                        mPVPInviteControlCoroutine = StartCoroutine(Co_AutoStage_PVPInviteControl(type, cancelChance, destDifficulty, destSpotIndex, destStageIndex, leftLoopCount, usePvp));
                     }
                 }
             }
