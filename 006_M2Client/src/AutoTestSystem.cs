@@ -1942,6 +1942,7 @@ public partial class AutoTestSystem : MonoBehaviour
         {
             StreamReader sr = new StreamReader(path, Encoding.UTF8);
             line = sr.ReadLine();
+            sr.Close();
         }
         else
         {
