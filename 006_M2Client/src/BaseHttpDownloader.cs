@@ -98,6 +98,7 @@ public abstract class BaseHttpDownloader
             {
                 CurrentErrorCode = ErrorCode.FAILED;
             }
+            errorResponse.Close();
         }
         else
         {
