@@ -159,10 +159,9 @@ public abstract class BasePageChangeInfoController : MonoBehaviour
                                     {
                                         M2Share.Packet.CGPacket.CGGuildChangeNameReqPacket sendPacket = new M2Share.Packet.CGPacket.CGGuildChangeNameReqPacket();
 
-                                        // Reads the input again when the dialog is confirmed, not
-                                        // the newName checked above, so edits made while the
-                                        // dialog is open are sent unchecked.
-                                        sendPacket.Name = mPageChangeInfo.NewNameInput.value;
+                                        // Sends the newName checked above, not the input as it
+                                        // reads when the dialog is confirmed.
+                                        sendPacket.Name = newName;
 
                                         M2Network.GGameServer.Instance.Send(sendPacket, HandlePacket, null, null);
                                     })
