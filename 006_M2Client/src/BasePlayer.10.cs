@@ -215,6 +215,8 @@ public partial class BasePlayer
 		{
 			UpdateNpcClassAcquireSkillNewMark(pairValue.Value.DbId, false);
 		}
+
+		IndicatorMgr.Instance.AddUpdateIndicatorType(INDICATOR_UPDATE_TYPE.CHARACTER);
 	}
 
 	// 조건에 따라 갱신 해준다.
