@@ -729,10 +729,12 @@ public partial class BasePlayer
                         }
                     }
 
-                    // Returns on the first valid event found, in ContentEventTypes order. If that
-                    // event fails the faction or reward-category check, the result is false
-                    // without looking at later events or types.
-                    return checkFaction && checkCategory;
+                    // Returns true on the first valid event that also passes the faction and
+                    // reward-category checks; otherwise later events and types are checked.
+                    if (checkFaction && checkCategory)
+                    {
+                        return true;
+                    }
                 }
             }
         }
