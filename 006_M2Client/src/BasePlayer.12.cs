@@ -250,6 +250,8 @@ public partial class BasePlayer
                 clothesList.Remove(new KeyValuePair<long, byte>(clothesList[j].Key, clothesList[j].Value));
             }
         }
+
+        SavePcClassPresetEquipment();
     }
     public void RemoveAllPcClassPresetEquipment(M2Client.EquipItem equipItemData)
     {
@@ -525,6 +527,7 @@ public partial class BasePlayer
         }
         else
         {
+            if (!mPcData.PcClassDic.ContainsKey(classType)) return default(ClassSkillSet);
             mPcData.PcClassDic[classType].UpdateSkill();
             return mPcData.PcClassDic[classType].ClassSkillSet;
         }
