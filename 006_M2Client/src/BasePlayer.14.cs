@@ -832,8 +832,8 @@ public partial class BasePlayer
 				Quest_Accumulate_Data data = accumulates[i];
 				M2Client.QuestAccumulateData clientData = GetClientQuestAccumulateData((int)data.ID);
 				// GetClientQuestAccumulateData can return null for an id with no entry, which this
-				// line dereferences directly.
-				if (clientData.SubType == subType && IsRewardQuestAccumulate(data, clientData))
+				// line skips.
+				if (clientData != null && clientData.SubType == subType && IsRewardQuestAccumulate(data, clientData))
 				{
 					return true;
 				}
