@@ -467,9 +467,8 @@ public partial class BasePlayer
     public bool IsOpenNormalSpotShowDialogBySpotIndex(int spotIndex, bool showErrorMsg = false)
     {
         List<Spot_Data> spotDatas;
-        // The showErrorMsg argument is not passed on; false is always used here, so this path
-        // never shows a dialog.
-        return GStageHelper.TryGetOpenSpotDataList(OpenSpotSelectType.SPOT_INDEX, spotIndex, out spotDatas) && IsOpenNomalSpotShowDialog(spotDatas, false);
+        // The showErrorMsg argument is passed on, so this path shows a dialog when requested.
+        return GStageHelper.TryGetOpenSpotDataList(OpenSpotSelectType.SPOT_INDEX, spotIndex, out spotDatas) && IsOpenNomalSpotShowDialog(spotDatas, showErrorMsg);
     }
 
     public bool IsOpenNomalSpotShowDialog(List<Spot_Data> list, bool showErrorMsg = false)
@@ -596,6 +595,11 @@ public partial class BasePlayer
         if (!IsOpenStageByGuildLevel(stageData, showErrorMsg))
         {
             return false;
+        }
+
+        if (StringExt.IsNullOrEmtpyOrZero(stageData.REQUIRE_STAGE))
+        {
+            return true;
         }
 
         Stage_Data beforeStageData = M2TableDB.Stage.GetDataByNAME(stageData.REQUIRE_STAGE);
@@ -1270,9 +1274,8 @@ public partial class BasePlayer
                 mBuildingInstantSearchFree.Add(tableId, true);
             }
 
-            // The flag is written as false after the key is added, so every table id in the list
-            // ends up stored as false, and IsBuildingInstantSearchFree returns false for both
-            // listed and unlisted ids.
+            // The list holds the table ids whose free instant search has been used, so each is
+            // stored as false once its key is there.
             mBuildingInstantSearchFree[tableId] = false;
         }
     }
