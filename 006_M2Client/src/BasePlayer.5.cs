@@ -111,14 +111,14 @@ public partial class BasePlayer
            {
              continue;
            }
-           // If both entries belong to the player, x wins, so a pair of the player's own entries
-           // is not symmetric under this key.
-           if ((long)x.SimplePcData.Id == this.PcDbId)
+           // If both entries belong to the player, this key leaves them equal and the next key
+           // decides.
+           if ((long)x.SimplePcData.Id == this.PcDbId && (long)y.SimplePcData.Id != this.PcDbId)
            {
              return -1;
            }
 
-           if ((long)y.SimplePcData.Id == this.PcDbId)
+           if ((long)y.SimplePcData.Id == this.PcDbId && (long)x.SimplePcData.Id != this.PcDbId)
            {
              return 1;
            }
