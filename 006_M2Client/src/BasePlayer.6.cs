@@ -842,6 +842,7 @@ public partial class BasePlayer
             GuildSkillLv[i] = guildSkillLevel[i];
         }
 
+        UpdateGuildSkillCombatPower();
         UpdateGoodsBonusOfGuildSkill();
     }
 
