@@ -230,6 +230,12 @@ public class BaseRendererTag : MonoBehaviour
 			mVarColor3PropertyId = Shader.PropertyToID("_VarColor3");
 		}
 
+		if(mSilhouetteMaterial != null && mSilhouetteMaterial.hideFlags.DontSave())
+			DestroyImmediate(mSilhouetteMaterial);
+		var oldFxMaterial = FxMaterial;
+		if(oldFxMaterial != null && oldFxMaterial.hideFlags.DontSave())
+			DestroyImmediate(oldFxMaterial);
+
 		mSilhouetteMaterial = null;
 		mFxObject = null;
 		mDissolveFxObject = null;
