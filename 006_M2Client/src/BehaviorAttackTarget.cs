@@ -236,8 +236,8 @@ public class BehaviorAttackTarget : IBehavior {
     }
   }
   public override void OnExitBehavior(M2CombatCharacterBase owner, IBehavior nextBehavior) {
-    // nextBehavior is dereferenced before the null check below, so it must not be null here.
-    if (nextBehavior.Type == Type) {
+    // A null nextBehavior falls through to the cleanup below.
+    if (nextBehavior != null && nextBehavior.Type == Type) {
       return;
     }
     if (mCastingSkillSlotInfo != null) {
