@@ -40,6 +40,11 @@ public class BuildingMoveSystem : MonoBehaviour, ICombinableComponent
         mTime = 0;
     }
 
+    void OnEnable()
+    {
+        Enable();
+    }
+
     public void SetStartPosition(Vector3 localposition)
     {
         mStartPosition = localposition;
