@@ -447,8 +447,8 @@ public class CharacterAISystem : FSMSystem<CharacterAISystem>
         TauntTarget = target;
         if (target != null)
         {
-            // The taunt target's tasks are cleared, not the owner's.
-            target.TaskSystem.ClearAllTask();
+            // The owner's tasks are cleared so the taunt target can be picked up.
+            mOwner.TaskSystem.ClearAllTask();
             switch ((CharacterAIState)GetCurrentState())
             {
 				case CharacterAIState.COMBAT:
