@@ -28,12 +28,15 @@ public class CharacterAI_Manual : FSMState<CharacterAISystem>
 		M2CombatCharacterBase owner = fsm.GetOwner();
 		// Nothing changes while the character is already walking to the same function, or while it
 		// stays idle with no function; when the function goes back to None, the walk is stopped.
-		if ((owner.TaskSystem.GetCurrentTaskType() == TaskType.MOVE_AI_PATH || InteractionSystem.Instance.NowNavigationFunction == NpcFunction_Type.None) && this.currentNpcFunctionType == InteractionSystem.Instance.NowNavigationFunction)
+		if ((owner.TaskSystem.GetCurrentTaskType() == TaskType.MOVE_AI_PATH && this.currentNpcFunctionType == InteractionSystem.Instance.NowNavigationFunction) || InteractionSystem.Instance.NowNavigationFunction == NpcFunction_Type.None)
 		{
-			if (InteractionSystem.Instance.NowNavigationFunction == NpcFunction_Type.None)
+			if (InteractionSystem.Instance.NowNavigationFunction == NpcFunction_Type.None && this.currentNpcFunctionType != NpcFunction_Type.None)
 			{
 				this.currentNpcFunctionType = NpcFunction_Type.None;
-				owner.TaskSystem.StopCurrentTask();
+				if (owner.TaskSystem.GetCurrentTaskType() == TaskType.MOVE_AI_PATH)
+				{
+					owner.TaskSystem.StopCurrentTask();
+				}
 			}
 		}
 		else
