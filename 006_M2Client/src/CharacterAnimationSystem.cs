@@ -528,8 +528,8 @@ public class CharacterAnimationSystem : BaseAnimationSystem
             }
 
             mAnimatorOverrideController[baseName] = originalClip;
-            // This check differs from the battle path and only fills WALK when its slot is null.
-            if (baseName == "RUN" && mAnimatorOverrideController["WALK"] == null)
+            // Like the battle path, this only fills WALK while its slot still holds the base WALK clip.
+            if (baseName == "RUN" && mAnimatorOverrideController["WALK"].name == "WALK")
             {
                 mAnimatorOverrideController["WALK"] = originalClip;
             }
@@ -723,13 +723,12 @@ public class CharacterAnimationSystem : BaseAnimationSystem
                 continue;
             }
 
-            int motionIndex = mHarvestMotionList.Count;
-            // A motion name repeated in the list overwrites its earlier index, and the count grows
-            // only by one.
+            int motionIndex = i;
+            // A motion name repeated in the list overwrites its earlier index with its later
+            // position.
             mHarvestMotionList[motionName] = motionIndex + 1; // 자동실행 애니메이션은 HIT가 0번이기 때문에, 인덱스 보정
-            // The slot is named from the list position i, while the stored index comes from the
-            // dictionary count, so a skipped entry makes the two differ. With the second of three
-            // missing, the third motion is stored as index 2 but written to MANUAL_HARVEST3.
+            // The slot and the stored index both come from the list position i, so a skipped
+            // entry leaves an unused slot but never makes the two differ.
             mAnimatorOverrideController[string.Format("MANUAL_HARVEST{0}", i + 1)] = originalClip;
         }
         Rebind();
