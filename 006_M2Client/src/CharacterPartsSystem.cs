@@ -179,6 +179,8 @@ public class CharacterPartsSystem : CharacterSystemBase
 	{
 		// The capacity is sized exactly for the result: for example, mesh "SW01" (4 characters)
 		// and bone "Primary_Weapon" (14) need 4 + 1 + 14 = 19.
+		if (bone == null)
+			return;
 		StringBuilder buffer = new StringBuilder(meshName.Length + 1 + bone.name.Length);
 		buffer.Append(meshName).Append(';').Append(bone.name);
 		weapon.name = buffer.ToString();
@@ -418,7 +420,11 @@ public class CharacterPartsSystem : CharacterSystemBase
 	public void SetVisibleParts(SytaVia.PartsNameDef type, bool visible, float duration = 0f)
 	{
 		int iType = (int)type;
-		if (mParts[iType] != null)
+		if (mParts[iType] != null && duration > 0f && isActiveAndEnabled)
+		{
+			StartCoroutine(Co_SetVisibleParts(type, visible, duration));
+		}
+		else if (mParts[iType] != null)
 		{
 			mParts[iType].gameObject.SetActive(visible);
 			if (OnPartsChanged != null)
@@ -650,8 +656,10 @@ public class CharacterPartsSystem : CharacterSystemBase
 			return;
 		EquipWeapon(meshName, fxName, scaleFactor, ref mPrimaryWeapon, ref mPrimaryWeaponTm, ref PrimaryWeaponTrail, ref mPrimaryWeaponFx);
 		// If EquipWeapon fails to spawn the mesh, mPrimaryWeaponTm stays null; the axis then falls
-		// back to zero, but the next call uses the transform's gameObject directly.
+		// back to zero and the rest of the setup is skipped.
 		UpdatePrimaryWeaponAxis(mPrimaryWeaponTm);
+		if (mPrimaryWeaponTm == null)
+			return;
 		ModifyWeaponName(mPrimaryWeaponTm.gameObject, meshName, mPrimaryWeaponBone);
 		AddToBoneMap(mPrimaryWeaponTm);
 		if (mPrimaryWeaponBone == null)
@@ -682,6 +690,8 @@ public class CharacterPartsSystem : CharacterSystemBase
 			return;
 		EquipWeapon(meshName, fxName, scaleFactor, ref mSecondaryWeapon, ref mSecondaryWeaponTm, ref SecondaryWeaponTrail, ref mSecondaryWeaponFx);
 		UpdateSecondaryWeaponAxis(mSecondaryWeaponTm);
+		if (mSecondaryWeaponTm == null)
+			return;
 		ModifyWeaponName(mSecondaryWeaponTm.gameObject, meshName, mSecondaryWeaponBone);
 		AddToBoneMap(mSecondaryWeaponTm);
 		if (mSecondaryWeaponBone == null)
