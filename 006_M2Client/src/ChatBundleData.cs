@@ -147,9 +147,8 @@ public class ChatBundleData : ScrollCellView, IUseUIPool
 	
 	private void UpdateUI()
 	{
-		// No branch in SetData assigns LEFT or USER, so USER falls into the centred layout as
-		// written.
-		if (mUIType == UIChatBundleType.LEFT)
+		// No branch in SetData assigns LEFT; USER shares that layout with the avatar slot.
+		if (mUIType == UIChatBundleType.LEFT || mUIType == UIChatBundleType.USER)
 		{
 			SetLeftUI();
 		}
