@@ -97,6 +97,11 @@ public class ChatUserInfoBundleData : MonoBehaviour, IUseUIPool
 					
 					ChattingHelper.SetChatDateLabel(Time, msgData.MessageTime);
 				}
+				else
+				{
+					LastMessage.text = string.Empty;
+					Time.text = string.Empty;
+				}
 			}
 			
 			// The new-message marker is shown only on the whisper tab.
