@@ -371,11 +371,12 @@ public static class ChattingHelper {
         string prefix = string.Empty;
         int hourString = serverLocalTime.Hour;
 
-        // 12-hour clock: 13 gives PM 1, while hour 12 stays "AM 12" and hour 0 shows as "AM 0".
-        if (hourString > 12) {
-            hourString -= 12;
+        // 12-hour clock: 13 gives PM 1, hour 12 gives "PM 12" and hour 0 shows as "AM 12".
+        if (hourString >= 12) {
+            if (hourString > 12) hourString -= 12;
             prefix = M2Util.OutputString(M2StrID.COMMON_CHAT_DATE_PM, StringType.UI);
         } else {
+            if (hourString == 0) hourString = 12;
             prefix = M2Util.OutputString(M2StrID.COMMON_CHAT_DATE_AM, StringType.UI);
         }
         string dateStr = M2Util.OutputStringFormat(M2StrID.PAGE_CHATTING_DATE_FORMAT, serverLocalTime.Month, serverLocalTime.Day, prefix, hourString, serverLocalTime.Minute);
