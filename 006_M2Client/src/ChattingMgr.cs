@@ -352,6 +352,7 @@ public class ChattingMgr
 
 		mBroadCastIndexQueueDic[type].Enqueue(mBroadCastIndex);
 		mBroadCastRewardObjectList.Add(mBroadCastIndex, rewardObject);
+		RemoveFirstBroadCastObject(type);
 	}
 
 	/// <summary>
