@@ -147,8 +147,8 @@ public class CombinedPartsMgr : MonoBehaviour
     }
 
     /// <summary>
-    /// Key for the merged-mesh cache. It compares meshes only, so the same geometry is reused under
-    /// any materials.
+    /// Key for the merged-mesh cache. It compares meshes and materials, because the merged UVs are
+    /// laid out for one atlas.
     /// </summary>
     private struct MeshCacheKey : IEquatable<MeshCacheKey>
     {
@@ -160,7 +160,7 @@ public class CombinedPartsMgr : MonoBehaviour
         public MeshCacheKey(RendererTag[] parts)
         {
             mParts   = parts;
-            mHashCode = CombinedPartsMgr.GetKeyHashCode(mParts, false, true);
+            mHashCode = CombinedPartsMgr.GetKeyHashCode(mParts, true, true);
         }
 
         
@@ -171,7 +171,7 @@ public class CombinedPartsMgr : MonoBehaviour
 
         public bool Equals(MeshCacheKey rhs)
         {
-            return CombinedPartsMgr.KeyEquals(mParts, rhs.mParts, false, true);
+            return CombinedPartsMgr.KeyEquals(mParts, rhs.mParts, true, true);
         }
 
     }
@@ -321,8 +321,12 @@ public class CombinedPartsMgr : MonoBehaviour
 
             if (useMaterial)
             {
-                // Materials are indexed with the left part's count. If the right part has fewer
-                // materials, this throws instead of returning false.
+                // Materials are compared position by position; parts with different material
+                // counts are not equal.
+                if (lp.SharedMaterials.Length != rp.SharedMaterials.Length)
+                {
+                    return false;
+                }
                 for (int j = 0; j < lp.SharedMaterials.Length; j++)
                 {
                     if (!lp.SharedMaterials[j].Equals(rp.SharedMaterials[j]))
@@ -445,7 +449,7 @@ public class CombinedPartsMgr : MonoBehaviour
             // and bones are rebound to the new character.
             combined.Init(parts, combined.Renderer, enable);
 
-            MeshInfo meshInfo = new MeshInfo(combined.Renderer);
+            MeshInfo meshInfo = GetPooledMeshInfo(parts, combined.Renderer);
             RetargetBones(combined.Renderer, meshInfo, boneMap);
             // The object is removed from the pool only after rebinding, so a failure above leaves
             // it pooled.
@@ -453,8 +457,12 @@ public class CombinedPartsMgr : MonoBehaviour
         }
         else
         {
-            // This can return null if atlasing fails, and that null is passed on to CombineMeshes.
+            // This can return null if atlasing fails, and then no combined parts are made.
             MB2_TextureBakeResults textureBakeResults = CombineMaterials(parts);
+            if (textureBakeResults == null)
+            {
+                return null;
+            }
 
             GameObject parentGo = new GameObject("Combined Parts", typeof(CombinedParts));
             SkinnedMeshRenderer combinedSmr = CombineMeshes(textureBakeResults, parts, parentGo, boneMap);
@@ -604,14 +612,14 @@ public class CombinedPartsMgr : MonoBehaviour
 
             RetargetBones(combinedSmr, meshInfo, boneMap);
         }
-        else if (parts.Length == 1)
+        else if (parts.Length == 1 && parts[0].Renderer is SkinnedMeshRenderer)
         {
             GameObject meshGo = new GameObject("mesh shared", typeof(SkinnedMeshRenderer));
             meshGo.transform.parent = parentGo.transform;
             
             combinedSmr = meshGo.GetComponent<SkinnedMeshRenderer>();
             SkinnedMeshRenderer sharedSmr = parts[0].Renderer as SkinnedMeshRenderer;
-            // If the one part is not a SkinnedMeshRenderer, a renderer with no mesh is returned.
+            // A single part that is not a SkinnedMeshRenderer goes through the combiner below.
             if (sharedSmr != null)
             {
                 combinedSmr.sharedMesh     = sharedSmr.sharedMesh;
@@ -640,7 +648,7 @@ public class CombinedPartsMgr : MonoBehaviour
 
             combinedSmr = combiner.targetRenderer as SkinnedMeshRenderer;
 
-            // Only meshes merged from several parts are cached.
+            // Only meshes built by the combiner are cached.
             mMeshCaches[key] = new MeshInfo(combinedSmr);
         }
 
@@ -658,5 +666,22 @@ public class CombinedPartsMgr : MonoBehaviour
         }
 
         smr.bones = bones;
+    }
+
+    private MeshInfo GetPooledMeshInfo(RendererTag[] parts, SkinnedMeshRenderer smr)
+    {
+        // Bone names come from the mesh cache or the source part, since the earlier skeleton may
+        // be gone.
+        MeshInfo meshInfo;
+        if (mMeshCaches.TryGetValue(new MeshCacheKey(parts), out meshInfo) && meshInfo.Mesh == smr.sharedMesh)
+        {
+            return meshInfo;
+        }
+        SkinnedMeshRenderer srcSmr = parts[0].Renderer as SkinnedMeshRenderer;
+        if (parts.Length == 1 && srcSmr != null && srcSmr.sharedMesh == smr.sharedMesh)
+        {
+            return new MeshInfo(srcSmr);
+        }
+        return new MeshInfo(smr);
     }
 }
