@@ -781,7 +781,8 @@ public class CutSceneArtifactSummon : CutScenePageView<CutSceneArtifactSummon>
     private void PlayLandAcquireEnd(bool enable)
     {
         this.mResultFx.SetPosition(this.mPos, true);
-        this.ShowPopup(this.mCurrentCard.CardRewardType, this.mCurrentCard.CardRewardKey, this.mCurrentCard.CardRewardAmount);
+        if (this.mData.ResultList.Count != 1)
+            this.ShowPopup(this.mCurrentCard.CardRewardType, this.mCurrentCard.CardRewardKey, this.mCurrentCard.CardRewardAmount);
         this.mCurrentCard.CardOpen(false);
     }
 
