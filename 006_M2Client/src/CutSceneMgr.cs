@@ -94,6 +94,11 @@ public class CutSceneMgr : MonoBehaviour {
 		// 컷씬 조작 금지 처리.
 		// PreCutScene (CutScene사용, 조작금지 처리 모두)
 		if (data.IsValidData() == true) {
+			// 이전 컷씬이 재생 중이면 먼저 종료한다.
+			if (mCutSceneData != null) {
+				FinishCutscene(true);
+			}
+
 			// 게임오브젝트가 켜져 있어야 코루틴이 실행된다.
 			base.gameObject.SetActive(true);
 
