@@ -198,7 +198,8 @@ public class CutSceneClassCompose : CutScenePageWindow<CutSceneClassCompose> {
 		CutSceneEnumerator = mCutSceneFeeding.Co_ShowCutScene(CanSkip, feedCount, Target.gameObject, Feeds);
 		yield return StartCoroutine(CutSceneEnumerator);
 
-		yield return StartCoroutine(Co_EndCutScene());
+		if (!mEndCutScene)
+			yield return StartCoroutine(Co_EndCutScene());
 	}
 
 	IEnumerator CutSceneEnumerator;

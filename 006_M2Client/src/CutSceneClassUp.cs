@@ -265,7 +265,8 @@ public class CutSceneClassUp : CutScenePageWindow<CutSceneClassUp> {
 		CutSceneEnumerator = mCutSceneFeeding.Co_ShowCutScene(CanSkip, feedCount, Target.gameObject, Feeds);
 		yield return StartCoroutine(CutSceneEnumerator);
 
-		yield return StartCoroutine(Co_EndCutScene());
+		if (!mEndCutScene)
+			yield return StartCoroutine(Co_EndCutScene());
 	}
 
 	IEnumerator CutSceneEnumerator;

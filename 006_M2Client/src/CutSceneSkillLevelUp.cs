@@ -145,7 +145,8 @@ public class CutSceneSkillLevelUp : CutScenePageWindow<CutSceneSkillLevelUp>, IU
 			// When the feed animation finishes on its own, the same end path as a skip is taken.
 			yield return StartCoroutine(CutSceneEnumerator);
 
-			SkipCutScene(null);
+			if (!mEndCutScene)
+				SkipCutScene(null);
 		}
 	}
 
