@@ -22,6 +22,7 @@ public static class Debug
     static string[] mLogTypeStrings = { "Error", "Assert", "Warning", "Log", "Exception" };
     static string mFilePath;
     static bool mIsInit = false;
+    static readonly object mInitLock = new object();
     static string mAutoTestLogFilePath;
 
     const string LOG_FILENAME = "M2_LOG";
@@ -345,15 +346,19 @@ public static class Debug
     /// </summary>
     public static void InitLogFileName()
     {
-        if (mIsInit) return;
-        mIsInit = true;
+        lock (mInitLock)
+        {
+            if (mIsInit) return;
 
-        DateTime now = DateTime.Now;
+            DateTime now = DateTime.Now;
 
-        string dirPath = GFileUtility.CheckAndCreateDirectory(LOG_FILENAME);
-        mFilePath = string.Format("{0}/{1}_{2}.txt", dirPath, LOG_FILENAME, now.ToString("yyMMdd_HHmmss"));
+            string dirPath = GFileUtility.CheckAndCreateDirectory(LOG_FILENAME);
+            mFilePath = string.Format("{0}/{1}_{2}.txt", dirPath, LOG_FILENAME, now.ToString("yyMMdd_HHmmss"));
 
-        mAutoTestLogFilePath = string.Format("{0}/{1}_{2}.txt", dirPath, "AUTOTEST_LOG", now.ToString("yyMMdd_HHmmss"));
+            mAutoTestLogFilePath = string.Format("{0}/{1}_{2}.txt", dirPath, "AUTOTEST_LOG", now.ToString("yyMMdd_HHmmss"));
+
+            mIsInit = true;
+        }
     }
 
     public static void SendLogFiles()
