@@ -58,9 +58,10 @@ public class Decal : MonoBehaviour
         for (int i = 0; i < receivers.Count; ++i)
         {
             var receiver = receivers[i] as MeshShadowReceiver;
+            bool updateOnlyWhenMoved = receiver.updateOnlyWhenProjectorMoved;
             receiver.updateOnlyWhenProjectorMoved = false;
             receiver.UpdateReceiver();
-            receiver.updateOnlyWhenProjectorMoved = true;
+            receiver.updateOnlyWhenProjectorMoved = updateOnlyWhenMoved;
         }
     }
 
@@ -86,7 +87,14 @@ public class Decal : MonoBehaviour
         var oldProjector = this.GetComponentInChildren<UnityEngine.Projector>();
         if (oldProjector != null)
         {
-            UnityEngine.Object.Destroy(oldProjector.gameObject);
+            if (Application.isPlaying)
+            {
+                UnityEngine.Object.Destroy(oldProjector.gameObject);
+            }
+            else
+            {
+                UnityEngine.Object.DestroyImmediate(oldProjector.gameObject);
+            }
         }
 
         mProjector = this.GetComponentInChildren<CustomProjector>();
@@ -144,7 +152,7 @@ public class Decal : MonoBehaviour
             // replace it. Color is still applied.
             if (mProjector.material == null)
             {
-                mProjector.material = Material;
+                mProjector.material = new Material(Material);
                 if (mProjector.material != null)
                 {
                     mProjector.material.shader = Shader.Find(mProjector.material.shader.name);
