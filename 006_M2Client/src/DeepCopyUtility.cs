@@ -57,7 +57,7 @@ public static class DeepCopyUtility
         if (!String.IsNullOrEmpty(excludedProperties))
         {
             // Split into comma (",") separated list
-            excluded = excludedProperties.Split(new char[1] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+            excluded = excludedProperties.Split(new char[1] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(p => p.Trim()).ToArray();
         }
 
         // Members come from the target's type and are looked up in the source by name, so the two
@@ -77,8 +77,8 @@ public static class DeepCopyUtility
             if (targetMember.MemberType == MemberTypes.Field)
             {
                 FieldInfo targetField = targetMember as System.Reflection.FieldInfo;
-                // GetField(name) uses default binding (public members), not memberAccess.
-                FieldInfo sourceField = source.GetType().GetField(memberName);
+                // The source field is looked up with the same memberAccess flags.
+                FieldInfo sourceField = source.GetType().GetField(memberName, memberAccess);
 
                 // Skip this member if it doesn't exist in the source object.
                 if (sourceField == null)
@@ -159,7 +159,11 @@ public static class DeepCopyUtility
             else if (targetMember.MemberType == MemberTypes.Property)
             {
                 PropertyInfo targetField = targetMember as System.Reflection.PropertyInfo;
-                // Unlike the field lookup, this uses memberAccess.
+                if (targetField.GetIndexParameters().Length > 0)
+                {
+                    continue;
+                }
+                // Like the field lookup, this uses memberAccess.
                 PropertyInfo sourceProp = source.GetType().GetProperty(memberName, memberAccess);
 
                 // Skip this member if it doesn't exist in the source object.
@@ -188,10 +192,14 @@ public static class DeepCopyUtility
                     {
                         CopyArray(source, target, memberAccess, targetField, sourceProp, sourceValue);
                     }
+                    else if (sourceProp.PropertyType.IsGenericType && sourceProp.PropertyType.GetGenericTypeDefinition() == typeof(List<>)
+                             && targetField.PropertyType.IsGenericType && targetField.PropertyType.GetGenericTypeDefinition() == typeof(List<>))
+                    {
+                        CopyList(source, target, memberAccess, targetField, sourceProp, sourceValue);
+                    }
                     else
                     {
-                        // Every non-array property, lists included, goes through CopySingleData
-                        // rather than CopyList.
+                        // Every other non-array property goes through CopySingleData.
                         CopySingleData(source, target, memberAccess, targetField, sourceProp, targetValue, sourceValue);
                     }
                 }
@@ -239,9 +247,14 @@ public static class DeepCopyUtility
         // Case #3: "sourceField.FieldType" is a plain struct .NET type. (The two above are classes)
         // Language dependent per element copy functionality. Source type class doesn't have @interface.CopyFrom(IElement)
         // So we have to manually check for all our native types.
-        else
+        else if (fiTarget.FieldType.IsInstanceOfType(sourceValue))
         {
-            CopyObjectData(fiTarget, target, string.Empty, memberAccess);
+            fiTarget.SetValue(target, sourceValue);
+        }
+        else if (targetValue != null)
+        {
+            CopyObjectData(sourceValue, targetValue, string.Empty, memberAccess);
+            fiTarget.SetValue(target, targetValue);
         }
     }
 
@@ -284,9 +297,14 @@ public static class DeepCopyUtility
         // Case #3: "sourceField.FieldType" is a plain struct .NET type. (The two above are classes)
         // Language dependent per element copy functionality. Source type class doesn't have @interface.CopyFrom(IElement)
         // So we have to manually check for all our native types.
-        else
+        else if (piTarget.PropertyType.IsInstanceOfType(sourceValue))
         {
-            CopyObjectData(piTarget, target, string.Empty, memberAccess);
+            piTarget.SetValue(target, sourceValue, null);
+        }
+        else if (targetValue != null)
+        {
+            CopyObjectData(sourceValue, targetValue, string.Empty, memberAccess);
+            piTarget.SetValue(target, targetValue, null);
         }
     }
 
@@ -319,6 +337,16 @@ public static class DeepCopyUtility
             // Get the target element
             var sourceItem = sourceArray.GetValue(i);
 
+            if (sourceItem == null)
+            {
+                continue;
+            }
+            Type elementType = piTarget.PropertyType.GetElementType();
+            if (elementType == typeof(string) || (elementType.IsValueType && elementType.IsInstanceOfType(sourceItem)))
+            {
+                array.SetValue(sourceItem, i);
+                continue;
+            }
             // Create instance of target element
             var arrayValueElement = Activator.CreateInstance(piTarget.PropertyType.GetElementType());
             // Copy fields from the target to the source element
@@ -352,6 +380,15 @@ public static class DeepCopyUtility
             // Get the target element
             var sourceItem = sourceArray.GetValue(i);
 
+            if (sourceItem == null)
+            {
+                continue;
+            }
+            if (objType == typeof(string) || (objType.IsValueType && objType.IsInstanceOfType(sourceItem)))
+            {
+                array.SetValue(sourceItem, i);
+                continue;
+            }
             // Create instance of target element
             var arrayValueElement = Activator.CreateInstance(objType);
             // Copy fields from the target to the source element
@@ -363,6 +400,27 @@ public static class DeepCopyUtility
         // Set the target = to the source value. We can do that because now the 
         // target array is full of instances of the target.
         fiTarget.SetValue(target, array);
+    }
+
+    private static void CopyList(object source, object target, BindingFlags memberAccess,
+                                  PropertyInfo piTarget, PropertyInfo sourceField, object sourceValue)
+    {
+        Type itemType = piTarget.PropertyType.GetGenericArguments()[0];
+        System.Collections.IList objlstType = (System.Collections.IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(itemType));
+
+        foreach (var listItem in (System.Collections.IList)sourceValue)
+        {
+            if (itemType == typeof(string) || (itemType.IsValueType && itemType.IsInstanceOfType(listItem)))
+            {
+                objlstType.Add(listItem);
+                continue;
+            }
+            var listValueElement = Activator.CreateInstance(itemType);
+            CopyObjectData(listItem, listValueElement, string.Empty, memberAccess);
+            objlstType.Add(listValueElement);
+        }
+
+        piTarget.SetValue(target, objlstType, null);
     }
 
     private static void CopyList(object source, object target, BindingFlags memberAccess,
@@ -386,6 +444,11 @@ public static class DeepCopyUtility
             // Get the target element
             var listItem = sourceList[i];
 
+            if (typeAgrs[0] == typeof(string) || (typeAgrs[0].IsValueType && typeAgrs[0].IsInstanceOfType(listItem)))
+            {
+                objlstType.Insert(i, listItem);
+                continue;
+            }
             // Create instance of target element
             var listValueElement = Activator.CreateInstance(fiTarget.FieldType.GetGenericArguments()[0]);
 
