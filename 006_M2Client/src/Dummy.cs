@@ -505,6 +505,11 @@ public class InfoServerHelper {
             if (jNode != null && jNode.Count == 0) {
 #if UNITY_EDITOR && ( TEST_SIMULATE_SERVERLIST || TEST_SIMULATE )
                 yield return CommonCoroutineManager.Instance.StartCoroutine( InfoServerHelper.DummyDataRequestForTest( mRequestType ) );
+                if (mRequestType != InfoServerReqType.PatchInfo) {
+                    mErrorCode = ContentsErrorCode.CDN_NoError;
+                    mIsDone = true;
+                    yield break;
+                }
 #endif
             }
 
