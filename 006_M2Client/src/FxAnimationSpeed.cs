@@ -17,6 +17,7 @@ public class FxAnimationSpeed : FxMonoElement
 
     public override void Init(Fx fx)
     {
+        mCharacter = null;
         if (fx.Object != null)
             mCharacter = fx.Object as M2CombatCharacterBase; // Xffect에서 Caster를 파라미터로 넘겨주고 있기 때문에 Caster( = Object)를 사용해준다.
 
