@@ -93,7 +93,7 @@ public class FxBackgroundFader : FxMonoElement
 		// A negative Duration means no auto stop; otherwise Stop runs after the fade-out plus the
 		// hold, e.g. 0.3 + 1 = 1.3 seconds.
 		if (Duration >= 0)
-			Invoke("Stop", FadeOutDuration + Duration);
+			Invoke("StopAfterDuration", FadeOutDuration + Duration);
 	}
 
 	public override void Stop(bool immediately = false)
@@ -111,6 +111,11 @@ public class FxBackgroundFader : FxMonoElement
 			MapColorMgr.Instance.StopFade(FadeInDuration);
 			mGlobalFxBackgroundFader = null;
 		}		
+	}
+
+	private void StopAfterDuration()
+	{
+		Stop();
 	}
 
 	public override bool Loop

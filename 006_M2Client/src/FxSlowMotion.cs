@@ -74,7 +74,7 @@ public class FxSlowMotion : FxMonoElement {
 		{
 			// The delay is scaled by Speed, which assumes Invoke runs on scaled time; Speed 0.5
 			// with Duration 2 waits 1 second.
-			Invoke("Stop", Duration * Speed);
+			Invoke("StopAfterDuration", Duration * Speed);
 		}
 	}
 	public override void Stop (bool immediately)
@@ -82,6 +82,10 @@ public class FxSlowMotion : FxMonoElement {
 		// Runs even when ignored; it removes a key that was never added.
 		TimeMgr.Instance.RemoveTimeScale(mHashCode);
 		mIsPlaying = false;
+	}
+	private void StopAfterDuration()
+	{
+		Stop(false);
 	}
 	public override bool Loop 
 	{
