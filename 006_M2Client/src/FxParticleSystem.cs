@@ -5,6 +5,7 @@ public class FxParticleSystem : IFxElement
 {
 	private ParticleSystem mParticle;
 	private float mElpasedTime;
+	private float mPlayTime;
 
 	public void Set(ParticleSystem particle)
 	{
@@ -12,12 +13,12 @@ public class FxParticleSystem : IFxElement
 	}
 
 	/// <summary>
-	/// Elapsed time grows only when Update is called; since this is not a MonoBehaviour, Unity does
-	/// not call it.
+	/// Elapsed time is measured from the play start; since this is not a MonoBehaviour, Unity does
+	/// not call it, so Alive refreshes it.
 	/// </summary>
 	void Update()
 	{
-		mElpasedTime += Time.deltaTime;
+		mElpasedTime = Time.time - mPlayTime;
 	}
 
 	public void Init(Fx fx) { }
@@ -30,6 +31,7 @@ public class FxParticleSystem : IFxElement
 		emission.enabled = true;
 
 		mElpasedTime = 0f;
+		mPlayTime = Time.time;
 	}
 
 	public void Stop(bool immediately)
@@ -57,6 +59,7 @@ public class FxParticleSystem : IFxElement
 		{
 			// A non-looping particle stays alive one second past its duration so the particles it
 			// already emitted can finish.
+			Update();
 			return !Loop ? (mElpasedTime < mParticle.main.duration + 1f) : true;
 		}
 	}
