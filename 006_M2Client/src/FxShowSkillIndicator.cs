@@ -14,6 +14,7 @@ public class FxShowSkillIndicator : FxMonoElement
 	public override void Init(Fx fx)
 	{
 		mSkillFx = fx.SkillFx;
+		mCharacter = null;
 
 		if(fx.Object != null)
 		{
@@ -26,7 +27,7 @@ public class FxShowSkillIndicator : FxMonoElement
 
 		if((fx.FxFlag & FxFlag.CommonFx) != 0)
 		{
-			mIgnore = false;
+			mIgnore = mCharacter == null;
 		}
 		else if (fx.Object != null)
 		{
