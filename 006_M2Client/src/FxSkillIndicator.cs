@@ -103,6 +103,12 @@ public class FxSkillIndicator : FxMonoElement
             }
         }
 
+        // The per-renderer material made by reading .material in Update is destroyed as well.
+        if (mRenderer != null && mRenderer.sharedMaterial != null && mRenderer.sharedMaterial != Material)
+        {
+            Destroy(mRenderer.sharedMaterial);
+        }
+
         mRenderer = null;
         mPlaying = false;
     }
@@ -362,7 +368,7 @@ public class FxSkillIndicator : FxMonoElement
         if (mirroring)
         {
             // 텍스쳐 어긋나는거 방지
-            sector -= sector % tiling;
+            sector = Mathf.Max(tiling, sector - sector % tiling);
         }
 
         // 세그먼트 개수
