@@ -14,12 +14,12 @@ namespace GARRITIX
         /// <returns></returns>
         public static Vector3 GetScale(this Matrix4x4 mat)
         {
-            // Length of each upper-left row, e.g. rows (2,0,0),(0,3,0),(0,0,4) give (2,3,4).
+            // Length of each upper-left column, e.g. columns (2,0,0),(0,3,0),(0,0,4) give (2,3,4).
             // Lengths are never negative, so mirroring must be read from the determinant.
             return new Vector3(
-                 Vector3.Magnitude(new Vector3(mat.m00, mat.m01, mat.m02)),
-                 Vector3.Magnitude(new Vector3(mat.m10, mat.m11, mat.m12)),
-                 Vector3.Magnitude(new Vector3(mat.m20, mat.m21, mat.m22)));
+                 Vector3.Magnitude(new Vector3(mat.m00, mat.m10, mat.m20)),
+                 Vector3.Magnitude(new Vector3(mat.m01, mat.m11, mat.m21)),
+                 Vector3.Magnitude(new Vector3(mat.m02, mat.m12, mat.m22)));
         }
         /// <summary>
         /// 行列式（デターミナント）取得
