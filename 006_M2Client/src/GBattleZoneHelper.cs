@@ -2089,13 +2089,12 @@ public static class GBattleZoneHelper
 			break;
 		}
 		case StageType.TOWN_BATTLE:
-			// A practice raid leaves locally. Because its type is not TUTORIAL, it then also
-			// reaches the end request in the else branch.
+			// A practice raid leaves locally and sends no end request.
 			if (CurrentTownBattleType == TownBattleType.PRACTICE)
             {
                 ExitBattleZoneResult(StageType, CurrentTownBattleType);
             }
-			if (CurrentTownBattleType == TownBattleType.TUTORIAL)
+			else if (CurrentTownBattleType == TownBattleType.TUTORIAL)
 			{
 				CGPacket.CGEndTownBattleTutorialReqPacket cgendTownBattleTutorialReqPacket = new CGPacket.CGEndTownBattleTutorialReqPacket();
 				cgendTownBattleTutorialReqPacket.FinishReason = StageFinishReason.GIVEUP;
@@ -2345,7 +2344,8 @@ public static class GBattleZoneHelper
 
 	public static GuildWarState GetCurrentGuildWarState(System.DateTime eventDay, out System.DateTime nextTime)
 	{
-		// MinValue means no next time was found. This happens when the table row is missing.
+		// MinValue means no next time was found. This happens when the table row is missing or
+		// no weekday is scheduled.
 		nextTime = System.DateTime.MinValue;
 		Guild_War_Event_Data dataByTYPE = M2TableDB.Guild_War_Event.GetDataByTYPE("GUILDWAR");
 		if (dataByTYPE == null)
@@ -2440,7 +2440,7 @@ public static class GBattleZoneHelper
 			break;
 		}
 		default:
-			if (result == GuildWarState.NONE)
+			if (result == GuildWarState.NONE && HasAnyGuildWarDay(dataByTYPE))
 			{
 				// A day with no guild war looks ahead to the next day until it reaches one that is
 				// scheduled.
@@ -2449,6 +2449,23 @@ public static class GBattleZoneHelper
 			break;
 		}
 		return result;
+	}
+
+	private static bool HasAnyGuildWarDay(Guild_War_Event_Data data)
+	{
+		string[] days = new string[]
+		{
+			data.OPEN_SUN, data.OPEN_MON, data.OPEN_TUE, data.OPEN_WED,
+			data.OPEN_THU, data.OPEN_FRI, data.OPEN_SAT
+		};
+		for (int i = 0; i < days.Length; i++)
+		{
+			if (M2EnumHelper.ToEnumFast<GuildWarState>(days[i], GuildWarState.NONE) != GuildWarState.NONE)
+			{
+				return true;
+			}
+		}
+		return false;
 	}
 
 	public static StagePcData FriendData = null;
