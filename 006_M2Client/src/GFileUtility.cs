@@ -38,11 +38,14 @@ public static class GFileUtility {
 	/// </summary>
 	public static void DestroyAllStreamWriters()
 	{
-		foreach (var pair in mAppendStreamWriters)
-			pair.Value.Dispose();
-		mAppendStreamWriters.Clear();
-		mLastAppendPath = null;
-		mLastAppendStreamWriter = null;
+		lock (m_Lock)
+		{
+			foreach (var pair in mAppendStreamWriters)
+				pair.Value.Dispose();
+			mAppendStreamWriters.Clear();
+			mLastAppendPath = null;
+			mLastAppendStreamWriter = null;
+		}
 	}
 	/// <summary>
 	/// The filename is used as a raw path, not resolved through PathForDocumentsFile. Flushing
@@ -146,15 +149,20 @@ public static class GFileUtility {
                 FileStream fileStream = new FileStream(path, FileMode.Open, FileAccess.Read);
                 StreamReader sr = new StreamReader(fileStream);
 
-                if (bSecurity)
+                try
                 {
-                    str = aes.Decrypt(sr.ReadLine());
+                    if (bSecurity)
+                    {
+                        str = aes.Decrypt(sr.ReadLine());
+                    }
+                    else
+                        str = sr.ReadToEnd();
                 }
-                else
-                    str = sr.ReadToEnd();
-
-                sr.Close();
-                fileStream.Close();
+                finally
+                {
+                    sr.Close();
+                    fileStream.Close();
+                }
 
                 // A null result from an empty file, or from a decryption that yields null, deletes
                 // the file so the next read starts fresh.
@@ -399,8 +407,9 @@ public static class GFileUtility {
                 BinaryFormatter bf = new BinaryFormatter();
                 data = (T)bf.Deserialize(stream);
             }
-            catch (System.Exception)
+            catch (System.Exception e)
             {
+                Debug.LogException(e);
             }
             finally
             {
