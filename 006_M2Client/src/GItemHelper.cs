@@ -1592,7 +1592,7 @@ public static class GItemHelper
         // becomes 1.
         if (levelForUpgrade <= 0)
         {
-            levelForUpgrade = level;
+            levelForUpgrade = Mathf.Max(level, 1);
         }
 
         // Integer division counts only the completed upgrade steps. For example, with SUB_LV_G 5,
@@ -2843,7 +2843,7 @@ public static class GItemHelper
             ItemCategory category = (ItemCategory)(-1);
             if (GItemHelper.TryGetItemTableCategoryByItemTableId((int)TargetKey, out category))
             {
-                if (category == ItemCategory.EQUIP_FEED_EXP_TYPE_EXP || category == ItemCategory.EQUIP_FEED_EXP_TYPE_LEVEL ||
+                if (category == ItemCategory.EQUIP_FEED_EXP_TYPE_LEVEL ||
                     category == ItemCategory.EQUIP_FEED_EXP_TYPE_NECROBOX || category == ItemCategory.EQUIP_FEED_EXP_TYPE_NECROBOX_TRAINING_ITEM)
                 {
                     Item_Data itemdata = M2TableDB.Item.GetDataByID((int)TargetKey);
