@@ -70,8 +70,13 @@ public static class GM2DefineValue
         {
             if (level > (int)M2SharedConfig.Instance.MAX_LEVEL_GRADE[i])
             {
-                // Reads entry i + 1. A level above the last cap therefore indexes past the end of
-                // the list.
+                // Reads entry i + 1. A level above the last cap gives the last grade.
+                if (i + 1 >= M2SharedConfig.Instance.MAX_LEVEL_GRADE.Count)
+                {
+                    result = (byte)(i + 1);
+                    break;
+                }
+
                 if (level <= (int)M2SharedConfig.Instance.MAX_LEVEL_GRADE[i + 1])
                 {
                     result = (byte)(i + 2);
