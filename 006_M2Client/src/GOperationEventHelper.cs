@@ -97,6 +97,9 @@ public static class GOperationEventHelper {
 		if (IsEqualSpotType(eventType, spotType, info) == false)
 			return false;
 
+		if (spotType == OperationEventSpotType.ALL)
+			return true;
+
 		if (spotType != OperationEventSpotType.ALL) {
 			switch (eventType) {
 				case OperationEventType.LOCATION_SPOT:
