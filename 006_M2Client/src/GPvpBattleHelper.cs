@@ -111,7 +111,7 @@ public static class GPvpBattleHelper
 
 	/// <summary>
 	/// Only the 1v1 and 3v3 match types map to a configured stage name. Any other type looks up an
-	/// empty name, and the ID is read from the result without a null check.
+	/// empty name, finds no stage and gets -1.
 	/// </summary>
 	public static int GetRealtimeMatchStageTableId( RealtimeMatchType type )
 	{
@@ -123,6 +123,10 @@ public static class GPvpBattleHelper
 		case RealtimeMatchType.REALTIME_3VS3:		stageName = M2SharedConfig.Instance.REALTIME_3VS3_PVP;		break;
 		}
 		Stage_Data stageTable = M2TableDB.Stage.GetDataByNAME(stageName);
+		if ( null == stageTable )
+		{
+			return -1;
+		}
 
 		return ((int)stageTable.ID);
 	}
@@ -319,7 +323,7 @@ public static class GPvpBattleHelper
 			SpawnPointData spawnData = spawnPointList[i];
 			if (team == BattleTeamType.New)
 			{
-				if (spawnData.SlotIndex == slotIndex)
+				if (spawnData.TeamType != SpawnTeamType.Old && spawnData.SlotIndex == slotIndex)
 				{
 					return spawnPointList[i];
 				}
@@ -1029,9 +1033,9 @@ public static class GPvpBattleHelper
 				// giving up; at 2 seconds apart that is about 22 seconds.
 				if ( mBattleServerReconnectRetryCount > MAX_BATTLE_SERVER_RECONNECT_RETRY_COUNT )
 				{
-					// Nothing here raises the retry count or moves mNextAvailableReconnect, so
-					// while still disconnected this branch runs again every frame until
-					// InitBattleServerConnect resets the state or the scene changes.
+					// mNextAvailableReconnect is pushed out of reach here, so this branch runs
+					// once until InitBattleServerConnect resets the state or the scene changes.
+					mNextAvailableReconnect = float.MaxValue;
 					LevelController.Instance.SetEnableAI(false);
 					M2Network.GBattleServer.Instance.ClearJob();
 
