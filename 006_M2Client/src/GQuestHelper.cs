@@ -1896,8 +1896,8 @@ public static class GQuestHelper
 
     static public void QuestShortcutQuest(QuestPageType type)
     {
-        // If the quest page is already open, only the tab is switched. STORY and DAILYTOWN both go
-        // to the daily PC tab, and any other non-random type goes to the achievement tab.
+        // If the quest page is already open, only the tab is switched. STORY, DAILYPC and DAILYTOWN
+        // go to the daily PC tab, and any other non-random type goes to the achievement tab.
         if (M2.UI.GetCurrentAdditivePageKind() == UIPageKind.Page_Quest_Main)
         {
             var component = M2.UI.GetCurrentAdditivePageComponent<PageQuestMain>();
@@ -1906,7 +1906,7 @@ public static class GQuestHelper
             {
                 component.OnClickRandomTab(null);
             }
-            else if (type == QuestPageType.STORY_TAB || type == QuestPageType.DAILYTOWN_TAB)
+            else if (type == QuestPageType.STORY_TAB || type == QuestPageType.DAILYPC_TAB || type == QuestPageType.DAILYTOWN_TAB)
             {
                 component.OnClickDailyPcTab(null);
             }
