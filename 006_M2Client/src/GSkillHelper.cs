@@ -318,10 +318,10 @@ public static class GSkillHelper
                     bool isFind = false;
 
                     for ( int j = 0; j < skillData.Length; j++ ) {
-                        // Entries in this inner loop are not null-checked, unlike the outer loop.
+                        // Null entries are skipped in this inner loop, as in the outer loop.
                         SkillData preSd = skillData[ j ];
 
-                        if ( preSd.GroupName.ToString() == sd.PreSkillGroupName.ToString() ) {
+                        if ( preSd != null && preSd.GroupName.ToString() == sd.PreSkillGroupName.ToString() ) {
                             isFind = true;
 
                             sd.PreSkill = preSd;
@@ -630,11 +630,11 @@ public static class GSkillHelper
 						var isImproved = iTarget != iBase;
 
                         // 체크타임별로 틱 량을 구할 때는 스킬 시간/체크타임 만큼으로 나누어줌
-                        if ( sd.CHECKTIME > 0 && sd.DURATION > 0 ) {
+                        if ( sd.CHECKTIME > 0 && sd.DURATION > 0 && sd.DURATION >= sd.CHECKTIME ) {
                             // Per-tick amount is the total divided by the number of ticks, in
                             // integer steps. Example: total 300, DURATION 10000, CHECKTIME 2000
                             // gives 10000/2000 = 5 ticks and 300/5 = 60 per tick. If CHECKTIME
-                            // exceeds DURATION the tick count is 0 and the division throws.
+                            // exceeds DURATION the amount is left undivided.
                             iTarget = iTarget / ( sd.DURATION / sd.CHECKTIME );
                         }
 
@@ -648,7 +648,7 @@ public static class GSkillHelper
 						var isImproved = iTarget != iBase;
 
                         // 체크타임별로 틱 량을 구할 때는 스킬 시간/체크타임 만큼으로 나누어줌
-                        if ( sd.CHECKTIME > 0 && sd.DURATION > 0 ) {
+                        if ( sd.CHECKTIME > 0 && sd.DURATION > 0 && sd.DURATION >= sd.CHECKTIME ) {
                             iTarget = iTarget / ( sd.DURATION / sd.CHECKTIME );
                         }
 
@@ -662,7 +662,7 @@ public static class GSkillHelper
 						var isImproved = iTarget != iBase;
 
                         // 체크타임별로 틱 량을 구할 때는 스킬 시간/체크타임 만큼으로 나누어줌
-                        if ( sd.CHECKTIME > 0 && sd.DURATION > 0 ) {
+                        if ( sd.CHECKTIME > 0 && sd.DURATION > 0 && sd.DURATION >= sd.CHECKTIME ) {
                             iTarget = iTarget / ( sd.DURATION / sd.CHECKTIME );
                         }
 
@@ -746,7 +746,7 @@ public static class GSkillHelper
 							var isImproved = iTarget != iBase;
 
 							// 체크타임별로 틱 량을 구할 때는 스킬 시간/체크타임 만큼으로 나누어줌
-							if ( sd.CHECKTIME > 0 && sd.DURATION > 0 ) {
+							if ( sd.CHECKTIME > 0 && sd.DURATION > 0 && sd.DURATION >= sd.CHECKTIME ) {
 								iTarget = iTarget / ( sd.DURATION / sd.CHECKTIME );
 							}
 
@@ -764,7 +764,7 @@ public static class GSkillHelper
 							var isImproved = iTarget != iBase;
 
 							// 체크타임별로 틱 량을 구할 때는 스킬 시간/체크타임 만큼으로 나누어줌
-							if ( sd.CHECKTIME > 0 && sd.DURATION > 0 ) {
+							if ( sd.CHECKTIME > 0 && sd.DURATION > 0 && sd.DURATION >= sd.CHECKTIME ) {
 								iTarget = iTarget / ( sd.DURATION / sd.CHECKTIME );
 							}
 
@@ -782,7 +782,7 @@ public static class GSkillHelper
 							var isImproved = iTarget != iBase;
 
 							// 체크타임별로 틱 량을 구할 때는 스킬 시간/체크타임 만큼으로 나누어줌
-							if ( sd.CHECKTIME > 0 && sd.DURATION > 0 ) {
+							if ( sd.CHECKTIME > 0 && sd.DURATION > 0 && sd.DURATION >= sd.CHECKTIME ) {
 								iTarget = iTarget / ( sd.DURATION / sd.CHECKTIME );
 							}
 
@@ -867,7 +867,7 @@ public static class GSkillHelper
 							var isImproved = iTarget != iBase;
 
 							// 체크타임별로 틱 량을 구할 때는 스킬 시간/체크타임 만큼으로 나누어줌
-							if ( sd.CHECKTIME > 0 && sd.DURATION > 0 ) {
+							if ( sd.CHECKTIME > 0 && sd.DURATION > 0 && sd.DURATION >= sd.CHECKTIME ) {
 								iTarget = iTarget / ( sd.DURATION / sd.CHECKTIME );
 							}
 
@@ -885,7 +885,7 @@ public static class GSkillHelper
 							var isImproved = iTarget != iBase;
 
 							// 체크타임별로 틱 량을 구할 때는 스킬 시간/체크타임 만큼으로 나누어줌
-							if ( sd.CHECKTIME > 0 && sd.DURATION > 0 ) {
+							if ( sd.CHECKTIME > 0 && sd.DURATION > 0 && sd.DURATION >= sd.CHECKTIME ) {
 								iTarget = iTarget / ( sd.DURATION / sd.CHECKTIME );
 							}
 
@@ -903,7 +903,7 @@ public static class GSkillHelper
 							var isImproved = iTarget != iBase;
 
 							// 체크타임별로 틱 량을 구할 때는 스킬 시간/체크타임 만큼으로 나누어줌
-							if ( sd.CHECKTIME > 0 && sd.DURATION > 0 ) {
+							if ( sd.CHECKTIME > 0 && sd.DURATION > 0 && sd.DURATION >= sd.CHECKTIME ) {
 								iTarget = iTarget / ( sd.DURATION / sd.CHECKTIME );
 							}
 
