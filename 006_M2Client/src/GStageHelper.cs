@@ -350,9 +350,9 @@ public static class GStageHelper
             string currentStageDifficultyName = GetStageDifficultyName(stageTableData);
             string currentStageName = GetStageName(stageTableData);
 
-            // Shortens a name to its first single-digit "X-Y" part, such as 3-2. Two-digit parts
-            // like 10-2 match only partly, giving 0-2.
-            var matches= Regex.Matches(currentStageName, @"([0-9]-[0-9])");
+            // Shortens a name to its first "X-Y" part, such as 3-2. Two-digit parts like 10-2
+            // match whole.
+            var matches= Regex.Matches(currentStageName, @"([0-9]+-[0-9]+)");
             if (matches.Count > 0)
             {
                 currentStageName = matches[0].ToString();
@@ -414,12 +414,12 @@ public static class GStageHelper
     {
         string str = string.Empty;
 
-        // GetSpotTableData returns null for a closed or missing spot, and the DIFFICULTY read
-        // below does not check for that.
+        // GetSpotTableData returns null for a closed or missing spot, which leaves the name
+        // empty.
         var spotTableData = GetSpotTableData(data);
 
         // An empty difficulty leaves the name empty, so callers fall back to the plain stage name.
-        if (!StringExt.IsNullOrEmtpyOrZero(spotTableData.DIFFICULTY))
+        if (spotTableData != null && !StringExt.IsNullOrEmtpyOrZero(spotTableData.DIFFICULTY))
         {
             str = GetDifficultyName(spotTableData);
         }
