@@ -646,7 +646,10 @@ public static class GStatHelper
 			{
 				Debug.LogErrorFormat("없는 POWER_BREAK_LIMIT 입니다.");
 			}
-			power_adj_g = powerBreakLimitData.POWER_ADJ_G[classData.BASE_GRADE - 1];
+			else
+			{
+				power_adj_g = powerBreakLimitData.POWER_ADJ_G[classData.BASE_GRADE - 1];
+			}
 		}
 		
 		return CombatPowerFunction.GetClassPower(level, statData.LEVEL_MIN, statData.POWER, statData.POWER_LV, statData.POWER_BREAK_LIMIT, rebirthCount, power_adj_g);
@@ -925,7 +928,10 @@ public static class GStatHelper
 			{
 				Debug.LogErrorFormat("없는 POWER_BREAK_LIMIT 입니다.");
 			}
-			power_adj_g = powerBreakLimitData.POWER_ADJ_G[classData.GRADE - 1];
+			else
+			{
+				power_adj_g = powerBreakLimitData.POWER_ADJ_G[classData.GRADE - 1];
+			}
 		}
 		
 		return CombatPowerFunction.GetClassPower(level, statData.LEVEL_MIN, statData.POWER, statData.POWER_LV, statData.POWER_BREAK_LIMIT, breakLimitCount, power_adj_g);
