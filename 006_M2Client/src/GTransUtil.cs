@@ -178,13 +178,13 @@ public static class GTransUtil
             float time = duration;
             while (time > 0.0f)
             {
-                transform.position = Vector3.Lerp(end, start, time * devideValue);
+                transform.forward = Vector3.Slerp(end, start, time * devideValue);
                 yield return null;
                 time -= (ignoreTimeScale == false) ? Time.deltaTime : Time.unscaledDeltaTime;
             }
         }
 
-        transform.position = end;
+        transform.forward = end;
     }
 
     /// <summary>
