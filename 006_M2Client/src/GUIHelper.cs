@@ -1624,15 +1624,15 @@ public static class GUIHelper
             return;
         }
 
-        // Compares with 1,000,000,000 but divides by 1e9 and adds "M", and above 1,000,000 divides
-        // by 1,000,000 and adds "K". Example: 2,500,000 shows as 2K.
+        // Above 1,000,000,000 divides by 1e6 and adds "M", and above 1,000,000 divides by 1,000
+        // and adds "K". Example: 2,500,000 shows as 2,500K.
         if (point > 1000000000L)
         {
-            label.text = GetColoredString(string.Format("{0:n0.0}M", point / 1e+09f), color);
+            label.text = GetColoredString(string.Format("{0:n0.0}M", point / 1e+06f), color);
         }
         else if (point > 1000000L)
         {
-            label.text = GetColoredString(string.Format("{0:n0}K", point / 1000000L), color);
+            label.text = GetColoredString(string.Format("{0:n0}K", point / 1000L), color);
         }
         else
         {
