@@ -908,9 +908,8 @@ public class GameManager : MonoBehaviour
                     xffect.Initialize();
                     xffect.Advance(1.0f);
                 }
-                // This destroys only the Xffect component. The instantiated effect object itself
-                // stays in the scene.
-                GameObject.Destroy(xffect);
+                // The instantiated effect object is destroyed once the warm-up has run.
+                GameObject.Destroy(go);
             }
         }
 
