@@ -13,7 +13,7 @@ public class HideOnFadeOut : MonoBehaviour, IVisibilityControllable {
 		get { return mVisibleByNature; }
 		set {
 			mVisibleByNature = value;
-			if (mVisibleByNature == false)
+			if (mXffect == null || mRenderers == null)
 			{
 				if (mXffect == null)
 				{
