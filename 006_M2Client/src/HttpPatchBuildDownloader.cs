@@ -45,6 +45,13 @@ public class HttpPatchBuildDownloader : BaseHttpDownloader
 
             mResponse = (HttpWebResponse)mRequest.GetResponse();
             mStream = mResponse.GetResponseStream();
+
+            if (mExistFileLength > 0 && mResponse.StatusCode != HttpStatusCode.PartialContent)
+            {
+                mFileStream.Close();
+                mFileStream = new FileStream(StoragePath, FileMode.Create, FileAccess.Write, FileShare.ReadWrite);
+                mExistFileLength = 0;
+            }
         }
         catch (WebException ex)
         {
