@@ -72,12 +72,13 @@ public class HttpPatchDownloader : BaseHttpDownloader
             Directory.CreateDirectory(folderPath);
         }
 
-        if (mExistFileLength > 0)
+        if (mExistFileLength > 0 && mResponse.StatusCode == HttpStatusCode.PartialContent)
         {
             mFileStream = new FileStream(StoragePath, FileMode.Append, FileAccess.Write, FileShare.ReadWrite);
         }
         else
         {
+            mExistFileLength = 0;
             mFileStream = new FileStream(StoragePath, FileMode.Create, FileAccess.Write, FileShare.ReadWrite);
         }
 
