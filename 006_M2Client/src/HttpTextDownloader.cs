@@ -118,7 +118,7 @@ public class HttpTextDownloader : BaseHttpDownloader
             {
                 stringBuilder.Append("&");
             }
-            stringBuilder.AppendFormat("{0}={1}", Kvp.Key, Kvp.Value);
+            stringBuilder.AppendFormat("{0}={1}", Uri.EscapeDataString(Kvp.Key), Uri.EscapeDataString(Kvp.Value ?? string.Empty));
         }
 
         return stringBuilder.ToString();
