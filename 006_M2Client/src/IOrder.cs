@@ -609,7 +609,7 @@ public class LocalizeStringXml : LocalizeString
 
 	void CheckStringXmlLine(List<string[]> stringList, System.Xml.XmlNode node, ref bool hasError)
 	{
-		if (node == null)
+		if (node == null || node.Attributes == null)
 		{
 			return;
 		}
@@ -654,7 +654,7 @@ public class LocalizeStringXml : LocalizeString
 
 	void LoadStringXmlLine(List<string[]> stringList, System.Xml.XmlNode node)
 	{
-		if (node == null)
+		if (node == null || node.Attributes == null)
 		{
 			return;
 		}
