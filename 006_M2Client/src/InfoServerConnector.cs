@@ -57,8 +57,8 @@ public class InfoServerConnector : MonoBehaviour
 		while (string.IsNullOrEmpty(Text))
 		{
 			mRequest = GetRequest(type);
-			// Unity's timeout is in seconds, so 5000 here is over 80 minutes.
-			mRequest.timeout = 5000;
+			// Unity's timeout is in seconds, so 5 here is 5000 milliseconds.
+			mRequest.timeout = 5;
 
 			yield return mRequest.Send();
 
