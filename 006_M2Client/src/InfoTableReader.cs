@@ -96,8 +96,8 @@ public abstract class InfoTableReader<T, K> : InfoTableReaderBase
 		url = string.Format("{0}?{1}", new object[]{url, HttpTextDownloader.ConvertGetData(sendData)});
 		using (UnityWebRequest webRequest = UnityWebRequest.Get(url))
 		{
-			// UnityWebRequest.timeout is in seconds, so 5000 is a long limit, not five seconds.
-			webRequest.timeout = 5000;
+			// UnityWebRequest.timeout is in seconds, so this is a five second limit.
+			webRequest.timeout = 5;
 			
 			yield return webRequest.Send();
 			if(webRequest.isError == true)
@@ -157,9 +157,8 @@ public abstract class InfoTableReader<T, K> : InfoTableReaderBase
 				case TypeCode.Int64:
 				case TypeCode.UInt64:
 				case TypeCode.Double:
-					// SetValue with a boxed int 0 only works when the field really is int. Other
-					// numeric field types would throw here.
-					fieldInfo.SetValue(dataObject, 0);
+					// Numeric array fields are reset to an empty array of their element type.
+					fieldInfo.SetValue(dataObject, Array.CreateInstance(elementType, 0));
 					break;
 					
 				default:
