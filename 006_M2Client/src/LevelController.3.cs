@@ -622,6 +622,7 @@ public partial class LevelController : IWorldController
 
 		mBattleCharacterList.Clear();
 		mClassDataFindDictionary.Clear();
+		mObjectNameFindDictionary.Clear();
 		mGoalClientIdList.Clear();
 		mGoalEffectPlayedList.Clear();
 		mGoalObjectList.Clear();
