@@ -393,6 +393,8 @@ public partial class LevelController : IWorldController
                         ActiveCharacterList[16].Remove(spawnedNpcInstance);
                     }
                     ActiveCharacterList[M2.Player.Instance.IntLayer].Add(spawnedNpcInstance);
+
+                    SetRealtimePVPSpawnedData(spawnedNpcInstance, playerInfo.Team, playerInfoIndex, false);
                 }
                 else
                 {
@@ -516,6 +518,11 @@ public partial class LevelController : IWorldController
                         spawnPoint.Index,
                         eventData
                     );
+
+                    if (enemyPlayer == null)
+                    {
+                        continue;
+                    }
 
                     // Spawned inactive; the spawn tag or town battle event activates them later.
                     enemyPlayer.gameObject.SetActive(false);
@@ -929,6 +936,11 @@ public partial class LevelController : IWorldController
                         SpawnDataUtil.GetPosition(spawnPoint, 0.01f), // 약간의 오프셋 처리 - 이벤트 끝난 지점에서 땅을 뚫는 현상을 방지함.
                         SpawnDataUtil.GetDirection(spawnPoint)
                     );
+
+                    if (environment == null)
+                    {
+                        continue;
+                    }
 
                     environment.gameObject.SetActive(false);
                     environment.SetNavMeshAreaIndex(spawnPoint.NavMeshArea);
