@@ -33,6 +33,10 @@ public class LightmapManager : MonoBehaviour {
 			newLightmaps[index].lightmapColor = lightmapTextures[index];
 		}
 		System.Array.Copy(mLightmaps, mNumBaseLightmaps, newLightmaps, newBaseLightmaps, restLightmaps);
+		int shift = newBaseLightmaps - mNumBaseLightmaps;
+		foreach( Texture2D key in new List<Texture2D>(mLightmapIndices.Keys) ) {
+			mLightmapIndices[key] += shift;
+		}
 		mNumBaseLightmaps = newBaseLightmaps;
 		mLightmaps = newLightmaps;
 		LightmapSettings.lightmaps = mLightmaps;
@@ -63,7 +67,7 @@ public class LightmapManager : MonoBehaviour {
 			newLightmaps[idx].lightmapColor = lightmapTextures[i];
 		}
 
-		// Indices stored here do not follow the shift SetBaseLightmaps applies when the base count
+		// Indices stored here follow the shift SetBaseLightmaps applies when the base count
 		// changes.
 		mLightmapIndices[lightmapTextures[0]] = index;
 
