@@ -272,6 +272,7 @@ public class LocalizeMgr
                             // Clearing first means the caller gets an empty queue even after
                             // earlier lines were built.
                             storyDialogDataQueue.Clear();
+                            Resources.UnloadAsset(srcAsset);
                             return storyDialogDataQueue;
                         }
                         break;
@@ -294,6 +295,7 @@ public class LocalizeMgr
                         else
                         {
                             storyDialogDataQueue.Clear();
+                            Resources.UnloadAsset(srcAsset);
                             return storyDialogDataQueue;
                         }
                         break;
@@ -309,6 +311,7 @@ public class LocalizeMgr
                         else
                         {
                             storyDialogDataQueue.Clear();
+                            Resources.UnloadAsset(srcAsset);
                             return storyDialogDataQueue;
                         }
                         break;
@@ -324,6 +327,7 @@ public class LocalizeMgr
                         else
                         {
                             storyDialogDataQueue.Clear();
+                            Resources.UnloadAsset(srcAsset);
                             return storyDialogDataQueue;
                         }
                         break;
@@ -341,7 +345,7 @@ public class LocalizeMgr
                 storyDialogData.ChangeEffect = changeEffectData != null && changeEffectData.Value == "TRUE";
                 storyDialogDataQueue.Enqueue(storyDialogData);
             }
-            // Runs only when every line was built; the early returns above leave before this call.
+            // Runs only when every line was built; the early returns above unload the asset themselves.
             Resources.UnloadAsset(srcAsset);
         }
         else
