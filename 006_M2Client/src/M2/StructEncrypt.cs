@@ -62,11 +62,13 @@ namespace M2
             // Works on the decoded value and scrambles the result again, so the plain number is
             // only held briefly in a local.
             value.mValue = (short)(value.GetDecryptValue() + 1 ^ mEncryptKey);
+            value.mInit = true;
             return value;
         }
         public static M2Short operator --(M2Short value)
         {
             value.mValue = (short)(value.GetDecryptValue() - 1 ^ mEncryptKey);
+            value.mInit = true;
             return value;
         }
 
@@ -93,12 +95,11 @@ namespace M2
             return GetDecryptValue().GetHashCode();
         }
         /// <summary>
-        /// Compares the scrambled fields. This matches comparing the plain values because every
-        /// instance of the type shares one key.
+        /// Compares the decoded values, so a default instance equals one assigned zero.
         /// </summary>
         public bool Equals(M2Short other)
         {
-            return mValue == other.mValue;
+            return GetDecryptValue() == other.GetDecryptValue();
         }
 
         public int CompareTo(M2Short other)
@@ -154,11 +155,13 @@ namespace M2
         public static M2Int operator ++(M2Int value)
         {
             value.mValue = value.GetDecryptValue() + 1 ^ mEncryptKey;
+            value.mInit = true;
             return value;
         }
         public static M2Int operator --(M2Int value)
         {
             value.mValue = value.GetDecryptValue() - 1 ^ mEncryptKey;
+            value.mInit = true;
             return value;
         }
 
@@ -186,7 +189,7 @@ namespace M2
         }
         public bool Equals(M2Int other)
         {
-            return mValue == other.mValue;
+            return GetDecryptValue() == other.GetDecryptValue();
         }
 
         public int CompareTo(M2Int other)
@@ -235,11 +238,13 @@ namespace M2
         public static M2Int64 operator ++(M2Int64 value)
         {
             value.mValue = value.GetDecryptValue() + 1 ^ mEncryptKey;
+            value.mInit = true;
             return value;
         }
         public static M2Int64 operator --(M2Int64 value)
         {
             value.mValue = value.GetDecryptValue() - 1 ^ mEncryptKey;
+            value.mInit = true;
             return value;
         }
 
@@ -267,7 +272,7 @@ namespace M2
         }
         public bool Equals(M2Int64 other)
         {
-            return mValue == other.mValue;
+            return GetDecryptValue() == other.GetDecryptValue();
         }
 
         public int CompareTo(M2Int64 other)
@@ -338,6 +343,7 @@ namespace M2
             // arithmetic.
             union.f = value.GetDecryptValue() + 1;
             value.mValue = union.i ^ mEncryptKey;
+            value.mInit = true;
             return value;
         }
         public static M2Float operator --(M2Float value)
@@ -345,6 +351,7 @@ namespace M2
             UnionFloatInt union = new UnionFloatInt();
             union.f = value.GetDecryptValue() - 1;
             value.mValue = union.i ^ mEncryptKey;
+            value.mInit = true;
             return value;
         }
 
@@ -371,12 +378,11 @@ namespace M2
             return GetDecryptValue().GetHashCode();
         }
         /// <summary>
-        /// Compares bit patterns, so 0f and -0f count as unequal here, and a NaN with the same bits
-        /// counts as equal to itself.
+        /// Compares the decoded values, so a default instance equals one assigned 0f.
         /// </summary>
         public bool Equals(M2Float other)
         {
-            return mValue == other.mValue;
+            return GetDecryptValue().Equals(other.GetDecryptValue());
         }
 
         public int CompareTo(M2Float other)
@@ -436,7 +442,7 @@ namespace M2
         }
         public bool Equals(M2Bool other)
         {
-            return this.mValue == other.mValue;
+            return GetDecryptValue() == other.GetDecryptValue();
         }
         public int CompareTo(M2Bool other)
         {
@@ -491,11 +497,13 @@ namespace M2
         {
             // Byte arithmetic wraps: 255 + 1 becomes 0 and 0 - 1 becomes 255 once cut to a byte.
             value.mValue = (byte)(value.GetDecryptValue() + 1 ^ mEncryptKey);
+            value.mInit = true;
             return value;
         }
         public static M2Byte operator --(M2Byte value)
         {
             value.mValue = (byte)(value.GetDecryptValue() - 1 ^ mEncryptKey);
+            value.mInit = true;
             return value;
         }
 
