@@ -331,7 +331,10 @@ public class M2CharacterNetworkInfo
 		// An active pet is placed on the ground right away.
 		if (!this.Owner.gameObject.activeInHierarchy)
 		{
-			summonData.SetRemoteSummonData(pos, rotY);
+			if (summonData != null)
+			{
+				summonData.SetRemoteSummonData(pos, rotY);
+			}
 		}
 		else
 		{
