@@ -99,8 +99,10 @@ namespace M2Client
 
         public object Clone()
         {
-            // Shallow copy: the clone shares NpcDbIdList with the original.
-            return this.MemberwiseClone();
+            // Copy with its own NpcDbIdList, so edits to the clone leave the original intact.
+            DeckData copy = (DeckData)this.MemberwiseClone();
+            copy.NpcDbIdList = new List<long>(this.NpcDbIdList);
+            return copy;
         }
     }
 }
