@@ -62,8 +62,7 @@ namespace M2Client
             HasWebVote = false;
 
             // These start inverted so the first kept entry overwrites both. If every entry is
-            // dropped they stay at MaxValue/MinValue, and IsNewEvent then sees a start far in the
-            // future.
+            // dropped they stay at MaxValue/MinValue, and IsNewEvent then shows no badge.
             EventStartTime = DateTime.MaxValue;
             EventEndTime = DateTime.MinValue;
 
@@ -196,6 +195,8 @@ namespace M2Client
         {
             // The comparison uses EventStartTime converted to local time, so it assumes the server
             // value is not already local. The badge shows for the first 24 hours.
+            if (EventStartTime == DateTime.MaxValue)
+                return false;
             var span = TimeUtil.GetCurrentDateTime() - EventStartTime.ToLocalTime();
             if (span.TotalHours < 24)
                 return true;
