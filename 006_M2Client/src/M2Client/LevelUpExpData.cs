@@ -118,6 +118,9 @@ namespace M2Client
                 BreakCount -= (AfterLevel - mMaxLevel);
             else if (mMaxLevel < BeforeLevel)
                 BreakCount -= (BeforeLevel - mMaxLevel);
+
+            if (BreakCount < 0)
+                BreakCount = 0;
         }
 
         /// <summary>
