@@ -334,8 +334,8 @@ namespace M2Client
                 case EffectType.BUFF_ABILITY:
                 case EffectType.BUFF_RESIST:
                 case EffectType.BUFF_SPEED:
-                    // Stat buffs are scaled by the damage bonus, not the buff bonus.
-                    return 1000 + IncreaseDamagePercent;
+                    // Stat buffs are scaled by the buff bonus.
+                    return 1000 + IncreaseBuffPercent;
 
                 case EffectType.HEAL:
                 case EffectType.HEAL_OVER_TIME:
