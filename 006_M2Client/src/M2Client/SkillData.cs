@@ -209,18 +209,18 @@ namespace M2Client
         KeyValuePair<SkillTargetCondition, int> ISkillInfo.GetStatCondition(int effectIndex)
         {
             SkillTargetCondition condition = GetStatCondition(effectIndex);
-            // Unlike GetStatConditionTypeIndex, this indexes EFFECT_STAT_TYPE without a bounds
-            // check, so an out-of-range index throws.
-            int condTypeIndex = GetConditionTypeIndex(condition, SkillTableData.EFFECT_STAT_TYPE[effectIndex]);
+            // GetStatConditionTypeIndex bounds-checks EFFECT_STAT_TYPE, so an out-of-range index
+            // gives 0.
+            int condTypeIndex = GetStatConditionTypeIndex(effectIndex, condition);
             return new KeyValuePair<SkillTargetCondition, int>(condition, condTypeIndex);
         }
 
         KeyValuePair<SkillTargetCondition, int> ISkillInfo.GetCountCondition(int effectIndex)
         {
             SkillTargetCondition condition = GetCountCondition(effectIndex);
-            // This indexes EFFECT_COUNT_TYPE without a bounds check, so an out-of-range index
-            // throws.
-            int condTypeIndex = GetConditionTypeIndex(condition, SkillTableData.EFFECT_COUNT_TYPE[effectIndex]);
+            // GetCountConditionTypeIndex bounds-checks EFFECT_COUNT_TYPE, so an out-of-range index
+            // gives 0.
+            int condTypeIndex = GetCountConditionTypeIndex(effectIndex, condition);
             return new KeyValuePair<SkillTargetCondition, int>(condition, condTypeIndex);
         }
 
@@ -512,9 +512,11 @@ namespace M2Client
 
         public void SetServerData(BaseSkillData skillData)
         {
-            // SkillId changes without re-running SetSkillTableData, so Type, grade and cooldown
-            // still come from the previous row.
+            // SkillId changes re-run SetSkillTableData, so Type, grade and cooldown come from the
+            // current row.
             SkillId = skillData.SkillId;
+            if (SkillId != 0)
+                SetSkillTableData(SkillTableData);
             SetSkillLevel(skillData.SkillLevel);
         }
 
@@ -583,17 +585,16 @@ namespace M2Client
             // source, so these links are cut.
             skillData.PreSkill = null;
             skillData.ChainSkill = new List<SkillData>();
-            // This assigns the new power-up object to the source instance, not to the clone. The
-            // clone keeps the source's previous power-up reference.
-            mSkillPowerUpData = new SkillPowerUpData(GetSkillLevelUpType(), SkillLevel, Skillcaterogory);
+            // The clone gets its own power-up object, so it does not share the source's.
+            if (Type != SkillType.SPECIAL)
+                skillData.mSkillPowerUpData = new SkillPowerUpData(GetSkillLevelUpType(), SkillLevel, Skillcaterogory);
             return skillData;
         }
 
         public ISkillInfo CloneSkillInfo(int level)
         {
-            // This uses the cached row field directly, so it is null unless SkillTableData has
-            // been read at least once.
-            return new SkillData(mSkillTableData, level);
+            // This reads the row through SkillTableData, so it is fetched when not yet cached.
+            return new SkillData(SkillTableData, level);
         }
     }
 }
