@@ -3364,12 +3364,12 @@ public abstract class M2CombatCharacterBase : M2CharacterBase, ISkillFxCharacter
         GBattleZoneHelper.AddRecvDamageMeter(this, damage);
 
         int prevDamage;
-        if (defendedRate > 0)
+        if (defendedRate > 0 && defendedRate < 100)
         {
             if (resultType == AttackResult.DEFEND_NORMAL || resultType == AttackResult.DEFEND_SMART)
             {
-                // Caps the rate at 100 so the divisor below is never negative. At exactly 100 the
-                // divisor becomes zero.
+                // Caps the rate at 100 so the divisor below is never negative. Rates of 100 or
+                // more are skipped above, so the divisor is never zero.
                 defendedRate = Mathf.Min(defendedRate, 100);
 
                 // Recovers the pre-defence damage from the reduced amount, so the parried or
@@ -4465,11 +4465,11 @@ public abstract class M2CombatCharacterBase : M2CharacterBase, ISkillFxCharacter
 
                         if (Attribute == ClassAttribute.LIGHT)
                         {
-                            Fx.CreateAndPlay("ETC_FX@Wing_ON", Tm, FxUsage.StageEtc);
+                            Fx.CreateAndPlay("ETC_FX@Wing_OFF2", Tm, FxUsage.StageEtc);
                         }
                         else
                         {
-                            Fx.CreateAndPlay("ETC_FX@Wing_ON_2", Tm, FxUsage.StageEtc);
+                            Fx.CreateAndPlay("ETC_FX@Wing_OFF3", Tm, FxUsage.StageEtc);
                         }
                     }
                 }
