@@ -237,9 +237,9 @@ public class M2CombatTownBuilding : M2Monster
 
                         capsuleCollider.center = navMeshObstacles[i].center;
                         capsuleCollider.direction = 1; ;
-                        // Doubled because NavMeshObstacle height is a half-extent. For example, an
-                        // obstacle height of 1.5 gives a capsule height of 3.
-                        capsuleCollider.height = navMeshObstacles[i].height * 2.0f;
+                        // NavMeshObstacle height is already the full height. For example, an
+                        // obstacle height of 1.5 gives a capsule height of 1.5.
+                        capsuleCollider.height = navMeshObstacles[i].height;
                         capsuleCollider.radius = navMeshObstacles[i].radius;
                         capsule.transform.position = navMeshObstacles[i].transform.position;
                         capsule.transform.rotation = navMeshObstacles[i].transform.rotation;
@@ -288,7 +288,7 @@ public class M2CombatTownBuilding : M2Monster
 
                     capsuleCollider.center = navMeshObstacles[i].center;
                     capsuleCollider.direction = 1; ;
-                    capsuleCollider.height = navMeshObstacles[i].height * 2.0f;
+                    capsuleCollider.height = navMeshObstacles[i].height;
                     capsuleCollider.radius = navMeshObstacles[i].radius;
                     capsule.transform.position = navMeshObstacles[i].transform.position;
                     capsule.transform.rotation = navMeshObstacles[i].transform.rotation;
