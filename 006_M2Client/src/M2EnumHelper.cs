@@ -29,8 +29,8 @@ public static class M2EnumHelper
 
             T state;
             // Keys are stored upper-case and the lookup uses the default ordinal comparer, so the
-            // text must already be upper-case to match.
-            if (mLookup.TryGetValue(str, out state))
+            // text is upper-cased the same way before the lookup.
+            if (mLookup.TryGetValue(str.ToUpper(), out state))
                 return state;
 
             return defaultValue;
