@@ -92,10 +92,14 @@ public class M2LandSkyIsle : M2SkyIsle
         else if (TimeUtil.GetCurrentDateTime() < data.ShieldFinishTime)
             mCurrentEffectType = SkyIsleEffectType.Shield;
 
-        // StopEffect resets the type to None, so this only despawns the old effect; the switch
+        // StopEffect resets the type to None, so the new type is put back after it; the switch
         // below spawns the new one.
         if (prevEffectType != mCurrentEffectType && mCurrentEffect != null)
+        {
+            SkyIsleEffectType nextEffectType = mCurrentEffectType;
             StopEffect();
+            mCurrentEffectType = nextEffectType;
+        }
 
         // If the spawn failed, mCurrentEffect stays null and the next call retries.
         if (mCurrentEffect == null)
