@@ -59,6 +59,8 @@ namespace M2Network
 
             CheckConnectionState();
 
+            ProcessJob(false);
+
             HandleRecvedPacket();
         }
         #endregion
@@ -360,14 +362,15 @@ namespace M2Network
                         lock (mLock)
                         {
                             currentPacketJob = mJobQueue.FirstOrDefault();
-                            // The whole queue is dropped on disconnect; only the job that was
-                            // mid-send gets its fail callback, the others are discarded without
+                            // The whole queue is dropped on disconnect; only the head job that was
+                            // waiting to send or mid-send gets its fail callback, the others are discarded without
                             // notice and are not returned to the pool.
                             mJobQueue.Clear();
                         }
 
                         if (currentPacketJob != null
-                            && currentPacketJob.ProcessState == PacketProcessState.SendCall
+                            && (currentPacketJob.ProcessState == PacketProcessState.SendCall
+                                || currentPacketJob.ProcessState == PacketProcessState.SendWait)
                             && currentPacketJob.SendFailCallBack != null)
                         {
                             currentPacketJob.SendFailCallBack();
@@ -410,8 +413,8 @@ namespace M2Network
                         case PacketProcessState.Sent:
                         case PacketProcessState.ProcessWait:
                             // A head job not finished within RESPONSE_WAIT_SEC is reset to
-                            // SendWait and the session is dropped, so the same packet is sent
-                            // again after reconnecting.
+                            // SendWait and the session is dropped, so its fail callback fires
+                            // when the disconnect drops the queue.
                             if (TimeUtil.RealtimeSinceStartUp - currentPacketJob.JobStartDelta >= ChatPacketJob.RESPONSE_WAIT_SEC)
                             {
                                 // Restarting the timer keeps the next tick from dropping the
