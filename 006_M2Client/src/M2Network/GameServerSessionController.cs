@@ -614,6 +614,7 @@ namespace M2Network
                                                     RestrictToConnect = false;
                                                 }
 
+                                                var ansCallback = targetPktJob.AnsCallback;
                                                 var requestAns = recvedTraceablePacket as GCRequestAnsPacket;
                                                 if (requestAns != null)
                                                 {
@@ -621,7 +622,10 @@ namespace M2Network
                                                     // pending job is dropped, including the one being
                                                     // answered.
                                                     if (requestAns.ResultList != null && requestAns.ResultList.Count > 0 && requestAns.ResultList[0].PacketId == (int)CGPacketId.GC_GameOutAns)
+                                                    {
                                                         ClearJob();
+                                                        targetPktJob = null;
+                                                    }
                                                 }
 
                                                 bool hasTraceablePkt = false;
@@ -643,8 +647,9 @@ namespace M2Network
                                                 // return it to the pool on the next ProcessJob; the
                                                 // callback itself runs later on the main thread in
                                                 // HandleRecvedPacket.
-                                                targetPktJob.ProcessState = PacketProcessState.Completed;
-                                                mRecvedPacketQueue.Enqueue(new Pair<Action<RecvedPacketMessage>, RecvedPacketMessage>(targetPktJob.AnsCallback, new RecvedPacketMessage() { FromServerType = PeerType, RecvedPacket = packet }));
+                                                if (targetPktJob != null)
+                                                    targetPktJob.ProcessState = PacketProcessState.Completed;
+                                                mRecvedPacketQueue.Enqueue(new Pair<Action<RecvedPacketMessage>, RecvedPacketMessage>(ansCallback, new RecvedPacketMessage() { FromServerType = PeerType, RecvedPacket = packet }));
                                             }
                                         }
                                         else
