@@ -313,7 +313,11 @@ namespace M2Network
                 case SocketAsyncOperation.Disconnect:
                     M2.UI.ShowConnecting(false);
 
-                    var sendCall = mJobQueue.FirstOrDefault();
+                    LobbyPacketJob sendCall;
+                    lock (mLock)
+                    {
+                        sendCall = mJobQueue.FirstOrDefault();
+                    }
                     if (sendCall != null)
                     {
                         if (sendCall.ProcessState == PacketProcessState.SendCall)
