@@ -48,6 +48,7 @@ namespace M2Network
             ProcessState = M2Network.PacketProcessState.SendWait;
             SendSuccessCallBack = null;
             SendFailCallBack = null;
+            AnsCallback = null;
             Packet = default(PacketBaseType);
         }
     }
