@@ -200,9 +200,9 @@ public class M2OutpostRemotePlayer : M2CharacterBase
                     if (Visible)
                     {
 						if(attrType1 == ClassAttribute.WATER) {
-							Fx.CreateAndPlay("ETC_FX@Wing_ON", Tm, FxUsage.StageEtc);
+							Fx.CreateAndPlay("ETC_FX@Wing_OFF2", Tm, FxUsage.StageEtc);
 						} else {
-							Fx.CreateAndPlay("ETC_FX@Wing_ON_2", Tm, FxUsage.StageEtc);
+							Fx.CreateAndPlay("ETC_FX@Wing_OFF3", Tm, FxUsage.StageEtc);
 						}
                     }
                 }
