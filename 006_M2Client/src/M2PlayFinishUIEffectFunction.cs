@@ -45,6 +45,8 @@ public class M2PlayFinishUIEffectFunction : IM2TweenFunction
     public void Finish()
     {
         var fx = Fx.CreateAndPlay(mFxName, TargetTm, FxUsage.StageEtc);
+        // Set, not multiplied: a pooled fx keeps the scale of its last spawn.
+        fx.transform.localScale = Vector3.one * mFxMultiplyScale;
         if (mPanel != null)
         {
             if (mIsForward)
