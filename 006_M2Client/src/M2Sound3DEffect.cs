@@ -90,15 +90,16 @@ public class M2Sound3DEffect : MonoBehaviour
 
     /// <summary>
     /// A null clip or target returns before activation, leaving the object's active state and any
-    /// current playback untouched, though mPlayAudioClip is already overwritten.
+    /// current playback untouched.
     /// </summary>
     public void PlaySound3DEffect(string name, Transform target, bool loop = false, float delay = 0.0f)
     {
-        mPlayAudioClip = ResourceMgr.LoadSoundEffect(name);         
-        if (mPlayAudioClip == null || target == null)
+        AudioClip clip = ResourceMgr.LoadSoundEffect(name);         
+        if (clip == null || target == null)
         {
             return;
         }
+        mPlayAudioClip = clip;
 
         // Activate before playing so Update runs and Play is not issued on an inactive
         // AudioSource.
