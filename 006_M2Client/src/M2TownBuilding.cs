@@ -119,6 +119,7 @@ public class M2TownBuilding : M2Object
 
         var obstacle = gameObject.SafeGetComponent<NavMeshObstacle>();
         obstacle.size = bounds.size;
+        obstacle.center = transform.InverseTransformPoint(bounds.center);
         // Carving while moving, with no move threshold, keeps the navmesh hole matched to the
         // building.
         obstacle.carveOnlyStationary = false;
@@ -142,9 +143,9 @@ public class M2TownBuilding : M2Object
         {
             var capsuleCollider = obstacle.SafeGetComponent<CapsuleCollider>();
             capsuleCollider.center = obstacle.center;
-            // Collider height is twice the obstacle height, because the obstacle's height value is
-            // half the extent.
-            capsuleCollider.height = obstacle.height * 2;
+            // Collider height matches the obstacle height, because the obstacle's height value is
+            // the full extent.
+            capsuleCollider.height = obstacle.height;
             capsuleCollider.radius = obstacle.radius;
             capsuleCollider.isTrigger = true;
         }
