@@ -1398,15 +1398,14 @@ public static class M2UIDefine
 				var originVisibles = SceneSwitchManager.Instance.ContentVisibles;
 
 				// If the shared visibility state is null, this method also returns null. Otherwise
-				// it still returns an all-hidden array, whatever the shared state holds.
+				// it returns the values held in the shared state.
 				if (originVisibles == null)
 				{
 					return null;
 				}
 
-				// The values in the shared state are not copied into the result. Only its null or
-				// non-null state matters here.
-				return GetTopBarContentVisible(new TopBarContent[]{});
+				// The values in the shared state are copied into the result.
+				return (bool[])originVisibles.Clone();
 			}
 
 			case UIPageKind.Page_Config:
