@@ -148,7 +148,7 @@ public class M2UISound : MonoBehaviour
 			return;
 
         if (PlaySoundEffect)
-            SoundMgr.Instance.PlayUISoundEffect(AudioFileName, 1.0f, 0f);
+            SoundMgr.Instance.PlayUISoundEffect(AudioFileName, Volume, 0f);
         else
             SoundMgr.Instance.PlayGUISound(AudioFileName);
     }
