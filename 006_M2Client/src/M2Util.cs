@@ -448,7 +448,7 @@ public class M2Util
             return false;
         }
 
-        if (false == Enum.IsDefined(typeof(T), value))
+        if (false == Array.Exists(Enum.GetNames(typeof(T)), name => string.Equals(name, value, ignoreCase ? StringComparison.OrdinalIgnoreCase : StringComparison.Ordinal)))
         {
             Debug.LogErrorFormat("'{0}' is not exist. : {1}", value, typeof(T).ToString());
             returnValue = default(T);
@@ -561,7 +561,7 @@ public class M2Util
         int underBarIndex = objectName.IndexOf('_');
         int separatorIndex = objectName.IndexOf('@');
 
-        if (underBarIndex < 0 || separatorIndex < 0)
+        if (underBarIndex < 0 || separatorIndex < 0 || underBarIndex > separatorIndex)
         {
             return objectName;
         }
