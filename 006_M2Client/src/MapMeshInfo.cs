@@ -76,6 +76,7 @@ public class MapMeshInfo : MonoBehaviour, IVisibilityControllable
     private Color mVarColor3;
 
     private MaterialPropertyBlock mMaterialPropertyBlock;
+    private MaterialPropertyBlock mFadePropertyBlock;
 
     private class MaterialTag
     {
@@ -350,7 +351,7 @@ public class MapMeshInfo : MonoBehaviour, IVisibilityControllable
 
         // Terrain counts as effect terrain if any material uses an "M2 Effect" shader or lacks
         // _Color. Reading .materials here instantiates per-renderer copies.
-        if (this.Type == eType.Terrain)
+        if (this.Type == eType.Terrain && mRenderer != null)
         {
             var materials = mRenderer.materials;
             for (int i = 0; i < materials.Length; i++)
@@ -399,7 +400,7 @@ public class MapMeshInfo : MonoBehaviour, IVisibilityControllable
         if (mRenderer != null)
         {
             mGlobalBlendAvailable = true;
-            var materials = mRenderer.sharedMaterials;
+            var materials = mSharedMaterials;
             mMaterialTags = new MaterialTag[materials.Length];
             for (var i = 0; i < materials.Length; ++i)
             {
@@ -441,6 +442,7 @@ public class MapMeshInfo : MonoBehaviour, IVisibilityControllable
             {
                 foreach (var mat in mClonedMaterials)
                 {
+                    if (mat == null) { continue; }
                     // Only queues in 2000..2800 move to 1950, which puts them ahead of the
                     // geometry queue. Example: 2450 becomes 1950, while 1999 and 2900 keep their
                     // values.
@@ -556,6 +558,7 @@ public class MapMeshInfo : MonoBehaviour, IVisibilityControllable
             return;
         }
 
+        if (this.mNeedUniqueMaterial == false) { mClonedMaterials = (Material[])mClonedMaterials.Clone(); }
         // Copies only as many entries as both arrays hold. The rest keep their clones.
         for (int i = 0; i < mClonedMaterials.Length && i < materials.Length; i++)
         {
@@ -654,8 +657,10 @@ public class MapMeshInfo : MonoBehaviour, IVisibilityControllable
                 continue;
             }
             fadeMat.color = color;
+            if (mFadePropertyBlock == null) { mFadePropertyBlock = new MaterialPropertyBlock(); }
+            mFadePropertyBlock.SetColor(mColorPropertyId, color);
             // Drawn on the Default layer regardless of this object's own layer.
-            Graphics.DrawMesh(mMesh, mRenderer.localToWorldMatrix, fadeMat, (int)SceneLayer.Default, null, i);
+            Graphics.DrawMesh(mMesh, mRenderer.localToWorldMatrix, fadeMat, (int)SceneLayer.Default, null, i, mFadePropertyBlock);
         }
     }
 
@@ -674,28 +679,30 @@ public class MapMeshInfo : MonoBehaviour, IVisibilityControllable
         // NOTE: 지형 타입인 경우 visible을 false로 리턴 시, PSC에서 Stencil Buffer에 문제가 발생한다.
         if (UseAlphaVisibility)
         {
-            // Each material's alpha is stored when hidden and restored when shown. Showing before
-            // any hide restores 0, because the array starts zeroed.
+            // Each material's alpha is stored when first hidden and restored when shown. Showing
+            // while not hidden leaves the alphas as they are.
             var mat = mRenderer.materials;
             if (mOriginAlphas == null) { mOriginAlphas = new float[mat.Length]; }
             for (int i = 0; i < mat.Length; ++i)
             {
                 if (visible == false)
                 {
-                    mOriginAlphas[i] = mat[i].color.a;
+                    if (mAlphaHidden == false) { mOriginAlphas[i] = mat[i].color.a; }
                     mat[i].color = new Color(mat[i].color.r, mat[i].color.g, mat[i].color.b, 0.0f);
                 }
-                else
+                else if (mAlphaHidden)
                 {
                     mat[i].color = new Color(mat[i].color.r, mat[i].color.g, mat[i].color.b, mOriginAlphas[i]);
                 }
             }
+            mAlphaHidden = !visible;
             return;
         }
 
         mRenderer.enabled = visible;
     }
     private float[] mOriginAlphas = null;
+    private bool mAlphaHidden;
 
     public void SetProjectSilhouetteType(eProjectSilhouetteType type)
     {
