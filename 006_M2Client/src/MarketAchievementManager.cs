@@ -105,11 +105,8 @@ public class MarketAchievementManager
         SDKBinderManager.Instance.CurrentBinder.LoadAchievements((string jsonData) =>
         {
             // The binder may return an empty list when no achievement has been unlocked yet; the
-            // local checks are then skipped too.
-            if (jsonData.IsNullOrEmtpyOrZero())
-                return;
-
-            JSONNode json = JSON.Parse(jsonData);
+            // local checks then still run, treating every achievement as not yet unlocked.
+            JSONNode json = jsonData.IsNullOrEmtpyOrZero() ? null : JSON.Parse(jsonData);
 
             // Only STAGE_CLEAR and TOWN_LEVEL are re-checked; count types are leaderboard scores,
             // not unlocks.
@@ -125,7 +122,7 @@ public class MarketAchievementManager
                             string key = mTableData[i][j].ACHIEVEMENT_VALUE_KEY;
                             // Achievements already reported as true are skipped so only missing
                             // ones are unlocked again.
-                            if (json[key] != null && json[key].AsBool == true)
+                            if (json != null && json[key] != null && json[key].AsBool == true)
                                 continue;
 
                             Stage_Data data = M2TableDB.Stage.GetDataByNAME(mTableData[i][j].OBECTIVE_VALUE);
@@ -141,7 +138,7 @@ public class MarketAchievementManager
                         {
                             // 마을 레벨 체크
                             string key = mTableData[i][j].ACHIEVEMENT_VALUE_KEY;
-                            if (json[key] != null && json[key].AsBool == true)
+                            if (json != null && json[key] != null && json[key].AsBool == true)
                                 continue;
 
                             int level = 0;
