@@ -191,10 +191,10 @@ public class MaskRendererTag : BaseRendererTag
         //Non 마스크로 전환
         else
         {
-            bool isMask = false;
-            // The current state is taken from the first shared material's shader name, not from
-            // IsMaskShader.
-            if (Renderer != null && Renderer.sharedMaterial != null)
+            bool isMask = IsMaskShader;
+            // The current state is taken from IsMaskShader or from the first shared material's
+            // shader name.
+            if (!isMask && Renderer != null && Renderer.sharedMaterial != null)
                 isMask = Renderer.sharedMaterial.shader.name.Contains("Mask");
 
             if (isMask)
