@@ -542,8 +542,8 @@ public class NotifyMgr : MonoBehaviour
     {
         using (var webRequest = InfoServerConnector.Instance.GetRequest(InfoServerReqType.PatchInfo))
         {
-            // UnityWebRequest.timeout is in seconds, so 5000 is a very long limit.
-            webRequest.timeout = 5000;
+            // UnityWebRequest.timeout is in seconds.
+            webRequest.timeout = 5;
             yield return webRequest.Send();
 
             // On any network or parse failure, ExistPatch stays true, so a later NotifyPatch call
