@@ -94,9 +94,8 @@ public class ObjectLightmap : MonoBehaviour, INeedUniqueMaterial
             return;
         }
 
-        // Index 0 is written here rather than -1, so the renderer still points at lightmap 0 with
-        // a zero scale.
-        this.mRenderer.lightmapIndex = 0;
+        // Index -1 marks the renderer as having no lightmap.
+        this.mRenderer.lightmapIndex = -1;
         this.mRenderer.lightmapScaleOffset = Vector4.zero;
     }
 
