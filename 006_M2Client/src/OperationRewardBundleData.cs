@@ -176,7 +176,7 @@ public class OperationRewardBundleData : MonoBehaviour,
         if (EventInfo.EventCategory == OperationEventCategory.ICON)
         {
             // The goal label takes the countdown's width when the countdown is hidden.
-            if (EventStartRemainTime.isActiveAndEnabled == false)
+            if (EventStartRemainTime.gameObject.activeSelf == false)
             {
                 // 동시에 노출되지않아 크기 조절
                 EventGoal.width = 710;
@@ -212,7 +212,10 @@ public class OperationRewardBundleData : MonoBehaviour,
             if (remainStartTimeSpan < TimeSpan.Zero)
                 remainStartTimeSpan = TimeSpan.Zero;
 
+            bool wasHidden = EventStartRemainTime.gameObject.activeSelf == false;
             EventStartRemainTime.SafeSetActive(true);
+            if (wasHidden)
+                UpdateDesc();
             EventStartRemainTime.text = M2Util.OutputStringFormat(M2StrID.OPERATION_EVENT_EVENT_TIME, (int)remainStartTimeSpan.TotalDays, remainStartTimeSpan.Hours, remainStartTimeSpan.Minutes, remainStartTimeSpan.Seconds);
 
             // The claim button stays disabled until the event starts.
@@ -242,6 +245,7 @@ public class OperationRewardBundleData : MonoBehaviour,
             if (EventStartRemainTime.gameObject.activeSelf == true)
             {
                 EventStartRemainTime.SafeSetActive(false);
+                UpdateDesc();
                 UpdateButton();
             }
             if (EventInfo.EventCategory == OperationEventCategory.ICON)
@@ -394,13 +398,13 @@ public class OperationRewardBundleData : MonoBehaviour,
 
                 SytaVia.RewardItemData rewardItemData = EventInfo.RewardInfoList[iCount];
                 // Unknown reward item names are logged and their slot hidden; no id is added, so
-                // later slot keys still index by position.
+                // slot keys index the compacted id list.
                 if (M2TableDB.Item.rowsByNAME.ContainsKey(rewardItemData.RewardItemId) == true)
                 {
                     var itemdata = M2TableDB.Item.GetDataByNAME(rewardItemData.RewardItemId);
+                    Slots[iCount].Key = mRewardItemTableIds.Count;
                     mRewardItemTableIds.Add((int)itemdata.ID);
                     Slots[iCount].SetItemByItemTableData(itemdata, rewardItemData.RewardAmount);
-                    Slots[iCount].Key = iCount;
                 }
                 else
                 {
