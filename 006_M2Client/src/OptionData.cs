@@ -2,6 +2,7 @@ using UnityEngine;
 using System.IO;
 using SimpleJSON;
 using System;
+using System.Globalization;
 using SytaVia;
 
 [Serializable]
@@ -156,8 +157,8 @@ public class OptionData
 			jOption["DisplayDamageFont"] = mInstance.DisplayDamageFont.ToString();
 			jOption["AntiAliasing"] = mInstance.AntiAliasing.ToString();
 			jOption["SoundEffect"] = mInstance.SoundEffect.ToString();
-			// float.ToString uses the current culture, and Load parses with the current culture
-			// too, so the file round-trips only while the culture stays the same.
+			// float.ToString uses the current culture; Load tries the invariant culture and then
+			// the current one, and keeps the default value when neither parses.
 			jOption["SoundEffectScale"] = mInstance.SoundEffectScale.ToString();
 			jOption["Bgm"] = mInstance.Bgm.ToString();
 			jOption["BgmScale"] = mInstance.BgmScale.ToString();
@@ -227,13 +228,13 @@ public class OptionData
 			if (jNode["PowerSaveMode"] != null) result.PowerSaveMode = bool.Parse((string)jNode["PowerSaveMode"]);
 			if (jNode["AutoPowerSaveMode"] != null) result.OnAutoPowerSaveMode = bool.Parse((string)jNode["AutoPowerSaveMode"]);
 	        if (jNode["SoundEffect"] != null) result.SoundEffect = bool.Parse((string)jNode["SoundEffect"]);
-			if (jNode["SoundEffectScale"] != null) result.SoundEffectScale = float.Parse((string)jNode["SoundEffectScale"]);
+			if (jNode["SoundEffectScale"] != null) result.SoundEffectScale = ParseFloat((string)jNode["SoundEffectScale"], result.SoundEffectScale);
 	        if (jNode["Bgm"] != null) result.Bgm = bool.Parse((string)jNode["Bgm"]);
 
-            if (jNode["CameraSpeedY"] != null) result.CameraSpeedY = float.Parse((string)jNode["CameraSpeedY"]);
-            if (jNode["CameraSpeedX"] != null) result.CameraSpeedX = float.Parse((string)jNode["CameraSpeedX"]);
+            if (jNode["CameraSpeedY"] != null) result.CameraSpeedY = ParseFloat((string)jNode["CameraSpeedY"], result.CameraSpeedY);
+            if (jNode["CameraSpeedX"] != null) result.CameraSpeedX = ParseFloat((string)jNode["CameraSpeedX"], result.CameraSpeedX);
 
-			if (jNode["BgmScale"] != null) result.BgmScale = float.Parse((string)jNode["BgmScale"]);
+			if (jNode["BgmScale"] != null) result.BgmScale = ParseFloat((string)jNode["BgmScale"], result.BgmScale);
 			if (jNode["AlwaysScreen"] != null) result.AlwaysScreen = bool.Parse((string)jNode["AlwaysScreen"]);
             if (jNode["VibrateNotify"] != null) result.VibrateNoti = (VibrateNotify)Enum.Parse(typeof(VibrateNotify), (string)jNode["VibrateNotify"]);
 			if (jNode["EnableEmoticon"] != null) result.EnableEmoticon = bool.Parse((string)jNode["EnableEmoticon"]);
@@ -263,19 +264,28 @@ public class OptionData
         }
         catch (Exception) // 파서 오류시 기본 설정으로
         {
-			if (result == null)
 			{
 				result = new OptionData();
 				result.SetDefaultGraphicQuality();
 			}
         }
 
-		 // Runs on every load path after the file is read, so the language stored in the file is
-		 // replaced whenever the language table is available.
-		 result.SetDefaultLanguage();
+		 // Runs after the file is read only when no language was stored, so a stored language
+		 // choice is kept.
+		 if (result.mSelectLanguageType == (LanguageType)(-1))
+			 result.SetDefaultLanguage();
 
 		return result;
     }
+
+	private static float ParseFloat(string text, float fallback)
+	{
+		float value;
+		if (float.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out value) ||
+			float.TryParse(text, NumberStyles.Float, CultureInfo.CurrentCulture, out value))
+			return value;
+		return fallback;
+	}
 
 	public LanguageType SelectLanguage
 	{
