@@ -865,9 +865,8 @@ public class OrbitGameObject : MonoBehaviour
         }
 
         // FOV is taken from how far the current length sits between MinLength and MaxLength. Equal
-        // min and max give a division by zero here. CalcFOV clamps the factor but cannot handle
-        // NaN.
-        Cam.fieldOfView = CalcFOV((Data.Length - Data.MinLength) / (Data.MaxLength - Data.MinLength));
+        // min and max use a factor of 0. CalcFOV clamps the factor.
+        Cam.fieldOfView = CalcFOV(Mathf.Approximately(Data.MaxLength, Data.MinLength) ? 0f : (Data.Length - Data.MinLength) / (Data.MaxLength - Data.MinLength));
 
         // This is compared in UpdateCollisionCamLength to detect that zoom input changed during
         // the frame.
@@ -1200,7 +1199,7 @@ public class OrbitGameObject : MonoBehaviour
     private float CalcHorRevolveSpeed()
     {
         float remainAngle = mFitHorizontalAxisAngle - InputHorizontalAxisAngle;
-        if (remainAngle < 0)
+        if (remainAngle <= 0)
             return 0;
 
         if (InputHorizontalAxisAngle > 0 && remainAngle > 0)
@@ -1568,7 +1567,7 @@ public class OrbitGameObject : MonoBehaviour
         float startFov = Cam.fieldOfView;
         // The destination FOV comes from the end preset's own range. CalcFOV still reads the min
         // and max FOV from Data, which by now already holds the destination preset.
-        float destFov = CalcFOV((endData.Length - endData.MinLength) / (endData.MaxLength - endData.MinLength));
+        float destFov = CalcFOV(Mathf.Approximately(endData.MaxLength, endData.MinLength) ? 0f : (endData.Length - endData.MinLength) / (endData.MaxLength - endData.MinLength));
 
         float perDuration = 1f / duration;
         float time = 0;
