@@ -178,7 +178,7 @@ public class OutlineImageEffect : MonoBehaviour
         var width = mOutlineRt.width;
         var height = mOutlineRt.height;
         var format = mOutlineRt.format;
-        var color = Gradient != null ? Gradient.Evaluate(mTimer) : Color.white;
+        var color = Gradient != null ? Gradient.Evaluate(Duration > 0 ? mTimer / Duration : 0f) : Color.white;
 
         GraphicUtil.RenderOutline(source, mOutlineRt, destination, width, height, format, color, ExpandSize, BlurSize, BlurDownsample, BlurIterations, Opaque);
         RenderTexture.ReleaseTemporary(mOutlineRt);
