@@ -306,13 +306,13 @@ public class OutpostController : IWorldController
 
             if (IsVisibleNearest(WorldMgr.Instance.PlayerInstance.Tm, target.Tm, ref currentDistance) == true && mAllVisibleCharacter == false)
             {
-                // The alpha radii are compared against the squared distance held in
-                // currentDistance, not a plain distance.
-                if ((float)M2SharedConfig.Instance.OUTPOST_ALPHA_RADIUS_1 > currentDistance)
+                // The alpha radii are squared to match the squared distance held in
+                // currentDistance.
+                if ((float)M2SharedConfig.Instance.OUTPOST_ALPHA_RADIUS_1 * (float)M2SharedConfig.Instance.OUTPOST_ALPHA_RADIUS_1 > currentDistance)
                 {
                     target.PartsSystem.SetAlpha((float)M2SharedConfig.Instance.OUTPOST_ALPHA_VALUE_1);
                 }
-                else if ((float)M2SharedConfig.Instance.OUTPOST_ALPHA_RADIUS_2 > currentDistance)
+                else if ((float)M2SharedConfig.Instance.OUTPOST_ALPHA_RADIUS_2 * (float)M2SharedConfig.Instance.OUTPOST_ALPHA_RADIUS_2 > currentDistance)
                 {
                     // Alpha is compared on Parts[0] only, which assumes every remote player has at
                     // least one part.
