@@ -106,11 +106,11 @@ public class OutpostQuestBundleData : MonoBehaviour,
         // PERFORM.
         if (playerQuestData != null)
         {
-            if (nowQuestCount < goalQuestCount)
+            if (nowQuestCount < goalQuestCount || !playerQuestData.Complete)
             {
                 mNowQuestState = QuestState.PERFORM;
             }
-            else if (playerQuestData.Complete)
+            else
             {
                 if (playerQuestData.ReceiveReward)
                 {
