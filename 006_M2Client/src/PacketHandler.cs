@@ -38,7 +38,7 @@ public class PacketHandler : MonoBehaviour
         var go = comp.gameObject;
         var handler = go.SafeGetComponent<PacketHandler>();
 
-        if (GGameServer.Instance != null && go.activeSelf)
+        if (GGameServer.Instance != null && go.activeInHierarchy)
         {
             GGameServer.Instance.AddPacketHandler(packetId, checkComponentAction);
         }
@@ -59,7 +59,7 @@ public class PacketHandler : MonoBehaviour
         var go = comp.gameObject;
         var handler = go.SafeGetComponent<PacketHandler>();
 
-        if (GBattleServer.Instance != null && go.activeSelf)
+        if (GBattleServer.Instance != null && go.activeInHierarchy)
         {
             GBattleServer.Instance.AddPacketHandler(packetId, checkComponentAction);
         }
@@ -79,7 +79,7 @@ public class PacketHandler : MonoBehaviour
         var go = comp.gameObject;
         var handler = go.SafeGetComponent<PacketHandler>();
 
-        if (GFrontServer.Instance != null && go.activeSelf)
+        if (GFrontServer.Instance != null && go.activeInHierarchy)
         {
             GFrontServer.Instance.AddPacketHandler(packetId, checkComponentAction);
         }
@@ -112,7 +112,7 @@ public class PacketHandler : MonoBehaviour
     #region MonoBahviour
 
     /// <summary>
-    /// Re-registers every stored handler on activation. Unlike OnDisable, this assumes each server
+    /// Re-registers every stored handler on activation. Unlike OnDisable, this assumes the game server
     /// instance exists.
     /// </summary>
     private void OnEnable()
@@ -124,12 +124,18 @@ public class PacketHandler : MonoBehaviour
 
         for (int i = 0; i < mBattleServerActions.Count; i++)
         {
-            GBattleServer.Instance.AddPacketHandler(mBattleServerActions[i].Key, mBattleServerActions[i].Value);
+            if (GBattleServer.Instance != null)
+            {
+                GBattleServer.Instance.AddPacketHandler(mBattleServerActions[i].Key, mBattleServerActions[i].Value);
+            }
         }
 
         for (int i = 0; i < mChatServerActions.Count; i++)
         {
-            GFrontServer.Instance.AddPacketHandler(mChatServerActions[i].Key, mChatServerActions[i].Value);
+            if (GFrontServer.Instance != null)
+            {
+                GFrontServer.Instance.AddPacketHandler(mChatServerActions[i].Key, mChatServerActions[i].Value);
+            }
         }
     }
 
@@ -175,7 +181,10 @@ public class PacketHandler : MonoBehaviour
         var filteredActions = mGameServerActions.FindAll((data) => { return data.Key == packetId; });
         for (int i = 0; i < filteredActions.Count; i++)
         {
-            GGameServer.Instance.RemovePacketHandler(filteredActions[i].Key, filteredActions[i].Value);
+            if (GGameServer.Instance != null)
+            {
+                GGameServer.Instance.RemovePacketHandler(filteredActions[i].Key, filteredActions[i].Value);
+            }
         }
 
         mGameServerActions.RemoveAll((value) =>
