@@ -352,9 +352,9 @@ public class PageBattleZoneBattle : PageView
 
 				for (int j = 0; j < GBattleZoneHelper.NpcResultDataList.Count; ++j)
 				{
-					// The break compares j, not i, with the icon count; the NPC loop stops once
-					// the NPC index reaches the number of summon icons.
-					if (j == SummonClassIcons.Length)
+					// The break compares i with the icon count; the NPC loop stops once every
+					// summon icon is filled.
+					if (i >= SummonClassIcons.Length)
 						break;
 
 					var icon = SummonClassIcons[i];
@@ -1693,7 +1693,7 @@ public class PageBattleZoneBattle : PageView
 		bool isClear = packet.FinishReason == StageFinishReason.VICTORY;
 
 		// The scenario end dialog plays after a victory only when no goal object is left. A
-		// victory with a goal object still present goes to the exit branch below.
+		// victory with a goal object still present opens the result directly below.
 		if (packet.FinishReason == StageFinishReason.VICTORY && LevelController.Instance.HasGoalObject() == false)
 		{
 			GBattleZoneHelper.SetResultData(packet);
@@ -1723,7 +1723,7 @@ public class PageBattleZoneBattle : PageView
 				);
 			}
 		}
-		else if (packet.FinishReason == StageFinishReason.CANCEL)
+		else if (packet.FinishReason == StageFinishReason.CANCEL || packet.FinishReason == StageFinishReason.VICTORY)
 		{
 			GBattleZoneHelper.SetResultData(packet);
 
