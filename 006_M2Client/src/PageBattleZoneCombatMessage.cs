@@ -84,7 +84,7 @@ public class PageBattleZoneCombatMessage : PageView
         if (mPageData.BreakInType == BreakInType.FRIEND_JOIN)
         {
             Gradation.color = GUIColor.BreakIn_Friend_Gradation;
-            BreakInLabel.color = GUIColor.BreakIn_Enemy_Label;
+            BreakInLabel.color = Color.white;
         }
         else if (mPageData.BreakInType == BreakInType.ENEMY_JOIN || mPageData.BreakInType == BreakInType.TOWNBATTLE_BOSS_JOIN)
         {
