@@ -220,9 +220,9 @@ public class PageBattleZoneRaidResult : PageView
         Vector3 toPos = pos;
         while( time < duration )
         {
-            // The offset fromPos shrinks linearly to zero, so the background reaches toPos when
-            // time reaches duration.
-            RewardBackground.gameObject.transform.localPosition = toPos + fromPos - fromPos * time / duration;
+            // The background moves linearly from fromPos to toPos, which it reaches when time
+            // reaches duration.
+            RewardBackground.gameObject.transform.localPosition = fromPos + (toPos - fromPos) * time / duration;
 
             // 오른쪽 1/3 부분에 센터를 잡고 있다가,원래 센터로 카메라 옵셋 조정
             camProjMat[0, 2] = Mathf.Lerp( startHorizontal, endHorizontal, time / duration );
@@ -265,7 +265,7 @@ public class PageBattleZoneRaidResult : PageView
         {
             // Only y is animated here, and z is forced to 0. The x value comes straight from the
             // stored origin.
-            ResultRewardBoxSlot.gameObject.transform.localPosition = new Vector3( toPos.x, toPos.y + fromPos.y - fromPos.y * time / duration, 0 );
+            ResultRewardBoxSlot.gameObject.transform.localPosition = new Vector3( toPos.x, fromPos.y + (toPos.y - fromPos.y) * time / duration, 0 );
 
             time += Time.deltaTime;
             yield return null;
@@ -286,7 +286,7 @@ public class PageBattleZoneRaidResult : PageView
         {
             // This slides in from the right along x only. The y value is held at the origin and z
             // is forced to 0.
-            ResultRewardSlot.gameObject.transform.localPosition = new Vector3(  toPos.x + fromPos.x - fromPos.x * time / duration, toPos.y, 0 );
+            ResultRewardSlot.gameObject.transform.localPosition = new Vector3(  fromPos.x + (toPos.x - fromPos.x) * time / duration, toPos.y, 0 );
             time += Time.deltaTime;
             yield return null;
         }
@@ -303,7 +303,7 @@ public class PageBattleZoneRaidResult : PageView
         Vector3 toPos = mRewardGuildRewardRootOriginPos;
         while( time <= duration )
         {
-            ResultGuildRewardInfoSlot.gameObject.transform.localPosition = new Vector3(  toPos.x + fromPos.x - fromPos.x * time / duration, toPos.y, 0 );
+            ResultGuildRewardInfoSlot.gameObject.transform.localPosition = new Vector3(  fromPos.x + (toPos.x - fromPos.x) * time / duration, toPos.y, 0 );
             time += Time.deltaTime;
             yield return null;
         }

@@ -325,9 +325,9 @@ public class PageBattleZoneResult : PageView
 
         while (time < duration)
         {
-            // This equals fromPos + (toPos - fromPos) * t only because fromPos = toPos + 1000
-            // right; with t = time / duration it starts 1000 units right and ends at toPos.
-            RewardBackground.gameObject.transform.localPosition = toPos + fromPos - fromPos * time / duration;
+            // This is fromPos + (toPos - fromPos) * t, where fromPos = toPos + 1000 right; with
+            // t = time / duration it starts 1000 units right and ends at toPos.
+            RewardBackground.gameObject.transform.localPosition = fromPos + (toPos - fromPos) * (time / duration);
             camProjMat[0, 2] = Mathf.Lerp(startHorizontal, endHorizontal, time / duration);
             camera.projectionMatrix = camProjMat;
             time += Time.deltaTime;
@@ -373,7 +373,7 @@ public class PageBattleZoneResult : PageView
         while (time <= duration)
         {
             // Only y slides; z is forced to 0 instead of keeping the origin z.
-            ResultRewardBoxSlot.gameObject.transform.localPosition = new Vector3(toPos.x, toPos.y + fromPos.y - fromPos.y * time / duration, 0f);
+            ResultRewardBoxSlot.gameObject.transform.localPosition = new Vector3(toPos.x, fromPos.y + (toPos.y - fromPos.y) * time / duration, 0f);
             time += Time.deltaTime;
             yield return null;
         }
@@ -394,7 +394,7 @@ public class PageBattleZoneResult : PageView
         while (time <= duration)
         {
             // Slides in from 1000 units to the right along x with y kept; z is forced to 0.
-            ResultExpSlot.gameObject.transform.localPosition = new Vector3(toPos.x + fromPos.x - fromPos.x * time / duration, toPos.y, 0f);
+            ResultExpSlot.gameObject.transform.localPosition = new Vector3(fromPos.x + (toPos.x - fromPos.x) * time / duration, toPos.y, 0f);
             time += Time.deltaTime;
             yield return null;
         }
@@ -414,7 +414,7 @@ public class PageBattleZoneResult : PageView
 
         while (time <= duration)
         {
-            ResultRewardSlot.gameObject.transform.localPosition = new Vector3(toPos.x + fromPos.x - fromPos.x * time / duration, toPos.y, 0.0f);
+            ResultRewardSlot.gameObject.transform.localPosition = new Vector3(fromPos.x + (toPos.x - fromPos.x) * time / duration, toPos.y, 0.0f);
             time += Time.deltaTime;
             yield return null;
         }
