@@ -149,8 +149,8 @@ public class PageBattleZoneScenarioResult : PageView
         // without dimming the screen.
         DisableArea.alpha = 0.0f;
 
-        ButtonRoot.SetActive(!mPageData.IsClear);
-        DisableListener.SafeSetActive(mPageData.IsClear);
+        ButtonRoot.SetActive(false);
+        DisableListener.SafeSetActive(true);
 
         // The scenario path always uses the clear layout, whatever IsClear says.
         Background.color = GUIColor.SCENARIO_CLEAR_COLOR;
