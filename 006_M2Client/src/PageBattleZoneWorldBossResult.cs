@@ -225,7 +225,7 @@ public class PageBattleZoneWorldBossResult : PageView
         {
             // The position is interpolated linearly from fromPos to toPos. At t=0 it equals
             // fromPos, and at t=duration it equals toPos.
-            RewardBackground.gameObject.transform.localPosition = toPos + fromPos - (fromPos * time / duration);
+            RewardBackground.gameObject.transform.localPosition = Vector3.Lerp(fromPos, toPos, time / duration);
             camProjMat.m02 = Mathf.Lerp(startHorizontal, endHorizontal, time / duration);
             camera.projectionMatrix = camProjMat;
             time += Time.deltaTime;
@@ -262,7 +262,7 @@ public class PageBattleZoneWorldBossResult : PageView
         {
             // z is forced to 0, but the final assignment afterwards restores the full original
             // position.
-            ResultRankInfo.gameObject.transform.localPosition = new Vector3(toPos.x + fromPos.x - (fromPos.x * time / duration), toPos.y, 0);
+            ResultRankInfo.gameObject.transform.localPosition = new Vector3(Mathf.Lerp(fromPos.x, toPos.x, time / duration), toPos.y, 0);
             time += Time.deltaTime;
             yield return null;
         }
@@ -281,7 +281,7 @@ public class PageBattleZoneWorldBossResult : PageView
 
         while (time <= duration)
         {
-            ResultNpcList.gameObject.transform.localPosition = new Vector3(toPos.x + fromPos.x - (fromPos.x * time / duration), toPos.y, 0);
+            ResultNpcList.gameObject.transform.localPosition = new Vector3(Mathf.Lerp(fromPos.x, toPos.x, time / duration), toPos.y, 0);
             time += Time.deltaTime;
             yield return null;
         }
@@ -300,7 +300,7 @@ public class PageBattleZoneWorldBossResult : PageView
 
         while (time <= duration)
         {
-            ResultRewardSlot.gameObject.transform.localPosition = new Vector3(toPos.x + fromPos.x - (fromPos.x * time / duration), toPos.y, 0);
+            ResultRewardSlot.gameObject.transform.localPosition = new Vector3(Mathf.Lerp(fromPos.x, toPos.x, time / duration), toPos.y, 0);
             time += Time.deltaTime;
             yield return null;
         }
