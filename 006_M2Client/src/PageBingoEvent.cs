@@ -529,7 +529,7 @@ public class PageBingoEvent : PageViewWithPageWindow
     }
 
     /// <summary>
-    /// The check looks for any bingo entry in the list, but the cut scene always uses the first
+    /// The check looks for any bingo entry in the list, and the cut scene uses the first bingo
     /// entry.
     /// </summary>
     public void ReceiveManyRewardAnsPacketHandler(PacketBase recvedPacket)
@@ -541,9 +541,9 @@ public class PageBingoEvent : PageViewWithPageWindow
             {
                 SoundMgr.Instance.PlayGUISound(GM2Enum.SE_UI_05_REWARDGET);
 
-                var questInfo = packet.QuestInfoList[0];
+                var questInfo = packet.QuestInfoList.Find(obj => obj.Key == QuestType.BINGO);
                 QuestType type = questInfo.Key;
-                int questId = packet.QuestInfoList[0].Value;
+                int questId = questInfo.Value;
                 ShowCompleteQuestRewardList(type, questId, packet.MailIdSet);
             }
         }
