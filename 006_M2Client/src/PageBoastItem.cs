@@ -195,8 +195,7 @@ public class PageBoastItem : PageViewWithPageWindow {
 			return;
 		}
 
-		// Only the version with converted line endings is checked, but the raw input is what gets
-		// sent.
+		// The version with converted line endings is both checked and sent.
 		string convertedString = M2Util.ReplaceLineEnding(BoastInput.value);
 		ContentsErrorCode errorCode = M2Util.CheckInputString(convertedString, InputType.BOAST);
 		if (errorCode != ContentsErrorCode.SUCCESS)
@@ -218,7 +217,7 @@ public class PageBoastItem : PageViewWithPageWindow {
         // 자랑하기.
         M2Client.EquipItem itemData = Player.Instance.GetEquipDataByEquipItemDbId(mItemDbId);
 
-        ChattingHelper.SendBroadCastBoastItemData(itemData, BoastInput.value);
+        ChattingHelper.SendBroadCastBoastItemData(itemData, convertedString);
 	}
 
     void OnPressEquipItemSlot(GameObject obj, bool state)
