@@ -77,6 +77,7 @@ public class PageBuildingInfo : PageView
     private M2Client.BuildingData mBuildingData;
     private M2Int mSiteIndex;
     private bool mIsFoodTrade;
+    private SytaVia.BuildingCategory mTradeCategory;
     private string mBuildingName;
     private bool mIsRunningTimeCount;
     private List<M2Int> mCraftList = new List<M2Int>();
@@ -572,8 +573,8 @@ public class PageBuildingInfo : PageView
             upgradeTime = 0;
         }
 
-        // The value is read as minutes. SetTimer prints only the hour, minute and second parts of
-        // the span, so 1500 minutes (25 hours) would print as 01:00:00.
+        // The value is read as minutes. SetTimer prints the total hours, so 1500 minutes (25 hours)
+        // prints as 25:00:00.
         TimeSpan timeSpawn = new TimeSpan(0, upgradeTime, 0);
         SetTimer(timeSpawn, hasEvent);
     }
@@ -608,9 +609,8 @@ public class PageBuildingInfo : PageView
 
     void SetTimer(TimeSpan time, bool hasEvent = false)
     {
-        // Hours is the hour component of the span and excludes whole days, so a span of a day or
-        // more shows only the remainder.
-        Timer.text = string.Format("{0:00}:{1:00}:{2:00}", time.Hours, time.Minutes, time.Seconds);
+        // The hour part is the total hours of the span, so whole days are included.
+        Timer.text = string.Format("{0:00}:{1:00}:{2:00}", (int)time.TotalHours, time.Minutes, time.Seconds);
 
         if (hasEvent == true)
         {
@@ -887,6 +887,7 @@ public class PageBuildingInfo : PageView
             // Removal runs from the highest recorded position down, so earlier positions still
             // point at the right items. For example, removing 1 then 3 in forward order would
             // remove the wrong second item.
+            remainIndexs.Sort();
             for (int i = remainIndexs.Count - 1; i > -1; --i)
             {
                 checkFunctionData.RemoveAt(remainIndexs[i]);
@@ -1775,6 +1776,7 @@ public class PageBuildingInfo : PageView
         {
             // Remembered so the asynchronous quote answer knows which trader tab to open.
             mIsFoodTrade = true;
+            mTradeCategory = mPlayerData.SiteDic[(int)mSiteIndex].Building.Category;
 
             M2Share.Packet.CGPacket.CGTraderQuotationReqPacket curPacket = new M2Share.Packet.CGPacket.CGTraderQuotationReqPacket();
             M2Network.GGameServer.Instance.Send(curPacket, TraderHandlePacket);
@@ -1801,6 +1803,7 @@ public class PageBuildingInfo : PageView
         if (leftTime <= TimeSpan.Zero)
         {
             mIsFoodTrade = false;
+            mTradeCategory = mPlayerData.SiteDic[(int)mSiteIndex].Building.Category;
 
             M2Share.Packet.CGPacket.CGTraderQuotationReqPacket curPacket = new M2Share.Packet.CGPacket.CGTraderQuotationReqPacket();
             M2Network.GGameServer.Instance.Send(curPacket, TraderHandlePacket);
@@ -1955,7 +1958,7 @@ public class PageBuildingInfo : PageView
                 if (pageTownMap != null)
                 {
                     // The quote answer can arrive after OnPreDisable cleared mPlayerData, so the
-                    // global player is used then. mSiteIndex must still name a valid site.
+                    // global player is used then. The category was remembered when the quote was requested.
                     if(mPlayerData == null)
                     {
                         mPlayerData = Player.Instance;
@@ -1963,11 +1966,11 @@ public class PageBuildingInfo : PageView
 
                     if (mIsFoodTrade == true)
                     {
-                        M2.UI.PushAdditivePage(UIPageKind.Page_Trader, new PageTownMapTrader.TraderPageData(pageTownMap, PageTownMapTrader.TraderOpenType.FOOD, mPlayerData.SiteDic[(int)mSiteIndex].Building.Category));
+                        M2.UI.PushAdditivePage(UIPageKind.Page_Trader, new PageTownMapTrader.TraderPageData(pageTownMap, PageTownMapTrader.TraderOpenType.FOOD, mTradeCategory));
                     }
                     else
                     {
-                        M2.UI.PushAdditivePage(UIPageKind.Page_Trader, new PageTownMapTrader.TraderPageData(pageTownMap, PageTownMapTrader.TraderOpenType.RESOURCE, mPlayerData.SiteDic[(int)mSiteIndex].Building.Category));
+                        M2.UI.PushAdditivePage(UIPageKind.Page_Trader, new PageTownMapTrader.TraderPageData(pageTownMap, PageTownMapTrader.TraderOpenType.RESOURCE, mTradeCategory));
                     }
                 }
             }

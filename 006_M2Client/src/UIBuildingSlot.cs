@@ -244,9 +244,9 @@ public class UIBuildingSlot : MonoBehaviour
 
 			if (timeDiff.TotalSeconds > 0)
 			{
-				// Only Hours, Minutes and Seconds are shown, so a time left of 1 day and 2 hours
-				// shows as 02:00:00.
-				Timer.text = string.Format("{0:00}:{1:00}:{2:00}", timeDiff.Hours, timeDiff.Minutes, timeDiff.Seconds);
+				// The hour part is the total hours, so a time left of 1 day and 2 hours shows as
+				// 26:00:00.
+				Timer.text = string.Format("{0:00}:{1:00}:{2:00}", (int)timeDiff.TotalHours, timeDiff.Minutes, timeDiff.Seconds);
 				yield return new WaitForSecondsRealtime(1.0f);
 			}
 			else
@@ -295,7 +295,7 @@ public class UIBuildingSlot : MonoBehaviour
 				constructTimeMin = 0;
 
 			TimeSpan timeSpan = new TimeSpan(0, constructTimeMin, 0);
-			Timer.text = string.Format("{0:00}:{1:00}:{2:00}", timeSpan.Hours, timeSpan.Minutes, timeSpan.Seconds);
+			Timer.text = string.Format("{0:00}:{1:00}:{2:00}", (int)timeSpan.TotalHours, timeSpan.Minutes, timeSpan.Seconds);
 
 			if(isEventBuff)
 				GUIHelper.UpdateLabelColor(Timer, GUIColor.BuffText);
