@@ -56,10 +56,9 @@ public class PageBuyCustom : PageViewWithPageWindow
 
         public void SetUIType()
         {
-            // Multiple values use the consume-set layout; a single value picks a layout by
-            // currency. BuyValues must not be null, and with an empty array the index below
-            // throws, so callers must pass at least one value.
-            if (BuyValues.Length > 1)
+            // Multiple or no values use the consume-set layout; a single value picks a layout by
+            // currency. BuyValues must not be null.
+            if (BuyValues.Length != 1)
             {
                 UIType = PageBuyCustom.UIBuyType.CONSUMESET;
             }
@@ -126,8 +125,7 @@ public class PageBuyCustom : PageViewWithPageWindow
             Title = M2Util.OutputString(M2StrID.PAGE_BUYCUSTOM_ABYSSAL_TITLE, StringType.UI);
             Desc = M2Util.OutputString(M2StrID.PAGE_BUYCUTTOM_ABYSSAL_DESC, StringType.UI);
             BuyLabel = M2Util.OutputString(M2StrID.EVENT_SPOT_COUNT_RESET_BUTTON_TEXT, StringType.UI);
-            // An empty array reaches SetUIType, which reads BuyValues[0] when the length is not
-            // above one.
+            // An empty array reaches SetUIType, which gives it the consume-set layout.
             BuyValues = new ValueInfo[0];
             SetUIType();
         }
