@@ -289,8 +289,8 @@ public class PageCashShop : PageView
 
 	void OnChangeScrollAction()
 	{
-		// Indexes ShopItemDic[Type] directly, so Type must be a key here.
-		if (ScrollView.panel == null || ShopItemDic[Type].Count == 0)
+		// Indexes ShopItemDic[Type] below, so a Type that is not a key returns early.
+		if (ScrollView.panel == null || !ShopItemDic.ContainsKey(Type) || ShopItemDic[Type].Count == 0)
 			return;
 
 		// Number of item lines; with 10 items and 4 per line this is 2.5, truncated to 2 when
