@@ -1144,6 +1144,20 @@ public class PageCharacterInfo : PageView
 
                 M2.UI.PushAdditivePage(UIPageKind.Page_RewardList, data);
             }
+            else
+            {
+                // No popup to close: the page is refreshed or closed at once, as its close does.
+                if (mSelectBaseClassData.ClassEnum == BaseClassEnum.NPCSTORAGE &&
+                    mPageView.PlayerData.IsNpcStorageClassCount(mSelectBaseClassData.ClassId) == true)
+                {
+                    InitData();
+                    UpdateUI(true);
+                }
+                else
+                {
+                    M2.UI.PopAdditivePage(UIPageKind.Page_CharacterInfo);
+                }
+            }
         }
     }
 
