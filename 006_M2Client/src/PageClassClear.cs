@@ -119,6 +119,7 @@ public class PageClassClear : PageView, IUseUIPool
     {
         UIMgr.FreePools(ref mSlots);
         UIMgr.FreePool(ref mRewardSlot1);
+        UIMgr.FreePool(ref mRewardSlot2);
     }
 
     public UITab Retire;
@@ -315,7 +316,8 @@ public class PageClassClear : PageView, IUseUIPool
                     else if (!isViewOnly)
                     {
                         classIdSet.Add(classId);
-                        npcList.Add(BaseClassEnum.NPCSTORAGE, (long)data.Key);
+                        if (Player.Instance.IsUsableNpc(data.Value))
+                            npcList.Add(BaseClassEnum.NPCSTORAGE, (long)data.Key);
                     }
                 }
             }
@@ -377,6 +379,7 @@ public class PageClassClear : PageView, IUseUIPool
         Type = TabType.RETIRE;
         InitialzeRetireUI();
         UpdateTab();
+        UIWebHelp.SetWebHelp(WebHelpListener, UIWebHelpKind.GUIDE_CHARACTER_TEACH_01);
 
     }
 
@@ -671,8 +674,8 @@ public class PageClassClear : PageView, IUseUIPool
                 retireData.RETIRE_ITEM_01));
 
             rewardCount1 += reward1;
-            // The buff color is decided by the comparison for the last character in the loop.
-            IsRewardCount1Op = (defaultReward1 != reward1);
+            // The buff color is used if any character in the loop gets an event bonus.
+            IsRewardCount1Op |= (defaultReward1 != reward1);
 
             int defaultReward2 = (int)retireData.RETIRE_ITEM_NUM_02;
             // A grade with no second reward adds nothing, so the second reward root stays hidden
@@ -683,7 +686,7 @@ public class PageClassClear : PageView, IUseUIPool
                         retireData.RETIRE_ITEM_02));
 
                 rewardCount2 += reward2;
-                IsRewardCount2Op = (defaultReward2 != reward2);
+                IsRewardCount2Op |= (defaultReward2 != reward2);
             }
         }
 
@@ -699,11 +702,15 @@ public class PageClassClear : PageView, IUseUIPool
             GUIHelper.UpdateLabelColor(reward1.RewardCountBottom, GUIColor.BuffText);
 
         }
+        else
+            GUIHelper.UpdateLabelColor(reward1.RewardCountBottom, Color.white);
         if (IsRewardCount2Op)
         {
             GUIHelper.UpdateLabelColor(reward2.RewardCountBottom, GUIColor.BuffText);
 
         }
+        else
+            GUIHelper.UpdateLabelColor(reward2.RewardCountBottom, Color.white);
     }
 
     public void OnClickRetire(GameObject obj)
