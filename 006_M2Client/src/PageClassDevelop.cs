@@ -159,7 +159,8 @@ public class PageClassDevelop : PageView
         GameObjectExt.SafeSetActive(GradeUp, (GContentLockHelper.GetContentsLockType(ContentsLock.CONTENTS_CONDITION_ITEM_GRADE_UP) != GContentLockHelper.CONTENTS_LOCK_STATE.HIDE ? true : false));
         GameObjectExt.SafeSetActive(BreakLimit, (GContentLockHelper.GetContentsLockType(ContentsLock.CONTENTS_CONDITION_LIMITBRAKE) != GContentLockHelper.CONTENTS_LOCK_STATE.HIDE ? true : false));
         GameObjectExt.SafeSetActive(Compose, (GContentLockHelper.GetContentsLockType(ContentsLock.CONTENTS_CONDITION_CLASS_COMPOSE) != GContentLockHelper.CONTENTS_LOCK_STATE.HIDE ? true : false));
-        GameObjectExt.SafeSetActive(Exchange, (GContentLockHelper.GetContentsLockType(ContentsLock.CONTENTS_CONDITION_EXCHANGE) != GContentLockHelper.CONTENTS_LOCK_STATE.LOCK ? true : false));
+        bool isExchangeActive = (GContentLockHelper.GetContentsLockType(ContentsLock.CONTENTS_CONDITION_EXCHANGE) != GContentLockHelper.CONTENTS_LOCK_STATE.LOCK ? true : false);
+        GameObjectExt.SafeSetActive(Exchange, isExchangeActive);
 
         bool isActive = (GContentLockHelper.GetContentsLockType(ContentsLock.CONTENTS_CONDITION_WEAPON_REMAKE) != GContentLockHelper.CONTENTS_LOCK_STATE.LOCK ? true : false);
         GameObjectExt.SafeSetActive(UndoBreakLimit, isActive);
@@ -167,6 +168,12 @@ public class PageClassDevelop : PageView
         // The undo tab may have just been hidden. Falling back to level-up keeps MoveTab from
         // opening a tab the player cannot see.
         if (isActive == false && Type == TabType.UNDO_BREAKLIMIT_TAB)
+        {
+            Type = TabType.LEVELUP_TAB;
+        }
+
+        // The exchange tab may also have just been hidden, and falls back the same way.
+        if (isExchangeActive == false && Type == TabType.EXCHANGE_TAB)
         {
             Type = TabType.LEVELUP_TAB;
         }
