@@ -75,8 +75,8 @@ public class PageClassSelectAuto : PageViewWithPageWindow
     private Action<List<KeyValuePair<BaseClassEnum, long>>> mClearNpcConfirmAction;
 
     /// <summary>
-    /// The _2 sizes are used only for the CONTRACT clear type, where the description label is
-    /// hidden; every other flow uses the _1 sizes.
+    /// The _2 sizes are used only for the CONTRACT and SOULSTONE_SUMMON clear types, where the
+    /// description label is hidden; every other flow uses the _1 sizes.
     /// </summary>
     Vector2 mWindowsSize_1 = new Vector2(476, 450);
     Vector2 mWindowsSize_2 = new Vector2(476, 420);
@@ -107,6 +107,7 @@ public class PageClassSelectAuto : PageViewWithPageWindow
                 switch (mClearType)
                 {
                     case PageClassClear.TabType.CONTRACT:
+                    case PageClassClear.TabType.SOULSTONE_SUMMON:
                         return mWindowsSize_2;
                 }
             }
