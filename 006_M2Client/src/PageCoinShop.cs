@@ -358,11 +358,11 @@ public class PageCoinShop : PageView
 		}
 
 		// Line count as a fraction. For example, 10 items at 4 per line gives 2.5, which is
-		// truncated to 2 when passed on.
+		// rounded up to 3 when passed on.
 		float maxLineCount = ShopItemDic[Type].Count
 											/ (float)RecyclingContent.ItemCountPerLine;
 		GUIHelper.UpdateScrollbarArrow(ScrollView, RecyclingContent,
-															LeftArrow, RightArrow, ScrollBar.value, (int)maxLineCount);
+															LeftArrow, RightArrow, ScrollBar.value, (int)Math.Ceiling(maxLineCount));
 	}
 	#endregion
 

@@ -185,10 +185,10 @@ public class PageHigherEquipItemList : PageViewWithPageWindow
 		{
 			return;
 		}
-		// Number of lines, e.g. 10 items at 4 per line gives 2.5, which is cut to 2 for the arrow
-		// update.
+		// Number of lines, e.g. 10 items at 4 per line gives 2.5, which is rounded up to 3 for the
+		// arrow update.
 		float num = (float)this.EquipList.Count / (float)this.EquipRecyclingContent.ItemCountPerLine;
-		GUIHelper.UpdateScrollbarArrow(this.ScrollView, this.EquipRecyclingContent, this.LeftArrow, this.RightArrow, this.ScrollBar.value, (int)num);
+		GUIHelper.UpdateScrollbarArrow(this.ScrollView, this.EquipRecyclingContent, this.LeftArrow, this.RightArrow, this.ScrollBar.value, Mathf.CeilToInt(num));
 	}
 
 	public void OnClickClose(GameObject obj)

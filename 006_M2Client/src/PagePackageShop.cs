@@ -509,9 +509,9 @@ public class PagePackageShop : PageView
         {
             return;
         }
-        // The float division is truncated, so a partial last line is not counted. For example, 7
-        // items at 3 per line gives 2.
-        int lineCount = (int)((float)ShopItemDic[Type].Count / (float)RecyclingContent.ItemCountPerLine);
+        // The float division is rounded up, so a partial last line is counted. For example, 7
+        // items at 3 per line gives 3.
+        int lineCount = Mathf.CeilToInt((float)ShopItemDic[Type].Count / (float)RecyclingContent.ItemCountPerLine);
         GUIHelper.UpdateScrollbarArrow(ScrollView, RecyclingContent, LeftArrow, RightArrow, ScrollBar.value, lineCount);
     }
 

@@ -736,10 +736,10 @@ public class PageRewardList : CutScenePageWindow<PageRewardList>
         }
 
         // Line count for the scroll arrows. For example, 10 rewards at 4 per line gives 2.5, which
-        // the later int cast truncates to 2.
+        // is rounded up to 3.
         float lineCount = (float)RewardList.Count / (float)ItemRecyclingContent.ItemCountPerLine;
 
-        GUIHelper.UpdateScrollbarArrow(ScrollView, ItemRecyclingContent, LeftArrow, RightArrow, ScrollBar.value, (int)lineCount);
+        GUIHelper.UpdateScrollbarArrow(ScrollView, ItemRecyclingContent, LeftArrow, RightArrow, ScrollBar.value, Mathf.CeilToInt(lineCount));
     }
     #endregion
 }
