@@ -90,10 +90,14 @@ public class PageConfigLeaveAccount : PageViewWithPageWindow
     void OnChangeCode()
     {
         int checkResult = 0;
-        // Non-numeric or empty input leaves the button state unchanged rather than disabling it.
+        // Non-numeric or empty input disables the button.
         if (Int32.TryParse(InputCode.value, out checkResult))
         {
             GUIHelper.UpdateButtonEnable(LeaveAccountEventListener, checkResult == mCode);
+        }
+        else
+        {
+            GUIHelper.UpdateButtonEnable(LeaveAccountEventListener, false);
         }
     }    
 
