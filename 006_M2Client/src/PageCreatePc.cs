@@ -566,7 +566,7 @@ public class PageCreatePc : PageView
 		CharacterCamera.CamRestrictType = UICharacterCamera.RestrictType.All;
 
 		// The camera clip may fail to load. In that case only the intro effect length decides the
-		// wait, and Co_PlayCameraAnimation would throw on the null clip.
+		// wait, and Co_PlayCameraAnimation ends at once on the null clip.
 		AnimationClip clip = ResourceMgr.Instance.LoadData<AnimationClip>("BOSS_CAM_DATA@CAM_GROUPSELECT", false, false, false, false);
 		mCamera.ResetProjectionMatrix();
 		PlayCameraAnimation(maleCharacter.Tm, clip, Vector3.zero, 45.0f);
@@ -1589,6 +1589,9 @@ public class PageCreatePc : PageView
 
 	IEnumerator Co_PlayCameraAnimation(AnimationClip clip, Vector3 cameraOffset)
 	{
+		if (clip == null)
+			yield break;
+
 		OrbitGameObject orbitObj = WorldMgr.Instance.WorldCamera;
 
 		for (float time = 0.0f; time < clip.length; time += Time.deltaTime)
