@@ -50,6 +50,7 @@ public class PageCredit : PageView
 		WindowHelfSizeY = WindowSizeY*0.5f;
 
 		mNextTableId = 1;
+		mDragValue = 0f;
 
 		mLastBGM = SoundMgr.Instance.GetBGM();
 		SoundMgr.Instance.PlayBGM(GM2Enum.BGM_TITLE_02, false);
