@@ -154,8 +154,8 @@ public class PageDailyTimeReward : PageViewWithPageWindow
 		{
 			// Display Message
 			string content = M2Util.OutputString (M2StrID.PAGE_QUEST_TIME_REWARD, StringType.UI); // "[접속시간 보상]\n우편으로 발송되었습니다.\n우편함을 확인해 주세요";
-			// Title and content read the same string id.
-			string title = M2Util.OutputString (M2StrID.PAGE_QUEST_TIME_REWARD, StringType.UI);
+			// Title reads the page title string id.
+			string title = M2Util.OutputString (M2StrID.PAGE_QUEST_TIME_TITLE, StringType.UI);
 			List<IRewardData> rewardList = GetConnectTimeRewardList(packet.StartIndex, packet.EndIndex);
 
 			PageRewardList.RewardListWithReceiveMailCutSceneData data = new PageRewardList.RewardListWithReceiveMailCutSceneData(rewardList, title, content, packet.MailIdSet);
