@@ -103,9 +103,9 @@ public class PageEmoticon : PageViewWithPageWindow
 			}
 		}
 		
-		// Four emoticons per row; integer division drops a partial row, so 6 entries give 1 line
-		// and 9 give 2, while 1 to 3 entries would give 0 and are lifted to 1 below.
-		LineCount		= EmoticonDataList.Count / 4;
+		// Four emoticons per row; a partial last row counts as a line, so 6 entries give 2 lines
+		// and 9 give 3, while 1 to 3 entries give 1.
+		LineCount		= (EmoticonDataList.Count + 3) / 4;
 		
 		if ( LineCount == 0 && EmoticonDataList.Count != 0 )
 		{

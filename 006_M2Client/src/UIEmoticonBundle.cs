@@ -38,10 +38,11 @@ public class UIEmoticonBundle : UIRecyclingUpdater<PageEmoticon>
             this.gameObject.SetActive(true);
             for (int i = 0; i < EmoticonSlots.Length; i++)
             {
-                // Each row holds Count / LineCount entries. With 20 emoticons over 4 lines, row 2,
-                // slot 1 reads entry 11.
-                int dataIndex = (mPageView.EmoticonDataList.Count / mPageView.LineCount) * index + i;
-                Emoticon_Data data = mPageView.EmoticonDataList[dataIndex];
+                // Each row holds one entry a slot. With four slots, row 2, slot 1 reads entry 9; a
+                // slot past the last entry of a partial row is hidden.
+                int dataIndex = EmoticonSlots.Length * index + i;
+                Emoticon_Data data = dataIndex < mPageView.EmoticonDataList.Count ? mPageView.EmoticonDataList[dataIndex] : null;
+                EmoticonSlots[i].gameObject.SetActive(true);
                 EmoticonSlots[i].InitData(data);
             }
         }
