@@ -101,6 +101,7 @@ public class PageExpireItemList : PageViewWithPageWindow
     public List<IExpireData> ExpireList = new List<IExpireData>();
 
     private PageExpireItemList.PageData mPageData;				//	받을 PageData.
+    private bool mBasicTownHandled;
 
     public override UIPageKind GetPageKind() { return UIPageKind.Page_ExpireItemList; }
 
@@ -121,6 +122,7 @@ public class PageExpireItemList : PageViewWithPageWindow
 
     public override void OnPostEnable()
     {
+        mBasicTownHandled = false;
         UpdateUI();
     }
 
@@ -136,7 +138,7 @@ public class PageExpireItemList : PageViewWithPageWindow
         else if (mThisExpireType == PageExpireListItemType.TOWNMAP)
         {
             bool isExsit = ExpireList.Exists(expire => expire.GetExpireTableId() == (int)Player.Instance.TownSetId);
-            if (isExsit)
+            if (isExsit && !mBasicTownHandled)
             {
                 ChangeBasicTown();
             }
@@ -386,6 +388,7 @@ public class PageExpireItemList : PageViewWithPageWindow
 
     void ChangeBasicTown()
     {
+        mBasicTownHandled = true;
         bool isExsit = ExpireList.Exists(expire => expire.GetExpireTableId() == (int)Player.Instance.TownSetId);
 
         // A move is requested only if the current town is in the expired list and is not still
