@@ -62,6 +62,7 @@ public class PageGoddessMembership : PageViewWithPageWindow
     {
         TableDataMgr.Instance.UpdateAllInfoTable(() =>
         {
+            UpdateFixedUI();
             UpdateShopItem();
         });
     }
