@@ -280,7 +280,7 @@ public class PageGuild : PageViewWithPageWindow
         }
         else
         {
-            // COMPETITION_TAB has no case here, so opening the page with that type selects no tab.
+            // Each tab type selects and initializes its own tab.
             switch (Type)
             {
                 case TabType.SEARCH_TAB:
@@ -303,6 +303,9 @@ public class PageGuild : PageViewWithPageWindow
                     break;
                 case TabType.COMMUNITY:
                     OnClickGuildCommunityTab(null);
+                    break;
+                case TabType.COMPETITION_TAB:
+                    OnClickCompetitionTab(null);
                     break;
             }
         }
@@ -455,7 +458,7 @@ public class PageGuild : PageViewWithPageWindow
     {
         // Opening the page on the player's own guild id always drops read-only mode, even when the
         // caller asked for it.
-        if (Player.Instance.GuildId == mGuildId)
+        if (Player.Instance.GuildId > 0 && Player.Instance.GuildId == mGuildId)
         {
             mGuildInfoExclusive = false;
         }
