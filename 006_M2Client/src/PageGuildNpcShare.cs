@@ -142,12 +142,16 @@ public class PageGuildNpcShare : PageViewWithPageWindow
 
     private void SelectFirstNpc()
     {
-        // With no characters, SelectNpcDbId keeps its previous value; it starts at 0, which hides
-        // the class info panel.
+        // With no characters, SelectNpcDbId is reset to 0, which hides the class info panel.
         if (mShowNpcList.Count > 0)
         {
             SelectNpcDbId = mShowNpcList[0];
             mSelectNpcData = Player.Instance.GetNpcClassData(SelectNpcDbId);
+        }
+        else
+        {
+            SelectNpcDbId = 0;
+            mSelectNpcData = null;
         }
 
         CurrentNpcCount.text = M2Util.OutputStringFormat(M2StrID.GUILD_NPC_SHARE_INVEN_COUNT, mShowNpcList.Count);
