@@ -248,9 +248,8 @@ public class PageGuildWarPlay : PageView
 			// Places whose PlaceId has no stage row are left out of the score.
 			if (list.Count >= guildWarPlace.PlaceId + 1)
 			{
-				// The row is taken by list position i, not by PlaceId, so this relies on the sort
-				// and on PlaceIds running from 0 with no gaps.
-				Guild_War_Stage_Data guild_War_Stage_Data = list[i];
+				// The row is taken by PlaceId, so it matches the place's own stage.
+				Guild_War_Stage_Data guild_War_Stage_Data = list[(int)guildWarPlace.PlaceId];
 				switch (guildWarPlace.Result)
 				{
 				case BattleResult.WIN:
