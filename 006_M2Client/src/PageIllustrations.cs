@@ -140,6 +140,7 @@ public class PageIllustrations : PageView
 	#endregion
 
 	bool mNextButtonVisibleByServerGet = false;
+	bool mCommentAnsRecommendOrder = false;
 
 	public UIPassiveActiveSkillInfo PassiveActiveSkillInfo;
 
@@ -517,10 +518,15 @@ public class PageIllustrations : PageView
 				{
 					int npcTableId = 0;
 
-					// With no preselected id the first entry is chosen; this assumes the filtered
-					// list is not empty.
+					// With no preselected id the first entry is chosen; an empty filtered list
+					// leaves nothing selected.
 					if (selectId == 0)
 					{
+						if (Inventory.IllustrationList.Count == 0)
+						{
+							SetSelectNpcData(null);
+							break;
+						}
 						npcTableId = (int)Inventory.IllustrationList[0];
 					}
 					else
@@ -839,7 +845,8 @@ public class PageIllustrations : PageView
 				packet.NpcTableId = SelectNpcData.ClassId;
 				packet.Page = commentType.LastRequestPage;
 				packet.IsRecomandOrder = CurrentEvaluationTabType == EvaluationTabType.SORT_BY_RECOMMEND_TAB ? true : false;
-				GGameServer.Instance.Send(packet, HandlePacket);
+				bool isRecommendOrder = packet.IsRecomandOrder;
+				GGameServer.Instance.Send(packet, msg => { mCommentAnsRecommendOrder = isRecommendOrder; HandlePacket(msg); });
 			}
 		}
 		else
@@ -1068,15 +1075,19 @@ public class PageIllustrations : PageView
 
 		if (packet.ErrorCode == 0)
 		{
-			// The answer is applied to whichever sort order is current when it arrives.
+			// The answer is applied to the sort order it was requested for.
 			UserNpcCommentInfoList commentTypeList = null;
-			commentTypeList = (CurrentEvaluationTabType == EvaluationTabType.SORT_BY_RECOMMEND_TAB) ? SelectNpcData.RecommendOrderCommentList : SelectNpcData.NewestOrderCommentList;
+			commentTypeList = mCommentAnsRecommendOrder ? SelectNpcData.RecommendOrderCommentList : SelectNpcData.NewestOrderCommentList;
+			bool isCurrentOrder = CurrentEvaluationTabType == (mCommentAnsRecommendOrder ? EvaluationTabType.SORT_BY_RECOMMEND_TAB : EvaluationTabType.SORT_BY_DATETIME_TAB);
 
 			if (commentTypeList == null)
 				return;
 
-			EvaluationNoComment.gameObject.SetActive(false);
-			mNextButtonVisibleByServerGet = true;
+			if (isCurrentOrder)
+			{
+				EvaluationNoComment.gameObject.SetActive(false);
+				mNextButtonVisibleByServerGet = true;
+			}
 
 			List<IllustratedNpcCommentInfo> serverList = packet.IllustratedNpcCommentInfoList;
 			if (serverList == null || serverList.Count == 0)
@@ -1103,10 +1114,13 @@ public class PageIllustrations : PageView
 
 			// The best icon is only recomputed on the first recommend-order response, when
 			// LastRequestPage is still 0.
-			if (commentTypeList.LastRequestPage == 0 && CurrentEvaluationTabType == EvaluationTabType.SORT_BY_RECOMMEND_TAB && commentTypeList.CommentList.Count > 0)
+			if (commentTypeList.LastRequestPage == 0 && mCommentAnsRecommendOrder && commentTypeList.CommentList.Count > 0)
 			{
 				SelectNpcData.UpdateBestIcon();
 			}
+
+			if (!isCurrentOrder)
+				return;
 
 			if (commentTypeList.CommentList.Count == 0)
 				EvaluationNoComment.gameObject.SetActive(true);
