@@ -26,8 +26,8 @@ public class PageItemInfo : PageView
     }
 
     /// <summary>
-    /// Count passed to the summon check below; the request sends the count chosen in the summon
-    /// widget.
+    /// Least count passed to the summon check; the check and the request both use the count chosen in
+    /// the summon widget, which is 0 when the fragments do not make up one summon.
     /// </summary>
     private const int SUMMON_EFFECT_COUNT = 1;
 
@@ -127,7 +127,7 @@ public class PageItemInfo : PageView
             Cube_Data cubeData = M2TableDB.Cube.GetDataByNAME( itemData.NAME );
 
             // A failed check returns silently and sends no request.
-            if ( GItemHelper.IsSummonableCube( mItemTableId, SUMMON_EFFECT_COUNT, true ) == false )
+            if ( GItemHelper.IsSummonableCube( mItemTableId, Mathf.Max( SUMMON_EFFECT_COUNT, itemInfo.SummonItem.SummonItemCount ), true ) == false )
             {
                 return;
             }
