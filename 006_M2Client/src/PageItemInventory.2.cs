@@ -363,7 +363,7 @@ public class PageItemInventory : PageView
 		// markers when the page closes.
 		mIsEquipItemEquipTabView = true;
 
-		if (PageTabType == TabType.NORMAL_ITEM) {
+		if (!mIsFirstTabSelect && PageTabType == TabType.NORMAL_ITEM) {
 			IndicatorMgr.Instance.ClearItemInventory_NormalItem ();
 			UIIndicatorHelper.SafeSetVisible (NormalItemTabIndicator, false);
 		}
