@@ -112,6 +112,7 @@ public class PageItemSubStatLock : PageViewWithPageWindow
         mChangeLockStateList.Clear();
         mChangeUnlockStateList.Clear();
         mLockSelectIndex.Clear();
+        Array.Clear(mChangeLockState, 0, mChangeLockState.Length);
 
 
 
