@@ -203,6 +203,8 @@ public class PageMailBox : PageViewWithPageWindow
     if (index >= this.CurrentMailIdList.Count)
       return;
     MailData mailData = Player.Instance.GetMailData(this.CurrentMailIdList[index]);
+    if (mailData == null || mailData.RewardObj == null)
+      return;
     RewardObject rewardObj = mailData.RewardObj;
     switch (rewardObj.Type)
     {
