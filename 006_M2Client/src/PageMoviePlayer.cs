@@ -27,6 +27,7 @@ public class PageMoviePlayer : PageView
 	private string[] mMovieFileNames;
 	private int mMovieIndex = 0;
 	private System.Action mPostProcess = null;
+	private bool mWaitingNextVideo = false;
 
 	private bool mSavedClearCameraActive;
 
@@ -204,6 +205,8 @@ public class PageMoviePlayer : PageView
 
 	void OnFinishMovie(BaseVideoPlayer video)
 	{
+		if (mWaitingNextVideo) return;
+
 		if (!User.Instance.HasServerData)
 		{
 			GTrackingHelper.SendTrcking(GTrackingHelper.TrackingType.CINEMATIC_END, mMovieFileNames[mMovieIndex]);
@@ -219,6 +222,7 @@ public class PageMoviePlayer : PageView
 		else
 		{
 			// This coroutine runs on CommonCoroutineManager, not on this page.
+			mWaitingNextVideo = true;
 			CommonCoroutineManager.Instance.StartCoroutine(co_NextVideoPlay());
 		}
 	}
@@ -230,6 +234,7 @@ public class PageMoviePlayer : PageView
 		yield return GVideoHelper.ReleaseVideoPlayer(ref mVideoPlayer);
 
 		InitVideoPlayer();
+		mWaitingNextVideo = false;
 		PlayMove(mMovieIndex + 1);
 	}
 }
