@@ -669,8 +669,8 @@ public partial class BasePlayer
 			}
 			else if (mLastChattingTabType == UIChattingTabType.GUILD_TAB)
 			{
-				// The guild tab is kept only for players in a guild at MASTER position or above.
-				if (this.GuildId <= 0|| this.GuildPosition < GuildPosition.MASTER)
+				// The guild tab is kept only for players in a guild at MEMBER position or above.
+				if (this.GuildId <= 0|| this.GuildPosition < GuildPosition.MEMBER)
 					mLastChattingTabType = UIChattingTabType.ALL_TAB;
 			}
 			return mLastChattingTabType;

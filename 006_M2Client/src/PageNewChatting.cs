@@ -378,8 +378,8 @@ public class PageNewChatting : PageView
 
         // 각 탭 버튼 상태 갱신
         OutPostTab.Enable = WorldMgr.Instance.CurrentTownType == TownType.Outpost;
-        // The guild tab is enabled only at DEPUTY rank or above in the GuildPosition order.
-        if (Player.Instance.GuildPosition >= GuildPosition.DEPUTY)
+        // The guild tab is enabled for any member of a guild.
+        if (!string.IsNullOrEmpty(Player.Instance.GuildName))
         {
             GuildTab.Enable = true;
         }
