@@ -272,6 +272,12 @@ public class PageOperationEvent : PageViewWithPageWindow
 
     void Refresh(SytaVia.PacketBase recvedPacket)
     {
+        InitEventData();
+        if (SelectIndex >= ICOperationEventIds.Count)
+            SelectIndex = ICOperationEventIds.Count - 1;
+        else if (SelectIndex == -1 && ICOperationEventIds.Count > 0)
+            SelectIndex = 0;
+
         EventCategoryRecyclingContent.ResetChild();
         UpdateCategoryUI(false);
         ShowEvent(false);
