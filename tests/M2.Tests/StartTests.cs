@@ -53,4 +53,13 @@ public class StartTests
         // The player closes the failure's dialog (until then it holds back what the next test queues).
         mClient.TapWhenShown("SystemDialog/PositiveListener");
     }
+
+    [Fact]
+    public void StartLeavesNoWarmUpEffectInTheScene()
+    {
+        Assert.True(mClient.Started, ClientFixture.State());
+
+        // The start's pre-JIT plays a hit effect once to warm it up, then destroys its object.
+        Assert.DoesNotContain(UnityEngine.Object.FindObjectsOfType<GameObject>(true), go => go.name == "ETC_FX@HIT_Strike_G2_red02(Clone)");
+    }
 }
