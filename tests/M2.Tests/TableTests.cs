@@ -97,4 +97,15 @@ public class TableTests
         Assert.Equal(new[] { 5, 15 }, config.UNLOCK_PARTY_PC_SUB_SLOT.ConvertAll(x => (int)x).ToArray());
         Assert.Equal(15f, (float)config.DEFAULT_SIGHT_RANGE, 3);
     }
+
+    [Fact]
+    public void EncryptedNumbersCountFromADefault()
+    {
+        // A field never assigned, as the player's stage defeat count before the server's first
+        // count, reads 0: one loss makes it 1, and it equals an assigned 0.
+        M2Int count = default(M2Int);
+        count++;
+        Assert.Equal(1, (int)count);
+        Assert.True(default(M2Int).Equals((M2Int)0));
+    }
 }
