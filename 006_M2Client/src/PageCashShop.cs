@@ -293,11 +293,11 @@ public class PageCashShop : PageView
 		if (ScrollView.panel == null || !ShopItemDic.ContainsKey(Type) || ShopItemDic[Type].Count == 0)
 			return;
 
-		// Number of item lines; with 10 items and 4 per line this is 2.5, truncated to 2 when
+		// Number of item lines; with 10 items and 4 per line this is 2.5, rounded up to 3 when
 		// passed on.
 		float itemCount = (float)ShopItemDic[Type].Count / (float)RecyclingContent.ItemCountPerLine;
 
-		GUIHelper.UpdateScrollbarArrow(ScrollView, RecyclingContent, LeftArrow, RightArrow, ScrollBar.value, (int)itemCount);
+		GUIHelper.UpdateScrollbarArrow(ScrollView, RecyclingContent, LeftArrow, RightArrow, ScrollBar.value, Mathf.CeilToInt(itemCount));
 	}
 
 	private void CheckCashItemCountAnsPacketHandler(PacketBase recvedPacket)
