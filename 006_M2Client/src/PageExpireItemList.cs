@@ -333,16 +333,16 @@ public class PageExpireItemList : PageViewWithPageWindow
         if (mThisExpireType == PageExpireListItemType.ITEM)
         {
             if (ItemScrollView.panel == null) return;
-            // The entry count divided by items per line, truncated, is the number of lines used
-            // for the arrows; e.g. 9 entries at 4 per line gives 2.
+            // The entry count divided by items per line, rounded up, is the number of lines used
+            // for the arrows; e.g. 9 entries at 4 per line gives 3.
             float itemCntPerLine = ExpireList.Count / (float)ItemRecyclingContent.ItemCountPerLine;
-            GUIHelper.UpdateScrollbarArrow(ItemScrollView, ItemRecyclingContent, LeftArrow, RightArrow, ScrollBar.value, (int)itemCntPerLine);
+            GUIHelper.UpdateScrollbarArrow(ItemScrollView, ItemRecyclingContent, LeftArrow, RightArrow, ScrollBar.value, Mathf.CeilToInt(itemCntPerLine));
         }
         else if (mThisExpireType == PageExpireListItemType.TOWNMAP)
         {
             if (TownScrollView.panel == null) return;
             float itemCntPerLine = ExpireList.Count / (float)TownRecyclingContent.ItemCountPerLine;
-            GUIHelper.UpdateScrollbarArrow(TownScrollView, TownRecyclingContent, LeftArrow, RightArrow, ScrollBar.value, (int)itemCntPerLine);
+            GUIHelper.UpdateScrollbarArrow(TownScrollView, TownRecyclingContent, LeftArrow, RightArrow, ScrollBar.value, Mathf.CeilToInt(itemCntPerLine));
         }
     }
 
