@@ -324,6 +324,11 @@ public class AccountJobTests
         mClient.Tap("PageConfig/LeaveAccountListener");
         mClient.RunUntil(() => M2.UI.GetCurrentAdditivePageKind() == UIPageKind.Page_ConfigLeaveAccount, "the delete account page");
         PageConfigLeaveAccount leave = M2.UI.GetCurrentAdditivePage<PageConfigLeaveAccount>();
+        // The code typed, then a letter added to it: no longer the code, the delete button off
+        // again (issue 95, Mend PageConfigLeaveAccount.cs).
+        mClient.Type("PageConfigLeaveAccount/InputCode", leave.CheckCode.text);
+        mClient.Type("PageConfigLeaveAccount/InputCode", leave.CheckCode.text + "a");
+        Assert.False(UICamera.Touchable(ClientHost.Find("PageConfigLeaveAccount/LeaveAccountEventListener")), "the delete button on for a code with a letter");
         mClient.Type("PageConfigLeaveAccount/InputCode", leave.CheckCode.text);
         mClient.Tap("PageConfigLeaveAccount/LeaveAccountEventListener");
         TapDialog(M2Util.OutputString(M2StrID.CONFIG_LEAVE_ACCOUNT_DESC));
