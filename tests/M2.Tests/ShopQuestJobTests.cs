@@ -318,6 +318,8 @@ public class ShopQuestJobTests
         mClient.WaitForTop(UIPageKind.Page_DailyTimeReward);
         mClient.TapWhenShown("PageDailyTimeReward/RecyclingContent/Slot0/RewardBundleData/SlotPos/SLOT(Clone)");
         mClient.WaitForTop(UIPageKind.Page_RewardList);
+        // Its ribbon the reward's title, the mail's notice below it (issue 95, Mend PageDailyTimeReward.cs).
+        Assert.Equal(M2Util.OutputString(M2StrID.PAGE_QUEST_TIME_TITLE, StringType.UI), M2.UI.GetCurrentAdditivePage<PageRewardList>().RibbonInfoLabel.text);
 
         MailData mail;
         lock (account)
