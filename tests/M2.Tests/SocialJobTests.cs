@@ -67,6 +67,25 @@ public class SocialJobTests
         mClient.ToWorldMap();
     }
 
+    // Job 31 (a character with a guild): the standard character leads its guild, so the chat
+    // page's guild tab is on for it and opens (issue 95, Mend PageNewChatting.cs).
+    [Fact]
+    public void TheGuildTabOpensForTheGuildsMembers()
+    {
+        mClient.ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+        Assert.True(Player.Instance.GuildId > 0);
+
+        mClient.TapWhenShown("MiniChat/TownIconRoot/ChatMiniListener", 30);
+        mClient.WaitForTop(UIPageKind.Page_NewChatting);
+        mClient.Tap("PageNewChatting/GuildTab/EventListener");
+        Assert.Equal(UIChattingTabType.GUILD_TAB, M2.UI.GetCurrentAdditivePage<PageNewChatting>().TabType);
+        mClient.Tap("PageNewChatting/NormalTab/EventListener");
+        Assert.Equal(exceptions, EngineHost.Exceptions.Count);
+
+        mClient.ToWorldMap();
+    }
+
     static bool PageNewChattingShows(BaseChatData data)
     {
         return M2.UI.GetCurrentAdditivePage<PageNewChatting>().ChatDataList.Any(d => d.ChatData == data);
