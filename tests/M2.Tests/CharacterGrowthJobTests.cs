@@ -102,6 +102,12 @@ public class CharacterGrowthJobTests
         }
         ToTheSkill();
         mClient.Tap("SkillLevelUp/SkillLevelUpClickListener");
+        // Its cut scene skipped while the feed plays: the result shown, the page kept until its
+        // confirm.
+        OnTop(UIPageKind.CutScene_SkillLevelUp);
+        mClient.Tap("CutSceneSkillLevelUp/SkipListener");
+        EngineHost.RunFrames(10);
+        Assert.Equal(UIPageKind.CutScene_SkillLevelUp, M2.UI.GetCurrentAdditivePageKind());
         M2Client.PcClassData pc = Player.Instance.GetPcClassDataByDbId(mClient.Servers.Account.PcId);
         mClient.RunUntil(() => pc.SkillDatas.Single(k => k.SkillId == 650).SkillLevel == 2, "the skill's level up");
 
