@@ -1115,6 +1115,20 @@ public class PageCharacterInfo : PageView
                 itemRewardinfos.Add(new RewardItemData(pair.Key, pair.Value));
             }
 
+            System.Action onRewardClosed = () =>
+            {
+                if (mSelectBaseClassData.ClassEnum == BaseClassEnum.NPCSTORAGE &&
+                    mPageView.PlayerData.IsNpcStorageClassCount(mSelectBaseClassData.ClassId) == true)
+                {
+                    InitData();
+                    UpdateUI(true);
+                }
+                else
+                {
+                    M2.UI.PopAdditivePage(UIPageKind.Page_CharacterInfo);
+                }
+            };
+
             //돌려받은 아이템이 0개이면 보상 팝업창 열지 않음
             if(itemRewardinfos.Count > 0)
             {
@@ -1128,35 +1142,14 @@ public class PageCharacterInfo : PageView
                     dateStr,
                     showItemStr,
                     true,
-                    () =>
-                    {
-                        if (mSelectBaseClassData.ClassEnum == BaseClassEnum.NPCSTORAGE &&
-                            mPageView.PlayerData.IsNpcStorageClassCount(mSelectBaseClassData.ClassId) == true)
-                        {
-                            InitData();
-                            UpdateUI(true);
-                        }
-                        else
-                        {
-                            M2.UI.PopAdditivePage(UIPageKind.Page_CharacterInfo);
-                        }
-                    });
+                    onRewardClosed);
 
                 M2.UI.PushAdditivePage(UIPageKind.Page_RewardList, data);
             }
             else
             {
                 // No popup to close: the page is refreshed or closed at once, as its close does.
-                if (mSelectBaseClassData.ClassEnum == BaseClassEnum.NPCSTORAGE &&
-                    mPageView.PlayerData.IsNpcStorageClassCount(mSelectBaseClassData.ClassId) == true)
-                {
-                    InitData();
-                    UpdateUI(true);
-                }
-                else
-                {
-                    M2.UI.PopAdditivePage(UIPageKind.Page_CharacterInfo);
-                }
+                onRewardClosed();
             }
         }
     }
