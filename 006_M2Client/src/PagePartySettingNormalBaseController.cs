@@ -159,10 +159,10 @@ public class PagePartySettingNormalBaseController : PagePartySettingBaseControll
 
     protected override void SetViewBottomObject_OffLineBattle()
     {
-        // Offline battle needs a raid stage and a BattleSeal lock state other than LOCK; a HIDE
-        // state still shows it here.
+        // Offline battle needs a raid stage and a BattleSeal lock state other than LOCK or HIDE.
         if (PagePartySettingStageType == StageType.RAID &&
-            GContentLockHelper.GetContentsLockType(ContentsLock.BattleSeal) != GContentLockHelper.CONTENTS_LOCK_STATE.LOCK)
+            GContentLockHelper.GetContentsLockType(ContentsLock.BattleSeal) != GContentLockHelper.CONTENTS_LOCK_STATE.LOCK &&
+            GContentLockHelper.GetContentsLockType(ContentsLock.BattleSeal) != GContentLockHelper.CONTENTS_LOCK_STATE.HIDE)
         {
             mPagePartySetting.OfflineBattleListener.SafeSetActive(true);
         }
