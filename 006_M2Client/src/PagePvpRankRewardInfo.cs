@@ -256,6 +256,9 @@ public class PagePvpRankRewardInfo : PageViewWithPageWindow
 
     // 배틀 필드 보상 Slot 데이터
     private Dictionary<RankTabType, List<RewardSlotData>> mRankBattleFieldRewardSlotDataDic = new Dictionary<RankTabType, List<RewardSlotData>>(new RankTabTypeComparer());
+
+    // 배틀 필드 보상 Slot 데이터가 만들어진 서브 랭크 Type
+    private RankSubTabType mBattleFieldRewardSubTabType;
     
     // 약탈전 보상 데이터
     private Dictionary<TabType, List<RewardSlotData>> mRankRobRewardDataDic = new Dictionary<TabType, List<RewardSlotData>>(new PagePvpRankRewardInfoTabTypeComparer());
@@ -372,8 +375,8 @@ public class PagePvpRankRewardInfo : PageViewWithPageWindow
                 // 등급 보상 Tab 버튼은 SDK 설정에 따라 표시한다.
                 Type = TabType.RANK_REWARD;
                 RankReward.SafeSetActive(true);
-                // The tier-reward tab is shown only when this SDK property is false.
-                TierReward.SafeSetActive(!SDKBinderManager.Instance.GetSdkProperty(SDKBoolProperty.ENABLE_TOWNBATTLE_TIER_REWARD));
+                // The tier-reward tab is shown only when this SDK property is true.
+                TierReward.SafeSetActive(SDKBinderManager.Instance.GetSdkProperty(SDKBoolProperty.ENABLE_TOWNBATTLE_TIER_REWARD));
                 TierInfo.SafeSetActive(true);
                 break;
 
@@ -1061,8 +1064,10 @@ public class PagePvpRankRewardInfo : PageViewWithPageWindow
 
             // PVP - 배틀 필드
             case RankTabType.BATTLE_FIELD:
-                // The cache is keyed by the rank type, not by the sub type. Once filled, later
-                // lookups return the same list.
+                // The cache is keyed by the rank type. It is rebuilt when the sub type differs
+                // from the one it was built for.
+                if (mRankBattleFieldRewardSlotDataDic.ContainsKey(mRankTabType) && mBattleFieldRewardSubTabType != mRankSubTabType)
+                    mRankBattleFieldRewardSlotDataDic.Remove(mRankTabType);
                 if (!mRankBattleFieldRewardSlotDataDic.ContainsKey(mRankTabType))
                 {
                     List<RewardSlotData> temp = new List<RewardSlotData>();
@@ -1085,6 +1090,7 @@ public class PagePvpRankRewardInfo : PageViewWithPageWindow
                     temp.Sort(ComparisonRankRewardData);
 
                     mRankBattleFieldRewardSlotDataDic.Add(mRankTabType, temp);
+                    mBattleFieldRewardSubTabType = mRankSubTabType;
                 }
 
                 RewardSlotList = mRankBattleFieldRewardSlotDataDic[mRankTabType];
