@@ -272,9 +272,8 @@ public class PageQuestMain : PageViewWithPageWindow
         AchievementTab.Value = isAchievementTab;
 		BossAchievementTab.Value = isBossAchievementTab;
 
-		// QuestContent stays active on the boss achievement tab because only ACHIEVEMENT_TAB is
-		// tested here.
-		QuestContent.SetActive(!isAchievementTab);
+		// QuestContent is hidden on both achievement tabs.
+		QuestContent.SetActive(!isAchievementTab && !isBossAchievementTab);
         DailyContent.gameObject.SetActive(isDailyPcTab || isDailyTownTab);
         RandomContent.gameObject.SetActive(isRandomTab);
         AchievementContent.gameObject.SetActive(isAchievementTab || isBossAchievementTab);
