@@ -811,9 +811,8 @@ public class PageRank : PageViewWithPageWindow
           // Moves the 23:00 start forward to the coming Sunday; (7 - DayOfWeek) % 7 is 0 on
           // Sunday, so on Sunday it stays today. Example: Wednesday (3) adds 4 days.
           mWeeklyAccountBeginTime = mWeeklyAccountBeginTime.AddDays((7 - (int)mWeeklyAccountBeginTime.DayOfWeek) % 7);
-          // The result of AddMinutes is discarded, so mWeeklyAccountEndTime stays
-          // DateTime.MinValue for this tab and IsRankAccount(now, false) can never be true here.
-          mWeeklyAccountBeginTime.AddMinutes(60);
+          // The weekly settlement window closes 60 minutes after it opens.
+          mWeeklyAccountEndTime = mWeeklyAccountBeginTime.AddMinutes(60);
 
           if (nowTime.DayOfWeek != DayOfWeek.Sunday)
           {
@@ -864,10 +863,9 @@ public class PageRank : PageViewWithPageWindow
             // Days until the next Monday: DayOfWeek - 1 counts from Monday, and % 7 wraps.
             // Example: Thursday (4) gives (7 - 3) % 7 = 4 days. Sunday (0) gives 8 % 7 = 1 day.
             mWeeklyAccountBeginTime = mWeeklyAccountBeginTime.AddDays((7 - ((int)mWeeklyAccountBeginTime.DayOfWeek - 1)) % 7);
-            // The offset is computed from mWeeklyAccountBeginTime after it was already moved, so
-            // its DayOfWeek is now Monday. The begin and end times therefore only match when both
-            // land on the same day.
-            mWeeklyAccountEndTime = mWeeklyAccountEndTime.AddDays((7 - ((int)mWeeklyAccountBeginTime.DayOfWeek - 1)) % 7);
+            // The offset is computed from mWeeklyAccountEndTime's own day, so the begin and end
+            // times land on the same Monday.
+            mWeeklyAccountEndTime = mWeeklyAccountEndTime.AddDays((7 - ((int)mWeeklyAccountEndTime.DayOfWeek - 1)) % 7);
           }
 
           AccountTimeTitleLabel_Center.SafeSetActive(true);
@@ -922,14 +920,6 @@ public class PageRank : PageViewWithPageWindow
 
   private void SetTimeRefresh()
   {
-    // Only when all four bounds are set is nothing refreshed. Every tab handled here leaves at
-    // least one bound at MinValue, so the per-second refresh keeps running.
-    if (mDayAccountBeginTime != DateTime.MinValue && mDayAccountEndTime != DateTime.MinValue 
-      && mWeeklyAccountBeginTime != DateTime.MinValue && mWeeklyAccountEndTime != DateTime.MinValue)
-    {
-      return;
-    }
-
     switch (RankTabType)
     {
       case RankTabType.RANK_ROB:
