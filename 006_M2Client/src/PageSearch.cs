@@ -312,6 +312,7 @@ public class PageSearch : PageViewWithPageWindow
     private void StartUpdateExpectUI(UIEventListener listener, Action updateInfo, float delay)
     {
         listener.StopAllCoroutines();
+        listener.gameObject.SetActive(true);
         listener.StartCoroutine(Co_UpdateExpectUI(listener, updateInfo, delay));
     }
 
