@@ -146,10 +146,11 @@ public class PageServerSelect : PageView
 		
 		TextAsset xml = (TextAsset)Resources.Load ("ServerConnection", typeof(TextAsset));
 		string xmlText = xml.text;
-		// With empty XML there is no server list; mIsInit is still false here, so the call returns
+		// With empty XML the server list stays empty; mIsInit is still false here, so the call returns
 		// at once.
 		if (string.IsNullOrEmpty (xmlText))
 		{
+			mServerConnectionDataList = new List<ServerConnectionData> ();
 			UpdateCurrentServerAddress ();
 			return;
 		}
