@@ -314,7 +314,7 @@ public class PageStoryDialog : PageView
             }
             else if (dialogData.Position == StoryDialogData.SpeakerPosition.RIGHT)
             {
-                dialogBundle = Left;
+                dialogBundle = Right;
             }
             else
             {
