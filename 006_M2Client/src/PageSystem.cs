@@ -100,15 +100,14 @@ public class PageSystem : MonoBehaviour
 
 	public static void CreateInstance()
 	{
-		if (Instance == null)
+		if (Instance == null && M2UIRoot.Instance != null)
 		{
 			GameObject loadObj = ResourceMgr.LoadUIPrefab2D("PAGE_SYSTEM");
 
 			GameObject instantiate = GameObject.Instantiate(loadObj) as GameObject;
 			instantiate.name = "PAGE_SYSTEM";
 
-			// Without a UI root the prefab is still instantiated but Instance stays null, so a
-			// later call creates another copy.
+			// Without a UI root the prefab is not instantiated and Instance stays null.
 			if (M2UIRoot.Instance != null)
 			{
 				instantiate.transform.parent = M2UIRoot.Instance.MainPanel;
