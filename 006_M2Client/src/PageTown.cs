@@ -155,6 +155,17 @@ public class PageTown : PageView
             // as a first entry and sets mIsFly.
             mPlayer.SetReservedTownFlying(true);
         }
+
+        public override void PostProcess()
+        {
+            if (PostProcessAction != null)
+            {
+                // Once: the page shows again with this data when a page on it is popped.
+                System.Action action = PostProcessAction;
+                PostProcessAction = null;
+                action();
+            }
+        }
     }
 
     public class PageTownPlayerData : PageTownData
