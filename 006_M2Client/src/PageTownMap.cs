@@ -426,7 +426,8 @@ public class PageTownMap : PageView
 			}
 			else
 			{
-				mCurrentPageTownMapController.SiteIndex = 0;
+				// No controller has been chosen yet, so there is no site to select or refresh.
+				return;
 			}
 			
 			// SiteIndex reads back from the current controller, so this selects the site just set
