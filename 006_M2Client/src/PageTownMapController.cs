@@ -689,6 +689,10 @@ public abstract class PageTownMapController : MonoBehaviour
             for (int i = 0; i < existingSiteList.Count; i++)
             {
                 UISiteSlot site = existingSiteList[i];
+                if (site == null)
+                {
+                    continue;
+                }
 
                 // Only the first slot matching the category is animated. If the top bar has no
                 // point for the item category, the slot text and produce are still updated but the
