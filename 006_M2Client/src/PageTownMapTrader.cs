@@ -82,6 +82,8 @@ public class PageTownMapTrader : PageViewWithPageWindow
     
     private bool mInputForceChange = false;
 
+    private Coroutine mPriceTimeCoroutine;
+
     public override UIPageKind GetPageKind()
     {
         return UIPageKind.Page_Trader;
@@ -177,9 +179,11 @@ public class PageTownMapTrader : PageViewWithPageWindow
         // with an empty input and the sell button is disabled.
         UpdateTradeRateData();
 
-        // Every SetRate call starts another copy of this coroutine, and SetRate runs again after
-        // each successful sale.
-        StartCoroutine(UpdatePriceTime());
+        // SetRate runs again after each successful sale, so any copy of this coroutine started
+        // earlier is stopped before a new one starts.
+        if (mPriceTimeCoroutine != null)
+            StopCoroutine(mPriceTimeCoroutine);
+        mPriceTimeCoroutine = StartCoroutine(UpdatePriceTime());
     }
 
     /// <summary>
@@ -327,13 +331,13 @@ public class PageTownMapTrader : PageViewWithPageWindow
         // value the button just wrote.
         if(!mInputForceChange)
         {
-            SellInput.value = ((int)value).ToString();
+            SellInput.value = Mathf.RoundToInt(value).ToString();
             OnChangeSellValue();
         }
 
-        // The raw slider product is stored even when the input was clamped lower by stock, so the
-        // +/- buttons then count from this value.
-        mSellValue = (int)value;
+        // The clamped input value is stored, so the +/- buttons then count from what the input
+        // shows.
+        int.TryParse(SellInput.value, out mSellValue);
         mInputForceChange = false;
     }
 
@@ -412,6 +416,7 @@ public class PageTownMapTrader : PageViewWithPageWindow
     {
         mInputForceChange = true;
         SellInput.value = mSellValue.ToString();
+        mInputForceChange = false;
     }
 
     public void OnClickPlus(GameObject obj)
