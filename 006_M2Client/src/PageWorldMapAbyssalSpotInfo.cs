@@ -499,6 +499,7 @@ public class PageWorldMapAbyssalSpotInfo : BaseWorldMapSpotInfo
         StopAllCoroutines();
         StartCoroutine(Co_UpdateRemainTimeLabel());
 
+        ResetPool();
         UpdateScrollPool();
 
         SetAbyssalTowerScrollViewPosition();
