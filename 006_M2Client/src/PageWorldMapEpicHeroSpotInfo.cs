@@ -98,11 +98,12 @@ public class PageWorldMapEpicHeroSpotInfo : BaseWorldMapSpotInfo
             mSpotData = spotData;
         }
         
-        // A failed lookup leaves the previous spot data; with none the page pops, and UpdateUI
-        // below still runs.
+        // A failed lookup leaves the previous spot data; with none the page pops and UpdateUI
+        // is not run.
         if (mSpotData == null)
         {
             M2.UI.PopAdditivePage(GetPageKind());
+            return;
         }
 
         UpdateUI();
