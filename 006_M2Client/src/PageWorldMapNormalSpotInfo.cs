@@ -243,7 +243,7 @@ public class PageWorldMapNormalSpotInfo : BaseWorldMapSpotInfo
 
         Spot_Data spotData;
         // A spot that is not open keeps the previous mSpotData; only a null one closes the page,
-        // and UpdateUI still runs afterwards.
+        // and then UpdateUI is skipped.
         if (GStageHelper.TryGetOpenSpotData(SelectedSpotId, out spotData))
         {
             mSpotData = spotData;
@@ -252,6 +252,7 @@ public class PageWorldMapNormalSpotInfo : BaseWorldMapSpotInfo
         if (mSpotData == null)
         {
             M2.UI.PopAdditivePage(GetPageKind());
+            return;
         }
 
         UpdateUI();
