@@ -186,9 +186,9 @@ public class PatchFSMSystem : FSMSystem<PatchFSMSystem>
 
         string[] paths = new string[] { targetPath, destPath };
 
-        // One is taken off the archive's entry count to get the progress denominator; with a
-        // single-entry archive this is 0 and the ratio is not finite until the final 1.0 update.
-        int totalWork = lzip.getTotalFiles(targetPath, null) - 1;
+        // The archive's entry count is the progress denominator, kept at least 1 so the ratio
+        // stays finite.
+        int totalWork = Mathf.Max(1, lzip.getTotalFiles(targetPath, null));
         // Must be reset before the thread starts, or a value left from an earlier run would end
         // the wait loop at once.
         mDecompressionCompleted = false;
@@ -202,7 +202,7 @@ public class PatchFSMSystem : FSMSystem<PatchFSMSystem>
         // refreshes progress from mProgress.
         while (!mDecompressionCompleted)
         {
-            UILoading.UpdateDecompressProgress((float)mProgress[0] / (float)totalWork);
+            UILoading.UpdateDecompressProgress(Mathf.Clamp01((float)mProgress[0] / (float)totalWork));
             yield return null;
         }
 
