@@ -87,8 +87,7 @@ public class PatchSubInspectCheck : FSMState<PatchFSMSystem>
                     delegate(GameObject obj)
                     {
                         // On failure the whole state is entered again, which starts a new
-                        // coroutine; the old one ends once Paused clears because the loop
-                        // condition still sees no success.
+                        // coroutine; the old one ends once Paused clears.
                         fsm.ChangeState(PatchState.INSPECT_CHECK);
                         Paused = false;
                     }, null);
@@ -96,6 +95,7 @@ public class PatchSubInspectCheck : FSMState<PatchFSMSystem>
                 {
                     yield return null;
                 }
+                yield break;
             }
             
         }
@@ -454,9 +454,9 @@ public class PatchSubCleanPatchFolder : FSMState<PatchFSMSystem>
         }
         catch (Exception)
         {
-            // Failure to delete or create the folder re-enters this state, retrying at once with
-            // no delay or limit.
-            fsm.ChangeState(PatchState.CLEAN_PATCH_FOLDER);
+            // Failure to delete or create the folder shows the patch error dialog, then re-enters
+            // this state to retry.
+            fsm.StartCoroutine(fsm.Co_ErrorProcess(PatchState.CLEAN_PATCH_FOLDER));
             return;
         }
         
