@@ -114,6 +114,7 @@ public class PatchSubVerifyPatch : FSMState<PatchFSMSystem>
 
 		MD5 md5 = new MD5CryptoServiceProvider();
 		byte[] hash = md5.ComputeHash(buffer);
+		md5.Clear();
 		foreach (byte value in hash)
 		{
 			sb.Append(value.ToString("X2"));
