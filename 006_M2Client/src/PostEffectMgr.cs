@@ -137,7 +137,7 @@ public class PostEffectMgr : MonoBehaviour
             yield return null;
         }
 
-        screenColor.enabled = inOrOut;
+        screenColor.enabled = !inOrOut;
         // Cleared here so a later EnableScreenColor does not stop a finished coroutine.
         mFadeCoroutine = null;
     }
