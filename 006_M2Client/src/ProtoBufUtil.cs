@@ -30,7 +30,7 @@ public static class ProtoBufUtil
         {
             // FileMode.Open throws when the file is missing. Any failure is logged and default(T)
             // is returned, so callers must handle null.
-            using (var file = new FileStream(path, FileMode.Open))
+            using (var file = new FileStream(path, FileMode.Open, FileAccess.Read))
             {                
                 return Serializer.Deserialize<T>(file);
             }
