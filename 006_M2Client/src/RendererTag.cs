@@ -180,6 +180,13 @@ public class RendererTag : BaseRendererTag
 
 		if ( equals )
 			return;
+
+		if ( TransparentMaterials != null )
+		{
+			for ( int i = 0; i < TransparentMaterials.Length; ++i )
+				DestroyImmediate( TransparentMaterials[i] );
+			TransparentMaterials = null;
+		}
 		
 		Init();
 	}
