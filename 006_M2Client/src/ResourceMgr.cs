@@ -188,9 +188,8 @@ public class ResourceMgr : MonoBehaviour
 
 		if (PatchConfig.IsPatchVersion)
 		{
-			// The release uses this component's name rather than the bundle name, so the bundle
-			// loaded above is not the one it targets.
-			UnloadAssetBundle(this.name);
+			// The release uses the same lower-case file name as the bundle loaded above.
+			UnloadAssetBundle(Path.GetFileNameWithoutExtension(path).ToLower());
 		}
 
 		return go;
@@ -235,6 +234,7 @@ public class ResourceMgr : MonoBehaviour
 		}
 
 		UnityEngine.Object data = null;
+		bool patchLoaded = false;
 		if (PatchConfig.IsPatchVersion)
 		{
 			if (forceLocal)
@@ -246,6 +246,7 @@ public class ResourceMgr : MonoBehaviour
 				// Once a patch has been applied, everything not forced local is read from the
 				// downloaded bundles.
 				data = LoadDataPatch(name, type, noErrorLog, readMemory);
+				patchLoaded = true;
 			}
 			else if (AppConfig.IntRevision >= PatchConfig.PatchRevision)
 			{
@@ -254,6 +255,7 @@ public class ResourceMgr : MonoBehaviour
 			else
 			{
 				data = LoadDataPatch(name, type, noErrorLog, readMemory);
+				patchLoaded = true;
 			}
 		}
 		else
@@ -266,10 +268,9 @@ public class ResourceMgr : MonoBehaviour
 			AddCachingData(name, data, type);
 		}
 
-		// LoadDataPatch leaves a bundle reference open, and this line releases it. On a cache hit
-		// it also runs with no matching load, and then it lowers the count of any bundle still
-		// open under this name.
-		if (PatchConfig.IsPatchVersion)
+		// A successful LoadDataPatch leaves a bundle reference open, and this line releases it.
+		// A failed patch load has already released its reference, and local loads take none.
+		if (PatchConfig.IsPatchVersion && patchLoaded && data != null)
 		{
 			UnloadAssetBundle(name);
 		}
@@ -292,8 +293,8 @@ public class ResourceMgr : MonoBehaviour
 			{
 				Debug.LogErrorFormat("Function : LoadData   Error path : {0}", name);
 			}
-			// The bundle reference is released here, on failure. LoadData releases it again at its
-			// end, so a failed patch load lowers the count twice.
+			// The bundle reference is released here, on failure. LoadData releases it only after
+			// a successful load.
 			UnloadAssetBundle(name);
 			return null;
 		}
@@ -551,7 +552,11 @@ public class ResourceMgr : MonoBehaviour
 	public static T LoadComponentInData<T>(string dirPath, string name, bool cached = false)
 	{
 		GameObject go = Instance.LoadData<GameObject>(dirPath, name, cached);
-		// A missing prefab leads to a NullReferenceException here, because go is not checked.
+		// A missing prefab returns the default value.
+		if (go == null)
+		{
+			return default(T);
+		}
 		return go.GetComponent<T>();
 	}
 
@@ -612,11 +617,10 @@ public class ResourceMgr : MonoBehaviour
 		string dataName = string.Format("LIGHTMAP@{0}_{1}", legacyName, mood);
 		SkyLightmapData loadedData = Instance.LoadData<SkyLightmapData>("Patch/LIGHTMAP/", dataName, false);
 
-		// A missing mood-specific lightmap falls back to the DEFAULT variant. The Replace call
-		// changes every occurrence of the mood text in the name.
+		// A missing mood-specific lightmap falls back to the DEFAULT variant.
 		if (loadedData == null && mood != "DEFAULT")
 		{
-			loadedData = Instance.LoadData<SkyLightmapData>("Patch/LIGHTMAP/", dataName.Replace(mood, "DEFAULT"), false);
+			loadedData = Instance.LoadData<SkyLightmapData>("Patch/LIGHTMAP/", string.Format("LIGHTMAP@{0}_{1}", legacyName, "DEFAULT"), false);
 		}
 
 		return loadedData;
@@ -2225,10 +2229,13 @@ public class ResourceMgr : MonoBehaviour
 			return null;
 		}
 
-		// LoadImage resizes the texture, and its return value is ignored, so bad data still
-		// returns a texture.
+		// LoadImage resizes the texture. Data that cannot be decoded returns null.
 		Texture2D loadTexture = new Texture2D(0, 0, TextureFormat.ARGB32, false, false);
-		loadTexture.LoadImage(byteArray);
+		if (loadTexture.LoadImage(byteArray) == false)
+		{
+			Destroy(loadTexture);
+			return null;
+		}
 
 		return loadTexture;
 	}
