@@ -35,14 +35,14 @@ public class RubitDropFx : MonoBehaviour
 		int split = count / 2;
 		
 		// Effect1
-		Xft.EffectLayer effect1 = mCoinFxLayer.Get();
+		Xft.EffectLayer effect1 = mCoinFxLayer != null ? mCoinFxLayer.Get() : null;
 		if(effect1 != null)
 		{
 			effect1.EmitRate	= split;
 		}
 		
 		// Effect2
-		Xft.EffectLayer effect2 = mCoinFxLayer2.Get();
+		Xft.EffectLayer effect2 = mCoinFxLayer2 != null ? mCoinFxLayer2.Get() : null;
 		if(effect2 != null)
 		{
 			effect2.EmitRate	= count - split;
