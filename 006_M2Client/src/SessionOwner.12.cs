@@ -163,6 +163,7 @@ public partial class SessionOwner : MonoBehaviour
                     IndicatorMgr.Instance.AddCharSelect_SkillUp_Enable_PC();
                     break;
 
+                case ItemCategory.PC_SKILL_SCROLL:
                 case ItemCategory.MERCENARY_SKILL_SCROLL:
                 case ItemCategory.PC_SKILL_EXP_ITEM:
                     Player.Instance.UpdateAllPcClassAcquireSkillNewMark();
