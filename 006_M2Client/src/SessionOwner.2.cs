@@ -314,7 +314,7 @@ public partial class SessionOwner : MonoBehaviour
         {
             NotifyMgr.Instance.AddSystemErrorDialog(pkt.ErrorCode, false);
         }
-        else if (pkt.ErrorCode == ContentsErrorCode.NONE || pkt.ErrorCode == ContentsErrorCode.FRIEND_ALREADY_TARGET_FRIEND)
+        if (pkt.ErrorCode == ContentsErrorCode.NONE || pkt.ErrorCode == ContentsErrorCode.FRIEND_ALREADY_TARGET_FRIEND)
         {
             Player.Instance.DeleteFriend(pkt.TargetPcId);
         }
