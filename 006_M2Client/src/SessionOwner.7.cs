@@ -415,10 +415,9 @@ public partial class SessionOwner : MonoBehaviour
                             stepName = achievementMasterData.STEP_[(int)achievementData.AllStepCount - 1];
                         }
 
-                        // This return leaves the whole handler, not just this entry. Any later
-                        // entries in the list are skipped, and UpdateQuestSequenceId below is not
-                        // reached.
-                        if( stepName.IsNullOrEmtpyOrZero() ) return;
+                        // An empty step name skips only this entry. Later entries in the list are
+                        // still handled, and UpdateQuestSequenceId below is still reached.
+                        if( stepName.IsNullOrEmtpyOrZero() ) continue;
 
                         questData = M2TableDB.Quest.GetDataByNAME(stepName);
                     }
