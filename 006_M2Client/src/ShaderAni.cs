@@ -24,6 +24,7 @@ public class ShaderAni : MonoBehaviour, ICombinableComponent, INeedUniqueMateria
     private int mPropertyId;
     private float mTimeLength;
     private float mTime;
+    private int mLastFrame = -1;
 
     private void Start()
     {
@@ -64,7 +65,11 @@ public class ShaderAni : MonoBehaviour, ICombinableComponent, INeedUniqueMateria
         // the curve has duration.
         if (mTimeLength == 0f) return;
 
-        mTime += Speed * Time.deltaTime;
+        if (mLastFrame != Time.frameCount)
+        {
+            mLastFrame = Time.frameCount;
+            mTime += Speed * Time.deltaTime;
+        }
 
         float t = 0f;
         if (PingPong)

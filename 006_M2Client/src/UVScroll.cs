@@ -15,6 +15,7 @@ public class UVScroll : MonoBehaviour, ICombinableComponent, INeedUniqueMaterial
 	Vector4 mTexSt;
 	
 	public Vector2 Offset;
+	int mLastFrame = -1;
 	
 	[HideInInspector]
     public float MaxX = 1;
@@ -61,9 +62,14 @@ public class UVScroll : MonoBehaviour, ICombinableComponent, INeedUniqueMaterial
 		if (null == mRenderer || null == mMaterialPropertyBlock || false == mHasProperty)
 			return;
 			
+        // Advanced once a frame, however many cameras draw the renderer.
+        if (mLastFrame != Time.frameCount)
+        {
+            mLastFrame = Time.frameCount;
+            Offset -= Speed * Time.deltaTime;
+        }
         // Modulo keeps the offset between -MaxX and MaxX, e.g. -1.3 % 1 gives -0.3, so the value
         // never grows without bound.
-        Offset -= Speed * Time.deltaTime;
         Offset.x %= MaxX;
         Offset.y %= MaxY;
 		

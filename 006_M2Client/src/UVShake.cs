@@ -16,6 +16,7 @@ public class UVShake : MonoBehaviour, ICombinableComponent, INeedUniqueMaterial
     int mPropertyId;
     Vector4 mTexSt;
     float mTime;
+    int mLastFrame = -1;
 
     void Start()
     {
@@ -57,7 +58,12 @@ public class UVShake : MonoBehaviour, ICombinableComponent, INeedUniqueMaterial
         {
             return;
         }
-        mTime += Time.deltaTime;
+        // Advanced once a frame, however many cameras draw the renderer.
+        if (mLastFrame != Time.frameCount)
+        {
+            mLastFrame = Time.frameCount;
+            mTime += Time.deltaTime;
+        }
         // Wrapping keeps the phase small so float precision does not drift over long play; e.g.
         // Duration 2 and time 5.5 give phase 1.5, three quarters of a cycle.
         mTime = mTime % Duration;
