@@ -18,6 +18,7 @@ public class ShadowComponent : MonoBehaviour
     private DynamicShadowProjector.DrawTargetObject mShadowmapDrawTargetObject;
 
     private Material mActiveMaterial;
+    private Material mPlaneMaterial;
 
     public float PlaneBias = 0.05f;
     private bool mVisible;
@@ -82,6 +83,10 @@ public class ShadowComponent : MonoBehaviour
 
     private void OnDestroy()
     {
+        if (mPlaneMaterial != null)
+        {
+            Destroy(mPlaneMaterial);
+        }
     }
 
     private void OnEnable()
@@ -284,7 +289,8 @@ public class ShadowComponent : MonoBehaviour
                 var renderer = mPlane.GetComponent<Renderer>();
                 if (renderer != null)
                 {
-                    mActiveMaterial = renderer.material;
+                    mPlaneMaterial = renderer.material;
+                    mActiveMaterial = mPlaneMaterial;
                 }
             }
         }
