@@ -55,7 +55,7 @@ public class ShadowSystem : MonoBehaviour
                 AddShadow(mShadowsStatic[i]);
             }
             // Nulling the list makes later static adds go straight to the instance. Pending
-            // removals made before the instance existed are not applied to this list.
+            // removals made before the instance existed are taken out of this list beforehand.
             mShadowsStatic = null;
         }
         if (mReceiversStatic != null)
@@ -108,6 +108,10 @@ public class ShadowSystem : MonoBehaviour
         {
             Instance.RemoveShadow(shadow);
         }
+        else if (mShadowsStatic != null)
+        {
+            mShadowsStatic.Remove(shadow);
+        }
     }
 
     /// <summary>
@@ -133,6 +137,10 @@ public class ShadowSystem : MonoBehaviour
         if (Instance != null)
         {
             Instance.RemoveReceiver(receiver);
+        }
+        else if (mReceiversStatic != null)
+        {
+            mReceiversStatic.Remove(receiver);
         }
     }
 
