@@ -515,7 +515,7 @@ public class SkillFx : ISkillCollider, ISkillEffectConstraintValue
 		// Stores the frame so Advance skips the frame Fire ran in, where time was already
 		// advanced.
 		this.mStartFrameCount = Time.frameCount;
-		this.mCurTime = SKILL_FX_START_TIME;
+		this.mCurTime = 0F;
 		this.mState = SkillFxState.Ready;
 
 		this.HitTestSortFunc = null;
