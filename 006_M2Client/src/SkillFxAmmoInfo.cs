@@ -51,9 +51,9 @@ public class SkillFxAmmoInfo : SkillFxColliderInfo
     {
         get
         {
-			// Instant or negative-speed ammo has zero flight time, which SkillFxAmmo treats as an
-			// immediate arrival. A Speed of exactly 0 is not guarded here.
-			return !Data.Instant && !(Data.Speed < 0f) ? Data.Range / Data.Speed : 0;
+			// Instant, zero-speed or negative-speed ammo has zero flight time, which SkillFxAmmo
+			// treats as an immediate arrival.
+			return !Data.Instant && !(Data.Speed <= 0f) ? Data.Range / Data.Speed : 0;
         }
     }
 
