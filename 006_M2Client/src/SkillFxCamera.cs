@@ -188,14 +188,15 @@ public abstract class SkillFxCamera
         {
             // This is captured before the owner is reset, since the reset hides whether this
             // camera held ownership.
-            bool restorePlayerCamera = CurrentCameraOwner != null;
+            bool otherOwnerPlaying = CurrentCameraOwner != null && CurrentCameraOwner != mSkillFx.Character.Owner;
+            bool restorePlayerCamera = CurrentCameraOwner != null && otherOwnerPlaying == false;
 
-            // Ownership is cleared even if another camera took it, which frees the slot for
-            // everyone.
-            ResetCameraOwner();
+            // Ownership is cleared only when no other owner's camera holds it.
+            if (otherOwnerPlaying == false)
+                ResetCameraOwner();
 
             OrbitGameObject orbit = OrbitGameObject.Instance;
-            if (orbit != null)
+            if (orbit != null && otherOwnerPlaying == false)
             {
 
                 // NOTE : LevelController에서 강제로 orbit.enabled = false; 하기때문에, 예외처리를 해줘야 한다.
