@@ -291,7 +291,7 @@ public abstract class SkillFxCollider : ISkillCollider, ISkillEffectConstraintVa
 		bool isSyncContents = GBattleZoneHelper.IsSyncContents();
 		// Outside synced contents every client checks hits; inside them only the server-owned or
 		// monster caster does.
-		var serverOrMonster = isSyncContents ? Caster.Owner.IsServer() || Caster.Owner.Type == M2ObjectType.Monster : true;
+		var serverOrMonster = isSyncContents ? Caster != null && (Caster.Owner.IsServer() || Caster.Owner.Type == M2ObjectType.Monster) : true;
 		mCheckHit = Info.Collidable && serverOrMonster && (mSkillFx.Character != null);
 
 		if (mCheckHit)
