@@ -251,7 +251,7 @@ public class SkillFxInfo : ISkillColliderInfo
 
         // Group 0 always counts as a separate hit, and grouped colliders count once per group. For
         // example, groups 0, 1, 1 and 2 give 3 hits.
-        if (hitGroup == 0 || (hitGroup & hitGroupMask) == 0)
+        if (hitGroup <= 0 || hitGroup > 32 || (hitGroupMask & (1 << (hitGroup - 1))) == 0)
         {
             numHitGroups++;
         }
