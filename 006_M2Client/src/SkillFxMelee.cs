@@ -230,7 +230,7 @@ public class SkillFxMelee : SkillFxCollider
                             // Angle between the facing and the target in radians, compared with
                             // half the arc plus the angle the target's radius subtends; for
                             // example a 90-degree arc gives 0.785 plus asin(r/d).
-                            float value1 = Mathf.Acos(Vector3.Dot(moveDir, character));
+                            float value1 = Mathf.Acos(Mathf.Clamp(Vector3.Dot(moveDir, character), -1f, 1f));
                             float value2 = finalAngle * Mathf.Deg2Rad * 0.5f;
                             value2 += Mathf.Asin(radiusM / dist);
                             hit = value1 <= value2;
