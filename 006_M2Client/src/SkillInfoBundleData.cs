@@ -151,6 +151,9 @@ public class SkillInfoBundleData : MonoBehaviour
     {
         UIIndicatorHelper.SafeSetVisible(Indicator, false);
 
+        if (null == mClassData)
+            return;
+
         if (mClassData.ClassEnum == BaseClassEnum.PCCLASS)
         {
             var key = new KeyValuePair<long, int>(mClassData.DbId, (int)SkillData.SkillId);
