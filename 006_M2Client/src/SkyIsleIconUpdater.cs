@@ -104,7 +104,7 @@ public abstract class SkyIsleIconUpdater
     }
 
     /// <summary>
-    /// Shows hh:mm:ss left; Hours wraps past a day, so 25 h shows as 01.
+    /// Shows hh:mm:ss left; hours include whole days, so 25 h shows as 25.
     /// </summary>
     private void UpdateRemainTime()
     {
@@ -122,7 +122,7 @@ public abstract class SkyIsleIconUpdater
             return;
         }
         mSkyIsleIcon.TimeLabel.text = string.Format("{0:00}:{1:00}:{2:00}",
-                span.Hours,
+                (int)span.TotalHours,
                 span.Minutes,
                 span.Seconds);
     }
