@@ -34,6 +34,7 @@ public class SmartWaterM2 : MonoBehaviour
     private MaterialPropertyBlock mMaterialPropertyBlock;
     private Vector2 mMainOffset;
     private Vector2 mSubOffset;
+    private int mLastOffsetFrame = -1;
 
     private static int mOffsetPropertyId;
     private static int mBendPropertyId;
@@ -106,10 +107,14 @@ public class SmartWaterM2 : MonoBehaviour
         // UV 움직이기
         mRenderer.GetPropertyBlock(mMaterialPropertyBlock);
         // Offsets build up without wrapping, so they keep growing over long sessions.
-        mMainOffset.x += MainSpeedX * Time.deltaTime;
-        mMainOffset.y += MainSpeedZ * Time.deltaTime;
-        mSubOffset.x += SubSpeedX * Time.deltaTime;
-        mSubOffset.y += SubSpeedZ * Time.deltaTime;
+        if (mLastOffsetFrame != Time.frameCount)
+        {
+            mLastOffsetFrame = Time.frameCount;
+            mMainOffset.x += MainSpeedX * Time.deltaTime;
+            mMainOffset.y += MainSpeedZ * Time.deltaTime;
+            mSubOffset.x += SubSpeedX * Time.deltaTime;
+            mSubOffset.y += SubSpeedZ * Time.deltaTime;
+        }
 
         Vector4 offset = new Vector4(mMainOffset.x, mMainOffset.y, mSubOffset.x, mSubOffset.y);
         mMaterialPropertyBlock.SetVector(mOffsetPropertyId, offset);
