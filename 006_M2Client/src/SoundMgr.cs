@@ -121,12 +121,12 @@ public class SoundMgr : MonoBehaviour
 
 	private void Update()
     {
+		mTime += Time.deltaTime;
+		ProcessDelayedSounds();
 		if(M2.Player.Instance == null)
 			return;
-		mTime += Time.deltaTime;
         // Follows the player so sources on this object sit at the listener's position.
         gameObject.transform.localPosition = M2.Player.Instance.transform.localPosition;
-		ProcessDelayedSounds();
     }
 
     public void Reset()
@@ -510,6 +510,7 @@ public class SoundMgr : MonoBehaviour
         GUIEffect.Stop();
 
         mPauseIndex.Clear();
+        mDelayedSounds.Clear();
 
         for(int idx = 0; idx < mSound3DEffects.Count; ++idx)
 		{
