@@ -30,9 +30,8 @@ public static class StringExt
         if (!ignoreCase)
             return str.Replace(oldValue, newValue);
 
-        // oldValue is used as a regular expression, so characters like '.' or '(' are read as
-        // pattern syntax, not literally.
-        Regex regex = new Regex(oldValue, RegexOptions.IgnoreCase);
+        // oldValue is escaped, so characters like '.' or '(' are matched literally.
+        Regex regex = new Regex(Regex.Escape(oldValue), RegexOptions.IgnoreCase);
         return regex.Replace(str, newValue);
     }
 
@@ -57,7 +56,7 @@ public static class StringExt
             return 0;
 
         float value = 0;
-        float.TryParse(str, out value);
+        float.TryParse(str, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out value);
 
         return value;
     }
@@ -247,9 +246,8 @@ public static class StringExt
 
     public static int GetLineCount(this string str)
     {
-        // Counts characters removed, not lines: with a two-character "\r\n" newline each line
-        // break adds 2, and a text with no newline gives 0.
-        return str.Length - str.Replace(Environment.NewLine, string.Empty).Length;
+        // Counts line breaks and adds one, so a text with no newline gives 1.
+        return (str.Length - str.Replace(Environment.NewLine, string.Empty).Length) / Environment.NewLine.Length + 1;
     }
 
     /// <summary>

@@ -202,7 +202,7 @@ public class UIWebtoon : MonoBehaviour
 		var infoText = File.ReadAllText(filePath);
 		// info.txt holds only the number of seconds per page. An unparsable value falls back to 5
 		// seconds.
-		if(float.TryParse(infoText.Trim(), out mUpdateInterval) == false)
+		if(float.TryParse(infoText.Trim(), System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out mUpdateInterval) == false)
 		{
 			mUpdateInterval = DefaultUpdateInterval;
 		}
