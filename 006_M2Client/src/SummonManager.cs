@@ -456,6 +456,7 @@ public class SummonManager
 	{
 		if (enemyPlayerDict != null && enemyPlayerDict.Count > 0 &&  GBattleZoneHelper.EnemyNpcList.Count > 0)
 		{
+			HashSet<M2EnemyPlayer> hookedLeaders = new HashSet<M2EnemyPlayer>();
 			for (int i = 0; i < GBattleZoneHelper.EnemyNpcList.Count; i++)
 			{
 				StageNpcData npcData = GBattleZoneHelper.EnemyNpcList[i];
@@ -482,10 +483,9 @@ public class SummonManager
 					OnSummonCharacter[enemyNpc.ObjectKey] = null;
 				}
 
-				// The enemy class-change hook is registered once, under the first NPC's owner id,
-				// even when NPCs belong to several owners. The handler itself rewrites leaders
-				// across every summon.
-				if (i == 0)
+				// The enemy class-change hook is registered once per owner found. The handler
+				// itself rewrites leaders across every summon.
+				if (hookedLeaders.Add(leader))
 				{
 					mLevelController.PcClassChangeManager.AddOnChangePcClass(
 						StageObjectKind.ENEMY_PLAYER,
