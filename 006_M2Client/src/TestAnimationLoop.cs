@@ -38,11 +38,13 @@ public class TestAnimationLoop : MonoBehaviour
 
     IEnumerator Co_Play()
     {
+        bool _playedInPass = false;
         while (true)
         {
             var _clip = AnimationClips[mCurrentIndex];
             if (_clip != null)
             {
+                _playedInPass = true;
                 // Play looks the clip up by name, so each clip must already be added to the
                 // Animation component.
                 mAnimation.Play(_clip.name, PlayMode.StopAll);
@@ -52,10 +54,14 @@ public class TestAnimationLoop : MonoBehaviour
                 yield return new WaitForSecondsRealtime(Interval);
             }
 
-            // Wraps to the first clip after the last; null entries are skipped with no wait.
+            // Wraps to the first clip after the last; null entries are skipped with no wait,
+            // but a pass that played no clip waits one frame.
             if (mCurrentIndex >= AnimationClips.Length - 1)
             {
                 mCurrentIndex = 0;
+                if (!_playedInPass)
+                    yield return null;
+                _playedInPass = false;
             }
             else
             {
