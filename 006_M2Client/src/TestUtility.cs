@@ -29,7 +29,8 @@ public static class TestUtility
     public static void CreateTempPlayerInstance(Gender gender, int classId, string groupName = "DEBUG")
     {
         PcData pcData = new PcData();
-        pcData.Id = User.Instance.Id;
+        if (User.Instance != null)
+            pcData.Id = User.Instance.Id;
         pcData.Gender = gender;
         pcData.Faction = Faction.NEUTRAL;
         pcData.Name = "Player";
