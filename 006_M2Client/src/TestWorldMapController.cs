@@ -95,8 +95,11 @@ public class TestWorldMapController : WorldMapController
         }
 
         // SpawnObject can return null when the resource fails to load or has no MapToolSkyIsle
-        // component. Init is then called on null.
-        skyIsle.Init(point, name);
+        // component. Init is then skipped.
+        if (skyIsle != null)
+        {
+            skyIsle.Init(point, name);
+        }
 
         return skyIsle;
     }
@@ -677,10 +680,9 @@ public class TestWorldMapController : WorldMapController
         MapToolSkyIsle skyIsle = null;
 
         int randMax = M2TableDB.Land.rowsByID.Count;
-        // Range with ints excludes the upper bound, so randIndex is in 0..randMax-1. The result is
-        // never -1, so the branch below does not run from this call. With an empty table Range
-        // returns 0, landData stays null, and the next access to it fails.
-        int randIndex = UnityEngine.Random.Range(0, randMax);
+        // Range with ints excludes the upper bound, so randIndex is in 0..randMax-1. An empty
+        // table gives -1, so the branch below runs and spawns an empty land.
+        int randIndex = randMax > 0 ? UnityEngine.Random.Range(0, randMax) : -1;
 
         // 땅 정보가 없는 경우.
         if(randIndex == -1)
