@@ -65,9 +65,13 @@ public class TickManager : MonoBehaviour
 
 	public void AddAnnouncementMsg(AnnouncementInfo announcementInfo)
 	{
-		// The coroutine starts even when the key is already present; only the first coroutine per
-		// key is stored, so a later one for the same key cannot be stopped through
-		// RemoveAnnouncementMessage.
+		// A coroutine already running for the same key is stopped and replaced, so only one
+		// coroutine per key runs and RemoveAnnouncementMessage can always stop it.
+		if (mAnnouncementMsgDic.ContainsKey(announcementInfo.Key))
+		{
+			StopCoroutine(mAnnouncementMsgDic[announcementInfo.Key]);
+			mAnnouncementMsgDic.Remove(announcementInfo.Key);
+		}
 		Coroutine corStart = StartCoroutine(Co_AnnouncementMsg(announcementInfo));
 		if (!mAnnouncementMsgDic.ContainsKey(announcementInfo.Key))
 		{
