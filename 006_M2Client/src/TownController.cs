@@ -375,7 +375,10 @@ public class TownController : IWorldController
 			var list = UISiteSlotDic.List;
 			for (short i = 0; i < list.Count; i++)
 			{
-				DespawnTownBuilding(list[i].Index);
+				if (list[i] != null)
+				{
+					DespawnTownBuilding(list[i].Index);
+				}
 			}
 		}
 
@@ -863,6 +866,7 @@ public class TownController : IWorldController
                 if (mTownFriendDic.ContainsKey(townFriend.TownFriendPcId))
                 {
                     Debug.LogErrorFormat("SpawnTownFriend Func Error : already contain Key - {0}", townFriend.TownFriendPcId);
+                    WorldMgr.Instance.DespawnObject(townFriend);
                     continue;
                 }
                 mTownFriendDic.Add(townFriend.TownFriendPcId, townFriend);
