@@ -54,8 +54,8 @@ public class TownMapBuildingMoveState : TownMapStateBase
 	
 	public override void OnClickSiteSlot(int siteIndex)
 	{
-		// Stored before validation so the answer handler can read it, but a later tap overwrites
-		// it while a request is still in flight.
+		// Stored before validation; the value sent with a request is restored before its answer
+		// is handled, so a later tap cannot change the target of a request still in flight.
 		MoveSiteIndex = siteIndex;
 			
 		// Moving onto itself or onto a site of another type is ignored on the client and never
@@ -76,7 +76,8 @@ public class TownMapBuildingMoveState : TownMapStateBase
 			              FromSiteIndex = (byte)mController.SiteIndex,
 			              ToSiteIndex = (byte)MoveSiteIndex
 		              };   
-		GGameServer.Instance.Send(moveReq, (data) => HandlePacket(data));
+		int toSiteIndex = MoveSiteIndex;
+		GGameServer.Instance.Send(moveReq, (data) => { MoveSiteIndex = toSiteIndex; HandlePacket(data); });
 	}
 		
 	
