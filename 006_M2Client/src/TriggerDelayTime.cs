@@ -10,6 +10,7 @@ public class TriggerDelayTime : ITrigger
     private float mDelayTime;
     private float mCompleteTime;
     private bool mRestrictInput;
+    private bool mInputRestricted;
     
     public TriggerDelayTime(Trigger_Data data)
     {
@@ -28,25 +29,33 @@ public class TriggerDelayTime : ITrigger
         {
             M2.UI.OnRestrictInput();
             M2.UI.OnRestrictESC();
+            mInputRestricted = true;
         }
     }
 
     // See ITrigger.OnFinishTrigger
     public void OnFinishTrigger()
     {
+        if (mInputRestricted)
+        {
+            M2.UI.OffRestrictInput();
+            M2.UI.OffRestrictESC();
+            mInputRestricted = false;
+        }
     }
 
     // See ITrigger.IsComplete
     public bool IsComplete()
     {
-        // Input is released here, inside the completion check, so the restriction lifts only when
-        // this is polled after the deadline; OnFinishTrigger does not release it.
+        // Input is released here, inside the completion check, when this is polled after the
+        // deadline; OnFinishTrigger also releases it if it is still held.
         var isCompleted = mCompleteTime < Time.realtimeSinceStartup;
 
-        if (isCompleted && mRestrictInput)
+        if (isCompleted && mInputRestricted)
         {
             M2.UI.OffRestrictInput();
             M2.UI.OffRestrictESC();
+            mInputRestricted = false;
         }
 
         return isCompleted;
