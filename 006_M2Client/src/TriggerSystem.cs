@@ -59,8 +59,8 @@ public class TriggerSystem : MonoBehaviour
     }
 
     /// <summary>
-    /// A trigger counts as playing while its group name is set; the name is cleared on normal end
-    /// and on stop.
+    /// A trigger counts as playing while its group name is set; the name is cleared on normal end,
+    /// on a failed step and on stop.
     /// </summary>
     public bool IsPlayingTrigger()
     {
@@ -301,9 +301,13 @@ public class TriggerSystem : MonoBehaviour
                     }
                 }
                 
-                // The remaining steps stay queued and the group name stays set when this returns;
+                // The remaining steps and the group name are cleared before this returns;
                 // only the tutorial tied to the group is skipped.
-                OnErrorSkipTutorial(mCurrentTriggerName);
+                string errorTriggerName = mCurrentTriggerName;
+                mCurrentTriggerQueue.Clear();
+                mCurrentTriggerName = string.Empty;
+                mCurrentCoroutine = null;
+                OnErrorSkipTutorial(errorTriggerName);
                 yield break;
             }
         }
