@@ -65,7 +65,7 @@ public class TriggerUIFocus : ITrigger, ITriggerCustomErrorMessage {
 
     private void SetFocus()
     {
-        mFocusEndTime = Time.time + mDuration;
+        mFocusEndTime = Time.unscaledTime + mDuration;
         // The pages open now are recorded so IsValid can fail once the player leaves them.
         mCurrentPage = M2.UI.GetCurrentPage();
         mCurrentAdditivePage = M2.UI.GetCurrentAdditivePage();
@@ -86,7 +86,7 @@ public class TriggerUIFocus : ITrigger, ITriggerCustomErrorMessage {
     public bool IsComplete()
     {
         //시간제한이 있으면 그거랑 우선 비교
-        if ( mDuration > 0 && mFocusEndTime < Time.time ) {
+        if ( mDuration > 0 && mFocusEndTime < Time.unscaledTime ) {
             return true;
         }
         return mIsComplete;
