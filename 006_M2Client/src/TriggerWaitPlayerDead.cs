@@ -44,7 +44,7 @@ public class TriggerWaitPlayerDead : ITrigger
     //완료여부 확인하기
     public bool IsComplete()
     {
-        if ( mForceKillTime <= Time.time ) {
+        if ( mForceKillTime <= Time.time && ( mStageDialogFileName.IsNullOrEmtpyOrZero() || !CutSceneMgr.Instance.IsShowCutScene ) ) {
             // Resetting first makes the kill or dialog fire once, not on every later check.
             mForceKillTime = float.MaxValue;
             if ( mStageDialogFileName.IsNullOrEmtpyOrZero() )
