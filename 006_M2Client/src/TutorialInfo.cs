@@ -1337,6 +1337,12 @@ public class TutorialInfo
 				return false;
 			}
 
+			case TutorialCondition.OPEN_CHARACTER:
+			{
+				return M2.UI.GetCurrentPage<PageCharacterInfo>() != null
+					|| M2.UI.GetCurrentAdditivePage<PageCharacterInfo>() != null;
+			}
+
 			case TutorialCondition.OPEN_CHARACTER_MANAGE_PAGE:
 			{
 				UIPageKind currentPage = M2.UI.GetCurrentAdditivePageKind();
