@@ -85,6 +85,10 @@ public class TweenHealthBar : UITweener
         comp.to = _to;
         if (comp.duration <= 0.0f)
         {
+            if (comp.mid == null || comp.fore == null)
+            {
+                comp.Start();
+            }
             comp.Sample(1, true);
             comp.enabled = false;
         }
