@@ -25,8 +25,8 @@ public class TweenPositionCircular : UITweener
     }
 
     /// <summary>
-    /// The path is computed once, on the first update, from From and To, so later changes to those
-    /// fields have no effect. The object faces along the line from From to To.
+    /// The path is computed on the first update after each Begin from From and To, so later changes
+    /// to those fields have no effect. The object faces along the line from From to To.
     /// </summary>
     protected override void OnUpdate(float factor, bool isFinished)
     {
@@ -78,6 +78,7 @@ public class TweenPositionCircular : UITweener
         comp.To = to;
         comp.MoveReverse = moveReverse;
         comp.Interpolation = interpolation;
+        comp.mTrans = null;
 
         if (comp.Interpolation == true)
         {
