@@ -22,7 +22,7 @@ public class TweenPositionCross : UITweener
     /// </summary>
     private void ResetDestPosition()
     {
-        if(Lefts != null && Lefts.Length > 0)
+        if(Lefts != null)
         {
             mLeftDestPositions = new Vector3[Lefts.Length];
             for(int i = 0; i < Lefts.Length; i++)
@@ -31,7 +31,7 @@ public class TweenPositionCross : UITweener
             }
         }
 
-        if (Rights != null && Rights.Length > 0)
+        if (Rights != null)
         {
             mRightDestPositions = new Vector3[Rights.Length];
             for (int i = 0; i < Rights.Length; i++)
