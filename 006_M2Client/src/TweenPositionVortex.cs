@@ -24,8 +24,8 @@ public class TweenPositionVortex : UITweener
 			if (mTrans == null)
 			{
 				mTrans = transform;
-				// With UseTransform the center is read once, on the first update; otherwise Begin
-				// fixes it from to.position.
+				// With UseTransform the center is read on the first update after each Begin;
+				// otherwise Begin fixes it from to.position.
 				if (UseTransform) mCenter = To.position;
 				mAxis = MoveReverse? new Vector3(0, 0, -1) : new Vector3(0, 0, 1);
 			}
@@ -53,6 +53,7 @@ public class TweenPositionVortex : UITweener
 		comp.UseTransform = useTransform;
 		// Without UseTransform the center is taken now, because the first update will not set it.
 		if (!useTransform) comp.mCenter = to.position;
+		comp.mTrans = null;
 
 		// This is the same formula at factor 0, so the object starts where the spiral begins.
 		if (setPrePosition) go.transform.position = Quaternion.AngleAxis(startAngle + 360 * spinCount, moveReverse ? new Vector3(0, 0, -1) : new Vector3(0, 0, 1)) * Vector3.down * startDistance + to.position;
