@@ -59,6 +59,7 @@ public class TweenTransformCircular : UITweener
 	static public TweenTransformCircular Begin (GameObject go, float duration, Transform from, Transform to)
 	{
 		TweenTransformCircular comp = UITweener.Begin<TweenTransformCircular>(go, duration);
+		comp.mTrans = null;
 		comp.From = from;
 		comp.To = to;		
 
