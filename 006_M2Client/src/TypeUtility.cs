@@ -11,7 +11,7 @@ public static class TypeUtility<ObjectType>
 {
 	/// <summary>
 	/// One cache per ObjectType, keyed only by field name. The first delegate stored for a name is
-	/// returned for every later MemberType request.
+	/// returned for later MemberType requests; a delegate of another MemberType replaces it.
 	/// </summary>
 	static Dictionary<string, Delegate> _Getters = new Dictionary<string, Delegate>();
 	static Dictionary<string, Delegate> _Setters = new Dictionary<string, Delegate>();
@@ -71,7 +71,7 @@ public static class TypeUtility<ObjectType>
 	public static MemberGetter<ObjectType, MemberType> GetCachedGetter<MemberType>(string memberName)
 	{
 		// try to get from the cache (in case the delegate is already added)
-		if (_Getters.ContainsKey(memberName) == true)
+		if (_Getters.ContainsKey(memberName) == true && (_Getters[memberName] == null || _Getters[memberName] is MemberGetter<ObjectType, MemberType>))
 			return (MemberGetter<ObjectType, MemberType>)_Getters[memberName];
 
 		// not found, create and insert
@@ -90,7 +90,8 @@ public static class TypeUtility<ObjectType>
     public static MemberSetter<ObjectType, MemberType> GetCachedSetter<MemberType>(string memberName)
     {
         // try to get from the cache (in case the delegate is already added)
-        if (_Setters.ContainsKey(memberName))
+        // A null is not taken from the cache: whether a setter exists depends on MemberType.
+        if (_Setters.ContainsKey(memberName) && _Setters[memberName] is MemberSetter<ObjectType, MemberType>)
             return (MemberSetter<ObjectType, MemberType>)_Setters[memberName];
         
 
