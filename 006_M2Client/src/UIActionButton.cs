@@ -23,12 +23,13 @@ public class UIActionButton : MonoBehaviour
     private Fx          mChangeFx = null;
 
     /// <summary>
-    /// The icon is reset to battle, but mButtonType keeps its old value, so returning to a
-    /// gathering target may not switch the icon back.
+    /// The icon and mButtonType are both reset to battle, so a gathering target switches the
+    /// icon back on the next update.
     /// </summary>
     private void OnEnable()
     {
         ButtonIcon.spriteName = "BUTTON_ACTION_ICON_BATTLE_001";
+        mButtonType = ActionType.ATK;
 
         mIsDown = false;
     }
