@@ -25,6 +25,10 @@ public class UIAlarmBoard : MonoBehaviour
 
     public void ReserveDeadAlarm(M2CombatCharacterBase attacker, M2CombatCharacterBase target)
     {
+        // A death without an attacker or target has nothing to show, so no entry is queued.
+        if (attacker == null || target == null)
+            return;
+
         UIAlarmBoardBundleData bundleData = GetBundleData();
         bundleData.ReserveDeadAlarm(attacker, target);
         mUsingBundleDataList.Add(bundleData);
@@ -34,6 +38,9 @@ public class UIAlarmBoard : MonoBehaviour
 
     public void ReserveSpawnAlarm(M2CombatCharacterBase spawn)
     {
+        if (spawn == null)
+            return;
+
         UIAlarmBoardBundleData bundleData = GetBundleData();
         bundleData.ReserveSpawnAlarm(spawn);
         mUsingBundleDataList.Add(bundleData);

@@ -38,8 +38,7 @@ public class UIAlarmBoardBundleData : MonoBehaviour
         gameObject.SetActive(false);
         TargetRoot.SetActive(true);
 
-        // With a null actor or target the entry still shows, with whatever text and icons it last
-        // had.
+        // The board queues no entry for a null actor or target (UIAlarmBoard.ReserveDeadAlarm).
         if (attacker == null || target == null)
             return;
 
