@@ -135,6 +135,7 @@ public class UIArtifactResultCard : MonoBehaviour {
                 break;
 
             case RewardType.COSTUME:
+                SetCardTextureName(0);
                 break;
 
             case RewardType.EQUIP:
