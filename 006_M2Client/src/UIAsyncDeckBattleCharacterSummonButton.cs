@@ -269,6 +269,14 @@ public class UIAsyncDeckBattleCharacterSummonButton : UseUIPool
 		
 		mSummonObjectKey = summonObjectKey;
 		
+		mSummonData = null;
+		mOwner = null;
+		mSummonObject = null;
+		mSkill = null;
+		HPSlider.value = 1;
+		Cooltimer.UpdateCooltime(0, 0);
+		SetActiveFx(false);
+		
 		// The summon data is looked up only once per target. InitSummonCharacter reloads it
 		// anyway.
 		if (mSummonData == null && LevelController.Instance != null && mSummonObjectKey != null)
