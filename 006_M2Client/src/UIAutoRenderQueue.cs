@@ -145,6 +145,11 @@ public class UIAutoRenderQueue : MonoBehaviour
     {
         foreach (KeyValuePair<Renderer, int> element in mDefaultRenderQueue)
         {
+            if (null == element.Key)
+            {
+                continue;
+            }
+
             element.Key.enabled = true;
             element.Key.material.renderQueue = element.Value;
         }
@@ -256,9 +261,9 @@ public class UIAutoRenderQueue : MonoBehaviour
                     }
                     else
                     {
-                        // Compares against the previous renderer's queue after it was rewritten,
-                        // so neighbours that started equal may no longer match.
-                        if (rendererList[i].material.renderQueue == rendererList[i - 1].material.renderQueue)
+                        // Compares the saved original queues, so neighbours that started equal
+                        // still match after the previous one was rewritten.
+                        if (mDefaultRenderQueue[rendererList[i]] == mDefaultRenderQueue[rendererList[i - 1]])
                         {
                             rendererList[i].material.renderQueue = targetRenderQueue;
                         }
