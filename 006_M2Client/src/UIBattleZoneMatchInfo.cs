@@ -105,9 +105,11 @@ public class UIBattleZoneMatchInfo : MonoBehaviour
         if (isRaid)
         {
             BossRoot.SetActive(true);
-            SetBossMonster(LevelController.Instance.RaidBoss);
+            var raidBoss = LevelController.Instance.RaidBoss;
+            SetBossMonster(raidBoss);
             EnemyLabel.text = M2Util.OutputString(M2StrID.BOSS_COMBAT_POWER_TEXT, StringType.UI);
-            BossName.text = M2Util.OutputString(M2TableDB.Monster.GetDataByID(LevelController.Instance.RaidBoss.TableId).STRING, StringType.NORMAL);           
+            Monster_Data bossData = (raidBoss != null) ? M2TableDB.Monster.GetDataByID(raidBoss.TableId) : null;
+            BossName.text = (bossData != null) ? M2Util.OutputString(bossData.STRING, StringType.NORMAL) : string.Empty;
         }
         else
         {
