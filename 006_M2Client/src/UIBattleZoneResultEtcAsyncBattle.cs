@@ -61,11 +61,12 @@ public class UIBattleZoneResultEtcAsyncBattle : MonoBehaviour
             }
         }
 
-        // tableData stays null for ContentsExplore when there is no CONTENTS_WIN entry, so these
-        // lines depend on that reward being present.
-        RewardName.text = M2Util.OutputString(tableData.STRING, StringType.ITEM);
+        // tableData stays null for ContentsExplore when there is no CONTENTS_WIN entry, so the name
+        // is left empty and the icon is not set in that case.
+        RewardName.text = tableData != null ? M2Util.OutputString(tableData.STRING, StringType.ITEM) : string.Empty;
         RewardCount.text = string.Format("+{0}", outputCount);
-        GUIHelper.SetItemPointTexture(RewardIcon, M2EnumHelper.ToEnumFast<ItemCategory>(tableData.CATEGORY, ItemCategory.NONE), string.Empty);
+        if (tableData != null)
+            GUIHelper.SetItemPointTexture(RewardIcon, M2EnumHelper.ToEnumFast<ItemCategory>(tableData.CATEGORY, ItemCategory.NONE), string.Empty);
     }
 
     /// <summary>
@@ -107,8 +108,9 @@ public class UIBattleZoneResultEtcAsyncBattle : MonoBehaviour
             if (list[i].GetStagePcData() == null)
                 continue;
 
-            // The points are not reset for each player, so a player with no matching result shows
-            // the values left over from the previous match.
+            // The points are reset for each player, so a player with no matching result shows zero.
+            prevPvpPoint = 0;
+            gainPoint = 0;
             for(int j = 0; j < resultDataList.Count; j++)
             {
                 PvPResultData resultData = resultDataList[j];
