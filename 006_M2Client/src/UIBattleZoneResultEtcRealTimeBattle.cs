@@ -132,7 +132,9 @@ public class UIBattleZoneResultEtcRealTimeBattle : MonoBehaviour
             if (list[i].GetStagePcData() == null)
                 continue;
 
-            // prevPvpPoint and gainPoint carry over between players when no result matches.
+            // prevPvpPoint and gainPoint stay zero for a player with no matching result.
+            prevPvpPoint = 0;
+            gainPoint = 0;
             for (int j = 0; j < resultDataList.Count; j++)
             {
                 PvPResultData resultData = resultDataList[j];
