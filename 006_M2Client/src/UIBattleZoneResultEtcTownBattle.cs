@@ -150,7 +150,7 @@ public class UIBattleZoneResultEtcTownBattle : MonoBehaviour
         List<StageObjectKey> deadEnemyList = LevelController.Instance.GetDeadEnemyList();
         List<TownBattleObjectBuilding> mainBuildingList = GBattleZoneHelper.TownBattleMainBuildings;
 
-        for (int i = 0; i < mainBuildingList.Count; i++)
+        for (int i = 0; mainBuildingList != null && i < mainBuildingList.Count; i++)
         {
             if (deadEnemyList.Contains(mainBuildingList[i].ObjectKey))
             {
@@ -171,7 +171,7 @@ public class UIBattleZoneResultEtcTownBattle : MonoBehaviour
         // the effects play one after another.
         for (int i = 0; i < this.BuildingTexture.Length; i++)
         {
-            if (mainBuildingList.Count <= i)
+            if (mainBuildingList == null || mainBuildingList.Count <= i)
                 continue;
 
             if (deadEnemyList.Contains(mainBuildingList[i].ObjectKey) == false)
