@@ -185,9 +185,9 @@ public class UIBattleZoneResultNpcSlotBundleData : MonoBehaviour, IUseUIPool
             var q = M2TableDB.NPC_Class_Level_Up.GetDataByLEVEL(i);
             int levelMaxExp = (int)q.REQUIRE_EXP_G[mNpcLevelUpData.BeforeGrade - 1];
 
-            // When AfterExp is zero every level gets a zero range and no bar fill plays, but the
-            // level-up effect still does.
-            if (mNpcLevelUpData.AfterExp == 0 || levelMaxExp == 0)
+            // A zero requirement would divide by zero, so that level gets no bar fill, but the
+            // level-up effect still plays.
+            if (levelMaxExp == 0)
             {
                 startValue = 0;
                 endtValue = 0;

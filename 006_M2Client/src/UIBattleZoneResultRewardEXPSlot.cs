@@ -170,9 +170,8 @@ public class UIBattleZoneResultRewardEXPSlot : UIBattleZoneResultBaseSlot, IUseU
 			float endValue = 0.0f;
 			int levelMaxExp = (int)M2TableDB.PC_Class_Level_Up.GetDataByLEVEL(level).REQUIRE_EXP;
 
-			// Checks AfterExp on every level, so zero experience after the battle leaves every
-			// step with no fill animation.
-			if(mPcLevelUPData.AfterExp == 0 || levelMaxExp == 0) {
+			// A zero requirement would divide by zero, so that step gets no fill animation.
+			if(levelMaxExp == 0) {
 				startValue = 0.0f;
 				endValue = 0.0f;
 			} else {
