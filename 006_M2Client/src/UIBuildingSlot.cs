@@ -74,6 +74,7 @@ public class UIBuildingSlot : MonoBehaviour
 	{
 		// Stops any countdown from a previous binding before the slot is reused for other data.
 		StopAllCoroutines();
+		mIsRunningTimeCount = false;
 		Init();
 
 		mBuildingTableData = buildingTableData;
