@@ -151,12 +151,15 @@ public class UIChainSkillInfo : MonoBehaviour
 				SkillIcons[i].gameObject.SetActive(true);
 				// Each icon runs its own coroutine, so StopAllCoroutines on this component does
 				// not stop the fly-in.
-				SkillIcons[i].StartCoroutine(Co_SetIcon(i, skillIconName, slotInfo.SlotIndex));
+				if (slotInfo != null)
+					SkillIcons[i].StartCoroutine(Co_SetIcon(i, skillIconName, slotInfo.SlotIndex));
+				else
+					SetIcon(i, skillIconName);
 				break;
 			}
 		}
 
-        FadeAwaySkillSlots(slotInfo.SlotIndex);
+        FadeAwaySkillSlots(slotInfo != null ? slotInfo.SlotIndex : -1);
 
 		if (chainable)
 		{
