@@ -133,7 +133,7 @@ public abstract class UICharacterCamera : MonoBehaviour
             Vector3 headPos;
             headPos.x = mCharacter.transform.position.x;
             headPos.y = headBone.position.y;
-            headPos.z = 0;
+            headPos.z = mCharacter.transform.position.z;
             return headPos;
         }
         else
