@@ -122,9 +122,18 @@ public class UIClassBundle : UIRecyclingUpdater<PageClassManage>, IUseUIPool
             //클래스 이름
             ClassName.text = M2Util.OutputString(data.STRING, StringType.NORMAL);
 
+            AcquireCondition1.text = string.Empty;
+            AcquireCondition2.text = string.Empty;
+            AcquireComplete.SetActive(false);
+            AcquireListener.gameObject.SetActive(false);
+            ClassViewListener.gameObject.SetActive(false);
+            BackgroundGlow.gameObject.SetActive(false);
+            mCompleteCondition = false;
+            Indicator.gameObject.SetActive(Player.Instance.IsNewPcClassByClassId(ClassId));
+
             PC_Class_Acquire_Data acquireData;
-            // Classes with no acquire row return early, so the labels and buttons keep whatever
-            // the recycled row showed before.
+            // Classes with no acquire row return early, after the labels and buttons above have
+            // been cleared.
             if (!M2TableDB.PC_Class_Acquire.rowsByCLASS.TryGetValue(data.CLASS, out acquireData))
             {
                 return;
