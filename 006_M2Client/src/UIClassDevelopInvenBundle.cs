@@ -173,6 +173,7 @@ public class UIClassDevelopInvenBundle : UIRecyclingUpdater, IUseUIPool
 							int LeftSoulStoneCount = Mathf.Max(0, SoulStoneCount - (SelectedSoulStoneCount * spendCount));
 
 							Slots[i].SetLabelAmount(LeftSoulStoneCount, false);
+							Slots[i].SetDimmed(SelectedSoulStoneCount > 0 && LeftSoulStoneCount < (int)spendCount);
 						}
 					}
 					//그외에는 클래스 슬롯
