@@ -608,7 +608,10 @@ public class UIClassDevelopPageInventory : MonoBehaviour
             DialogButtonType.TWO_BUTTON, DialogType.NORMAL, PriorityType.DIALOG_PRIORITY,
             go =>
             {
-                UpdateSelectList(SelectClassList[0].Key, SelectClassList[0].Value);
+                for (int i = SelectClassList.Count - 1; i >= 0; --i)
+                {
+                    UpdateSelectList(SelectClassList[i].Key, SelectClassList[i].Value);
+                }
                 SelectClassList.Clear();
                 OnClickInven(obj);
             }, null);
