@@ -194,13 +194,13 @@ public class UIClassGradeUp : UIBaseDevelopClass
 		var upperTable = M2TableDB.NPC_Grade_Up.GetDataByCLASS_TYPE(classTableData.CLASS_TYPE);
 		var itemData = M2TableDB.Item.GetDataByNAME(upperTable.GRADE_UP_STONE_G[index]);
 
-		// The level must reach MAX_LEVEL_GRADE for the current index. The message reads index
-		// Grade, one step past that index.
+		// The level must reach MAX_LEVEL_GRADE for the current index. The message reads the same
+		// index.
 		if (false == (mNpcClassData.Level >= M2SharedConfig.Instance.MAX_LEVEL_GRADE[index]))
 		{
 			NotifyMgr.Instance.AddNotifyData(new SystemDialogData(
 				M2Util.OutputStringFormat(M2StrID.CLASS_DEVELOP_GRADEUP_RESTRICTION_3, 
-										M2SharedConfig.Instance.MAX_LEVEL_GRADE[(int)mNpcClassData.Grade])));
+										M2SharedConfig.Instance.MAX_LEVEL_GRADE[index])));
 			return;
 		}
 
