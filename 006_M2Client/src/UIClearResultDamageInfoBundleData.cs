@@ -80,13 +80,13 @@ public class UIClearResultDamageInfoBundleData : UseUIPool
         else if (damageInfo.ObjectKey.Kind == StageObjectKind.NPC)
         {
             // NPC data falls back to the level's battle objects when the player does not own the
-            // NPC. The class name is read from data without a null check.
+            // NPC. The class name is left empty when no data is found.
             data = Player.Instance.GetNpcClassData(damageInfo.ObjectKey.Id);
             if (data == null)
                 data = LevelController.Instance.FindBattleClassData(damageInfo.ObjectKey);
 
             Slot.SetClassByClassData(data);
-            NameLabel.text = GClassHelper.GetNpcClassName(data.ClassId);
+            NameLabel.text = data != null ? GClassHelper.GetNpcClassName(data.ClassId) : string.Empty;
         }
         else if (damageInfo.ObjectKey.Kind == StageObjectKind.PC_PPC)
         {
