@@ -643,13 +643,12 @@ public partial class UIDamageEffect : UIObject
     }
 
     /// <summary>
-    /// Tm is set before mSpawned3DWorldPos is recomputed, so it receives the position from the
-    /// previous spawn; the updated value is applied by UpdateDamagePosition.
+    /// Recomputes mSpawned3DWorldPos, then places Tm at once through UpdateDamagePosition.
     /// </summary>
     void Set3DWorldPos()
     {
-        Tm.position = mSpawned3DWorldPos;
         // Point above the target: its height scaled by its vertical scale.
         mSpawned3DWorldPos = Target.Tm.position + Vector3.up * (Target.Height * Target.transform.localScale.y);
+        UpdateDamagePosition();
     }
 }
