@@ -137,15 +137,14 @@ public class UIDamageMeterBundleData : UIRecyclingUpdater, IUseUIPool
             case UIDamageMeter.DamageMeterType.DAMAGE:
                 DamageSlider.gameObject.SetActive(true);
                 HealSlider.gameObject.SetActive(false);
-                // Fraction of the top entry's total; a MeterMaxValue of 0 gives NaN or infinity,
-                // not 0.
-                DamageSlider.value = (float)info.TotalDamage / DamageMeter.MeterMaxValue;
+                // Fraction of the top entry's total; a MeterMaxValue of 0 gives 0.
+                DamageSlider.value = DamageMeter.MeterMaxValue > 0 ? (float)info.TotalDamage / DamageMeter.MeterMaxValue : 0f;
                 Value.text = info.TotalDamage.ToString("n0");
                 break;
             case UIDamageMeter.DamageMeterType.HEAL:
                 DamageSlider.gameObject.SetActive(false);
                 HealSlider.gameObject.SetActive(true);
-                HealSlider.value = (float)info.TotalHeal / DamageMeter.MeterMaxValue;
+                HealSlider.value = DamageMeter.MeterMaxValue > 0 ? (float)info.TotalHeal / DamageMeter.MeterMaxValue : 0f;
                 Value.text = info.TotalHeal.ToString("n0");
                 break;
         }
