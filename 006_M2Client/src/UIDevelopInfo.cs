@@ -171,7 +171,7 @@ public class UIDevelopInfo : UseUIPool
         FeedItemNameOrCount.gameObject.SetActive(false);
         GaugeDivide.gameObject.SetActive(false);
         TargetItemLevel.gameObject.SetActive(false);
-        GaugeDivide.gameObject.SetActive(false);
+        TargetItemExpPercent.gameObject.SetActive(false);
         TargetItemExpExpect.gameObject.SetActive(false);
         StatLockBtn.gameObject.SetActive(false);
         CountObj.SetActive(false);

@@ -650,6 +650,19 @@ public class CharacterGrowthJobTests
         mClient.ToWorldMap();
     }
 
+    [Fact]
+    public void Job25_LevelUpsExpPercentNotLeftOnTheGradeUpTab()
+    {
+        // A feed on the level-up tab shows the exp percent; the grade-up tab has none.
+        mClient.ToTown();
+        PageClassDevelop develop = OpenGrowthPage();
+        TapListed(develop, 7300);
+        Assert.True(develop.DevelopInfo.TargetItemExpPercent.gameObject.activeSelf);
+        mClient.Tap("PageClassDevelop/GradeUp/EventListener");
+        Assert.False(develop.DevelopInfo.TargetItemExpPercent.gameObject.activeSelf);
+        mClient.ToWorldMap();
+    }
+
     /// <summary>The roster's first hero's growth page (from the town), on its level-up tab.</summary>
     PageClassDevelop OpenGrowthPage()
     {
