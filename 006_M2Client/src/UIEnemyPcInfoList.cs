@@ -28,6 +28,10 @@ public class UIEnemyPcInfoList : MonoBehaviour
     /// another free panel.
     /// </summary>
     private Dictionary<StageObjectKey, M2CombatCharacterBase> mDisplayEnemyPlayerDic = new Dictionary<StageObjectKey, M2CombatCharacterBase>();
+    /// <summary>
+    /// Set when a panel released its key; compaction waits until no panel was newly filled in the frame.
+    /// </summary>
+    private bool mNeedCompaction = false;
 
     private void OnEnable()
     {
@@ -48,6 +52,7 @@ public class UIEnemyPcInfoList : MonoBehaviour
         mEnemyPlayerIdList.Clear();
         mEnemyPlayerDic.Clear();
         mDisplayEnemyPlayerDic.Clear();
+        mNeedCompaction = false;
 
         for (int i = 0; i < EnemyPcInfos.Length; i++)
         {
@@ -221,6 +226,7 @@ public class UIEnemyPcInfoList : MonoBehaviour
         UpdatePlayerCharacterUI();
 
         int iCountActive = 0;
+        bool isAdded = false;
 
         for (int i = 0; i < EnemyPcInfos.Length; i++)
         {
@@ -247,6 +253,7 @@ public class UIEnemyPcInfoList : MonoBehaviour
                     {
                         AddDisplayEnemyInfo(enemyPcInfo, tEnemyPlayerObjectKey);
                         isCanActive = false;
+                        isAdded = true;
 
                         break;
                     }
@@ -289,6 +296,13 @@ public class UIEnemyPcInfoList : MonoBehaviour
         // 1 free gives 2 copied into 1, then 2 reset.
         if (iCountActive > 0)
         {
+            mNeedCompaction = true;
+        }
+
+        // A panel filled this frame is not yet in use, so compaction waits for a later frame.
+        if (mNeedCompaction && !isAdded)
+        {
+            mNeedCompaction = false;
             int iEnemyInfoIndex = 0;
 
             for (int i = 0; i < EnemyPcInfoRoots.Length; i++)
