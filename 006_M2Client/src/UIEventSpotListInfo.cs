@@ -74,14 +74,18 @@ public class UIEventSpotListInfo : MonoBehaviour
     private void UpdateUISpotList()
     {
         var spotList = WorldMapEventSpotInfo.EventSpotDic.List;
+        var arrayCount = 0;
 
         for (int i = 0; i < spotList.Count; ++i)
         {
-            // Indexes bundles by spot-list position, which assumes no group was skipped during
-            // Init.
-            var arrayCount = i;
+            // Skips the same groups that Init skipped, so bundle indices stay in step with the
+            // bundles that were created.
+            var data = spotList[i].Value;
+            if (data == null || data.Count <= 0)
+                continue;
 
             mInfoBundleList[arrayCount].UpdateUI(WorldMapEventSpotInfo.SelectedSpotId);
+            ++arrayCount;
         }
     }
 
