@@ -14,6 +14,8 @@ public class UIEventSpotListInfoBundle : MonoBehaviour
 
     private List<UISpotListBundleData> mInfoBundleList = new List<UISpotListBundleData>();
 
+    private List<Spot_Data> mOpenSpotList = new List<Spot_Data>();
+
     public UILabel TItle;
     public UIWidget Widget;
     public UIPoint Point;
@@ -59,8 +61,8 @@ public class UIEventSpotListInfoBundle : MonoBehaviour
         bundle.SafeSetActive(false);
 
         Spot_Data openSpotData;
-        // Only open spots are added to mInfoBundleList, so it can be shorter than mEventSpotList,
-        // which UpdateUI walks.
+        // Only open spots are added to mInfoBundleList, so it can be shorter than mEventSpotList;
+        // mOpenSpotList keeps the spot data paired with each of its rows.
         if(GStageHelper.TryGetOpenSpotData(spotId, out openSpotData))
         {
             Stage_Data tableData = GStageHelper.GetRepresentStageTableDataBySpot(openSpotData);
@@ -75,6 +77,7 @@ public class UIEventSpotListInfoBundle : MonoBehaviour
             OnClickAddCostListener.gameObject.AddComponent<UIDragScrollView>();
 
             mInfoBundleList.Add(bundle);
+            mOpenSpotList.Add(data);
         }
     }
 
@@ -93,13 +96,13 @@ public class UIEventSpotListInfoBundle : MonoBehaviour
 
     public void UpdateUI(int selectspotId)
     {
-        for (int i = 0; i < mEventSpotList.Count; ++i)
+        for (int i = 0; i < mInfoBundleList.Count; ++i)
         {
-            var spotId = (int)mEventSpotList[i].ID;
+            var spotId = (int)mOpenSpotList[i].ID;
             bool isSelected = spotId == selectspotId;
 
             mInfoBundleList[i].SafeSetActive(true);
-            mInfoBundleList[i].SetSpot(mEventSpotList[i], isSelected);
+            mInfoBundleList[i].SetSpot(mOpenSpotList[i], isSelected);
             mInfoBundleList[i].SpotListener.onClick = (gob) => mOnClickSpot(spotId);
         }
 
