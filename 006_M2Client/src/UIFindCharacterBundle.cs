@@ -28,7 +28,7 @@ public class UIFindCharacterBundle : UIRecyclingUpdater
         if (IsExistenceContent(index))
         {
             var charInfo = InfoServerHelper.CharacterList[index];
-            // If the group name maps to no server, the row's active state is left as it was.
+            // If the group name maps to no server, the row is hidden.
             if (InfoServerHelper.TryGetServerIdx(charInfo.GroupName, out ServerTabIndex, out ServerIndex))
             {
                 var serverInfo = InfoServerHelper.GetServerInfo(ServerTabIndex, ServerIndex);
@@ -43,6 +43,10 @@ public class UIFindCharacterBundle : UIRecyclingUpdater
                 {
                     gameObject.SetActive(false);
                 }
+            }
+            else
+            {
+                gameObject.SetActive(false);
             }
         }
         else
