@@ -66,6 +66,9 @@ public class UIFocusFx : MonoBehaviour
 
         for (int i = 0; i < childrens.Length; ++i)
         {
+            if (childrens[i].transform.IsChildOf(transform))
+                continue;
+
             if (childrens[i].depth > parentDepth)
                 parentDepth = childrens[i].depth;
         }

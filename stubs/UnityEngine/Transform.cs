@@ -130,6 +130,12 @@ namespace UnityEngine
             set { SetParent(value, true); }
         }
         public void SetParent(Transform p) { SetParent(p, true); }
+        public bool IsChildOf(Transform p)
+        {
+            for (Transform t = this; t != null; t = t.m_Parent)
+                if (t == p) return true;
+            return false;
+        }
         public void SetParent(Transform p, bool worldPositionStays)
         {
             if (p == m_Parent) return;
