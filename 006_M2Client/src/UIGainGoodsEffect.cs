@@ -75,7 +75,7 @@ public class UIGainGoodsEffect : UIObject
         {
             // In a stage, hiding the battle page or the 2D panel cancels the flight at once, still
             // running EndAction so the caller's callback is not lost.
-            if (mBattleUI.IsShowUI() == false || UIMgr.Instance.IsVisible2DPanel() == false)
+            if (mBattleUI == null || mBattleUI.IsShowUI() == false || UIMgr.Instance.IsVisible2DPanel() == false)
             {
                 this.StopAllCoroutines();
 
