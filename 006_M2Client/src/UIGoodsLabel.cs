@@ -95,10 +95,11 @@ public class UIGoodsLabel : MonoBehaviour
 
 	public void SetValueOfString(string value)
 	{
+		ItemCategory type = CurrentType;
 		Reset();
 		// The SetValue call resets again as well; CurrentType survives only because it is passed
 		// in before being cleared.
-		SetValue(CurrentType, value);
+		SetValue(type, value);
 	}
 
 	public void SetValueColor(bool enough, bool hasEvent = false, bool max = false)
