@@ -307,9 +307,10 @@ public class UIGuildSearch : MonoBehaviour
         if (packet.ErrorCode == ContentsErrorCode.OK)
         {
             SearchResult = true;
-            // Both lists are cleared for every page, so each answer replaces the list and does not
-            // add to it. The Exists check only skips duplicates within a single answer.
-            SearchList.Clear();
+            // The first page replaces the search results and later pages add to them. The Exists
+            // check skips guilds that are already listed.
+            if (mLastSearchIndex == 0)
+                SearchList.Clear();
             RecommendList.Clear();
             LastSearchEnd = packet.LastPage;
 
