@@ -26,13 +26,13 @@ public class UIGuildSearchBundle : UIRecyclingUpdater
             totalCount = GuildSearch.RecommendList.Count;
 
         //해당인덱스 컨텐츠가 없는 경우 비활성
-        if (index < 0 || index >= totalCount)
+        if (index < 0 || index > totalCount)
             return false;
 
         if (index == totalCount)
         {
             // 리스트가 없으면서 추가 로딩 인덱스 처리 붙지 않는 현상 잡음
-            if (totalCount == 0)
+            if (GuildSearch.SearchList.Count == 0)
                 return false;
 
             return !GuildSearch.LastSearchEnd;
