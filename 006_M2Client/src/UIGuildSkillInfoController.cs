@@ -25,9 +25,12 @@ public class UIGuildSkillInfoController : UIGuildSkillController
 
     public override void SetSkillUI()
     {
-        // Only this controller's own list is cleared here. The per-type lists on UIGuildSkill are
-        // not cleared, so a second SetSkillUI call adds to them again.
+        // This controller's own list and the per-type lists on UIGuildSkill are cleared before
+        // they are filled again.
         skillList.Clear();
+        mUISkillTree.GuildSkillType1.Clear();
+        mUISkillTree.GuildSkillType2.Clear();
+        mUISkillTree.GuildSkillType3.Clear();
 
         for (int i = 0; i < mGuildSkill.LvExpList.Count; i++)
         {
