@@ -82,7 +82,7 @@ public class UIGuildSubTab : MonoBehaviour
     /// Slot labels and handlers are set only after the guild info answer arrives; until then the
     /// tabs keep whatever setup they had before.
     /// </summary>
-    public void Initialize(long guildId, PageGuild.TabType initType = PageGuild.TabType.COMMUNITY, PageGuild.SUB_TAB_TYPE subInitType = PageGuild.SUB_TAB_TYPE.COMMUNITY_HELP)
+    public void Initialize(long guildId, PageGuild.TabType initType = PageGuild.TabType.COMMUNITY, PageGuild.SUB_TAB_TYPE subInitType = PageGuild.SUB_TAB_TYPE.NONE)
     {
         Initialize(initType, subInitType);
 
@@ -91,7 +91,7 @@ public class UIGuildSubTab : MonoBehaviour
         GGameServer.Instance.Send(packet, HandlePacket, null, null);
     }
     // 길드 생성했을때 호출되는 함수. memberList는 내 정보만 들어있는 상황
-    public void Initialize(List<GuildMemberInfo> memberList, PageGuild.TabType initType = PageGuild.TabType.COMMUNITY, PageGuild.SUB_TAB_TYPE subInitType = PageGuild.SUB_TAB_TYPE.COMMUNITY_HELP)
+    public void Initialize(List<GuildMemberInfo> memberList, PageGuild.TabType initType = PageGuild.TabType.COMMUNITY, PageGuild.SUB_TAB_TYPE subInitType = PageGuild.SUB_TAB_TYPE.NONE)
     {
         Initialize(initType, subInitType);
 
