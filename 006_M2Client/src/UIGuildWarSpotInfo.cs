@@ -127,7 +127,7 @@ public class UIGuildWarSpotInfo : MonoBehaviour
 
                 // Joining needs a free place and a selected stage of 100; any other stage value,
                 // or a full spot, makes the button spectate instead.
-                CanEnterParty = PlayerCount < stageData.PLAYER_NUM && selectedStage == 100;
+                CanEnterParty = data.PlayerCount < stageData.PLAYER_NUM && selectedStage == 100;
                 // 지역을 안 골랐으면 결투참여
                 // 지역을 골랐으면 해당 지역에서 대칭 지역 참여되어있는지 확인, 없으면 관전, 있으면 결투참여
                 // 열관 정보 나오기 전에 참여(지역선정)미참여 구분
