@@ -171,8 +171,7 @@ public class UIIllustratedItemInfo : UseUIPool
         string mainStatGroupName = itemData.MAIN_STAT_GROUP;
         Item_Stat_Group_Data statGroupTable = M2TableDB.Item_Stat_Group.GetDataByNAME(mainStatGroupName);
         int validStatCount = 0;
-        // Counts non-empty entries in the group. The loop below then reads the first
-        // validStatCount entries, so the count matches only when empty entries come last.
+        // Counts non-empty entries in the group. The loop below skips the same empty entries.
         for (int i = 0; i < statGroupTable.STAT_.Length; ++i)
         {
             if (statGroupTable.STAT_[i].IsNullOrEmtpyOrZero())
@@ -189,9 +188,13 @@ public class UIIllustratedItemInfo : UseUIPool
         // Two columns at most; the loop stops as soon as the second one is filled.
         string[] statValue = new string[2];
 
-        for (int i = 0; i < validStatCount; ++i)
+        for (int i = 0; i < statGroupTable.STAT_.Length; ++i)
         {
             string statName_ = statGroupTable.STAT_[i];
+            if (statName_.IsNullOrEmtpyOrZero())
+            {
+                continue;
+            }
             Item_Stat_Data statTable = M2TableDB.Item_Stat.GetDataByNAME(statName_);
             if(0 < statTable.ID)
             {
