@@ -84,8 +84,8 @@ public class UIIllustratedNpcSkillContent : UIBaseSkillContent
         mSkillList.Clear();
         mTreeBundleDataList.Clear();
 
-        // SetSelectSkill nulls SelectSkillData, so every branch below ends up on the signature
-        // tab.
+        // SetSelectSkill nulls SelectSkillData, so the previous selection is read before it runs.
+        SkillData previousSelect = SelectSkillData;
         SetSelectSkill(false);
         SetBaseClass();
 
@@ -96,20 +96,20 @@ public class UIIllustratedNpcSkillContent : UIBaseSkillContent
         {
             OnClickSignatureTab(null);
         }
-        else if (SelectSkillData == null)
+        else if (previousSelect == null)
         {
             OnClickSignatureTab(null);
         }
-        else if (SelectSkillData.IsSignatureOrBustSkill == true)
+        else if (previousSelect.IsSignatureOrBustSkill == true)
         {
             OnClickSignatureTab(null);
         }
-        else if (SelectSkillData.SkillDataType == SkillDataType.DEFAULT)
-            if (GSkillHelper.IsPassiveSkill(SelectSkillData.Type) == false)
+        else if (previousSelect.SkillDataType == SkillDataType.DEFAULT)
+            if (GSkillHelper.IsPassiveSkill(previousSelect.Type) == false)
             {
                 OnClickActiveTab(null);
             }
-            else if (SelectSkillData.SkillDataType == SkillDataType.DEFAULT && GSkillHelper.IsPassiveSkill(SelectSkillData.Type))
+            else if (previousSelect.SkillDataType == SkillDataType.DEFAULT && GSkillHelper.IsPassiveSkill(previousSelect.Type))
             {
                 OnClickPassiveTab(null);
             }
