@@ -166,9 +166,8 @@ public class UIInteraction : MonoBehaviour
 
 	private void Update()
 	{
-		// Skips the frame when no player exists while the town page is up; with no town page the
-		// next line still reads the player.
-		if (WorldMgr.Instance.PlayerInstance == null && mGetPageTown != null)
+		// Skips the frame when no player exists.
+		if (WorldMgr.Instance.PlayerInstance == null)
 		{
 			return;
 		}
