@@ -88,7 +88,10 @@ public class UIItemBreakLimit : UIBaseDevelopItem
     public override void OnClickFeedItem(M2Int itemID)
     {
         M2Int64 itemDbId = (M2Int64)itemID;
-        OnClickFeedSlot(mPageItemDevelop.DevelopInfo.FeedSlot.gameObject);
+        if (mPageItemDevelop.DevelopInfo.FeedSlot.Key != (int)itemID)
+            mPageItemDevelop.DevelopInfo.SetFeedSlot(M2TableDB.Item.GetDataByID((int)itemID), true);
+        else
+            OnClickFeedSlot(mPageItemDevelop.DevelopInfo.FeedSlot.gameObject);
 
         UpdateUI();
     }
