@@ -161,14 +161,14 @@ public class UIItemChangeSetEffect : UIBaseDevelopItem
         }
         else
         {
-            // Shows the description of the last random change-set item in the table, not
-            // necessarily the one in the feed slot.
+            // Shows the description of the random change-set item currently selected for the feed
+            // slot.
             List<Item_Data> itemList = M2TableDB.Item.SelectByCATEGORY((ItemCategory.CHANGE_SET).ToString());
 
             for (int i = 0; i < itemList.Count; i++)
             {
                 Item_Set_Change_Data setChangeItemData = M2TableDB.Item_Set_Change.GetDataByNAME(itemList[i].NAME);
-                if (setChangeItemData.RANDOM.Equals("TRUE"))
+                if (setChangeItemData.RANDOM.Equals("TRUE") && mFeedItem != null && (int)itemList[i].ID == (int)mFeedItem.ID)
                     setChangeLabel.text = M2Util.OutputString(itemList[i].STRING_DESC, StringType.ITEM);
             }
         }
@@ -331,13 +331,13 @@ public class UIItemChangeSetEffect : UIBaseDevelopItem
             {
                 int itemID = (int)mPageItemDevelop.DevelopInfo.FeedSlot.Key;
                 Item_Data feedItemData = M2TableDB.Item.GetDataByID(itemID);
-                Item_Set_Change_Data setChangeItemData = M2TableDB.Item_Set_Change.GetDataByNAME(feedItemData.NAME);
+                Item_Set_Change_Data setChangeItemData = feedItemData != null ? M2TableDB.Item_Set_Change.GetDataByNAME(feedItemData.NAME) : null;
 
                 // The target is ended before the random check; for random consumables still held,
                 // the same one is reselected so the player can roll again.
                 DevelopEndTargetItem();
 
-                if (setChangeItemData.RANDOM.Equals("TRUE"))
+                if (setChangeItemData != null && setChangeItemData.RANDOM.Equals("TRUE"))
                 {
                     if (mPageItemDevelop.ItemDevelopInventoryScrollView.InventoryItemDic.ContainsKey(itemID) == true)
                     {

@@ -366,7 +366,8 @@ public class UIItemPowerUp : UIBaseDevelopItem
 				  mPageItemDevelop.ItemDevelopInventoryScrollView.InventoryType ==
 				  UIItemDevelopInventory.ITEM_DEVELOP_INVENTORY_TYPE.ITEM_POWERUP_TARGET))
 			{
-				Initialize(mEquipItemData.EquipItemDbId);
+				// In target mode there is no target item yet, so the empty page is built again.
+				Initialize(mEquipItemData != null ? mEquipItemData.EquipItemDbId : (M2Int64)0);
 			}
 		}
 	}
