@@ -248,5 +248,9 @@ public class UIItemCompose : UIBaseDevelopItem
             NotifyMgr.Instance.AddNotifyData(cutSceneData);
             NotifyMgr.Instance.UpdateImmedeately();
         }
+        else
+        {
+            NowCompose = false;
+        }
     }
 }
