@@ -195,9 +195,9 @@ public class UIItemGradeUp : UIBaseDevelopItem
         M2Share.Packet.CGPacket.CGUpgradeEquipGradeReqPacket reqPacket = new M2Share.Packet.CGPacket.CGUpgradeEquipGradeReqPacket();
         reqPacket.ItemId = (long)this.mEquipItemData.EquipItemDbId;
         GGameServer.Instance.Send(reqPacket, new System.Action<RecvedPacketMessage>(this.HandlePacket), null, null, -1, true);
-        // The consumption report always names the stone in slot 0 of the table, whatever the
-        // current grade, while the count comes from the current grade's entry.
-        string stoneName = M2TableDB.Item.GetDataByNAME(gradeUpData.GRADE_UP_STONE_G[0]).NAME;
+        // The consumption report takes both the stone and the count from the current grade's
+        // entry.
+        string stoneName = M2TableDB.Item.GetDataByNAME(gradeUpData.GRADE_UP_STONE_G[this.mEquipItemData.Grade - 1]).NAME;
         SDKBinderManager.Instance.CurrentBinder.PrepareGameItemConsumption(stoneName, stoneCount, (AssetUpdateReason)421);
     }
 
