@@ -153,6 +153,7 @@ public class UIItemInfo : UseUIPool
     private StringBuilder mName = new StringBuilder();
     
     private bool mExpireItem;
+    private Coroutine mRemainExpireRoutine;
 
     private void Awake()
     {
@@ -189,7 +190,7 @@ public class UIItemInfo : UseUIPool
             M2Client.EquipItem targetItem = Player.Instance.GetEquipDataByEquipItemDbId(this.EquipItemDbId);
             if (targetItem != null)
             {
-                StartCoroutine(SetRemainExpire(targetItem));
+                mRemainExpireRoutine = StartCoroutine(SetRemainExpire(targetItem));
             }
         }
     }
@@ -931,6 +932,11 @@ public class UIItemInfo : UseUIPool
     // 장비 전달 기한 남은 시간 표시 루틴
     private void SetExpireItemRemainTime(M2Client.EquipItem equipData, bool isToolTip = false)
     {
+        if (mRemainExpireRoutine != null)
+        {
+            StopCoroutine(mRemainExpireRoutine);
+            mRemainExpireRoutine = null;
+        }
         if (equipData == null || equipData.PeriodType == SytaVia.ItemPeriodType.NONE)
         {
             this.RemainExpireRoot.SetActive( false );
@@ -947,7 +953,7 @@ public class UIItemInfo : UseUIPool
             // starts the countdown later.
             if( gameObject.activeInHierarchy == true)
             {
-                base.StartCoroutine(SetRemainExpire(equipData, isToolTip));
+                mRemainExpireRoutine = base.StartCoroutine(SetRemainExpire(equipData, isToolTip));
             }
         }
     }
@@ -959,7 +965,7 @@ public class UIItemInfo : UseUIPool
         // Counts down once per frame until the period item runs out, so the label updates every
         // frame rather than every second. The loop only ends when IsOverTimePeriodItem turns true,
         // which means a period item never expires while the panel is shown keeps this coroutine
-        // running until the object is disabled.
+        // running until the object is disabled or the panel is refilled.
         while (equipData.IsOverTimePeriodItem() == false)
         {
             System.TimeSpan remainTime = equipData.GetRemainPeriodTimeSpan();
