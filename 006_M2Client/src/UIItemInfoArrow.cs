@@ -52,7 +52,7 @@ public class UIItemInfoArrow : MonoBehaviour
 		long onlyId;
 		if (list.Count == 1)
 		{
-			if (distance < -3f)
+			if (Mathf.Abs(distance) > 3f)
 			{
 				onlyId = list[0];
 				if (onlyId != dbid)
