@@ -465,6 +465,7 @@ public class UIItemLevelUp : UIBaseDevelopItem
                 mIsMaxLevel = ((byte)old.Level >= MaxLevel);
 
                 isExpItemSet = true;
+                currentExpItemIndex = i;
 
                 if (!IsFeedEnable())
                     break;
@@ -491,6 +492,7 @@ public class UIItemLevelUp : UIBaseDevelopItem
             mIsMaxLevel = ((byte)old.Level >= MaxLevel);
 
             isEquipItemSet = true;
+            currentEquipItemIndex = i;
 
             if (!IsFeedEnable())
             {
