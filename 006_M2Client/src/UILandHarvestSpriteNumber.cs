@@ -20,7 +20,7 @@ public class UILandHarvestSpriteNumber : BaseUISpriteNumber {
         if (minute < 10)
             list.Add(GetNumberSpriteName(0));
         else
-            list.Add(GetNumberSpriteName(minute / 10));
+            list.Add(GetNumberSpriteName((minute / 10) % 10));
         list.Add(GetNumberSpriteName(minute % 10));
 
         if (second < 10)

@@ -21,11 +21,11 @@ public class UIPlayTimeSpriteNumber :BaseUISpriteNumber {
         int minute = value/60;
         int second = value%60;
 
-        // Minutes of 100 or more give a first digit above 9, since only two digits are shown.
+        // Minutes of 100 or more keep only their last two digits, since only two digits are shown.
         if(10 > minute) {
             resultNumberList.Add(GetNumberSpriteName(0));
         } else {
-            resultNumberList.Add(GetNumberSpriteName(minute/10));
+            resultNumberList.Add(GetNumberSpriteName((minute/10)%10));
         }
 
         resultNumberList.Add(GetNumberSpriteName(minute%10));
