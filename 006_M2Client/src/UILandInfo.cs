@@ -57,10 +57,10 @@ public class UILandInfo : UseUIPool
 
         DisassembleDesc.text = M2Util.OutputString (landTableData.DISASSEMBLE_REWARD_STRING, StringType.NORMAL);
 
-        // COOL_TIME is read as minutes, e.g. 90 shows as 01:30:00; the Days part is never shown,
-        // so 1500 minutes shows as 01:00:00.
+        // COOL_TIME is read as minutes, e.g. 90 shows as 01:30:00; whole days are folded into the hours,
+        // so 1500 minutes shows as 25:00:00.
         System.TimeSpan t = new System.TimeSpan (0, (int)landTableData.COOL_TIME, 0);
-        ProductionTime.text = string.Format ("{0:00}:{1:00}:{2:00}", t.Hours, t.Minutes, t.Seconds);
+        ProductionTime.text = string.Format ("{0:00}:{1:00}:{2:00}", (int)t.TotalHours, t.Minutes, t.Seconds);
 
         var itemData = M2TableDB.Item.GetDataByNAME (landTableData.PRODUCE_ITEM1);
 
