@@ -410,7 +410,7 @@ public class UILobbyIconListPackageBundleData : MonoBehaviour
         {
             var bundleData = enumerator.Current.Value;
 
-            if (bundleData.ProductKey == mLobbyIconData.ProductKey)
+            if (bundleData.ProductKey == mLobbyIconData.ProductKey && Player.Instance.IsVisibleShopData(bundleData))
             {
                 BundleData.SetListener(() => {
                     UIIndicatorHelper.SafeSetVisible(BundleData.Indicator, false);
