@@ -837,12 +837,12 @@ using UnityEngine.SceneManagement;
 				return null;
 			
 			// A prefab whose component reports a different type than the pool slot it was loaded
-			// for is rejected. Only the component is destroyed, but it is already in the pool
-			// list.
+			// for is rejected. It is taken out of the pool list and its object is destroyed.
 			if( spawnedUIObject.Type != type )
 			{
 				Debug.LogError( "[UIMgr.SpawnUIObject] UIObject type mismatch." );
-				Destroy( spawnedUIObject );
+				mUIObjectPools[(int)type].Remove( spawnedUIObject );
+				Destroy( spawnedUIObject.gameObject );
 				return null;
 			}
 			
@@ -1678,13 +1678,14 @@ using UnityEngine.SceneManagement;
             {
                 for (int i = 0; i < slots.Length; i++)
                 {
-                    // The callback for each element receives the reference after FreePool has
-                    // already set it to null.
+                    // The callback for each element receives the object that was freed, kept
+                    // before FreePool sets the array entry to null.
+                    T slot = slots[i];
                     FreePool(ref slots[i]);
 
                     if (postProcess != null)
                     {
-                        postProcess(slots[i], i);
+                        postProcess(slot, i);
                     }
                     slots[i] = null;
                 }
