@@ -9,7 +9,7 @@ using QuestData = M2Client.QuestData;
 
 /// <summary>
 /// Tracker panel that lists the current achievement, main and sub story quests, and daily quests.
-/// The list is rebuilt at most once per frame, in LateUpdate, after SetDirty.
+/// While the panel is active, the list is rebuilt at most once per frame, in LateUpdate, after SetDirty.
 /// </summary>
 public class UIMiniQuestInfo : MonoBehaviour
 {
@@ -43,6 +43,13 @@ public class UIMiniQuestInfo : MonoBehaviour
     public void SetDirty()
     {
         mDirty = true;    
+
+        // A hidden panel gets no LateUpdate, so it rebuilds right away.
+        if (gameObject.activeSelf == false)
+        {
+            mDirty = false;
+            SetMiniQuestInfo();
+        }
     }
 
     void LateUpdate()
