@@ -70,7 +70,7 @@ public class UIMultiHpSlider : MonoBehaviour
 			{
 				ForegroundHP[iValue].fillAmount = mForegroundHpValue - fValue;
 			}
-			else if (fValue - i >= 0)
+			else if (bValue - i >= 0)
 			{
 				ForegroundHP[iValue].fillAmount = 1f;
 			}
