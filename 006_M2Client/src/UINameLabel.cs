@@ -74,8 +74,7 @@ public class UINameLabel : UIObject
 
             case M2ObjectType.RemotePlayer:
             {
-                // Color is not set here, so a remote player keeps whatever color the label had
-                // from its previous use.
+                Label.color = GUIColor.DefaultNameColor;
                 Label.fontSize = 20;
             }
             break;            
