@@ -23,6 +23,8 @@ public class UINormalStageBundle : UIRecyclingUpdater<PageWorldMapNormalSpotInfo
         // index they showed before; a hidden row must also end up with none.
         UIFocusInfo.RemoveAllFocusInfo(BundleData.NormalRoot.EnterListener.gameObject, false);
         UIFocusInfo.RemoveAllFocusInfo(BundleData.BossRoot.EnterListener.gameObject, false);
+        UIFocusInfo.RemoveAllFocusInfo(BundleData.StageClaerLevelRoot.gameObject, false);
+        UIFocusInfo.RemoveAllFocusInfo(BundleData.StageInfoListener.gameObject, false);
 
         if (IsExistenceContent(index))
         {
