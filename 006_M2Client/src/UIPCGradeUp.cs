@@ -28,6 +28,7 @@ public class UIPCGradeUp : MonoBehaviour
     private Item_Data mGradeUpStoneData;
 
     private PC_Class_Grade_Up_Data mGradeUpData;
+    private M2Client.PcClassData mRequestClassData;
     /// <summary>
     /// Items shown in the celebration sequence. The list is rebuilt on every request, so a success
     /// only ever shows the stone of the latest request.
@@ -321,7 +322,7 @@ public class UIPCGradeUp : MonoBehaviour
 
         if (mTargetClassData.Level < M2SharedConfig.Instance.MAX_LEVEL_GRADE[graideInex])
         {
-            NotifyMgr.Instance.AddNotifyData(new SystemDialogData(M2Util.OutputStringFormat(M2StrID.CLASS_DEVELOP_GRADEUP_RESTRICTION_3, M2SharedConfig.Instance.MAX_LEVEL_GRADE[mTargetClassData.Grade]), 
+            NotifyMgr.Instance.AddNotifyData(new SystemDialogData(M2Util.OutputStringFormat(M2StrID.CLASS_DEVELOP_GRADEUP_RESTRICTION_3, M2SharedConfig.Instance.MAX_LEVEL_GRADE[graideInex]), 
                                                                     DialogButtonType.ONE_BUTTON,
                                                                     DialogType.NORMAL,
                                                                     PriorityType.DIALOG_PRIORITY));
@@ -350,6 +351,7 @@ public class UIPCGradeUp : MonoBehaviour
 
         CGPromotionPcClassReqPacket send = new CGPromotionPcClassReqPacket();
         send.ClassId = mTargetClassData.ClassId;
+        mRequestClassData = mTargetClassData;
         // The answer comes back through HandlePacket. Nothing on screen changes until then.
         GGameServer.Instance.Send(send, HandlePacket);
     }
@@ -383,7 +385,7 @@ public class UIPCGradeUp : MonoBehaviour
             // The first queued class-up entry supplies the before values. With no entry, or no
             // class data, no celebration plays.
             List<CutSceneClassUp.CutSceneData> notifyList = NotifyMgr.Instance.GetNotifyDataList<CutSceneClassUp.CutSceneData>(true);
-            M2Client.PcClassData changedNpcData = Player.Instance.GetPcClassDataByClassId(mTargetClassData.ClassId);
+            M2Client.PcClassData changedNpcData = Player.Instance.GetPcClassDataByClassId(mRequestClassData.ClassId);
             if (changedNpcData == null || notifyList.Count == 0)
             {
                 return;
@@ -408,16 +410,19 @@ public class UIPCGradeUp : MonoBehaviour
     /// </summary>
     private IEnumerator PostCutScene()
     {
-        if (mTargetClassData.ClassEnum == BaseClassEnum.PCCLASS)
+        if (mRequestClassData.ClassEnum == BaseClassEnum.PCCLASS)
         {
-            var pcInfo = mTargetClassData as PcClassData;
+            var pcInfo = mRequestClassData as PcClassData;
             if (pcInfo.CanSelectSkillTree())
             {
                 PageSkillTreeSelect.PageData pageData = new PageSkillTreeSelect.PageData(pcInfo);
                 M2.UI.PushAdditivePage(UIPageKind.Page_Skill_SelectSkillTree, pageData);
             }
 
-            SetTargetData(mTargetClassData.DbId);
+            if (mTargetClassData != null)
+            {
+                SetTargetData(mTargetClassData.DbId);
+            }
         }
 
         // The work above runs on the first step. This yield only ends the coroutine.
