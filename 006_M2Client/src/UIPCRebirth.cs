@@ -341,6 +341,7 @@ public class UIPCRebirth : MonoBehaviour
             M2Client.PcClassData changedNpcData = Player.Instance.GetPcClassDataByClassId(mTargetClassData.ClassId);
             if (changedNpcData == null || notifyList.Count == 0)
             {
+                SetTargetData(mTargetClassData.DbId);
                 return;
             }
             ClassLevelUpData beforeClassData = new ClassLevelUpData(notifyList[0].Data.BeforeLevel,
