@@ -90,7 +90,7 @@ public class UIPartySettingCharList : MonoBehaviour
 
     public void Initialize(CHAR_LIST_TYPE type, StageType stageType, List<long> selectList, UIPartySettingCharListSlot infoSlot, int selectSlotIndex, Action<M2Int64> selectAction = null, Func<bool> isSelectAction = null)
     {
-        // Calling again with the same list type only moves the target slot, and skips everything
+        // Calling again with the same list type only moves the target slot and re-sorts, and skips everything
         // when the slot index is also unchanged. The select callbacks, the selected ids and the
         // stage type are therefore kept from the first call until the list type changes.
         if (PartySettingCharListType == type)
@@ -100,6 +100,7 @@ public class UIPartySettingCharList : MonoBehaviour
 
             SelectPartySettingInfoSlot = infoSlot;
             SelectSlotIndex = selectSlotIndex;
+            RefreshSortList(ContentSortList);
         }
         else
         {
@@ -296,9 +297,8 @@ public class UIPartySettingCharList : MonoBehaviour
                     yield break;
                 }
                 TimeSpan timeDiff = TimeUtil.GetDiffRemainTime(remainTime);
-                // If the remaining time is not yet past but rounds to zero seconds, there is no
-                // wait in the loop, so it spins within the frame until the clock passes the
-                // target.
+                // If the remaining time is not yet past but rounds to zero seconds, the loop
+                // waits one frame and checks the clock again.
                 if (timeDiff.TotalSeconds > 0)
                 {
                     if (PartySettingCharListType == CHAR_LIST_TYPE.GUILD_NPC || PartySettingCharListType == CHAR_LIST_TYPE.GUILD_NPC_DISPATCH)
@@ -312,6 +312,10 @@ public class UIPartySettingCharList : MonoBehaviour
                     // Realtime seconds are used so the countdown keeps ticking even when the
                     // game's time scale is changed.
                     yield return new WaitForSecondsRealtime(1.0f);
+                }
+                else
+                {
+                    yield return null;
                 }
             }
         }
