@@ -460,9 +460,9 @@ public class UIPartySettingPlusBuffInfoSlot : UIPartySettingInfoSlot
 				var costData = PlusBuffList[i].GetCost();
 				if (costData.Key == ItemCategory.NONE)
 				{
-					// Iteration stops at the first selected entry with no cost category, so costs
-					// after it are not summed.
-					break;
+					// Selected entries with no cost category are skipped, and costs after them
+					// are still summed.
+					continue;
 				}
 				if(!mTempCostDataList.ContainsKey(costData.Key))
 				{
