@@ -177,7 +177,7 @@ public class UIPartySettingTeamPvPInfoSlot : UIPartySettingCharListSlot
 		GameObjectExt.SafeSetActive(this.EmptyRoot, false);
 		this.TeamPcId = teamPcId;
 		this.mMineTeam = (teamPcId == Player.Instance.PcDbId);
-		this.mTinyPcclassInfoList = tinyPcClassInfoList;
+		this.mTinyPcclassInfoList = (tinyPcClassInfoList != null) ? new List<TinyPartyPcClassInfo>(tinyPcClassInfoList) : null;
 		if (this.mTinyPcclassInfoList == null)
 		{
 			this.mTinyPcclassInfoList = new List<TinyPartyPcClassInfo>();
