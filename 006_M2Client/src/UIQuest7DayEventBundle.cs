@@ -20,7 +20,7 @@ public class UIQuest7DayEventBundle : UIRecyclingUpdater<PageQuest7DayEvent>
     #region IUserRecyclingUpdater Implements
 
     /// <summary>
-    /// If the list is null, every index counts as existing, and UpdateWrapContent would then index
+    /// If the list is null, no index counts as existing, so UpdateWrapContent never indexes
     /// a null list.
     /// </summary>
     public override bool IsExistenceContent(int index)
@@ -33,7 +33,7 @@ public class UIQuest7DayEventBundle : UIRecyclingUpdater<PageQuest7DayEvent>
                 return false;
         }
 
-        return true;
+        return questDataList != null;
     }
 
     public override void UpdateWrapContent(int index)
