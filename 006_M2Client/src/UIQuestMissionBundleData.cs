@@ -117,6 +117,7 @@ public class UIQuestMissionBundleData : UseUIPool
     {
         BackgroundArea.SetActive(false);
         Complete.SetActive(false);
+        QuestDescription.text = string.Empty;
         QuestConditionDescription.gameObject.SetActive(false);
         HideAllButton();
     }
