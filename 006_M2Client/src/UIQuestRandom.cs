@@ -62,14 +62,15 @@ public class UIQuestRandom : MonoBehaviour
 
     public void UpdateRandomScroll(bool resetPosition = true)
     {
-        // An empty list shows the "no quest" view and skips scrolling, but NoQuest is never hidden
-        // here.
+        // An empty list shows the "no quest" view and skips scrolling; otherwise NoQuest is hidden.
         if (RandomQuestTableIdList.Count <= 0)
         {
             RecyclingContent.SortAlphabetically();
             NoQuest.SetActive(true);
             return;
         }
+
+        NoQuest.SetActive(false);
 
         if (resetPosition)
         {
