@@ -106,10 +106,14 @@ public class UIQuestReward : UseUIPool
     else if (questType == QuestType.WORLD_QUEST)
     {
       // World quest rewards map one-to-one onto slots by table index, so a reward index of 3 or
-      // more would run past the three slots.
+      // more has no slot and is not shown.
       for (int i = 0; i < questTableData.REWARD_.Length; i++)
       {
         if (questTableData.REWARD_[i].IsNullOrEmtpyOrZero() == true)
+        {
+          continue;
+        }
+        if (i >= Slots.Length)
         {
           continue;
         }
