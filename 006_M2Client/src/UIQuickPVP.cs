@@ -17,7 +17,10 @@ public class UIQuickPVP : MonoBehaviour
         AutoTestSystem.ButtonKind.QUICK_PVP);
     EventIndicator.UpdateIndicatorPos(QuickPVPListener.transform, UIIndicator.INDICATOR_POS_TYPE.BUTTON_INNER, false);
     // Registers the badge with the shared manager so quick-PvP badge updates reach this button.
-    IndicatorMgr.Instance.QuickPvpIndicator = EventIndicator;
+    if (IndicatorMgr.Instance != null)
+    {
+      IndicatorMgr.Instance.QuickPvpIndicator = EventIndicator;
+    }
   }
 
   void OnEnable()
@@ -25,6 +28,7 @@ public class UIQuickPVP : MonoBehaviour
     // The manager may not exist yet when this button is first enabled.
     if (IndicatorMgr.Instance != null)
     {
+      IndicatorMgr.Instance.QuickPvpIndicator = EventIndicator;
       IndicatorMgr.Instance.AddUpdateIndicatorType(INDICATOR_UPDATE_TYPE.QUICK_PVP);
     }
   }
