@@ -45,7 +45,7 @@ public class UIRandomCloud : MonoBehaviour
     // entering from the left edge.
     int index = UnityEngine.Random.Range(0, mRandomCloudList.Length);
     UIWidget widget = mRandomCloudList[index];
-    StartCoroutine(CR_MoveCloud(widget, widget.transform.position.x));
+    StartCoroutine(CR_MoveCloud(widget, widget.transform.localPosition.x));
     while (true)
     {
       yield return new WaitForSeconds(UnityEngine.Random.Range(CoolTimeMin, CoolTimeMax));
