@@ -204,6 +204,39 @@ public class PvpMatchJobTests
         LeaveTheResult();
     }
 
+    // Job 20 (its settlements): at 23:30 of the server's day, a Saturday's (the daily one) and a
+    // Sunday's (the weekly one), the stand-in's clock moved there, the stage the rank rob asks for
+    // cleared: the town's ranking page opens on the rank rob tab without a list, its refresh off,
+    // its time label (the day's; on Sunday the week's) telling of the settlement. All back after.
+    [Fact]
+    public void RankRobListClosedInItsDailyAndWeeklySettlement()
+    {
+        var account = mClient.Servers.Account;
+        int require = (int)M2TableDB.Stage.GetDataByNAME(M2TableDB.Stage.GetDataByNAME(M2SharedConfig.Instance.ASYNC_RANK_ROB).REQUIRE_STAGE).ID;
+        bool added = mClient.GiveTheClearOf(require);
+        int exceptions = EngineHost.Exceptions.Count;
+        foreach (var day in new[] { System.DayOfWeek.Saturday, System.DayOfWeek.Sunday })
+        {
+            var now = TimeUtil.GetCurrentServerLocalDateTime();
+            var at = now.Date.AddDays(((int)day - (int)now.DayOfWeek + 7) % 7).AddMinutes(23 * 60 + 30);
+            mClient.ToTheClock(mClient.Servers.Game.ClockAhead + (at - now));
+            mClient.ToTown();
+            mClient.Tap("PageTown/RankingListener");
+            mClient.WaitForTop(UIPageKind.Page_Rank);
+            var rank = M2.UI.GetCurrentAdditivePage<PageRank>();
+            mClient.RunUntil(() => rank.RankTabTypeList.Count > 0, "the ranking tabs");
+            Assert.False(mClient.RankRobListOpen(rank));
+            var note = day == System.DayOfWeek.Sunday ? rank.AccountTimeLabel_Center : rank.AccountTimeLabel_Bottom;
+            mClient.RunUntil(() => note.text == M2Util.OutputString(M2StrID.PAGE_RANKING_ACCOUNT), "the settlement's note on " + day);
+            mClient.ToWorldMap();
+        }
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+        if (added)
+            lock (account)
+                account.StageHistoryList.RemoveAll(h => h.StageId == require);
+        mClient.ToTheClock(System.TimeSpan.Zero);
+    }
+
     // Job 24: a practice match against a friend: its battle, fought in the client against the
     // friend's class, and its result page (the client's own, nothing sent).
     [Fact]
