@@ -64,8 +64,9 @@ public class UILandInfo : UseUIPool
 
         var itemData = M2TableDB.Item.GetDataByNAME (landTableData.PRODUCE_ITEM1);
 
-        // An unknown category maps to -1, which picks the generic resource titles below.
-        ItemCategory itemCategory = M2EnumHelper.ToEnumFast <ItemCategory> (itemData.CATEGORY, (ItemCategory)(-1));
+        // An unknown category, or a land that produces nothing ("0"), maps to -1, which picks the
+        // generic resource titles below.
+        ItemCategory itemCategory = itemData == null ? (ItemCategory)(-1) : M2EnumHelper.ToEnumFast <ItemCategory> (itemData.CATEGORY, (ItemCategory)(-1));
 
         Deposit.SetValue (itemCategory, landTableData.PRODUCE_MAX1);
         Production.SetValue (itemCategory, landTableData.PRODUCE_AMOUNT1);
