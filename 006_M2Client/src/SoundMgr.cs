@@ -626,7 +626,7 @@ public class SoundMgr : MonoBehaviour
          
                 info.Name = split[0];
                 int.TryParse(split[1], out info.Rate);
-                float.TryParse(split[2], out info.Delay);
+                info.Delay = split[2].ParseFloat();
                 // With an empty fifth field the entry has one fixed sound; otherwise the run of
                 // names up to the first empty field is picked from at random.
                 if (string.IsNullOrEmpty(split[4]))
