@@ -25,6 +25,7 @@ public class UIPCRebirth : MonoBehaviour
     private int mRebirthBookCount;
     private Item_Data mRebirthBookData;
     private List<Item_Data> mCutsceneFeedItems = new List<Item_Data>();
+    private M2Client.PcClassData mRequestClassData;
 
     public void Initialize(PagePCDevelop page, M2Int64 pcClassDbId)
     {
@@ -308,6 +309,7 @@ public class UIPCRebirth : MonoBehaviour
 
         CGRebirthPcClassReqPacket send = new CGRebirthPcClassReqPacket();
         send.ClassId = mTargetClassData.ClassId;
+        mRequestClassData = mTargetClassData;
         // The answer comes back through HandlePacket.
         GGameServer.Instance.Send(send, HandlePacket);
     }
@@ -338,10 +340,13 @@ public class UIPCRebirth : MonoBehaviour
             // The first queued class-up entry supplies the before values. With no entry, or no
             // class data, no celebration plays.
             List<CutSceneClassUp.CutSceneData> notifyList = NotifyMgr.Instance.GetNotifyDataList<CutSceneClassUp.CutSceneData>(true);
-            M2Client.PcClassData changedNpcData = Player.Instance.GetPcClassDataByClassId(mTargetClassData.ClassId);
+            M2Client.PcClassData changedNpcData = Player.Instance.GetPcClassDataByClassId(mRequestClassData.ClassId);
             if (changedNpcData == null || notifyList.Count == 0)
             {
-                SetTargetData(mTargetClassData.DbId);
+                if (mTargetClassData != null)
+                {
+                    SetTargetData(mTargetClassData.DbId);
+                }
                 return;
             }
             ClassLevelUpData beforeClassData = new ClassLevelUpData(notifyList[0].Data.BeforeLevel,
@@ -363,7 +368,10 @@ public class UIPCRebirth : MonoBehaviour
 
             // The target is reloaded right after the celebration is queued, not in a follow-up
             // task, and no skill tree step follows a rebirth.
-            SetTargetData(mTargetClassData.DbId);
+            if (mTargetClassData != null)
+            {
+                SetTargetData(mTargetClassData.DbId);
+            }
         }
     }
 }
