@@ -77,6 +77,7 @@ public class UIRankBundleData : MonoBehaviour
 		EmptyRankInfo.SafeSetActive(false);
 		BackgroundMine.SafeSetActive(false);
 
+		RankLabel.SafeSetActive(true);
 		RankLabel.applyGradient = false;
 
 		GuildInfoRoot.SafeSetActive(false);
