@@ -19,6 +19,7 @@ public class UIRankerAlarm : UseUIPool
     }
 
     private UISlot mSlot;
+    private float mHideTime;
 
     public GameObject SlotRoot;
     public UILabel ContentName;
@@ -67,6 +68,7 @@ public class UIRankerAlarm : UseUIPool
 
         gameObject.SetActive(true);
 
+        mHideTime = Time.realtimeSinceStartup + 5.0f;
         this.SafeCoroutine(Co_ShowRankerAlarm());
     }
 
@@ -87,6 +89,8 @@ public class UIRankerAlarm : UseUIPool
     {
         // Realtime wait, so the popup still closes while time scale is zero.
         yield return new WaitForSecondsRealtime(5.0f);
+        while (Time.realtimeSinceStartup < mHideTime)
+            yield return null;
         HideRankerAlarm();
         yield break;
     }
