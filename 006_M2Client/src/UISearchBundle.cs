@@ -31,12 +31,10 @@ public class UISearchBundle : UIRecyclingUpdater<PageSearch>
         var category = M2EnumHelper.ToEnumFast<BuildingCategory>(data.BUILDING_CATEGORY);
         var buildingData = Player.Instance.GetBuildingData(category);
 
-        // Without building data for the category, the labels keep whatever an earlier index left
-        // in them; only the click handler is refreshed.
-        if (buildingData != null)
+        // Without building data for the category, the entry is shown with its plain data.
         {
             // 시간마다 카운팅
-            if (buildingData.State == BuildingState.SEARCHING && buildingData.WorkNumberId == data.ID)
+            if (buildingData != null && buildingData.State == BuildingState.SEARCHING && buildingData.WorkNumberId == data.ID)
                 BundleData.SetSearchingData(data, buildingData.StateEndTime, select);
             else
             {
