@@ -92,6 +92,8 @@ public class UISearchBundleData : MonoBehaviour
     public void SetSearchingData(Building_Search_Data data, DateTime endTime, bool select)
     {
         mData = data;
+        mIsRunningTimeCount = false;
+        this.StopAllCoroutines();
 
         Normal.SetActive(true);
         Require.SetActive(false);
