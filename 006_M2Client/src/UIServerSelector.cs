@@ -82,6 +82,7 @@ public class UIServerSelector : UIServerSelectorBase {
     {
         CurrentServerRoot.SetActive(false);
         ServerListRoot.SetActive(false);
+        FindCharacterRoot.SetActive(false);
         StartListener.gameObject.SetActive(false);
         FindCharacterListener.gameObject.SetActive(false);
     }
