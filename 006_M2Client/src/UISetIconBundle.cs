@@ -12,6 +12,7 @@ public class UISetIconBundle : UIRecyclingUpdater
 {
     public UICharacterSetInfo SetInfo;
     public UISetIconBundleData BundleData;
+    private int shownIndex = -1;
 
     /// <summary>
     /// Every icon forwards its clicks to the shared set info handler.
@@ -33,6 +34,7 @@ public class UISetIconBundle : UIRecyclingUpdater
 
     public override void UpdateWrapContent(int index)
     {
+        shownIndex = index;
         if (IsExistenceContent(index))
         {
             gameObject.SetActive(true);
@@ -68,8 +70,12 @@ public class UISetIconBundle : UIRecyclingUpdater
         // Realtime wait, so the glow delay still runs when the time scale is 0.
         yield return new WaitForSecondsRealtime(1.0f);
 
-        // The list is read again after the wait; if it shrank in the meantime, this index may be
-        // out of range.
+        // The list is read again after the wait; stop if this item now shows another index or the
+        // index is out of range.
+        if (shownIndex != index || !IsExistenceContent(index))
+        {
+            yield break;
+        }
         int setTableId = SetInfo.CurrentSetEffectList[index];
         var setTable = M2TableDB.Item_Set.GetDataByID(setTableId);
         BundleData.gameObject.SetActive(true);
