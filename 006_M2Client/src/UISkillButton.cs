@@ -22,6 +22,10 @@ public class UISkillButton : MonoBehaviour
 	private Fx	mSkillEnableFx;
 	private bool	mSkillEnableEffectReady	= false;
 
+	// The characters' list that OnEnable subscribed to; the manager forgets its lists before the
+	// battle page is disabled, so OnDisable unsubscribes from this one.
+	List<M2CombatCharacterBase> mChangeableList;
+
 	/// <summary>
 	/// A slot is treated as empty when RenewSkillSlot set its alpha to 0; the half-transparent
 	/// disabled state still counts as available.
@@ -44,16 +48,23 @@ public class UISkillButton : MonoBehaviour
 		if (tweener != null)
 			tweener.ResetToBeginning();
 
-		List<M2CombatCharacterBase> list = LevelController.Instance.PcClassChangeManager.GetMyPcChangeableList();
-		for (int i = 0; i < list.Count; ++i)
+		mChangeableList = LevelController.Instance.PcClassChangeManager.GetMyPcChangeableList();
+		for (int i = 0; i < mChangeableList.Count; ++i)
 		{
-			// Subscribes on every enable, and nothing shown here unsubscribes, so repeated enables
-			// add extra handlers.
-			list[i].SkillSystem.OnChangeSkillGroup += OnChangeSkillSlot;
+			// Subscribes on every enable; OnDisable removes these handlers again.
+			mChangeableList[i].SkillSystem.OnChangeSkillGroup += OnChangeSkillSlot;
 		}
 
 		var slotInfo = M2.Player.Instance.SkillSystem.GetSkillSlot(SlotIndex);
 		RenewSkillSlot(slotInfo);
+	}
+
+	void OnDisable()
+	{
+		for (int i = 0; i < mChangeableList.Count; ++i)
+		{
+			mChangeableList[i].SkillSystem.OnChangeSkillGroup -= OnChangeSkillSlot;
+		}
 	}
 
 	bool CanActivateSkill()
