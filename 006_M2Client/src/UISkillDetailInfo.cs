@@ -538,9 +538,8 @@ public class UISkillDetailInfo : MonoBehaviour
                     bool isTree2Skill = false;
                     for (int idx = 0; idx < skilltree1List.Length; idx++)
                     {
-                        // Tree membership is tested with the panel's own SkillData, not the chain
-                        // skill at index i.
-                        if (SkillData.SkillId == skilltree1List[idx].SkillId)
+                        // Tree membership is tested with the chain skill at index i.
+                        if (skillData.ChainSkill[i].SkillId == skilltree1List[idx].SkillId)
                         {
                             isTree1Skill = true;
                             break;
@@ -550,7 +549,7 @@ public class UISkillDetailInfo : MonoBehaviour
                     {
                         for (int idx = 0; idx < skilltree2List.Length; idx++)
                         {
-                            if (SkillData.SkillId == skilltree2List[idx].SkillId)
+                            if (skillData.ChainSkill[i].SkillId == skilltree2List[idx].SkillId)
                             {
                                 isTree2Skill = true;
                                 break;
