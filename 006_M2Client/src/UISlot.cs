@@ -1173,7 +1173,7 @@ public class UISlot : UIPoolObject
 
         // DISPLAY_GRADE decides whether stars show at all. NPC-category items take the grade from
         // the NPC class table row named by the item NAME, not from the item's own GRADE.
-        if (StringExt.ToBool(itemTableData.DISPLAY_GRADE))
+        if (itemTableData != null && StringExt.ToBool(itemTableData.DISPLAY_GRADE))
         {
             if (itemTableData.CATEGORY == "NPC")
             {
