@@ -111,10 +111,11 @@ public class UISplash : MonoBehaviour
                 yield break;
             }
 
-            publisher.mainTexture = iconRequest.texture;
+            var iconTexture = iconRequest.texture;
+            publisher.mainTexture = iconTexture;
             publisher.MakePixelPerfect();
             // The texture is kept in the list so that OnDestroy can free it.
-            mReleaseTextureList.Add(iconRequest.texture);
+            mReleaseTextureList.Add(iconTexture);
 
             var bgPath = GFileUtility.GetStreamingAssetsPath("movie/ZH_CN/SPLASH_BG.png");
             using (var bgRequest = new WWW(bgPath))
@@ -127,8 +128,9 @@ public class UISplash : MonoBehaviour
                     yield break;
                 }
 
-                SplashList[0].Background.mainTexture = bgRequest.texture;
-                mReleaseTextureList.Add(bgRequest.texture);
+                var bgTexture = bgRequest.texture;
+                SplashList[0].Background.mainTexture = bgTexture;
+                mReleaseTextureList.Add(bgTexture);
             }
         }
     }
