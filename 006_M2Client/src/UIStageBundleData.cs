@@ -462,9 +462,9 @@ public class UIStageBundleData : UseUIPool
 			while (remainTime > TimeUtil.GetCurrentServerLocalDateTime())
 			{
 				var diff = TimeUtil.GetDiffRemainLocalTime(remainTime);
-				// Shows hours, minutes and seconds only, so a wait of a day or more drops the days
-				// part.
-				NotiLabel.text = string.Format("{0} {1:00}:{2:00}:{3:00}", M2Util.OutputString(M2StrID.COMMON_TEXT_TIMEOPEN), diff.Hours, diff.Minutes, diff.Seconds);
+				// Shows total hours, minutes and seconds, so a wait of a day or more folds the days
+				// into the hours part.
+				NotiLabel.text = string.Format("{0} {1:00}:{2:00}:{3:00}", M2Util.OutputString(M2StrID.COMMON_TEXT_TIMEOPEN), diff.Days * 24 + diff.Hours, diff.Minutes, diff.Seconds);
 				yield return new WaitForSeconds(1);
 			}
 		}
