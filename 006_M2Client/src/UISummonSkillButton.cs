@@ -266,6 +266,10 @@ public class UISummonSkillButton : UseUIPool
 	/// </summary>
 	void OnFriendPcClassChange( M2CombatCharacterBase prev, M2CombatCharacterBase next)
 	{
+        if (mStagePcData == null)
+        {
+            return;
+        }
         int id = next.ObjectKey.TableId;
         for (int i = 0; i < mStagePcData.PpcClassDataList.Count; ++i)
         {
@@ -289,6 +293,7 @@ public class UISummonSkillButton : UseUIPool
 			mIsDead = mSummonObject.IsDead;
 		}
         next.EffectLabelFinishCallback(OnEffectLabelFinished);
+        next.ResurrectFinishCallback(OnRegenerationFisnished);
     }
 	
 	// 요건 개인던전용
