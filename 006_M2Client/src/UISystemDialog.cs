@@ -243,6 +243,7 @@ public class UISystemDialog : MonoBehaviour
         else
         {
             PositiveListener.onClick = onClick;
+            PositiveListener.onClick -= OnClickDefaultButton;
             // The caller's handler runs first, then the dialog hides.
             PositiveListener.onClick += OnClickDefaultButton;
         }
@@ -260,6 +261,7 @@ public class UISystemDialog : MonoBehaviour
         else
         {
             NegativeListener.onClick = onClick;
+            NegativeListener.onClick -= OnClickDefaultButton;
             NegativeListener.onClick += OnClickDefaultButton;
         }
     }
