@@ -179,7 +179,8 @@ public class UISystemMessage : MonoBehaviour
 
             ret.offset = 0;
             ret.html.contentsRoot.transform.localScale = Vector3.one;
-            ret.FocusFx.ResetTweener();
+            if (ret.FocusFx != null)
+                ret.FocusFx.ResetTweener();
 
             mList.Add(ret);
 
