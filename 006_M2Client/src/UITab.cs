@@ -68,9 +68,8 @@ public class UITab : MonoBehaviour
 
     void OnEnable()
     {
-        // Unlike Enable, this also passes UseDisable into the button state, so with UseDisable
-        // false the listener is set as disabled here.
+        // As in Enable, the button state follows mEnable only; UseDisable affects the Disable visual.
         Disable.SafeSetActive(!mEnable && UseDisable);
-        GUIHelper.UpdateButtonEnable(EventListener, mEnable && UseDisable, true);
+        GUIHelper.UpdateButtonEnable(EventListener, mEnable, true);
     }
 }
