@@ -53,6 +53,11 @@ public class UITitle : PageView
     /// </summary>
     void InitPage()
     {
+        if (BackgroundTexture.mainTexture == null)
+        {
+            BackgroundTexture.mainTexture = LocalizeMgr.Instance.LoadTextureByVendorType("LOCALIZATION@BG_TITLE_001", true);
+        }
+
         RefreshTitleFx();
         RefreshLinkingButton();
         RefreshNoticeButton();
