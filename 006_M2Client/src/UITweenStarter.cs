@@ -21,7 +21,7 @@ public class UITweenStarter : MonoBehaviour
 
 		for (int i = 0; i < TweenerObj.Length; ++i)
 		{
-			var em = TweenerObj[i].GetComponentsInChildren<UITweener>();
+			var em = TweenerObj[i].GetComponentsInChildren<UITweener>(true);
 
 			for (int j = 0; j < em.Length; ++j)
 			{
