@@ -534,8 +534,7 @@ public class UIWebHelp : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Clears the click handler even when other kinds are still registered. The button stays
-	/// visible but no longer responds until SetWebHelp runs again.
+	/// Called once no kind is left; UpdateIcon then hides the button.
 	/// </summary>
 	private void RemoveListener(UIEventListener listener)
 	{
@@ -590,7 +589,11 @@ public class UIWebHelp : MonoBehaviour
 		{
 			helper.RemoveKind(kind[i]);
 		}
-		helper.RemoveListener(listener);
+		if(helper.mKindList.Count == 0)
+		{
+			helper.RemoveListener(listener);
+		}
+		helper.UpdateIcon();
 	}
 
 	/// <summary>
