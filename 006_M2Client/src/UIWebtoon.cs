@@ -75,9 +75,8 @@ public class UIWebtoon : MonoBehaviour
 		// Update.
 		if(mNextUpdateTime <= Time.time)
 		{
-			// This index is a dictionary key, so pages must be numbered 0 to N-1 with no gaps. For
-			// example, files numbered 1..3 give keys 1, 2, 3 and count 3, and then key 0 is looked
-			// up and not found.
+			// This index is a position among the page numbers in ascending order, so numbering may
+			// start anywhere and may have gaps.
 			int index = mCurrentPageIndex % mMaxPageCount;
 			switch(mMaxPageCount)
 			{
@@ -250,7 +249,9 @@ public class UIWebtoon : MonoBehaviour
 
 	private Texture LoadTexture(int index)
 	{
-		string filePath = mPathMap[index];
+		List<int> keys = new List<int>(mPathMap.Keys);
+		keys.Sort();
+		string filePath = mPathMap[keys[index]];
 		if(File.Exists(filePath) == false)
 		{
 			return null;
