@@ -49,7 +49,7 @@ public class UIWidgetAutoResize : MonoBehaviour {
                         TargetLabel.overflowMethod = UILabel.Overflow.ShrinkContent;
                         TargetLabel.width = Max - Diff;
                         TargetLabel.height = h;
-                        Widget.height = LabelHeight + DiffY;
+                        Widget.height = h + DiffY;
                     }
                 } else {
 		            TargetLabel.overflowMethod = UILabel.Overflow.ShrinkContent;
