@@ -48,6 +48,18 @@ public class UVConfig : MonoBehaviour
 		}
 	}
 
+	void OnDestroy()
+	{
+		if (null != mMaterial)
+		{
+			if (Application.isPlaying)
+				Destroy(mMaterial);
+			else
+				DestroyImmediate(mMaterial);
+			mMaterial = null;
+		}
+	}
+
 	void OnWillRenderObject()
 	{
 		if (null == mMaterial)
