@@ -231,6 +231,7 @@ public static class UnitStatHelper
 	private static MemberGetter<UnitStat, M2Int> cachedGetPVP_DEF;
 	private static MemberGetter<UnitStat, M2Int> cachedGetTOWNBATTLE_ATK;
 	private static MemberGetter<UnitStat, M2Int> cachedGetTOWNBATTLE_DEF;
+	private static MemberGetter<UnitStat, M2Int> cachedGetRECEIVE_HEAL_BONUS_RATE;
 	private static MemberGetter<UnitStat, M2Int> cachedGetNull;
 
 	private static MemberSetter<UnitStat, M2Int> cachedSetMAX_HP;
@@ -272,11 +273,12 @@ public static class UnitStatHelper
 	private static MemberSetter<UnitStat, M2Int> cachedSetPVP_DEF;
 	private static MemberSetter<UnitStat, M2Int> cachedSetTOWNBATTLE_ATK;
 	private static MemberSetter<UnitStat, M2Int> cachedSetTOWNBATTLE_DEF;
+	private static MemberSetter<UnitStat, M2Int> cachedSetRECEIVE_HEAL_BONUS_RATE;
 	private static MemberSetter<UnitStat, M2Int> cachedSetNull;
 
 
 	/// <summary>
-	/// Returns a getter for the stat field with the given name. Only the 39 names in the map
+	/// Returns a getter for the stat field with the given name. Only the 40 names in the map
 	/// resolve. Any other name, including null, yields a getter that always returns zero, so
 	/// callers never receive null.
 	/// </summary>
@@ -292,8 +294,8 @@ public static class UnitStatHelper
 			// not resolve.
 			if (UnitStatHelper.getterIndexMap == null)
 			{
-				// Capacity 39 equals the number of names added, so the map never has to grow.
-				dictionary = new Dictionary<string, int>(39);
+				// Capacity 40 equals the number of names added, so the map never has to grow.
+				dictionary = new Dictionary<string, int>(40);
 				dictionary.Add("MAX_HP", 0);
 				dictionary.Add("CUR_HP", 1);
 				dictionary.Add("ATK", 2);
@@ -333,6 +335,7 @@ public static class UnitStatHelper
 				dictionary.Add("PVP_DEF", 36);
 				dictionary.Add("TOWNBATTLE_ATK", 37);
 				dictionary.Add("TOWNBATTLE_DEF", 38);
+				dictionary.Add("RECEIVE_HEAL_BONUS_RATE", 39);
 				UnitStatHelper.getterIndexMap = dictionary;
 			}
 			int num;
@@ -578,6 +581,12 @@ public static class UnitStatHelper
 						UnitStatHelper.cachedGetTOWNBATTLE_DEF = new MemberGetter<UnitStat, M2Int>(UnitStatHelper.GetTOWNBATTLE_DEF);
 					}
 					return UnitStatHelper.cachedGetTOWNBATTLE_DEF;
+				case 39:
+					if (UnitStatHelper.cachedGetRECEIVE_HEAL_BONUS_RATE == null)
+					{
+						UnitStatHelper.cachedGetRECEIVE_HEAL_BONUS_RATE = new MemberGetter<UnitStat, M2Int>(UnitStatHelper.GetRECEIVE_HEAL_BONUS_RATE);
+					}
+					return UnitStatHelper.cachedGetRECEIVE_HEAL_BONUS_RATE;
 				}
 			}
 		}
@@ -603,7 +612,7 @@ public static class UnitStatHelper
 			// indices, or a name could read but not write.
 			if (UnitStatHelper.setterIndexMap == null)
 			{
-				dictionary = new Dictionary<string, int>(39);
+				dictionary = new Dictionary<string, int>(40);
 				dictionary.Add("MAX_HP", 0);
 				dictionary.Add("CUR_HP", 1);
 				dictionary.Add("ATK", 2);
@@ -643,6 +652,7 @@ public static class UnitStatHelper
 				dictionary.Add("PVP_DEF", 36);
 				dictionary.Add("TOWNBATTLE_ATK", 37);
 				dictionary.Add("TOWNBATTLE_DEF", 38);
+				dictionary.Add("RECEIVE_HEAL_BONUS_RATE", 39);
 				UnitStatHelper.setterIndexMap = dictionary;
 			}
 			int num;
@@ -886,6 +896,12 @@ public static class UnitStatHelper
 						UnitStatHelper.cachedSetTOWNBATTLE_DEF = new MemberSetter<UnitStat, M2Int>(UnitStatHelper.SetTOWNBATTLE_DEF);
 					}
 					return UnitStatHelper.cachedSetTOWNBATTLE_DEF;
+				case 39:
+					if (UnitStatHelper.cachedSetRECEIVE_HEAL_BONUS_RATE == null)
+					{
+						UnitStatHelper.cachedSetRECEIVE_HEAL_BONUS_RATE = new MemberSetter<UnitStat, M2Int>(UnitStatHelper.SetRECEIVE_HEAL_BONUS_RATE);
+					}
+					return UnitStatHelper.cachedSetRECEIVE_HEAL_BONUS_RATE;
 				}
 			}
 		}
