@@ -296,6 +296,13 @@ public class UnitStat : ICloneable
         PVP_DEF = amount;
         TOWNBATTLE_ATK = amount;
         TOWNBATTLE_DEF = amount;
+
+        HP_REGEN = amount;
+        SUB_MAX_HP_REGEN = amount;
+        INCREASE_FOOD_GATHERING = amount;
+        INCREASE_RESOURCE_GATHERING = amount;
+        FOOD_GATHERING_SPEED = amount;
+        RESOURCE_GATHERING_SPEED = amount;
     }
 
     #region ICloneable 멤버
