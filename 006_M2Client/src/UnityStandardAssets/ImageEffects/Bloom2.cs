@@ -85,9 +85,12 @@ namespace UnityStandardAssets.ImageEffects
 
 			fastBloomMaterial = CheckShaderAndCreateMaterial(fastBloomShader, fastBloomMaterial);
 
-			EnableOrDisableKeyword(fastBloomMaterial, "_TEMPORAL_BLUR", temporalBlur);
-			EnableOrDisableKeyword(fastBloomMaterial, "_SCREEN_FILTER", screenFilter);
-			EnableOrDisableKeyword(fastBloomMaterial, "_FAKE_HDR", fakeHdr);
+			if(fastBloomMaterial != null)
+			{
+				EnableOrDisableKeyword(fastBloomMaterial, "_TEMPORAL_BLUR", temporalBlur);
+				EnableOrDisableKeyword(fastBloomMaterial, "_SCREEN_FILTER", screenFilter);
+				EnableOrDisableKeyword(fastBloomMaterial, "_FAKE_HDR", fakeHdr);
+			}
 
 			if(!isSupported)
 				ReportAutoDisable();
