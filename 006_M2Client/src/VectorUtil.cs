@@ -438,17 +438,17 @@ public static class VectorUtil
         float rscale;
         if (capsule.direction == 0)
         {
-            vec = new Vector3(height * scale.x, 0, 0);
+            vec = new Vector3(height, 0, 0);
             rscale = Mathf.Max(scale.y, scale.z);
         }
         else if (capsule.direction == 1)
         {
-            vec = new Vector3(0, height * scale.y, 0);
+            vec = new Vector3(0, height, 0);
             rscale = Mathf.Max(scale.x, scale.z);
         }
         else
         {
-            vec = new Vector3(0, 0, height * scale.z);
+            vec = new Vector3(0, 0, height);
             rscale = Mathf.Max(scale.x, scale.y);
         }
         
@@ -616,9 +616,9 @@ public static class VectorUtil
                 if (sqr > r2)
                     r2 = sqr;
             }
-            // (r1^0.5 + r2^0.5)^2 would be r1 + r2 + 2·sqrt(r1·r2); this sum is larger, so the
-            // bounding-circle reject stays conservative.
-            float sqrR = r1 + r2 + 2 * (Mathf.Sqrt(r1) + Mathf.Sqrt(r2));
+            // (r1^0.5 + r2^0.5)^2 is r1 + r2 + 2·sqrt(r1·r2), the square of the summed bounding
+            // radii, so the bounding-circle reject only drops circles that cannot touch.
+            float sqrR = r1 + r2 + 2 * Mathf.Sqrt(r1 * r2);
             if (sqrR < (center1 - center2).sqrMagnitude)
                 return false;
         }
@@ -696,7 +696,7 @@ public static class VectorUtil
 
             if (currentTargetVector == HighestVector)
             {
-                outline.Add((convexHull[convexHull.Count - 1] - convexHull[convexHull.Count - 2]).normalized);
+                outline.Add((HighestVector - convexHull[convexHull.Count - 1]).normalized);
                 break;
             }
 
@@ -768,7 +768,7 @@ public static class VectorUtil
                 if (sqr > r2)
                     r2 = sqr;
             }
-            float sqrR = r1 + r2 + 2 * (Mathf.Sqrt(r1) + Mathf.Sqrt(r2));
+            float sqrR = r1 + r2 + 2 * Mathf.Sqrt(r1 * r2);
             if (sqrR < (center1 - center2).sqrMagnitude)
                 return false;
         }
@@ -840,7 +840,7 @@ public static class VectorUtil
 
             if (currentTargetVector == HighestVector)
             {
-                outline.Add((convexHull[convexHull.Count - 1] - convexHull[convexHull.Count - 2]).normalized);
+                outline.Add((HighestVector - convexHull[convexHull.Count - 1]).normalized);
                 break;
             }
 
