@@ -122,6 +122,8 @@ public class UMPVideoPlayer : BaseVideoPlayer
 	{
 		UmpPlayer.Mute = false;
 		UmpPlayer.Volume = 100;
+		UmpPlayer.RemovePreparedEvent(OnPrepareMovie);
+		UmpPlayer.RemoveEndReachedEvent(OnFinishMovie);
 		UmpPlayer.AddPreparedEvent(OnPrepareMovie);
 		UmpPlayer.AddEndReachedEvent(OnFinishMovie);
 	}
