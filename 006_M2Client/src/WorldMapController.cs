@@ -1641,7 +1641,8 @@ public class WorldMapController : IWorldController
 
         if (type == M2ObjectType.LandSkyIsle)
         {
-            bool hasLand = (!User.Instance.IsVisit) ? Player.Instance.HasLand(LandIndex) : HostPlayer.Instance.HasLand(LandIndex);
+            int landIndex = ((M2LandSkyIsle)skyIsle).LandIndex;
+            bool hasLand = (!User.Instance.IsVisit) ? Player.Instance.HasLand(landIndex) : HostPlayer.Instance.HasLand(landIndex);
 
             if (hasLand == false)
                 return;
@@ -1681,9 +1682,8 @@ public class WorldMapController : IWorldController
             level = topFloor;
 
         // The ratio maps the clamped floor onto 0..1 between the start and end deco heights. For
-        // example, with a top floor of 50, the factor 100 / 50 is 2, so level 25 gives 25 * 0.01 *
-        // 2 = 0.5, the midpoint.
-        float lerpRatio = level * 0.01f * (100 / topFloor);
+        // example, with a top floor of 50, level 25 gives 25 / 50 = 0.5, the midpoint.
+        float lerpRatio = level / (float)(int)topFloor;
         float decoPosY = Vector3.Lerp(AbyssalTowerDecoStartPosition, AbyssalTowerDecoEndPosition, lerpRatio).y;
 
         // Floor 0 and the top floor return the stored end points exactly instead of a lerped
