@@ -1013,17 +1013,17 @@ public class WorldMgr : MonoBehaviour
 				else
 				{
 					yield return ResourceMgr.Instance.F_LoadLevel(name, true);
-					// The retry only runs when name differs from orgName; nothing here changes
-					// name before the check, so this branch never runs as written.
-					if (ResourceMgr.Instance.LoadLevelSuccess == false && name != orgName)
+					// A failed load is retried once with the original name.
+					if (ResourceMgr.Instance.LoadLevelSuccess == false)
 					{
 						name = orgName;
 						yield return ResourceMgr.Instance.F_LoadLevel(name, true);
 					}
 				}
-				// The name is recorded even if the load failed, so the next request for the same
-				// map is treated as already loaded.
-				mLastLoadedLevelName = name;
+				// The name is recorded only when the load succeeded, so a failed map is loaded
+				// again on the next request.
+				if (PatchConfig.IsPatchVersion == true || ResourceMgr.Instance.LoadLevelSuccess)
+					mLastLoadedLevelName = name;
 			}
 		}
 
@@ -2343,16 +2343,22 @@ public class WorldMgr : MonoBehaviour
 				CharacterCustomizeData customizeData = new CharacterCustomizeData(characterData);
 				basicForm = M2ObjectHelper.GetPcBasicForm(customizeData.Gender);
 				monster = SpawnObject<M2Monster>(M2ObjectType.Monster, basicForm);
-				monster.InitHuman(basicForm, customizeData.Gender);
-				monster.SetCustomizeData(customizeData);
-				monster.SetPartsByCharacterData(characterData);
+				if (monster != null)
+				{
+					monster.InitHuman(basicForm, customizeData.Gender);
+					monster.SetCustomizeData(customizeData);
+					monster.SetPartsByCharacterData(characterData);
+				}
 			}
 		}
 		else
 		{
 			monster = SpawnObject<M2Monster>(M2ObjectType.Monster, basicForm);
-			monster.InitMonster(basicForm);
-			monster.SetPartsByMonsterData(data);
+			if (monster != null)
+			{
+				monster.InitMonster(basicForm);
+				monster.SetPartsByMonsterData(data);
+			}
 		}
 
 		if (monster == null)
@@ -4084,8 +4090,8 @@ public class WorldMgr : MonoBehaviour
         RaycastHit hit;
         if (!Physics.Raycast(ray, out hit))
         {
-            // On a miss the method returns while the object is still deactivated, so callers get
-            // an inactive object back.
+            // On a miss the object is restored to its previous active state before returning.
+            go.SetActive(bActive);
             return false;
         }
 

@@ -56,6 +56,8 @@ public class HubTests
         {
             Assert.NotNull(WorldMgr.Instance.SpawnData.GetBuildingSpawPointByIndex(site.Index));
             Assert.IsType<M2TownBuilding>(TownController.Instance.GetSiteSlots()[site.Index].Target);
+            // Placed and shown, though the stand-in's ground casts hit nothing.
+            Assert.True(TownController.Instance.GetSiteSlots()[site.Index].Target.gameObject.activeSelf, "site " + site.Index + " shown");
         }
         Assert.Equal(exceptions, EngineHost.Exceptions.Count);
 
