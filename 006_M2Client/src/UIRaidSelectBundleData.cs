@@ -80,7 +80,7 @@ public class UIRaidSelectBundleData : MonoBehaviour
     if (remainTime > DateTime.MinValue)
     {
       TimeDescRoot.SetActive(true);
-      // Counts down once per second; the label loses any whole days beyond 24 hours.
+      // Counts down once per second; whole days are folded into the hours.
       while (remainTime > TimeUtil.GetCurrentServerLocalDateTime())
       {
         var diff = TimeUtil.GetDiffRemainLocalTime(remainTime);
@@ -88,13 +88,13 @@ public class UIRaidSelectBundleData : MonoBehaviour
         if (isClose == true)
         {
           TimeLabel.text
-              = string.Format("{0:00}:{1:00}:{2:00}", diff.Hours, diff.Minutes, diff.Seconds);
+              = string.Format("{0:00}:{1:00}:{2:00}", diff.Days * 24 + diff.Hours, diff.Minutes, diff.Seconds);
         }
         else
         {
           TimeLabel.text
               = GUIHelper.GetColoredString(
-              string.Format("{0:00}:{1:00}:{2:00}", diff.Hours, diff.Minutes, diff.Seconds), Color.red);
+              string.Format("{0:00}:{1:00}:{2:00}", diff.Days * 24 + diff.Hours, diff.Minutes, diff.Seconds), Color.red);
         }
 
         yield return new WaitForSeconds(1.0f);
