@@ -2484,16 +2484,22 @@ public class WorldMgr : MonoBehaviour
                 CharacterCustomizeData customizeData = new CharacterCustomizeData(characterData);
                 basicForm = M2ObjectHelper.GetPcBasicForm(customizeData.Gender);
                 mob = SpawnObject<M2AllyMob>(M2ObjectType.AllyMob, basicForm);
-                mob.InitHuman(basicForm, customizeData.Gender);
-                mob.SetCustomizeData(customizeData);
-                mob.SetPartsByCharacterData(characterData);
+                if (mob != null)
+                {
+                    mob.InitHuman(basicForm, customizeData.Gender);
+                    mob.SetCustomizeData(customizeData);
+                    mob.SetPartsByCharacterData(characterData);
+                }
             }
         }
         else
         {
             mob = SpawnObject<M2AllyMob>(M2ObjectType.AllyMob, basicForm);
-            mob.InitMonster(basicForm);
-            mob.SetPartsByMonsterData(data);
+            if (mob != null)
+            {
+                mob.InitMonster(basicForm);
+                mob.SetPartsByMonsterData(data);
+            }
         }
 
         if (mob == null)
