@@ -42,14 +42,14 @@ namespace M2Servers
         /// <summary>
         /// The client's shipped Resources folder, whose Patch folder the first patch is built from:
         /// the one copied next to the running assembly (the host's and the tests' output), else the
-        /// repository's 006_M2Client/Resources under the current directory.
+        /// repository's M2Client/Resources under the current directory.
         /// </summary>
         public static string DefaultResourcesFolder
         {
             get
             {
                 string next = Path.Combine(AppContext.BaseDirectory, "Resources");
-                return Directory.Exists(Path.Combine(next, "Patch")) ? next : Path.Combine(Directory.GetCurrentDirectory(), "006_M2Client", "Resources");
+                return Directory.Exists(Path.Combine(next, "Patch")) ? next : Path.Combine(Directory.GetCurrentDirectory(), "M2Client", "Resources");
             }
         }
 

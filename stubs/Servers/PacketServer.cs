@@ -1,5 +1,5 @@
 // Stand-in for the game's servers: one loopback TCP listener that speaks the client's frames
-// (006_M2Client/src/M2Network/Session.cs and the session controllers) with one of the shared
+// (M2Client/src/M2Network/Session.cs and the session controllers) with one of the shared
 // library's packet serializers. A frame is a 4-byte little-endian prefix (length << 16) | low
 // bits, the length counting the prefix. The client writes the packet id in the low 16 bits; the
 // game and battle controllers read bits 14-15 of the server's frames as the fragment flag

@@ -1,7 +1,7 @@
 using ProtoBuf;
 using ProtoBuf.Meta;
 using SytaVia; using M2Share.Packet.CGPacket;
-#if false // These packet classes stand in 005_M2SharePacket too; that copy matches the serializers and the client.
+#if false // These packet classes stand in M2SharePacket too; that copy matches the serializers and the client.
 
     // Packet Classes
     #region Protocol CG_Login_Ans
