@@ -6,7 +6,7 @@ using ProtoBuf.Meta;
 /// <summary>
 /// The type-model side of CBPacketSerializer, the battle session's serializer: the key of a type picks
 /// the writer or reader of that key's base type, which handles the subtypes. The readers and writers
-/// themselves are in CBPacketSerializer.2.cs.
+/// themselves are in CBPacketSerializer.ReadersWriters.cs.
 /// </summary>
 public sealed partial class CBPacketSerializer : TypeModel
 {
