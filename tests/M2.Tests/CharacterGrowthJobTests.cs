@@ -65,7 +65,7 @@ public class CharacterGrowthJobTests
     }
 
     [Fact]
-    public void Job30_ProfileImageAndFrameApplied()
+    public void ProfileImageAndFrameApplied()
     {
         mClient.ToTown();
         int exceptions = EngineHost.Exceptions.Count;
@@ -87,7 +87,7 @@ public class CharacterGrowthJobTests
     }
 
     [Fact]
-    public void Job26_CharacterSkillRaisedFreeThenForAStone()
+    public void CharacterSkillRaisedFreeThenForAStone()
     {
         mClient.ToTown();
         int exceptions = EngineHost.Exceptions.Count;
@@ -177,7 +177,7 @@ public class CharacterGrowthJobTests
     // at the item's POINT 3 (under PC_Class_Grade MAX_SKILL_LEVEL 5), the item used up, in the
     // account too, kept after a login.
     [Fact]
-    public void Job26_CharacterSkillRaisedByTheAllLevelsItem()
+    public void CharacterSkillRaisedByTheAllLevelsItem()
     {
         var standard = mClient.Servers.Account;
         var account = new Account();
@@ -211,7 +211,7 @@ public class CharacterGrowthJobTests
     }
 
     [Fact]
-    public void Job26_CharacterPromotedAGrade()
+    public void CharacterPromotedAGrade()
     {
         mClient.ToTown();
         int exceptions = EngineHost.Exceptions.Count;
@@ -239,7 +239,7 @@ public class CharacterGrowthJobTests
     }
 
     [Fact]
-    public void Job26_CharacterSkillTreeResetIsKept()
+    public void CharacterSkillTreeResetIsKept()
     {
         mClient.ToTown();
         int exceptions = EngineHost.Exceptions.Count;
@@ -269,7 +269,7 @@ public class CharacterGrowthJobTests
     }
 
     [Fact]
-    public void Job26_VeteranClassPicksItsTreeAndIsReborn()
+    public void VeteranClassPicksItsTreeAndIsReborn()
     {
         // The servers' --veteran account: its character's KNIGHT at the top grade and level.
         Account standard = mClient.Servers.Account;
@@ -342,7 +342,7 @@ public class CharacterGrowthJobTests
     }
 
     [Fact]
-    public void Job30_CharacterRenamedWithATicket()
+    public void CharacterRenamedWithATicket()
     {
         mClient.ToTown();
         int exceptions = EngineHost.Exceptions.Count;
@@ -383,7 +383,7 @@ public class CharacterGrowthJobTests
     }
 
     [Fact]
-    public void Job25_HeroFedToALevelUpShowsIt()
+    public void HeroFedToALevelUpShowsIt()
     {
         mClient.ToTown();
         int exceptions = EngineHost.Exceptions.Count;
@@ -431,7 +431,7 @@ public class CharacterGrowthJobTests
     }
 
     [Fact]
-    public void Job25_HeroOfTheDeckFedLeavesTheDeckThenASummonJoinsIt()
+    public void HeroOfTheDeckFedLeavesTheDeckThenASummonJoinsIt()
     {
         mClient.ToTown();
         int exceptions = EngineHost.Exceptions.Count;
@@ -506,7 +506,7 @@ public class CharacterGrowthJobTests
     }
 
     [Fact]
-    public void Job25_HeroSkillRaisedThenByTheAllLevelsItem()
+    public void HeroSkillRaisedThenByTheAllLevelsItem()
     {
         mClient.ToTown();
         int exceptions = EngineHost.Exceptions.Count;
@@ -552,7 +552,7 @@ public class CharacterGrowthJobTests
     // of the storage, a level 1 hero of its class in the roster, in the account too, kept after a
     // login.
     [Fact]
-    public void Job25_StoredHeroesMovedBackToTheRoster()
+    public void StoredHeroesMovedBackToTheRoster()
     {
         var standard = mClient.Servers.Account;
         void MovedToTheRoster(Account account, System.Action taps)
@@ -615,7 +615,7 @@ public class CharacterGrowthJobTests
     }
 
     [Fact]
-    public void Job25_HeroSetToAnExpBooksLevel()
+    public void HeroSetToAnExpBooksLevel()
     {
         mClient.ToTown();
         int exceptions = EngineHost.Exceptions.Count;
@@ -651,7 +651,7 @@ public class CharacterGrowthJobTests
     }
 
     [Fact]
-    public void Job25_LevelUpsExpPercentNotLeftOnTheGradeUpTab()
+    public void LevelUpsExpPercentNotLeftOnTheGradeUpTab()
     {
         // A feed on the level-up tab shows the exp percent; the grade-up tab has none.
         mClient.ToTown();
@@ -692,7 +692,7 @@ public class CharacterGrowthJobTests
     }
 
     [Fact]
-    public void Job25_HeroBreakLimitRaisedThenUndone()
+    public void HeroBreakLimitRaisedThenUndone()
     {
         // The growth page's break limit tab, the hero of its group outside the deck (8020) fed.
         PageClassDevelop develop = OpenGrowthTab("BreakLimit");
@@ -756,7 +756,7 @@ public class CharacterGrowthJobTests
     }
 
     [Fact]
-    public void Job25_ThreeTopLevelHeroesComposedIntoTheNextGrade()
+    public void ThreeTopLevelHeroesComposedIntoTheNextGrade()
     {
         // The growth page's compose tab, its hero put off (the heroes that compose), the three at
         // grade 1's top level.
@@ -787,7 +787,7 @@ public class CharacterGrowthJobTests
     }
 
     [Fact]
-    public void Job25_TopLevelHeroGradedUpForItsStone()
+    public void TopLevelHeroGradedUpForItsStone()
     {
         // The growth page's grade-up tab, its hero put off, the one at grade 1's top level (74010)
         // picked.
@@ -815,7 +815,7 @@ public class CharacterGrowthJobTests
     }
 
     [Fact]
-    public void Job25_TopLevelHeroExchangedForAStoredHero()
+    public void TopLevelHeroExchangedForAStoredHero()
     {
         // The growth page's exchange tab, its hero put off (the heroes at their grade's top level
         // lit), the one at grade 1's top level (74011) picked.
@@ -845,7 +845,7 @@ public class CharacterGrowthJobTests
     }
 
     [Fact]
-    public void Job25_HeroSoldLeavesTheAccountForItsPrice()
+    public void HeroSoldLeavesTheAccountForItsPrice()
     {
         mClient.ToTown();
         int exceptions = EngineHost.Exceptions.Count;
@@ -876,7 +876,7 @@ public class CharacterGrowthJobTests
     }
 
     [Fact]
-    public void Job25_HeroRetiredForItsGradesItems()
+    public void HeroRetiredForItsGradesItems()
     {
         mClient.ToTown();
         int exceptions = EngineHost.Exceptions.Count;

@@ -67,7 +67,7 @@ public class CharacterJobTests
     }
 
     [Fact]
-    public void Job25_HeroFedToAnotherGainsItsExp()
+    public void HeroFedToAnotherGainsItsExp()
     {
         ToTown();
         int exceptions = EngineHost.Exceptions.Count;
@@ -126,7 +126,7 @@ public class CharacterJobTests
     }
 
     [Fact]
-    public void Job26_CharacterTakesAHonorTitle()
+    public void CharacterTakesAHonorTitle()
     {
         ToTown();
         int exceptions = EngineHost.Exceptions.Count;
@@ -152,7 +152,7 @@ public class CharacterJobTests
     }
 
     [Fact]
-    public void Job25_ClassManageAcquiresAClass()
+    public void ClassManageAcquiresAClass()
     {
         ToTown();
         int exceptions = EngineHost.Exceptions.Count;
@@ -218,7 +218,7 @@ public class CharacterJobTests
     }
 
     [Fact]
-    public void Job27_InventoryExpandAddsSlots()
+    public void InventoryExpandAddsSlots()
     {
         ToTown();
         int exceptions = EngineHost.Exceptions.Count;
@@ -254,7 +254,7 @@ public class CharacterJobTests
     }
 
     [Fact]
-    public void Job27_LeveledItemIsEquippedFromItsResult()
+    public void LeveledItemIsEquippedFromItsResult()
     {
         ToTown();
         int exceptions = EngineHost.Exceptions.Count;
@@ -311,7 +311,7 @@ public class CharacterJobTests
     }
 
     [Fact]
-    public void Job27_ItemSoldFromTheBag()
+    public void ItemSoldFromTheBag()
     {
         ToTown();
         int exceptions = EngineHost.Exceptions.Count;
@@ -337,7 +337,7 @@ public class CharacterJobTests
     }
 
     [Fact]
-    public void Job27_CubeOpenedForThePickedSword()
+    public void CubeOpenedForThePickedSword()
     {
         ToTown();
         int exceptions = EngineHost.Exceptions.Count;
@@ -368,7 +368,7 @@ public class CharacterJobTests
     }
 
     [Fact]
-    public void Job27_ItemsSoldByTheBulkSell()
+    public void ItemsSoldByTheBulkSell()
     {
         ToTown();
         int exceptions = EngineHost.Exceptions.Count;
@@ -418,7 +418,7 @@ public class CharacterJobTests
     }
 
     [Fact]
-    public void Job28_ItemFedToAnotherLevelsUp()
+    public void ItemFedToAnotherLevelsUp()
     {
         ToTown();
         int exceptions = EngineHost.Exceptions.Count;
@@ -510,7 +510,7 @@ public class CharacterJobTests
     }
 
     [Fact]
-    public void Job28_BreakLimitRaisedForItsFeed()
+    public void BreakLimitRaisedForItsFeed()
     {
         ToTown();
         int exceptions = EngineHost.Exceptions.Count;
@@ -539,7 +539,7 @@ public class CharacterJobTests
     }
 
     [Fact]
-    public void Job28_RarityChangeKeptByTheConfirm()
+    public void RarityChangeKeptByTheConfirm()
     {
         ToTown();
         int exceptions = EngineHost.Exceptions.Count;
@@ -570,7 +570,7 @@ public class CharacterJobTests
     }
 
     [Fact]
-    public void Job28_SetChangeGivenUpByTheCancel()
+    public void SetChangeGivenUpByTheCancel()
     {
         ToTown();
         int exceptions = EngineHost.Exceptions.Count;
@@ -601,7 +601,7 @@ public class CharacterJobTests
     }
 
     [Fact]
-    public void Job28_SetPickedKeptByTheConfirm()
+    public void SetPickedKeptByTheConfirm()
     {
         ToTown();
         int exceptions = EngineHost.Exceptions.Count;
@@ -639,7 +639,7 @@ public class CharacterJobTests
     }
 
     [Fact]
-    public void Job28_PowerUpSparesTheLockedSubStat()
+    public void PowerUpSparesTheLockedSubStat()
     {
         ToTown();
         int exceptions = EngineHost.Exceptions.Count;
@@ -685,7 +685,7 @@ public class CharacterJobTests
     }
 
     [Fact]
-    public void Job28_TopLevelItemGradedUpForItsStone()
+    public void TopLevelItemGradedUpForItsStone()
     {
         ToTown();
         int exceptions = EngineHost.Exceptions.Count;
@@ -713,7 +713,7 @@ public class CharacterJobTests
     }
 
     [Fact]
-    public void Job28_FixedLevelStoneThenCompose()
+    public void FixedLevelStoneThenCompose()
     {
         ToTown();
         int exceptions = EngineHost.Exceptions.Count;
@@ -759,7 +759,7 @@ public class CharacterJobTests
     }
 
     [Fact]
-    public void Job29_CollectionBookRatesAHero()
+    public void CollectionBookRatesAHero()
     {
         ToTown();
         int exceptions = EngineHost.Exceptions.Count;
