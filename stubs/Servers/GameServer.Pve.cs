@@ -1,5 +1,5 @@
 // Stand-in for the game's game server: the hand-written answers of the abyssal tower, the world
-// boss and the epic hero event (issue 21's jobs 16-18), from the account's record of each (its
+// boss and the epic hero event, from the account's record of each (its
 // Pve field) and the client's shipped design tables: the tower's state with its next daily reset,
 // its mop-up (the floors that Abyssal_Stage_Clear jumps to, their Abyssal_Clear_Reward rewards),
 // its floors entered (the daily set's Spot row's stage of the next floor) and finished (a victory
