@@ -6,7 +6,7 @@ using SytaVia;
 using UnityEngine;
 using Xunit;
 
-// Jobs 2-5 of the start and the account, each from the world map by a player's taps: sign out and
+// The start and the account, each from the world map by a player's taps: sign out and
 // choose the server and character again; a new account's prologue and character creation; the
 // lobby tutorial; the options (settings, a coupon, deleting the account). Each ends back on the
 // world map with the stand-in's standard account.
@@ -209,7 +209,7 @@ public class AccountJobTests
         PlayTheLobbyTutorial(step => Assert.False(done[step]), step => Assert.True(done[step]));
 
         // The new character, of no guild, chats: from the world map's mini chat a message on the
-        // normal tab goes to the chat server and back (job 31).
+        // normal tab goes to the chat server and back.
         mClient.Tap("MiniChat/DefaultIconRoot/ChatMiniListener");
         mClient.WaitForTop(UIPageKind.Page_NewChatting);
         mClient.Tap("PageNewChatting/NormalTab/EventListener");
@@ -224,7 +224,7 @@ public class AccountJobTests
         BackToTheStandardAccount(standard);
     }
 
-    // Job 4 (the tutorial's tooltip): the lobby tutorial's second step, its narrator line tapped
+    // The tutorial's tooltip: the lobby tutorial's second step, its narrator line tapped
     // away, shows its trigger group's tooltip (the Trigger row's STRINGVALUE title and STRINGVALUE2
     // text), which pauses the step until confirmed; the step then finished on the server.
     [Fact]
@@ -291,7 +291,7 @@ public class AccountJobTests
         TapDialog(M2Util.OuputShareErrorString((ContentsErrorCode)64));
         mClient.ToWorldMap();
 
-        // The coupon's reward, a reward mail (job 36): the mailbox's reward tab, its newest mail
+        // The coupon's reward, a reward mail: the mailbox's reward tab, its newest mail
         // taken (the coupon's gold shown on the reward page, given, in the account too; put back after).
         var account = mClient.Servers.Account;
         var mail = account.MailList.Single(m => m.Purpose == MailPurpose.Coupon);
@@ -325,7 +325,7 @@ public class AccountJobTests
         mClient.RunUntil(() => M2.UI.GetCurrentAdditivePageKind() == UIPageKind.Page_ConfigLeaveAccount, "the delete account page");
         PageConfigLeaveAccount leave = M2.UI.GetCurrentAdditivePage<PageConfigLeaveAccount>();
         // The code typed, then a letter added to it: no longer the code, the delete button off
-        // again (issue 95, Mend PageConfigLeaveAccount.cs).
+        // again.
         mClient.Type("PageConfigLeaveAccount/InputCode", leave.CheckCode.text);
         mClient.Type("PageConfigLeaveAccount/InputCode", leave.CheckCode.text + "a");
         Assert.False(UICamera.Touchable(ClientHost.Find("PageConfigLeaveAccount/LeaveAccountEventListener")), "the delete button on for a code with a letter");

@@ -7,7 +7,7 @@ using SytaVia;
 using UnityEngine;
 using Xunit;
 
-// Jobs 25, 26 and 30 (hero and character growth, profile and rename), the parts beyond
+// Hero and character growth, profile and rename, the parts beyond
 // CharacterJobTests, each run by a player's taps from the world map against the server stand-ins.
 [Collection("Client")]
 public class CharacterGrowthJobTests
@@ -172,7 +172,7 @@ public class CharacterGrowthJobTests
         mClient.ToWorldMap();
     }
 
-    // Job 26, the all-levels item: a new account's character (its class's skill at level 1, the
+    // The character skill's all-levels item: a new account's character (its class's skill at level 1, the
     // item held), its skill's panel, the item (ITEM_SKILL_LEVEL_UP_ALL_651), level up: the skill
     // at the item's POINT 3 (under PC_Class_Grade MAX_SKILL_LEVEL 5), the item used up, in the
     // account too, kept after a login.
@@ -547,7 +547,7 @@ public class CharacterGrowthJobTests
         mClient.ToWorldMap();
     }
 
-    // Job 25, stored heroes back to the roster: a new account's stored hero (8025) contracted on
+    // Stored heroes back to the roster: a new account's stored hero (8025) contracted on
     // the clear page's contract tab, and on another new account moved from its own info page: out
     // of the storage, a level 1 hero of its class in the roster, in the account too, kept after a
     // login.

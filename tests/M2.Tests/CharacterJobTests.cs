@@ -6,7 +6,7 @@ using SytaVia;
 using UnityEngine;
 using Xunit;
 
-// Jobs 25-30 (characters and items), each run by a player's taps from the world map through the
+// Characters and items, each run by a player's taps from the world map through the
 // town's character and inventory buttons, against the server stand-ins.
 [Collection("Client")]
 public class CharacterJobTests

@@ -180,7 +180,7 @@ public class ClientFixture : IDisposable
         }
     }
 
-    /// <summary>The town map's way to the lands (the world map's land isles), as job 10 goes.</summary>
+    /// <summary>The town map's way to the lands (the world map's land isles).</summary>
     public void ToLands()
     {
         ToTown();

@@ -5,7 +5,7 @@ using SytaVia;
 using UnityEngine;
 using Xunit;
 
-// Jobs 37 and 38 from the world map by a player's taps, the rest of issues 25 and 43: a mission's
+// More quests and events from the world map by a player's taps: a mission's
 // and a day's quest's rewards, a scenario mission played, the random quests' refresh, the bingo event's board, quest, lines and
 // rewards, the 7-day event's quests and sale, the event keys' refill.
 [Collection("Client")]
@@ -20,7 +20,7 @@ public class EventJobTests
         mClient = client;
     }
 
-    // Job 37, missions: the town's slide menu, the missions' page, the reward of the account's done
+    // Missions: the town's slide menu, the missions' page, the reward of the account's done
     // mission taken (its Quest_Mission row's gold), in the account and on the player; the mission
     // shows it taken.
     [Fact]
@@ -54,7 +54,7 @@ public class EventJobTests
         mClient.ToWorldMap();
     }
 
-    // Job 37, the scenario mission (Quest_Mission 79000): its condition stage (STAGE_1_1) won from
+    // The scenario mission (Quest_Mission 79000): its condition stage (STAGE_1_1) won from
     // the stage isle, then on the missions' page the mission started (CGStartScenarioQuestReqPacket),
     // its scenario played (Page_Scenario) to its end (CGCompleteScenarioQuestReqPacket: the mission
     // done, in the account too; its result page, which leads back to the missions), its reward
@@ -128,7 +128,7 @@ public class EventJobTests
         mClient.ToTheAccount(account);
     }
 
-    // Job 37, the day's quests: the second done quest of the day (Quest 71000, on its own row: the
+    // The day's quests: the second done quest of the day (Quest 71000, on its own row: the
     // second while the first's reward waits) rewarded (its Quest row's gold), in the account and
     // on the player.
     [Fact]
@@ -161,7 +161,7 @@ public class EventJobTests
         mClient.ToWorldMap();
     }
 
-    // Job 37, the day's quests: the town's slide menu, the quest page's daily tab (the day's quests
+    // The day's quests: the town's slide menu, the quest page's daily tab (the day's quests
     // asked for), the reward of the day's quest whose objective is met taken (its Quest row's gold),
     // in the account and on the player; the quest shows it taken.
     [Fact]
@@ -267,7 +267,7 @@ public class EventJobTests
         mClient.ToWorldMap();
     }
 
-    // Job 37 (the accumulate box): the random tab's bar counts the random quests done (the
+    // The accumulate box: the random tab's bar counts the random quests done (the
     // account's box of Quest_Accumulate row 78000, RANDOM; its first box at one); the box received:
     // its reward sent as a reward mail, the box kept as received, in the account and on the player;
     // the reward list's confirmation reads the mail.
@@ -312,7 +312,7 @@ public class EventJobTests
         mClient.ToWorldMap();
     }
 
-    // Job 38, bingo event: the town's bingo icon (the info server's bingo table runs an event), the
+    // Bingo event: the town's bingo icon (the info server's bingo table runs an event), the
     // page showing the account's board and the event's period; its quest tab, the reward of the
     // quest whose objective is met taken (gold, in the account and on the player).
     [Fact]
@@ -350,7 +350,7 @@ public class EventJobTests
         mClient.ToWorldMap();
     }
 
-    // Job 38, bingo marking: on the bingo page, the pick button (the account's pick tickets, one
+    // Bingo marking: on the bingo page, the pick button (the account's pick tickets, one
     // pick's worth) turns the board to picking, and the number tapped on it, the last of the first
     // row, is marked, the tickets spent, in the account and on the player: the row is a line done.
     // Its line reward (the event's LineRewardItem ROW1) and the accumulated reward of one line (its
@@ -434,7 +434,7 @@ public class EventJobTests
         mClient.ToWorldMap();
     }
 
-    // Job 38, the 7-day event (its town icon): day 1's tab (the page opens on the character's
+    // The 7-day event (its town icon): day 1's tab (the page opens on the character's
     // day), its quest done, its reward taken (its Quest row's gold) and kept; the day's sale tab
     // (the account's goods of the day), its good bought for its magic stones (CASH): the item
     // given, sold out, in the account and on the player; day 2's tab, its quest (the account's,
@@ -496,7 +496,7 @@ public class EventJobTests
         mClient.ToWorldMap();
     }
 
-    // Job 38 (keys): the epic hero stage's party setting shows its key on the top bar (one left
+    // Event keys: the epic hero stage's party setting shows its key on the top bar (one left
     // since last week, of Event_Key MAX_COUNT 3); past the week's refill (EVENT_KEY_WEEK_REFILL) its
     // regen label asks for the reset time: the keys refilled and the next week's reset time kept, in
     // the account (UTC) and on the player (the server's local time, GMT+9, as the label reads it):

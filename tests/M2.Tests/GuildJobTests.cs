@@ -6,7 +6,7 @@ using SytaVia;
 using UnityEngine;
 using Xunit;
 
-// Jobs 33-36 (guild and rankings): each from the world map by a player's taps, to its result in
+// The guild and the rankings: each from the world map by a player's taps, to its result in
 // the client and the server stand-in's account.
 [Collection("Client")]
 public class GuildJobTests
@@ -122,11 +122,11 @@ public class GuildJobTests
         mClient.Tap("SystemDialog/PositiveListener");
     }
 
-    // Job 33 (without a guild): job 3's new character (an account without one, as the servers
+    // Without a guild: a newly created character (an account without one, as the servers
     // started with --no-character hold it) has no guild: the town's guild button opens the search,
     // the rival's guild is found by name and asked to join, and its master accepts (the character a
-    // member, who donates to its skill, job 34); the character leaves it from the guild log page, and creates a guild of its own for
-    // GUILD_CREATE_COST points (its master never picked the war: on a day of play, job 35's war
+    // member, who donates to its skill); the character leaves it from the guild log page, and creates a guild of its own for
+    // GUILD_CREATE_COST points (its master never picked the war: on a day of play, the guild war's
     // page refused, its dialog), which it dismisses, its only member, from the guild log page (no
     // guild in the account either: the next guild tap opens the search). Back to the standard
     // account afterwards.
@@ -151,7 +151,7 @@ public class GuildJobTests
         mClient.RunUntil(() => Player.Instance.GuildId == 5702 && Player.Instance.GuildPosition == GuildPosition.NORMAL && M2.UI.GetAdditivePageCount() == 0, "the join accepted");
         Assert.Equal(5702, account.Guild.GuildId);
         Assert.Equal(new[] { 2702L, account.PcId }, account.MemberList.Select(m => m.Id));
-        // Gold of the bingo event's quest (job 38), the first donation's price.
+        // Gold of the bingo event's quest, the first donation's price.
         mClient.TapWhenShown("LobbyIconList/BingoEventIcon/Listener");
         mClient.WaitForTop(UIPageKind.Page_BingoEvent);
         mClient.Tap("PageBingoEvent/Tabs1/EventListener");
@@ -212,7 +212,7 @@ public class GuildJobTests
         Assert.Equal((symbolColor.r, symbolColor.g, symbolColor.b), (account.Guild.Emblem.SymbolRed, account.Guild.Emblem.SymbolGreen, account.Guild.Emblem.SymbolBlue));
         Assert.Equal(account.PcId, account.Guild.MasterPcId);
         Assert.Equal(points - M2SharedConfig.Instance.GUILD_CREATE_COST, account.PlayerAssetMap[Points]);
-        // Job 35 on a day of play: the new guild's master never picked the war, its dialog; back
+        // The guild war on a day of play: the new guild's master never picked the war, its dialog; back
         // from the PvP view to the world view, the town.
         mClient.ToWorldMap();
         bool pickDay = GBattleZoneHelper.GetTodayGuildWarState() == GuildWarState.PICK;
@@ -273,7 +273,7 @@ public class GuildJobTests
         mClient.RunUntil(() => !tutorials.IsPlayingTutorial() && M2.UI.GetAdditivePageCount() == 0 && M2.UI.GetCurrentPageKind() == UIPageKind.Page_WorldMap_Main, "the world map after the tutorial");
     }
 
-    // Job 34 (guild skills): the guild page's skill tab shows the guild's skills (the Guild_Skill
+    // Guild skills: the guild page's skill tab shows the guild's skills (the Guild_Skill
     // rows); a skill's icon opens its level-up page, and one of the day's donations (gold, the first
     // Guild_Donation row's) raises it a level (its LV_COUNT1 reached) and gives the character the
     // row's CONTRIBUTION_POINT in the guild and the guild its GUILD_EXP1, in the account too.
@@ -323,7 +323,7 @@ public class GuildJobTests
         mClient.ToWorldMap();
     }
 
-    // Job 34 (the guild's level-up): the day's three donations give the guild the GUILD_EXP of
+    // The guild's level-up: the day's three donations give the guild the GUILD_EXP of
     // the levels they work towards (10, 20, 20), Guild_Level 1's REQUIRE_EXP (50): the guild a
     // level up, its cut scene; in the account too, kept after a login.
     [Fact]
@@ -363,7 +363,7 @@ public class GuildJobTests
         PutBackTheDonations(gold, stones, contribution);
     }
 
-    // Job 34 (the donations' reset): the day's three donations made, the skill's level-up page
+    // The donations' reset: the day's three donations made, the skill's level-up page
     // shows the reset's price (Guild_Donation_Reset's first row's RESET_COST magic stones), bought
     // in its price page: the donations back, no reset left (its button off), the stones spent; in
     // the account too, kept after a login.
@@ -411,7 +411,7 @@ public class GuildJobTests
         PutBackTheDonations(gold, stones, contribution);
     }
 
-    // Job 35 (guild war): the PvP view's guild isle asks for the war's info (the character's guild,
+    // Guild war: the PvP view's guild isle asks for the war's info (the character's guild,
     // its match), and on a day of play (the Guild_War_Event schedule) the pick page's button asks
     // for the target: the war's page, the server's other guild against the character's on the
     // Guild_War_Stage places. The first place's stage entered with the war's party (the auto
@@ -528,7 +528,7 @@ public class GuildJobTests
         mClient.ToTheClock(mClient.Servers.Game.ClockAhead + System.TimeSpan.FromDays(((int)day - (int)today + 7) % 7));
     }
 
-    // Job 35 (the guild war's pick): on the schedule's pick day (its Guild_War_Event OPEN_ day of
+    // The guild war's pick: on the schedule's pick day (its Guild_War_Event OPEN_ day of
     // PICK, the stand-in's clock moved there), the pick page's button is the master's pick of its
     // guild into the war (the standard guild's, picked before): its dialog, the pick kept in the
     // account. The clock back afterwards.
@@ -553,7 +553,7 @@ public class GuildJobTests
         mClient.ToTheClock(System.TimeSpan.Zero);
     }
 
-    // Job 36 (rankings): the town's ranking page's combat power tab lists the characters by their
+    // Rankings: the town's ranking page's combat power tab lists the characters by their
     // combat power (the character's the client's own, some other players' above it), its guild tab
     // the guilds by their members' total.
     [Fact]
@@ -600,7 +600,7 @@ public class GuildJobTests
         mClient.ToWorldMap();
     }
 
-    // Job 34 (the guild help): in the guild's community tab, a member's request for help is listed
+    // The guild help: in the guild's community tab, a member's request for help is listed
     // (the member's combat power as the rankings count it) and helped (gone from the list, on the
     // server too); a member's open request shows on the town's guild badge (the master's).
     [Fact]
@@ -633,7 +633,7 @@ public class GuildJobTests
         mClient.ToWorldMap();
     }
 
-    // Job 33 (the master's guild info): the info page lists the guild's members, each with its
+    // The master's guild info: the info page lists the guild's members, each with its
     // combat power as the rankings count it, the guild's total their sum; the master's edit
     // buttons change the introduction and the notice (PageInput), kept in the account (the page
     // asked anew shows them); a member kicked from its row leaves the account's guild. The
@@ -695,7 +695,7 @@ public class GuildJobTests
         mClient.ToWorldMap();
     }
 
-    // Job 33 (the master's join requests): the guild page's join tab lists the world's other
+    // The master's join requests: the guild page's join tab lists the world's other
     // player who asks to join the guild (the guest, its combat power as the rankings count it);
     // accepted, a member of the guild (its info's members), no request left, kept after a login.
     // Asked again (as the other tests know the account), refused: no request left, no member.
@@ -763,7 +763,7 @@ public class GuildJobTests
         return wantJoin;
     }
 
-    // Job 34 (shared heroes): from the community tab's shared heroes, the share page (the first
+    // Shared heroes: from the community tab's shared heroes, the share page (the first
     // hero chosen) lists the character's heroes; another is picked and shared with the guild (the
     // character's shared hero, on the server too).
     [Fact]

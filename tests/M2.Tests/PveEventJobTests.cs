@@ -8,7 +8,7 @@ using SytaVia;
 using UnityEngine;
 using Xunit;
 
-// Jobs 16-18 from the world map by a player's taps: the abyssal tower's info, mop-up and floors, the
+// From the world map by a player's taps: the abyssal tower's info, mop-up and floors, the
 // raid isle's boss and its spot, the world boss's info, the epic hero event's rewards.
 [Collection("Client")]
 public class PveEventJobTests
@@ -46,7 +46,7 @@ public class PveEventJobTests
         }
     }
 
-    // Job 16: a player who has cleared the stage that the tower asks for (ABYSSAL_TOWER_REQUIRE_STAGE)
+    // A player who has cleared the stage that the tower asks for (ABYSSAL_TOWER_REQUIRE_STAGE)
     // taps the tower isle: the tower's info (its floors, the one cleared now, the next daily reset);
     // its auto clear mops up to the floor that the floor cleared now jumps to, for a mop-up and with
     // the floors' rewards (paid in magic stones: whole; free: at the free revision), in the client
@@ -197,7 +197,7 @@ public class PveEventJobTests
         }
     }
 
-    // Job 16 (the raids): the world view's raid isle lists the raid bosses (the Raid_Boss rows); a
+    // The raids: the world view's raid isle lists the raid bosses (the Raid_Boss rows); a
     // boss's row leads to its spot's info (its Spot row, of SPOT_TYPE RAID), its RAID stage listed.
     [Fact]
     public void RaidIsleListsItsBossOnItsSpot()
@@ -220,7 +220,7 @@ public class PveEventJobTests
         mClient.ToWorldMap();
     }
 
-    // Job 16 (the raid's battle): the raid spot's RAID stage (open once its REQUIRE_STAGE is
+    // The raid's battle: the raid spot's RAID stage (open once its REQUIRE_STAGE is
     // cleared, in the info server's raid schedule) entered: its party room, the team party setting
     // of a raid; auto-matched, the battle server's room: the boss of the stage's spawn data, fought
     // until the stage's time (REWARD_TIMER): the battle server's raid end, the raid's result page,
@@ -267,7 +267,7 @@ public class PveEventJobTests
         LogInAgain();
     }
 
-    // Job 17: with the info server's world boss event open, the world boss button: the boss's info
+    // With the info server's world boss event open, the world boss button: the boss's info
     // (the event's World_Boss row's stage, the account's damage board), open to enter with its key;
     // its stage entered for the key and fought to its time, the damage kept on the board and shown
     // in the ranking tab.
@@ -354,7 +354,7 @@ public class PveEventJobTests
         }
     }
 
-    // Job 17, the keys spent: each of the world boss's keys spent on an entry given up (the
+    // The keys spent: each of the world boss's keys spent on an entry given up (the
     // battle's pause, quit, yes: its result page); on the world map, whose world boss check runs
     // once a second, no dialog of the keys; its Start at 0 keys tells the player (the client's
     // dialog of the key, nothing spent).
@@ -409,7 +409,7 @@ public class PveEventJobTests
         mClient.ToWorldMap();
     }
 
-    // Job 18 (epic hero): with the info server's epic hero event open, the town's event icon: the
+    // Epic hero: with the info server's epic hero event open, the town's event icon: the
     // event's page, its first tier taken for its cost in the event's points (the progress moves on,
     // the reward given, in the client and in the account); then its stage's party setting.
     [Fact]
@@ -448,7 +448,7 @@ public class PveEventJobTests
         mClient.ToWorldMap();
     }
 
-    // Job 18 (event stages): the event isle: the open event spot's info (the Event row's spot, open
+    // Event stages: the event isle: the open event spot's info (the Event row's spot, open
     // today), its spot list, its stage's party setting, started with the stage's event key (held,
     // then spent).
     [Fact]
@@ -485,7 +485,7 @@ public class PveEventJobTests
         mClient.WaitForTop(UIPageKind.Page_PartySetting);
         Assert.True(Player.Instance.CheckEventKey(stage.COST_NAME, false));
 
-        // Its start spends the key (in the account too): the battle page, whose battle is job 14's
+        // Its start spends the key (in the account too): the battle page, whose battle is a campaign stage's
         // (won by the auto play, which the last battle keeps, or tapped).
         var account = mClient.Servers.Account;
         var key = account.RechargeAssetMap[(int)M2TableDB.Item.GetDataByNAME(stage.COST_NAME).ID];

@@ -5,7 +5,7 @@ using SytaVia;
 using UnityEngine;
 using Xunit;
 
-// Jobs 19, 22 and 23 from the world map by a player's taps: the defence deck (kept in the
+// From the world map by a player's taps: the defence deck (kept in the
 // account), the real-time arena match and its emoticon, the battle field (the rank rob, the
 // practice match and the town battle: PvpMatchJobTests, TownBattleJobTests).
 [Collection("Client")]
@@ -18,7 +18,7 @@ public class PvpJobTests
         mClient = client;
     }
 
-    // Job 19: the town's roster, its defence deck page, the deck saved: the account keeps it (its
+    // The defence deck: the town's roster, its defence deck page, the deck saved: the account keeps it (its
     // deck's names) and the client holds what the answer gives back.
     [Fact]
     public void DefenceDeckSavedIsKeptInTheAccount()
@@ -33,7 +33,7 @@ public class PvpJobTests
         var pcs = page.DefenceClassDbIdList.ToList();
         var npcs = page.DefenceNpcDbIdList.Where(id => id > 0).ToList();
         Assert.Equal(Player.Instance.GetDeckMainPcDbId(), pcs[0]);
-        // The deck's heroes (which a rank rob's deck, job 20's, keeps).
+        // The deck's heroes (which a rank rob's deck keeps).
         Assert.NotEmpty(npcs);
 
         mClient.Tap("PagePvpDefenceParty/SaveListener");
@@ -95,11 +95,11 @@ public class PvpJobTests
             Assert.Null(mClient.Servers.Account.RealtimeMatch);
     }
 
-    // Job 22: a real-time arena match (StartRealtimeArenaMatch), fought until the battle server
+    // A real-time arena match (StartRealtimeArenaMatch), fought until the battle server
     // ends it: the result page; its Rematch opens the 1vs1's party room again, its ReverseMatch
     // the 3vs3's, its three slots (the 3vs3 stage's REQUIRE_STAGE cleared for it), whose AutoMatch
     // plays the 3vs3's match to its result as the 1vs1's, an emoticon and a team radio sent in
-    // it (job 23); its Rematch, the 3vs3's room again: that match given up ends at once (the
+    // it; its Rematch, the 3vs3's room again: that match given up ends at once (the
     // battle server's match ended), back on the world map.
     [Fact]
     public void QuickPvpArenaMatchFoughtToItsResult()
@@ -159,7 +159,7 @@ public class PvpJobTests
         }
     }
 
-    // Job 22 (the battle field): the world map's battle field isle, open on a day of play (its
+    // The battle field: the world map's battle field isle, open on a day of play (its
     // Battle_Field_Spot row; on its pick day, the day before by the stand-in's clock): the guild's
     // spot, none picked yet, taken at random (kept as the guild's), its info page and its stages
     // (Battle_Field_Stage); a stage's party room, the team party setting, its match (the battle
@@ -225,7 +225,7 @@ public class PvpJobTests
         return true;
     }
 
-    // Job 22 (the battle field's pick): its pick day (Battle_Field_Spot's OPEN_SUN: PICK), reached
+    // The battle field's pick: its pick day (Battle_Field_Spot's OPEN_SUN: PICK), reached
     // by the stand-in's clock and a login: the battle field isle opens the pick page (the
     // Battle_Field_Spot rows); the master's pick of a spot asked and answered: kept as the guild's,
     // in the account and on the player.
@@ -264,7 +264,7 @@ public class PvpJobTests
         mClient.ToTheClock(System.TimeSpan.Zero);
     }
 
-    // Job 22 (the battle field's team radio): in the battle field's battle, once it has started,
+    // The battle field's team radio: in the battle field's battle, once it has started,
     // its team radio and an emoticon (SendTeamRadio, SendEmoticon).
     [Fact]
     public void BattleFieldTeamRadioRelayedByTheBattleServer()
@@ -346,7 +346,7 @@ public class PvpJobTests
         mClient.RunUntil(() => PageSystem.Instance.SystemMessage.GetComponentsInChildren<NGUIHTML>().Length > shown, "the radio's message shown");
     }
 
-    // Job 23: in a real-time arena battle, once it has started, an emoticon sent (SendEmoticon);
+    // In a real-time arena battle, once it has started, an emoticon sent (SendEmoticon);
     // the battle page as a PvP one: no stars, no team radio (3vs3 and battle field only).
     [Fact]
     public void RealtimeArenaEmoticonRelayedByTheBattleServer()

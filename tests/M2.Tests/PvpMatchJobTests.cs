@@ -5,7 +5,7 @@ using SytaVia;
 using UnityEngine;
 using Xunit;
 
-// The async PvP matches of jobs 19, 20 and 24 from the world map to their result:
+// The async PvP matches from the world map to their result:
 // the async arena and the rank rob (started on the server, a key spent, fought against the other
 // player's class until the stage's time is up, ended on the server) and the practice match against
 // a friend (fought and ended in the client).
@@ -64,7 +64,7 @@ public class PvpMatchJobTests
         mClient.ToWorldMap();
     }
 
-    // Job 19: the async arena's isle in the world view: its party setting, its start (the
+    // The async arena's isle in the world view: its party setting, its start (the
     // server's match: the party against the other player nearest in level), its battle, its end
     // on the server (the client's result): the result page.
     [Fact]
@@ -110,7 +110,7 @@ public class PvpMatchJobTests
         }
     }
 
-    // Job 20: another player's rank rob: the list ranks the account among the other players by
+    // Another player's rank rob: the list ranks the account among the other players by
     // combat power, a row above it robbed: its start (the party, the deck's heroes too, kept as the
     // deck, a rank rob key spent), its battle, its end on the server: the result page with the
     // server's ranks (the target's taken on a win, kept in the account) and their change shown,
@@ -194,7 +194,7 @@ public class PvpMatchJobTests
         {
             Assert.Equal(after < before ? after : taken, account.RankRobRank);
             Assert.Equal(keys - (int)stage.COST_NUM, account.RechargeAssetMap[keyId].Amount);
-            // The deck sent with the party kept its heroes (the defence deck's, job 19's).
+            // The deck sent with the party kept its heroes (the defence deck's).
             Assert.Equal(deck, account.DeckId.NpcIdList);
             Assert.Equal(deck, Player.Instance.GetNpcDbIdDeckList());
             account.RechargeAssetMap[keyId].Amount = keys;
@@ -204,7 +204,7 @@ public class PvpMatchJobTests
         LeaveTheResult();
     }
 
-    // Job 20 (its settlements): at 23:30 of the server's day, a Saturday's (the daily one) and a
+    // The rank rob's settlements: at 23:30 of the server's day, a Saturday's (the daily one) and a
     // Sunday's (the weekly one), the stand-in's clock moved there, the stage the rank rob asks for
     // cleared: the town's ranking page opens on the rank rob tab without a list, its refresh off,
     // its time label (the day's; on Sunday the week's) telling of the settlement. All back after.
@@ -237,7 +237,7 @@ public class PvpMatchJobTests
         mClient.ToTheClock(System.TimeSpan.Zero);
     }
 
-    // Job 24: a practice match against a friend: its battle, fought in the client against the
+    // A practice match against a friend: its battle, fought in the client against the
     // friend's class, and its result page (the client's own, nothing sent).
     [Fact]
     public void PracticeMatchFoughtToItsResult()

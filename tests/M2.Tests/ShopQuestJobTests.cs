@@ -7,7 +7,7 @@ using SytaVia;
 using UnityEngine;
 using Xunit;
 
-// Jobs 37 and 38 from the world map by a player's taps: quests, achievements and the story; the
+// From the world map by a player's taps: quests, achievements and the story; the
 // shops (the cash shop's purchase stays unpaid), membership, events and guides.
 [Collection("Client")]
 public class ShopQuestJobTests
@@ -19,7 +19,7 @@ public class ShopQuestJobTests
         mClient = client;
     }
 
-    // Job 37: the world boss info's achievements (the quest page's world boss tab); the town's
+    // The world boss info's achievements (the quest page's world boss tab); the town's
     // slide menu, the story page, the reward of the story quest whose objective is met (the story
     // moves on to the next quest, in the client and in the account); the missions' page; then the
     // quest page's achievement tab, the reward of the achievement whose step is done (it moves on
@@ -87,7 +87,7 @@ public class ShopQuestJobTests
         mClient.ToWorldMap();
     }
 
-    // Job 38, cash shop: the town's cash shop, its product, the buy page's buy button; the game
+    // Cash shop: the town's cash shop, its product, the buy page's buy button; the game
     // server makes an order and the billing stand-in answers unpaid: nothing is granted.
     [Fact]
     public void CashShopPurchaseStaysUnpaid()
@@ -122,7 +122,7 @@ public class ShopQuestJobTests
         mClient.ToWorldMap();
     }
 
-    // Job 38, coin shop: from the cash shop to the coin shop, a product bought with gold; the gold
+    // Coin shop: from the cash shop to the coin shop, a product bought with gold; the gold
     // spent and the item given in the account and on the player.
     [Fact]
     public void CoinShopProductBoughtWithGold()
@@ -142,7 +142,7 @@ public class ShopQuestJobTests
         mClient.ToWorldMap();
     }
 
-    // Job 38, gacha: the town's gacha shop, the draws of its hero tab bought with gold, the
+    // Gacha: the town's gacha shop, the draws of its hero tab bought with gold, the
     // multiple (the bundle's MultiBuy: 10 for 900) and the single (its Buy: 1 for 100), the heroes
     // drawn given in the account and on the player.
     [Fact]
@@ -166,7 +166,7 @@ public class ShopQuestJobTests
         mClient.ToWorldMap();
     }
 
-    // Job 38, the gacha's bonus boxes: a draw of its hero tab adds the points of its Shop_Bonus row
+    // The gacha's bonus boxes: a draw of its hero tab adds the points of its Shop_Bonus row
     // (SHOP_BONUS_POINT_HERO, one a hero drawn): the bar moves; the first box, open with its
     // points, gives its reward (OBJECT_BONUS_REWARD_1) for them, in the account too; the draws of
     // its equipment tab, multiple and single, give new equipment items and that tab's points
@@ -263,7 +263,7 @@ public class ShopQuestJobTests
         mClient.ToTheAccount(account);
     }
 
-    // Job 38, membership: the town's goddess membership icon, the page showing the account's
+    // Membership: the town's goddess membership icon, the page showing the account's
     // membership time and the cards of the info server's package table; a card's purchase stays
     // unpaid and the membership unchanged.
     [Fact]
@@ -299,7 +299,7 @@ public class ShopQuestJobTests
         mClient.ToWorldMap();
     }
 
-    // Job 38, events: the slide menu's connection time reward, open from the info server's
+    // Events: the slide menu's connection time reward, open from the info server's
     // connection time table; the reward the minutes connected reach taken, sent as the account's
     // reward mail, and the page shows it taken; the reward list closed, the mail is taken in the
     // mailbox's reward tab.
@@ -318,7 +318,7 @@ public class ShopQuestJobTests
         mClient.WaitForTop(UIPageKind.Page_DailyTimeReward);
         mClient.TapWhenShown("PageDailyTimeReward/RecyclingContent/Slot0/RewardBundleData/SlotPos/SLOT(Clone)");
         mClient.WaitForTop(UIPageKind.Page_RewardList);
-        // Its ribbon the reward's title, the mail's notice below it (issue 95, Mend PageDailyTimeReward.cs).
+        // Its ribbon the reward's title, the mail's notice below it.
         Assert.Equal(M2Util.OutputString(M2StrID.PAGE_QUEST_TIME_TITLE, StringType.UI), M2.UI.GetCurrentAdditivePage<PageRewardList>().RibbonInfoLabel.text);
 
         MailData mail;
@@ -353,7 +353,7 @@ public class ShopQuestJobTests
         mClient.ToWorldMap();
     }
 
-    // Job 38, events paid for: the town's first payment icon shows the first purchase's rewards
+    // Events paid for: the town's first payment icon shows the first purchase's rewards
     // and leads to the cash shop; the slide menu's 7-day cash charge shows the account's charges
     // (none: billing never pays), its day's reward button off: nothing given.
     [Fact]
@@ -398,7 +398,7 @@ public class ShopQuestJobTests
         mClient.ToWorldMap();
     }
 
-    // Job 38, random shop: the town's random shop icon (the account's goods until their end time,
+    // Random shop: the town's random shop icon (the account's goods until their end time,
     // the next RANDOM_SHOP_CYCLE hours), the page showing them; a good bought (its price in gold
     // spent, its item given, sold out after, in the account and on the player), then the shop reset
     // for its magic stones (RANDOM_SHOP_RESET_COST): new goods drawn.
@@ -456,7 +456,7 @@ public class ShopQuestJobTests
         mClient.ToWorldMap();
     }
 
-    // Job 38, random shop: the second good of the list, on its own row, bought (its price in gold
+    // Random shop: the second good of the list, on its own row, bought (its price in gold
     // spent, its item given, sold out, in the account and on the player).
     [Fact]
     public void RandomShopSecondGoodBought()
@@ -495,7 +495,7 @@ public class ShopQuestJobTests
         mClient.ToWorldMap();
     }
 
-    // Job 38, events: the first login of the day stamped the next day of the account's login bonus
+    // Events: the first login of the day stamped the next day of the account's login bonus
     // (Login_Bonus row 800's first day, its reward given; the page opened on arrival in the town,
     // closed), and a day's reset since (a run across it) the next; the slide menu's monthly login
     // bonus shows the days stamped; a later login of the day stamps nothing (First false: nothing
@@ -547,7 +547,7 @@ public class ShopQuestJobTests
         mClient.ToWorldMap();
     }
 
-    // Job 38, events: the first login of the day stamped the next day of the account's week login
+    // Events: the first login of the day stamped the next day of the account's week login
     // bonus too (the info server's bonus of Login_Bonus_Week row 78000, day 1's reward given; its
     // page opened on arrival in the town, closed), and a day's reset since the next, as the
     // month's; the slide menu's weekly login bonus shows it.
@@ -580,7 +580,7 @@ public class ShopQuestJobTests
         mClient.ToWorldMap();
     }
 
-    // Job 38, guides: the town's contents guide, an open content's reward taken (gold, in the
+    // Guides: the town's contents guide, an open content's reward taken (gold, in the
     // account and on the player), and its button leads where the content is, the coin shop.
     [Fact]
     public void ContentsGuideRewardThenLeadsToItsContent()

@@ -3,7 +3,7 @@ using M2UnityHost;
 using UnityEngine;
 using Xunit;
 
-// Jobs 31-36 (social) and job 10's friends' help list: each from the world map by a player's taps,
+// The social pages and the lands' friends' help list: each from the world map by a player's taps,
 // to its result in the client and the server stand-in's account.
 [Collection("Client")]
 public class SocialJobTests
@@ -21,7 +21,7 @@ public class SocialJobTests
         return go != null ? go.GetComponent<UILabel>().text : null;
     }
 
-    // Job 31: from the town's mini chat, a message on the normal tab through the chat server, the
+    // From the town's mini chat, a message on the normal tab through the chat server, the
     // normal tab's channel changed to another the chat server runs (one it doesn't run refused with
     // the channels it runs), then a whisper partner found by name and a whisper to them.
     [Fact]
@@ -67,8 +67,8 @@ public class SocialJobTests
         mClient.ToWorldMap();
     }
 
-    // Job 31 (a character with a guild): the standard character leads its guild, so the chat
-    // page's guild tab is on for it and opens (issue 95, Mend PageNewChatting.cs).
+    // The chat of a character with a guild: the standard character leads its guild, so the chat
+    // page's guild tab is on for it and opens.
     [Fact]
     public void TheGuildTabOpensForTheGuildsMembers()
     {
@@ -91,7 +91,7 @@ public class SocialJobTests
         return M2.UI.GetCurrentAdditivePage<PageNewChatting>().ChatDataList.Any(d => d.ChatData == data);
     }
 
-    // Job 32: the friend list, a request of another approved, a character found by name and asked,
+    // The friend list, a request of another approved, a character found by name and asked,
     // friendship points given to the friend (timed now, in the account too) and to all (the new
     // friend only: the friend's second gift before the day's reset refused), a friend deleted.
     [Fact]
@@ -161,9 +161,9 @@ public class SocialJobTests
         mClient.ToWorldMap();
     }
 
-    // Job 10 (the friends' help list): the friend's land event, shared with the character, listed
+    // The friends' help list: the friend's land event, shared with the character, listed
     // after the account's own; its row's button loads it (its owner the friend) to its party
-    // setting, whose start enters the event's stage as the player's own (job 18's land event);
+    // setting, whose start enters the event's stage as the player's own land event;
     // given up, nothing cleared.
     [Fact]
     public void FriendsSharedLandEventIsListedAndEntered()
@@ -227,7 +227,7 @@ public class SocialJobTests
         return -1;
     }
 
-    // Job 33 (with a guild): the town's guild button asks for the player's guild and opens its
+    // With a guild: the town's guild button asks for the player's guild and opens its
     // info as the account holds it, with its master's buttons (the introduction and notice, the
     // log) for the character, its master.
     [Fact]
@@ -249,7 +249,7 @@ public class SocialJobTests
         mClient.ToWorldMap();
     }
 
-    // Job 36: the mail box's list from the top bar (the tabs' counts on their badges), a message
+    // The mail box's list from the top bar (the tabs' counts on their badges), a message
     // read (and taken out), a reward received as a new item; the reward tab's mails all received at
     // once (their gold given, the mails out).
     [Fact]

@@ -7,13 +7,13 @@ using SytaVia;
 using UnityEngine;
 using Xunit;
 
-// Job 14 from the world map by a player's taps: a campaign stage of the stage isle's spot info
+// From the world map by a player's taps: a campaign stage of the stage isle's spot info
 // entered from its party setting (CGEnterStageReqPacket: the stage's spawn data, its AP spent),
 // its battle won by the battle page's auto play (the player walks the stage's path to its exit:
 // the clear, CGFinishStageReqPacket, the result notice sent with the answer, the stage's rewards),
 // the result page, the next stages played from it, and the spot's first star reward taken from
 // the spot info (CGGetSpotStarRewardReqPacket: a reward mail, read by the reward list's
-// confirmation); job 38's power-up guide, which the result page of a battle not won opens (a
+// confirmation); the power-up guide, which the result page of a battle not won opens (a
 // stage given up).
 [Collection("Client")]
 public class StageJobTests
@@ -205,7 +205,7 @@ public class StageJobTests
         return notice;
     }
 
-    // Job 14 (a stage's first clear): the stage isle's first stage cleared for the first time
+    // A stage's first clear: the stage isle's first stage cleared for the first time
     // gives its first clear reward (the Stage row's FIRST_CLEAR_REWARD, a sword stronger than the
     // character's: a new item, in the account too), which the result offers to wear
     // (Page_HigherEquipItemList, its Equip: worn by the character, its combat power risen, in the
@@ -291,7 +291,7 @@ public class StageJobTests
         mClient.TapWhenShown("ResultBottons/WorldMapListener");
         mClient.ToWorldMap();
 
-        // The guild's first skill raised by a donation (job 34's; GUILD_SKILL_7400: INCREASE_RUBIT
+        // The guild's first skill raised by a donation (GUILD_SKILL_7400: INCREASE_RUBIT
         // 10%): the next clear's result lists the gold's bonus (a row of its goods bonus list), the
         // gold paid with it, in the account too.
         mClient.ToTown();
@@ -437,7 +437,7 @@ public class StageJobTests
         mClient.ToWorldMap();
     }
 
-    // Job 38 (the power-up guide): the stage given up from the battle's pause menu (its quit,
+    // The power-up guide: the stage given up from the battle's pause menu (its quit,
     // confirmed: CGFinishStageReqPacket with GIVEUP): the result page of a battle not won, nothing
     // cleared, and on it the power-up guide.
     [Fact]

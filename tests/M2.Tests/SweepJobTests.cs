@@ -7,10 +7,10 @@ using SytaVia;
 using UnityEngine;
 using Xunit;
 
-// Job 15 from the world map by a player's taps: a stage cleared at three stars run by the auto
+// The auto battle and the sweep from the world map by a player's taps: a stage cleared at three stars run by the auto
 // battle (a continuous battle with its stop conditions), stopped by the player; the sweep and the
 // offline battle are offered only on RAID stages, whose party setting the client has no controller
-// for. Job 18's land event: a land's event (the account's, pushed at login) opens its stage's party
+// for. The land event: a land's event (the account's, pushed at login) opens its stage's party
 // setting; its stage won is one of the event's clears.
 [Collection("Client")]
 public class SweepJobTests
@@ -35,7 +35,7 @@ public class SweepJobTests
         mClient.RunUntil(() => !WorldMapController.Instance.IsCameraMoving, "the world map's camera still");
     }
 
-    // Job 15: with the stage isle's first stage cleared at three stars (the auto battle's
+    // With the stage isle's first stage cleared at three stars (the auto battle's
     // condition) and the character's skill tree chosen (the start's check), its party setting's
     // auto battle: the stop conditions (the character's top level unticked), then the stage entered
     // as a continuous battle on auto play: its first run won, the next run entered by itself, which
@@ -130,7 +130,7 @@ public class SweepJobTests
         LogInAgain();
     }
 
-    // Job 18 (land event): the account's second land holds an event from the start (pushed at
+    // Land event: the account's second land holds an event from the start (pushed at
     // login: its Land row's stage, its Land_Event level), shown on its isle (the world map's second
     // land isle, #1); a tap opens the event's party setting,
     // the land event's (its stage, its sequence); its start enters the land's stage as the event's

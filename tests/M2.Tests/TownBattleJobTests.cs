@@ -4,7 +4,7 @@ using SytaVia;
 using UnityEngine;
 using Xunit;
 
-// Job 21 from the world map by a player's taps: the town battle's tutorial (the account hasn't
+// From the world map by a player's taps: the town battle's tutorial (the account hasn't
 // cleared it) from the rankings' town battle page: its target search (the preview page of the
 // tutorial's town), its start: the battle in that town (its player start, its boss on its goal
 // point); given up: the end request goes out, the client back on the world map's town battle

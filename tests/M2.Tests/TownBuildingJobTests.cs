@@ -4,7 +4,7 @@ using SytaVia;
 using UnityEngine;
 using Xunit;
 
-// Jobs 6-9 (the town's buildings): each from the world map by a player's taps on the town map, to
+// The town's buildings: each from the world map by a player's taps on the town map, to
 // its result in the client and the server stand-in's account.
 [Collection("Client")]
 public class TownBuildingJobTests
@@ -76,11 +76,11 @@ public class TownBuildingJobTests
         Assert.False(slot.RequireTownLevelRoot.activeSelf);
     }
 
-    // Job 6: an inn built on the empty site (the construct list's slot of the inn shows its cost and
+    // An inn built on the empty site (the construct list's slot of the inn shows its cost and
     // time, the town level it asks met; started, then ended at once from its info page, a tap
     // on the site while it builds, for the magic stones its time left costs: level 1 on the map and
     // in the account; its first level's town exp given, which levels the town up, its cut scene
-    // closed, on the town map's exp bar too), its info page's search (job 9: the inn's searches),
+    // closed, on the town map's exp bar too), its info page's search (the inn's searches),
     // the market that a battle left restored.
     [Fact]
     public void BuildingIsBuiltOnItsSiteAndRestored()
@@ -170,7 +170,7 @@ public class TownBuildingJobTests
         ToWorldMap();
     }
 
-    // Job 7: the temple dyed from its info page: a roof colour of the first colour group chosen
+    // The temple dyed from its info page: a roof colour of the first colour group chosen
     // and applied (its cost paid), the colour kept on the client's building and in the account.
     [Fact]
     public void BuildingIsDyedAndKeepsItsColour()
@@ -198,7 +198,7 @@ public class TownBuildingJobTests
         ToWorldMap();
     }
 
-    // Job 9: a search of the shop started from its info page (its cost paid), ended by a tap on the
+    // A search of the shop started from its info page (its cost paid), ended by a tap on the
     // site once its time is up: the goods it found listed on the result page, and bought there.
     [Fact]
     public void ShopSearchFindsGoodsToBuy()
@@ -236,7 +236,7 @@ public class TownBuildingJobTests
         ToWorldMap();
     }
 
-    // Job 8 (trade): food sold at the trader from its info page: the quotation asked, an amount
+    // Trade: food sold at the trader from its info page: the quotation asked, an amount
     // typed and sold, the food gone and its gold (at the quoted rate) given, in the account too.
     [Fact]
     public void FoodIsSoldAtTheTraderForGold()
@@ -271,7 +271,7 @@ public class TownBuildingJobTests
         TapSite(to);
     }
 
-    // Job 6 (move): the temple moved from its info page to the first site (whatever stands there
+    // Move: the temple moved from its info page to the first site (whatever stands there
     // takes its place), on the map and in the account; then moved back.
     [Fact]
     public void BuildingIsMovedToAnotherSite()
@@ -297,7 +297,7 @@ public class TownBuildingJobTests
         ToWorldMap();
     }
 
-    // Job 6 (harvest): the mine's pile of ore (its harvest icon up) harvested by a tap on its site:
+    // Harvest: the mine's pile of ore (its harvest icon up) harvested by a tap on its site:
     // the pile's goods given and its pile started again, in the account too.
     [Fact]
     public void MinesPileIsHarvested()
@@ -320,7 +320,7 @@ public class TownBuildingJobTests
         ToWorldMap();
     }
 
-    // Job 8 (storehouse): an item of the bag moved to the storehouse's depot from its info page
+    // Storehouse: an item of the bag moved to the storehouse's depot from its info page
     // (the storage page), in the client and the account; then moved back to the bag.
     [Fact]
     public void GoodsAreMovedToTheDepot()
@@ -361,7 +361,7 @@ public class TownBuildingJobTests
         ToWorldMap();
     }
 
-    // Job 6 (sell): the tower sold off its defence site from its info page (the sale's goods
+    // Sell: the tower sold off its defence site from its info page (the sale's goods
     // confirmed): the site empty and the sale's gold and food given, in the account too; with it
     // empty, a regular site's construct list opens (site 0, empty until the inn's test, which runs
     // after this one, builds there) and the defence site's list holds the tower alone (its cost and
@@ -422,7 +422,7 @@ public class TownBuildingJobTests
         mClient.RunUntil(() => M2.UI.GetCurrentPageKind() == UIPageKind.Page_TownMap_Main && M2.UI.GetAdditivePageCount() == 0 && !CutSceneMgr.Instance.IsShowCutScene, "the town map again");
     }
 
-    // Job 7 (decoration): another town decoration the account holds applied from the town map's
+    // Decoration: another town decoration the account holds applied from the town map's
     // decoration list: the town set in the client and the account, the town built again with it;
     // then the first one applied again.
     [Fact]

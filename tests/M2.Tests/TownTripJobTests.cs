@@ -4,13 +4,13 @@ using SytaVia;
 using UnityEngine;
 using Xunit;
 
-// The trips out of the town (issues 20, 32 and 40, jobs 10-13), each by a player's taps from the
+// The trips out of the town, each by a player's taps from the
 // world map: a land's harvest (and at once for magic stones), an emptied land dismantled, a land's
 // ask for its guild's help and a land given up, the account's land event from the friends' help
 // list, a dispatch team back with its reward (an empty party refused, a team of heroes sent out,
 // called back, sent again and back at once for magic stones), a visit to another player's town (its
 // buildings) and the way home, the outpost's channel change and its quest NPC's page (the quest's
-// reward, the faction board's, the paid reset). The outpost's way in (job 13) is HubTests'
+// reward, the faction board's, the paid reset). The outpost's way in is HubTests'
 // OutpostListenerOpensTheOutpostsTownPage.
 [Collection("Client")]
 public class TownTripJobTests
@@ -51,7 +51,7 @@ public class TownTripJobTests
         mClient.Tap(path);
     }
 
-    // Job 10: the first land's ready batch harvested by a tap on its isle; its next batch, not
+    // The first land's ready batch harvested by a tap on its isle; its next batch, not
     // ready, harvested at once from the land's info for the magic stones it asks (the Land row's
     // MAGICSTONE_COST by the part of its COOL_TIME left), in the account too.
     [Fact]
@@ -95,7 +95,7 @@ public class TownTripJobTests
         FromLands();
     }
 
-    // Job 10 (dismantle): the third land's last batch harvested by a tap on its isle: the land is
+    // Dismantle: the third land's last batch harvested by a tap on its isle: the land is
     // empty, and the dialog that offers to dismantle it, confirmed, dismantles it: its reward (the
     // item its Land row's DISASSEMBLE_REWARD_ICON shows) given, the land gone, in the account too;
     // its slot drawn empty.
@@ -126,7 +126,7 @@ public class TownTripJobTests
         FromLands();
     }
 
-    // Job 10 (help, give up): the fourth land's info (its batch growing): its ask for the guild's
+    // Help, give up: the fourth land's info (its batch growing): its ask for the guild's
     // help, which the login offers for today, sent and kept (the land asks no more today); then the
     // land given up (confirmed): gone, in the account too, its slot drawn empty.
     [Fact]
@@ -154,7 +154,7 @@ public class TownTripJobTests
         FromLands();
     }
 
-    // Job 10 (the friends' help list): the friend page's help tab lists the account's own land
+    // The friends' help list: the friend page's help tab lists the account's own land
     // event; its row's button loads it (with its owner, the character) to its party setting.
     [Fact]
     public void OwnLandEventIsFoughtFromTheFriendsHelpList()
@@ -273,7 +273,7 @@ public class TownTripJobTests
         mClient.ToWorldMap();
     }
 
-    // Job 13 (channels): in the outpost, its move page (the town page's outpost button) asks for a
+    // Channels: in the outpost, its move page (the town page's outpost button) asks for a
     // channel that the stand-in doesn't run: refused (the client's dialog of the channels there
     // are), the character still online in its channel, in the account too.
     [Fact]
@@ -300,7 +300,7 @@ public class TownTripJobTests
         mClient.ToWorldMap();
     }
 
-    // Job 13 (the quest NPC): in the outpost, beside its start, the outpost's quest NPC (NPC_Spawn's
+    // The quest NPC: in the outpost, beside its start, the outpost's quest NPC (NPC_Spawn's
     // QUEST_OUTPOST row) offers its quests: the page's quest tab lists the account's done outpost
     // quest, whose reward is taken (its Quest row's gold), counted on the faction's board, whose
     // first reward it reaches (Quest_Outpost_Group's); the paid reset gives the quests anew, none
