@@ -234,7 +234,7 @@ namespace M2Servers
             }
 
             // The patch downloader resumes a partial file with a Range request.
-            long start = 0;
+            long start;
             string range = context.Request.Headers["Range"];
             if (range != null && range.StartsWith("bytes=") && long.TryParse(range.Substring(6).TrimEnd('-').Split('-')[0], out start) && start > 0 && start < bytes.Length)
             {
