@@ -8,7 +8,7 @@ public static class lzip
 {
     static ZipArchive Open(string zipArchive, byte[] fileBuffer)
     {
-        Stream stream = fileBuffer != null ? new MemoryStream(fileBuffer) : (Stream)File.OpenRead(zipArchive);
+        Stream stream = fileBuffer != null ? new MemoryStream(fileBuffer) : File.OpenRead(zipArchive);
         return new ZipArchive(stream, ZipArchiveMode.Read, false);
     }
 

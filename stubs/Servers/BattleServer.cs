@@ -180,7 +180,7 @@ namespace M2Servers
                     end = new BCEndPveBattleNotiPacket { ErrorCode = ContentsErrorCode.SUCCESS, WinTeam = BattleTeamType.WIN, ClearLevel = GameServer.VictoryClearLevel };
                 else if (field != null)
                 {
-                    var spot = DesignTables.Row("Battle_Field_Spot", "SPOT_INDEX", Host.Account.Guild != null ? (int)Host.Account.Guild.SelectedBattleField : 0);
+                    var spot = DesignTables.Row("Battle_Field_Spot", "SPOT_INDEX", Host.Account.Guild != null ? Host.Account.Guild.SelectedBattleField : 0);
                     end = new BCEndBattleFieldNotiPacket
                     {
                         ErrorCode = ContentsErrorCode.SUCCESS,

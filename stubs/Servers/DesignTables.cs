@@ -34,7 +34,7 @@ namespace M2Servers
                 {
                     var row = new Dictionary<string, object>();
                     for (int i = 0; i < columns.Count; i++)
-                        row[columns[i].GetProperty("name").GetString()] = columns[i].GetProperty("type").GetInt32() == 1 ? (object)data[at + i] : pool[data[at + i]];
+                        row[columns[i].GetProperty("name").GetString()] = columns[i].GetProperty("type").GetInt32() == 1 ? data[at + i] : pool[data[at + i]];
                     rows.Add(row);
                 }
             }

@@ -80,7 +80,7 @@ namespace M2Servers
                 // ask the guild for help.
                 SetGuild(account, guild, GuildPosition.NORMAL);
                 account.LogGuild(guild, GuildLogType.GUILD_JOIN, account.Name);
-                var accepted = new GCGuildJoinAcceptedNotifyPacket { GuildId = guild.GuildId, GuildName = guild.GuildName, GuildLevel = guild.GuildLevel, HelpReqPossibleLandIndexList = account.LandDataList.Select(l => (int)l.LandIndex).ToList() };
+                var accepted = new GCGuildJoinAcceptedNotifyPacket { GuildId = guild.GuildId, GuildName = guild.GuildName, GuildLevel = guild.GuildLevel, HelpReqPossibleLandIndexList = account.LandDataList.Select(l => l.LandIndex).ToList() };
                 return new List<PacketBase> { answer, accepted };
             }
             if (packet is CGGuildWantJoinReqPacket)

@@ -110,9 +110,9 @@ namespace M2Servers
                 deck.PcInfo.SetData(account.PcId, account.Name, account.Guild.GuildName);
                 var pc = account.PcClass;
                 if (war.PcClassIdList.Contains(pc.Id))
-                    deck.PcList.Add(new TinyPartyPcClassInfo { ClassDbId = pc.Id, TableId = pc.ClassId, Grade = (byte)pc.Grade, Level = (byte)pc.Level });
+                    deck.PcList.Add(new TinyPartyPcClassInfo { ClassDbId = pc.Id, TableId = pc.ClassId, Grade = pc.Grade, Level = (byte)pc.Level });
                 foreach (var npc in account.NpcClassDataList.Where(n => war.NpcIdList.Contains(n.Id)))
-                    deck.NpcList.Add(new TinyPartyNpcClassInfo { ClassDbId = npc.Id, TableId = npc.ClassId, Grade = (byte)npc.Grade, Level = (byte)npc.Level });
+                    deck.NpcList.Add(new TinyPartyNpcClassInfo { ClassDbId = npc.Id, TableId = npc.ClassId, Grade = npc.Grade, Level = (byte)npc.Level });
                 answer.DeckList.Add(deck);
             }
             return answer;

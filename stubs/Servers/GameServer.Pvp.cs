@@ -89,9 +89,9 @@ namespace M2Servers
             var member = new PartyRoomData { Ready = true, GuildId = account.Guild != null ? account.Guild.GuildId : 0 };
             member.TinyPartyPcDataInfo.SetData(account.PcId, account.Name, account.Guild != null ? account.Guild.GuildName : null);
             var pc = account.PcClass;
-            member.TinyPartyPcClassInfoList.Add(new TinyPartyPcClassInfo { ClassDbId = pc.Id, TableId = pc.ClassId, Grade = (byte)pc.Grade, Level = (byte)pc.Level });
+            member.TinyPartyPcClassInfoList.Add(new TinyPartyPcClassInfo { ClassDbId = pc.Id, TableId = pc.ClassId, Grade = pc.Grade, Level = (byte)pc.Level });
             foreach (var npc in account.NpcClassDataList.Where(n => account.DeckId.NpcIdList.Contains(n.Id)))
-                member.TinyPartyNpcClassInfoList.Add(new TinyPartyNpcClassInfo { ClassDbId = npc.Id, TableId = npc.ClassId, Grade = (byte)npc.Grade, Level = (byte)npc.Level });
+                member.TinyPartyNpcClassInfoList.Add(new TinyPartyNpcClassInfo { ClassDbId = npc.Id, TableId = npc.ClassId, Grade = npc.Grade, Level = (byte)npc.Level });
 
             return new GCRealtimeMatchCreatePartyRoomAnsPacket
             {
@@ -328,8 +328,8 @@ namespace M2Servers
                     ObjectType = TownBattleObjectType.Building, ObjectKey = new StageObjectKey(StageObjectKind.TOWN_BUILDING, b.Id, b.BuildingTableId), BuildingData = b.Category == BuildingCategory.TOWER ? GuardTower(b) : b,
                     InstanceName = (string)DesignTables.Rows("Building_Level").First(r => Equals(r["BUILDING"], DesignTables.Row("Building", "ID", b.BuildingTableId)["NAME"]) && (int)r["LEVEL"] == b.Level)["MONSTER_NAME"],
                 }).ToList(),
-                TownSetId = (short)town.BasicInfo.TownSetId,
-                TargetTownLevel = (short)town.TownData.TownLevel,
+                TownSetId = town.BasicInfo.TownSetId,
+                TargetTownLevel = town.TownData.TownLevel,
                 lowerPvpTierID = (int)DesignTables.Rows("Tier_TownBattle")[0]["ID"],
                 CombatPowerAverage = pc.CombatPower,
                 BuildingSkillList = new List<BaseSkillData>(),

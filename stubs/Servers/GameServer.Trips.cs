@@ -271,7 +271,7 @@ namespace M2Servers
                 ProfileId = pc.ProfileId,
                 SelectedHonorTitle = pc.SelectHonorTitle,
                 TownName = info.TownName,
-                TownSetId = (short)info.TownSetId,
+                TownSetId = info.TownSetId,
                 CustomizeData = info.CustomizeData,
                 TownLevel = host.TownData.TownLevel,
                 BuildingDataList = host.TownData.BuildingMap.Values.ToList(),

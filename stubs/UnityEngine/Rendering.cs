@@ -233,7 +233,7 @@ namespace UnityEngine
                 {
                     m_Instanced = true;
                     if (m_Mesh == null) m_Mesh = new Mesh();
-                    else m_Mesh = (Mesh)Instantiate(m_Mesh);
+                    else m_Mesh = Instantiate(m_Mesh);
                 }
                 return m_Mesh;
             }
