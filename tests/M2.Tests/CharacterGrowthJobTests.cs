@@ -330,7 +330,7 @@ public class CharacterGrowthJobTests
         lock (veteran)
         {
             SytaVia.PcClassData kept = veteran.UserData.BasicInfo.PcClassData.Single(c => c.ClassId == 7900);
-            Assert.Equal(new[] { 1, 1, 0, 1 }, new[] { (int)kept.Level, (int)kept.Grade, kept.Exp, (int)kept.RebirthCount });
+            Assert.Equal(new[] { 1, 1, 0, 1 }, new[] { kept.Level, kept.Grade, kept.Exp, kept.RebirthCount });
             Assert.Equal(0, veteran.PlayerAssetMap[7900]);
             Assert.Equal(gold - 100, veteran.PlayerAssetMap[800]);
         }
@@ -391,7 +391,7 @@ public class CharacterGrowthJobTests
         // A hero of the roster, its growth page, the level 2 hero and the storage's hero (8025) of
         // the feed list, level up.
         PageClassDevelop develop = OpenGrowthPage();
-        long target = (long)develop.DevelopInfo.TargetSlot.Key;
+        long target = develop.DevelopInfo.TargetSlot.Key;
         M2Client.NpcClassData hero = Player.Instance.GetNpcClassData(target);
         int level = hero.Level, exp = hero.Exp, gold = mClient.Servers.Account.PlayerAssetMap[800];
         TapListed(develop, 7300);
@@ -439,7 +439,7 @@ public class CharacterGrowthJobTests
 
         // A hero of the roster, its growth page, a hero of the deck (3003) fed to it.
         PageClassDevelop develop = OpenGrowthPage();
-        M2Client.NpcClassData hero = Player.Instance.GetNpcClassData((long)develop.DevelopInfo.TargetSlot.Key), fed = Player.Instance.GetNpcClassData(3003);
+        M2Client.NpcClassData hero = Player.Instance.GetNpcClassData(develop.DevelopInfo.TargetSlot.Key), fed = Player.Instance.GetNpcClassData(3003);
         int level = hero.Level, exp = hero.Exp;
         SytaVia.NpcClassData kept = account.NpcClassDataList.Single(n => n.Id == hero.DbId), gone = account.NpcClassDataList.Single(n => n.Id == 3003);
         int at = account.NpcClassDataList.IndexOf(gone), inDeck = account.DeckId.NpcIdList.IndexOf(3003);
@@ -477,7 +477,7 @@ public class CharacterGrowthJobTests
         // SOULSTONE_REWARD, KNIGHT_9140, in the account too; the client's auto deck saves the deck
         // with it (and the fed hero, which the client's deck still names): kept with the heroes
         // the account holds.
-        Assert.Equal(9140, (int)Player.Instance.GetNpcClassData(8040).ClassId);
+        Assert.Equal(9140, Player.Instance.GetNpcClassData(8040).ClassId);
         Assert.Null(Player.Instance.GetNpcSoulStoneData(9641));
         lock (account)
         {
@@ -578,7 +578,7 @@ public class CharacterGrowthJobTests
                 Assert.Equal(1, moved.Level);
                 hero = moved.Id;
             }
-            Assert.Equal(stored.ClassId, (int)Player.Instance.NpcDic[hero].ClassId);
+            Assert.Equal(stored.ClassId, Player.Instance.NpcDic[hero].ClassId);
             // The roster's hero tab lists it.
             if (M2.UI.GetCurrentAdditivePageKind() != UIPageKind.Page_CharacterSelect)
                 mClient.Back();
@@ -622,7 +622,7 @@ public class CharacterGrowthJobTests
 
         // A hero of the roster, its growth page, the exp book of the feed list, level up.
         PageClassDevelop develop = OpenGrowthPage();
-        long target = (long)develop.DevelopInfo.TargetSlot.Key;
+        long target = develop.DevelopInfo.TargetSlot.Key;
         M2Client.NpcClassData hero = Player.Instance.GetNpcClassData(target);
         int level = hero.Level, exp = hero.Exp;
         TapListed(develop, 9640);
@@ -687,7 +687,7 @@ public class CharacterGrowthJobTests
     /// <summary>Taps the hero of the develop page's list by its id.</summary>
     void TapListed(PageClassDevelop develop, long hero)
     {
-        UISlot slot = develop.ClassDevelopInventoryScrollView.GetComponentsInChildren<UISlot>().First(s => (long)s.Key == hero);
+        UISlot slot = develop.ClassDevelopInventoryScrollView.GetComponentsInChildren<UISlot>().First(s => s.Key == hero);
         mClient.Tap("ClassDevelopInventoryScrollView/RecyclingContent/" + slot.transform.parent.name + "/SLOT(Clone)");
     }
 
@@ -697,7 +697,7 @@ public class CharacterGrowthJobTests
         // The growth page's break limit tab, the hero of its group outside the deck (8020) fed.
         PageClassDevelop develop = OpenGrowthTab("BreakLimit");
         int exceptions = EngineHost.Exceptions.Count;
-        long target = (long)develop.DevelopInfo.TargetSlot.Key;
+        long target = develop.DevelopInfo.TargetSlot.Key;
         M2Client.NpcClassData hero = Player.Instance.GetNpcClassData(target);
         int stones = mClient.Servers.Account.PlayerAssetMap[7270], gold = mClient.Servers.Account.PlayerAssetMap[800], shown = Player.Instance.GetAsset(ItemCategory.RUBIT);
         TapListed(develop, 8020);

@@ -40,7 +40,7 @@ public class CharacterJobTests
     // The tap path of the first slot of a list whose item the player picks.
     static string SlotOf(Component list, string path, System.Func<long, bool> pick)
     {
-        UISlot slot = list.GetComponentsInChildren<UISlot>().First(s => (long)s.Key != 0 && pick((long)s.Key));
+        UISlot slot = list.GetComponentsInChildren<UISlot>().First(s => s.Key != 0 && pick(s.Key));
         return path + "/" + slot.transform.parent.name + "/SLOT(Clone) #" + System.Array.IndexOf(slot.transform.parent.GetComponentsInChildren<UISlot>(), slot);
     }
 
@@ -54,7 +54,7 @@ public class CharacterJobTests
         mClient.Tap("EquipInfo/DevelopListener");
         OnTop(UIPageKind.Page_Item_Develop);
         PageItemDevelop develop = M2.UI.GetCurrentAdditivePage<PageItemDevelop>();
-        long target = (long)develop.DevelopInfo.TargetSlot.Key;
+        long target = develop.DevelopInfo.TargetSlot.Key;
         before = (M2Client.EquipItem)Player.Instance.GetEquipDataByEquipItemDbId(target).Clone();
         string feedPath = SlotOf(develop.ItemDevelopInventoryScrollView, "ItemDevelopInventoryScrollView/RecyclingContent",
             key => Player.Instance.GetEquipDataByEquipItemDbId(key) is M2Client.EquipItem item && item.InvenType == ItemInventoryType.INVENTORY && (int)item.Grade == 1);
@@ -105,7 +105,7 @@ public class CharacterJobTests
         OnTop(UIPageKind.Page_Class_Develop);
         PageClassDevelop develop = M2.UI.GetCurrentAdditivePage<PageClassDevelop>();
         Assert.True(develop.IsTargetEquipItemFill());
-        long target = (long)develop.DevelopInfo.TargetSlot.Key;
+        long target = develop.DevelopInfo.TargetSlot.Key;
         mClient.Tap(SlotOf(develop.ClassDevelopInventoryScrollView, "ClassDevelopInventoryScrollView/RecyclingContent", key => key == 3004));
         Assert.Equal(3004L, (long)develop.ClassDevelopInventoryScrollView.SelectClassList[0].Key);
         mClient.Tap("TwoBtnGoodsPoint/EventListener");
@@ -305,7 +305,7 @@ public class CharacterJobTests
 
         // The account as the other tests know it: nothing worn, the preset without the item, at a login.
         lock (mClient.Servers.Account)
-            (kept.EquipOwner, kept.OwnerType, kept.EquipSlot, kept.InvenType) = (0L, (byte)EquipOwnerType.NONE, (byte)0, (byte)ItemInventoryType.INVENTORY);
+            (kept.EquipOwner, kept.OwnerType, kept.EquipSlot, kept.InvenType) = (0L, (byte)EquipOwnerType.NONE, 0, (byte)ItemInventoryType.INVENTORY);
         Player.Instance.RemovePcClassPresetEquipmentByDbId(mClient.Servers.Account.PcId, false, second);
         mClient.ToTheAccount(mClient.Servers.Account);
     }
@@ -775,10 +775,10 @@ public class CharacterJobTests
         var heroes = book.Inventory.IllustrationList;
         Assert.Equal(M2TableDB.NPC_Class.SelectByREGISTER_ALBUM("TRUE").Select(n => (long)n.ID).OrderBy(id => id), heroes.OrderBy(id => id));
         int at = heroes.IndexOf(600);
-        Assert.True(at > 0 && (int)book.SelectNpcData.ClassId != 600);
+        Assert.True(at > 0 && book.SelectNpcData.ClassId != 600);
         string heroSlot = "CheckerBoardRecyclingContent/Slot" + at / 4 + "/SLOT(Clone) #" + at % 4;
         mClient.Tap(heroSlot);
-        Assert.Equal(600, (int)book.SelectNpcData.ClassId);
+        Assert.Equal(600, book.SelectNpcData.ClassId);
         mClient.Tap("PageIllustrations/EvaluationTab/EventListener");
         mClient.Tap("EvaluationEvaluateListener");
         OnTop(UIPageKind.Page_Npc_Evaluation);
@@ -789,7 +789,7 @@ public class CharacterJobTests
 
         NpcIllustrateData hero = Player.Instance.GetNpcIllustrateData(600);
         Assert.True(hero.IsAccessed(IllustratedNpcAccessMask.VOTE));
-        Assert.Equal(4, (int)hero.TotalScore);
+        Assert.Equal(4, hero.TotalScore);
         IllustratedNpcVotedInfo votes = mClient.Servers.Account.IllustratedNpcVotedInfoList.Single(v => v.Id == 600);
         Assert.Equal(4, votes.TotalScore);
         Assert.Equal(1, votes.TotalCount);

@@ -299,7 +299,7 @@ public class EventJobTests
             mail = account.MailList.Single(m => m.MailId > lastMail);
             Assert.Equal(MailTabCategory.REWARD, mail.Category);
             Assert.Equal(Gold, mail.ItemTableId);
-            Assert.Equal(100, (int)mail.ItemAmount);
+            Assert.Equal(100, mail.ItemAmount);
         }
         Assert.Equal(1, (int)Player.Instance.GetQuestAccumulateData(QuestType.RANDOM, QuestSubType.NONE).LastReceivedIndex);
         mClient.Tap("PageRewardList/ConfirmListener");
@@ -330,7 +330,7 @@ public class EventJobTests
         mClient.RunUntil(() => Player.Instance.BingoDataList.Count > 0 && Player.Instance.GetDailyQuestCount(QuestType.BINGO) > 0, "the bingo board and quests");
         lock (account)
             Assert.Equal(account.BinogDataList.Select(b => b.Value), Player.Instance.BingoDataList.Select(b => b.Value));
-        Assert.Equal((int)InfoServerBingoId(), Player.Instance.BingoEventId);
+        Assert.Equal(InfoServerBingoId(), Player.Instance.BingoEventId);
         var page = M2.UI.GetCurrentAdditivePage<PageBingoEvent>();
         Assert.NotEmpty(page.BingoEventPeriodLabel.text);
 

@@ -389,7 +389,7 @@ public class GuildJobTests
         DonateTheDaysDonations();
         ToTheFirstSkillsLevelUp();
         var page = M2.UI.GetCurrentAdditivePage<PageGuildSkillLevelUp>();
-        Assert.Equal((long)cost, page.GoodsPoint.Point.GetValueAmount());
+        Assert.Equal(cost, page.GoodsPoint.Point.GetValueAmount());
         mClient.TapWhenShown("PageGuildSkillLevelUp/GoodsPoint/EventListener");
         mClient.WaitForTop(UIPageKind.Page_BuyCustom);
         mClient.Tap("PageBuyCustom/ValueButtonOneGoodsPointButton/EventListener");

@@ -82,7 +82,7 @@ public class PveEventJobTests
         // Paid: its button shows the Abyssal_Stage_Clear row's COST_MAGICSTONE (100) in magic stones
         // (CASH), its confirm page's buy spends them for the whole rewards.
         int cost = (int)M2TableDB.Abyssal_Stage_Clear.GetDataBySTAGE(start).COST_MAGICSTONE, stones = Player.Instance.GetAsset(ItemCategory.CASH);
-        Assert.Equal((long)cost, M2.UI.GetCurrentAdditivePage<PageAbyssalAutoClear>().VipConfirmListener.Point.GetValueAmount());
+        Assert.Equal(cost, M2.UI.GetCurrentAdditivePage<PageAbyssalAutoClear>().VipConfirmListener.Point.GetValueAmount());
         mClient.Tap("PageAbyssalAutoClear/VipConfirmListener/EventListener");
         mClient.WaitForTop(UIPageKind.Page_BuyCustom);
         mClient.Tap("PageBuyCustom/ValueButtonOneGoodsPointButton/EventListener");

@@ -182,7 +182,7 @@ public class PvpJobTests
         lock (account)
         {
             Assert.Contains(M2TableDB.Battle_Field_Spot.Rows, r => (int)r.SPOT_INDEX == account.Guild.SelectedBattleField);
-            Assert.Equal((int)account.Guild.SelectedBattleField, Player.Instance.GetBattleFieldSelectSpotIndex());
+            Assert.Equal(account.Guild.SelectedBattleField, Player.Instance.GetBattleFieldSelectSpotIndex());
         }
 
         mClient.TapWhenShown("PageBattleFieldSpotInfo/RecyclingGrid/Stage0/BundleData/NormalRoot/EnterListener");
@@ -247,7 +247,7 @@ public class PvpJobTests
         var page = M2.UI.GetCurrentAdditivePage<PageBattleFieldSelect>();
         Assert.Equal(M2TableDB.Battle_Field_Spot.Rows.Select(r => (int)r.SPOT_INDEX), page.BattleFieldSpotDataList.Select(r => (int)r.SPOT_INDEX));
         int spot = (int)page.BattleFieldSpotDataList[0].SPOT_INDEX;
-        Assert.NotEqual(spot, (int)picked);
+        Assert.NotEqual(spot, picked);
         mClient.TapWhenShown("PageBattleFieldSelect/RecyclingContent/Slot0/BundleDatas0/Listener");
         Assert.Equal(spot, page.SelectSpotIndex);
         mClient.Tap("PageBattleFieldSelect/ConfirmListener");
@@ -255,7 +255,7 @@ public class PvpJobTests
         mClient.RunUntil(() => Player.Instance.GetBattleFieldSelectSpotIndex() == spot && !M2.UI.IsExistsAdditivePageKind(UIPageKind.Page_BattleFieldSelect), "the spot picked");
         lock (account)
         {
-            Assert.Equal(spot, (int)account.Guild.SelectedBattleField);
+            Assert.Equal(spot, account.Guild.SelectedBattleField);
             account.Guild.SelectedBattleField = picked;
         }
         Player.Instance.SetBattleFieldSelectSpotIndex(picked);
@@ -317,8 +317,8 @@ public class PvpJobTests
         mClient.RunUntil(() => relayed.Count > 0, "the emoticon relayed");
         Assert.False(M2.UI.IsExistsAdditivePageKind(UIPageKind.Page_Emoticon));
         M2Network.GBattleServer.Instance.RemovePacketHandler(CBPacketId.BC_EmoticonBroadCastAnsPacketId, observe);
-        Assert.Equal((int)page.EmoticonDataList[0].ID, (int)relayed[0].Index);
-        Assert.Equal((int)WorldMgr.Instance.PlayerInstance.RoomObjId, (int)relayed[0].RoomObjectId);
+        Assert.Equal((int)page.EmoticonDataList[0].ID, relayed[0].Index);
+        Assert.Equal(WorldMgr.Instance.PlayerInstance.RoomObjId, relayed[0].RoomObjectId);
     }
 
     /// <summary>
@@ -341,8 +341,8 @@ public class PvpJobTests
         mClient.RunUntil(() => relayed.Count > 0, "the radio relayed");
         M2Network.GBattleServer.Instance.RemovePacketHandler(CBPacketId.BC_TeamRadioBroadCastAnsPacketId, observe);
         Assert.False(M2.UI.IsExistsAdditivePageKind(UIPageKind.Page_TeamRadio));
-        Assert.Equal((int)page.TeamRadioDataList[0].ID, (int)relayed[0].Index);
-        Assert.Equal((int)WorldMgr.Instance.PlayerInstance.RoomObjId, (int)relayed[0].RoomObjectId);
+        Assert.Equal((int)page.TeamRadioDataList[0].ID, relayed[0].Index);
+        Assert.Equal(WorldMgr.Instance.PlayerInstance.RoomObjId, relayed[0].RoomObjectId);
         mClient.RunUntil(() => PageSystem.Instance.SystemMessage.GetComponentsInChildren<NGUIHTML>().Length > shown, "the radio's message shown");
     }
 

@@ -138,7 +138,7 @@ public class PvpMatchJobTests
         // rob's party setting.
         mClient.OpenQuickPvp();
         var select = M2.UI.GetCurrentAdditivePage<PageQuickPVPSelect>();
-        Assert.Equal(new[] { "STAGE_ARENA", "STAGE_REVENGE", "STAGE_BATTLEFIELD" }, select.MatchingDataList.Select(d => (string)d.STAGE_TYPE));
+        Assert.Equal(new[] { "STAGE_ARENA", "STAGE_REVENGE", "STAGE_BATTLEFIELD" }, select.MatchingDataList.Select(d => d.STAGE_TYPE));
         if (!mClient.TapRankedEntry("PageQuickPVPSelect/RecyclingContent/Slot1/ShortcutListener"))
             return;
         mClient.WaitForTop(UIPageKind.Page_Rank);

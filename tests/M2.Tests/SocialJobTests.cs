@@ -190,7 +190,7 @@ public class SocialJobTests
         mClient.Tap("PagePartySetting/StartGoodsPointButton/EventListener");
         mClient.WaitForPage(UIPageKind.Page_BattleZone_Battle);
         Assert.Equal(SytaVia.StageType.LANDEVENT, Player.Instance.CurrentStageType);
-        Assert.Equal(2002L, (long)Player.Instance.CurrentPartyLandOwnerId);
+        Assert.Equal(2002L, Player.Instance.CurrentPartyLandOwnerId);
         Assert.Equal(SytaVia.SpawnEventType.LAND_EVENT_NORMAL, LevelController.Instance.GetCurrentSpawnEventType());
         mClient.RunUntil(() => PageSystem.Instance.JoystickRoot.activeInHierarchy, "the battle's controls");
         mClient.Tap("PageBattleZoneBattle/PauseListener");
@@ -295,8 +295,8 @@ public class SocialJobTests
         Assert.Empty(Player.Instance.GetMailCategoryList(SytaVia.MailTabCategory.REWARD));
         Assert.Equal(0, Player.Instance.GetMailCategoryCount(SytaVia.MailTabCategory.REWARD));
         Assert.DoesNotContain(account.MailList, m => m.Category == SytaVia.MailTabCategory.REWARD);
-        Assert.Equal(gold + rewards.Sum(m => (int)m.ItemAmount), account.PlayerAssetMap[Gold]);
-        Assert.Equal(gold + rewards.Sum(m => (int)m.ItemAmount), Player.Instance.GetAsset(Gold));
+        Assert.Equal(gold + rewards.Sum(m => m.ItemAmount), account.PlayerAssetMap[Gold]);
+        Assert.Equal(gold + rewards.Sum(m => m.ItemAmount), Player.Instance.GetAsset(Gold));
         Assert.Equal(exceptions, EngineHost.Exceptions.Count);
 
         // The gold as before, as the other tests know the account.

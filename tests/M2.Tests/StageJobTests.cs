@@ -79,7 +79,7 @@ public class StageJobTests
             mail = account.MailList.Single(m => m.MailId > lastMail);
             Assert.Equal(MailTabCategory.REWARD, mail.Category);
             Assert.Equal((int)M2TableDB.Item.GetDataByNAME(spot.STAR_REWARD_[0]).ID, mail.ItemTableId);
-            Assert.Equal((int)spot.STAR_REWARD_COUNT_[0], (int)mail.ItemAmount);
+            Assert.Equal((int)spot.STAR_REWARD_COUNT_[0], mail.ItemAmount);
         }
         // Its confirmation reads the mail (the reward list's tab): the reward taken, the mail out.
         mClient.Tap("PageRewardList/ConfirmListener");

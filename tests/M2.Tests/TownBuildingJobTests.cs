@@ -119,7 +119,7 @@ public class TownBuildingJobTests
         // Its first level's town exp, which levels the town past level 1's REQUIRE_EXP (its
         // level-up cut scene, the level 2 row's).
         Assert.Equal(townExp + (int)GBuildingHelper.GetBuildingLevelTableData("INN", 1).TOWN_EXP_ACQUIRE - (int)M2TableDB.Town_Level.GetDataByLEVEL(1).REQUIRE_EXP, account.TownData.TownExp);
-        Assert.Equal(2, (int)account.TownData.TownLevel);
+        Assert.Equal(2, account.TownData.TownLevel);
         mClient.RunUntil(() => M2.UI.GetCurrentAdditivePageKind() == UIPageKind.CutScene_TownLevelUp && M2.UI.GetCurrentAdditivePage<CutSceneTownLevelUp>().CanSkip, "the town's level-up");
         Assert.Equal(2, (int)Player.Instance.TownLevel);
         mClient.Back();

@@ -174,7 +174,7 @@ public class TownTripJobTests
         mClient.WaitForTop(UIPageKind.Page_PartySetting);
         var page = M2.UI.GetCurrentAdditivePage<PagePartySetting>();
         Assert.Equal(StageType.LANDEVENT, page.mStageType);
-        Assert.Equal((int)M2TableDB.Stage.GetDataByNAME(M2TableDB.Land.GetDataByID(landEvent.TableId).STAGE).ID, (int)page.StageId);
+        Assert.Equal((int)M2TableDB.Stage.GetDataByNAME(M2TableDB.Land.GetDataByID(landEvent.TableId).STAGE).ID, page.StageId);
         Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
 
         mClient.ToWorldMap();
