@@ -50,7 +50,7 @@ namespace UnityEngine
         public static byte[] Encode(Color32[] pixels, int width, int height, int quality)
         {
             quality = Mathf.Clamp(quality, 1, 100);
-            int q = Mathf.Clamp((101 - quality) / 3, 1, 255);
+            int quantStep = Mathf.Clamp((101 - quality) / 3, 1, 255);
             // DC symbols 0..11 get 4-bit codes; AC symbols (EOB, ZRL, run/size) get 8-bit codes, in this order.
             byte[] acSymbols = new byte[162];
             acSymbols[0] = 0x00; acSymbols[1] = 0xF0;
@@ -59,13 +59,13 @@ namespace UnityEngine
             int[] acCode = new int[256];
             for (int i = 0; i < acSymbols.Length; i++) acCode[acSymbols[i]] = i;
 
-            MemoryStream s = new MemoryStream();
-            s.WriteByte(0xFF); s.WriteByte(0xD8);
-            Segment(s, 0xE0, new byte[] { (byte)'J', (byte)'F', (byte)'I', (byte)'F', 0, 1, 1, 0, 0, 1, 0, 1, 0, 0 });
+            MemoryStream jpeg = new MemoryStream();
+            jpeg.WriteByte(0xFF); jpeg.WriteByte(0xD8);
+            Segment(jpeg, 0xE0, new byte[] { (byte)'J', (byte)'F', (byte)'I', (byte)'F', 0, 1, 1, 0, 0, 1, 0, 1, 0, 0 });
             byte[] dqt = new byte[65];
-            for (int i = 1; i < 65; i++) dqt[i] = (byte)q;
-            Segment(s, 0xDB, dqt);
-            Segment(s, 0xC0, new byte[] { 8, (byte)(height >> 8), (byte)height, (byte)(width >> 8), (byte)width, 3, 1, 0x11, 0, 2, 0x11, 0, 3, 0x11, 0 });
+            for (int i = 1; i < 65; i++) dqt[i] = (byte)quantStep;
+            Segment(jpeg, 0xDB, dqt);
+            Segment(jpeg, 0xC0, new byte[] { 8, (byte)(height >> 8), (byte)height, (byte)(width >> 8), (byte)width, 3, 1, 0x11, 0, 2, 0x11, 0, 3, 0x11, 0 });
             MemoryStream dht = new MemoryStream();
             dht.WriteByte(0x00);
             for (int i = 1; i <= 16; i++) dht.WriteByte((byte)(i == 4 ? 12 : 0));
@@ -73,13 +73,13 @@ namespace UnityEngine
             dht.WriteByte(0x10);
             for (int i = 1; i <= 16; i++) dht.WriteByte((byte)(i == 8 ? acSymbols.Length : 0));
             dht.Write(acSymbols, 0, acSymbols.Length);
-            Segment(s, 0xC4, dht.ToArray());
-            Segment(s, 0xDA, new byte[] { 3, 1, 0x00, 2, 0x00, 3, 0x00, 0, 63, 0 });
+            Segment(jpeg, 0xC4, dht.ToArray());
+            Segment(jpeg, 0xDA, new byte[] { 3, 1, 0x00, 2, 0x00, 3, 0x00, 0, 63, 0 });
 
             float[,] cos = new float[8, 8];
             for (int x = 0; x < 8; x++)
                 for (int u = 0; u < 8; u++) cos[x, u] = (float)Math.Cos((2 * x + 1) * u * Math.PI / 16);
-            Bits bits = new Bits(s);
+            Bits bits = new Bits(jpeg);
             int[] prevDc = new int[3];
             float[,] block = new float[8, 8];
             int[] coef = new int[64];
@@ -104,7 +104,7 @@ namespace UnityEngine
                                 for (int y = 0; y < 8; y++)
                                     for (int x = 0; x < 8; x++) sum += block[y, x] * cos[x, u] * cos[y, v];
                                 float cu = u == 0 ? 0.70710678f : 1f, cv = v == 0 ? 0.70710678f : 1f;
-                                coef[v * 8 + u] = (int)Math.Round(0.25f * cu * cv * sum / q);
+                                coef[v * 8 + u] = (int)Math.Round(0.25f * cu * cv * sum / quantStep);
                             }
                         int dc = coef[0], diff = dc - prevDc[c], n = Category(diff);
                         prevDc[c] = dc;
@@ -125,8 +125,8 @@ namespace UnityEngine
                         if (zeros > 0) bits.Put(acCode[0x00], 8);
                     }
             bits.Flush();
-            s.WriteByte(0xFF); s.WriteByte(0xD9);
-            return s.ToArray();
+            jpeg.WriteByte(0xFF); jpeg.WriteByte(0xD9);
+            return jpeg.ToArray();
         }
     }
 }
