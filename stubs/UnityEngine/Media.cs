@@ -193,34 +193,34 @@ namespace UnityEngine.Video
         {
             VideoPlayer[] players;
             lock (s_Playing) players = s_Playing.ToArray();
-            foreach (VideoPlayer v in players)
+            foreach (VideoPlayer player in players)
             {
-                if (v.m_Destroyed) { lock (s_Playing) s_Playing.Remove(v); continue; }
-                if (v.m_State == 1)
+                if (player.m_Destroyed) { lock (s_Playing) s_Playing.Remove(player); continue; }
+                if (player.m_State == 1)
                 {
-                    if (v.source == VideoSource.Url && string.IsNullOrEmpty(v.url))
+                    if (player.source == VideoSource.Url && string.IsNullOrEmpty(player.url))
                     {
-                        v.Stop();
-                        v.errorReceived?.Invoke(v, "No URL");
+                        player.Stop();
+                        player.errorReceived?.Invoke(player, "No URL");
                         continue;
                     }
-                    v.m_State = 2;
-                    v.prepareCompleted?.Invoke(v);
+                    player.m_State = 2;
+                    player.prepareCompleted?.Invoke(player);
                 }
-                else if (v.m_State == 2 && v.m_PlayWhenPrepared)
+                else if (player.m_State == 2 && player.m_PlayWhenPrepared)
                 {
-                    v.m_State = 3;
-                    v.m_Frame = 0;
-                    v.started?.Invoke(v);
-                    v.frameReady?.Invoke(v, 0);
+                    player.m_State = 3;
+                    player.m_Frame = 0;
+                    player.started?.Invoke(player);
+                    player.frameReady?.Invoke(player, 0);
                 }
-                else if (v.m_State == 3)
+                else if (player.m_State == 3)
                 {
-                    v.time += Time.deltaTime * v.playbackSpeed;
-                    if (v.time < v.length && v.m_Frame < (long)v.frameCount) continue;
-                    if (!v.isLooping) { v.m_State = 2; v.m_PlayWhenPrepared = false; lock (s_Playing) s_Playing.Remove(v); }
-                    v.time = 0;
-                    v.loopPointReached?.Invoke(v);
+                    player.time += Time.deltaTime * player.playbackSpeed;
+                    if (player.time < player.length && player.m_Frame < (long)player.frameCount) continue;
+                    if (!player.isLooping) { player.m_State = 2; player.m_PlayWhenPrepared = false; lock (s_Playing) s_Playing.Remove(player); }
+                    player.time = 0;
+                    player.loopPointReached?.Invoke(player);
                 }
             }
         }
