@@ -145,8 +145,7 @@ namespace UnityEngine
                 {
                     List<string> parts = new List<string>();
                     foreach (var f in m_Fields) parts.Add(WWW.EscapeURL(f.name) + "=" + WWW.EscapeURL(Encoding.UTF8.GetString(f.data)));
-                    byte[] b = Encoding.UTF8.GetBytes(string.Join("&", parts));
-                    return b;
+                    return Encoding.UTF8.GetBytes(string.Join("&", parts));
                 }
                 foreach (var f in m_Fields)
                 {
