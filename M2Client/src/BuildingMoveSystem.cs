@@ -92,7 +92,7 @@ public class BuildingMoveSystem : MonoBehaviour, ICombinableComponent
     {
         // Copies only the inspector settings; start position, building flag and elapsed time start
         // fresh on the new component.
-        var ct = (BuildingMoveSystem)go.AddComponent<BuildingMoveSystem>();
+        var ct = go.AddComponent<BuildingMoveSystem>();
         ct.IsMove = this.IsMove;
         ct.MinX = this.MinX;
         ct.MaxX = this.MaxX;

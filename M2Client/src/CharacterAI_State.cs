@@ -82,7 +82,7 @@ public class CharacterAI_Monster_Idle : FSMState<CharacterAISystem>
 			// A random point on the XZ plane within RoamingRange of the spawn point. For example,
 			// with a range of 4 and a unit-circle sample of (0.5, 0), the point is StartPosition +
 			// (2, 0, 0).
-			Vector3 targetPosition = fsm.StartPosition + (Vector3)UnityEngine.Random.insideUnitCircle.ToVec3XZ() * fsm.RoamingRange;
+			Vector3 targetPosition = fsm.StartPosition + UnityEngine.Random.insideUnitCircle.ToVec3XZ() * fsm.RoamingRange;
 			UnityEngine.AI.NavMeshHit hitInfo;
 			// If no NavMesh point lies within RoamingRange, the timer is left unchanged, so
 			// another point is tried on the next frame.

@@ -1180,7 +1180,7 @@ public class ChattingMgr
 
 				// The sender's faction is taken from the local player, not from the event info.
 				ChatUserData chatUserData = new ChatUserData(broadCastLandEvent, message, landEventOccurInfo.CreateTime, landEventOccurInfo.OwnerId,
-					Player.Instance.Faction, landEventOccurInfo.MainClassId, (Int16)landEventOccurInfo.MainClassLv, ChatChannelType.ALL, AdminLevel.NORMAL);
+					Player.Instance.Faction, landEventOccurInfo.MainClassId, landEventOccurInfo.MainClassLv, ChatChannelType.ALL, AdminLevel.NORMAL);
 				AddBroadCastMessage(chatUserData, channelList[i]);
 			}
 		}

@@ -56,7 +56,7 @@ public partial class DialogStudio : MonoBehaviour {
 		for( int index = 0; index < mCharacterSlots.Length; index++ ) {
 			// Slot index 0 maps to layer 31 and index 1 to layer 30; the characters must be placed
 			// on this layer for their camera to see them.
-			int shift = (int)(31 - index);
+			int shift = 31 - index;
 			int mask = (1 << shift);
 			string slotName = ((CharacterSlotType)index).ToString();
 			GameObject pivotObj = new GameObject("Camera Pivot "+ slotName);

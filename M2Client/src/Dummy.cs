@@ -74,7 +74,7 @@ public class InfoServerHelper {
             return;
         }
 
-        var groupInfo = ServerGroupList[groupIdx].Value as ServerCommonInfoEx;
+        var groupInfo = ServerGroupList[groupIdx].Value;
         if (groupInfo == null) {
             return;
         }
@@ -150,7 +150,7 @@ public class InfoServerHelper {
 
             for (int infoIdx = 0; infoIdx < serverGroupInfo.Count; ++infoIdx) {
                 if (serverGroupInfo[infoIdx].IsRecommanded) {
-                    return serverGroupInfo[infoIdx] as ServerListInfoEx;
+                    return serverGroupInfo[infoIdx];
                 }
             }
         }
@@ -165,7 +165,7 @@ public class InfoServerHelper {
 
                 for (int infoIdx = 0; infoIdx < serverGroupInfo.Count; ++infoIdx) {
                     if (serverGroupInfo[infoIdx].VendorBasedServerCode == vendorBasedServerCode) {
-                        return serverGroupInfo[infoIdx] as ServerListInfoEx;
+                        return serverGroupInfo[infoIdx];
                     }
                 }
             }
@@ -210,7 +210,7 @@ public class InfoServerHelper {
 
             for (int infoIdx = 0; infoIdx < serverGroupInfo.Count; ++infoIdx) {
                 if (serverGroupInfo[infoIdx].GroupName == groupName) {
-                    return serverGroupInfo[infoIdx] as ServerListInfoEx;
+                    return serverGroupInfo[infoIdx];
                 }
             }
         }

@@ -147,7 +147,7 @@ public static class GBuildingHelper
   public static bool IsDiffNpcSpawnName(Building_Data data, int preLevel, int level)
   {
     //위치와 상관없이 항상 보여지는 건물.
-    if ((BuildSpotType)M2EnumHelper.ToEnumFast<BuildSpotType>(data.BUILD_SPOT, BuildSpotType.SPOT_TYPE_01) == BuildSpotType.SPOT_TYPE_02)
+    if (M2EnumHelper.ToEnumFast<BuildSpotType>(data.BUILD_SPOT, BuildSpotType.SPOT_TYPE_01) == BuildSpotType.SPOT_TYPE_02)
       return false;
 
     // A previous level of 0 or below counts as a change, so a first build always shows the new NPC
@@ -209,7 +209,7 @@ public static class GBuildingHelper
     // The first lookup tries an exact (building, level) row. If that misses, the loop below walks
     // down to the highest level that exists at or under the requested one; for example, asking for
     // level 5 when rows exist for 1 and 3 returns the row for 3.
-    if (M2TableDB.Building_Level.rowsByBUILDINGLEVELPair.TryGetValue((string)buildingName, ((M2.M2Int)level), out bdLevelTableData))
+    if (M2TableDB.Building_Level.rowsByBUILDINGLEVELPair.TryGetValue(buildingName, ((M2.M2Int)level), out bdLevelTableData))
     {
       return bdLevelTableData;
     }

@@ -377,8 +377,8 @@ public static class GGuildHelper  {
             // Integer percent, truncated. For example, 250 exp of 1000 gives 25. guildExp * 100
             // must fit in an int.
             var progress = (guildExp * 100) / tableData.REQUIRE_EXP;
-            percentLabel.text = M2Util.OutputStringFormat(M2StrID.GUILD_LEVEL_UP_EXP_PER, (int)progress);
-            return (int)progress;
+            percentLabel.text = M2Util.OutputStringFormat(M2StrID.GUILD_LEVEL_UP_EXP_PER, progress);
+            return progress;
         }
     }
 

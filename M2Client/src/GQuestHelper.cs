@@ -1833,11 +1833,11 @@ public static class GQuestHelper
 
         if (WorldMgr.Instance.GetCurrentControllerType() == WorldControllerType.STAGE)
         {
-            WorldMgr.Instance.LoadWorldMap(new PageWorldMap.OpenEventSpotData((int)spotIndex, true));
+            WorldMgr.Instance.LoadWorldMap(new PageWorldMap.OpenEventSpotData(spotIndex, true));
         }
         else
         {
-            M2.UI.ClearAndPushPage(UIPageKind.Page_WorldMap_Main, new PageWorldMap.OpenEventSpotData((int)spotIndex, true));            
+            M2.UI.ClearAndPushPage(UIPageKind.Page_WorldMap_Main, new PageWorldMap.OpenEventSpotData(spotIndex, true));            
         }
     }
 

@@ -583,21 +583,21 @@ public static class GSkillHelper
 						var iTarget = M2TablesExt.GetEffectAmount(sd, 0, skillPowerUp);
                         // The improved flag compares the amount with and without the level bonus,
                         // which decides whether the value is coloured.
-                        GSkillHelper.ReplaceSkillDescValue( desc, tagString, (int)iTarget, iTarget != iBase, M2TablesExt.GetEffectFormulaType( sd, 0 ) );
+                        GSkillHelper.ReplaceSkillDescValue( desc, tagString, iTarget, iTarget != iBase, M2TablesExt.GetEffectFormulaType( sd, 0 ) );
                         break;
                     }
                 case "#EFFECT2#":     
                     {
 						var iBase = M2TablesExt.GetEffectAmount(sd, 1, null);
 						var iTarget = M2TablesExt.GetEffectAmount(sd, 1, skillPowerUp);
-						GSkillHelper.ReplaceSkillDescValue( desc, tagString, (int)iTarget, iTarget != iBase, M2TablesExt.GetEffectFormulaType( sd, 1 ) );
+						GSkillHelper.ReplaceSkillDescValue( desc, tagString, iTarget, iTarget != iBase, M2TablesExt.GetEffectFormulaType( sd, 1 ) );
                         break;
                     }
                 case "#EFFECT3#":
                     {
 						var iBase = M2TablesExt.GetEffectAmount(sd, 2, null);
 						var iTarget = M2TablesExt.GetEffectAmount(sd, 2, skillPowerUp);
-						GSkillHelper.ReplaceSkillDescValue( desc, tagString, (int)iTarget, iTarget != iBase, M2TablesExt.GetEffectFormulaType( sd, 2 ) );
+						GSkillHelper.ReplaceSkillDescValue( desc, tagString, iTarget, iTarget != iBase, M2TablesExt.GetEffectFormulaType( sd, 2 ) );
                         break;
                     }
 
@@ -605,21 +605,21 @@ public static class GSkillHelper
                     {
 						var iBase = M2TablesExt.GetEffectAmount(sd, 0, null);
 						var iTarget = M2TablesExt.GetEffectAmount(sd, 0, skillPowerUp);
-						GSkillHelper.ReplaceSkillDescValue( desc, tagString, (int)iTarget, iTarget != iBase, EffectFormulaType.INCREASE_POINT );
+						GSkillHelper.ReplaceSkillDescValue( desc, tagString, iTarget, iTarget != iBase, EffectFormulaType.INCREASE_POINT );
                         break;
                     }
                 case "#EFFECT2_PERMIL#":     
                     {
 						var iBase = M2TablesExt.GetEffectAmount(sd, 1, null);
 						var iTarget = M2TablesExt.GetEffectAmount(sd, 1, skillPowerUp);
-						GSkillHelper.ReplaceSkillDescValue( desc, tagString, (int)iTarget, iTarget != iBase, EffectFormulaType.INCREASE_POINT );
+						GSkillHelper.ReplaceSkillDescValue( desc, tagString, iTarget, iTarget != iBase, EffectFormulaType.INCREASE_POINT );
                         break;
                     }
                 case "#EFFECT3_PERMIL#":     
                     {
 						var iBase = M2TablesExt.GetEffectAmount(sd, 2, null);
 						var iTarget = M2TablesExt.GetEffectAmount(sd, 2, skillPowerUp);
-						GSkillHelper.ReplaceSkillDescValue( desc, tagString, (int)iTarget, iTarget != iBase, EffectFormulaType.INCREASE_POINT );
+						GSkillHelper.ReplaceSkillDescValue( desc, tagString, iTarget, iTarget != iBase, EffectFormulaType.INCREASE_POINT );
                         break;
                     }
 
@@ -638,7 +638,7 @@ public static class GSkillHelper
                             iTarget = iTarget / ( sd.DURATION / sd.CHECKTIME );
                         }
 
-						GSkillHelper.ReplaceSkillDescValue( desc, tagString, (int)iTarget, isImproved, M2TablesExt.GetEffectFormulaType( sd, 0 ) );
+						GSkillHelper.ReplaceSkillDescValue( desc, tagString, iTarget, isImproved, M2TablesExt.GetEffectFormulaType( sd, 0 ) );
                         break;
                     }
                 case "#EFFECT_CHECKTIME2#":     
@@ -652,7 +652,7 @@ public static class GSkillHelper
                             iTarget = iTarget / ( sd.DURATION / sd.CHECKTIME );
                         }
 
-                        GSkillHelper.ReplaceSkillDescValue( desc, tagString, (int)iTarget, isImproved, M2TablesExt.GetEffectFormulaType( sd, 1 ) );
+                        GSkillHelper.ReplaceSkillDescValue( desc, tagString, iTarget, isImproved, M2TablesExt.GetEffectFormulaType( sd, 1 ) );
                         break;
                     }
                 case "#EFFECT_CHECKTIME3#":     
@@ -666,7 +666,7 @@ public static class GSkillHelper
                             iTarget = iTarget / ( sd.DURATION / sd.CHECKTIME );
                         }
 
-                        GSkillHelper.ReplaceSkillDescValue(desc, tagString, (int)iTarget, isImproved, M2TablesExt.GetEffectFormulaType( sd, 2 ));
+                        GSkillHelper.ReplaceSkillDescValue(desc, tagString, iTarget, isImproved, M2TablesExt.GetEffectFormulaType( sd, 2 ));
                         break;
                     }
 
@@ -677,7 +677,7 @@ public static class GSkillHelper
                         } else {
 							var iBase = M2TablesExt.GetEffectAmount(subData1, 0, null);
 							var iTarget = M2TablesExt.GetEffectAmount(subData1, 0, skillPowerUp);
-							GSkillHelper.ReplaceSkillDescValue( desc, tagString, (int)iTarget, iTarget != iBase, M2TablesExt.GetEffectFormulaType( subData1, 0 ) );
+							GSkillHelper.ReplaceSkillDescValue( desc, tagString, iTarget, iTarget != iBase, M2TablesExt.GetEffectFormulaType( subData1, 0 ) );
                         }
                         break;
                     }
@@ -688,7 +688,7 @@ public static class GSkillHelper
                         } else {
 							var iBase = M2TablesExt.GetEffectAmount(subData1, 1, null);
 							var iTarget = M2TablesExt.GetEffectAmount(subData1, 1, skillPowerUp);
-							GSkillHelper.ReplaceSkillDescValue( desc, tagString, (int)iTarget, iTarget != iBase, M2TablesExt.GetEffectFormulaType( subData1, 1 ) );
+							GSkillHelper.ReplaceSkillDescValue( desc, tagString, iTarget, iTarget != iBase, M2TablesExt.GetEffectFormulaType( subData1, 1 ) );
                         }
                         break;
                     }
@@ -699,7 +699,7 @@ public static class GSkillHelper
                         } else {
 							var iBase = M2TablesExt.GetEffectAmount(subData1, 2, null);
 							var iTarget = M2TablesExt.GetEffectAmount(subData1, 2, skillPowerUp);
-							GSkillHelper.ReplaceSkillDescValue( desc, tagString, (int)iTarget, iTarget != iBase, M2TablesExt.GetEffectFormulaType( subData1, 2 ) );
+							GSkillHelper.ReplaceSkillDescValue( desc, tagString, iTarget, iTarget != iBase, M2TablesExt.GetEffectFormulaType( subData1, 2 ) );
                         }
                         break;
                     }
@@ -710,7 +710,7 @@ public static class GSkillHelper
                         } else {
 							var iBase = M2TablesExt.GetEffectAmount(subData1, 0, null);
 							var iTarget = M2TablesExt.GetEffectAmount(subData1, 0, skillPowerUp);
-							GSkillHelper.ReplaceSkillDescValue( desc, tagString, (int)iTarget, iTarget != iBase, EffectFormulaType.INCREASE_POINT );
+							GSkillHelper.ReplaceSkillDescValue( desc, tagString, iTarget, iTarget != iBase, EffectFormulaType.INCREASE_POINT );
                         }
                         break;
                     }
@@ -721,7 +721,7 @@ public static class GSkillHelper
                         } else {
 							var iBase = M2TablesExt.GetEffectAmount(subData1, 1, null);
 							var iTarget = M2TablesExt.GetEffectAmount(subData1, 1, skillPowerUp);
-							GSkillHelper.ReplaceSkillDescValue( desc, tagString, (int)iTarget, iTarget != iBase, EffectFormulaType.INCREASE_POINT );
+							GSkillHelper.ReplaceSkillDescValue( desc, tagString, iTarget, iTarget != iBase, EffectFormulaType.INCREASE_POINT );
                         }
                         break;
                     }
@@ -732,7 +732,7 @@ public static class GSkillHelper
                         } else {
 							var iBase = M2TablesExt.GetEffectAmount(subData1, 2, null);
 							var iTarget = M2TablesExt.GetEffectAmount(subData1, 2, skillPowerUp);
-							GSkillHelper.ReplaceSkillDescValue( desc, tagString, (int)iTarget, iTarget != iBase, EffectFormulaType.INCREASE_POINT );
+							GSkillHelper.ReplaceSkillDescValue( desc, tagString, iTarget, iTarget != iBase, EffectFormulaType.INCREASE_POINT );
                         }
                         break;
                     }
@@ -750,7 +750,7 @@ public static class GSkillHelper
 								iTarget = iTarget / ( sd.DURATION / sd.CHECKTIME );
 							}
 
-							GSkillHelper.ReplaceSkillDescValue( desc, tagString, (int)iTarget, isImproved, M2TablesExt.GetEffectFormulaType( subData1, 0 ) );
+							GSkillHelper.ReplaceSkillDescValue( desc, tagString, iTarget, isImproved, M2TablesExt.GetEffectFormulaType( subData1, 0 ) );
                         }
                         break;
                     }
@@ -768,7 +768,7 @@ public static class GSkillHelper
 								iTarget = iTarget / ( sd.DURATION / sd.CHECKTIME );
 							}
 
-							GSkillHelper.ReplaceSkillDescValue( desc, tagString, (int)iTarget, isImproved, M2TablesExt.GetEffectFormulaType( subData1, 1 ) );
+							GSkillHelper.ReplaceSkillDescValue( desc, tagString, iTarget, isImproved, M2TablesExt.GetEffectFormulaType( subData1, 1 ) );
                         }
                         break;
                     }
@@ -786,7 +786,7 @@ public static class GSkillHelper
 								iTarget = iTarget / ( sd.DURATION / sd.CHECKTIME );
 							}
 
-							GSkillHelper.ReplaceSkillDescValue( desc, tagString, (int)iTarget, isImproved, M2TablesExt.GetEffectFormulaType( subData1, 2 ) );
+							GSkillHelper.ReplaceSkillDescValue( desc, tagString, iTarget, isImproved, M2TablesExt.GetEffectFormulaType( subData1, 2 ) );
                         }
                         break;
                     }
@@ -798,7 +798,7 @@ public static class GSkillHelper
                         } else {
 							var iBase = M2TablesExt.GetEffectAmount(subData2, 0, null);
 							var iTarget = M2TablesExt.GetEffectAmount(subData2, 0, skillPowerUp);
-							GSkillHelper.ReplaceSkillDescValue( desc, tagString, (int)iTarget, iTarget != iBase, M2TablesExt.GetEffectFormulaType( subData2, 0 ) );
+							GSkillHelper.ReplaceSkillDescValue( desc, tagString, iTarget, iTarget != iBase, M2TablesExt.GetEffectFormulaType( subData2, 0 ) );
                         }
                         break;
                     }
@@ -809,7 +809,7 @@ public static class GSkillHelper
                         } else {
 							var iBase = M2TablesExt.GetEffectAmount(subData2, 1, null);
 							var iTarget = M2TablesExt.GetEffectAmount(subData2, 1, skillPowerUp);
-							GSkillHelper.ReplaceSkillDescValue( desc, tagString, (int)iTarget, iTarget != iBase, M2TablesExt.GetEffectFormulaType( subData2, 1 ) );
+							GSkillHelper.ReplaceSkillDescValue( desc, tagString, iTarget, iTarget != iBase, M2TablesExt.GetEffectFormulaType( subData2, 1 ) );
                         }
                         break;
                     }
@@ -820,7 +820,7 @@ public static class GSkillHelper
                         } else {
 							var iBase = M2TablesExt.GetEffectAmount(subData2, 2, null);
 							var iTarget = M2TablesExt.GetEffectAmount(subData2, 2, skillPowerUp);
-							GSkillHelper.ReplaceSkillDescValue( desc, tagString, (int)iTarget, iTarget != iBase, M2TablesExt.GetEffectFormulaType( subData2, 2 ) );
+							GSkillHelper.ReplaceSkillDescValue( desc, tagString, iTarget, iTarget != iBase, M2TablesExt.GetEffectFormulaType( subData2, 2 ) );
                         }
                         break;
                     }
@@ -831,7 +831,7 @@ public static class GSkillHelper
                         } else {
 							var iBase = M2TablesExt.GetEffectAmount(subData2, 0, null);
 							var iTarget = M2TablesExt.GetEffectAmount(subData2, 0, skillPowerUp);
-							GSkillHelper.ReplaceSkillDescValue( desc, tagString, (int)iTarget, iTarget != iBase, EffectFormulaType.INCREASE_POINT );
+							GSkillHelper.ReplaceSkillDescValue( desc, tagString, iTarget, iTarget != iBase, EffectFormulaType.INCREASE_POINT );
                         }
                         break;
                     }
@@ -842,7 +842,7 @@ public static class GSkillHelper
                         } else {
 							var iBase = M2TablesExt.GetEffectAmount(subData2, 1, null);
 							var iTarget = M2TablesExt.GetEffectAmount(subData2, 1, skillPowerUp);
-							GSkillHelper.ReplaceSkillDescValue( desc, tagString, (int)iTarget, iTarget != iBase, EffectFormulaType.INCREASE_POINT );
+							GSkillHelper.ReplaceSkillDescValue( desc, tagString, iTarget, iTarget != iBase, EffectFormulaType.INCREASE_POINT );
                         }
                         break;
                     }
@@ -853,7 +853,7 @@ public static class GSkillHelper
                         } else {
 							var iBase = M2TablesExt.GetEffectAmount(subData2, 2, null);
 							var iTarget = M2TablesExt.GetEffectAmount(subData2, 2, skillPowerUp);
-							GSkillHelper.ReplaceSkillDescValue( desc, tagString, (int)iTarget, iTarget != iBase, EffectFormulaType.INCREASE_POINT );
+							GSkillHelper.ReplaceSkillDescValue( desc, tagString, iTarget, iTarget != iBase, EffectFormulaType.INCREASE_POINT );
                         }
                         break;
                     }
@@ -871,7 +871,7 @@ public static class GSkillHelper
 								iTarget = iTarget / ( sd.DURATION / sd.CHECKTIME );
 							}
 
-							GSkillHelper.ReplaceSkillDescValue( desc, tagString, (int)iTarget, isImproved, M2TablesExt.GetEffectFormulaType( subData2, 0 ) );
+							GSkillHelper.ReplaceSkillDescValue( desc, tagString, iTarget, isImproved, M2TablesExt.GetEffectFormulaType( subData2, 0 ) );
                         }
                         break;
                     }
@@ -889,7 +889,7 @@ public static class GSkillHelper
 								iTarget = iTarget / ( sd.DURATION / sd.CHECKTIME );
 							}
 
-							GSkillHelper.ReplaceSkillDescValue( desc, tagString, (int)iTarget, isImproved, M2TablesExt.GetEffectFormulaType( subData2, 1 ) );
+							GSkillHelper.ReplaceSkillDescValue( desc, tagString, iTarget, isImproved, M2TablesExt.GetEffectFormulaType( subData2, 1 ) );
                         }
                         break;
                     }
@@ -907,7 +907,7 @@ public static class GSkillHelper
 								iTarget = iTarget / ( sd.DURATION / sd.CHECKTIME );
 							}
 
-							GSkillHelper.ReplaceSkillDescValue( desc, tagString, (int)iTarget, isImproved, M2TablesExt.GetEffectFormulaType( subData2, 2 ) );
+							GSkillHelper.ReplaceSkillDescValue( desc, tagString, iTarget, isImproved, M2TablesExt.GetEffectFormulaType( subData2, 2 ) );
                         }
                         break;
                     }

@@ -670,7 +670,7 @@ public static class GStatHelper
 				{
 					// Levels outside 1..LV.Length are clamped to the nearest entry. Example: level
 					// 0 reads LV[0], and level 999 on a 100-entry table reads LV[99].
-					int value = Mathf.Clamp(level, 1, (int)powerLevelData.LV.Length) - 1;
+					int value = Mathf.Clamp(level, 1, powerLevelData.LV.Length) - 1;
 					return powerLevelData.LV[value];
 				}
 			}
@@ -789,7 +789,7 @@ public static class GStatHelper
 	public static int GetGuildSkillCombatPower(BaseClassData classData, StageType stageType = StageType.NONE)
 	{
 		// While visiting, the host's guild skills are rated instead of the local player's.
-		BasePlayer player = !User.Instance.IsVisit ? (BasePlayer)Player.Instance : (BasePlayer)HostPlayer.Instance;
+		BasePlayer player = !User.Instance.IsVisit ? (BasePlayer)Player.Instance : HostPlayer.Instance;
 		if (player == null)
 		{
 			return 0;
@@ -948,7 +948,7 @@ public static class GStatHelper
 				Power_Level_Data powerLevelData = M2TableDB.Power_Level.GetDataByNAME(data.POWER_LEVEL);
 				if (powerLevelData.ID > 0)
 				{
-					int value = Mathf.Clamp(level, 1, (int)powerLevelData.LV.Length) - 1;
+					int value = Mathf.Clamp(level, 1, powerLevelData.LV.Length) - 1;
 					return powerLevelData.LV[value];
 				}
 			}

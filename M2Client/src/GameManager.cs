@@ -772,7 +772,7 @@ public class GameManager : MonoBehaviour
         M2.UI.ShowSDKPaymentConnectingUI(false);
         M2.UI.OffRestrictInput();
         GM2DefineValue.ClearData();
-        (M2Network.GGameServer.Instance as M2Network.GameServerSessionController).ClearJob();
+        M2Network.GGameServer.Instance.ClearJob();
         CutSceneMgr.Instance.Clear();
         WorldMgr.Instance.ResetForReturnToMain();
 

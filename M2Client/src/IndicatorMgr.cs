@@ -828,7 +828,7 @@ public class IndicatorMgr : MonoBehaviour// singleton
 		// TotalConnectLastRewardIndex counts rewards already claimed. For example, with a value of
 		// 2, indices 0 and 1 are claimed and index 2 shows once TotalConnectMinute reaches its
 		// ConnectionTimeMin.
-		bool isRecv = Player.Instance.TotalConnectLastRewardIndex > (int)index;
+		bool isRecv = Player.Instance.TotalConnectLastRewardIndex > index;
 
 		return isEnable && !isRecv;
 	}
@@ -1460,7 +1460,7 @@ public class IndicatorMgr : MonoBehaviour// singleton
 		{
 			string itemName = profileData.REQUIRE_PORTRAIT_ITEM;
 			Item_Data itemData = M2TableDB.Item.GetDataByNAME(itemName);
-			return mNewProfileTableIdList.Contains((M2Int)itemData.ID);
+			return mNewProfileTableIdList.Contains(itemData.ID);
 		}
 
 		return false;

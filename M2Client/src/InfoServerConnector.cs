@@ -132,7 +132,7 @@ public class InfoServerConnector : MonoBehaviour
 			}
 			else
 			{
-				parameters.Add("channelDataValue",  ((int)0).ToString());
+				parameters.Add("channelDataValue",  0.ToString());
 			}
 
 			if (sdkmap != null && sdkmap.ContainsKey(SDKType.FirebasePlayer) == true 
@@ -142,7 +142,7 @@ public class InfoServerConnector : MonoBehaviour
             }
 			else
 			{
-				parameters.Add("playerid", ((int)0).ToString());
+				parameters.Add("playerid", 0.ToString());
 			}
 			break;
 		}

@@ -929,7 +929,7 @@ public partial class LevelController : IWorldController
         }
 
         // Reset / Add characters
-        ActiveCharacterList[(int)M2.Player.Instance.IntLayer].Insert(0, M2.Player.Instance);
+        ActiveCharacterList[M2.Player.Instance.IntLayer].Insert(0, M2.Player.Instance);
 
         InitCameraSettings();
         OrbitGameObject.Instance.SetVerticalAxisAngleImmediately();

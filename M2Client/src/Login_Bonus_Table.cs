@@ -116,7 +116,7 @@ public class Login_Bonus_Table : M2TableView<Login_Bonus_Table, Login_Bonus_Data
 	{
 		// This index must stay equal to COL_ID. If the layout changes and only the constant is
 		// updated, GetDataByID will search the wrong column.
-		get { return (M2IntColumn<Login_Bonus_Data>)GetIntColumn(84); }
+		get { return GetIntColumn(84); }
 	}
 	/// <summary>
 	/// The lookup is prepared here, once, when the table is created, so that GetDataByID can find

@@ -43,7 +43,7 @@ public class Login_Bonus_Week_Table : M2TableView<Login_Bonus_Week_Table, Login_
 	public const int COL_STRING = 22;
 	public M2IntColumn<Login_Bonus_Week_Data> rowsByID
 	{
-		get { return (M2IntColumn<Login_Bonus_Week_Data>)GetIntColumn(0); }
+		get { return GetIntColumn(0); }
 	}
 	/// <summary>
 	/// The ID lookup is prepared once at creation so that GetDataByID can use it.

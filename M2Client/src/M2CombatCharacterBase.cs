@@ -3793,7 +3793,7 @@ public abstract class M2CombatCharacterBase : M2CharacterBase, ISkillFxCharacter
         {
             if (IsServer())
             {
-                if (Type == M2ObjectType.Player && LevelController.Instance.AutoPlayLevel == (int)0)
+                if (Type == M2ObjectType.Player && LevelController.Instance.AutoPlayLevel == 0)
                 {
                     AISystem.ChangeState(CharacterAIState.MANUAL);
                 }
@@ -3813,7 +3813,7 @@ public abstract class M2CombatCharacterBase : M2CharacterBase, ISkillFxCharacter
         }
         else
         {
-            if (Type == M2ObjectType.Player && LevelController.Instance.AutoPlayLevel == (int)0)
+            if (Type == M2ObjectType.Player && LevelController.Instance.AutoPlayLevel == 0)
             {
                 AISystem.ChangeState(CharacterAIState.MANUAL);
             }

@@ -724,7 +724,7 @@ public class M2Player : M2CombatCharacterBase
         {
             if (gatheringTarget.CanHarvest(this) == false)
             {
-                var notYetHarvestMember = gatheringTarget.GetNotYetHarvestCharacter() as M2CombatCharacterBase;
+                var notYetHarvestMember = gatheringTarget.GetNotYetHarvestCharacter();
                 // A node this character cannot harvest is still used if another character holds a
                 // reservation on it.
                 if (notYetHarvestMember == null)
@@ -781,7 +781,7 @@ public class M2Player : M2CombatCharacterBase
                 // 1타로 사냥 완료되지 않을 수 있으니
                 if (findGathering.CanHarvest(this) == false)
                 {
-                    var mReserveGather = findGathering.GetNotYetHarvestCharacter() as M2CombatCharacterBase;
+                    var mReserveGather = findGathering.GetNotYetHarvestCharacter();
                     if (mReserveGather != null)
                     {
                         //이전에 채집을 선옵젝하고 더블터치 했는데 1딜로 사냥 완료된 후 예약자가 바뀌지 않은 경우.

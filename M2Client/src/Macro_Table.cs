@@ -47,7 +47,7 @@ public class Macro_Table : M2TableView<Macro_Table, Macro_Data> {
 	public const int COL_ARMOR_10 = 30;
 	public M2IntColumn<Macro_Data> rowsByID
 	{
-		get { return (M2IntColumn<Macro_Data>)GetIntColumn(0); }
+		get { return GetIntColumn(0); }
 	}
 	/// <summary>
 	/// The ID lookup is prepared once at creation so that GetDataByID can use it.

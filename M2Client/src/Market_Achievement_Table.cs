@@ -20,7 +20,7 @@ public class Market_Achievement_Table : M2TableView<Market_Achievement_Table, Ma
 	public const int COL_ACHIEVEMENT_VALUE_KEY = 3;
 	public M2IntColumn<Market_Achievement_Data> rowsByID
 	{
-		get { return (M2IntColumn<Market_Achievement_Data>)GetIntColumn(0); }
+		get { return GetIntColumn(0); }
 	}
 	/// <summary>
 	/// The ID lookup is prepared once at creation so that GetDataByID can use it.

@@ -448,7 +448,7 @@ public class NotifyMgr : MonoBehaviour
                 }
                 else
                 {
-                    diffLevel = (short)Player.Instance.GetNpcClassData((long)diffValue.Id).Level;
+                    diffLevel = (short)Player.Instance.GetNpcClassData(diffValue.Id).Level;
                 }
 
                 // Within the same class kind, only a higher-level class replaces the snapshot,

@@ -561,7 +561,7 @@ public class PageBattleZoneBattle : PageView
 
 	private void OnEnable()
     {
-        UnityEngine.Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+        UnityEngine.Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
         ChangeCamLabel();
         if (PageSystem.Instance != null)
@@ -580,7 +580,7 @@ public class PageBattleZoneBattle : PageView
 
         if (OptionData.Instance.AlwaysScreen == false)
         {
-            Screen.sleepTimeout = (int)SleepTimeout.SystemSetting;
+            Screen.sleepTimeout = SleepTimeout.SystemSetting;
         }
 
         OrbitGameObject orbitObj = OrbitGameObject.Instance;
@@ -626,7 +626,7 @@ public class PageBattleZoneBattle : PageView
 		{
 			// The displayed current HP is clamped at 0, while the change check above compares the
 			// raw value.
-			mCurHP = Mathf.Max((int)0, (int)stat.CUR_HP);
+			mCurHP = Mathf.Max(0, (int)stat.CUR_HP);
 			mMaxHP = (int)stat.MAX_HP;
 			PlayerHPLabel.text = string.Format("{0:n0} / {1:n0}", mCurHP, mMaxHP);
 		}
@@ -1036,8 +1036,8 @@ public class PageBattleZoneBattle : PageView
                 int nextRebirhhCount = (int)icon.RebirthCount;
 
                 UIChangeClassButton mainIcon = PlayerClassIcons[0];
-                icon.SwapButton((int)mainIcon.ClassId, (int)mainIcon.Grade, (int)prev.Level, (int)mainIcon.RebirthCount);
-                mainIcon.SwapButton(nextId, nextGrade, (int)next.Level, nextRebirhhCount);
+                icon.SwapButton((int)mainIcon.ClassId, (int)mainIcon.Grade, prev.Level, (int)mainIcon.RebirthCount);
+                mainIcon.SwapButton(nextId, nextGrade, next.Level, nextRebirhhCount);
             }
 			icon.StartCooltime();
 		}
@@ -1395,7 +1395,7 @@ public class PageBattleZoneBattle : PageView
 
 		if (OptionData.Instance.AlwaysScreen == false)
 		{
-			Screen.sleepTimeout = (int)SleepTimeout.SystemSetting;
+			Screen.sleepTimeout = SleepTimeout.SystemSetting;
 		}
 
 		// The result page opens through a cutscene at result priority, so it runs in order with
@@ -1437,7 +1437,7 @@ public class PageBattleZoneBattle : PageView
 
 		if (OptionData.Instance.AlwaysScreen == false)
 		{
-			Screen.sleepTimeout = (int)SleepTimeout.SystemSetting;
+			Screen.sleepTimeout = SleepTimeout.SystemSetting;
 		}
 
 		var cutScene = new CutSceneBaseData(Co_EndAsyncPvpAnsPacketHandler(packet), PriorityType.RESULT_INIT);
@@ -1465,7 +1465,7 @@ public class PageBattleZoneBattle : PageView
 
 		if (OptionData.Instance.AlwaysScreen == false)
 		{
-			Screen.sleepTimeout = (int)SleepTimeout.SystemSetting;
+			Screen.sleepTimeout = SleepTimeout.SystemSetting;
 		}
 
 		var cutScene = new CutSceneBaseData(Co_EndRankRobAnsPacketHandler(packet), PriorityType.RESULT_INIT);
@@ -1492,7 +1492,7 @@ public class PageBattleZoneBattle : PageView
 
 		if (OptionData.Instance.AlwaysScreen == false)
 		{
-			Screen.sleepTimeout = (int)SleepTimeout.SystemSetting;
+			Screen.sleepTimeout = SleepTimeout.SystemSetting;
 		}
 
 		var cutScene = new CutSceneBaseData(Co_FinishStageNotifyPacketHandler(packet), PriorityType.RESULT_INIT);
@@ -1531,7 +1531,7 @@ public class PageBattleZoneBattle : PageView
 
         if (OptionData.Instance.AlwaysScreen == false)
         {
-            Screen.sleepTimeout = (int)SleepTimeout.SystemSetting;
+            Screen.sleepTimeout = SleepTimeout.SystemSetting;
         }
 
         var cutScene = new CutSceneBaseData(Co_FinishWorldBossAnsPacketHandler(packet), PriorityType.RESULT_INIT);

@@ -42,7 +42,7 @@ public class PageBuildingConstruct : PageViewWithPageWindow
     public override void SetPageData(PageBaseData pageData)
     {
         PageData _pageData = pageData as PageData;
-        SiteIndex = (int)_pageData.SiteIndex;
+        SiteIndex = _pageData.SiteIndex;
         //建物種別（公共・商業施設以外か）
         SpotType = GBuildingHelper.GetBuildSpotTypeByServerIndex(SiteIndex);
     }

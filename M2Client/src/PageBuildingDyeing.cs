@@ -479,13 +479,13 @@ public class PageBuildingDyeing : PageView
         switch(category)
 		{
 		case "RUBIT":
-            rubit = rubit + (int)amount;
+            rubit = rubit + amount;
 			break;
 		case "MAGICSTONE":
-            magicstone = magicstone + (int)amount;
+            magicstone = magicstone + amount;
 			break;
 		case "FRIENDSHIP":
-            friendshopPoint = friendshopPoint + (int)amount;
+            friendshopPoint = friendshopPoint + amount;
 			break;
 		default:
 			Debug.LogErrorFormat("Type Error - {0}", category);

@@ -329,7 +329,7 @@ public class PageCharacterInfo : PageView
                 {
                     for (int i = 0; i < mCharacterIntlist.Count; i++)
                     {
-                        if ((int)mSelectBaseClassData.ClassId == mCharacterIntlist[i])
+                        if (mSelectBaseClassData.ClassId == mCharacterIntlist[i])
                         {
                             // The index is reassigned, and the loop stopped, only when the match
                             // is at a different position. When the match is already at
@@ -1340,7 +1340,7 @@ public class PageCharacterInfo : PageView
         {
             // A preset that applied successfully may still carry a forced-unequip mark;
             // CheckPresetErrorMsg reports it once and then clears it.
-            byte currentPreset = (byte)mPageView.PlayerData.GetPcClassMainPresetEquipment(mSelectBaseClassData.DbId);
+            byte currentPreset = mPageView.PlayerData.GetPcClassMainPresetEquipment(mSelectBaseClassData.DbId);
             CheckPresetErrorMsg(currentPreset);
             InitData();
             UpdateUI(true);
@@ -1384,7 +1384,7 @@ public class PageCharacterInfo : PageView
         // EquipItemList answer, so the screen never draws the empty state in between.
         if (packet.ErrorCode == ContentsErrorCode.SUCCESS && packet.IsPreset == false)
         {
-            byte currentPreset = (byte)mPageView.PlayerData.GetPcClassMainPresetEquipment(mSelectBaseClassData.DbId);
+            byte currentPreset = mPageView.PlayerData.GetPcClassMainPresetEquipment(mSelectBaseClassData.DbId);
 
             CheckPresetErrorMsg(currentPreset);
             InitData();

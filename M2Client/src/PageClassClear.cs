@@ -413,7 +413,7 @@ public class PageClassClear : PageView, IUseUIPool
 
         // Fills one slot per selection in order; any slots beyond the selection count are cleared
         // and their Key set to 0, so press handling treats them as empty.
-        for (int i = 0; i < (int)Slots.Length; i++)
+        for (int i = 0; i < Slots.Length; i++)
         {
             if (list.Count <= i)
             {

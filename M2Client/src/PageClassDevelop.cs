@@ -126,7 +126,7 @@ public class PageClassDevelop : PageView
         UIFocusInfo.SetFocusInfo(UndoBreakLimit.EventListener, UIFocusKind.CLASS_DEVELOP_TAB, (int)TabType.UNDO_BREAKLIMIT_TAB);
         UIFocusInfo.SetFocusInfo(Exchange.EventListener, UIFocusKind.CLASS_DEVELOP_TAB, (int)TabType.EXCHANGE_TAB);
 
-        UIFocusInfo.SetFocusInfo(WebHelpListener, UIFocusKind.GUIDE_NPC_DEVELOP_BUTTON, (int)0);
+        UIFocusInfo.SetFocusInfo(WebHelpListener, UIFocusKind.GUIDE_NPC_DEVELOP_BUTTON, 0);
 
         LevelUp.EventListener.onClick = OnClickLevelUpTab;
         GradeUp.EventListener.onClick = OnClickGradeUpTab;

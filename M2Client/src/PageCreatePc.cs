@@ -546,7 +546,7 @@ public class PageCreatePc : PageView
 		// During the faction intro, the male slot always shows the demonic model and the female
 		// slot the celestial one. Selecting a faction then fixes the gender to match: celestial is
 		// female, demonic is male.
-		M2CreatePcCharacter maleCharacter = mUICharacter[(int)GenderMale];
+		M2CreatePcCharacter maleCharacter = mUICharacter[GenderMale];
 		maleCharacter.gameObject.SetActive(true);
 		maleCharacter.SetPartsByCharacterData(demonicCharacterData, true);
 		// init Faction IntroSkillFx
@@ -556,7 +556,7 @@ public class PageCreatePc : PageView
 
 		Character_Data celestialCharacterData = GetDefaultFactionCharacterData(Faction.CELESTIAL);
 
-		M2CreatePcCharacter femaleCharacter = mUICharacter[(int)GenderFemale];
+		M2CreatePcCharacter femaleCharacter = mUICharacter[GenderFemale];
 		femaleCharacter.gameObject.SetActive(true);
 		femaleCharacter.SetPartsByCharacterData(celestialCharacterData, true);
 		femaleCharacter.InitFactionIntroSkillFx();
@@ -571,7 +571,7 @@ public class PageCreatePc : PageView
 		mCamera.ResetProjectionMatrix();
 		PlayCameraAnimation(maleCharacter.Tm, clip, Vector3.zero, 45.0f);
 
-		mUICharacter[(int)GenderFemale].PlayIntroFactionIntroSkillFx();
+		mUICharacter[GenderFemale].PlayIntroFactionIntroSkillFx();
 		float introLength = maleCharacter.PlayIntroFactionIntroSkillFx();
 		float clipLength = 0;
 		if (clip != null)
@@ -785,8 +785,8 @@ public class PageCreatePc : PageView
 
 		Title.text = M2Util.OutputString(M2StrID.CREATE_PC_FACTION_SELECT_TITLE, StringType.UI);
 
-		mUICharacter[(int)GenderMale].SafeSetActive(true);
-		mUICharacter[(int)GenderFemale].SafeSetActive(true);
+		mUICharacter[GenderMale].SafeSetActive(true);
+		mUICharacter[GenderFemale].SafeSetActive(true);
 
 		FactionMini_Celestial.SafeSetActive(true);
 		FactionMini_Demonic.SafeSetActive(true);
@@ -806,9 +806,9 @@ public class PageCreatePc : PageView
 		if (nextPage)
 		{
 			if (mCreatePcFaction == Faction.DEMONIC)
-				mUICharacter[(int)GenderFemale].SetPartsByCharacterData(GetDefaultFactionCharacterData(mCreatePcFaction), true);
+				mUICharacter[GenderFemale].SetPartsByCharacterData(GetDefaultFactionCharacterData(mCreatePcFaction), true);
 			else
-				mUICharacter[(int)GenderMale].SetPartsByCharacterData(GetDefaultFactionCharacterData(mCreatePcFaction), true);
+				mUICharacter[GenderMale].SetPartsByCharacterData(GetDefaultFactionCharacterData(mCreatePcFaction), true);
 		}
 
 		mCamera.ResetProjectionMatrix();

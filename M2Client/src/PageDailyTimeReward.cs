@@ -168,7 +168,7 @@ public class PageDailyTimeReward : PageViewWithPageWindow
 				SDKBinderManager.Instance.CurrentBinder.GameRewardsByItemId (
 					rewardList[i].GetRewardTableId(), 
 					rewardList[i].GetRewardAmount(), 
-					((MissionType)MissionType.DAILY_TIME_REWARD).ToString());
+					MissionType.DAILY_TIME_REWARD.ToString());
 			}
 
 		}

@@ -409,7 +409,7 @@ public class PageInput : PageViewWithPageWindow
         for (int i = 0; i < packet.ResultList.Count; ++i)
         {
             PacketBase tempRevPacket = packet.ResultList[i];
-            int aiResultPacketNo = (int)tempRevPacket.PacketId;
+            int aiResultPacketNo = tempRevPacket.PacketId;
             switch (aiResultPacketNo)
             {
                 // GCWriteIllustratedNpcCommentAnsPacket

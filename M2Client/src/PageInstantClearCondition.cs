@@ -241,7 +241,7 @@ public class PageInstantClearCondition : PageViewWithPageWindow
         {
             PacketBase tempRecvPacket = packet.ResultList[i];
 
-            int aiResultPacketNo = (int)tempRecvPacket.PacketId;
+            int aiResultPacketNo = tempRecvPacket.PacketId;
 
             switch (aiResultPacketNo)
             {

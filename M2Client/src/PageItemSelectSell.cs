@@ -338,7 +338,7 @@ public class PageItemSelectSell : PageViewWithPageWindow
     {
         // Grades start at 1 and tabs at 0, so grade 3 reads GradeTabList[2]. A grade above the tab
         // count counts as unselected.
-        int index = (int)grade - 1;    // 0 부터 시작임을 유의
+        int index = grade - 1;    // 0 부터 시작임을 유의
 
         if (GradeTabList.Count <= index)
         {

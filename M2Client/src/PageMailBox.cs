@@ -219,7 +219,7 @@ public class PageMailBox : PageViewWithPageWindow
         break;
       case RewardType.NPC:
         RewardNpc rewardNpc = mailData.RewardObj as RewardNpc;
-        NPC_Class_Data dataById1 = M2TableDB.NPC_Class.GetDataByID((int) rewardNpc.NpcClassId);
+        NPC_Class_Data dataById1 = M2TableDB.NPC_Class.GetDataByID(rewardNpc.NpcClassId);
         M2.UI.OnPress(new M2ToolTip.NpcTableIdData(obj, Player.Instance, (int) dataById1.ID, state, ClassAttribute.NONE));
         break;
       case RewardType.LAND:

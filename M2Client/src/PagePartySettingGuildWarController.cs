@@ -90,7 +90,7 @@ public class PagePartySettingGuildWarController : PagePartySettingNormalBaseCont
 						// Slot types are assumed to be consecutive enum values starting at
 						// TEAM_PVP_1. For example, 3 members use TEAM_PVP_1, TEAM_PVP_1+1 and
 						// TEAM_PVP_1+2.
-						slotType = (PagePartySetting.INFO_SLOT_TYPE)(currentSlotType + 1);
+						slotType = currentSlotType + 1;
 						list.Add(new PartySettingSlotData(slotText, currentSlotType, true, 0, 0));
 					}
 				}
@@ -115,7 +115,7 @@ public class PagePartySettingGuildWarController : PagePartySettingNormalBaseCont
 			{
 				string slotText = "PARTY_SETTING_TEAM_PVP";
 				PagePartySetting.INFO_SLOT_TYPE currentMemberSlotType = memberSlotType;
-				memberSlotType = (PagePartySetting.INFO_SLOT_TYPE)(currentMemberSlotType + 1);
+				memberSlotType = currentMemberSlotType + 1;
 				list.Add(new PartySettingSlotData(slotText, currentMemberSlotType, true, 0, 0));
 			}
 		}
@@ -214,7 +214,7 @@ public class PagePartySettingGuildWarController : PagePartySettingNormalBaseCont
 		{
 			PagePartySetting pagePartySetting = this.mPagePartySetting;
 			PagePartySetting.INFO_SLOT_TYPE currentSlotType = slotType;
-			slotType = (PagePartySetting.INFO_SLOT_TYPE)(currentSlotType + 1);
+			slotType = currentSlotType + 1;
 			UIPartySettingTeamPvPInfoSlot infoSlot = pagePartySetting.GetInfoSlot<UIPartySettingTeamPvPInfoSlot>(currentSlotType);
 			// Slots beyond the number of decks are cleared and their empty marker is hidden. For
 			// example, with 3 members and 2 decks, the third slot is blank.
@@ -260,7 +260,7 @@ public class PagePartySettingGuildWarController : PagePartySettingNormalBaseCont
 				{
 					PagePartySetting pagePartySetting = this.mPagePartySetting;
 					PagePartySetting.INFO_SLOT_TYPE currentSlotType = slotType;
-					slotType = (PagePartySetting.INFO_SLOT_TYPE)(currentSlotType + 1);
+					slotType = currentSlotType + 1;
 					UIPartySettingTeamPvPInfoSlot infoSlot = pagePartySetting.GetInfoSlot<UIPartySettingTeamPvPInfoSlot>(currentSlotType);
 					// Only the slot that belongs to the player supplies classes. Ids of zero or
 					// below, and classes the player does not own, are dropped. If no slot matches,

@@ -1777,7 +1777,7 @@ public class PageRank : PageViewWithPageWindow
     }
 
     SetMyDefaultRankInfo();
-    SetMyRank((int)res.MyRank.Rank);
+    SetMyRank(res.MyRank.Rank);
 
     MyRankPoint.SafeSetActive(true);
     MyRankPoint.SetPointValue(TexturePointType.COMBATPOWER, res.MyRank.PcData.CombatPower);

@@ -22,33 +22,33 @@ public abstract class PageTownController : MonoBehaviour
     void Awake()
     { 
         PacketHandler.SetPacketHandler(
-            this, (CGPacketId)CGPacketId.GC_ReceiveManyRewardAnsPacketId, new System.Action<PacketBase>(ReceiveManyRewardAnsPacketHandler));
+            this, CGPacketId.GC_ReceiveManyRewardAnsPacketId, new System.Action<PacketBase>(ReceiveManyRewardAnsPacketHandler));
         PacketHandler.SetPacketHandler(
-            this, (CGPacketId)CGPacketId.GC_NextStoryQeustAnsPacketId, new System.Action<PacketBase>(NextStoryQeustAnsPacketHandler));
+            this, CGPacketId.GC_NextStoryQeustAnsPacketId, new System.Action<PacketBase>(NextStoryQeustAnsPacketHandler));
         PacketHandler.SetPacketHandler(
-            this, (CGPacketId)CGPacketId.GC_RequestDailyAndRandomQuestListAnsPacketId, new System.Action<PacketBase>(RequestDailyAndRandomQuestListAnsPacketHandler));
+            this, CGPacketId.GC_RequestDailyAndRandomQuestListAnsPacketId, new System.Action<PacketBase>(RequestDailyAndRandomQuestListAnsPacketHandler));
         PacketHandler.SetPacketHandler(
-            this, (CGPacketId)CGPacketId.GC_RefreshRandomQuestAnsPacketId, new System.Action<PacketBase>(RefreshRandomQuestAnsPacketHandler));
+            this, CGPacketId.GC_RefreshRandomQuestAnsPacketId, new System.Action<PacketBase>(RefreshRandomQuestAnsPacketHandler));
         PacketHandler.SetPacketHandler(
-            this, (CGPacketId)CGPacketId.GC_UpdateRandomQuestInfoAnsPacketId, new System.Action<PacketBase>(UpdateRandomQuestInfoAnsPacketHandler));
+            this, CGPacketId.GC_UpdateRandomQuestInfoAnsPacketId, new System.Action<PacketBase>(UpdateRandomQuestInfoAnsPacketHandler));
         PacketHandler.SetPacketHandler(
-            this, (CGPacketId)CGPacketId.GC_UpdateQuestObjectiveCountAnsPacketId, new System.Action<PacketBase>(UpdateQuestObjectiveCountAnsPacketHandler));
+            this, CGPacketId.GC_UpdateQuestObjectiveCountAnsPacketId, new System.Action<PacketBase>(UpdateQuestObjectiveCountAnsPacketHandler));
         PacketHandler.SetPacketHandler(
-            this, (CGPacketId)CGPacketId.GC_UpdateQuestMissionPacketId, new System.Action<PacketBase>(UpdateQuestMissionPacketHandler));
+            this, CGPacketId.GC_UpdateQuestMissionPacketId, new System.Action<PacketBase>(UpdateQuestMissionPacketHandler));
         PacketHandler.SetPacketHandler(
-            this, (CGPacketId)CGPacketId.GC_UpdateQuestConnectRewardAnsPacketId, new System.Action<PacketBase>(UpdateQuestConnectRewardAnsPacketHandler));
+            this, CGPacketId.GC_UpdateQuestConnectRewardAnsPacketId, new System.Action<PacketBase>(UpdateQuestConnectRewardAnsPacketHandler));
         PacketHandler.SetPacketHandler(
-            this, (CGPacketId)CGPacketId.GC_UpdateAchievementDataPacketId, new System.Action<PacketBase>(UpdateAchievementDataPacketHandler));
+            this, CGPacketId.GC_UpdateAchievementDataPacketId, new System.Action<PacketBase>(UpdateAchievementDataPacketHandler));
         PacketHandler.SetPacketHandler(
-            this, (CGPacketId)CGPacketId.GC_FirstPaymentEventInfoAnsPacketId, new System.Action<PacketBase>(FirstPaymentEventInfoAnsPacketHandler));
+            this, CGPacketId.GC_FirstPaymentEventInfoAnsPacketId, new System.Action<PacketBase>(FirstPaymentEventInfoAnsPacketHandler));
         PacketHandler.SetPacketHandler(
-           this, (CGPacketId)CGPacketId.GC_BillingPurchaseAnsPacketId, new System.Action<PacketBase>(BillingPurchaseAnsPacketHandler));
+           this, CGPacketId.GC_BillingPurchaseAnsPacketId, new System.Action<PacketBase>(BillingPurchaseAnsPacketHandler));
         PacketHandler.SetPacketHandler(
-            this, (CGPacketId)CGPacketId.GC_OutpostLoginAnsPacketId, new System.Action<PacketBase>(OutpostLoginAnsPacketHandler));
+            this, CGPacketId.GC_OutpostLoginAnsPacketId, new System.Action<PacketBase>(OutpostLoginAnsPacketHandler));
         PacketHandler.SetPacketHandler(
-            this, (CGPacketId)CGPacketId.GC_ChangeOutpostChannelAnsPacketId, new System.Action<PacketBase>(ChangeOutpostChannelAnsPacketHandler));
+            this, CGPacketId.GC_ChangeOutpostChannelAnsPacketId, new System.Action<PacketBase>(ChangeOutpostChannelAnsPacketHandler));
         PacketHandler.SetPacketHandler(
-            this, (CFPacketId)CFPacketId.FC_OutpostKickedNotifyPacketId, new System.Action<PacketBase>(FC_OutpostKickedNotifyPacketHandler));
+            this, CFPacketId.FC_OutpostKickedNotifyPacketId, new System.Action<PacketBase>(FC_OutpostKickedNotifyPacketHandler));
     }
 
     public virtual void SetPageData(PageTown pageTown, PageBaseData pageData)

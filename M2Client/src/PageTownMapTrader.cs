@@ -97,7 +97,7 @@ public class PageTownMapTrader : PageViewWithPageWindow
         // test mIsFood.
         mIsFood = traderPageData.OpenType == TraderOpenType.FOOD;
         mPageTownMap = traderPageData.PageTownMap;
-        mTradeBuildingCategory = (BuildingCategory)traderPageData.OpenBuildingCategory;
+        mTradeBuildingCategory = traderPageData.OpenBuildingCategory;
     }
 
     public override void OnPostEnable()
@@ -142,7 +142,7 @@ public class PageTownMapTrader : PageViewWithPageWindow
 
         // The building level is read on every refresh, so a building that levelled up while the
         // page was closed is picked up here.
-        mTraderLevel = (M2Int)Player.Instance.GetBuildingLevel((BuildingCategory)mTradeBuildingCategory);
+        mTraderLevel = (M2Int)Player.Instance.GetBuildingLevel(mTradeBuildingCategory);
 
         // Rate.
         UpdateTradeRateData();

@@ -129,7 +129,7 @@ public abstract class PopupLandInfoController : MonoBehaviour
 
         // 아이템 타입에 따른 분류
         Item_Data itemData = M2TableDB.Item.GetDataByNAME(mLandTable.PRODUCE_ITEM1);
-        ItemCategory category = itemData == null ? ItemCategory.MAX_ITEMCATEGORY : (ItemCategory)itemData.CATEGORY.ToEnumFast(ItemCategory.MAX_ITEMCATEGORY);
+        ItemCategory category = itemData == null ? ItemCategory.MAX_ITEMCATEGORY : itemData.CATEGORY.ToEnumFast(ItemCategory.MAX_ITEMCATEGORY);
 
         if (category == ItemCategory.MAGICSTONE)
         {

@@ -77,7 +77,7 @@ public class RewardNpcItemData : IRewardData
     {
         NpcClassBaseData npc = GetNpcClassData();
 
-		return (int)npc.ClassId;
+		return npc.ClassId;
     }
 
     public int GetRewardAmount()

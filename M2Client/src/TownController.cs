@@ -1043,7 +1043,7 @@ public class TownController : IWorldController
 
 					// The restore balloon depends on the town being viewed: the host's town while
 					// visiting, otherwise the player's own.
-					BasePlayer visitData = (User.Instance.IsVisit) ? (BasePlayer)HostPlayer.Instance : Player.Instance;
+					BasePlayer visitData = (User.Instance.IsVisit) ? HostPlayer.Instance : Player.Instance;
 					bool hasRestoreBuilding = visitData.HasRestoreBuilding();
 
 					if (mTarget.Type == M2ObjectType.TownFriend)
@@ -2122,7 +2122,7 @@ public class TownController : IWorldController
 	public void RefreshTownLobbyNpc()
 	{
 		// 로비 시작 NPC 갱신이 필요한지 확인.
-		BasePlayer visitData = (User.Instance.IsVisit) ? (BasePlayer)HostPlayer.Instance : Player.Instance;
+		BasePlayer visitData = (User.Instance.IsVisit) ? HostPlayer.Instance : Player.Instance;
 
 		bool needUpdate = false;
 

@@ -112,7 +112,7 @@ public class UIAccumulateInfo : MonoBehaviour
         float ratio = (spotAllStar != 0) ? (float)nowStarCount / (float)(spotAllStar) : 1f;
 
         AccumulateSlider.value = ratio;
-        AccumulateCount.text = M2Util.OutputStringFormat(M2StrID.SPOT_CLEAR_STAR_REWARD_ALL_STAR, (int)nowStarCount, spotAllStar);
+        AccumulateCount.text = M2Util.OutputStringFormat(M2StrID.SPOT_CLEAR_STAR_REWARD_ALL_STAR, nowStarCount, spotAllStar);
 
         float positionY = QuestAccumulateRewards[0].transform.localPosition.y;
 

@@ -83,7 +83,7 @@ public class UIAchieveDetailBundleData : UseUIPool
         // Finished achievements show only the completion text; both buttons are hidden.
         if (data.IsAllComplete == true)
         {            
-            Achievement_Data tableData = M2TableDB.Achievement.GetDataByID((int)AchievementTableId);
+            Achievement_Data tableData = M2TableDB.Achievement.GetDataByID(AchievementTableId);
 
             ReceiveListener.gameObject.SetActive(false);
             ShortListener.gameObject.SetActive(false);

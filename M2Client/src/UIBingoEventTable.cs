@@ -311,8 +311,8 @@ public class UIBingoEventTable : MonoBehaviour
         // A value not found in the table gives index -1, so the quotient and remainder are 0 and
         // -1 and the cell anchors nothing.
         var index = Table.FindIndex( obj => (obj.Value == value));
-        var quotient = (int)(index / bingoMatrixLength);
-        var remainder = (int)(index % bingoMatrixLength);
+        var quotient = index / bingoMatrixLength;
+        var remainder = index % bingoMatrixLength;
 
 
         // 가장 첫 번째 테이블의 LowerRightCorner 값만 가진 UIBingoEventCellBundleData에서만 선 처리

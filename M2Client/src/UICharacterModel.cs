@@ -478,7 +478,7 @@ public class UICharacterModel : MonoBehaviour
         // illustrate paths look it up by name from the NPC table.
         Character_Data charTable = M2TableDB.Character.GetDataByID((int)classData.CharacterTableId);
 
-        Gender customGender = (Gender)classData.Gender;
+        Gender customGender = classData.Gender;
         // With no gender set, the model is built from the character table mesh; otherwise the
         // shared model for that gender is used.
         if (customGender == Gender.UNKNOWN)

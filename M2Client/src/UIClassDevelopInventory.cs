@@ -375,11 +375,11 @@ public class UIClassDevelopInventory : MonoBehaviour
         }
         else if (slotInfo.NpcSoulStoneItemTableId > 0)
         {
-            M2.UI.OnPress(new M2ToolTip.ItemTableIdData(obj, Player.Instance, (int)slotInfo.NpcSoulStoneItemTableId, state, true));
+            M2.UI.OnPress(new M2ToolTip.ItemTableIdData(obj, Player.Instance, slotInfo.NpcSoulStoneItemTableId, state, true));
         }
         else if (slotInfo.NpcIllustrateClassId > 0)
         {
-            M2.UI.OnPress(new M2ToolTip.NpcTableIdData(obj, Player.Instance, (int)slotInfo.NpcIllustrateClassId, state));
+            M2.UI.OnPress(new M2ToolTip.NpcTableIdData(obj, Player.Instance, slotInfo.NpcIllustrateClassId, state));
         }
     }
 

@@ -191,7 +191,7 @@ public class UIClassDevelopPageInvenBundle : UIRecyclingUpdater, IUseUIPool
 
     public void SetClassSlot(int index, int realIndex)
     {
-        int listIndex = (int)realIndex;
+        int listIndex = realIndex;
         M2Int64 slotId = ClassDevelopInventory.InventoryClassSortList[listIndex].Key;
         UISlot.UISlotType slotType = ClassDevelopInventory.InventoryClassSortList[listIndex].Value;
         bool isDimmed = false;

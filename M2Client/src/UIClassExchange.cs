@@ -25,7 +25,7 @@ public class UIClassExchange : UIBaseDevelopClass
 
 		mPageClassDevelop.ClassDevelopInventoryScrollView.SetInventoryType(UIClassDevelopPageInventory.CLASS_DEVELOP_INVENTORY_TYPE.CLASS_EXCHANGE_FEED);
 
-		M2Client.NpcClassData npcClassData = Player.Instance.GetNpcClassData((M2.M2Int64)npcDbId);
+		M2Client.NpcClassData npcClassData = Player.Instance.GetNpcClassData(npcDbId);
 		mPageClassDevelop.ClassDevelopInventoryScrollView.SetCompareClass(npcClassData);
 
 		// Clicks on the target slot are cleared because the exchange target is always the stone
@@ -116,7 +116,7 @@ public class UIClassExchange : UIBaseDevelopClass
 	{
 		List<M2Int64, UISlot.UISlotType> pickList = mPageClassDevelop.ClassDevelopInventoryScrollView.SelectClassList;
 
-		if (mPageClassDevelop.DevelopInfo.FeedSlot.Key != (M2.M2Int64)npcClassDbId)
+		if (mPageClassDevelop.DevelopInfo.FeedSlot.Key != npcClassDbId)
 		{
 			// The page, info panel and inventory are reset before SetTargetClass, so nothing from
 			// the previous pick remains.

@@ -88,7 +88,7 @@ public class UIClassGradeUp : UIBaseDevelopClass
 		List<M2Int64, UISlot.UISlotType> pickList = mPageClassDevelop.ClassDevelopInventoryScrollView.SelectClassList;
 
 		// 선택한걸 한번더 눌렀을때 전부 비운다.
-		if (mPageClassDevelop.DevelopInfo.TargetSlot.Key == (M2.M2Int64)ClassDbId)
+		if (mPageClassDevelop.DevelopInfo.TargetSlot.Key == ClassDbId)
 		{
 			EmptyClass();
 			return;

@@ -626,7 +626,7 @@ public class UIClassLevelUp : UIBaseDevelopClass
 		int maxClassLevel = GM2DefineValue.GetMaxClassLevel((int)this.mNpcClassData.Grade);
 		int maxNpcClassExp = GM2DefineValue.GetMaxNpcClassExp(maxClassLevel, (int)this.mNpcClassData.BaseGrade);
 		List<M2Int64, UISlot.UISlotType> selectClassList = this.mPageClassDevelop.ClassDevelopInventoryScrollView.SelectClassList;
-		if ((int)this.mNpcClassData.Level >= (int)maxClassLevel && (int)this.mNpcClassData.Exp >= maxNpcClassExp)
+		if ((int)this.mNpcClassData.Level >= maxClassLevel && (int)this.mNpcClassData.Exp >= maxNpcClassExp)
 		{
 			NotifyMgr.Instance.AddNotifyData(new SystemDialogData(M2Util.OutputString(M2StrID.CLASS_DEVELOP_LEVELUP_RESTRICTION_BY_MAXLEVEL, StringType.UI, true), DialogButtonType.ONE_BUTTON, DialogType.NORMAL, PriorityType.DIALOG_PRIORITY, null, null, NotifyType.SYSTEM_DIALOG, 0, false, true));
 			NotifyMgr.Instance.UpdateImmedeately();

@@ -788,7 +788,7 @@ public class UIDevelopInfo : UseUIPool
         }
         else if (UISlot.UISlotType.EQUIP_ITEM == slot.SlotType)
         {
-            Int64 equipItemDbID = (Int64)obj.GetComponent<UISlot>().Key;
+            Int64 equipItemDbID = obj.GetComponent<UISlot>().Key;
             if (equipItemDbID == 0)
             {
                 return;

@@ -236,7 +236,7 @@ public class UIGuildSearch : MonoBehaviour
 
     public void OnClickInfo(GameObject obj)
     {
-        UIGuildSearchBundleData data = (UIGuildSearchBundleData)obj.GetComponentInParent<UIGuildSearchBundleData>();
+        UIGuildSearchBundleData data = obj.GetComponentInParent<UIGuildSearchBundleData>();
         int index = data.Index;
         M2Share.Packet.CGPacket.CGGuildGetInfoReqPacket packet = new M2Share.Packet.CGPacket.CGGuildGetInfoReqPacket();
         // Index is the row in whichever list the bundle was filled from. RecommendGuild tells
@@ -250,7 +250,7 @@ public class UIGuildSearch : MonoBehaviour
 
     public void OnClickJoin(GameObject obj)
     {
-        UIGuildSearchBundleData data = (UIGuildSearchBundleData)obj.GetComponentInParent<UIGuildSearchBundleData>();
+        UIGuildSearchBundleData data = obj.GetComponentInParent<UIGuildSearchBundleData>();
         int index = data.Index;
 
         M2Share.Packet.CGPacket.CGGuildJoinReqPacket packet = new M2Share.Packet.CGPacket.CGGuildJoinReqPacket();

@@ -103,7 +103,7 @@ public class UIGuildWarSpotInfo : MonoBehaviour
         ConfirmLabel.text = SelectSpot == false ? M2Util.OutputString(M2StrID.GUILD_WAR_STAGE_SELECT, StringType.UI) : M2Util.OutputString(M2StrID.GUILD_WAR_STAGE_SELECT_CANCEL, StringType.UI);
         CancelLabel.text = M2Util.OutputString(M2StrID.GUILD_WAR_STAGE_SELECT_CANCEL, StringType.UI);
         
-        BattleResult = (BattleResult)data.Result;
+        BattleResult = data.Result;
 
         // 결과가 떴는지 여부
         DateTime resultTime;

@@ -663,7 +663,7 @@ public class UIItemChangeRarity : UIBaseDevelopItem
                                                                       () => {
                                                                           var pageData = new PageItemPowerUpResult.PageData
                                                                               (
-                                                                                  this.mEquipItemData.EquipItemDbId, packet.ItemSubStatInfoList, packet.GUIDString, (ItemRarity)packet.GeneratedRarity
+                                                                                  this.mEquipItemData.EquipItemDbId, packet.ItemSubStatInfoList, packet.GUIDString, packet.GeneratedRarity
                                                                               );
                                                                           M2.UI.PushAdditivePage(UIPageKind.Page_Item_PowerUp_Result, pageData);
                                                                       }, 

@@ -122,7 +122,7 @@ public class UIItemChangeSetEffect : UIBaseDevelopItem
                     mSetEffectChangeRandom = false;
                     // The selection page calls UpdateFeedUI back with the chosen set table ID,
                     // passing the item's current set so the page can tell them apart.
-                    PageItemSelectChangeSetEffect.PageData pageData = new PageItemSelectChangeSetEffect.PageData((M2Int)itemID, mEquipItemData.ItemSetTableId, UpdateFeedUI);
+                    PageItemSelectChangeSetEffect.PageData pageData = new PageItemSelectChangeSetEffect.PageData(itemID, mEquipItemData.ItemSetTableId, UpdateFeedUI);
                     M2.UI.PushAdditivePage(UIPageKind.Page_Item_Select_Change_Set, pageData);
                 }
             }

@@ -329,7 +329,7 @@ public class UIItemDevelopInventory : MonoBehaviour
 				}
 			}
 
-			M2Int64 dbId = (long)itemSlot.Key;
+			M2Int64 dbId = itemSlot.Key;
 			if (dbId == 0)
 			{
 				return;

@@ -412,7 +412,7 @@ public class UIPCGradeUp : MonoBehaviour
     {
         if (mRequestClassData.ClassEnum == BaseClassEnum.PCCLASS)
         {
-            var pcInfo = mRequestClassData as PcClassData;
+            var pcInfo = mRequestClassData;
             if (pcInfo.CanSelectSkillTree())
             {
                 PageSkillTreeSelect.PageData pageData = new PageSkillTreeSelect.PageData(pcInfo);

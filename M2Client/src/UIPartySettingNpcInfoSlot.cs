@@ -275,7 +275,7 @@ public class UIPartySettingNpcInfoSlot : UIPartySettingCharListSlot
             return GetInfoSelectList();
         }
 
-        if (InfoSelectList.Contains((long)key))
+        if (InfoSelectList.Contains(key))
         {
             return RemoveSelectCharListId(key);
         }
@@ -292,7 +292,7 @@ public class UIPartySettingNpcInfoSlot : UIPartySettingCharListSlot
             return GetInfoSelectList();
         }
 
-        if (!InfoSelectList.Contains((long)key) && InfoSelectList.Count > SelectSlotIndex)
+        if (!InfoSelectList.Contains(key) && InfoSelectList.Count > SelectSlotIndex)
         {
             if (Player.Instance.HasNpc(key))
             {
@@ -335,9 +335,9 @@ public class UIPartySettingNpcInfoSlot : UIPartySettingCharListSlot
     /// </summary>
     public override List<long> RemoveSelectCharListId(long key)
     {
-        if (InfoSelectList.Contains((long)key))
+        if (InfoSelectList.Contains(key))
         {
-            int index = InfoSelectList.IndexOf((long)key);
+            int index = InfoSelectList.IndexOf(key);
 
             if (Slots.Length <= index)
             {
@@ -683,7 +683,7 @@ public class UIPartySettingNpcInfoSlot : UIPartySettingCharListSlot
 
         if (!isVenableMage)
         {
-            returnList.Add((GClassHelper.NpcPickOption)GClassHelper.CreateIsHealNpcOption(1));
+            returnList.Add(GClassHelper.CreateIsHealNpcOption(1));
         }
 
         return returnList;

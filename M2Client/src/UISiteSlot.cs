@@ -507,7 +507,7 @@ public class UISiteSlot : UIObject
 	/// </summary>
 	private void SetFunction(bool complete)
 	{
-		switch ((BuildingState)mSiteData.Building.State)
+		switch (mSiteData.Building.State)
 		{
 			case BuildingState.DESTROY:
 				FunctionIcon.spriteName = "ICON_REPAIR_02";

@@ -190,7 +190,7 @@ public class UISkillLevelUp : MonoBehaviour
 				{
 					str = M2Util.OutputString(M2StrID.SKILLUP_NPC, StringType.UI);
 				}
-				NextSkillLevelUpDesc.text = M2Util.OutputStringFormat(M2StrID.SKILLUP_MAX_SKILLLEVEL_MESSAGE, str, (int)(mClassData.Grade + 1));
+				NextSkillLevelUpDesc.text = M2Util.OutputStringFormat(M2StrID.SKILLUP_MAX_SKILLLEVEL_MESSAGE, str, mClassData.Grade + 1);
 			}
 		}
 		else if (GSkillHelper.IsPassiveSkill(mTargetSkillData.Type))

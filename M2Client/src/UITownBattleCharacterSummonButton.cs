@@ -50,7 +50,7 @@ public class UITownBattleCharacterSummonButton : UseUIPool {
     }
 
     public void Init(PageBattleZoneBattle battleUI, int index, UITownBattleCharacterSummonButton src) {
-        UIFocusInfo.SetFocusInfo(Listener, UIFocusKind.TOWNBATTLE_NPC_SUMMON_BUTTON, (int)(index + 1));
+        UIFocusInfo.SetFocusInfo(Listener, UIFocusKind.TOWNBATTLE_NPC_SUMMON_BUTTON, index + 1);
 
         mBattleUI = battleUI;
         mSlotIndex = index;

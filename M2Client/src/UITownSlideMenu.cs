@@ -292,7 +292,7 @@ public class UITownSlideMenu : MonoBehaviour
 		// The status array is indexed from Quest. Quest maps to 0, Event to 1 and Notice to 2, so
 		// the array length must match the enum entries after None. None is ignored because it has
 		// no slot.
-		this.mSlideStatuses[(int)(type - UITownSlideMenu.SlideType.Quest)] = status;
+		this.mSlideStatuses[type - UITownSlideMenu.SlideType.Quest] = status;
 	}
 
 	private UITownSlideMenu.SlideStatus GetSlideStatus(UITownSlideMenu.SlideType type)
@@ -302,7 +302,7 @@ public class UITownSlideMenu : MonoBehaviour
 		{
 			return UITownSlideMenu.SlideStatus.Close;
 		}
-		return this.mSlideStatuses[(int)(type - UITownSlideMenu.SlideType.Quest)];
+		return this.mSlideStatuses[type - UITownSlideMenu.SlideType.Quest];
 	}
 
 	public bool CheckSlideCloseState()

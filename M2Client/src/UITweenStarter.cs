@@ -44,7 +44,7 @@ public class UITweenStarter : MonoBehaviour
 		int count = 0;
 		for (int i = 0; i < Tweener.Count; ++i)
 		{
-			if (false == (Tweener[i] as UITweener).enabled)
+			if (false == Tweener[i].enabled)
 			{
 				++count;
 

@@ -2042,7 +2042,7 @@ public class WorldMgr : MonoBehaviour
         if (basePlayer == null)
             return null;
 
-        PcData pcData = basePlayer.GetPcData() as PcData;
+        PcData pcData = basePlayer.GetPcData();
         if (pcData == null)
             return null;
 
@@ -3671,7 +3671,7 @@ public class WorldMgr : MonoBehaviour
 
 	public M2TownHostPlayer SpawnTownHostPlayer(BasePlayer host, Vector3 pos, Quaternion rot)
 	{
-		PcData pcData = host.GetPcData() as PcData;
+		PcData pcData = host.GetPcData();
 
 		CharacterCustomizeData customizeData = pcData.CustomizeData;
 

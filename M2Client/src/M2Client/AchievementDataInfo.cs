@@ -73,7 +73,7 @@ namespace M2Client
             }
             else
             {
-                int CurrentStep = (int)(CurrentStepCount - 1);
+                int CurrentStep = CurrentStepCount - 1;
                 // Counts finished steps: at step 5 of 10, 4/10 gives 40. Truncates, and a total of
                 // 0 gives an undefined int cast.
                 mPercent = (int)((float)CurrentStep / (float)AllStepCount * 100);                

@@ -284,7 +284,7 @@ namespace M2Client
         public void AddPet(RealtimeSimpleBattleObjInfo obj)
         {
             // RoomObjId is narrowed to byte here, so values above 255 wrap.
-            mPetRoomObjIdList[obj.StageObjectKey.Id] = (byte)obj.RoomObjId;
+            mPetRoomObjIdList[obj.StageObjectKey.Id] = obj.RoomObjId;
         }
 
         /// <summary>

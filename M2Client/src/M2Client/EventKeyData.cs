@@ -67,7 +67,7 @@ namespace M2Client
             {
                 // The table max goes through the operation-event adjustment. The two real-time PvP
                 // key items then get an additional VIP bonus based on the table max.
-                int calculated = (int)Player.Instance.GetOperationEventCalculatedValue(OperationEventType.EVT36, mTableMaxCount, new EventKeyOperationEventParam((int)mItemTableId));
+                int calculated = Player.Instance.GetOperationEventCalculatedValue(OperationEventType.EVT36, mTableMaxCount, new EventKeyOperationEventParam((int)mItemTableId));
                 if (mItemData != null)
                 {
                     if (mItemData.NAME == "REALTIME_1VS1_KEY_01")

@@ -319,7 +319,7 @@ namespace M2Client
             //Grade
             battleInfo.Grade = (byte)this.GetGrade().Value;
             //Level
-            battleInfo.Level = (short)Level.Value;
+            battleInfo.Level = Level.Value;
             //RoomObjId
             battleInfo.RoomObjId = roomObjId;
             //PcId
@@ -488,7 +488,7 @@ namespace M2Client
             
             ClassId = (int)NpcTableData.ID;
             SetBaseData();
-            Grade = (M2Int)NpcTableData.GRADE;
+            Grade = NpcTableData.GRADE;
             Level = 1;
 
             UpdateSkillNCombatPower();

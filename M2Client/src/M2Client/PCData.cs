@@ -829,7 +829,7 @@ namespace M2Client
             while (itr.MoveNext())
             {
                 var eventKeyData = itr.Current.Value;
-                RefillType refillType = (RefillType)eventKeyData.REFILL_TYPE.ToEnumFast<RefillType>();
+                RefillType refillType = eventKeyData.REFILL_TYPE.ToEnumFast<RefillType>();
                 if (RefillType.MIN == refillType || RefillType.REFILL_TYPE_FIX == refillType)
                     continue;
 

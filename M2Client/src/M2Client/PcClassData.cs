@@ -255,7 +255,7 @@ namespace M2Client
             //Grade
             battleInfo.Grade = (byte)GetGrade().Value;
             //Level
-            battleInfo.Level = (short)Level.Value;
+            battleInfo.Level = Level.Value;
             //RoomObjId
             battleInfo.RoomObjId = roomObjId;
             //PcId
