@@ -217,8 +217,7 @@ public class CharacterAnimationSystem : BaseAnimationSystem
         {
             result = "ANIMATOR_CONTROLLER@BASE";
         }
-        var ar = ResourceMgr.Instance.LoadData<RuntimeAnimatorController>(result, true, false, false, false);
-        return ar;
+        return ResourceMgr.Instance.LoadData<RuntimeAnimatorController>(result, true, false, false, false);
     }
 
     public override void InitComponent()

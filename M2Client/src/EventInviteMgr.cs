@@ -142,8 +142,7 @@ public class EventInviteLandEventData : EventInviteData {
 	}
 
 	public Stage_Data GetLandEventStageData() {
-		Stage_Data stageData = M2TableDB.Stage.GetDataByID(LandEventStageId);
-		return stageData;
+		return M2TableDB.Stage.GetDataByID(LandEventStageId);
 	}
 
 	public string GetLandEventStageBossName() {
@@ -152,8 +151,7 @@ public class EventInviteLandEventData : EventInviteData {
 
 	public SpawnData GetLandEventSpawnData() {
 		Stage_Data stageData = GetLandEventStageData();
-		SpawnData spawnData = ResourceMgr.LoadSpawnData(stageData.SPAWN, false);
-		return spawnData;
+		return ResourceMgr.LoadSpawnData(stageData.SPAWN, false);
 	}
 
 	public SpawnEventData GetLandEventSpawnEventData() {

@@ -479,8 +479,7 @@ public static class GCombatHelper
             // When no path can be computed, the code falls through to the building's own position.
             if (NavMesh.CalculatePath(owner.Tm.position, innerMoveablePosition, NavMesh.AllAreas, path))
             {
-                var pathPosition = path.corners[path.corners.Length - 1];
-                return pathPosition;
+                return path.corners[path.corners.Length - 1];
             }
         }
 

@@ -10,8 +10,7 @@ public static class GLandHelper {
 	}
 
 	public static string GetName (Land_Data data) {
-		string dataName = M2Util.OutputString (data.STRING);
-		return dataName;
+		return M2Util.OutputString (data.STRING);
 	}
 
 	public static string GetName (int tableId, int index) {

@@ -13,8 +13,7 @@ public static class GRankHelper
 {
     public static Tier_PvP_3vs3_Data GetDefaultTierPvp3vs3Data()
     {
-        Tier_PvP_3vs3_Data data = M2TableDB.Tier_PvP_3vs3.GetDataByTIER(1);
-        return data;
+        return M2TableDB.Tier_PvP_3vs3.GetDataByTIER(1);
     }
 
     public static string GetTierStringPvp3vs3(int tier)
@@ -33,8 +32,7 @@ public static class GRankHelper
 
     public static Tier_TownBattle_Data GetDefaultTierPvpTownData()
     {
-        Tier_TownBattle_Data data = M2TableDB.Tier_TownBattle.GetDataByTIER(1);
-        return data;
+        return M2TableDB.Tier_TownBattle.GetDataByTIER(1);
     }
 
     public static string GetTierStringPvpTown(int tier)
@@ -51,8 +49,7 @@ public static class GRankHelper
 
     public static Guild_War_Tier_Data GetDefaultTierGuildWarData()
     {
-        Guild_War_Tier_Data data = M2TableDB.Guild_War_Tier.GetDataByTIER(1);
-        return data;
+        return M2TableDB.Guild_War_Tier.GetDataByTIER(1);
     }
 
     public static string GetTierStringGuildWar(int tier)

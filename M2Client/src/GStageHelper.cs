@@ -179,14 +179,12 @@ public static class GStageHelper
 
     public static Stage_Difficulty_Data GetDifficultyData(Spot_Data data)
     {
-        var stageDifficultyTableData = M2TableDB.Stage_Difficulty.GetDataByNAME(data.DIFFICULTY);
-        return stageDifficultyTableData;
+        return M2TableDB.Stage_Difficulty.GetDataByNAME(data.DIFFICULTY);
     }
 
     public static Stage_Difficulty_Data GetDifficultyData(int difficultyTableId)
     {
-        var stageDifficultyTableData = M2TableDB.Stage_Difficulty.GetDataByID(difficultyTableId);
-        return stageDifficultyTableData;
+        return M2TableDB.Stage_Difficulty.GetDataByID(difficultyTableId);
     }
 
     public static string GetDifficultyName(Spot_Data data)
@@ -1412,8 +1410,7 @@ public static class GStageHelper
                         continue;
                     }
 
-                    var itemData = M2TableDB.Item.GetDataByNAME(infoData.REWARD_[i]);
-                    return itemData;
+                    return M2TableDB.Item.GetDataByNAME(infoData.REWARD_[i]);
                 }
             }
             else

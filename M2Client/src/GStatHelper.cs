@@ -972,8 +972,7 @@ public static class GStatHelper
 		
 		int pcClassLevelPower = GetPcClassLevelPower(classData.ClassId, (short)classData.Level);
 		
-		int totalPower = CombatPowerFunction.GetTotalCombatPower(classBasePower, skillPower, 0, 0, guildSkillPower, pcClassLevelPower);
-		return totalPower;
+		return CombatPowerFunction.GetTotalCombatPower(classBasePower, skillPower, 0, 0, guildSkillPower, pcClassLevelPower);
 	}
 	
 	public static void GetPcClassCombatPower(BasePlayer playerData, BaseClassData classData, EquipItem[] equipDatas, StageType stageType, out int combatPower)
@@ -1037,8 +1036,7 @@ public static class GStatHelper
 
 		int npcClassLevelPower = GetNpcClassLevelPower(classData.ClassId, (short)classData.Level);
 		
-		int totalPower = CombatPowerFunction.GetTotalCombatPower(classBasePower, skillPower, 0, 0, guildSkillPower, npcClassLevelPower);
-		return totalPower;
+		return CombatPowerFunction.GetTotalCombatPower(classBasePower, skillPower, 0, 0, guildSkillPower, npcClassLevelPower);
 	}
 	
 	public static void GetNpcCombatPower(NpcClassBaseData classData, EquipItem[] equipDatas, StageType stageType, out int combatPower)

@@ -658,8 +658,7 @@ public class IndicatorMgr : MonoBehaviour// singleton
 
     public bool UpdateTownDefenseEnable()
 	{
-		bool isTownDefenseAutoEnable = TownDefenseAutoEnable();
-		return isTownDefenseAutoEnable;
+		return TownDefenseAutoEnable();
 	}
 
 	public bool TownDefenseEmptySlotEnable()
@@ -2339,8 +2338,7 @@ public class IndicatorMgr : MonoBehaviour// singleton
 		{
 			return false;
 		}
-		bool result = IsItemDevelopEnable(dbId);
-		return result;
+		return IsItemDevelopEnable(dbId);
 	}
 
 	//캐릭터의 장비 장착 상태
@@ -2580,8 +2578,7 @@ public class IndicatorMgr : MonoBehaviour// singleton
 		{
 			return false;
 		}
-		bool isGradeUp = Player.Instance.IsGradeUpPcClassByClassId(classId);
-		return isGradeUp;
+		return Player.Instance.IsGradeUpPcClassByClassId(classId);
 	}
 
 	//재탄생
@@ -2591,8 +2588,7 @@ public class IndicatorMgr : MonoBehaviour// singleton
 		{
 			return false;
 		}
-		bool isRebirth = Player.Instance.IsRebirthPcClassByClassId(classId);
-		return isRebirth;
+		return Player.Instance.IsRebirthPcClassByClassId(classId);
 	}
 
 	// Npc 진화, 한계돌파 가능여부

@@ -4133,8 +4133,7 @@ public abstract class M2CombatCharacterBase : M2CharacterBase, ISkillFxCharacter
             return false;
         }
 
-        bool flag = mDamageStates[(int)type] > 0;
-        return flag;
+        return mDamageStates[(int)type] > 0;
     }
 
     public List<int> GetNotAvailablePassiveSkillSnapshot(CalculateProcess processType)

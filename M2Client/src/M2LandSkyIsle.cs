@@ -605,8 +605,7 @@ public class M2LandSkyIsle : M2SkyIsle
 
     private LandData GetPlayerLandData()
     {
-        LandData data = Player.Instance.GetLandData(LandIndex);
-        return data;
+        return Player.Instance.GetLandData(LandIndex);
     }
 
     public static M2LandSkyIsle InstantiateForIcon(string meshName)

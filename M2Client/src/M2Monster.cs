@@ -115,8 +115,7 @@ public class M2Monster : M2CombatCharacterBase
 
     protected virtual string GetObjectName(Monster_Data tableData)
     {
-        string name = M2Util.OutputString(tableData.STRING);
-        return name;
+        return M2Util.OutputString(tableData.STRING);
     }
 
     public virtual bool Init(Monster_Data tableData, SpawnEventData spawnData)

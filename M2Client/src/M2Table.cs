@@ -266,14 +266,12 @@ public class M2Table : ScriptableObject
 		if (c.type == Column.Type.INT)
 		{
 			// int형으로 자료형 형 변환
-			string rs = GetData(dataIndex).ToString();
-			return rs;
+			return GetData(dataIndex).ToString();
 		}
 		else
 		{
 			// string형 데이터
-			string rs = stringPool.GetInterned(GetData(dataIndex));
-			return rs;
+			return stringPool.GetInterned(GetData(dataIndex));
 		}
 	}
 

@@ -1577,8 +1577,7 @@ public class PagePartySetting : PageViewWithPageWindow
         }
 
         // The returned size drives the layout in SetLeftInfo.
-        Vector2 temp = new Vector2(slot.GetWidgetSizeWidth(), slot.GetWidgetSizeHeight());
-        return temp;
+        return new Vector2(slot.GetWidgetSizeWidth(), slot.GetWidgetSizeHeight());
     }
 
     public UIPartySettingInfoSlot CreateInfoSlot(string prefabName, Vector3 posStart, Vector3 pos)

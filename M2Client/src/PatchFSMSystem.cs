@@ -455,8 +455,7 @@ public class PatchFSMSystem : FSMSystem<PatchFSMSystem>
     {
         try
         {
-            var jsonNode = JSON.Parse(aJSON);
-            return jsonNode;
+            return JSON.Parse(aJSON);
         }
         catch(Exception)
         {

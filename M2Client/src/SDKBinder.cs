@@ -258,7 +258,6 @@ public abstract class SDKBinder
     /// </summary>
     public string GetTrackingKey(TrackingReason reason)
     { 
-        string key = string.Empty;
-        return key;
+        return string.Empty;
     }
 }

@@ -549,8 +549,7 @@ public abstract class SkillFxCollider : ISkillCollider, ISkillEffectConstraintVa
 
 		// Targets already in the processed list are not added again, so an explosion only counts
 		// new targets.
-		bool hit = mHitList.Count > 0;
-		return hit;
+		return mHitList.Count > 0;
 	}
 
 	// 충돌 마스크 지정

@@ -47,7 +47,6 @@ public class TaskHarvest : ITask
     public override bool IsFinishTask(M2CombatCharacterBase owner)
     {
         // 여기선 한번 예약하면 끝.
-        bool isVisit = TargetObject.IsAlreadyReserveHarvest(owner) == false;
-        return isVisit;
+        return TargetObject.IsAlreadyReserveHarvest(owner) == false;
     }
 }

@@ -1284,8 +1284,7 @@ public class TestWorldMapController : WorldMapController
         {
             // The path is built under the Resources patch folder as an asset file named after the
             // camera.
-            string path = string.Format("Assets/Resources/Patch/WORLDMAP/{0}.asset", camName);
-            return path;
+            return string.Format("Assets/Resources/Patch/WORLDMAP/{0}.asset", camName);
         }
         
         return camName;

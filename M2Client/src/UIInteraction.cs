@@ -115,8 +115,7 @@ public class UIInteraction : MonoBehaviour
 				return NpcFunction_Type.None;
 			}
 			NPC_Spawn_Data dataByID = M2TableDB.NPC_Spawn.GetDataByID(mTarget.ObjectKey.TableId);
-			NpcFunction_Type result = M2EnumHelper.ToEnumFast(dataByID.FUNCTION_TYPE, NpcFunction_Type.None);
-			return result;
+			return M2EnumHelper.ToEnumFast(dataByID.FUNCTION_TYPE, NpcFunction_Type.None);
 		}
 	}
 

@@ -343,8 +343,7 @@ public abstract class UIPartySettingCharListSlot : UIPartySettingInfoSlot , IUse
 	
 	public virtual System.Collections.Generic.List<long> GetSaveSlotList()
 	{
-		System.Collections.Generic.List<long> saveList = new System.Collections.Generic.List<long>();
-		return saveList;
+		return new System.Collections.Generic.List<long>();
 	}
 	
 	public virtual bool IsSettingEnableId(long Id)

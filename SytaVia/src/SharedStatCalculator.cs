@@ -724,8 +724,7 @@ namespace SytaVia {
 			int condMaxApplyCount = skillInfo.GetCountMinMember(index);
 			int condApplyValue = GetCountConditionApplyValue(countStatSet, countCond, condMinMember, condMaxApplyCount);
 
-			int result = baseAmount * condApplyValue;
-			return result;
+			return baseAmount * condApplyValue;
 		}
 		
 		/// <summary>

@@ -234,8 +234,7 @@ namespace M2Client
         /// </summary>
         public object Clone()
         {
-            OperationEventInfo operationEventInfo = new OperationEventInfo();
-            return operationEventInfo;
+            return new OperationEventInfo();
         }
 
         /// <summary>

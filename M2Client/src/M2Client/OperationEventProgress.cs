@@ -39,8 +39,7 @@ namespace M2Client
         /// </summary>
         public object Clone()
         {
-            OperationEventProgress operationEventProgress = new OperationEventProgress();
-            return operationEventProgress;
+            return new OperationEventProgress();
         }
     }
 }
