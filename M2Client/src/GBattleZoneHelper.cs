@@ -1228,8 +1228,8 @@ public static class GBattleZoneHelper
 	public static BattleTeamType GetCurrentBattleWinTeam()
 	{
 		// Alive non-pet characters are counted on each side. Pets never affect the winner.
-		int num = 0;
-		int num2 = 0;
+		int aliveFriendCount = 0;
+		int aliveEnemyCount = 0;
 		List<M2CombatCharacterBase> activeFriendList = LevelController.Instance.GetActiveFriendList();
 		for (int i = 0; i < activeFriendList.Count; i++)
 		{
@@ -1237,7 +1237,7 @@ public static class GBattleZoneHelper
 			{
 				if (activeFriendList[i].IsAlive)
 				{
-					num++;
+					aliveFriendCount++;
 				}
 			}
 		}
@@ -1248,7 +1248,7 @@ public static class GBattleZoneHelper
 			{
 				if (activeEnemyList[j].IsAlive)
 				{
-					num2++;
+					aliveEnemyCount++;
 				}
 			}
 		}
@@ -1257,21 +1257,21 @@ public static class GBattleZoneHelper
 			// In async deck battles, main character deaths decide first. Only our main character
 			// dead means LOSE, and only the enemy's means WIN. If both are dead or both alive, the
 			// head counts below decide.
-			bool flag = LevelController.Instance.IsAsyncDeckBattlePcMainCharDead();
-			bool flag2 = LevelController.Instance.IsAsyncDeckBattleEnemyMainCharDead();
-			if (!flag)
+			bool isPcMainCharDead = LevelController.Instance.IsAsyncDeckBattlePcMainCharDead();
+			bool isEnemyMainCharDead = LevelController.Instance.IsAsyncDeckBattleEnemyMainCharDead();
+			if (!isPcMainCharDead)
 			{
-				if (flag2)
+				if (isEnemyMainCharDead)
 				{
 					return BattleTeamType.WIN;
 				}
 			}
-			if (flag && !flag2)
+			if (isPcMainCharDead && !isEnemyMainCharDead)
 			{
 				return BattleTeamType.LOSE;
 			}
-			int num3 = 0;
-			int num4 = 0;
+			int friendCount = 0;
+			int enemyCount = 0;
 			BattleTeamType myTeamType = GPvpBattleHelper.GetMyTeamType();
 			List<M2CombatCharacterBase> allBattleCharacterList = LevelController.Instance.GetAllBattleCharacterList();
 			for (int k = 0; k < allBattleCharacterList.Count; k++)
@@ -1285,26 +1285,26 @@ public static class GBattleZoneHelper
 					{
 						if (m2CombatCharacterBase.Type == M2ObjectType.Npc && m2CombatCharacterBase.GetTeamType() == myTeamType)
 						{
-							num3++;
+							friendCount++;
 						}
 						else if (m2CombatCharacterBase.Type == M2ObjectType.Monster && m2CombatCharacterBase.GetTeamType() != myTeamType && !LevelController.Instance.IsAsyncDeckBattleGoalClientIdContain(m2CombatCharacterBase.ObjectKey))
 						{
-							num4++;
+							enemyCount++;
 						}
 						else if (m2CombatCharacterBase.Type == M2ObjectType.EnemyNpc && m2CombatCharacterBase.GetTeamType() != myTeamType)
 						{
-							num4++;
+							enemyCount++;
 						}
 					}
 				}
 			}
 			// Equal counts fall through to DRAW. For example, 2 friendly NPCs against 2 enemies is
 			// a draw.
-			if (num3 > num4)
+			if (friendCount > enemyCount)
 			{
 				return BattleTeamType.WIN;
 			}
-			if (num3 < num4)
+			if (friendCount < enemyCount)
 			{
 				return BattleTeamType.LOSE;
 			}
@@ -1313,11 +1313,11 @@ public static class GBattleZoneHelper
 		{
 			// Outside deck battles, more alive friends than alive enemies is a win. For example, 3
 			// friends against 1 enemy gives WIN.
-			if (num > num2)
+			if (aliveFriendCount > aliveEnemyCount)
 			{
 				return BattleTeamType.WIN;
 			}
-			if (num < num2)
+			if (aliveFriendCount < aliveEnemyCount)
 			{
 				return BattleTeamType.LOSE;
 			}
@@ -1472,21 +1472,21 @@ public static class GBattleZoneHelper
 
 	public static int GetNPCBonusRewardExp(long dbId)
 	{
-		int num = 0;
-		bool flag = BattleResultData.BoostNpcIdList.Contains(dbId);
+		int bonusExp = 0;
+		bool isBoostNpc = BattleResultData.BoostNpcIdList.Contains(dbId);
 		for (int i = 0; i < AdditionalNPCExpBonusDataList.Count; i++)
 		{
 			if (AdditionalNPCExpBonusDataList[i].Type == AdditionalBonusType.EXP_RATE)
 			{
 				// The inn EXP bonus applies only to NPCs in the boost list. Every other EXP bonus
 				// applies to all NPCs.
-				if (AdditionalNPCExpBonusDataList[i].Kind != AdditionalEventType.INN_EXP_INC || flag)
+				if (AdditionalNPCExpBonusDataList[i].Kind != AdditionalEventType.INN_EXP_INC || isBoostNpc)
 				{
-					num += AdditionalNPCExpBonusDataList[i].Value;
+					bonusExp += AdditionalNPCExpBonusDataList[i].Value;
 				}
 			}
 		}
-		return num;
+		return bonusExp;
 	}
 
 	public static void SetBonusData(List<AdditionalBonusData> bonusList)

@@ -623,41 +623,41 @@ public class PageConfig : PageViewWithPageWindow
 	private void OnChangeTab()
 	{
 		OptionTabType type = this.Type;
-		bool flag = type == OptionTabType.Game;
-		bool value = type == OptionTabType.Device;
-		bool value2 = type == OptionTabType.Notification;
-		bool value3 = type == OptionTabType.Infomation;
-		bool value4 = type == OptionTabType.Account;
-		bool value5 = type == OptionTabType.MiniChat;
-		this.GraphicTab.Value = flag;
-		this.GameTab.Value = value;
-		this.NotificationTab.Value = value2;
-		this.InfomationTab.Value = value3;
-		this.AccountTab.Value = value4;
-		this.MiniChatTab.Value = value5;
-		this.GraphicContent.SetActive(flag);
-		this.GameContent.SetActive(value);
-		this.NotificationContent.SetActive(value2);
-		this.InfomationContent.SetActive(value3);
-		this.AccountContent.SetActive(value4);
-		this.MiniChatContent.SetActive(value5);
-		if (flag)
+		bool isGameTab = type == OptionTabType.Game;
+		bool isDeviceTab = type == OptionTabType.Device;
+		bool isNotificationTab = type == OptionTabType.Notification;
+		bool isInfomationTab = type == OptionTabType.Infomation;
+		bool isAccountTab = type == OptionTabType.Account;
+		bool isMiniChatTab = type == OptionTabType.MiniChat;
+		this.GraphicTab.Value = isGameTab;
+		this.GameTab.Value = isDeviceTab;
+		this.NotificationTab.Value = isNotificationTab;
+		this.InfomationTab.Value = isInfomationTab;
+		this.AccountTab.Value = isAccountTab;
+		this.MiniChatTab.Value = isMiniChatTab;
+		this.GraphicContent.SetActive(isGameTab);
+		this.GameContent.SetActive(isDeviceTab);
+		this.NotificationContent.SetActive(isNotificationTab);
+		this.InfomationContent.SetActive(isInfomationTab);
+		this.AccountContent.SetActive(isAccountTab);
+		this.MiniChatContent.SetActive(isMiniChatTab);
+		if (isGameTab)
 		{
 			this.UpdateGameUI();
 		}
-		else if (value)
+		else if (isDeviceTab)
 		{
 			this.UpdateDeviceUI();
 		}
-		else if (value2)
+		else if (isNotificationTab)
 		{
 			this.UpdateNotificationUI();
 		}
-		else if (value3)
+		else if (isInfomationTab)
 		{
 			this.UpdateInfomationUI();
 		}
-		else if (value5)
+		else if (isMiniChatTab)
 		{
 			this.UpdateMiniChatUI();
 		}
@@ -1028,13 +1028,13 @@ public class PageConfig : PageViewWithPageWindow
 		VibrateNotify vibrateNoti = OptionData.Instance.VibrateNoti;
 		// Vibration settings are bit flags in a single VibrateNotify value. Only this bit is
 		// tested and changed, and the other flags are kept.
-		bool flag = (vibrateNoti & VibrateNotify.PVP_MATCHING) == VibrateNotify.PVP_MATCHING;
-		bool flag2 = value == Option2Step.ON;
-		if (flag == flag2)
+		bool wasOn = (vibrateNoti & VibrateNotify.PVP_MATCHING) == VibrateNotify.PVP_MATCHING;
+		bool isOn = value == Option2Step.ON;
+		if (wasOn == isOn)
 		{
 			return;
 		}
-		if (flag2)
+		if (isOn)
 		{
 			OptionData.Instance.VibrateNoti |= VibrateNotify.PVP_MATCHING;
 		}
@@ -1053,13 +1053,13 @@ public class PageConfig : PageViewWithPageWindow
 		}
 		this.SelectSimpleTab(this.VibrateContinuousBattleTab, (int)value);
 		VibrateNotify vibrateNoti = OptionData.Instance.VibrateNoti;
-		bool flag = (vibrateNoti & VibrateNotify.CONTINUOUS_BATTLE) == VibrateNotify.CONTINUOUS_BATTLE;
-		bool flag2 = value == Option2Step.ON;
-		if (flag == flag2)
+		bool wasOn = (vibrateNoti & VibrateNotify.CONTINUOUS_BATTLE) == VibrateNotify.CONTINUOUS_BATTLE;
+		bool isOn = value == Option2Step.ON;
+		if (wasOn == isOn)
 		{
 			return;
 		}
-		if (flag2)
+		if (isOn)
 		{
 			OptionData.Instance.VibrateNoti |= VibrateNotify.CONTINUOUS_BATTLE;
 		}

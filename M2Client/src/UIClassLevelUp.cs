@@ -124,27 +124,27 @@ public class UIClassLevelUp : UIBaseDevelopClass
 		}
 		// Maps each owned EXP_BOOK and BUCKET item id to its held amount. Items with zero amount
 		// are left out.
-		Dictionary<M2Int, M2Int> dictionary = new Dictionary<M2Int, M2Int>();
-		List<Item_Data> list2 = M2TableDB.Item.SelectByCATEGORY(ItemCategory.EXP_BOOK.ToString());
-		for (int j = 0; j < list2.Count; j++)
+		Dictionary<M2Int, M2Int> feedItemDic = new Dictionary<M2Int, M2Int>();
+		List<Item_Data> expBookList = M2TableDB.Item.SelectByCATEGORY(ItemCategory.EXP_BOOK.ToString());
+		for (int j = 0; j < expBookList.Count; j++)
 		{
-			int asset = Player.Instance.GetAsset((int)list2[j].ID);
-			if (asset != 0)
+			int expBookAmount = Player.Instance.GetAsset((int)expBookList[j].ID);
+			if (expBookAmount != 0)
 			{
-				dictionary[list2[j].ID] = (M2Int)asset;
+				feedItemDic[expBookList[j].ID] = (M2Int)expBookAmount;
 			}
 		}
-		List<Item_Data> list3 = M2TableDB.Item.SelectByCATEGORY(ItemCategory.BUCKET.ToString());
-		for (int k = 0; k < list3.Count; k++)
+		List<Item_Data> bucketList = M2TableDB.Item.SelectByCATEGORY(ItemCategory.BUCKET.ToString());
+		for (int k = 0; k < bucketList.Count; k++)
 		{
-			int asset2 = Player.Instance.GetAsset((int)list3[k].ID);
-			if (asset2 != 0)
+			int bucketAmount = Player.Instance.GetAsset((int)bucketList[k].ID);
+			if (bucketAmount != 0)
 			{
-				dictionary[list3[k].ID] = (M2Int)asset2;
+				feedItemDic[bucketList[k].ID] = (M2Int)bucketAmount;
 			}
 		}
 		this.CheckInventoryDimmdState();
-		this.mPageClassDevelop.ClassDevelopInventoryScrollView.Initialize(list, dictionary, new UIClassDevelopPageInventory.ClassAndSlotDelegate(this.OnClickFeedClass), new Action<M2Int>(this.OnClickFeedItem), new UIClassDevelopPageInventory.IsSelectAddEnableDelegate(this.IsFeedEnable), CONTENT_SORT_TYPE.NPC_DEVELOP_FEED);
+		this.mPageClassDevelop.ClassDevelopInventoryScrollView.Initialize(list, feedItemDic, new UIClassDevelopPageInventory.ClassAndSlotDelegate(this.OnClickFeedClass), new Action<M2Int>(this.OnClickFeedItem), new UIClassDevelopPageInventory.IsSelectAddEnableDelegate(this.IsFeedEnable), CONTENT_SORT_TYPE.NPC_DEVELOP_FEED);
 		GUIHelper.UpdateButtonEnable(this.mPageClassDevelop.DevelopInfo.AutoSelect, !this.mContentsLock && !this.mNoDevelop, true);
 		GUIHelper.UpdateButtonEnable(this.mPageClassDevelop.DevelopInfo.TwoBtnGoodsPoint.EventListener, !this.mContentsLock && !this.mNoDevelop, true);
 		this.mLevelUpExpData = new LevelUpExpData(this.mNpcClassData, false);

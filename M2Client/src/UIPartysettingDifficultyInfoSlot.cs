@@ -67,9 +67,9 @@ public class UIPartysettingDifficultyInfoSlot : UIPartySettingInfoSlot
 		{
 			return;
 		}
-		int num = 0;
-		int num2 = 0;
-		int num3 = 0;
+		int combatPoint = 0;
+		int memberCount = 0;
+		int slotCount = 0;
 		// Character slots and team-battle slots both add to total power; team slots also count how
 		// many members are filled.
 		using (Dictionary<PagePartySetting.INFO_SLOT_TYPE, UIPartySettingInfoSlot>.Enumerator enumerator = slotList.GetEnumerator())
@@ -90,7 +90,7 @@ public class UIPartysettingDifficultyInfoSlot : UIPartySettingInfoSlot
 					{
 						break;
 					}
-					num += uIPartySettingCharListSlot.GetCombatPower();
+					combatPoint += uIPartySettingCharListSlot.GetCombatPower();
 					break;
 				}
 				case PagePartySetting.INFO_SLOT_TYPE.TEAM_PVP_1:
@@ -104,28 +104,28 @@ public class UIPartysettingDifficultyInfoSlot : UIPartySettingInfoSlot
 					{
 						break;
 					}
-					num += uIPartySettingTeamPvPInfoSlot.GetCombatPower();
+					combatPoint += uIPartySettingTeamPvPInfoSlot.GetCombatPower();
 					uIPartySettingTeamPvPInfoSlot.RefreshInfoSlot();
 					if (uIPartySettingTeamPvPInfoSlot.TeamPcId != 0u)
 					{
-						num2++;
+						memberCount++;
 					}
-					num3++;
+					slotCount++;
 					break;
 				}
 				}
 			}
 		}
 		// Both counts are kept at least 1 so the scaling below never divides by zero.
-		if (num2 <= 0)
+		if (memberCount <= 0)
 		{
-			num2 = 1;
+			memberCount = 1;
 		}
-		if (num3 <= 0)
+		if (slotCount <= 0)
 		{
-			num3 = 1;
+			slotCount = 1;
 		}
-		this.SetStageDifficulty(num, num2, num3);
+		this.SetStageDifficulty(combatPoint, memberCount, slotCount);
 	}
 
 	public void SetStageDifficulty(int combatPoint, int memberCount, int slotCount)
@@ -138,17 +138,17 @@ public class UIPartysettingDifficultyInfoSlot : UIPartySettingInfoSlot
 		{
 			GameObjectExt.SafeSetActive(this.DifficultIcon[i], false);
 		}
-		int num = 0;
+		int difficultyLevel = 0;
 		this.MinPowerValue = (int)this.StagePowerList[0];
 		// Thresholds scale by filled slots over total slots: with 2 of 4 members filled, a 10000
 		// threshold becomes 5000.
 		this.OverMinPower = (combatPoint >= this.MinPowerValue * memberCount / slotCount);
 		for (int j = 0; j < this.StagePowerList.Count; j++)
 		{
-			int num2 = (int)this.StagePowerList[j] * memberCount / slotCount;
+			int threshold = (int)this.StagePowerList[j] * memberCount / slotCount;
 			// Thresholds are read in order and the loop stops at the first one not yet met, so the
 			// list is expected to be ascending.
-			if (num2 > combatPoint)
+			if (threshold > combatPoint)
 			{
 				break;
 			}
@@ -158,25 +158,25 @@ public class UIPartysettingDifficultyInfoSlot : UIPartySettingInfoSlot
 				{
 					// Cake event stages skip odd levels after the first: meeting thresholds 0, 1,
 					// 2 gives levels 0, 2, 4.
-					num = j * 2;
+					difficultyLevel = j * 2;
 				}
 				else
 				{
-					num = j;
+					difficultyLevel = j;
 				}
 			}
 			else
 			{
-				num = j + 1;
+				difficultyLevel = j + 1;
 			}
 		}
 		// Meeting every threshold maps to the last icon level.
-		if (this.StagePowerList.Count <= num)
+		if (this.StagePowerList.Count <= difficultyLevel)
 		{
-			num = this.DifficultIcon.Length - 1;
+			difficultyLevel = this.DifficultIcon.Length - 1;
 		}
-		// Higher levels light fewer icons, Length - num in total.
-		for (int k = 0; k <= this.DifficultIcon.Length - 1 - num; k++)
+		// Higher levels light fewer icons, Length - difficultyLevel in total.
+		for (int k = 0; k <= this.DifficultIcon.Length - 1 - difficultyLevel; k++)
 		{
 			if (this.DifficultIcon.Length <= k)
 			{
@@ -184,9 +184,9 @@ public class UIPartysettingDifficultyInfoSlot : UIPartySettingInfoSlot
 			}
 			GameObjectExt.SafeSetActive(this.DifficultIcon[k], true);
 		}
-		string spriteName = GM2Enum.PARTY_SETTING_DIFFICULTY_IMG[num];
-		this.DifficultLabel.text = M2Util.OutputString(GM2Enum.PARTY_SETTING_DIFFICULTY_NAME[num], StringType.UI, true);
-		GUIHelper.UpdateLabelColor(this.DifficultLabel, GM2Enum.PARTY_SETTING_DIFFICULTY_COLOR[num]);
+		string spriteName = GM2Enum.PARTY_SETTING_DIFFICULTY_IMG[difficultyLevel];
+		this.DifficultLabel.text = M2Util.OutputString(GM2Enum.PARTY_SETTING_DIFFICULTY_NAME[difficultyLevel], StringType.UI, true);
+		GUIHelper.UpdateLabelColor(this.DifficultLabel, GM2Enum.PARTY_SETTING_DIFFICULTY_COLOR[difficultyLevel]);
 		for (int l = 0; l < this.DifficultIcon.Length; l++)
 		{
 			this.DifficultIcon[l].spriteName = spriteName;
