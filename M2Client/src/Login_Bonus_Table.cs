@@ -109,14 +109,11 @@ public class Login_Bonus_Table : M2TableView<Login_Bonus_Table, Login_Bonus_Data
 	public const int COL_REWARD_VALUE_28 = 82;
 	public const int COL_RARE_28 = 83;
 	/// <summary>
-	/// This column is the one OnCreate prepares for keyed lookup. The cast assumes that
-	/// GetIntColumn returns an M2IntColumn for column 84.
+	/// This column is the one OnCreate prepares for keyed lookup.
 	/// </summary>
 	public M2IntColumn<Login_Bonus_Data> rowsByID
 	{
-		// This index must stay equal to COL_ID. If the layout changes and only the constant is
-		// updated, GetDataByID will search the wrong column.
-		get { return GetIntColumn(84); }
+		get { return GetIntColumn(COL_ID); }
 	}
 	/// <summary>
 	/// The lookup is prepared here, once, when the table is created, so that GetDataByID can find
@@ -138,11 +135,11 @@ public class Login_Bonus_Table : M2TableView<Login_Bonus_Table, Login_Bonus_Data
 	{
 		// This reads the same column as rowsByID but returns every matching row, so duplicate IDs
 		// are visible here even though GetDataByID yields only one of them.
-		return GetIntColumn(84).FindAllRows(val);
+		return GetIntColumn(COL_ID).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByNEXT_ID(int val)
 	{
-		return GetIntColumn(85).FindAllRows(val);
+		return GetIntColumn(COL_NEXT_ID).FindAllRows(val);
 	}
 	/// <summary>
 	/// Each SelectBy method returns every row whose value in that one column equals val. The index
@@ -150,115 +147,115 @@ public class Login_Bonus_Table : M2TableView<Login_Bonus_Table, Login_Bonus_Data
 	/// </summary>
 	public List<Login_Bonus_Data> SelectByREWARD_01(string val)
 	{
-		return GetStringColumn(0).FindAllRows(val);
+		return GetStringColumn(COL_REWARD_01).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByREWARD_02(string val)
 	{
-		return GetStringColumn(3).FindAllRows(val);
+		return GetStringColumn(COL_REWARD_02).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByREWARD_03(string val)
 	{
-		return GetStringColumn(6).FindAllRows(val);
+		return GetStringColumn(COL_REWARD_03).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByREWARD_04(string val)
 	{
-		return GetStringColumn(9).FindAllRows(val);
+		return GetStringColumn(COL_REWARD_04).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByREWARD_05(string val)
 	{
-		return GetStringColumn(12).FindAllRows(val);
+		return GetStringColumn(COL_REWARD_05).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByREWARD_06(string val)
 	{
-		return GetStringColumn(15).FindAllRows(val);
+		return GetStringColumn(COL_REWARD_06).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByREWARD_07(string val)
 	{
-		return GetStringColumn(18).FindAllRows(val);
+		return GetStringColumn(COL_REWARD_07).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByREWARD_08(string val)
 	{
-		return GetStringColumn(21).FindAllRows(val);
+		return GetStringColumn(COL_REWARD_08).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByREWARD_09(string val)
 	{
-		return GetStringColumn(24).FindAllRows(val);
+		return GetStringColumn(COL_REWARD_09).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByREWARD_10(string val)
 	{
-		return GetStringColumn(27).FindAllRows(val);
+		return GetStringColumn(COL_REWARD_10).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByREWARD_11(string val)
 	{
-		return GetStringColumn(30).FindAllRows(val);
+		return GetStringColumn(COL_REWARD_11).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByREWARD_12(string val)
 	{
-		return GetStringColumn(33).FindAllRows(val);
+		return GetStringColumn(COL_REWARD_12).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByREWARD_13(string val)
 	{
-		return GetStringColumn(36).FindAllRows(val);
+		return GetStringColumn(COL_REWARD_13).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByREWARD_14(string val)
 	{
-		return GetStringColumn(39).FindAllRows(val);
+		return GetStringColumn(COL_REWARD_14).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByREWARD_15(string val)
 	{
-		return GetStringColumn(42).FindAllRows(val);
+		return GetStringColumn(COL_REWARD_15).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByREWARD_16(string val)
 	{
-		return GetStringColumn(45).FindAllRows(val);
+		return GetStringColumn(COL_REWARD_16).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByREWARD_17(string val)
 	{
-		return GetStringColumn(48).FindAllRows(val);
+		return GetStringColumn(COL_REWARD_17).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByREWARD_18(string val)
 	{
-		return GetStringColumn(51).FindAllRows(val);
+		return GetStringColumn(COL_REWARD_18).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByREWARD_19(string val)
 	{
-		return GetStringColumn(54).FindAllRows(val);
+		return GetStringColumn(COL_REWARD_19).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByREWARD_20(string val)
 	{
-		return GetStringColumn(57).FindAllRows(val);
+		return GetStringColumn(COL_REWARD_20).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByREWARD_21(string val)
 	{
-		return GetStringColumn(60).FindAllRows(val);
+		return GetStringColumn(COL_REWARD_21).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByREWARD_22(string val)
 	{
-		return GetStringColumn(63).FindAllRows(val);
+		return GetStringColumn(COL_REWARD_22).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByREWARD_23(string val)
 	{
-		return GetStringColumn(66).FindAllRows(val);
+		return GetStringColumn(COL_REWARD_23).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByREWARD_24(string val)
 	{
-		return GetStringColumn(69).FindAllRows(val);
+		return GetStringColumn(COL_REWARD_24).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByREWARD_25(string val)
 	{
-		return GetStringColumn(72).FindAllRows(val);
+		return GetStringColumn(COL_REWARD_25).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByREWARD_26(string val)
 	{
-		return GetStringColumn(75).FindAllRows(val);
+		return GetStringColumn(COL_REWARD_26).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByREWARD_27(string val)
 	{
-		return GetStringColumn(78).FindAllRows(val);
+		return GetStringColumn(COL_REWARD_27).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByREWARD_28(string val)
 	{
-		return GetStringColumn(81).FindAllRows(val);
+		return GetStringColumn(COL_REWARD_28).FindAllRows(val);
 	}
 	/// <summary>
 	/// The reward value columns are read as ints, so their selectors take an int. Reward and rarity
@@ -266,227 +263,227 @@ public class Login_Bonus_Table : M2TableView<Login_Bonus_Table, Login_Bonus_Data
 	/// </summary>
 	public List<Login_Bonus_Data> SelectByREWARD_VALUE_01(int val)
 	{
-		return GetIntColumn(1).FindAllRows(val);
+		return GetIntColumn(COL_REWARD_VALUE_01).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByREWARD_VALUE_02(int val)
 	{
-		return GetIntColumn(4).FindAllRows(val);
+		return GetIntColumn(COL_REWARD_VALUE_02).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByREWARD_VALUE_03(int val)
 	{
-		return GetIntColumn(7).FindAllRows(val);
+		return GetIntColumn(COL_REWARD_VALUE_03).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByREWARD_VALUE_04(int val)
 	{
-		return GetIntColumn(10).FindAllRows(val);
+		return GetIntColumn(COL_REWARD_VALUE_04).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByREWARD_VALUE_05(int val)
 	{
-		return GetIntColumn(13).FindAllRows(val);
+		return GetIntColumn(COL_REWARD_VALUE_05).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByREWARD_VALUE_06(int val)
 	{
-		return GetIntColumn(16).FindAllRows(val);
+		return GetIntColumn(COL_REWARD_VALUE_06).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByREWARD_VALUE_07(int val)
 	{
-		return GetIntColumn(19).FindAllRows(val);
+		return GetIntColumn(COL_REWARD_VALUE_07).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByREWARD_VALUE_08(int val)
 	{
-		return GetIntColumn(22).FindAllRows(val);
+		return GetIntColumn(COL_REWARD_VALUE_08).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByREWARD_VALUE_09(int val)
 	{
-		return GetIntColumn(25).FindAllRows(val);
+		return GetIntColumn(COL_REWARD_VALUE_09).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByREWARD_VALUE_10(int val)
 	{
-		return GetIntColumn(28).FindAllRows(val);
+		return GetIntColumn(COL_REWARD_VALUE_10).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByREWARD_VALUE_11(int val)
 	{
-		return GetIntColumn(31).FindAllRows(val);
+		return GetIntColumn(COL_REWARD_VALUE_11).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByREWARD_VALUE_12(int val)
 	{
-		return GetIntColumn(34).FindAllRows(val);
+		return GetIntColumn(COL_REWARD_VALUE_12).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByREWARD_VALUE_13(int val)
 	{
-		return GetIntColumn(37).FindAllRows(val);
+		return GetIntColumn(COL_REWARD_VALUE_13).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByREWARD_VALUE_14(int val)
 	{
-		return GetIntColumn(40).FindAllRows(val);
+		return GetIntColumn(COL_REWARD_VALUE_14).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByREWARD_VALUE_15(int val)
 	{
-		return GetIntColumn(43).FindAllRows(val);
+		return GetIntColumn(COL_REWARD_VALUE_15).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByREWARD_VALUE_16(int val)
 	{
-		return GetIntColumn(46).FindAllRows(val);
+		return GetIntColumn(COL_REWARD_VALUE_16).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByREWARD_VALUE_17(int val)
 	{
-		return GetIntColumn(49).FindAllRows(val);
+		return GetIntColumn(COL_REWARD_VALUE_17).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByREWARD_VALUE_18(int val)
 	{
-		return GetIntColumn(52).FindAllRows(val);
+		return GetIntColumn(COL_REWARD_VALUE_18).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByREWARD_VALUE_19(int val)
 	{
-		return GetIntColumn(55).FindAllRows(val);
+		return GetIntColumn(COL_REWARD_VALUE_19).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByREWARD_VALUE_20(int val)
 	{
-		return GetIntColumn(58).FindAllRows(val);
+		return GetIntColumn(COL_REWARD_VALUE_20).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByREWARD_VALUE_21(int val)
 	{
-		return GetIntColumn(61).FindAllRows(val);
+		return GetIntColumn(COL_REWARD_VALUE_21).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByREWARD_VALUE_22(int val)
 	{
-		return GetIntColumn(64).FindAllRows(val);
+		return GetIntColumn(COL_REWARD_VALUE_22).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByREWARD_VALUE_23(int val)
 	{
-		return GetIntColumn(67).FindAllRows(val);
+		return GetIntColumn(COL_REWARD_VALUE_23).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByREWARD_VALUE_24(int val)
 	{
-		return GetIntColumn(70).FindAllRows(val);
+		return GetIntColumn(COL_REWARD_VALUE_24).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByREWARD_VALUE_25(int val)
 	{
-		return GetIntColumn(73).FindAllRows(val);
+		return GetIntColumn(COL_REWARD_VALUE_25).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByREWARD_VALUE_26(int val)
 	{
-		return GetIntColumn(76).FindAllRows(val);
+		return GetIntColumn(COL_REWARD_VALUE_26).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByREWARD_VALUE_27(int val)
 	{
-		return GetIntColumn(79).FindAllRows(val);
+		return GetIntColumn(COL_REWARD_VALUE_27).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByREWARD_VALUE_28(int val)
 	{
-		return GetIntColumn(82).FindAllRows(val);
+		return GetIntColumn(COL_REWARD_VALUE_28).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByRARE_01(string val)
 	{
-		return GetStringColumn(2).FindAllRows(val);
+		return GetStringColumn(COL_RARE_01).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByRARE_02(string val)
 	{
-		return GetStringColumn(5).FindAllRows(val);
+		return GetStringColumn(COL_RARE_02).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByRARE_03(string val)
 	{
-		return GetStringColumn(8).FindAllRows(val);
+		return GetStringColumn(COL_RARE_03).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByRARE_04(string val)
 	{
-		return GetStringColumn(11).FindAllRows(val);
+		return GetStringColumn(COL_RARE_04).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByRARE_05(string val)
 	{
-		return GetStringColumn(14).FindAllRows(val);
+		return GetStringColumn(COL_RARE_05).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByRARE_06(string val)
 	{
-		return GetStringColumn(17).FindAllRows(val);
+		return GetStringColumn(COL_RARE_06).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByRARE_07(string val)
 	{
-		return GetStringColumn(20).FindAllRows(val);
+		return GetStringColumn(COL_RARE_07).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByRARE_08(string val)
 	{
-		return GetStringColumn(23).FindAllRows(val);
+		return GetStringColumn(COL_RARE_08).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByRARE_09(string val)
 	{
-		return GetStringColumn(26).FindAllRows(val);
+		return GetStringColumn(COL_RARE_09).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByRARE_10(string val)
 	{
-		return GetStringColumn(29).FindAllRows(val);
+		return GetStringColumn(COL_RARE_10).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByRARE_11(string val)
 	{
-		return GetStringColumn(32).FindAllRows(val);
+		return GetStringColumn(COL_RARE_11).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByRARE_12(string val)
 	{
-		return GetStringColumn(35).FindAllRows(val);
+		return GetStringColumn(COL_RARE_12).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByRARE_13(string val)
 	{
-		return GetStringColumn(38).FindAllRows(val);
+		return GetStringColumn(COL_RARE_13).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByRARE_14(string val)
 	{
-		return GetStringColumn(41).FindAllRows(val);
+		return GetStringColumn(COL_RARE_14).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByRARE_15(string val)
 	{
-		return GetStringColumn(44).FindAllRows(val);
+		return GetStringColumn(COL_RARE_15).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByRARE_16(string val)
 	{
-		return GetStringColumn(47).FindAllRows(val);
+		return GetStringColumn(COL_RARE_16).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByRARE_17(string val)
 	{
-		return GetStringColumn(50).FindAllRows(val);
+		return GetStringColumn(COL_RARE_17).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByRARE_18(string val)
 	{
-		return GetStringColumn(53).FindAllRows(val);
+		return GetStringColumn(COL_RARE_18).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByRARE_19(string val)
 	{
-		return GetStringColumn(56).FindAllRows(val);
+		return GetStringColumn(COL_RARE_19).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByRARE_20(string val)
 	{
-		return GetStringColumn(59).FindAllRows(val);
+		return GetStringColumn(COL_RARE_20).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByRARE_21(string val)
 	{
-		return GetStringColumn(62).FindAllRows(val);
+		return GetStringColumn(COL_RARE_21).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByRARE_22(string val)
 	{
-		return GetStringColumn(65).FindAllRows(val);
+		return GetStringColumn(COL_RARE_22).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByRARE_23(string val)
 	{
-		return GetStringColumn(68).FindAllRows(val);
+		return GetStringColumn(COL_RARE_23).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByRARE_24(string val)
 	{
-		return GetStringColumn(71).FindAllRows(val);
+		return GetStringColumn(COL_RARE_24).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByRARE_25(string val)
 	{
-		return GetStringColumn(74).FindAllRows(val);
+		return GetStringColumn(COL_RARE_25).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByRARE_26(string val)
 	{
-		return GetStringColumn(77).FindAllRows(val);
+		return GetStringColumn(COL_RARE_26).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByRARE_27(string val)
 	{
-		return GetStringColumn(80).FindAllRows(val);
+		return GetStringColumn(COL_RARE_27).FindAllRows(val);
 	}
 	public List<Login_Bonus_Data> SelectByRARE_28(string val)
 	{
-		return GetStringColumn(83).FindAllRows(val);
+		return GetStringColumn(COL_RARE_28).FindAllRows(val);
 	}
 }
 /// <summary>

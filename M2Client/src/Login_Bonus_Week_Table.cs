@@ -43,7 +43,7 @@ public class Login_Bonus_Week_Table : M2TableView<Login_Bonus_Week_Table, Login_
 	public const int COL_STRING = 22;
 	public M2IntColumn<Login_Bonus_Week_Data> rowsByID
 	{
-		get { return GetIntColumn(0); }
+		get { return GetIntColumn(COL_ID); }
 	}
 	/// <summary>
 	/// The ID lookup is prepared once at creation so that GetDataByID can use it.
@@ -64,95 +64,95 @@ public class Login_Bonus_Week_Table : M2TableView<Login_Bonus_Week_Table, Login_
 	/// </summary>
 	public List<Login_Bonus_Week_Data> SelectByID(int val)
 	{
-		return GetIntColumn(0).FindAllRows(val);
+		return GetIntColumn(COL_ID).FindAllRows(val);
 	}
 	public List<Login_Bonus_Week_Data> SelectBySTRING(string val)
 	{
-		return GetStringColumn(22).FindAllRows(val);
+		return GetStringColumn(COL_STRING).FindAllRows(val);
 	}
 	public List<Login_Bonus_Week_Data> SelectByREWARD_01(string val)
 	{
-		return GetStringColumn(1).FindAllRows(val);
+		return GetStringColumn(COL_REWARD_01).FindAllRows(val);
 	}
 	public List<Login_Bonus_Week_Data> SelectByREWARD_02(string val)
 	{
-		return GetStringColumn(4).FindAllRows(val);
+		return GetStringColumn(COL_REWARD_02).FindAllRows(val);
 	}
 	public List<Login_Bonus_Week_Data> SelectByREWARD_03(string val)
 	{
-		return GetStringColumn(7).FindAllRows(val);
+		return GetStringColumn(COL_REWARD_03).FindAllRows(val);
 	}
 	public List<Login_Bonus_Week_Data> SelectByREWARD_04(string val)
 	{
-		return GetStringColumn(10).FindAllRows(val);
+		return GetStringColumn(COL_REWARD_04).FindAllRows(val);
 	}
 	public List<Login_Bonus_Week_Data> SelectByREWARD_05(string val)
 	{
-		return GetStringColumn(13).FindAllRows(val);
+		return GetStringColumn(COL_REWARD_05).FindAllRows(val);
 	}
 	public List<Login_Bonus_Week_Data> SelectByREWARD_06(string val)
 	{
-		return GetStringColumn(16).FindAllRows(val);
+		return GetStringColumn(COL_REWARD_06).FindAllRows(val);
 	}
 	public List<Login_Bonus_Week_Data> SelectByREWARD_07(string val)
 	{
-		return GetStringColumn(19).FindAllRows(val);
+		return GetStringColumn(COL_REWARD_07).FindAllRows(val);
 	}
 	public List<Login_Bonus_Week_Data> SelectByREWARD_VALUE_01(int val)
 	{
-		return GetIntColumn(2).FindAllRows(val);
+		return GetIntColumn(COL_REWARD_VALUE_01).FindAllRows(val);
 	}
 	public List<Login_Bonus_Week_Data> SelectByREWARD_VALUE_02(int val)
 	{
-		return GetIntColumn(5).FindAllRows(val);
+		return GetIntColumn(COL_REWARD_VALUE_02).FindAllRows(val);
 	}
 	public List<Login_Bonus_Week_Data> SelectByREWARD_VALUE_03(int val)
 	{
-		return GetIntColumn(8).FindAllRows(val);
+		return GetIntColumn(COL_REWARD_VALUE_03).FindAllRows(val);
 	}
 	public List<Login_Bonus_Week_Data> SelectByREWARD_VALUE_04(int val)
 	{
-		return GetIntColumn(11).FindAllRows(val);
+		return GetIntColumn(COL_REWARD_VALUE_04).FindAllRows(val);
 	}
 	public List<Login_Bonus_Week_Data> SelectByREWARD_VALUE_05(int val)
 	{
-		return GetIntColumn(14).FindAllRows(val);
+		return GetIntColumn(COL_REWARD_VALUE_05).FindAllRows(val);
 	}
 	public List<Login_Bonus_Week_Data> SelectByREWARD_VALUE_06(int val)
 	{
-		return GetIntColumn(17).FindAllRows(val);
+		return GetIntColumn(COL_REWARD_VALUE_06).FindAllRows(val);
 	}
 	public List<Login_Bonus_Week_Data> SelectByREWARD_VALUE_07(int val)
 	{
-		return GetIntColumn(20).FindAllRows(val);
+		return GetIntColumn(COL_REWARD_VALUE_07).FindAllRows(val);
 	}
 	public List<Login_Bonus_Week_Data> SelectByRARE_01(string val)
 	{
-		return GetStringColumn(3).FindAllRows(val);
+		return GetStringColumn(COL_RARE_01).FindAllRows(val);
 	}
 	public List<Login_Bonus_Week_Data> SelectByRARE_02(string val)
 	{
-		return GetStringColumn(6).FindAllRows(val);
+		return GetStringColumn(COL_RARE_02).FindAllRows(val);
 	}
 	public List<Login_Bonus_Week_Data> SelectByRARE_03(string val)
 	{
-		return GetStringColumn(9).FindAllRows(val);
+		return GetStringColumn(COL_RARE_03).FindAllRows(val);
 	}
 	public List<Login_Bonus_Week_Data> SelectByRARE_04(string val)
 	{
-		return GetStringColumn(12).FindAllRows(val);
+		return GetStringColumn(COL_RARE_04).FindAllRows(val);
 	}
 	public List<Login_Bonus_Week_Data> SelectByRARE_05(string val)
 	{
-		return GetStringColumn(15).FindAllRows(val);
+		return GetStringColumn(COL_RARE_05).FindAllRows(val);
 	}
 	public List<Login_Bonus_Week_Data> SelectByRARE_06(string val)
 	{
-		return GetStringColumn(18).FindAllRows(val);
+		return GetStringColumn(COL_RARE_06).FindAllRows(val);
 	}
 	public List<Login_Bonus_Week_Data> SelectByRARE_07(string val)
 	{
-		return GetStringColumn(21).FindAllRows(val);
+		return GetStringColumn(COL_RARE_07).FindAllRows(val);
 	}
 }
 /// <summary>

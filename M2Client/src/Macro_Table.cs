@@ -47,7 +47,7 @@ public class Macro_Table : M2TableView<Macro_Table, Macro_Data> {
 	public const int COL_ARMOR_10 = 30;
 	public M2IntColumn<Macro_Data> rowsByID
 	{
-		get { return GetIntColumn(0); }
+		get { return GetIntColumn(COL_ID); }
 	}
 	/// <summary>
 	/// The ID lookup is prepared once at creation so that GetDataByID can use it.
@@ -65,7 +65,7 @@ public class Macro_Table : M2TableView<Macro_Table, Macro_Data> {
 	}
 	public List<Macro_Data> SelectByID(int val)
 	{
-		return GetIntColumn(0).FindAllRows(val);
+		return GetIntColumn(COL_ID).FindAllRows(val);
 	}
 	/// <summary>
 	/// The selectors are grouped by field, not by preset, so the indexes jump by 3 within each
@@ -73,123 +73,123 @@ public class Macro_Table : M2TableView<Macro_Table, Macro_Data> {
 	/// </summary>
 	public List<Macro_Data> SelectByWEAPON_R01(string val)
 	{
-		return GetStringColumn(1).FindAllRows(val);
+		return GetStringColumn(COL_WEAPON_R01).FindAllRows(val);
 	}
 	public List<Macro_Data> SelectByWEAPON_R02(string val)
 	{
-		return GetStringColumn(4).FindAllRows(val);
+		return GetStringColumn(COL_WEAPON_R02).FindAllRows(val);
 	}
 	public List<Macro_Data> SelectByWEAPON_R03(string val)
 	{
-		return GetStringColumn(7).FindAllRows(val);
+		return GetStringColumn(COL_WEAPON_R03).FindAllRows(val);
 	}
 	public List<Macro_Data> SelectByWEAPON_R04(string val)
 	{
-		return GetStringColumn(10).FindAllRows(val);
+		return GetStringColumn(COL_WEAPON_R04).FindAllRows(val);
 	}
 	public List<Macro_Data> SelectByWEAPON_R05(string val)
 	{
-		return GetStringColumn(13).FindAllRows(val);
+		return GetStringColumn(COL_WEAPON_R05).FindAllRows(val);
 	}
 	public List<Macro_Data> SelectByWEAPON_R06(string val)
 	{
-		return GetStringColumn(16).FindAllRows(val);
+		return GetStringColumn(COL_WEAPON_R06).FindAllRows(val);
 	}
 	public List<Macro_Data> SelectByWEAPON_R07(string val)
 	{
-		return GetStringColumn(19).FindAllRows(val);
+		return GetStringColumn(COL_WEAPON_R07).FindAllRows(val);
 	}
 	public List<Macro_Data> SelectByWEAPON_R08(string val)
 	{
-		return GetStringColumn(22).FindAllRows(val);
+		return GetStringColumn(COL_WEAPON_R08).FindAllRows(val);
 	}
 	public List<Macro_Data> SelectByWEAPON_R09(string val)
 	{
-		return GetStringColumn(25).FindAllRows(val);
+		return GetStringColumn(COL_WEAPON_R09).FindAllRows(val);
 	}
 	public List<Macro_Data> SelectByWEAPON_R10(string val)
 	{
-		return GetStringColumn(28).FindAllRows(val);
+		return GetStringColumn(COL_WEAPON_R10).FindAllRows(val);
 	}
 	public List<Macro_Data> SelectByWEAPON_L01(string val)
 	{
-		return GetStringColumn(2).FindAllRows(val);
+		return GetStringColumn(COL_WEAPON_L01).FindAllRows(val);
 	}
 	public List<Macro_Data> SelectByWEAPON_L02(string val)
 	{
-		return GetStringColumn(5).FindAllRows(val);
+		return GetStringColumn(COL_WEAPON_L02).FindAllRows(val);
 	}
 	public List<Macro_Data> SelectByWEAPON_L03(string val)
 	{
-		return GetStringColumn(8).FindAllRows(val);
+		return GetStringColumn(COL_WEAPON_L03).FindAllRows(val);
 	}
 	public List<Macro_Data> SelectByWEAPON_L04(string val)
 	{
-		return GetStringColumn(11).FindAllRows(val);
+		return GetStringColumn(COL_WEAPON_L04).FindAllRows(val);
 	}
 	public List<Macro_Data> SelectByWEAPON_L05(string val)
 	{
-		return GetStringColumn(14).FindAllRows(val);
+		return GetStringColumn(COL_WEAPON_L05).FindAllRows(val);
 	}
 	public List<Macro_Data> SelectByWEAPON_L06(string val)
 	{
-		return GetStringColumn(17).FindAllRows(val);
+		return GetStringColumn(COL_WEAPON_L06).FindAllRows(val);
 	}
 	public List<Macro_Data> SelectByWEAPON_L07(string val)
 	{
-		return GetStringColumn(20).FindAllRows(val);
+		return GetStringColumn(COL_WEAPON_L07).FindAllRows(val);
 	}
 	public List<Macro_Data> SelectByWEAPON_L08(string val)
 	{
-		return GetStringColumn(23).FindAllRows(val);
+		return GetStringColumn(COL_WEAPON_L08).FindAllRows(val);
 	}
 	public List<Macro_Data> SelectByWEAPON_L09(string val)
 	{
-		return GetStringColumn(26).FindAllRows(val);
+		return GetStringColumn(COL_WEAPON_L09).FindAllRows(val);
 	}
 	public List<Macro_Data> SelectByWEAPON_L10(string val)
 	{
-		return GetStringColumn(29).FindAllRows(val);
+		return GetStringColumn(COL_WEAPON_L10).FindAllRows(val);
 	}
 	public List<Macro_Data> SelectByARMOR_01(string val)
 	{
-		return GetStringColumn(3).FindAllRows(val);
+		return GetStringColumn(COL_ARMOR_01).FindAllRows(val);
 	}
 	public List<Macro_Data> SelectByARMOR_02(string val)
 	{
-		return GetStringColumn(6).FindAllRows(val);
+		return GetStringColumn(COL_ARMOR_02).FindAllRows(val);
 	}
 	public List<Macro_Data> SelectByARMOR_03(string val)
 	{
-		return GetStringColumn(9).FindAllRows(val);
+		return GetStringColumn(COL_ARMOR_03).FindAllRows(val);
 	}
 	public List<Macro_Data> SelectByARMOR_04(string val)
 	{
-		return GetStringColumn(12).FindAllRows(val);
+		return GetStringColumn(COL_ARMOR_04).FindAllRows(val);
 	}
 	public List<Macro_Data> SelectByARMOR_05(string val)
 	{
-		return GetStringColumn(15).FindAllRows(val);
+		return GetStringColumn(COL_ARMOR_05).FindAllRows(val);
 	}
 	public List<Macro_Data> SelectByARMOR_06(string val)
 	{
-		return GetStringColumn(18).FindAllRows(val);
+		return GetStringColumn(COL_ARMOR_06).FindAllRows(val);
 	}
 	public List<Macro_Data> SelectByARMOR_07(string val)
 	{
-		return GetStringColumn(21).FindAllRows(val);
+		return GetStringColumn(COL_ARMOR_07).FindAllRows(val);
 	}
 	public List<Macro_Data> SelectByARMOR_08(string val)
 	{
-		return GetStringColumn(24).FindAllRows(val);
+		return GetStringColumn(COL_ARMOR_08).FindAllRows(val);
 	}
 	public List<Macro_Data> SelectByARMOR_09(string val)
 	{
-		return GetStringColumn(27).FindAllRows(val);
+		return GetStringColumn(COL_ARMOR_09).FindAllRows(val);
 	}
 	public List<Macro_Data> SelectByARMOR_10(string val)
 	{
-		return GetStringColumn(30).FindAllRows(val);
+		return GetStringColumn(COL_ARMOR_10).FindAllRows(val);
 	}
 }
 /// <summary>

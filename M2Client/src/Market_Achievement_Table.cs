@@ -20,7 +20,7 @@ public class Market_Achievement_Table : M2TableView<Market_Achievement_Table, Ma
 	public const int COL_ACHIEVEMENT_VALUE_KEY = 3;
 	public M2IntColumn<Market_Achievement_Data> rowsByID
 	{
-		get { return GetIntColumn(0); }
+		get { return GetIntColumn(COL_ID); }
 	}
 	/// <summary>
 	/// The ID lookup is prepared once at creation so that GetDataByID can use it.
@@ -38,22 +38,22 @@ public class Market_Achievement_Table : M2TableView<Market_Achievement_Table, Ma
 	}
 	public List<Market_Achievement_Data> SelectByID(int val)
 	{
-		return GetIntColumn(0).FindAllRows(val);
+		return GetIntColumn(COL_ID).FindAllRows(val);
 	}
 	public List<Market_Achievement_Data> SelectByOBJECTIVE_TYPE(string val)
 	{
-		return GetStringColumn(1).FindAllRows(val);
+		return GetStringColumn(COL_OBJECTIVE_TYPE).FindAllRows(val);
 	}
 	/// <summary>
 	/// The objective value is read as a string column, so matching compares text, not numbers.
 	/// </summary>
 	public List<Market_Achievement_Data> SelectByOBECTIVE_VALUE(string val)
 	{
-		return GetStringColumn(2).FindAllRows(val);
+		return GetStringColumn(COL_OBECTIVE_VALUE).FindAllRows(val);
 	}
 	public List<Market_Achievement_Data> SelectByACHIEVEMENT_VALUE_KEY(string val)
 	{
-		return GetStringColumn(3).FindAllRows(val);
+		return GetStringColumn(COL_ACHIEVEMENT_VALUE_KEY).FindAllRows(val);
 	}
 }
 /// <summary>
