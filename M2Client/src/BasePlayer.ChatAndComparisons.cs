@@ -1191,14 +1191,14 @@ public partial class BasePlayer
 
 	#region guild
 
-	private static Comparison<GuildInfo> asu;
+	private static Comparison<GuildInfo> guildTotalCombatPowerComparison;
 	public void SortGuildListByGuildTotalCombatPower(List<GuildInfo> list)
 	{
 		List<GuildInfo> tempList = list;
 		// The comparison is built once and then reused. It sorts the list passed in, in place, by
 		// total combat power from high to low.
-		if (asu == null)
-			asu = delegate (GuildInfo x, GuildInfo y)
+		if (guildTotalCombatPowerComparison == null)
+			guildTotalCombatPowerComparison = delegate (GuildInfo x, GuildInfo y)
 			{
 				long _x = x.GuildTotalCombatPower;
 				long _y = y.GuildTotalCombatPower;
@@ -1208,7 +1208,7 @@ public partial class BasePlayer
 			};
 
 
-		tempList.Sort(asu);
+		tempList.Sort(guildTotalCombatPowerComparison);
 	}
 
 	//	길드 멤버 리스팅 정렬

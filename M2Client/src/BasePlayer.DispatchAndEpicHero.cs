@@ -298,9 +298,9 @@ public partial class BasePlayer
     // The comparer is cached in a static field and shared across instances. It casts both items to
     // StageNpcData, so any other BaseClassData subtype throws InvalidCastException. Items sort by
     // descending combat power, and a live battle-object value is preferred over the table value.
-    if (global::BasePlayer.asy == null)
+    if (global::BasePlayer.pvpNpcCombatPowerComparison == null)
     {
-      global::BasePlayer.asy = new global::System.Comparison<global::M2Client.BaseClassData>(delegate(global::M2Client.BaseClassData x, global::M2Client.BaseClassData y)
+      global::BasePlayer.pvpNpcCombatPowerComparison = new global::System.Comparison<global::M2Client.BaseClassData>(delegate(global::M2Client.BaseClassData x, global::M2Client.BaseClassData y)
        {
          global::M2Client.StageNpcData x2 = (global::M2Client.StageNpcData)x;
          global::M2Client.StageNpcData y2 = (global::M2Client.StageNpcData)y;
@@ -338,7 +338,7 @@ public partial class BasePlayer
        });
     }
 
-    return global::BasePlayer.asy;
+    return global::BasePlayer.pvpNpcCombatPowerComparison;
   }
 
   /// <summary>
@@ -914,9 +914,9 @@ public partial class BasePlayer
     global::TableDataMgr.Instance.SetInfoSequence(global::InfoTableType.EPICHERO_EVENT, 0L);
     global::TableDataMgr tableDataMgr = global::TableDataMgr.Instance;
     global::InfoTableType type = global::InfoTableType.EPICHERO_EVENT;
-    if (global::BasePlayer.asz == null)
+    if (global::BasePlayer.epicHeroEventUpdated == null)
     {
-      global::BasePlayer.asz = delegate
+      global::BasePlayer.epicHeroEventUpdated = delegate
        {
          global::PageEpicHeroEvent currentAdditivePage = global::M2.UI.GetCurrentAdditivePage<global::PageEpicHeroEvent>();
          if (currentAdditivePage != null)
@@ -928,7 +928,7 @@ public partial class BasePlayer
        };
     }
 
-    tableDataMgr.UpdateInfoTable(type, global::BasePlayer.asz);
+    tableDataMgr.UpdateInfoTable(type, global::BasePlayer.epicHeroEventUpdated);
   }
 
   /// <summary>

@@ -13,8 +13,8 @@ using NpcIllustrateData = M2Client.NpcIllustrateData;
 public partial class BasePlayer
 {
 	// Comparer and refresh callback cached by GetPvpNpcListSortCombatPower and CheckEpicHeroEvent.
-	private static Comparison<M2Client.BaseClassData> asy;
-	private static Action asz;
+	private static Comparison<M2Client.BaseClassData> pvpNpcCombatPowerComparison;
+	private static Action epicHeroEventUpdated;
 
 	#region NPC storage, inventory and soul stones
 

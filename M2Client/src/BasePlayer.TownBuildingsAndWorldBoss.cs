@@ -866,13 +866,13 @@ public partial class BasePlayer
         }
     }
 
-    private static Action atg;
+    private static Action worldBossEventUpdated;
     public void CheckWorldBossEvent()
     {
         // The sequence is reset to 0 so the next update reloads the whole event table. The cached
         // callback refreshes the world map page if it is open.
         TableDataMgr.Instance.SetInfoSequence(InfoTableType.WORLDBOSS_EVENT, 0);
-        TableDataMgr.Instance.UpdateInfoTable(InfoTableType.WORLDBOSS_EVENT, atg ?? (atg = delegate () { var cur = M2.UI.GetCurrentPage<PageWorldMap>(); if (cur != null) cur.UpdateUI(); }));
+        TableDataMgr.Instance.UpdateInfoTable(InfoTableType.WORLDBOSS_EVENT, worldBossEventUpdated ?? (worldBossEventUpdated = delegate () { var cur = M2.UI.GetCurrentPage<PageWorldMap>(); if (cur != null) cur.UpdateUI(); }));
     }
 
     /// <summary>

@@ -90,14 +90,14 @@ public partial class BasePlayer
         };
     }
     //-------------------------------------------------------------------------------------------
-    private static Comparison<KeyValuePair<int, RewardObject>> asw;
+    private static Comparison<KeyValuePair<int, RewardObject>> buildingSearchComparison;
     public void SortBuildingSearch(List<KeyValuePair<int, RewardObject>> list)
     {
-        // The comparison is made once and kept in asw, so it is reused on later calls. It sorts by
+        // The comparison is made once and kept in buildingSearchComparison, so it is reused on later calls. It sorts by
         // key, largest first.
-        if (asw == null)
+        if (buildingSearchComparison == null)
         {
-            asw = (x, y) =>
+            buildingSearchComparison = (x, y) =>
             {
                 if (x.Key > y.Key)
                 {
@@ -112,17 +112,17 @@ public partial class BasePlayer
             };
         }
 
-        list.Sort(asw);
+        list.Sort(buildingSearchComparison);
     }
 
 
     //---------------------------------------------------------------------------------------
-    private static Comparison<RandomGoods> asx;
+    private static Comparison<RandomGoods> randomShopGoodsComparison;
     public void SortRandomShopGoods (List<RandomGoods> list)
     {
-        if (asx == null)
+        if (randomShopGoodsComparison == null)
         {
-            asx = (x, y) =>
+            randomShopGoodsComparison = (x, y) =>
             {
                 // Subtraction gives ascending Category. This is fine only while the
                 // difference fits in an int.
@@ -130,7 +130,7 @@ public partial class BasePlayer
             };
         }
 
-        list.Sort(asx);
+        list.Sort(randomShopGoodsComparison);
     }
 
 
