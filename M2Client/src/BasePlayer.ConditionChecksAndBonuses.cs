@@ -146,7 +146,7 @@ public partial class BasePlayer
             {
                 if (type == PageNpcCheckCondition.CONDITION_TYPE.SELL)
                 {
-                    NotifyMgr.Instance.AddSystemErrorDialog((ContentsErrorCode)ContentsErrorCode.NPC_DISPATCHED_NO_SELL);
+                    NotifyMgr.Instance.AddSystemErrorDialog(ContentsErrorCode.NPC_DISPATCHED_NO_SELL);
                 }
                 else if (type == PageNpcCheckCondition.CONDITION_TYPE.RETIRE)
                 {
@@ -332,7 +332,7 @@ public partial class BasePlayer
         {
             // The list check reports dispatch with the sell error whatever the type is, unlike the
             // single-companion check, which shows nothing for types other than SELL and RETIRE.
-            NotifyMgr.Instance.AddSystemErrorDialog((ContentsErrorCode)ContentsErrorCode.NPC_DISPATCHED_NO_SELL);
+            NotifyMgr.Instance.AddSystemErrorDialog(ContentsErrorCode.NPC_DISPATCHED_NO_SELL);
             return;
         }
 

@@ -271,8 +271,7 @@ public partial class BasePlayer
 			{
 				return 0L;
 			}
-			long result = this.mPcClassEquips[num][num2];
-			return result;
+			return this.mPcClassEquips[num][num2];
 		}
 		return 0L;
 	}
@@ -352,8 +351,7 @@ public partial class BasePlayer
 			{
 				return 0L;
 			}
-			long result = this.mNpcEquips[npcDbId][num];
-			return result;
+			return this.mNpcEquips[npcDbId][num];
 		}
 		return 0L;
 	}

@@ -670,7 +670,7 @@ public partial class BasePlayer
             return false;
         }
 
-        StageType stageType = (StageType)M2EnumHelper.ToEnumFast(tableStageData.TYPE, StageType.NORMAL);
+        StageType stageType = M2EnumHelper.ToEnumFast(tableStageData.TYPE, StageType.NORMAL);
         if (stageType != StageType.NORMAL)
         {
             return false;

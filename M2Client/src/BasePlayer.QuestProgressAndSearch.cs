@@ -1004,8 +1004,7 @@ public partial class BasePlayer
                 StreamReader reader = new StreamReader(fileStream);
                 // A missing, empty or non-numeric file gives 0, the same result as a package that
                 // was never bought.
-                int count = int.Parse(reader.ReadToEnd(), CultureInfo.InvariantCulture);
-                return count;
+                return int.Parse(reader.ReadToEnd(), CultureInfo.InvariantCulture);
             }
             catch (Exception)
             {

@@ -600,8 +600,7 @@ public partial class BasePlayer
 		DateTime startTime = GetQuestEvent7StartedDate();
         // Counting starts at 1, so the first partial day after the start date is day 1; e.g. 30
         // hours after the start gives (int)1.25 + 1 = 2.
-        int accountPlayDay = (int)TimeUtil.GetDiffPastTime(startTime).TotalDays + 1; // * 퀘스트 종료 후의 초기화를 대비하여 무조건적으로 1를 더해줌
-        return accountPlayDay;
+        return (int)TimeUtil.GetDiffPastTime(startTime).TotalDays + 1; // * 퀘스트 종료 후의 초기화를 대비하여 무조건적으로 1를 더해줌
     }
 
 	public bool IsInQuestEvent7Day(int today)

@@ -1010,8 +1010,7 @@ public partial class BasePlayer
     /// <returns></returns>
     public bool IsWorldBossDeadNpc(long dbid)
     {
-        var isDead = WorldBossDeadNpcList.Contains(dbid);
-        return isDead;
+        return WorldBossDeadNpcList.Contains(dbid);
     }
 
     public bool IsWorldBossOpenCheck(bool dialog)

@@ -133,7 +133,7 @@ public partial class LevelController : IWorldController
 					continue;
 				}
 
-				M2CombatTownBuilding spawnedObject = (M2CombatTownBuilding)WorldMgr.Instance.SpawnCombatTownBuilding(townBattleObjectBuilding, data, GBattleZoneHelper.TownBattleBuildingsBuffList);
+				M2CombatTownBuilding spawnedObject = WorldMgr.Instance.SpawnCombatTownBuilding(townBattleObjectBuilding, data, GBattleZoneHelper.TownBattleBuildingsBuffList);
 
 				if (spawnedObject == null)
 				{
@@ -530,9 +530,9 @@ public partial class LevelController : IWorldController
 
 		// Awake registers the handlers, and it runs before any Co_Init, so packets that come
 		// during loading are handled.
-		PacketHandler.SetPacketHandler(this, (CGPacket.CGPacketId)CGPacket.CGPacketId.GC_FinishStageAnsPacketId, FinishStageAnsPacketHandler);
-		PacketHandler.SetPacketHandler(this, (CBPacket.CBPacketId)CBPacket.CBPacketId.BC_LoadingDonePacketId, BC_LoadingDonePacketHandler);
-		PacketHandler.SetPacketHandler(this, (CBPacket.CBPacketId)CBPacket.CBPacketId.BC_SendReconnectDataPacketId, BC_SendReconnectDataPacketHandler);
+		PacketHandler.SetPacketHandler(this, CGPacket.CGPacketId.GC_FinishStageAnsPacketId, FinishStageAnsPacketHandler);
+		PacketHandler.SetPacketHandler(this, CBPacket.CBPacketId.BC_LoadingDonePacketId, BC_LoadingDonePacketHandler);
+		PacketHandler.SetPacketHandler(this, CBPacket.CBPacketId.BC_SendReconnectDataPacketId, BC_SendReconnectDataPacketHandler);
 	}
 
 	void FinishStageAnsPacketHandler(PacketBase recvedPacket)

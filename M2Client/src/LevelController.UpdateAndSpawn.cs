@@ -878,7 +878,7 @@ public partial class LevelController : IWorldController
             {
                 int pcClassId = GBattleZoneHelper.PcClassResultDataList[idx];
 
-                M2Player player = WorldMgr.Instance.SpawnPlayer((int)pcClassId);
+                M2Player player = WorldMgr.Instance.SpawnPlayer(pcClassId);
                 // A failed spawn is skipped; the next successful one becomes the active player.
                 if (player == default(M2Player))
                 {

@@ -45,7 +45,7 @@ public partial class SessionOwner : MonoBehaviour
             Player.Instance.UpdateMaxLevelOfGradeNpc(recv.NpcClassData.Id);
             // The old and new levels are both passed, so any equip slot unlocked between them can
             // be flagged as newly available.
-            Player.Instance.CheckNpcNewAvailableEquipSlot((int)newNpcClassData.ClassId, (int)newNpcClassData.BaseGrade, oldLevel, (int)newNpcClassData.Level);
+            Player.Instance.CheckNpcNewAvailableEquipSlot(newNpcClassData.ClassId, (int)newNpcClassData.BaseGrade, oldLevel, (int)newNpcClassData.Level);
 
             Player.Instance.UpdateNpcClassAcquireSkillNewMark(recv.NpcClassData.Id);         
         
@@ -161,7 +161,7 @@ public partial class SessionOwner : MonoBehaviour
                 , oldNpcClassDataCopy, CutSceneClassUp.CLASS_UP_TYPE.GRADE, null, true));
 
             Player.Instance.UpdateMaxLevelOfGradeNpc(recv.NpcClassData.Id);
-            Player.Instance.CheckNpcNewAvailableEquipSlot((int)newNpcClassData.ClassId, (int)newNpcClassData.BaseGrade, oldLevel, (int)newNpcClassData.Level);
+            Player.Instance.CheckNpcNewAvailableEquipSlot(newNpcClassData.ClassId, (int)newNpcClassData.BaseGrade, oldLevel, (int)newNpcClassData.Level);
 
             // The grade-up is announced to chat with the class id from the packet.
             ChattingHelper.SendBroadCastNpc(npcClassId, AssetUpdateReason.CLASS_GradeUP); // 브로드캐스트

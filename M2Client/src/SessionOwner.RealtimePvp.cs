@@ -495,7 +495,7 @@ public partial class SessionOwner : MonoBehaviour {
 		M2.UI.PopAdditivePage(UIPageKind.Page_RealTimePvpMatchConfirm);
 
 		var reward_item_list = new List<IRewardData>();
-		if ((BattleResult)pck.Result == BattleResult.WIN) {
+		if (pck.Result == BattleResult.WIN) {
 			if (pck.GainGloryPoint > 0) {
 				// Glory points are shown as the table item named "GLORY_POINT_01". If that row is
 				// missing, gloryData is null and the handler throws.
@@ -625,7 +625,7 @@ public partial class SessionOwner : MonoBehaviour {
 
 			UnityEngine.Vector3 position = VectorUtil.ToVector3(pck.Position);
 			player.CharacterNetwork.RemoteSlideAction(position, target);
-			cast_sequence_id = (int)pck.SyncId;
+			cast_sequence_id = pck.SyncId;
 		} else {
 			cast_sequence_id = pck.CastSequenceID;
 		}

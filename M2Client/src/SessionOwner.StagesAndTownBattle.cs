@@ -16,7 +16,7 @@ public partial class SessionOwner : MonoBehaviour
 		
 		// The indicator refresh below runs on both success and failure, so skill-up markers are
 		// recomputed either way.
-		if((ContentsErrorCode)recvData.ErrorCode != ContentsErrorCode.SUCCESS)
+		if(recvData.ErrorCode != ContentsErrorCode.SUCCESS)
 		{
 			NotifyMgr.Instance.AddSystemErrorDialog(recvData.ErrorCode);
 		}
@@ -33,7 +33,7 @@ public partial class SessionOwner : MonoBehaviour
 	{
 		GCNpcDetermineSkillLevelAnsPacket recvData = recvedPacket as GCNpcDetermineSkillLevelAnsPacket;
 		
-		if((ContentsErrorCode)recvData.ErrorCode != ContentsErrorCode.SUCCESS)
+		if(recvData.ErrorCode != ContentsErrorCode.SUCCESS)
 		{
 			NotifyMgr.Instance.AddSystemErrorDialog(recvData.ErrorCode);
 		}
