@@ -77,8 +77,7 @@ public sealed partial class CGPacketSerializer : TypeModel
     /// </summary>
     private static AccumulateType Read(AccumulateType item, ProtoBuf.ProtoReader source)
     {
-        AccumulateType result = (AccumulateType)source.ReadInt32();
-        return result;
+        return (AccumulateType)source.ReadInt32();
     }
 
 
@@ -94,8 +93,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 
     private static DayOfWeek Read(DayOfWeek item, ProtoBuf.ProtoReader source)
     {
-        DayOfWeek result = (DayOfWeek)source.ReadInt32();
-        return result;
+        return (DayOfWeek)source.ReadInt32();
     }
 
     private static void Write(KeyValuePair<GuildNpcContentsType, DateTime> item, ProtoWriter dest)
@@ -140,8 +138,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 
     private static RealTimeConfirmType Read(RealTimeConfirmType item, ProtoBuf.ProtoReader source)
     {
-        RealTimeConfirmType result = (RealTimeConfirmType)source.ReadInt32();
-        return result;
+        return (RealTimeConfirmType)source.ReadInt32();
     }
 
     private static void Write(BanReason item, ProtoWriter dest)
@@ -152,8 +149,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 
     private static BanReason Read(BanReason item, ProtoBuf.ProtoReader source)
     {
-        BanReason result = (BanReason)source.ReadInt32();
-        return result;
+        return (BanReason)source.ReadInt32();
     }
 
     /// <summary>
@@ -277,8 +273,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 
 	private static NewFriendMark Read(NewFriendMark item, ProtoBuf.ProtoReader source)
 	{
-		NewFriendMark result = (NewFriendMark)source.ReadInt32();
-		return result;
+		return (NewFriendMark)source.ReadInt32();
 	}
 
 	private static void Write(StageType item, ProtoWriter dest)
@@ -289,8 +284,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 
 	private static StageType Read(StageType item, ProtoBuf.ProtoReader source)
 	{
-		StageType result = (StageType)source.ReadInt32();
-		return result;
+		return (StageType)source.ReadInt32();
 	}
 
 	/// <summary>
@@ -854,8 +848,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 
     private static SoulstoneComposeType Read(SoulstoneComposeType item, ProtoBuf.ProtoReader source)
     {
-        SoulstoneComposeType result = (SoulstoneComposeType)source.ReadInt32();
-        return result;
+        return (SoulstoneComposeType)source.ReadInt32();
     }
 
     /// <summary>
@@ -904,8 +897,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 
     private static HelpType Read(HelpType item, ProtoBuf.ProtoReader source)
     {
-        HelpType result = (HelpType)source.ReadInt32();
-        return result;
+        return (HelpType)source.ReadInt32();
     }
 
     /// <summary>
@@ -958,8 +950,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 
     private static ServerBootUpType Read(ServerBootUpType item, ProtoBuf.ProtoReader source)
     {
-        ServerBootUpType result = (ServerBootUpType)source.ReadInt32();
-        return result;
+        return (ServerBootUpType)source.ReadInt32();
     }
 
     private static void Write(SimplePopupMessageKind item, ProtoWriter dest)
@@ -970,7 +961,6 @@ public sealed partial class CGPacketSerializer : TypeModel
 
     private static SimplePopupMessageKind Read(SimplePopupMessageKind item, ProtoBuf.ProtoReader source)
     {
-        SimplePopupMessageKind result = (SimplePopupMessageKind)source.ReadInt32();
-        return result;
+        return (SimplePopupMessageKind)source.ReadInt32();
     }
 }
