@@ -339,7 +339,7 @@ using SytaVia; using M2Share.Packet.CGPacket;
 
 
 // Varint fields overwrite unconditionally. If the field appears twice, the last value wins.
-var value = (int)source.ReadInt32();
+var value = source.ReadInt32();
                           __instance.ApRecoveryCount = value;
                           continue;
                   }
@@ -392,7 +392,7 @@ var value = (SytaVia.ServerBootUpType)source.ReadInt32();
 
 // BclHelpers reads the protobuf-net DateTime sub-message. A packet with no field 6 keeps the
 // default of 0 ticks, Kind Unspecified.
-var value = (System.DateTime)ProtoBuf.BclHelpers.ReadDateTime(source);
+var value = ProtoBuf.BclHelpers.ReadDateTime(source);
                           __instance.EndReturnPlayerCheckTime = value;
                           continue;
                   }
@@ -420,7 +420,7 @@ var value = (SytaVia.ContentsErrorCode)source.ReadInt32();
 
 // The null check keeps the "" default if the reader yields null, so GroupName is never null after
 // a read.
-var value = (string)source.ReadString();
+var value = source.ReadString();
                           if (value != null) {
                               __instance.GroupName = value;
                           }
@@ -435,7 +435,7 @@ var value = (string)source.ReadString();
                       
 
 
-var value = (bool)source.ReadBoolean();
+var value = source.ReadBoolean();
                           __instance.IsStartOutpost = value;
                           continue;
                   }
@@ -448,7 +448,7 @@ var value = (bool)source.ReadBoolean();
                       
 
 
-var value = (string)source.ReadString();
+var value = source.ReadString();
                           if (value != null) {
                               __instance.Key = value;
                           }
@@ -495,7 +495,7 @@ var value = (string)source.ReadString();
                       
 
 
-var value = (string)source.ReadString();
+var value = source.ReadString();
                           if (value != null) {
                               __instance.MaintenanceEndTime = value;
                           }
@@ -510,7 +510,7 @@ var value = (string)source.ReadString();
                       
 
 
-var value = (string)source.ReadString();
+var value = source.ReadString();
                           if (value != null) {
                               __instance.MaintenanceMessage = value;
                           }
@@ -525,7 +525,7 @@ var value = (string)source.ReadString();
                       
 
 
-var value = (System.DateTime)ProtoBuf.BclHelpers.ReadDateTime(source);
+var value = ProtoBuf.BclHelpers.ReadDateTime(source);
                           __instance.NewPlayerCheckTime = value;
                           continue;
                   }
@@ -540,7 +540,7 @@ var value = (System.DateTime)ProtoBuf.BclHelpers.ReadDateTime(source);
 
 // Field 16 is the first field whose tag needs two bytes: (16 << 3) | 0 = 128, written as the
 // varint 0x80 0x01.
-var value = (long)source.ReadInt64();
+var value = source.ReadInt64();
                           __instance.ReconnectOtp = value;
                           continue;
                   }
@@ -553,7 +553,7 @@ var value = (long)source.ReadInt64();
                       
 
 
-var value = (System.DateTime)ProtoBuf.BclHelpers.ReadDateTime(source);
+var value = ProtoBuf.BclHelpers.ReadDateTime(source);
                           __instance.StandardTime = value;
                           continue;
                   }
@@ -582,7 +582,7 @@ var value = (System.DateTime)ProtoBuf.BclHelpers.ReadDateTime(source);
                       
 
 
-var value = (long)source.ReadInt64();
+var value = source.ReadInt64();
                           __instance.UserId = value;
                           continue;
                   }
@@ -595,7 +595,7 @@ var value = (long)source.ReadInt64();
                       
 
 
-var value = (int)source.ReadInt32();
+var value = source.ReadInt32();
                           __instance.UtcGapHour = value;
                           continue;
                   }
@@ -608,7 +608,7 @@ var value = (int)source.ReadInt32();
                       
 
 
-var value = (string)source.ReadString();
+var value = source.ReadString();
                           if (value != null) {
                               __instance.VendorId = value;
                           }
@@ -720,7 +720,7 @@ var value = (SytaVia.ContentsErrorCode)source.ReadInt32();
 
 
 // A null result keeps the "" default in place.
-var value = (string)source.ReadString();
+var value = source.ReadString();
                           if (value != null) {
                               __instance.GroupName = value;
                           }
@@ -735,7 +735,7 @@ var value = (string)source.ReadString();
                       
 
 
-var value = (string)source.ReadString();
+var value = source.ReadString();
                           if (value != null) {
                               __instance.MaintenanceEndTime = value;
                           }
@@ -750,7 +750,7 @@ var value = (string)source.ReadString();
                       
 
 
-var value = (string)source.ReadString();
+var value = source.ReadString();
                           if (value != null) {
                               __instance.MaintenanceMessage = value;
                           }
@@ -765,7 +765,7 @@ var value = (string)source.ReadString();
                       
 
 
-var value = (long)source.ReadInt64();
+var value = source.ReadInt64();
                           __instance.NewReconnectOtp = value;
                           continue;
                   }
@@ -779,7 +779,7 @@ var value = (long)source.ReadInt64();
 
 
 // Reads the DateTime that Write always emits. A packet from a sender that omits it keeps 0 ticks.
-var value = (System.DateTime)ProtoBuf.BclHelpers.ReadDateTime(source);
+var value = ProtoBuf.BclHelpers.ReadDateTime(source);
                           __instance.StandardTime = value;
                           continue;
                   }
@@ -792,7 +792,7 @@ var value = (System.DateTime)ProtoBuf.BclHelpers.ReadDateTime(source);
                       
 
 
-var value = (bool)source.ReadBoolean();
+var value = source.ReadBoolean();
                           __instance.Success = value;
                           continue;
                   }
@@ -848,7 +848,7 @@ var value = (bool)source.ReadBoolean();
 
 
 // If field 1 repeats, the last value wins.
-var value = (int)source.ReadInt32();
+var value = source.ReadInt32();
                           __instance.Revision = value;
                           continue;
                   }
@@ -913,7 +913,7 @@ var value = (int)source.ReadInt32();
 
 
 // ReadUInt16 narrows the varint to 16 bits. Values above 65535 cannot be held in these fields.
-var value = (ushort)source.ReadUInt16();
+var value = source.ReadUInt16();
                           __instance.TotalEquipItemPage = value;
                           continue;
                   }
@@ -926,7 +926,7 @@ var value = (ushort)source.ReadUInt16();
                       
 
 
-var value = (ushort)source.ReadUInt16();
+var value = source.ReadUInt16();
                           __instance.TotalNpcPage = value;
                           continue;
                   }
@@ -939,7 +939,7 @@ var value = (ushort)source.ReadUInt16();
                       
 
 
-var value = (ushort)source.ReadUInt16();
+var value = source.ReadUInt16();
                           __instance.TotalNpcStoragePage = value;
                           continue;
                   }
@@ -1035,7 +1035,7 @@ var value = (ushort)source.ReadUInt16();
                     // Each StartSubItem is closed before the next header, so nested sub-items
                     // never overlap.
                     var propSubItem = ProtoWriter.StartSubItem(propValue, dest);
-                    Write((SytaVia.StageHistory) propValue, dest);
+                    Write(propValue, dest);
                     ProtoWriter.EndSubItem(propSubItem, dest);
                 }
             }

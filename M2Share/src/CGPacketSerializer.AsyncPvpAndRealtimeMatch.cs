@@ -176,13 +176,13 @@ private static void Write(M2Share.Packet.CGPacket.CGRealtimeMatchChangeClassReqP
 	if (((object)obj).GetType() != typeof(M2Share.Packet.CGPacket.CGRealtimeMatchChangeClassReqPacket)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(M2Share.Packet.CGPacket.CGRealtimeMatchChangeClassReqPacket), ((object)obj).GetType());
 	var val = obj.NpcIdList; if (val != null)
 	{
-		foreach (var item in (global::System.Collections.Generic.List<System.Int64>)val) {
+		foreach (var item in val) {
 			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest); global::ProtoBuf.ProtoWriter.WriteInt64(item, dest);
 		}
 	}
 	var val_PcClassIdList = obj.PcClassIdList; if (val_PcClassIdList != null)
 	{
-		foreach (var item in (global::System.Collections.Generic.List<System.Int64>)val_PcClassIdList) {
+		foreach (var item in val_PcClassIdList) {
 			global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest); global::ProtoBuf.ProtoWriter.WriteInt64(item, dest);
 		}
 	}
@@ -325,7 +325,7 @@ private static void Write(M2Share.Packet.CGPacket.GCPveRewardNotiPacket obj, glo
 		if (val_GainRubit != 0) { global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest); global::ProtoBuf.ProtoWriter.WriteInt32(val_GainRubit, dest); }
 	var val_RewardObjectDic = obj.RewardObjectDic; if (val_RewardObjectDic != null)
 	{
-		foreach (System.Collections.Generic.KeyValuePair<SytaVia.StageFinishRewardType, System.Collections.Generic.List<SytaVia.StageRewardItem>> pair in (System.Collections.Generic.Dictionary<SytaVia.StageFinishRewardType, System.Collections.Generic.List<SytaVia.StageRewardItem>>)val_RewardObjectDic) { 
+		foreach (System.Collections.Generic.KeyValuePair<SytaVia.StageFinishRewardType, System.Collections.Generic.List<SytaVia.StageRewardItem>> pair in val_RewardObjectDic) { 
 		global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, dest);
 		var __token = global::ProtoBuf.ProtoWriter.StartSubItem(null, dest); 
 		Write(pair, dest);

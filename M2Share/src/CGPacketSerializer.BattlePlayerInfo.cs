@@ -273,7 +273,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 
                         // PcId is a plain varint int64, so a negative id always takes ten bytes on
                         // the wire.
-                        long num = (long)reader.ReadInt64();
+                        long num = reader.ReadInt64();
                         obj.PcId = num;
                         continue;
                     }
@@ -566,7 +566,7 @@ public sealed partial class CGPacketSerializer : TypeModel
                             obj = newObj;
                         }
 
-                        long num = (long)reader.ReadInt64();
+                        long num = reader.ReadInt64();
                         obj.BattlePcId = num;
                         continue;
                     }

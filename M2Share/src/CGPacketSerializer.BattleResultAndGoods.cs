@@ -152,9 +152,9 @@ public sealed partial class CGPacketSerializer : TypeModel
   {
     // Only the exact type is accepted. A subclass may carry members this method does not write, so
     // it fails here rather than losing them silently.
-    if (((SytaVia.EndPveBattleResultData)println).GetType() != typeof(SytaVia.EndPveBattleResultData))
+    if (println.GetType() != typeof(SytaVia.EndPveBattleResultData))
     {
-      TypeModel.ThrowUnexpectedSubtype(typeof(SytaVia.EndPveBattleResultData), ((SytaVia.EndPveBattleResultData)println).GetType());
+      TypeModel.ThrowUnexpectedSubtype(typeof(SytaVia.EndPveBattleResultData), println.GetType());
     }
     bool consumePlayCost = println.ConsumePlayCost;
     if (consumePlayCost)
@@ -264,9 +264,9 @@ public sealed partial class CGPacketSerializer : TypeModel
 
   private static void Write(SytaVia.EndGuildWarResultData println, ProtoWriter writer)
   {
-    if (((SytaVia.EndGuildWarResultData)println).GetType() != typeof(SytaVia.EndGuildWarResultData))
+    if (println.GetType() != typeof(SytaVia.EndGuildWarResultData))
     {
-      TypeModel.ThrowUnexpectedSubtype(typeof(SytaVia.EndGuildWarResultData), ((SytaVia.EndGuildWarResultData)println).GetType());
+      TypeModel.ThrowUnexpectedSubtype(typeof(SytaVia.EndGuildWarResultData), println.GetType());
     }
     // Fields are written in ascending field-number order, the order the reader's chain tests them
     // in, though the reader accepts any order.
@@ -284,7 +284,7 @@ public sealed partial class CGPacketSerializer : TypeModel
     }
     // A null MailString is omitted. An empty string is still written as a zero-length field and
     // reads back as empty, not null.
-    string mailString = ((SytaVia.EndGuildWarResultData)println).MailString;
+    string mailString = println.MailString;
     if (mailString != null)
     {
       // WireType.String is length-delimited. Field 3 gets header (3 << 3) | 2 = 0x1A, followed by
@@ -298,7 +298,7 @@ public sealed partial class CGPacketSerializer : TypeModel
       ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
       ProtoWriter.WriteInt32(placeId, writer);
     }
-    string reward = ((SytaVia.EndGuildWarResultData)println).Reward;
+    string reward = println.Reward;
     if (reward != null)
     {
       ProtoWriter.WriteFieldHeader(5, WireType.String, writer);
@@ -425,11 +425,11 @@ public sealed partial class CGPacketSerializer : TypeModel
 
   private static void Write(SytaVia.WeeklyGoods println, ProtoWriter writer)
   {
-    if (((SytaVia.WeeklyGoods)println).GetType() != typeof(SytaVia.WeeklyGoods))
+    if (println.GetType() != typeof(SytaVia.WeeklyGoods))
     {
-      TypeModel.ThrowUnexpectedSubtype(typeof(SytaVia.WeeklyGoods), ((SytaVia.WeeklyGoods)println).GetType());
+      TypeModel.ThrowUnexpectedSubtype(typeof(SytaVia.WeeklyGoods), println.GetType());
     }
-    string costItemName = ((SytaVia.WeeklyGoods)println).CostItemName;
+    string costItemName = println.CostItemName;
     if (costItemName != null)
     {
       ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
@@ -437,7 +437,7 @@ public sealed partial class CGPacketSerializer : TypeModel
     }
     // EndUtcTime is written on every call, even for default(DateTime), unlike every other field
     // here, which is omitted at its default.
-    System.DateTime endUtcTime = ((SytaVia.WeeklyGoods)println).EndUtcTime;
+    System.DateTime endUtcTime = println.EndUtcTime;
     // BclHelpers encodes DateTime as a nested message, hence the length-delimited wire type for
     // field 2.
     ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
@@ -448,7 +448,7 @@ public sealed partial class CGPacketSerializer : TypeModel
       ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
       ProtoWriter.WriteInt32(id, writer);
     }
-    SytaVia.RewardObject saleItem = ((SytaVia.WeeklyGoods)println).SaleItem;
+    SytaVia.RewardObject saleItem = println.SaleItem;
     if (saleItem != null)
     {
       ProtoWriter.WriteFieldHeader(4, WireType.String, writer);
@@ -574,9 +574,9 @@ public sealed partial class CGPacketSerializer : TypeModel
 
   private static void Write(SytaVia.RandomGoods println, ProtoWriter writer)
   {
-    if (((SytaVia.RandomGoods)println).GetType() != typeof(SytaVia.RandomGoods))
+    if (println.GetType() != typeof(SytaVia.RandomGoods))
     {
-      TypeModel.ThrowUnexpectedSubtype(typeof(SytaVia.RandomGoods), ((SytaVia.RandomGoods)println).GetType());
+      TypeModel.ThrowUnexpectedSubtype(typeof(SytaVia.RandomGoods), println.GetType());
     }
     SytaVia.RandomShopCategory category = println.Category;
     // The enum is written as its int value. The member with value 0 is the default and is never
@@ -586,7 +586,7 @@ public sealed partial class CGPacketSerializer : TypeModel
       ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
       ProtoWriter.WriteInt32((int)category, writer);
     }
-    string costItemName = ((SytaVia.RandomGoods)println).CostItemName;
+    string costItemName = println.CostItemName;
     if (costItemName != null)
     {
       ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
@@ -610,7 +610,7 @@ public sealed partial class CGPacketSerializer : TypeModel
       ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
       ProtoWriter.WriteInt32(requireLevel, writer);
     }
-    SytaVia.RewardObject reward = ((SytaVia.RandomGoods)println).Reward;
+    SytaVia.RewardObject reward = println.Reward;
     if (reward != null)
     {
       ProtoWriter.WriteFieldHeader(6, WireType.String, writer);
@@ -779,11 +779,11 @@ public sealed partial class CGPacketSerializer : TypeModel
 
   private static void Write(SytaVia.BattleAbuseInfoCln println, ProtoWriter writer)
   {
-    if (((SytaVia.BattleAbuseInfoCln)println).GetType() != typeof(SytaVia.BattleAbuseInfoCln))
+    if (println.GetType() != typeof(SytaVia.BattleAbuseInfoCln))
     {
-      TypeModel.ThrowUnexpectedSubtype(typeof(SytaVia.BattleAbuseInfoCln), ((SytaVia.BattleAbuseInfoCln)println).GetType());
+      TypeModel.ThrowUnexpectedSubtype(typeof(SytaVia.BattleAbuseInfoCln), println.GetType());
     }
-    string abuseStr = ((SytaVia.BattleAbuseInfoCln)println).AbuseStr;
+    string abuseStr = println.AbuseStr;
     if (abuseStr != null)
     {
       ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
@@ -856,9 +856,9 @@ public sealed partial class CGPacketSerializer : TypeModel
 
   private static void Write(SytaVia.RemainBattleObjectInfoData println, ProtoWriter writer)
   {
-    if (((SytaVia.RemainBattleObjectInfoData)println).GetType() != typeof(SytaVia.RemainBattleObjectInfoData))
+    if (println.GetType() != typeof(SytaVia.RemainBattleObjectInfoData))
     {
-      TypeModel.ThrowUnexpectedSubtype(typeof(SytaVia.RemainBattleObjectInfoData), ((SytaVia.RemainBattleObjectInfoData)println).GetType());
+      TypeModel.ThrowUnexpectedSubtype(typeof(SytaVia.RemainBattleObjectInfoData), println.GetType());
     }
     byte battleObjectId = println.BattleObjectId;
     if (battleObjectId != (byte)0)
@@ -949,9 +949,9 @@ public sealed partial class CGPacketSerializer : TypeModel
 
   private static void Write(SytaVia.PaymentCountItem println, ProtoWriter writer)
   {
-    if (((SytaVia.PaymentCountItem)println).GetType() != typeof(SytaVia.PaymentCountItem))
+    if (println.GetType() != typeof(SytaVia.PaymentCountItem))
     {
-      TypeModel.ThrowUnexpectedSubtype(typeof(SytaVia.PaymentCountItem), ((SytaVia.PaymentCountItem)println).GetType());
+      TypeModel.ThrowUnexpectedSubtype(typeof(SytaVia.PaymentCountItem), println.GetType());
     }
     int count = println.Count;
     if (count != 0)

@@ -749,7 +749,7 @@ public sealed partial class CGPacketSerializer : global::ProtoBuf.Meta.TypeModel
                         var subToken = ProtoReader.StartSubItem(source);
                         // Kill entries are read through the ObjectKey reader and then cast to
                         // StageObjectKey for the list.
-                        var itemKillList__instanceList = (SytaVia.ObjectKey)Read((SytaVia.ObjectKey)null, source);
+                        var itemKillList__instanceList = Read((SytaVia.ObjectKey)null, source);
                         ProtoReader.EndSubItem(subToken, source);
                         newKillList.Add((SytaVia.StageObjectKey)itemKillList__instanceList);
                     }

@@ -10,17 +10,17 @@ public sealed partial class CGPacketSerializer : TypeModel
         // about, so it is rejected rather than written partially.
         if ((object)obj.GetType() != (object)typeof(global::M2Share.Packet.CGPacket.CGUseBingoPickTicketReqPacket)) ThrowUnexpectedSubtype(typeof(global::M2Share.Packet.CGPacket.CGUseBingoPickTicketReqPacket), obj.GetType());
         {
-            int num = (int)obj.EventId;
+            int num = obj.EventId;
             // Zero is never written. An absent field leaves the property as constructed, so zero
             // comes back only while the constructor leaves it at zero. Example: EventId 150
             // becomes tag byte 0x08 ((1 << 3) | 0) followed by the varint bytes 0x96 0x01. A
             // negative value written as an Int32 varint takes ten bytes.
-            if (num != 0) { ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt32((int)num, writer); }
+            if (num != 0) { ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt32(num, writer); }
         }
         {
-            int num = (int)obj.Value;
+            int num = obj.Value;
             // Field 2 as a varint has tag byte (2 << 3) | 0 = 0x10.
-            if (num != 0) { ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt32((int)num, writer); }
+            if (num != 0) { ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt32(num, writer); }
         }
     }
     private static global::M2Share.Packet.CGPacket.CGUseBingoPickTicketReqPacket Read(global::M2Share.Packet.CGPacket.CGUseBingoPickTicketReqPacket obj, global::ProtoBuf.ProtoReader reader)
@@ -32,8 +32,8 @@ public sealed partial class CGPacketSerializer : TypeModel
             {
                 // The packet is created on the first field read and registered with NoteObject, so
                 // the reader can resolve references to it.
-                case 1: if ((object)obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new global::M2Share.Packet.CGPacket.CGUseBingoPickTicketReqPacket(), reader); obj.EventId = (int)reader.ReadInt32(); break;
-                case 2: if ((object)obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new global::M2Share.Packet.CGPacket.CGUseBingoPickTicketReqPacket(), reader); obj.Value = (int)reader.ReadInt32(); break;
+                case 1: if ((object)obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new global::M2Share.Packet.CGPacket.CGUseBingoPickTicketReqPacket(), reader); obj.EventId = reader.ReadInt32(); break;
+                case 2: if ((object)obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new global::M2Share.Packet.CGPacket.CGUseBingoPickTicketReqPacket(), reader); obj.Value = reader.ReadInt32(); break;
                 // Unknown field numbers are skipped, so a sender that adds fields still decodes
                 // here.
                 default: if ((object)obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new global::M2Share.Packet.CGPacket.CGUseBingoPickTicketReqPacket(), reader); reader.SkipField(); break;
@@ -61,14 +61,14 @@ public sealed partial class CGPacketSerializer : TypeModel
             }
         }
         {
-            global::SytaVia.ContentsErrorCode num = (global::SytaVia.ContentsErrorCode)obj.ErrorCode;
+            global::SytaVia.ContentsErrorCode num = obj.ErrorCode;
             // The enum's zero value is not written, and an absent field leaves ErrorCode as
             // constructed.
             if (num != default(global::SytaVia.ContentsErrorCode)) { ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt32((int)num, writer); }
         }
         {
-            int num = (int)obj.Value;
-            if (num != 0) { ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt32((int)num, writer); }
+            int num = obj.Value;
+            if (num != 0) { ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt32(num, writer); }
         }
     }
     private static global::M2Share.Packet.CGPacket.GCUseBingoPickTicketAnsPacket Read(global::M2Share.Packet.CGPacket.GCUseBingoPickTicketAnsPacket obj, global::ProtoBuf.ProtoReader reader)
@@ -98,7 +98,7 @@ public sealed partial class CGPacketSerializer : TypeModel
                     if (_bf17 != null) obj.CompleteBingoLineSet = _bf17;
                     break;
                 case 2: if ((object)obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new global::M2Share.Packet.CGPacket.GCUseBingoPickTicketAnsPacket(), reader); obj.ErrorCode = (global::SytaVia.ContentsErrorCode)reader.ReadInt32(); break;
-                case 3: if ((object)obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new global::M2Share.Packet.CGPacket.GCUseBingoPickTicketAnsPacket(), reader); obj.Value = (int)reader.ReadInt32(); break;
+                case 3: if ((object)obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new global::M2Share.Packet.CGPacket.GCUseBingoPickTicketAnsPacket(), reader); obj.Value = reader.ReadInt32(); break;
                 default: if ((object)obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new global::M2Share.Packet.CGPacket.GCUseBingoPickTicketAnsPacket(), reader); reader.SkipField(); break;
             }
         if ((object)obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new global::M2Share.Packet.CGPacket.GCUseBingoPickTicketAnsPacket(), reader);
@@ -108,22 +108,22 @@ public sealed partial class CGPacketSerializer : TypeModel
     {
         if ((object)obj.GetType() != (object)typeof(global::M2Share.Packet.CGPacket.CGBingoRewardReqPacket)) ThrowUnexpectedSubtype(typeof(global::M2Share.Packet.CGPacket.CGBingoRewardReqPacket), obj.GetType());
         {
-            int num = (int)obj.BingoAccumulateCount;
+            int num = obj.BingoAccumulateCount;
             // BingoAccumulateCount is field 1 and EventId is field 2 here, while the pick-ticket
             // request uses field 1 for EventId. The numbers are the wire contract per message, and
             // both ends must agree on them.
-            if (num != 0) { ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt32((int)num, writer); }
+            if (num != 0) { ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt32(num, writer); }
         }
         {
-            int num = (int)obj.EventId;
-            if (num != 0) { ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt32((int)num, writer); }
+            int num = obj.EventId;
+            if (num != 0) { ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt32(num, writer); }
         }
         {
-            global::SytaVia.BingoLineType num = (global::SytaVia.BingoLineType)obj.LineType;
+            global::SytaVia.BingoLineType num = obj.LineType;
             if (num != default(global::SytaVia.BingoLineType)) { ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt32((int)num, writer); }
         }
         {
-            global::SytaVia.BingoRewardType num = (global::SytaVia.BingoRewardType)obj.RewardType;
+            global::SytaVia.BingoRewardType num = obj.RewardType;
             if (num != default(global::SytaVia.BingoRewardType)) { ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt32((int)num, writer); }
         }
     }
@@ -133,8 +133,8 @@ public sealed partial class CGPacketSerializer : TypeModel
         while ((num = reader.ReadFieldHeader()) > 0)
             switch (num)
             {
-                case 1: if ((object)obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new global::M2Share.Packet.CGPacket.CGBingoRewardReqPacket(), reader); obj.BingoAccumulateCount = (int)reader.ReadInt32(); break;
-                case 2: if ((object)obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new global::M2Share.Packet.CGPacket.CGBingoRewardReqPacket(), reader); obj.EventId = (int)reader.ReadInt32(); break;
+                case 1: if ((object)obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new global::M2Share.Packet.CGPacket.CGBingoRewardReqPacket(), reader); obj.BingoAccumulateCount = reader.ReadInt32(); break;
+                case 2: if ((object)obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new global::M2Share.Packet.CGPacket.CGBingoRewardReqPacket(), reader); obj.EventId = reader.ReadInt32(); break;
                 // The integer is cast to the enum without a range check, so an undefined value is
                 // stored as it is.
                 case 3: if ((object)obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new global::M2Share.Packet.CGPacket.CGBingoRewardReqPacket(), reader); obj.LineType = (global::SytaVia.BingoLineType)reader.ReadInt32(); break;
@@ -148,15 +148,15 @@ public sealed partial class CGPacketSerializer : TypeModel
     {
         if ((object)obj.GetType() != (object)typeof(global::M2Share.Packet.CGPacket.GCBingoRewardAnsPacket)) ThrowUnexpectedSubtype(typeof(global::M2Share.Packet.CGPacket.GCBingoRewardAnsPacket), obj.GetType());
         {
-            int num = (int)obj.BingoAccumulateCount;
-            if (num != 0) { ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt32((int)num, writer); }
+            int num = obj.BingoAccumulateCount;
+            if (num != 0) { ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt32(num, writer); }
         }
         {
-            global::SytaVia.ContentsErrorCode num = (global::SytaVia.ContentsErrorCode)obj.ErrorCode;
+            global::SytaVia.ContentsErrorCode num = obj.ErrorCode;
             if (num != default(global::SytaVia.ContentsErrorCode)) { ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt32((int)num, writer); }
         }
         {
-            global::SytaVia.BingoLineType num = (global::SytaVia.BingoLineType)obj.LineType;
+            global::SytaVia.BingoLineType num = obj.LineType;
             if (num != default(global::SytaVia.BingoLineType)) { ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt32((int)num, writer); }
         }
         {
@@ -166,7 +166,7 @@ public sealed partial class CGPacketSerializer : TypeModel
             if (_bf119 != null) { ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.String, writer); ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(_bf119, writer); Write(_bf119, writer); ProtoBuf.ProtoWriter.EndSubItem(token, writer); }
         }
         {
-            global::SytaVia.BingoRewardType num = (global::SytaVia.BingoRewardType)obj.RewardType;
+            global::SytaVia.BingoRewardType num = obj.RewardType;
             if (num != default(global::SytaVia.BingoRewardType)) { ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt32((int)num, writer); }
         }
     }
@@ -176,7 +176,7 @@ public sealed partial class CGPacketSerializer : TypeModel
         while ((num = reader.ReadFieldHeader()) > 0)
             switch (num)
             {
-                case 1: if ((object)obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new global::M2Share.Packet.CGPacket.GCBingoRewardAnsPacket(), reader); obj.BingoAccumulateCount = (int)reader.ReadInt32(); break;
+                case 1: if ((object)obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new global::M2Share.Packet.CGPacket.GCBingoRewardAnsPacket(), reader); obj.BingoAccumulateCount = reader.ReadInt32(); break;
                 case 2: if ((object)obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new global::M2Share.Packet.CGPacket.GCBingoRewardAnsPacket(), reader); obj.ErrorCode = (global::SytaVia.ContentsErrorCode)reader.ReadInt32(); break;
                 case 3: if ((object)obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new global::M2Share.Packet.CGPacket.GCBingoRewardAnsPacket(), reader); obj.LineType = (global::SytaVia.BingoLineType)reader.ReadInt32(); break;
                 // The existing RewardData, if any, is handed to the nested read. The property is
@@ -258,7 +258,7 @@ public sealed partial class CGPacketSerializer : TypeModel
                     // Each element is read into a fresh BingoData and appended. Unlike the sets,
                     // the list keeps duplicates and wire order. An existing list is extended in
                     // place, and only a new list is assigned back.
-                    if ((object)obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new global::M2Share.Packet.CGPacket.GCBingoEventDataAnsPacket(), reader); _bf1 = obj.BinogDataList; _bf1 = (_bf1 ?? new global::System.Collections.Generic.List<global::SytaVia.BingoData>()); { int fieldNumber = reader.FieldNumber; do { global::ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader); global::SytaVia.BingoData _bf4 = default(global::SytaVia.BingoData); _bf4 = (global::SytaVia.BingoData)Read(_bf4, reader); ProtoBuf.ProtoReader.EndSubItem(token, reader); _bf1.Add(_bf4); } while (reader.TryReadFieldHeader(fieldNumber)); } _bf1 = _bf1 == obj.BinogDataList ? null : _bf1;
+                    if ((object)obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new global::M2Share.Packet.CGPacket.GCBingoEventDataAnsPacket(), reader); _bf1 = obj.BinogDataList; _bf1 = (_bf1 ?? new global::System.Collections.Generic.List<global::SytaVia.BingoData>()); { int fieldNumber = reader.FieldNumber; do { global::ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader); global::SytaVia.BingoData _bf4 = default(global::SytaVia.BingoData); _bf4 = Read(_bf4, reader); ProtoBuf.ProtoReader.EndSubItem(token, reader); _bf1.Add(_bf4); } while (reader.TryReadFieldHeader(fieldNumber)); } _bf1 = _bf1 == obj.BinogDataList ? null : _bf1;
                     if (_bf1 != null) obj.BinogDataList = _bf1;
                     break;
                 case 2: global::System.Collections.Generic.HashSet<global::SytaVia.BingoLineType> _bf39;
@@ -279,7 +279,7 @@ public sealed partial class CGPacketSerializer : TypeModel
                     // Pairs land in a set, so a pair equal to one already present is dropped. Two
                     // pairs with the same reward type but different counts are not equal, so both
                     // stay.
-                    if ((object)obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new global::M2Share.Packet.CGPacket.GCBingoEventDataAnsPacket(), reader); _bf71 = obj.CompleteBingoRewardSet; _bf71 = (_bf71 ?? new global::System.Collections.Generic.HashSet<global::System.Collections.Generic.KeyValuePair<global::SytaVia.BingoRewardType, int>>()); { int fieldNumber = reader.FieldNumber; do { global::ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader); global::System.Collections.Generic.KeyValuePair<global::SytaVia.BingoRewardType, int> _bf75 = default(global::System.Collections.Generic.KeyValuePair<global::SytaVia.BingoRewardType, int>); _bf75 = (global::System.Collections.Generic.KeyValuePair<global::SytaVia.BingoRewardType, int>)Read(_bf75, reader); ProtoBuf.ProtoReader.EndSubItem(token, reader); _bf71.Add(_bf75); } while (reader.TryReadFieldHeader(fieldNumber)); } _bf71 = _bf71 == obj.CompleteBingoRewardSet ? null : _bf71;
+                    if ((object)obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new global::M2Share.Packet.CGPacket.GCBingoEventDataAnsPacket(), reader); _bf71 = obj.CompleteBingoRewardSet; _bf71 = (_bf71 ?? new global::System.Collections.Generic.HashSet<global::System.Collections.Generic.KeyValuePair<global::SytaVia.BingoRewardType, int>>()); { int fieldNumber = reader.FieldNumber; do { global::ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader); global::System.Collections.Generic.KeyValuePair<global::SytaVia.BingoRewardType, int> _bf75 = default(global::System.Collections.Generic.KeyValuePair<global::SytaVia.BingoRewardType, int>); _bf75 = Read(_bf75, reader); ProtoBuf.ProtoReader.EndSubItem(token, reader); _bf71.Add(_bf75); } while (reader.TryReadFieldHeader(fieldNumber)); } _bf71 = _bf71 == obj.CompleteBingoRewardSet ? null : _bf71;
                     if (_bf71 != null) obj.CompleteBingoRewardSet = _bf71;
                     break;
                 default: if ((object)obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new global::M2Share.Packet.CGPacket.GCBingoEventDataAnsPacket(), reader); reader.SkipField(); break;
@@ -291,8 +291,8 @@ public sealed partial class CGPacketSerializer : TypeModel
     {
         if ((object)obj.GetType() != (object)typeof(global::M2Share.Packet.CGPacket.CGRefreshBingoEventDataReqPacket)) ThrowUnexpectedSubtype(typeof(global::M2Share.Packet.CGPacket.CGRefreshBingoEventDataReqPacket), obj.GetType());
         {
-            int num = (int)obj.EventId;
-            if (num != 0) { ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt32((int)num, writer); }
+            int num = obj.EventId;
+            if (num != 0) { ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt32(num, writer); }
         }
     }
     private static global::M2Share.Packet.CGPacket.CGRefreshBingoEventDataReqPacket Read(global::M2Share.Packet.CGPacket.CGRefreshBingoEventDataReqPacket obj, global::ProtoBuf.ProtoReader reader)
@@ -301,7 +301,7 @@ public sealed partial class CGPacketSerializer : TypeModel
         while ((num = reader.ReadFieldHeader()) > 0)
             switch (num)
             {
-                case 1: if ((object)obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new global::M2Share.Packet.CGPacket.CGRefreshBingoEventDataReqPacket(), reader); obj.EventId = (int)reader.ReadInt32(); break;
+                case 1: if ((object)obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new global::M2Share.Packet.CGPacket.CGRefreshBingoEventDataReqPacket(), reader); obj.EventId = reader.ReadInt32(); break;
                 default: if ((object)obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new global::M2Share.Packet.CGPacket.CGRefreshBingoEventDataReqPacket(), reader); reader.SkipField(); break;
             }
         if ((object)obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new global::M2Share.Packet.CGPacket.CGRefreshBingoEventDataReqPacket(), reader);
@@ -325,13 +325,13 @@ public sealed partial class CGPacketSerializer : TypeModel
             }
         }
         {
-            global::SytaVia.ContentsErrorCode num = (global::SytaVia.ContentsErrorCode)obj.ErrorCode;
+            global::SytaVia.ContentsErrorCode num = obj.ErrorCode;
             if (num != default(global::SytaVia.ContentsErrorCode)) { ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt32((int)num, writer); }
         }
         {
-            int num = (int)obj.EventId;
+            int num = obj.EventId;
             // EventId is field 3 here, after ErrorCode, unlike in the requests.
-            if (num != 0) { ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt32((int)num, writer); }
+            if (num != 0) { ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt32(num, writer); }
         }
     }
 }

@@ -633,7 +633,7 @@
                     ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
                     // As with PcClassData elsewhere, the current Stat is passed in to be filled.
                     // The property is replaced only by a non-null result.
-                    stat = Read(((SytaVia.SharedStat)(stat)), reader);
+                    stat = Read(stat, reader);
                     ProtoBuf.ProtoReader.EndSubItem(token, reader);
                     SytaVia.SharedStat result = stat;
                     if ((result != null)) {

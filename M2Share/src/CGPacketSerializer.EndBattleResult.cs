@@ -105,12 +105,12 @@ public sealed partial class CGPacketSerializer : TypeModel {
 			global::ProtoBuf.ProtoWriter.WriteInt64(e, dest);
 		}
 		int f = instance.LandTableId;
-		if ((int)f != 0) {
+		if (f != 0) {
 			global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, dest);
 			global::ProtoBuf.ProtoWriter.WriteInt32(f, dest);
 		}
 		int g = instance.MainClassId;
-		if ((int)g != 0) {
+		if (g != 0) {
 			global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, dest);
 			global::ProtoBuf.ProtoWriter.WriteInt32(g, dest);
 		}
@@ -586,12 +586,12 @@ public sealed partial class CGPacketSerializer : TypeModel {
 			global::ProtoBuf.ProtoWriter.WriteString(b, dest);
 		}
 		int c = instance.ClearRewardAmount;
-		if ((int)c != 0) {
+		if (c != 0) {
 			global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
 			global::ProtoBuf.ProtoWriter.WriteInt32(c, dest);
 		}
 		int d = instance.GainPoint;
-		if ((int)d != 0) {
+		if (d != 0) {
 			global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
 			global::ProtoBuf.ProtoWriter.WriteInt32(d, dest);
 		}
@@ -693,17 +693,17 @@ public sealed partial class CGPacketSerializer : TypeModel {
 			global::ProtoBuf.ProtoWriter.WriteByte(b, dest);
 		}
 		int c = instance.GainGloryPoint;
-		if ((int)c != 0) {
+		if (c != 0) {
 			global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
 			global::ProtoBuf.ProtoWriter.WriteInt32(c, dest);
 		}
 		int d = instance.GainPvpPoint;
-		if ((int)d != 0) {
+		if (d != 0) {
 			global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
 			global::ProtoBuf.ProtoWriter.WriteInt32(d, dest);
 		}
 		int e = instance.GloryPoint;
-		if ((int)e != 0) {
+		if (e != 0) {
 			global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
 			global::ProtoBuf.ProtoWriter.WriteInt32(e, dest);
 		}
@@ -715,7 +715,7 @@ public sealed partial class CGPacketSerializer : TypeModel {
 			global::ProtoBuf.ProtoWriter.WriteBoolean(f, dest);
 		}
 		int g = instance.PvpPoint;
-		if ((int)g != 0) {
+		if (g != 0) {
 			global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, dest);
 			global::ProtoBuf.ProtoWriter.WriteInt32(g, dest);
 		}

@@ -26,7 +26,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 				{
 					if (value == null)
 					{
-						global::M2Share.Packet.CGPacket.CGEquipItemReqPacket obj = (global::M2Share.Packet.CGPacket.CGEquipItemReqPacket)(((value != null) ? value : new global::M2Share.Packet.CGPacket.CGEquipItemReqPacket()));
+						global::M2Share.Packet.CGPacket.CGEquipItemReqPacket obj = ((value != null) ? value : new global::M2Share.Packet.CGPacket.CGEquipItemReqPacket());
 						// NoteObject registers the new instance with the reader before any field
 						// is assigned. Code that tracks objects by reference can then resolve
 						// references to it.
@@ -41,7 +41,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 				{
 					if (value == null)
 					{
-						global::M2Share.Packet.CGPacket.CGEquipItemReqPacket obj2 = (global::M2Share.Packet.CGPacket.CGEquipItemReqPacket)(((value != null) ? value : new global::M2Share.Packet.CGPacket.CGEquipItemReqPacket()));
+						global::M2Share.Packet.CGPacket.CGEquipItemReqPacket obj2 = ((value != null) ? value : new global::M2Share.Packet.CGPacket.CGEquipItemReqPacket());
 						ProtoReader.NoteObject(obj2, source);
 						value = obj2;
 					}
@@ -54,7 +54,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 				{
 					if (value == null)
 					{
-						global::M2Share.Packet.CGPacket.CGEquipItemReqPacket obj3 = (global::M2Share.Packet.CGPacket.CGEquipItemReqPacket)(((value != null) ? value : new global::M2Share.Packet.CGPacket.CGEquipItemReqPacket()));
+						global::M2Share.Packet.CGPacket.CGEquipItemReqPacket obj3 = ((value != null) ? value : new global::M2Share.Packet.CGPacket.CGEquipItemReqPacket());
 						ProtoReader.NoteObject(obj3, source);
 						value = obj3;
 					}
@@ -66,7 +66,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 				{
 					if (value == null)
 					{
-						global::M2Share.Packet.CGPacket.CGEquipItemReqPacket obj4 = (global::M2Share.Packet.CGPacket.CGEquipItemReqPacket)(((value != null) ? value : new global::M2Share.Packet.CGPacket.CGEquipItemReqPacket()));
+						global::M2Share.Packet.CGPacket.CGEquipItemReqPacket obj4 = ((value != null) ? value : new global::M2Share.Packet.CGPacket.CGEquipItemReqPacket());
 						ProtoReader.NoteObject(obj4, source);
 						value = obj4;
 					}
@@ -81,7 +81,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 				default:
 					if (value == null)
 					{
-						global::M2Share.Packet.CGPacket.CGEquipItemReqPacket obj5 = (global::M2Share.Packet.CGPacket.CGEquipItemReqPacket)(((value != null) ? value : new global::M2Share.Packet.CGPacket.CGEquipItemReqPacket()));
+						global::M2Share.Packet.CGPacket.CGEquipItemReqPacket obj5 = ((value != null) ? value : new global::M2Share.Packet.CGPacket.CGEquipItemReqPacket());
 						ProtoReader.NoteObject(obj5, source);
 						value = obj5;
 					}
@@ -93,7 +93,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 			// every field at its default.
 			if (value == null)
 			{
-				global::M2Share.Packet.CGPacket.CGEquipItemReqPacket obj6 = (global::M2Share.Packet.CGPacket.CGEquipItemReqPacket)(((value != null) ? value : new global::M2Share.Packet.CGPacket.CGEquipItemReqPacket()));
+				global::M2Share.Packet.CGPacket.CGEquipItemReqPacket obj6 = ((value != null) ? value : new global::M2Share.Packet.CGPacket.CGEquipItemReqPacket());
 				ProtoReader.NoteObject(obj6, source);
 				value = obj6;
 			}
@@ -133,7 +133,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 				{
 					if (value == null)
 					{
-						global::M2Share.Packet.CGPacket.GCEquipItemAnsPacket obj = (global::M2Share.Packet.CGPacket.GCEquipItemAnsPacket)(((value != null) ? value : new global::M2Share.Packet.CGPacket.GCEquipItemAnsPacket()));
+						global::M2Share.Packet.CGPacket.GCEquipItemAnsPacket obj = ((value != null) ? value : new global::M2Share.Packet.CGPacket.GCEquipItemAnsPacket());
 						ProtoReader.NoteObject(obj, source);
 						value = obj;
 					}
@@ -146,7 +146,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 				}
 				if (value == null)
 				{
-					global::M2Share.Packet.CGPacket.GCEquipItemAnsPacket obj2 = (global::M2Share.Packet.CGPacket.GCEquipItemAnsPacket)(((value != null) ? value : new global::M2Share.Packet.CGPacket.GCEquipItemAnsPacket()));
+					global::M2Share.Packet.CGPacket.GCEquipItemAnsPacket obj2 = ((value != null) ? value : new global::M2Share.Packet.CGPacket.GCEquipItemAnsPacket());
 					ProtoReader.NoteObject(obj2, source);
 					value = obj2;
 				}
@@ -154,7 +154,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 			}
 			if (value == null)
 			{
-				global::M2Share.Packet.CGPacket.GCEquipItemAnsPacket obj3 = (global::M2Share.Packet.CGPacket.GCEquipItemAnsPacket)(((value != null) ? value : new global::M2Share.Packet.CGPacket.GCEquipItemAnsPacket()));
+				global::M2Share.Packet.CGPacket.GCEquipItemAnsPacket obj3 = ((value != null) ? value : new global::M2Share.Packet.CGPacket.GCEquipItemAnsPacket());
 				ProtoReader.NoteObject(obj3, source);
 				value = obj3;
 			}
@@ -229,7 +229,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 				{
 					if (value == null)
 					{
-						global::M2Share.Packet.CGPacket.CGEquipItemListReqPacket obj = (global::M2Share.Packet.CGPacket.CGEquipItemListReqPacket)(((value != null) ? value : new global::M2Share.Packet.CGPacket.CGEquipItemListReqPacket()));
+						global::M2Share.Packet.CGPacket.CGEquipItemListReqPacket obj = ((value != null) ? value : new global::M2Share.Packet.CGPacket.CGEquipItemListReqPacket());
 						ProtoReader.NoteObject(obj, source);
 						value = obj;
 					}
@@ -263,7 +263,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 				{
 					if (value == null)
 					{
-						global::M2Share.Packet.CGPacket.CGEquipItemListReqPacket obj3 = (global::M2Share.Packet.CGPacket.CGEquipItemListReqPacket)(((value != null) ? value : new global::M2Share.Packet.CGPacket.CGEquipItemListReqPacket()));
+						global::M2Share.Packet.CGPacket.CGEquipItemListReqPacket obj3 = ((value != null) ? value : new global::M2Share.Packet.CGPacket.CGEquipItemListReqPacket());
 						ProtoReader.NoteObject(obj3, source);
 						value = obj3;
 					}
@@ -275,7 +275,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 				{
 					if (value == null)
 					{
-						global::M2Share.Packet.CGPacket.CGEquipItemListReqPacket obj4 = (global::M2Share.Packet.CGPacket.CGEquipItemListReqPacket)(((value != null) ? value : new global::M2Share.Packet.CGPacket.CGEquipItemListReqPacket()));
+						global::M2Share.Packet.CGPacket.CGEquipItemListReqPacket obj4 = ((value != null) ? value : new global::M2Share.Packet.CGPacket.CGEquipItemListReqPacket());
 						ProtoReader.NoteObject(obj4, source);
 						value = obj4;
 					}
@@ -287,7 +287,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 				{
 					if (value == null)
 					{
-						global::M2Share.Packet.CGPacket.CGEquipItemListReqPacket obj5 = (global::M2Share.Packet.CGPacket.CGEquipItemListReqPacket)(((value != null) ? value : new global::M2Share.Packet.CGPacket.CGEquipItemListReqPacket()));
+						global::M2Share.Packet.CGPacket.CGEquipItemListReqPacket obj5 = ((value != null) ? value : new global::M2Share.Packet.CGPacket.CGEquipItemListReqPacket());
 						ProtoReader.NoteObject(obj5, source);
 						value = obj5;
 					}
@@ -313,7 +313,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 				default:
 					if (value == null)
 					{
-						global::M2Share.Packet.CGPacket.CGEquipItemListReqPacket obj7 = (global::M2Share.Packet.CGPacket.CGEquipItemListReqPacket)(((value != null) ? value : new global::M2Share.Packet.CGPacket.CGEquipItemListReqPacket()));
+						global::M2Share.Packet.CGPacket.CGEquipItemListReqPacket obj7 = ((value != null) ? value : new global::M2Share.Packet.CGPacket.CGEquipItemListReqPacket());
 						ProtoReader.NoteObject(obj7, source);
 						value = obj7;
 					}
@@ -323,7 +323,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 			}
 			if (value == null)
 			{
-				global::M2Share.Packet.CGPacket.CGEquipItemListReqPacket obj8 = (global::M2Share.Packet.CGPacket.CGEquipItemListReqPacket)(((value != null) ? value : new global::M2Share.Packet.CGPacket.CGEquipItemListReqPacket()));
+				global::M2Share.Packet.CGPacket.CGEquipItemListReqPacket obj8 = ((value != null) ? value : new global::M2Share.Packet.CGPacket.CGEquipItemListReqPacket());
 				ProtoReader.NoteObject(obj8, source);
 				value = obj8;
 			}
@@ -393,7 +393,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 				{
 					if (value == null)
 					{
-						global::M2Share.Packet.CGPacket.GCEquipItemListAnsPacket obj = (global::M2Share.Packet.CGPacket.GCEquipItemListAnsPacket)(((value != null) ? value : new global::M2Share.Packet.CGPacket.GCEquipItemListAnsPacket()));
+						global::M2Share.Packet.CGPacket.GCEquipItemListAnsPacket obj = ((value != null) ? value : new global::M2Share.Packet.CGPacket.GCEquipItemListAnsPacket());
 						ProtoReader.NoteObject(obj, source);
 						value = obj;
 					}
@@ -405,7 +405,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 				{
 					if (value == null)
 					{
-						global::M2Share.Packet.CGPacket.GCEquipItemListAnsPacket obj2 = (global::M2Share.Packet.CGPacket.GCEquipItemListAnsPacket)(((value != null) ? value : new global::M2Share.Packet.CGPacket.GCEquipItemListAnsPacket()));
+						global::M2Share.Packet.CGPacket.GCEquipItemListAnsPacket obj2 = ((value != null) ? value : new global::M2Share.Packet.CGPacket.GCEquipItemListAnsPacket());
 						ProtoReader.NoteObject(obj2, source);
 						value = obj2;
 					}
@@ -417,7 +417,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 				{
 					if (value == null)
 					{
-						global::M2Share.Packet.CGPacket.GCEquipItemListAnsPacket obj3 = (global::M2Share.Packet.CGPacket.GCEquipItemListAnsPacket)(((value != null) ? value : new global::M2Share.Packet.CGPacket.GCEquipItemListAnsPacket()));
+						global::M2Share.Packet.CGPacket.GCEquipItemListAnsPacket obj3 = ((value != null) ? value : new global::M2Share.Packet.CGPacket.GCEquipItemListAnsPacket());
 						ProtoReader.NoteObject(obj3, source);
 						value = obj3;
 					}
@@ -429,7 +429,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 				{
 					if (value == null)
 					{
-						global::M2Share.Packet.CGPacket.GCEquipItemListAnsPacket obj4 = (global::M2Share.Packet.CGPacket.GCEquipItemListAnsPacket)(((value != null) ? value : new global::M2Share.Packet.CGPacket.GCEquipItemListAnsPacket()));
+						global::M2Share.Packet.CGPacket.GCEquipItemListAnsPacket obj4 = ((value != null) ? value : new global::M2Share.Packet.CGPacket.GCEquipItemListAnsPacket());
 						ProtoReader.NoteObject(obj4, source);
 						value = obj4;
 					}
@@ -441,7 +441,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 				{
 					if (value == null)
 					{
-						global::M2Share.Packet.CGPacket.GCEquipItemListAnsPacket obj5 = (global::M2Share.Packet.CGPacket.GCEquipItemListAnsPacket)(((value != null) ? value : new global::M2Share.Packet.CGPacket.GCEquipItemListAnsPacket()));
+						global::M2Share.Packet.CGPacket.GCEquipItemListAnsPacket obj5 = ((value != null) ? value : new global::M2Share.Packet.CGPacket.GCEquipItemListAnsPacket());
 						ProtoReader.NoteObject(obj5, source);
 						value = obj5;
 					}
@@ -453,7 +453,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 				{
 					if (value == null)
 					{
-						global::M2Share.Packet.CGPacket.GCEquipItemListAnsPacket obj6 = (global::M2Share.Packet.CGPacket.GCEquipItemListAnsPacket)(((value != null) ? value : new global::M2Share.Packet.CGPacket.GCEquipItemListAnsPacket()));
+						global::M2Share.Packet.CGPacket.GCEquipItemListAnsPacket obj6 = ((value != null) ? value : new global::M2Share.Packet.CGPacket.GCEquipItemListAnsPacket());
 						ProtoReader.NoteObject(obj6, source);
 						value = obj6;
 					}
@@ -464,7 +464,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 				default:
 					if (value == null)
 					{
-						global::M2Share.Packet.CGPacket.GCEquipItemListAnsPacket obj7 = (global::M2Share.Packet.CGPacket.GCEquipItemListAnsPacket)(((value != null) ? value : new global::M2Share.Packet.CGPacket.GCEquipItemListAnsPacket()));
+						global::M2Share.Packet.CGPacket.GCEquipItemListAnsPacket obj7 = ((value != null) ? value : new global::M2Share.Packet.CGPacket.GCEquipItemListAnsPacket());
 						ProtoReader.NoteObject(obj7, source);
 						value = obj7;
 					}
@@ -474,7 +474,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 			}
 			if (value == null)
 			{
-				global::M2Share.Packet.CGPacket.GCEquipItemListAnsPacket obj8 = (global::M2Share.Packet.CGPacket.GCEquipItemListAnsPacket)(((value != null) ? value : new global::M2Share.Packet.CGPacket.GCEquipItemListAnsPacket()));
+				global::M2Share.Packet.CGPacket.GCEquipItemListAnsPacket obj8 = ((value != null) ? value : new global::M2Share.Packet.CGPacket.GCEquipItemListAnsPacket());
 				ProtoReader.NoteObject(obj8, source);
 				value = obj8;
 			}
@@ -526,7 +526,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 				{
 					if (value == null)
 					{
-						global::M2Share.Packet.CGPacket.CGUnequipItemReqPacket obj = (global::M2Share.Packet.CGPacket.CGUnequipItemReqPacket)(((value != null) ? value : new global::M2Share.Packet.CGPacket.CGUnequipItemReqPacket()));
+						global::M2Share.Packet.CGPacket.CGUnequipItemReqPacket obj = ((value != null) ? value : new global::M2Share.Packet.CGPacket.CGUnequipItemReqPacket());
 						ProtoReader.NoteObject(obj, source);
 						value = obj;
 					}
@@ -538,7 +538,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 				{
 					if (value == null)
 					{
-						global::M2Share.Packet.CGPacket.CGUnequipItemReqPacket obj2 = (global::M2Share.Packet.CGPacket.CGUnequipItemReqPacket)(((value != null) ? value : new global::M2Share.Packet.CGPacket.CGUnequipItemReqPacket()));
+						global::M2Share.Packet.CGPacket.CGUnequipItemReqPacket obj2 = ((value != null) ? value : new global::M2Share.Packet.CGPacket.CGUnequipItemReqPacket());
 						ProtoReader.NoteObject(obj2, source);
 						value = obj2;
 					}
@@ -550,7 +550,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 				{
 					if (value == null)
 					{
-						global::M2Share.Packet.CGPacket.CGUnequipItemReqPacket obj3 = (global::M2Share.Packet.CGPacket.CGUnequipItemReqPacket)(((value != null) ? value : new global::M2Share.Packet.CGPacket.CGUnequipItemReqPacket()));
+						global::M2Share.Packet.CGPacket.CGUnequipItemReqPacket obj3 = ((value != null) ? value : new global::M2Share.Packet.CGPacket.CGUnequipItemReqPacket());
 						ProtoReader.NoteObject(obj3, source);
 						value = obj3;
 					}
@@ -561,7 +561,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 				default:
 					if (value == null)
 					{
-						global::M2Share.Packet.CGPacket.CGUnequipItemReqPacket obj4 = (global::M2Share.Packet.CGPacket.CGUnequipItemReqPacket)(((value != null) ? value : new global::M2Share.Packet.CGPacket.CGUnequipItemReqPacket()));
+						global::M2Share.Packet.CGPacket.CGUnequipItemReqPacket obj4 = ((value != null) ? value : new global::M2Share.Packet.CGPacket.CGUnequipItemReqPacket());
 						ProtoReader.NoteObject(obj4, source);
 						value = obj4;
 					}
@@ -571,7 +571,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 			}
 			if (value == null)
 			{
-				global::M2Share.Packet.CGPacket.CGUnequipItemReqPacket obj5 = (global::M2Share.Packet.CGPacket.CGUnequipItemReqPacket)(((value != null) ? value : new global::M2Share.Packet.CGPacket.CGUnequipItemReqPacket()));
+				global::M2Share.Packet.CGPacket.CGUnequipItemReqPacket obj5 = ((value != null) ? value : new global::M2Share.Packet.CGPacket.CGUnequipItemReqPacket());
 				ProtoReader.NoteObject(obj5, source);
 				value = obj5;
 			}
@@ -608,7 +608,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 				{
 					if (value == null)
 					{
-						global::M2Share.Packet.CGPacket.GCUnequipItemAnsPacket obj = (global::M2Share.Packet.CGPacket.GCUnequipItemAnsPacket)(((value != null) ? value : new global::M2Share.Packet.CGPacket.GCUnequipItemAnsPacket()));
+						global::M2Share.Packet.CGPacket.GCUnequipItemAnsPacket obj = ((value != null) ? value : new global::M2Share.Packet.CGPacket.GCUnequipItemAnsPacket());
 						ProtoReader.NoteObject(obj, source);
 						value = obj;
 					}
@@ -618,7 +618,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 				}
 				if (value == null)
 				{
-					global::M2Share.Packet.CGPacket.GCUnequipItemAnsPacket obj2 = (global::M2Share.Packet.CGPacket.GCUnequipItemAnsPacket)(((value != null) ? value : new global::M2Share.Packet.CGPacket.GCUnequipItemAnsPacket()));
+					global::M2Share.Packet.CGPacket.GCUnequipItemAnsPacket obj2 = ((value != null) ? value : new global::M2Share.Packet.CGPacket.GCUnequipItemAnsPacket());
 					ProtoReader.NoteObject(obj2, source);
 					value = obj2;
 				}
@@ -626,7 +626,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 			}
 			if (value == null)
 			{
-				global::M2Share.Packet.CGPacket.GCUnequipItemAnsPacket obj3 = (global::M2Share.Packet.CGPacket.GCUnequipItemAnsPacket)(((value != null) ? value : new global::M2Share.Packet.CGPacket.GCUnequipItemAnsPacket()));
+				global::M2Share.Packet.CGPacket.GCUnequipItemAnsPacket obj3 = ((value != null) ? value : new global::M2Share.Packet.CGPacket.GCUnequipItemAnsPacket());
 				ProtoReader.NoteObject(obj3, source);
 				value = obj3;
 			}
@@ -678,7 +678,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 				{
 					if (value == null)
 					{
-						global::M2Share.Packet.CGPacket.CGUseManyCubeItemReqPacket obj = (global::M2Share.Packet.CGPacket.CGUseManyCubeItemReqPacket)(((value != null) ? value : new global::M2Share.Packet.CGPacket.CGUseManyCubeItemReqPacket()));
+						global::M2Share.Packet.CGPacket.CGUseManyCubeItemReqPacket obj = ((value != null) ? value : new global::M2Share.Packet.CGPacket.CGUseManyCubeItemReqPacket());
 						ProtoReader.NoteObject(obj, source);
 						value = obj;
 					}
@@ -690,7 +690,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 				{
 					if (value == null)
 					{
-						global::M2Share.Packet.CGPacket.CGUseManyCubeItemReqPacket obj2 = (global::M2Share.Packet.CGPacket.CGUseManyCubeItemReqPacket)(((value != null) ? value : new global::M2Share.Packet.CGPacket.CGUseManyCubeItemReqPacket()));
+						global::M2Share.Packet.CGPacket.CGUseManyCubeItemReqPacket obj2 = ((value != null) ? value : new global::M2Share.Packet.CGPacket.CGUseManyCubeItemReqPacket());
 						ProtoReader.NoteObject(obj2, source);
 						value = obj2;
 					}
@@ -702,7 +702,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 				{
 					if (value == null)
 					{
-						global::M2Share.Packet.CGPacket.CGUseManyCubeItemReqPacket obj3 = (global::M2Share.Packet.CGPacket.CGUseManyCubeItemReqPacket)(((value != null) ? value : new global::M2Share.Packet.CGPacket.CGUseManyCubeItemReqPacket()));
+						global::M2Share.Packet.CGPacket.CGUseManyCubeItemReqPacket obj3 = ((value != null) ? value : new global::M2Share.Packet.CGPacket.CGUseManyCubeItemReqPacket());
 						ProtoReader.NoteObject(obj3, source);
 						value = obj3;
 					}
@@ -713,7 +713,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 				default:
 					if (value == null)
 					{
-						global::M2Share.Packet.CGPacket.CGUseManyCubeItemReqPacket obj4 = (global::M2Share.Packet.CGPacket.CGUseManyCubeItemReqPacket)(((value != null) ? value : new global::M2Share.Packet.CGPacket.CGUseManyCubeItemReqPacket()));
+						global::M2Share.Packet.CGPacket.CGUseManyCubeItemReqPacket obj4 = ((value != null) ? value : new global::M2Share.Packet.CGPacket.CGUseManyCubeItemReqPacket());
 						ProtoReader.NoteObject(obj4, source);
 						value = obj4;
 					}
@@ -723,7 +723,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 			}
 			if (value == null)
 			{
-				global::M2Share.Packet.CGPacket.CGUseManyCubeItemReqPacket obj5 = (global::M2Share.Packet.CGPacket.CGUseManyCubeItemReqPacket)(((value != null) ? value : new global::M2Share.Packet.CGPacket.CGUseManyCubeItemReqPacket()));
+				global::M2Share.Packet.CGPacket.CGUseManyCubeItemReqPacket obj5 = ((value != null) ? value : new global::M2Share.Packet.CGPacket.CGUseManyCubeItemReqPacket());
 				ProtoReader.NoteObject(obj5, source);
 				value = obj5;
 			}
@@ -784,7 +784,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 				{
 					if (value == null)
 					{
-						global::M2Share.Packet.CGPacket.GCUseManyCubeItemAnsPacket obj = (global::M2Share.Packet.CGPacket.GCUseManyCubeItemAnsPacket)(((value != null) ? value : new global::M2Share.Packet.CGPacket.GCUseManyCubeItemAnsPacket()));
+						global::M2Share.Packet.CGPacket.GCUseManyCubeItemAnsPacket obj = ((value != null) ? value : new global::M2Share.Packet.CGPacket.GCUseManyCubeItemAnsPacket());
 						ProtoReader.NoteObject(obj, source);
 						value = obj;
 					}
@@ -796,7 +796,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 				{
 					if (value == null)
 					{
-						global::M2Share.Packet.CGPacket.GCUseManyCubeItemAnsPacket obj2 = (global::M2Share.Packet.CGPacket.GCUseManyCubeItemAnsPacket)(((value != null) ? value : new global::M2Share.Packet.CGPacket.GCUseManyCubeItemAnsPacket()));
+						global::M2Share.Packet.CGPacket.GCUseManyCubeItemAnsPacket obj2 = ((value != null) ? value : new global::M2Share.Packet.CGPacket.GCUseManyCubeItemAnsPacket());
 						ProtoReader.NoteObject(obj2, source);
 						value = obj2;
 					}
@@ -826,7 +826,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 				{
 					if (value == null)
 					{
-						global::M2Share.Packet.CGPacket.GCUseManyCubeItemAnsPacket obj3 = (global::M2Share.Packet.CGPacket.GCUseManyCubeItemAnsPacket)(((value != null) ? value : new global::M2Share.Packet.CGPacket.GCUseManyCubeItemAnsPacket()));
+						global::M2Share.Packet.CGPacket.GCUseManyCubeItemAnsPacket obj3 = ((value != null) ? value : new global::M2Share.Packet.CGPacket.GCUseManyCubeItemAnsPacket());
 						ProtoReader.NoteObject(obj3, source);
 						value = obj3;
 					}
@@ -839,7 +839,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 				default:
 					if (value == null)
 					{
-						global::M2Share.Packet.CGPacket.GCUseManyCubeItemAnsPacket obj4 = (global::M2Share.Packet.CGPacket.GCUseManyCubeItemAnsPacket)(((value != null) ? value : new global::M2Share.Packet.CGPacket.GCUseManyCubeItemAnsPacket()));
+						global::M2Share.Packet.CGPacket.GCUseManyCubeItemAnsPacket obj4 = ((value != null) ? value : new global::M2Share.Packet.CGPacket.GCUseManyCubeItemAnsPacket());
 						ProtoReader.NoteObject(obj4, source);
 						value = obj4;
 					}
@@ -849,7 +849,7 @@ public sealed partial class CGPacketSerializer : TypeModel
 			}
 			if (value == null)
 			{
-				global::M2Share.Packet.CGPacket.GCUseManyCubeItemAnsPacket obj5 = (global::M2Share.Packet.CGPacket.GCUseManyCubeItemAnsPacket)(((value != null) ? value : new global::M2Share.Packet.CGPacket.GCUseManyCubeItemAnsPacket()));
+				global::M2Share.Packet.CGPacket.GCUseManyCubeItemAnsPacket obj5 = ((value != null) ? value : new global::M2Share.Packet.CGPacket.GCUseManyCubeItemAnsPacket());
 				ProtoReader.NoteObject(obj5, source);
 				value = obj5;
 			}

@@ -101,7 +101,7 @@ private static void Write(M2Share.Packet.CGPacket.GCTownPcDataListNotifyPacket v
     List<SytaVia.TownPcData> oldFriendList = value.FriendList;
     if (oldFriendList != null)
     {
-        List<SytaVia.TownPcData> list = (List<SytaVia.TownPcData>)oldFriendList;
+        List<SytaVia.TownPcData> list = oldFriendList;
         foreach (SytaVia.TownPcData item in list)
         {
             ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
@@ -135,8 +135,7 @@ private static M2Share.Packet.CGPacket.GCTownPcDataListNotifyPacket Read(M2Share
                 // number.
                 do
                 {
-                    List<SytaVia.TownPcData> targetList = (List<SytaVia.TownPcData>)
-                    oldFriendList;
+                    List<SytaVia.TownPcData> targetList = oldFriendList;
                     SubItemToken token = ProtoReader.StartSubItem(reader);
                     SytaVia.TownPcData readItem = (SytaVia.TownPcData)
                     Read((SytaVia.SimplePcData)null, reader);
@@ -218,7 +217,7 @@ private static M2Share.Packet.CGPacket.GCGiveLandBlessAnsPacket Read(M2Share.Pac
                     value = new M2Share.Packet.CGPacket.GCGiveLandBlessAnsPacket();
                     ProtoReader.NoteObject(value, reader);
                 }
-                long newFriendId = (long)reader.ReadInt64();
+                long newFriendId = reader.ReadInt64();
                 value.FriendId = newFriendId;
                 break;
             case 3:
@@ -227,8 +226,7 @@ private static M2Share.Packet.CGPacket.GCGiveLandBlessAnsPacket Read(M2Share.Pac
                     value = new M2Share.Packet.CGPacket.GCGiveLandBlessAnsPacket();
                     ProtoReader.NoteObject(value, reader);
                 }
-                System.DateTime newLastUpdateFriendShipPointTime = (System.DateTime)
-                    BclHelpers.ReadDateTime(reader);
+                System.DateTime newLastUpdateFriendShipPointTime = BclHelpers.ReadDateTime(reader);
                 value.LastUpdateFriendShipPointTime = newLastUpdateFriendShipPointTime;
                 break;
             default:
@@ -260,14 +258,14 @@ private static void Write(M2Share.Packet.CGPacket.GCFriendRecommendListAnsPacket
     List<SytaVia.SimplePcData> oldRecommendList = value.RecommendList;
     if (oldRecommendList != null)
     {
-        List<SytaVia.SimplePcData> list = (List<SytaVia.SimplePcData>)oldRecommendList;
+        List<SytaVia.SimplePcData> list = oldRecommendList;
         foreach (SytaVia.SimplePcData item in list)
         {
             // Each recommendation gets its own field-2 header; an empty list writes nothing and
             // reads back as null.
             ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
             SubItemToken token = ProtoWriter.StartSubItem(item, writer);
-            Write((SytaVia.SimplePcData)item, writer);
+            Write(item, writer);
             ProtoWriter.EndSubItem(token, writer);
         }
     }
@@ -301,12 +299,11 @@ private static M2Share.Packet.CGPacket.GCFriendRecommendListAnsPacket Read(M2Sha
                 int num = reader.FieldNumber;
                 do
                 {
-                    List<SytaVia.SimplePcData> targetList = (List<SytaVia.SimplePcData>)
-                    oldRecommendList;
+                    List<SytaVia.SimplePcData> targetList = oldRecommendList;
                     SubItemToken token = ProtoReader.StartSubItem(reader);
                     // Recommended entries are read into fresh SimplePcData objects and appended in
                     // wire order.
-                    SytaVia.SimplePcData readItem = (SytaVia.SimplePcData)Read((SytaVia.SimplePcData)null, reader);
+                    SytaVia.SimplePcData readItem = Read((SytaVia.SimplePcData)null, reader);
                     ProtoReader.EndSubItem(token, reader);
                     targetList.Add(readItem);
                 }
@@ -357,7 +354,7 @@ private static M2Share.Packet.CGPacket.CGGiveFriendShipPointReqPacket Read(M2Sha
                     value = new M2Share.Packet.CGPacket.CGGiveFriendShipPointReqPacket();
                     ProtoReader.NoteObject(value, reader);
                 }
-                long newFriendId = (long)reader.ReadInt64();
+                long newFriendId = reader.ReadInt64();
                 value.FriendId = newFriendId;
                 break;
             default:
@@ -419,7 +416,7 @@ private static M2Share.Packet.CGPacket.GCGiveFriendShipPointAnsPacket Read(M2Sha
                     value = new M2Share.Packet.CGPacket.GCGiveFriendShipPointAnsPacket();
                     ProtoReader.NoteObject(value, reader);
                 }
-                long newFriendId = (long)reader.ReadInt64();
+                long newFriendId = reader.ReadInt64();
                 value.FriendId = newFriendId;
                 break;
             case 3:
@@ -428,8 +425,7 @@ private static M2Share.Packet.CGPacket.GCGiveFriendShipPointAnsPacket Read(M2Sha
                     value = new M2Share.Packet.CGPacket.GCGiveFriendShipPointAnsPacket();
                     ProtoReader.NoteObject(value, reader);
                 }
-                System.DateTime newLastUpdateFriendShipPointTime = (System.DateTime)
-                    BclHelpers.ReadDateTime(reader);
+                System.DateTime newLastUpdateFriendShipPointTime = BclHelpers.ReadDateTime(reader);
                 value.LastUpdateFriendShipPointTime = newLastUpdateFriendShipPointTime;
                 break;
             default:
@@ -489,7 +485,7 @@ private static void Write(M2Share.Packet.CGPacket.GCGiveAllFriendShipPointAnsPac
     List<System.Collections.Generic.KeyValuePair<long, System.DateTime>> oldReceiveList = value.ReceiveList;
     if (oldReceiveList != null)
     {
-        List<System.Collections.Generic.KeyValuePair<long, System.DateTime>> list = (List<System.Collections.Generic.KeyValuePair<long, System.DateTime>>)oldReceiveList;
+        List<System.Collections.Generic.KeyValuePair<long, System.DateTime>> list = oldReceiveList;
         foreach (System.Collections.Generic.KeyValuePair<long, System.DateTime> item in list)
         {
             ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
@@ -498,7 +494,7 @@ private static void Write(M2Share.Packet.CGPacket.GCGiveAllFriendShipPointAnsPac
             SubItemToken token = ProtoWriter.StartSubItem(null, writer);
             // Each pair is written as a nested message by the KeyValuePair writer: the character
             // ID with its blessing time.
-            Write((System.Collections.Generic.KeyValuePair<long, System.DateTime>)item, writer);
+            Write(item, writer);
             ProtoWriter.EndSubItem(token, writer);
         }
     }
@@ -531,12 +527,12 @@ private static M2Share.Packet.CGPacket.GCGiveAllFriendShipPointAnsPacket Read(M2
                 int num = reader.FieldNumber;
                 do
                 {
-                    List<System.Collections.Generic.KeyValuePair<long, System.DateTime>> targetList = (List<System.Collections.Generic.KeyValuePair<long, System.DateTime>>)oldReceiveList;
+                    List<System.Collections.Generic.KeyValuePair<long, System.DateTime>> targetList = oldReceiveList;
                     // Each pair starts from default, so a nested message missing a key or time
                     // yields 0 or default(DateTime) for that part.
                     System.Collections.Generic.KeyValuePair<long, System.DateTime> param = default(System.Collections.Generic.KeyValuePair<long, System.DateTime>);
                     SubItemToken token = ProtoReader.StartSubItem(reader);
-                    System.Collections.Generic.KeyValuePair<long, System.DateTime> readItem = (System.Collections.Generic.KeyValuePair<long, System.DateTime>)Read(param, reader);
+                    System.Collections.Generic.KeyValuePair<long, System.DateTime> readItem = Read(param, reader);
                     ProtoReader.EndSubItem(token, reader);
                     targetList.Add(readItem);
                 }
@@ -588,7 +584,7 @@ private static M2Share.Packet.CGPacket.GCRefuseFriendNotifyPacket Read(M2Share.P
                     value = new M2Share.Packet.CGPacket.GCRefuseFriendNotifyPacket();
                     ProtoReader.NoteObject(value, reader);
                 }
-                long newPcId = (long)reader.ReadInt64();
+                long newPcId = reader.ReadInt64();
                 value.PcId = newPcId;
                 break;
             default:
@@ -633,7 +629,7 @@ private static M2Share.Packet.CGPacket.CGFriendNpcCacheDataReqPacket Read(M2Shar
                 }
                 // The varint is narrowed to a byte; a larger value from another sender ends up
                 // truncated or rejected depending on the reader.
-                byte newPage = (byte)reader.ReadByte();
+                byte newPage = reader.ReadByte();
                 value.Page = newPage;
                 break;
             default:

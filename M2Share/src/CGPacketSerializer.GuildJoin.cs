@@ -210,7 +210,7 @@ public sealed partial class CGPacketSerializer : TypeModel
                         if (newGuildList == null) newGuildList = new List<SytaVia.GuildInfo>();
                         // tag holds the field number just read, so the loop below matches only
                         // repeats of it.
-                        int tag = (int)source.FieldNumber;
+                        int tag = source.FieldNumber;
                         // Consecutive field-2 entries are consumed here in one pass.
                         // TryReadFieldHeader only advances when the next header has the same field
                         // number, so any other field ends this loop and goes back to the outer
@@ -439,7 +439,7 @@ public sealed partial class CGPacketSerializer : TypeModel
                         List<SytaVia.GuildInfo> newJoinReqGuildList = value.JoinReqGuildList;
                         List<SytaVia.GuildInfo> orig = newJoinReqGuildList;
                         if (newJoinReqGuildList == null) newJoinReqGuildList = new List<SytaVia.GuildInfo>();
-                        int tag = (int)source.FieldNumber;
+                        int tag = source.FieldNumber;
                         do
                         {
                             var subItemToken = ProtoReader.StartSubItem(source);
@@ -651,7 +651,7 @@ public sealed partial class CGPacketSerializer : TypeModel
                         List<SytaVia.SimplePcData> newRequestList = value.RequestList;
                         List<SytaVia.SimplePcData> orig = newRequestList;
                         if (newRequestList == null) newRequestList = new List<SytaVia.SimplePcData>();
-                        int tag = (int)source.FieldNumber;
+                        int tag = source.FieldNumber;
                         do
                         {
                             var subItemToken = ProtoReader.StartSubItem(source);

@@ -428,7 +428,7 @@ public sealed partial class CGPacketSerializer : TypeModel
             if(value != (short)0)
             {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
-                ProtoBuf.ProtoWriter.WriteInt16((short)value, writer);
+                ProtoBuf.ProtoWriter.WriteInt16(value, writer);
             }
         }
     }
@@ -449,7 +449,7 @@ public sealed partial class CGPacketSerializer : TypeModel
                     }
                     // A level of 0 is never sent, so an absent field and level 0 look the same to
                     // the receiver.
-                    var value = (Int16)reader.ReadInt16();
+                    var value = reader.ReadInt16();
                     instance.Level = value;
                     continue;
                 }
@@ -520,7 +520,7 @@ public sealed partial class CGPacketSerializer : TypeModel
             if(value != (byte)0)
             {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
-                ProtoBuf.ProtoWriter.WriteByte((byte)value, writer);
+                ProtoBuf.ProtoWriter.WriteByte(value, writer);
             }
         }
         {
@@ -579,10 +579,10 @@ public sealed partial class CGPacketSerializer : TypeModel
         }
         {
             Int32 value = instance.Rank;
-            if(value != (int)0)
+            if(value != 0)
             {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Variant, writer);
-                ProtoBuf.ProtoWriter.WriteInt32((int)value, writer);
+                ProtoBuf.ProtoWriter.WriteInt32(value, writer);
             }
         }
         {
@@ -612,7 +612,7 @@ public sealed partial class CGPacketSerializer : TypeModel
                         instance = new GCMyGuildGetInfoAnsPacket();
                         ProtoReader.NoteObject(instance, reader);
                     }
-                    var value = (byte)reader.ReadByte();
+                    var value = reader.ReadByte();
                     instance.ChangeName = value;
                     continue;
                 }
@@ -722,7 +722,7 @@ public sealed partial class CGPacketSerializer : TypeModel
                     }
                     // Rank is written as a plain varint. A negative rank takes ten bytes on the
                     // wire.
-                    var value = (Int32)reader.ReadInt32();
+                    var value = reader.ReadInt32();
                     instance.Rank = value;
                     continue;
                 }
@@ -782,7 +782,7 @@ public sealed partial class CGPacketSerializer : TypeModel
                 // Index = 3 and Level = 7 encode as the four bytes 08 03 10 07. Field 2's header
                 // is (2 << 3) | 0 = 0x10.
                 ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
-                ProtoBuf.ProtoWriter.WriteByte((byte)value, writer);
+                ProtoBuf.ProtoWriter.WriteByte(value, writer);
             }
         }
         {
@@ -790,7 +790,7 @@ public sealed partial class CGPacketSerializer : TypeModel
             if(value != (byte)0)
             {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
-                ProtoBuf.ProtoWriter.WriteByte((byte)value, writer);
+                ProtoBuf.ProtoWriter.WriteByte(value, writer);
             }
         }
     }
@@ -809,7 +809,7 @@ public sealed partial class CGPacketSerializer : TypeModel
                         instance = new GCGuildSkillLevelNotifyPacket();
                         ProtoReader.NoteObject(instance, reader);
                     }
-                    var value = (byte)reader.ReadByte();
+                    var value = reader.ReadByte();
                     instance.Index = value;
                     continue;
                 }
@@ -820,7 +820,7 @@ public sealed partial class CGPacketSerializer : TypeModel
                         instance = new GCGuildSkillLevelNotifyPacket();
                         ProtoReader.NoteObject(instance, reader);
                     }
-                    var value = (byte)reader.ReadByte();
+                    var value = reader.ReadByte();
                     instance.Level = value;
                     continue;
                 }
@@ -861,7 +861,7 @@ public sealed partial class CGPacketSerializer : TypeModel
                 ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
                 // As an Int64 varint, a positive id takes one byte per 7 bits of magnitude. For
                 // example, 300 encodes as AC 02 after the 08 header.
-                ProtoBuf.ProtoWriter.WriteInt64((Int64)value, writer);
+                ProtoBuf.ProtoWriter.WriteInt64(value, writer);
             }
         }
     }

@@ -434,7 +434,7 @@ using ProtoBuf;
                     // be filled in.
                     ProtoWriter.WriteFieldHeader(4, WireType.String, dest); SubItemToken __t_info = ProtoWriter.StartSubItem(__tmp, dest);
                     // GuildInfo is encoded by its own Write overload inside the sub-item.
-                    Write((global::SytaVia.GuildInfo)__tmp, dest);
+                    Write(__tmp, dest);
                     ProtoWriter.EndSubItem(__t_info, dest);
                 }
             }
@@ -468,7 +468,7 @@ using ProtoBuf;
                     // The skill data is a length-prefixed nested message, like Info. It is skipped
                     // entirely when null.
                     ProtoWriter.WriteFieldHeader(7, WireType.String, dest); SubItemToken __t_SkillValue = ProtoWriter.StartSubItem(__tmp, dest);
-                    Write((global::SytaVia.GuildSkillValue)__tmp, dest);
+                    Write(__tmp, dest);
                     // EndSubItem closes the sub-item opened for SkillValue. Every StartSubItem
                     // must be closed by this matching call before anything else is written.
                     ProtoWriter.EndSubItem(__t_SkillValue, dest);

@@ -29,7 +29,7 @@ using SytaVia;
 								ProtoReader.NoteObject(obj, source);
 							}
 							// The value is cast to byte here; on the wire it is a varint.
-							byte _BreakLimitLevel = (byte) source.ReadByte();
+							byte _BreakLimitLevel = source.ReadByte();
 							obj.BreakLimitLevel = _BreakLimitLevel;
 							continue;
 						}
@@ -40,7 +40,7 @@ using SytaVia;
 								obj = new CombatRankData();
 								ProtoReader.NoteObject(obj, source);
 							}
-							int _ClassId = (int) source.ReadInt32();
+							int _ClassId = source.ReadInt32();
 							obj.ClassId = _ClassId;
 							continue;
 						}
@@ -51,7 +51,7 @@ using SytaVia;
 								obj = new CombatRankData();
 								ProtoReader.NoteObject(obj, source);
 							}
-							int _CombatPower = (int) source.ReadInt32();
+							int _CombatPower = source.ReadInt32();
 							obj.CombatPower = _CombatPower;
 							continue;
 						}
@@ -62,7 +62,7 @@ using SytaVia;
 								obj = new CombatRankData();
 								ProtoReader.NoteObject(obj, source);
 							}
-							byte _Grade = (byte) source.ReadByte();
+							byte _Grade = source.ReadByte();
 							obj.Grade = _Grade;
 							continue;
 						}
@@ -73,7 +73,7 @@ using SytaVia;
 								obj = new CombatRankData();
 								ProtoReader.NoteObject(obj, source);
 							}
-							long _Id = (long) source.ReadInt64();
+							long _Id = source.ReadInt64();
 							obj.Id = _Id;
 							continue;
 						}
@@ -84,7 +84,7 @@ using SytaVia;
 								obj = new CombatRankData();
 								ProtoReader.NoteObject(obj, source);
 							}
-							short _Level = (short) source.ReadInt16();
+							short _Level = source.ReadInt16();
 							obj.Level = _Level;
 							continue;
 						}
@@ -112,7 +112,7 @@ using SytaVia;
 								obj = new CombatRankData();
 								ProtoReader.NoteObject(obj, source);
 							}
-							int _Rank = (int) source.ReadInt32();
+							int _Rank = source.ReadInt32();
 							obj.Rank = _Rank;
 							continue;
 						}
@@ -221,7 +221,7 @@ using SytaVia;
 			// written at all. The reader then leaves the property unchanged, which is its default
 			// only when the target object is new. A field header here is one byte, for example tag
 			// 1 with Variant gives 0x08.
-			int CurrentGuildMemberCount = (int) obj.CurrentGuildMemberCount;
+			int CurrentGuildMemberCount = obj.CurrentGuildMemberCount;
 			if (CurrentGuildMemberCount != 0)
             {
 				ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
@@ -246,7 +246,7 @@ using SytaVia;
 				ProtoWriter.WriteInt32((int) Faction, dest);
 			}
 
-			long GuildId = (long) obj.GuildId;
+			long GuildId = obj.GuildId;
 			if (GuildId != 0L)
             {
 				ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
@@ -255,7 +255,7 @@ using SytaVia;
 
 			// Short fields are written with WriteInt16 and read back with ReadInt16, so both sides
 			// must keep the short type for tags 5 and 11.
-			short GuildLevel = (short) obj.GuildLevel;
+			short GuildLevel = obj.GuildLevel;
 			if (GuildLevel != 0)
             {
 				ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
@@ -276,7 +276,7 @@ using SytaVia;
 				ProtoWriter.WriteString(GuildName, dest);
 			}
 
-			int MasterFrameId = (int) obj.MasterFrameId;
+			int MasterFrameId = obj.MasterFrameId;
 			if (MasterFrameId != 0)
             {
 				ProtoWriter.WriteFieldHeader(8, WireType.Variant, dest);
@@ -290,28 +290,28 @@ using SytaVia;
 				ProtoWriter.WriteInt32((int) MasterGender, dest);
 			}
 
-			int MasterProfileId = (int) obj.MasterProfileId;
+			int MasterProfileId = obj.MasterProfileId;
 			if (MasterProfileId != 0)
             {
 				ProtoWriter.WriteFieldHeader(10, WireType.Variant, dest);
 				ProtoWriter.WriteInt32(MasterProfileId, dest);
 			}
 
-			short MasterVipLevel = (short) obj.MasterVipLevel;
+			short MasterVipLevel = obj.MasterVipLevel;
 			if (MasterVipLevel != 0)
             {
 				ProtoWriter.WriteFieldHeader(11, WireType.Variant, dest);
 				ProtoWriter.WriteInt16(MasterVipLevel, dest);
 			}
 
-			int MaxGuildMemberCount = (int) obj.MaxGuildMemberCount;
+			int MaxGuildMemberCount = obj.MaxGuildMemberCount;
 			if (MaxGuildMemberCount != 0)
             {
 				ProtoWriter.WriteFieldHeader(12, WireType.Variant, dest);
 				ProtoWriter.WriteInt32(MaxGuildMemberCount, dest);
 			}
 
-			int Rank = (int) obj.Rank;
+			int Rank = obj.Rank;
 			if (Rank != 0)
             {
 				ProtoWriter.WriteFieldHeader(13, WireType.Variant, dest);
@@ -338,7 +338,7 @@ using SytaVia;
 								obj = new BaseGuildRankData();
 								ProtoReader.NoteObject(obj, source);
 							}
-							int _CurrentGuildMemberCount = (int) source.ReadInt32();
+							int _CurrentGuildMemberCount = source.ReadInt32();
 							obj.CurrentGuildMemberCount = _CurrentGuildMemberCount;
 							continue;
 						}
@@ -377,7 +377,7 @@ using SytaVia;
 								obj = new BaseGuildRankData();
 								ProtoReader.NoteObject(obj, source);
 							}
-							long _GuildId = (long) source.ReadInt64();
+							long _GuildId = source.ReadInt64();
 							obj.GuildId = _GuildId;
 							continue;
 						}
@@ -388,7 +388,7 @@ using SytaVia;
 								obj = new BaseGuildRankData();
 								ProtoReader.NoteObject(obj, source);
 							}
-							short _GuildLevel = (short) source.ReadInt16();
+							short _GuildLevel = source.ReadInt16();
 							obj.GuildLevel = _GuildLevel;
 							continue;
 						}
@@ -425,7 +425,7 @@ using SytaVia;
 								obj = new BaseGuildRankData();
 								ProtoReader.NoteObject(obj, source);
 							}
-							int _MasterFrameId = (int) source.ReadInt32();
+							int _MasterFrameId = source.ReadInt32();
 							obj.MasterFrameId = _MasterFrameId;
 							continue;
 						}
@@ -447,7 +447,7 @@ using SytaVia;
 								obj = new BaseGuildRankData();
 								ProtoReader.NoteObject(obj, source);
 							}
-							int _MasterProfileId = (int) source.ReadInt32();
+							int _MasterProfileId = source.ReadInt32();
 							obj.MasterProfileId = _MasterProfileId;
 							continue;
 						}
@@ -458,7 +458,7 @@ using SytaVia;
 								obj = new BaseGuildRankData();
 								ProtoReader.NoteObject(obj, source);
 							}
-							short _MasterVipLevel = (short) source.ReadInt16();
+							short _MasterVipLevel = source.ReadInt16();
 							obj.MasterVipLevel = _MasterVipLevel;
 							continue;
 						}
@@ -469,7 +469,7 @@ using SytaVia;
 								obj = new BaseGuildRankData();
 								ProtoReader.NoteObject(obj, source);
 							}
-							int _MaxGuildMemberCount = (int) source.ReadInt32();
+							int _MaxGuildMemberCount = source.ReadInt32();
 							obj.MaxGuildMemberCount = _MaxGuildMemberCount;
 							continue;
 						}
@@ -480,7 +480,7 @@ using SytaVia;
 								obj = new BaseGuildRankData();
 								ProtoReader.NoteObject(obj, source);
 							}
-							int _Rank = (int) source.ReadInt32();
+							int _Rank = source.ReadInt32();
 							obj.Rank = _Rank;
 							continue;
 						}
@@ -612,7 +612,7 @@ using SytaVia;
 			if (obj.GetType() != typeof(GuildCombatPowerRankData))
 				TypeModel.ThrowUnexpectedSubtype(typeof(GuildCombatPowerRankData), obj.GetType());
 
-			long TotalCombatPower = (long) obj.TotalCombatPower;
+			long TotalCombatPower = obj.TotalCombatPower;
 			if (TotalCombatPower != 0L)
             {
 				ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
@@ -638,7 +638,7 @@ using SytaVia;
 								obj = new GuildCombatPowerRankData();
 								ProtoReader.NoteObject(obj, source);
 							}
-							long _TotalCombatPower = (long)source.ReadInt64();
+							long _TotalCombatPower = source.ReadInt64();
 							obj.TotalCombatPower = _TotalCombatPower;
 							continue;
 						}
@@ -669,7 +669,7 @@ using SytaVia;
 			if (obj.GetType() != typeof(GuildPvpPointRankData))
 				TypeModel.ThrowUnexpectedSubtype(typeof(GuildPvpPointRankData), obj.GetType());
 
-			int TotalPvpPoint = (int) obj.TotalPvpPoint;
+			int TotalPvpPoint = obj.TotalPvpPoint;
 			if (TotalPvpPoint != 0)
             {
 				ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
@@ -726,21 +726,21 @@ using SytaVia;
 				ProtoWriter.WriteFieldHeader(1, WireType.Fixed64, dest);
 				ProtoWriter.WriteDouble(DestroyPoint, dest);
 			}
-			int DrawCount = (int) obj.DrawCount;
+			int DrawCount = obj.DrawCount;
 			if (DrawCount != 0)
             {
 				ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 				ProtoWriter.WriteInt32(DrawCount, dest);
 			}
 
-			int LoseCount = (int) obj.LoseCount;
+			int LoseCount = obj.LoseCount;
 			if (LoseCount != 0)
             {
 				ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
 				ProtoWriter.WriteInt32(LoseCount, dest);
 			}
 
-			int WinCount = (int) obj.WinCount;
+			int WinCount = obj.WinCount;
 			if (WinCount != 0)
             {
 				ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
@@ -881,7 +881,7 @@ using SytaVia;
 			if (obj.GetType() != typeof(GuildWorldBossRankData))
 				TypeModel.ThrowUnexpectedSubtype(typeof(GuildWorldBossRankData), obj.GetType());
 
-			long TotalDamage = (long) obj.TotalDamage;
+			long TotalDamage = obj.TotalDamage;
 			if (TotalDamage != 0L)
             {
 				ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
@@ -907,7 +907,7 @@ using SytaVia;
 								obj = new GuildWorldBossRankData();
 								ProtoReader.NoteObject(obj, source);
 							}
-							long _TotalDamage = (long) source.ReadInt64();
+							long _TotalDamage = source.ReadInt64();
 							obj.TotalDamage = _TotalDamage;
 							continue;
 						}

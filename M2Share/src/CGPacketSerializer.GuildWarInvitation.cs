@@ -354,7 +354,7 @@ using M2Share.Packet.CGPacket;
                         // A null owner is passed because a KeyValuePair is a struct and has no
                         // identity to track for references.
                         ProtoBuf.SubItemToken st = ProtoWriter.StartSubItem(null, dest);
-                        global::CGPacketSerializer.Write((System.Collections.Generic.KeyValuePair<SytaVia.GuildWarInfoData, SytaVia.GuildWarInfoData>)value, dest);
+                        global::CGPacketSerializer.Write(value, dest);
                         ProtoBuf.ProtoWriter.EndSubItem(st, dest);
                     }
                 }
@@ -453,7 +453,7 @@ using M2Share.Packet.CGPacket;
                     {
                         ProtoWriter.WriteFieldHeader(1, WireType.String, dest);
                         ProtoBuf.SubItemToken st = ProtoWriter.StartSubItem(null, dest);
-                        global::CGPacketSerializer.Write((System.Collections.Generic.KeyValuePair<int, int>)value, dest);
+                        global::CGPacketSerializer.Write(value, dest);
                         ProtoBuf.ProtoWriter.EndSubItem(st, dest);
                     }
                 }

@@ -215,7 +215,7 @@ using ProtoBuf.Meta;
                         // the item's size is known. The two calls must stay paired around the
                         // nested Write.
                         SubItemToken token = ProtoWriter.StartSubItem(item, writer);
-                        Write((SytaVia.IllustratedNpcCommentInfo)item, writer);
+                        Write(item, writer);
                         ProtoWriter.EndSubItem(token, writer);
                     }
                 }
@@ -479,7 +479,7 @@ using ProtoBuf.Meta;
             {
                 ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
                 SubItemToken token = ProtoWriter.StartSubItem(illustratedNpcCommentInfo, writer);
-                Write((SytaVia.IllustratedNpcCommentInfo)illustratedNpcCommentInfo, writer);
+                Write(illustratedNpcCommentInfo, writer);
                 ProtoWriter.EndSubItem(token, writer);
             }
         }
@@ -504,11 +504,11 @@ using ProtoBuf.Meta;
                             // Passing the current value merges the incoming fields into the
                             // existing comment object rather than replacing it. A second field 1
                             // in the same message merges again.
-                            var newVal = Read((SytaVia.IllustratedNpcCommentInfo)oldVal1, reader);
+                            var newVal = Read(oldVal1, reader);
                             ProtoReader.EndSubItem(token, reader);
                             // Assignment is skipped for a null result, so an existing comment
                             // object is kept.
-                            if ((SytaVia.IllustratedNpcCommentInfo)newVal != null) obj.IllustratedNpcCommentInfo = (SytaVia.IllustratedNpcCommentInfo)newVal;
+                            if (newVal != null) obj.IllustratedNpcCommentInfo = newVal;
 
 
                             break;
@@ -866,7 +866,7 @@ using ProtoBuf.Meta;
                             var newVal = (SytaVia.NpcClassData)Read((SytaVia.BaseClassData)oldVal2, reader);
                             ProtoReader.EndSubItem(token, reader);
                             // A null result leaves the existing class data in place.
-                            if ((SytaVia.NpcClassData)newVal != null) obj.NpcClassData = (SytaVia.NpcClassData)newVal;
+                            if (newVal != null) obj.NpcClassData = newVal;
 
 
                             break;

@@ -196,7 +196,7 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel {
       int __fld_NpcTableId = value.NpcTableId;
       // A negative id written as an int32 varint is sign-extended and takes 10 bytes. An id of 1
       // takes one byte.
-      if (__fld_NpcTableId != (int)0) {
+      if (__fld_NpcTableId != 0) {
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
         ProtoBuf.ProtoWriter.WriteInt32(__fld_NpcTableId, dest);
       }
@@ -248,7 +248,7 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel {
         ProtoBuf.ProtoWriter.WriteInt32((int)__fld_ErrorCode, dest);
       }
       int __fld_NpcTableId = value.NpcTableId;
-      if (__fld_NpcTableId != (int)0) {
+      if (__fld_NpcTableId != 0) {
         ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
         ProtoBuf.ProtoWriter.WriteInt32(__fld_NpcTableId, dest);
       }
@@ -456,7 +456,7 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel {
   {
     if (value.GetType() != typeof(M2Share.Packet.CGPacket.CGWriteIllustratedNpcCommentReqPacket)) TypeModel.ThrowUnexpectedSubtype(typeof(M2Share.Packet.CGPacket.CGWriteIllustratedNpcCommentReqPacket), value.GetType());
     int __fld_NpcTableId = value.NpcTableId;
-    if (__fld_NpcTableId != (int)0)
+    if (__fld_NpcTableId != 0)
     {
       ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
       ProtoBuf.ProtoWriter.WriteInt32(__fld_NpcTableId, dest);
@@ -523,7 +523,7 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel {
       ProtoBuf.ProtoWriter.WriteInt32((int)__fld_ErrorCode, dest);
     }
     int __fld_NpcTableId = value.NpcTableId;
-    if (__fld_NpcTableId != (int)0) {
+    if (__fld_NpcTableId != 0) {
       ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
       ProtoBuf.ProtoWriter.WriteInt32(__fld_NpcTableId, dest);
     }

@@ -18,27 +18,27 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
         // Fields equal to their default are left out to keep the message small. For example,
         // Amount 300 is sent as header byte 0x08 (field 1 shifted left 3, wire type 0) and then
         // varint 0xAC 0x02. A negative Amount is sign-extended and always takes 10 bytes.
-        Int32 num = ((Int32)obj.Amount);
-        if (num != (Int32)(0)) {
+        Int32 num = obj.Amount;
+        if (num != 0) {
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(num, writer);
         }
-        SytaVia.ContentsErrorCode _ErrorCode = ((SytaVia.ContentsErrorCode)obj.ErrorCode);
+        SytaVia.ContentsErrorCode _ErrorCode = obj.ErrorCode;
         // This compares against the enum's zero value. A result code numbered 0 is never sent, and
         // the receiver only sees its own default for that field.
         if (_ErrorCode != default(SytaVia.ContentsErrorCode)) {
             ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(((Int32)_ErrorCode), writer);
         }
-        Int32 _ItemTableId = ((Int32)obj.ItemTableId);
-        if (_ItemTableId != (Int32)(0)) {
+        Int32 _ItemTableId = obj.ItemTableId;
+        if (_ItemTableId != 0) {
             ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(_ItemTableId, writer);
         }
         // Item ids are 64-bit and written with WriteInt64. A value above Int32.MaxValue still
         // round-trips because the reader uses ReadInt64 for the same field.
-        Int64 _ResultItemId = ((Int64)obj.ResultItemId);
-        if (_ResultItemId != (Int64)(0L)) {
+        Int64 _ResultItemId = obj.ResultItemId;
+        if (_ResultItemId != 0L) {
             ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt64(_ResultItemId, writer);
         }
@@ -54,7 +54,7 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
             // ReadFieldHeader returns 0 at the end of the message or sub-message, which ends the
             // loop. Fields may come in any order, and if a field appears twice, the later value
             // overwrites the earlier one.
-            while ((num = reader.ReadFieldHeader()) > (Int32)(0)) {
+            while ((num = reader.ReadFieldHeader()) > 0) {
                 switch (num)
                 {
                     case 1:
@@ -64,17 +64,17 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
                             // reader before any field is set on it.
                             if (((object)obj == (object)null)) {
                                 obj = new M2Share.Packet.CGPacket.GCCastEtherealBoxAnsPacket();
-                                ProtoBuf.ProtoReader.NoteObject((object)(M2Share.Packet.CGPacket.GCCastEtherealBoxAnsPacket)obj, (ProtoBuf.ProtoReader)reader);
+                                ProtoBuf.ProtoReader.NoteObject((object)obj, reader);
                             }
                             Int32 val = reader.ReadInt32();
-                            obj.Amount = ((Int32)val);
+                            obj.Amount = val;
                         }
                         break;
                     case 2:
                         {
                             if (((object)obj == (object)null)) {
                                 obj = new M2Share.Packet.CGPacket.GCCastEtherealBoxAnsPacket();
-                                ProtoBuf.ProtoReader.NoteObject((object)(M2Share.Packet.CGPacket.GCCastEtherealBoxAnsPacket)obj, (ProtoBuf.ProtoReader)reader);
+                                ProtoBuf.ProtoReader.NoteObject((object)obj, reader);
                             }
                             // The number is cast to the enum with no range check. A code this
                             // side's enum does not define comes through as a bare number instead
@@ -87,20 +87,20 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
                         {
                             if (((object)obj == (object)null)) {
                                 obj = new M2Share.Packet.CGPacket.GCCastEtherealBoxAnsPacket();
-                                ProtoBuf.ProtoReader.NoteObject((object)(M2Share.Packet.CGPacket.GCCastEtherealBoxAnsPacket)obj, (ProtoBuf.ProtoReader)reader);
+                                ProtoBuf.ProtoReader.NoteObject((object)obj, reader);
                             }
                             Int32 val = reader.ReadInt32();
-                            obj.ItemTableId = ((Int32)val);
+                            obj.ItemTableId = val;
                         }
                         break;
                     case 4:
                         {
                             if (((object)obj == (object)null)) {
                                 obj = new M2Share.Packet.CGPacket.GCCastEtherealBoxAnsPacket();
-                                ProtoBuf.ProtoReader.NoteObject((object)(M2Share.Packet.CGPacket.GCCastEtherealBoxAnsPacket)obj, (ProtoBuf.ProtoReader)reader);
+                                ProtoBuf.ProtoReader.NoteObject((object)obj, reader);
                             }
                             Int64 val = reader.ReadInt64();
-                            obj.ResultItemId = ((Int64)val);
+                            obj.ResultItemId = val;
                         }
                         break;
                     default:
@@ -109,7 +109,7 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
                             // adds new fields can still be decoded here.
                             if (((object)obj == (object)null)) {
                                 obj = new M2Share.Packet.CGPacket.GCCastEtherealBoxAnsPacket();
-                                ProtoBuf.ProtoReader.NoteObject((object)(M2Share.Packet.CGPacket.GCCastEtherealBoxAnsPacket)obj, (ProtoBuf.ProtoReader)reader);
+                                ProtoBuf.ProtoReader.NoteObject((object)obj, reader);
                             }
                             reader.SkipField();
                         }
@@ -122,9 +122,9 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
         // instance means callers never get null back for a valid empty packet.
         if (((object)obj == (object)null)) {
             obj = new M2Share.Packet.CGPacket.GCCastEtherealBoxAnsPacket();
-            ProtoBuf.ProtoReader.NoteObject((object)(M2Share.Packet.CGPacket.GCCastEtherealBoxAnsPacket)obj, (ProtoBuf.ProtoReader)reader);
+            ProtoBuf.ProtoReader.NoteObject((object)obj, reader);
         }
-        return (M2Share.Packet.CGPacket.GCCastEtherealBoxAnsPacket)obj;
+        return obj;
     }
     /// <summary>
     /// IsAll false and ItemTableId 0 are both omitted, so a request holding only defaults encodes
@@ -136,15 +136,15 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
         {
             ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(M2Share.Packet.CGPacket.CGCombineAttributePieceReqPacket), ((object)obj).GetType());
         }
-        Boolean _IsAll = ((Boolean)obj.IsAll);
+        Boolean _IsAll = obj.IsAll;
         // True is sent as varint 1 after header 0x08. The reader treats any non-zero varint as
         // true.
-        if (_IsAll != (Boolean)(false)) {
+        if (_IsAll != false) {
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteBoolean(_IsAll, writer);
         }
-        Int32 _ItemTableId = ((Int32)obj.ItemTableId);
-        if (_ItemTableId != (Int32)(0)) {
+        Int32 _ItemTableId = obj.ItemTableId;
+        if (_ItemTableId != 0) {
             ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(_ItemTableId, writer);
         }
@@ -152,36 +152,36 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
     private static M2Share.Packet.CGPacket.CGCombineAttributePieceReqPacket Read(M2Share.Packet.CGPacket.CGCombineAttributePieceReqPacket obj, ProtoBuf.ProtoReader reader)
     {
         { Int32 num;
-            while ((num = reader.ReadFieldHeader()) > (Int32)(0)) {
+            while ((num = reader.ReadFieldHeader()) > 0) {
                 switch (num)
                 {
                     case 1:
                         {
                             if (((object)obj == (object)null)) {
                                 obj = new M2Share.Packet.CGPacket.CGCombineAttributePieceReqPacket();
-                                ProtoBuf.ProtoReader.NoteObject((object)(M2Share.Packet.CGPacket.CGCombineAttributePieceReqPacket)obj, (ProtoBuf.ProtoReader)reader);
+                                ProtoBuf.ProtoReader.NoteObject((object)obj, reader);
                             }
                             // When field 1 is absent, IsAll is never assigned and keeps the value
                             // the object started with.
                             Boolean val = reader.ReadBoolean();
-                            obj.IsAll = ((Boolean)val);
+                            obj.IsAll = val;
                         }
                         break;
                     case 2:
                         {
                             if (((object)obj == (object)null)) {
                                 obj = new M2Share.Packet.CGPacket.CGCombineAttributePieceReqPacket();
-                                ProtoBuf.ProtoReader.NoteObject((object)(M2Share.Packet.CGPacket.CGCombineAttributePieceReqPacket)obj, (ProtoBuf.ProtoReader)reader);
+                                ProtoBuf.ProtoReader.NoteObject((object)obj, reader);
                             }
                             Int32 val = reader.ReadInt32();
-                            obj.ItemTableId = ((Int32)val);
+                            obj.ItemTableId = val;
                         }
                         break;
                     default:
                         {
                             if (((object)obj == (object)null)) {
                                 obj = new M2Share.Packet.CGPacket.CGCombineAttributePieceReqPacket();
-                                ProtoBuf.ProtoReader.NoteObject((object)(M2Share.Packet.CGPacket.CGCombineAttributePieceReqPacket)obj, (ProtoBuf.ProtoReader)reader);
+                                ProtoBuf.ProtoReader.NoteObject((object)obj, reader);
                             }
                             reader.SkipField();
                         }
@@ -192,9 +192,9 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
         }
         if (((object)obj == (object)null)) {
             obj = new M2Share.Packet.CGPacket.CGCombineAttributePieceReqPacket();
-            ProtoBuf.ProtoReader.NoteObject((object)(M2Share.Packet.CGPacket.CGCombineAttributePieceReqPacket)obj, (ProtoBuf.ProtoReader)reader);
+            ProtoBuf.ProtoReader.NoteObject((object)obj, reader);
         }
-        return (M2Share.Packet.CGPacket.CGCombineAttributePieceReqPacket)obj;
+        return obj;
     }
     /// <summary>
     /// Here ErrorCode is field 1, while in the box and asset answers it is field 2. Field numbers
@@ -206,7 +206,7 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
         {
             ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(M2Share.Packet.CGPacket.GCCombineAttributePieceAnsPacket), ((object)obj).GetType());
         }
-        SytaVia.ContentsErrorCode _ErrorCode = ((SytaVia.ContentsErrorCode)obj.ErrorCode);
+        SytaVia.ContentsErrorCode _ErrorCode = obj.ErrorCode;
         if (_ErrorCode != default(SytaVia.ContentsErrorCode)) {
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(((Int32)_ErrorCode), writer);
@@ -218,14 +218,14 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
     private static M2Share.Packet.CGPacket.GCCombineAttributePieceAnsPacket Read(M2Share.Packet.CGPacket.GCCombineAttributePieceAnsPacket obj, ProtoBuf.ProtoReader reader)
     {
         { Int32 num;
-            while ((num = reader.ReadFieldHeader()) > (Int32)(0)) {
+            while ((num = reader.ReadFieldHeader()) > 0) {
                 switch (num)
                 {
                     case 1:
                         {
                             if (((object)obj == (object)null)) {
                                 obj = new M2Share.Packet.CGPacket.GCCombineAttributePieceAnsPacket();
-                                ProtoBuf.ProtoReader.NoteObject((object)(M2Share.Packet.CGPacket.GCCombineAttributePieceAnsPacket)obj, (ProtoBuf.ProtoReader)reader);
+                                ProtoBuf.ProtoReader.NoteObject((object)obj, reader);
                             }
                             var val = ((SytaVia.ContentsErrorCode)reader.ReadInt32());
                             obj.ErrorCode = val;
@@ -235,7 +235,7 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
                         {
                             if (((object)obj == (object)null)) {
                                 obj = new M2Share.Packet.CGPacket.GCCombineAttributePieceAnsPacket();
-                                ProtoBuf.ProtoReader.NoteObject((object)(M2Share.Packet.CGPacket.GCCombineAttributePieceAnsPacket)obj, (ProtoBuf.ProtoReader)reader);
+                                ProtoBuf.ProtoReader.NoteObject((object)obj, reader);
                             }
                             reader.SkipField();
                         }
@@ -246,9 +246,9 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
         }
         if (((object)obj == (object)null)) {
             obj = new M2Share.Packet.CGPacket.GCCombineAttributePieceAnsPacket();
-            ProtoBuf.ProtoReader.NoteObject((object)(M2Share.Packet.CGPacket.GCCombineAttributePieceAnsPacket)obj, (ProtoBuf.ProtoReader)reader);
+            ProtoBuf.ProtoReader.NoteObject((object)obj, reader);
         }
-        return (M2Share.Packet.CGPacket.GCCombineAttributePieceAnsPacket)obj;
+        return obj;
     }
     /// <summary>
     /// UseItems is written as a repeated map field. Each pair becomes its own field-2 entry with
@@ -260,8 +260,8 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
         {
             ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(M2Share.Packet.CGPacket.CGCombineAssetReqPacket), ((object)obj).GetType());
         }
-        Int32 _CombineTableId = ((Int32)obj.CombineTableId);
-        if (_CombineTableId != (Int32)(0)) {
+        Int32 _CombineTableId = obj.CombineTableId;
+        if (_CombineTableId != 0) {
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(_CombineTableId, writer);
         }
@@ -279,7 +279,7 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
                     // must be closed by its EndSubItem before the next field header is written, or
                     // the enclosing lengths no longer match.
                     ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem((object)null, writer);
-                    Write(item, (ProtoBuf.ProtoWriter)writer);
+                    Write(item, writer);
                     ProtoBuf.ProtoWriter.EndSubItem(token, writer);
                 }
             }
@@ -292,24 +292,24 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
     private static M2Share.Packet.CGPacket.CGCombineAssetReqPacket Read(M2Share.Packet.CGPacket.CGCombineAssetReqPacket obj, ProtoBuf.ProtoReader reader)
     {
         { Int32 num;
-            while ((num = reader.ReadFieldHeader()) > (Int32)(0)) {
+            while ((num = reader.ReadFieldHeader()) > 0) {
                 switch (num)
                 {
                     case 1:
                         {
                             if (((object)obj == (object)null)) {
                                 obj = new M2Share.Packet.CGPacket.CGCombineAssetReqPacket();
-                                ProtoBuf.ProtoReader.NoteObject((object)(M2Share.Packet.CGPacket.CGCombineAssetReqPacket)obj, (ProtoBuf.ProtoReader)reader);
+                                ProtoBuf.ProtoReader.NoteObject((object)obj, reader);
                             }
                             Int32 val = reader.ReadInt32();
-                            obj.CombineTableId = ((Int32)val);
+                            obj.CombineTableId = val;
                         }
                         break;
                     case 2:
                         {
                             if (((object)obj == (object)null)) {
                                 obj = new M2Share.Packet.CGPacket.CGCombineAssetReqPacket();
-                                ProtoBuf.ProtoReader.NoteObject((object)(M2Share.Packet.CGPacket.CGCombineAssetReqPacket)obj, (ProtoBuf.ProtoReader)reader);
+                                ProtoBuf.ProtoReader.NoteObject((object)obj, reader);
                             }
                             // Two references to the same dictionary are kept so that, after
                             // reading, the code can tell whether a new dictionary was created.
@@ -333,12 +333,12 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
                                 // value.
                                 System.Collections.Generic.KeyValuePair<Int32, Int32> keyValuePair = new System.Collections.Generic.KeyValuePair<Int32, Int32>();
                                 var val = keyValuePair;
-                                ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem((ProtoBuf.ProtoReader)reader);
+                                ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
                                 // Each entry is read inside its own sub-message bounds. Adding it
                                 // through ICollection calls Dictionary.Add, so a key that appears
                                 // twice, or one already in the existing dictionary, throws
                                 // ArgumentException instead of overwriting.
-                                var val2 = Read(val, (ProtoBuf.ProtoReader)reader);
+                                var val2 = Read(val, reader);
                                 ProtoBuf.ProtoReader.EndSubItem(token, reader);
                                 (items as System.Collections.Generic.ICollection<System.Collections.Generic.KeyValuePair<Int32, Int32>>).Add(val2);
                             } while (reader.TryReadFieldHeader(num));
@@ -355,7 +355,7 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
                         {
                             if (((object)obj == (object)null)) {
                                 obj = new M2Share.Packet.CGPacket.CGCombineAssetReqPacket();
-                                ProtoBuf.ProtoReader.NoteObject((object)(M2Share.Packet.CGPacket.CGCombineAssetReqPacket)obj, (ProtoBuf.ProtoReader)reader);
+                                ProtoBuf.ProtoReader.NoteObject((object)obj, reader);
                             }
                             reader.SkipField();
                         }
@@ -366,9 +366,9 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
         }
         if (((object)obj == (object)null)) {
             obj = new M2Share.Packet.CGPacket.CGCombineAssetReqPacket();
-            ProtoBuf.ProtoReader.NoteObject((object)(M2Share.Packet.CGPacket.CGCombineAssetReqPacket)obj, (ProtoBuf.ProtoReader)reader);
+            ProtoBuf.ProtoReader.NoteObject((object)obj, reader);
         }
-        return (M2Share.Packet.CGPacket.CGCombineAssetReqPacket)obj;
+        return obj;
     }
     /// <summary>
     /// Amount, ErrorCode and ItemTableId use fields 1 to 3 here, matching the numbering of the box
@@ -380,18 +380,18 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
         {
             ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(M2Share.Packet.CGPacket.GCCombineAssetAnsPacket), ((object)obj).GetType());
         }
-        Int32 num = ((Int32)obj.Amount);
-        if (num != (Int32)(0)) {
+        Int32 num = obj.Amount;
+        if (num != 0) {
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(num, writer);
         }
-        SytaVia.ContentsErrorCode _ErrorCode = ((SytaVia.ContentsErrorCode)obj.ErrorCode);
+        SytaVia.ContentsErrorCode _ErrorCode = obj.ErrorCode;
         if (_ErrorCode != default(SytaVia.ContentsErrorCode)) {
             ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(((Int32)_ErrorCode), writer);
         }
-        Int32 _ItemTableId = ((Int32)obj.ItemTableId);
-        if (_ItemTableId != (Int32)(0)) {
+        Int32 _ItemTableId = obj.ItemTableId;
+        if (_ItemTableId != 0) {
             ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(_ItemTableId, writer);
         }
@@ -399,24 +399,24 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
     private static M2Share.Packet.CGPacket.GCCombineAssetAnsPacket Read(M2Share.Packet.CGPacket.GCCombineAssetAnsPacket obj, ProtoBuf.ProtoReader reader)
     {
         { Int32 num;
-            while ((num = reader.ReadFieldHeader()) > (Int32)(0)) {
+            while ((num = reader.ReadFieldHeader()) > 0) {
                 switch (num)
                 {
                     case 1:
                         {
                             if (((object)obj == (object)null)) {
                                 obj = new M2Share.Packet.CGPacket.GCCombineAssetAnsPacket();
-                                ProtoBuf.ProtoReader.NoteObject((object)(M2Share.Packet.CGPacket.GCCombineAssetAnsPacket)obj, (ProtoBuf.ProtoReader)reader);
+                                ProtoBuf.ProtoReader.NoteObject((object)obj, reader);
                             }
                             Int32 val = reader.ReadInt32();
-                            obj.Amount = ((Int32)val);
+                            obj.Amount = val;
                         }
                         break;
                     case 2:
                         {
                             if (((object)obj == (object)null)) {
                                 obj = new M2Share.Packet.CGPacket.GCCombineAssetAnsPacket();
-                                ProtoBuf.ProtoReader.NoteObject((object)(M2Share.Packet.CGPacket.GCCombineAssetAnsPacket)obj, (ProtoBuf.ProtoReader)reader);
+                                ProtoBuf.ProtoReader.NoteObject((object)obj, reader);
                             }
                             var val = ((SytaVia.ContentsErrorCode)reader.ReadInt32());
                             obj.ErrorCode = val;
@@ -426,17 +426,17 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
                         {
                             if (((object)obj == (object)null)) {
                                 obj = new M2Share.Packet.CGPacket.GCCombineAssetAnsPacket();
-                                ProtoBuf.ProtoReader.NoteObject((object)(M2Share.Packet.CGPacket.GCCombineAssetAnsPacket)obj, (ProtoBuf.ProtoReader)reader);
+                                ProtoBuf.ProtoReader.NoteObject((object)obj, reader);
                             }
                             Int32 val = reader.ReadInt32();
-                            obj.ItemTableId = ((Int32)val);
+                            obj.ItemTableId = val;
                         }
                         break;
                     default:
                         {
                             if (((object)obj == (object)null)) {
                                 obj = new M2Share.Packet.CGPacket.GCCombineAssetAnsPacket();
-                                ProtoBuf.ProtoReader.NoteObject((object)(M2Share.Packet.CGPacket.GCCombineAssetAnsPacket)obj, (ProtoBuf.ProtoReader)reader);
+                                ProtoBuf.ProtoReader.NoteObject((object)obj, reader);
                             }
                             reader.SkipField();
                         }
@@ -447,9 +447,9 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
         }
         if (((object)obj == (object)null)) {
             obj = new M2Share.Packet.CGPacket.GCCombineAssetAnsPacket();
-            ProtoBuf.ProtoReader.NoteObject((object)(M2Share.Packet.CGPacket.GCCombineAssetAnsPacket)obj, (ProtoBuf.ProtoReader)reader);
+            ProtoBuf.ProtoReader.NoteObject((object)obj, reader);
         }
-        return (M2Share.Packet.CGPacket.GCCombineAssetAnsPacket)obj;
+        return obj;
     }
     /// <summary>
     /// Only TargetItemId is sent, as a 64-bit varint under field 1. A target of 0 writes nothing
@@ -461,8 +461,8 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
         {
             ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(M2Share.Packet.CGPacket.CGItemPowerUpReqPacket), ((object)obj).GetType());
         }
-        Int64 _TargetItemId = ((Int64)obj.TargetItemId);
-        if (_TargetItemId != (Int64)(0L)) {
+        Int64 _TargetItemId = obj.TargetItemId;
+        if (_TargetItemId != 0L) {
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt64(_TargetItemId, writer);
         }
@@ -470,24 +470,24 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
     private static M2Share.Packet.CGPacket.CGItemPowerUpReqPacket Read(M2Share.Packet.CGPacket.CGItemPowerUpReqPacket obj, ProtoBuf.ProtoReader reader)
     {
         { Int32 num;
-            while ((num = reader.ReadFieldHeader()) > (Int32)(0)) {
+            while ((num = reader.ReadFieldHeader()) > 0) {
                 switch (num)
                 {
                     case 1:
                         {
                             if (((object)obj == (object)null)) {
                                 obj = new M2Share.Packet.CGPacket.CGItemPowerUpReqPacket();
-                                ProtoBuf.ProtoReader.NoteObject((object)(M2Share.Packet.CGPacket.CGItemPowerUpReqPacket)obj, (ProtoBuf.ProtoReader)reader);
+                                ProtoBuf.ProtoReader.NoteObject((object)obj, reader);
                             }
                             Int64 val = reader.ReadInt64();
-                            obj.TargetItemId = ((Int64)val);
+                            obj.TargetItemId = val;
                         }
                         break;
                     default:
                         {
                             if (((object)obj == (object)null)) {
                                 obj = new M2Share.Packet.CGPacket.CGItemPowerUpReqPacket();
-                                ProtoBuf.ProtoReader.NoteObject((object)(M2Share.Packet.CGPacket.CGItemPowerUpReqPacket)obj, (ProtoBuf.ProtoReader)reader);
+                                ProtoBuf.ProtoReader.NoteObject((object)obj, reader);
                             }
                             reader.SkipField();
                         }
@@ -498,9 +498,9 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
         }
         if (((object)obj == (object)null)) {
             obj = new M2Share.Packet.CGPacket.CGItemPowerUpReqPacket();
-            ProtoBuf.ProtoReader.NoteObject((object)(M2Share.Packet.CGPacket.CGItemPowerUpReqPacket)obj, (ProtoBuf.ProtoReader)reader);
+            ProtoBuf.ProtoReader.NoteObject((object)obj, reader);
         }
-        return (M2Share.Packet.CGPacket.CGItemPowerUpReqPacket)obj;
+        return obj;
     }
     /// <summary>
     /// ErrorCode, GUIDString and the nested item use fields 1, 2 and 3. Each is omitted when it is
@@ -512,7 +512,7 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
         {
             ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(M2Share.Packet.CGPacket.GCItemPowerUpAnsPacket), ((object)obj).GetType());
         }
-        SytaVia.ContentsErrorCode _ErrorCode = ((SytaVia.ContentsErrorCode)obj.ErrorCode);
+        SytaVia.ContentsErrorCode _ErrorCode = obj.ErrorCode;
         if (_ErrorCode != default(SytaVia.ContentsErrorCode)) {
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(((Int32)_ErrorCode), writer);
@@ -530,21 +530,21 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
             // that type's Write decides the nested layout.
             ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.String, writer);
             ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem((object)_item, writer);
-            Write((SytaVia.SimpleEquipItem)_item, (ProtoBuf.ProtoWriter)writer);
+            Write((SytaVia.SimpleEquipItem)_item, writer);
             ProtoBuf.ProtoWriter.EndSubItem(token, writer);
         }
     }
     private static M2Share.Packet.CGPacket.GCItemPowerUpAnsPacket Read(M2Share.Packet.CGPacket.GCItemPowerUpAnsPacket obj, ProtoBuf.ProtoReader reader)
     {
         { Int32 num;
-            while ((num = reader.ReadFieldHeader()) > (Int32)(0)) {
+            while ((num = reader.ReadFieldHeader()) > 0) {
                 switch (num)
                 {
                     case 1:
                         {
                             if (((object)obj == (object)null)) {
                                 obj = new M2Share.Packet.CGPacket.GCItemPowerUpAnsPacket();
-                                ProtoBuf.ProtoReader.NoteObject((object)(M2Share.Packet.CGPacket.GCItemPowerUpAnsPacket)obj, (ProtoBuf.ProtoReader)reader);
+                                ProtoBuf.ProtoReader.NoteObject((object)obj, reader);
                             }
                             var val = ((SytaVia.ContentsErrorCode)reader.ReadInt32());
                             obj.ErrorCode = val;
@@ -554,7 +554,7 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
                         {
                             if (((object)obj == (object)null)) {
                                 obj = new M2Share.Packet.CGPacket.GCItemPowerUpAnsPacket();
-                                ProtoBuf.ProtoReader.NoteObject((object)(M2Share.Packet.CGPacket.GCItemPowerUpAnsPacket)obj, (ProtoBuf.ProtoReader)reader);
+                                ProtoBuf.ProtoReader.NoteObject((object)obj, reader);
                             }
                             // A field that is present but empty still arrives as a non-null empty
                             // string and is stored. Only a missing field leaves GUIDString as it
@@ -569,7 +569,7 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
                         {
                             if (((object)obj == (object)null)) {
                                 obj = new M2Share.Packet.CGPacket.GCItemPowerUpAnsPacket();
-                                ProtoBuf.ProtoReader.NoteObject((object)(M2Share.Packet.CGPacket.GCItemPowerUpAnsPacket)obj, (ProtoBuf.ProtoReader)reader);
+                                ProtoBuf.ProtoReader.NoteObject((object)obj, reader);
                             }
                             // The current item is passed to the nested reader. The property is
                             // replaced only when a non-null result comes back, so a null result
@@ -578,8 +578,8 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
                             // StartSubItem limits the nested reader to this field's length.
                             // EndSubItem then checks that the nested read stopped exactly at that
                             // boundary.
-                            ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem((ProtoBuf.ProtoReader)reader);
-                            var val = (SytaVia.EquipItem)(object)Read((SytaVia.SimpleEquipItem)existing, (ProtoBuf.ProtoReader)reader);
+                            ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
+                            var val = (SytaVia.EquipItem)(object)Read((SytaVia.SimpleEquipItem)existing, reader);
                             ProtoBuf.ProtoReader.EndSubItem(token, reader);
                             SytaVia.EquipItem result = val;
                             if (result != null) {
@@ -591,7 +591,7 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
                         {
                             if (((object)obj == (object)null)) {
                                 obj = new M2Share.Packet.CGPacket.GCItemPowerUpAnsPacket();
-                                ProtoBuf.ProtoReader.NoteObject((object)(M2Share.Packet.CGPacket.GCItemPowerUpAnsPacket)obj, (ProtoBuf.ProtoReader)reader);
+                                ProtoBuf.ProtoReader.NoteObject((object)obj, reader);
                             }
                             reader.SkipField();
                         }
@@ -602,9 +602,9 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
         }
         if (((object)obj == (object)null)) {
             obj = new M2Share.Packet.CGPacket.GCItemPowerUpAnsPacket();
-            ProtoBuf.ProtoReader.NoteObject((object)(M2Share.Packet.CGPacket.GCItemPowerUpAnsPacket)obj, (ProtoBuf.ProtoReader)reader);
+            ProtoBuf.ProtoReader.NoteObject((object)obj, reader);
         }
-        return (M2Share.Packet.CGPacket.GCItemPowerUpAnsPacket)obj;
+        return obj;
     }
     /// <summary>
     /// EquipOwner, EquipType and IsPreset are fields 1, 2 and 3 in this request.
@@ -615,20 +615,20 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
         {
             ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(M2Share.Packet.CGPacket.CGUnequipItemAllReqPacket), ((object)obj).GetType());
         }
-        Int64 _EquipOwner = ((Int64)obj.EquipOwner);
-        if (_EquipOwner != (Int64)(0L)) {
+        Int64 _EquipOwner = obj.EquipOwner;
+        if (_EquipOwner != 0L) {
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt64(_EquipOwner, writer);
         }
         // The enum travels as its Int32 value. Its zero member is never sent and is only restored
         // through the receiver's default.
-        SytaVia.EquipOwnerType _EquipType = ((SytaVia.EquipOwnerType)obj.EquipType);
+        SytaVia.EquipOwnerType _EquipType = obj.EquipType;
         if (_EquipType != default(SytaVia.EquipOwnerType)) {
             ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(((Int32)_EquipType), writer);
         }
-        Boolean _IsPreset = ((Boolean)obj.IsPreset);
-        if (_IsPreset != (Boolean)(false)) {
+        Boolean _IsPreset = obj.IsPreset;
+        if (_IsPreset != false) {
             ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteBoolean(_IsPreset, writer);
         }
@@ -640,24 +640,24 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
     private static M2Share.Packet.CGPacket.CGUnequipItemAllReqPacket Read(M2Share.Packet.CGPacket.CGUnequipItemAllReqPacket obj, ProtoBuf.ProtoReader reader)
     {
         { Int32 num;
-            while ((num = reader.ReadFieldHeader()) > (Int32)(0)) {
+            while ((num = reader.ReadFieldHeader()) > 0) {
                 switch (num)
                 {
                     case 1:
                         {
                             if (((object)obj == (object)null)) {
                                 obj = new M2Share.Packet.CGPacket.CGUnequipItemAllReqPacket();
-                                ProtoBuf.ProtoReader.NoteObject((object)(M2Share.Packet.CGPacket.CGUnequipItemAllReqPacket)obj, (ProtoBuf.ProtoReader)reader);
+                                ProtoBuf.ProtoReader.NoteObject((object)obj, reader);
                             }
                             Int64 val = reader.ReadInt64();
-                            obj.EquipOwner = ((Int64)val);
+                            obj.EquipOwner = val;
                         }
                         break;
                     case 2:
                         {
                             if (((object)obj == (object)null)) {
                                 obj = new M2Share.Packet.CGPacket.CGUnequipItemAllReqPacket();
-                                ProtoBuf.ProtoReader.NoteObject((object)(M2Share.Packet.CGPacket.CGUnequipItemAllReqPacket)obj, (ProtoBuf.ProtoReader)reader);
+                                ProtoBuf.ProtoReader.NoteObject((object)obj, reader);
                             }
                             var val = ((SytaVia.EquipOwnerType)reader.ReadInt32());
                             obj.EquipType = val;
@@ -667,17 +667,17 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
                         {
                             if (((object)obj == (object)null)) {
                                 obj = new M2Share.Packet.CGPacket.CGUnequipItemAllReqPacket();
-                                ProtoBuf.ProtoReader.NoteObject((object)(M2Share.Packet.CGPacket.CGUnequipItemAllReqPacket)obj, (ProtoBuf.ProtoReader)reader);
+                                ProtoBuf.ProtoReader.NoteObject((object)obj, reader);
                             }
                             Boolean val = reader.ReadBoolean();
-                            obj.IsPreset = ((Boolean)val);
+                            obj.IsPreset = val;
                         }
                         break;
                     default:
                         {
                             if (((object)obj == (object)null)) {
                                 obj = new M2Share.Packet.CGPacket.CGUnequipItemAllReqPacket();
-                                ProtoBuf.ProtoReader.NoteObject((object)(M2Share.Packet.CGPacket.CGUnequipItemAllReqPacket)obj, (ProtoBuf.ProtoReader)reader);
+                                ProtoBuf.ProtoReader.NoteObject((object)obj, reader);
                             }
                             reader.SkipField();
                         }
@@ -688,9 +688,9 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
         }
         if (((object)obj == (object)null)) {
             obj = new M2Share.Packet.CGPacket.CGUnequipItemAllReqPacket();
-            ProtoBuf.ProtoReader.NoteObject((object)(M2Share.Packet.CGPacket.CGUnequipItemAllReqPacket)obj, (ProtoBuf.ProtoReader)reader);
+            ProtoBuf.ProtoReader.NoteObject((object)obj, reader);
         }
-        return (M2Share.Packet.CGPacket.CGUnequipItemAllReqPacket)obj;
+        return obj;
     }
     /// <summary>
     /// The answer repeats EquipOwner and EquipType under fields 1 and 2 but puts ErrorCode at 3 and
@@ -703,23 +703,23 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
         {
             ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(M2Share.Packet.CGPacket.GCUnequipItemAllAnsPacket), ((object)obj).GetType());
         }
-        Int64 _EquipOwner = ((Int64)obj.EquipOwner);
-        if (_EquipOwner != (Int64)(0L)) {
+        Int64 _EquipOwner = obj.EquipOwner;
+        if (_EquipOwner != 0L) {
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt64(_EquipOwner, writer);
         }
-        SytaVia.EquipOwnerType _EquipType = ((SytaVia.EquipOwnerType)obj.EquipType);
+        SytaVia.EquipOwnerType _EquipType = obj.EquipType;
         if (_EquipType != default(SytaVia.EquipOwnerType)) {
             ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(((Int32)_EquipType), writer);
         }
-        SytaVia.ContentsErrorCode _ErrorCode = ((SytaVia.ContentsErrorCode)obj.ErrorCode);
+        SytaVia.ContentsErrorCode _ErrorCode = obj.ErrorCode;
         if (_ErrorCode != default(SytaVia.ContentsErrorCode)) {
             ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(((Int32)_ErrorCode), writer);
         }
-        Boolean _IsPreset = ((Boolean)obj.IsPreset);
-        if (_IsPreset != (Boolean)(false)) {
+        Boolean _IsPreset = obj.IsPreset;
+        if (_IsPreset != false) {
             ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteBoolean(_IsPreset, writer);
         }
@@ -731,24 +731,24 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
     private static M2Share.Packet.CGPacket.GCUnequipItemAllAnsPacket Read(M2Share.Packet.CGPacket.GCUnequipItemAllAnsPacket obj, ProtoBuf.ProtoReader reader)
     {
         { Int32 num;
-            while ((num = reader.ReadFieldHeader()) > (Int32)(0)) {
+            while ((num = reader.ReadFieldHeader()) > 0) {
                 switch (num)
                 {
                     case 1:
                         {
                             if (((object)obj == (object)null)) {
                                 obj = new M2Share.Packet.CGPacket.GCUnequipItemAllAnsPacket();
-                                ProtoBuf.ProtoReader.NoteObject((object)(M2Share.Packet.CGPacket.GCUnequipItemAllAnsPacket)obj, (ProtoBuf.ProtoReader)reader);
+                                ProtoBuf.ProtoReader.NoteObject((object)obj, reader);
                             }
                             Int64 val = reader.ReadInt64();
-                            obj.EquipOwner = ((Int64)val);
+                            obj.EquipOwner = val;
                         }
                         break;
                     case 2:
                         {
                             if (((object)obj == (object)null)) {
                                 obj = new M2Share.Packet.CGPacket.GCUnequipItemAllAnsPacket();
-                                ProtoBuf.ProtoReader.NoteObject((object)(M2Share.Packet.CGPacket.GCUnequipItemAllAnsPacket)obj, (ProtoBuf.ProtoReader)reader);
+                                ProtoBuf.ProtoReader.NoteObject((object)obj, reader);
                             }
                             var val = ((SytaVia.EquipOwnerType)reader.ReadInt32());
                             obj.EquipType = val;
@@ -758,7 +758,7 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
                         {
                             if (((object)obj == (object)null)) {
                                 obj = new M2Share.Packet.CGPacket.GCUnequipItemAllAnsPacket();
-                                ProtoBuf.ProtoReader.NoteObject((object)(M2Share.Packet.CGPacket.GCUnequipItemAllAnsPacket)obj, (ProtoBuf.ProtoReader)reader);
+                                ProtoBuf.ProtoReader.NoteObject((object)obj, reader);
                             }
                             // Any Int32 is accepted as an error code, including values the enum
                             // does not name.
@@ -770,17 +770,17 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
                         {
                             if (((object)obj == (object)null)) {
                                 obj = new M2Share.Packet.CGPacket.GCUnequipItemAllAnsPacket();
-                                ProtoBuf.ProtoReader.NoteObject((object)(M2Share.Packet.CGPacket.GCUnequipItemAllAnsPacket)obj, (ProtoBuf.ProtoReader)reader);
+                                ProtoBuf.ProtoReader.NoteObject((object)obj, reader);
                             }
                             Boolean val = reader.ReadBoolean();
-                            obj.IsPreset = ((Boolean)val);
+                            obj.IsPreset = val;
                         }
                         break;
                     default:
                         {
                             if (((object)obj == (object)null)) {
                                 obj = new M2Share.Packet.CGPacket.GCUnequipItemAllAnsPacket();
-                                ProtoBuf.ProtoReader.NoteObject((object)(M2Share.Packet.CGPacket.GCUnequipItemAllAnsPacket)obj, (ProtoBuf.ProtoReader)reader);
+                                ProtoBuf.ProtoReader.NoteObject((object)obj, reader);
                             }
                             reader.SkipField();
                         }
@@ -791,8 +791,8 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
         }
         if (((object)obj == (object)null)) {
             obj = new M2Share.Packet.CGPacket.GCUnequipItemAllAnsPacket();
-            ProtoBuf.ProtoReader.NoteObject((object)(M2Share.Packet.CGPacket.GCUnequipItemAllAnsPacket)obj, (ProtoBuf.ProtoReader)reader);
+            ProtoBuf.ProtoReader.NoteObject((object)obj, reader);
         }
-        return (M2Share.Packet.CGPacket.GCUnequipItemAllAnsPacket)obj;
+        return obj;
     }
 }

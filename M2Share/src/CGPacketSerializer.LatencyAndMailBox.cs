@@ -355,12 +355,12 @@ public sealed partial class CGPacketSerializer : TypeModel
     private static void Write(global::M2Share.Packet.CGPacket.GCLoadMailAnsPacket obj, ProtoWriter dest__)
     {
         if ((obj.GetType() != typeof(global::M2Share.Packet.CGPacket.GCLoadMailAnsPacket))) ThrowUnexpectedSubtype(typeof(global::M2Share.Packet.CGPacket.GCLoadMailAnsPacket), obj.GetType());
-        var arr__ = (List<Arr2>)obj.CountInfo;
+        var arr__ = obj.CountInfo;
         // A null list and an empty list both write nothing. A reader therefore cannot tell them
         // apart, and it leaves CountInfo as the constructor set it.
         if (arr__ != default(List<Arr2>)) // repeated KeyValuePair<SytaVia.MailTabCategory, ushort> field (field 1)
         {
-            var list__ = (List<Arr2>)arr__;
+            var list__ = arr__;
             foreach (var item__ in list__)
             {
                 // Each pair is a separate length-delimited entry under field 1, written one after
@@ -381,12 +381,12 @@ public sealed partial class CGPacketSerializer : TypeModel
             ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest__);
             ProtoWriter.WriteInt32((int)val, dest__);
         }
-        var arr__1 = (List<global::SytaVia.MailData>)obj.MailList;
+        var arr__1 = obj.MailList;
         // An empty or null MailList produces no field 3 at all. The reader then leaves MailList
         // untouched.
         if (arr__1 != default(List<global::SytaVia.MailData>)) // repeated MailData field (field 3)
         {
-            var list__1 = (List<global::SytaVia.MailData>)arr__1;
+            var list__1 = arr__1;
             foreach (var item__1 in list__1)
             {
                 // Each mail is framed as a sub-message so that its length is known to the reader
@@ -409,7 +409,7 @@ public sealed partial class CGPacketSerializer : TypeModel
             // them all before returning to the switch.
             case 1: // repeated KeyValuePair<SytaVia.MailTabCategory, ushort> field 1
                 if(obj is null) { obj = new global::M2Share.Packet.CGPacket.GCLoadMailAnsPacket(); ProtoReader.NoteObject(obj, source__); }
-                var arr__ = (List<Arr2>)obj.CountInfo;
+                var arr__ = obj.CountInfo;
                 var oldArr__ = arr__;
                 if (arr__ is null) arr__ = new List<Arr2>();
                 int field__2 = source__.FieldNumber;
@@ -418,7 +418,7 @@ public sealed partial class CGPacketSerializer : TypeModel
                 // so reading into a populated object merges the two.
                 do
                 {
-                    var list__ = (List<Arr2>)arr__;
+                    var list__ = arr__;
                     var item__ = default(Arr2);
                     var tok__ = ProtoReader.StartSubItem(source__);
                     var item__2 = Read(item__, source__);
@@ -428,7 +428,7 @@ public sealed partial class CGPacketSerializer : TypeModel
                 // Reassign only when a new list was created. If the object already had a list, the
                 // items were appended to it in place, so assigning it again would change nothing.
                 arr__ = ReferenceEquals(oldArr__, arr__) ? null : arr__;
-                if (arr__ != null) obj.CountInfo = (List<Arr2>)arr__;
+                if (arr__ != null) obj.CountInfo = arr__;
                 continue;
             case 2: // optional Enum field 2
                 if(obj is null) { obj = new global::M2Share.Packet.CGPacket.GCLoadMailAnsPacket(); ProtoReader.NoteObject(obj, source__); }
@@ -438,7 +438,7 @@ public sealed partial class CGPacketSerializer : TypeModel
                 continue;
             case 3: // repeated MailData field 3
                 if(obj is null) { obj = new global::M2Share.Packet.CGPacket.GCLoadMailAnsPacket(); ProtoReader.NoteObject(obj, source__); }
-                var arr__1 = (List<global::SytaVia.MailData>)obj.MailList;
+                var arr__1 = obj.MailList;
                 var oldArr__1 = arr__1;
                 if (arr__1 is null) arr__1 = new List<global::SytaVia.MailData>();
                 int field__3 = source__.FieldNumber;
@@ -446,7 +446,7 @@ public sealed partial class CGPacketSerializer : TypeModel
                 // makes the nested Read create a fresh instance for every entry.
                 do
                 {
-                    var list__1 = (List<global::SytaVia.MailData>)arr__1;
+                    var list__1 = arr__1;
                     var tok__1 = ProtoReader.StartSubItem(source__);
                     var item__1 = Read(default(global::SytaVia.MailData), source__);
                     ProtoReader.EndSubItem(tok__1, source__);
@@ -455,7 +455,7 @@ public sealed partial class CGPacketSerializer : TypeModel
                 // Same rule as for the count list: a list the object already had is reused and
                 // left where it is, and a new list is assigned only when one was created here.
                 arr__1 = ReferenceEquals(oldArr__1, arr__1) ? null : arr__1;
-                if (arr__1 != null) obj.MailList = (List<global::SytaVia.MailData>)arr__1;
+                if (arr__1 != null) obj.MailList = arr__1;
                 continue;
             default:
                 if (obj is null) { obj = new global::M2Share.Packet.CGPacket.GCLoadMailAnsPacket(); ProtoReader.NoteObject(obj, source__); }

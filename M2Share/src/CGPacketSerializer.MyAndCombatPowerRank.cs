@@ -80,11 +80,11 @@ public sealed partial class CGPacketSerializer : TypeModel {
     }
     {
       int val = obj.Value1;
-      if(val!=(int)0) { ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer); ProtoWriter.WriteInt32(val, writer); }
+      if(val!=0) { ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer); ProtoWriter.WriteInt32(val, writer); }
     }
     {
       int val = obj.Value2;
-      if(val!=(int)0) { ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer); ProtoWriter.WriteInt32(val, writer); }
+      if(val!=0) { ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer); ProtoWriter.WriteInt32(val, writer); }
     }
   }
   private static global::M2Share.Packet.CGPacket.GCMyRankAnsPacket Read(global::M2Share.Packet.CGPacket.GCMyRankAnsPacket obj, ProtoReader reader) {
@@ -255,7 +255,7 @@ public sealed partial class CGPacketSerializer : TypeModel {
       // Only non-zero pages go on the wire, and the reader leaves Page at its constructor value
       // when the field is absent.
       int val = obj.Page;
-      if(val!=(int)0) { ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer); ProtoWriter.WriteInt32(val, writer); }
+      if(val!=0) { ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer); ProtoWriter.WriteInt32(val, writer); }
     }
     {
       global::SytaVia.CombatPowerRankType val = obj.Type;
@@ -318,7 +318,7 @@ public sealed partial class CGPacketSerializer : TypeModel {
       if(lst!=null) {
         List<global::SytaVia.CombatRankData>.Enumerator en = lst.GetEnumerator();
         while (en.MoveNext()) {
-          global::SytaVia.CombatRankData item = (global::SytaVia.CombatRankData)en.Current;
+          global::SytaVia.CombatRankData item = en.Current;
           ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
           SubItemToken token = ProtoWriter.StartSubItem(item, writer);
           Write(item, writer);
@@ -444,7 +444,7 @@ public sealed partial class CGPacketSerializer : TypeModel {
     }
     {
       int val = obj.Page;
-      if(val!=(int)0) { ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer); ProtoWriter.WriteInt32(val, writer); }
+      if(val!=0) { ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer); ProtoWriter.WriteInt32(val, writer); }
     }
     {
       global::SytaVia.GuildRankType val = obj.Type;
@@ -452,7 +452,7 @@ public sealed partial class CGPacketSerializer : TypeModel {
     }
     {
       int val = obj.Value1;
-      if(val!=(int)0) { ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer); ProtoWriter.WriteInt32(val, writer); }
+      if(val!=0) { ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer); ProtoWriter.WriteInt32(val, writer); }
     }
   }
   private static global::M2Share.Packet.CGPacket.CGGuildRankReqPacket Read(global::M2Share.Packet.CGPacket.CGGuildRankReqPacket obj, ProtoReader reader) {
@@ -522,7 +522,7 @@ public sealed partial class CGPacketSerializer : TypeModel {
       if(lst!=null) {
         List<global::SytaVia.BaseGuildRankData>.Enumerator en = lst.GetEnumerator();
         while (en.MoveNext()) {
-          global::SytaVia.BaseGuildRankData item = (global::SytaVia.BaseGuildRankData)en.Current;
+          global::SytaVia.BaseGuildRankData item = en.Current;
           ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
           SubItemToken token = ProtoWriter.StartSubItem(item, writer);
           Write(item, writer);

@@ -51,7 +51,7 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
 		object obj;
 		// Only the exact packet type is accepted. A subclass would lose its extra members on this
 		// path, so it throws instead.
-		if ((obj = (object)instance) != null && ((object)obj).GetType() != typeof(global::M2Share.Packet.CGPacket.GCEndRankCalcNotifyPacket))
+		if ((obj = (object)instance) != null && obj.GetType() != typeof(global::M2Share.Packet.CGPacket.GCEndRankCalcNotifyPacket))
 		{
 			TypeModel.ThrowUnexpectedSubtype(typeof(global::M2Share.Packet.CGPacket.GCEndRankCalcNotifyPacket), ((object)instance).GetType());
 		}
@@ -101,7 +101,7 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
 	private static void Write(global::M2Share.Packet.CGPacket.GCEnterGuildChannelNotiPacket instance, ProtoWriter dest)
 	{
 		object obj;
-		if ((obj = (object)instance) != null && ((object)obj).GetType() != typeof(global::M2Share.Packet.CGPacket.GCEnterGuildChannelNotiPacket))
+		if ((obj = (object)instance) != null && obj.GetType() != typeof(global::M2Share.Packet.CGPacket.GCEnterGuildChannelNotiPacket))
 		{
 			TypeModel.ThrowUnexpectedSubtype(typeof(global::M2Share.Packet.CGPacket.GCEnterGuildChannelNotiPacket), ((object)instance).GetType());
 		}
@@ -153,7 +153,7 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
 	private static void Write(global::M2Share.Packet.CGPacket.CGOutpostLoginReqPacket instance, ProtoWriter dest)
 	{
 		object obj;
-		if ((obj = (object)instance) != null && ((object)obj).GetType() != typeof(global::M2Share.Packet.CGPacket.CGOutpostLoginReqPacket))
+		if ((obj = (object)instance) != null && obj.GetType() != typeof(global::M2Share.Packet.CGPacket.CGOutpostLoginReqPacket))
 		{
 			TypeModel.ThrowUnexpectedSubtype(typeof(global::M2Share.Packet.CGPacket.CGOutpostLoginReqPacket), ((object)instance).GetType());
 		}
@@ -205,7 +205,7 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
 	private static void Write(global::M2Share.Packet.CGPacket.GCOutpostLoginAnsPacket instance, ProtoWriter dest)
 	{
 		object obj;
-		if ((obj = (object)instance) != null && ((object)obj).GetType() != typeof(global::M2Share.Packet.CGPacket.GCOutpostLoginAnsPacket))
+		if ((obj = (object)instance) != null && obj.GetType() != typeof(global::M2Share.Packet.CGPacket.GCOutpostLoginAnsPacket))
 		{
 			TypeModel.ThrowUnexpectedSubtype(typeof(global::M2Share.Packet.CGPacket.GCOutpostLoginAnsPacket), ((object)instance).GetType());
 		}
@@ -384,7 +384,7 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
 	private static void Write(global::M2Share.Packet.CGPacket.CGOutpostLogoutReqPacket instance, ProtoWriter dest)
 	{
 		object obj;
-		if ((obj = (object)instance) != null && ((object)obj).GetType() != typeof(global::M2Share.Packet.CGPacket.CGOutpostLogoutReqPacket))
+		if ((obj = (object)instance) != null && obj.GetType() != typeof(global::M2Share.Packet.CGPacket.CGOutpostLogoutReqPacket))
 		{
 			TypeModel.ThrowUnexpectedSubtype(typeof(global::M2Share.Packet.CGPacket.CGOutpostLogoutReqPacket), ((object)instance).GetType());
 		}
@@ -415,7 +415,7 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
 	private static void Write(global::M2Share.Packet.CGPacket.GCChatRestrictPlayerLevelAnsPacket instance, ProtoWriter dest)
 	{
 		object obj;
-		if ((obj = (object)instance) != null && ((object)obj).GetType() != typeof(global::M2Share.Packet.CGPacket.GCChatRestrictPlayerLevelAnsPacket))
+		if ((obj = (object)instance) != null && obj.GetType() != typeof(global::M2Share.Packet.CGPacket.GCChatRestrictPlayerLevelAnsPacket))
 		{
 			TypeModel.ThrowUnexpectedSubtype(typeof(global::M2Share.Packet.CGPacket.GCChatRestrictPlayerLevelAnsPacket), ((object)instance).GetType());
 		}
@@ -539,7 +539,7 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
 	private static void Write(global::M2Share.Packet.CGPacket.CGSearchWhisperUserReqPacket instance, ProtoWriter dest)
 	{
 		object obj;
-		if ((obj = (object)instance) != null && ((object)obj).GetType() != typeof(global::M2Share.Packet.CGPacket.CGSearchWhisperUserReqPacket))
+		if ((obj = (object)instance) != null && obj.GetType() != typeof(global::M2Share.Packet.CGPacket.CGSearchWhisperUserReqPacket))
 		{
 			TypeModel.ThrowUnexpectedSubtype(typeof(global::M2Share.Packet.CGPacket.CGSearchWhisperUserReqPacket), ((object)instance).GetType());
 		}
@@ -593,7 +593,7 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
 	private static void Write(global::M2Share.Packet.CGPacket.GCSearchWhisperUserAnsPacket instance, ProtoWriter dest)
 	{
 		object obj;
-		if ((obj = (object)instance) != null && ((object)obj).GetType() != typeof(global::M2Share.Packet.CGPacket.GCSearchWhisperUserAnsPacket))
+		if ((obj = (object)instance) != null && obj.GetType() != typeof(global::M2Share.Packet.CGPacket.GCSearchWhisperUserAnsPacket))
 		{
 			TypeModel.ThrowUnexpectedSubtype(typeof(global::M2Share.Packet.CGPacket.GCSearchWhisperUserAnsPacket), ((object)instance).GetType());
 		}
@@ -675,7 +675,7 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
 	private static void Write(global::M2Share.Packet.CGPacket.CGReconnectChatServerInfoReqPacket instance, ProtoWriter dest)
 	{
 		object obj;
-		if ((obj = (object)instance) != null && ((object)obj).GetType() != typeof(global::M2Share.Packet.CGPacket.CGReconnectChatServerInfoReqPacket))
+		if ((obj = (object)instance) != null && obj.GetType() != typeof(global::M2Share.Packet.CGPacket.CGReconnectChatServerInfoReqPacket))
 		{
 			TypeModel.ThrowUnexpectedSubtype(typeof(global::M2Share.Packet.CGPacket.CGReconnectChatServerInfoReqPacket), ((object)instance).GetType());
 		}
@@ -707,7 +707,7 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
 	private static void Write(global::M2Share.Packet.CGPacket.GCReconnectChatServerInfoAnsPacket instance, ProtoWriter dest)
 	{
 		object obj;
-		if ((obj = (object)instance) != null && ((object)obj).GetType() != typeof(global::M2Share.Packet.CGPacket.GCReconnectChatServerInfoAnsPacket))
+		if ((obj = (object)instance) != null && obj.GetType() != typeof(global::M2Share.Packet.CGPacket.GCReconnectChatServerInfoAnsPacket))
 		{
 			TypeModel.ThrowUnexpectedSubtype(typeof(global::M2Share.Packet.CGPacket.GCReconnectChatServerInfoAnsPacket), ((object)instance).GetType());
 		}
@@ -757,7 +757,7 @@ public sealed partial class CGPacketSerializer : ProtoBuf.Meta.TypeModel
 	private static void Write(global::M2Share.Packet.CGPacket.CGDevelopDonateReqPacket instance, ProtoWriter dest)
 	{
 		object obj;
-		if ((obj = (object)instance) != null && ((object)obj).GetType() != typeof(global::M2Share.Packet.CGPacket.CGDevelopDonateReqPacket))
+		if ((obj = (object)instance) != null && obj.GetType() != typeof(global::M2Share.Packet.CGPacket.CGDevelopDonateReqPacket))
 		{
 			TypeModel.ThrowUnexpectedSubtype(typeof(global::M2Share.Packet.CGPacket.CGDevelopDonateReqPacket), ((object)instance).GetType());
 		}

@@ -410,7 +410,7 @@ public sealed partial class CGPacketSerializer : TypeModel
         // apart: with no field 1, InviteDataList stays as it was, null included.
         if(val != null)
         {
-            List<SytaVia.SimplePcData> list = (List<SytaVia.SimplePcData>)val;
+            List<SytaVia.SimplePcData> list = val;
             foreach(SytaVia.SimplePcData val1 in list)
             {
                 // Each element gets its own field-1 header and length-delimited body. Messages
@@ -447,7 +447,7 @@ public sealed partial class CGPacketSerializer : TypeModel
                 int fieldNumber2 = source.FieldNumber;
                 do
                 {
-                    List<SytaVia.SimplePcData> list = (List<SytaVia.SimplePcData>)val;
+                    List<SytaVia.SimplePcData> list = val;
                     SubItemToken token = ProtoReader.StartSubItem(source);
                     // Every element is read into a fresh object (null is passed in), so entries
                     // never merge into each other or into existing list items.

@@ -20,20 +20,20 @@ using M2Share.Packet.CGPacket;
             #endif
             
             
-            SytaVia.ContentsErrorCode __ErrorCode = ((SytaVia.ContentsErrorCode)(__obj.ErrorCode));
+            SytaVia.ContentsErrorCode __ErrorCode = __obj.ErrorCode;
             if (__ErrorCode != default(SytaVia.ContentsErrorCode))
             {
-                ProtoBuf.ProtoWriter.WriteFieldHeader((int)1, ProtoBuf.WireType.Variant, __writer);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, __writer);
                 
                 ProtoBuf.ProtoWriter.WriteInt32(((int)__ErrorCode), __writer);
             }
             
             
             
-            SytaVia.VendorType __NewVendorType = ((SytaVia.VendorType)(__obj.NewVendorType));
+            SytaVia.VendorType __NewVendorType = __obj.NewVendorType;
             if (__NewVendorType != default(SytaVia.VendorType))
             {
-                ProtoBuf.ProtoWriter.WriteFieldHeader((int)2, ProtoBuf.WireType.Variant, __writer);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, __writer);
                 
                 ProtoBuf.ProtoWriter.WriteInt32(((int)__NewVendorType), __writer);
             }
@@ -114,12 +114,12 @@ using M2Share.Packet.CGPacket;
             #endif
             
             
-            int __ProfileId = ((int)(__obj.ProfileId));
+            int __ProfileId = __obj.ProfileId;
             if (__ProfileId != default(int))
             {
-                ProtoBuf.ProtoWriter.WriteFieldHeader((int)1, ProtoBuf.WireType.Variant, __writer);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, __writer);
                 
-                ProtoBuf.ProtoWriter.WriteInt32(((int)__ProfileId), __writer);
+                ProtoBuf.ProtoWriter.WriteInt32(__ProfileId, __writer);
             }
             
         }
@@ -183,10 +183,10 @@ using M2Share.Packet.CGPacket;
             #endif
             
             
-            SytaVia.ContentsErrorCode __ErrorCode = ((SytaVia.ContentsErrorCode)(__obj.ErrorCode));
+            SytaVia.ContentsErrorCode __ErrorCode = __obj.ErrorCode;
             if (__ErrorCode != default(SytaVia.ContentsErrorCode))
             {
-                ProtoBuf.ProtoWriter.WriteFieldHeader((int)1, ProtoBuf.WireType.Variant, __writer);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, __writer);
                 
                 ProtoBuf.ProtoWriter.WriteInt32(((int)__ErrorCode), __writer);
             }
@@ -342,10 +342,10 @@ using M2Share.Packet.CGPacket;
             #endif
             
             
-            System.DateTime __ServerTime = ((System.DateTime)(__obj.ServerTime));
+            System.DateTime __ServerTime = __obj.ServerTime;
             
             
-            ProtoBuf.ProtoWriter.WriteFieldHeader((int)1, ProtoBuf.WireType.String, __writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, __writer);
             
             ProtoBuf.BclHelpers.WriteDateTime(__ServerTime, __writer);
             
@@ -372,7 +372,7 @@ using M2Share.Packet.CGPacket;
                             }
                             
                         
-                        System.DateTime value = ((System.DateTime)(global::ProtoBuf.BclHelpers.ReadDateTime(__reader)));
+                        System.DateTime value = global::ProtoBuf.BclHelpers.ReadDateTime(__reader);
                         __instance.ServerTime = value;
                         break;
                         }
@@ -466,9 +466,9 @@ using M2Share.Packet.CGPacket;
                 {
                     SytaVia.SharedConfigInfo item = enumerator.Current;
 
-                ProtoBuf.ProtoWriter.WriteFieldHeader((int)1, ProtoBuf.WireType.String, __writer);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, __writer);
                 ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(item, __writer);
-				Write(((SytaVia.SharedConfigInfo)(item)), __writer);
+				Write(item, __writer);
                 ProtoBuf.ProtoWriter.EndSubItem(token, __writer);
                 }
                 }
@@ -555,49 +555,49 @@ using M2Share.Packet.CGPacket;
             #endif
             
             
-            string __Ip = ((string)(__obj.Ip));
+            string __Ip = __obj.Ip;
             if (__Ip != default(string))
             {
-                ProtoBuf.ProtoWriter.WriteFieldHeader((int)1, ProtoBuf.WireType.String, __writer);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, __writer);
                 
-                ProtoBuf.ProtoWriter.WriteString(((string)(__Ip)), __writer);
+                ProtoBuf.ProtoWriter.WriteString(__Ip, __writer);
             }
             
             
             
-            string __Key = ((string)(__obj.Key));
+            string __Key = __obj.Key;
             if (__Key != default(string))
             {
-                ProtoBuf.ProtoWriter.WriteFieldHeader((int)2, ProtoBuf.WireType.String, __writer);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, __writer);
                 
-                ProtoBuf.ProtoWriter.WriteString(((string)(__Key)), __writer);
+                ProtoBuf.ProtoWriter.WriteString(__Key, __writer);
             }
             
             
             
-            string __Name = ((string)(__obj.Name));
+            string __Name = __obj.Name;
             if (__Name != default(string))
             {
-                ProtoBuf.ProtoWriter.WriteFieldHeader((int)3, ProtoBuf.WireType.String, __writer);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.String, __writer);
                 
-                ProtoBuf.ProtoWriter.WriteString(((string)(__Name)), __writer);
+                ProtoBuf.ProtoWriter.WriteString(__Name, __writer);
             }
             
             
             
-            int __Port = ((int)(__obj.Port));
+            int __Port = __obj.Port;
             if (__Port != default(int))
             {
-                ProtoBuf.ProtoWriter.WriteFieldHeader((int)4, ProtoBuf.WireType.Variant, __writer);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, __writer);
                 
-                ProtoBuf.ProtoWriter.WriteInt32(((int)__Port), __writer);
+                ProtoBuf.ProtoWriter.WriteInt32(__Port, __writer);
             }
             
             
-            SytaVia.ChatChannelType __Type = ((SytaVia.ChatChannelType)(__obj.Type));
+            SytaVia.ChatChannelType __Type = __obj.Type;
             if (__Type != default(SytaVia.ChatChannelType))
             {
-                ProtoBuf.ProtoWriter.WriteFieldHeader((int)5, ProtoBuf.WireType.Variant, __writer);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, __writer);
                 
                 ProtoBuf.ProtoWriter.WriteInt32(((int)__Type), __writer);
             }
@@ -876,7 +876,7 @@ using M2Share.Packet.CGPacket;
                 {
                     System.Collections.Generic.KeyValuePair<string, bool> entry = enumerator.Current;
 
-                ProtoBuf.ProtoWriter.WriteFieldHeader((int)1, ProtoBuf.WireType.String, __writer);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, __writer);
                 ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(null, __writer);
 				Write(entry, __writer);
                 ProtoBuf.ProtoWriter.EndSubItem(token, __writer);
@@ -966,12 +966,12 @@ using M2Share.Packet.CGPacket;
             #endif
             
             
-            long __Sequence = ((long)(__obj.Sequence));
+            long __Sequence = __obj.Sequence;
             if (__Sequence != default(long))
             {
-                ProtoBuf.ProtoWriter.WriteFieldHeader((int)1, ProtoBuf.WireType.Variant, __writer);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, __writer);
                 
-                ProtoBuf.ProtoWriter.WriteInt64(((long)(__Sequence)), __writer);
+                ProtoBuf.ProtoWriter.WriteInt64(__Sequence, __writer);
             }
             
         }

@@ -848,7 +848,7 @@ public sealed partial class CGPacketSerializer : TypeModel {
 				{
 					System.Collections.Generic.IEqualityComparer<SytaVia.SharedAdditionalStatKey> equalityComparer;
 					ProtoBuf.ProtoReader.NoteObject(equalityComparer = new SytaVia.SharedAdditionalStatKeyComparer(), reader);
-					value = (System.Collections.Generic.IEqualityComparer<SytaVia.SharedAdditionalStatKey>)(object)ProtoBuf.ProtoReader.Merge(reader, (object)(System.Collections.Generic.IEqualityComparer<SytaVia.SharedAdditionalStatKey>)value, (object)equalityComparer);
+					value = (System.Collections.Generic.IEqualityComparer<SytaVia.SharedAdditionalStatKey>)ProtoBuf.ProtoReader.Merge(reader, (object)value, (object)equalityComparer);
 				}
 				SytaVia.SharedAdditionalStatKeyComparer sharedAdditionalStatKeyComparer;
 				// When value is null the cast yields null, and the nested Read creates the

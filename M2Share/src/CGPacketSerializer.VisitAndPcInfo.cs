@@ -536,7 +536,7 @@ public sealed partial class CGPacketSerializer : TypeModel {
                     a = new GCVisitAnsPacket();
                     ProtoReader.NoteObject(a, b);
                 }
-                a.TownLevel = ((short)b.ReadInt16());
+                a.TownLevel = b.ReadInt16();
                 break;
             case 19:
                 if (a == null) {
@@ -553,7 +553,7 @@ public sealed partial class CGPacketSerializer : TypeModel {
                     a = new GCVisitAnsPacket();
                     ProtoReader.NoteObject(a, b);
                 }
-                a.TownSetId = ((short)b.ReadInt16());
+                a.TownSetId = b.ReadInt16();
                 break;
             case 21:
                 if (a == null) {
@@ -567,7 +567,7 @@ public sealed partial class CGPacketSerializer : TypeModel {
                     a = new GCVisitAnsPacket();
                     ProtoReader.NoteObject(a, b);
                 }
-                a.VIPLevel = ((short)b.ReadInt16());
+                a.VIPLevel = b.ReadInt16();
                 break;
             case 23:
                 if (a == null) {
