@@ -653,10 +653,11 @@ public class CharacterGrowthJobTests
     [Fact]
     public void LevelUpsExpPercentNotLeftOnTheGradeUpTab()
     {
-        // A feed on the level-up tab shows the exp percent; the grade-up tab has none.
+        // A feed on the level-up tab shows the exp percent; the grade-up tab has none. The feed is a
+        // hero of the deck (3003), which the other tests that feed it put back.
         mClient.ToTown();
         PageClassDevelop develop = OpenGrowthPage();
-        TapListed(develop, 7300);
+        TapListed(develop, 3003);
         Assert.True(develop.DevelopInfo.TargetItemExpPercent.gameObject.activeSelf);
         mClient.Tap("PageClassDevelop/GradeUp/EventListener");
         Assert.False(develop.DevelopInfo.TargetItemExpPercent.gameObject.activeSelf);
@@ -719,15 +720,17 @@ public class CharacterGrowthJobTests
 
         // Undone: NPC_Undo_Break_Limit 1, an undo stone and COST_RUBIT_G1 5 magic stones; a hero of
         // its class back in the storage, its reward list after the cut scene.
+        long[] stored = Player.Instance.NpcStorageDic.List.Select(n => (long)n.DbId).ToArray();
         mClient.Tap("PageClassDevelop/UndoBreakLimit/EventListener");
         mClient.Tap("PageClassDevelop/DevelopInfo/OneBtnGoodsPoint/EventListener");
-        mClient.RunUntil(() => hero.GetBreakLimitLevel() == 0 && Player.Instance.GetNpcStorageData(8030) != null, "the break limit undone");
+        mClient.RunUntil(() => hero.GetBreakLimitLevel() == 0 && Player.Instance.NpcStorageDic.List.Any(n => !stored.Contains(n.DbId)), "the break limit undone");
+        long back = Player.Instance.NpcStorageDic.List.Single(n => !stored.Contains(n.DbId)).DbId;
         mClient.TapWhenShown("PageRewardList/ConfirmListener");
-        Assert.Equal(hero.ClassId, Player.Instance.GetNpcStorageData(8030).ClassId);
+        Assert.Equal(hero.ClassId, Player.Instance.GetNpcStorageData(back).ClassId);
         lock (mClient.Servers.Account)
         {
             Assert.Equal(0, mClient.Servers.Account.NpcClassDataList.Single(n => n.Id == target).BreakLimitLevel);
-            Assert.Contains(mClient.Servers.Account.NpcStorageDataItemList, n => n.Id == 8030 && n.ClassId == hero.ClassId);
+            Assert.Contains(mClient.Servers.Account.NpcStorageDataItemList, n => n.Id == back && n.ClassId == hero.ClassId);
             Assert.Equal(0, mClient.Servers.Account.PlayerAssetMap[9622]);
             Assert.Equal(stones - 5, mClient.Servers.Account.PlayerAssetMap[7270]);
             // The magic stones as they were, for the other tests.
@@ -743,11 +746,11 @@ public class CharacterGrowthJobTests
         mClient.Tap("CharacterListener");
         OnTop(UIPageKind.Page_CharacterSelect);
         mClient.Tap("NpcStorageTab/EventListener");
-        SellFromItsInfoPage(8030);
-        mClient.RunUntil(() => Player.Instance.GetNpcStorageData(8030) == null, "the stored hero's sale");
+        SellFromItsInfoPage(back);
+        mClient.RunUntil(() => Player.Instance.GetNpcStorageData(back) == null, "the stored hero's sale");
         lock (mClient.Servers.Account)
         {
-            Assert.DoesNotContain(mClient.Servers.Account.NpcStorageDataItemList, n => n.Id == 8030);
+            Assert.DoesNotContain(mClient.Servers.Account.NpcStorageDataItemList, n => n.Id == back);
             Assert.Equal(gold + 100, mClient.Servers.Account.PlayerAssetMap[800]);
         }
         NoNewExceptions(exceptions);
