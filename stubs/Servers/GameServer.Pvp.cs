@@ -179,20 +179,6 @@ namespace M2Servers
         }
 
         /// <summary>
-        /// The look of a character whose own the stand-in doesn't keep (another player's): the first
-        /// hair and face of its gender in the design tables (Customize_Hair, Customize_Face).
-        /// </summary>
-        static BaseCustomizeData DefaultCustomize(Gender gender)
-        {
-            string code = gender == Gender.FEMALE ? "F" : "M";
-            return new BaseCustomizeData
-            {
-                HairTableId = (short)DesignTables.Int("Customize_Hair", "GENDER", code, "ID"),
-                FaceTableId = (short)DesignTables.Int("Customize_Face", "GENDER", code, "ID"),
-            };
-        }
-
-        /// <summary>
         /// A practice match against a friend of the account: the request's stage, the friend as the
         /// opponent player and its representative class as the opponent's one battle object.
         /// </summary>

@@ -43,13 +43,6 @@ namespace UnityEngine
         }
 
         public TextureFormat format { get; private set; }
-        static Texture2D Filled(Color c)
-        {
-            Texture2D t = new Texture2D(4, 4);
-            for (int i = 0; i < t.m_Pixels.Length; i++) t.m_Pixels[i] = c;
-            return t;
-        }
-
         public bool Resize(int width, int height)
         {
             m_Width = Math.Max(0, width);
