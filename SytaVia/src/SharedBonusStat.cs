@@ -11,15 +11,13 @@ namespace SytaVia
 		public int DEF;
 
 		/// <summary>
-		/// Negative components on the right side are clamped to zero, so this operator can only
-		/// raise a stat; for example (5,5) + (-3,2) gives (5,7). Negatives must go through AddValue
-		/// instead.
+		/// Negative components subtract; for example (5,5) + (-3,2) gives (2,7).
 		/// </summary>
 		public static SharedBonusStat operator + (SharedBonusStat left, SharedBonusStat right)
 		{
 			SharedBonusStat ret = new SharedBonusStat();
-			ret.ATK = left.ATK + Math.Max(0, right.ATK);
-			ret.DEF = left.DEF + Math.Max(0, right.DEF);
+			ret.ATK = left.ATK + right.ATK;
+			ret.DEF = left.DEF + right.DEF;
 			return ret;
 		}
 
@@ -128,10 +126,6 @@ namespace SytaVia
 			ClassStats[(int)key] += stat;
 		}
 
-		/// <summary>
-		/// Unlike the struct overload, this path allows negative values, because AddValue does no
-		/// clamping.
-		/// </summary>
 		public void AddSharedBonusStat(ClassAttribute key, StatType statType, int value)
 		{
 			if (value == 0) return;
@@ -189,7 +183,7 @@ namespace SytaVia
 			SharedBonusStatSet ret = new SharedBonusStatSet();
 
 			// Only keys inside each enum's range up to COUNT are carried over; any other keys are
-			// dropped. Negative entries are clamped to zero when added.
+			// dropped.
 			for (ClassAttribute iter = ClassAttribute.NEUTRAL; iter < ClassAttribute.MAX; iter++)
 			{
 				ret.AddSharedBonusStat(iter, left.GetSharedBonusStat(iter));
