@@ -277,7 +277,7 @@ namespace SytaVia {
 		/// <returns></returns>
 		public static SharedStat GetCharacterBreakLimitStat(CharacterStatType type, int tableId, int level, int breakLimitCount)
 		{
-			if ((type != CharacterStatType.NPC) && (type != CharacterStatType.MONSTER)) {
+			if ((type != CharacterStatType.PC) && (type != CharacterStatType.NPC)) {
 				return null;
 			}
 
