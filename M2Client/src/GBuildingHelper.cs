@@ -11,7 +11,7 @@ public static class GBuildingHelper
 {
   //ui에서 buildingStaticMesh 그릴때, 속도 개선을 위해 static으로 선언
   static StringBuilder mDesc = new StringBuilder(100);
-  static Dictionary<int, Material> mBuildingMaskMatDic = new Dictionary<int, Material>();
+  static Dictionary<string, Material> mBuildingMaskMatDic = new Dictionary<string, Material>();
 
   /// <summary>
   /// 이전 레벨과 현재 레벨의 건물 mesh가 다른지 조회
@@ -587,25 +587,28 @@ public static class GBuildingHelper
     //                                        //
     ////////////////////////////////////////////
 
-    // 같은 건물 ID 의 경우 이전에 이미 Material 이 만들어져 있었다면 새로 만들 필요 없이 그대로 사용.
-    if (mBuildingMaskMatDic.ContainsKey((int)buildingTabledata.ID))
+    // The mask texture is loaded by the icon name with "_mask" added, using faction NONE so that
+    // the demonic suffix is never part of it.
+    string maskName = GetBuildingIconName(buildingTabledata, level, SytaVia.Faction.NEUTRAL) + "_mask";
+    string matKey = buildingTabledata.ID + maskName;
+
+    // 같은 건물 ID, 같은 mask 의 경우 이전에 이미 Material 이 만들어져 있었다면 새로 만들 필요 없이 그대로 사용.
+    if (mBuildingMaskMatDic.ContainsKey(matKey))
     {
-      Material tempMat = new Material(mBuildingMaskMatDic[(int)buildingTabledata.ID]);
+      Material tempMat = new Material(mBuildingMaskMatDic[matKey]);
       texture.material = tempMat;
     }
     else
     {
       //GUI_MaskShader.shader 스크립트를 7레벨로 아직 설정해서 Shader가 공유되기 때문에 다른 쉐이더로 설정
       Material matShader = new Material(GUIHelper.GetMaskShader());
-      // The mask texture is loaded by the icon name with "_mask" added, using faction NONE so that
-      // the demonic suffix is never part of it.
-      Texture tempTex = ResourceMgr.Instance.LoadData<Texture>(GetBuildingIconName(buildingTabledata, level, SytaVia.Faction.NEUTRAL) + "_mask");
+      Texture tempTex = ResourceMgr.Instance.LoadData<Texture>(maskName);
       matShader.SetTexture("_Mask", tempTex);
       matShader.SetColor("_MaskColor", GetBuildingMeshColorR(buildingTabledata));
       matShader.SetColor("_MaskColor2", GetBuildingMeshColorG(buildingTabledata));
       texture.material = matShader;
 
-      mBuildingMaskMatDic.Add((int)buildingTabledata.ID, matShader);
+      mBuildingMaskMatDic.Add(matKey, matShader);
     }
   }
   public static Color GetBuildingMeshColorR(Building_Data tableData)
