@@ -425,8 +425,16 @@ namespace M2Network
 
             int receivedByteCount = 0;
 
-            if (Connected)
-                receivedByteCount = mTcpClient.GetStream().EndRead(result);
+            try
+            {
+                if (Connected)
+                    receivedByteCount = mTcpClient.GetStream().EndRead(result);
+            }
+            catch (Exception e)
+            {
+                HandleSessionException(SocketAsyncOperation.Receive, e);
+                return;
+            }
 
             if (receivedByteCount == 0)
             {
