@@ -221,7 +221,16 @@ namespace M2Network
                     result = mTcpClient.BeginConnect(mIp, mPort, CallBackMethod, null);
                     break;
                 case ConnectMethod.Url:
-                    var ipAddresses = Dns.GetHostAddresses(mHost);
+                    IPAddress[] ipAddresses;
+                    try
+                    {
+                        ipAddresses = Dns.GetHostAddresses(mHost);
+                    }
+                    catch (Exception)
+                    {
+                        // An unknown host (no network): left unconnected, which the result reports.
+                        break;
+                    }
                     AddressFamily family = ipAddresses[0].AddressFamily;
                     if (family == AddressFamily.InterNetworkV6)
                     {
