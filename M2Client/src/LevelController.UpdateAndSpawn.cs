@@ -642,11 +642,10 @@ public partial class LevelController : IWorldController
                 }
             }
 
-            // The copies are centred on the root. Three copies at interval 3 start at -4.5 and sit
-            // at -4.5, -1.5 and 1.5. For an even count the offset is shifted by half an interval:
-            // four copies at interval 2 start at -3.
-            float totalLength = data.ResourceInterval * objCount;
-            float startPos = -totalLength * 0.5f;
+            // The copies are centred on the root: the first sits half the count (whole copies) of
+            // intervals back. Three copies at interval 3 sit at -3, 0 and 3. For an even count the
+            // offset is shifted by half an interval: four copies at interval 2 start at -3.
+            float startPos = -(objCount / 2) * data.ResourceInterval;
             if (objCount % 2 == 0)
             {
                 startPos += data.ResourceInterval * 0.5f;
