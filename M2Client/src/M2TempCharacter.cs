@@ -93,7 +93,7 @@ public class M2TempCharacter : M2CharacterBase
     public override void SetCombatType(CombatType combatType)
     {
         CombatType = combatType;
-        AnimSystem.InitAnimationControllerUI(BasicForm, CombatType.NONE, CharacterAnimationType.CREATE_PC);
+        AnimSystem.InitAnimationControllerUI(BasicForm, combatType, CharacterAnimationType.CREATE_PC);
     }
 
     #endregion
