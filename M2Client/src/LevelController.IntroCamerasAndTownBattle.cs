@@ -341,7 +341,7 @@ public partial class LevelController : IWorldController
                     (killer == null || killer.Owner != tar)) continue;
 
                 SharedCombatCalculator.ExecuteSkill(character, tar, (int)skillData.SkillId, 100,
-                    true, GBattleZoneHelper.GetCurrentBattleFieldType(), 0, null, false, null, null);
+                    true, GBattleZoneHelper.GetCurrentBattleFieldType(), GetElapasedTick(), null, false, null, null);
             }
         }
         else

@@ -2398,7 +2398,7 @@ public abstract class M2CombatCharacterBase : M2CharacterBase, ISkillFxCharacter
         ClearSkillCastReq();
 
         LevelController.Instance.OnActivateSkill(this, slotInfo);
-        SharedCombatCalculator.CastSkill(this, (int)slotInfo.SkillData.SkillId, GBattleZoneHelper.GetCurrentBattleFieldType(), null);
+        SharedCombatCalculator.CastSkill(this, (int)slotInfo.SkillData.SkillId, GBattleZoneHelper.GetCurrentBattleFieldType(), LevelController.Instance.GetElapasedTick(), null);
 
         mCurSkillFx.ResetCool = SkillSystem.ActivateSkill(slotInfo, isSyncMode);
 

@@ -163,14 +163,14 @@ namespace SytaVia
 			}
 		}
 
-		public static void CastSkill(ICombatInfo attacker, int skillId, BattleFieldType battleFieldType, List<IEffectResult> outputResult)
+		public static void CastSkill(ICombatInfo attacker, int skillId, BattleFieldType battleFieldType, int elapsedTick, List<IEffectResult> outputResult)
 		{
 			ISkillInfo skillInfo = attacker.GetSkillInfo(skillId);
 
 			if (skillInfo == null)
 				return;
 
-			ProcessConditionalPassive(SkillConditionType.SKILL_USED, attacker, null, battleFieldType, skillInfo, 0, outputResult);
+			ProcessConditionalPassive(SkillConditionType.SKILL_USED, attacker, null, battleFieldType, skillInfo, elapsedTick, outputResult);
 		}
 
 
