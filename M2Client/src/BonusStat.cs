@@ -75,8 +75,8 @@ public class BonusStat : ICloneable
 
     #region >>> 연산자 오버로딩
     /// <summary>
-    /// Only a positive b adds anything: a.ATK 10 plus b.ATK -5 gives 10, while plus 5 gives 15. A
-    /// null side yields a copy of the other, and two nulls give null.
+    /// A negative b subtracts: a.ATK 10 plus b.ATK -5 gives 5, while plus 5 gives 15. A null side
+    /// yields a copy of the other, and two nulls give null.
     /// </summary>
     public static BonusStat operator +(BonusStat a, BonusStat b)
     {
@@ -88,13 +88,13 @@ public class BonusStat : ICloneable
             return a.Clone() as BonusStat;
 
         BonusStat diffStat = new BonusStat(0);
-        diffStat.ATK = (M2Int)((int)a.ATK + Math.Max(0, (int)b.ATK));
-        diffStat.DEF = (M2Int)((int)a.DEF + Math.Max(0, (int)b.DEF));
+        diffStat.ATK = (M2Int)((int)a.ATK + (int)b.ATK);
+        diffStat.DEF = (M2Int)((int)a.DEF + (int)b.DEF);
         return diffStat;
     }
 
     /// <summary>
-    /// Mirrors +, taking off only b's positive part: 10 minus -5 stays 10. A null a counts as all
+    /// Takes off only b's positive part: 10 minus -5 stays 10. A null a counts as all
     /// zeros; a null b returns a copy of a.
     /// </summary>
     public static BonusStat operator -(BonusStat a, BonusStat b)
