@@ -191,18 +191,20 @@ public partial class BasePlayer
     }
 
     /// <summary>
-    /// The STORE check runs before the site is cleared. At that point the store still counts in
-    /// HasBuilding, so the recomputed limits still include the old store.
+    /// The STORE check runs before the site is cleared, the limits are recomputed after it, so they
+    /// no longer include the removed store.
     /// </summary>
     public void RemoveBuildingData(byte siteIndex)
     {
-        if (mPcData.TownData.SiteDic[siteIndex].Building.Category == BuildingCategory.STORE &&
-            mPcData.TownData.SiteDic[siteIndex].Building.Level > 0)
+        bool isStore = mPcData.TownData.SiteDic[siteIndex].Building.Category == BuildingCategory.STORE &&
+            mPcData.TownData.SiteDic[siteIndex].Building.Level > 0;
+
+        mPcData.TownData.SiteDic[siteIndex].Building = new BuildingData(siteIndex);
+
+        if (isStore)
         {
             UpdateMaxGoods();
         }
-
-        mPcData.TownData.SiteDic[siteIndex].Building = new BuildingData(siteIndex);
     }
 
     /// <summary>
