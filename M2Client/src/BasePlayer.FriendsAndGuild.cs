@@ -753,7 +753,7 @@ public partial class BasePlayer
     {
         if (HasGoddessMemberShip() == true)
         {
-            return GetGoddessSetPowerValue(VIPPowerType.DecreaseSearchTime_Dungeon);
+            return GetGoddessSetPowerValue(VIPPowerType.REWARD_EXP_ADD_PERCENT);
         }
 
         return 0;
