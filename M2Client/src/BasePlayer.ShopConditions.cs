@@ -550,17 +550,17 @@ public partial class BasePlayer
 				if (data.Function[i].Function == ShopFunctionType.ACQUISITION_CONDITIONS ||
 					data.Function[i].Function == ShopFunctionType.RETURN_PLAYER)
 				{
-					// ACQUISITION_CONDITIONS reads the return-player end time and RETURN_PLAYER
-					// reads the new-player time. A package is reserved while that time is still
+					// ACQUISITION_CONDITIONS reads the new-player time and RETURN_PLAYER
+					// reads the return-player end time. A package is reserved while that time is still
 					// now or later.
 					System.DateTime checkTime = System.DateTime.MinValue;
 					if (data.Function[i].Function == ShopFunctionType.ACQUISITION_CONDITIONS)
 					{
-						checkTime = mPcData.EndReturnPlayerCheckTime;
+						checkTime = mPcData.NewPlayerCheckTime;
 					}
 					else if (data.Function[i].Function == ShopFunctionType.RETURN_PLAYER)
 					{
-						checkTime = mPcData.NewPlayerCheckTime;
+						checkTime = mPcData.EndReturnPlayerCheckTime;
 					}
 
 					if (checkTime >= TimeUtil.GetCurrentDateTime())
