@@ -406,9 +406,9 @@ public partial class BasePlayer
         }
         else
         {
-            // The stage needs a guild level strictly above REQUIRE_GUILD_LEVEL. With a requirement
-            // of 3, level 3 fails and level 4 passes. A requirement of 0 allows any guild member.
-            return (int)stageData.REQUIRE_GUILD_LEVEL < Player.Instance.GuildLevel;
+            // The stage needs a guild level of at least REQUIRE_GUILD_LEVEL. With a requirement
+            // of 3, level 2 fails and level 3 passes. A requirement of 0 allows any guild member.
+            return (int)stageData.REQUIRE_GUILD_LEVEL <= Player.Instance.GuildLevel;
         }
     }
 
