@@ -1285,7 +1285,7 @@ public partial class BasePlayer
 
 /// <summary>
 /// Keys are item table ids and values are amounts. Both ids must exist in the item table. Grade
-/// sorts high to low, while Grade_R, ItemTableId and Amount sort low to high.
+/// and Amount_R sort high to low, while Grade_R, ItemTableId and Amount sort low to high.
 /// </summary>
 public Comparison<KeyValuePair<M2Int,M2Int>> GetItemComparison(params ItemSortType[] sortOrder)
 	{
@@ -1353,14 +1353,13 @@ public Comparison<KeyValuePair<M2Int,M2Int>> GetItemComparison(params ItemSortTy
 
 					case ItemSortType.Amount_R:
 						{
-							// This case orders amounts low to high, the same as Amount.
 							if (x.Value > y.Value)
 							{
-								return 1;
+								return -1;
 							}
 							else if (x.Value < y.Value)
 							{
-								return -1;
+								return 1;
 							}
 
 							break;
