@@ -461,15 +461,15 @@ public class PageFriend : PageViewWithPageWindow {
     void OnClickClose(GameObject obj) { M2.UI.PopAdditivePage(UIPageKind.Page_Friend_Main); }
 
     /// <summary>
-    /// The friend's id is read from the row only once the dialog is confirmed, not when it is
-    /// opened.
+    /// The friend's id is read from the row when the dialog is opened, so the confirmation deletes
+    /// that friend even if the row is redrawn or the page closed under the dialog.
     /// </summary>
     public void OnClickDelete(GameObject obj) {
+        long targetPcId = obj.GetComponentInParent<UIFriendBundleData>().PcDbId;
         SystemDialogData data = new SystemDialogData(
                     M2Util.OutputString(M2StrID.MESSAGE_ASK_DELETE_FRIEND, StringType.UI), DialogButtonType.TWO_BUTTON,
                     DialogType.NORMAL, PriorityType.DIALOG_PRIORITY,
                     delegate(GameObject dialogType) {
-                        long targetPcId = obj.GetComponentInParent<UIFriendBundleData>().PcDbId;
                         CGDeleteFriendReqPacket packet = new CGDeleteFriendReqPacket();
                         packet.TargetPcId = targetPcId; 
                         GGameServer.Instance.Send(packet, HandlePacket);

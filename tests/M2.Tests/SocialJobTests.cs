@@ -93,7 +93,8 @@ public class SocialJobTests
 
     // The friend list, a request of another approved, a character found by name and asked,
     // friendship points given to the friend (timed now, in the account too) and to all (the new
-    // friend only: the friend's second gift before the day's reset refused), a friend deleted.
+    // friend only: the friend's second gift before the day's reset refused), a friend deleted (its
+    // question confirmed after the back key closed the friend page under it).
     [Fact]
     public void FriendsAreListedApprovedRequestedAndDeleted()
     {
@@ -148,6 +149,9 @@ public class SocialJobTests
             ClientHost.Tap("SystemDialog/PositiveListener");
             return false;
         }, "the delete question");
+        // The back key closes the friend page under the question; its confirm still deletes the friend asked about.
+        mClient.Back();
+        Assert.Null(M2.UI.GetAdditivePage(UIPageKind.Page_Friend_Main));
         mClient.Tap("SystemDialog/PositiveListener");
         mClient.RunUntil(() => !Player.Instance.IsFriend(2701), "the friend deleted");
         Assert.False(account.FriendDataMap.ContainsKey(2701));
