@@ -201,10 +201,9 @@ public class PageGuildWarPick : PageViewWithPageWindow
 							// Sign-up for the stage closes at the last second of the
 							// STAGE_PICK_CLOSE_TIME1 hour, today; a value of 14 gives 14:59:59.
 							System.DateTime nowPickEndTime = new System.DateTime(now.Year, now.Month, now.Day, (int)guildWarEventData.STAGE_PICK_CLOSE_TIME1, 59, 59);
-							// Strictly later than the close time shows the invalid label, while
-							// OnClickSubmitButton already sends the target request at exactly the
-							// close time, so the label and the click disagree for that one second.
-							if (now > nowPickEndTime)
+							// Before the close time the invalid label shows, as OnClickSubmitButton
+							// refuses there and sends the target request from the close time on.
+							if (now < nowPickEndTime)
 							{
 								this.SubmitButtonLabel.text = M2Util.OutputString(M2StrID.GUILD_WAR_PICK_INVALID, StringType.UI, true);
 							}
