@@ -323,6 +323,7 @@ public class PageHonorTitle : PageViewWithPageWindow
     void SelectHonorTitleAnsPacketHandler(PacketBase recvedPacket)
     {
         GCSelectHonorTitleAnsPacket packet = recvedPacket as GCSelectHonorTitleAnsPacket;
+        UsePacketReady = false;
         if (packet.ErrorCode == ContentsErrorCode.SUCCESS)
         {
             initialize();
@@ -341,8 +342,9 @@ public class PageHonorTitle : PageViewWithPageWindow
                 CGSelectHonorTitleReqPacket packet = new CGSelectHonorTitleReqPacket();
                 packet.ItemTableId = SelectHonorTitleItemId;
                 GGameServer.Instance.Send(packet, HandlePacket);
-                // Returns early so UsePacketReady stays set until the select answer arrives; the
-                // remove branch falls through and clears both flags right after sending.
+                // Returns early so UsePacketReady stays set until the select answer arrives, which
+                // clears it whatever its result; the remove branch falls through and clears both
+                // flags right after sending.
                 return;
             }
             else if (NotUsePacketReady)
