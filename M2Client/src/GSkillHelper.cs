@@ -1077,13 +1077,12 @@ public static class GSkillHelper
             var improved = GSkillHelper.GetSkillDescValue(value, type);
 
             var valueText = string.Empty;
-            // When the value is improved, BASIC and MILLIPCT tags are replaced with empty text;
-            // the other types are shown in buff colour.
+            // When the value is improved, it is shown in buff colour.
             if (type == EffectFormulaType.PCT) {
                 valueText = GUIHelper.GetColoredString(improved, GUIColor.BuffText);
             }
             else if (type == EffectFormulaType.MILLIPCT || type == EffectFormulaType.BASIC ) {
-                valueText = string.Empty;
+                valueText = GUIHelper.GetColoredString(improved, GUIColor.BuffText);
             }
             else {
                 valueText = GUIHelper.GetColoredString(improved, GUIColor.BuffText);
@@ -1101,13 +1100,13 @@ public static class GSkillHelper
     {
         var text = string.Empty;
 
-        // PCT is shown as a whole number. BASIC and MILLIPCT yield empty text. Other types are
-        // divided by 10 with one decimal place, for example 125 shows as "12.5".
+        // PCT, BASIC and MILLIPCT are shown as a whole number. Other types are divided by 10 with
+        // one decimal place, for example 125 shows as "12.5".
         if (type == EffectFormulaType.PCT) {
             text = string.Format("{0:n0}", GSkillHelper.GetSkillValueConvert(value, type));
         }
         else if (type == EffectFormulaType.MILLIPCT || type == EffectFormulaType.BASIC) {
-            text = string.Empty;
+            text = string.Format("{0:n0}", GSkillHelper.GetSkillValueConvert(value, type));
         }
         else {
             text = string.Format("{0:#,##0.#}", GSkillHelper.GetSkillValueConvert(value, type));
