@@ -43,6 +43,8 @@ public class UIBattleZoneResultRewardSlot : UIBattleZoneResultBaseSlot {
 			BottomLineCount += GBattleZoneHelper.BattleResultData.RewardObjectListDic[StageFinishRewardType.PERFECT_BONUS_ITEM].Count;
 		if(GBattleZoneHelper.BattleResultData.RewardObjectListDic.ContainsKey(StageFinishRewardType.PERSONAL_FIRST_ITEM))
 			BottomLineCount += GBattleZoneHelper.BattleResultData.RewardObjectListDic[StageFinishRewardType.PERSONAL_FIRST_ITEM].Count;
+		if(GBattleZoneHelper.BattleResultData.RewardObjectListDic.ContainsKey(StageFinishRewardType.ABYSS_OR_EVENT_ADDITIONAL_ITEM))
+			BottomLineCount += GBattleZoneHelper.BattleResultData.RewardObjectListDic[StageFinishRewardType.ABYSS_OR_EVENT_ADDITIONAL_ITEM].Count;
 		// Failed rewards are always placed in the bottom row, so they are counted with it.
 		BottomLineCount += GBattleZoneHelper.BattleResultData.RewardFailItemList.Count;
 
@@ -81,8 +83,7 @@ public class UIBattleZoneResultRewardSlot : UIBattleZoneResultBaseSlot {
 		if(GBattleZoneHelper.BattleResultData.RewardObjectListDic.ContainsKey(StageFinishRewardType.PERSONAL_ITEM))
 			PushRewardItemData(GBattleZoneHelper.BattleResultData.RewardObjectListDic[StageFinishRewardType.PERSONAL_ITEM], StageFinishRewardType.PERSONAL_ITEM, true);
 
-		// This type is not counted in either row and goes to the bottom row, so it only appears if
-		// the bottom row has free cells.
+		// This type goes to the bottom row, where it is counted.
 		if(GBattleZoneHelper.BattleResultData.RewardObjectListDic.ContainsKey(StageFinishRewardType.ABYSS_OR_EVENT_ADDITIONAL_ITEM))
 			PushRewardItemData(GBattleZoneHelper.BattleResultData.RewardObjectListDic[StageFinishRewardType.ABYSS_OR_EVENT_ADDITIONAL_ITEM], StageFinishRewardType.ABYSS_OR_EVENT_ADDITIONAL_ITEM);
 
