@@ -134,13 +134,13 @@ public class PageItemChangeSetEffectResult : PageViewWithPageWindow
     {
       GameObjectExt.SafeSetActive(Confirm, true);
       GameObjectExt.SafeSetActive(Cancel, true);
-      this.Desc.text = M2Util.OutputString(M2StrID.ITEM_DEVELOP_RESULT_CHANGE_SET_DESC, StringType.UI);
+      this.Desc.text = M2Util.OutputString(M2StrID.ITEM_DEVELOP_RESULT_CHANGE_SET_RANDOM_DESC, StringType.UI);
     }
     else
     {
       GameObjectExt.SafeSetActive(Confirm, true);
       GameObjectExt.SafeSetActive(Cancel, false);
-      this.Desc.text = M2Util.OutputString(M2StrID.ITEM_DEVELOP_RESULT_CHANGE_SET_RANDOM_DESC, StringType.UI);
+      this.Desc.text = M2Util.OutputString(M2StrID.ITEM_DEVELOP_RESULT_CHANGE_SET_DESC, StringType.UI);
     }
     
     ButtonsGrid.RepositionImmediately();

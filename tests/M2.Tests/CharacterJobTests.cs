@@ -586,6 +586,8 @@ public class CharacterJobTests
         PageItemChangeSetEffectResult result = M2.UI.GetCurrentAdditivePage<PageItemChangeSetEffectResult>();
         Assert.Equal(set, (int)result.TargetSetEffect.SetDataTableId);
         Assert.Equal(set == 9302 ? 9300 : set + 1, (int)result.ResultSetEffect.SetDataTableId);
+        // The random change's explanation (keep or give up).
+        Assert.Equal(M2Util.OutputString(M2StrID.ITEM_DEVELOP_RESULT_CHANGE_SET_RANDOM_DESC), result.Desc.text);
         mClient.Tap("PageItemChangeSetEffectResult/Cancel");
         OnTop(UIPageKind.Page_Item_Develop);
 
@@ -624,6 +626,8 @@ public class CharacterJobTests
         mClient.Tap("PageItemDevelop/DevelopInfo/OneBtnGoodsPoint/EventListener");
         OnTop(UIPageKind.Page_Item_Change_SetEffect_Result);
         Assert.Equal(pick, (int)M2.UI.GetCurrentAdditivePage<PageItemChangeSetEffectResult>().ResultSetEffect.SetDataTableId);
+        // The picked change's explanation, not the random one's.
+        Assert.Equal(M2Util.OutputString(M2StrID.ITEM_DEVELOP_RESULT_CHANGE_SET_DESC), M2.UI.GetCurrentAdditivePage<PageItemChangeSetEffectResult>().Desc.text);
         mClient.Tap("PageItemChangeSetEffectResult/Confirm");
         OnTop(UIPageKind.CutScene_ItemDevelopResult);
         mClient.Tap("CutSceneItemDevelopResult/Info/ConfirmListener");
