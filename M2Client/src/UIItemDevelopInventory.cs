@@ -298,8 +298,9 @@ public class UIItemDevelopInventory : MonoBehaviour
 				}
 
 				// Passing each selected key back through UpdateSelectList toggles it off and
-				// restores its count before the new pick is made.
-				for (int i = 0; i < SelectItemList.Count; i++)
+				// restores its count before the new pick is made; from the last, as a material's
+				// toggle removes the list's last entry.
+				for (int i = SelectItemList.Count - 1; 0 <= i; i--)
 				{
 					UpdateSelectList((long)SelectItemList[i].Key, itemSlot.SlotType);
 				}
