@@ -302,7 +302,7 @@ public class UIItemDevelopInventory : MonoBehaviour
 				// toggle removes the list's last entry.
 				for (int i = SelectItemList.Count - 1; 0 <= i; i--)
 				{
-					UpdateSelectList((long)SelectItemList[i].Key, itemSlot.SlotType);
+					UpdateSelectList((long)SelectItemList[i].Key, SelectItemList[i].Value);
 				}
 				SelectItemList.Clear();
 
