@@ -73,16 +73,14 @@ public class UICharacterViewInfo : MonoBehaviour
         if (SetInfo != null)
         {
             SetInfo.SetCharacterData(mClassData);
+            SetInfo.RefreshUI(true, false, false);
         }
-        // RefreshUI and the skill RefreshUI sit outside their null checks. A missing SetInfo or
-        // PassiveActiveSkillInfo therefore throws here even though Init tolerates them being null.
-        SetInfo.RefreshUI(true, false, false);
 
         if (PassiveActiveSkillInfo != null)
         {
             PassiveActiveSkillInfo.SetCharacterData(mClassData);
+            PassiveActiveSkillInfo.RefreshUI();
         }
-        PassiveActiveSkillInfo.RefreshUI();
 
         CharacterName.UpdateAttribute(mPlayerData, mClassData);
 
