@@ -219,6 +219,19 @@ public class UIStatHelper : MonoBehaviour
 		string mainColorStr = M2Util.OutputString(M2StrID.CLASS_STAT_COLOR_MAIN);
 		string subColorString = M2Util.OutputString(M2StrID.CLASS_STAT_COLOR_SUB);
 
+		// A sub row that SetCheckUseStatType hid (its type NONE) shows again once a later call gives
+		// it a stat.
+		for (int i = 0; i < mSubTypes.Length; i++)
+		{
+			if (mSubTypes[i] == SytaVia.StatType.NONE)
+				continue;
+
+			SubTypes[i].SafeSetActive(true);
+			SubValues[i].SafeSetActive(true);
+			if (SubAdds != null && SubAdds.Length >= mSubTypes.Length)
+				SubAdds[i].SafeSetActive(true);
+		}
+
 		UpdateStatTypeLables(MainTypes, mMainTypes, mainColorStr);
 		UpdateStatTypeLables(SubTypes, mSubTypes, subColorString);
 
