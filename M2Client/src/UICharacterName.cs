@@ -97,9 +97,7 @@ public class UICharacterName : MonoBehaviour
                     if (!playerData.UseHonorTitle.IsNullOrEmtpyOrZero())
                     {
                         Item_Title_Data itemTitleData = M2TableDB.Item_Title.GetDataByNAME(playerData.UseHonorTitle);
-                        // The title is hidden here even when one is set; it is only filled with
-                        // data.
-                        HonorTitle.SafeSetActive(false);
+                        HonorTitle.SafeSetActive(true);
                         HonorTitle.SetHonorTitleData(itemTitleData);
                     }
                     else

@@ -146,6 +146,13 @@ public class CharacterJobTests
 
         Assert.Equal("HONOR_TITLE_600", Player.Instance.UseHonorTitle);
         Assert.Equal(600, mClient.Servers.Account.UserData.PcData.SelectHonorTitle);
+        // The character's page opened again: its name shows the title.
+        mClient.Back();
+        mClient.Back();
+        OnTop(UIPageKind.Page_CharacterSelect);
+        mClient.TapWhenShown("CharacterContent/Slot0/Bundles0/SlotRoot/SLOT(Clone)");
+        OnTop(UIPageKind.Page_CharacterInfo);
+        Assert.True(ClientHost.Find("CharacterViewInfo/CharacterName/HonorTitle") != null, ClientFixture.State());
         NoNewExceptions(exceptions);
 
         mClient.ToWorldMap();
