@@ -21,6 +21,8 @@ public class PatchFSMSystem : FSMSystem<PatchFSMSystem>
 
     public Thread DecompressThread;
     private bool mDecompressionCompleted = false;
+    /// <summary>lzip's result of the last decompression: below 0 when the archive could not be read or written out.</summary>
+    public int DecompressionResult { get; private set; }
 
     [NonSerialized] public List<string> ReservedPatchList = new List<string>();
     [NonSerialized] public List<string> ReservedLevelList = new List<string>();
@@ -216,9 +218,9 @@ public class PatchFSMSystem : FSMSystem<PatchFSMSystem>
     {
         string[] arg = paths as string[];
 
-        // The return value is not checked; the completion flag is set whether decompression
-        // succeeded or not.
-        int retVal = lzip.decompress_File(arg[0], arg[1], mProgress, null);
+        // The completion flag is set whether decompression succeeded or not; the caller checks
+        // DecompressionResult.
+        DecompressionResult = lzip.decompress_File(arg[0], arg[1], mProgress, null);
         mDecompressionCompleted = true;
     }
 

@@ -225,6 +225,14 @@ public class PatchSubDownloadPatch : FSMState<PatchFSMSystem>
 			}
 			
 			yield return fsm.Co_DoDecompression(tempPath, ResourceMgr.PersistentPatchPath);
+			// A damaged archive or a failed write: the archive is deleted, as a damaged download is,
+			// and the download step is retried after the error dialog.
+			if (fsm.DecompressionResult < 0)
+			{
+				System.IO.File.Delete(tempPath);
+				fsm.StartCoroutine(fsm.Co_ErrorProcess(PatchState.DOWNLOAD_PATCH));
+				yield break;
+			}
 
 			foreach(SimpleJSON.JSONNode node in mPatchInfo["removeFiles"].AsArray)
 			{
