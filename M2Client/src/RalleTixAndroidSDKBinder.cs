@@ -76,10 +76,6 @@ public class RalleTixAndroidSDKBinder : SDKBinder
 
 	public override void TryLogin(Action<bool> callback)
 	{
-		// The callback is invoked with false before the login call is made, and the same callback
-		// is also handed to the login listener.
-		if (callback != null)
-			callback(false);
 		mRalleTixSDKInstance.Call("Login", new RalleTixLoginListener(callback));
 	}
 
