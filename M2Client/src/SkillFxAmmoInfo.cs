@@ -221,8 +221,7 @@ public class SkillFxAmmoInfo : SkillFxColliderInfo
     // 폭발VFX 회전조정값
     public override Quaternion ExplosionFxRotation
     {
-        // This rotation is built from ExplosionFxOffset, not from a rotation field.
-        get { return Quaternion.Euler(Data.ExplosionFxOffset); }
+        get { return Quaternion.Euler(Data.ExplosionFxRotation); }
     }
 
     // 폭발VFX 생성 지연frame
