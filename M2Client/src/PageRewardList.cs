@@ -368,7 +368,7 @@ public class PageRewardList : CutScenePageWindow<PageRewardList>
     private System.Action mOnConfirmAction;
     private PageRewardList.PageData mPageData = null;
     /// <summary>
-    /// Points at the page data's own list after UpdateUI and is not a copy.
+    /// The page's own copy of the page data's list, refilled by UpdateUI.
     /// </summary>
     public List<IRewardData> RewardList = new List<IRewardData>(); //반환 지급할 아이템
 
@@ -537,10 +537,8 @@ public class PageRewardList : CutScenePageWindow<PageRewardList>
 
         ListnerGrid.Reposition();
 
-        // This clears the previous page data's list before the reference is swapped, which can
-        // empty a list the caller still holds.
         RewardList.Clear();
-        RewardList = mPageData.RewardList;
+        RewardList.AddRange(mPageData.RewardList);
 
         // 리스트가 표시 개수를 벗어나면 리싸이클 리스트를 사용한다;
         if (RewardList.Count > Slots.Length)
