@@ -187,9 +187,9 @@ public class PageOutpostReward : PageView
 	}		
 	
 	/// <summary>
-	/// Order: unfinished quests first, then completed quests whose reward is still unclaimed, then
-	/// claimed ones, each group by ascending ID. Example: IDs 3 (claimed), 5 (unfinished), 2
-	/// (complete, unclaimed) sort as 5, 2, 3.
+	/// Order: completed quests whose reward is still unclaimed first, then unfinished quests, then
+	/// claimed ones, each group by ascending ID (as GetQuestComparison's ReceivedReward, Complete
+	/// order). Example: IDs 3 (claimed), 5 (unfinished), 2 (complete, unclaimed) sort as 2, 5, 3.
 	/// </summary>
 	private void SortQuestList()
 	{
