@@ -120,7 +120,7 @@ public class PageSearchResult : PageViewWithPageWindow
 
 		if (resetPosition)
 		{
-			// A reset re-sorts and scrolls back to the start; otherwise ResetChild only refreshes
+			// A reset redraws the rows and scrolls back to the start; otherwise ResetChild only refreshes
 			// the rows in place, keeping the scroll position after a purchase.
 			RecyclingContent.SortAlphabetically();
 		}
