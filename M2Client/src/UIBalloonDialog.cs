@@ -97,8 +97,8 @@ public class UIBalloonDialog : UIObject
         mCurrentEventType = EventType.None;
         mFriendly = false;
         // ResetState must run while mFriendly still holds the value that was counted, or it
-        // decrements the wrong UIMgr counter. Here mFriendly is already false, so a friendly
-        // balloon that was showing is taken off the enemy count.
+        // decrements the wrong UIMgr counter. Here it finds nothing held: base.OnDespawn
+        // deactivated the object, and OnDisable already released the slot.
         ResetState();
         mWait = false;
     }
