@@ -34,8 +34,8 @@ public class UICharacterBundle : UIRecyclingUpdater
 			gameObject.SetActive(true);
 			for (int i = 0; i < BundleDatas.Length; ++i)
 			{
-				// E.g. with 3 entries, row index 4 shows characters 4, 5 and 6; entries past the
-				// list end are hidden.
+				// E.g. with 3 entries a row, row 4 is given its first entry's index 12 and shows
+				// characters 12, 13 and 14; entries past the list end are hidden.
 				int serverIndex = index + i;
 				if (IsExistenceContent(serverIndex))
 				{
