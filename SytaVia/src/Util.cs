@@ -130,9 +130,9 @@ namespace SytaVia
 			StringBuilder inputT = new StringBuilder("^[a-zA-Z0-9一-龥");
 
 			//python에서는 \s도 있었는데 &nbsp;등 띄어쓰기로 파킹되는 캐릭터도 있었음
-			if (option.CheckValidSpaceType == CheckValidSpaceType.DO_NOT_ALLOW)
+			if (option.CheckValidSpaceType == CheckValidSpaceType.ALLOW)
 			{
-				// allow words
+				// allow words & space anywhere
 				inputT.Append(" ");
 			}
 			else if (option.CheckValidSpaceType == CheckValidSpaceType.ALLOW_ONLY_MIDDLE)
