@@ -78,6 +78,8 @@ internal class AES256Cipher
                     //근본적인 원인은 찾지 못했음. 다만, 클라에서 FormatException이 발생해도 문제 없이 데이터를 받아옴.
                     var inputBuffer = Convert.FromBase64String(aCipherStr);
                     cryptoStream.Write(inputBuffer, 0, inputBuffer.Length);
+                    // The padding is checked here, where a wrong key or damaged text returns null.
+                    cryptoStream.FlushFinalBlock();
                 }
                 catch(Exception)
                 {
