@@ -338,14 +338,14 @@ public class PageCoinShop : PageView
 
 	public void OnClickBuy(SytaVia.SaleDataBase saleData)
 	{
-		// The check returns early when the item cannot be bought. The dialog takes a SaleCoinData,
-		// so cash entries become null here.
+		// The check returns early when the item cannot be bought. The dialog takes a coin or a
+		// cash entry alike.
 		if (Player.Instance.IsPurchaseableShopItem(saleData, true) == false)
 		{
 			return;
 		}
 
-		PageBuyShopItem.PageData pageData = new PageBuyShopItem.PageData(saleData as SytaVia.SaleCoinData);
+		PageBuyShopItem.PageData pageData = new PageBuyShopItem.PageData(saleData);
 		M2.UI.PushAdditivePage(UIPageKind.Page_BuyShopItem, pageData);
 	}
 	private void OnChangeScrollAction()
