@@ -243,8 +243,10 @@ public class PagePvpRankRewardInfo : PageViewWithPageWindow
     private RankSubTabType mRankSubTabType;
 
     // 각 Type별 리워드 Slot 데이터
-    // KeyValuePair<RankTabType(랭킹 Type), TabType(Title에 표시될 Type)>, List<리워드 Slot 데이터>
-    private Dictionary<KeyValuePair<RankTabType, TabType>, List<RewardSlotData>> mRankRewardSlotDataDic = new Dictionary<KeyValuePair<RankTabType, TabType>, List<RewardSlotData>>();
+    // KeyValuePair<KeyValuePair<RankTabType(랭킹 Type), RankSubTabType>, TabType(Title에 표시될 Type)>, List<리워드 Slot 데이터>
+    // The sub type is COMPETITION's own (1vs1 and 3vs3 have their own lists); the others are
+    // stored under ALL.
+    private Dictionary<KeyValuePair<KeyValuePair<RankTabType, RankSubTabType>, TabType>, List<RewardSlotData>> mRankRewardSlotDataDic = new Dictionary<KeyValuePair<KeyValuePair<RankTabType, RankSubTabType>, TabType>, List<RewardSlotData>>();
 
     // 월드 보스 보상 Slot 데이터
     // RankSubTabType(서브 랭킹 Type), List<리워드 Slot 데이터>
@@ -487,9 +489,9 @@ public class PagePvpRankRewardInfo : PageViewWithPageWindow
     /// <param name="tabType"></param>
     private void SetRewardSlotData(RankTabType rankType, RankSubTabType rankSubType, TabType tabType)
     {
-        // The key holds only the rank type and tab, not the sub type. Two sub types of one rank
-        // type can never both be stored; the first one added wins.
-        KeyValuePair<RankTabType, TabType> key = new KeyValuePair<RankTabType, TabType>(rankType, tabType);
+        // The key holds the rank type, the sub type and the tab, so 1vs1 and 3vs3 keep their own
+        // lists.
+        KeyValuePair<KeyValuePair<RankTabType, RankSubTabType>, TabType> key = new KeyValuePair<KeyValuePair<RankTabType, RankSubTabType>, TabType>(new KeyValuePair<RankTabType, RankSubTabType>(rankType, rankSubType), tabType);
         List<RewardSlotData> valueList = new List<RewardSlotData>();
 
         // Each branch reads one game table, turns every row into a slot, sorts the slots and
@@ -1106,7 +1108,8 @@ public class PagePvpRankRewardInfo : PageViewWithPageWindow
             default:
                 // Any rank type and tab pair that was never built gets an empty list stored and
                 // shown, instead of throwing.
-                KeyValuePair<RankTabType, TabType> key = new KeyValuePair<RankTabType, TabType>(mRankTabType, Type);
+                RankSubTabType subType = mRankTabType == RankTabType.COMPETITION ? mRankSubTabType : RankSubTabType.ALL;
+                KeyValuePair<KeyValuePair<RankTabType, RankSubTabType>, TabType> key = new KeyValuePair<KeyValuePair<RankTabType, RankSubTabType>, TabType>(new KeyValuePair<RankTabType, RankSubTabType>(mRankTabType, subType), Type);
                 if (!mRankRewardSlotDataDic.ContainsKey(key))
                 {
                     List<RewardSlotData> temp = new List<RewardSlotData>();
