@@ -205,12 +205,12 @@ public class UICostInfo : MonoBehaviour
     }
 
     /// <summary>
-    /// Zero or negative deltas use red, positive green; skipped when the label's object is inactive
-    /// in hierarchy.
+    /// Zero or negative deltas use red, positive green; skipped when this cost info is inactive in
+    /// hierarchy (the label, which ResetEffect hides, is activated here).
     /// </summary>
     public void StartApEffect(int diff)
     {
-        if (!CostEffectLabel.gameObject.activeInHierarchy)
+        if (!gameObject.activeInHierarchy)
         {
             return;
         }

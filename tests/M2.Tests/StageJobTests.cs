@@ -162,6 +162,8 @@ public class StageJobTests
             warned(M2.UI.GetCurrentAdditivePage<PageDisadventageAttribute>());
             mClient.Tap("PageDisadventageAttribute/ConfirmListener");
         }
+        // The AP spent pops up on the top bar.
+        mClient.RunUntil(() => PageSystem.Instance.TopBar.CostInfo.CostEffectLabel.gameObject.activeSelf, "the top bar's AP effect");
         mClient.WaitForPage(UIPageKind.Page_BattleZone_Battle);
         Assert.Equal(stageId, Player.Instance.CurrentPartyStageId);
         Assert.Equal((int)stage.PARTY_NPC_NUM, GBattleZoneHelper.BattleEnterNpcIdList.Count(id => id > 0));
