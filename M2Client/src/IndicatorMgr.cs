@@ -1060,12 +1060,13 @@ public class IndicatorMgr : MonoBehaviour// singleton
 		Quest_Outpost_Group_Data questOutpostData = M2TableDB.Quest_Outpost_Group.GetDataByTYPE(Player.Instance.Faction.ToString());
 		long accumulateCount = Player.Instance.TotalOutpostQuestAccumulatCount;
 
-		// Tiers are scanned in order, and the result is decided by the first tier not yet
-		// rewarded. For example, with objective counts [10, 30, 60], tier 0 claimed, and an
-		// accumulated count of 25, tier 1 needs 30, so the result is false.
+		// Tiers are scanned in order, and the result is decided by the first tier with an objective
+		// (an empty one, count 0, is no tier, as the reward tab hides it) not yet rewarded. For
+		// example, with objective counts [10, 30, 60], tier 0 claimed, and an accumulated count of
+		// 25, tier 1 needs 30, so the result is false.
 		for(int i = 0; i < questOutpostData.OBJECTIVE_COUNT_.Length; i++)
 		{
-			if(!Player.Instance.IsAlreadyRewardOutpostQuest(i))
+			if(questOutpostData.OBJECTIVE_COUNT_[i] > 0 && !Player.Instance.IsAlreadyRewardOutpostQuest(i))
 			{
 				return accumulateCount >= questOutpostData.OBJECTIVE_COUNT_[i];
 			}

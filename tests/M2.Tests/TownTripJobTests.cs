@@ -334,6 +334,8 @@ public class TownTripJobTests
         Assert.Equal(1, account.OutpostQuestAccumulate);
         Assert.Equal(new[] { 0 }, account.OutpostRewardRecvList);
         Assert.True(Player.Instance.IsAlreadyRewardOutpostQuest(0));
+        // No tier left to claim: the reward tab's badge is off.
+        Assert.False(M2.UI.GetCurrentPage<PageOutpostReward>().RewardTabIndicator.gameObject.activeSelf);
         Assert.Equal(gold + (int)row.REWARD_VALUE_[0] + (int)board.ACCUMULATE_REWARD_VALUE_[0], account.PlayerAssetMap[800]);
         mClient.Tap("PageReward/ItemInfo/ConfirmListener");
         mClient.Tap("PageOutpostReward/QuestTab/EventListener");
