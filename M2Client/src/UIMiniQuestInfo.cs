@@ -81,7 +81,7 @@ public class UIMiniQuestInfo : MonoBehaviour
         AchievementDataInfo achievementQuest_DataInfo = Player.Instance.GetMiniQuestAchievementDataInfo();
 
         if (achievementQuest_DataInfo != null)
-            candidList.Add(new MiniQuestData((int)achievementQuest_DataInfo.AchievementTableId, QuestType.ACHIEVE));
+            candidList.Add(new MiniQuestData((int)achievementQuest_DataInfo.AchievementTableId, QuestType.ACHIEVEMENT));
 
 
         QuestData currStoryQuestData = null;
@@ -106,7 +106,7 @@ public class UIMiniQuestInfo : MonoBehaviour
 
 
         // 일일보상 퀘스트
-        List<QuestData> completeAndPossibleDailyQuestDataList = Player.Instance.GetCompleteAndPossibleDailyQuestDataList(new QuestType[]{ QuestType.OUTPOST, QuestType.DAILY_FIELD, QuestType.DAILY_TOWN });
+        List<QuestData> completeAndPossibleDailyQuestDataList = Player.Instance.GetCompleteAndPossibleDailyQuestDataList(new QuestType[]{ QuestType.OUTPOST, QuestType.DAILY_PC, QuestType.DAILY_TOWN });
 
         if (completeAndPossibleDailyQuestDataList.Count > 0)
         {
@@ -166,7 +166,7 @@ public class UIMiniQuestInfo : MonoBehaviour
         bool complete = false;
         int tableId = 0;
         
-        if(miniQuestData.QuestType == QuestType.ACHIEVE)
+        if(miniQuestData.QuestType == QuestType.ACHIEVEMENT)
         {
             // 업적
             AchievementDataInfo dataInfo = Player.Instance.GetAchievementDataInfo(miniQuestData.Id);
@@ -194,7 +194,7 @@ public class UIMiniQuestInfo : MonoBehaviour
             if(GQuestHelper.UseQuickShortcut(tableId) == false) 
             {
                 // 퀘스트 내용 표시
-                if (miniQuestData.QuestType == QuestType.DAILY_FIELD || miniQuestData.QuestType == QuestType.DAILY_TOWN) 
+                if (miniQuestData.QuestType == QuestType.DAILY_PC || miniQuestData.QuestType == QuestType.DAILY_TOWN) 
                 {
                     // Field dailies open the PC tab and town dailies open the town tab.
                     QuestPageType pageType = QuestPageType.DAILYPC_TAB;
@@ -230,7 +230,7 @@ public class UIMiniQuestInfo : MonoBehaviour
             else
             {
                 // 업적 퀘스트의 경우 편지 해제를 위해 가장 높은 단계 달성한 업적을 저장해 놓음
-                if (miniQuestData.QuestType == QuestType.ACHIEVE)
+                if (miniQuestData.QuestType == QuestType.ACHIEVEMENT)
                     mQuestTableId = tableId;
                 else
                     mQuestTableId = 0;

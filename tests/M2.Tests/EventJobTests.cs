@@ -174,6 +174,8 @@ public class EventJobTests
         int gold;
         lock (account)
             gold = account.PlayerAssetMap[Gold];
+        // The town's quest tracker lists it, its reward waiting.
+        mClient.RunUntil(() => M2.UI.GetCurrentPage<PageTown>().MiniQuestInfo.MiniQuestDataList.Exists(q => q.Id == 851), "the day's quest in the town's tracker");
 
         mClient.TapWhenShown("SlideMenu/QuestOpenListener");
         mClient.TapWhenShown("SlideMenu/QuestListener");
