@@ -237,6 +237,32 @@ public class PvpMatchJobTests
         mClient.ToTheClock(System.TimeSpan.Zero);
     }
 
+    // The rankings' competition tab, its 3vs3 sub tab: its reward info lists the 3vs3 ranking's
+    // rewards (Ranking_Reward_PvP_3vs3), not the 1vs1's (PvP_Winning_Rate_1vs1_Reward_Weekly).
+    [Fact]
+    public void CompetitionRanking3vs3RewardInfoListsItsOwnRewards()
+    {
+        mClient.ToTown();
+        int exceptions = EngineHost.Exceptions.Count;
+        mClient.TapWhenShown("PageTown/RankingListener");
+        mClient.WaitForTop(UIPageKind.Page_Rank);
+        var rank = M2.UI.GetCurrentAdditivePage<PageRank>();
+        mClient.RankRobListOpen(rank);
+        mClient.TapWhenShown("RankTabTypeRecyclingContent/Tab1/BundleData/EventListener");
+        mClient.RunUntil(() => rank.RankTabType == RankTabType.COMPETITION, "the competition tab");
+        mClient.TapWhenShown("PageRank/RankSubTabs1/EventListener");
+        mClient.RunUntil(() => rank.RankSubTabType == RankSubTabType.PVP_3VS3, "the 3vs3 sub tab");
+        mClient.TapWhenShown("PageRank/RankRewardListener");
+        mClient.WaitForTop(UIPageKind.Page_PvpRankRewardInfo);
+        // Each row as its rank and rewards; the page left before the checks.
+        var shown = M2.UI.GetCurrentAdditivePage<PagePvpRankRewardInfo>().RewardSlotList
+            .Select(s => s.Rank + ":" + string.Join(",", s.RewardItemList) + "/" + string.Join(",", s.RewardCountList.Select(c => (int)c))).ToList();
+        Assert.True(exceptions == EngineHost.Exceptions.Count, ClientFixture.State());
+        mClient.ToWorldMap();
+        Assert.Equal(M2TableDB.Ranking_Reward_PvP_3vs3.rowsByID.Values.OrderBy(r => (int)r.RANK)
+            .Select(r => (int)r.RANK + ":" + string.Join(",", r.REWARD) + "/" + string.Join(",", r.REWARD_COUNT.Select(c => (int)c))), shown);
+    }
+
     // A practice match against a friend: its battle, fought in the client against the
     // friend's class, and its result page (the client's own, nothing sent).
     [Fact]
