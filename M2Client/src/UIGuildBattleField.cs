@@ -30,8 +30,12 @@ public class UIGuildBattleField : MonoBehaviour
     {
         // Point display is zeroed until the rank answer arrives.
         BattleFieldPoint.SetPointValue(TexturePointType.BATTLEFIELD, 0);
-        // The own rank is taken before sorting, so it reflects the order memberList arrived in,
-        // not the battlefield point order; not found gives the empty row with rank 0.
+        // Keeps the caller's list instance and sorts it in place, so the caller sees the new order
+        // too.
+        MemberList = memberList;
+        MemberList.Sort(Player.Instance.GetGuildMemberListComparison(GuildMemberSortType.BATTLEFIELD_POINT));
+        // The own rank is taken after sorting, so it is the battlefield point rank; not found
+        // gives the empty row with rank 0.
         var MyMemberTemp = memberList.FindIndex(x => x.Id == Player.Instance.PcDbId);
         if (MyMemberTemp > -1)
             MyBattleFieldRankBundleData.SetData(memberList[MyMemberTemp], MyMemberTemp + 1);
@@ -39,10 +43,6 @@ public class UIGuildBattleField : MonoBehaviour
         else
             MyBattleFieldRankBundleData.SetData(null, 0);       
 
-        // Keeps the caller's list instance and sorts it in place, so the caller sees the new order
-        // too.
-        MemberList = memberList;
-        MemberList.Sort(Player.Instance.GetGuildMemberListComparison(GuildMemberSortType.BATTLEFIELD_POINT));
         // Must follow the sort so the recycled rows are redrawn in ranked order.
         MemberRecyclingContent.SortAlphabetically();
 
