@@ -219,6 +219,7 @@ public class HttpWebtoonDownloader : HttpPatchDownloader
 {
     protected Action<float> mDecompressProgressChanged;
     protected bool mDecompressCompleted;
+    protected int mDecompressResult;
     protected int[] mProgress = new int[1];
     
 
@@ -260,7 +261,11 @@ public class HttpWebtoonDownloader : HttpPatchDownloader
         }
         mDecompressProgressChanged = null;
 
-        WriteLastModifiedTime();
+        // Only a successful extraction is recorded, so the next check downloads a damaged archive again.
+        if (mDecompressResult >= 0)
+        {
+            WriteLastModifiedTime();
+        }
 
         if (File.Exists(StoragePath))
         {
@@ -271,7 +276,7 @@ public class HttpWebtoonDownloader : HttpPatchDownloader
     void DecompressFunc(object destZipPath)
     {
         string folderPath = Path.GetDirectoryName((string)destZipPath);
-        int result = lzip.decompress_File((string)destZipPath, folderPath, mProgress, null);
+        mDecompressResult = lzip.decompress_File((string)destZipPath, folderPath, mProgress, null);
         mDecompressCompleted=true;
     }
 
