@@ -437,9 +437,8 @@ public class UIItemDevelopInventory : MonoBehaviour
 		}
 		else
 		{
-            // Item count is the sum of equipment and all material keys, including keys AddItemList
-            // filtered out.
-            GUIHelper.AdjustScrollView(RecyclingContent, InventoryEquipItemList.Count + InventoryItemDic.Count);
+            // Item count is the sum of equipment and the material keys that AddItemList listed.
+            GUIHelper.AdjustScrollView(RecyclingContent, InventoryEquipItemList.Count + InventoryItemList.Count);
 		}
 	}
 
