@@ -363,8 +363,8 @@ public class UIItemDevelopInventory : MonoBehaviour
 						InventoryType == ITEM_DEVELOP_INVENTORY_TYPE.ITEM_COMPOSE_FEED)
 					{
 						// Break-limit and compose feeds take one equipment item, so an earlier
-						// pick is dropped.
-						SelectItemList.Clear();
+						// pick is dropped, a material's count given back.
+						ClearSelectList();
 					}
 					UpdateSelectList(itemSlot.Key, itemSlot.SlotType);
 					if (null != ClickEquipItemInven)
@@ -380,7 +380,7 @@ public class UIItemDevelopInventory : MonoBehaviour
 				if (InventoryType == ITEM_DEVELOP_INVENTORY_TYPE.ITEM_BREAK_LIMIT_FEED ||
 					InventoryType == ITEM_DEVELOP_INVENTORY_TYPE.ITEM_COMPOSE_FEED)
 				{
-					SelectItemList.Clear();
+					ClearSelectList();
 				}
 				UpdateSelectList(itemSlot.Key, itemSlot.SlotType);
 				if (null != ClickEquipItemInven)
