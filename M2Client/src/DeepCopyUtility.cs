@@ -19,6 +19,11 @@ using System.Collections.Generic;
 
 public static class DeepCopyUtility
 {
+    // The objects whose copy is under way, with their copies: a member that refers back to one of
+    // them (a child's parent) is set to its copy instead of being copied again without end.
+    [ThreadStatic]
+    private static Dictionary<object, object> sCopiesUnderWay;
+
     /// <summary>
     /// Completely deep copys a single object.
     /// Uses early constrained generics T. T is both the source and the target!
@@ -59,6 +64,12 @@ public static class DeepCopyUtility
             // Split into comma (",") separated list
             excluded = excludedProperties.Split(new char[1] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(p => p.Trim()).ToArray();
         }
+
+        if (sCopiesUnderWay == null)
+        {
+            sCopiesUnderWay = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
+        }
+        sCopiesUnderWay[source] = target;
 
         // Members come from the target's type and are looked up in the source by name, so the two
         // objects may be of different types.
@@ -205,6 +216,7 @@ public static class DeepCopyUtility
                 }
             }
         }
+        sCopiesUnderWay.Remove(source);
     }
 
     /// <summary>
@@ -214,6 +226,13 @@ public static class DeepCopyUtility
     private static void CopySingleData(object source, object target, BindingFlags memberAccess,
                                       FieldInfo fiTarget, FieldInfo sourceField, object targetValue, object sourceValue)
     {
+        object copy;
+        if (sCopiesUnderWay.TryGetValue(sourceValue, out copy))
+        {
+            fiTarget.SetValue(target, copy);
+            return;
+        }
+
         // Case #1: "sourceField.FieldType" is a plain old class.
         // Make sure target value is an instance. 
         if (targetValue == null && fiTarget.FieldType.IsValueType == false && fiTarget.FieldType != typeof(string))
@@ -233,7 +252,6 @@ public static class DeepCopyUtility
         // Handle recursively.
         if (fiTarget.FieldType.IsValueType == false && fiTarget.FieldType != typeof(string))
         {
-            // The object graph must be acyclic: recursion keeps no record of visited objects.
             CopyObjectData(sourceValue, targetValue, string.Empty, memberAccess);
             // Assigning back attaches an instance that was just created.
             fiTarget.SetValue(target, targetValue);
@@ -264,6 +282,13 @@ public static class DeepCopyUtility
     private static void CopySingleData(object source, object target, BindingFlags memberAccess,
                                       PropertyInfo piTarget, PropertyInfo sourceField, object targetValue, object sourceValue)
     {
+        object copy;
+        if (sCopiesUnderWay.TryGetValue(sourceValue, out copy))
+        {
+            piTarget.SetValue(target, copy, null);
+            return;
+        }
+
         // Case #1: "sourceField.FieldType" is a plain old class.
         // Make sure target value is an instance. 
         // This means properties are initialzed to default constructor; and in the below case to an empty instance of "Address"
@@ -341,6 +366,12 @@ public static class DeepCopyUtility
             {
                 continue;
             }
+            object copy;
+            if (sCopiesUnderWay.TryGetValue(sourceItem, out copy))
+            {
+                array.SetValue(copy, i);
+                continue;
+            }
             Type elementType = piTarget.PropertyType.GetElementType();
             if (elementType == typeof(string) || (elementType.IsValueType && elementType.IsInstanceOfType(sourceItem)))
             {
@@ -384,6 +415,12 @@ public static class DeepCopyUtility
             {
                 continue;
             }
+            object copy;
+            if (sCopiesUnderWay.TryGetValue(sourceItem, out copy))
+            {
+                array.SetValue(copy, i);
+                continue;
+            }
             if (objType == typeof(string) || (objType.IsValueType && objType.IsInstanceOfType(sourceItem)))
             {
                 array.SetValue(sourceItem, i);
@@ -413,6 +450,12 @@ public static class DeepCopyUtility
             if (itemType == typeof(string) || (itemType.IsValueType && itemType.IsInstanceOfType(listItem)))
             {
                 objlstType.Add(listItem);
+                continue;
+            }
+            object copy;
+            if (sCopiesUnderWay.TryGetValue(listItem, out copy))
+            {
+                objlstType.Add(copy);
                 continue;
             }
             var listValueElement = Activator.CreateInstance(itemType);
@@ -447,6 +490,12 @@ public static class DeepCopyUtility
             if (typeAgrs[0] == typeof(string) || (typeAgrs[0].IsValueType && typeAgrs[0].IsInstanceOfType(listItem)))
             {
                 objlstType.Insert(i, listItem);
+                continue;
+            }
+            object copy;
+            if (sCopiesUnderWay.TryGetValue(listItem, out copy))
+            {
+                objlstType.Insert(i, copy);
                 continue;
             }
             // Create instance of target element
